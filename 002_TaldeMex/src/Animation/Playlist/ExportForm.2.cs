@@ -1,0 +1,529 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+using App.ColorPalette;
+using App.Common;
+using App.Images;
+using AnimationModels;
+using AsyncStage;
+using Configuration;
+using Dialogs3;
+using Layout;
+using Layout2;
+using TaldeMex.PocketUIDlgs.PocketWordCloud;
+using PowerPointTools2;
+using PowerPointWordCloud;
+using PresentationCollections;
+using PresentationShapes;
+using SyvoMex;
+using RemoteConfig;
+using Resources3;
+using WordCloudRequests;
+using WordCloudShapes;
+
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
+namespace Animation.Playlist
+{
+    internal partial class ExportForm : TitleBarForm
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void SetStyle()
+        {
+            // Registers the after-load, finished and before-load stage handlers on the command
+            // stage.
+            this.CommandStage.AddAfterLoad(new StageLoader.LoadRequestHandler(ExecuteCommandWork));
+            this.CommandStage.AddLoadFinished(new StageLoader.LoadRequestHandler(HandleCommand));
+            this.CommandStage.AddBeforeLoad(new StageLoader.LoadRequestHandler(PrepareCommandWork));
+
+            this.LeftValueBox.Click += BrowseImageFile;
+            this.TopValueBox.Click += CaptureSlidePreview;
+            this.TextMarginBox.Click += AddEntranceAnimation;
+            this.ScaleBox.Click += ImportPresets;
+            this.RotationBox.Click += AddSelectedShapes;
+            this.FormatButton.Click += OnFormatClicked;
+            this.ResetButton.Click += OnResetClicked;
+            this.ColumnWidthBox.Click += AddExitAnimation;
+            this.ColumnButton.Click += PlayPreview;
+            this.DeleteButton.Click += RemoveSelectedExitRows;
+            this.ColumnHeightBox.Click += ApplyAllShapes;
+            this.ApplyButton.Click += OnApplyClicked;
+            this.InsertButton.Click += OnExportClicked;
+            this.RemoveButton.Click += ApplyAnimations;
+            this.ClearButton.Click += ApplyAnimationsWithNotice;
+            this.PreviewBox.LoadCompleted += OnPreviewLoadCompleted;
+
+            this.EntranceGrid.DataError += OnDataError;
+            this.EntranceGrid.CellClick += OnGridCellClick;
+            this.EntranceGrid.BlankMouseClick += OnGridMouseUp;
+            this.EntranceGrid.CellPainting += OnCellPainting;
+            this.EntranceGrid.CellBeginEdit += OnCellBeginEdit;
+            this.EntranceGrid.CellEndEdit += OnCellValueInvalidate;
+            this.EntranceGrid.UserAddedRow += OnFrameRowAction;
+            // The row height is scaled for the current DPI so rows keep their size on high-DPI
+            // displays.
+            this.EntranceGrid.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
+
+            this.ActionGrid.DataError += OnDataError;
+            this.ActionGrid.CellClick += OnGridCellClick;
+            this.ActionGrid.BlankMouseClick += OnGridMouseUp;
+            this.ActionGrid.CellPainting += OnCellPainting;
+            this.ActionGrid.CellBeginEdit += OnCellBeginEdit;
+            this.ActionGrid.CellEndEdit += OnCellValueInvalidate;
+
+            this.ShadowPanel.AddSelectionChangedHandler(OnLoadRefreshColors);
+            this.DescriptionLabel.SelectedIndexChanged += OnAddFrameClicked;
+            // The handlers are created once and stored so the same delegate instance can be
+            // detached later. A new delegate built at detach time would not match the one that was
+            // attached.
+            if (ShapesChangedHandler == null)
+            {
+                ShapesChangedHandler = new EventHandler(OnPanelShown);
+            }
+            this.CaptionLabel.SelectedIndexChanged += ShapesChangedHandler;
+            if (SelectionChangedHandler == null)
+            {
+                SelectionChangedHandler = new EventHandler(OnSortModeChanged);
+            }
+            this.SortModeCombo.SelectedIndexChanged += SelectionChangedHandler;
+            this.AutoApplyCheck.CheckedChanged += OnManualModeChanged;
+            this.SelectAllCheck.CheckedChanged += OnSelectAllChanged;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnManualModeChanged(object sender, EventArgs e)
+        {
+            TrackUsage(1);
+            // Manual colour and offset controls are usable only when auto-apply is off.
+            ShadowPanel.Enabled = !AutoApplyCheck.Checked;
+            ShadowOffsetBox.Enabled = !AutoApplyCheck.Checked;
+            ApplyButton.Enabled = !AutoApplyCheck.Checked;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void TrackUsage(int index)
+        {
+            // No notice is shown while the form is still initialising, so setting the check state
+            // during setup does not raise a message.
+            if (!IsInitializing)
+            {
+                // Index 1 and any other index each show their own message, and each marks its own
+                // button kind as handled.
+                if (index == 1)
+                {
+                    MessageDisplay.Show2(StringTable.GetString2(423338), this, StringTable.GetString2(58852), MessageDisplay.MessageButtons.LocalMonoChromeColor, false, false, StringTable.GetString2(148474), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.CustomAnimation, "", false);
+                    MessageDisplay.MarkHandled(MessageDisplay.MessageButtons.LocalMonoChromeColor, false);
+                }
+                else
+                {
+                    MessageDisplay.Show2(StringTable.GetString2(423388), this, StringTable.GetString2(58852), MessageDisplay.MessageButtons.LocalMoreChromeColor, false, false, StringTable.GetString2(148474), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.CustomAnimation, "", false);
+                    MessageDisplay.MarkHandled(MessageDisplay.MessageButtons.LocalMoreChromeColor, false);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OpenWordCloudDialog()
+        {
+            WordCloudFormObject wordCloudForm = new WordCloudFormObject();
+            wordCloudForm.SetUserData(this);
+            WordCloudSession.m_wordCloudForm = wordCloudForm;
+            WordCloudSession.m_currentUri = new Uri(SettingsLoader.BuildNamedText("", ""));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void AddColorPalettes()
+        {
+            List<List<Color>> palette = WordCloudHelper.LoadColorScheme();
+            ColorPalettePanel.ColorSwatch tempData;
+            foreach (List<Color> g in palette)
+            {
+                tempData = new ColorPalettePanel.ColorSwatch();
+                // Only the first palette starts selected. IndexOf returns the first equal list, so
+                // a later duplicate of the first palette would also be marked selected.
+                tempData.IsSelected(palette.IndexOf(g) == 0);
+                tempData.SetColors(g);
+                this.ShadowPanel.AddSwatch(tempData);
+                // Refreshes the colours after each swatch is added, so the preview reflects the
+                // selection even when only one palette is loaded.
+                OnLoadRefreshColors(ShadowPanel, EventArgs.Empty);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void InitializeBindings()
+        {
+            this.EntranceGrid.NewRowString = StringTable.GetString2(423442);
+            entranceItems = new BindingList<EntranceAnimationItem>();
+            this.EntranceGrid.DataSource = entranceItems;
+            // ListChanged is attached after the grid is bound, so binding the empty list does not
+            // fire the handler.
+            entranceItems.ListChanged += OnFramesChanged;
+
+            this.ActionGrid.EmtpyString = StringTable.GetString2(423472);
+            exitItems = new BindingList<ExitAnimationItem>();
+            this.ActionGrid.DataSource = exitItems;
+            exitItems.ListChanged += OnEffectsChanged;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void LoadFileItems()
+        {
+            Dictionary<string, string> parameters = WordCloudHelper.BuildServerParameters();
+            this.DescriptionLabel.Items.Clear();
+            if (parameters != null)
+            {
+                foreach (KeyValuePair<string, string> pair in parameters)
+                {
+                    this.DescriptionLabel.Items.Add(new ValueItem(pair.Key, pair.Value, null));
+                }
+            }
+            // Setting SelectedIndex to 0 throws when the list is empty, which happens when the
+            // parameters are null or contain no entries.
+            this.DescriptionLabel.SelectedIndex = 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void LoadOptionItems()
+        {
+            // The value -1 is a valid selectable option and matches the fallback used when reading
+            // the selection fails.
+            CaptionLabel.Items.Add(new ValueItem(-1, StringTable.GetString2(423496), null));
+            CaptionLabel.Items.Add(new ValueItem(0, StringTable.GetString2(423506), null));
+            CaptionLabel.Items.Add(new ValueItem(1, StringTable.GetString2(423518), null));
+            CaptionLabel.Items.Add(new ValueItem(2, StringTable.GetString2(423530), null));
+            CaptionLabel.Items.Add(new ValueItem(3, StringTable.GetString2(423542), null));
+            CaptionLabel.Items.Add(new ValueItem(4, StringTable.GetString2(423554), null));
+            CaptionLabel.Items.Add(new ValueItem(5, StringTable.GetString2(423566), null));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        PowerPointHelpers.RefreshLevel UpdateModeButtons(bool force = false)
+        {
+            PowerPointHelpers.RefreshLevel state = PowerPointHelpers.GetInstance().GetState();
+            // The buttons are rebuilt only when the selection level changes, or when force is
+            // true. PresetStore remembers the last level that was applied.
+            if (state != PresetStore || force)
+            {
+                // With no selection, only RemoveButton is shown. Shape, slide, text and
+                // presentation levels also reveal ClearButton.
+                if (state == PowerPointHelpers.RefreshLevel.None)
+                {
+                    RemoveButton.Image = ImageResources2.GetImage32();
+                    RemoveButton.Text = StringTable.GetString2(155894);
+                    HelpToolTip.SetToolTip(RemoveButton, StringTable.GetString2(155908));
+                    ClearButton.Visible = false;
+                }
+                else if (state == PowerPointHelpers.RefreshLevel.Shape)
+                {
+                    RemoveButton.Image = ImageResources2.GetImage332();
+                    RemoveButton.Text = StringTable.GetString2(155950);
+                    HelpToolTip.SetToolTip(RemoveButton, StringTable.GetString2(155964));
+                    ClearButton.Visible = true;
+                    ClearButton.Image = ImageResources2.GetImage332();
+                    ClearButton.Text = StringTable.GetString2(156062);
+                    HelpToolTip.SetToolTip(ClearButton, StringTable.GetString2(156074));
+                }
+                else if (state == PowerPointHelpers.RefreshLevel.Presentation
+                    || state == PowerPointHelpers.RefreshLevel.Text
+                    || state == PowerPointHelpers.RefreshLevel.Slide)
+                {
+                    RemoveButton.Image = null;
+                    RemoveButton.Text = StringTable.GetString2(155950);
+                    HelpToolTip.SetToolTip(RemoveButton, StringTable.GetString2(156172));
+                    ClearButton.Visible = true;
+                    ClearButton.Image = null;
+                    ClearButton.Text = StringTable.GetString2(156062);
+                    HelpToolTip.SetToolTip(ClearButton, StringTable.GetString2(156246));
+                }
+                PresetStore = state;
+            }
+            return state;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void UpdateAddButtons(bool enabled)
+        {
+            int itemCount = entranceItems.Count;
+            int newRow = 0;
+            // The trailing new-row placeholder counts as selected in the grid, so the limit is
+            // raised by one. Otherwise the Add button would lock one row early.
+            if (EntranceGrid.SelectedRows.Count > 0 && EntranceGrid.SelectedRows[EntranceGrid.SelectedRows.Count - 1].IsNewRow)
+            {
+                newRow = 1;
+            }
+            // Each Add button is disabled once its list reaches its maximum. Below the limit, the
+            // button follows the enabled value passed in.
+            RotationBox.Enabled = itemCount >= MaxEntranceEffects + newRow ? false : enabled;
+            ColumnHeightBox.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        BaseResult ExecuteShapeOperation(string operation, Image image, List<PlacedText> texts, OverlayConfig config)
+        {
+            // A fresh result starts as true. The image argument sits at args[2], which is the slot
+            // the completion method reads as the config.
+            BaseResult result = (BaseResult)true;
+            object[] args = new object[] { result, texts, image, config, 0 };
+            return CompleteShapeOperation(args, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        BaseResult ExecutePresentationOperation(string operation, Image image, List<ShapeItem> shapes, PresentationSettings.ShapeSettings settings)
+        {
+            BaseResult result = (BaseResult)true;
+            object[] args = new object[] { result, shapes, image, settings, 0 };
+            return CompletePresentationOperation(args, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        BaseResult CompleteShapeOperation(object[] args, bool cache)
+        {
+            BaseResult result = args[0] as BaseResult;
+            FrameSequence frames = args[1] as FrameSequence;
+            OverlayConfig config = args[2] as OverlayConfig;
+            int kind = (int)args[3];
+            // Frames, config and kind are read from args[1], args[2] and args[3]. The caller packs
+            // its array in the order result, texts, image, config, so this position mapping must
+            // match how callers build the array.
+            if ((bool)result && frames != null)
+            {
+                string key = config.Subtitle;
+                // Results are cached under the subtitle key only when the key is non-empty,
+                // Enabled is false, and the caller asks for caching. Existing keys are overwritten
+                // rather than added twice.
+                if (!string.IsNullOrEmpty(key) && !config.Enabled)
+                {
+                    if (cache)
+                    {
+                        if (ThemeCache.ContainsKey(key))
+                        {
+                            ThemeCache[key] = frames;
+                        }
+                        else
+                        {
+                            ThemeCache.Add(key, frames);
+                        }
+                        if (PictureStyleCache.ContainsKey(key))
+                        {
+                            PictureStyleCache[key] = config;
+                        }
+                        else
+                        {
+                            PictureStyleCache.Add(key, config);
+                        }
+                    }
+                }
+                ShowPreviewImage(frames.FirstImage());
+                ThemeSettings = frames;
+                PictureStyle = config;
+                // An OffsetX of 1 marks frames placed at the stored ImageOffset, with X and Y
+                // carried in OffsetY and Duration. An OffsetX of 0 leaves placement to the later
+                // position logic.
+                if (ImageSourceKind == 2)
+                {
+                    frames.OffsetX = 1;
+                    frames.OffsetY = (int)ImageOffset.X;
+                    frames.Duration = (int)ImageOffset.Y;
+                }
+                else
+                {
+                    frames.OffsetX = 0;
+                }
+                if (kind == 1)
+                {
+                    int option = -1;
+                    try
+                    {
+                        ValueItem item = CaptionLabel.SelectedItem as ValueItem;
+                        option = (int)item.ObjValue;
+                    }
+                    catch
+                    {
+                    }
+                    result = WordCloudHelper.InsertWordCloudShapes(frames, config, option, "");
+                }
+                else if (kind == 2)
+                {
+                    WordCloudHelper.InsertWordCloudPicture(frames, config, "");
+                }
+                // The usage quota is checked only after a successful shape or picture insert.
+                // Picture inserts leave result unchanged, so it is still true at this point.
+                if ((bool)result)
+                {
+                    if (kind == 1 || kind == 2)
+                    {
+                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.PictureCloud : WordCloudType.ShapeCloud, true);
+                    }
+                }
+            }
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        BaseResult CompletePresentationOperation(object[] args, bool cache)
+        {
+            BaseResult result = args[0] as BaseResult;
+            ShapeItemList items = args[1] as ShapeItemList;
+            PresentationSettings.ShapeSettings settings = args[2] as PresentationSettings.ShapeSettings;
+            int kind = (int)args[3];
+            if ((bool)result && items != null)
+            {
+                string key = settings.Label;
+                if (!string.IsNullOrEmpty(key) && !settings.Visible)
+                {
+                    if (cache)
+                    {
+                        if (ShapeCache.ContainsKey(key))
+                        {
+                            ShapeCache[key] = items;
+                        }
+                        else
+                        {
+                            ShapeCache.Add(key, items);
+                        }
+                        if (TextStyleCache.ContainsKey(key))
+                        {
+                            TextStyleCache[key] = settings;
+                        }
+                        else
+                        {
+                            TextStyleCache.Add(key, settings);
+                        }
+                    }
+                }
+                ShowPreviewImage(items.GetThumbnail());
+                ShapeSettings = items;
+                TextStyle = settings;
+                if (ImageSourceKind == 2)
+                {
+                    items.Columns = 1;
+                    items.Rows = (int)ImageOffset.X;
+                    items.Capacity = (int)ImageOffset.Y;
+                }
+                else
+                {
+                    items.Columns = 0;
+                }
+                // Runs after the ImageSourceKind branch and overwrites the Rows and Capacity
+                // values that branch just set. When the kind is 2, both paths produce the same
+                // ImageOffset values.
+                ComputeOriginPosition(items.GetThumbnail(), out items.Rows, out items.Capacity);
+                if (kind == 1)
+                {
+                    Dictionary<string, string> lookup = new Dictionary<string, string>();
+                    string fullName;
+                    // Rebuilds TextLookup with only the entries whose target file still exists.
+                    // Keys are normalised to lower-case full paths, and the first entry wins when
+                    // two keys normalise to the same path.
+                    foreach (KeyValuePair<string, string> pair in TextLookup)
+                    {
+                        if (File.Exists(pair.Value))
+                        {
+                            fullName = new FileInfo(pair.Key).FullName.ToLower();
+                            if (!lookup.ContainsKey(fullName))
+                            {
+                                lookup.Add(fullName, pair.Value);
+                            }
+                        }
+                    }
+                    TextLookup = lookup;
+
+                    string itemName;
+                    foreach (ShapeItem item in items)
+                    {
+                        if (!string.IsNullOrEmpty(item.Text))
+                        {
+                            // Item text goes through the same full-path, lower-case normalisation
+                            // as the lookup keys so that matches ignore case and relative paths.
+                            itemName = new FileInfo(item.Text).FullName.ToLower();
+                            if (!string.IsNullOrEmpty(itemName) && TextLookup.ContainsKey(itemName))
+                            {
+                                item.Tag = TextLookup[itemName];
+                            }
+                        }
+                    }
+
+                    int option = -1;
+                    // If nothing is selected or the selected item holds no int, the cast throws
+                    // and option stays at -1. That is the same value the first CaptionLabel entry
+                    // carries.
+                    try
+                    {
+                        ValueItem selected = CaptionLabel.SelectedItem as ValueItem;
+                        option = (int)selected.ObjValue;
+                    }
+                    catch
+                    {
+                    }
+                    result = WordCloudShapeBuilder.InsertWordCloudShapes(items, settings, option, "");
+                }
+                else if (kind == 2)
+                {
+                    WordCloudShapeBuilder.InsertWordCloudPicture(items, settings, "");
+                }
+                if ((bool)result)
+                {
+                    if (kind == 1 || kind == 2)
+                    {
+                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.SlidePictureCloud : WordCloudType.SlideShapeCloud, true);
+                    }
+                }
+            }
+            return result;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ComputeOriginPosition(Image image, out int left, out int top)
+        {
+            // When the image source kind is 2, the stored ImageOffset sets the position directly
+            // and the slide selection is ignored.
+            if (ImageSourceKind == 2)
+            {
+                left = (int)ImageOffset.X;
+                top = (int)ImageOffset.Y;
+                return;
+            }
+            PowerPoint.ShapeRange shapes;
+            SizeF slideSize;
+            if (PowerPointHelpers.HasSelectedShapes(null))
+            {
+                shapes = PowerPointHelpers.GetSelectedShapeRange();
+                // Starts from the first shape, since the range is 1-based, then keeps the smallest
+                // Left and Top over all selected shapes. This puts the inserted content at the
+                // top-left corner of the selection's bounding box.
+                left = (int)shapes[1].Left;
+                top = (int)shapes[1].Top;
+                foreach (PowerPoint.Shape shape in shapes)
+                {
+                    left = Math.Min(left, (int)shape.Left);
+                    top = Math.Min(top, (int)shape.Top);
+                }
+            }
+            else if (PowerPointHelpers.HasSelectedSlides(null))
+            {
+                slideSize = PowerPointHelpers.GetSlideSize();
+                // Centres the picture on the slide by converting its pixel size to points at 72
+                // per 96. For example, a 960-pixel-wide image on a 960-point slide is 720 points
+                // wide, so left = (960 - 720) / 2 = 120. Only top is clamped at 0, so left can go
+                // negative when the picture is wider than the slide.
+                left = (int)(slideSize.Width - image.Width * 72 / 96) / 2;
+                top = (int)(slideSize.Height - image.Height * 72 / 96) / 2;
+                if (top < 0)
+                {
+                    top = 0;
+                }
+            }
+            else
+            {
+                left = 0;
+                top = 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,216 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Application = Microsoft.Office.Interop.PowerPoint.Application;
+using TextBox = System.Windows.Forms.TextBox;
+
+namespace AnimationEditor
+{
+    internal partial class AnimationEditor4 : App.Common.TitleBarForm
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SyncAnimationView()
+        {
+            // Holds syncLock so the editor fields are filled from one point at a time.
+            lock (syncLock)
+            {
+                // With no points in ColorPickerA, editorState.Point is left as it was and no field
+                // is touched.
+                if (ColorPickerA.GetPoints().Count > 0)
+                {
+                    AnimationPoint a = ColorPickerA.GetSelectedTag() as AnimationPoint;
+                    editorState.Point = a;
+                    if (a != null)
+                    {
+                        switch (editorState.Category)
+                        {
+                            case PointValueKind.ActionKind.Choice:
+                            case PointValueKind.ActionKind.Switch:
+                                foreach (object b in ThumbnailC.Items)
+                                {
+                                    AnimationModels.ValueItem c = b as AnimationModels.ValueItem;
+                                    // Items are matched by comparing their formatted value with
+                                    // the point's value formatted the same way, so a null point
+                                    // value is compared as an empty string.
+                                    if (c != null && c.ObjValue.ToString() == string.Format(Resources3.StringTable.GetString2(57112), a.Value != null ? a.Value : ""))
+                                    {
+                                        ThumbnailC.SelectedItem = b;
+                                        break;
+                                    }
+                                }
+                                break;
+                            case PointValueKind.ActionKind.Color:
+                                try
+                                {
+                                    // A null value becomes an empty string, which Convert.ToInt32
+                                    // rejects; the catch then leaves the colour input showing its
+                                    // previous colour.
+                                    int i = Convert.ToInt32(a.Value == null ? "" : a.Value);
+                                    TextBoxA.Value = Conversion.ColorMatcher.FromBgrHex(i);
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                break;
+                            case PointValueKind.ActionKind.Text:
+                                StatusToggleA.Text = string.Format(Resources3.StringTable.GetString2(57112), a.Value == null ? "" : a.Value);
+                                StatusToggleA.SetTagValue(a);
+                                break;
+                        }
+
+                        // If reading the time throws, the time box is cleared rather than left
+                        // showing the previous point's time.
+                        try
+                        {
+                            ToggleJ.Text = a.Time.ToString();
+                            ToggleJ.SetTagValue(a);
+                        }
+                        catch
+                        {
+                            ToggleJ.Text = "";
+                        }
+
+                        if (a.Formula != null)
+                        {
+                            StatusToggleB.Text = a.Formula == string.Empty ? "" : a.Formula;
+                            StatusToggleB.SetTagValue(a);
+                            if (a.Formula != string.Empty)
+                            {
+                                // A point with a non-empty formula locks the selected marker in
+                                // ColorPickerA; an empty formula leaves the lock unchanged.
+                                ColorPickerA.SetSelectedLocked(true);
+                            }
+                        }
+                        else
+                        {
+                            StatusToggleB.Text = "";
+                        }
+
+                        try
+                        {
+                            // Smoothing is read from the current behavior's whole point
+                            // collection, not from the selected point, so every point shows the
+                            // same checkbox state.
+                            MsoTriState mso = (MsoTriState)currentBehavior.PropertyEffect.Points.Smooth;
+                            EffectCheckBoxH.Checked = mso == MsoTriState.msoTrue;
+                        }
+                        catch
+                        {
+                        }
+
+                        foreach (object c in pointList.Items)
+                        {
+                            AnimationModels.ValueItem d = c as AnimationModels.ValueItem;
+                            // The pointList selection is only assigned when it differs, so a
+                            // selection-change handler on that list is not raised again for the
+                            // item already shown.
+                            if (d != null && d.ObjValue as AnimationPoint == a && pointList.SelectedItem != c)
+                            {
+                                pointList.SelectedItem = c;
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyPanelMode(PointValueKind.ActionKind a)
+        {
+            // Every optional input is hidden first and each branch then shows only its own, so
+            // switching kinds never leaves controls from the previous kind visible.
+            TextBoxB.Visible = false;
+            TextBoxC.Visible = false;
+            TextBoxA.Visible = false;
+            choiceLabel.Visible = false;
+            ThumbnailF.Visible = false;
+            ThumbnailC.Visible = false;
+            fromTextBox.Visible = false;
+            toTextBox.Visible = false;
+            StatusToggleA.Visible = false;
+            EffectCheckBoxG.Visible = false;
+            ProgressBarD.Enabled = true;
+            ProgressBarC.Enabled = true;
+            ProgressBarF.Visible = false;
+            ProgressBarE.Visible = false;
+            ProgressBarI.Visible = false;
+            ProgressBarH.Visible = false;
+            if (a == PointValueKind.ActionKind.Color)
+            {
+                TextBoxB.Visible = true;
+                TextBoxC.Visible = true;
+                TextBoxA.Visible = true;
+                // The three colour inputs copy the link state from EffectCheckBoxG each time the
+                // colour mode is entered.
+                TextBoxB.Linked = EffectCheckBoxG.Checked;
+                TextBoxC.Linked = EffectCheckBoxG.Checked;
+                TextBoxA.Linked = EffectCheckBoxG.Checked;
+                EffectCheckBoxG.Visible = true;
+                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.Color;
+            }
+            else if (a == PointValueKind.ActionKind.Switch || a == PointValueKind.ActionKind.Choice)
+            {
+                // Choice and switch points take a discrete value from the list, so ProgressBarD
+                // and ProgressBarC are disabled for them.
+                ProgressBarD.Enabled = false;
+                ProgressBarC.Enabled = false;
+                choiceLabel.Visible = true;
+                ThumbnailF.Visible = true;
+                ThumbnailC.Visible = true;
+            }
+            else
+            {
+                fromTextBox.Visible = true;
+                toTextBox.Visible = true;
+                StatusToggleA.Visible = true;
+                ProgressBarF.Visible = true;
+                ProgressBarE.Visible = true;
+                ProgressBarI.Visible = true;
+                ProgressBarH.Visible = true;
+                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.Text;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnEffectSelectionChanged(object a, EventArgs b)
+        {
+            AnimationModels.ValueItem c = ThumbnailI.SelectedItem as AnimationModels.ValueItem;
+            // isUpdating suppresses the reload while the list is being filled in code.
+            if (c != null && !isUpdating)
+            {
+                AnimationEditor4.PointValueKind.ChoiceValue d = (AnimationEditor4.PointValueKind.ChoiceValue)c.ObjValue;
+                PopulateEffectItems(ThumbnailJ, d, 0);
+                // TotalSlides is reset to -1 before the selection is set, ahead of any handler on
+                // ThumbnailJ.
+                TotalSlides = -1;
+                // This selects the second item, which assumes PopulateEffectItems added at least
+                // two entries.
+                ThumbnailJ.SelectedIndex = 1;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private AnimationEditor4.PointValueKind.ActionKind FindModeForProperty(MsoAnimProperty a)
+        {
+            // The first entry whose PropertyId matches is used, so duplicates after it are
+            // ignored.
+            foreach (AnimationEditor4.PointValueKind b in SlideInfos)
+            {
+                if (b.PropertyId == (int)a)
+                {
+                    return b.Kind;
+                }
+            }
+
+            // A property with no entry in SlideInfos is edited as plain text.
+            return AnimationEditor4.PointValueKind.ActionKind.Text;
+        }
+    }
+}

@@ -1,0 +1,399 @@
+using App.Common;
+using Conversion;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointTools2;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using SyvoMex;
+
+namespace AnimationEditor
+{
+	internal partial class AnimationEditor4 : TitleBarForm
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void RefreshEffectControls2()
+		{
+			if (this.currentBehavior == null)
+			{
+				return;
+			}
+			AnimationEditor4.PointValueKind entry = this.FindEntryBySet(this.currentBehavior.SetEffect);
+			if (entry == null)
+			{
+				this.TextBoxF.Enabled = false;
+				this.ToggleR.Enabled = false;
+				this.ThumbnailM.Enabled = false;
+				return;
+			}
+			if (this.currentBehavior.SetEffect.Property == MsoAnimProperty.msoAnimNone)
+			{
+				this.TextBoxF.Enabled = false;
+				this.ToggleR.Enabled = false;
+				this.ThumbnailM.Enabled = false;
+				return;
+			}
+			this.TextBoxF.Enabled = true;
+			this.ToggleR.Enabled = true;
+			this.ThumbnailM.Enabled = true;
+			this.TextBoxF.Visible = false;
+			this.ToggleR.Visible = false;
+			this.ThumbnailM.Visible = false;
+			this.ProgressBarY.Visible = false;
+			SetEffect setEffect = this.currentBehavior.SetEffect;
+			if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeColor)
+			{
+				this.TextBoxF.Visible = true;
+				this.TextBoxF.Value = ColorMatcher.FromBgrHex(setEffect.To);
+				return;
+			}
+			if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeProperty || entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeMotion)
+			{
+				this.ThumbnailM.Visible = true;
+				if (this.ShapeKeyLists.Count <= 0)
+				{
+					this.LoadAnimationGroups();
+				}
+				AnimationEditor4.PointValueKind.ValueKind valueKind;
+				if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeMotion)
+				{
+					valueKind = AnimationEditor4.PointValueKind.ValueKind.Number;
+				}
+				else
+				{
+					valueKind = entry.Pacing;
+				}
+				if (this.ShapeKeyLists.ContainsKey(valueKind))
+				{
+					ArrayList items = this.ShapeKeyLists[valueKind];
+					this.ThumbnailM.Items.Clear();
+					this.ThumbnailM.DisplayMember = "Key";
+					this.ThumbnailM.ValueMember = "Value";
+					foreach (object current in items)
+					{
+						AnimationModels.ValueItem item = current as AnimationModels.ValueItem;
+						try
+						{
+							this.ThumbnailM.Items.Add(current);
+							string target = string.Format("{0}", setEffect.To);
+							if (item.ObjValue.ToString() == target)
+							{
+								this.ThumbnailM.SelectedItem = current;
+							}
+							else
+							{
+								if (target.ToLower() == "left" || target.ToLower() == "right")
+								{
+									target = "horizontal";
+								}
+								else if (target.ToLower() == "top" || target.ToLower() == "bottom")
+								{
+									target = "vertical";
+								}
+								if (item.ObjValue.ToString() == target)
+								{
+									this.ThumbnailM.SelectedItem = current;
+								}
+							}
+						}
+						catch
+						{
+						}
+					}
+					return;
+				}
+				Dialogs3.MessageDisplay.Show2("Sequence_33", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "OK", "Cancel", -1, false, "OK", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
+				return;
+			}
+			this.ToggleR.Visible = true;
+			this.ProgressBarY.Visible = true;
+			this.ToggleR.Text = string.Format("{0}", setEffect.To);
+			this.ToggleR.SetTagValue(setEffect);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnCategoryChanged(object obj, EventArgs ea)
+		{
+			AnimationModels.ValueItem item = this.ThumbnailO.SelectedItem as AnimationModels.ValueItem;
+			if (item != null && !this.isUpdating)
+			{
+				AnimationEditor4.PointValueKind.ChoiceValue choice = (AnimationEditor4.PointValueKind.ChoiceValue)item.ObjValue;
+				this.PopulateEffectItems(this.ThumbnailN, choice, 0);
+				this.ThumbnailN.SelectedIndex = 0;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnPropertyChanged(object obj, EventArgs ea)
+		{
+			AnimationModels.ValueItem item = this.ThumbnailN.SelectedItem as AnimationModels.ValueItem;
+			if (item != null)
+			{
+				if (item.ObjValue == null && !this.isUpdating)
+				{
+					Dialogs3.MessageDisplay.Show2("Sequence_29", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "OK", "Cancel", -1, false, "OK", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
+					this.ThumbnailJ.Items.Remove(item);
+					return;
+				}
+				if (item.ObjValue != null)
+				{
+					SetEffect setEffect = this.currentBehavior.SetEffect;
+					MsoAnimProperty objValue = (MsoAnimProperty)item.ObjValue;
+					try
+					{
+						if (setEffect.Property != objValue)
+						{
+							setEffect.Property = objValue;
+						}
+					}
+					catch
+					{
+						setEffect.Property = objValue;
+					}
+					this.UpdateControls(this.FindModeForProperty(objValue), objValue);
+					this.UpdateBehaviorCaption(null);
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnFormulaChanged2(object obj, EventArgs ea)
+		{
+			SetEffect setEffect = null;
+			if (this.ToggleR.GetTagValue() != null && this.ToggleR.GetTagValue() is SetEffect)
+			{
+				setEffect = (SetEffect)this.ToggleR.GetTagValue();
+			}
+			if (setEffect == null && this.currentBehavior != null)
+			{
+				setEffect = this.currentBehavior.SetEffect;
+			}
+			if (setEffect == null)
+			{
+				return;
+			}
+			AnimationEditor4.PointValueKind entry = null;
+			entry = this.FindEntryBySet(setEffect);
+			if (entry != null)
+			{
+				try
+				{
+					setEffect.To = this.ToggleR.Text;
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnChoiceChanged(object obj, EventArgs ea)
+		{
+			if (this.currentBehavior == null)
+			{
+				return;
+			}
+			SetEffect setEffect = this.currentBehavior.SetEffect;
+			if (setEffect == null)
+			{
+				return;
+			}
+			AnimationModels.ValueItem item = this.ThumbnailM.SelectedItem as AnimationModels.ValueItem;
+			if (item != null)
+			{
+				AnimationEditor4.PointValueKind entry = null;
+				entry = this.FindEntryBySet(setEffect);
+				if (entry != null)
+				{
+					if (entry.Pacing == AnimationEditor4.PointValueKind.ValueKind.Number || entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeMotion || entry.Pacing == AnimationEditor4.PointValueKind.ValueKind.Integer)
+					{
+						int num = 0;
+						if (int.TryParse(item.ObjValue.ToString(), out num))
+						{
+							setEffect.To = num;
+							return;
+						}
+						Dialogs3.MessageDisplay.Show2("Sequence_36", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "OK", "Cancel", -1, false, "OK", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
+						return;
+					}
+					else if (entry.Pacing == AnimationEditor4.PointValueKind.ValueKind.Text)
+					{
+						setEffect.To = item.ObjValue.ToString();
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyPickedColor(Color c)
+		{
+			if (this.currentBehavior == null)
+			{
+				return;
+			}
+			SetEffect setEffect = this.currentBehavior.SetEffect;
+			if (setEffect == null)
+			{
+				return;
+			}
+			setEffect.To = ColorMatcher.ToBgrHex(this.TextBoxF.Value);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ShowFormulaPopup(object obj, EventArgs ea)
+		{
+			if (this.ContextHolder == null)
+			{
+				this.ContextHolder = new PhrasePicker.PhrasePickerForm(this);
+				this.ContextHolder.Submitted += new PhrasePicker.PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
+			}
+			this.ContextHolder.ShowPrompt(this.ToggleR, false, this.ToggleR.Text);
+			Point point = this.NoteBoxB.PointToScreen(this.ToggleR.Location);
+			Point point2 = new Point(point.X + this.ToggleR.Width, point.Y);
+			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
+			this.ContextHolder.Location = new Point(point.X, point.Y + this.ToggleR.Height);
+			this.ContextHolder.Show();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetFormula(object obj, string value)
+		{
+			if (value.Length > 0 && value[0] != '(')
+			{
+				value = "(" + value;
+			}
+			if (value.Length > 0 && value[value.Length - 1] != ')')
+			{
+				value += ")";
+			}
+			this.ToggleR.Text = value;
+			if (value != "")
+			{
+				this.ValidateFormula(value);
+			}
+			this.OnFormulaChanged2(this.ToggleR, EventArgs.Empty);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadColorEffect()
+		{
+			this.isUpdating = true;
+			ColorEffect colorEffect = this.currentBehavior.ColorEffect;
+			try
+			{
+				ColorFormat by = colorEffect.By;
+				this.TextBoxH.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(by));
+				ColorFormat from = colorEffect.From;
+				this.TextBoxG.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(from));
+				ColorFormat to = colorEffect.To;
+				this.TextBoxI.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(to));
+				this.colorModeComboBox.SelectedIndex = 0;
+				this.colorModeComboBox.Enabled = false;
+				this.TextBoxH.Enabled = false;
+			}
+			catch
+			{
+			}
+			this.isUpdating = false;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetFromColor(Color c)
+		{
+			if (this.isUpdating)
+			{
+				return;
+			}
+			try
+			{
+				ColorEffect colorEffect = this.currentBehavior.ColorEffect;
+				colorEffect.From.RGB = ColorMatcher.ToBgrHex(c);
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetToColor(Color c)
+		{
+			if (this.isUpdating)
+			{
+				return;
+			}
+			ColorEffect colorEffect = this.currentBehavior.ColorEffect;
+			try
+			{
+				colorEffect.To.RGB = ColorMatcher.ToBgrHex(c);
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetByColor(Color c)
+		{
+			if (this.isUpdating)
+			{
+				return;
+			}
+			try
+			{
+				ColorEffect colorEffect = this.currentBehavior.ColorEffect;
+				colorEffect.By.RGB = ColorMatcher.ToBgrHex(c);
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SaveColorEffect(object obj, MouseEventArgs ea)
+		{
+			ColorEffect colorEffect = this.currentBehavior.ColorEffect;
+			try
+			{
+				colorEffect.From.RGB = ColorMatcher.ToBgrHex(this.TextBoxG.Value);
+				colorEffect.To.RGB = ColorMatcher.ToBgrHex(this.TextBoxI.Value);
+				colorEffect.By.RGB = ColorMatcher.ToBgrHex(this.TextBoxH.Value);
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SyncColorLinks(object obj, EventArgs ea)
+		{
+			this.TextBoxG.Linked = this.EffectCheckBoxE.Checked;
+			this.TextBoxI.Linked = this.EffectCheckBoxE.Checked;
+			this.TextBoxH.Linked = this.EffectCheckBoxE.Checked;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadRotationEffect()
+		{
+			this.isUpdating = true;
+			RotationEffect rotationEffect = this.currentBehavior.RotationEffect;
+			try
+			{
+				this.ToggleY.Text = rotationEffect.By.ToString();
+				this.ToggleAA.Text = rotationEffect.From.ToString();
+				this.ToggleZ.Text = rotationEffect.To.ToString();
+				this.ToggleY.SetTagValue(rotationEffect);
+				this.ToggleAA.SetTagValue(rotationEffect);
+				this.ToggleZ.SetTagValue(rotationEffect);
+				this.rotationModeComboBox.SelectedIndex = 1;
+				this.rotationModeComboBox.Enabled = false;
+			}
+			catch
+			{
+			}
+			this.isUpdating = false;
+		}
+	}
+}

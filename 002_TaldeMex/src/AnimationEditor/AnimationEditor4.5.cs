@@ -1,0 +1,487 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using App.Animation.Shared;
+using App.Common;
+using AnimationModels;
+using AnimationTools2;
+using ButtonControls2;
+using Controls;
+using ItemStrip2;
+using Layout;
+using LnDAkWtIXX9BFP7JPXs;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointTools2;
+using Resources3;
+using ShapeArrangement;
+using Xx27tJ0UAC0pkbaPBc;
+
+namespace AnimationEditor
+{
+	internal partial class AnimationEditor4 : TitleBarForm
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private string GetShapeKey(Shape shape)
+		{
+			// An empty key means the shape could not be read; FindAnimationTarget treats that as
+			// "no target".
+			string text = "";
+			if (PowerPointHelpers.IsShapeAccessible(shape))
+			{
+				int id = shape.Id;
+				// The container kind picks the key suffix: 1 is a slide shape, qualified by slide
+				// ID and its layout or master; 2 is a layout shape, qualified by layout index; 3
+				// is a master shape. Any other kind keeps an empty suffix.
+				int num = ShapeArranger.GetInstance().GetShapeContainerKind(shape);
+				string text2 = "";
+				if (num == 1)
+				{
+					Slide slide = PowerPointHelpers.GetOwningSlide(shape);
+					if (slide.CustomLayout == null)
+					{
+						if (slide.Master == null && slide.Design.TitleMaster != null)
+						{
+							text2 = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Design.TitleMaster);
+						}
+						else if (slide.Master != null)
+						{
+							text2 = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Master);
+						}
+					}
+					else
+					{
+						text2 = string.Format(StringTable.GetString2(68128), slide.SlideID, slide.CustomLayout.Index, slide.Master);
+					}
+				}
+				else if (num == 2)
+				{
+					CustomLayout customLayout = shape.Parent as CustomLayout;
+					text2 = string.Format(StringTable.GetString2(208528), customLayout.Index);
+				}
+				else if (num == 3)
+				{
+					Master master = shape.Parent as Master;
+					text2 = string.Format(StringTable.GetString2(208528), master);
+				}
+				text = string.Format(StringTable.GetString2(184090), id, num, text2);
+			}
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private AnimationEditor4.AnimationTarget FindAnimationTarget(Shape shape)
+		{
+			string key = GetShapeKey(shape);
+			if (!string.IsNullOrEmpty(key) && this.AnimationGroupsByName.ContainsKey(key))
+			{
+				return this.AnimationGroupsByName[key].ObjValue as AnimationEditor4.AnimationTarget;
+			}
+			return null;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void LoadAnimationGroups()
+		{
+			try
+			{
+				this.AnimationGroups.Clear();
+				this.AnimationGroupsByName.Clear();
+				this.ShapeList.Clear();
+				// Every list is cleared before anything is read, so a failure anywhere in the try
+				// leaves the combo with whatever was added up to that point rather than with stale
+				// entries from an earlier load.
+				_Application application = AnimationStore.get_CurrentAnimation().Application;
+				if (PowerPointHelpers.HasSelectedSlides(null))
+				{
+					List<string> list = new List<string>();
+					foreach (object obj in application.ActiveWindow.Selection.SlideRange)
+					{
+						Slide slide = (Slide)obj;
+						AnimationEditor4.AnimationTarget slideTarget = new AnimationEditor4.AnimationTarget(StringTable.GetString2(208542), true, null);
+						ValueItem item = new ValueItem(slideTarget, StringTable.GetString2(208588), null);
+						this.AnimationGroups.Add(item);
+						// The slide-level entry is keyed by a fresh GUID, so it can never collide
+						// with a shape key and FindAnimationTarget never returns it; effects reach
+						// it only through slideTarget.
+						this.AnimationGroupsByName.Add(Guid.NewGuid().ToString(), item);
+						using (IEnumerator enumerator2 = slide.Shapes.GetEnumerator())
+						{
+							while (enumerator2.MoveNext())
+							{
+								object obj2 = enumerator2.Current;
+								Shape shape = (Shape)obj2;
+								string text = shape.Name;
+								try
+								{
+									text = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+								}
+								catch
+								{
+								}
+								if (shape.Visible != 0)
+								{
+									// The slide's text is appended only when a name has already
+									// appeared earlier in this load. The first shape keeps its
+									// plain name and later duplicates are told apart by their
+									// text.
+									if (list.IndexOf(text) != -1 && ShapeArranger.GetInstance().HasTextFrameShape(shape) && !string.IsNullOrEmpty(shape.TextFrame.TextRange.Text))
+									{
+										text = StringTable.GetString2(71710) + text + StringTable.GetString2(69270) + shape.TextFrame.TextRange.Text;
+										GeometryHelper.TruncateTextToFit((float)this.ActionButton.Width * 0.8f, ref text, this.ActionButton.Font, null);
+									}
+									list.Add(text);
+									ValueItem item2 = new ValueItem(new AnimationEditor4.AnimationTarget(text, false, shape), text, null);
+									this.AnimationGroups.Add(item2);
+									// The key comes from GetShapeKey, so a shape that fails the
+									// accessibility check gives an empty key. A second such shape
+									// would make Add throw, and the outer catch would end the load
+									// early.
+									this.AnimationGroupsByName.Add(this.GetShapeKey(shape), item2);
+									this.ShapeList.Add(new ValueItem(shape, text, null));
+									ShapeArranger.TagShapeName(shape, -1, StringTable.GetString2(60354));
+								}
+							}
+						}
+						foreach (object obj3 in slide.TimeLine.MainSequence)
+						{
+							Microsoft.Office.Interop.PowerPoint.Effect effect = (Microsoft.Office.Interop.PowerPoint.Effect)obj3;
+							if (effect.Shape.Visible != 0)
+							{
+								// A null target means the effect's shape was never listed, because
+								// it is hidden or its key is unknown. The effect is still added to
+								// the slide-level entry.
+								AnimationEditor4.AnimationTarget shapeTarget = this.FindAnimationTarget(effect.Shape);
+								if (shapeTarget != null)
+								{
+									shapeTarget.AddEffect(effect);
+								}
+								slideTarget.AddEffect(effect);
+							}
+						}
+						using (IEnumerator enumerator4 = slide.TimeLine.InteractiveSequences.GetEnumerator())
+						{
+							while (enumerator4.MoveNext())
+							{
+								object obj4 = enumerator4.Current;
+								Microsoft.Office.Interop.PowerPoint.Sequence sequence = (Microsoft.Office.Interop.PowerPoint.Sequence)obj4;
+								foreach (object obj5 in sequence)
+								{
+									Microsoft.Office.Interop.PowerPoint.Effect effect2 = (Microsoft.Office.Interop.PowerPoint.Effect)obj5;
+									if (effect2.Shape.Visible != 0)
+									{
+										AnimationEditor4.AnimationTarget interactiveTarget = this.FindAnimationTarget(effect2.Shape);
+										if (interactiveTarget != null)
+										{
+											interactiveTarget.AddEffect(effect2);
+										}
+										slideTarget.AddEffect(effect2);
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void BindShapeCombo(Shape shape = null, bool forceSelection = false)
+		{
+			try
+			{
+				// An explicit shape is replaced by the first selected shape only when
+				// forceSelection is set, or when none was given, and only if the given shape is
+				// not already in the selection.
+				if (PowerPointHelpers.HasSelectedShapes(null) && (forceSelection || shape == null) && !PowerPointHelpers.ContainsShape(shape))
+				{
+					shape = PowerPointHelpers.GetSelectedShapeRange()[1];
+				}
+				// IsCancelled stays set while the data source is rebound, so the
+				// SelectedIndexChanged events fired here are ignored by
+				// ShapeCombo_SelectedIndexChanged. The refresh is then run once by hand below.
+				this.IsCancelled = true;
+				this.ActionButton.DataSource = null;
+				this.ActionButton.DataSource = this.AnimationGroups;
+				if (this.AnimationGroups.Count > 0)
+				{
+					this.ActionButton.DisplayMember = StringTable.GetString2(141900);
+					this.ActionButton.ValueMember = StringTable.GetString2(141918);
+				}
+				shape = ((shape != null && PowerPointHelpers.IsShapeAccessible(shape)) ? shape : null);
+				if (shape != null)
+				{
+					int num = 0;
+					string shapeKey = this.GetShapeKey(shape);
+					// The position is counted over the dictionary's keys and used as a combo
+					// index. This depends on AnimationGroupsByName being filled in the same order
+					// as AnimationGroups.
+					foreach (string key in this.AnimationGroupsByName.Keys)
+					{
+						if (key.Equals(shapeKey))
+						{
+							this.ActionButton.SelectedIndex = num;
+							break;
+						}
+						num++;
+					}
+				}
+				else
+				{
+					this.ActionButton.SelectedIndex = 0;
+				}
+				this.UpdateButtonStates();
+				this.ApplyRefresh(AnimationEditor4.RefreshMode.SelShapeChange);
+				this.ActionButton.Invalidate();
+				this.IsCancelled = false;
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void PopulateEffectList(List<Microsoft.Office.Interop.PowerPoint.Effect> effects)
+		{
+			this.effectList.SuspendLayout();
+			this.effectList.RemoveAllItems();
+			try
+			{
+				try
+				{
+					// The loop runs over a copy so that effects which throw on Timing.Duration can
+					// be removed from the caller's list while iterating. Those effects no longer
+					// exist in the presentation.
+					foreach (Microsoft.Office.Interop.PowerPoint.Effect item in effects.ToList())
+					{
+						try
+						{
+							float duration = item.Timing.Duration;
+						}
+						catch
+						{
+							effects.Remove(item);
+						}
+					}
+				}
+				catch
+				{
+				}
+				List<ItemStripPanel.StripItem> list = new List<ItemStripPanel.StripItem>();
+				foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
+				{
+					SyvoMex.EffectTypeClassType effectTypeClassType = SyvoMex.EffectTypeClassType.anim_None;
+					string text = "";
+					string text2 = "";
+					try
+					{
+						if (AnimationHelper.IsSupportedEffect(effect) && effect.Exit == MsoTriState.msoTrue)
+						{
+							text2 = StringTable.GetString2(178730);
+						}
+						effectTypeClassType = AnimationHelper.GetEffectClass(effect);
+						// The lookup key is the effect type with a suffix added for exit effects,
+						// so entrance and exit versions of one type can get different names.
+						// Anything that throws here falls back to a generic label.
+						text = Localizer.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
+					}
+					catch (SystemException)
+					{
+						text = Localizer.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
+					}
+					Bitmap image = null;
+					switch (effectTypeClassType)
+					{
+					case SyvoMex.EffectTypeClassType.anim_None:
+						image = ImageResources2.GetCustomIcon();
+						break;
+					case SyvoMex.EffectTypeClassType.anim_Enter:
+						image = ImageResources2.GetEntranceIcon();
+						break;
+					case SyvoMex.EffectTypeClassType.anim_Emphasize:
+						image = ImageResources2.GetEmphasisIcon();
+						break;
+					case SyvoMex.EffectTypeClassType.anim_Path:
+						image = ImageResources2.GetMotionPathIcon();
+						break;
+					case SyvoMex.EffectTypeClassType.anim_Exit:
+						image = ImageResources2.GetExitIcon();
+						break;
+					case SyvoMex.EffectTypeClassType.anim_Custom:
+						image = ImageResources2.GetCustomIcon();
+						break;
+					}
+					string arg = "";
+					try
+					{
+						if (effect.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
+						{
+							arg = StringTable.GetString2(208600);
+						}
+						else if (effect.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnMediaBookmark)
+						{
+							arg = StringTable.GetString2(208612);
+						}
+					}
+					catch
+					{
+					}
+					// Two labels are built: text5 carries the bare shape name and is passed as the
+					// item's extra text, while the displayed text4 is rebuilt with the shape's
+					// text truncated to 55% of the list width.
+					string text3 = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string text4 = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					if (ShapeArranger.GetInstance().HasTextFrameShape(effect.Shape) && !String.IsNullOrEmpty(effect.Shape.TextFrame.TextRange.Text))
+					{
+						text3 = StringTable.GetString2(71710) + text3 + StringTable.GetString2(69270) + effect.Shape.TextFrame.TextRange.Text;
+						GeometryHelper.TruncateTextToFit((float)effectList.Width * 0.55f, ref text3, effectList.Font, null);
+						text3 = text3.Replace(StringTable.GetString2(134934), "");
+					}
+					string text5 = String.Format(StringTable.GetString2(208624), new object[] { text4, text, arg });
+					text4 = String.Format(StringTable.GetString2(208624), new object[] { text3, text, arg });
+					list.Add(new ItemStripPanel.StripItem(text4, image, effect, text5));
+				}
+				effectList.AddItems(list);
+				// The first row is selected automatically only when saving is off, which matches
+				// EffectList_SelectionChanged ignoring changes while IsSaveEnabled is set.
+				if (!IsSaveEnabled && effectList.GetItems().Count > 0)
+				{
+					effectList.SetSelectedIndex(0);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyRefresh(AnimationEditor4.RefreshMode mode)
+		{
+			switch (mode)
+			{
+			case AnimationEditor4.RefreshMode.SelShapeChange:
+				OnSelectedShapeChanged();
+				return;
+			case AnimationEditor4.RefreshMode.EffectChange:
+				OnSelectedEffectChanged();
+				return;
+			case AnimationEditor4.RefreshMode.PreviewChange:
+				RefreshAll();
+				this.UpdateTabVisibility();
+				return;
+			default:
+				return;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnSelectedShapeChanged()
+		{
+			ValueItem item = this.ActionButton.SelectedItem as ValueItem;
+			if (item == null)
+			{
+				return;
+			}
+			AnimationEditor4.AnimationTarget target = item.ObjValue as AnimationEditor4.AnimationTarget;
+			if (target == null)
+			{
+				return;
+			}
+			this.selectedShape = target.GetShape();
+			// The effect's shape is selected in the presentation only when the panel is TopMost
+			// and the shape is not already selected. CurrentSlideIndex is bumped whenever this
+			// panel caused a selection change itself.
+			if (this.TopMost && this.selectedShape != null && !PowerPointHelpers.ContainsShape(this.selectedShape))
+			{
+				this.selectedShape.Select(MsoTriState.msoTrue);
+				this.CurrentSlideIndex++;
+			}
+			this.PopulateEffectList(target.GetEffects());
+			this.ApplyRefresh(AnimationEditor4.RefreshMode.EffectChange);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void OnSelectedEffectChanged()
+		{
+			// No effect is picked up while IsDirty is set, so pending edits are not replaced by
+			// another effect.
+			if (this.IsDirty)
+			{
+				return;
+			}
+			ItemStripPanel.StripItem selectedItem = this.effectList.GetFirstSelectedItem();
+			if (selectedItem != null)
+			{
+				this.currentEffect = (selectedItem.Tag as Microsoft.Office.Interop.PowerPoint.Effect);
+				if (this.TopMost && this.currentEffect != null && !PowerPointHelpers.ContainsShape(this.currentEffect.Shape))
+				{
+					this.currentEffect.Shape.Select(MsoTriState.msoTrue);
+					this.CurrentSlideIndex++;
+				}
+			}
+			else
+			{
+				this.currentEffect = null;
+			}
+			this.ApplyRefresh(AnimationEditor4.RefreshMode.PreviewChange);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ShapeCombo_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.IsCancelled)
+			{
+				return;
+			}
+			this.UpdateButtonStates();
+			this.ApplyRefresh(AnimationEditor4.RefreshMode.SelShapeChange);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void EffectList_SelectionChanged(object sender, EventArgs e)
+		{
+			if (this.IsSaveEnabled)
+			{
+				return;
+			}
+			ItemStripPanel.StripItem selectedItem = this.effectList.GetFirstSelectedItem();
+			if (selectedItem != null)
+			{
+				Microsoft.Office.Interop.PowerPoint.Effect effect = selectedItem.Tag as Microsoft.Office.Interop.PowerPoint.Effect;
+				// This control is disabled for the first effect, Index 1, and whenever the item
+				// carries no effect.
+				this.ProgressBarZ.Enabled = (effect != null && effect.Index != 1);
+				// Selecting the current effect again returns early and skips UpdateButtonStates as
+				// well.
+				if (effect == this.currentEffect)
+				{
+					return;
+				}
+				this.ApplyRefresh(AnimationEditor4.RefreshMode.EffectChange);
+			}
+			this.UpdateButtonStates();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void MoveEffect(ref List<Microsoft.Office.Interop.PowerPoint.Effect> effects, Microsoft.Office.Interop.PowerPoint.Effect effect, int index)
+		{
+			int num = effects.FindIndex((Microsoft.Office.Interop.PowerPoint.Effect item) => item == effect);
+			// The target index is checked against the count before removal, so valid targets run
+			// from 0 to Count-1. For example, with 4 effects, moving the one at 0 to 3 removes it
+			// and inserts it at the end. If either the effect is missing or the index is out of
+			// range, the list is left as it is.
+			if (num != -1 && index < effects.Count && index >= 0)
+			{
+				effects.RemoveAt(num);
+				effects.Insert(index, effect);
+			}
+		}
+	}
+}

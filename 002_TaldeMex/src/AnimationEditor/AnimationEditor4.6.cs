@@ -1,0 +1,550 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using SyvoMex;
+using App.Animation.Shared;
+using App.Common;
+using App.Controls2;
+using App.Layout;
+using AnimationModels;
+using ButtonControls2;
+using ColorPickerHost;
+using Controls;
+using Controls2;
+using ItemStrip2;
+using Labels;
+using ListBoxControls;
+using OfficeFeatures;
+using PowerPointTools2;
+using Resources3;
+using ShapeArrangement;
+
+namespace AnimationEditor
+{
+    internal partial class AnimationEditor4 : TitleBarForm
+    {
+        /// <summary>
+        /// Moves the selected effect within the main sequence and then updates the local effect
+        /// list to match. It returns without change when there is no effect, no list item or no
+        /// AnimationTarget. For triggered targets the whole main sequence of the effect's own shape
+        /// is used. Otherwise only effects on H5hYL0yaNCm count, and nothing moves when it is null.
+        /// </summary>
+        private void OnEffectListMove(object sender, ColoredListBox.MoveDirection direction)
+        {
+            if (AJXYLSv7Qqt == null)
+            {
+                return;
+            }
+            ValueItem item = IpZYZaZZPm3.SelectedItem as ValueItem;
+            if (item == null)
+            {
+                return;
+            }
+            AnimationTarget target = item.ObjValue as AnimationTarget;
+            if (target == null)
+            {
+                return;
+            }
+            List<Effect> effects = target.GetEffects();
+            bool triggered = target.IsTriggered();
+            switch (direction)
+            {
+                case ColoredListBox.MoveDirection.Top:
+                    if (triggered)
+                    {
+                        // Position 1 is the head of the sequence because positions are 1-based.
+                        AJXYLSv7Qqt.MoveTo(1);
+                        WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, 0);
+                    }
+                    else if (H5hYL0yaNCm != null)
+                    {
+                        Effect firstEffect = PowerPointHelpers.FindMainSequenceEffect(H5hYL0yaNCm);
+                        // The move is skipped when the effect is itself the one found, because it
+                        // cannot go before itself.
+                        if (firstEffect != AJXYLSv7Qqt)
+                        {
+                            AJXYLSv7Qqt.MoveBefore(firstEffect);
+                            WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, 0);
+                        }
+                    }
+                    break;
+                case ColoredListBox.MoveDirection.Bottom:
+                    if (triggered)
+                    {
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(AJXYLSv7Qqt.Shape);
+                        // Sequence positions start at 1, so MoveTo with the main sequence's Count
+                        // puts the effect last. With 5 effects it moves to position 5.
+                        AJXYLSv7Qqt.MoveTo(timeLine.MainSequence.Count);
+                        WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, effects.Count);
+                    }
+                    else if (H5hYL0yaNCm != null)
+                    {
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(H5hYL0yaNCm);
+                        List<Effect> shapeEffects = new List<Effect>();
+                        foreach (Effect effect in timeLine.MainSequence)
+                        {
+                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, H5hYL0yaNCm, false))
+                            {
+                                shapeEffects.Add(effect);
+                            }
+                        }
+                        // Only effects on the same shape are collected, so Bottom places the
+                        // effect after that shape's last effect, not at the end of the whole main
+                        // sequence. Nothing happens when it already is that last effect.
+                        if (AJXYLSv7Qqt != shapeEffects[shapeEffects.Count - 1])
+                        {
+                            AJXYLSv7Qqt.MoveAfter(shapeEffects[shapeEffects.Count - 1]);
+                            WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, effects.Count);
+                        }
+                    }
+                    break;
+                case ColoredListBox.MoveDirection.Up:
+                case ColoredListBox.MoveDirection.Down:
+                    List<Effect> sequence = new List<Effect>();
+                    List<EffectNeighbors> neighbors = new List<EffectNeighbors>();
+                    if (triggered)
+                    {
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(AJXYLSv7Qqt.Shape);
+                        foreach (Effect effect in timeLine.MainSequence)
+                        {
+                            sequence.Add(effect);
+                        }
+                    }
+                    else if (H5hYL0yaNCm != null)
+                    {
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(H5hYL0yaNCm);
+                        foreach (Effect effect in timeLine.MainSequence)
+                        {
+                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, H5hYL0yaNCm, false))
+                            {
+                                sequence.Add(effect);
+                            }
+                        }
+                    }
+                    if (sequence.Count > 0)
+                    {
+                        // The first entry gets null as its previous effect and the last entry gets
+                        // null as its next one.
+                        for (int i = 0; i < sequence.Count; i++)
+                        {
+                            Effect previous = i != 0 ? sequence[i - 1] : null;
+                            Effect next = i != sequence.Count - 1 ? sequence[i + 1] : null;
+                            neighbors.Add(new EffectNeighbors(sequence[i], previous, next));
+                        }
+                        EffectNeighbors current = neighbors.Find(IsTargetEffect);
+                        if (current != null)
+                        {
+                            // When the neighbour for the chosen direction is null, nothing moves.
+                            if (direction == ColoredListBox.MoveDirection.Up && current.Source != null)
+                            {
+                                AJXYLSv7Qqt.MoveBefore(current.Source);
+                                // The slide effect has already moved at this point. The index is
+                                // -1 when the neighbour is not among this target's effects, and
+                                // then only the local list keeps its old order.
+                                int index = effects.IndexOf(current.Source);
+                                if (index != -1)
+                                {
+                                    WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, index);
+                                }
+                            }
+                            else if (direction == ColoredListBox.MoveDirection.Down && current.Fallback != null)
+                            {
+                                AJXYLSv7Qqt.MoveAfter(current.Fallback);
+                                int index = effects.IndexOf(current.Fallback);
+                                if (index != -1)
+                                {
+                                    WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, index);
+                                }
+                            }
+                        }
+                    }
+                    break;
+            }
+            // After every direction the list gets focus and is redrawn, even when nothing moved.
+            EffectButtonRegistry.Focus();
+            EffectButtonRegistry.RequestRedraw();
+        }
+
+        private void OnBehaviorSelectionChanged(object sender, EventArgs e)
+        {
+            // While this flag is set, selection changes are ignored.
+            if (aStYZsVjTJy)
+            {
+                return;
+            }
+            if (AnimationQueue.GetFirstSelectedItem() == null)
+            {
+                hdyYLTL85cH = null;
+                QG4Y6UxV999.Enabled = false;
+            }
+            else
+            {
+                // Selecting the first item in the queue never enables this button.
+                QG4Y6UxV999.Enabled = AnimationQueue.GetSelectedIndex() != 0;
+                hdyYLTL85cH = (AnimationBehavior)AnimationQueue.GetFirstSelectedItem().Tag;
+            }
+            try
+            {
+                if (AJXYLSv7Qqt != null)
+                {
+                    // Reading Duration throws when the effect can no longer be reached. The
+                    // reference is then cleared so the later steps treat it as absent.
+                    try
+                    {
+                        float duration = AJXYLSv7Qqt.Timing.Duration;
+                    }
+                    catch
+                    {
+                        AJXYLSv7Qqt = null;
+                    }
+                }
+                if (hdyYLTL85cH != null)
+                {
+                    // This is the same probe for the behaviour. If it fails, the gallery is
+                    // reloaded with the mixed type.
+                    try
+                    {
+                        float duration = hdyYLTL85cH.Timing.Duration;
+                    }
+                    catch
+                    {
+                        hdyYLTL85cH = null;
+                        LoadBehaviorGallery(MsoAnimType.msoAnimTypeMixed);
+                    }
+                }
+                // Errors from the probes or from UpdateTabVisibility are swallowed, so the
+                // controls and buttons below are still refreshed.
+                UpdateTabVisibility();
+            }
+            catch (SystemException)
+            {
+            }
+            LoadBehaviorIntoControls();
+            UpdateActionButtons();
+        }
+
+        private void UpdateActionButtons()
+        {
+            // && binds tighter than ||, so this means PPT, or WPS with appVersion 10 or higher.
+            // For example, WPS at version 9 gives false, while PPT gives true at any version.
+            bool supported = AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_PPT
+                || AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS
+                && !((int)AnimationStore.CurrentAnimation.appVersion < 10);
+            // Every button needs an effect. Some below also need a selection count or a behaviour
+            // before the platform check applies.
+            WcnY7fpIg13.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            TbVY7CNESaS.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            SlTY7qbpMUA.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            // This one needs more than one selected effect in the list.
+            VXoY7c5F6ma.Enabled = AJXYLSv7Qqt == null || EffectButtonRegistry.GetSelectedItems().Count <= 1 ? false : supported;
+            WZ4Y73DsmZq.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            RhIY7IhKGa8.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            // These three also need a selected behaviour.
+            MkWY7gMMT5u.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
+            sRBY70flYYb.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
+            bECY7S2wyWJ.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
+            // These three need more than one selected item in the queue.
+            KC2Y7T2NMNj.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
+            mEnY7KD4hov.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
+            YpYY7N6YDC5.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
+        }
+
+        private void ClearEditor()
+        {
+        }
+
+        private void RefreshEditor()
+        {
+            // Timing is loaded first, then the effect options, and the gallery is reset to the
+            // mixed type.
+            LoadTiming();
+            LoadEffectOptions();
+            LoadBehaviorGallery(MsoAnimType.msoAnimTypeMixed);
+        }
+
+        /// <summary>
+        /// Only the three control types below receive data. Any other control is left unchanged.
+        /// </summary>
+        private void BindControl(Control control, object data)
+        {
+            if (control is NumericUpDown2)
+            {
+                ((NumericUpDown2)control).SetTagValue(data);
+                return;
+            }
+            if (control is AnimCheckBox)
+            {
+                ((AnimCheckBox)control).BindData = data;
+                return;
+            }
+            if (control is FlatComboBox)
+            {
+                ((FlatComboBox)control).SetTag(data);
+            }
+        }
+
+        /// <summary>
+        /// Fills the timing and trigger controls from the current effect. It does nothing when
+        /// there is no effect.
+        /// </summary>
+        private void LoadTiming()
+        {
+            try
+            {
+                // The flag is true only while the controls are being filled. The normal path and
+                // the outer catch both clear it, and the inner catch swallows errors so the normal
+                // reset still runs.
+                ighYLyvvgg1 = true;
+                if (AJXYLSv7Qqt != null)
+                {
+                    try
+                    {
+                        BindControl(lcvYZIXaljX, AJXYLSv7Qqt);
+                        BindControl(knRYZghPjZ2, AJXYLSv7Qqt);
+                        BindControl(RTrYpG3luT0, AJXYLSv7Qqt);
+                        BindControl(yrnYpAZqDyI, AJXYLSv7Qqt);
+                        BindControl(sURY7pCf5Fd, AJXYLSv7Qqt);
+                        BindControl(OKvY7P0h6oW, AJXYLSv7Qqt);
+                        BindControl(X2kY7JmjWLQ, AJXYLSv7Qqt);
+                        BindControl(bYFY7LVKEfI, AJXYLSv7Qqt);
+                        BindControl(zHjY7Zs9oLQ, AJXYLSv7Qqt);
+                        BindControl(rqVYpsWGtmM, AJXYLSv7Qqt);
+                        BindControl(teyYZ6SdXeT, AJXYLSv7Qqt);
+                        BindControl(zoZYZNsYyVh, AJXYLSv7Qqt);
+                        BindControl(wWjYZ3aYcPP, AJXYLSv7Qqt);
+                        BindControl(NPrYZ0B8lM7, AJXYLSv7Qqt);
+                        BindControl(LavYZSOiEfl, AJXYLSv7Qqt);
+                        BindControl(sS7Yp1F9JQp, AJXYLSv7Qqt);
+                        BindControl(XeIYZTU95Hm, AJXYLSv7Qqt);
+                        sS7Yp1F9JQp.Text = AJXYLSv7Qqt.Timing.Duration.ToString();
+                        XeIYZTU95Hm.Text = AJXYLSv7Qqt.Timing.TriggerDelayTime.ToString();
+                        // int.MinValue is shown as string-table text rather than a number. The box
+                        // is switched to Text input while that text is set, then back to Repeat.
+                        if (AJXYLSv7Qqt.Timing.RepeatCount == int.MinValue)
+                        {
+                            LavYZSOiEfl.ValueType = NumericTextBox.InputType.Text;
+                            LavYZSOiEfl.Text = StringTable.GetString2(208648);
+                            LavYZSOiEfl.ValueType = NumericTextBox.InputType.Repeat;
+                        }
+                        else
+                        {
+                            LavYZSOiEfl.Text = AJXYLSv7Qqt.Timing.RepeatCount.ToString();
+                        }
+                        NPrYZ0B8lM7.Text = AJXYLSv7Qqt.Timing.RepeatDuration.ToString();
+                        RTrYpG3luT0.Text = AJXYLSv7Qqt.Timing.Speed.ToString();
+                        zoZYZNsYyVh.DisplayMember = StringTable.GetString2(141900);
+                        zoZYZNsYyVh.ValueMember = StringTable.GetString2(141918);
+                        zoZYZNsYyVh.DataSource = qI4YL5MI3Ul;
+                        // DataSource is set after DisplayMember and ValueMember. The item whose
+                        // value equals the effect's trigger type is selected. If none does, the
+                        // selection made by the binding stays.
+                        foreach (object triggerItem in zoZYZNsYyVh.Items)
+                        {
+                            MsoAnimTriggerType triggerType = (MsoAnimTriggerType)(triggerItem as ValueItem).ObjValue;
+                            if (triggerType == AJXYLSv7Qqt.Timing.TriggerType)
+                            {
+                                zoZYZNsYyVh.SelectedItem = triggerItem;
+                                break;
+                            }
+                        }
+                        if (AJXYLSv7Qqt.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
+                        {
+                            teyYZ6SdXeT.Enabled = true;
+                            teyYZ6SdXeT.Items.Clear();
+                            foreach (object shapeItem in J5TYLKuFtJ2)
+                            {
+                                teyYZ6SdXeT.Items.Add(shapeItem);
+                            }
+                            teyYZ6SdXeT.DisplayMember = StringTable.GetString2(141900);
+                            teyYZ6SdXeT.ValueMember = StringTable.GetString2(141918);
+                            if (AJXYLSv7Qqt.Timing.TriggerShape == null)
+                            {
+                                // With no trigger shape, the first item is selected.
+                                teyYZ6SdXeT.SelectedIndex = 0;
+                            }
+                            else
+                            {
+                                foreach (object candidate in teyYZ6SdXeT.Items)
+                                {
+                                    // Items are matched by reference against TriggerShape. If
+                                    // nothing matches, the current selection stays.
+                                    if ((candidate as ValueItem).ObjValue == (object)AJXYLSv7Qqt.Timing.TriggerShape)
+                                    {
+                                        teyYZ6SdXeT.SelectedItem = candidate;
+                                        break;
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            // Other trigger types get a single placeholder item with an empty name
+                            // and a null value, and the box is disabled.
+                            teyYZ6SdXeT.Items.Clear();
+                            teyYZ6SdXeT.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
+                            teyYZ6SdXeT.Enabled = false;
+                        }
+                        zHjY7Zs9oLQ.Checked = AJXYLSv7Qqt.Timing.AutoReverse == MsoTriState.msoTrue;
+                        bYFY7LVKEfI.Checked = AJXYLSv7Qqt.Timing.RewindAtEnd == MsoTriState.msoTrue;
+                        // BounceEnd and BounceEndIntensity are read only when the Office 2010
+                        // feature is available. Otherwise both controls are disabled and keep
+                        // their old values.
+                        if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
+                        {
+                            X2kY7JmjWLQ.Checked = AJXYLSv7Qqt.Timing.BounceEnd == MsoTriState.msoTrue;
+                            yrnYpAZqDyI.Text = AJXYLSv7Qqt.Timing.BounceEndIntensity.ToString();
+                            X2kY7JmjWLQ.Enabled = true;
+                            yrnYpAZqDyI.Enabled = true;
+                        }
+                        else
+                        {
+                            X2kY7JmjWLQ.Enabled = false;
+                            yrnYpAZqDyI.Enabled = false;
+                        }
+                        OKvY7P0h6oW.Checked = AJXYLSv7Qqt.Timing.SmoothStart == MsoTriState.msoTrue;
+                        sURY7pCf5Fd.Checked = AJXYLSv7Qqt.Timing.SmoothEnd == MsoTriState.msoTrue;
+                        lcvYZIXaljX.Text = AJXYLSv7Qqt.Timing.Decelerate.ToString();
+                        knRYZghPjZ2.Text = AJXYLSv7Qqt.Timing.Accelerate.ToString();
+                        rqVYpsWGtmM.DisplayMember = StringTable.GetString2(141900);
+                        rqVYpsWGtmM.ValueMember = StringTable.GetString2(141918);
+                        rqVYpsWGtmM.DataSource = b7sYLE4gKms;
+                        foreach (object restartItem in rqVYpsWGtmM.Items)
+                        {
+                            MsoAnimEffectRestart restart = (MsoAnimEffectRestart)(restartItem as ValueItem).ObjValue;
+                            if (restart == AJXYLSv7Qqt.Timing.Restart)
+                            {
+                                rqVYpsWGtmM.SelectedItem = restartItem;
+                                break;
+                            }
+                        }
+                        try
+                        {
+                            // The bookmark read has its own try, so a failure here leaves that
+                            // field as it was.
+                            if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
+                            {
+                                wWjYZ3aYcPP.Text = AJXYLSv7Qqt.Timing.TriggerBookmark;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    catch (SystemException)
+                    {
+                    }
+                }
+                ighYLyvvgg1 = false;
+            }
+            catch (SystemException)
+            {
+                ighYLyvvgg1 = false;
+            }
+        }
+
+        /// <summary>
+        /// Shows the label and editor that match paramType.
+        /// </summary>
+        private void ShowParameterEditor(ParamType paramType)
+        {
+            // This returns before any editor's visibility is changed, so the editors keep whatever
+            // was shown last.
+            if (AJXYLSv7Qqt == null || paramType == ParamType.Param_None)
+            {
+                lOTYZziZS6S.Text = StringTable.GetString2(208666);
+                tllYm5rGdto.Enabled = false;
+                return;
+            }
+            tllYm5rGdto.Enabled = true;
+            switch (paramType)
+            {
+                case ParamType.Param_Color:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208680);
+                    riPYZuccO85.Visible = false;
+                    L7HYpmoq4u8.Visible = true;
+                    KQtYZyIUL7C.Visible = false;
+                    // Any failure while reading or parsing the colour is ignored, and the picker
+                    // keeps its previous value.
+                    try
+                    {
+                        int rgb = AJXYLSv7Qqt.EffectParameters.Color2.RGB;
+                        string hex = Convert.ToString(rgb, 16);
+                        System.Drawing.Color color = System.Drawing.Color.FromArgb(
+                            int.Parse(hex.Substring(1, 2), NumberStyles.AllowHexSpecifier),
+                            int.Parse(hex.Substring(3, 2), NumberStyles.AllowHexSpecifier),
+                            int.Parse(hex.Substring(5, 2), NumberStyles.AllowHexSpecifier));
+                        L7HYpmoq4u8.Value = color;
+                    }
+                    catch
+                    {
+                    }
+                    break;
+                case ParamType.Param_FontSize:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208688);
+                    riPYZuccO85.Visible = false;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = true;
+                    break;
+                case ParamType.Param_Size:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208700);
+                    riPYZuccO85.Visible = false;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = true;
+                    break;
+                case ParamType.Param_Angle:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208520);
+                    riPYZuccO85.Visible = false;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = true;
+                    break;
+                case ParamType.Param_Percent:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208708);
+                    riPYZuccO85.Visible = false;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = true;
+                    break;
+                case ParamType.Param_Path:
+                    lOTYZziZS6S.Text = StringTable.GetString2(208718);
+                    riPYZuccO85.DisplayMember = StringTable.GetString2(141900);
+                    riPYZuccO85.ValueMember = StringTable.GetString2(141918);
+                    riPYZuccO85.Visible = true;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = false;
+                    // Index 0 stands for a relative path and 1 for every other state, including
+                    // mixed, so the list must keep that order.
+                    if (AJXYLSv7Qqt.EffectParameters.Relative == MsoTriState.msoTrue)
+                    {
+                        riPYZuccO85.SelectedIndex = 0;
+                    }
+                    else
+                    {
+                        riPYZuccO85.SelectedIndex = 1;
+                    }
+                    break;
+                case ParamType.Param_Direction:
+                case ParamType.Param_Wheel:
+                case ParamType.Param_HidePoint:
+                case ParamType.Param_FontName:
+                case ParamType.Param_FontStyle:
+                    // These parameter types share one label and the list editor. The list's items
+                    // are not filled here.
+                    lOTYZziZS6S.Text = StringTable.GetString2(208726);
+                    riPYZuccO85.DisplayMember = StringTable.GetString2(141900);
+                    riPYZuccO85.ValueMember = StringTable.GetString2(141918);
+                    riPYZuccO85.Visible = true;
+                    L7HYpmoq4u8.Visible = false;
+                    KQtYZyIUL7C.Visible = false;
+                    break;
+                // Unlisted types enable the editor but change neither the label nor the visibility
+                // of any editor.
+                default:
+                    break;
+            }
+        }
+    }
+}

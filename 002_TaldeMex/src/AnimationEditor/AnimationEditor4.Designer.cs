@@ -1,0 +1,547 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using TaldeMex.Properties;
+using Microsoft.Office.Interop.PowerPoint;
+using MsoAnimType = Microsoft.Office.Interop.PowerPoint.MsoAnimType;
+using MsoAnimEffect = Microsoft.Office.Interop.PowerPoint.MsoAnimEffect;
+using MsoAnimTextUnitEffect = Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect;
+using MsoAnimateByLevel = Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel;
+using SyvoMex;
+using App.Common;
+using AnimationModels;
+using AnimationTools2;
+using AppImages;
+using ItemStrip2;
+using LnDAkWtIXX9BFP7JPXs;
+using Resources3;
+
+namespace AnimationEditor
+{
+    internal partial class AnimationEditor4 : TitleBarForm
+    {
+        private const MsoAnimProperty DegreeProperty = (MsoAnimProperty)1098;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadEffectOptions()
+        {
+            try
+            {
+                IsExporting = true;
+                ThumbnailD.Items.Clear();
+                ToggleG.Text = "";
+
+                if (currentEffect == null)
+                {
+                    IsExporting = false;
+                    return;
+                }
+
+                MsoAnimEffect effect;
+                try { effect = currentEffect.EffectType; }
+                catch { effect = MsoAnimEffect.msoAnimEffectCustom; }
+
+                ThumbnailD.Tag = effect;
+                ToggleG.Tag = effect;
+                TextBoxD.Tag = effect;
+
+                var pt = ParamType.Param_None;
+                var parms = new List<ValueItem>();
+                AnimationHelper.FillEffectParams(effect, currentEffect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue, ref pt, ref parms);
+                UpdateParamEditor(pt);
+                if (pt == ParamType.Param_Direction || pt == ParamType.Param_Wheel || pt == ParamType.Param_HidePoint
+                    || pt == ParamType.Param_FontName || pt == ParamType.Param_FontStyle || pt == ParamType.Param_Path)
+                {
+                    ThumbnailD.Items.Clear();
+                    foreach(var pp in parms)
+                    {
+                        ThumbnailD.Items.Add(pp);
+                    }
+                }
+
+                var sp = currentEffect.Shape;
+
+                if (currentEffect.EffectInformation.AnimateBackground == Microsoft.Office.Core.MsoTriState.msoTrue)
+                    RadioButtonB.Checked = true;
+                else
+                    RadioButtonA.Checked = true;
+
+                if (sp.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
+                {
+                    ThumbnailL.Enabled = true;
+                    ThumbnailL.Items.Clear();
+                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph, 
+                        StringTable.GetString2(208734), null));
+                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter, 
+                        StringTable.GetString2(208744), null));
+                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord, 
+                        StringTable.GetString2(208754), null));
+
+                    ThumbnailL.DisplayMember = "DisplayValue";
+                    ThumbnailL.ValueMember = "ObjValue";
+
+                    var tue = currentEffect.EffectInformation.TextUnitEffect;
+                    if (tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed ||
+                        tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph)
+                        ThumbnailL.SelectedIndex = 0;
+                    else if (tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter)
+                        ThumbnailL.SelectedIndex = 1;
+                    else
+                        ThumbnailL.SelectedIndex = 2;
+
+                    ThumbnailK.Enabled = true;
+                    ThumbnailK.Items.Clear();
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateLevelNone, 
+                        StringTable.GetString2(208764), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByAllLevels, 
+                        StringTable.GetString2(208780), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFirstLevel, 
+                        StringTable.GetString2(208796), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextBySecondLevel, 
+                        StringTable.GetString2(208812), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByThirdLevel, 
+                        StringTable.GetString2(208828), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFourthLevel, 
+                        StringTable.GetString2(208844), null));
+                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFifthLevel,
+                        StringTable.GetString2(208860), null));
+
+                    ThumbnailK.DisplayMember = "DisplayValue";
+                    ThumbnailK.ValueMember = "ObjValue";
+
+                    var bble = currentEffect.EffectInformation.BuildByLevelEffect;
+                    foreach(var o in ThumbnailK.Items)
+                    {
+                        var li = (MsoAnimateByLevel)((ValueItem)o).ObjValue;
+                        if (li == bble)
+                        {
+                            ThumbnailK.SelectedItem = o;
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    ThumbnailK.Enabled = false;
+                    ThumbnailL.Enabled = true;
+                }
+
+                TextBoxE.Visible = false;
+
+                var aty = currentEffect.EffectInformation.AfterEffect;
+                ThumbnailH.Items.Clear();
+                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectNone, 
+                    StringTable.GetString2(68512), null));
+                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectDim, 
+                    StringTable.GetString2(208876), null));
+                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHide, 
+                    StringTable.GetString2(208890), null));
+                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick, 
+                    StringTable.GetString2(208904), null));
+
+                ThumbnailH.DisplayMember = "DisplayValue";
+                ThumbnailH.ValueMember = "ObjValue";
+
+                foreach(var o in ThumbnailH.Items)
+                {
+                    var ty2 = (MsoAnimAfterEffect)((ValueItem)o).ObjValue;
+                    if (ty2 == aty)
+                    {
+                        ThumbnailH.SelectedItem = o;
+                        break;
+                    }
+                }
+
+                if (aty == MsoAnimAfterEffect.msoAnimAfterEffectDim)
+                {
+                    TextBoxE.Visible = true;
+                    var cdd = currentEffect.EffectInformation.Dim;
+                }
+
+                if (AnimationHelper.IsSupportedEffect(currentEffect))
+                {
+                    EffectCheckBoxD.Checked = currentEffect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    EffectCheckBoxD.Enabled = true;
+                }
+                else
+                {
+                    EffectCheckBoxD.Checked = false;
+                    EffectCheckBoxD.Enabled = false;
+                }
+
+                IsExporting = false;
+            }
+            catch (System.Runtime.InteropServices.SEHException) { }
+
+            catch (System.AccessViolationException) { }
+
+            catch (System.Runtime.InteropServices.COMException) { }
+
+            catch (System.Runtime.InteropServices.ExternalException) { }
+
+            catch (System.StackOverflowException) { }
+
+            catch (System.OutOfMemoryException) { }
+
+            catch (System.BadImageFormatException) { }
+
+            catch (System.ExecutionEngineException) { }
+
+            catch (System.SystemException) { }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadBehaviorGallery(MsoAnimType ty = MsoAnimType.msoAnimTypeMixed)
+        {
+            try
+            {
+                if (currentEffect == null)
+                {
+                    TextFormatB.RemoveAllItems();
+                    return;
+                }
+
+                try
+                {
+                    var duration = currentEffect.Timing.Duration;
+                }
+                catch
+                {
+                    TextFormatB.RemoveAllItems();
+                    currentEffect = null;
+                    currentBehavior = null;
+                    RefreshEffectState();
+                    LoadShape(selectedShape, false);
+                    TextFormatB.ResumeLayout();
+                    return;
+                }
+
+                TextFormatB.Enabled = true;
+                TextFormatB.RemoveAllItems();
+
+                var lst = new List<ItemStripPanel.StripItem>();
+                for (var index = 1; index <= currentEffect.Behaviors.Count; index++)
+                {
+                    var b = currentEffect.Behaviors[index];
+                    var ds = "";
+                    var img = ImageResources2.BehaviorDefault();
+                    try
+                    {
+                        var title = Localization.GetInstance().LookupTranslation(
+                            StringTable.GetString2(208922), b.Type.ToString(), true);
+                        var extra = "";
+                        switch (b.Type)
+                        {
+                            case MsoAnimType.msoAnimTypeMotion:
+                                try
+                                {
+                                    extra += b.MotionEffect.Path;
+                                }
+                                catch { }
+                                img = ImageResources2.MotionBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeColor:
+                                img = ImageResources2.ColorBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeScale:
+                                img = ImageResources2.ScaleBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeRotation:
+                                img = ImageResources2.RotationBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeProperty:
+                                try
+                                {
+                                    if (b.PropertyEffect.Property == DegreeProperty)
+                                    {
+                                        extra += StringTable.GetString2(131350);
+                                    }
+                                    else
+                                    {
+                                        extra += Localization.GetInstance().LookupTranslation(
+                                            StringTable.GetString2(207530), b.PropertyEffect.Property.ToString(), true);
+                                    }
+                                } catch
+                                {
+                                    if (b.PropertyEffect.Property == DegreeProperty)
+                                    {
+                                        extra += StringTable.GetString2(131350);
+                                    } else
+                                    {
+                                        extra += Localization.GetInstance().LookupTranslation(
+                                            StringTable.GetString2(207530), StringTable.GetString2(208942), true);
+                                    }
+                                }
+                                
+                                img = ImageResources2.PropertyBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeCommand:
+                                img = ImageResources2.CommandBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeFilter:
+                                try
+                                {
+                                    extra += Localization.GetInstance().LookupTranslation(
+                                        StringTable.GetString2(208972), b.FilterEffect.Type.ToString(), true);
+                                    if (b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve
+                                        || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade
+                                        || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeImage
+                                        || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypePixelate
+                                        || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeWedge
+                                        || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeStretch
+                                        )
+                                    {
+                                        extra += StringTable.GetString2(209016);
+                                    }
+                                    else
+                                    {
+                                        try
+                                        {
+                                            extra += StringTable.GetString2(60816);
+                                            extra += Localization.GetInstance().LookupTranslation(
+                                                StringTable.GetString2(209036), b.FilterEffect.Subtype.ToString(), true);
+                                        }
+                                        catch { }
+                                    }
+                                }
+                                catch { }
+                                img = ImageResources2.FilterBehavior();
+                                break;
+                            case MsoAnimType.msoAnimTypeSet:
+                                try
+                                {
+                                    if (b.SetEffect.Property == DegreeProperty)
+                                    {
+                                        extra += StringTable.GetString2(131350);
+                                    }
+                                    else
+                                    {
+                                        extra += Localization.GetInstance().LookupTranslation(
+                                            StringTable.GetString2(207530), b.SetEffect.Property.ToString(), true);
+                                    }
+                                }
+                                catch
+                                {
+                                    if (b.SetEffect.Property == DegreeProperty)
+                                    {
+                                        extra += StringTable.GetString2(131350);
+                                    }
+                                    else
+                                    {
+                                        extra += Localization.GetInstance().LookupTranslation(
+                                            StringTable.GetString2(207530), StringTable.GetString2(208942), true);
+                                    }
+                                }
+                                img = Resources.SetBehavior();
+                                break;
+                        }
+
+                        ds = title + (extra != "" ? extra : "");
+                    }
+                    catch
+                    {
+                        if (ty != MsoAnimType.msoAnimTypeMixed)
+                        {
+                            Localization.GetInstance().LookupTranslation(StringTable.GetString2(208922), ty.ToString(), true);
+                            ds = string.Concat(ty, StringTable.GetString2(209086));
+                        }
+                    }
+
+                    var addpair = new ItemStripPanel.StripItem
+                        (ds, img, b, ds);
+
+                    lst.Add(addpair);
+                }
+
+                TextFormatB.AddItems(lst);
+                currentBehavior = null;
+                TextFormatB.ResetSelection();
+            }
+            catch (System.Runtime.InteropServices.SEHException) { }
+
+            catch (System.AccessViolationException) { }
+
+            catch (System.Runtime.InteropServices.COMException) { }
+
+            catch (System.Runtime.InteropServices.ExternalException) { }
+
+            catch (System.StackOverflowException) { }
+
+            catch (System.OutOfMemoryException) { }
+
+            catch (System.BadImageFormatException) { }
+
+            catch (System.ExecutionEngineException) { }
+
+            catch (System.SystemException) { }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowTab(TabPage c, bool selected = true)
+        {
+            var ind = PreviewHandler.SelectedIndex;
+
+            var lst = new List<TabPage>();
+            lst.Add(StartButton);
+            lst.Add(OptionA);
+            lst.Add(OptionB);
+            lst.Add(OptionC);
+            lst.Add(OptionD);
+            lst.Add(OptionE);
+            lst.Add(OptionF);
+            lst.Add(OptionG);
+            var tgs = lst;
+
+            foreach (var tab in tgs)
+            {
+                if (tab == c && tab.Parent != PreviewHandler)
+                {
+                    tab.Parent = PreviewHandler;
+                    break;
+                }
+            }
+
+            foreach (var tg in tgs)
+            {
+                if (tg != c && tg.Parent != null)
+                {
+                    tg.Parent = null;
+                }
+            }
+
+            if (selected && ind != -1)
+            {
+                if (ind < PreviewHandler.TabCount)
+                    PreviewHandler.SelectedIndex = ind;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateTabVisibility()
+        {
+            NoteBoxAB.SuspendLayout();
+            PreviewHandler.SuspendLayout();
+
+            try
+            {
+                var org = PreviewHandler.SelectedIndex;
+
+                if (OptionI.Parent != null)
+                {
+                    if (currentBehavior != null || currentEffect == null)
+                    {
+                        OptionI.Parent = null;
+                    }
+                }
+
+                if (OptionH.Parent != null)
+                {
+                    if (currentBehavior != null || currentEffect == null)
+                    {
+                        OptionH.Parent = null;
+                    }
+                }
+
+                if (OptionK.Parent != null)
+                {
+                    if (currentBehavior != null || currentEffect != null)
+                    {
+                        OptionK.Parent = null;
+                    }
+                }
+
+                if (currentEffect == null)
+                {
+                    if (OptionJ.Parent != null)
+                    {
+                        OptionJ.Parent = null;
+                    }
+
+                    ShowTab(null, false);
+                    if (OptionK.Parent != PreviewHandler)
+                    {
+                        OptionK.Parent = PreviewHandler;
+                    }
+                }
+                else
+                {
+                    if (currentBehavior == null)
+                    {
+                        ShowTab(null, false);
+
+                        if (OptionJ.Parent != null)
+                        {
+                            OptionJ.Parent = null;
+                        }
+
+                        if (OptionH.Parent != PreviewHandler)
+                        {
+                            OptionH.Parent = PreviewHandler;
+                        }
+
+                        if (OptionI.Parent != PreviewHandler)
+                        {
+                            OptionI.Parent = PreviewHandler;
+                        }
+                    }
+                    else
+                    {
+                        if (OptionJ.Parent != PreviewHandler)
+                        {
+                            OptionJ.Parent = PreviewHandler;
+                        }
+                        switch (currentBehavior.Type)
+                        {
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMotion:
+                                ShowTab(OptionE);
+                                LoadMotionEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeColor:
+                                ShowTab(OptionA);
+                                LoadColorEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale:
+                                ShowTab(OptionB);
+                                LoadScaleEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation:
+                                ShowTab(OptionC);
+                                LoadRotationEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty:
+                                ShowTab(StartButton);
+                                RefreshPropertyEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeCommand:
+                                ShowTab(OptionG);
+                                LoadCommandEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter:
+                                ShowTab(OptionD);
+                                LoadFilterEffect();
+                                break;
+                            case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet:
+                                ShowTab(OptionF);
+                                LoadEffect();
+                                break;
+                        }
+                    }
+                }
+
+                if (org != -1)
+                {
+                    if (org < PreviewHandler.TabCount)
+                        PreviewHandler.SelectedIndex = org;
+                }
+            }
+            catch (System.SystemException)
+            {
+                PreviewHandler.ResumeLayout();
+            }
+
+            PreviewHandler.ResumeLayout();
+            NoteBoxAB.ResumeLayout();
+        }
+    }
+}

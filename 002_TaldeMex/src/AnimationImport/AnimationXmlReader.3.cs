@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml;
+using Animation2;
+using App.Animation.Shared;
+using AnimationTools2;
+using OfficeFeatures;
+using AnimationProperty = Animation2.AnimationCopier.AnimationProperty;
+using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
+namespace AnimationImport
+{
+	internal partial class AnimationXmlReader
+	{
+		/// <summary>
+		/// Rebuilds one effect on the shape from effectNode, converting it by text unit, background
+		/// and after-effect, then applies media, timing, behavior, repeat and character-spacing
+		/// settings. effectNode must contain an effectArgs child and an effectArgs/attrvalues
+		/// child, because both are dereferenced without a null check.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyShapeAnimation(XmlElement effectNode, ref List<PowerPoint.Shape> shapes, PowerPoint.Shape shape, PowerPoint.Shape triggerShape, bool applyMediaSettings = false)
+		{
+			PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
+			PowerPoint.MsoAnimateByLevel msoAnimateByLevel = PowerPoint.MsoAnimateByLevel.msoAnimateChartAllAtOnce;
+			XmlElement xmlElement = effectNode.SelectSingleNode("effectArgs") as XmlElement;
+			if (xmlElement.HasAttribute("animBldLvl"))
+			{
+				msoAnimateByLevel = (PowerPoint.MsoAnimateByLevel)Enum.Parse(typeof(PowerPoint.MsoAnimateByLevel), xmlElement.GetAttribute("animBldLvl"));
+			}
+			PowerPoint.MsoAnimEffect effectId = (PowerPoint.MsoAnimEffect)Enum.Parse(typeof(PowerPoint.MsoAnimEffect), effectNode.GetAttribute("effectID"));
+			PowerPoint.Effect effect = null;
+			PowerPoint.Sequence sequence = slide.TimeLine.MainSequence;
+			// The second test converts the result of HasAttribute, not the attribute's text, so
+			// any isInteractive attribute sends the effect to a new interactive sequence, even one
+			// whose value is "false".
+			if (effectNode.HasAttribute("isInteractive") && Convert.ToBoolean(effectNode.HasAttribute("isInteractive")))
+			{
+				sequence = slide.TimeLine.InteractiveSequences.Add();
+				effectNode.SelectSingleNode("animation/parallel/cTn/stCondLst/cond");
+				// For AppType 0 with appVersion 2 or lower, the effect is added as a shape-click
+				// effect and its trigger shape is set afterwards. Every other host uses
+				// AddTriggerEffect, which takes the trigger shape directly.
+				if ((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion <= 2)
+				{
+					effect = sequence.AddEffect(shape, effectId, msoAnimateByLevel, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnShapeClick);
+					effect.Timing.TriggerShape = triggerShape;
+				}
+				else
+				{
+					effect = sequence.AddTriggerEffect(shape, effectId, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnShapeClick, triggerShape, "", msoAnimateByLevel);
+				}
+			}
+			else
+			{
+				effect = sequence.AddEffect(shape, effectId, msoAnimateByLevel, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+			}
+			Application.DoEvents();
+			// Exit is written only for effects that AnimationHelper accepts. hasExit must parse as
+			// an MsoTriState name or number, or Enum.Parse throws out of this method.
+			if (AnimationHelper.IsSupportedEffect(effect))
+			{
+				effect.Exit = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), effectNode.GetAttribute("hasExit"));
+			}
+			if (effectNode.HasAttribute("trigRng"))
+			{
+				effect.Paragraph = Convert.ToInt32(effectNode.GetAttribute("trigRng"));
+			}
+			XmlElement xmlElement3 = effectNode.SelectSingleNode("effectArgs/attrvalues") as XmlElement;
+			PowerPoint.EffectParameters effectParameters = effect.EffectParameters;
+			// A single catch covers all five parameters, so the first failing parse or setter
+			// skips every parameter after it, with no error raised.
+			try
+			{
+				if (xmlElement3.HasAttribute("amount"))
+				{
+					float num = Convert.ToSingle(xmlElement3.GetAttribute("amount"));
+					// Each value is written only when it differs from the current one, so
+					// unchanged parameters are never set.
+					if (num != effectParameters.Amount)
+					{
+						effectParameters.Amount = num;
+					}
+				}
+				if (xmlElement3.HasAttribute("dir") && effectParameters.Direction.ToString() != xmlElement3.GetAttribute("dir"))
+				{
+					effectParameters.Direction = (PowerPoint.MsoAnimDirection)Enum.Parse(typeof(PowerPoint.MsoAnimDirection), xmlElement3.GetAttribute("dir"));
+				}
+				if (xmlElement3.HasAttribute("fontName") && effectParameters.FontName != xmlElement3.GetAttribute("fontName"))
+				{
+					effectParameters.FontName = xmlElement3.GetAttribute("fontName");
+				}
+				if (xmlElement3.HasAttribute("growSize"))
+				{
+					float num2 = Convert.ToSingle(xmlElement3.GetAttribute("growSize"));
+					if (num2 != effectParameters.Size)
+					{
+						effectParameters.Size = num2;
+					}
+				}
+				if (xmlElement3.HasAttribute("growRelative") && effectParameters.Relative.ToString() != xmlElement3.GetAttribute("growRelative"))
+				{
+					effectParameters.Relative = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement3.GetAttribute("growRelative"));
+				}
+			}
+			catch (SystemException)
+			{
+			}
+			Application.DoEvents();
+			XmlElement xmlElement4 = xmlElement3.SelectSingleNode("clr/hslClr") as XmlElement;
+			if (xmlElement4 != null)
+			{
+				if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.ColorBrightness))
+				{
+					// The converted value is the presence flag, not the attribute text, so num3 is
+					// always 1 or 0. An existing lum attribute therefore sets Brightness to 1. The
+					// rgb step below behaves the same way and sets RGB to 1.
+					float num3 = Convert.ToSingle(xmlElement4.HasAttribute("lum"));
+					if (xmlElement4.HasAttribute("lum") && num3 != effectParameters.Color2.Brightness)
+					{
+						effectParameters.Color2.Brightness = num3;
+					}
+				}
+				int num4 = Convert.ToInt32(xmlElement4.HasAttribute("rgb"));
+				if (xmlElement4.HasAttribute("rgb") && num4 != effectParameters.Color2.RGB)
+				{
+					effectParameters.Color2.RGB = num4;
+				}
+			}
+			if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
+			{
+				PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), xmlElement.GetAttribute("animBg"));
+				// By-paragraph and mixed units are not converted; only the other text units go
+				// through ConvertToTextUnitEffect.
+				if (msoAnimTextUnitEffect != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph && msoAnimTextUnitEffect != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
+				{
+					// ConvertToTextUnitEffect, ConvertToAnimateBackground and ConvertToAfterEffect
+					// each return the effect that later steps must use, so effect is reassigned at
+					// every conversion.
+					effect = sequence.ConvertToTextUnitEffect(effect, msoAnimTextUnitEffect);
+				}
+			}
+			if (xmlElement.HasAttribute("previewBg") && xmlElement.GetAttribute("previewBg") == "1" && effectNode.HasAttribute("bgColor"))
+			{
+				effect = sequence.ConvertToAnimateBackground(effect, Microsoft.Office.Core.MsoTriState.msoFalse);
+			}
+			// An afterEffect of "4" skips the conversion before any parsing. None and Mixed are
+			// also left unconverted.
+			if (xmlElement.HasAttribute("afterEffect") && xmlElement.GetAttribute("afterEffect") != "4")
+			{
+				PowerPoint.MsoAnimAfterEffect msoAnimAfterEffect = (PowerPoint.MsoAnimAfterEffect)Enum.Parse(typeof(PowerPoint.MsoAnimAfterEffect), xmlElement.GetAttribute("afterEffect"));
+				if (msoAnimAfterEffect == PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim)
+				{
+					XmlElement xmlElement5 = xmlElement.SelectSingleNode("clr/hslClr") as XmlElement;
+					// A dim after-effect is applied only when clr/hslClr carries a type attribute,
+					// whose integer becomes the dim color. Without it the dim is dropped.
+					if (xmlElement5 != null && xmlElement5.HasAttribute("type"))
+					{
+						int color = Convert.ToInt32(xmlElement5.GetAttribute("type"));
+						effect = sequence.ConvertToAfterEffect(effect, PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, color);
+					}
+				}
+				else if (msoAnimAfterEffect != PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectNone && msoAnimAfterEffect != PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectMixed)
+				{
+					effect = sequence.ConvertToAfterEffect(effect, msoAnimAfterEffect);
+				}
+			}
+			_ = effect.EffectInformation;
+			XmlElement xmlElement6 = xmlElement.SelectSingleNode("animPr") as XmlElement;
+			Application.DoEvents();
+			XmlElement xmlElement7 = xmlElement.SelectSingleNode("mediaArgs") as XmlElement;
+			if (xmlElement7 != null && shape.Type == Microsoft.Office.Core.MsoShapeType.msoMedia)
+			{
+				// Each media setting has its own try, so one that fails or is rejected does not
+				// stop the next. The ActionVerb step always runs, while the others also require
+				// applyMediaSettings.
+				try
+				{
+					if (xmlElement7.HasAttribute("actVerb"))
+					{
+						shape.AnimationSettings.PlaySettings.ActionVerb = xmlElement7.GetAttribute("actVerb");
+					}
+				}
+				catch (SystemException)
+				{
+				}
+				Application.DoEvents();
+				try
+				{
+					if (xmlElement7.HasAttribute("hidden") && applyMediaSettings)
+					{
+						shape.AnimationSettings.PlaySettings.HideWhileNotPlaying = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("hidden"));
+					}
+				}
+				catch (SystemException)
+				{
+				}
+				Application.DoEvents();
+				try
+				{
+					if (xmlElement7.HasAttribute("loop") && applyMediaSettings)
+					{
+						shape.AnimationSettings.PlaySettings.LoopUntilStopped = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("loop"));
+					}
+				}
+				catch (SystemException)
+				{
+				}
+				Application.DoEvents();
+				Application.DoEvents();
+				try
+				{
+					if (xmlElement7.HasAttribute("playAnim") && applyMediaSettings)
+					{
+						shape.AnimationSettings.PlaySettings.PlayOnEntry = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("playAnim"));
+					}
+				}
+				catch (SystemException)
+				{
+				}
+				Application.DoEvents();
+				try
+				{
+					if (xmlElement7.HasAttribute("rewind") && applyMediaSettings)
+					{
+						shape.AnimationSettings.PlaySettings.RewindMovie = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("rewind"));
+					}
+				}
+				catch (SystemException)
+				{
+				}
+				Application.DoEvents();
+				try
+				{
+					if (xmlElement7.HasAttribute("numSld") && applyMediaSettings)
+					{
+						shape.AnimationSettings.PlaySettings.StopAfterSlides = Convert.ToInt32(xmlElement7.GetAttribute("numSld"));
+					}
+				}
+				catch (SystemException)
+				{
+				}
+			}
+			// Timing is read after every conversion so that it belongs to the final effect. Bounce
+			// attributes from the same cond node are applied last, after behaviors and the copy
+			// step.
+			PowerPoint.Timing timing = effect.Timing;
+			XmlElement node = effectNode.SelectSingleNode("animation/parallel/cTn/stCondLst/cond") as XmlElement;
+			GetInstance().ApplyTimingAttributes(timing, node);
+			Application.DoEvents();
+			PowerPoint.AnimationBehaviors behaviors = effect.Behaviors;
+			bool flag = false;
+			try
+			{
+				// A missing or unparsable timingFlag counts as false, and behaviors are then taken
+				// from animEffectBehaviors.
+				flag = (effectNode.HasAttribute("timingFlag") && Convert.ToBoolean(effectNode.GetAttribute("timingFlag")));
+			}
+			catch
+			{
+			}
+			if (!flag)
+			{
+				XmlElement node2 = effectNode.SelectSingleNode("animEffectBehaviors") as XmlElement;
+				GetInstance().ApplyAnimationSequence(behaviors, node2);
+			}
+			Dictionary<AnimationProperty, object> dictionary = new Dictionary<AnimationProperty, object>();
+			XmlElement xmlElement8 = (XmlElement)effectNode.SelectSingleNode("progress");
+			if (xmlElement8 != null)
+			{
+				if (xmlElement8.HasAttribute("charSep"))
+				{
+					float num5 = Convert.ToSingle(xmlElement8.GetAttribute("charSep"));
+					// A charSep of 10 is not recorded. Other values are kept only when the shape
+					// animates text by a unit that was converted above, and the same animBg rule
+					// applies.
+					if (num5 != 10f && shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
+					{
+						PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect2 = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), xmlElement.GetAttribute("animBg"));
+						if (msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph && msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
+						{
+							dictionary.Add(AnimationProperty.AnimCharSepDur, num5);
+						}
+					}
+				}
+				if (xmlElement8.HasAttribute("repeat"))
+				{
+					object value = Convert.ToInt32(xmlElement8.GetAttribute("repeat"));
+					dictionary.Add(AnimationProperty.AnimRepeatCount, value);
+				}
+			}
+			// A repeat under effectArgs/progress is used only when the top-level progress node did
+			// not already supply one.
+			XmlElement xmlElement9 = (XmlElement)effectNode.SelectSingleNode("effectArgs/progress");
+			if (xmlElement9 != null && xmlElement9.HasAttribute("repeat") && !dictionary.ContainsKey(AnimationProperty.AnimRepeatCount))
+			{
+				dictionary.Add(AnimationProperty.AnimRepeatCount, Convert.ToInt32(xmlElement9.GetAttribute("repeat")));
+			}
+			if (dictionary.Count > 0)
+			{
+				// The collected properties are applied only when the host is not AppType 0 with
+				// appVersion 2 or lower. On those older hosts, character spacing and repeat count
+				// are dropped.
+				if (((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion > 2) || (int)AnimationStore.CurrentAnimation.AppType != 0)
+				{
+					AnimationCopier.GetInstance().CopyEffectWithShapes(shape, effect, dictionary, ref shapes, new SyvoMex.UpdateShapeCollects(UpdateShapeList));
+				}
+			}
+			GetInstance().ApplyBounceAttributes(timing, node);
+		}
+	}
+}

@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using SyvoMex;
+using SyvoMex.QuickControl;
+using System.Xml;
+using AnimationModels;
+
+namespace App.Settings
+{
+    internal partial class ExportDialog : App.Common.TitleBarForm
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SavePreset(object a, EventArgs b)
+        {
+            // Nothing is read or written unless EnsureConfigFile returns true; a false result ends
+            // the save silently, with no message and no log entry.
+            if (EnsureConfigFile())
+            {
+                try
+                {
+                    XmlDom.EncryptedXmlDocument m_Xml = new XmlDom.EncryptedXmlDocument();
+                    m_Xml.Load(this.jeJodoBITtP);
+                    bool flag = m_Xml != null;
+                    if (flag)
+                    {
+                        XmlNode xmlNode = m_Xml.SelectSingleNode(Resources3.StringTable.GetString2(128148));
+                        bool flag2 = xmlNode == null;
+                        if (flag2)
+                        {
+                            m_Xml.AppendChild(m_Xml.CreateElement(Resources3.StringTable.GetString2(94558)));
+                        }
+
+                        XmlNode xmlNode2 = m_Xml.SelectSingleNode(Resources3.StringTable.GetString2(403266));
+                        bool flag3 = xmlNode2 == null;
+                        if (flag3)
+                        {
+                            xmlNode2 = m_Xml.CreateElement(Resources3.StringTable.GetString2(403014));
+                            xmlNode.AppendChild(xmlNode2);
+                        }
+
+                        bool flag4 = xmlNode2 != null;
+                        if (flag4)
+                        {
+                            bool flag5 = false;
+                            foreach (XmlElement xmlElement in xmlNode2)
+                            {
+
+                                // Presets are keyed by the name in RAtod0RAbnr, compared with
+                                // ordinal, case-sensitive string equality. Only the first element
+                                // with that name is updated, because the loop breaks after the
+                                // match.
+                                bool flag6 = this.RAtod0RAbnr.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
+                                if (flag6)
+                                {
+                                    // The scope falls through in a fixed order: shape first, then
+                                    // slide, with the whole document as the default when neither
+                                    // button is checked.
+                                    bool @checked = this.SixodaYpens.Checked;
+                                    if (@checked)
+                                    {
+                                        xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurShape.ToString());
+                                    }
+                                    else
+                                    {
+                                        bool @checked2 = this.radioSlide.Checked;
+                                        if (@checked2)
+                                        {
+                                            xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurSlide.ToString());
+                                        }
+                                        else
+                                        {
+                                            xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurDoc.ToString());
+                                        }
+                                    }
+
+                                    // modelRadio checked maps to size mode 0, and anything else to
+                                    // 1. The enum name is stored, not the number.
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403350), ((PptExport.ExportSettings.ExportSizeMode)(this.modelRadio.Checked ? 0 : 1)).ToString());
+                                    // On this update path the box texts are stored exactly as
+                                    // typed, with no integer parsing. An invalid width or DPI is
+                                    // therefore saved without an exception.
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403364), this.outputPathBox.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403388), this.fixNameBox.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(89356), this.fOlod4m08KZ.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(89370), this.heightBox.Text);
+                                    // When transparency is checked, a fixed string is stored
+                                    // instead of a colour. Otherwise the BGR value from the picker
+                                    // is written as its decimal ToString.
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(74240), this.chkTransparent.Checked ? Resources3.StringTable.GetString2(78068) : Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value).ToString());
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(116532), this.EQrodX0XDRo.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403406), this.stretchCheck.Checked.ToString());
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403424), this.dpiCustomBox.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403434), this.chkOverSameName.Checked.ToString());
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403446), this.outBorderBox.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403456), this.t7hovtelo98.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(77058), this.showNumBox.Text);
+                                    // This marks the preset as updated, so the add branch below is
+                                    // skipped.
+                                    flag5 = true;
+                                    break;
+                                }
+                            }
+
+                            bool flag7 = !flag5;
+                            if (flag7)
+                            {
+                                // A blank or whitespace-only name is not added as a new preset;
+                                // the user only sees a message. The file is still saved at the end
+                                // with whatever it already held.
+                                bool flag8 = string.IsNullOrWhiteSpace(this.RAtod0RAbnr.Text);
+                                if (flag8)
+                                {
+                                    Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(403488), null, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                                }
+                                else
+                                {
+                                    // The layout mirrors every attribute written to the new
+                                    // element, so the list entry can be used without reloading the
+                                    // file.
+                                    ExportLayout layout = new ExportLayout();
+                                    XmlElement parent = m_Xml.CreateElement(Resources3.StringTable.GetString2(403320));
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(73210), this.RAtod0RAbnr.Text);
+                                    bool @checked3 = this.SixodaYpens.Checked;
+                                    if (@checked3)
+                                    {
+                                        layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurShape);
+                                        parent.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurShape.ToString());
+                                    }
+                                    else
+                                    {
+                                        bool @checked4 = this.radioSlide.Checked;
+                                        if (@checked4)
+                                        {
+                                            layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurSlide);
+                                            parent.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurSlide.ToString());
+                                        }
+                                        else
+                                        {
+                                            layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurDoc);
+                                            parent.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurDoc.ToString());
+                                        }
+                                    }
+
+                                    // Each assignment sets the layout property and writes the same
+                                    // value to the XML. A mode of 0 or 1 from the radio button is
+                                    // saved as its enum name.
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403350), (layout.ExportModelType = (PptExport.ExportSettings.ExportSizeMode)(this.modelRadio.Checked ? 0 : 1)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403364), layout.DefualtExportPosition = this.outputPathBox.Text);
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403388), layout.ExportFixName = this.fixNameBox.Text);
+                                    // Convert.ToInt32 throws FormatException or OverflowException
+                                    // on text that is not a valid Int32, such as "12a" or
+                                    // "99999999999". Both are SystemExceptions and are caught
+                                    // below. The element is not yet appended and Save is not
+                                    // reached, so nothing is persisted and no list item is added.
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(89356), (layout.CustomWidth = Convert.ToInt32(this.fOlod4m08KZ.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(89370), (layout.CustomHeight = Convert.ToInt32(this.heightBox.Text)).ToString());
+                                    // Here transparency is stored as the integer -1, written by
+                                    // ToString as "-1". A colour is stored as its BGR integer in
+                                    // decimal.
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(74240), (layout.BackColor = this.chkTransparent.Checked ? -1 : Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(116532), (layout.BorderSpace = Convert.ToInt32(this.EQrodX0XDRo.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403406), (layout.IsStreach = this.stretchCheck.Checked).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403424), (layout.ExportDpi = Convert.ToInt32(this.dpiCustomBox.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403434), (layout.OverSameName = this.chkOverSameName.Checked).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403446), (layout.OutBorder = Convert.ToInt32(this.outBorderBox.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403456), (layout.InBorder = Convert.ToInt32(this.t7hovtelo98.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(77058), (layout.ShowNum = Convert.ToInt32(this.showNumBox.Text)).ToString());
+                                    // The element is appended only after every field has
+                                    // converted. A failed parse therefore leaves no half-filled
+                                    // preset in the document.
+                                    xmlNode2.AppendChild(parent);
+                                    // The combo box item is added after the XML change but before
+                                    // the file is saved.
+                                    this.VNdodg5Dggy.Items.Add(new ValueItem(layout, this.RAtod0RAbnr.Text, null));
+                                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403502), this.RAtod0RAbnr.Text), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                                }
+                            }
+                        }
+
+                        // One save covers all three outcomes: an updated preset, a new preset, or
+                        // nothing changed after a blank name.
+                        m_Xml.Save(this.jeJodoBITtP);
+                    }
+                }
+                catch (SystemException exception)
+                {
+                    // Any SystemException, including parse failures, is only logged here. The user
+                    // sees no message, and the file keeps its previous contents.
+                    ActivityLogging.XmlActivityLogger.GetInstance().WriteEntry(Resources3.StringTable.GetString2(403526), exception.Message, true);
+                }
+            }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DeletePreset(object a, EventArgs b)
+        {
+            // The preset is chosen by matching the name box text against the list items' StrText.
+            // Non-ValueItem entries are skipped by the as-cast.
+            foreach (object obj in this.VNdodg5Dggy.Items)
+            {
+                ValueItem item = obj as ValueItem;
+                bool flag = item != null && this.RAtod0RAbnr.Text == item.StrText;
+                if (flag)
+                {
+                    // The file is reloaded for each delete, so the removal applies to the saved
+                    // document, not to a cached copy.
+                    XmlDom.EncryptedXmlDocument xmlDoc = new XmlDom.EncryptedXmlDocument();
+                    xmlDoc.Load(this.jeJodoBITtP);
+                    XmlNode xmlNode = xmlDoc.SelectSingleNode(Resources3.StringTable.GetString2(403266));
+                    bool flag2 = xmlNode != null;
+                    if (flag2)
+                    {
+                        foreach (XmlElement xmlElement in xmlNode)
+                        {
+                            bool flag3 = this.RAtod0RAbnr.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
+                            if (flag3)
+                            {
+                                xmlNode.RemoveChild(xmlElement);
+                            }
+                        }
+                    }
+
+                    // The confirmation appears before the list changes and before the file is
+                    // written.
+                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403556), item.StrText), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                    // Items is modified while the enumeration is in progress. The break after the
+                    // save ends the loop before the enumerator is advanced again.
+                    this.VNdodg5Dggy.Items.Remove(obj);
+                    // If the deleted preset was the last one, nothing is selected and the name box
+                    // still shows the deleted name.
+                    bool flag4 = this.VNdodg5Dggy.Items.Count > 0;
+                    if (flag4)
+                    {
+                        // After a delete, the first remaining preset is selected and its name is
+                        // copied into the name box.
+                        this.VNdodg5Dggy.SelectedIndex = 0;
+                        ValueItem firstItem = this.VNdodg5Dggy.Items[0] as ValueItem;
+                        bool flag5 = firstItem != null;
+                        if (flag5)
+                        {
+                            this.RAtod0RAbnr.Text = firstItem.StrText;
+                        }
+                    }
+
+                    // The save runs after the list is updated. If it throws, the list and the file
+                    // no longer agree.
+                    xmlDoc.Save(this.jeJodoBITtP);
+                    break;
+                }
+            }
+        }
+    }
+}

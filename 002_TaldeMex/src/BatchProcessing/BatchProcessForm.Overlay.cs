@@ -1,0 +1,271 @@
+using System;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using WebViewBase;
+using ProgressIndicator;
+using Layout;
+using ShapeArrangement;
+using App.Images;
+using Resources3;
+namespace BatchProcessing
+{
+
+    internal partial class BatchProcessForm: BrowserHostControl
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventOne(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventTwo(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventThree(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventFour(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventFive(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnHostEventSix(object a, EventArgs b)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnProgressCleared(object a, EventArgs b)
+        {
+            logger.SetCaption("");
+        }
+
+
+        /// <summary>
+        /// Full-panel overlay drawn into one bitmap that becomes the BackgroundImage; only the
+        /// progress bar is a real child control, so everything else must be redrawn through
+        /// RenderPanel.
+        /// </summary>
+        class LoadingOverlay: Panel
+        {
+            GradientProgressBar progressBar;
+            string caption;
+            Image sourceImage;
+            Rectangle cancelBounds;
+            EventHandler clickHandlers;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public LoadingOverlay()
+            {
+                caption = "";
+                cancelBounds = default(Rectangle);
+                // UserPaint, AllPaintingInWmPaint and DoubleBuffer together keep the panel from
+                // flickering while the background bitmap is swapped.
+                this.SetStyle(ControlStyles.UserPaint, true);
+                this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+                this.SetStyle(ControlStyles.DoubleBuffer, true);
+                progressBar = new GradientProgressBar();
+                // Sizes go through the DPI scaling helper, but the text, logo and button offsets
+                // in RenderPanel are fixed pixel values.
+                progressBar.Height = GeometryHelper.ScaleIntToDpi(6);
+                progressBar.Width = GeometryHelper.ScaleIntToDpi(209);
+                progressBar.ShowBorder = false;
+                progressBar.BorderColor = Color.Transparent;
+                progressBar.BackColor = Color.White;
+                progressBar.BorderColor = Color.Transparent;
+                progressBar.BarColor = Color.FromArgb(235, 94, 71);
+                progressBar.CornerRadius = 0;
+                progressBar.UseRoundedCorners = false;
+                progressBar.Width = GeometryHelper.ScaleIntToDpi(209);
+                Controls.Add(progressBar);
+            }
+            /// <summary>
+            /// Stores a copy of the image, so the caller keeps ownership of the original. Passing
+            /// null drops the stored reference without disposing it and falls back to a plain black
+            /// background.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetSourceImage(Image a)
+            {
+                if (a == null)
+                {
+                    sourceImage = null;
+                }
+                else
+                {
+                    if (sourceImage != null)
+                    {
+                        sourceImage.Dispose();
+                    }
+                    sourceImage = (Image)a.Clone();
+                }
+                RenderPanel();
+            }
+
+
+
+            /// <summary>
+            /// Rebuilds the whole background at the current size: the dimmed source image or black,
+            /// then the logo, title, caption and cancel button, laid out around the vertical
+            /// midpoint.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            void RenderPanel()
+            {
+                Image a = ImageResources2.ImageResource47();
+                // A zero Width or Height makes the Bitmap constructor throw, so this must not run
+                // before the panel has a size.
+                Bitmap bitmap = new Bitmap(this.Width, this.Height);
+                using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+                {
+                    Font font = new Font(Resources3.StringTable.GetString2(65752), 9f);
+                    Pen pen = new Pen(Color.White);
+                    StringFormat sf = new StringFormat();
+                    sf.Alignment = StringAlignment.Center;
+                    sf.LineAlignment = StringAlignment.Center;
+                    if (sourceImage != null)
+                    {
+                        graphics.DrawImage(sourceImage, new Point(0, 0));
+                        Pen pen2 = new Pen(Color.FromArgb(150, 0, 0, 0));
+                        // Alpha 150 of 255 darkens the snapshot by about 59% so the white text
+                        // stays readable.
+                        graphics.FillRectangle(pen2.Brush, new Rectangle(0, 0, base.Width, base.Height));
+                    }
+                    else
+                    {
+                        graphics.FillRectangle(Brushes.Black, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                    }
+                    // Offsets from the midpoint: logo at -60, title at -20, caption at 0, cancel
+                    // button at +115. With Height 400 that gives 140, 180, 200 and 315. The
+                    // progress bar sits at +50 (see OnSizeChanged).
+                    int num = (int)((double)base.Height * 0.5 - 60.0);
+                    int num2 = (int)((double)base.Height * 0.5 - 20.0);
+                    int num3 = (int)((double)base.Height * 0.5 - 0.0);
+                    int num4 = (int)((double)base.Height * 0.5 + 115.0);
+                    // Fits the logo into a strip the full width of the panel and 27 px high, then
+                    // moves it down to the logo row.
+                    RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new Size(this.Width, 27), a.Size, false);
+                    rectangleF.Y += (float)(int)num;
+                    graphics.DrawImage(a, rectangleF);
+                    RectangleF layoutRectangle = new RectangleF(0, num2, this.Width, 30);
+                    graphics.DrawString(Resources3.StringTable.GetString2(175102), font, pen.Brush, layoutRectangle, sf);
+                    RectangleF layoutRectangle1 = new RectangleF(0f,
+                        (float)num3,
+                          (float)this.Width,
+                        30f);
+                    graphics.DrawString(caption, font, pen.Brush, layoutRectangle1, sf);
+                    // The button is 102x27 and centred. Its bounds are kept for hit-testing in
+                    // OnMouseClick, so clicks only match the most recent render.
+                    cancelBounds = new Rectangle((this.Width - 102) / 2, num4, 102, 27);
+                    graphics.FillRectangle(Brushes.White, cancelBounds);
+                    graphics.DrawString(Resources3.StringTable.GetString2(152070), font, Brushes.Black, cancelBounds, sf);
+                }
+                {
+                    // The old background is disposed only after the new one is assigned, so the
+                    // panel never paints a disposed image.
+                    Image backgroundImage = this.BackgroundImage;
+                    this.BackgroundImage = (Image)bitmap;
+                    if (backgroundImage != null)
+                    {
+                        backgroundImage.Dispose();
+                    }
+                }
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetCaption(string a)
+            {
+                // Skips the redraw when the text has not changed, because each render allocates a
+                // full-size bitmap.
+                if (caption != a)
+                {
+                    caption = a;
+                    RenderPanel();
+                }
+            }
+            protected override void OnMouseClick(MouseEventArgs a)
+            {
+                base.OnMouseClick(a);
+                // Only left clicks inside the drawn cancel button raise the handlers. The bounds
+                // stay empty until the first render.
+                if (a.Button == MouseButtons.Left && cancelBounds.Contains(a.Location) && clickHandlers != null)
+                {
+                    clickHandlers(this, EventArgs.Empty);
+                }
+
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void AddClickHandler(EventHandler a)
+            {
+                clickHandlers = (EventHandler)Delegate.Combine(clickHandlers, a);
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void RemoveClickHandler(EventHandler a)
+            {
+                clickHandlers = (EventHandler)Delegate.Remove(clickHandlers, a);
+            }
+
+            /// <summary>
+            /// Only moves the progress bar to +50 px below the midpoint and centres it
+            /// horizontally. The background is not redrawn here.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected override void OnSizeChanged(EventArgs a)
+            {
+                base.OnSizeChanged(a);
+                int num2 = (int)((double)Height * 0.5 + 50.0);
+                progressBar.Top = num2;
+                progressBar.Left = (Width - progressBar.Width) / 2;
+            }
+            delegate void ProgressSetter(int percent);
+
+            /// <summary>
+            /// Can be called from a worker thread: it marshals to the UI thread with a blocking
+            /// Invoke, then sets the value.
+            /// </summary>
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal void SetProgress(int a)
+            {
+                if (InvokeRequired)
+                {
+                    ProgressSetter progressSetter = new ProgressSetter(SetProgress);
+                    Invoke(progressSetter, new object[] { a });
+                }
+                else
+                {
+                    progressBar.Value = a;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,480 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace OptionsDialogs
+{
+    using AnimationModels;
+    using App.Common;
+    using App.Images;
+    using App.Layout;
+    using App.TextInput;
+    using ColorPickerHost;
+    using Controls;
+    using Controls2;
+    using Conversion;
+    using Labels;
+    using TaldeMex.PersonalSmartLayout;
+    using PocketSplitButton;
+    using SyvoMex;
+    using SyvoMex.PocketControls.PaButton;
+    using SyvoMex.QuickControl;
+    using ShapeArrangement;
+    using StyledTabControls;
+
+    internal partial class OptionsForm : TitleBarForm
+    {
+        // Fields
+        private RectangleF highlightRect;
+        private float selectedShapeRotation;
+        private TreeNode currentNode;
+        private string lastImagePath = "";
+        private SmartLayoutSource layoutSource;
+        private string presentationPath = string.Empty;
+        private Microsoft.Office.Interop.PowerPoint.Presentation presentation;
+        private bool isInitialized;
+        private IContainer components;
+        private DefaultLabel label1;
+        private DefaultLabel label2;
+        private AnimCheckBox checkBox1;
+        private AnimCheckBox checkBox2;
+        private PaStyleButton removeShapeButton;
+        private PaStyleButton addShapeButton;
+        private PaStyleButton closeButton;
+        private PictureBox previewBox;
+        private DefaultLabel label3;
+        private PlaceholderTextBox textBox1;
+        private PaStyleButton moveUpButton;
+        private DefaultLabel label4;
+        private TreeView shapeTree;
+        private DesignPanel shapeTreeToolTip;
+        private DefaultLabel label5;
+        private PlaceholderTextBox textBox2;
+        private NumericUpDown2 numericUpDown1;
+        private NumericUpDown2 secondaryToggle;
+        private DefaultLabel label6;
+        private PlaceholderTextBox layoutNameBox;
+        private ColorPicker fillColorPicker;
+        private DefaultLabel label7;
+        private PlaceholderTextBox layoutRemarkBox;
+        private GroupBox groupBox1;
+        private PaStyleButton applyButton;
+        private AnimCheckBox checkBox3;
+        private DesignPanel panel1;
+        private AnimRadioButton radioButton1;
+        private AnimRadioButton radioButton2;
+        private AnimRadioButton radioButton3;
+        private AnimRadioButton radioButton4;
+        private AnimRadioButton radioButton5;
+        private DefaultLabel label8;
+        private DefaultLabel label9;
+        private AnimRadioButton solidFillRadio;
+        private AnimRadioButton pictureFillRadio;
+        private AnimRadioButton autoFillRadio;
+        private PaStyleButton importButton;
+        private PaStyleButton moveDownButton;
+        private AnimCheckBox checkBox4;
+        private PaStyleButton cancelButton;
+        private GroupBox groupBox2;
+        private DefaultLabel label10;
+        private FlatComboBox pictureTypeCombo;
+        private FlatComboBox textTypeCombo2;
+        private DefaultLabel label11;
+        private DefaultLabel label12;
+        private PlaceholderTextBox textBox3;
+        private AnimCheckBox fillBackReplacedCheck;
+        private PaStyleButton chooseFillButton;
+        private AnimCheckBox checkBox5;
+        private FlatComboBox pictureEffectCombo;
+        private DefaultLabel label13;
+        private AnimCheckBox fillAutoColorCheck;
+        private AnimCheckBox checkBox6;
+        private FlatComboBox textTypeCombo;
+        private DefaultLabel label14;
+        private FlatComboBox textEffectCombo;
+        private DefaultLabel label15;
+        private AnimCheckBox checkBox7;
+        private DesignPanel shapeListView;
+        private DesignPanel panel2;
+        private DefaultLabel fillHelpIcon;
+        private DefaultLabel label16;
+        private DesignPanel panel3;
+        private DesignPanel panel4;
+        private DesignPanel panel5;
+        private DefaultLabel moveShapeHelpIcon;
+        private StyledTabControl tabControl;
+        private TabPage tabPage1;
+        private TabPage tabPage2;
+        private DesignPanel panel6;
+        private DesignPanel panel7;
+        private SplitButton2 sourcePanel;
+        private PaStyleButton previewButton;
+        private AnimCheckBox checkBox8;
+        private PaStyleButton button1;
+        private AnimCheckBox checkBox9;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private OptionsForm()
+        {
+            this.highlightRect = RectangleF.Empty;
+            this.lastImagePath = "";
+            this.presentationPath = string.Empty;
+            this.InitializeComponent();
+            this.textTypeCombo.Items.Add(new ValueItem(2, "封面页", null));
+            this.textTypeCombo.Items.Add(new ValueItem(3, "标题与正文页", null));
+            this.textTypeCombo.Items.Add(new ValueItem(1, "标题与非页眉页", null));
+            this.textTypeCombo.DisplayMember = "Name";
+            this.textTypeCombo.ValueMember = "Value";
+            this.sourcePanel.Items.Add("定制布局", null);
+            this.sourcePanel.DropDownButton.CustomDraw = true;
+            this.sourcePanel.DropDownButton.BackgroundImageLayout = ImageLayout.Center;
+            this.sourcePanel.DropDownButton.NormalBorderColor = Color.FromArgb(170, 170, 170);
+            this.sourcePanel.DropDownButton.HoverBorderColor = Color.FromArgb(235, 94, 71);
+            this.sourcePanel.DropDownButton.PressedBorderColor = Color.FromArgb(235, 94, 71);
+            this.sourcePanel.DropDownButton.TextColor = Color.FromArgb(66, 0x42, 0x42);
+            this.sourcePanel.DropDownButton.ArrowImage = ImageResources2.GetImage08();
+            this.sourcePanel.DropDownButton.FlatAppearance.BorderSize = 1;
+            this.sourcePanel.DropDownButton.FlatAppearance.BorderColor = Color.FromArgb(170, 170, 170);
+            // A control can have only one parent, so the close button is removed from its
+            // container before it becomes the split button's main part.
+            this.closeButton.Parent.Controls.Remove(this.closeButton);
+            this.sourcePanel.MainControl = this.closeButton;
+
+            // Help tooltips and hand cursors are added only when the design-tools flag is set.
+            if (PAHelperTool.RegistryConfig.MellaDex.DesignTools)
+            {
+                this.HelpToolTip.SetToolTip(this.moveShapeHelpIcon, "陪我打印切割点");
+                this.HelpToolTip.SetToolTip(this.fillHelpIcon, "推荐其他页面场景");
+
+                this.moveShapeHelpIcon.Cursor = Cursors.Hand;
+                this.fillHelpIcon.Cursor = Cursors.Hand;
+            }
+
+            // Handlers are wired after InitializeComponent and after the combo items are added, so
+            // setup does not raise them.
+            this.InitializeEvents();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static OptionsForm Create() => new OptionsForm();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void Dispose(bool a)
+        {
+            // The image at this path is a temporary file owned by the form. It is deleted on every
+            // dispose, even when a is false, so it does not outlive the dialog.
+            if (!string.IsNullOrEmpty(this.lastImagePath))
+            {
+                File.Delete(this.lastImagePath);
+            }
+
+            if (a && this.components != null)
+            {
+                this.components.Dispose();
+            }
+
+            base.Dispose(a);
+        }
+
+        /// <summary>
+        /// 当前的布局
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private SmartLayoutSource BuildLayoutSource()
+        {
+            if (this.layoutSource == null)
+            {
+                return null;
+            }
+
+            // The layout is read from the form controls and the cached source is left untouched.
+            // The clone is what gets named, filled and recounted, so a cancelled dialog keeps the
+            // original.
+            this.ClearHighlight();
+
+            // 构建这个
+            var layout = this.layoutSource.Clone();
+            layout.Name = this.layoutNameBox.Text;
+            layout.Remark = this.layoutRemarkBox.Text;
+            
+            // The order of the checks matters: solid is 0, picture is 1, and anything else,
+            // including the auto radio, becomes 2. These numbers must match the values of
+            // SmartLayoutFillMode.
+            layout.FillMode = (SmartLayoutFillMode)(
+                this.solidFillRadio.Checked ? 0 :
+                this.pictureFillRadio.Checked ? 1 : 2);
+
+            // Any fill mode other than picture drops the stored picture. Otherwise a background
+            // picture chosen earlier would still be saved after the user switched to solid or auto
+            // fill.
+            if (layout.FillMode != SmartLayoutFillMode.FillPicture)
+            {
+                // 这个地方可能是自定义了背景图后，然后用户又选择其他的，所以这个地方得清空
+                layout.FillPictureBase64 = "";
+            }
+
+            if (layout.FillMode == SmartLayoutFillMode.FillSolid)
+            {
+                // The colour is stored in BGR order, not RGB. For example, pure red (255, 0, 0)
+                // becomes 0x0000FF.
+                layout.FillSlideBgrColor = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
+            }
+            else
+            {
+                // 0xffffff is white in both BGR and RGB order, so the byte order does not matter
+                // for non-solid modes.
+                layout.FillSlideBgrColor = (int)0xffffff;
+            }
+
+            layout.FillBackReplaced = this.fillBackReplacedCheck.Checked;
+            layout.FillAutoColor = this.fillAutoColorCheck.Checked;
+            // This runs last so the recount sees the final fill settings and name.
+            layout.ReCountSmartLayout();
+
+            return layout;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void InitializeEvents()
+        {
+            // Close and cancel share one handler, so both leave the dialog the same way.
+            this.closeButton.Click += this.OnCloseClick;
+            this.cancelButton.Click += this.OnCloseClick;
+
+            this.applyButton.Click += this.ExportCurrentSlide;
+            this.addShapeButton.Click += this.OnAddShapeClick;
+            this.removeShapeButton.Click += this.OnRemoveShapeClick;
+            this.moveUpButton.Click += this.OnMoveUpClick;
+            this.moveDownButton.Click += this.OnMoveDownClick;
+            this.importButton.Click += this.OnImportClick;
+            this.chooseFillButton.Click += this.OnChooseFillClick;
+            this.previewBox.Paint += this.OnPreviewBoxPaint;
+
+            this.sourcePanel.AddItemClicked(new SplitButton2.ItemClickHandler(this.OnSplitItemClick));
+            this.previewButton.Click += this.LoadTemplatePresentation;
+
+            this.shapeTree.MouseDown += this.OnShapeTreeMouseDown;
+            this.shapeTree.DrawNode += this.OnShapeTreeDrawNode;
+            this.shapeTree.AfterSelect += this.OnShapeTreeAfterSelect;
+            this.shapeListView.MouseDoubleClick += this.OnToggleButtonsClick;
+
+            // Three check boxes share one handler, so any of them changing refreshes the same
+            // state.
+            this.checkBox1.CheckStateChanged += this.OnShownInitialize;
+            this.fillBackReplacedCheck.CheckStateChanged += this.OnShownInitialize;
+            this.checkBox2.CheckStateChanged += this.OnShownInitialize;
+
+            this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Title, "标题", null));
+            this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Subtitle, "副标题", null));
+            this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Content, "正文", null));
+            this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Other, "其他", null));
+
+            this.pictureTypeCombo.Items.Add(new ValueItem(SmartLayoutPictureType.Background, "背景图", null));
+            this.pictureTypeCombo.Items.Add(new ValueItem(SmartLayoutPictureType.PictureBox, "一般图片", null));
+            this.pictureTypeCombo.Items.Add(new ValueItem(SmartLayoutPictureType.IconPic, "图标图片", null));
+
+            this.pictureEffectCombo.Items.Add(new ValueItem(SmartLayoutPictureEffect.None, "无", null));
+            this.pictureEffectCombo.Items.Add(new ValueItem(SmartLayoutPictureEffect.GaussianBlur, "高斯模糊", null));
+
+            this.textEffectCombo.Items.Add(new ValueItem(SmartLayoutTextEffect.None, "无", null));
+            this.textEffectCombo.Items.Add(new ValueItem(SmartLayoutTextEffect.SingleSplit, "单字分割", null));
+
+            // DisplayMember and ValueMember point at the Name and Value members of ValueItem.
+            // Renaming those members breaks how the list shows and reads values.
+            this.textTypeCombo2.DisplayMember = "Name";
+            this.textTypeCombo2.ValueMember = "Value";
+
+            this.pictureTypeCombo.DisplayMember = "Name";
+            this.pictureTypeCombo.ValueMember = "Value";
+
+            this.pictureEffectCombo.DisplayMember = "Name";
+            this.pictureEffectCombo.ValueMember = "Value";
+
+            this.textEffectCombo.DisplayMember = "Name";
+            this.textEffectCombo.ValueMember = "Value";
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnShapeTreeAfterSelect(object a, TreeViewEventArgs b)
+        {
+            var tree = a as TreeView;
+            var selectedNode = tree.SelectedNode;
+            if (selectedNode == null || !(selectedNode.Tag is SmartLayoutShape))
+                return;
+
+            var selectedShape = selectedNode.Tag as SmartLayoutShape;
+
+            // 将幻灯片缩放到预览框范围内，得到左边和顶部偏移量
+            var slideSize = this.layoutSource.SlideSize;
+            // The slide is fitted into the preview box. offset gives the left and top margins plus
+            // the scaled size. For example, a 960x540 slide in a 480x300 box fits as 480x270 at Y
+            // 15.
+            var offset = ShapeArranger.GetInstance().ComputeFitRectangle(this.previewBox.Size, slideSize, false);
+
+            // 计算比例
+            var scaleWidth = this.layoutSource.SlideSize.Width / offset.Width;
+            var scaleHeight = this.layoutSource.SlideSize.Height / offset.Height;
+
+            // 调整与原图的比例
+            var desRect = selectedShape.Bound;
+            // The shape bound is divided by the scale and then shifted by the margins. A shape at
+            // (100, 50) sized 200x100 lands at (50, 40) sized 100x50.
+            var resRect = new RectangleF(desRect.Left / scaleWidth, selectedShape.Bound.Top / scaleHeight,
+                selectedShape.Bound.Width / scaleWidth, selectedShape.Bound.Height / scaleHeight);
+
+            resRect.X += offset.X;
+            resRect.Y += offset.Y;
+
+            // 至少要1个像素
+            if (resRect.Width < 1)
+                resRect.Width = 1;
+
+            if (resRect.Height < 1)
+                resRect.Height = 1;
+
+            // 调整后框出来
+            this.highlightRect = resRect;
+            // The rotation is stored so the paint handler can draw the frame turned like the
+            // shape.
+            this.selectedShapeRotation = selectedShape.Rotation;
+
+            // 清除高亮
+            this.ClearHighlight();
+
+            // 重绘
+            this.previewBox.Invalidate();
+
+            // 选中节点
+            this.SelectShapeNode(selectedNode);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnShapeTreeDrawNode(object a, DrawTreeNodeEventArgs b)
+        {
+            // Rows with no height or fully outside the tree are skipped, because owner drawing is
+            // also requested for rows that are not visible.
+            if (b.Bounds.Height == 0 || b.Bounds.Y + b.Bounds.Height <= 0 || b.Bounds.Y > this.shapeTree.Height)
+                return;
+
+            // The row is stretched to the client width minus 5 instead of the node's own text
+            // width, so the background covers the whole line.
+            var originBounds = new Rectangle(
+                b.Bounds.X,
+                b.Bounds.Y,
+                this.shapeTree.ClientRectangle.Width - b.Bounds.X - 5,
+                b.Bounds.Height);
+
+            // The box is 10 narrower and 1 shorter because DrawRectangle draws one pixel past the
+            // given size. Without the shrink, the right and bottom border lines would be clipped.
+            var nodeBounds = new Rectangle(originBounds.X, originBounds.Y, originBounds.Width - 10, originBounds.Height - 1);
+
+            // 先清掉
+            b.Graphics.FillRectangle(Brushes.White, originBounds);
+
+            // 绘制背景框
+            if (b.Node.IsSelected)
+            {
+                b.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
+                b.Graphics.DrawRectangle(new Pen(Color.FromArgb(246, 177, 167)), nodeBounds);
+            }
+
+            var shape = b.Node.Tag as SmartLayoutShape;
+            if (shape == null)
+                return;
+
+            // A node that is not selected still gets the selection fill when it shares a text or
+            // picture Index with the selected node. This marks every shape that belongs to the
+            // same slot.
+            if (!b.Node.IsSelected && (shape.IsPictureShape || shape.IsTextShape))
+            {
+                var isSelectedText = false;
+                var isSelectedPic = false;
+                var preNode = this.shapeTree.SelectedNode;
+
+                if (preNode != null && preNode.Tag is SmartLayoutShape)
+                {
+                    var area = preNode.Tag as SmartLayoutShape;
+                    // Int32.MinValue stands for "no index", so a shape without a text part never
+                    // matches on text, and likewise for pictures.
+                    var textIndex = shape.IsTextShape ? shape.TextObj.Index : Int32.MinValue;
+                    var picIndex = shape.IsPictureShape ? shape.PictureObj.Index : Int32.MinValue;
+                    isSelectedText = area.IsTextShape && area.TextObj.Index == textIndex;
+                    isSelectedPic = area.IsPictureShape && area.PictureObj.Index == picIndex;
+                }
+
+                if (isSelectedText || isSelectedPic)
+                {
+                    b.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
+                }
+            }
+
+            // 显示图片
+            var imgBound = new Rectangle(originBounds.X + 1, originBounds.Y + 1, originBounds.Height - 3, originBounds.Height - 3);
+            var imgTextBound = new Rectangle(originBounds.X + 1, originBounds.Y + 2, originBounds.Height - 2, originBounds.Height - 2);
+
+            var txt = "文";
+            var bgColor = Color.White;
+            var textColor = Color.Black;
+
+            // 判断是图片还是文本
+            if (shape.IsTextShape && shape.IsPictureShape)
+            {
+                txt = "文/";
+                bgColor = Color.FromArgb(255, 255, 255);
+                textColor = Color.FromArgb(0, 0, 0);
+            }
+            else if (shape.IsTextShape)
+            {
+                txt = "文";
+                bgColor = Color.FromArgb(184, 227, 225);
+                textColor = Color.FromArgb(25, 81, 117);
+            }
+            else if (shape.IsPictureShape)
+            {
+                txt = "图";
+                bgColor = Color.FromArgb(224, 238, 183);
+                textColor = Color.FromArgb(74, 93, 16);
+            }
+            else
+            {
+                txt = "文";
+                bgColor = Color.FromArgb(255, 220, 199);
+                textColor = Color.FromArgb(165, 68, 9);
+            }
+
+            var textFormat = new StringFormat();
+            textFormat.LineAlignment = StringAlignment.Center;
+            textFormat.Alignment = StringAlignment.Center;
+
+            b.Graphics.FillRectangle(new SolidBrush(bgColor), imgBound);
+            b.Graphics.DrawRectangle(new Pen(textColor), imgBound);
+            b.Graphics.DrawString(txt, new Font(this.shapeTree.Font.FontFamily, 8.5f), new SolidBrush(textColor), imgTextBound, textFormat);
+
+            // 显示文字
+            var textBound = new Rectangle(imgBound.Right + 2, originBounds.Y, originBounds.Width - imgBound.Width, originBounds.Height);
+            var stringFormat = new StringFormat();
+            stringFormat.LineAlignment = StringAlignment.Center;
+            b.Graphics.DrawString(shape.ShapeName, this.shapeTree.Font, new SolidBrush(this.shapeTree.ForeColor), textBound, stringFormat);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnShapeTreeMouseDown(object a, MouseEventArgs b)
+        {
+            var node = this.shapeTree.GetNodeAt(b.X, b.Y);
+            if (node != null)
+            {
+                // Selection happens only when the press lands right of the node's left edge.
+                // Clicks on the indent area or on empty space clear the highlight instead.
+                if (node.Bounds.Left < b.X)
+                {
+                    this.shapeTree.SelectedNode = node;
+                    return;
+                }
+            }
+            this.ClearHighlight();
+        }
+    }
+}

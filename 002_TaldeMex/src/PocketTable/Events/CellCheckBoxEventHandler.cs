@@ -1,0 +1,8 @@
+namespace PocketTable.Events
+{
+    /// <summary>
+    /// Signature for cell check-box events; e is a CellCheckBoxEventArgs.
+    /// </summary>
+    public delegate void CellCheckBoxEventHandler(object sender, CellCheckBoxEventArgs e);
+
+}

@@ -1,0 +1,8 @@
+namespace PocketTable.Events
+{
+    /// <summary>
+    /// Signature for table model events; e is a TableModelEventArgs.
+    /// </summary>
+    public delegate void TableModelEventHandler(object sender, TableModelEventArgs e);
+
+}

@@ -1,0 +1,574 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using OfficeCore = Microsoft.Office.Core;
+using OfficePointly = Microsoft.Office.Interop.PowerPoint;
+using PowerPointTools2;
+using SlideAnimation;
+
+namespace PowerPointTools3
+{
+	internal partial class SlideColorizerForm : App.Common.TitleBarForm
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void TagTextShapes(OfficePointly.ShapeRange _shapeRange, bool _bInit)
+		{
+			// Maps each distinct text to a 0-based index in first-seen order, so shapes with
+			// identical text share one index.
+			Dictionary<string, int> dictionary = new Dictionary<string, int>();
+			int num = 0;
+			List<OfficePointly.Shape> list = new List<OfficePointly.Shape>();
+			// Group shapes are opened one level only; a group nested inside a group is never
+			// visited.
+			foreach (OfficePointly.Shape shape in _shapeRange)
+			{
+				bool flag = shape.Type == OfficeCore.MsoShapeType.msoGroup;
+				bool flag2 = flag;
+				if (flag2)
+				{
+					foreach (OfficePointly.Shape shape2 in shape.GroupItems)
+					{
+						bool flag3 = shape2.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "";
+						if (flag3)
+						{
+							string text = shape2.TextFrame2.TextRange.Text;
+							char c = text[0];
+							// Text of one character counts as varied, so a single-character shape
+							// is always tagged.
+							bool flag4 = text.Length <= 1;
+							bool flag5 = !flag4;
+							// Text of two or more characters is kept only if some character
+							// differs from the first, so runs like "aaa" are skipped.
+							if (flag5)
+							{
+								string text2 = text;
+								foreach (char c2 in text2)
+								{
+									bool flag6 = c2 != c;
+									if (flag6)
+									{
+										flag4 = true;
+										break;
+									}
+								}
+							}
+							// A shape that fails this test gets no tags at all, not just no index.
+							bool flag7 = flag4;
+							if (flag7)
+							{
+								// Collected here so the index pass below sees only shapes that
+								// passed the filter.
+								list.Add(shape2);
+								bool flag8 = !dictionary.ContainsKey(text);
+								if (flag8)
+								{
+									dictionary.Add(text, num++);
+								}
+								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+							}
+						}
+					}
+				}
+				else
+				{
+					// Same filter and tagging as for group members, applied to a shape that is not
+					// a group.
+					bool flag9 = shape.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "";
+					if (flag9)
+					{
+						string text3 = shape.TextFrame2.TextRange.Text;
+						char c3 = text3[0];
+						bool flag10 = text3.Length <= 1;
+						bool flag11 = !flag10;
+						if (flag11)
+						{
+							string text4 = text3;
+							foreach (char c4 in text4)
+							{
+								bool flag12 = c4 != c3;
+								if (flag12)
+								{
+									flag10 = true;
+									break;
+								}
+							}
+						}
+						bool flag13 = flag10;
+						if (flag13)
+						{
+							list.Add(shape);
+							bool flag14 = !dictionary.ContainsKey(text3);
+							if (flag14)
+							{
+								dictionary.Add(text3, num++);
+							}
+							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+						}
+					}
+				}
+			}
+			// Index tags are written only when the caller asks for them; the scene tags above are
+			// written every time.
+			bool flag15 = _bInit;
+			if (flag15)
+			{
+				foreach (OfficePointly.Shape shape3 in list)
+				{
+					// Text is read again from the shape, so it has to still match a key built in
+					// the first pass.
+					bool flag16 = dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text);
+					if (flag16)
+					{
+						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Copies the path text onto every shape on the first selected slide that shares the first
+		/// selected shape's index tag, including group members one level deep. A shape without that
+		/// tag falls back to tagging just the selected shapes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SetItemDescription_Click(object sender, EventArgs e)
+		{
+			// Nothing is done when no shape or child shape is selected, or when the path box is
+			// empty.
+			bool flag = (!PowerPointHelpers.HasSelectedShapes(null) && !PowerPointHelpers.SelectionHasChildShapes()) || this.PathTextBox.Text == "";
+			if (!flag)
+			{
+				// A selected child shape inside a group takes precedence over the top-level
+				// selection.
+				OfficePointly.Shape shape = PowerPointHelpers.SelectionHasChildShapes() ? PowerPointHelpers.GetSelectedLeafShapeRange()[1] : PowerPointHelpers.GetSelectedShapeRange()[1];
+				bool flag2 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(71450));
+				if (flag2)
+				{
+					// The search covers only the first selected slide, not every slide in the
+					// presentation.
+					OfficePointly.ShapeRange shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+					string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(71450));
+					foreach (OfficePointly.Shape shape2 in shapeRange)
+					{
+						bool flag3 = PowerPointHelpers.ShapeHasTag(shape2, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape2, Resources3.StringTable.GetString2(71450));
+						if (flag3)
+						{
+							PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
+						}
+						bool flag4 = shape2.Type == OfficeCore.MsoShapeType.msoGroup;
+						bool flag5 = flag4;
+						if (flag5)
+						{
+							foreach (OfficePointly.Shape shape3 in shape2.GroupItems)
+							{
+								bool flag6 = PowerPointHelpers.ShapeHasTag(shape3, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape3, Resources3.StringTable.GetString2(71450));
+								if (flag6)
+								{
+									PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					// The fallback uses the top-level selection even when a child shape was what
+					// got checked above.
+					foreach (OfficePointly.Shape shape4 in PowerPointHelpers.GetSelectedShapeRange())
+					{
+						PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Passes an empty string to TagShapes for the selected shapes; does nothing without a
+		/// shape selection.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ResetShapeTags_Click(object sender, EventArgs e)
+		{
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				SlideAnimator.GetInstance().TagShapes(PowerPointHelpers.GetSelectedShapeRange(), "");
+			}
+		}
+
+		/// <summary>
+		/// Deletes the tag whose name is typed in the box. Selected child shapes come first, then
+		/// top-level shapes, and slides only when no shape is selected.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void RemoveTag_Click(object sender, EventArgs e)
+		{
+			// With no tag name given, only a message is shown.
+			bool flag = this.DelayTextBox.Text == string.Empty;
+			if (flag)
+			{
+				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(361950), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Open, "", false);
+			}
+			else
+			{
+				OfficePointly.ShapeRange enumerable = null;
+				bool flag2 = PowerPointHelpers.SelectionHasChildShapes();
+				if (flag2)
+				{
+					enumerable = PowerPointHelpers.GetSelectedLeafShapeRange();
+				}
+				else
+				{
+					bool flag3 = PowerPointHelpers.HasSelectedShapes(null);
+					if (flag3)
+					{
+						enumerable = PowerPointHelpers.GetSelectedShapeRange();
+					}
+				}
+				bool flag4 = enumerable != null;
+				if (flag4)
+				{
+					foreach (OfficePointly.Shape shape in enumerable)
+					{
+						bool flag5 = PowerPointHelpers.ShapeHasTag(shape, this.DelayTextBox.Text);
+						if (flag5)
+						{
+							PowerPointHelpers.DeleteShapeTag(shape, this.DelayTextBox.Text);
+						}
+					}
+				}
+				else
+				{
+					bool flag6 = PowerPointHelpers.HasSelectedSlides(null);
+					if (flag6)
+					{
+						OfficePointly.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
+						foreach (OfficePointly.Slide slide in slideRange)
+						{
+							bool flag7 = PowerPointHelpers.SlideHasTag(slide, this.DelayTextBox.Text);
+							if (flag7)
+							{
+								PowerPointHelpers.DeleteSlideTag(slide, this.DelayTextBox.Text);
+							}
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Shapes come from the selection, or else from every shape on the first selected slide.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyListSettings_Click(object sender, EventArgs e)
+		{
+			OfficePointly.ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				// Colors are applied before text tagging, so both act on the same selection.
+				this.ApplyColorsToSlides(sender, e);
+				// Holding Ctrl while clicking also writes the distinct-text index tags.
+				this.TagTextShapes(shapeRange, PowerPointHelpers.IsControlPressed());
+				foreach (OfficePointly.Shape shape in shapeRange)
+				{
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76240), Resources3.StringTable.GetString2(238390));
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76290), Resources3.StringTable.GetString2(57762));
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76306), this.StartValueTextBox.Text);
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76390), this.EndValueTextBox.Text);
+					// This tag is written only when its box is non-empty, so an earlier value
+					// stays when the box is blank.
+					bool flag4 = this.cJFDmor2i4S.Text != string.Empty;
+					if (flag4)
+					{
+						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76468), this.cJFDmor2i4S.Text);
+					}
+					// Connectors are detached from both ends. Errors are ignored because a
+					// connector with a free end can throw.
+					bool flag5 = shape.Connector == OfficeCore.MsoTriState.msoTrue;
+					if (flag5)
+					{
+						try
+						{
+							shape.ConnectorFormat.BeginDisconnect();
+							shape.ConnectorFormat.EndDisconnect();
+						}
+						catch
+						{
+						}
+					}
+					// Connectors inside groups are detached one level deep only.
+					bool flag8 = shape.Type == OfficeCore.MsoShapeType.msoGroup;
+					bool flag9 = flag8;
+					if (flag9)
+					{
+						foreach (OfficePointly.Shape shape2 in shape.GroupItems)
+						{
+							bool flag10 = shape2.Connector == OfficeCore.MsoTriState.msoTrue;
+							if (flag10)
+							{
+								try
+								{
+									shape2.ConnectorFormat.BeginDisconnect();
+									shape2.ConnectorFormat.EndDisconnect();
+								}
+								catch
+								{
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Numbers shapes from 1 in range order. Example: three shapes get 1, 2, 3, and every shape
+		/// gets the same repeat count from the box.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void NumberShapes_Click(object sender, EventArgs e)
+		{
+			OfficePointly.ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				// Numbering restarts at 1 on every click and does not continue from tags already
+				// on the shapes.
+				int num = 1;
+				foreach (OfficePointly.Shape shape in shapeRange)
+				{
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76682), this.RepeatCountTextBox.Text);
+					OfficePointly.Shape shape2 = shape;
+					string text = Resources3.StringTable.GetString2(76638);
+					int num2 = num++;
+					PowerPointHelpers.SetShapeTag(shape2, text, num2.ToString());
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76614), Resources3.StringTable.GetString2(238420));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes the duration tag on every shape in the range. The smoothing tag changes with Ctrl
+		/// only when the box is checked.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplySegmentSettings_Click(object sender, EventArgs e)
+		{
+			OfficePointly.ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				foreach (OfficePointly.Shape shape in shapeRange)
+				{
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76614), this.DurationTextBox.Text);
+					bool @checked = this.SmoothCheck.Checked;
+					if (@checked)
+					{
+						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76542), (!PowerPointHelpers.IsControlPressed()) ? Resources3.StringTable.GetString2(57762) : Resources3.StringTable.GetString2(57756));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Works out an offset tag and writes the same value on every shape in the range, then
+		/// shows it in a message.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void GenerateOffset_Click(object sender, EventArgs e)
+		{
+			OfficePointly.ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				Dictionary<string, List<OfficePointly.Shape>> dictionary = new Dictionary<string, List<OfficePointly.Shape>>();
+				// Stays -1 unless some shape has the start tag; without one, the offset text stays
+				// empty.
+				int num = -1;
+				string text = "";
+				bool @checked = this.PatternFillRadio.Checked;
+				if (@checked)
+				{
+					foreach (OfficePointly.Shape shape in shapeRange)
+					{
+						// Shapes are grouped by their repeat-count tag value. Shapes whose segment
+						// tag holds either of two excluded values are left out.
+						bool flag4 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76682)) && PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76614)) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238478) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238458);
+						if (flag4)
+						{
+							string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76682));
+							bool flag5 = !dictionary.ContainsKey(str);
+							if (flag5)
+							{
+								dictionary.Add(str, new List<OfficePointly.Shape>());
+							}
+							dictionary[str].Add(shape);
+						}
+						bool flag6 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76306));
+						if (flag6)
+						{
+							// The last shape in range order that carries the tag decides the
+							// value.
+							num = ((PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76306)) != Resources3.StringTable.GetString2(60396)) ? 1 : 0);
+						}
+					}
+					// Only the first two groups, in insertion order, are compared, so the order of
+					// shapes in the range matters.
+					bool flag7 = num >= 0 && dictionary.Count > 1;
+					if (flag7)
+					{
+						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 0);
+						RectangleF rectangleF = Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
+						RectangleF rectangleF2 = Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 1).Value, 1f, 1f, null);
+						float num2 = 0f;
+						float num3 = 0f;
+						// Difference between the centers of the two groups' bounds. Example:
+						// centers at (100,50) and (160,50) give 60 and 0.
+						num2 = rectangleF2.X + rectangleF2.Width / 2f - (rectangleF.X + rectangleF.Width / 2f);
+						num3 = rectangleF2.Y + rectangleF2.Height / 2f - (rectangleF.Y + rectangleF.Height / 2f);
+						bool flag8 = num2 == 0f && num3 == 0f;
+						if (flag8)
+						{
+							text = Resources3.StringTable.GetString2(57768);
+						}
+						else
+						{
+							// When one axis is zero, only the other is written, as in the 60 of
+							// the example.
+							bool flag9 = num2 == 0f || num3 == 0f;
+							if (flag9)
+							{
+								text = ((num2 == 0f) ? num3.ToString() : num2.ToString());
+							}
+							else
+							{
+								// When both axes change, Ctrl selects one axis from the start tag;
+								// without Ctrl both values are joined.
+								bool flag10 = PowerPointHelpers.IsControlPressed();
+								if (flag10)
+								{
+									bool flag11 = num == 0;
+									if (flag11)
+									{
+										text = num2.ToString();
+									}
+									else
+									{
+										text = num3.ToString();
+									}
+								}
+								else
+								{
+									text = num2.ToString() + Resources3.StringTable.GetString2(57982) + num3.ToString();
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					bool @checked2 = this.SolidFillRadio.Checked;
+					if (@checked2)
+					{
+						text = Resources3.StringTable.GetString2(78114);
+					}
+					else
+					{
+						text = this.AlphaTextBox.Text + Resources3.StringTable.GetString2(57982) + this.BlueTextBox.Text;
+					}
+				}
+				foreach (OfficePointly.Shape shape2 in shapeRange)
+				{
+					PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(76442), text);
+				}
+				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(238498) + text, null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Open, "", false);
+			}
+		}
+
+		/// <summary>
+		/// Returns false on any error, including a missing file.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private bool FileContainsMotionPath(string path)
+		{
+			try
+			{
+				using (FileStream fileStream = new FileStream(path, FileMode.Open))
+				{
+					// The cast to int limits this to files under 2 GB. The single Read call is
+					// trusted to fill the whole buffer.
+					int num = (int)fileStream.Length;
+					byte[] array = new byte[num];
+					fileStream.Read(array, 0, array.Length);
+					string @string = Encoding.UTF8.GetString(array);
+					// Matching is case-insensitive only when the looked-up string is lowercase.
+					return @string.ToLower().Contains(Resources3.StringTable.GetString2(64226));
+				}
+			}
+			catch
+			{
+			}
+			return false;
+		}
+	}
+}

@@ -1,0 +1,245 @@
+using Microsoft.Office.Interop.PowerPoint;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using App.Animation.Shared;
+using App.Common;
+using Dialogs3;
+using PowerPointTools2;
+using ShapeArrangement;
+using ShapeFillEditor;
+using SlideAnimation;
+
+namespace PowerPointTools3
+{
+    internal partial class SlideColorizerForm : TitleBarForm
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAddPicturesClick(object a, EventArgs b)
+        {
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
+            fileDialog.AllowMultiSelect = true;
+            fileDialog.Filters.Add("Microsoft PowerPoint Files (*.ppt; *.pptx)", "*.ppt; *.pptx", System.Reflection.Missing.Value);
+            fileDialog.FilterIndex = 1;
+            fileDialog.ButtonName = "Create catalog";
+            fileDialog.Title = "Create catalog with previews";
+            // Show returns -1 when the user confirms; any other value means the dialog was
+            // cancelled and nothing is built.
+            bool flag = fileDialog.Show() == -1;
+            if (flag)
+            {
+                List<string> list = new List<string>();
+                // SelectedItems is a one-based Office collection, so the loop runs from 1 to Count
+                // inclusive.
+                for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
+                {
+                    list.Add(fileDialog.SelectedItems.Item(i));
+                }
+                ShapeArranger.GetInstance().BuildPictureSlides(list, new SizeF(120f, 120f), 300);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnCountShapesClick(object a, EventArgs b)
+        {
+            int num = 0;
+            // Precedence is child shapes inside a group, then plain selected shapes, then every
+            // shape on selected slides; with nothing selected the count stays 0.
+            bool flag = PowerPointHelpers.SelectionHasChildShapes();
+            if (flag)
+            {
+                num = PowerPointHelpers.GetSelectedLeafShapeRange().Count;
+            }
+            else
+            {
+                bool flag2 = PowerPointHelpers.HasSelectedShapes(null);
+                if (flag2)
+                {
+                    num = PowerPointHelpers.GetSelectedShapeRange().Count;
+                }
+                else
+                {
+                    bool flag3 = PowerPointHelpers.HasSelectedSlides(null);
+                    if (flag3)
+                    {
+                        SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
+                        foreach (Slide slide in slideRange)
+                        {
+                            // Slide totals add up Shapes.Count per slide, so grouped children are
+                            // not counted separately in this branch.
+                            num += slide.Shapes.Count;
+                        }
+                    }
+                }
+            }
+            MessageDisplay.Show2("We will process " + num.ToString() + " shape(s). Continue?", null, "Continue", MessageDisplay.MessageButtons.OkCancel, true, true, "OK", "Cancel", -1, false, "OK", false, MessageDisplay.MessageIcon.Question, "", false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnCenterShapeClick(object a, EventArgs b)
+        {
+            bool flag = PowerPointHelpers.HasSelectedShapes(null);
+            if (flag)
+            {
+                ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+                // Only the first shape of the selection is used; ranges are one-based.
+                GradientEditorForm gradientEditorForm = GradientEditorForm.ForShape(shapeRange[1]);
+                bool flag2 = gradientEditorForm != null;
+                if (flag2)
+                {
+                    Point center = PowerPointHelpers.GetActiveWindowCenter();
+                    // Offsetting by half the form's size puts the form's middle on the window
+                    // centre, e.g. centre (800,450) and a 400x300 form give a location of
+                    // (600,300).
+                    gradientEditorForm.Location = new Point(center.X - gradientEditorForm.Width / 2, center.Y - gradientEditorForm.Height / 2);
+                    gradientEditorForm.RestoreWindow();
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPickPageNumbersClick(object a, EventArgs b)
+        {
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen);
+            fileDialog.Title = "Create video preview file (mpg2 format)";
+            bool flag = fileDialog.Show() == -1;
+            if (flag)
+            {
+                List<int> list = new List<int>();
+                string[] array = HexTextBox.Text.Split(new char[]
+				{
+					','
+				});
+                foreach (string text in array)
+                {
+                    int item = 0;
+                    // Entries that fail to parse or repeat an earlier number are dropped, so
+                    // "2,x,2,5" yields [2,5].
+                    bool flag2 = int.TryParse(text, out item) && list.IndexOf(item) == -1;
+                    if (flag2)
+                    {
+                        list.Add(item);
+                    }
+                }
+                bool flag3 = list.Count == 0;
+                if (flag3)
+                {
+                    // With no valid page numbers, the first page is used.
+                    list.Add(1);
+                }
+                // Only the first selected file is processed; the Ctrl state is passed along as a
+                // flag.
+                SlideAnimator.GetInstance().ProcessSlides(fileDialog.SelectedItems.Item(1), list, PowerPointHelpers.IsControlPressed(), false, "", "");
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnConvertFilesClick(object sender, EventArgs e)
+        {
+            List<string> list = new List<string>();
+            // Holding Ctrl switches from a whole-folder scan to picking individual files.
+            bool flag = !PowerPointHelpers.IsControlPressed();
+            if (flag)
+            {
+                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFolderPicker);
+                fileDialog.Title = "Select folder with pptx files";
+                bool flag2 = fileDialog.Show() == -1;
+                if (flag2)
+                {
+                    // The collector appends into this list and recurses, so every subfolder is
+                    // included.
+                    CollectPresentationFiles(fileDialog.SelectedItems.Item(1), ref list);
+                }
+            }
+            else
+            {
+                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
+                fileDialog.Title = "Select prseentations to save previews";
+                fileDialog.AllowMultiSelect = true;
+                bool flag3 = fileDialog.Show() == -1;
+                if (flag3)
+                {
+                    for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
+                    {
+                        list.Add(fileDialog.SelectedItems.Item(i));
+                    }
+                }
+            }
+            bool flag4 = list.Count > 0;
+            if (flag4)
+            {
+                foreach (string text in list)
+                {
+                    // The target is the same folder and base name with ".ppt"; for "a\b.pptx" that
+                    // is "a\b.ppt", and a ".ppt" input maps to itself, so it is saved over its own
+                    // path.
+                    string text2 = Path.GetDirectoryName(text) + "\\" + Path.GetFileNameWithoutExtension(text) + ".ppt";
+                    // A ".pptx" whose ".ppt" sibling already exists is not reopened; only the
+                    // progress text changes. The extension test is case-sensitive, so ".PPTX" is
+                    // always converted.
+                    bool flag5 = Path.GetExtension(text) == ".pptx" && File.Exists(text2);
+                    if (flag5)
+                    {
+                        // IndexOf gives the first match and is zero-based, so the counter shows 0
+                        // for the first file and repeats an index when a path appears twice.
+                        HexTextBox.Text = string.Format("saving {0}/{1}", list.IndexOf(text), list.Count);
+                    }
+                    else
+                    {
+                        Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.OpenPresentation(text, false, false, false);
+                        // Saving before closing matters: the presentation is opened without a
+                        // window and closed right after, so the copy on disk is its only result.
+                        presentation.SaveAs(text2, PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoFalse);
+                        // A failure on Close is swallowed so one stubborn file does not stop the
+                        // rest of the batch.
+                        try
+                        {
+                            presentation.Close();
+                        }
+                        catch
+                        {
+                        }
+                        HexTextBox.Text = string.Format("saving {0}/{1}", list.IndexOf(text), list.Count);
+                        // Pumping messages around the pause lets the progress text repaint and
+                        // keeps the window responsive during the loop.
+                        System.Windows.Forms.Application.DoEvents();
+                        Thread.Sleep(500);
+                        System.Windows.Forms.Application.DoEvents();
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CollectPresentationFiles(string folder, ref List<string> filenames)
+        {
+            DirectoryInfo directoryInfo = new DirectoryInfo(folder);
+            FileInfo[] files = directoryInfo.GetFiles();
+            bool flag = files.Length != 0;
+            if (flag)
+            {
+                FileInfo[] array = files;
+                foreach (FileInfo fileInfo in array)
+                {
+                    // Extension match here ignores case and accepts both ".ppt" and ".pptx".
+                    bool flag2 = Path.GetExtension(fileInfo.FullName).ToLower() == ".pptx" || Path.GetExtension(fileInfo.FullName).ToLower() == ".ppt";
+                    if (flag2)
+                    {
+                        filenames.Add(fileInfo.FullName);
+                    }
+                }
+            }
+            // Subfolders are walked even when the current folder holds no files.
+            DirectoryInfo[] directories = directoryInfo.GetDirectories();
+            DirectoryInfo[] array2 = directories;
+            foreach (DirectoryInfo directoryInfo2 in array2)
+            {
+                CollectPresentationFiles(directoryInfo2.FullName, ref filenames);
+            }
+        }
+    }
+}

@@ -1,0 +1,2346 @@
+using App.Animation.Shared;
+using ApiClient;
+using ColorAnalysis;
+using Conversion;
+using Downloads2;
+using FormatCopying;
+using ImageProcessing;
+using Ionic.Zip;
+using Layout;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Newtonsoft.Json;
+using TaldeMex.PAHelperTool.download_helper;
+using TaldeMex.PocketUIDlgs.PocketFlash;
+using PowerPointAnimation2;
+using PowerPointClipboard;
+using PowerPointTools2;
+using SyvoMex;
+using RemoteConfig;
+using Resources3;
+using ShapeArrangement;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using UpdateService;
+using Application = System.Windows.Forms.Application;
+using DataObject = System.Windows.Forms.DataObject;
+using IDataObject = System.Windows.Forms.IDataObject;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+
+namespace PresentationFlashExport
+{
+	internal class FlashExporter
+	{
+		public delegate void ProgressCallback(int value);
+
+		private const MsoShapeType GraphicShapeType = (MsoShapeType)28;
+
+		private static string packagePassword = StringTable.GetString2(62334);
+
+		private static ProgressCallback importProgress = null;
+
+		private static int importStage = 0;
+
+		internal static string GetTempWorkFolder()
+		{
+			string text = Path.GetTempPath() + StringTable.GetString2(195976);
+			PathHelper.DirectoryCreate(text);
+			return text;
+		}
+
+		/// <summary>
+		/// Builds one style per slide, merging slides whose style Id matches. Ids are new GUIDs
+		/// unless loaded from tags, so only tagged slides can merge. Progress uses 0-90 for slide
+		/// scanning and 90-100 for style finishing.
+		/// </summary>
+		public static FlashAnimationSource BuildAnimationSource(Presentation presentation, ProgressCallback progress = null, bool readTags = true, bool createThumbnails = true)
+		{
+			FlashAnimationSource flashAnimationSource = new FlashAnimationSource();
+			flashAnimationSource.Presentation = presentation;
+			if (readTags && PowerPointHelpers.PresentationHasTag(presentation, StringTable.GetString2(196010)))
+			{
+				flashAnimationSource.LoadSettings(PowerPointHelpers.GetPresentationTagValue(presentation, StringTable.GetString2(196010)));
+			}
+			Dictionary<string, Dictionary<string, List<string>>> dictionary = GetSlideImageMap(presentation);
+			flashAnimationSource.SlideSize = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
+			int num = presentation.Slides.Count;
+			int num2 = 0;
+			Dictionary<string, FlashAnimationStyle> dictionary2 = new Dictionary<string, FlashAnimationStyle>();
+			foreach (Slide item in presentation.Slides)
+			{
+				if (progress != null)
+				{
+					// Done before the slide is processed, so it reads 0 on the first slide. num is
+					// the slide count, and the loop body never runs when that is zero.
+					int num3 = num2 * 90 / num;
+					progress(num3);
+				}
+				FlashAnimationStyle flashAnimationStyle = CreateStyleFromSlide(item, readTags, createThumbnails);
+				if (flashAnimationStyle != null)
+				{
+					if (dictionary2.ContainsKey(flashAnimationStyle.Id))
+					{
+						dictionary2[flashAnimationStyle.Id].Slides.AddRange(flashAnimationStyle.Slides);
+					}
+					else
+					{
+						dictionary2.Add(flashAnimationStyle.Id, flashAnimationStyle);
+					}
+				}
+				num2++;
+			}
+			num = dictionary2.Values.Count;
+			num2 = 0;
+			foreach (FlashAnimationStyle value in dictionary2.Values)
+			{
+				if (progress != null)
+				{
+					int num3 = 90 + num2 * 10 / num;
+					progress(num3);
+				}
+				AssignPictureGroups(value, dictionary, readTags);
+				if (!readTags)
+				{
+					// Untagged slides get their text slots split evenly among the text shapes of
+					// each slide.
+					SplitTextEvenly(value.Slides);
+				}
+				if (string.IsNullOrEmpty(value.Name))
+				{
+					AssignStyleName(value);
+				}
+				value.UpdateCounts();
+				flashAnimationSource.GetStyles().Add(value);
+				num2++;
+			}
+			if (progress != null)
+			{
+				progress(100);
+			}
+			return flashAnimationSource;
+		}
+
+		public static void RefreshStyle(FlashAnimationStyle style)
+		{
+			// Only styles whose first slide still belongs to a presentation are refreshed. Holding
+			// Control also rebuilds picture groups from the current slides.
+			if (style.Slides[0].Slide.Parent is Presentation presentation)
+			{
+				if (PowerPointHelpers.IsControlPressed())
+				{
+					Dictionary<string, Dictionary<string, List<string>>> slideImages = GetSlideImageMap(presentation);
+					AssignPictureGroups(style, slideImages, false);
+				}
+				AssignStyleName(style);
+				style.UpdateCounts();
+			}
+		}
+
+		private static FlashAnimationStyle CreateStyleFromSlide(Slide slide, bool readTags, bool createThumbnail)
+		{
+			FlashAnimationStyle flashAnimationStyle = new FlashAnimationStyle();
+			flashAnimationStyle.Id = Guid.NewGuid().ToString();
+			if (readTags && PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196054)))
+			{
+				flashAnimationStyle.LoadSettings(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196054)));
+			}
+			FlashAnimationSlide flashAnimationSlide = new FlashAnimationSlide(slide);
+			if (readTags && PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196096)))
+			{
+				flashAnimationSlide.LoadSettings(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196096)));
+			}
+			SizeF sizeF = PowerPointHelpers.GetSlideSize();
+			if (createThumbnail)
+			{
+				string text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(58226);
+				// The thumbnail is exported at half the slide size. It is copied into a Bitmap so
+				// the temp file can be closed and deleted.
+				slide.Export(text, StringTable.GetString2(58226), (int)(sizeF.Width / 2f), (int)(sizeF.Height / 2f));
+				if (File.Exists(text))
+				{
+					Image image = Image.FromFile(text);
+					flashAnimationSlide.Thumbnail = new Bitmap(image);
+					image.Dispose();
+					File.Delete(text);
+				}
+			}
+			for (int i = 1; i <= slide.Shapes.Count; i++)
+			{
+				FlashAnimationShape flashAnimationShape = CreateAnimationShape(slide.Shapes[i], readTags);
+				flashAnimationSlide.GetShapes().Add(flashAnimationShape);
+			}
+			flashAnimationStyle.Slides.Add(flashAnimationSlide);
+			return flashAnimationStyle;
+		}
+
+		/// <summary>
+		/// Name is the distinct text-shape names joined, plus the distinct picture count with a
+		/// suffix and separator. If both are empty, it falls back to the first slide's name.
+		/// </summary>
+		public static void AssignStyleName(FlashAnimationStyle style)
+		{
+			List<string> list = new List<string>();
+			List<int> list2 = new List<int>();
+			foreach (FlashAnimationSlide slide in style.Slides)
+			{
+				foreach (FlashAnimationShape item in slide.GetShapes())
+				{
+					if (item.IsTextShape && !list.Contains(item.Name))
+					{
+						list.Add(item.Name);
+					}
+					if (item.IsPictureShape && !list2.Contains(item.PictureObj.Index))
+					{
+						list2.Add(item.PictureObj.Index);
+					}
+					foreach (FlashAnimationShape child in item.ChildList)
+					{
+						if (child.IsTextShape && !list.Contains(child.Name))
+						{
+							list.Add(child.Name);
+						}
+						if (child.IsPictureShape && !list2.Contains(child.PictureObj.Index))
+						{
+							list2.Add(child.PictureObj.Index);
+						}
+					}
+				}
+			}
+			string text = string.Join("", list);
+			string text2 = ((list2.Count > 0) ? (list2.Count.ToString() + StringTable.GetString2(143248)) : "");
+			string text3 = (string.IsNullOrEmpty(text) ? text2 : (text + (string.IsNullOrEmpty(text2) ? "" : (StringTable.GetString2(57982) + text2))));
+			if (string.IsNullOrEmpty(text3))
+			{
+				text3 = style.Slides[0].Name;
+			}
+			style.Name = text3;
+		}
+
+		/// <summary>
+		/// Every text shape on a slide with two or more reads the same text index 0. Shape i takes
+		/// part i of WordNum equal parts, in shape order.
+		/// </summary>
+		public static void SplitTextEvenly(List<FlashAnimationSlide> slides)
+		{
+			foreach (FlashAnimationSlide item in slides)
+			{
+				List<FlashAnimationShape> list = new List<FlashAnimationShape>();
+				foreach (FlashAnimationShape item2 in item.GetShapes())
+				{
+					if (item2.IsTextShape)
+					{
+						list.Add(item2);
+					}
+				}
+				if (list.Count <= 1)
+				{
+					continue;
+				}
+				int count = list.Count;
+				for (int i = 0; i < list.Count; i++)
+				{
+					FlashAnimationShape flashAnimationShape = list[i];
+					flashAnimationShape.TextObj.IsDividedEqually = true;
+					flashAnimationShape.TextObj.WordNum = count;
+					flashAnimationShape.TextObj.Index = 0;
+					flashAnimationShape.TextObj.WordStart = i;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Identical trimmed texts on a slide share one index, in first-seen order. Empty texts all
+		/// collapse onto a single placeholder key, so blank shapes share one slot.
+		/// </summary>
+		public static void AssignTextIndexes(List<FlashAnimationSlide> slides)
+		{
+			foreach (FlashAnimationSlide item in slides)
+			{
+				Dictionary<string, List<FlashAnimationShape>> dictionary = new Dictionary<string, List<FlashAnimationShape>>();
+				foreach (FlashAnimationShape item2 in item.GetShapes())
+				{
+					if (item2.IsTextShape)
+					{
+						string text = item2.Shape.TextFrame.TextRange.Text.Trim().Replace('\r', ' ')
+							.Replace('\n', ' ')
+							.Replace('\t', ' ');
+						if (string.IsNullOrEmpty(text))
+						{
+							text = StringTable.GetString2(196138);
+						}
+						if (!dictionary.ContainsKey(text))
+						{
+							dictionary.Add(text, new List<FlashAnimationShape>());
+						}
+						dictionary[text].Add(item2);
+					}
+				}
+				int num = 0;
+				foreach (KeyValuePair<string, List<FlashAnimationShape>> item3 in dictionary)
+				{
+					foreach (FlashAnimationShape item4 in item3.Value)
+					{
+						item4.TextObj.Index = num;
+						item4.TextObj.IsDividedEqually = false;
+						item4.TextObj.WordStart = 0;
+						item4.TextObj.WordNum = 0;
+						item4.TextObj.WordSplit = false;
+					}
+					num++;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Picture slots whose shape resolves to exactly one media file share an index per file.
+		/// Files used by two or more slots also get a shared GroupID numbered from 1. Shapes whose
+		/// picture settings come from tags keep their tagged index.
+		/// </summary>
+		private static void AssignPictureGroups(FlashAnimationStyle style, Dictionary<string, Dictionary<string, List<string>>> slideImages, bool readTags)
+		{
+			List<string> list = new List<string>();
+			List<List<FlashAnimationShape>> list2 = new List<List<FlashAnimationShape>>();
+			foreach (FlashAnimationSlide slide in style.Slides)
+			{
+				string key = slide.Slide.SlideIndex.ToString();
+				if (!slideImages.ContainsKey(key))
+				{
+					continue;
+				}
+				Dictionary<string, List<string>> dictionary = slideImages[key];
+				foreach (FlashAnimationShape item in slide.GetShapes())
+				{
+					if (item.IsPictureShape && (!readTags || !PowerPointHelpers.ShapeHasTag(item.Shape, StringTable.GetString2(196158))))
+					{
+						int id = item.Shape.Id;
+						string key2 = id.ToString();
+						// Shapes with zero or several referenced images are left without an index
+						// assignment.
+						if (dictionary.ContainsKey(key2) && dictionary[key2].Count == 1)
+						{
+							string text = dictionary[key2][0];
+							if (!list.Contains(text))
+							{
+								list.Add(text);
+								list2.Add(new List<FlashAnimationShape>());
+							}
+							item.PictureObj.Index = list.IndexOf(text);
+							list2[item.PictureObj.Index].Add(item);
+						}
+					}
+					foreach (FlashAnimationShape child in item.ChildList)
+					{
+						if (!child.IsPictureShape || (readTags && PowerPointHelpers.ShapeHasTag(child.Shape, StringTable.GetString2(196158))))
+						{
+							continue;
+						}
+						string key3 = child.Shape.Id.ToString();
+						if (dictionary.ContainsKey(key3) && dictionary[key3].Count == 1)
+						{
+							string text2 = dictionary[key3][0];
+							if (!list.Contains(text2))
+							{
+								list.Add(text2);
+								list2.Add(new List<FlashAnimationShape>());
+							}
+							child.PictureObj.Index = list.IndexOf(text2);
+							list2[child.PictureObj.Index].Add(child);
+						}
+					}
+				}
+			}
+			// Only files used by two or more shapes form a group, so single-use pictures keep an
+			// empty GroupID.
+			int num = 1;
+			for (int i = 0; i < list2.Count; i++)
+			{
+				List<FlashAnimationShape> list3 = list2[i];
+				if (list3.Count <= 1)
+				{
+					continue;
+				}
+				foreach (FlashAnimationShape item2 in list3)
+				{
+					item2.PictureObj.GroupID = num.ToString();
+				}
+				num++;
+			}
+		}
+
+		/// <summary>
+		/// Tagged shapes take their saved flags. Untagged shapes are classified here: background
+		/// sound spanning 2+ slides, visible transparent text with real content, and visible
+		/// picture holders.
+		/// </summary>
+		private static FlashAnimationShape CreateAnimationShape(Shape shape, bool readTags)
+		{
+			FlashAnimationShape flashAnimationShape = new FlashAnimationShape(shape);
+			bool flag = false;
+			if (readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196206)))
+			{
+				flashAnimationShape.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
+				flag = true;
+			}
+			if (!flag)
+			{
+				_ = PowerPointHelpers.GetActivePresentation().Slides.Count;
+				flashAnimationShape.IsBackMusic = shape.Type == MsoShapeType.msoMedia && shape.MediaType == PpMediaType.ppMediaTypeSound && shape.AnimationSettings.PlaySettings.StopAfterSlides >= 2;
+				if (ShapeArranger.GetInstance().IsTransparentTextShape(shape) && shape.Visible == MsoTriState.msoTrue)
+				{
+					string text = shape.TextFrame2.TextRange.Text;
+					text = text.Replace(StringTable.GetString2(107254), "");
+					text = text.Replace(StringTable.GetString2(56794), "");
+					text = text.Replace(StringTable.GetString2(56450), "");
+					text = text.Replace(StringTable.GetString2(55952), "");
+					text = text.Trim();
+					flashAnimationShape.IsTextShape = !string.IsNullOrEmpty(text);
+				}
+				flashAnimationShape.IsPictureShape = ShapeArranger.GetInstance().CanHoldPicture(shape) && shape.Visible == MsoTriState.msoTrue;
+			}
+			if (flashAnimationShape.IsTextShape)
+			{
+				flashAnimationShape.TextObj = new FlashAnimationText();
+			}
+			if (flashAnimationShape.IsPictureShape)
+			{
+				flashAnimationShape.PictureObj = new FlashAnimationPicture();
+			}
+			if (flashAnimationShape.IsTextShape && readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196248)))
+			{
+				flashAnimationShape.TextObj.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196248)));
+			}
+			if (flashAnimationShape.IsPictureShape && readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196158)))
+			{
+				flashAnimationShape.PictureObj.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196158)));
+			}
+			// Group members are walked only when Control is not held and the group has at most 50
+			// items. They are stored in reverse member order, and hidden members are left out.
+			if (!PowerPointHelpers.IsControlPressed() && shape.Type == MsoShapeType.msoGroup && shape.GroupItems.Count <= 50)
+			{
+				for (int num = shape.GroupItems.Count; num > 0; num--)
+				{
+					Shape groupItem = shape.GroupItems[num];
+					if (groupItem.Visible == MsoTriState.msoTrue)
+					{
+						flashAnimationShape.ChildList.Add(CreateAnimationShape(groupItem, readTags));
+					}
+				}
+			}
+			return flashAnimationShape;
+		}
+
+		/// <summary>
+		/// Copies all slides to the clipboard and reads the clipboard package to find which media
+		/// each picture shape uses. The clipboard is cleared before and after, which wipes any
+		/// earlier clipboard content.
+		/// </summary>
+		private static Dictionary<string, Dictionary<string, List<string>>> GetSlideImageMap(Presentation presentation)
+		{
+			Dictionary<string, Dictionary<string, List<string>>> result = new Dictionary<string, Dictionary<string, List<string>>>();
+			PowerPointHelper2.ClearClipboard();
+			PowerPointHelper2.CopySlideRange(presentation.Slides.Range(Missing.Value));
+			IDataObject dataObject = new DataObject();
+			PowerPointHelper2.GetClipboardDataObject(ref dataObject);
+			string format = StringTable.GetString2(64750);
+			using (MemoryStream memoryStream = dataObject.GetData(format) as MemoryStream)
+			{
+				result = ReadSlideImageMap(memoryStream, true);
+			}
+			PowerPointHelper2.ClearClipboard();
+			return result;
+		}
+
+		/// <summary>
+		/// Reads the package parts, slide by slide from 1 until a slide part or its relationship
+		/// part is missing. It maps slide number to shape id to the media targets it references.
+		/// The slide where the loop stops still gets an empty entry.
+		/// </summary>
+		private static Dictionary<string, Dictionary<string, List<string>>> ReadSlideImageMap(Stream stream, bool fromClipboard)
+		{
+			Dictionary<string, Dictionary<string, List<string>>> dictionary = new Dictionary<string, Dictionary<string, List<string>>>();
+			ZipFile zipFile = ZipFile.Read(stream);
+			if (zipFile != null)
+			{
+				int num = 1;
+				while (true)
+				{
+					Dictionary<string, List<string>> dictionary2 = new Dictionary<string, List<string>>();
+					dictionary.Add(num.ToString(), dictionary2);
+					string fileName = string.Format(StringTable.GetString2(196296), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), num);
+					string fileName2 = string.Format(StringTable.GetString2(196378), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), num);
+					ZipEntry zipEntry = zipFile[fileName];
+					ZipEntry zipEntry2 = zipFile[fileName2];
+					if (zipEntry == null || zipEntry.IsDirectory || zipEntry2 == null || zipEntry2.IsDirectory)
+					{
+						break;
+					}
+					Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
+					MemoryStream memoryStream = new MemoryStream();
+					zipEntry2.Extract(memoryStream);
+					memoryStream.Seek(0L, SeekOrigin.Begin);
+					XmlDocument xmlDocument = new XmlDocument();
+					xmlDocument.XmlResolver = null;
+					xmlDocument.Load(memoryStream);
+					if (xmlDocument != null)
+					{
+						XmlElement documentElement = xmlDocument.DocumentElement;
+						foreach (XmlElement childNode in documentElement.ChildNodes)
+						{
+							// Builds relationship id to target, keeping the first entry when ids
+							// repeat.
+							string attribute = childNode.GetAttribute(StringTable.GetString2(64952));
+							string attribute2 = childNode.GetAttribute(StringTable.GetString2(64960));
+							if (!string.IsNullOrEmpty(attribute) && !dictionary3.ContainsKey(attribute))
+							{
+								dictionary3.Add(attribute, attribute2);
+							}
+						}
+					}
+					MemoryStream memoryStream2 = new MemoryStream();
+					zipEntry.Extract(memoryStream2);
+					memoryStream2.Seek(0L, SeekOrigin.Begin);
+					XmlDocument xmlDocument2 = new XmlDocument();
+					xmlDocument2.XmlResolver = null;
+					xmlDocument2.Load(memoryStream2);
+					if (xmlDocument2 != null)
+					{
+						XmlElement documentElement2 = xmlDocument2.DocumentElement;
+						XmlNodeList elementsByTagName = documentElement2.GetElementsByTagName(StringTable.GetString2(64976));
+						foreach (XmlNode item in elementsByTagName)
+						{
+							foreach (XmlNode childNode2 in item.ChildNodes)
+							{
+								foreach (XmlNode item2 in ((XmlElement)childNode2).GetElementsByTagName(StringTable.GetString2(64996)))
+								{
+									// Elements under the excluded parent name are skipped, so that
+									// kind of id does not count as a shape.
+									if (item2.ParentNode.Name == StringTable.GetString2(104986))
+									{
+										continue;
+									}
+									string attribute3 = ((XmlElement)item2).GetAttribute(StringTable.GetString2(65014));
+									if (string.IsNullOrEmpty(attribute3))
+									{
+										continue;
+									}
+									List<string> list = new List<string>();
+									int num2 = 0;
+									// Scans the shape's markup for each marker occurrence and
+									// reads the text up to the closing delimiter as a relationship
+									// id. It keeps each distinct target once, in order of
+									// appearance.
+									string innerXml = item2.ParentNode.ParentNode.InnerXml;
+									while (true)
+									{
+										string marker = StringTable.GetString2(65022);
+										int num3 = innerXml.IndexOf(marker, num2);
+										if (num3 < 0)
+										{
+											break;
+										}
+										int num4 = innerXml.IndexOf(StringTable.GetString2(64570), num3 + marker.Length + 1);
+										if (num4 >= 0)
+										{
+											string text = innerXml.Substring(num3 + marker.Length + 1, num4 - num3 - marker.Length - 1);
+											if (dictionary3.ContainsKey(text) && !list.Contains(dictionary3[text]))
+											{
+												list.Add(dictionary3[text]);
+											}
+											// Resuming at the closing delimiter guarantees forward
+											// progress, so the scan ends.
+											num2 = num4;
+											continue;
+										}
+										break;
+									}
+									if (list.Count > 0)
+									{
+										dictionary2.Add(attribute3, list);
+									}
+								}
+							}
+						}
+					}
+					memoryStream2.Dispose();
+					num++;
+				}
+				zipFile.Dispose();
+			}
+			return dictionary;
+		}
+
+		/// <summary>
+		/// Writes the settings of the source, every style, slide and shape into tags, so a saved
+		/// template can be reloaded with readTags.
+		/// </summary>
+		public static BaseResult ApplyAnimationTags(FlashAnimationSource source, ProgressCallback progress = null, bool save = false)
+		{
+			PowerPointHelpers.SetPresentationTag(source.Presentation, StringTable.GetString2(196010), source.SaveSettings());
+			foreach (FlashAnimationStyle item in source.GetStyles())
+			{
+				foreach (FlashAnimationSlide slide in item.Slides)
+				{
+					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196054), item.SaveSettings());
+					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196096), slide.SaveSettings());
+					foreach (FlashAnimationShape item2 in slide.GetShapes())
+					{
+						ApplyShapeTags(item2);
+					}
+				}
+			}
+			if (save)
+			{
+				source.Presentation.Save();
+			}
+			return (BaseResult)true;
+		}
+
+		/// <summary>
+		/// Tags the presentation and saves a copy. It can replace pictures used only by random
+		/// slots with 10x10 solid-color images of the same format, so the package carries no real
+		/// photos. It then wraps the copy in a password zip and may export a thumbnail next to the
+		/// package.
+		/// </summary>
+		public static BaseResult ExportFlashPackage(FlashAnimationSource source, string packagePath, ProgressCallback progress = null, bool replaceUnusedPictures = true, int thumbnailStyleIndex = -1)
+		{
+			BaseResult baseResult = ApplyAnimationTags(source, progress, false);
+			if ((bool)baseResult)
+			{
+				string text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
+				if (File.Exists(text))
+				{
+					File.Delete(text);
+				}
+				if (File.Exists(packagePath))
+				{
+					File.Delete(packagePath);
+				}
+				source.Presentation.SaveCopyAs(text, PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTriStateMixed);
+				if (replaceUnusedPictures)
+				{
+					Dictionary<string, Dictionary<string, List<string>>> dictionary = null;
+					using (FileStream inputStream = new FileStream(text, FileMode.Open))
+					{
+						dictionary = ReadSlideImageMap(inputStream, false);
+						inputStream.Close();
+						inputStream.Dispose();
+					}
+					if (dictionary != null)
+					{
+						List<string> list = new List<string>();
+						List<string> list2 = new List<string>();
+						foreach (FlashAnimationStyle style in source.GetStyles())
+						{
+							foreach (FlashAnimationSlide slide in style.Slides)
+							{
+								if (!dictionary.ContainsKey(slide.Slide.SlideIndex.ToString()))
+								{
+									continue;
+								}
+								Dictionary<string, List<string>> dictionary2 = dictionary[slide.Slide.SlideIndex.ToString()];
+								foreach (FlashAnimationShape item in slide.GetShapes())
+								{
+									if (item.IsPictureShape && dictionary2.ContainsKey(item.Shape.Id.ToString()))
+									{
+										List<string> list3 = dictionary2[item.Shape.Id.ToString()];
+										if (item.PictureObj.RandomPic)
+										{
+											foreach (string item2 in list3)
+											{
+												if (!list.Contains(item2))
+												{
+													list.Add(item2);
+												}
+											}
+										}
+										else
+										{
+											foreach (string item3 in list3)
+											{
+												if (!list2.Contains(item3))
+												{
+													list2.Add(item3);
+												}
+											}
+										}
+									}
+									foreach (FlashAnimationShape child in item.ChildList)
+									{
+										if (child.IsPictureShape && dictionary2.ContainsKey(child.Shape.Id.ToString()))
+										{
+											List<string> list4 = dictionary2[child.Shape.Id.ToString()];
+											if (child.PictureObj.RandomPic)
+											{
+												foreach (string item4 in list4)
+												{
+													if (!list.Contains(item4))
+													{
+														list.Add(item4);
+													}
+												}
+												continue;
+											}
+											foreach (string item5 in list4)
+											{
+												if (!list2.Contains(item5))
+												{
+													list2.Add(item5);
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+						// A file also used by a fixed picture slot must be kept, so it is removed
+						// from the replace list.
+						foreach (string item6 in list2)
+						{
+							if (list.Contains(item6))
+							{
+								list.Remove(item6);
+							}
+						}
+						using (ZipFile zipFile = new ZipFile(text))
+						{
+							if (zipFile != null)
+							{
+								List<string> list5 = new List<string>
+								{
+									StringTable.GetString2(58226),
+									StringTable.GetString2(72170),
+									StringTable.GetString2(72182),
+									StringTable.GetString2(72196),
+									StringTable.GetString2(196450),
+									StringTable.GetString2(196464)
+								};
+								List<MemoryStream> list6 = new List<MemoryStream>();
+								Random random = new Random(Guid.NewGuid().GetHashCode());
+								for (int i = 0; i < list.Count; i++)
+								{
+									// The target path is rewritten relative to the package root.
+									// Names without an extension, unknown extensions or no
+									// matching entry are skipped.
+									string text2 = list[i].Replace(StringTable.GetString2(147822), StringTable.GetString2(196476));
+									if (text2.LastIndexOf('.') <= 0)
+									{
+										continue;
+									}
+									string text3 = text2.Substring(text2.LastIndexOf('.'), text2.Length - text2.LastIndexOf('.')).ToLower();
+									if (!list5.Contains(text3))
+									{
+										continue;
+									}
+									ZipEntry zipEntry = zipFile[text2];
+									if (zipEntry == null || zipEntry.IsDirectory)
+									{
+										continue;
+									}
+									zipFile.RemoveEntry(zipEntry);
+									// The brush covers 12x12 so the whole 10x10 bitmap is filled.
+									Bitmap image = new Bitmap(10, 10);
+									using (Graphics graphics = Graphics.FromImage(image))
+									{
+										graphics.FillRectangle(new SolidBrush(Color.FromArgb(random.Next(256), random.Next(256), random.Next(256))), 0, 0, 12, 12);
+										graphics.Dispose();
+									}
+									MemoryStream memoryStream = new MemoryStream();
+									ImageFormat imageFormat = ImageFormat.Png;
+									if (text3 == StringTable.GetString2(72170) || text3 == StringTable.GetString2(72182))
+									{
+										imageFormat = ImageFormat.Jpeg;
+									}
+									else if (text3 == StringTable.GetString2(72196))
+									{
+										imageFormat = ImageFormat.Bmp;
+									}
+									else if (text3 == StringTable.GetString2(196450))
+									{
+										imageFormat = ImageFormat.Tiff;
+									}
+									else if (text3 == StringTable.GetString2(196464))
+									{
+										imageFormat = ImageFormat.Icon;
+									}
+									image.Save(memoryStream, imageFormat);
+									image.Dispose();
+									memoryStream.Position = 0L;
+									zipFile.AddEntry(text2, memoryStream);
+									// The streams stay open until zipFile.Save reads them, and are
+									// disposed afterwards.
+									list6.Add(memoryStream);
+								}
+								zipFile.Save();
+								zipFile.Dispose();
+								foreach (MemoryStream item7 in list6)
+								{
+									item7.Dispose();
+								}
+							}
+						}
+					}
+				}
+				PathHelper.DirectoryTryCreate(Path.GetDirectoryName(packagePath));
+				using (ZipFile zipFile2 = new ZipFile(Encoding.Default))
+				{
+					try
+					{
+						zipFile2.Password = packagePassword;
+						ZipEntry zipEntry2 = zipFile2.AddFile(text, StringTable.GetString2(64546));
+						zipEntry2.FileName = StringTable.GetString2(196488);
+						zipFile2.Save(packagePath);
+						zipFile2.Dispose();
+					}
+					catch (Exception ex)
+					{
+						baseResult = new BaseResult(false, ex.Message);
+					}
+				}
+				// The thumbnail is optional. Export failures are ignored and do not change the
+				// result.
+				if ((bool)baseResult && thumbnailStyleIndex >= 0 && thumbnailStyleIndex < source.GetStyles().Count && source.GetStyles()[thumbnailStyleIndex].Slides.Count > 0 && PowerPointHelpers.IsSlideAccessible(source.GetStyles()[thumbnailStyleIndex].Slides[0].Slide))
+				{
+					string text5 = Path.GetDirectoryName(packagePath) + StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(packagePath) + StringTable.GetString2(72170);
+					try
+					{
+						if (File.Exists(text5))
+						{
+							File.Delete(text5);
+						}
+						source.GetStyles()[thumbnailStyleIndex].Slides[0].Slide.Export(text5, StringTable.GetString2(72170), 0, 0);
+					}
+					catch
+					{
+					}
+				}
+				File.Delete(text);
+			}
+			return baseResult;
+		}
+
+		/// <summary>
+		/// Text and picture tags are always written, emptied when the shape has no such slot, so
+		/// stale settings from an earlier export are overwritten.
+		/// </summary>
+		private static void ApplyShapeTags(FlashAnimationShape animShape)
+		{
+			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196206), animShape.SaveSettings());
+			string textSettings = "";
+			string pictureSettings = "";
+			if (animShape.IsTextShape && animShape.TextObj != null)
+			{
+				textSettings = animShape.TextObj.SaveSettings();
+			}
+			if (animShape.IsPictureShape && animShape.PictureObj != null)
+			{
+				pictureSettings = animShape.PictureObj.SaveSettings();
+			}
+			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196248), textSettings);
+			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196158), pictureSettings);
+			foreach (FlashAnimationShape child in animShape.ChildList)
+			{
+				ApplyShapeTags(child);
+			}
+		}
+
+		/// <summary>
+		/// Sets TextQty and PictureQty from the distinct indexes on non-ignored slides, and
+		/// rewrites the indexes to be dense. Calling it again on dense indexes changes nothing.
+		/// </summary>
+		internal static void CountTextAndPictures(FlashAnimationStyle style)
+		{
+			List<int> list = new List<int>();
+			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			foreach (FlashAnimationSlide slide in style.Slides)
+			{
+				if (slide.SlideType == FlashAnimationSlideType.Ignore)
+				{
+					continue;
+				}
+				foreach (FlashAnimationShape item in slide.GetShapes())
+				{
+					CollectIndexes(item, ref list, ref dictionary);
+				}
+			}
+			list.Sort();
+			List<int> list2 = new List<int>(dictionary.Keys);
+			list2.Sort();
+			foreach (FlashAnimationSlide slide2 in style.Slides)
+			{
+				if (slide2.SlideType == FlashAnimationSlideType.Ignore)
+				{
+					continue;
+				}
+				foreach (FlashAnimationShape item2 in slide2.GetShapes())
+				{
+					RemapIndexes(item2, list, list2);
+				}
+			}
+			style.TextQty = list.Count;
+			style.PictureQty = list2.Count;
+		}
+
+		/// <summary>
+		/// Turns the sparse indexes collected from the template into dense 0..n-1 positions into
+		/// the text and picture lists. For example, text indexes {2,5,9} become 0,1,2.
+		/// </summary>
+		private static void RemapIndexes(FlashAnimationShape animShape, List<int> textIndexes, List<int> pictureIndexes)
+		{
+			if (animShape.IsTextShape && animShape.TextObj != null && textIndexes.Contains(animShape.TextObj.Index))
+			{
+				animShape.TextObj.Index = textIndexes.IndexOf(animShape.TextObj.Index);
+			}
+			if (animShape.IsPictureShape && animShape.PictureObj != null && pictureIndexes.Contains(animShape.PictureObj.Index))
+			{
+				animShape.PictureObj.Index = pictureIndexes.IndexOf(animShape.PictureObj.Index);
+			}
+			if (animShape.ChildList == null)
+			{
+				return;
+			}
+			foreach (FlashAnimationShape child in animShape.ChildList)
+			{
+				RemapIndexes(child, textIndexes, pictureIndexes);
+			}
+		}
+
+		/// <summary>
+		/// Deleted shapes and their children are skipped. A picture index first seen as repeating
+		/// counts RepeatMaxTimes slots, otherwise 1.
+		/// </summary>
+		private static void CollectIndexes(FlashAnimationShape animShape, ref List<int> textIndexes, ref Dictionary<int, int> pictureCounts)
+		{
+			if (animShape.IsDelete)
+			{
+				return;
+			}
+			if (animShape.IsTextShape && animShape.TextObj != null && !textIndexes.Contains(animShape.TextObj.Index))
+			{
+				textIndexes.Add(animShape.TextObj.Index);
+			}
+			if (animShape.IsPictureShape && animShape.PictureObj != null && !pictureCounts.ContainsKey(animShape.PictureObj.Index))
+			{
+				pictureCounts.Add(animShape.PictureObj.Index, animShape.PictureObj.IsRepeat ? animShape.PictureObj.RepeatMaxTimes : 1);
+			}
+			if (animShape.ChildList == null)
+			{
+				return;
+			}
+			foreach (FlashAnimationShape child in animShape.ChildList)
+			{
+				CollectIndexes(child, ref textIndexes, ref pictureCounts);
+			}
+		}
+
+		/// <summary>
+		/// Number of pictures one application of the style consumes: the sum of per-index slot
+		/// counts. Ignored slides are excluded.
+		/// </summary>
+		private static int CountPictureSlots(FlashAnimationStyle style)
+		{
+			int num = 0;
+			List<int> list = new List<int>();
+			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			foreach (FlashAnimationSlide slide in style.Slides)
+			{
+				if (slide.SlideType == FlashAnimationSlideType.Ignore)
+				{
+					continue;
+				}
+				foreach (FlashAnimationShape item in slide.GetShapes())
+				{
+					CollectIndexes(item, ref list, ref dictionary);
+				}
+			}
+			foreach (int value in dictionary.Values)
+			{
+				num += value;
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Unpacks the package with the shared password to a temp file, or uses path directly. It
+		/// opens it, or reuses an already open copy, builds its styles, fills the target, then
+		/// closes only a presentation it opened and deletes the temp copy.
+		/// </summary>
+		public static BaseResult ImportFlashFile(Presentation target, string path, bool isPackage, List<string> texts, List<string> pictures, ProgressCallback progress = null, string tag = "")
+		{
+			BaseResult baseResult = (BaseResult)true;
+			Presentation presentation = null;
+			bool flag = false;
+			importProgress = progress;
+			try
+			{
+				string text = path;
+				if (isPackage)
+				{
+					text = "";
+					try
+					{
+						using (ZipFile zipFile = new ZipFile(path))
+						{
+							zipFile.Password = packagePassword;
+							ZipEntry zipEntry = zipFile[StringTable.GetString2(196488)];
+							if (zipEntry != null && !zipEntry.IsDirectory)
+							{
+								text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
+								using (FileStream fileStream = new FileStream(text, FileMode.CreateNew))
+								{
+									fileStream.Seek(0L, SeekOrigin.Begin);
+									zipEntry.Extract(fileStream);
+									fileStream.Close();
+									fileStream.Dispose();
+								}
+							}
+							else
+							{
+								// A missing entry or a bad password both give the same failure
+								// message.
+								baseResult = new BaseResult(false, StringTable.GetString2(196518));
+							}
+							zipFile.Dispose();
+						}
+					}
+					catch
+					{
+						baseResult = new BaseResult(false, StringTable.GetString2(196518));
+					}
+				}
+				if ((bool)baseResult && File.Exists(text))
+				{
+					importStage = 0;
+					presentation = PowerPointHelpers.FindPresentationByPath(text);
+					flag = presentation != null;
+					if (!flag)
+					{
+						presentation = PowerPointHelpers.OpenPresentation(text, true, false, false);
+						PowerPointHelpers.SetPresentationTag(presentation, StringTable.GetString2(67716), StringTable.GetString2(57888));
+						PowerPointHelpers.SetPresentationTag(presentation, StringTable.GetString2(67742), StringTable.GetString2(67768));
+						PowerPointHelpers.RecordWindowHandle(presentation);
+					}
+					importStage = 1;
+					FlashAnimationSource animationSource = BuildAnimationSource(presentation, OnImportProgress, true, false);
+					importStage = 2;
+					baseResult = ApplyMediaToPresentation(target, animationSource, texts, pictures, OnImportProgress, text, tag);
+					if (!flag && presentation != null)
+					{
+						try
+						{
+							PowerPointHelpers.SetPresentationTag(presentation, StringTable.GetString2(67798), StringTable.GetString2(57888));
+							presentation.Close();
+						}
+						catch
+						{
+						}
+						Application.DoEvents();
+					}
+				}
+				if (isPackage && File.Exists(text))
+				{
+					try
+					{
+						File.Delete(text);
+					}
+					catch
+					{
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				baseResult = new BaseResult(false, StringTable.GetString2(196536) + ex.Message);
+			}
+			importProgress = null;
+			return baseResult;
+		}
+
+		/// <summary>
+		/// Maps stage progress onto the overall bar: stage 0 to 0-10, stage 1 to 10-30, stage 2 to
+		/// 30-100. For example, stage 2 at 50 reports 65.
+		/// </summary>
+		private static void OnImportProgress(int value)
+		{
+			if (importProgress != null)
+			{
+				int obj = 0;
+				if (importStage == 0)
+				{
+					obj = (int)((double)value * 0.1);
+				}
+				if (importStage == 1)
+				{
+					obj = 10 + (int)((double)value * 0.2);
+				}
+				else if (importStage == 2)
+				{
+					obj = 30 + (int)((double)value * 0.7);
+				}
+				importProgress(obj);
+			}
+		}
+
+		public static BaseResult ApplyMediaToPresentation(Presentation presentation, FlashAnimationSource source, List<string> texts, List<string> pictures, ProgressCallback progress = null, string sourcePath = "", string tag = "")
+		{
+			// Fills the templates with texts and pictures. Start styles go first, then End styles,
+			// then the other styles in turn until the inputs run out or no style can take more.
+			int num2 = 0;
+			List<string> list = new List<string>();
+			int num3 = texts.Count + pictures.Count;
+			int num4 = presentation.Slides.Count;
+			bool flag = false;
+			bool flag2 = false;
+			foreach (FlashAnimationStyle item in source.GetStyles())
+			{
+				for (int i = 0; i < item.Slides.Count; i++)
+				{
+					FlashAnimationSlide slide = item.Slides[i];
+					PrepareGroups(ref slide);
+				}
+				flag = flag || item.TextQty > 0;
+				flag2 = flag2 || item.PictureQty > 0;
+			}
+			// If no style has text or picture slots, the inputs are dropped so the loop below
+			// cannot run forever on items nothing can consume.
+			if (!flag)
+			{
+				texts.Clear();
+			}
+			if (!flag2)
+			{
+				pictures.Clear();
+			}
+			foreach (FlashAnimationStyle item2 in source.GetStyles())
+			{
+				if (item2.Type == FlashAnimationStyleType.Start)
+				{
+					List<string> list2 = new List<string>();
+					List<string> list3 = new List<string>();
+					for (int j = 0; j < item2.TextQty && texts.Count > 0; j++)
+					{
+						list2.Add(texts[0]);
+						texts.RemoveAt(0);
+					}
+					int num5 = CountPictureSlots(item2);
+					for (int k = 0; k < num5 && pictures.Count > 0; k++)
+					{
+						list3.Add(pictures[0]);
+						pictures.RemoveAt(0);
+					}
+					num4 += ApplyStyle(presentation, item2, list2, list3, 0, progress, sourcePath, 0);
+				}
+			}
+			foreach (FlashAnimationStyle item3 in source.GetStyles())
+			{
+				if (item3.Type == FlashAnimationStyleType.End)
+				{
+					List<string> list4 = new List<string>();
+					List<string> list5 = new List<string>();
+					for (int l = 0; l < item3.TextQty && texts.Count > 0; l++)
+					{
+						// End styles take items from the tail of the lists, keeping their original
+						// order, so the closing slides receive the last texts and pictures.
+						list4.Insert(0, texts[texts.Count - 1]);
+						texts.RemoveAt(texts.Count - 1);
+					}
+					int num6 = CountPictureSlots(item3);
+					for (int m = 0; m < num6 && pictures.Count > 0; m++)
+					{
+						list5.Insert(0, pictures[pictures.Count - 1]);
+						pictures.RemoveAt(pictures.Count - 1);
+					}
+					ApplyStyle(presentation, item3, list4, list5, 0, progress, sourcePath, 0);
+				}
+			}
+			// Start slides go first, then End slides are appended. The loop then inserts middle
+			// slides just before the End slides, starting at this position.
+			num4++;
+			int num7 = 0;
+			int round = 0;
+			while (texts.Count > 0 || pictures.Count > 0)
+			{
+				if (progress != null)
+				{
+					// Progress is the share of texts and pictures consumed. num3 would be zero
+					// only with no input, in which case the loop never runs.
+					int num8 = 100 - (texts.Count + pictures.Count) * 100 / num3;
+					progress(num8);
+				}
+				FlashAnimationStyle flashAnimationStyle = source.GetStyles()[num2];
+				// A style is taken in the main loop if it is a normal or apply-once style not yet
+				// used and applicable. When only pictures remain, text-only styles are skipped.
+				if (((int)flashAnimationStyle.Type == 0 || flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce) && flashAnimationStyle.IsApplicable() && !list.Contains(flashAnimationStyle.Id) && (texts.Count != 0 || pictures.Count <= 0 || flashAnimationStyle.PictureQty != 0 || flashAnimationStyle.TextQty <= 0))
+				{
+					if (flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce)
+					{
+						list.Add(flashAnimationStyle.Id);
+					}
+					List<string> list6 = new List<string>();
+					List<string> list7 = new List<string>();
+					for (int n = 0; n < flashAnimationStyle.TextQty && texts.Count > 0; n++)
+					{
+						list6.Add(texts[0]);
+						texts.RemoveAt(0);
+					}
+					int num9 = CountPictureSlots(flashAnimationStyle);
+					for (int num10 = 0; num10 < num9 && pictures.Count > 0; num10++)
+					{
+						list7.Add(pictures[0]);
+						pictures.RemoveAt(0);
+					}
+					// Counts consecutive styles that consumed nothing. Once this exceeds the style
+					// count, no style can make progress and the loop stops, even with items left
+					// over.
+					num7 = ((list6.Count <= 0 && list7.Count <= 0) ? (num7 + 1) : 0);
+					int num11 = ApplyStyle(presentation, flashAnimationStyle, list6, list7, num4, progress, sourcePath, round);
+					num4 += num11;
+				}
+				else
+				{
+					num7++;
+				}
+				num2++;
+				// Each full pass over the styles increases round. Background music shapes are kept
+				// only in round 0.
+				if (num2 >= source.GetStyles().Count)
+				{
+					num2 = 0;
+					round++;
+				}
+				if (num7 > source.GetStyles().Count)
+				{
+					break;
+				}
+			}
+			if (!string.IsNullOrEmpty(tag))
+			{
+				IEnumerator enumerator = presentation.Slides.GetEnumerator();
+				try
+				{
+					while (enumerator.MoveNext())
+					{
+						Slide slide = (Slide)enumerator.Current;
+						SetTagOnSlideAndShapes(slide, tag, false);
+					}
+				}
+				finally
+				{
+					if (enumerator is IDisposable disposable)
+					{
+						disposable.Dispose();
+					}
+				}
+			}
+			if (progress != null)
+			{
+				progress(100);
+			}
+			return (BaseResult)true;
+		}
+
+		/// <summary>
+		/// Picture slots sharing a GroupID on one slide get the list of all member shape ids. Only
+		/// the first member is flagged to do the fill, so a group gets one picture.
+		/// </summary>
+		private static void PrepareGroups(ref FlashAnimationSlide slide)
+		{
+			Dictionary<string, List<FlashAnimationShape>> dictionary = new Dictionary<string, List<FlashAnimationShape>>();
+			foreach (FlashAnimationShape item2 in slide.GetShapes())
+			{
+				if (!item2.IsPictureShape)
+				{
+					continue;
+				}
+				item2.PictureObj.IsFirstGroup = false;
+				if (!string.IsNullOrEmpty(item2.PictureObj.GroupID))
+				{
+					if (!dictionary.ContainsKey(item2.PictureObj.GroupID))
+					{
+						dictionary.Add(item2.PictureObj.GroupID, new List<FlashAnimationShape>());
+					}
+					dictionary[item2.PictureObj.GroupID].Add(item2);
+				}
+			}
+			foreach (KeyValuePair<string, List<FlashAnimationShape>> item3 in dictionary)
+			{
+				if (item3.Value.Count <= 1)
+				{
+					continue;
+				}
+				List<int> list = new List<int>();
+				foreach (FlashAnimationShape item4 in item3.Value)
+				{
+					int id = item4.Shape.Id;
+					list.Add(id);
+				}
+				foreach (FlashAnimationShape item5 in item3.Value)
+				{
+					item5.PictureObj.GroupShapeIds = list;
+					item5.PictureObj.IsFirstGroup = item3.Value.IndexOf(item5) == 0;
+				}
+			}
+		}
+
+		private static int ApplyStyle(Presentation presentation, FlashAnimationStyle style, List<string> texts, List<string> pictures, int insertIndex, ProgressCallback progress, string sourcePath, int round)
+		{
+			int num = 0;
+			if (texts == null)
+			{
+				texts = new List<string>();
+			}
+			if (pictures == null)
+			{
+				pictures = new List<string>();
+			}
+			SizeF sizeF = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
+			List<string> list = new List<string>();
+			// Random pictures cover only the shortfall between the style's picture count and the
+			// pictures given.
+			if (style.PictureQty > pictures.Count)
+			{
+				list.AddRange(GetRandomPictures(style.PictureQty - pictures.Count, ""));
+			}
+			for (int i = 0; i < style.Slides.Count; i++)
+			{
+				FlashAnimationSlide flashAnimationSlide = style.Slides[i];
+				if (flashAnimationSlide.SlideType == FlashAnimationSlideType.Ignore)
+				{
+					continue;
+				}
+				if ((int)flashAnimationSlide.SlideType == 0)
+				{
+					Slide slide = null;
+					// Copies the template slide directly. If that fails, it falls back to
+					// importing the same slide index from the source file. insertIndex 0 means
+					// append at the end.
+					slide = PowerPointHelper2.DuplicateSlideTo(flashAnimationSlide.Slide, presentation, true, 10);
+					if (slide != null)
+					{
+						if (insertIndex > 0)
+						{
+							slide.MoveTo(insertIndex + num);
+						}
+					}
+					else if (File.Exists(sourcePath))
+					{
+						int position = ((insertIndex > 0) ? (insertIndex + num) : (presentation.Slides.Count + 1));
+						slide = SlideTools3.ImportSlides(sourcePath, presentation, position - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
+					}
+					if (slide != null)
+					{
+						num++;
+						// Maps shape ids, including first-level group members, to the new slide's
+						// shapes. Template shapes are found by ShapeID, which assumes the copy
+						// keeps the ids. Duplicate ids would throw here.
+						Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
+						foreach (Shape item in slide.Shapes)
+						{
+							dictionary.Add(item.Id, item);
+							if (item.Type != MsoShapeType.msoGroup)
+							{
+								continue;
+							}
+							foreach (Shape groupItem in item.GroupItems)
+							{
+								dictionary.Add(groupItem.Id, groupItem);
+							}
+						}
+						// With nothing to place, the copied slide keeps its template content.
+						if (texts.Count > 0 || pictures.Count > 0 || list.Count > 0)
+						{
+							foreach (FlashAnimationShape item2 in flashAnimationSlide.GetShapes())
+							{
+								if (dictionary.ContainsKey(item2.ShapeID))
+								{
+									ApplyShape(item2, slide, ref dictionary, texts, pictures, list, 0, progress, out bool _, sizeF, round);
+								}
+							}
+						}
+					}
+				}
+				if (flashAnimationSlide.SlideType != FlashAnimationSlideType.Repeat)
+				{
+					continue;
+				}
+				// A Repeat slide is duplicated again and again while any shape still has text
+				// left. num2 counts the repeats, so each copy shows the next text window.
+				bool flag = false;
+				int num2 = 0;
+				while (!flag)
+				{
+					flag = true;
+					bool flag2 = false;
+					Slide slide2 = null;
+					slide2 = PowerPointHelper2.DuplicateSlideTo(flashAnimationSlide.Slide, presentation, true, 10);
+					if (slide2 != null)
+					{
+						if (insertIndex > 0)
+						{
+							slide2.MoveTo(insertIndex + num);
+						}
+					}
+					else if (File.Exists(sourcePath))
+					{
+						int position2 = ((insertIndex > 0) ? (insertIndex + num) : (presentation.Slides.Count + 1));
+						slide2 = SlideTools3.ImportSlides(sourcePath, presentation, position2 - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
+					}
+					// If a copy cannot be made, flag stays true and the loop ends rather than
+					// spinning.
+					if (slide2 == null)
+					{
+						continue;
+					}
+					num++;
+					Dictionary<int, Shape> dictionary2 = new Dictionary<int, Shape>();
+					foreach (Shape item3 in slide2.Shapes)
+					{
+						dictionary2.Add(item3.Id, item3);
+						if (item3.Type != MsoShapeType.msoGroup)
+						{
+							continue;
+						}
+						foreach (Shape groupItem2 in item3.GroupItems)
+						{
+							dictionary2.Add(groupItem2.Id, groupItem2);
+						}
+					}
+					if (texts.Count <= 0 && pictures.Count <= 0 && list.Count <= 0)
+					{
+						continue;
+					}
+					foreach (FlashAnimationShape item4 in flashAnimationSlide.GetShapes())
+					{
+						if (dictionary2.ContainsKey(item4.ShapeID))
+						{
+							ApplyShape(item4, slide2, ref dictionary2, texts, pictures, list, num2, progress, out flag2, sizeF, round);
+						}
+						// flag2 starts false and is only set when ApplyShape runs, so a shape
+						// missing from the copy counts as unfinished. The loop then relies on
+						// other shapes or the text running out.
+						if (!flag2)
+						{
+							flag = false;
+							num2++;
+						}
+					}
+				}
+			}
+			return num;
+		}
+
+		private static void ApplyShape(FlashAnimationShape animShape, Slide slide, ref Dictionary<int, Shape> shapes, List<string> texts, List<string> pictures, List<string> randomPictures, int repeatIndex, ProgressCallback progress, out bool finished, SizeF slideSize, int round)
+		{
+			finished = true;
+			if (!shapes.ContainsKey(animShape.ShapeID))
+			{
+				return;
+			}
+			Shape shape = shapes[animShape.ShapeID];
+			// Shapes marked for deletion, background music after the first round, and transparent
+			// text slots with no text to fill are removed. These are also removed from the id map,
+			// so later lookups such as group fills skip them.
+			if (animShape.IsDelete || (animShape.IsBackMusic && round != 0) || (animShape.IsTextShape && animShape.TextObj != null && animShape.TextObj.Index >= texts.Count && ShapeArranger.GetInstance().IsTransparentTextShape(shape)))
+			{
+				try
+				{
+					shapes.Remove(animShape.ShapeID);
+					shape.Delete();
+				}
+				catch
+				{
+				}
+				return;
+			}
+			// Only transparent text shapes whose index has a supplied text are filled. Other text
+			// shapes keep their template text.
+			if (animShape.IsTextShape && animShape.TextObj != null && animShape.TextObj.Index < texts.Count && ShapeArranger.GetInstance().IsTransparentTextShape(shape))
+			{
+				string text = "";
+				string text2 = texts[animShape.TextObj.Index];
+				int num = repeatIndex;
+				bool flag = animShape.TextObj.WordReverse;
+				int num2 = animShape.TextObj.WordStart;
+				int num3 = animShape.TextObj.WordNum;
+				if (animShape.TextObj.IsDividedEqually && animShape.TextObj.WordNum > 0)
+				{
+					int remainder = 0;
+					// Even split: each of WordNum parts gets Length/WordNum characters and the
+					// first (Length % WordNum) parts get one extra. For a 10-character text in 3
+					// parts, part 0 is 0..3 (4 chars), part 1 is 4..6 (3), part 2 is 7..9 (3).
+					int quotient = Math.DivRem(text2.Length, animShape.TextObj.WordNum, out remainder);
+					num2 = quotient * (animShape.TextObj.WordStart + num);
+					num3 = quotient;
+					if (remainder > 0)
+					{
+						// Shifts the start past the extra characters already given to earlier
+						// parts, so parts never overlap. Part 2 of a 10/3 split starts at 3*2 +
+						// min(1,2) = 7.
+						num2 += Math.Min(remainder, animShape.TextObj.WordStart + num);
+					}
+					if (animShape.TextObj.WordStart + num < remainder)
+					{
+						num3++;
+					}
+				}
+				if (!string.IsNullOrEmpty(text2))
+				{
+					// With fixed-width windows, each repeat advances the window by its own width.
+					// WordStart 2, WordNum 3 and repeat 1 gives start 5.
+					if (!animShape.TextObj.IsDividedEqually && animShape.TextObj.WordNum > 0)
+					{
+						num2 += num * num3;
+					}
+					if (!flag)
+					{
+						// A start past the end yields an empty window. A zero width or a window
+						// running past the end takes the rest of the text.
+						if (num2 > text2.Length)
+						{
+							num3 = 0;
+						}
+						else if (num3 == 0 || num3 + num2 > text2.Length)
+						{
+							num3 = text2.Length - num2;
+						}
+						// Finished once the window reaches the end of the text. ApplyStyle keeps
+						// duplicating a Repeat slide until every shape reports this.
+						finished = num2 + num3 >= text2.Length || num2 >= text2.Length;
+					}
+					else
+					{
+						// Reverse mode counts from the end. The start becomes an end offset, and
+						// the window is the num3 characters before it, clamped at 0. Length 10,
+						// WordStart 2, WordNum 3 gives the range 5..7.
+						num2 = text2.Length - num2;
+						int num4 = ((num3 == 0) ? 0 : (num2 - num3));
+						if (num4 < 0)
+						{
+							num4 = 0;
+						}
+						num3 = num2 - num4;
+						num2 = num4;
+						if (num3 <= 0)
+						{
+							num3 = 0;
+						}
+						// In reverse, finished only once the window reaches the first character.
+						finished = num2 <= 0;
+					}
+				}
+				else
+				{
+					num2 = 0;
+					num3 = 0;
+				}
+				// Guards Substring against out-of-range windows. An empty result clears the shape
+				// text instead.
+				if (num2 >= 0 && num2 < text2.Length && num3 > 0)
+				{
+					text = text2.Substring(num2, num3);
+				}
+				if (!string.IsNullOrEmpty(text))
+				{
+					// Word split builds a temporary textbox in the slot rectangle. It shrinks the
+					// font 1pt at a time until the text fits on one line, then splits the textbox
+					// into per-character shapes styled like the original.
+					if (animShape.TextObj.WordSplit && text.Length > 1 && !PowerPointHelpers.IsGroupedShape(shape))
+					{
+						RectangleF rectangleF = ((animShape.TextObj.WordSplitRect == Rectangle.Empty) ? animShape.Bound : animShape.TextObj.WordSplitRect);
+						Shape shape2 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, 0f, 0f, 0f);
+						shape2.TextFrame.TextRange.Text = text;
+						shape.PickUp();
+						shape2.Apply();
+						shape2.TextFrame.WordWrap = MsoTriState.msoTrue;
+						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
+						shape2.Width = rectangleF.Width;
+						shape2.Height = rectangleF.Height;
+						int num5 = ShapeArranger.GetInstance().CountLines(shape2);
+						float num6 = shape2.TextFrame.TextRange.Font.Size;
+						// Stops at 1pt, so the loop ends even if the text can never fit.
+						while (num6 > 1f && (num5 > 1 || shape2.Width > rectangleF.Width || shape2.Height > rectangleF.Height))
+						{
+							num6 -= 1f;
+							if (num6 < 1f)
+							{
+								num6 = 1f;
+							}
+							num5 = ShapeArranger.GetInstance().CountLines(shape2);
+							shape2.TextFrame.TextRange.Font.Size = num6;
+						}
+						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeNone;
+						shape2.TextFrame.TextRange.ParagraphFormat.Alignment = PpParagraphAlignment.ppAlignDistribute;
+						shape2.TextFrame.VerticalAnchor = MsoVerticalAnchor.msoAnchorMiddle;
+						shape2.Width = rectangleF.Width;
+						shape2.Height = rectangleF.Height;
+						shape2.Left = rectangleF.Left;
+						shape2.Top = rectangleF.Top;
+						List<Shape> list = ShapeArranger.GetInstance().SplitTextIntoShapes(shape2, 4, true, false);
+						foreach (Shape item in list)
+						{
+							float left = item.Left;
+							float top = item.Top;
+							ShapeArranger.GetInstance().ReplaceShape(shape, item, false, true, false, true, true, false, false, true);
+							item.TextFrame.TextRange.Font.Size = num6;
+							item.TextFrame.WordWrap = MsoTriState.msoFalse;
+							item.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
+							item.Left = left;
+							item.Top = top;
+						}
+						// The first split piece stands in for the original in the id map, because
+						// the original is deleted next.
+						shapes[animShape.ShapeID] = list[0];
+						shape.Delete();
+					}
+					else
+					{
+						ShapeArranger.GetInstance().FitTextToShape(shape, text, 1, !animShape.TextObj.AutoSize, true, null, animShape.TextObj.FixedSize, false);
+					}
+				}
+				else
+				{
+					shape.TextFrame.TextRange.Text = "";
+				}
+				if (!string.IsNullOrEmpty(text) && animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.None && !animShape.TextObj.WordSplit)
+				{
+					// Random movement ignores steps. Linear moves need the number of windows minus
+					// one, so the last repeat lands at the far end.
+					int steps = 1;
+					if (animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.Random)
+					{
+						string text3 = texts[animShape.TextObj.Index];
+						if (!string.IsNullOrEmpty(text3) && animShape.TextObj.WordNum > 0)
+						{
+							int remainder2 = 0;
+							if (animShape.TextObj.IsDividedEqually)
+							{
+								steps = animShape.TextObj.WordNum;
+							}
+							else
+							{
+								// Fixed windows: count = ceil((Length - WordStart) / WordNum).
+								// With 10 characters, start 1 and width 3, that is 3 + 1 = 4
+								// windows, so steps = 3.
+								steps = Math.DivRem(text3.Length - animShape.TextObj.WordStart, animShape.TextObj.WordNum, out remainder2);
+							}
+							if (remainder2 > 0)
+							{
+								steps++;
+							}
+						}
+						steps--;
+					}
+					MoveShape(shape, shape, animShape.TextObj.WordMoveMode, steps, repeatIndex, slideSize);
+				}
+			}
+			// Random stock pictures are appended after the user's pictures. Only shapes marked
+			// RandomPic can reach them through an index past the user list.
+			List<string> list2 = new List<string>(pictures);
+			if (animShape.IsPictureShape && animShape.PictureObj.RandomPic)
+			{
+				list2.AddRange(randomPictures);
+			}
+			if (animShape.IsPictureShape && animShape.PictureObj != null && animShape.PictureObj.Index < list2.Count)
+			{
+				// A repeating slot consumes RepeatMaxTimes consecutive pictures starting at its
+				// index. Otherwise it uses just one. This matches the per-slot counts summed by
+				// CountPictureSlots.
+				int num7 = (animShape.PictureObj.IsRepeat ? (animShape.PictureObj.Index + animShape.PictureObj.RepeatMaxTimes) : (animShape.PictureObj.Index + 1));
+				int num8 = animShape.PictureObj.Index;
+				while (num8 < num7 && num8 < list2.Count)
+				{
+					string text4 = list2[num8];
+					if (File.Exists(text4))
+					{
+						bool flag2 = false;
+						// Effects write a processed copy to the temp folder. flag2 marks it for
+						// deletion once placed, so the user's file is never removed.
+						if (animShape.PictureObj.Effect == FlashAnimationPictureEffect.GaussianBlur)
+						{
+							Bitmap bitmap = new Bitmap(Image.FromFile(text4));
+							FileInfo fileInfo = new FileInfo(text4);
+							string text5 = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo.Extension;
+							Rectangle r = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
+							ImageEffects.ApplyBlurEffect(ref bitmap, ref r, 20f, false);
+							bitmap.Save(text5);
+							bitmap.Dispose();
+							text4 = text5;
+							flag2 = true;
+						}
+						else if (animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeBlue || animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeRed)
+						{
+							FileInfo fileInfo2 = new FileInfo(text4);
+							string text6 = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo2.Extension;
+							Color color = ((animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeBlue) ? SlideAnimator.SecondaryColor : SlideAnimator.PrimaryColor);
+							Image image = Image.FromFile(text4);
+							Size size = image.Size;
+							image.Dispose();
+							float num9 = (float)size.Width / (float)size.Height;
+							float num10 = animShape.Bound.Width / animShape.Bound.Height;
+							text6 = ((num9 > num10) ? ImageEffects.ResizeAndTintImageFile(text4, color, text6, 0, (int)animShape.Bound.Height) : ImageEffects.ResizeAndTintImageFile(text4, color, text6, (int)animShape.Bound.Width, 0));
+							text4 = text6;
+							flag2 = true;
+						}
+						// Grouped slots are filled together, once, by the first member of the
+						// group. The other members do nothing here.
+						if (animShape.PictureObj.GroupShapeIds.Count > 0)
+						{
+							if (animShape.PictureObj.IsFirstGroup)
+							{
+								List<Shape> list3 = new List<Shape>();
+								foreach (int groupShapeId in animShape.PictureObj.GroupShapeIds)
+								{
+									if (shapes.ContainsKey(groupShapeId))
+									{
+										list3.Add(shapes[groupShapeId]);
+									}
+								}
+								ShapeArranger.GetInstance().FillShapesWithImage(list3, text4, false, null, null, false);
+							}
+						}
+						else if (num8 == animShape.PictureObj.Index)
+						{
+							Shape shape3 = ReplaceWithPicture(shape, text4);
+							if (PowerPointHelpers.IsShapeAccessible(shape3))
+							{
+								shapes[animShape.ShapeID] = shape3;
+							}
+						}
+						else
+						{
+							Shape shape4 = shapes[animShape.ShapeID];
+							PowerPointHelper2.CopyShape(shape4);
+							Shape shape5 = slide.Shapes.Paste()[1];
+							shape5.Top = shape4.Top;
+							shape5.Left = shape4.Left;
+							shape5 = ReplaceWithPicture(shape5, text4);
+							if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.None)
+							{
+								int steps2 = 0;
+								if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.Random)
+								{
+									steps2 = num7 - animShape.PictureObj.Index;
+									steps2--;
+								}
+								MoveShape(shape4, shape5, animShape.PictureObj.RepeatMove, steps2, num8 - animShape.PictureObj.Index, slideSize);
+							}
+						}
+						if (flag2)
+						{
+							try
+							{
+								File.Delete(text4);
+							}
+							catch
+							{
+							}
+						}
+					}
+					num8++;
+				}
+			}
+			// Children share the same repeat index. One unfinished child keeps the whole shape
+			// unfinished.
+			if (animShape.ChildList.Count <= 0)
+			{
+				return;
+			}
+			foreach (FlashAnimationShape child in animShape.ChildList)
+			{
+				bool childFinished;
+				ApplyShape(child, slide, ref shapes, texts, pictures, randomPictures, repeatIndex, progress, out childFinished, slideSize, round);
+				if (!childFinished)
+				{
+					finished = false;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Linear modes move from the source position toward the point mirrored through the slide
+		/// centre, split into steps. Step k is k/steps of the way, so the last step reaches the
+		/// mirror point. Steps 0 means no move.
+		/// </summary>
+		private static void MoveShape(Shape source, Shape target, FlashAnimationMoveMode mode, int steps, int step, SizeF slideSize)
+		{
+			if (mode == FlashAnimationMoveMode.None)
+			{
+				return;
+			}
+			float num = source.Left;
+			float num2 = source.Top;
+			if (mode == FlashAnimationMoveMode.Diagonal || mode == FlashAnimationMoveMode.Horizontal || mode == FlashAnimationMoveMode.Vertical)
+			{
+				int num3 = steps;
+				if (num3 > 0)
+				{
+					float num4 = num + source.Width / 2f;
+					float num5 = num2 + source.Height / 2f;
+					float num6 = slideSize.Width - num4;
+					float num7 = slideSize.Height - num5;
+					float num8 = (num6 - num4) / (float)num3 * (float)step;
+					float num9 = (num7 - num5) / (float)num3 * (float)step;
+					if (mode == FlashAnimationMoveMode.Horizontal)
+					{
+						num9 = 0f;
+					}
+					if (mode == FlashAnimationMoveMode.Vertical)
+					{
+						num8 = 0f;
+					}
+					num += num8;
+					num2 += num9;
+				}
+			}
+			else if (mode == FlashAnimationMoveMode.Random)
+			{
+				// Random placement keeps the shape inside the slide. Random.Next throws if the
+				// shape is larger than the slide, because the bound is negative.
+				int num10 = (int)(slideSize.Width - source.Width);
+				int num11 = (int)(slideSize.Height - source.Height);
+				Random random = new Random(Guid.NewGuid().GetHashCode());
+				num = random.Next(num10);
+				num2 = random.Next(num11);
+			}
+			target.Left = num;
+			target.Top = num2;
+		}
+
+		/// <summary>
+		/// Picture shapes are swapped for a new picture fitted to the old size, keeping the name.
+		/// Picture- or texture-filled shapes get a new fill cropped to cover. Picture-filled text
+		/// gets a new text fill. Other shapes return unchanged.
+		/// </summary>
+		public static Shape ReplaceWithPicture(Shape shape, string picturePath)
+		{
+			if (shape.Type == MsoShapeType.msoLinkedPicture || shape.Type == MsoShapeType.msoPicture || shape.Type == GraphicShapeType)
+			{
+				string name = shape.Name;
+				Shape picture = PowerPointHelpers.GetOwningSlide(shape).Shapes.AddPicture(picturePath, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+				bool needsFill = false;
+				// needsFill means the picture was fitted inside rather than cropped, so the
+				// uncovered area is filled with the picture's dominant color.
+				FitPicture(picture, new SizeF(shape.Width, shape.Height), out needsFill);
+				ShapeArranger.GetInstance().ReplaceShape(shape, picture, false, true, true, false, true, false, true, false);
+				shape = picture;
+				if (needsFill)
+				{
+					Color clr = ColorParser.GetDominantColor(picturePath);
+					int rGB = ColorMatcher.ToBgrHex(clr);
+					shape.Fill.Solid();
+					shape.Fill.ForeColor.RGB = rGB;
+				}
+				shape.Name = name;
+			}
+			else if (shape.Fill.Visible == MsoTriState.msoTrue && (shape.Fill.Type == MsoFillType.msoFillPicture || shape.Fill.Type == MsoFillType.msoFillTextured))
+			{
+				Image image = Image.FromFile(picturePath);
+				SizeF pictureSize = image.Size;
+				image.Dispose();
+				shape.Fill.UserPicture(picturePath);
+				Application.DoEvents();
+				CropFillPicture(shape, pictureSize);
+			}
+			else if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue && (shape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillPicture || shape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillTextured))
+			{
+				Image image2 = Image.FromFile(picturePath);
+				image2.Dispose();
+				shape.TextFrame2.TextRange.Font.Fill.UserPicture(picturePath);
+			}
+			return shape;
+		}
+
+		/// <summary>
+		/// Returns 0 for equal aspect ratios, 1 to crop evenly on all sides and 2 to crop from the
+		/// bottom and right only. Any float ratio falls into one branch. Zero heights give infinity
+		/// or NaN, and then the result is 0.
+		/// </summary>
+		private static int CompareAspect(SizeF shapeSize, SizeF pictureSize)
+		{
+			int result = 0;
+			float num = pictureSize.Width / pictureSize.Height;
+			float num2 = shapeSize.Width / shapeSize.Height;
+			if (num == 1f)
+			{
+				if (num2 == 1f)
+				{
+					result = 0;
+				}
+				else if (num2 > 1f)
+				{
+					result = 1;
+				}
+				else if (num2 < 1f)
+				{
+					result = 1;
+				}
+			}
+			else if (num > 1f)
+			{
+				if (num2 == 1f)
+				{
+					result = 2;
+				}
+				else if (num2 > 1f && num < num2)
+				{
+					result = 2;
+				}
+				else if (num2 > 1f && num > num2)
+				{
+					result = 1;
+				}
+				else if (num2 > 1f && num == num2)
+				{
+					result = 0;
+				}
+				else if (num2 < 1f)
+				{
+					result = 2;
+				}
+			}
+			else if (num < 1f)
+			{
+				if (num2 == 1f)
+				{
+					result = 2;
+				}
+				else if (num2 > 1f)
+				{
+					result = 2;
+				}
+				else if (num2 < 1f && num > num2)
+				{
+					result = 2;
+				}
+				else if (num2 < 1f && num < num2)
+				{
+					result = 1;
+				}
+				else if (num2 < 1f && num == num2)
+				{
+					result = 0;
+				}
+			}
+			return result;
+		}
+
+		private static void CropFillPicture(Shape shape, SizeF pictureSize)
+		{
+			if ((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion <= 2)
+			{
+				return;
+			}
+			// Uses the larger scale so the picture covers the shape. A 400x300 picture in a
+			// 200x200 shape scales by 0.667 to 267x200. It is then centred through the offset when
+			// CompareAspect says 2.
+			float num = shape.Height / pictureSize.Height;
+			float num2 = shape.Width / pictureSize.Width;
+			float num3 = Math.Max(num, num2);
+			shape.PictureFormat.Crop.PictureHeight = pictureSize.Height * num3;
+			shape.PictureFormat.Crop.PictureWidth = pictureSize.Width * num3;
+			if (!GeometryHelper.FloatApproxEqual(num2, num, 1E-05f) && CompareAspect(new SizeF(shape.Width, shape.Height), new SizeF(shape.PictureFormat.Crop.PictureWidth, shape.PictureFormat.Crop.PictureHeight)) == 2)
+			{
+				float num4 = (pictureSize.Width * num3 - shape.Width) / 2f;
+				float num5 = (pictureSize.Height * num3 - shape.Height) / 2f;
+				shape.PictureFormat.Crop.PictureOffsetY = ((num2 > num) ? num5 : 0f);
+				shape.PictureFormat.Crop.PictureOffsetX = ((num2 < num) ? num4 : 0f);
+			}
+		}
+
+		private static void FitPicture(Shape shape, SizeF targetSize, out bool needsFill)
+		{
+			int num = CompareAspect(new SizeF(shape.Width, shape.Height), targetSize);
+			needsFill = false;
+			if (num == 0)
+			{
+				shape.Width = targetSize.Width;
+				shape.Height = targetSize.Height;
+				return;
+			}
+			if (num == 1 || num == 2)
+			{
+				RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(targetSize.Width, targetSize.Height), new SizeF(shape.Width, shape.Height), true);
+				shape.Width = rectangleF.Width;
+				shape.Height = rectangleF.Height;
+				float num2 = (shape.Height - targetSize.Height) / 2f;
+				float num3 = (shape.Width - targetSize.Width) / 2f;
+				float num4 = GetCropUnit(shape);
+				if (num == 1)
+				{
+					shape.PictureFormat.CropTop = num2 / num4;
+					shape.PictureFormat.CropBottom = num2 / num4;
+					shape.PictureFormat.CropLeft = num3 / num4;
+					shape.PictureFormat.CropRight = num3 / num4;
+				}
+				else
+				{
+					shape.PictureFormat.CropTop = 0f;
+					shape.PictureFormat.CropLeft = 0f;
+					shape.PictureFormat.CropBottom = num2 / num4 * 2f;
+					shape.PictureFormat.CropRight = num3 / num4 * 2f;
+				}
+			}
+			else
+			{
+				RectangleF rectangleF2 = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(targetSize.Width, targetSize.Height), new SizeF(shape.Width, shape.Height), false);
+				shape.Width = rectangleF2.Width;
+				shape.Height = rectangleF2.Height;
+				needsFill = true;
+				float num5 = (shape.Height - targetSize.Height) / 2f;
+				float num6 = (shape.Width - targetSize.Width) / 2f;
+				float num7 = GetCropUnit(shape);
+				shape.PictureFormat.CropTop = num5 / num7;
+				shape.PictureFormat.CropBottom = num5 / num7;
+				shape.PictureFormat.CropLeft = num6 / num7;
+				shape.PictureFormat.CropRight = num6 / num7;
+			}
+		}
+
+		/// <summary>
+		/// Measures how much the height changes for one crop unit by cropping 1 and restoring it.
+		/// Crop values are in that unit, not in points.
+		/// </summary>
+		private static float GetCropUnit(Shape shape)
+		{
+			float result = 1f;
+			float cropTop = shape.PictureFormat.CropTop;
+			float height = shape.Height;
+			shape.PictureFormat.CropTop = cropTop + 1f;
+			float height2 = shape.Height;
+			shape.PictureFormat.CropTop = cropTop;
+			result = height - height2;
+			return result;
+		}
+
+		public static void SetTagOnSlideAndShapes(Slide slide, string value, bool useAlternateTag)
+		{
+			string tagName = (useAlternateTag ? StringTable.GetString2(196596) : StringTable.GetString2(196554));
+			if (PowerPointHelpers.IsSlideAccessible(slide))
+			{
+				PowerPointHelpers.SetSlideTag(slide, tagName, value);
+				IEnumerator enumerator = slide.Shapes.GetEnumerator();
+				try
+				{
+					while (enumerator.MoveNext())
+					{
+						Shape shape = (Shape)enumerator.Current;
+						PowerPointHelpers.SetShapeTag(shape, tagName, value);
+						if (shape.Type != MsoShapeType.msoGroup || shape.GroupItems.Count > 50)
+						{
+							continue;
+						}
+						foreach (Shape item in shape.GroupItems)
+						{
+							PowerPointHelpers.SetShapeTag(item, tagName, value);
+						}
+					}
+					return;
+				}
+				finally
+				{
+					if (enumerator is IDisposable disposable)
+					{
+						disposable.Dispose();
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The first call stores each timed slide's original advance time in a tag. Later scaling
+		/// always starts from that original, so repeated calls do not compound. resetOriginal
+		/// stores the current time as the new original.
+		/// </summary>
+		public static void ScaleAdvanceTimes(Presentation presentation, float factor, bool resetOriginal = false)
+		{
+			foreach (Slide item in presentation.Slides)
+			{
+				if (item.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
+				{
+					continue;
+				}
+				bool hasTag = PowerPointHelpers.SlideHasTag(item, StringTable.GetString2(196650));
+				if (resetOriginal || !hasTag)
+				{
+					PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(196650), item.SlideShowTransition.AdvanceTime.ToString());
+				}
+				float.TryParse(PowerPointHelpers.GetSlideTagValue(item, StringTable.GetString2(196650)), out float result);
+				item.SlideShowTransition.AdvanceTime = result * factor;
+			}
+		}
+
+		public static int GetAdvanceTimePercent(Presentation presentation)
+		{
+			int result = 100;
+			foreach (Slide item in presentation.Slides)
+			{
+				if (item.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
+				{
+					continue;
+				}
+				bool flag = PowerPointHelpers.SlideHasTag(item, StringTable.GetString2(196650));
+				if (flag && float.TryParse(PowerPointHelpers.GetSlideTagValue(item, StringTable.GetString2(196650)), out float result2) && result2 > 0f)
+				{
+					// The percentage comes from the first timed slide with a positive stored
+					// original. It stays 100 if none exists.
+					result = (int)(item.SlideShowTransition.AdvanceTime * 100f / result2);
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Only the first tagged background-music sound found is replaced. The new sound copies the
+		/// old one's position and playback settings. If the added media is not a sound, it is
+		/// deleted and nothing is removed.
+		/// </summary>
+		public static void ReplaceBackgroundMusic(Presentation presentation, string musicPath, bool loop)
+		{
+			List<Shape> list = new List<Shape>();
+			foreach (Slide slide in presentation.Slides)
+			{
+				foreach (Shape shape in slide.Shapes)
+				{
+					if (shape.Type != MsoShapeType.msoMedia || shape.MediaType != PpMediaType.ppMediaTypeSound || !PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196206)))
+					{
+						continue;
+					}
+					FlashAnimationShape flashAnimationShape = new FlashAnimationShape(shape);
+					flashAnimationShape.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
+					if (!flashAnimationShape.IsBackMusic)
+					{
+						continue;
+					}
+					list.Add(shape);
+					try
+					{
+						Shape shape2 = slide.Shapes.AddMediaObject2(musicPath, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+						if (shape2.Type != MsoShapeType.msoMedia || shape2.MediaType != PpMediaType.ppMediaTypeSound)
+						{
+							shape2.Delete();
+							return;
+						}
+						PowerPointHelpers.SetShapeTag(shape2, StringTable.GetString2(196206), flashAnimationShape.SaveSettings());
+						shape2.Left = shape.Left;
+						shape2.Top = shape.Top;
+						shape2.AnimationSettings.AdvanceMode = shape.AnimationSettings.AdvanceMode;
+						shape2.AnimationSettings.PlaySettings.PlayOnEntry = shape.AnimationSettings.PlaySettings.PlayOnEntry;
+						shape2.AnimationSettings.PlaySettings.HideWhileNotPlaying = shape.AnimationSettings.PlaySettings.HideWhileNotPlaying;
+						shape2.AnimationSettings.PlaySettings.StopAfterSlides = shape.AnimationSettings.PlaySettings.StopAfterSlides;
+						shape2.AnimationSettings.PlaySettings.PauseAnimation = shape.AnimationSettings.PlaySettings.PauseAnimation;
+						shape2.AnimationSettings.PlaySettings.RewindMovie = shape.AnimationSettings.PlaySettings.RewindMovie;
+						shape2.AnimationSettings.PlaySettings.LoopUntilStopped = (loop ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+						shape2.AnimationSettings.AnimateBackground = shape.AnimationSettings.AnimateBackground;
+						break;
+					}
+					catch
+					{
+					}
+				}
+			}
+			foreach (Shape item in list)
+			{
+				item.Delete();
+			}
+		}
+
+		/// <summary>
+		/// Downloads more pictures when the cache holds 50 or fewer, or fewer than needed. It then
+		/// returns up to count distinct files picked at random, which may be fewer than count.
+		/// </summary>
+		internal static List<string> GetRandomPictures(int count = 5, string category = "")
+		{
+			string text = GetTempWorkFolder() + StringTable.GetString2(196690);
+			PathHelper.DirectoryCreate(text);
+			string[] files = Directory.GetFiles(text);
+			if (files.Length <= 50 || files.Length < count)
+			{
+				DownloadPictureSet(Math.Max(5, count), category);
+			}
+			Random random = new Random(Guid.NewGuid().GetHashCode());
+			List<string> list = new List<string>(Directory.GetFiles(text));
+			List<string> list2 = new List<string>();
+			while (list.Count > 0 && list2.Count < count)
+			{
+				int index = random.Next(list.Count);
+				list2.Add(list[index]);
+				list.RemoveAt(index);
+			}
+			return list2;
+		}
+
+		internal static Dictionary<string, string> DownloadPictureSet(int count = 5, string category = "")
+		{
+			string text = GetTempWorkFolder() + StringTable.GetString2(196690);
+			PathHelper.DirectoryCreate(text);
+			Dictionary<string, string> dictionary = new Dictionary<string, string>();
+			Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
+			string text2 = UpdateManager.GetInstance().GetInstallerArgs();
+			string text3 = PowerPointHelpers.GetInstance().GetEndpoint();
+			string arg = count.ToString();
+			string arg2 = RequestHelper.UnixTimestampString(DateTime.Now);
+			string arg3 = StringTable.GetString2(112526);
+			string arg4 = StringTable.GetString2(64564);
+			string text4 = UpdateManager.GetInstance().CurrentVersion;
+			if (!string.IsNullOrEmpty(text4))
+			{
+				arg3 += string.Format(StringTable.GetString2(114436), text4);
+				arg4 += string.Format(StringTable.GetString2(114460), text4);
+			}
+			if (!string.IsNullOrEmpty(category))
+			{
+				arg3 += string.Format(StringTable.GetString2(196718), category);
+				arg4 += string.Format(StringTable.GetString2(196742), category);
+			}
+			if (!string.IsNullOrEmpty(text2))
+			{
+				arg3 = arg3 + StringTable.GetString2(113002) + text2;
+				arg4 += string.Format(StringTable.GetString2(114486), text2);
+			}
+			arg3 += string.Format(StringTable.GetString2(196770), arg);
+			arg4 += string.Format(StringTable.GetString2(196794), arg);
+			if (!string.IsNullOrEmpty(text3))
+			{
+				arg3 += string.Format(StringTable.GetString2(113772), text3);
+				arg4 += string.Format(StringTable.GetString2(113800), text3);
+			}
+			// The signature is the MD5 of the parameter string with the timestamp appended. The
+			// same timestamp goes in the query.
+			arg3 += arg2;
+			arg3 = RequestHelper.ComputeMd5Hex(arg3);
+			string query = SettingsLoader.GetBannerText() + arg4 + string.Format(StringTable.GetString2(112594), arg2, arg3);
+			object response = RequestHelper.SendGetRequest(query, 100000, "", null, true);
+			if (response != null)
+			{
+				Stream stream = (Stream)response.GetType().InvokeMember(StringTable.GetString2(95480), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Instance, null, response, null);
+				if (stream != null)
+				{
+					try
+					{
+						StreamReader streamReader = new StreamReader(stream, Encoding.GetEncoding(StringTable.GetString2(71922)));
+						string value = streamReader.ReadToEnd();
+						Dictionary<string, object> dictionary3 = JsonConvert.DeserializeObject<Dictionary<string, object>>(value);
+						int result = 0;
+						if (int.TryParse(dictionary3[StringTable.GetString2(112644)].ToString(), out result) && result == 200)
+						{
+							ArrayList arrayList = JsonConvert.DeserializeObject<ArrayList>(dictionary3[StringTable.GetString2(73804)].ToString());
+							if (arrayList != null)
+							{
+								foreach (object item in arrayList)
+								{
+									Dictionary<string, string> dictionary4 = JsonConvert.DeserializeObject<Dictionary<string, string>>(item.ToString());
+									if (dictionary4.ContainsKey(StringTable.GetString2(65014)) && dictionary4.ContainsKey(StringTable.GetString2(196822)) && !dictionary.ContainsKey(dictionary4[StringTable.GetString2(65014)].ToString()))
+									{
+										dictionary.Add(dictionary4[StringTable.GetString2(65014)].ToString(), dictionary4[StringTable.GetString2(196822)].ToString());
+									}
+								}
+							}
+						}
+					}
+					catch (Exception)
+					{
+					}
+					stream.Dispose();
+				}
+				((IDisposable)response).Dispose();
+			}
+			foreach (KeyValuePair<string, string> item2 in dictionary)
+			{
+				// Keys that are not valid file names are skipped because each key becomes the
+				// cached file name.
+				if (item2.Key.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+				{
+					continue;
+				}
+				string strLocalFile = text + item2.Key + StringTable.GetString2(58226);
+				DownLoadInfo downLoadInfo = new DownLoadInfo();
+				downLoadInfo.StrUrl = item2.Value;
+				FileDownloader fileDownloader = new FileDownloader(downLoadInfo);
+				fileDownloader.DownloadFile(FileDownloader.ResolveUrl(downLoadInfo.StrUrl, downLoadInfo), strLocalFile, false);
+				// If the downloader saved under another name, that path is used instead.
+				if (!File.Exists(strLocalFile) && File.Exists(downLoadInfo.StrLocalFile))
+				{
+					strLocalFile = downLoadInfo.StrLocalFile;
+				}
+				if (File.Exists(strLocalFile))
+				{
+					dictionary2.Add(item2.Key, strLocalFile);
+				}
+			}
+			return dictionary2;
+		}
+
+		internal static void FitTextToBounds(Shape shape, string text, RectangleF bounds)
+		{
+			RectangleF rectangleF = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
+			RectangleF rectangleF2 = bounds;
+			ShapeArranger.GetInstance().CountLines(shape);
+			if (rectangleF2.Equals(RectangleF.Empty))
+			{
+				// Without bounds, the width extends to the slide edge on the side the shape lies
+				// toward. It stays to the shape's own right edge if it sits in the left half, or
+				// its left edge if in the right half.
+				SizeF sizeF = new SizeF(960f, 540f);
+				Slide slide = PowerPointHelpers.GetOwningSlide(shape);
+				if (slide != null)
+				{
+					Presentation presentation = PowerPointHelpers.GetPresentationFromShape(shape);
+					sizeF = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
+				}
+				float num = Math.Min(rectangleF.Left, 0f);
+				float num2 = Math.Max(rectangleF.Right, sizeF.Width);
+				if (rectangleF.Right < sizeF.Width / 2f)
+				{
+					num2 = rectangleF.Right;
+				}
+				else if (rectangleF.Left > sizeF.Width / 2f)
+				{
+					num = rectangleF.Left;
+				}
+				rectangleF2 = new RectangleF(num, rectangleF.Y, num2 - num, rectangleF.Height);
+			}
+			shape.TextFrame.TextRange.Text = text;
+			shape.TextFrame.WordWrap = MsoTriState.msoFalse;
+			shape.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
+			// Step search on font size: grow by 16 until it overflows, then halve the step and
+			// reverse direction on each crossing. It stops when the step reaches zero or the size
+			// would fall below 1pt.
+			int num3 = 16;
+			float num4 = rectangleF2.Width;
+			float num5 = rectangleF2.Height;
+			while (num3 != 0)
+			{
+				float width = shape.Width;
+				float height = shape.Height;
+				if (width > num4 || height > num5)
+				{
+					if (num3 > 0)
+					{
+						num3 = -Math.Abs(num3 / 2);
+					}
+				}
+				else if (width < num4 && height < num5 && num3 < 0)
+				{
+					num3 = Math.Abs(num3 / 2);
+				}
+				if (Math.Abs(num3) < 1)
+				{
+					break;
+				}
+				if (!(shape.TextFrame.TextRange.Font.Size + (float)num3 < 1f))
+				{
+					shape.TextFrame.TextRange.Font.Size = shape.TextFrame.TextRange.Font.Size + (float)num3;
+					continue;
+				}
+				break;
+			}
+		}
+	}
+}

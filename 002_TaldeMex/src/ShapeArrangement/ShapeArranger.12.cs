@@ -1,0 +1,424 @@
+using Layout;
+using Microsoft.Office.Interop.PowerPoint;
+using MotionPathEditing;
+using oaLyVbDzaTYp24I8159;
+using PowerPointTools2;
+using SlideAnimationAlignment;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+
+
+namespace ShapeArrangement
+{
+    internal partial class ShapeArranger
+    {
+        /// <summary>
+        /// Samples the outline of the shape at roughly every Distance points and returns the
+        /// samples offset by half the shape's width and height. Segments shorter than Distance give
+        /// 0 steps, so they add no samples at all.
+        /// </summary>
+        public List<PointF> SamplePathPoints(Shape shape, int Distance)
+        {
+            PowerPointHelpers.StartUndoEntry();
+            List<PointF> result = new List<PointF>();
+            PointF empty = PointF.Empty;
+            string text = "";
+            // An empty path string means no outline data was read; the method then returns an
+            // empty list.
+            EffectAligner.GetInstance().GetShapePathData(shape, out text, ref empty, 0f);
+            if (text != "")
+            {
+                MotionPathEditor motionPathEditor = new MotionPathEditor(text);
+                List<List<MotionPathEditor.MeasuredSegment>> list = new List<List<MotionPathEditor.MeasuredSegment>>();
+                motionPathEditor.MeasureShapeSubpaths(shape, ref list);
+                foreach (List<MotionPathEditor.MeasuredSegment> current in list)
+                {
+                    foreach (MotionPathEditor.MeasuredSegment current2 in current)
+                    {
+                        if (current2.Points.Count > 0)
+                        {
+                            if (current2.Kind == MotionPathEditor.SegmentKind.Line)
+                            {
+                                double length = GeometryHelper.GetPointDistance(current2.Points[0], current2.Points[1]);
+                                // Truncation makes the step count a whole number, so the spacing
+                                // is Distance or a little more. For example, a 25-long line with
+                                // Distance 10 gives 2 steps at t = 0 and 0.5.
+                                int num = (int)(length / Distance);
+                                float num2 = 1f / num;
+                                // Only t below 1 is sampled, so each segment's end point is left
+                                // for the next segment's start and shared corners are not added
+                                // twice.
+                                for (int i = 0; i < num; i++)
+                                {
+                                    PointF linePoint = GeometryHelper.GetPointAlongLine(num2 * i, current2.Points[0], current2.Points[1]);
+                                    // Samples are shifted by half the shape's size, so they are
+                                    // relative to an offset rather than to the raw path
+                                    // coordinates.
+                                    result.Add(new PointF(linePoint.X - shape.Width / 2f, linePoint.Y - shape.Height / 2f));
+                                }
+                            }
+                            else if (current2.Kind == MotionPathEditor.SegmentKind.Curve)
+                            {
+                                // Curve length is estimated from 100 subdivisions of the cubic
+                                // Bezier given by the four control points.
+                                double length2 = GeometryHelper.GetBezierLength(current2.Points[0], current2.Points[1], current2.Points[2], current2.Points[3], 100);
+                                int num3 = (int)(length2 / Distance);
+                                float num4 = 1f / num3;
+                                for (int j = 0; j < num3; j++)
+                                {
+                                    PointF curvePoint = GeometryHelper.EvaluateBezier(num4 * j, current2.Points[0], current2.Points[1], current2.Points[2], current2.Points[3]);
+                                    result.Add(new PointF(curvePoint.X - shape.Width / 2f, curvePoint.Y - shape.Height / 2f));
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Turns every approximated outline segment into its own freeform on the same slide. With
+        /// bAddCenter each piece is closed through the shape's centre into a wedge; otherwise it is
+        /// left as an unfilled open stroke.
+        /// </summary>
+        public void ConvertSegmentsToFreeforms(Shape shape, bool bAddCenter, int bLine, int bCurve)
+        {
+            List<List<PathSection>> list = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref list, bLine, bCurve);
+            // The source formatting is picked up before any piece exists, so each new piece can
+            // take it with Apply.
+            shape.PickUp();
+            PowerPointHelpers.StartUndoEntry();
+            // The centre is taken from the bounding box in slide coordinates, and every wedge
+            // shares it as its apex.
+            PointF sExple = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
+            foreach (List<PathSection> current in list)
+            {
+                foreach (PathSection current2 in current)
+                {
+                    switch (current2.Kind)
+                    {
+                        case PathSection.SectionKind.Section_Line:
+                            if (current2.Points.Count >= 2)
+                            {
+                                Slide slide = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
+                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, 0f, 0f, 0f, 0f);
+                                if (bAddCenter)
+                                {
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    // Returning to the first point closes the wedge: start, end,
+                                    // centre, start.
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                }
+                                Shape shape2 = freeformBuilder.ConvertToShape();
+                                shape2.Apply();
+                                if (!bAddCenter)
+                                {
+                                    // Open pieces get no fill because a fill would close them
+                                    // visually.
+                                    shape2.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                                }
+                            }
+                            break;
+                        case PathSection.SectionKind.Section_Curve:
+                            if (current2.Points.Count >= 4)
+                            {
+                                Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
+                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
+                                if (bAddCenter)
+                                {
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                }
+                                Shape shape3 = freeformBuilder2.ConvertToShape();
+                                shape3.Apply();
+                                if (!bAddCenter)
+                                {
+                                    shape3.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                                }
+                            }
+                            break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns a*b divided by the greatest common divisor, which is the least common multiple.
+        /// For example, 12 and 8 give 96 / 4 = 24. If exactly one argument is 0, the loop is
+        /// skipped and the result is 0.
+        /// </summary>
+        public int Gcd(int a, int b)
+        {
+            int num = Math.Max(a, b);
+            b = Math.Min(a, b);
+            a = num;
+            int num2 = a * b;
+            while (b != 0)
+            {
+                // After the initial swap a is never below b, so this keeps a as it is.
+                a = ((a > b) ? a : b);
+                int num3 = a % b;
+                a = b;
+                b = num3;
+            }
+            return num2 / a;
+        }
+
+        /// <summary>
+        /// Splits the outline into pieces so that they can be grouped evenly into wideCount groups,
+        /// then unions each group into one shape. The piece count is raised to the least common
+        /// multiple of the node count and wideCount.
+        /// </summary>
+        public void BuildSpacedFreeforms(Shape shape, bool bAddCenter, int wideCount)
+        {
+            List<PointF> list = new List<PointF>();
+            this.CollectPathPoints(shape, 0, 0, ref list, true);
+            // For example, 6 path points and wideCount 4 give num = 12, so each original segment
+            // is split once more (bLine = 12 / 6 - 1 = 1). That yields 12 pieces, merged in groups
+            // of 12 / 4 = 3.
+            int num = this.Gcd(list.Count, wideCount);
+            int bLine = 0;
+            int bCurve = 0;
+            // The least common multiple is never below the point count, so this holds whenever
+            // that count is at least 1.
+            if (num > list.Count - 1)
+            {
+                bLine = (bCurve = num / list.Count - 1);
+            }
+            List<List<PathSection>> list2 = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref list2, bLine, bCurve);
+            PowerPointHelpers.StartUndoEntry();
+            PointF sExple = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
+            List<Shape> list3 = new List<Shape>();
+            foreach (List<PathSection> current in list2)
+            {
+                foreach (PathSection current2 in current)
+                {
+                    switch (current2.Kind)
+                    {
+                        case PathSection.SectionKind.Section_Line:
+                            if (current2.Points.Count >= 2)
+                            {
+                                Slide slide = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
+                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, 0f, 0f, 0f, 0f);
+                                if (bAddCenter)
+                                {
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                }
+                                Shape item = freeformBuilder.ConvertToShape();
+                                list3.Add(item);
+                            }
+                            break;
+                        case PathSection.SectionKind.Section_Curve:
+                            if (current2.Points.Count >= 4)
+                            {
+                                Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
+                                // Corner editing keeps the given control points as they are, so
+                                // each piece keeps the shape of its source curve.
+                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
+                                if (bAddCenter)
+                                {
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                }
+                                Shape item2 = freeformBuilder2.ConvertToShape();
+                                list3.Add(item2);
+                            }
+                            break;
+                    }
+                }
+            }
+            // Grouping only happens when there are at least as many points as groups. Otherwise
+            // every piece stays separate.
+            if (wideCount <= list.Count)
+            {
+                int num2 = 0;
+                while (num2 < list3.Count)
+                {
+                    int num3 = 0;
+                    for (int i = 0; i < num / wideCount; i++)
+                    {
+                        if (num2 + i < list3.Count)
+                        {
+                            // The first piece of a group replaces the current selection, and the
+                            // rest are added to it, so the union acts on this group only.
+                            if (num3 == 0)
+                            {
+                                list3[num2 + i].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                            }
+                            else
+                            {
+                                list3[num2 + i].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                            }
+                            num3++;
+                        }
+                    }
+                    // A group of one piece is left as it is, because a union needs at least two
+                    // shapes.
+                    if (num3 > 1)
+                    {
+                        this.GetInstance().RunCommand(MergeMode.ShapesUnion);
+                    }
+                    // The step equals the group size, so a final short group still gets merged if
+                    // it holds two or more pieces.
+                    num2 += num / wideCount;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds one closed freeform per quad that the point geometry derives from the outline
+        /// points.
+        /// </summary>
+        public void BuildQuadFreeforms(Shape shape)
+        {
+            List<PointF> points = new List<PointF>();
+            this.CollectPathPoints(shape, 0, 1, ref points, true);
+            PowerPointHelpers.StartUndoEntry();
+            PointGeometry pointGeometry = new PointGeometry(points);
+            List<PointGeometry.PointQuad> list = new List<PointGeometry.PointQuad>();
+            pointGeometry.BuildQuads(ref list);
+            if (list.Count > 0)
+            {
+                Slide pptSlide = PowerPointHelpers.GetOwningSlide(shape);
+                foreach (PointGeometry.PointQuad current in list)
+                {
+                    FreeformBuilder freeformBuilder = pptSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointB.X, current.PointB.Y, 0f, 0f, 0f, 0f);
+                    // Point B is added twice, so each quad gets a zero-length edge at B.
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointB.X, current.PointB.Y, 0f, 0f, 0f, 0f);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointC.X, current.PointC.Y, 0f, 0f, 0f, 0f);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y, 0f, 0f, 0f, 0f);
+                    Shape shape2 = freeformBuilder.ConvertToShape();
+                    // A node back at A is appended after conversion, so the outline ends on its
+                    // start point.
+                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y, 0f, 0f, 0f, 0f);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds each subpath as a single freeform. Runs of straight lines are collapsed into
+        /// polylines thinned by minDistance, curves are kept, and all subpaths are combined into
+        /// one shape. nodeCount is added to, not reset.
+        /// </summary>
+        public void BuildCombinedFreeforms(Shape shape, float minDistance, ref int segmentCount, ref int nodeCount)
+        {
+            List<List<PathSection>> list = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref list, 0, 0);
+            PowerPointHelpers.StartUndoEntry();
+            List<Shape> list2 = new List<Shape>();
+            foreach (List<PathSection> current in list)
+            {
+                List<PathSection> list3 = new List<PathSection>();
+                List<PointF> list4 = null;
+                foreach (PathSection current2 in current)
+                {
+                    switch (current2.Kind)
+                    {
+                        case PathSection.SectionKind.Section_Line:
+                            using (List<PointF>.Enumerator enumerator3 = current2.Points.GetEnumerator())
+                            {
+                                while (enumerator3.MoveNext())
+                                {
+                                    PointF current3 = enumerator3.Current;
+                                    if (list4 == null)
+                                    {
+                                        list4 = new List<PointF>();
+                                        list4.Add(current3);
+                                    }
+                                    else
+                                    {
+                                        // Exact duplicates anywhere in the current run are
+                                        // skipped. Consecutive line segments share end points, so
+                                        // without this check each joint would be added twice.
+                                        if (list4.FindIndex((PointF p) => p.Y == current3.Y && p.X == current3.X) == -1)
+                                        {
+                                            list4.Add(current3);
+                                        }
+                                    }
+                                }
+                            }
+                            break;
+                        case PathSection.SectionKind.Section_Curve:
+                            // A curve ends the current polyline run. That run is flushed first, so
+                            // path order is kept.
+                            if (list4 != null && list4.Count > 0)
+                            {
+                                list3.Add(new PathSection(PathSection.SectionKind.Section_Poly, list4));
+                            }
+                            list4 = null;
+                            list3.Add(current2);
+                            break;
+                    }
+                }
+                if (list4 != null && list4.Count > 0)
+                {
+                    list3.Add(new PathSection(PathSection.SectionKind.Section_Poly, list4));
+                }
+                // A subpath counts as closed when its last point exactly equals its first. An
+                // empty subpath or empty section list would throw here.
+                bool isClosed = current[current.Count - 1].Points[current[current.Count - 1].Points.Count - 1] == current[0].Points[0];
+                if (isClosed)
+                {
+                    list3.Add(new PathSection(PathSection.SectionKind.Section_Line, new List<PointF>
+					{
+						current[current.Count - 1].Points[current[current.Count - 1].Points.Count - 1],
+						current[0].Points[0]
+					}));
+                }
+                int num = 0;
+                // The freeform starts at the first point of the first rebuilt section. For that
+                // reason the polyline loops below begin at index 1.
+                FreeformBuilder freeformBuilder = PowerPointHelpers.GetOwningSlide(shape).Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, list3[0].Points[0].X, list3[0].Points[0].Y);
+                foreach (PathSection current3 in list3)
+                {
+                    if (current3.Kind == PathSection.SectionKind.Section_Curve)
+                    {
+                        freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current3.Points[1].X, current3.Points[1].Y, current3.Points[2].X, current3.Points[2].Y, current3.Points[3].X, current3.Points[3].Y);
+                        // Each curve is counted as 2 toward nodeCount.
+                        num += 2;
+                    }
+                    else if (current3.Kind == PathSection.SectionKind.Section_Poly)
+                    {
+                        List<PointF> list5 = current3.Points;
+                        // Thinning is done in place on the section's own point list.
+                        GeometryHelper.RemoveNearbyPoints(ref list5, minDistance);
+                        for (int i = 1; i < list5.Count; i++)
+                        {
+                            freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, list5[i].X, list5[i].Y, 0f, 0f, 0f, 0f);
+                        }
+                        num += list5.Count;
+                    }
+                }
+                Shape shape2 = freeformBuilder.ConvertToShape();
+                if (isClosed)
+                {
+                    // Closed subpaths get an explicit node back at the start after conversion.
+                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current[0].Points[0].X, current[0].Points[0].Y, 0f, 0f, 0f, 0f);
+                }
+                list2.Add(shape2);
+                nodeCount += num;
+            }
+            // Combine only runs for two or more subpaths. A single one stays a plain freeform.
+            if (list2.Count > 1)
+            {
+                list2[0].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                for (int j = 1; j < list2.Count; j++)
+                {
+                    list2[j].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                }
+                this.GetInstance().RunCommand(MergeMode.ShapesCombine);
+            }
+        }
+    }
+}

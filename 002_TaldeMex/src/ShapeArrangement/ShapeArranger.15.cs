@@ -1,0 +1,471 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using ActivityLogging;
+using App.Animation.Shared;
+using Conversion;
+using Dialogs3;
+using Ionic.Zip;
+using Layout;
+using Meshing;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using OfficeFeatures;
+using PowerPointClipboard;
+using PowerPointTools2;
+using SyvoMex;
+using Resources3;
+using Updater2;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+using ShapeRange = Microsoft.Office.Interop.PowerPoint.ShapeRange;
+
+namespace ShapeArrangement
+{
+internal partial class ShapeArranger
+{
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void ScatterShape(Shape shapes, int num, int lineNum, bool ApplyShapeStyle = false, bool model = false, bool minorAutoSelectShape = true)
+		{
+			try
+			{
+				PowerPointHelpers.StartUndoEntry();
+				Bitmap bitmap = null;
+				if (ApplyShapeStyle)
+				{
+					string tempPath = Path.GetTempPath();
+					string text = tempPath + string.Format(StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
+					PowerPointHelper2.ExportShape(shapes, text, true, 0, 0);
+					// The exported image gives each triangle a colour sample; the DrawImage below
+					// redraws it onto itself at the shape's point size.
+					bitmap = (Bitmap)Image.FromFile(text);
+					Graphics graphics = Graphics.FromImage(bitmap);
+					graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+					graphics.SmoothingMode = SmoothingMode.HighQuality;
+					graphics.CompositingQuality = CompositingQuality.HighQuality;
+					graphics.DrawImage(bitmap, new Rectangle(0, 0, Convert.ToInt32(shapes.Width), Convert.ToInt32(shapes.Height)), new Rectangle(0, 0, Convert.ToInt32(bitmap.Width), Convert.ToInt32(bitmap.Height)), GraphicsUnit.Pixel);
+				}
+				// Only the hash code of the provider object seeds Random, so the seed is not
+				// itself cryptographic.
+				Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
+				List<PointGeometry.Vertex> list = new List<PointGeometry.Vertex>();
+				// Duplicate coordinates are rejected, so the loop keeps drawing until num distinct
+				// interior points exist; num must be finite and the shape must have nonzero area
+				// or it may never end.
+				while (list.Count < num)
+				{
+					OffsetCoordinateFilter candidate = new OffsetCoordinateFilter();
+					candidate.OffsetX = (float)(random.NextDouble() * shapes.Width) + shapes.Left;
+					candidate.OffsetY = (float)(random.NextDouble() * shapes.Height) + shapes.Top;
+					if (list.FindIndex(candidate.MatchesOffset) == -1)
+					{
+						list.Add(new PointGeometry.Vertex(candidate.OffsetX, candidate.OffsetY));
+					}
+				}
+				global::System.Drawing.RectangleF rectangleF = new global::System.Drawing.RectangleF(shapes.Left, shapes.Top, shapes.Width, shapes.Height);
+				// The four corners are always added so the triangulation covers the full bounding
+				// rectangle.
+				list.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Top));
+				list.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Top));
+				list.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Bottom));
+				list.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Bottom));
+				if (lineNum > 0)
+				{
+					PointF pointF = new PointF(rectangleF.Left, rectangleF.Top);
+					PointF pointF2 = new PointF(rectangleF.Left, rectangleF.Bottom);
+					PointF pointF3 = new PointF(rectangleF.Right, rectangleF.Top);
+					PointF pointF4 = new PointF(rectangleF.Right, rectangleF.Bottom);
+					// lineNum extra points are spaced evenly along each edge; with lineNum 3, the
+					// step is 0.25 and points fall at 25%, 50% and 75%.
+					double num3 = 1.0 / (double)(lineNum + 1);
+					for (int num6 = 0; num6 < lineNum; num6++)
+					{
+						PointF pointF5 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF, pointF2);
+						PointF pointF6 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF, pointF3);
+						PointF pointF7 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF3, pointF4);
+						PointF pointF8 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF2, pointF4);
+						list.Add(new PointGeometry.Vertex(pointF5.X, pointF5.Y));
+						list.Add(new PointGeometry.Vertex(pointF6.X, pointF6.Y));
+						list.Add(new PointGeometry.Vertex(pointF7.X, pointF7.Y));
+						list.Add(new PointGeometry.Vertex(pointF8.X, pointF8.Y));
+					}
+				}
+				List<PointGeometry.TriangleIndices> list2 = PointGeometry.Triangulate(list);
+				List<Shape> list3 = new List<Shape>();
+				Slide slide = PowerPointHelpers.GetOwningSlide(shapes);
+				foreach (PointGeometry.TriangleIndices item in list2)
+				{
+					PointF pointF9 = new PointF((float)list[item.vertex_index_a].X, (float)list[item.vertex_index_a].Y);
+					PointF pointF10 = new PointF((float)list[item.vertex_index_b].X, (float)list[item.vertex_index_b].Y);
+					PointF pointF11 = new PointF((float)list[item.vertex_index_c].X, (float)list[item.vertex_index_c].Y);
+					List<PointF> points = new List<PointF>
+					{
+						pointF9,
+						pointF10,
+						pointF11
+					};
+					Shape shape = GeometryHelper.BuildFreeformShape(slide, points);
+					// When shape merging is available, each triangle is intersected with a copy of
+					// the source shape so pieces follow its outline; otherwise the raw triangle is
+					// used.
+					if (minorAutoSelectShape && FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.MergeShapes))
+					{
+						Shape shape2 = PowerPointHelper2.PasteShapeCopy(shapes, true, true, true);
+						shape2.Select(MsoTriState.msoTrue);
+						shape.Select(MsoTriState.msoFalse);
+						GetInstance().RunCommand(MergeMode.ShapesIntersect);
+					}
+					else
+					{
+						shape.Select(MsoTriState.msoTrue);
+					}
+					// A triangle that leaves no selection, such as an intersection with an empty
+					// result, is skipped.
+					if (!PowerPointHelpers.HasSelectedShapes(null))
+					{
+						continue;
+					}
+					Shape shape3 = PowerPointHelpers.GetSelectedShapeRange()[1];
+					list3.Add(shape3);
+					shape3.Line.Visible = MsoTriState.msoTrue;
+					if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+					{
+						// Under WPS the white outline is set through BackColor, elsewhere through
+						// ForeColor.
+						shape3.Line.BackColor.RGB = ColorMatcher.ToBgrHex(Color.White);
+					}
+					else
+					{
+						shape3.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
+					}
+					if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && minorAutoSelectShape)
+					{
+						shape3.Fill.Visible = MsoTriState.msoFalse;
+					}
+					else if (ApplyShapeStyle)
+					{
+						if (shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform)
+						{
+							try
+							{
+								PointF pointF12 = GetCentroid(points);
+								int num9 = Convert.ToInt32(pointF12.X - shapes.Left);
+								int num10 = Convert.ToInt32(pointF12.Y - shapes.Top);
+								// The sample window is 20 by 20 pixels starting 20 pixels up and
+								// left of the centroid, clamped at zero; for centroid offset (35,
+								// 10) it covers x 15–34 and y 0–19.
+								int num11 = ((num9 - 20 <= 0) ? 0 : (num9 - 20));
+								int num12 = ((num10 - 20 <= 0) ? 0 : (num10 - 20));
+								int num13 = 0;
+								int num14 = 0;
+								int num15 = 0;
+								int num16 = 0;
+								int num17 = 0;
+								int num18 = 0;
+								int num19 = num11;
+								int num20 = num11 + 20 - 1;
+								for (int i = num19; i <= num20; i++)
+								{
+									int num21 = num12;
+									int num22 = num12 + 20 - 1;
+									for (int j = num21; j <= num22; j++)
+									{
+										// Pixels beyond the bitmap edge are skipped; if every
+										// pixel is outside, the counts stay zero and the divisions
+										// below produce a value that throws, which is caught and
+										// logged.
+										if (i < bitmap.Width && j < bitmap.Height)
+										{
+											Color pixel = bitmap.GetPixel(i, j);
+											num13 += (int)pixel.R;
+											num15 += (int)pixel.G;
+											num17 += (int)pixel.B;
+											num14++;
+											num16++;
+											num18++;
+										}
+									}
+								}
+								Color color = Color.FromArgb((int)(Math.Abs((float)num13 / (float)num14)), (int)(Math.Abs((float)num15 / (float)num16)), (int)(Math.Abs((float)num17 / (float)num18)));
+								// Luma weights 0.299, 0.587 and 0.114 give perceived brightness
+								// from 0 to 255.
+								int num23 = Convert.ToInt32((double)(int)color.R * 0.299 + (double)(int)color.G * 0.587 + (double)(int)color.B * 0.114);
+								// Darker colours get more transparency, mapped into 0.05–0.95;
+								// black gives 0.95 and white gives 0.05.
+								float num24 = (255f - num23) / 255f * 0.9f + 0.05f;
+								shape3.Fill.Visible = MsoTriState.msoTrue;
+								shape3.Fill.Solid();
+								shape3.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
+								shape3.Fill.Transparency = num24;
+							}
+							catch (SystemException ex)
+							{
+								XmlActivityLogger.GetInstance().WriteEntry(StringTable.GetString2(62212), ex.Message, true);
+							}
+						}
+					}
+				}
+				PowerPointHelpers.StartUndoEntry();
+				// All kept pieces are selected together so they can be grouped into one shape.
+				if (list3.Count > 0)
+				{
+					list3[0].Select(MsoTriState.msoTrue);
+					for (int num26 = 1; num26 < list3.Count; num26++)
+					{
+						list3[num26].Select(MsoTriState.msoFalse);
+					}
+					if (!PowerPointHelpers.HasSelectedShapes(null))
+					{
+						return;
+					}
+					PowerPointHelpers.GetSelectedShapeRange().Group();
+				}
+			}
+			catch (SystemException)
+			{
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private void OnFontPackDownloaded(object sender, AsyncCompletedEventArgs e)
+		{
+			try
+			{
+				// Runs when the font pack download finishes; does nothing when the archive file is
+				// absent.
+				string text = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62230);
+				if (File.Exists(text))
+				{
+					string text2 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
+					PathHelper.DirectoryCreate(text2);
+					using (ZipFile zipFile = new ZipFile(text, Encoding.Default))
+					{
+						string password = StringTable.GetString2(62334);
+						zipFile.Password = password;
+						foreach (ZipEntry entry in zipFile)
+						{
+							// Each zip entry is extracted only when its resolved path stays under
+							// the extraction folder.
+							if (IsEntryInsideFolder(text2, entry.FileName))
+							{
+								entry.ExtractWithPassword(text2, ExtractExistingFileAction.OverwriteSilently, password);
+							}
+						}
+						DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+						foreach (FileInfo item in directoryInfo.EnumerateFiles())
+						{
+							if (item.Extension.ToLower() == StringTable.GetString2(62386))
+							{
+								FontRegistry.InstallFont(item.FullName, item.Name, Path.GetFileNameWithoutExtension(item.FullName));
+							}
+						}
+					}
+					try
+					{
+						PathHelper.DirectoryDelete(text2, true);
+					}
+					catch (SystemException)
+					{
+					}
+					// Installed families are rescanned with the same name patterns used by
+					// AddWordArtText to report whether installation produced a usable font.
+					FontFamily[] families = FontFamily.Families;
+					List<string> list = new List<string>();
+					FontFamily[] array = families;
+					foreach (FontFamily fontFamily in array)
+					{
+						list.Add(fontFamily.Name);
+					}
+					int num2 = -1;
+					for (int num3 = 0; num3 < list.Count; num3++)
+					{
+						string text4 = list[num3].ToUpper();
+						if ((text4.Contains(StringTable.GetString2(62398)) || text4.Contains(StringTable.GetString2(62406)) || text4.Contains(StringTable.GetString2(62414))) && text4.Contains(StringTable.GetString2(62422)))
+						{
+							num2 = num3;
+							break;
+						}
+					}
+					if (num2 == -1)
+					{
+						MessageDisplay.Show2(StringTable.GetString2(62438), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
+					}
+					else
+					{
+						MessageDisplay.Show2(StringTable.GetString2(62530), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private static bool IsEntryInsideFolder(string baseDir, string entryName)
+		{
+			try
+			{
+				string root = Path.GetFullPath(baseDir);
+				if (!root.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				{
+					root += Path.DirectorySeparatorChar;
+				}
+				string target = Path.GetFullPath(Path.Combine(root, entryName));
+				// Trailing separator is added to root first so a sibling such as "fonts2" cannot
+				// pass a prefix test against "fonts"; entries with ".." that resolve outside root
+				// return false and are skipped.
+				return target.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+			}
+			catch (SystemException)
+			{
+				// A malformed entry name makes GetFullPath throw; treating it as outside the
+				// folder skips that entry instead of aborting extraction.
+				return false;
+			}
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void AddWordArtText(string text, PointF pt, string fontName)
+		{
+			try
+			{
+				string text2 = fontName;
+				bool flag = false;
+				if (fontName.ToUpper().Contains(StringTable.GetString2(62422)))
+				{
+					text2 = fontName;
+					FontFamily[] families = FontFamily.Families;
+					List<string> list = new List<string>();
+					FontFamily[] array = families;
+					foreach (FontFamily fontFamily in array)
+					{
+						list.Add(fontFamily.Name);
+					}
+					flag = list.IndexOf(text2) != -1;
+				}
+				// No usable font was found by the requested name, so the installed families are
+				// searched for one matching the name patterns.
+				if (!flag)
+				{
+					FontFamily[] families2 = FontFamily.Families;
+					List<string> list2 = new List<string>();
+					FontFamily[] array2 = families2;
+					foreach (FontFamily fontFamily2 in array2)
+					{
+						list2.Add(fontFamily2.Name);
+					}
+					int num2 = -1;
+					for (int num3 = 0; num3 < list2.Count; num3++)
+					{
+						string text3 = list2[num3].ToUpper();
+						if ((text3.Contains(StringTable.GetString2(62398)) || text3.Contains(StringTable.GetString2(62406)) || text3.Contains(StringTable.GetString2(62414))) && text3.Contains(StringTable.GetString2(62422)))
+						{
+							num2 = num3;
+							break;
+						}
+					}
+					string text4 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
+					try
+					{
+						PathHelper.DirectoryDelete(text4, true);
+					}
+					catch
+					{
+					}
+					// No matching font is installed: the font pack download is requested and the
+					// method returns; the text is not inserted on this call.
+					if (num2 == -1)
+					{
+						string webPath = UpdateService2.GetInstance().GetBasePath() + StringTable.GetString2(62574);
+						text4 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62642);
+						PathHelper.DirectoryCreate(text4);
+						// An old archive is removed first so the completion handler, which checks
+						// File.Exists, cannot pick up a stale file.
+						string path = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62230);
+						try
+						{
+							if (File.Exists(path))
+							{
+								File.Delete(path);
+							}
+						}
+						catch
+						{
+						}
+						// Extraction, installation and the success or failure message happen in
+						// OnFontPackDownloaded once the download completes.
+						UpdateService2.GetInstance().RequestDownload(UpdateService2.DownloadMode.FONT_IMPORT_FORMAL, ref path, this.OnFontPackDownloaded, webPath);
+						MessageDisplay.Show2(StringTable.GetString2(62676), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
+						return;
+					}
+					text2 = list2[num2];
+				}
+				Microsoft.Office.Interop.Word.Application application = PowerPointHelpers.GetWordApplication();
+				Microsoft.Office.Interop.Word.Documents documents = application.Documents;
+				Microsoft.Office.Interop.Word.Document document = documents.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+				Microsoft.Office.Interop.Word.Shapes shapes = document.Shapes;
+				Microsoft.Office.Interop.Word.Shape shape = shapes.AddTextEffect(MsoPresetTextEffect.msoTextEffect1, text, text2, 90f, MsoTriState.msoFalse, MsoTriState.msoFalse, 0f, 0f, Type.Missing);
+				shape.Select(Type.Missing);
+				application.Selection.Copy();
+				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
+				// Shape count before pasting; shapes at indices above it belong to the pasted word
+				// art.
+				int count = slide.Shapes.Count;
+				ShapeRange shapeRange = slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteMetafilePicture, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse);
+				// Marked saved so closing the temporary Word document does not prompt to save.
+				document.Saved = true;
+				((Microsoft.Office.Interop.Word._Document)document).Close(Type.Missing, Type.Missing, Type.Missing);
+				shapeRange[1].Ungroup();
+				try
+				{
+					shapeRange.Select(MsoTriState.msoTrue);
+				}
+				finally
+				{
+					// The last shape on the slide is taken as the pasted picture, so it is moved
+					// before being ungrouped further.
+					Shape shape2 = slide.Shapes[slide.Shapes.Count];
+					MoveShapeCenterTo(shape2, pt);
+					global::Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange2 = slide.Shapes[slide.Shapes.Count].Ungroup();
+					if (shapeRange2.Count > 1)
+					{
+						text = text.Replace(StringTable.GetString2(55938), "");
+						text = text.Replace(StringTable.GetString2(62736), "");
+						text = text.Replace(StringTable.GetString2(58632), "");
+						// The delete count is tied to the character count left after the three
+						// removals, plus two; shapes pasted at indices count+1 onward are assumed
+						// to follow that layout.
+						int num6 = text.Length + 2;
+						int num7 = 0;
+						// Post-increment makes this loop run exactly num6 times; for text "AB"
+						// with no removed characters, num6 is 4, so four shapes starting just past
+						// the pre-paste count are deleted.
+						while (num7++ < num6)
+						{
+							slide.Shapes[count + 1].Delete();
+						}
+						int num8 = count + 1;
+						slide.Shapes[num8].Select(MsoTriState.msoTrue);
+						slide.Shapes[num8].Fill.Visible = MsoTriState.msoTrue;
+						slide.Shapes[num8].Fill.ForeColor.RGB = 15773696;
+						slide.Shapes[num8].Line.ForeColor.RGB = 16777215;
+						for (num7 = num8; num7 <= slide.Shapes.Count; num7++)
+						{
+							slide.Shapes[num7].Select(MsoTriState.msoFalse);
+							slide.Shapes[num7].Fill.Visible = MsoTriState.msoTrue;
+							slide.Shapes[num7].Fill.ForeColor.RGB = 15773696;
+							slide.Shapes[num7].Line.ForeColor.RGB = 16777215;
+						}
+					}
+				}
+			}
+			catch (SystemException)
+			{
+			}
+		}
+}
+}

@@ -1,0 +1,634 @@
+using Microsoft.Office.Interop.PowerPoint;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Security.Cryptography;
+using Microsoft.Office.Core;
+using System.Runtime.CompilerServices;
+using Layout;
+using MotionPathEditing;
+using PowerPointClipboard;
+using PowerPointTools2;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+
+namespace ShapeArrangement
+{
+    internal partial class ShapeArranger
+    {
+        /// <summary>
+        /// Copies the shapes in list along each stored path, then rotates, resizes, recolors and
+        /// places the copies. Bits of generationModeFlags choose the steps: 1 rebuilds the copies,
+        /// 2 rotates, 16 resizes, 4 changes transparency or color, and 8 moves the copies onto the
+        /// transformed rings.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Arrange(List<Shape> list, int generationModeFlags)
+        {
+            // The stored selection is recorded again when there is no state, when the count
+            // differs, or when any shape in list is not in the stored set. The same shapes in a
+            // different order count as unchanged.
+            bool flag = this.state == null;
+            if (!flag)
+            {
+                bool flag2 = this.state.Shapes.Count == list.Count;
+                if (flag2)
+                {
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape element in list)
+                    {
+                        bool flag3 = this.GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
+                        if (flag3)
+                        {
+                            flag = true;
+                            break;
+                        }
+                    }
+                }
+                else
+                {
+                    flag = true;
+                }
+            }
+            if (flag)
+            {
+                // RecordShapeSelection is called only when the selection has changed. An unchanged
+                // selection keeps its stored paths and groups between calls.
+                this.RecordShapeSelection(list, !this.vqMneashul.wilnI1SH1k);
+            }
+            // With fewer than two shapes there is nothing left to serve as a reference once a
+            // shape is copied, so wilnI1SH1k is forced on. In that mode every shape in list is
+            // copied.
+            if (!this.vqMneashul.wilnI1SH1k && list.Count < 2)
+            {
+                this.vqMneashul.wilnI1SH1k = true;
+            }
+            SizeF size = PowerPointHelpers.GetSlideSize();
+            // By default the area is a MaxCellSize box centered on the slide. For example, a
+            // 960x540 slide with a 200x100 cell gives the box (380, 220, 200, 100).
+            RectangleF area = new RectangleF(size.Width / 2f - this.vqMneashul.MaxCellSize.Width / 2f, size.Height / 2f - this.vqMneashul.MaxCellSize.Height / 2f, this.vqMneashul.MaxCellSize.Width, this.vqMneashul.MaxCellSize.Height);
+            // Without a reference shape, the tick count keeps the template tags of this run apart
+            // from the tags of other runs.
+            string itemId = DateTime.Now.Ticks.ToString();
+            bool flag4 = !this.vqMneashul.wilnI1SH1k;
+            // In reference mode, the last shape in list is the reference. Its Id goes into the
+            // tags, and its bounds replace the area.
+            if (flag4)
+            {
+                Shape shape = list[list.Count - 1];
+                itemId = shape.Id.ToString();
+                area = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
+            }
+            // The undo entry is opened before any shape is deleted or duplicated, so one undo step
+            // can cover the whole change.
+            PowerPointHelpers.StartUndoEntry();
+            List<Shape> list2 = new List<Shape>();
+            // In reference mode the last shape is excluded, so it is never copied.
+            int num = this.vqMneashul.wilnI1SH1k ? list.Count : (list.Count - 1);
+            for (int i = 0; i < num; i++)
+            {
+                list2.Add(list[i]);
+            }
+            bool flag5 = (generationModeFlags & 1) != 0;
+            if (flag5)
+            {
+                // Copies from an earlier run are removed before new ones are made. Each pass then
+                // adds one group per curve to ConnectionGroups.
+                this.DeleteShapes();
+                for (int curveIndex = 0; curveIndex < this.state.NodeSegments.Count; curveIndex++)
+                {
+                    List<PathSection> curve = this.state.NodeSegments[curveIndex];
+                    List<PointF> path = this.state.NodePoints[curveIndex];
+                    // A curve with no sections or no points stops the whole run, after the undo
+                    // entry has been opened. Groups already added for earlier curves stay in
+                    // place.
+                    if (curve.Count == 0 || path.Count == 0)
+                    {
+                        Dialogs3.MessageDisplay.Show2("Error! Object not loaded!", null, "HyperTransform", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "Error", "Error", -1, false, "Error", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
+                        return;
+                    }
+                    List<List<ArrangeState.PlacedShape>> objs = new List<List<ArrangeState.PlacedShape>>();
+                    // Each curve gets LineWidth rings. Ring i2 samples more densely as i2 grows,
+                    // in steps of MaxRows.
+                    for (int i2 = 0; i2 < this.vqMneashul.LineWidth; i2++)
+                    {
+                        List<PointF> points = null;
+                        bool flag6 = this.vqMneashul.UseSmoothCorners || this.vqMneashul.ShowBorder;
+                        if (flag6)
+                        {
+                            points = new List<PointF>();
+                            List<MotionPathEditor.MeasuredSegment> beziers = new List<MotionPathEditor.MeasuredSegment>();
+                            foreach (PathSection element2 in curve)
+                            {
+                                // Sections that are too short for their kind are skipped. A line
+                                // needs 2 points and a curve needs 4.
+                                bool flag7 = element2.Kind == PathSection.SectionKind.Section_Line && element2.KtSESIFbar.Count >= 2;
+                                if (flag7)
+                                {
+                                    beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Line, element2.KtSESIFbar, (float)GeometryHelper.GetPointDistance(element2.KtSESIFbar[0], element2.KtSESIFbar[1])));
+                                }
+                                else
+                                {
+                                    bool flag8 = element2.Kind == PathSection.SectionKind.Section_Curve && element2.KtSESIFbar.Count >= 4;
+                                    if (flag8)
+                                    {
+                                        beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Curve, element2.KtSESIFbar, (float)GeometryHelper.GetBezierLength(element2.KtSESIFbar[0], element2.KtSESIFbar[1], element2.KtSESIFbar[2], element2.KtSESIFbar[3], 100)));
+                                    }
+                                }
+                            }
+                            int splitInto = 1;
+                            bool showBorder = this.vqMneashul.ShowBorder;
+                            if (showBorder)
+                            {
+                                bool flag9 = this.vqMneashul.ZoomFactor > 0;
+                                if (flag9)
+                                {
+                                    // With a border, the path is split into i2*MaxRows+ZoomFactor
+                                    // pieces in total. When ZoomFactor is 0 or less, it stays at
+                                    // one piece whatever the ring.
+                                    splitInto = i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor;
+                                }
+                            }
+                            else
+                            {
+                                // Without a border, the split count is multiplied by the number of
+                                // path points. For example, 4 points with i2=1, MaxRows=2 and
+                                // ZoomFactor=3 gives 4*5=20 pieces.
+                                splitInto = path.Count * (i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor);
+                            }
+                            this.SampleSegments(splitInto, beziers, ref points);
+                        }
+                        else
+                        {
+                            bool flag10 = i2 == 0;
+                            if (flag10)
+                            {
+                                // The innerst ring reuses the stored point list itself, not a
+                                // copy.
+                                points = path;
+                            }
+                            else
+                            {
+                                bool flag11 = this.vqMneashul.ZoomFactor > 1 || (this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0);
+                                if (flag11)
+                                {
+                                    points = new List<PointF>();
+                                    bool flag12 = this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0;
+                                    if (flag12)
+                                    {
+                                        // Each section is subdivided with one point fewer than the
+                                        // ring's split count. For example, i2=1, MaxRows=2 and
+                                        // ZoomFactor=3 gives 4.
+                                        this.SampleSectionPoints(curve, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, ref points);
+                                    }
+                                    else
+                                    {
+                                        bool flag13 = this.vqMneashul.ZoomFactor > 1;
+                                        if (flag13)
+                                        {
+                                            this.SampleSectionPoints(curve, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref points);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    points = path;
+                                }
+                            }
+                        }
+                        List<ArrangeState.PlacedShape> newList = new List<ArrangeState.PlacedShape>();
+                        int i3 = 0;
+                        // The source shapes are used in turn, one per point, and the cycle repeats
+                        // until every point has a copy. If list2 is empty, no copy is made and i3
+                        // never advances.
+                        while (i3 < points.Count)
+                        {
+                            bool isEnd = false;
+                            for (int i4 = 0; i4 < list2.Count; i4++)
+                            {
+                                int num2 = list2[i4].Id;
+                                string itemID = num2.ToString();
+                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[i4], false);
+                                // Each copy is tagged "Draw" so that a later run can find it and
+                                // delete it.
+                                TagShapeName(shape2, -1, "Draw");
+                                newList.Add(new ArrangeState.PlacedShape(list2[i4], shape2, points[i3]));
+                                // The template tag records the run or reference id, the source
+                                // shape id, the curve index and the point index. The ring index is
+                                // not part of the tag.
+                                string itemId2 = string.Format("HyperTransformAnimationV4##template##{0}##{1}##{2}##{3}##", new object[]
+                                {
+                                    itemId,
+                                    itemID,
+                                    curveIndex.ToString(),
+                                    i3.ToString()
+                                });
+                                PowerPointHelpers.SetShapeTag(shape2, "templateID", itemId2);
+                                // i3 moves forward once for each copy, so a point is never used
+                                // twice, even when the shape cycle ends partway through.
+                                i3++;
+                                bool flag14 = i3 >= points.Count;
+                                if (flag14)
+                                {
+                                    isEnd = true;
+                                    break;
+                                }
+                            }
+                            bool flag15 = isEnd;
+                            if (flag15)
+                            {
+                                break;
+                            }
+                        }
+                        objs.Add(newList);
+                    }
+                    this.state.ConnectionGroups.Add(objs);
+                }
+            }
+            // Rotation, scaling and centering all use the middle of the area, which is the slide
+            // center or the reference shape.
+            PointF center = new PointF(area.Left + area.Width / 2f, area.Top + area.Height / 2f);
+            for (int num3 = 0; num3 < this.state.NodeSegments.Count; num3++)
+            {
+                List<PointF> path2 = this.state.NodePoints[num3];
+                // This is the angle from the center to the first point of the path, in degrees, in
+                // the range -180 to 180. It is then mapped into a base rotation. For example, 0
+                // becomes 270 and 135 becomes 45.
+                double rotate = Math.Atan2((double)(path2[0].Y - center.Y), (double)(path2[0].X - center.X)) * 180.0 / 3.1415926535897931;
+                bool flag16 = rotate >= -180.0 && rotate <= 90.0;
+                if (flag16)
+                {
+                    rotate += 270.0;
+                }
+                else
+                {
+                    rotate = 180.0 - rotate;
+                }
+                // The cell width and height are read as percentages. For example, a 50x150 cell
+                // gives a scale range of 0.5 to 1.5.
+                float min = Math.Min(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
+                float max = Math.Max(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
+                // Only curves that have a copy group are processed. That is the case after a
+                // rebuild, or when groups remain from an earlier run.
+                bool flag17 = num3 < this.state.ConnectionGroups.Count;
+                if (flag17)
+                {
+                    List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[num3];
+                    List<List<PointF>> lstPath = new List<List<PointF>>();
+                    for (int i5 = 0; i5 < this.vqMneashul.LineWidth; i5++)
+                    {
+                        List<PointF> points2 = new List<PointF>();
+                        foreach (ArrangeState.PlacedShape obj in objs2[i5])
+                        {
+                            points2.Add(obj.AnchorPoint);
+                        }
+                        // The shadow deviation grows with the ring index and is added to the width
+                        // and the height after scaling.
+                        float deviation = this.vqMneashul.ShowShadows ? ((float)i5 * this.vqMneashul.MinHeight) : 0f;
+                        // One generator is made per ring. Its seed is the hash code of a new
+                        // provider object, not random bytes.
+                        Random rand = new Random(new RNGCryptoServiceProvider().GetHashCode());
+                        for (int i6 = 0; i6 < points2.Count; i6++)
+                        {
+                            try
+                            {
+                                Microsoft.Office.Interop.PowerPoint.Shape shape3 = objs2[i5][i6].Dadn5Efu24;
+                                MsoTriState lockAspectRatio = shape3.LockAspectRatio;
+                                // The aspect ratio is unlocked so that Width and Height can be set
+                                // separately. It is restored at the end of the try block. If an
+                                // exception is thrown first, the lock is left off.
+                                shape3.LockAspectRatio = MsoTriState.msoFalse;
+                                bool flag18 = (generationModeFlags & 2) != 0 && this.vqMneashul.AllowResize;
+                                if (flag18)
+                                {
+                                    bool flag19 = this.vqMneashul.MinColumns == 1;
+                                    if (flag19)
+                                    {
+                                        // Mode 1 spreads the copies evenly around the circle. Mode
+                                        // 2 does the same in the opposite direction. Both add to
+                                        // the rotation the copy already has.
+                                        shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)i6 + rotate);
+                                    }
+                                    else
+                                    {
+                                        bool flag20 = this.vqMneashul.MinColumns == 2;
+                                        if (flag20)
+                                        {
+                                            shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
+                                        }
+                                        else
+                                        {
+                                            bool flag21 = this.vqMneashul.MinColumns == 3;
+                                            if (flag21)
+                                            {
+                                                shape3.Rotation += (float)(rand.NextDouble() * 360.0);
+                                            }
+                                            else
+                                            {
+                                                // In the remaining modes, a copy points toward the
+                                                // next point. The last copy uses the direction of
+                                                // the previous step. With only one point, the index
+                                                // -1 throws, and the catch below skips that copy.
+                                                shape3.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
+                                                bool flag22 = this.vqMneashul.MinColumns == 4;
+                                                if (flag22)
+                                                {
+                                                    // Mode 4 turns wide shapes so they stand across the
+                                                    // path. The other modes turn tall shapes so they lie
+                                                    // along it.
+                                                    bool flag23 = shape3.Width > shape3.Height;
+                                                    if (flag23)
+                                                    {
+                                                        shape3.Rotation += 90f;
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    bool flag24 = shape3.Width < shape3.Height;
+                                                    if (flag24)
+                                                    {
+                                                        shape3.Rotation += 90f;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                bool flag25 = (generationModeFlags & 16) != 0;
+                                if (flag25)
+                                {
+                                    float scale = 1f;
+                                    bool showGrid = this.vqMneashul.ShowGrid;
+                                    if (showGrid)
+                                    {
+                                        bool flag26 = this.vqMneashul.MinRows == 1;
+                                        if (flag26)
+                                        {
+                                            scale = (float)((double)min + (double)(max - min) * rand.NextDouble());
+                                        }
+                                        else
+                                        {
+                                            bool flag27 = this.vqMneashul.MinRows == 2;
+                                            if (flag27)
+                                            {
+                                                // Scale grows linearly from min toward max, but
+                                                // never quite reaches max. For example, with 4
+                                                // copies, 0.5 and 1.5 give 0.5, 0.75, 1.0 and 1.25.
+                                                scale = min + (max - min) / (float)points2.Count * (float)i6;
+                                            }
+                                            else
+                                            {
+                                                // This is the reverse order. It starts at max and
+                                                // ends one step above min.
+                                                scale = min + (max - min) / (float)points2.Count * (float)(points2.Count - i6);
+                                            }
+                                        }
+                                    }
+                                    // The scale is 1 unless ShowGrid is set, in which case the
+                                    // cell-size range applies.
+                                    shape3.Width = shape3.Width * scale + deviation;
+                                    shape3.Height = shape3.Height * scale + deviation;
+                                }
+                                bool flag28 = (generationModeFlags & 4) != 0;
+                                if (flag28)
+                                {
+                                    // The fill and the line are tried separately, so a shape with
+                                    // no usable fill can still get its line changed.
+                                    try
+                                    {
+                                        bool flag29 = this.HasVisibleLineOrFill(shape3, false);
+                                        if (flag29)
+                                        {
+                                            bool flag30 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            if (flag30)
+                                            {
+                                                float incTransparency = 0f;
+                                                bool flag31 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                if (flag31)
+                                                {
+                                                    // The transparency increase grows with the position
+                                                    // along the ring. MinWidth is read as a percentage
+                                                    // per copy. For example, 10 gives 0, 0.1, 0.2 and so
+                                                    // on.
+                                                    incTransparency += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                }
+                                                bool flag32 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                if (flag32)
+                                                {
+                                                    incTransparency += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                }
+                                                bool flag33 = incTransparency < 0f;
+                                                if (flag33)
+                                                {
+                                                    // A negative total wraps into the range 0 to 1. For
+                                                    // example, -0.25 becomes 0.75.
+                                                    incTransparency = 1f + incTransparency;
+                                                }
+                                                bool flag34 = shape3.Type == MsoShapeType.msoGroup;
+                                                if (flag34)
+                                                {
+                                                    // Each member of a group is adjusted, because a
+                                                    // group has no fill of its own to change.
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
+                                                    {
+                                                        shape4.Fill.Transparency += incTransparency;
+                                                        // The color shift applies only in the modes where
+                                                        // the transparency step does not apply.
+                                                        bool new67 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        if (new67)
+                                                        {
+                                                            this.AdjustColorByOffsets(shape4.Fill.ForeColor, i5, i6);
+                                                        }
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    shape3.Fill.Transparency += incTransparency;
+                                                    bool new68 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    if (new68)
+                                                    {
+                                                        this.AdjustColorByOffsets(shape3.Fill.ForeColor, i5, i6);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                    try
+                                    {
+                                        bool flag35 = this.HasVisibleLineOrFill(shape3, true);
+                                        if (flag35)
+                                        {
+                                            bool flag36 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            if (flag36)
+                                            {
+                                                float incTransparency2 = 0f;
+                                                bool flag37 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                if (flag37)
+                                                {
+                                                    incTransparency2 += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                }
+                                                bool flag38 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                if (flag38)
+                                                {
+                                                    incTransparency2 += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                }
+                                                bool flag39 = incTransparency2 < 0f;
+                                                if (flag39)
+                                                {
+                                                    incTransparency2 = 1f + incTransparency2;
+                                                }
+                                                bool flag40 = shape3.Type == MsoShapeType.msoGroup;
+                                                if (flag40)
+                                                {
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in shape3.GroupItems)
+                                                    {
+                                                        shape5.Line.Transparency += incTransparency2;
+                                                        bool new69 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        if (new69)
+                                                        {
+                                                            this.AdjustColorByOffsets(shape5.Line.ForeColor, i5, i6);
+                                                        }
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    shape3.Line.Transparency += incTransparency2;
+                                                    bool new70 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    if (new70)
+                                                    {
+                                                        this.AdjustColorByOffsets(shape3.Line.ForeColor, i5, i6);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                }
+                                shape3.LockAspectRatio = lockAspectRatio;
+                            }
+                            catch (SystemException)
+                            {
+                            }
+                        }
+                        // The first ring with no padding keeps its shape and is only moved so its
+                        // bounds are centered on the area.
+                        bool flag41 = i5 == 0 && this.vqMneashul.PaddingTop == 0f;
+                        if (flag41)
+                        {
+                            GraphicsPath path3 = this.BuildPolylinePath(points2);
+                            RectangleF bounds = path3.GetBounds();
+                            Matrix matrix = new Matrix();
+                            matrix.Translate(center.X - (bounds.Left + bounds.Width / 2f), center.Y - (bounds.Top + bounds.Height / 2f), MatrixOrder.Append);
+                            path3.Transform(matrix);
+                            lstPath.Add(new List<PointF>(path3.PathPoints));
+                        }
+                        else
+                        {
+                            // The outward offset grows by MaxWidth for each ring, starting from
+                            // PaddingTop. When ShowNotes is set, the rings are turned by MaxHeight
+                            // degrees per ring.
+                            float expand = (float)i5 * this.vqMneashul.MaxWidth + this.vqMneashul.PaddingTop;
+                            float scale2 = this.vqMneashul.ShowNotes ? ((float)i5 * this.vqMneashul.MaxHeight) : 0f;
+                            bool showTitles = this.vqMneashul.ShowTitles;
+                            if (showTitles)
+                            {
+                                List<PointF> tmp = new List<PointF>();
+                                foreach (PointF point in points2)
+                                {
+                                    PointF left = new PointF(point.X, point.Y);
+                                    // Each point is pushed away from the center by a fixed
+                                    // distance, so the ring keeps its spacing and is not
+                                    // magnified.
+                                    GeometryHelper.ExtendPoint(center, ref left, expand);
+                                    bool flag42 = scale2 != 0f;
+                                    if (flag42)
+                                    {
+                                        tmp.Add(GeometryHelper.RotatePoint(center, left, scale2));
+                                    }
+                                    else
+                                    {
+                                        tmp.Add(left);
+                                    }
+                                }
+                                lstPath.Add(tmp);
+                            }
+                            else
+                            {
+                                GraphicsPath path4 = this.BuildPolylinePath(points2);
+                                // The scale is chosen so the area's width grows by expand on each
+                                // side. For example, a width of 200 with expand 50 gives 300/200 =
+                                // 1.5.
+                                float scalex = (expand * 2f + area.Width) / area.Width;
+                                Matrix matrix2 = new Matrix();
+                                matrix2.Scale(scalex, scalex, MatrixOrder.Append);
+                                matrix2.RotateAt(scale2, center, MatrixOrder.Append);
+                                path4.Transform(matrix2);
+                                RectangleF bounds2 = path4.GetBounds();
+                                Matrix matrix3 = new Matrix();
+                                // After scaling and rotating, the ring is centered again, because
+                                // scaling about the origin moves it.
+                                matrix3.Translate(center.X - (bounds2.Left + bounds2.Width / 2f), center.Y - (bounds2.Top + bounds2.Height / 2f), MatrixOrder.Append);
+                                path4.Transform(matrix3);
+                                lstPath.Add(new List<PointF>(path4.PathPoints));
+                            }
+                        }
+                    }
+                    // Copies are placed only when every ring has a path. Extra points beyond the
+                    // copies are ignored.
+                    bool flag43 = (generationModeFlags & 8) != 0 && lstPath.Count == objs2.Count;
+                    if (flag43)
+                    {
+                        for (int i7 = 0; i7 < lstPath.Count; i7++)
+                        {
+                            List<PointF> nPath = lstPath[i7];
+                            List<ArrangeState.PlacedShape> nObjs = objs2[i7];
+                            for (int i8 = 0; i8 < nPath.Count; i8++)
+                            {
+                                bool flag44 = nObjs.Count > i8;
+                                if (flag44)
+                                {
+                                    Microsoft.Office.Interop.PowerPoint.Shape shape6 = nObjs[i8].Dadn5Efu24;
+                                    // The copy is centered on the point using its size after
+                                    // rotation and scaling.
+                                    shape6.Top = nPath[i8].Y - shape6.Height / 2f;
+                                    shape6.Left = nPath[i8].X - shape6.Width / 2f;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            try
+            {
+                // The copies are left unselected, so only the source shapes remain selected. If
+                // list2 is empty, the exception is swallowed.
+                list2[0].Select(MsoTriState.msoTrue);
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape7 in list2)
+                {
+                    shape7.Select(MsoTriState.msoFalse);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            bool flag45 = !this.vqMneashul.wilnI1SH1k;
+            if (flag45)
+            {
+                try
+                {
+                    list[list.Count - 1].Select(MsoTriState.msoFalse);
+                    // The reference shape's current size is saved as MaxCellSize, so later runs
+                    // can center on that size when there is no reference.
+                    this.vqMneashul.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,618 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Layout;
+using MotionPathEditing;
+using SlideAnimationAlignment;
+
+namespace ShapeArrangement
+{
+	internal partial class ShapeArranger
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void SampleSegments(int n, List<MotionPathEditor.MeasuredSegment> analyzeResults, ref List<PointF> pts)
+		{
+			float num = 0f;
+			List<ColorEntry> list = new List<ColorEntry>();
+			foreach (MotionPathEditor.MeasuredSegment item in analyzeResults)
+			{
+				// Each entry records a segment's start offset, end offset and length along the
+				// subpath, so a distance can be mapped back to one segment.
+				list.Add(new ColorEntry(num, num + item.Length, item.Length, item));
+				num += item.Length;
+			}
+			pts.Clear();
+			int num2 = (int)Math.Round((double)(int)n);
+			float num3 = 1f / (float)num2;
+			for (int i = 0; i < n; i++)
+			{
+				PositionProbe probe = new PositionProbe();
+				probe.cur = num3 * (float)i * num;
+				// A sample that falls in no range adds no point, so pts can come back shorter than
+				// n.
+				ColorEntry entry = list.Find(probe.IsInRange);
+				if (entry != null)
+				{
+					// This is the fraction of the way through the found segment. An offset of 30
+					// inside a segment running from 25 to 45 gives (30 - 25) / 20 = 0.25.
+					float num4 = (probe.cur - entry.Hue) / entry.Brightness;
+					MotionPathEditor.MeasuredSegment segment = entry.Palette;
+					// Fractions at either end snap to the segment's own end points, so those
+					// samples need no interpolation.
+					if (Math.Abs(num4) <= 0.0001)
+					{
+						pts.Add(segment.Points[0]);
+					}
+					else if (Math.Abs(num4) >= 1f)
+					{
+						pts.Add(segment.Points[segment.Points.Count - 1]);
+					}
+					else if (segment.Kind == MotionPathEditor.SegmentKind.Line && segment.Points.Count >= 2)
+					{
+						pts.Add(GeometryHelper.GetPointAlongLine(num4, segment.Points[0], segment.Points[1]));
+					}
+					else if (segment.Kind == MotionPathEditor.SegmentKind.Curve && segment.Points.Count >= 4)
+					{
+						pts.Add(GeometryHelper.GetBezierPointAtLength(num4, segment.Points[0], segment.Points[1], segment.Points[2], segment.Points[3]));
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public string ArrangeAlongPathAndRotate(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float rotAngle, int rotAngleEven, int transType, int transSpeed, bool overrideDefaultByAngle = false, float overrideAngleValue = 0f, string oldPath = "")
+		{
+			Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count - 1];
+			List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			for (int i = 0; i < shapes.Count - 1; i++)
+			{
+				list.Add(shapes[i]);
+			}
+			TagShapeListNames(shapes);
+			// A single shape is centred on the guide, and the method returns an empty path without
+			// opening an undo entry.
+			if (list.Count == 1)
+			{
+				CenterOnShape(list[0], shape);
+				return "";
+			}
+			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+			SizeF sizeF = PowerPointTools2.PowerPointHelpers.GetSlideSize();
+			PointF pointF = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
+			string text = oldPath;
+			if (text == "")
+			{
+				EffectAligner.GetInstance().GetMotionPath(shape, out text, ref pointF, rotAngle);
+			}
+			if (text != "")
+			{
+				MotionPathEditor pathEditor = new MotionPathEditor(text);
+				List<List<MotionPathEditor.MeasuredSegment>> analyzeResults = new List<List<MotionPathEditor.MeasuredSegment>>();
+				List<double> list2 = pathEditor.MeasureShapeSubpaths(shape, ref analyzeResults);
+				List<int> list3 = new List<int>();
+				// When there are several subpaths, shapes are shared out in proportion to subpath
+				// length. With lengths 30 and 70 and 10 shapes the split is 3 and 7, and the last
+				// count absorbs any rounding remainder.
+				if (list2.Count == 1)
+				{
+					list3.Add(list.Count);
+				}
+				else
+				{
+					double total = list2.Sum((double r) => r);
+					int num4 = 0;
+					foreach (double item in list2)
+					{
+						double num5 = item;
+						int num6 = (int)Math.Round(num5 / total * (double)list.Count);
+						// The running total is capped at the shape count. A count that rounds to
+						// zero stops the loop, so later subpaths get no shapes.
+						if (num4 + num6 > list.Count)
+						{
+							num6 = list.Count - num4;
+						}
+						if (num6 > 0)
+						{
+							num4 += num6;
+							list3.Add(num6);
+							continue;
+						}
+						break;
+					}
+					if (num4 > list.Count)
+					{
+						int index = list3.Count - 1;
+						list3[index] = list3[index] - (list.Count - num4);
+					}
+					else if (num4 < list.Count)
+					{
+						int index2 = list3.Count - 1;
+						list3[index2] = list3[index2] + (list.Count - num4);
+					}
+				}
+				PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+				int num7 = 0;
+				string text2 = "";
+				int num8 = 0;
+				int num9 = list3.Count - 1;
+				for (int k = num8; k <= num9; k++)
+				{
+					// Counts with no matching measured subpath are skipped.
+					if (k >= analyzeResults.Count)
+					{
+						break;
+					}
+					int n = list3[k];
+					List<MotionPathEditor.MeasuredSegment> analyzeResults2 = analyzeResults[k];
+					List<PointF> list4 = new List<PointF>();
+					SampleSegments(n, analyzeResults2, ref list4);
+					PointF pointF2 = new PointF((float)shape.Width / 2f, (float)shape.Height / 2f);
+					// A non-zero rotAngle scales the sampled points together with the guide's four
+					// box corners by (rotAngle + width) / width, taking a factor of 1 at rotAngle
+					// 0. The offset is then re-derived from the centre of the scaled bounds.
+					if (Math.Abs(rotAngle) > 1E-06)
+					{
+						List<PointF> list5 = new List<PointF>(list4);
+						list5.Add(new PointF(pointF.X, pointF.Y));
+						list5.Add(new PointF(pointF.X, pointF.Y + shape.Height));
+						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y));
+						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y + shape.Height));
+						GraphicsPath graphicsPath = BuildPolylinePath(list5);
+						float scaleX = (rotAngle + shape.Width) / shape.Width;
+						Matrix matrix = new Matrix();
+						matrix.Scale(scaleX, scaleX);
+						graphicsPath.Transform(matrix);
+						list4 = new List<PointF>(graphicsPath.PathPoints);
+						RectangleF bounds = graphicsPath.GetBounds();
+						PointF pointF3 = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+						pointF2 = new PointF(pointF3.X - pointF.X, pointF3.Y - pointF.Y);
+					}
+					// The starting angle is taken from the first sample as seen from the guide
+					// centre. This needs list4 to be non-empty, and SampleSegments can leave it
+					// empty.
+					PointF pointF4 = list4[0];
+					PointF point = new PointF(pointF4.X - pointF2.X, list4[0].Y - pointF2.Y);
+					double num10 = Math.Atan2(point.Y - pointF.Y, point.X - pointF.X) * 180.0 / Math.PI;
+					if (!overrideDefaultByAngle)
+					{
+						// A guide larger than the slide flips the base angle by 180 degrees before
+						// it is mapped into the rotation range.
+						if ((double)shape.Width > sizeF.Width || (double)shape.Height > sizeF.Height)
+						{
+							num10 += 180.0;
+						}
+						// Angles from -180 to 90 gain 270, and any other angle becomes 180 minus
+						// itself.
+						num10 = ((!(num10 >= -180.0) || !(num10 <= 90.0)) ? (180.0 - num10) : (num10 + 270.0));
+					}
+					else
+					{
+						num10 = (double)overrideAngleValue;
+					}
+					// Random rotation is used only on the branch that uses neither even step. A
+					// new generator is made for each subpath.
+					Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
+					// num7 runs across all subpaths, so each shape is used once in the order it
+					// was selected.
+					for (int l = 0; l < n && l < list.Count; l++)
+					{
+						PointF pointF5 = list4[l];
+						PointF pointF6 = new PointF(pointF5.X - pointF2.X, list4[l].Y - pointF2.Y);
+						Microsoft.Office.Interop.PowerPoint.Shape shape2 = list[num7];
+						MoveShapeCenterTo(list[num7], pointF6);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(list[num7], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), shape.Id, list[num7].Id));
+						if (rotAngleEven >= 0)
+						{
+							// A value of 0 turns the shapes in even steps of 360 / count, added to
+							// the base angle. The other branch counts the steps backwards, and
+							// negative values leave rotation alone.
+							if (rotAngleEven == 0)
+							{
+								shape2.Rotation = (float)(360.0 / list.Count * l + num10);
+							}
+							else if (vqMneashul.MinColumns == 1)
+							{
+								shape2.Rotation = (float)(360.0 / list.Count * (list.Count - l) + num10);
+							}
+							else
+							{
+								shape2.Rotation = (float)(random.NextDouble() * 360.0);
+							}
+						}
+						try
+						{
+							if (shape2.Fill.Visible == MsoTriState.msoTrue && shape2.Fill.Type == MsoFillType.msoFillSolid && transType >= 0)
+							{
+								// Transparency type 1 fades in steps of transSpeed percent for
+								// each shape. With transSpeed 10, the third shape (l = 2) gets
+								// 0.2, and a negative result wraps to 1 plus that value. Other
+								// non-negative types keep full opacity and shift the colour
+								// instead.
+								float num11 = 0f;
+								if (transType == 1)
+								{
+									num11 = (float)((double)l * ((double)transSpeed / 100.0));
+								}
+								if (num11 < 0f)
+								{
+									num11 = 1f + num11;
+								}
+								shape2.Fill.Transparency = num11;
+								if (transType != 1)
+								{
+									AdjustColorByStep(shape2.Fill.ForeColor, transType, l, transSpeed);
+								}
+							}
+						}
+						catch
+						{
+						}
+						try
+						{
+							if (shape2.Line.Visible == MsoTriState.msoTrue && transType >= 0)
+							{
+								float num12 = 0f;
+								if (transType == 1)
+								{
+									num12 += (float)((double)l * ((double)transSpeed / 100.0));
+								}
+								if (num12 < 0f)
+								{
+									num12 = 1f + num12;
+								}
+								shape2.Line.Transparency = num12;
+								if (transType != 1)
+								{
+									AdjustColorByStep(shape2.Line.ForeColor, transType, l, transSpeed);
+								}
+							}
+						}
+						catch
+						{
+						}
+						// Ids collect into a list that is stored as a tag on the guide, which
+						// links the guide to the shapes placed on it.
+						text2 = text2 + list[num7].Id.ToString() + Resources3.StringTable.GetString2(60816);
+						num7++;
+					}
+				}
+				if (text2 != "")
+				{
+					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), text2));
+				}
+			}
+			return text;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ArrangeAlongPath(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float rotAngle, string oldPath = "")
+		{
+			Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count - 1];
+			List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			for (int i = 0; i < shapes.Count - 1; i++)
+			{
+				list.Add(shapes[i]);
+			}
+			TagShapeListNames(shapes);
+			if (list.Count == 1)
+			{
+				CenterOnShape(list[0], shape);
+				return;
+			}
+			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+			PointF pointF = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
+			string text = oldPath;
+			if (text == "")
+			{
+				EffectAligner.GetInstance().GetMotionPath(shape, out text, ref pointF, rotAngle);
+			}
+			if (text != "")
+			{
+				MotionPathEditor pathEditor = new MotionPathEditor(text);
+				List<List<MotionPathEditor.MeasuredSegment>> analyzeResults = new List<List<MotionPathEditor.MeasuredSegment>>();
+				List<double> list2 = pathEditor.MeasureShapeSubpaths(shape, ref analyzeResults);
+				List<int> list3 = new List<int>();
+				if (list2.Count == 1)
+				{
+					list3.Add(list.Count);
+				}
+				else
+				{
+					double total = list2.Sum((double r) => r);
+					int num4 = 0;
+					foreach (double item in list2)
+					{
+						double num5 = item;
+						int num6 = (int)Math.Round(num5 / total * (double)list.Count);
+						if (num4 + num6 > list.Count)
+						{
+							num6 = list.Count - num4;
+						}
+						if (num6 > 0)
+						{
+							num4 += num6;
+							list3.Add(num6);
+							continue;
+						}
+						break;
+					}
+					if (num4 > list.Count)
+					{
+						int index = list3.Count - 1;
+						list3[index] = list3[index] - (list.Count - num4);
+					}
+					else if (num4 < list.Count)
+					{
+						int index2 = list3.Count - 1;
+						list3[index2] = list3[index2] + (list.Count - num4);
+					}
+				}
+				PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+				int num7 = 0;
+				string text2 = "";
+				int num8 = 0;
+				int num9 = list3.Count - 1;
+				for (int k = num8; k <= num9; k++)
+				{
+					if (k >= analyzeResults.Count)
+					{
+						break;
+					}
+					int num10 = list3[k];
+					List<MotionPathEditor.MeasuredSegment> analyzeResults2 = analyzeResults[k];
+					List<PointF> list4 = new List<PointF>();
+					SampleSegments(num10, analyzeResults2, ref list4);
+					PointF pointF2 = new PointF((float)shape.Width / 2f, (float)shape.Height / 2f);
+					if (Math.Abs(rotAngle) > 1E-06)
+					{
+						List<PointF> list5 = new List<PointF>(list4);
+						list5.Add(new PointF(pointF.X, pointF.Y));
+						list5.Add(new PointF(pointF.X, pointF.Y + shape.Height));
+						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y));
+						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y + shape.Height));
+						GraphicsPath graphicsPath = BuildPolylinePath(list5);
+						float scaleX = (rotAngle + shape.Width) / shape.Width;
+						Matrix matrix = new Matrix();
+						matrix.Scale(scaleX, scaleX);
+						graphicsPath.Transform(matrix);
+						list4 = new List<PointF>(graphicsPath.PathPoints);
+						RectangleF bounds = graphicsPath.GetBounds();
+						PointF pointF3 = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+						pointF2 = new PointF(pointF3.X - pointF.X, pointF3.Y - pointF.Y);
+					}
+					for (int l = 0; l < num10 && l < list.Count; l++)
+					{
+						PointF pointF5 = list4[l];
+						PointF pointF6 = new PointF(pointF5.X - pointF2.X, list4[l].Y - pointF2.Y);
+						MoveShapeCenterTo(list[num7], pointF6);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(list[num7], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), shape.Id, list[num7].Id));
+						text2 = text2 + list[num7].Id.ToString() + Resources3.StringTable.GetString2(60816);
+						num7++;
+					}
+				}
+				if (text2 != "")
+				{
+					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), text2));
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static Microsoft.Office.Interop.PowerPoint.Shape ReplaceWithPicture(Microsoft.Office.Interop.PowerPoint.Shape modelShape, string path)
+		{
+			Slide parentSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(modelShape);
+			// The operator precedence lets a textured fill take this branch even when the fill is
+			// not visible. The image is opened only to read its size and is closed before the fill
+			// uses the file.
+			if (modelShape.Fill.Visible == MsoTriState.msoTrue && modelShape.Fill.Type == MsoFillType.msoFillPicture || modelShape.Fill.Type == MsoFillType.msoFillTextured)
+			{
+				Image image = Image.FromFile(path);
+				SizeF size = new SizeF(image.Size.Width, image.Size.Height);
+				image.Dispose();
+				modelShape.Fill.UserPicture(path);
+				float num = modelShape.Height / size.Height;
+				float num2 = modelShape.Width / size.Width;
+				// The larger scale factor makes the picture cover the whole shape. A 100x50 image
+				// in a 200x200 shape scales by 4, to 400x200.
+				float num3 = Math.Max(num, num2);
+				modelShape.PictureFormat.Crop.PictureHeight = size.Height * num3;
+				modelShape.PictureFormat.Crop.PictureWidth = size.Width * num3;
+			}
+			else
+			{
+				// Other shapes are swapped for a new picture cropped to the model's size. The new
+				// picture keeps the old name, and the returned shape is that new picture.
+				Microsoft.Office.Interop.PowerPoint.Shape shape = parentSlide.Shapes.AddPicture(path, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+				GetInstance().CropPictureToSize(shape, new SizeF(modelShape.Width, modelShape.Height), true, 0);
+				string name = modelShape.Name;
+				GetInstance().ReplaceShape(modelShape, shape, false, true, true, false, true, false, true, false);
+				modelShape = shape;
+				modelShape.Name = name;
+			}
+			PowerPointTools2.PowerPointHelpers.GetPowerPointApp().StartNewUndoEntry();
+			return modelShape;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ReplaceSelectedShapes(Microsoft.Office.Interop.PowerPoint.ShapeRange selectedShapes, bool applyStyle = true)
+		{
+			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+			try
+			{
+				// File mode is used when child shapes are selected, Ctrl is held, or only one
+				// shape is selected.
+				bool flag = PowerPointTools2.PowerPointHelpers.SelectionHasChildShapes() || PowerPointTools2.PowerPointHelpers.IsControlPressed() || selectedShapes.Count == 1;
+				List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+				List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+				if (flag)
+				{
+					FileDialog fileDialog = App.Animation.Shared.AnimationStore.CurrentAnimation.Application[MsoFileDialogType.msoFileDialogFilePicker];
+					fileDialog.AllowMultiSelect = true;
+					fileDialog.Filters.Add(Resources3.StringTable.GetString2(61788), Resources3.StringTable.GetString2(61902));
+					fileDialog.FilterIndex = 1;
+					fileDialog.ButtonName = Resources3.StringTable.GetString2(62000);
+					fileDialog.Title = Resources3.StringTable.GetString2(62008);
+					if (fileDialog.Show() == -1)
+					{
+						Slide slide = selectedShapes.Parent as Slide;
+						if (PowerPointTools2.PowerPointHelpers.SelectionHasChildShapes())
+						{
+							selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedLeafShapeRange();
+						}
+						int num = 1;
+						int num2 = fileDialog.SelectedItems.Count;
+						for (int i = num; i <= num2; i++)
+						{
+							string item = fileDialog.SelectedItems.Item(i);
+							// Selected files are paired with selected shapes in turn by index
+							// modulo the count, with indices starting at 1.
+							Microsoft.Office.Interop.PowerPoint.Shape item2 = GetInstance().AddPictureToSlide(slide, new PointF(selectedShapes[i % selectedShapes.Count + 1].Left, selectedShapes[i % selectedShapes.Count + 1].Top), new SizeF(selectedShapes[i % selectedShapes.Count + 1].Width, selectedShapes[i % selectedShapes.Count + 1].Height), item, false, false);
+							if (item2 != null)
+							{
+								list.Add(item2);
+							}
+						}
+					}
+					else
+					{
+						return;
+					}
+					list2 = ListShapes(selectedShapes);
+				}
+				else
+				{
+					bool flag2 = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+					if (flag2)
+					{
+						// With Shift held, even-numbered selections become the replacements for
+						// the odd-numbered ones.
+						for (int k = 1; k <= selectedShapes.Count; k++)
+						{
+							if (k % 2 == 0)
+							{
+								list.Add(selectedShapes[k]);
+							}
+							else
+							{
+								list2.Add(selectedShapes[k]);
+							}
+						}
+					}
+					else
+					{
+						for (int l = 1; l < selectedShapes.Count; l++)
+						{
+							// Otherwise the last selected shape is copied once for each other
+							// selected shape.
+							list.Add(PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(selectedShapes[selectedShapes.Count], true, true, true));
+							list2.Add(selectedShapes[l]);
+						}
+					}
+				}
+				if (list.Count == 0 || list2.Count == 0)
+				{
+					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(62034), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
+					return;
+				}
+				for (int m = 0; m < list2.Count; m++)
+				{
+					Microsoft.Office.Interop.PowerPoint.Shape oldShape = list2[m];
+					// With fewer replacements than targets, the replacements cycle.
+					Microsoft.Office.Interop.PowerPoint.Shape newShape = list[m % list.Count];
+					ReplaceShape(oldShape, newShape, false, false, false, applyStyle, false, false, true, false);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int GetUniformFillColor(Microsoft.Office.Interop.PowerPoint.Shape shape)
+		{
+			int result = -1;
+			bool flag = true;
+			if (shape.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid)
+			{
+				result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+			}
+			else if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
+			{
+				foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in shape.GroupItems)
+				{
+					// Any visible fill that is not solid makes the group's colour non-uniform.
+					if (groupItem.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && groupItem.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillSolid)
+					{
+						flag = false;
+						break;
+					}
+					if (groupItem.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+					{
+						if (result == -1)
+						{
+							result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor);
+						}
+						else if (result != PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor))
+						{
+							flag = false;
+							break;
+						}
+					}
+				}
+			}
+			else
+			{
+				flag = false;
+			}
+			if (!flag || result == -1)
+			{
+				return -1;
+			}
+			return result;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int GetUniformLineColor(Microsoft.Office.Interop.PowerPoint.Shape shape)
+		{
+			int result = -1;
+			bool flag = true;
+			if (shape.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shape.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+			{
+				result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
+			}
+			else if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
+			{
+				foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in shape.GroupItems)
+				{
+					if (groupItem.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+					{
+						if (result == -1)
+						{
+							result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor);
+						}
+						else if (result != PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor))
+						{
+							flag = false;
+							break;
+						}
+					}
+				}
+			}
+			else
+			{
+				flag = false;
+			}
+			if (!flag || result == -1)
+			{
+				return -1;
+			}
+			return result;
+		}
+	}
+}

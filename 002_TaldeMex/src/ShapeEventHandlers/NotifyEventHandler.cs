@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using CBbeO3tJpAchn4ceNjP;
+
+namespace ShapeEventHandlers
+{
+	/// <summary>
+	/// Handlers receive the sender and a NotificationArgs payload.
+	/// </summary>
+	internal delegate void NotifyEventHandler(object sender, NotificationArgs e);
+}

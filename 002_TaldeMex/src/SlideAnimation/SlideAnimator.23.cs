@@ -1,0 +1,591 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
+using Rectangle = System.Drawing.Rectangle;
+namespace SlideAnimation
+{
+    internal partial class SlideAnimator
+    {
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT RecolorLayoutShapes(global::System.Collections.Generic.Dictionary<float, global::System.Collections.Generic.List<float>> gradientStops = null, bool useSolidFill = true, int angleMode = 0, bool keepOriginalColors = false)
+        {
+            // A null or empty dictionary returns S_OK without opening an undo entry or touching
+            // any layout.
+            bool flag = gradientStops == null || gradientStops.Count == 0;
+            global::SyvoMex.HRESULT result;
+            if (flag)
+            {
+                result = global::SyvoMex.HRESULT.S_OK;
+            }
+            else
+            {
+                // All layout edits are grouped into one undo step.
+                global::PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+                try
+                {
+                    global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout in presentation.SlideMaster.CustomLayouts)
+                    {
+                        bool flag2 = false;
+                        // The angle restarts from angleMode for each layout, so every layout gets
+                        // the same sequence.
+                        float num = angleMode;
+                        List<float> list = new List<float>();
+                        if (gradientStops.ContainsKey(-2f))
+                        {
+                            list = gradientStops[-2f];
+                        }
+                        int num2 = 0;
+                        foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape in customLayout.Shapes)
+                        {
+                            bool flag3 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape, global::Resources3.StringTable.GetString2(62742));
+                            if (flag3)
+                            {
+                                // WPS is always forced onto the solid-fill branch, even when the
+                                // caller asks for gradients.
+                                bool flag4 = useSolidFill || global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
+                                if (flag4)
+                                {
+                                    bool flag5 = gradientStops.Count > 0;
+                                    if (flag5)
+                                    {
+                                        KeyValuePair<float, List<float>> keyValuePair = gradientStops.ElementAt(0);
+                                        bool flag6 = keyValuePair.Value.Count > 0;
+                                        if (flag6)
+                                        {
+                                            int num3 = -1;
+                                            bool flag7 = keepOriginalColors;
+                                            if (flag7)
+                                            {
+                                                bool flag8 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
+                                                if (flag8)
+                                                {
+                                                    num3 = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+                                                }
+                                                else
+                                                {
+                                                    bool flag9 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient;
+                                                    if (flag9)
+                                                    {
+                                                        // For gradient fills only the first stop's colour is
+                                                        // kept.
+                                                        num3 = global::PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape.Fill.GradientStops[1].Color);
+                                                    }
+                                                }
+                                            }
+                                            shape.Fill.Solid();
+                                            // Office RGB values are BGR-packed ints. The first
+                                            // stop's colour is stored as a float and truncated
+                                            // back to int here. A colour kept from the shape
+                                            // (num3) overrides it.
+                                            shape.Fill.ForeColor.RGB = (num3 == -1) ? (int)gradientStops.ElementAt(0).Value[0] : num3;
+                                            Color color = global::Conversion.ColorMatcher.FromBgrHex(shape.Fill.ForeColor.RGB);
+                                            // A fill with every channel above 245 counts as near
+                                            // white. 250,250,250 qualifies; 240,255,255 does not.
+                                            flag2 = (color.R > 245 && color.G > 245 && color.B > 245);
+                                            bool flag10 = !useSolidFill && global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
+                                            if (flag10)
+                                            {
+                                                shape.Fill.Transparency = 0.5f;
+                                            }
+                                            else
+                                            {
+                                                KeyValuePair<float, List<float>> keyValuePair2 = gradientStops.ElementAt(0);
+                                                bool flag11 = keyValuePair2.Value.Count > 1;
+                                                if (flag11)
+                                                {
+                                                    // The second value of the first stop is an opacity,
+                                                    // and transparency is its complement: opacity 0.8
+                                                    // gives transparency 0.2. Without that value, 0.5 is
+                                                    // used.
+                                                    shape.Fill.Transparency = 1f - gradientStops.ElementAt(0).Value[1];
+                                                }
+                                                else
+                                                {
+                                                    shape.Fill.Transparency = 0.5f;
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    float num4 = num;
+                                    // A list stored under key -2 supplies explicit angles; num2
+                                    // stays 0 in this loop, so only its first entry is read.
+                                    // Without that list, angleMode picks the angle.
+                                    bool flag12 = list.Count > num2;
+                                    if (flag12)
+                                    {
+                                        num4 = list[num2];
+                                    }
+                                    else
+                                    {
+                                        bool flag13 = angleMode == 1;
+                                        if (flag13)
+                                        {
+                                            // Mode 1 passes -2 as the angle, the same number used
+                                            // as the explicit-angle key.
+                                            num4 = -2f;
+                                        }
+                                        else
+                                        {
+                                            bool flag14 = angleMode == 2;
+                                            if (flag14)
+                                            {
+                                                // Each tagged shape turns the angle further from the
+                                                // previous one. Starting at 30 in mode 2 gives 75,
+                                                // 120, 165 and so on. Mode 3 steps 90 degrees, and
+                                                // mode 4 alternates between 0 and 180 when starting
+                                                // from 0.
+                                                num4 = (num + 45f) % 360f;
+                                            }
+                                            else
+                                            {
+                                                bool flag15 = angleMode == 3;
+                                                if (flag15)
+                                                {
+                                                    num4 = (num + 90f) % 360f;
+                                                }
+                                                else
+                                                {
+                                                    bool flag16 = angleMode == 4;
+                                                    if (flag16)
+                                                    {
+                                                        num4 = (num + 180f) % 360f;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    num = num4;
+                                    int num5 = -1;
+                                    bool flag17 = keepOriginalColors;
+                                    if (flag17)
+                                    {
+                                        bool flag18 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
+                                        if (flag18)
+                                        {
+                                            num5 = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+                                            foreach (KeyValuePair<float, List<float>> keyValuePair3 in gradientStops)
+                                            {
+                                                // This writes the shape's own colour into every stop
+                                                // of the caller's dictionary. The change persists
+                                                // for later shapes, later layouts and the caller.
+                                                gradientStops[keyValuePair3.Key][0] = (float)num5;
+                                            }
+                                        }
+                                        else
+                                        {
+                                            bool flag19 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient;
+                                            if (flag19)
+                                            {
+                                                for (int i = 0; i < gradientStops.Count; i++)
+                                                {
+                                                    bool flag20 = i < shape.Fill.GradientStops.Count;
+                                                    if (flag20)
+                                                    {
+                                                        // Office gradient stops are 1-based, hence i + 1.
+                                                        // Stops beyond the shape's own stop count keep the
+                                                        // colour they already had.
+                                                        gradientStops[gradientStops.ElementAt(i).Key][0] = (float)shape.Fill.GradientStops[i + 1].Color.RGB;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                    // flag2 is passed by ref, so the arranger can read and update
+                                    // the near-white state. An angle of exactly 360 is signalled
+                                    // separately.
+                                    global::ShapeArrangement.ShapeArranger.GetInstance().ApplyGradientFill(shape, gradientStops, ref flag2, num, num == 360f);
+                                }
+                            }
+                        }
+                    }
+                }
+                catch
+                {
+                }
+                result = global::SyvoMex.HRESULT.S_OK;
+            }
+            return result;
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT InsertLayoutPicture(string picturePath)
+        {
+            bool flag = !File.Exists(picturePath);
+            global::SyvoMex.HRESULT result;
+            if (flag)
+            {
+                result = global::SyvoMex.HRESULT.S_FAILED;
+            }
+            else
+            {
+                global::PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+                // Office collections are 1-based. This needs at least one selected slide and uses
+                // only the first.
+                global::Microsoft.Office.Interop.PowerPoint.Slide slide = global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides()[1];
+                global::Microsoft.Office.Interop.PowerPoint.Shape shape = null;
+                // The shapes are copied into a list first, so deleting old pictures below does not
+                // disturb enumeration of the live collection.
+                List<global::Microsoft.Office.Interop.PowerPoint.Shape> list = new List<global::Microsoft.Office.Interop.PowerPoint.Shape>();
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape item in slide.CustomLayout.Shapes)
+                {
+                    list.Add(item);
+                }
+                int num = 1;
+                int num2 = 1;
+                SizeF sizeF = global::PowerPointTools2.PowerPointHelpers.GetSlideSize();
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape2 in slide.CustomLayout.Shapes)
+                {
+                    // Shapes within 10 points of the slide's width and height count as full-slide.
+                    // num ends one past the 1-based position of the last such shape. Full-slide
+                    // shapes at positions 1 and 3 give num = 4.
+                    bool flag2 = shape2.Width > sizeF.Width - 10f && shape2.Height > sizeF.Height - 10f;
+                    if (flag2)
+                    {
+                        num = num2 + 1;
+                    }
+                    num2++;
+                }
+                bool flag3 = false;
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape3 in list)
+                {
+                    bool flag4 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape3, global::Resources3.StringTable.GetString2(62742));
+                    if (flag4)
+                    {
+                        bool flag5 = shape3.Type != global::Microsoft.Office.Core.MsoShapeType.msoPicture;
+                        if (flag5)
+                        {
+                            shape = shape3;
+                        }
+                        else
+                        {
+                            // Previously inserted tagged pictures are removed, and a tagged
+                            // non-picture shape is reused as the cover. If several exist, the last
+                            // one enumerated wins.
+                            shape3.Delete();
+                        }
+                    }
+                }
+                bool flag6 = shape == null;
+                if (flag6)
+                {
+                    // Without an existing cover, a borderless black rectangle at 50% transparency
+                    // is created over the whole slide. It is tagged so later calls find and reuse
+                    // it.
+                    shape = slide.CustomLayout.Shapes.AddShape(global::Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 0f, 0f, sizeF.Width, sizeF.Height);
+                    shape.Line.Visible = global::Microsoft.Office.Core.MsoTriState.msoFalse;
+                    shape.Fill.ForeColor.RGB = 0;
+                    shape.Fill.Transparency = 0.5f;
+                    global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
+                    flag3 = true;
+                }
+                RectangleF rectangleF = global::ShapeArrangement.ShapeArranger.GetInstance().GetCroppedImageRect(sizeF, picturePath, true);
+                global::Microsoft.Office.Interop.PowerPoint.Shape shape4 = slide.CustomLayout.Shapes.AddPicture(picturePath, global::Microsoft.Office.Core.MsoTriState.msoFalse, global::Microsoft.Office.Core.MsoTriState.msoTrue, rectangleF.Left, rectangleF.Top, rectangleF.Width, rectangleF.Height);
+                int appVersion = (int)global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion;
+                // Cropping and fitting to the slide run only when appVersion is 2 or higher.
+                // Otherwise the picture keeps the rectangle computed above.
+                bool flag7 = appVersion >= 2;
+                if (flag7)
+                {
+                    global::ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(shape4, false);
+                    global::ShapeArrangement.ShapeArranger.GetInstance().FitShapeToSlide(shape4, false);
+                }
+                // The picture goes just above the last full-slide shape, and the cover goes
+                // directly above the picture, so the picture is darkened.
+                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape4, num);
+                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape, num + 1);
+                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
+                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, global::Resources3.StringTable.GetString2(80604), global::Resources3.StringTable.GetString2(57888));
+                // Text recolouring runs only when a new cover was created, not when an existing
+                // one was reused.
+                bool flag8 = flag3;
+                if (flag8)
+                {
+                    int num3 = global::Conversion.ColorMatcher.ToBgrHex(Color.White);
+                    global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.Slide slide2 in presentation.Slides)
+                    {
+                        // Layouts are matched by index, so only slides using this layout are
+                        // visited.
+                        bool flag9 = slide2.CustomLayout.Index == slide.CustomLayout.Index;
+                        if (flag9)
+                        {
+                            foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
+                            {
+                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == num3;
+                                if (flag10)
+                                {
+                                    shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
+                                }
+                            }
+                        }
+                    }
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape6 in slide.CustomLayout.Shapes)
+                    {
+                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == num3;
+                        if (flag11)
+                        {
+                            shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
+                        }
+                    }
+                }
+                result = global::SyvoMex.HRESULT.S_OK;
+            }
+            return result;
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT ApplyThemePalette(List<Color> colors, bool applyToSelectedSlides = false)
+        {
+            global::SyvoMex.HRESULT result;
+            try
+            {
+                global::PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+                List<Color> lightColors = new List<Color>();
+                List<Color> darkColors = new List<Color>();
+                List<Color> accentColors = new List<Color>();
+                List<global::ColorModels.HslColor> list = new List<global::ColorModels.HslColor>();
+                foreach (Color ccc in colors)
+                {
+                    list.Add(new global::ColorModels.HslColor(ccc));
+                }
+                // With fewer than 8 colours all of them become accents, and the dark and light
+                // theme slots are left unchanged.
+                bool flag = colors.Count < 8;
+                if (flag)
+                {
+                    // This keeps a reference to the caller's list rather than a copy.
+                    accentColors = colors;
+                }
+                else
+                {
+                    List<global::ColorModels.HslColor> list2 = list;
+                    // With 8 or more colours they are sorted by MeasureItem in descending order.
+                    // The highest becomes the light colour and the lowest the dark one. For 10
+                    // distinct colours, the other 8 become accents.
+                    list = list2.OrderBy<global::ColorModels.HslColor, double>(MeasureItem).ToList<global::ColorModels.HslColor>();
+                    list.Reverse();
+                    darkColors.Add(list[list.Count - 1].Color);
+                    lightColors.Add(list[0].Color);
+                    using (List<Color>.Enumerator enumerator = colors.GetEnumerator())
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            Color current = enumerator.Current;
+                            // Any colour equal to the chosen light or dark colour is excluded from
+                            // the accents, including repeats of it in the input.
+                            int num = lightColors.FindIndex((Color o) => o == current);
+                            bool flag2 = num == -1;
+                            if (flag2)
+                            {
+                                int num2 = darkColors.FindIndex((Color o) => o == current);
+                                bool flag3 = num2 == -1;
+                                if (flag3)
+                                {
+                                    accentColors.Add(current);
+                                }
+                            }
+                        }
+                    }
+                }
+                bool flag4 = applyToSelectedSlides;
+                if (flag4)
+                {
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.Slide slide in global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides())
+                    {
+                        // Each selected slide gets its own scheme. Otherwise the master theme is
+                        // changed for the whole presentation.
+                        this.SetThemeColors(darkColors, lightColors, accentColors, slide.ThemeColorScheme);
+                    }
+                }
+                else
+                {
+                    this.SetThemeColors(darkColors, lightColors, accentColors, global::PowerPointTools2.PowerPointHelpers.GetActivePresentation().SlideMaster.Theme.ThemeColorScheme);
+                }
+                result = global::SyvoMex.HRESULT.S_OK;
+            }
+            catch
+            {
+                result = global::SyvoMex.HRESULT.S_FAILED;
+            }
+            return result;
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT ApplyHtmlColor(string htmlColor)
+        {
+            int num = 0;
+            try
+            {
+                // Accepts anything ColorTranslator.FromHtml does, such as "#1E90FF" or a named
+                // colour, after trimming. Office expects BGR order, hence the conversion. Invalid
+                // input returns S_FAILED before anything is changed.
+                num = global::Conversion.ColorMatcher.ToBgrHex(ColorTranslator.FromHtml(htmlColor.Trim()));
+            }
+            catch
+            {
+                return global::SyvoMex.HRESULT.S_FAILED;
+            }
+            bool flag = global::PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null);
+            if (flag)
+            {
+                Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = global::PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
+                {
+                    // The modifier keys are read for every shape. Ctrl+Shift sets text colour,
+                    // Ctrl sets fill and Shift sets line. With no keys, transparent-text shapes
+                    // get text colour, then a visible solid fill is recoloured, else a visible
+                    // line.
+                    bool flag2 = global::PowerPointTools2.PowerPointHelpers.IsControlPressed() && global::PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+                    if (flag2)
+                    {
+                        bool flag3 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape);
+                        if (flag3)
+                        {
+                            shape.TextFrame.TextRange.Font.Color.RGB = num;
+                        }
+                    }
+                    else
+                    {
+                        bool flag4 = global::PowerPointTools2.PowerPointHelpers.IsControlPressed();
+                        if (flag4)
+                        {
+                            bool flag5 = shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
+                            if (flag5)
+                            {
+                                // Visible non-solid fills are converted to solid before
+                                // recolouring.
+                                shape.Fill.Solid();
+                                shape.Fill.ForeColor.RGB = num;
+                            }
+                        }
+                        else
+                        {
+                            bool flag6 = global::PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+                            if (flag6)
+                            {
+                                bool flag7 = shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
+                                if (flag7)
+                                {
+                                    shape.Line.ForeColor.RGB = num;
+                                }
+                            }
+                            else
+                            {
+                                bool flag8 = global::ShapeArrangement.ShapeArranger.GetInstance().IsTransparentTextShape(shape);
+                                if (flag8)
+                                {
+                                    shape.TextFrame.TextRange.Font.Color.RGB = num;
+                                }
+                                else
+                                {
+                                    bool flag9 = shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
+                                    if (flag9)
+                                    {
+                                        shape.Fill.ForeColor.RGB = num;
+                                    }
+                                    else
+                                    {
+                                        bool flag10 = shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
+                                        if (flag10)
+                                        {
+                                            shape.Line.ForeColor.RGB = num;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            else
+            {
+                // Slide backgrounds are coloured only when no shapes are selected.
+                bool flag11 = global::PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null);
+                if (flag11)
+                {
+                    Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides();
+                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in slideRange)
+                    {
+                        // The slide must stop following the master background, or its own
+                        // background fill would not take effect.
+                        slide.FollowMasterBackground = global::Microsoft.Office.Core.MsoTriState.msoFalse;
+                        slide.Background.Fill.Solid();
+                        slide.Background.Fill.ForeColor.RGB = num;
+                    }
+                }
+            }
+            return global::SyvoMex.HRESULT.S_OK;
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SetThemeColors(List<Color> darkColors, List<Color> lightColors, List<Color> accentColors, Microsoft.Office.Core.ThemeColorScheme themeColorScheme)
+        {
+            bool flag = darkColors.Count > 0;
+            if (flag)
+            {
+                // The first dark colour goes to Dark2 and a second one, if present, to Dark1.
+                // ApplyThemePalette supplies only one, so Dark1 is never changed from there. Light
+                // colours follow the same rule.
+                themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeDark2).RGB = global::Conversion.ColorMatcher.ToBgrHex(darkColors[0]);
+                bool flag2 = darkColors.Count > 1;
+                if (flag2)
+                {
+                    themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeDark1).RGB = global::Conversion.ColorMatcher.ToBgrHex(darkColors[1]);
+                }
+            }
+            bool flag3 = lightColors.Count > 0;
+            if (flag3)
+            {
+                themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeLight2).RGB = global::Conversion.ColorMatcher.ToBgrHex(lightColors[0]);
+                bool flag4 = lightColors.Count > 1;
+                if (flag4)
+                {
+                    themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeLight1).RGB = global::Conversion.ColorMatcher.ToBgrHex(lightColors[1]);
+                }
+            }
+            for (int i = 0; i < accentColors.Count; i++)
+            {
+                bool flag5 = i >= 8;
+                if (flag5)
+                {
+                    break;
+                }
+                // Scheme index 5 is Accent1. Eight slots cover Accent1 to Accent6, then Hyperlink
+                // and Followed Hyperlink, and extra colours are ignored.
+                themeColorScheme.Colors((Microsoft.Office.Core.MsoThemeColorSchemeIndex)(i + 5)).RGB = global::Conversion.ColorMatcher.ToBgrHex(accentColors[i]);
+            }
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT ProcessSlides(string filePath, List<int> slideIndexes, bool keepSourceFormatting, bool option = false, string firstText = "", string secondText = "")
+        {
+            global::PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+            // The inserted-slide list is not returned to the caller; only the result code is.
+            List<Microsoft.Office.Interop.PowerPoint.Slide> list = new List<global::Microsoft.Office.Interop.PowerPoint.Slide>();
+            return this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref list, option, firstText, secondText);
+        }
+
+        [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public global::SyvoMex.HRESULT ProcessSlidesWithFallback(string filePath, List<int> slideIndexes, bool keepSourceFormatting, ref List<Microsoft.Office.Interop.PowerPoint.Slide> insertedSlides, bool option = false, string firstText = "", string secondText = "")
+        {
+            // Copy-based insertion is tried first. Any result other than S_OK falls back to
+            // inserting from the file, using the same list of inserted slides.
+            global::SyvoMex.HRESULT hrresult = this.InsertSlidesByCopy(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides, option, firstText, secondText);
+            bool flag = hrresult != global::SyvoMex.HRESULT.S_OK;
+            if (flag)
+            {
+                hrresult = this.InsertSlidesFromFile(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides, option, firstText, secondText);
+            }
+            return hrresult;
+        }
+    }
+}

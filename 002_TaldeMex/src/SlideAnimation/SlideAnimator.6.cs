@@ -1,0 +1,431 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using System.Xml;
+using Layout;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Newtonsoft.Json;
+using PowerPointTools2;
+using SyvoMex;
+using Resources3;
+using XmlDom;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+using ShapeRange = Microsoft.Office.Interop.PowerPoint.ShapeRange;
+
+namespace SlideAnimation;
+
+internal partial class SlideAnimator
+{
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public HRESULT ProcessAnimationXml(string path)
+	{
+		EncryptedXmlDocument xmlDocument = new EncryptedXmlDocument();
+		xmlDocument.Load(path);
+		if (xmlDocument == null)
+		{
+			return HRESULT.S_FAILED;
+		}
+		XmlNode xmlNode = xmlDocument.FirstChild.SelectSingleNode(StringTable.GetString2(75896));
+		if (xmlNode == null)
+		{
+			return HRESULT.S_FAILED;
+		}
+		XmlNode xmlNode2 = xmlNode.SelectSingleNode(StringTable.GetString2(77918));
+		if (xmlNode2 != null && xmlNode2.ChildNodes.Count > 0)
+		{
+			XmlElement xmlElement = (XmlElement)xmlNode2.SelectSingleNode(StringTable.GetString2(77940));
+			if (xmlElement != null && xmlElement.ChildNodes.Count > 0)
+			{
+				xmlElement.GetAttribute(StringTable.GetString2(77964));
+				xmlElement.GetAttribute(StringTable.GetString2(77978));
+				IEnumerator enumerator = xmlElement.ChildNodes.GetEnumerator();
+				try
+				{
+					while (enumerator.MoveNext())
+					{
+						XmlElement xmlElement2 = (XmlElement)enumerator.Current;
+						xmlElement2.GetAttribute(StringTable.GetString2(77964));
+						xmlElement2.GetAttribute(StringTable.GetString2(77978));
+						foreach (object childNode in xmlElement2.ChildNodes)
+						{
+							XmlElement xmlElement3 = (XmlElement)childNode;
+							xmlElement2.GetAttribute(StringTable.GetString2(65014));
+							xmlElement2.GetAttribute(StringTable.GetString2(73804));
+						}
+					}
+				}
+				finally
+				{
+					if (enumerator is IDisposable disposable)
+					{
+						disposable.Dispose();
+					}
+				}
+			}
+			XmlElement xmlElement4 = (XmlElement)xmlNode2.SelectSingleNode(StringTable.GetString2(77990));
+			if (xmlElement4 != null && xmlElement4.ChildNodes.Count > 0)
+			{
+				xmlElement4.GetAttribute(StringTable.GetString2(77964));
+				xmlElement4.GetAttribute(StringTable.GetString2(77978));
+				IEnumerator enumerator2 = xmlElement4.ChildNodes.GetEnumerator();
+				try
+				{
+					while (enumerator2.MoveNext())
+					{
+						XmlElement xmlElement5 = (XmlElement)enumerator2.Current;
+						xmlElement5.GetAttribute(StringTable.GetString2(77964));
+						xmlElement5.GetAttribute(StringTable.GetString2(77978));
+						foreach (object childNode2 in xmlElement5.ChildNodes)
+						{
+							XmlElement xmlElement6 = (XmlElement)childNode2;
+							xmlElement5.GetAttribute(StringTable.GetString2(65014));
+							xmlElement5.GetAttribute(StringTable.GetString2(73804));
+						}
+					}
+				}
+				finally
+				{
+					if (enumerator2 is IDisposable disposable2)
+					{
+						disposable2.Dispose();
+					}
+				}
+			}
+		}
+		// Success is reported as soon as the root node is found, whatever its children contain.
+		return HRESULT.S_OK;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static Dictionary<string, string> ParseKeyValueMap(string str, char firstSplit, char secondSplit)
+	{
+		Dictionary<string, string> dictionary = new Dictionary<string, string>();
+		string[] array = str.Split(new char[1] { firstSplit });
+		if (array.Length > 0)
+		{
+			string[] array2 = array;
+			foreach (string text in array2)
+			{
+				string[] array3 = text.Split(new char[1] { secondSplit });
+				// On duplicate keys the first value wins, e.g. "a=1;b=2;a=3" gives a=1 and b=2;
+				// pieces after the second are dropped and pieces with no inner separator are
+				// skipped.
+				if (array3.Length >= 2 && !dictionary.ContainsKey(array3[0]))
+				{
+					dictionary.Add(array3[0], array3[1]);
+				}
+			}
+		}
+		return dictionary;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static List<KeyValuePair<string, string>> ParseKeyValueList(string str, char firstSplit, char secondSplit)
+	{
+		List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+		string[] array = str.Split(new char[1] { firstSplit });
+		if (array.Length > 0)
+		{
+			string[] array2 = array;
+			foreach (string text in array2)
+			{
+				string[] array3 = text.Split(new char[1] { secondSplit });
+				// Unlike the map version, duplicates and input order are kept.
+				if (array3.Length >= 2)
+				{
+					list.Add(new KeyValuePair<string, string>(array3[0], array3[1]));
+				}
+			}
+		}
+		return list;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static Dictionary<int, List<string>> ParseGroupedRows(string str, char firstSplit, char secondSplit)
+	{
+		Dictionary<int, List<string>> dictionary = new Dictionary<int, List<string>>();
+		string[] array = str.Split(new char[1] { firstSplit });
+		if (array.Length > 0)
+		{
+			string[] array2 = array;
+			foreach (string text in array2)
+			{
+				string[] array3 = text.Split(new char[1] { secondSplit });
+				if (array3.Length < 2)
+				{
+					continue;
+				}
+				try
+				{
+					int result = -1;
+					// A row with three or more parts and an integer first part is keyed by that
+					// integer and stored whole, key included, e.g. "5,x,y" gives 5 -> [5, x, y].
+					if (array3.Length >= 3 && int.TryParse(array3[0], out result))
+					{
+						List<string> list = new List<string>();
+						for (int j = 0; j < array3.Length; j++)
+						{
+							list.Add(array3[j]);
+						}
+						dictionary.Add(result, list);
+					}
+					else
+					{
+						// Other rows get the next sequential key, Count + 1; if that key or a
+						// parsed key is already taken, Add throws and the row is silently dropped.
+						dictionary.Add(dictionary.Count + 1, new List<string>
+						{
+							array3[0],
+							array3[1]
+						});
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+		return dictionary;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private bool HasFlaggedNode(string path)
+	{
+		EncryptedXmlDocument xmlDocument = new EncryptedXmlDocument();
+		xmlDocument.Load(path);
+		if (xmlDocument == null)
+		{
+			return false;
+		}
+		XmlNode xmlNode = xmlDocument.FirstChild.SelectSingleNode(StringTable.GetString2(75896));
+		if (xmlNode == null)
+		{
+			return false;
+		}
+		XmlNode xmlNode2 = xmlNode.SelectSingleNode(StringTable.GetString2(77348));
+		if (xmlNode2 != null && xmlNode2.ChildNodes.Count > 0)
+		{
+			for (int i = 0; i < xmlNode2.ChildNodes.Count; i++)
+			{
+				XmlElement xmlElement = (XmlElement)xmlNode2.ChildNodes.Item(i);
+				if (xmlElement.Name == StringTable.GetString2(77370))
+				{
+					// Only the first element with the matching name is checked; later ones are
+					// ignored.
+					return xmlElement.HasAttribute(StringTable.GetString2(75614));
+				}
+			}
+		}
+		return false;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void FitGroupToSlide(string path, ref ShapeRange sr)
+	{
+		EncryptedXmlDocument xmlDocument = new EncryptedXmlDocument();
+		xmlDocument.Load(path);
+		if (xmlDocument == null)
+		{
+			return;
+		}
+		XmlNode xmlNode = xmlDocument.FirstChild.SelectSingleNode(StringTable.GetString2(75896));
+		if (xmlNode == null)
+		{
+			return;
+		}
+		XmlNode xmlNode2 = xmlNode.SelectSingleNode(StringTable.GetString2(77348));
+		if (xmlNode2 != null && xmlNode2.ChildNodes.Count > 0)
+		{
+			for (int i = 0; i < xmlNode2.ChildNodes.Count; i++)
+			{
+				// Pumping messages keeps the host window responsive while the loop runs.
+				System.Windows.Forms.Application.DoEvents();
+				XmlElement xmlElement = (XmlElement)xmlNode2.ChildNodes.Item(i);
+				if (!(xmlElement.Name == StringTable.GetString2(77370)))
+				{
+					continue;
+				}
+				float result = 0f;
+				float result2 = 0f;
+				float num = 960f;
+				float num2 = 540f;
+				// When either stored dimension is missing or does not parse, the default 960 x 540
+				// size is used as the stored slide size.
+				if (xmlElement.HasAttribute(StringTable.GetString2(77412)) && xmlElement.HasAttribute(StringTable.GetString2(77436)) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77412)), out result) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77436)), out result2))
+				{
+					num = result;
+					num2 = result2;
+				}
+				SizeF widthHeight = PowerPointHelpers.GetSlideSize();
+				// The group is touched only when the current slide size differs from the stored
+				// one by more than the float tolerance.
+				if (!GeometryHelper.FloatApproxEqual(num, widthHeight.Width, 1e-05f) || !GeometryHelper.FloatApproxEqual(num2, widthHeight.Height, 1e-05f))
+				{
+					RectangleF shapeRangeRect = GeometryHelper.GetShapeRangeBounds(sr, 1f, 1f);
+					RectangleF rectangleF = new RectangleF(0f, 0f, widthHeight.Width, widthHeight.Height);
+					RectangleF rectangleF2 = new RectangleF(0f, 0f, num, num2);
+					// The stored area grows by 10 points on each side, so a group that hangs
+					// slightly past the stored slide edge still counts as lying inside it.
+					rectangleF2.Inflate(10f, 10f);
+					float num3 = shapeRangeRect.Width;
+					float num4 = shapeRangeRect.Height;
+					// The aspect ratio is kept so a clamp to one side resizes the other in
+					// proportion, e.g. a 1200 x 600 group (ratio 2) on a 960-wide slide becomes
+					// 960 x 480.
+					float num5 = num3 / num4;
+					bool flag = false;
+					bool flag2 = false;
+					// Only the longer side is checked against the current slide, and the group
+					// only ever shrinks in this branch, never grows.
+					if (rectangleF2.Contains(shapeRangeRect))
+					{
+						if (shapeRangeRect.Width > shapeRangeRect.Height)
+						{
+							if (rectangleF.Width < shapeRangeRect.Width)
+							{
+								num3 = rectangleF.Width;
+								num4 = num3 / num5;
+								flag = true;
+							}
+						}
+						else if (rectangleF.Height < shapeRangeRect.Height)
+						{
+							num4 = rectangleF.Height;
+							num3 = num4 * num5;
+							flag2 = true;
+						}
+					}
+					else if (!rectangleF.Contains(shapeRangeRect) && xmlElement.HasAttribute(StringTable.GetString2(78012)))
+					{
+						num3 = widthHeight.Width * shapeRangeRect.Width / num;
+						num4 = widthHeight.Height * shapeRangeRect.Height / num2;
+					}
+					if (!object.Equals(num3, shapeRangeRect.Width) || !GeometryHelper.FloatApproxEqual(num4, shapeRangeRect.Height, 1e-05f))
+					{
+						// The range is grouped so that resizing and centering act on the whole set
+						// at once; Ungroup hands the resized shapes back to the caller through sr.
+						sr = PowerPointHelpers.InstanceShapes(sr);
+						Shape shape = sr.Group();
+						// Half of each size change is added to Left and Top, which keeps the
+						// group's center where it was.
+						float num6 = (num3 - shape.Width) / 2f;
+						float num7 = (num4 - shape.Height) / 2f;
+						shape.Width = num3;
+						shape.Height = num4;
+						shape.Left += num6;
+						shape.Top += num7;
+						sr = shape.Ungroup();
+						// The file is rewritten only when a clamp happened; a failed save is
+						// ignored and the resize on the slide still stands.
+						if (flag || flag2)
+						{
+							try
+							{
+								if (flag)
+								{
+									xmlElement.SetAttribute(StringTable.GetString2(75286), (num / 2f).ToString());
+								}
+								if (flag2)
+								{
+									xmlElement.SetAttribute(StringTable.GetString2(75292), (num2 / 2f).ToString());
+								}
+								xmlDocument.Save(path);
+							}
+							catch
+							{
+							}
+						}
+					}
+				}
+				// Only the first matching element is used, whether or not a resize took place.
+				break;
+			}
+		}
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void ApplyShapeColor(Shape sp, int type, Dictionary<int, int> dicHistColor, string srcColorMode, string srcColor)
+	{
+		if (type == 0)
+		{
+			try
+			{
+				if (sp.Fill.Visible == MsoTriState.msoTrue && sp.Fill.Type == MsoFillType.msoFillSolid && (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() || srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString()))
+				{
+					int num = PowerPointHelpers.ResolveColorRgb(sp.Fill.ForeColor);
+					// A non-numeric srcColor throws here, and the catch leaves the shape
+					// unchanged.
+					int num2 = Convert.ToInt32(srcColor);
+					// In theme mode srcColor is a key into dicHistColor, and the mapped RGB is
+					// written; in RGB mode srcColor is itself the RGB value to write.
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num2) && dicHistColor[num2] != num)
+					{
+						sp.Fill.ForeColor.RGB = dicHistColor[num2];
+					}
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num2 != num)
+					{
+						sp.Fill.ForeColor.RGB = num2;
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+		else if (type == 1)
+		{
+			try
+			{
+				// Chart shapes are left out of line recoloring.
+				if (sp.Type == MsoShapeType.msoChart)
+				{
+					return;
+				}
+				if (sp.Line.Visible == MsoTriState.msoTrue && (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() || srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString()))
+				{
+					int num3 = PowerPointHelpers.ResolveColorRgb(sp.Line.ForeColor);
+					int num4 = Convert.ToInt32(srcColor);
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num4) && dicHistColor[num4] != num3)
+					{
+						sp.Line.ForeColor.RGB = dicHistColor[num4];
+					}
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num4 != num3)
+					{
+						sp.Line.ForeColor.RGB = num4;
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+		else if (type == 2)
+		{
+			try
+			{
+				if (sp.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue && sp.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid && (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() || srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString()))
+				{
+					// Text color comes from the Office Core color object of TextFrame2, so it is
+					// resolved with the Core variant of the helper.
+					int num5 = PowerPointHelpers.ResolveCoreColorRgb(sp.TextFrame2.TextRange.Font.Fill.ForeColor);
+					int num6 = Convert.ToInt32(srcColor);
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num6) && dicHistColor[num6] != num5)
+					{
+						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = dicHistColor[num6];
+					}
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num6 != num5)
+					{
+						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num6;
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+	}
+}

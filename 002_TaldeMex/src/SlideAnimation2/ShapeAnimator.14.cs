@@ -1,0 +1,410 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Drawing;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Office.Core;
+using System.Runtime.CompilerServices;
+using PowerPointTools2;
+using ShapeArrangement;
+using Conversion;
+using Resources3;
+using App.Animation.Shared;
+
+namespace SlideAnimation2
+{
+    internal partial class ShapeAnimator
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void RandomizeTriggerDelays(List<Effect> queue)
+        {
+            int num = queue.Count;
+            // The seed comes from the provider object's hash code, not from random bytes it
+            // produces. It only serves to make calls in quick succession unlikely to share a seed.
+            Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
+            float num2 = 0f;
+            float num3 = 1f;
+            // Walks the list from the last index down to 0, giving every effect one delay; an
+            // empty list leaves nothing changed.
+            while (num-- > 0)
+            {
+                int num4 = random.Next(0, 1000);
+                // The integer part is 0..999 and NextDouble adds a fraction below 1, so dividing
+                // by 1000 gives a delay in seconds in [0, 1). For example, 437 + 0.25 gives
+                // 0.43725 s.
+                float num5 = System.Convert.ToSingle(num4 + random.NextDouble()) / 1000f;
+                // Clamps the delay to [num2, num3], that is 0 to 1 second. With the range above
+                // this only guards against float rounding at the upper end.
+                num5 = ((num5 > num3) ? num3 : ((num5 < num2) ? num2 : num5));
+                queue[num].Timing.TriggerDelayTime = num5;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AnimateShapesOnSlide(Slide slide0, List<Shape> sdList, Slide currentSlide, TextRange text)
+        {
+            bool flag = true;
+            List<Effect> list = new List<Effect>();
+            foreach (Shape item in sdList)
+            {
+                // The first pass adds the forward morph for every shape. Only the first effect
+                // waits for the previous animation, and the rest start with it, so all shapes move
+                // as one step.
+                Effect effect = AddTextMorphEffect(item, text, true);
+                if (flag)
+                {
+                    effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
+                    flag = false;
+                }
+                else
+                {
+                    effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                }
+                list.Add(effect);
+            }
+            List<Effect> list2 = new List<Effect>();
+            flag = true;
+            foreach (Shape shape in sdList)
+            {
+                // The second pass adds the reverse morph for each shape. The first of these keeps
+                // the trigger set by AddTextMorphEffect, so it forms a new step after the forward
+                // group.
+                Effect effect2 = AddTextMorphEffect(shape, text, false);
+                if (flag)
+                {
+                    flag = false;
+                }
+                else
+                {
+                    effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                }
+                // On a slide other than slide0, the entry transition is only cleared. On slide0
+                // itself, an exit "Appear" for the text's shape is queued with each reverse
+                // effect, so the text disappears as the morph plays back.
+                if (currentSlide != slide0)
+                {
+                    currentSlide.SlideShowTransition.EntryEffect = PpEntryEffect.ppEffectNone;
+                }
+                else
+                {
+                    Shape shape2 = ShapeArranger.GetInstance().GetShapeFromTextRange(text);
+                    Effect effect3 = currentSlide.TimeLine.MainSequence.AddEffect(shape2, MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    effect3.Exit = MsoTriState.msoTrue;
+                    list2.Add(effect3);
+                }
+                list.Add(effect2);
+                list2.Add(effect2);
+            }
+            // Only the reverse-pass effects and the exit effects get random delays; the forward
+            // group keeps its delays.
+            RandomizeTriggerDelays(list2);
+            // Only list, the forward and reverse morphs, is moved to position 1 of slide0's
+            // sequence. The exit effects stay where AddEffect put them.
+            GetInstance().PlaceEffectsAtIndex(slide0, list, 1);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AnimateShapesWithCycledTargets(Slide slide0, List<Shape> souShapes, Slide currentSlide, List<Shape> tarShapes)
+        {
+            int num = tarShapes.Count;
+            bool flag = true;
+            List<Effect> list = new List<Effect>();
+            int i;
+            for (i = 0; i < souShapes.Count; i++)
+            {
+                // Targets are cycled. Source i pairs with target i mod the target count, so 5
+                // sources and 2 targets use targets 0,1,0,1,0. An empty target list throws
+                // DivideByZeroException here.
+                int num2 = i % num;
+                Effect effect = AddShapeMorphEffect(souShapes[i], tarShapes[num2], true);
+                if (flag)
+                {
+                    effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
+                    flag = false;
+                }
+                else
+                {
+                    effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                }
+                list.Add(effect);
+            }
+            List<Effect> list2 = new List<Effect>();
+            flag = true;
+            int j;
+            for (j = 0; j < souShapes.Count; j++)
+            {
+                int num3 = j % num;
+                Effect effect2 = AddShapeMorphEffect(souShapes[j], tarShapes[num3], false);
+                if (flag)
+                {
+                    flag = false;
+                }
+                else
+                {
+                    effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                }
+                if (currentSlide != slide0)
+                {
+                    currentSlide.SlideShowTransition.EntryEffect = PpEntryEffect.ppEffectNone;
+                }
+                else
+                {
+                    // The exit effect is on the paired target shape, so a target shared by several
+                    // sources gets one exit effect per source.
+                    Effect effect3 = currentSlide.TimeLine.MainSequence.AddEffect(tarShapes[num3], MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    effect3.Exit = MsoTriState.msoTrue;
+                    list2.Add(effect3);
+                }
+                list.Add(effect2);
+                list2.Add(effect2);
+            }
+            RandomizeTriggerDelays(list2);
+            GetInstance().PlaceEffectsAtIndex(slide0, list, 1);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DrawGridOverlay(int col = 20, int row = 20)
+        {
+            if (PowerPointHelpers.HasSelectedSlides(null))
+            {
+                Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
+                bool flag = false;
+                int num = 1;
+                Shape shape4 = null;
+                foreach (Shape shape in slide.Shapes)
+                {
+                    // Only groups carrying the grid tag count as earlier grids. num ends as one
+                    // more than the number found and becomes the suffix of the new grid's name.
+                    if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58462)) && shape.Type == MsoShapeType.msoGroup)
+                    {
+                        // A grid already drawn with the same column and row count is shown and
+                        // brought forward instead of being rebuilt. Every other tagged grid is
+                        // hidden, so at most one matching grid stays visible.
+                        if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58484)) && PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(58484)) == col.ToString() && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58510)) && PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(58510)) == row.ToString())
+                        {
+                            shape.Visible = MsoTriState.msoTrue;
+                            flag = true;
+                            shape4 = shape;
+                        }
+                        else
+                        {
+                            shape.Visible = MsoTriState.msoFalse;
+                        }
+                        num++;
+                    }
+                }
+                if (flag)
+                {
+                    ShapeArranger.GetInstance().SetShapeZOrder(shape4, 1);
+                    return;
+                }
+                SizeF sizeF = PowerPointHelpers.GetSlideSize();
+                // Counts below 1 are raised to 1 only after the search for an existing grid, so a
+                // request for 0 looks for a grid tagged "0" but builds and tags one as 1.
+                bool flag2 = col < 1;
+                if (flag2)
+                {
+                    col = 1;
+                }
+                bool flag3 = row < 1;
+                if (flag3)
+                {
+                    row = 1;
+                }
+                // This is the cell size in points. A 960-wide slide with 20 columns gives lines
+                // every 48 points.
+                float num2 = sizeF.Width / (float)col;
+                float num3 = sizeF.Height / (float)row;
+                List<Shape> list = new List<Shape>();
+                // Range(0, col + 1) draws col + 1 lines so both slide edges are included. The
+                // lines run 20 points past the top and bottom edges.
+                IEnumerator<int> enumerator = Enumerable.Range(0, col + 1).GetEnumerator();
+                while (enumerator.MoveNext())
+                {
+                    int num4 = enumerator.Current;
+                    Shape shape2 = slide.Shapes.AddLine((float)num4 * num2, -20f, (float)num4 * num2, sizeF.Height + 40f);
+                    shape2.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
+                    Shape shape3 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, (float)num4 * num2, 0f, 50f, 20f);
+                    // Each label shows the line's fraction of the slide width, from 0 to 1, for
+                    // example 5/20 = 0.25, in the format taken from the string table.
+                    shape3.TextFrame2.TextRange.Text = ((float)num4 / (float)col).ToString(StringTable.GetString2(56786));
+                    shape3.TextFrame2.TextRange.Font.Size = 12f;
+                    list.Add(shape2);
+                    list.Add(shape3);
+                }
+                IEnumerator<int> enumerator2 = Enumerable.Range(0, row + 1).GetEnumerator();
+                while (enumerator2.MoveNext())
+                {
+                    int num5 = enumerator2.Current;
+                    Shape shape5 = slide.Shapes.AddLine(-20f, (float)num5 * num3, sizeF.Width + 40f, (float)num5 * num3);
+                    shape5.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
+                    Shape shape6 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, (float)num5 * num3, 50f, 20f);
+                    shape6.TextFrame2.TextRange.Text = ((float)num5 / (float)row).ToString(StringTable.GetString2(56786));
+                    shape6.TextFrame2.TextRange.Font.Size = 12f;
+                    list.Add(shape5);
+                    list.Add(shape6);
+                }
+                // The heavier and more opaque lines mark the slide's centre on both axes.
+                Shape shape7 = slide.Shapes.AddLine(sizeF.Width / 2f, -20f, sizeF.Width / 2f, sizeF.Height + 40f);
+                shape7.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
+                shape7.Line.Weight = 3f;
+                list.Add(shape7);
+                shape7 = slide.Shapes.AddLine(-20f, sizeF.Height / 2f, sizeF.Width + 40f, sizeF.Height / 2f);
+                shape7.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
+                shape7.Line.Weight = 3f;
+                list.Add(shape7);
+                // Everything is grouped and tagged with the grid marker and its column and row
+                // counts, so a later call with the same counts finds this group and does not draw
+                // it again.
+                Shape shape8 = PowerPointHelpers.ToShapeRange(list).Group();
+                shape8.Name = StringTable.GetString2(58536) + num.ToString();
+                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58462), StringTable.GetString2(57888));
+                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58484), col.ToString());
+                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58510), row.ToString());
+                ShapeArranger.GetInstance().SetShapeZOrder(shape8, 1);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static SyvoMex.HRESULT CopyShapeAnimation(Shape icon1, Shape icon2, bool addm = false, bool reve = false)
+        {
+            if (!PowerPointHelpers.HasAnyEffect(icon1))
+            {
+                return SyvoMex.HRESULT.S_FAILED;
+            }
+            SyvoMex.HRESULT hresult;
+            try
+            {
+                Slide slide4 = PowerPointHelpers.GetOwningSlide(icon1);
+                bool flag = PowerPointHelpers.HasInteractiveEffect(icon1);
+                // Records for each source effect whether it sits in the main sequence. False means
+                // an interactive sequence, and this decides how each effect is copied.
+                Dictionary<Effect, bool> dictionary = new Dictionary<Effect, bool>();
+                List<Effect> list = PowerPointHelpers.GetAllEffects(icon1);
+                foreach (Effect effect in list)
+                {
+                    dictionary.Add(effect, (Sequence)effect.Parent == slide4.TimeLine.MainSequence);
+                }
+                // Keeps the main-sequence indexes icon2 had before its effects are replaced, so
+                // the reve branch can put the copies back in those slots.
+                List<int> list2 = new List<int>();
+                List<Effect> list3 = PowerPointHelpers.GetMainEffects(icon2);
+                if (list3.Count > 0)
+                {
+                    foreach (Effect effect3 in list3)
+                    {
+                        list2.Add(effect3.Index);
+                    }
+                }
+                int num = -1;
+                // When icon1's main effects are not the last in the sequence, num holds the
+                // highest index among them, ordered by EffectSlot. It stays -1 otherwise.
+                bool flag2 = PowerPointHelpers.HasMainSequenceEffect(icon1) && !PowerPointHelpers.IsLastMainEffectOf(icon1);
+                if (flag2)
+                {
+                    List<Effect> list4 = PowerPointHelpers.GetMainEffects(icon1);
+                    if (effectOrderSelector2 == null)
+                    {
+                        effectOrderSelector2 = new Func<Effect, int>(EffectSlot);
+                    }
+                    list4 = Enumerable.OrderBy<Effect, int>(list4, effectOrderSelector2).ToList<Effect>();
+                    num = list4[list4.Count - 1].Index;
+                }
+                bool flag3 = false;
+                // The native pick-up and apply path is tried only for one app type and version and
+                // only when icon1 has no interactive effect. It counts as done only if icon2 ends
+                // up with the same number of effects as icon1.
+                if ((int)AnimationStore.get_CurrentAnimation().AppType == 0 && (int)AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                {
+                    icon1.PickupAnimation();
+                    icon2.ApplyAnimation();
+                    List<Effect> list5 = PowerPointHelpers.GetAllEffects(icon2);
+                    flag3 = list.Count == list5.Count;
+                }
+                if (!flag3)
+                {
+                    List<Effect> list6 = PowerPointHelpers.GetAllEffects(icon2);
+                    foreach (Effect effect4 in list6)
+                    {
+                        // The fallback first deletes every effect on icon2, so the copies replace
+                        // its animation instead of adding to it.
+                        effect4.Delete();
+                    }
+                    Slide slide5 = PowerPointHelpers.GetOwningSlide(icon2);
+                    bool flag4 = slide5 == slide4;
+                    foreach (KeyValuePair<Effect, bool> keyValuePair in dictionary)
+                    {
+                        Effect key = keyValuePair.Key;
+                        if (!keyValuePair.Value)
+                        {
+                            // Each interactive effect gets its own new interactive sequence. A
+                            // trigger on icon1 itself moves to icon2; another trigger shape is
+                            // kept only on the same slide, and otherwise falls back to icon2.
+                            Sequence sequence = slide5.TimeLine.InteractiveSequences.Add(-1);
+                            Effect effect5 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, key, icon2, -1, true);
+                            if (key.Timing.TriggerShape == icon1)
+                            {
+                                effect5.Timing.TriggerShape = icon2;
+                            }
+                            else if (flag4)
+                            {
+                                effect5.Timing.TriggerShape = key.Timing.TriggerShape;
+                            }
+                            else
+                            {
+                                effect5.Timing.TriggerShape = icon2;
+                            }
+                        }
+                        else
+                        {
+                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(slide5.TimeLine.MainSequence, key, icon2, -1, false);
+                        }
+                    }
+                }
+                bool flag5 = addm;
+                if (flag5)
+                {
+                    bool flag6 = PowerPointHelpers.HasMainSequenceEffect(icon2) && num != -1;
+                    if (flag6)
+                    {
+                        List<Effect> list7 = PowerPointHelpers.GetMainEffects(icon2);
+                        list2.Clear();
+                        int i = 0;
+                        while (i < list7.Count)
+                        {
+                            // With addm, icon2's main effects are moved to the slots right after
+                            // icon1's last one, so num = 7 with three effects gives positions 8,
+                            // 9, 10.
+                            list2.Add(i++ + 1 + num);
+                        }
+                        GetInstance().MoveEffectsToPositions(list7, list2);
+                    }
+                }
+                else if (reve && list2.Count > 0 && PowerPointHelpers.HasMainSequenceEffect(icon2))
+                {
+                    List<Effect> list8 = PowerPointHelpers.GetMainEffects(icon2);
+                    if (effectOrderSelector == null)
+                    {
+                        effectOrderSelector = new Func<Effect, int>(EffectRank);
+                    }
+                    list8 = Enumerable.OrderBy<Effect, int>(list8, effectOrderSelector).ToList<Effect>();
+                    // Moves only as many effects as both lists hold. Any extra copies stay where
+                    // they were added.
+                    for (int num2 = 0; num2 < list8.Count && num2 < list2.Count; num2++)
+                    {
+                        Effect effect6 = list8[num2];
+                        effect6.MoveTo(list2[num2]);
+                    }
+                }
+                hresult = SyvoMex.HRESULT.S_OK;
+            }
+            catch (SystemException)
+            {
+                hresult = SyvoMex.HRESULT.S_FAILED;
+            }
+            return hresult;
+        }
+    }
+}

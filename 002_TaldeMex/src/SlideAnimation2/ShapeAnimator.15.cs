@@ -1,0 +1,335 @@
+namespace SlideAnimation2
+{
+    using Microsoft.Office.Interop.PowerPoint;
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Windows.Forms;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.CodeDom;
+using AnimationImport;
+
+    internal partial class ShapeAnimator
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static SyvoMex.HRESULT CopyAnimation(Shape shape, Shape shape2, Shape shape3 = null)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasAnyEffect(shape))
+            {
+                return SyvoMex.HRESULT.S_FAILED;
+            }
+            try
+            {
+                Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
+                bool flag = PowerPointTools2.PowerPointHelpers.HasInteractiveEffect(shape);
+                Dictionary<Effect, bool> dictionary = new Dictionary<Effect, bool>();
+                foreach (Effect effect in PowerPointTools2.PowerPointHelpers.GetAllEffects(shape))
+                {
+                    // Records for each source effect whether it sits in the main sequence (true)
+                    // or in an interactive one (false). This is captured before anything on the
+                    // slides changes, so later branches decide on the original layout.
+                    dictionary.Add(effect, (Sequence)effect.Parent == slide.TimeLine.MainSequence);
+                }
+                // Fast path for app type 0 at version 3 or later with no interactive effects: the
+                // host copies every effect. It returns before shape2's own effects are deleted
+                // below.
+                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == 0 && (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                {
+                    shape.PickupAnimation();
+                    shape2.ApplyAnimation();
+                    return SyvoMex.HRESULT.S_OK;
+                }
+                // shape2's existing effects are removed so the copies replace them rather than add
+                // to them.
+                foreach (Effect effect2 in PowerPointTools2.PowerPointHelpers.GetAllEffects(shape2))
+                {
+                    effect2.Delete();
+                }
+                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == 0)
+                {
+                    if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                    {
+                        shape.PickupAnimation();
+                        shape2.ApplyAnimation();
+                    }
+                    else
+                    {
+                        Slide slide2 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape2);
+                        bool flag2 = slide2 == slide;
+                        for (int i = 0; i < dictionary.Count; i++)
+                        {
+                            // Each effect is copied in its own try, so one failing effect is
+                            // skipped and the rest still get copied.
+                            try
+                            {
+                                Effect effect3 = null;
+                                Sequence sequence = slide2.TimeLine.MainSequence;
+                                KeyValuePair<Effect, bool> keyValuePair = dictionary.ElementAt(i);
+                                if (!keyValuePair.Value)
+                                {
+                                    // Every interactive effect gets a fresh interactive sequence,
+                                    // so each copied trigger stays separate and is not merged with
+                                    // others.
+                                    sequence = slide2.TimeLine.InteractiveSequences.Add(-1);
+                                }
+                                effect3 = sequence.Clone(dictionary.ElementAt(i).Key, -1);
+                                effect3.Shape = shape2;
+                                // The effect returned here replaces effect3, and the trigger is
+                                // then set on that returned effect.
+                                effect3 = sequence.ConvertToAnimateBackground(effect3, Microsoft.Office.Core.MsoTriState.msoTrue);
+                                keyValuePair = dictionary.ElementAt(i);
+                                if (!keyValuePair.Value)
+                                {
+                                    keyValuePair = dictionary.ElementAt(i);
+                                    // Trigger remapping: a trigger that was the source shape
+                                    // itself moves to shape2. On the same slide the original
+                                    // trigger shape is kept. On another slide it becomes shape3 if
+                                    // shape3 is on the target slide, otherwise shape2, so the
+                                    // trigger never points to a shape on a different slide.
+                                    if (keyValuePair.Key.Timing.TriggerShape == shape)
+                                    {
+                                        effect3.Timing.TriggerShape = shape2;
+                                    }
+                                    else if (flag2)
+                                    {
+                                        effect3.Timing.TriggerShape = dictionary.ElementAt(i).Key.Timing.TriggerShape;
+                                    }
+                                    else
+                                    {
+                                        effect3.Timing.TriggerShape = ((shape3 != null) && (PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape3) == slide2)) ? shape3 : shape2;
+                                    }
+                                }
+                            }
+                            catch (SystemException)
+                            {
+                            }
+                        }
+                    }
+                    return SyvoMex.HRESULT.S_OK;
+                }
+                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                {
+                    Slide slide3 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape2);
+                    bool flag3 = slide3 == slide;
+                    // WPS path: main-sequence effects go to the target's main sequence, and each
+                    // interactive effect gets its own new interactive sequence.
+                    foreach (KeyValuePair<Effect, bool> keyValuePair2 in dictionary)
+                    {
+                        Effect key = keyValuePair2.Key;
+                        if (keyValuePair2.Value)
+                        {
+                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(slide3.TimeLine.MainSequence, key, shape2, -1, false);
+                            continue;
+                        }
+                        Sequence sequence2 = slide3.TimeLine.InteractiveSequences.Add(-1);
+                        Effect effect4 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence2, key, shape2, -1, true);
+                        if (key.Timing.TriggerShape == shape)
+                        {
+                            effect4.Timing.TriggerShape = shape2;
+                        }
+                        else if (flag3)
+                        {
+                            effect4.Timing.TriggerShape = key.Timing.TriggerShape;
+                        }
+                        else
+                        {
+                            // On another slide the WPS path always triggers on shape2; shape3 is
+                            // not used here.
+                            effect4.Timing.TriggerShape = shape2;
+                        }
+                    }
+                }
+            }
+            catch (SystemException)
+            {
+                // Any COM or system failure outside the per-effect try reports S_FAILED. Copies
+                // made before the failure stay in place.
+                return SyvoMex.HRESULT.S_FAILED;
+            }
+            return SyvoMex.HRESULT.S_OK;
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static SyvoMex.HRESULT CopyAnimationToShapes(Shape shape, ShapeRange shapeList)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasAnyEffect(shape))
+            {
+                // Nothing is copied when the source has no effects. Per-shape results are not
+                // checked, so S_OK does not mean every shape succeeded.
+                return SyvoMex.HRESULT.S_FAILED;
+            }
+            foreach (Shape shape2 in shapeList)
+            {
+                CopyShapeAnimation(shape, shape2, false, false);
+            }
+            return SyvoMex.HRESULT.S_OK;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Effect CloneEffectToShape(Effect effect, Shape shape = null)
+        {
+            try
+            {
+                // With no target, the effect is cloned onto its own shape in the same sequence.
+                // Any failure returns null.
+                if (shape == null)
+                {
+                    shape = effect.Shape;
+                }
+                Sequence sequence = effect.Parent as Sequence;
+                Effect effect2 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, effect, shape, -1, false);
+                return effect2;
+            }
+            catch
+            {
+            }
+
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AnimationBehavior AddPropertyBehavior(AnimationBehaviors effecta, MsoAnimProperty msoAnimProperty, object start, object end, float duration = -1, float triggerDelayTime = -1)
+        {
+            //入场、退场、强调动画设置开始状态和结束状态
+            AnimationBehavior animationBehavior = effecta.Add(MsoAnimType.msoAnimTypeProperty, -1);
+            try
+            {
+                // A negative duration or delay (the default -1) keeps the value the new behaviour
+                // already has. Failures while setting timing are ignored, and the property and
+                // points are still set.
+                if (duration >= 0)
+                {
+                    animationBehavior.Timing.Duration = duration;
+                }
+                if (triggerDelayTime >= 0)
+                {
+                    animationBehavior.Timing.TriggerDelayTime = triggerDelayTime;
+                }
+            }
+            catch
+            {
+            }
+            animationBehavior.PropertyEffect.Property = msoAnimProperty;
+            SetStartAndEndPoints(animationBehavior, start, end);
+            return animationBehavior;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AnimationBehavior AddPropertyBehaviorWithPoints(AnimationBehaviors effecta, MsoAnimProperty msoAnimProperty, Dictionary<float, object> points, float duration = -1, float triggerDelayTime = -1)
+        {
+            //通过关键帧设置动画的状态
+            AnimationBehavior animationBehavior = effecta.Add(MsoAnimType.msoAnimTypeProperty, -1);
+            try
+            {
+                if (duration >= 0)
+                {
+                    animationBehavior.Timing.Duration = duration;
+                }
+                if (triggerDelayTime >= 0)
+                {
+                    animationBehavior.Timing.TriggerDelayTime = triggerDelayTime;
+                }
+            }
+            catch
+            {
+            }
+            animationBehavior.PropertyEffect.Property = msoAnimProperty;
+            AddPointsFromDictionary(animationBehavior, points);
+            return animationBehavior;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetStartAndEndPoints(AnimationBehavior effecta, object start, object end)
+        {
+            // Point times are fractions of the behaviour's duration: 0 is the start and 1 is the
+            // end. For a 2-second duration, time 1 falls at 2 s.
+            AnimationPoint animationPoint = effecta.PropertyEffect.Points.Add(-1);
+            animationPoint.Time = 0;
+            animationPoint.Value = start;
+            animationPoint = effecta.PropertyEffect.Points.Add(-1);
+            animationPoint.Time = 1;
+            animationPoint.Value = end;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddPointsFromDictionary(AnimationBehavior effecta, Dictionary<float, object> points)
+        {
+            // Points are added in the dictionary's enumeration order, so the keys are expected to
+            // run from 0 to 1 in the order they were inserted.
+            foreach (KeyValuePair<float, object> point in points)
+            {
+                AnimationPoint animationPoint = effecta.PropertyEffect.Points.Add(-1);
+                animationPoint.Time = point.Key;
+                animationPoint.Value = point.Value;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetTriggerTypes(List<Shape> multipleTriggerTestCaseShape)
+        {
+            List<Effect> list = new List<Effect>();
+            foreach (Shape shape in multipleTriggerTestCaseShape)
+            {
+                Effect effect = CloneFirstEffectForShape(shape);
+                if (effect != null)
+                {
+                    // The first shape that yields a clone is set to start on click, and every
+                    // later clone plays with the previous one, so one click starts them all
+                    // together. The list is used only for this count.
+                    effect.Timing.TriggerType = ((list.Count != 0) ? MsoAnimTriggerType.msoAnimTriggerWithPrevious : MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+                    list.Add(effect);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Effect CloneFirstEffectForShape(Shape shape)
+        {
+            List<Effect> list = PowerPointTools2.PowerPointHelpers.GetMainEffects(shape);
+            if (list.Count > 0)
+            {
+                // Only the first main-sequence effect that clones successfully is used. Later
+                // effects are tried only if an earlier clone returns null.
+                foreach (Effect effect in list)
+                {
+                    Effect effect2 = CloneEffectToShape(effect, null);
+                    if (effect2 != null)
+                    {
+                        // The clone is set to start on click before it is passed to ReverseEffect,
+                        // and ReverseEffect's result is returned.
+                        effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerOnPageClick;
+                        return ReverseEffect(effect2);
+                    }
+                }
+            }
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool HasMotionOrScaleBehavior(Effect effect)
+        {
+            foreach (AnimationBehavior animationBehavior in effect.Behaviors)
+            {
+                // Scale, rotation and colour behaviours always count. A motion behaviour counts
+                // only when it has no path string.
+                if (animationBehavior.Type == MsoAnimType.msoAnimTypeScale || animationBehavior.Type == MsoAnimType.msoAnimTypeRotation || animationBehavior.Type == MsoAnimType.msoAnimTypeColor || (animationBehavior.Type == MsoAnimType.msoAnimTypeMotion && string.IsNullOrEmpty(animationBehavior.MotionEffect.Path)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static Dictionary<int, AnimationXmlReader.BehaviorValues> GetBehaviorValues(Effect effect)
+        {
+            // The copier's result is cast straight to the dictionary type, keyed by int, so a
+            // result of any other type throws InvalidCastException.
+            return (Dictionary<int, AnimationXmlReader.BehaviorValues>)Animation2.AnimationCopier.GetInstance().PasteAnimationFromClipboard(Animation2.AnimationCopier.AnimationProperty.AnimBehaviorWay, effect.Shape, effect);
+        }
+
+    }
+}

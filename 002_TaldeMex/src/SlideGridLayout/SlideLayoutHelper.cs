@@ -1,0 +1,660 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using Layout;
+using PowerPointClipboard;
+using PowerPointTools2;
+using ShapeArrangement;
+using Shuffling;
+
+namespace SlideGridLayout
+{
+    internal partial class SlideLayoutHelper
+    {
+        public partial class GridCell
+        {
+            public System.Drawing.Rectangle Bounds;
+            public System.Drawing.RectangleF Area;
+            public List<System.Drawing.Point> Corners;
+            public List<GeometryHelper.LineSegment> Edges;
+            public int MergeCount;
+            public bool IsSelected;
+            public bool IsOccupied;
+
+            public GridCell(int x, int y, int width, int height)
+            {
+                Bounds = new System.Drawing.Rectangle();
+                Area = new System.Drawing.RectangleF();
+                Corners = new List<System.Drawing.Point>();
+                Edges = new List<GeometryHelper.LineSegment>();
+                SetBounds(x, y, width, height);
+            }
+
+            /// <summary>
+            /// The copy takes the geometry, MergeCount and IsSelected, but IsOccupied and Area
+            /// start at their defaults.
+            /// </summary>
+            public GridCell(GridCell hc)
+            {
+                Bounds = new System.Drawing.Rectangle();
+                Area = new System.Drawing.RectangleF();
+                Corners = new List<System.Drawing.Point>();
+                Edges = new List<GeometryHelper.LineSegment>();
+                SetBounds(hc.Bounds.X, hc.Bounds.Y, hc.Bounds.Width, hc.Bounds.Height);
+                MergeCount = hc.MergeCount;
+                IsSelected = hc.IsSelected;
+            }
+
+            /// <summary>
+            /// Corners are stored in the order top-left, bottom-left, top-right, bottom-right, and
+            /// the Edges indices rely on that order. Every change of Bounds must go through here so
+            /// that Corners and Edges stay in step.
+            /// </summary>
+            private void SetBounds(int x, int y, int width, int height)
+            {
+                Bounds = new System.Drawing.Rectangle(x, y, width, height);
+                Corners.Clear();
+                Corners.Add(new System.Drawing.Point(x, y));
+                Corners.Add(new System.Drawing.Point(x, y + height));
+                Corners.Add(new System.Drawing.Point(x + width, y));
+                Corners.Add(new System.Drawing.Point(x + width, y + height));
+                Edges.Clear();
+                Edges.Add(new GeometryHelper.LineSegment(Corners[0], Corners[1]));
+                Edges.Add(new GeometryHelper.LineSegment(Corners[0], Corners[2]));
+                Edges.Add(new GeometryHelper.LineSegment(Corners[2], Corners[3]));
+                Edges.Add(new GeometryHelper.LineSegment(Corners[1], Corners[3]));
+            }
+
+            /// <summary>
+            /// Two cells count as neighbours when at least two corners coincide, which for
+            /// axis-aligned cells means they share a whole side. A cell that has already merged
+            /// more than four times is never treated as a neighbour.
+            /// </summary>
+            public bool SharesEdgeWith(GridCell hc)
+            {
+                if (hc.MergeCount > 4 || MergeCount > 4)
+                {
+                    return false;
+                }
+                int num = 0;
+                foreach (System.Drawing.Point p in hc.Corners)
+                {
+                    if (Corners.FindIndex((System.Drawing.Point pp) => pp == p) != -1)
+                    {
+                        num++;
+                    }
+                }
+                return num >= 2;
+            }
+
+            /// <summary>
+            /// Edge order follows SetBounds: index 0 is the left side, 1 the top, 2 the right and 3
+            /// the bottom. The returned direction names the side of this cell that matches an edge
+            /// of hc exactly, so partial overlaps give None.
+            /// </summary>
+            public MergeDirection GetMergeDirection(GridCell hc)
+            {
+                foreach (GeometryHelper.LineSegment l in hc.Edges)
+                {
+                    int num = Edges.FindIndex((GeometryHelper.LineSegment ll) => ll.EqualsSegment(l));
+                    if (num != -1)
+                    {
+                        switch (num)
+                        {
+                            case 0:
+                                return MergeDirection.Left;
+                            case 1:
+                                return MergeDirection.Top;
+                            case 2:
+                                return MergeDirection.Right;
+                            default:
+                                return MergeDirection.Bottom;
+                        }
+                    }
+                }
+                return MergeDirection.None;
+            }
+
+            /// <summary>
+            /// Grows this cell to cover hc and returns false without changes when either cell has
+            /// merged more than four times or the direction is None. For Left and Top the result
+            /// takes hc's origin and size along the shared side, so it assumes both cells have
+            /// equal height (Left) or equal width (Top).
+            /// </summary>
+            public bool MergeWith(GridCell hc, MergeDirection location)
+            {
+                if (hc.MergeCount > 4 || MergeCount > 4 || location == MergeDirection.None)
+                {
+                    return false;
+                }
+                if (location == MergeDirection.Left)
+                {
+                    SetBounds(hc.Bounds.X, hc.Bounds.Y, hc.Bounds.Width + Bounds.Width, hc.Bounds.Height);
+                }
+                else if (location == MergeDirection.Right)
+                {
+                    SetBounds(Bounds.X, Bounds.Y, hc.Bounds.Width + Bounds.Width, Bounds.Height);
+                }
+                else if (location == MergeDirection.Top)
+                {
+                    SetBounds(hc.Bounds.X, hc.Bounds.Y, hc.Bounds.Width, hc.Bounds.Height + Bounds.Height);
+                }
+                else if (location == MergeDirection.Bottom)
+                {
+                    SetBounds(Bounds.X, Bounds.Y, Bounds.Width, hc.Bounds.Height + Bounds.Height);
+                }
+                MergeCount++;
+                return true;
+            }
+            public int X
+            {
+                get
+                {
+                    return Bounds.X;
+                }
+            }
+            public int Y
+            {
+                get
+                {
+                    return Bounds.Y;
+                }
+            }
+            public int Width
+            {
+                get
+                {
+                    return Bounds.Width;
+                }
+            }
+            public int Height
+            {
+                get
+                {
+                    return Bounds.Height;
+                }
+            }
+        }
+        private static Predicate<GridCell> unselectedCellPredicate;
+        /// <summary>
+        /// Samples one pixel per grid point, one grid step apart, and keeps a cell only where that
+        /// pixel's alpha is above 20, so only grid points inside the template's visible outline
+        /// become cells. Each kept cell is centred on its sample point, which is why X and Y are
+        /// shifted back by half a cell and can be negative. Example: a 100x60 image with a 30x20
+        /// grid gives ceil(100/30)=4 columns and 60/20=3 rows, sampled at x 0,30,60,90 and y
+        /// 0,20,40.
+        /// </summary>
+        public static List<GridCell> BuildGridCells(System.Drawing.Bitmap img, System.Drawing.Size grid)
+        {
+            int width = img.Width;
+            int height = img.Height;
+            float num = (float)width / (float)grid.Width;
+            // Convert.ToInt32 rounds to nearest rather than truncating, so the check below only
+            // bumps the count when the ratio had a fraction. A ratio of 3.6 rounds to 4 and then
+            // becomes 5, while 3.4 rounds to 3 and becomes 4.
+            int num2 = Convert.ToInt32(num);
+            if (num - Convert.ToInt32(num2) != 0f)
+            {
+                num2++;
+            }
+            float num3 = (float)height / (float)grid.Height;
+            int num4 = Convert.ToInt32(num3);
+            if (num3 - Convert.ToInt32(num4) != 0f)
+            {
+                num4++;
+            }
+
+            List<GridCell> list = new List<GridCell>();
+            for (int i = 0; i < num4; i++)
+            {
+                for (int j = 0; j < num2; j++)
+                {
+                    int num5 = j * grid.Width;
+                    int num6 = i * grid.Height;
+                    // The width test uses >= while the height test uses >, so the GetPixel call
+                    // can receive x equal to the image width. The alpha threshold of 20 ignores
+                    // faint antialiased edges.
+                    if (img.Width >= num5 && img.Height > num6 && img.GetPixel(num5, num6).A > 20)
+                    {
+                        list.Add(new GridCell(num5 - grid.Width / 2, num6 - grid.Height / 2, grid.Width, grid.Height));
+                    }
+                }
+            }
+            return list;
+        }
+        /// <summary>
+        /// Renders the template to a PNG in the temp folder, then letterboxes it, keeping its
+        /// aspect ratio, into an imgWidth x imgHeight bitmap so that pixel coordinates match the
+        /// template's size in points. leftInset shrinks the drawn picture by that many pixels on
+        /// every side. Both file names come from the current tick count, so two calls in the same
+        /// tick would collide.
+        /// </summary>
+        public static string ExportShapeImage(Microsoft.Office.Interop.PowerPoint.Shape shapeBase, int imgWidth, int imgHeight, int leftInset = 0)
+        {
+            string tempPath = Path.GetTempPath();
+            string text = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            PowerPointHelper2.ExportShape(shapeBase, text, true, 0, 0);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(imgWidth, imgHeight);
+            bitmap.SetResolution(120f, 120f);
+            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
+            graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
+            graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
+            graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+            float num = (float)imgWidth / (float)imgHeight;
+            float num2 = (float)image.Width / (float)image.Height;
+            // The target is wider than the picture, so height fills and width is centred. Example:
+            // a 200x100 target with a 100x100 picture draws it 100 wide at x=50.
+            if (num > num2)
+            {
+                int num3 = imgHeight;
+                int num4 = Convert.ToInt32((float)image.Width / (float)image.Height * (float)imgHeight);
+                int x = (imgWidth - num4) / 2;
+                graphics.DrawImage(image, new System.Drawing.Rectangle(x + leftInset, leftInset, num4 - 2 * leftInset, num3 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+            }
+            else
+            {
+                int num5 = imgWidth;
+                int num6 = Convert.ToInt32(imgWidth / ((float)image.Width / (float)image.Height));
+                int y = Convert.ToInt32(((float)imgHeight - (float)num6) / 2f);
+                graphics.DrawImage(image, new System.Drawing.Rectangle(leftInset, y + leftInset, num5 - 2 * leftInset, num6 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+            }
+
+            string text2 = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            bitmap.Save(text2, System.Drawing.Imaging.ImageFormat.Png);
+            return text2;
+        }
+
+        /// <summary>
+        /// The last shape in the selection is the template, and all the others are sources that are
+        /// copied, cycling through them, until there is one copy for every cell. rotationScheme is
+        /// 0 for none, 1 for random, 2 for rising steps and 3 for falling steps. textSplitMode is 0
+        /// for whole shapes, 1 for characters and 2 for words.
+        /// </summary>
+        public static void ArrangeMosaic(Microsoft.Office.Interop.PowerPoint.ShapeRange shapes, int cellWidth, int cellHeight, int rotationScheme, int textSplitMode, bool mergeCells, bool resize, bool keepSourceShapes = true, bool keepTemplate = true)
+        {
+            if (shapes.Count < 2)
+            {
+                return;
+            }
+            PowerPointHelpers.StartUndoEntry();
+            System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
+            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
+            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 0);
+            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)System.Drawing.Image.FromFile(text), grid);
+            Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
+            if (mergeCells)
+            {
+                // Tries to select about a fifth of the cells as merge seeds. Example: 50 cells
+                // give 10 attempts, and an attempt that lands on a cell already selected is simply
+                // used up.
+                int num = Convert.ToInt32(0.2f * list.Count);
+                for (int i = 0; i < num; i++)
+                {
+                    if (unselectedCellPredicate == null)
+                    {
+                        unselectedCellPredicate = ((GridCell a) => !a.IsSelected);
+                    }
+                    if (list.FindIndex(unselectedCellPredicate) == -1)
+                    {
+                        break;
+                    }
+                    int num2 = random.Next(0, list.Count);
+                    if (!list[num2].IsSelected && list[num2].MergeCount <= 4)
+                    {
+                        list[num2].IsSelected = true;
+                        GridCell cell = list[num2];
+                        GridCell neighbour = null;
+                        // The list is shuffled before the neighbour search so that the chosen
+                        // neighbour, and with it the merge direction, varies between runs. Each
+                        // seed absorbs at most two neighbours, and every absorbed cell is removed
+                        // so it can never be placed.
+                        list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
+                        foreach (GridCell candidate in list)
+                        {
+                            if (candidate != cell)
+                            {
+                                bool flag = cell.SharesEdgeWith(candidate);
+                                if (flag)
+                                {
+                                    neighbour = candidate;
+                                    break;
+                                }
+                            }
+                        }
+                        if (neighbour != null)
+                        {
+                            cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
+                            list.Remove(neighbour);
+                            neighbour = null;
+                            list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
+                            foreach (GridCell candidate in list)
+                            {
+                                if (candidate != cell)
+                                {
+                                    bool flag2 = cell.SharesEdgeWith(candidate);
+                                    if (flag2)
+                                    {
+                                        neighbour = candidate;
+                                        break;
+                                    }
+                                }
+                            }
+                            if (neighbour != null)
+                            {
+                                cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
+                                list.Remove(neighbour);
+                            }
+                        }
+                    }
+                }
+            }
+            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            for (int j = 1; j <= shapes.Count - 1; j++)
+            {
+                list2.Add(shapes[j]);
+            }
+            List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            // The outer loop repeats over the sources until the copy count reaches the cell count.
+            // If no source produces any copy, for example when every text shape splits into zero
+            // ranges, this loop never ends.
+            while (list3.Count < list.Count)
+            {
+                bool flag3 = false;
+                for (int l = 0; l < list2.Count; l++)
+                {
+                    try
+                    {
+                        list2[l].Id.ToString();
+                    }
+                    catch
+                    {
+                    }
+                    if (textSplitMode > 0 && list2[l].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && list2[l].TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
+                    {
+                        List<Microsoft.Office.Interop.PowerPoint.TextRange> list4 = new List<Microsoft.Office.Interop.PowerPoint.TextRange>();
+                        if (textSplitMode == 1)
+                        {
+                            list4 = ShapeArranger.GetInstance().GetCharacterRanges(list2[l], 1);
+                        }
+                        else if (textSplitMode == 2)
+                        {
+                            list4 = ShapeArranger.GetInstance().GetWordRanges(list2[l]);
+                        }
+                        if (list4.Count > 0)
+                        {
+                            foreach (Microsoft.Office.Interop.PowerPoint.TextRange text2 in list4)
+                            {
+                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[l], false);
+                                shape2.TextFrame.TextRange.Text = text2.Text;
+                                shape2.TextFrame2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeTextToFitShape;
+                                list3.Add(shape2);
+                                if (list3.Count >= list.Count)
+                                {
+                                    flag3 = true;
+                                    break;
+                                }
+                            }
+                            if (flag3)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    else
+                    {
+                        Microsoft.Office.Interop.PowerPoint.Shape shape3 = PowerPointHelper2.DuplicateShape(list2[l], false);
+                        list3.Add(shape3);
+                        if (list3.Count >= list.Count)
+                        {
+                            flag3 = true;
+                            break;
+                        }
+                    }
+                }
+                if (flag3)
+                {
+                    break;
+                }
+            }
+            // Copies and cells pair up by index. The aspect lock is lifted so that Width and
+            // Height can be set on their own, then put back afterwards.
+            for (int m = 0; m < list.Count; m++)
+            {
+                Microsoft.Office.Core.MsoTriState lockAspectRatio = list3[m].LockAspectRatio;
+                list3[m].LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoFalse;
+                // Cell coordinates are relative to the template image, so the template's Left and
+                // Top turn them into slide positions.
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF((float)shape.Left + list[m].X, (float)shape.Top + list[m].Y, (float)list[m].Width, (float)list[m].Height);
+                if (resize)
+                {
+                    rectangleF = GeometryHelper.FitRectangle(rectangleF, new System.Drawing.RectangleF(list3[m].Left, list3[m].Top, list3[m].Width, list3[m].Height), true);
+                }
+                list3[m].Left = rectangleF.X;
+                list3[m].Top = rectangleF.Y;
+                list3[m].Width = rectangleF.Width;
+                list3[m].Height = rectangleF.Height;
+                if (rotationScheme > 0)
+                {
+                    if (rotationScheme == 1)
+                    {
+                        list3[m].Rotation += (float)(random.NextDouble() * 360.0);
+                    }
+                    else if (rotationScheme == 2)
+                    {
+                        // Spreads the copies evenly around the circle. Example: with 8 cells, the
+                        // copy at index 3 turns a further 135 degrees. Scheme 3 runs the same
+                        // steps in reverse, starting at 360 degrees.
+                        list3[m].Rotation += (float)(360.0 / list.Count * m);
+                    }
+                    else if (rotationScheme == 3)
+                    {
+                        list3[m].Rotation += (float)(360.0 / list.Count * (list.Count - m));
+                    }
+                }
+                list3[m].LockAspectRatio = lockAspectRatio;
+                PowerPointHelpers.SetShapeTag(list3[m], "DSKShapeExtensions.MaskContainer.Tile", "ColorImageToBoundaries");
+            }
+            // Deletion failures are swallowed so that the arrangement already made stays on the
+            // slide.
+            try
+            {
+                if (!keepTemplate)
+                {
+                    shape.Delete();
+                }
+                if (!keepSourceShapes)
+                {
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in list2)
+                    {
+                        shape4.Delete();
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+        /// <summary>
+        /// Moves each source shape, all but the last (which is the template), so its centre sits at
+        /// a grid point inside the template's outline. Each shape prefers a free cell whose
+        /// rectangle, at the shape's own size, does not overlap earlier placements. The merging
+        /// argument is never read.
+        /// </summary>
+        public static void ScatterShapes(Microsoft.Office.Interop.PowerPoint.ShapeRange shapes, int cellWidth, int cellHeight, bool merging)
+        {
+            if (shapes.Count < 2)
+            {
+                return;
+            }
+            PowerPointHelpers.StartUndoEntry();
+            System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
+            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
+            // An inset of 2 pixels keeps sample points off the very edge of the exported outline.
+            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 2);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
+            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)image, grid);
+            image.Dispose();
+            Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
+            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            for (int i = 1; i <= shapes.Count - 1; i++)
+            {
+                list2.Add(shapes[i]);
+            }
+            int num = 0;
+            for (int j = 0; j < list2.Count; j++)
+            {
+                // Throws when the template yields no cells, because Next(0) returns 0 and the list
+                // is empty.
+                GridCell cell = list[random.Next(list.Count)];
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                // While free cells remain, the shape looks for a free one. Once every cell is
+                // taken, shapes fall back to the random and possibly occupied cell picked above.
+                if (num < list.Count)
+                {
+                    while (cell.IsOccupied)
+                    {
+                        cell = list[random.Next(list.Count)];
+                    }
+                    rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                    bool flag = true;
+                    foreach (GridCell occupiedCell in list)
+                    {
+                        // Overlap is tested against the Area recorded for each occupied cell,
+                        // which is the rectangle of the shape placed there.
+                        if (occupiedCell.IsOccupied && occupiedCell.Area.IntersectsWith(rectangleF))
+                        {
+                            flag = false;
+                        }
+                    }
+
+                    if (!flag)
+                    {
+                        // Takes a random prefix of one to all cells and searches it in random
+                        // order, then searches the rest of the list if needed. Candidates are
+                        // compared against the first rectangle tried, not against every placed
+                        // shape.
+                        int num2 = random.Next(list.Count + 1);
+                        while (num2 <= 0)
+                        {
+                            num2 = random.Next(list.Count + 1);
+                        }
+                        Dictionary<int, bool> dictionary = new Dictionary<int, bool>();
+                        for (int k = 0; k < num2; k++)
+                        {
+                            dictionary.Add(k, false);
+                        }
+                        KeyValuePair<int, bool> keyValuePair = dictionary.ElementAt(random.Next(dictionary.Count));
+                        GridCell candidate = list[keyValuePair.Key];
+                        if (!candidate.IsOccupied && !keyValuePair.Value)
+                        {
+                            RectangleF rectangleF2 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                            if (!rectangleF2.IntersectsWith(rectangleF))
+                            {
+                                flag = true;
+                                cell = candidate;
+                                dictionary[keyValuePair.Key] = true;
+                            }
+                        }
+                        if (!flag)
+                        {
+                            int l = dictionary.Count - 1;
+                            while (l > 0)
+                            {
+                                int index = random.Next(dictionary.Count);
+                                keyValuePair = dictionary.ElementAt(index);
+                                if (!keyValuePair.Value)
+                                {
+                                    l--;
+                                    dictionary[keyValuePair.Key] = true;
+                                    candidate = list[keyValuePair.Key];
+                                    if (!candidate.IsOccupied)
+                                    {
+                                        RectangleF rectangleF3 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                                        if (!rectangleF3.IntersectsWith(rectangleF))
+                                        {
+                                            flag = true;
+                                            cell = candidate;
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        if (!flag && num2 < list.Count)
+                        {
+                            Dictionary<int, bool> dictionary2 = new Dictionary<int, bool>();
+                            for (int m = num2; m < list.Count; m++)
+                            {
+                                dictionary2.Add(m, false);
+                            }
+                            KeyValuePair<int, bool> keyValuePair2 = dictionary2.ElementAt(random.Next(dictionary2.Count));
+                            GridCell candidate2 = list[keyValuePair2.Key];
+                            if (!candidate2.IsOccupied)
+                            {
+                                RectangleF rectangleF4 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                if (!rectangleF4.IntersectsWith(rectangleF))
+                                {
+                                    flag = true;
+                                    cell = candidate2;
+                                }
+                            }
+                            if (!flag)
+                            {
+                                int n = dictionary2.Count - 1;
+                                while (n > 0)
+                                {
+                                    keyValuePair2 = dictionary2.ElementAt(random.Next(dictionary2.Count));
+                                    if (!keyValuePair2.Value)
+                                    {
+                                        n--;
+                                        dictionary2[keyValuePair2.Key] = true;
+                                        candidate2 = list[keyValuePair2.Key];
+                                        if (!candidate2.IsOccupied)
+                                        {
+                                            RectangleF rectangleF5 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                            if (!rectangleF5.IntersectsWith(rectangleF))
+                                            {
+                                                flag = true;
+                                                cell = candidate2;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        // When no non-overlapping cell is found, any free cell is accepted. At
+                        // least one exists because fewer shapes than cells have been placed.
+                        if (!flag)
+                        {
+                            while (cell.IsOccupied)
+                            {
+                                cell = list[random.Next(list.Count)];
+                            }
+                        }
+                        rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                    }
+                    cell.IsOccupied = true;
+                }
+                cell.IsOccupied = true;
+                cell.Area = rectangleF;
+                num++;
+                ShapeArranger.GetInstance().MoveShapeCenterTo(list2[j], new System.Drawing.PointF((float)shape.Left + cell.X, (float)shape.Top + cell.Y));
+            }
+            try
+            {
+                if (File.Exists(text))
+                {
+                    File.Delete(text);
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}

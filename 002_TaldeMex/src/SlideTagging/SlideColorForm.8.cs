@@ -1,0 +1,392 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using App.Common;
+using LnDAkWtIXX9BFP7JPXs;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointClipboard;
+using PowerPointTools2;
+using SyvoMex;
+using ShapeArrangement;
+using SlideAnimation;
+using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
+using MsoTriState = Microsoft.Office.Core.MsoTriState;
+
+namespace SlideTagging
+{
+	internal partial class SlideColorForm : TitleBarForm
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyTags_Click(object sender, EventArgs e)
+		{
+			// Work only starts if there is at least one public setting or one per-shape tag set.
+			// The tags are still refreshed afterwards either way.
+			bool flag = this.PublicSettings != null && this.PublicSettings.Count > 0 || this.ShapeTagList.Count > 0;
+			if (flag)
+			{
+				bool flag2 = PowerPointHelpers.SelectionHasChildShapes();
+				if (flag2)
+				{
+					// Shapes inside a group are selected, so tags go on those leaf shapes and not
+					// on the group. Only the public settings are applied here; per-shape tag sets
+					// are not used.
+					ShapeRange shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
+					foreach (Shape shape in shapeRange)
+					{
+						foreach (KeyValuePair<string, string> keyValuePair in this.PublicSettings)
+						{
+							PowerPointHelpers.SetShapeTag(shape, keyValuePair.Key, keyValuePair.Value);
+						}
+					}
+				}
+				else
+				{
+					bool flag3 = PowerPointHelpers.HasSelectedShapes(null);
+					if (flag3)
+					{
+						// Per-shape tag sets take precedence over the public settings when whole
+						// shapes are selected. In that case the public settings are not applied at
+						// all.
+						if (this.ShapeTagList.Count > 0)
+						{
+							ShapeRange shapeRange2 = PowerPointHelpers.GetSelectedShapeRange();
+							for (int i = 0; i < shapeRange2.Count; i++)
+							{
+								// Tag sets are dealt out in turn across the selected shapes: with
+								// 3 sets and 5 shapes, shapes 1 to 5 get sets 0, 1, 2, 0, 1. The
+								// ShapeRange index is 1-based, hence i + 1.
+								foreach (KeyValuePair<string, string> keyValuePair2 in this.ShapeTagList[i % this.ShapeTagList.Count])
+								{
+									PowerPointHelpers.SetShapeTag(shapeRange2[i + 1], keyValuePair2.Key, keyValuePair2.Value);
+								}
+							}
+						}
+						else
+						{
+							ShapeRange shapeRange3 = PowerPointHelpers.GetSelectedShapeRange();
+							foreach (Shape shape2 in shapeRange3)
+							{
+								foreach (KeyValuePair<string, string> keyValuePair3 in this.PublicSettings)
+								{
+									PowerPointHelpers.SetShapeTag(shape2, keyValuePair3.Key, keyValuePair3.Value);
+								}
+							}
+						}
+					}
+					else
+					{
+						bool flag4 = PowerPointHelpers.HasSelectedSlides(null);
+						if (flag4)
+						{
+							// With slides selected and no shapes, only the public settings are
+							// written, as slide tags.
+							SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
+							foreach (Slide slide in slideRange)
+							{
+								foreach (KeyValuePair<string, string> keyValuePair4 in this.PublicSettings)
+								{
+									PowerPointHelpers.SetSlideTag(slide, keyValuePair4.Key, keyValuePair4.Value);
+								}
+							}
+						}
+					}
+				}
+			}
+			this.RefreshTags(false);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void AddTitleTextbox_Click(object sender, EventArgs e)
+		{
+			bool flag = PowerPointHelpers.HasSelectedSlides(null);
+			if (flag)
+			{
+				SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
+				foreach (Slide slide in slideRange)
+				{
+					// The box sits at y = -50 with height 50, so it lies just above the visible
+					// top edge of the slide. It never covers slide content.
+					Shape shape = slide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0f, -50f, 500f, 50f);
+					shape.TextFrame2.TextRange.Text = Resources3.StringTable.GetString2(201038) + this.fS8YE5Ujd0C.Text + Resources3.StringTable.GetString2(238510);
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(78056));
+				}
+				this.RefreshTags(false);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void TagTextShapes_Click(object sender, EventArgs e)
+		{
+			ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.HasSelectedShapes(null);
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					// Only the first selected slide is used; its shapes are tagged and any other
+					// selected slides are skipped.
+					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Type.Missing);
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				this.TagTextShapes(shapeRange, this.wblYbaboGNx.Checked);
+				this.RefreshTags(false);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void TagTextShapes(ShapeRange slideShapes, bool addToRenameArray)
+		{
+			// Numbers each distinct shape text in order of first appearance, from 0. Shapes with
+			// the same text share a number, e.g. texts "A", "B", "A" give 0, 1, 0.
+			Dictionary<string, int> dictionary = new Dictionary<string, int>();
+			int num = 0;
+			List<Shape> list = new List<Shape>();
+			foreach (Shape shape in slideShapes)
+			{
+				// Groups are searched one level deep only. A group nested inside a group is
+				// neither tagged nor searched.
+				bool flag = shape.Type == MsoShapeType.msoGroup;
+				if (flag)
+				{
+					foreach (Shape shape2 in shape.GroupItems)
+					{
+						bool flag2 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "";
+						if (flag2)
+						{
+							string text = shape2.TextFrame2.TextRange.Text;
+							char c = text[0];
+							// A shape is skipped when its text is two or more copies of the same
+							// character, e.g. "---". A single character, or text with at least two
+							// different characters, is tagged.
+							bool flag3 = text.Length <= 1;
+							if (!flag3)
+							{
+								foreach (char c2 in text)
+								{
+									bool flag4 = c2 != c;
+									if (flag4)
+									{
+										flag3 = true;
+										break;
+									}
+								}
+							}
+							bool flag5 = flag3;
+							if (flag5)
+							{
+								list.Add(shape2);
+								bool flag6 = !dictionary.ContainsKey(text);
+								if (flag6)
+								{
+									dictionary.Add(text, num++);
+								}
+								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+								bool @checked = this.oA7YbSUNUcZ.Checked;
+								if (@checked)
+								{
+									PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape2.Name));
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					bool flag7 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "";
+					if (flag7)
+					{
+						string text2 = shape.TextFrame2.TextRange.Text;
+						char c3 = text2[0];
+						bool flag8 = text2.Length <= 1;
+						if (!flag8)
+						{
+							foreach (char c4 in text2)
+							{
+								bool flag9 = c4 != c3;
+								if (flag9)
+								{
+									flag8 = true;
+									break;
+								}
+							}
+						}
+						bool flag10 = flag8;
+						if (flag10)
+						{
+							list.Add(shape);
+							bool flag11 = !dictionary.ContainsKey(text2);
+							if (flag11)
+							{
+								dictionary.Add(text2, num++);
+							}
+							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+							bool @checked = this.oA7YbSUNUcZ.Checked;
+							if (@checked)
+							{
+								PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape.Name));
+							}
+						}
+					}
+				}
+			}
+			// Numbering waits until every shape has been scanned so the whole dictionary exists.
+			// It looks the text up again, so a shape whose text has changed since the scan gets no
+			// number.
+			bool flag12 = addToRenameArray;
+			if (flag12)
+			{
+				foreach (Shape shape3 in list)
+				{
+					bool flag13 = dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text);
+					if (flag13)
+					{
+						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ClearSceneTags_Click(object sender, EventArgs e)
+		{
+			// Clearing works on leaf shapes when shapes inside a group are selected. Slide-only
+			// selections do nothing, unlike tagging.
+			ShapeRange shapeRange = null;
+			bool flag = PowerPointHelpers.SelectionHasChildShapes();
+			if (flag)
+			{
+				shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
+			}
+			else
+			{
+				bool flag2 = PowerPointHelpers.HasSelectedShapes(null);
+				if (flag2)
+				{
+					shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+				}
+			}
+			bool flag3 = shapeRange != null;
+			if (flag3)
+			{
+				foreach (Shape shape in shapeRange)
+				{
+					bool flag4 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(57988));
+					if (flag4)
+					{
+						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(57988));
+					}
+					bool flag5 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(58044));
+					if (flag5)
+					{
+						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(58044));
+					}
+				}
+				// Unlike the other actions, the refresh here passes true.
+				this.RefreshTags(true);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExportSlideImages(bool slideSort = false)
+		{
+			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+			folderBrowserDialog.Description = Resources3.StringTable.GetString2(64384);
+			bool flag = folderBrowserDialog.ShowDialog() == DialogResult.OK;
+			if (flag)
+			{
+				string selectedPath = folderBrowserDialog.SelectedPath;
+				// Two subfolders under the chosen folder are created up front, even if no slides
+				// are exported afterwards.
+				string text = selectedPath + Resources3.StringTable.GetString2(238542);
+				string text2 = selectedPath + Resources3.StringTable.GetString2(238556);
+				PathHelper.DirectoryCreate(text);
+				PathHelper.DirectoryCreate(text2);
+				List<Slide> list = new List<Slide>();
+				SlideRange slideRange = null;
+				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
+				if (flag2)
+				{
+					slideRange = PowerPointHelpers.GetSelectedSlides();
+					list = PowerPointHelpers.GetSelectedSlideList();
+				}
+				else
+				{
+					bool flag3 = PowerPointHelpers.HasActivePresentation();
+					if (flag3)
+					{
+						slideRange = PowerPointHelpers.GetActivePresentation().Slides.Range(Type.Missing);
+						list = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
+					}
+				}
+				bool flag4 = slideRange == null;
+				if (!flag4)
+				{
+					PowerPointHelpers.GetActivePresentation();
+					string text3 = PowerPointHelpers.GetActivePresentation().Name;
+					bool flag5 = text3 == null;
+					if (flag5)
+					{
+						// If the presentation has no name, a tick count is used as the file name
+						// prefix.
+						text3 = DateTime.Now.Ticks.ToString();
+					}
+					else
+					{
+						text3 = Path.GetFileNameWithoutExtension(text3);
+					}
+					bool flag6 = slideSort;
+					if (flag6)
+					{
+						// Sort mode writes one combined export straight into the chosen folder. A
+						// tick count in the name keeps repeated exports from sharing a name.
+						text3 = SlideAnimator.CombinePath(selectedPath, text3 + Resources3.StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(60256));
+						SlideAnimator.GetInstance().ExportSlides(slideRange, text3, true);
+					}
+					else
+					{
+						// Slides are exported in deck order, whatever order they were selected in.
+						list = list.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
+						bool flag7 = list.Count > 0;
+						if (flag7)
+						{
+							int num = 1;
+							foreach (Slide slide in list)
+							{
+								// Each slide is selected and pending window messages are pumped
+								// before export, so the window shows that slide first.
+								slide.Select();
+								System.Windows.Forms.Application.DoEvents();
+								// Both files for a slide go in the first subfolder, named by
+								// presentation name plus slide index. Exporting again overwrites
+								// the same names, and the counter num is never read.
+								string text4 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
+								string text5 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
+								PowerPointHelper2.ExportSlideToFile(slide, text5, 0, 0);
+								List<Slide> list2 = new List<Slide>();
+								list2.Add(slide);
+								SlideAnimator.GetInstance().ExportSlides(PowerPointHelpers.ToSlideRange(list2), text4, true);
+								num++;
+							}
+							// The done message is only shown on this path, and only when there was
+							// at least one slide.
+							Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(238570), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
+						}
+					}
+				}
+			}
+		}
+	}
+}

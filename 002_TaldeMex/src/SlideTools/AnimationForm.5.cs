@@ -1,0 +1,482 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Microsoft.Office.Interop.PowerPoint;
+using System.IO;
+using App.Common;
+using Editing;
+using Resources3;
+using LnDAkWtIXX9BFP7JPXs;
+using Dialogs3;
+using AnimationTools2;
+using Layout;
+using MotionPathEditing;
+using OfficeFeatures;
+using PowerPointClipboard;
+using PowerPointTools2;
+using ShapeArrangement;
+namespace SlideTools
+{
+    internal partial class AnimationForm : TitleBarForm, IItemEditor
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void button3_Click(object a, EventArgs e)
+        {
+            // SystemException from the interop calls, such as no selection or no active window, is
+            // swallowed so a click never raises an error to the user.
+            try
+            {
+                if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.GuideAlignment))
+                {
+                    List<PointF> list = new List<PointF>();
+
+                    List<PointF> list2 = new List<PointF>();
+
+                    Presentation activePresentation = PowerPointHelpers.GetActivePresentation();
+
+                    SizeF sizeF = PowerPointHelpers.GetSlideSize();
+
+                    // Each guide becomes a line segment spanning the whole slide, so horizontal
+                    // guides run from x = 0 to the slide width and vertical guides from y = 0 to
+                    // the slide height. Each guide adds two points, which is why the counts below
+                    // are 2 and 4 rather than 1 and 2.
+                    foreach (Guide guide in activePresentation.Guides)
+                    {
+                        if (guide.Orientation == PpGuideOrientation.ppHorizontalGuide)
+                        {
+                            list.Add(new PointF(0f, guide.Position));
+                            list.Add(new PointF(sizeF.Width, guide.Position));
+                        }
+                        else
+                        {
+                            list2.Add(new PointF(guide.Position, 0f));
+                            list2.Add(new PointF(guide.Position, sizeF.Height));
+                        }
+                    }
+
+                    List<Shape> list3 = PowerPointHelpers.GetSelectedShapeList();
+                    // The returned bounds are discarded here.
+                    GeometryHelper.GetBoundsExcluding(list3, 1f, 1f, null);
+
+                    // One guide of each orientation gives a single crossing point, and the shapes
+                    // are centred on it.
+                    if (list.Count == 2 && list2.Count == 2)
+                    {
+                        PointF pointF3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, pointF3, true);
+                    }
+                    else if (list.Count == 4 && list2.Count == 4)
+                    {
+                        PointF value = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
+
+                        PointF value2 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[0], list2[1]);
+
+                        PointF value3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[2], list2[3]);
+
+                        PointF value4 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[2], list2[3]);
+
+                        List<float> list4 = new List<float>
+                        {
+                            value.X,
+                            value2.X,
+                            value3.X,
+                            value4.X
+                        };
+                        List<float> list5 = new List<float>
+                        {
+                            value.Y,
+                            value2.Y,
+                            value3.Y,
+                            value4.Y
+                        };
+                        // Sorting each axis puts the minimum first and the maximum last, which
+                        // gives the enclosing rectangle whatever order the guides were listed in.
+                        list4.Sort();
+
+                        list5.Sort();
+
+                        RectangleF rectangleF = new RectangleF(list4[0], list5[0], list4[list4.Count - 1] - list4[0], list5[list5.Count - 1] - list5[0]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, new PointF(rectangleF.Left + rectangleF.Width / 2f, rectangleF.Top + rectangleF.Height / 2f), true);
+                    }
+                }
+            }
+            catch (SystemException)
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GroupSelectedShapes2(object a, EventArgs e)
+        {
+            if (PowerPointHelpers.HasSelectedShapes(null))
+            {
+                ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+                if (PowerPointHelpers.IsControlPressed())
+                {
+                    shapeRange.Group();
+                }
+                else
+                {
+                    List<Shape> list = new List<Shape>();
+
+                    foreach (Shape item in shapeRange)
+                    {
+                        CollectUngroupedShapes(item, ref list);
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CollectUngroupedShapes(Shape a, ref List<Shape> b)
+        {
+            if (a.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
+            {
+
+                ShapeRange shapeRange = a.Ungroup();
+                foreach (Shape item in shapeRange)
+                {
+                    CollectUngroupedShapes(item, ref b);
+                }
+
+            }
+            else
+            {
+                b.Add(a);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RenameDuplicateShapes(object a, EventArgs b)
+        {
+            Dictionary<string, int> dictionary = new Dictionary<string, int>();
+            if (PowerPointHelpers.HasSelectedSlides(null))
+            {
+                Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
+
+                foreach (Shape item in slide.Shapes)
+                {
+                    // Comparison and renaming both use the translated name, not the raw shape
+                    // name.
+                    string text = TextTranslator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
+                    if (!dictionary.ContainsKey(text))
+                    {
+                        dictionary.Add(text, 0);
+                    }
+                    else
+                    {
+                        item.Name = text + "_" + (dictionary[text] + 1).ToString();
+                        Dictionary<string, int> dictionary2 = dictionary;
+                        string key;
+                        string key2 = (key = text);
+                        int num = dictionary[key];
+                        dictionary2[key2] = num + 1;
+                    }
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyEntranceAnimation(object a, EventArgs e)
+        {
+            ApplyMotionAnimation(true);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyExitAnimation(object a, EventArgs e)
+        {
+            ApplyMotionAnimation(false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyMotionAnimation(bool a)
+        {
+            if (!PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+
+            float distance = 0.05f;
+            float result = 0f;
+            if (!string.IsNullOrEmpty(searchBox.Text) && float.TryParse(searchBox.Text, out result))
+            {
+                distance = result;
+            }
+
+            ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+            // With no modifiers, each shape gets a new on-click property animation. Holding Ctrl
+            // switches to appending a motion path that continues from where the shape's last
+            // existing path ended.
+            bool flag21 = !PowerPointHelpers.IsControlPressed();
+
+            // Shift reverses the direction: the from and to values of the property points swap,
+            // and motion paths gain a trailing N segment.
+            bool flag22 = !PowerPointHelpers.IsShiftPressed();
+
+            // All effects go into the timeline of the first selected shape. Interop collections
+            // are 1-based.
+            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeRange[1]);
+            foreach (Shape item in shapeRange)
+            {
+                if (flag21)
+                {
+                    Effect effect2 = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    AnimationBehavior animationBehavior2 = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    animationBehavior2.PropertyEffect.Property = (a ? MsoAnimProperty.msoAnimX : MsoAnimProperty.msoAnimY);
+
+                    AnimationPoint animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
+                    animationPoint6.Time = 0f;
+                    animationPoint6.Value = flag22 ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") + distance.ToString();
+                    animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
+                    animationPoint6.Time = 1f;
+                    animationPoint6.Value = flag22 ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") + distance.ToString() : (a ? "from(" : "from(0%,");
+
+                    continue;
+                }
+
+                List<Effect> list = PowerPointHelpers.GetMainEffects(item);
+
+                Effect effect = null;
+                string text = "";
+
+                // Searches effects from newest to oldest, and behaviours from last to first, so
+                // the most recent non-empty motion path wins.
+                for (int num = list.Count - 1; num >= 0; num--)
+                {
+                    for (int num2 = list[num].Behaviors.Count; num2 >= 1; num2--)
+                    {
+                        AnimationBehavior animationBehavior = list[num].Behaviors[num2];
+                        if (animationBehavior.Type == MsoAnimType.msoAnimTypeMotion && !string.IsNullOrEmpty(animationBehavior.MotionEffect.Path))
+                        {
+                            effect = list[num];
+                            text = animationBehavior.MotionEffect.Path;
+                            break;
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(text))
+                    {
+                        break;
+                    }
+                }
+
+                // If no earlier path exists, the new path starts at the origin. Otherwise it
+                // starts at the previous path's end point, and that end point becomes the offset
+                // for the distance added below.
+                string text2 = "\\l compensation:yes, origin:layout, path:\"M 0 0";
+                float num3 = 0f;
+                float num4 = 0f;
+                if (effect != null && text != "")
+                {
+                    MotionPathEditor pathEditor = new MotionPathEditor(text);
+                    PointF pointF = pathEditor.GetEndPoint();
+                    text2 = pointF.X + "e " + pointF.Y;
+                    num4 = pointF.Y;
+                    num3 = pointF.X;
+                }
+
+                // The preset path effect is created only so that its first behaviour's path can be
+                // overwritten.
+                Effect effect3 = timeLine.MainSequence.AddEffect(item, a ? MsoAnimEffect.msoAnimEffectPathLeft : MsoAnimEffect.msoAnimEffectPathUp);
+                if (flag22)
+                {
+                    if (a)
+                    {
+                        text = string.Format("{0}E {1}E {2}", text2, distance + num3, num4);
+                    }
+                    else
+                    {
+                        text = string.Format("{0}E {1}E {2}", text2, num3, num4 + distance);
+                    }
+                }
+                else if (a)
+                {
+                    text = string.Format("{0}E {1}E {2} N", text2, distance + num3, num4);
+                }
+                else
+                {
+                    text = string.Format("{0}E {1}E {2} N", text2, num3, num4 + distance);
+                }
+
+                effect3.Behaviors[1].MotionEffect.Path = text;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void AnimateGroupsToCenter(object a, EventArgs e)
+        {
+            if (PowerPointHelpers.IsControlPressed() || tUGYlyu6PNG.Count == 0)
+            {
+                if (!PowerPointHelpers.IsShiftPressed())
+                {
+                    tUGYlyu6PNG.Clear();
+                }
+                List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+
+                List<Shape> list2 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
+                // A new selection whose size differs from the last stored group is rejected when
+                // none of its shapes overlap that group, so only overlapping or equally sized
+                // selections are stored.
+                if (list2 != null && list2.Count != list.Count)
+                {
+                    bool flag = true;
+                    for (int i = 0; i < list2.Count; i++)
+                    {
+                        if (list.IndexOf(list2[i]) != -1)
+                        {
+                            flag = false;
+                        }
+                    }
+
+                    if (flag)
+                    {
+                        return;
+                    }
+                }
+
+                tUGYlyu6PNG.Add(list);
+                return;
+            }
+            else if (tUGYlyu6PNG.Count == 1)
+            {
+                List<Shape> list3 = PowerPointHelpers.CollectSelectedShapes();
+
+                List<Shape> list4 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
+                if (list4 != null && list4.Count != list3.Count)
+                {
+                    bool flag2 = true;
+                    for (int i = 0; i < list4.Count; i++)
+                    {
+                        if (list3.IndexOf(list4[i]) != -1)
+                        {
+                            flag2 = false;
+                        }
+                    }
+
+                    if (flag2)
+                    {
+                        return;
+                    }
+                }
+
+                tUGYlyu6PNG.Add(list3);
+            }
+            List<KeyValuePair<float, RectangleF>> list5 = new List<KeyValuePair<float, RectangleF>>();
+
+            foreach (List<Shape> item in tUGYlyu6PNG)
+            {
+                RectangleF rectangleF = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
+                list5.Add(new KeyValuePair<float, RectangleF>(rectangleF.Width * rectangleF.Height, rectangleF));
+            }
+
+            // Ordering by area puts the largest group last, and its centre becomes the common
+            // starting point p.
+            list5 = list5.OrderBy(GetKeyPosition).ToList();
+
+            PointF p = new PointF(list5[list5.Count - 1].Value.Left + list5[list5.Count - 1].Value.Width / 2f, list5[list5.Count - 1].Value.Top + list5[list5.Count - 1].Value.Height / 2f);
+
+            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(tUGYlyu6PNG[0][0]);
+
+            for (int j = 0; j < tUGYlyu6PNG.Count; j++)
+            {
+                RectangleF rectangleF2 = GeometryHelper.GetBoundsExcluding(tUGYlyu6PNG[j], 1f, 1f, null);
+                PointF pointF = new PointF(rectangleF2.Left + rectangleF2.Width / 2f, rectangleF2.Top + rectangleF2.Height / 2f);
+                Dictionary<Shape, PointF> dictionary = new Dictionary<Shape, PointF>();
+
+                int k = 0;
+
+                foreach (Shape item2 in tUGYlyu6PNG[j])
+                {
+                    PointF pointF2 = GeometryHelper.GetShapeCenter(item2);
+                    // Each shape keeps its offset from its own group's centre, so a whole group
+                    // starts centred on p with its layout unchanged. For example, with p =
+                    // (400,300) and an offset of (-50,20), the shape starts at x 350 and y 320.
+                    dictionary.Add(item2, new PointF(pointF2.X - pointF.X, pointF2.Y - pointF.Y));
+
+                    Effect effect = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item2, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+
+                    AnimationBehavior animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
+                    AnimationPoint animationPoint = animationBehavior.PropertyEffect.Points.Add();
+                    animationPoint.Time = 0f;
+                    animationPoint.Value = (j == 0 ? "0" : "from(");
+                    animationPoint = animationBehavior.PropertyEffect.Points.Add();
+                    animationPoint.Time = 1f;
+                    animationPoint.Value = "from(#ppt_x#" + $"{p.X + dictionary[item2].X}" + ") to(#ppt_x#)";
+
+                    AnimationBehavior animationBehavior2 = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
+                    animationBehavior2.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
+                    AnimationPoint animationPoint2 = animationBehavior2.PropertyEffect.Points.Add();
+                    animationPoint2.Time = 0f;
+                    animationPoint2.Value = (j == 0 ? "1" : "from(0%,");
+                    animationPoint2 = animationBehavior2.PropertyEffect.Points.Add();
+                    animationPoint2.Time = 1f;
+                    animationPoint2.Value = "from(#ppt_y#" + $"{p.Y + dictionary[item2].Y}" + ") to(#ppt_y#)";
+
+                    try
+                    {
+                        // Deletes the first behaviour, which AddShapeEffect creates, so only the X
+                        // and Y behaviours added above remain. Within a group the first shape
+                        // starts on click and the rest start with the previous one, so each group
+                        // moves as a unit.
+                        effect.Behaviors[1].Delete();
+                        effect.Timing.TriggerType = (k == 0 ? MsoAnimTriggerType.msoAnimTriggerOnPageClick : MsoAnimTriggerType.msoAnimTriggerWithPrevious);
+                    }
+                    catch
+                    {
+                    }
+
+                    k++;
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ExportShapesAsImages(object a, EventArgs e)
+        {
+            if (!PowerPointHelpers.HasSelectedShapes(null))
+            {
+                MessageDisplay.Show2("请选择图片", this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
+                return;
+            }
+            List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+
+            foreach (Shape item in list)
+            {
+                if (ShapeArranger.GetInstance().IsPictureShape(item))
+                {
+                    string text = PowerPointHelper2.CopyShapeToFile(item);
+                    if (File.Exists(text))
+                    {
+                        Bitmap bitmap = new Bitmap(text);
+
+                        Bitmap bitmap2 = new Bitmap(bitmap.Width + 10, bitmap.Height + 10);
+
+                        Graphics graphics = Graphics.FromImage(bitmap2);
+                        graphics.SmoothingMode = SmoothingMode.HighQuality;
+                        graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                        graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
+                        graphics.Clear(Color.Transparent);
+                        // The source is stretched over the whole enlarged canvas, not offset
+                        // inside it.
+                        graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
+                        // The tick count makes the file name unique for each run.
+                        string text2 = PowerPointHelper2.GetTempSubFolder("temp") + DateTime.Now.Ticks.ToString() + ".png";
+                        bitmap2.Save(text2);
+                        ShapeArranger.GetInstance().ApplyPictureFill(item, text2);
+                        try
+                        {
+                            File.Delete(text2);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

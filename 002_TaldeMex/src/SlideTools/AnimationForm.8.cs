@@ -1,0 +1,480 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+using CdWwoWagcEOvXXVKMiR;
+using Conversion;
+using App.Common;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using SyvoMex;
+namespace SlideTools
+{
+	internal partial class AnimationForm : TitleBarForm, IItemEditor
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void FormatTablesButton_Click(object sender, EventArgs e)
+		{
+			if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+			{
+				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(201832), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
+				return;
+			}
+			// Starting an undo entry first lets the whole restyle be undone as a single step.
+			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+			List<Microsoft.Office.Interop.PowerPoint.Shape> list = ShapeArrangement.ShapeArranger.GetInstance().ListShapes(PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange());
+			bool flag = PowerPointTools2.PowerPointHelpers.IsControlPressed();
+			using (List<Microsoft.Office.Interop.PowerPoint.Shape>.Enumerator enumerator = list.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					Microsoft.Office.Interop.PowerPoint.Shape item = enumerator.Current;
+					bool flag2 = item.Type == Microsoft.Office.Core.MsoShapeType.msoTable;
+					if (flag2)
+					{
+						// The first-row and first-column emphasis is turned off so that the table
+						// style does not override the borders set below.
+						item.Table.FirstCol = false;
+						item.Table.FirstRow = false;
+						for (int i = 1; i <= item.Table.Columns.Count; i++)
+						{
+							for (int j = 1; j <= item.Table.Rows.Count; j++)
+							{
+								// PowerPoint table cells are 1-based, so Cell takes (row, column);
+								// here j is the row and i is the column.
+								Microsoft.Office.Interop.PowerPoint.Cell cell = item.Table.Cell(j, i);
+								Microsoft.Office.Interop.PowerPoint.Shape shape = cell.Shape;
+								// Each cell is restyled inside its own try block, so a cell that
+								// rejects a text or fill setting is skipped and the rest of the
+								// table is still processed.
+								try
+								{
+									// Holding Ctrl keeps the cell fill visible and makes it white;
+									// without Ctrl the fill is hidden, so the slide shows through
+									// the cells.
+									shape.Fill.Visible = (flag ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
+									bool flag3 = shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue;
+									if (flag3)
+									{
+										shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
+									}
+									shape.TextFrame2.TextRange.ParagraphFormat.Alignment = Microsoft.Office.Core.MsoParagraphAlignment.msoAlignCenter;
+									shape.TextFrame2.VerticalAnchor = Microsoft.Office.Core.MsoVerticalAnchor.msoAnchorMiddle;
+									shape.TextFrame2.MarginLeft = 0.5f;
+									shape.TextFrame2.MarginRight = 0.5f;
+									shape.TextFrame2.TextRange.Font.Name = Resources3.StringTable.GetString2(65752);
+								}
+								catch
+								{
+								}
+								try
+								{
+									cell.Borders[PpBorderType.ppBorderLeft].DashStyle = Microsoft.Office.Core.MsoLineDashStyle.msoLineDash;
+									cell.Borders[PpBorderType.ppBorderLeft].Weight = 0.5f;
+									cell.Borders[PpBorderType.ppBorderLeft].ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(240, 240, 240));
+									// The outer left edge of the first column and the outer right
+									// edge of the last column are hidden, so the table has no
+									// vertical frame.
+									cell.Borders[PpBorderType.ppBorderLeft].Visible = ((i == 1) ? Microsoft.Office.Core.MsoTriState.msoFalse : Microsoft.Office.Core.MsoTriState.msoTrue);
+									cell.Borders[PpBorderType.ppBorderRight].DashStyle = Microsoft.Office.Core.MsoLineDashStyle.msoLineDash;
+									cell.Borders[PpBorderType.ppBorderRight].Weight = 0.5f;
+									cell.Borders[PpBorderType.ppBorderRight].ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(240, 240, 240));
+									cell.Borders[PpBorderType.ppBorderRight].Visible = ((i == item.Table.Columns.Count) ? Microsoft.Office.Core.MsoTriState.msoFalse : Microsoft.Office.Core.MsoTriState.msoTrue);
+									cell.Borders[PpBorderType.ppBorderTop].Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
+									// The top edges of rows 1 and 2 are solid black at 1.5 points.
+									// This draws a rule above the header row and another below it.
+									// All other row tops are light grey dashed lines at 0.5
+									// points.
+									cell.Borders[PpBorderType.ppBorderTop].DashStyle = ((j == 1 || j == 2) ? Microsoft.Office.Core.MsoLineDashStyle.msoLineSolid : Microsoft.Office.Core.MsoLineDashStyle.msoLineDash);
+									cell.Borders[PpBorderType.ppBorderTop].Weight = ((j == 1 || j == 2) ? 1.5f : 0.5f);
+									// An RGB value of 0 is black in the BGR encoding, so no colour
+									// conversion is needed here.
+									cell.Borders[PpBorderType.ppBorderTop].ForeColor.RGB = ((j == 1 || j == 2) ? 0 : ColorMatcher.ToBgrHex(Color.FromArgb(240, 240, 240)));
+									cell.Borders[PpBorderType.ppBorderBottom].Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
+									// Only the last row gets a solid black 1.5-point bottom edge,
+									// which closes the table. Every other bottom edge is a light
+									// dashed line.
+									cell.Borders[PpBorderType.ppBorderBottom].DashStyle = ((j == item.Table.Rows.Count) ? Microsoft.Office.Core.MsoLineDashStyle.msoLineSolid : Microsoft.Office.Core.MsoLineDashStyle.msoLineDash);
+									cell.Borders[PpBorderType.ppBorderBottom].Weight = ((j == item.Table.Rows.Count) ? 1.5f : 0.5f);
+									cell.Borders[PpBorderType.ppBorderBottom].ForeColor.RGB = ((j == item.Table.Rows.Count) ? 0 : ColorMatcher.ToBgrHex(Color.FromArgb(240, 240, 240)));
+								}
+								catch
+								{
+								}
+							}
+						}
+					}
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExportReportButton_Click(object sender, EventArgs e)
+		{
+			DataTable dataTable = new DataTable();
+			dataTable.Columns.Add(Resources3.StringTable.GetString2(115082), Type.GetType(Resources3.StringTable.GetString2(201986)));
+			dataTable.Columns.Add(Resources3.StringTable.GetString2(202016), Type.GetType(Resources3.StringTable.GetString2(201986)));
+			dataTable.Columns.Add(Resources3.StringTable.GetString2(202034), Type.GetType(Resources3.StringTable.GetString2(201986)));
+			dataTable.Columns.Add(Resources3.StringTable.GetString2(202052), Type.GetType(Resources3.StringTable.GetString2(201986)));
+			dataTable.Columns.Add(Resources3.StringTable.GetString2(202064), Type.GetType(Resources3.StringTable.GetString2(201986)));
+			DateTime now = DateTime.Now;
+			bool flag = !string.IsNullOrEmpty(searchBox.Text);
+			if (flag)
+			{
+				// ParseExact throws if the search box text does not match the expected format, and
+				// that exception is not caught here.
+				now = DateTime.ParseExact(searchBox.Text, Resources3.StringTable.GetString2(202076), CultureInfo.CurrentCulture);
+			}
+			// The Unix epoch is converted to local time so the difference matches the local value
+			// in now. For example, a moment exactly one day after the local epoch gives 86,400,000
+			// ms.
+			DateTime d = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+			long num = (long)(now - d).TotalMilliseconds;
+			string memberName = string.Format(Resources3.StringTable.GetString2(202096), num);
+			string cloudAnimationDestinationPath = Path.GetTempFileName();
+			// The download writes into a fresh temporary file. If it fails, the table keeps its
+			// header only, and an empty CSV is still written and opened.
+			bool flag2 = Updater2.UpdateService2.GetInstance().DownloadFile(memberName, cloudAnimationDestinationPath, false) == HRESULT.S_OK;
+			if (flag2)
+			{
+				string text = File.ReadAllText(cloudAnimationDestinationPath, Encoding.UTF8);
+				text = text.Trim();
+				text = text.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "").Replace(Resources3.StringTable.GetString2(64546), "");
+				text = text.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
+				// The text is cut at the first and second occurrences of the same marker, then
+				// everything after the last closing marker is dropped, leaving only the JSON
+				// object. If either marker is missing, IndexOf returns -1 and Substring behaves
+				// differently or throws.
+				int num2 = text.IndexOf(Resources3.StringTable.GetString2(147730));
+				text = text.Substring(num2 + 1);
+				num2 = text.IndexOf(Resources3.StringTable.GetString2(147730));
+				text = text.Substring(num2);
+				text = text.Substring(0, text.LastIndexOf(Resources3.StringTable.GetString2(64570)));
+				try
+				{
+					Dictionary<string, object> dictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(text);
+					using (Dictionary<string, object>.Enumerator enumerator = dictionary.GetEnumerator())
+					{
+						while (enumerator.MoveNext())
+						{
+							KeyValuePair<string, object> keyValuePair = enumerator.Current;
+							bool flag3 = keyValuePair.Key == Resources3.StringTable.GetString2(202294);
+							if (flag3)
+							{
+								DataRow dataRow = dataTable.NewRow();
+								dataRow[Resources3.StringTable.GetString2(115082)] = now.ToString();
+								// Values are placed by position starting at column 1, with column
+								// 0 reserved for the date. This relies on the nested object's key
+								// order matching the table columns, and more than four values will
+								// throw.
+								Dictionary<string, object> dictionary2 = JsonConvert.DeserializeObject<Dictionary<string, object>>(keyValuePair.Value.ToString());
+								int num3 = 1;
+								using (Dictionary<string, object>.Enumerator enumerator2 = dictionary2.GetEnumerator())
+								{
+									while (enumerator2.MoveNext())
+									{
+										KeyValuePair<string, object> keyValuePair2 = enumerator2.Current;
+										dataRow[num3++] = keyValuePair2.Value.ToString();
+									}
+								}
+								dataTable.Rows.Add(dataRow);
+							}
+							else
+							{
+								bool flag4 = keyValuePair.Key == Resources3.StringTable.GetString2(202318);
+								if (flag4)
+								{
+									ArrayList arrayList = JsonConvert.DeserializeObject<ArrayList>(keyValuePair.Value.ToString());
+									bool flag5 = arrayList != null;
+									if (flag5)
+									{
+										foreach (object obj in arrayList)
+										{
+											DataRow dataRow2 = dataTable.NewRow();
+											Dictionary<string, object> dictionary3 = JsonConvert.DeserializeObject<Dictionary<string, object>>(obj.ToString());
+											int num4 = 1;
+											using (Dictionary<string, object>.Enumerator enumerator2 = dictionary3.GetEnumerator())
+											{
+												while (enumerator2.MoveNext())
+												{
+													KeyValuePair<string, object> keyValuePair3 = enumerator2.Current;
+													// In list entries, the date key fills column 0 by
+													// name. All other keys fill the remaining columns in
+													// order, so they are not shifted by the date key.
+													bool flag6 = keyValuePair3.Key == Resources3.StringTable.GetString2(115082);
+													if (flag6)
+													{
+														dataRow2[Resources3.StringTable.GetString2(115082)] = keyValuePair3.Value.ToString();
+													}
+													else
+													{
+														dataRow2[num4++] = keyValuePair3.Value.ToString();
+													}
+												}
+											}
+											dataTable.Rows.Add(dataRow2);
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+				catch (SystemException)
+				{
+				}
+			}
+			// The file name uses the ticks of the chosen date, so exporting the same date twice
+			// overwrites the earlier file.
+			string cloudAnimationDestinationPath2 = Path.GetTempPath() + now.Ticks.ToString() + Resources3.StringTable.GetString2(202346);
+			this.SaveDataTableToCsv(dataTable, cloudAnimationDestinationPath2);
+			bool flag7 = File.Exists(cloudAnimationDestinationPath2);
+			if (flag7)
+			{
+				MessageBox.Show(Resources3.StringTable.GetString2(149528));
+				Process.Start(Resources3.StringTable.GetString2(63376), cloudAnimationDestinationPath2);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ConvertJsonFilesToCsv()
+		{
+			string name = Environment.CurrentDirectory + Resources3.StringTable.GetString2(202366);
+			string path = Environment.CurrentDirectory + Resources3.StringTable.GetString2(202386);
+			string[] files = Directory.GetFiles(name);
+			foreach (string text in files)
+			{
+				string text2 = string.Empty;
+				string extension = Path.GetExtension(text);
+				// The extension check is an ordinal, case-sensitive comparison, so files whose
+				// extension differs only in case are skipped.
+				bool flag = extension.Equals(Resources3.StringTable.GetString2(202418));
+				if (flag)
+				{
+					text2 = File.ReadAllText(text, Encoding.UTF8);
+					text2 = text2.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "");
+					text2 = text2.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
+					string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text);
+					DataTable dataTable = this.JsonToDataTable(text2, fileNameWithoutExtension);
+					string path2 = path + fileNameWithoutExtension + Resources3.StringTable.GetString2(202432);
+					this.SaveDataTableToCsv(dataTable, path2);
+				}
+			}
+			// This waits for console input, which blocks the calling thread until a line is read.
+			Console.ReadLine();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DataTable JsonToDataTable(string json, string tableName)
+		{
+			// If the array is empty, no table is created and null is returned. SaveDataTableToCsv
+			// then only logs and writes no file.
+			DataTable dataTable = null;
+			JArray jarray = (JArray)JsonConvert.DeserializeObject(json);
+			int i = 0;
+			while (i < jarray.Count)
+			{
+				string text = jarray[i].ToString();
+				text = text.Replace(Resources3.StringTable.GetString2(55944), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(56770), "").Replace(Resources3.StringTable.GetString2(202450), Resources3.StringTable.GetString2(202458)).Replace(Resources3.StringTable.GetString2(202466), Resources3.StringTable.GetString2(202474)).ToString();
+				// The first and last characters of each element, normally its braces, are removed
+				// before splitting. The later replacements turn the separators into '*' between
+				// fields and '#' between key and value.
+				text = text.Remove(0, 1);
+				text = text.Remove(text.Length - 1);
+				string[] array = text.Split(new char[]
+				{
+					'*'
+				});
+				bool flag = dataTable == null;
+				if (flag)
+				{
+					// Columns are built only from the first element. Later elements are assumed to
+					// have the same fields in the same order; a longer element will throw when it
+					// is indexed.
+					dataTable = new DataTable();
+					dataTable.TableName = tableName;
+					foreach (string text2 in array)
+					{
+						DataColumn dataColumn = new DataColumn();
+						string[] array3 = text2.Split(new char[]
+						{
+							'#'
+						});
+						// A quoted name has its first and last characters removed. For example, a
+						// 6-character "name" becomes the 4 characters name. An empty field would
+						// throw on Substring.
+						bool flag2 = array3[0].Substring(0, 1) == Resources3.StringTable.GetString2(64570);
+						if (flag2)
+						{
+							int length = array3[0].Length;
+							dataColumn.ColumnName = array3[0].Substring(1, length - 2);
+						}
+						else
+						{
+							dataColumn.ColumnName = array3[0];
+						}
+						dataTable.Columns.Add(dataColumn);
+					}
+					dataTable.AcceptChanges();
+				}
+				DataRow dataRow = dataTable.NewRow();
+				for (int k = 0; k < array.Length; k++)
+				{
+					// Fields of length 0 or 1 are left as null in the row. A longer field that has
+					// no '#' will throw on the [1] index.
+					bool flag3 = array[k].Length > 1;
+					if (flag3)
+					{
+						dataRow[k] = array[k].Split(new char[]
+						{
+							'#'
+						})[1].Trim().Replace(Resources3.StringTable.GetString2(80434), Resources3.StringTable.GetString2(57982)).Replace(Resources3.StringTable.GetString2(202482), Resources3.StringTable.GetString2(64540)).Replace(Resources3.StringTable.GetString2(64570), "");
+					}
+				}
+				dataTable.Rows.Add(dataRow);
+				dataTable.AcceptChanges();
+				i++;
+			}
+			return dataTable;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void SaveDataTableToCsv(DataTable table, string path)
+		{
+			bool flag = table == null;
+			if (flag)
+			{
+				Console.WriteLine(Resources3.StringTable.GetString2(202488) + path);
+			}
+			else
+			{
+				Console.WriteLine(Resources3.StringTable.GetString2(202510));
+				string text = "";
+				FileStream stream = new FileStream(path, FileMode.Create);
+				// The file uses the system ANSI code page rather than UTF-8, so characters outside
+				// that page are lost.
+				StreamWriter streamWriter = new StreamWriter(new BufferedStream(stream), Encoding.Default);
+				for (int i = 0; i < table.Columns.Count; i++)
+				{
+					text = text + table.Columns[i].ColumnName + Resources3.StringTable.GetString2(129748);
+				}
+				// The trailing separator is removed from each line. A table with no columns makes
+				// the length -1 and throws.
+				text = text.Substring(0, text.Length - 1) + Resources3.StringTable.GetString2(58632);
+				streamWriter.Write(text);
+				foreach (object obj in table.Rows)
+				{
+					DataRow dataRow = (DataRow)obj;
+					string text2 = "";
+					for (int j = 0; j < table.Columns.Count; j++)
+					{
+						// Values are written without quoting or escaping, so a value containing
+						// the separator or a line break shifts the columns.
+						text2 = text2 + dataRow[j].ToString().Trim() + Resources3.StringTable.GetString2(129748);
+					}
+					text2 = text2.Substring(0, text2.Length - 1) + Resources3.StringTable.GetString2(58632);
+					streamWriter.Write(text2);
+				}
+				// The writers are closed only on success. If an exception is thrown while writing,
+				// the file handle stays open.
+				streamWriter.Close();
+				stream.Close();
+				Console.WriteLine(Resources3.StringTable.GetString2(202532));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void CopyTextButton_Click(object sender, EventArgs e)
+		{
+			if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+			{
+				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(202558), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
+				return;
+			}
+			string text = "";
+			string text2 = Resources3.StringTable.GetString2(202582);
+			// Modifier keys pick the match mode. Ctrl+Shift is tested before the single keys
+			// because it would otherwise be caught by the Ctrl branch.
+			bool flag = PowerPointTools2.PowerPointHelpers.IsControlPressed() && PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+			if (flag)
+			{
+				text2 = Resources3.StringTable.GetString2(112994);
+			}
+			else
+			{
+				bool flag2 = PowerPointTools2.PowerPointHelpers.IsControlPressed();
+				if (flag2)
+				{
+					text2 = Resources3.StringTable.GetString2(202590);
+				}
+				else
+				{
+					bool flag3 = PowerPointTools2.PowerPointHelpers.IsAltPressed();
+					if (flag3)
+					{
+						text2 = Resources3.StringTable.GetString2(202598);
+					}
+					else
+					{
+						bool flag4 = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+						if (flag4)
+						{
+							text2 = Resources3.StringTable.GetString2(202606);
+						}
+					}
+				}
+			}
+			// racesetter is passed by reference and shared across all shapes, so a value set by
+			// one call carries into the next.
+			string racesetter = Resources3.StringTable.GetString2(112994);
+			bool flag5 = PowerPointTools2.PowerPointHelpers.HasSelectedText();
+			if (flag5)
+			{
+				// Selected characters take priority over whole shapes. Only when no text is
+				// selected is each shape's full text used.
+				text = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(PowerPointTools2.PowerPointHelpers.GetSelectedCharacters().Text, ref racesetter, text2);
+			}
+			else
+			{
+				bool flag6 = PowerPointTools2.PowerPointHelpers.HasSelectedTextContent();
+				if (flag6)
+				{
+					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
+					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
+					{
+						bool flag7 = ShapeArrangement.ShapeArranger.GetInstance().HasNonBlankText(shape);
+						if (flag7)
+						{
+							string value = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(shape.TextFrame2.TextRange.Text, ref racesetter, text2);
+							bool flag8 = !string.IsNullOrEmpty(text);
+							if (flag8)
+							{
+								// Results from separate shapes are joined with a separator, which
+								// is added only between non-empty accumulations.
+								text += Resources3.StringTable.GetString2(56770);
+							}
+							text += value;
+						}
+					}
+				}
+			}
+			// The clipboard is set only when some text matched, because SetText throws on an empty
+			// string. The message is shown either way.
+			bool flag9 = !string.IsNullOrEmpty(text);
+			if (flag9)
+			{
+				System.Windows.Forms.Clipboard.SetText(text);
+			}
+			Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(202614), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
+		}
+	}
+}

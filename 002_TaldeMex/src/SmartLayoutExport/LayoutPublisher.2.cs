@@ -1,0 +1,421 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Xml.Serialization;
+using Ionic.Zip;
+using KS3;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Newtonsoft.Json;
+using TaldeMex.PersonalSmartLayout;
+using SyvoMex;
+using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
+
+namespace SmartLayoutExport
+{
+    partial class LayoutPublisher
+    {
+		private static SmartLayoutSource CloneSource(SmartLayoutSource a)
+        {
+            if (a == null)
+            {
+                return null;
+            }
+            if (!InitializeSerializer())
+            {
+                return null;
+            }
+            // The copy is deep: the source is serialized to memory and read back. A null source or
+            // a serializer that fails to initialise yields null.
+            using (Stream x = new MemoryStream())
+            {
+                layoutSerializer.Serialize(x, a);
+                x.Position = 0L;
+                SmartLayoutSource result = (SmartLayoutSource)layoutSerializer.Deserialize(x);
+                x.Close();
+                x.Dispose();
+                return result;
+            }
+        }
+
+		private static bool SaveSourceToZip(SmartLayoutSource a, string b, string c = "pocket.xml")
+        {
+            if (!InitializeSerializer())
+            {
+                return false;
+            }
+            // Entry names are written in the system default code page, so reading archives on a
+            // machine with another code page may change the names.
+            using (ZipFile zipFile = new ZipFile(Encoding.Default))
+            {
+                Stream stream = new MemoryStream();
+                layoutSerializer.Serialize(stream, a);
+                stream.Position = 0L;
+                // The archive password must be set before AddEntry, because DotNetZip encrypts
+                // each entry with the password current when it was added.
+                zipFile.Password = folderName;
+                zipFile.AddEntry(c, stream);
+                zipFile.Save(b);
+                zipFile.Dispose();
+                stream.Close();
+                stream.Dispose();
+            }
+            return true;
+        }
+
+		private static SmartLayoutSource LoadSourceFromZip(string a)
+        {
+            if (!InitializeSerializer())
+            {
+                return null;
+            }
+            using (ZipFile zipFile = new ZipFile(a))
+            {
+                zipFile.Password = folderName;
+                // Only the first entry is read, whatever its name, so the entry name given when
+                // saving does not matter on load.
+                Stream stream = zipFile[0].OpenReader(folderName);
+                SmartLayoutSource result = null;
+                try
+                {
+                    result = (SmartLayoutSource)layoutSerializer.Deserialize(stream);
+                    stream.Dispose();
+                }
+                catch (SystemException)
+                {
+                }
+                zipFile.Dispose();
+                return result;
+            }
+        }
+
+		private static Type[] GetSerializationTypes()
+        {
+            // Extra types for the serializer: the source and its shape type.
+            Type[] array = new Type[2];
+			array[0] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutSource);
+			array[1] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutShape);
+            return array;
+        }
+
+		internal static void ClearTempFiles()
+        {
+            string path = CreateTempDirectory();
+            foreach (string path2 in Directory.GetFiles(path, Resources3.StringTable.GetString2(147670)))
+            {
+                try
+                {
+                    File.Delete(path2);
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+		public static BaseResult RenderSmartLayoutSlide(TaldeMex.PersonalSmartLayout.SmartLayoutSource a, SlideMapping.ExportOptions b, out Slide c, Presentation d = null)
+        {
+            c = null;
+            if (a != null)
+            {
+                if (!string.IsNullOrEmpty(a.PPTDrawingData) || !string.IsNullOrEmpty(a.PPTXFileData))
+                {
+                    try
+                    {
+                        d = ((d == null) ? PowerPointTools2.PowerPointHelpers.GetActivePresentation() : d);
+                        try
+                        {
+                            string text = CreateTempDirectory() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(147690);
+                            int num = b.GetSlideIndex() + 1;
+                            // The insert position is clamped to one past the last slide, so an
+                            // export index beyond the deck appends at the end instead of failing.
+                            if (num > d.Slides.Count + 1)
+                            {
+                                num = d.Slides.Count + 1;
+                            }
+                            if (a.TryExtractPptx(text))
+                            {
+                                // ImportSlide takes the zero-based position, while num is
+                                // one-based for the paste path below.
+                                c = FormatCopying.SlideTools3.ImportSlide(text, d, num - 1, a.GetKeepRatioShapes());
+                                System.Windows.Forms.Application.DoEvents();
+                                // DoEvents lets the import settle before temp files are cleared;
+                                // ClearTempFiles deletes only files matching its pattern and
+                                // ignores files still locked.
+                                ClearTempFiles();
+                            }
+                            else
+                            {
+                                using (Stream stream = a.OpenDrawingStream())
+                                {
+                                    // Pasting is attempted up to five times; the loop stops only
+                                    // once a slide is obtained and, outside WPS, replaced by its
+                                    // duplicate. On WPS the pasted slide is kept but every pass
+                                    // still runs, so up to five pastes can be made.
+                                    for (int i = 0; i < 5; i++)
+                                    {
+                                        SlideRange slideRange = PowerPointClipboard.PowerPointHelper2.PasteSlidesFromStream(d, stream, num);
+                                        if (slideRange != null && slideRange.Count > 0)
+                                        {
+                                            c = slideRange[1];
+                                        }
+                                        if (c != null && App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                                        {
+                                            // Outside WPS the pasted slide is swapped for a
+                                            // duplicate of itself and the pasted original is
+                                            // deleted, so later steps work on the duplicate.
+                                            Slide slide = PowerPointClipboard.PowerPointHelper2.DuplicateSlide(c);
+                                            c.Delete();
+                                            c = slide;
+                                            break;
+                                        }
+                                    }
+                                    stream.Close();
+                                    stream.Dispose();
+                                }
+                            }
+                        }
+                        catch
+                        {
+                            c = null;
+                        }
+                        if (c == null)
+                        {
+                            return new BaseResult(false, Resources3.StringTable.GetString2(147708), 1001);
+                        }
+                        // True when the export carries no text or picture blocks at all; both
+                        // apply steps receive this flag.
+                        bool a2 = b.GetTextBlocks().Count == 0 && b.GetPictureBlocks().Count == 0;
+                        Microsoft.Office.Interop.PowerPoint.Shape f;
+                        Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
+                        Dictionary<int, List<SmartLayoutShape>> dictionary2 = new Dictionary<int, List<SmartLayoutShape>>();
+                        Dictionary<int, List<SmartLayoutShape>> dictionary3 = new Dictionary<int, List<SmartLayoutShape>>();
+                        // Visible shapes are indexed by Id, and visible children of groups are
+                        // added flat as well. Hidden shapes never enter the map, so design shapes
+                        // pointing at them are skipped below.
+                        foreach (object obj in c.Shapes)
+                        {
+                            Shape shape = (Shape)obj;
+                            if (shape.Visible == MsoTriState.msoTrue)
+                            {
+                                if (!dictionary.ContainsKey((int)shape.Id))
+                                {
+                                    dictionary.Add((int)shape.Id, shape);
+                                }
+                                if (shape.Type == MsoShapeType.msoGroup)
+                                {
+                                    foreach (Shape shape2 in shape.GroupItems)
+                                    {
+                                        if (shape2.Visible == MsoTriState.msoTrue && !dictionary.ContainsKey((int)shape2.Id))
+                                        {
+                                            dictionary.Add((int)shape2.Id, shape2);
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        foreach (SmartLayoutShape smartLayoutShape in a.SmartShapes)
+                        {
+                            f = null;
+                            if (dictionary.ContainsKey((int)smartLayoutShape.ShapeID))
+                            {
+                                f = dictionary[(int)smartLayoutShape.ShapeID];
+                            }
+                            if (f != null)
+                            {
+                                // A group's children are matched to design children by position,
+                                // which holds only when the counts agree. Otherwise the group is
+                                // treated as one shape and only its own text or picture role
+                                // counts.
+                                if (f.Type == MsoShapeType.msoGroup && f.GroupItems.Count == smartLayoutShape.ChildList.Count)
+                                {
+                                    for (int j = 0; j < smartLayoutShape.ChildList.Count; j++)
+                                    {
+                                        // GroupItems is one-based, hence j + 1.
+                                        Shape shape3 = (Shape)f.GroupItems[j + 1];
+                                        SmartLayoutShape smartLayoutShape2 = smartLayoutShape.ChildList[j];
+                                        if (smartLayoutShape2.IsTextShape)
+                                        {
+                                            // Several design shapes may share one block index, so
+                                            // each index collects a list, kept in design order.
+                                            if (!dictionary2.ContainsKey(smartLayoutShape2.TextObj.Index))
+                                            {
+                                                dictionary2.Add(smartLayoutShape2.TextObj.Index, new List<SmartLayoutShape>());
+                                            }
+                                            dictionary2[smartLayoutShape2.TextObj.Index].Add(smartLayoutShape2);
+                                        }
+                                        if (smartLayoutShape2.IsPictureShape)
+                                        {
+                                            if (!dictionary3.ContainsKey(smartLayoutShape2.PictureObj.Index))
+                                            {
+                                                dictionary3.Add(smartLayoutShape2.PictureObj.Index, new List<SmartLayoutShape>());
+                                            }
+                                            dictionary3[smartLayoutShape2.PictureObj.Index].Add(smartLayoutShape2);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (smartLayoutShape.IsTextShape)
+                                    {
+                                        if (!dictionary2.ContainsKey(smartLayoutShape.TextObj.Index))
+                                        {
+                                            dictionary2.Add(smartLayoutShape.TextObj.Index, new List<SmartLayoutShape>());
+                                        }
+                                        dictionary2[smartLayoutShape.TextObj.Index].Add(smartLayoutShape);
+                                    }
+                                    if (smartLayoutShape.IsPictureShape)
+                                    {
+                                        if (!dictionary3.ContainsKey(smartLayoutShape.PictureObj.Index))
+                                        {
+                                            dictionary3.Add(smartLayoutShape.PictureObj.Index, new List<SmartLayoutShape>());
+                                        }
+                                        dictionary3[smartLayoutShape.PictureObj.Index].Add(smartLayoutShape);
+                                    }
+                                }
+                            }
+                        }
+                        foreach (Shape shape4 in dictionary.Values)
+                        {
+                            ShapeInspection.ShapeInspector.PrepareShape(shape4);
+                        }
+                        string text2 = "";
+                        string text3 = "";
+                        // The slide is passed only when the design fills a replaced picture
+                        // background, letting the picture step work on the slide background. text3
+                        // receives a picture path that the solid fill below may sample for its
+                        // auto colour.
+                        ApplyPictureLayout(b.GetPictureBlocks(), dictionary3, ((a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced) ? c : null), ref text3, out text2, ref dictionary, a2);
+                        // Only the file name of the placed picture is kept; it goes into the slide
+                        // tag.
+                        text2 = ((string.IsNullOrEmpty(text2) ? "" : new FileInfo(text2).Name));
+                        if (a.FillMode == SmartLayoutFillMode.FillSolid)
+                        {
+                            c.FollowMasterBackground = MsoTriState.msoFalse;
+                            c.Background.Fill.Solid();
+                            int num2 = a.FillSlideBgrColor;
+                            // The auto colour is used only when the sampled picture file still
+                            // exists; otherwise the stored fill colour stays.
+                            if (a.FillAutoColor && File.Exists(text3))
+                            {
+                                Color color = ImageColors.ColorParser.GetDominantColor(text3);
+                                num2 = Conversion.ColorMatcher.ToBgrHex(color);
+                            }
+                            // ForeColor.RGB expects BGR order, matching both the stored colour and
+                            // ToBgrHex.
+                            c.Background.Fill.ForeColor.RGB = num2;
+                        }
+                        else if (a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced && !string.IsNullOrEmpty(a.FillPictureBase64))
+                        {
+                            c.FollowMasterBackground = MsoTriState.msoFalse;
+                            string text4 = CreateTempDirectory() + Guid.NewGuid().ToString(Resources3.StringTable.GetString2(64534)) + Resources3.StringTable.GetString2(71862);
+                            try
+                            {
+                                Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.ImageFromBase64(a.FillPictureBase64);
+                                image.Save(text4);
+                                image.Dispose();
+                                c.Background.Fill.UserPicture(text4);
+                                // The dominant colour is computed here but the result is
+                                // discarded.
+                                Conversion.ColorMatcher.ToBgrHex(ImageColors.ColorParser.GetDominantColor(text4));
+                            }
+                            catch
+                            {
+                            }
+                            // The temporary background picture is removed whether or not filling
+                            // succeeded; its failure is swallowed and rendering continues.
+                            if (File.Exists(text4))
+                            {
+                                File.Delete(text4);
+                            }
+                        }
+                        Bitmap bitmap = null;
+                        string text5 = "";
+                        try
+                        {
+                            // The preview file name uses the current tick count rather than a
+                            // Guid, so two calls in the same tick would share a path.
+                            text5 = CreateTempDirectory() + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(147640);
+                            foreach (object obj2 in c.Shapes)
+                            {
+                                ShapeMatcher matcher = new ShapeMatcher();
+                                matcher.TargetShape = (Shape)obj2;
+                                // Visible shapes that belong to the design are hidden and tagged
+                                // before export, so the preview shows only the background and the
+                                // other shapes. The tag marks exactly which shapes to show again
+                                // afterwards.
+                                if (a.SmartShapes.FindIndex(matcher.Matches) != -1 && matcher.TargetShape.Visible == MsoTriState.msoTrue)
+                                {
+                                    matcher.TargetShape.Visible = MsoTriState.msoFalse;
+                                    PowerPointTools2.PowerPointHelpers.SetShapeTag(matcher.TargetShape, Resources3.StringTable.GetString2(60426), Resources3.StringTable.GetString2(60396));
+                                }
+                            }
+                            ((_Slide)c).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
+                            foreach (object obj3 in c.Shapes)
+                            {
+                                Shape shape6 = (Shape)obj3;
+                                // Restoring by tag rather than by re-matching reverts only shapes
+                                // this call hid, leaving shapes that were already hidden
+                                // untouched.
+                                if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape6, Resources3.StringTable.GetString2(60426)))
+                                {
+                                    shape6.Visible = MsoTriState.msoTrue;
+                                    PowerPointTools2.PowerPointHelpers.DeleteShapeTag(shape6, Resources3.StringTable.GetString2(60426));
+                                }
+                            }
+                            if (File.Exists(text5))
+                            {
+                                // The bitmap holds a lock on the preview file, so the file is
+                                // deleted only after the bitmap is disposed following
+                                // ApplyTextBlocks.
+                                bitmap = new Bitmap(text5);
+                            }
+                        }
+                        catch
+                        {
+                        }
+                        ApplyTextBlocks(b.GetTextBlocks(), dictionary2, ref dictionary, bitmap, a2);
+                        if (bitmap != null && File.Exists(text5))
+                        {
+                            bitmap.Dispose();
+                            File.Delete(text5);
+                        }
+                        foreach (Shape shape7 in dictionary.Values)
+                        {
+                            ShapeArrangement.ShapeArranger.TagShapeName(shape7, 50, Resources3.StringTable.GetString2(60354));
+                            // Text autosize is restored only on accessible shapes whose autosize
+                            // reads as zero.
+                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(shape7) && (int)ShapeInspection.ShapeInspector.GetTextAutoSize(shape7) == 0)
+                            {
+                                ShapeInspection.ShapeInspector.RestoreTextAutoSize(shape7, ShapeTypes.PictureFlags.Ornament);
+                            }
+                        }
+                        if (c != null)
+                        {
+                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(c, new SlideTagging.SmartLayoutSlideTag(a, text2));
+                            // The service id wins; the local Id is the fallback, and nothing is
+                            // written when both are empty.
+                            string text6 = string.IsNullOrEmpty(a.ServiceID) ? a.Id : a.ServiceID;
+                            if (!string.IsNullOrEmpty(text6))
+                            {
+                                ShapeInspection.ShapeInspector.SetSlideServiceId(c, text6);
+                            }
+                        }
+                    }
+                    catch
+                    {
+                        return false;
+                    }
+                }
+            }
+            // A null source or one without drawing data returns success without creating a slide,
+            // leaving c null.
+            return true;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.CompilerServices;
+using SyvoMex;
+
+namespace gFPwhtZeCrnf1k0s6kA
+{
+    internal class TaskbarTabManager
+    {
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static void SetTabRegistered(IntPtr a, bool b)
+        {
+            try
+            {
+                // A new taskbar list object is created and initialized on every call. HrInit must
+                // come before AddTab or DeleteTab.
+                ITaskbarList taskbarList = (ITaskbarList)new CoTaskbarList();
+                taskbarList.HrInit();
+                if (!b)
+                {
+                    taskbarList.DeleteTab(a);
+                }
+                else
+                {
+                    // The window is shown (5 means show) before it is added as a tab.
+                    NativeAccessibility.NativeMethods.ShowWindow(a, 5);
+                    taskbarList.AddTab(a);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TaskbarTabManager()
+        {
+            Bootstrap.StartupHelper.EnsureInitialized();
+        }
+    }
+}
