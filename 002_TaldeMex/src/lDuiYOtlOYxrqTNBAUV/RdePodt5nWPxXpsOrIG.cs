@@ -13,7 +13,7 @@ namespace lDuiYOtlOYxrqTNBAUV
 		{
 			// The start-up routine runs before the shared instance is built, so the form
 			// constructor can rely on its effects.
-			global::Bootstrap.QJehaFgzDEFdf();
+			global::Bootstrap.StartupHelper.EnsureInitialized();
 			kHE0qHQmEbK = new RdePodt5nWPxXpsOrIG();
 		}
 	}
