@@ -49,7 +49,7 @@ namespace FormatCopying
         /// </summary>
         public static void ConvertSlidesToImageShapes()
         {
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
@@ -100,7 +100,7 @@ namespace FormatCopying
                 MessageDisplay.Show2(StringTable.GetString2(65822), null, StringTable.GetString2(55902));
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.GetSelectedShapeRange().Count > 0)
             {
                 ShapeArranger.GetInstance().ApplyTextureToSlides(PowerPointHelpers.GetSelectedShapeRange());
@@ -114,7 +114,7 @@ namespace FormatCopying
                 MessageDisplay.Show2(StringTable.GetString2(65822), null, StringTable.GetString2(55902));
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.GetCurrentSelection().SlideRange.Count == 1 && PowerPointHelpers.GetSelectedShapeRange().Count == 1)
             {
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
@@ -125,7 +125,7 @@ namespace FormatCopying
 
         public static void SetSlideSnapshotBackground()
         {
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
@@ -203,7 +203,7 @@ namespace FormatCopying
         /// </summary>
         public static void ReorderSlidesViaClipboard()
         {
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide> dictionary = new Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide>();
@@ -310,7 +310,7 @@ namespace FormatCopying
 
         public static void ToggleShapeVisibility()
         {
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (application.ActiveWindow.Selection.SlideRange.Count > 0)
             {
                 List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -403,7 +403,7 @@ namespace FormatCopying
             // slide is deleted.
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
-                Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+                Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
                 if (application.ActiveWindow.Selection.SlideRange.Count > 0)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Slide item3 in application.ActiveWindow.Selection.SlideRange)
@@ -432,7 +432,7 @@ namespace FormatCopying
         public static void ClearLayoutShapes()
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(66018), StringTable.GetString2(66028), StringTable.GetString2(65962), StringTable.GetString2(66040));
-            _ = AnimationStore.get_CurrentAnimation().Application;
+            _ = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
@@ -449,7 +449,7 @@ namespace FormatCopying
         public static void ClearMasterShapes()
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(66056), StringTable.GetString2(66066), StringTable.GetString2(65962), StringTable.GetString2(66078));
-            _ = AnimationStore.get_CurrentAnimation().Application;
+            _ = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
@@ -465,7 +465,7 @@ namespace FormatCopying
 
         public static void DeleteUnselectedShapes()
         {
-            _ = AnimationStore.get_CurrentAnimation().Application;
+            _ = AnimationStore.CurrentAnimation.Application;
             List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in PowerPointHelpers.GetSelectedShapeRange())
             {
@@ -496,7 +496,7 @@ namespace FormatCopying
         {
             try
             {
-                _ = AnimationStore.get_CurrentAnimation().Application;
+                _ = AnimationStore.CurrentAnimation.Application;
                 if (PowerPointHelpers.SelectionHasChildShapes())
                 {
                     Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
@@ -956,7 +956,7 @@ namespace FormatCopying
         /// </summary>
         public void OnAutoSaveElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (application.ActivePresentation != null && application.ActivePresentation.Saved != Microsoft.Office.Core.MsoTriState.msoTrue)
             {
                 application.ActivePresentation.Save();
@@ -991,7 +991,7 @@ namespace FormatCopying
             }
             try
             {
-                return AnimationStore.get_CurrentAnimation().Application.Presentations.Open(path, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse);
+                return AnimationStore.CurrentAnimation.Application.Presentations.Open(path, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse);
             }
             catch
             {
@@ -1001,7 +1001,7 @@ namespace FormatCopying
 
         public static void MergePresentations(bool importIntoCurrent)
         {
-            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
             fileDialog.AllowMultiSelect = true;
             fileDialog.Filters.Add(StringTable.GetString2(66760), StringTable.GetString2(66882), Type.Missing);
             fileDialog.Filters.Add(StringTable.GetString2(66972), StringTable.GetString2(67106), Type.Missing);
@@ -1016,19 +1016,19 @@ namespace FormatCopying
             {
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint.Presentation current = AnimationStore.get_CurrentAnimation().Application.ActivePresentation;
+            Microsoft.Office.Interop.PowerPoint.Presentation current = AnimationStore.CurrentAnimation.Application.ActivePresentation;
             for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
             {
                 string fileName = fileDialog.SelectedItems.Item(i);
                 // In WPS, merging into another file closes the current presentation and inserts it
                 // from disk. An unsaved presentation with no extension is first saved to a
                 // temporary file, which is deleted afterward.
-                if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     if (!importIntoCurrent)
                     {
                         Microsoft.Office.Interop.PowerPoint.Presentation targetPresentation = null;
-                        foreach (Microsoft.Office.Interop.PowerPoint.Presentation presentation in AnimationStore.get_CurrentAnimation().Application.Presentations)
+                        foreach (Microsoft.Office.Interop.PowerPoint.Presentation presentation in AnimationStore.CurrentAnimation.Application.Presentations)
                         {
                             if (presentation.FullName == fileName)
                             {
@@ -1038,7 +1038,7 @@ namespace FormatCopying
                         }
                         if (targetPresentation == null)
                         {
-                            targetPresentation = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
+                            targetPresentation = AnimationStore.CurrentAnimation.Application.Presentations.Open(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
                         }
                         fileName = current.FullName;
                         bool isTempFile = false;
@@ -1116,7 +1116,7 @@ namespace FormatCopying
                     {
                         for (int j = 1; j <= fileDialog.SelectedItems.Count; j++)
                         {
-                            current = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(fileDialog.SelectedItems.Item(j), Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
+                            current = AnimationStore.CurrentAnimation.Application.Presentations.Open(fileDialog.SelectedItems.Item(j), Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
                             current.Windows[1].Activate();
                         }
                     }
@@ -1125,7 +1125,7 @@ namespace FormatCopying
                 {
                     PowerPointHelpers.RecordWindowHandle(current);
                     current.Close();
-                    current = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(fileDialog.SelectedItems.Item(1), Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
+                    current = AnimationStore.CurrentAnimation.Application.Presentations.Open(fileDialog.SelectedItems.Item(1), Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
                     current.Windows[1].Activate();
                 }
             }
@@ -1178,7 +1178,7 @@ namespace FormatCopying
                 }
                 // On application versions 2 or lower, slides are moved by copy and paste one at a
                 // time; elsewhere InsertFromFile is used.
-                if ((int)AnimationStore.get_CurrentAnimation().appVersion <= 2 && AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_PPT)
+                if ((int)AnimationStore.CurrentAnimation.appVersion <= 2 && AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_PPT)
                 {
                     for (int i = firstSlide; i <= lastSlide; i++)
                     {

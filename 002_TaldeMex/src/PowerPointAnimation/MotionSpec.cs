@@ -1,6 +1,6 @@
-using Interop = Microsoft.Office.Interop.PowerPoint;
 
 namespace PowerPointAnimation {
+	using Interop = Microsoft.Office.Interop.PowerPoint;
 	/// <summary>
 	/// Keeps the library of motion-path entries in the XML settings file, with one sample file per
 	/// entry in the source folder. Both locations are read from the registry under the current

@@ -4,13 +4,13 @@ using System.IO;
 using System.Management;
 using System.Linq;
 using System.Drawing;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Exception = System.Exception;
 using System.Web.Util;
 using System.Windows.Forms;
 
 namespace PowerPointAnimation2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class SlideAnimator
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

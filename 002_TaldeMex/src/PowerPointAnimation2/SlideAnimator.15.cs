@@ -6,10 +6,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace PowerPointAnimation2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class SlideAnimator
     {
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]

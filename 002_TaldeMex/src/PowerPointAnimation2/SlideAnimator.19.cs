@@ -6,10 +6,10 @@ using SyvoMex;
 using PowerPointTools2;
 using Resources3;
 using Microsoft.Office.Interop.PowerPoint;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace PowerPointAnimation2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class SlideAnimator
     {
         static SlideAnimator()

@@ -1,6 +1,6 @@
 namespace PowerPointAnimation2 {
 
-	internal class SlideAnimator {
+	internal partial class SlideAnimator {
 
 		private static SyvoMex.HRESULT AnimateShapeChain(
 			System.Collections.Generic.List<Microsoft.Office.Interop.PowerPoint.Shape> shapes,

@@ -12,7 +12,7 @@ namespace PowerPointAnimation2
     /// <summary>
     /// 日常操作
     /// </summary>
-    class SlideAnimator
+    partial class SlideAnimator
     {
         /// <summary>
         /// 添加切换效果

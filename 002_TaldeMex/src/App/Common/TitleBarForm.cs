@@ -1529,9 +1529,9 @@ namespace App.Common
 			afterClose();
 			// Focus is returned to the host application after every exit, whether the form closed
 			// or was only hidden.
-			if (AnimationStore.get_CurrentAnimation().Application != null)
+			if (AnimationStore.CurrentAnimation.Application != null)
 			{
-				AnimationStore.get_CurrentAnimation().Application.Activate();
+				AnimationStore.CurrentAnimation.Application.Activate();
 			}
 		}
 
@@ -1569,7 +1569,7 @@ namespace App.Common
 		{
 			try
 			{
-				WindowHandleWrapper owner = new WindowHandleWrapper(AnimationStore.get_CurrentAnimation().AppHandle);
+				WindowHandleWrapper owner = new WindowHandleWrapper(AnimationStore.CurrentAnimation.AppHandle);
 				if (owner != null)
 				{
 					// The form is shown owned by the host window. If creating the wrapper throws,
@@ -1630,7 +1630,7 @@ namespace App.Common
 				{
 					// Only left-button clicks on the host window or on this form's owner trigger
 					// the blink. Clicks elsewhere are just passed along.
-					if (hookStruct.hwnd == ((IntPtr)AnimationStore.get_CurrentAnimation().AppHandle).ToInt32() || hookStruct.hwnd == dlgHandle.ToInt32())
+					if (hookStruct.hwnd == ((IntPtr)AnimationStore.CurrentAnimation.AppHandle).ToInt32() || hookStruct.hwnd == dlgHandle.ToInt32())
 					{
 						BlinkShadow();
 					}

@@ -548,7 +548,6 @@ namespace App.Controls
         [Description("文字水平偏移")]
         [Category("Setting")]
         [DefaultValue(0)]
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int TextOffsetX
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

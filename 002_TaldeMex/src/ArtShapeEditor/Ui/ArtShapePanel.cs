@@ -155,7 +155,7 @@ namespace ArtShapeEditor.Ui
             //添加路径形状
             PowerPoint.Shape animPath = null;
             // WPS always gets a polyline, whatever radio button is selected.
-            if (rbPolyline.Checked || AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+            if (rbPolyline.Checked || AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
             {
                 animPath = curSlide.Shapes.AddPolyline(ptsarr);
             }
@@ -250,7 +250,7 @@ namespace ArtShapeEditor.Ui
 
             //添加路径形状
             PowerPoint.Shape animPath = null;
-            if (rbPolyline.Checked || AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+            if (rbPolyline.Checked || AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
             {
                 animPath = curSlide.Shapes.AddPolyline(ptsarr);
             }

@@ -9,7 +9,7 @@ namespace App.Animation.Shared;
 /// </summary>
 internal static class AnimationStore
 {
-    internal static TaldeMex CurrentAnimation
+    internal static SyvoMex.TaldeMex CurrentAnimation
     {
         get
         {
@@ -21,5 +21,5 @@ internal static class AnimationStore
         }
     }
 
-    private static TaldeMex currentAnimation;
+    private static SyvoMex.TaldeMex currentAnimation;
 }
