@@ -227,7 +227,7 @@ namespace ATfHar03xIFPOnRgj3Y
 			speedSlider.ThumbOuterColor = Color.Gray;
 			speedSlider.ThumbPenColor = Color.White;
 			speedSlider.ThumbRoundRectSize = new Size(6, 6);
-			speedSlider.ThumbSize = 8;
+			speedSlider.ThumbSize = new System.Drawing.Size(8, 8);
 			speedSlider.TrackHeight = 6;
 			speedSlider.Value = 100;
 			speedLabel.BackColor = Color.Transparent;

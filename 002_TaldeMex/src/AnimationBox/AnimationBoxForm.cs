@@ -260,7 +260,7 @@ namespace AnimationBox
             }
             // Host version 5 and later gets header rows 10 scaled pixels taller than older hosts
             // (60/71 against 50/61).
-            if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 5)
+            if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 5)
             {
                 titleLayout.RowStyles[0].Height = (float)global::Layout.GeometryHelper.ScaleIntToDpi(60);
                 mainContentLayout.RowStyles[0].Height = (float)global::Layout.GeometryHelper.ScaleIntToDpi(71);
@@ -380,7 +380,7 @@ namespace AnimationBox
                     {
                         if (PowerPointTools2.PowerPointHelpers.GetModelType() != PowerPointTools2.PowerPointHelpers.AppTag.Model_Simple)
                         {
-                            App.Animation.Shared.AnimationStore.get_CurrentAnimation().OnAnmiMode(null);
+                            App.Animation.Shared.AnimationStore.CurrentAnimation.OnAnmiMode(null);
                         }
                     }
                     tabControl.SelectedTab = pageOrder[index + 1];
@@ -439,7 +439,7 @@ namespace AnimationBox
             // The login handler is called only when the user is not already signed in.
             if(!PowerPointTools2.PowerPointHelpers.GetInstance().IsLoggedIn())
             {
-                App.Animation.Shared.AnimationStore.get_CurrentAnimation().OnLogin(null);
+                App.Animation.Shared.AnimationStore.CurrentAnimation.OnLogin(null);
             }
         }
 
@@ -452,7 +452,7 @@ namespace AnimationBox
                 Resources3.StringTable.GetString2(419102));
             // The mode handler runs before navigation, so when the next page is the license page
             // in a non-simple mode it runs twice.
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().OnAnmiMode(null);
+            App.Animation.Shared.AnimationStore.CurrentAnimation.OnAnmiMode(null);
             // Passes the original sender and arguments through; a Ctrl-click on this button moves
             // back instead of forward.
             NavigateTab(a, b);

@@ -10,7 +10,7 @@ using Dialogs3;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Win32;
 using PowerPointTools2;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using RegistryAccess;
 using Resources3;
 using ShapeArrangement;
@@ -203,7 +203,7 @@ namespace AnimationCopyTool
 				return;
 			}
 			UsageTracker.GetInstance().Record(StringTable.GetString2(60540), StringTable.GetString2(96434), StringTable.GetString2(72424), StringTable.GetString2(96442));
-			_Application application = AnimationStore.get_CurrentAnimation().Application;
+			_Application application = AnimationStore.CurrentAnimation.Application;
 			if (application.ActiveWindow.Selection.SlideRange.Count > 0 && PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 			{
 				Slide slide = application.ActiveWindow.Selection.SlideRange[1];
@@ -338,7 +338,7 @@ namespace AnimationCopyTool
 				return;
 			}
 			UsageTracker.GetInstance().Record(StringTable.GetString2(60540), StringTable.GetString2(63860), StringTable.GetString2(72424), StringTable.GetString2(96636));
-			_Application application = AnimationStore.get_CurrentAnimation().Application;
+			_Application application = AnimationStore.CurrentAnimation.Application;
 			if (application.ActiveWindow.Selection.SlideRange.Count > 0 && PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 			{
 				// 0 means insert at the front. Because it is incremented before each add, pasted
@@ -582,7 +582,7 @@ namespace AnimationCopyTool
 				{
 					// In the WPS host, shapes are also treated as equal when their Id matches,
 					// even if the references differ.
-					if (keyValuePair.Value == b || (keyValuePair.Value.Id == b.Id && AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS))
+					if (keyValuePair.Value == b || (keyValuePair.Value.Id == b.Id && AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS))
 					{
 						return true;
 					}
@@ -625,7 +625,7 @@ namespace AnimationCopyTool
 				{
 					foreach (Effect effect in this.levelsByEffect.Keys)
 					{
-						if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, this.shapesByIndex[a], false) || (AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && effect.Shape.Id == this.shapesByIndex[a].Id))
+						if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, this.shapesByIndex[a], false) || (AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && effect.Shape.Id == this.shapesByIndex[a].Id))
 						{
 							b.Add(effect);
 						}
@@ -642,7 +642,7 @@ namespace AnimationCopyTool
 				{
 					foreach (KeyValuePair<int, Shape> keyValuePair in this.shapesByIndex)
 					{
-						if (ShapeArranger.GetInstance().IsSameShape(a.Shape, keyValuePair.Value, false) || (AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && a.Shape.Id == keyValuePair.Value.Id))
+						if (ShapeArranger.GetInstance().IsSameShape(a.Shape, keyValuePair.Value, false) || (AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && a.Shape.Id == keyValuePair.Value.Id))
 						{
 							return keyValuePair.Key;
 						}

@@ -66,7 +66,7 @@ namespace AnimationDemo {
             easingOptionC.DisplayMember = "Name";
 			easingOptionC.ValueMember = "Value";
 
-            _ = AnimationStore.get_CurrentAnimation().Application;
+            _ = AnimationStore.CurrentAnimation.Application;
 
             // Shape enumeration goes through interop and can throw; any failure leaves the target
             // list with whatever shapes were added so far.
@@ -75,7 +75,7 @@ namespace AnimationDemo {
                     SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
                     foreach (Slide item in slideRange) {
                         foreach (Shape shape in item.Shapes) {
-                            easingOptionC.Items.Add(new ValueItem(shape, TextTranslator.GetInstance().TranslateText("幻灯片", shape.Name), null));
+                            easingOptionC.Items.Add(new ValueItem(shape, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("幻灯片", shape.Name), null));
                         }
                     }
                 }
@@ -103,7 +103,7 @@ namespace AnimationDemo {
 
             // The saved index is applied without a range check, so it must fit the items already
             // in the combo box.
-            effectIndexComboBox.SelectedIndex = entry.EffectIndex;
+            effectIndexComboBox.SelectedIndex = entry.StartLevel;
 
             // Brightness picks which of three option pages is shown and whose radio is checked;
             // any value outside 0 to 2 hides all three pages while the restore code below still
@@ -141,7 +141,7 @@ namespace AnimationDemo {
             if (entry.Brightness == 0) {
                 // Saved values are in seconds or ratios; the spin controls hold hundredths, so 0.5
                 // becomes 50. A result outside a control's Minimum or Maximum throws.
-                originListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.Duration) * 100f);
+                originListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                 anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.SfxScale) * 100f);
                 int num7 = entry.Difficulty;
                 centerRadioButton.Checked = (num7 == 0);
@@ -154,9 +154,9 @@ namespace AnimationDemo {
                 // absolute.
                 loopRadioButton.Checked = (num9 != 0);
                 if (absoluteRadio.Checked) {
-                    absoluteValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(entry.Duration) * 100f);
+                    absoluteValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                 } else {
-                    amountSpin.Value = Convert.ToInt32(Convert.ToSingle(entry.Duration) * 100f);
+                    amountSpin.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                     repeatSpin.Value = Convert.ToInt32(Convert.ToSingle(entry.SfxScale) * 100f);
                 }
             } else {
@@ -166,7 +166,7 @@ namespace AnimationDemo {
                 if (index != -1 && index >= 0 && index < presetComboBox.Items.Count) {
                     presetComboBox.SelectedIndex = index;
                 }
-                durationBox.Text = entry.Duration.ToString();
+                durationBox.Text = entry.MusicScale.ToString();
                 delayBox.Text = entry.SfxScale.ToString();
                 // Restores free-text fields from the raw saved values, so any saved number
                 // round-trips as its own string instead of being scaled by 100 like the spin
@@ -186,12 +186,12 @@ namespace AnimationDemo {
             // GameSpeed works like Brightness: 0 and 1 have their own pages, and every other value
             // is restored into the pause controls.
             if (entry.GameSpeed == 0) {
-                previewSourceSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.ExtensionTime) * 100f);
+                previewSourceSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.StartStamina) * 100f);
                 previewListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.MaxStamina) * 100f);
             } else if (entry.GameSpeed == 1) {
-                oneValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(entry.ExtensionTime) * 100f);
+                oneValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(entry.StartStamina) * 100f);
             } else {
-                pauseTargetSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.ExtensionTime) * 100f);
+                pauseTargetSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.StartStamina) * 100f);
                 pauseListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.MaxStamina) * 100f);
             }
             forwardRadioButton.Checked = entry.Lives == 0;
@@ -204,7 +204,7 @@ namespace AnimationDemo {
             autoPlayCheckBox.Checked = entry.Fullscreen;
             autoPlayCheckBox2.Checked = entry.ShowHints;
 
-            advancedRadioButton.Checked = entry.AdvancedMode == 0;
+            advancedRadioButton.Checked = entry.Players == 0;
             // Saved trigger indexes are applied directly; they must stay below four, the item
             // count just added, or setting SelectedIndex throws and the dialog fails to open.
             easingOptionA.SelectedIndex = entry.Retries;

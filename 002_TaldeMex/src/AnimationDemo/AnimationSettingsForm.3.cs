@@ -52,7 +52,7 @@ namespace AnimationDemo
                         // Only effects whose shape is in the selection are listed.
                         if (ShapeRangeContains(selectedShapes, e.Shape))
                         {
-                            string shapename = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                            string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                             string effX = "";
                             try
                             {
@@ -65,7 +65,7 @@ namespace AnimationDemo
                                 // effect does not abort the whole list.
                                 effX = Resources3.StringTable.GetString2(69198);
                             }
-                            SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectTypeClass(e);
+                            SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectClass(e);
                             if (updateFlags)
                             {
                                 // These use OR-assignment, so a checkbox only turns on here and is
@@ -80,8 +80,8 @@ namespace AnimationDemo
                                 // check state below already includes this effect's class.
                                 UpdateEffectFlags();
                             }
-                            string s1 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                            string s2 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                            string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                            string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                             var dovName = string.Format(Resources3.StringTable.GetString2(383970), e.Index, shapename, s1);
                             var name = string.Format(Resources3.StringTable.GetString2(383996), e.Index, s2, shapename, s1);
                             var item = new Annotations.LabeledItem(dovName,
@@ -121,7 +121,7 @@ namespace AnimationDemo
                         Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(e.Shape);
                         if (SlideRangeContains(selectedSlides, slide))
                         {
-                            string shapename = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                            string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                             string effX = "";
                             try
                             {
@@ -131,7 +131,7 @@ namespace AnimationDemo
                             {
                                 effX = Resources3.StringTable.GetString2(69198);
                             }
-                            SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectTypeClass(e);
+                            SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectClass(e);
                             if (updateFlags)
                             {
                                 fadeCheckBox.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Enter);
@@ -141,8 +141,8 @@ namespace AnimationDemo
                                 flagBit16Box.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Custom);
                                 UpdateEffectFlags();
                             }
-                            string s1 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                            string s2 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                            string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                            string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                             var dovName = string.Format(Resources3.StringTable.GetString2(383970), e.Index, shapename, s1);
                             var name = string.Format(Resources3.StringTable.GetString2(391256), e.Index, s2, shapename, s1);
                             var item = new Annotations.LabeledItem(dovName,
@@ -162,7 +162,7 @@ namespace AnimationDemo
                     // Whole-presentation scope. The effects on all main sequences are counted
                     // first, so a large presentation is not listed item by item.
                     int count = 0;
-                    var app = (App.Animation.Shared.AnimationStore.get_CurrentAnimation()).Application;
+                    var app = (App.Animation.Shared.AnimationStore.CurrentAnimation).Application;
                     if (app.ActivePresentation.Slides.Count > 0)
                     {
                         count += app.ActivePresentation.Slides.Cast<Slide>().Sum(s => s.TimeLine.MainSequence.Count);
@@ -177,7 +177,7 @@ namespace AnimationDemo
                         {
                             foreach (Effect e in d.TimeLine.MainSequence)
                             {
-                                string shapename = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                                string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                                 string effX = "";
                                 try
                                 {
@@ -187,7 +187,7 @@ namespace AnimationDemo
                                 {
                                     effX = Resources3.StringTable.GetString2(69198);
                                 }
-                                SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectTypeClass(e);
+                                SyvoMex.EffectTypeClassType effTypeClass = AnimationTools2.AnimationHelper.GetEffectClass(e);
                                 if (updateFlags)
                                 {
                                     fadeCheckBox.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Enter);
@@ -197,8 +197,8 @@ namespace AnimationDemo
                                     flagBit16Box.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Custom);
                                     UpdateEffectFlags();
                                 }
-                                string s1 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                                string s2 = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                                string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                                string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                                 // In this scope the display text also carries the slide number,
                                 // because effect indexes repeat across slides.
                                 var dovName = string.Format(Resources3.StringTable.GetString2(391290), d.SlideIndex, e.Index, shapename, s1);
@@ -300,8 +300,8 @@ namespace AnimationDemo
                         // with the same values each time.
                         var slde = Options.GameOptions.GetInstance();
 
-                        slde.LastTabIndex = this.effectIndexComboBox.SelectedIndex;
-                        if (this.effectIndexComboBox.SelectedTab == this.timingTabPage)
+                        slde.StartLevel = this.effectIndexComboBox.SelectedIndex;
+                        if (this.effectIndexComboBox.SelectedTab == this.basicTabPage)
                         {
                             // Effects are changed before the option values are read. A conversion
                             // error below throws after this slide's effects have already been
@@ -316,7 +316,7 @@ namespace AnimationDemo
                             {
                                 // Selector values are percentages stored as fractions, so 150 is
                                 // saved as 1.5.
-                                slde.PrimaryValue = System.Convert.ToSingle(this.originListSelector.Value) / 100f;
+                                slde.MusicScale = System.Convert.ToSingle(this.originListSelector.Value) / 100f;
                                 slde.SfxScale = System.Convert.ToSingle(this.anchorListSelector.Value) / 100f;
                                 slde.Difficulty = centerRadioButton.Checked ? 0 : (optionOneRadio.Checked ? 1 : 2);
                             }
@@ -325,13 +325,13 @@ namespace AnimationDemo
                                 slde.Difficulty = absoluteRadio.Checked ? 0 : 1;
                                 if (absoluteRadio.Checked)
                                 {
-                                    slde.PrimaryValue = System.Convert.ToSingle(durationText.Text) / 100f;
+                                    slde.MusicScale = System.Convert.ToSingle(durationText.Text) / 100f;
                                 }
                                 else
                                 {
                                     // In this mode the text values are stored as entered, with no
                                     // division by 100.
-                                    slde.PrimaryValue = System.Convert.ToSingle(delayNumericBox.Text);
+                                    slde.MusicScale = System.Convert.ToSingle(delayNumericBox.Text);
                                     slde.SfxScale = System.Convert.ToSingle(amountText.Text);
                                 }
                             }
@@ -344,7 +344,7 @@ namespace AnimationDemo
                                 }
                                 // ToSingle throws on text that is not a number. The catch below
                                 // then abandons the rest of the loop.
-                                slde.PrimaryValue = System.Convert.ToSingle(durationBox.Text);
+                                slde.MusicScale = System.Convert.ToSingle(durationBox.Text);
                                 slde.SfxScale = System.Convert.ToSingle(delayBox.Text);
                                 slde.PlayerName = nameBox.Text;
                             }
@@ -354,10 +354,10 @@ namespace AnimationDemo
                                 Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(150944),
                                     Resources3.StringTable.GetString2(262676), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(391348));
                                 // This runs after the branch above, so for the first radio button
-                                // it replaces the PrimaryValue and SfxScale stored from the
+                                // it replaces the MusicScale and SfxScale stored from the
                                 // percentage selectors with the offset and step values.
-                                slde.PrimaryValue = System.Convert.ToSingle(this.offsetNumericBox.Text);
-                                slde.SfxScale = System.Convert.ToSingle(this.stepNumericBox.Text);
+                                slde.MusicScale = System.Convert.ToSingle(this.offsetNumericBox.Text);
+                                slde.SfxScale = System.Convert.ToSingle(this.delaySpinBox.Text);
                             }
                             else if (effectsSelectedRadioButton.Checked)
                             {
@@ -382,16 +382,16 @@ namespace AnimationDemo
                             if (slde.GameSpeed == 0)
                             {
                                 // These are percentages too, stored as fractions; 50 becomes 0.5.
-                                slde.PreviewValue = System.Convert.ToSingle(this.previewSourceSelector.Value) / 100f;
+                                slde.StartStamina = System.Convert.ToSingle(this.previewSourceSelector.Value) / 100f;
                                 slde.MaxStamina = System.Convert.ToSingle(this.previewListSelector.Value) / 100f;
                             }
                             else if (slde.GameSpeed == 1)
                             {
-                                slde.PreviewValue = System.Convert.ToSingle(this.oneValueUpDown.Value) / 100f;
+                                slde.StartStamina = System.Convert.ToSingle(this.oneValueUpDown.Value) / 100f;
                             }
                             else
                             {
-                                slde.PreviewValue = System.Convert.ToSingle(this.pauseTargetSelector.Value) / 100f;
+                                slde.StartStamina = System.Convert.ToSingle(this.pauseTargetSelector.Value) / 100f;
                                 slde.MaxStamina = System.Convert.ToSingle(this.pauseListSelector.Value) / 100f;
                             }
                             // Stores 0 when forwardRadioButton is checked and 1 otherwise.
@@ -412,7 +412,7 @@ namespace AnimationDemo
                         else if (this.effectIndexComboBox.SelectedTab == this.advancedTabPage)
                         {
                             ApplyTriggerChanges(ref effs);
-                            slde.AdvancedMode = this.advancedRadioButton.Checked ? 0 : 1;
+                            slde.Players = this.advancedRadioButton.Checked ? 0 : 1;
                             slde.Retries = this.easingOptionA.SelectedIndex;
                             slde.SaveSlots = this.easingOptionB.SelectedIndex;
 
@@ -448,7 +448,7 @@ namespace AnimationDemo
             {
             }
 
-            (App.Animation.Shared.AnimationStore.get_CurrentAnimation()).Application.Activate();
+            (App.Animation.Shared.AnimationStore.CurrentAnimation).Application.Activate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -496,7 +496,7 @@ namespace AnimationDemo
         private void CollectAllEffects(ref Dictionary<Microsoft.Office.Interop.PowerPoint.Slide, List<Effect>> result)
         {
             result.Clear();
-            var app = (App.Animation.Shared.AnimationStore.get_CurrentAnimation()).Application;
+            var app = (App.Animation.Shared.AnimationStore.CurrentAnimation).Application;
             if (app.ActivePresentation.Slides.Count > 0)
             {
                 foreach (Slide d in app.ActivePresentation.Slides)

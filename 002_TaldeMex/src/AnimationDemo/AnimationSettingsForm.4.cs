@@ -122,7 +122,7 @@ namespace AnimationDemo
 					}
 					else
 					{
-						group.SequenceTriggers(easingOptionA.SelectedIndex == 3);
+						group.RegroupByStartTime(easingOptionA.SelectedIndex == 3);
 					}
 				}
 				return;
@@ -163,7 +163,7 @@ namespace AnimationDemo
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void UpdateTriggerShapeEnabled(object sender, EventArgs e)
+		private void OnEasingChanged(object sender, EventArgs e)
 		{
 			object selectedItem = easingOptionB.SelectedItem;
 			ValueItem selected = (selectedItem is ValueItem) ? ((ValueItem)selectedItem) : null;
@@ -688,8 +688,8 @@ namespace AnimationDemo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FillRandomRangeValues(ref List<float> values, int count)
 		{
-			float min = Math.Min(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(randomRangeEndBox.Text));
-			float max = Math.Max(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(randomRangeEndBox.Text));
+			float min = Math.Min(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(delaySpinBox.Text));
+			float max = Math.Max(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(delaySpinBox.Text));
 			AnimationSettingsForm.FillRandomValues(ref values, max, min, count);
 			// Ascending or descending sorts the random values; with neither option they keep the
 			// order in which they were drawn.

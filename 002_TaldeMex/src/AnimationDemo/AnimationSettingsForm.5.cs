@@ -36,14 +36,14 @@ namespace AnimationDemo
         {
             // Seconds in the text are stored as hundredths in the spin, for example "0.5" becomes
             // 50.
-            anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(Jj6DMPOP7uY.Text) * 100.0f);
+            anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(delaySpinBox.Text) * 100.0f);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDelayText(object sender, EventArgs e)
         {
             // The delay spin value is shown as seconds, for example 25 becomes 0.25.
             var text = Convert.ToSingle(anchorListSelector.Value / 100.0f).ToString(Resources3.StringTable.GetString2(56786));
-            Jj6DMPOP7uY.Text = text;
+            delaySpinBox.Text = text;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateModePanels(object sender, EventArgs e)
@@ -93,8 +93,8 @@ namespace AnimationDemo
         {
             // Switching back to DropDownList ends any name editing started by
             // EnablePresetNameEdit.
-            U9oDuFays6v.DropDownStyle = ComboBoxStyle.DropDownList;
-            AnimationModels.ValueItem item = U9oDuFays6v.SelectedItem as AnimationModels.ValueItem;
+            presetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            AnimationModels.ValueItem item = presetComboBox.SelectedItem as AnimationModels.ValueItem;
             if (item != null)
             {
                 PresetModels.PresetItem preset = item.ObjValue as PresetModels.PresetItem;
@@ -134,7 +134,7 @@ namespace AnimationDemo
             {
                 durationBox.Enabled = true;
                 delayBox.Enabled = true;
-                AnimationModels.ValueItem item = U9oDuFays6v.SelectedItem as AnimationModels.ValueItem;
+                AnimationModels.ValueItem item = presetComboBox.SelectedItem as AnimationModels.ValueItem;
                 if (item != null)
                 {
                     PresetModels.PresetItem preset = item.ObjValue as PresetModels.PresetItem;
@@ -162,24 +162,24 @@ namespace AnimationDemo
         {
             // An editable combo lets the user type a new category name. While it is being typed
             // SelectedItem is null, which SavePreset treats as "add".
-            this.U9oDuFays6v.DropDownStyle = ComboBoxStyle.DropDown;
-            U9oDuFays6v.SelectAll();
+            this.presetComboBox.DropDownStyle = ComboBoxStyle.DropDown;
+            presetComboBox.SelectAll();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SavePreset(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            AnimationModels.ValueItem item = U9oDuFays6v.SelectedItem as AnimationModels.ValueItem;
+            AnimationModels.ValueItem item = presetComboBox.SelectedItem as AnimationModels.ValueItem;
             // When nothing is selected, the typed text names a new preset. An existing preset with
             // the same Category blocks the add with a message.
             if (item == null)
             {
-                foreach (object o in U9oDuFays6v.Items)
+                foreach (object o in presetComboBox.Items)
                 {
                     item = o as AnimationModels.ValueItem;
                     if (item != null)
                     {
                         PresetModels.PresetItem pdd = item.ObjValue as PresetModels.PresetItem;
-                        if (pdd != null && pdd.Category == U9oDuFays6v.Text)
+                        if (pdd != null && pdd.Category == presetComboBox.Text)
                         {
                             Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(391588), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.MessageBoxExTypeOK, true, true,
 Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Info, "", false);
@@ -190,13 +190,13 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
                 //add preset
                 PresetModels.PresetItem pdNew = new PresetModels.PresetItem(nameBox.Text,
                         Convert.ToSingle(durationBox.Text), Convert.ToSingle(delayBox.Text),
-                        !radioAutoTiming.Checked, false, DateTime.Now.Ticks.ToString(), U9oDuFays6v.Text);
+                        !radioAutoTiming.Checked, false, DateTime.Now.Ticks.ToString(), presetComboBox.Text);
                 this.effectGroups.Add(pdNew);
                 XmlSettings.SettingsStore.GetInstance().SaveEntry(XmlSettings.SettingsStore.StoreKey.Presets, pdNew);
                 // The new entry is appended and then selected, so it becomes the active preset.
-                U9oDuFays6v.Items.Add(new AnimationModels.ValueItem(pdNew, pdNew.Category, null));
-                this.U9oDuFays6v.DropDownStyle = ComboBoxStyle.DropDownList;
-                U9oDuFays6v.SelectedIndex = U9oDuFays6v.Items.Count - 1;
+                presetComboBox.Items.Add(new AnimationModels.ValueItem(pdNew, pdNew.Category, null));
+                this.presetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                presetComboBox.SelectedIndex = presetComboBox.Items.Count - 1;
             }
             else
             {
@@ -208,11 +208,11 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
                     pd.MinValue = Convert.ToSingle(durationBox.Text);
                     pd.MaxValue = Convert.ToSingle(delayBox.Text);
                     pd.IsEnabled = !radioAutoTiming.Checked;
-                    pd.Category = U9oDuFays6v.Text;
+                    pd.Category = presetComboBox.Text;
                     // The stored entry is found through pd.Description, so that value must not
                     // change between saves.
                     XmlSettings.SettingsStore.GetInstance().A1XtotOXtfg(XmlSettings.SettingsStore.StoreKey.Presets, pd.Description, pd);
-                    this.U9oDuFays6v.DropDownStyle = ComboBoxStyle.DropDownList;
+                    this.presetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 }
             }
         }

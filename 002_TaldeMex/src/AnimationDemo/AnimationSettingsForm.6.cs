@@ -14,6 +14,8 @@ namespace AnimationDemo
 
     internal partial class AnimationSettingsForm : TitleBarForm
     {
+        private static Func<Effect, int> effectSortKey;
+
         /// <summary>
         /// Groups the selected effects into runs of consecutive Index values and rebuilds each run
         /// as one timeline; returns S_FAILED only when nothing is selected.
@@ -75,7 +77,7 @@ namespace AnimationDemo
                         timeline.FlattenTriggers();
                         continue;
                     }
-                    timeline.ChainTriggers(true);
+                    timeline.RegroupByStartTime(true);
                 }
                 return HRESULT.S_OK;
             }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using App.Common;
 using App.Animation.Shared;
 using AnimationTools2;
@@ -57,11 +57,11 @@ namespace AnimationDemo
                     {
                         MsoTriState exitState = a.Exit;
 
-                        this.effectType = AnimationHelper.getEffectClassType(a);
+                        this.effectType = AnimationHelper.GetEffectClass(a);
                     }
                     else
                     {
-                        this.effectType = AnimationHelper.getEffectClassType(a);
+                        this.effectType = AnimationHelper.GetEffectClass(a);
                     }
                 }
                 catch
@@ -79,7 +79,7 @@ namespace AnimationDemo
             {
                 // Reference equality is tried first; under WPS, shapes are also matched by Id, so
                 // two wrappers of one shape count as equal.
-                return (this.shape == sp || (AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && this.shape.Id == sp.Id));
+                return (this.shape == sp || (AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && this.shape.Id == sp.Id));
             }
         }
 
@@ -91,7 +91,7 @@ namespace AnimationDemo
             public bool IsSameSlide(Slide sld)
             {
                 // Same rule as ShapeFilter: reference equality, or equal SlideID under WPS.
-                return (this.slide == sld || (AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && this.slide.SlideID == sld.SlideID));
+                return (this.slide == sld || (AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && this.slide.SlideID == sld.SlideID));
             }
         }
 

@@ -91,8 +91,8 @@ namespace AnimationDemo
         private AnimRadioButton centerRadioButton;
         private TrackSlider anchorListSelector;
         private DefaultLabel anchorValueBox;
-        private DefaultLabel anchorLabel;
-        private NumericUpDown2 anchorOffsetBox;
+        private DefaultLabel alignmentLabel;
+        private NumericUpDown2 delaySpinBox;
         private DesignPanel oneOptionsPanel;
         private DesignPanel reverseMirrorControl;
         private AnimRadioButton modeOtherRadio;
@@ -110,7 +110,7 @@ namespace AnimationDemo
         private DefaultLabel resumeValueBox;
         private TrackSlider oneValueUpDown;
         private ColoredTabControl effectIndexComboBox;
-        private TabPage generalTabPage;
+        private TabPage basicTabPage;
         private AnimRadioButton effectsAllRadioButton;
         private AnimRadioButton effectsSelectedRadioButton;
         private DefaultLabel effectsValueBox;
@@ -142,7 +142,7 @@ namespace AnimationDemo
         private DefaultLabel easingValueBox;
         private DefaultLabel easingTargetBox;
         private DefaultLabel easingDurationBox;
-        private FlatComboBox easingOptionD;
+        private FlatComboBox presetComboBox;
         private DesignPanel absoluteOptionsPanel;
         private AnimRadioButton linearRadioButton;
         private AnimRadioButton radioAutoTiming;
@@ -155,7 +155,7 @@ namespace AnimationDemo
         private StatefulButton axisDirectionOption;
         private StatefulButton rotationDirectionOption;
         private DesignPanel motionPathOptionControl;
-        private DesignPanel motionPathPanel;
+        private DesignPanel previewPanel;
         private DesignPanel motionPathTargetControl;
     }
 }

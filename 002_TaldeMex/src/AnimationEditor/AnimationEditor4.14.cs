@@ -8,7 +8,7 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using App.Common;
 using App.Animation.Shared;
 using AnimationModels;
@@ -317,7 +317,7 @@ namespace AnimationEditor
             if (bItemAttributeValueChanged)
             {
                 int startIndex 
-                    = AnimationStore.get_CurrentAnimation().AppType
+                    = AnimationStore.CurrentAnimation.AppType
                         == SyvoMex.TaldeMex.ApplicationType.APP_WPS ? 0 : 1;
 
                 // Each copy is inserted at the front of the collection in time order, so the

@@ -51,7 +51,7 @@ namespace AnimationEditor
                 return;
             }
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-            var application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+            var application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
             // The shape is selected in the document first because the dialog is built from the
             // document's current shape range, not from selectedShape directly.
             this.selectedShape.Select(MsoTriState.msoTrue);

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 
 namespace AnimationEditor
 {
@@ -33,7 +33,7 @@ namespace AnimationEditor
             // The whole current animation is fetched twice, so both host checks read the store's
             // current value at that moment; both must hold, a WPS host with appVersion at least
             // 10, before the extra rule is added.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 10)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 10)
             {
                 // Entry 1098 is added only under the host check above, so on any other host, or on
                 // WPS below version 10, the list has no rule with this id and nothing later in

@@ -95,7 +95,7 @@ namespace AnimationEditor
 				// Every list is cleared before anything is read, so a failure anywhere in the try
 				// leaves the combo with whatever was added up to that point rather than with stale
 				// entries from an earlier load.
-				_Application application = AnimationStore.get_CurrentAnimation().Application;
+				_Application application = AnimationStore.CurrentAnimation.Application;
 				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					List<string> list = new List<string>();

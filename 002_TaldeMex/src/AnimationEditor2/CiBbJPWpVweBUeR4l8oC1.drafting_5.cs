@@ -266,7 +266,7 @@ namespace AnimationEditor2
 					{
 						FlashAnimationSlide flashAnimationSlide = nodeAt.Tag as FlashAnimationSlide;
 						flashAnimationSlide.Slide.Select();
-						PowerPointHelper.ExcutemCmd(App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application, Resources3.StringTable.GetString2(113050));
+						PowerPointHelper.ExcutemCmd(App.Animation.Shared.AnimationStore.CurrentAnimation.Application, Resources3.StringTable.GetString2(113050));
 					}
 					else if (nodeAt.Tag is FlashAnimationShape)
 					{

@@ -268,7 +268,7 @@ namespace AnimationEditor3
                 return;
             }
             PowerPointHelpers.StartUndoEntry();
-            var application = AnimationStore.get_CurrentAnimation().Application;
+            var application = AnimationStore.CurrentAnimation.Application;
             // The shape is selected first because the panel is built from the application's
             // current selection, not from selectedShape directly.
             this.selectedShape.Select(MsoTriState.msoTrue);

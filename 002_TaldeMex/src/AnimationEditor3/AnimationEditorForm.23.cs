@@ -503,7 +503,7 @@ namespace AnimationEditor3
         {
             try
             {
-                Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+                Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
                 SyvoMex.PowerPointHelper.ExcutemCmd(application, Resources3.StringTable.GetString2(113050));
             }
             catch { }
@@ -514,7 +514,7 @@ namespace AnimationEditor3
         {
             try
             {
-                Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+                Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
                 SyvoMex.PowerPointHelper.ExcutemCmd(application, Resources3.StringTable.GetString2(113050));
             }
             catch { }

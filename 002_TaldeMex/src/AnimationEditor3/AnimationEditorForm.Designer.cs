@@ -127,7 +127,7 @@ namespace AnimationEditor3
             {
                 selectionList.Clear();
                 effectList.Clear();
-                var application2 = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+                var application2 = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
                 if (!PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null))
                 {
                     return;

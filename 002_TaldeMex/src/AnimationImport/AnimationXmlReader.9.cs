@@ -36,7 +36,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyPointAttributes(AnimationPoint thisPoint, rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind type, XmlElement me)
+        private void ApplyPointAttributes(AnimationPoint thisPoint, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind type, XmlElement me)
         {
             try {
                 // A time that is missing or cannot be converted to a float leaves the point's
@@ -45,7 +45,7 @@ namespace AnimationImport
             } catch { } // pass
             if (me.HasAttribute(Resources3.StringTable.GetString2(71970))) {
                 switch (type) {
-                    case rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind.Number: case rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind.Color:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Number: case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color:
                         try
                         {
                             // The value is rewritten only when its string form differs from the
@@ -72,7 +72,7 @@ namespace AnimationImport
                         }
                         break;
 
-                    case rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind.Text:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Text:
                         try {
                             // Text values are compared as strings and assigned directly; if the
                             // comparison throws, the attribute is assigned without comparing.
@@ -89,7 +89,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyAnimationPoints(AnimationPoints animations, rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind type, XmlElement me)
+        private void ApplyAnimationPoints(AnimationPoints animations, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind type, XmlElement me)
         {
             List<XmlElement> animationList = new List<XmlElement>();
             foreach (XmlElement thisNode in me.ChildNodes) {
@@ -113,7 +113,7 @@ namespace AnimationImport
                     for(int x = animations.Count + 1;x <= animationList.Count;x++) {
                         AnimationPoint point = animations.Add();
                         point.Time = Convert.ToSingle(animationList[x - 1].GetAttribute(Resources3.StringTable.GetString2(94198)));
-                        if (type == rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind.Color || type == rDDUwMpKwVHqiJAx5xl.kjKhs9pyatiNcAmpot2.AnimPropertyKind.Number) point.Value = 0;
+                        if (type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color || type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Number) point.Value = 0;
                         else point.Value = String.Empty;
                     }
                 }

@@ -82,7 +82,7 @@ namespace AnimationLibraryUi {
                     if (!HasGroupItem(LibType.Lib_AnimLib, pathItemInfo.Key)) {
                         CollapsiblePanel groupPanel = CreateGroupItem(this, animPanel, pathItemInfo.Value);
                         groupPanel.Tag = pathItemInfo.Key;
-                        groupPanel.Record = pathItemInfo;
+                        groupPanel.UserData = pathItemInfo;
                         // Every animation group gets the 9:16 thumbnail size, whatever its
                         // contents.
                         groupPanel.ContentSize = GetDefaultItemSize(LayoutMode.ViewThumType_9v16);
@@ -170,15 +170,15 @@ namespace AnimationLibraryUi {
                         }
 
                         AnimationShapeTool sItem = new AnimationShapeTool();
-                        sItem.Setup(itemScan.shapeInfo.Id, itemScan.shapeInfo.Title,
+                        sItem.SetContent(itemScan.shapeInfo.Id, itemScan.shapeInfo.Title,
                             groupPanel.GetPalette(), icon0, durationTxt, itemScan.shapeInfo.Extra);
 
                         // Tag2 holds the shape record that IsItemVisible and IsItemLocked read
                         // back.
                         sItem.Tag2 = itemScan.shapeInfo;
                         sItem.Visible = true;
-                        sItem.AddClick(OnBaseShapeItemClick);
-                        sItem.AddMouseUp(OnBaseShapeItemDbClick);
+                        sItem.Click += OnBaseShapeItemClick;
+                        sItem.MouseUp += OnBaseShapeItemDbClick;
                         groupPanel.AddItem(sItem);
                         shapeItems.Add(sItem);
                         // The record is added to libItems only after the item is in its group, so
@@ -198,7 +198,7 @@ namespace AnimationLibraryUi {
         /// Fills a single animation group, found by its Tag, with the store shapes in that category
         /// that are not yet loaded.
         /// </summary>
-        void LoadAnimGroupItems(string groupName) {
+        void RefreshAnimGroup(string groupName) {
             try {
                 AnimationXmlStore store = AnimationXmlStore.Instance();
                 CollapsiblePanel groupPanel = null;
@@ -282,13 +282,13 @@ namespace AnimationLibraryUi {
                                 }
 
                                 AnimationShapeTool sItem = new AnimationShapeTool();
-                                sItem.Setup(groupScan.shapeInfo.Id, groupScan.shapeInfo.Title,
+                                sItem.SetContent(groupScan.shapeInfo.Id, groupScan.shapeInfo.Title,
                                     groupPanel.GetPalette(), icon0, durationTxt, groupScan.shapeInfo.Extra);
 
                                 sItem.Tag2 = groupScan.shapeInfo;
                                 sItem.Visible = true;
-                                sItem.AddClick(OnBaseShapeItemClick);
-                                sItem.AddMouseUp(OnBaseShapeItemDbClick);
+                                sItem.Click += OnBaseShapeItemClick;
+                                sItem.MouseUp += OnBaseShapeItemDbClick;
                                 groupPanel.AddItem(sItem);
                                 shapeItems.Add(sItem);
                                 // The shape is recorded only after it has been added, so a shape

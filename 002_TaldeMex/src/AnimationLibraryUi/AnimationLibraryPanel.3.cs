@@ -327,12 +327,12 @@ namespace AnimationLibraryUi
             selectedGroupItem = sender as CollapsiblePanel;
             if (selectedGroupItem == null) return;
 
-            RecordItem itemdata = (RecordItem)selectedGroupItem.CustomizationData;
+            RecordItem itemdata = (RecordItem)selectedGroupItem.UserData;
             // Same rule as the item menus. With no data or no Range both menus are enabled.
             // Otherwise bit 2 of Range.Flags enables edit and bit 1 enables delete.
             panelItemEditMenu.Enabled = itemdata == null
                 || (itemdata.Range == null || (itemdata.Range.Flags & (1 << 2)) != 0);
-            panelItemDeleteMenu.Enabled = itemdata == null
+            groupAnimMenuItem.Enabled = itemdata == null
                 || (itemdata.Range == null || (itemdata.Range.Flags & (1 << 1)) != 0);
             Size itemsize = selectedGroupItem.GetTitleBarSize();
             Point popuppoint;
@@ -403,7 +403,7 @@ namespace AnimationLibraryUi
         }
         private void OnNewAnimClick(object sender, EventArgs e)
         {
-            OnAddItemClick(sender, e);
+            OnManageGroupClick(sender, e);
         }
         private void OnNewGroupAnimClick(object sender, EventArgs e)
         {

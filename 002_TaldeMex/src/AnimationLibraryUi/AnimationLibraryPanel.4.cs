@@ -65,7 +65,7 @@ namespace AnimationLibraryUi
                 // The text returned through the out parameter is not used. The set library is
                 // reloaded straight after, whatever the apply step reported.
                 SlideAnimation.SlideAnimator.GetInstance().ApplyRegisteredAnimations(out c);
-                LoadAnimSetLib();
+                LoadAnimSetItems();
             }
             else if ((object) libraryTabs.SelectedTab == (object) animTab)
             {
@@ -93,13 +93,13 @@ namespace AnimationLibraryUi
                             .MessageDisplay.MessageIcon)11, "", false);
                     // The group is rebuilt first so its control exists before the search below
                     // runs. Searching first could miss a newly created group.
-                    RefreshAnimGroup(e.Result.GroupKey);
+                    RefreshAnimGroup(e.Result.Name);
                     foreach (System.Windows.Forms.Control g in animPanel.Controls)
                     {
                         // The cast requires every Tag in the panel to be a string or null; any
                         // other type throws. Only the first control whose Tag equals the group key
                         // is selected.
-                        if ((string) g.Tag == e.Result.GroupKey)
+                        if ((string) g.Tag == e.Result.Name)
                         {
                             animPanel.SelectItem((App.Animation.Items.CollapsiblePanel) (object) g);
                             break;
@@ -146,10 +146,10 @@ namespace AnimationLibraryUi
                         Resources3.StringTable.GetString2(55922), -1, false,
                         Resources3.StringTable.GetString2(55914), false, (Dialogs3
                             .MessageDisplay.MessageIcon)11, "", false);
-                    RefreshTextAnimGroup(i.Result.GroupKey);
+                    RefreshTextAnimGroup(i.Result.Name);
                     foreach (System.Windows.Forms.Control l in textAnimPanel.Controls)
                     {
-                        if ((string) l.Tag == i.Result.GroupKey)
+                        if ((string) l.Tag == i.Result.Name)
                         {
                             textAnimPanel.SelectItem((App.Animation.Items.CollapsiblePanel) (object) l);
                             break;
@@ -248,7 +248,7 @@ namespace AnimationLibraryUi
                 if (!libEnabled.ContainsKey(SyvoMex.LibType.Lib_AnimSetLib) ||
                     !libEnabled[SyvoMex.LibType.Lib_AnimSetLib])
                 {
-                    bool f = LoadAnimSetLib();
+                    bool f = LoadAnimSetItems();
                     if (!libEnabled.ContainsKey(SyvoMex.LibType.Lib_AnimSetLib))
                     {
                         libEnabled.Add(SyvoMex.LibType.Lib_AnimSetLib, f);
@@ -312,7 +312,7 @@ namespace AnimationLibraryUi
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnDeselectRequested(object a, System.EventArgs b)
+        private void OnRenameClick(object a, System.EventArgs b)
         {
             // This forwards to the deselect handler.
             OnDeselectItemClick(a, b);

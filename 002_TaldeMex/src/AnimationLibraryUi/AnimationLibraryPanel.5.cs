@@ -50,16 +50,16 @@ namespace AnimationLibraryUi
                 {
                     jsonInfo = fileOp.GetGroupAt(i);
 
-                    // Groups are keyed by LibName, so calling this again after a reload only adds
+                    // Groups are keyed by Key, so calling this again after a reload only adds
                     // groups that are new and never duplicates an existing panel.
-                    if (!HasGroupItem(LibType.Lib_GroupAnimLib, jsonInfo.LibName))
+                    if (!HasGroupItem(LibType.Lib_GroupAnimLib, jsonInfo.Key))
                     {
                         CollapsiblePanel item = CreateGroupItem(this, this.animationPanel, jsonInfo.Value);
-                        // The Tag holds LibName, and AddAnimationGroupShapes later finds the group
+                        // The Tag holds Key, and AddAnimationGroupShapes later finds the group
                         // by comparing Tag with its groupName, so both must use the same key.
-                        item.Tag = jsonInfo.LibName;
+                        item.Tag = jsonInfo.Key;
                         item.ContentSize = LibraryPanel.GetDefaultItemSize(LayoutMode.Large);
-                        item.JsonInfo = jsonInfo;
+                        item.UserData = jsonInfo;
                     }
 
                 }
@@ -107,10 +107,10 @@ namespace AnimationLibraryUi
                                 break;
                         }
 
-                        string transAnimationClassName = LocalizedStringLib.GetInstance().LookupTranslation(StringTable.GetString2(178696), effectTypeClass.ToString(), true);
+                        string transAnimationClassName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(178696), effectTypeClass.ToString(), true);
                         // Exit effects get a suffix appended to the effect name before lookup, so
                         // they can translate differently from the entry of the same name.
-                        string transAnimationName = LocalizedStringLib.GetInstance().LookupTranslation(StringTable.GetString2(69226), info.Effect.ToString() + (effectTypeClass == EffectTypeClassType.anim_Exit ? StringTable.GetString2(178730) : ""), true);
+                        string transAnimationName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), info.Effect.ToString() + (effectTypeClass == EffectTypeClassType.anim_Exit ? StringTable.GetString2(178730) : ""), true);
                         string no_animation_text = ""; 
                         // The null check on shapeInfo comes after shapeInfo.Id has already been
                         // read, so it never changes the outcome here; an empty Icon falls back to
@@ -138,20 +138,20 @@ namespace AnimationLibraryUi
 
                         }
                         ShapeEditTool shapeItem = new ShapeEditTool();
-                        shapeItem.InitializeWithParam(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, attachContent, shapeInfo.Extra);
+                        shapeItem.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, attachContent, shapeInfo.Extra);
 
                         shapeItem.Tag2 = shapeInfo;
                         shapeItem.Visible = true;
 
-                        shapeItem.AddClick(new EventHandler<MouseEventArgs>(OnBaseShapeItemClick));
-                        shapeItem.AddMouseUp(new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick));
+                        shapeItem.Click += new EventHandler<MouseEventArgs>(OnBaseShapeItemClick);
+                        shapeItem.MouseUp += new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick);
 
-                        // The item is added to the group, to _baseShapeForms and to libItems
+                        // The item is added to the group, to shapeItems and to libItems
                         // together. libItems is what later duplicate checks search, so an entry
                         // must be added there to stop it being added twice.
                         item.AddItem(shapeItem);
 
-                        _baseShapeForms.Add(shapeItem);
+                        shapeItems.Add(shapeItem);
 
 
                         this.libItems.Add(shapeInfo);
@@ -238,8 +238,8 @@ namespace AnimationLibraryUi
                                 break;
                         }
 
-                        string transAnimationClassName = LocalizedStringLib.GetInstance().LookupTranslation(StringTable.GetString2(178696), effectTypeClass.ToString(), true);
-                        string transAnimationName = LocalizedStringLib.GetInstance().LookupTranslation(StringTable.GetString2(69226), info.Effect.ToString() + (effectTypeClass == EffectTypeClassType.anim_Exit ? StringTable.GetString2(178730) : ""), true);
+                        string transAnimationClassName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(178696), effectTypeClass.ToString(), true);
+                        string transAnimationName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), info.Effect.ToString() + (effectTypeClass == EffectTypeClassType.anim_Exit ? StringTable.GetString2(178730) : ""), true);
                         string no_animation_text = "";
                         if (shapeInfo != null && shapeInfo.Icon != "")
                         {
@@ -261,17 +261,17 @@ namespace AnimationLibraryUi
 
                         }
                         ShapeEditTool shapeItem = new ShapeEditTool();
-                        shapeItem.InitializeWithParam(shapeInfo.Id, shapeInfo.Title, currentGroupItem.GetPalette(), image, attachContent, shapeInfo.Extra);
+                        shapeItem.SetContent(shapeInfo.Id, shapeInfo.Title, currentGroupItem.GetPalette(), image, attachContent, shapeInfo.Extra);
 
                         shapeItem.Tag2 = shapeInfo;
 
                         shapeItem.Visible = true;
-                        shapeItem.AddClick(new EventHandler<MouseEventArgs>(OnBaseShapeItemClick));
-                        shapeItem.AddMouseUp(new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick));
+                        shapeItem.Click += new EventHandler<MouseEventArgs>(OnBaseShapeItemClick);
+                        shapeItem.MouseUp += new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick);
 
                         currentGroupItem.AddItem(shapeItem);
 
-                        this._baseShapeForms.Add(shapeItem);
+                        this.shapeItems.Add(shapeItem);
 
                         this.libItems.Add(shapeInfo);
                     }
@@ -311,11 +311,11 @@ namespace AnimationLibraryUi
                 {
                     jsonInfo = fileOp.GetGroupAt(i);
 
-                    if (!HasGroupItem(LibType.Lib_PathLib, jsonInfo.LibName))
+                    if (!HasGroupItem(LibType.Lib_PathLib, jsonInfo.Key))
                     {
                         CollapsiblePanel item = CreateGroupItem(this, this.pathPanel, jsonInfo.Value);
-                        item.Tag = jsonInfo.LibName;
-                        item.JsonInfo = jsonInfo;
+                        item.Tag = jsonInfo.Key;
+                        item.UserData = jsonInfo;
                         item.ContentSize = LibraryPanel.GetDefaultItemSize(LayoutMode.Large);
                     }
 
@@ -367,16 +367,16 @@ namespace AnimationLibraryUi
                             image1 = Image.FromFile(shapeInfo.Subtitle);
                         }
                         // Path items pass Source as their payload, while effect items pass Extra.
-                        shapeItem.InitializeWithParam(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image1, attachContent, shapeInfo.Source);
+                        shapeItem.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image1, attachContent, shapeInfo.Source);
                         shapeItem.Tag2 = shapeInfo;
                         shapeItem.Visible = true;
-                        shapeItem.AddClick(new EventHandler<MouseEventArgs>(OnBaseShapeItemClick));
-                        shapeItem.AddMouseUp(new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick));
+                        shapeItem.Click += new EventHandler<MouseEventArgs>(OnBaseShapeItemClick);
+                        shapeItem.MouseUp += new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick);
 
 
                         item.AddItem(shapeItem);
 
-                        this._baseShapeForms.Add(shapeItem);
+                        this.shapeItems.Add(shapeItem);
 
                         this.libItems.Add(shapeInfo);
 
@@ -464,19 +464,19 @@ namespace AnimationLibraryUi
                                 image = Image.FromFile(shapeInfo.Subtitle);
                             }
 
-                            shapeItem.InitializeWithParam(shapeInfo.Id, shapeInfo.Title, currentGroupItem.GetPalette(), 
+                            shapeItem.SetContent(shapeInfo.Id, shapeInfo.Title, currentGroupItem.GetPalette(), 
                                 image, attachContent, shapeInfo.Source);
 
                             shapeItem.Tag2 = shapeInfo;
                             shapeItem.Visible = true;
 
-                            shapeItem.AddClick(new EventHandler<MouseEventArgs>(OnBaseShapeItemClick));
-                            shapeItem.AddMouseUp(new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick));
+                            shapeItem.Click += new EventHandler<MouseEventArgs>(OnBaseShapeItemClick);
+                            shapeItem.MouseUp += new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick);
 
 
                             currentGroupItem.AddItem(shapeItem);
 
-                            this._baseShapeForms.Add(shapeItem);
+                            this.shapeItems.Add(shapeItem);
 
                             this.libItems.Add(shapeInfo);
                         }

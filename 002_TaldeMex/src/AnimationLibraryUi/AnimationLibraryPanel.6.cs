@@ -47,7 +47,7 @@ namespace AnimationLibraryUi
         /// already shown are skipped.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool TryLoadAnimSetItems()
+        private bool LoadAnimSetItems()
         {
             try
             {
@@ -73,7 +73,7 @@ namespace AnimationLibraryUi
                     {
                         CollapsiblePanel item = base.CreateGroupItem(this, this.animSetPanel, group.Value);
                         item.Tag = group.Key;
-                        item.Record = group;
+                        item.UserData = group;
                         item.ContentSize = GetDefaultItemSize(LayoutMode.Grid);
                     }
                 }
@@ -130,11 +130,11 @@ namespace AnimationLibraryUi
                             }
                             string toolTip = string.Format(StringTable.GetString2(0x2c5ac), info.Title, StringTable.GetString2(0x2ba68) + shapeClass + StringTable.GetString2(0x10e96));
                             PowerPointAnimationHandler item3 = new PowerPointAnimationHandler();
-                            item3.Initialize(info.Id, info.Title, item2.GetPalette(), bmp, toolTip, info.Source);
+                            item3.SetContent(info.Id, info.Title, item2.GetPalette(), bmp, toolTip, info.Source);
                             item3.Tag2 = info;
                             item3.Visible = true;
-                            item3.AddClick(new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemClick));
-                            item3.AddMouseUp(new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemDbClick));
+                            item3.Click += new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemClick);
+                            item3.MouseUp += new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemDbClick);
                             // The preset is recorded in libItems only after it has been placed in
                             // its group. An entry that throws earlier is never marked loaded, so
                             // the next load tries it again.
@@ -211,11 +211,11 @@ namespace AnimationLibraryUi
                         }
                         string toolTip = string.Format(StringTable.GetString2(0x2c5ac), temp.Title, StringTable.GetString2(0x2ba68) + shapeClass + StringTable.GetString2(0x10e96));
                         PowerPointAnimationHandler newItem = new PowerPointAnimationHandler();
-                        newItem.Initialize(temp.Id, temp.Title, item.GetPalette(), bmp, toolTip, temp.Source);
+                        newItem.SetContent(temp.Id, temp.Title, item.GetPalette(), bmp, toolTip, temp.Source);
                         newItem.Tag2 = temp;
                         newItem.Visible = true;
-                        newItem.AddClick(new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemClick));
-                        newItem.AddMouseUp(new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemDbClick));
+                        newItem.Click += new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemClick);
+                        newItem.MouseUp += new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemDbClick);
                         item.AddItem(newItem);
                         base.shapeItems.Add(newItem);
                         base.libItems.Add(temp);
@@ -254,7 +254,7 @@ namespace AnimationLibraryUi
                     {
                         CollapsiblePanel item = base.CreateGroupItem(this, this.textAnimPanel, group.Value);
                         item.Tag = group.Key;
-                        item.Record = group;
+                        item.UserData = group;
                         item.ContentSize = GetDefaultItemSize(LayoutMode.Grid);
                     }
                 }
@@ -325,8 +325,8 @@ namespace AnimationLibraryUi
                             }
                             // The class label is translated from the effect type name after the
                             // custom remapping, so custom effects show the entrance label.
-                            string className = LnDAkWtIXX9BFP7JPXs.Localization.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
-                            string animationClass = LnDAkWtIXX9BFP7JPXs.Localization.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
+                            string className = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
+                            string animationClass = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
                             string shapeClass = "";
                             if ((info != null) && (info.Icon != ""))
                             {
@@ -349,11 +349,11 @@ namespace AnimationLibraryUi
                                 tip = string.Format(StringTable.GetString2(0x2ba40), info.Title, className, StringTable.GetString2(0x2ba68) + shapeClass + StringTable.GetString2(0x10e96));
                             }
                             ShapeTagHandler item4 = new ShapeTagHandler();
-                            item4.Initialize(info.Id, info.Title, item2.GetPalette(), typeImage, tip, info.Extra);
+                            item4.SetContent(info.Id, info.Title, item2.GetPalette(), typeImage, tip, info.Extra);
                             item4.Tag2 = info;
                             item4.Visible = true;
-                            item4.AddClick(new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemClick));
-                            item4.AddMouseUp(new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemDbClick));
+                            item4.Click += new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemClick);
+                            item4.MouseUp += new System.EventHandler<MouseEventArgs>(base.OnBaseShapeItemDbClick);
                             item2.AddItem(item4);
                             base.shapeItems.Add(item4);
                             // As above, the preset is recorded as loaded only once it is in its
@@ -451,8 +451,8 @@ namespace AnimationLibraryUi
                                     break;
                                 }
                             }
-                            string className = LnDAkWtIXX9BFP7JPXs.Localization.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
-                            string animationClass = LnDAkWtIXX9BFP7JPXs.Localization.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
+                            string className = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
+                            string animationClass = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
                             string shapeClass = "";
                             if ((temp != null) && (temp.Icon != ""))
                             {
@@ -474,11 +474,11 @@ namespace AnimationLibraryUi
                                 toolTip = string.Format(StringTable.GetString2(0x2ba40), temp.Title, className, StringTable.GetString2(0x2ba68) + shapeClass + StringTable.GetString2(0x10e96));
                             }
                             ShapeTagHandler newItem = new ShapeTagHandler();
-                            newItem.Initialize(temp.Id, temp.Title, item.GetPalette(), typeImage, toolTip, temp.Extra);
+                            newItem.SetContent(temp.Id, temp.Title, item.GetPalette(), typeImage, toolTip, temp.Extra);
                             newItem.Tag2 = temp;
                             newItem.Visible = true;
-                            newItem.AddClick(new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemClick));
-                            newItem.AddMouseUp(new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemDbClick));
+                            newItem.Click += new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemClick);
+                            newItem.MouseUp += new System.EventHandler<MouseEventArgs>(this.OnBaseShapeItemDbClick);
                             item.AddItem(newItem);
                             base.shapeItems.Add(newItem);
                             // The preset is recorded only after it has been added to the group

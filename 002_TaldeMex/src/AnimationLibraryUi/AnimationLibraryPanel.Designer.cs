@@ -806,5 +806,29 @@ namespace AnimationLibraryUi{
             this.PathContextMenu.ResumeLayout(false);
             this.ResumeLayout(false);
         }
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.TableLayoutPanel rootLayout;
+        private System.Windows.Forms.TableLayoutPanel detailsLayout;
+        private System.Windows.Forms.TableLayoutPanel valueLayout;
+        private System.Windows.Forms.TableLayoutPanel footnoteLayout;
+        private System.Windows.Forms.TableLayoutPanel listLayout;
+        private System.Windows.Forms.TableLayoutPanel summaryLayout;
+        private System.Windows.Forms.TableLayoutPanel footerLayout;
+        private System.Windows.Forms.TableLayoutPanel buttonLayout;
+        private System.Windows.Forms.ToolStripMenuItem ItemEditMenu;
+        private System.Windows.Forms.ToolStripMenuItem ItemDeleteMenu;
+        private System.Windows.Forms.ToolStripMenuItem ItemCopyMenu;
+        private System.Windows.Forms.ToolStripSeparator listSeparator;
+        private System.Windows.Forms.ToolStripMenuItem ItemGroupMenu;
+        private System.Windows.Forms.ToolStripMenuItem exportMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem panelItemEditMenu;
+        private System.Windows.Forms.ToolStripMenuItem groupAnimMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem treeExpandItem;
+        private System.Windows.Forms.ToolStripMenuItem treeCollapseItem;
+        private System.Windows.Forms.ToolStripMenuItem treeRenameItem;
+        private System.Windows.Forms.ToolStripMenuItem treeMoveItem;
+        private System.Windows.Forms.ToolStripSeparator treeSeparator;
+        private System.Windows.Forms.ToolStripMenuItem toggleItem;
     }
 }

@@ -112,16 +112,16 @@ namespace AnimationLibraryUi
 				// flash kinds, ids run 0 to 54, and the first flash button gets 39, not 0. The
 				// caption is passed twice, and both buttons take the effect group's palette, so
 				// flash buttons match it as well.
-				button.Setup(num++.ToString(), keyValuePair.Value.Key, effectGroup.GetPalette(), bitmap, keyValuePair.Value.Key, keyValuePair.Key);
-				// The kind is set again after Setup, which already received it, so that
+				button.SetContent(num++.ToString(), keyValuePair.Value.Key, effectGroup.GetPalette(), bitmap, keyValuePair.Value.Key, keyValuePair.Key);
+				// The kind is set again after SetContent, which already received it, so that
 				// CurrentAnimation reflects this entry.
 				button.CurrentAnimation = keyValuePair.Key;
 				button.Visible = true;
 				// The mouse-up event is routed to the double-click handler. Any double-click
 				// detection therefore happens in that handler, not in how the event is wired here.
-				button.AddClick(new EventHandler<MouseEventArgs>(OnBaseShapeItemClick));
-				button.AddMouseUp(new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick));
-				button.AddAction(new EventHandler<MouseEventArgs>(OnBaseShapeItemAction));
+				button.Click += new EventHandler<MouseEventArgs>(OnBaseShapeItemClick);
+				button.MouseUp += new EventHandler<MouseEventArgs>(OnBaseShapeItemDbClick);
+				button.DoubleClick += new EventHandler<MouseEventArgs>(OnBaseShapeItemAction);
 				// The same name test decides the group, so membership in the flash group follows
 				// the enum member's name, not its position in the dictionary. Renaming a member to
 				// add or drop that substring moves its button to the other group.

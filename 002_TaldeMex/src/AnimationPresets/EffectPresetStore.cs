@@ -270,7 +270,7 @@ namespace AnimationPresets
 
 						xmlElement.SetAttribute(Resources3.StringTable.GetString2(82972), item.Value.Effect.ToString());
 
-						xmlElement.SetAttribute(Resources3.StringTable.GetString2(83004), AnimationTools2.AnimationHelper.GetEffectType(item.Key).ToString());
+						xmlElement.SetAttribute(Resources3.StringTable.GetString2(83004), AnimationTools2.AnimationHelper.GetEffectClass(item.Key).ToString());
 
 						xmlElement.SetAttribute(Resources3.StringTable.GetString2(83026), item.Value.IsOnClick.ToString());
 

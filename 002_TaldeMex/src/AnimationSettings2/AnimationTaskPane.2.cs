@@ -31,7 +31,7 @@ namespace AnimationSettings2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SyncRotationFromTrackBar(object a, EventArgs b) {
+        private void OnEndPageSliderChanged(object a, EventArgs b) {
             // This is the inverse of the mapping in SyncRotationFromText: 1345 / 10 - 180 = -45.5.
             // The handler is then called directly so the track bar check and the update run
             // exactly once.
@@ -90,7 +90,7 @@ namespace AnimationSettings2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UpdateWidthText(object a, EventArgs b) {
+        private void OnDurationSliderChanged(object a, EventArgs b) {
             durationInput.Text = durationTrackBar.Value.ToString();
             ApplyWidthSettings(null, EventArgs.Empty);
         }
@@ -151,7 +151,7 @@ namespace AnimationSettings2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnIntervalChanged(object a, EventArgs b) {
+        private void OnTransitionChanged(object a, EventArgs b) {
             isRefreshing = false;
             RequestUpdate(2);
         }
@@ -487,7 +487,7 @@ namespace AnimationSettings2
             a.PaddingTop = Convert.ToSingle(endPageInput.Text);
             a.ShowNotes = repeatCheck.Checked;
             a.LineWidth = Convert.ToInt32(Convert.ToDouble(pageCountInput.Text));
-            a.MaxWidth = Convert.ToSingle(maxWidthInput.Text);
+            a.MaxWidth = Convert.ToSingle(pageStepInput.Text);
             a.MinHeight = Convert.ToSingle(delayInput.Text);
             a.MaxHeight = Convert.ToSingle(intervalInput.Text);
             // The value comes from the repeat input under the infinite option, otherwise from the

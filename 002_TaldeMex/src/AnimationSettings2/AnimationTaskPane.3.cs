@@ -16,7 +16,7 @@ using ShapeArrangement;
 using PowerPointTools2;
 using RegistryAccess;
 using ControlRegistry;
-using Launcher2;
+using App.Presentation;
 using Telemetry.Usage;
 using UsageTracking;
 using Dialogs3;
@@ -277,7 +277,7 @@ namespace AnimationSettings2
             SyvoMex.AnimCheckBox checkBox = sender as SyvoMex.AnimCheckBox;
             if (checkBox != null)
             {
-                if (checkBox.Checked && !this.startupFlag)
+                if (checkBox.Checked && !this.isLoadingSettings)
                 {
                     RegistryHelper.GetInstance().modifyRegistryValue(Registry.CurrentUser, StringTable.GetString2(102032), StringTable.GetString2(168622), StringTable.GetString2(57888), RegistryValueKind.String);
                     OnCustomAnimationClick(null);

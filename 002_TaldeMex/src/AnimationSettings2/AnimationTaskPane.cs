@@ -58,14 +58,14 @@ namespace AnimationSettings2
 		private TableLayoutPanel rootLayout;
 		private Panel contentPanel2;
 		private Panel contentPanel;
-		private TableLayoutPanel headerLayout;
+		private TableLayoutPanel mainLayout;
 		private PaSettingButton toggleButton;
 		private TableLayoutPanel sizeLayout;
 		private DefaultLabel widthLabel;
 		private DefaultLabel heightLabel;
 		private DefaultLabel marginLabel;
 		private TableLayoutPanel pageCountLayout;
-		private NumericUpDown2 startPageInput;
+		private NumericUpDown2 pageStepInput;
 		private NumericUpDown2 pageCountInput;
 		private TrackSlider pageCountTrackBar;
 		private TableLayoutPanel pageLayout;
@@ -119,12 +119,12 @@ namespace AnimationSettings2
 		private TableLayoutPanel bottomLayout;
 		private FlatComboBox soundComboBox;
 		private NumericUpDown2 speedInput;
-		private DefaultLabel speedLabel;
+		private DefaultLabel effectLabel;
 		private DefaultLabel noteLabel;
 		private TableLayoutPanel buttonLayout;
 		private NumericUpDown2 heightInput;
 		private NumericUpDown2 widthInput;
-		private BrowserControl webBrowser;
+		private BrowserControl previewBrowser;
 		private ThumbnailPanel effectListView;
 		private TableLayoutPanel scrollLayout;
 		private AnimVScrollPanel scrollPanel;
@@ -184,7 +184,7 @@ namespace AnimationSettings2
 
 			toggleButton.Click += new EventHandler(OnToggleClicked);
 
-			startPageInput.AddValueChangedHandler(new EventHandler(OnStartPageChanged));
+			pageStepInput.AddValueChangedHandler(new EventHandler(OnStartPageChanged));
 
 			pageCountInput.AddValueChangedHandler(new EventHandler(OnPageCountChanged));
 
@@ -278,19 +278,19 @@ namespace AnimationSettings2
 
 			if (isWebMode)
 			{
-				contentPanel2.Controls.Add(webBrowser);
+				contentPanel2.Controls.Add(previewBrowser);
 
-				webBrowser.Visible = true;
+				previewBrowser.Visible = true;
 				effectListView.Visible = false;
 
-				webBrowser.Dock = DockStyle.Fill;
+				previewBrowser.Dock = DockStyle.Fill;
 
 				var opio = new RoundCopyJsObject();
 				opio.SetUserData(this);
 
-				webBrowser.ScriptingObject = opio;
-				webBrowser.AddScriptNotify( new ArtPanelEventHandler( OnWebCompleted));
-				webBrowser.NavigateTo( SettingsLoader.GetNoticeText()) ;
+				previewBrowser.ScriptingObject = opio;
+				previewBrowser.AddScriptNotify( new ArtPanelEventHandler( OnWebCompleted));
+				previewBrowser.NavigateTo( SettingsLoader.GetNoticeText()) ;
 
 				applyButton.Enabled = false;
 			}
@@ -307,7 +307,7 @@ namespace AnimationSettings2
 
 					contentPanel2.Controls.Add( effectListView);
 					
-					webBrowser.Visible = false;
+					previewBrowser.Visible = false;
 					effectListView.Visible = true;
 
 					effectListView.Dock = DockStyle.Fill;
@@ -427,10 +427,10 @@ namespace AnimationSettings2
 
 			pageCountInput.Text = vr.LineWidth.ToString();
 
-			startPageInput.Text = vr.MaxWidth.ToString();
+			pageStepInput.Text = vr.MaxWidth.ToString();
 			// This follows the rule in OnPageCountChanged: the start page applies only when more
 			// than one page is set.
-			startPageInput.Enabled = vr.LineWidth > 1;
+			pageStepInput.Enabled = vr.LineWidth > 1;
 
 			autoAdvanceCheck.Checked = vr.ShowTitles;
 
@@ -532,7 +532,7 @@ namespace AnimationSettings2
 				pageCountTrackBar.Value = value;
 			}
 
-			startPageInput.Enabled = value > 1;
+			pageStepInput.Enabled = value > 1;
 
 			// Every option that depends on several pages is enabled only above one page. The
 			// inputs that belong to a check box also need that box checked.

@@ -82,7 +82,7 @@ namespace AnimationSettingsUi
             this.RaiseTerminated();
             
             // Hands focus back to the host application so the user can keep editing after closing.
-            AnimationStore.get_CurrentAnimation().Application.Activate();
+            AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace AnimationTool
 			RaiseTerminated();
 			
 			// Hands focus back to the host application after the dialog hides.
-			AnimationStore.get_CurrentAnimation().Application.Activate();
+			AnimationStore.CurrentAnimation.Application.Activate();
 		}
 		
 		/// <summary>
@@ -604,7 +604,7 @@ namespace AnimationTool
 					// With preview checked, a command is run in the host application; otherwise a
 					// message is shown instead.
 					if (checkBoxMediaOut.Checked) {
-						Microsoft.Office.Interop.PowerPoint.Application app = AnimationStore.get_CurrentAnimation().Application;
+						Microsoft.Office.Interop.PowerPoint.Application app = AnimationStore.CurrentAnimation.Application;
 						SyvoMex.PowerPointHelper.ExcutemCmd(app, StringTable.GetString2(113050));
 					} else {
 						MessageDisplay.Show2(StringTable.GetString2(389916), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.None, "", false);

@@ -189,7 +189,7 @@ namespace AnimationTool2
 
             this.RaiseTerminated();
 
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         /// <summary>

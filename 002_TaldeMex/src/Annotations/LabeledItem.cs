@@ -89,7 +89,7 @@ namespace Annotations
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public string GetDisplayText()
+		public override string GetDisplayText()
 		{
 			// Returns the description, shortened if it exceeded 100 characters.
 			return this.GetDescription();

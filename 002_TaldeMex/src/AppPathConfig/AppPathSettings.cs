@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using RegistryAccess;
 using PowerPointTools2;
 using SlideAnimation;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using App.Animation.Shared;
 using Resources3;
 

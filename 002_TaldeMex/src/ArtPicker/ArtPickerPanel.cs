@@ -41,11 +41,11 @@ using Telemetry.Usage;
 using ThumbnailGallery;
 using WebBrowserHost;
 using WebViewBase;
-using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace ArtPicker
 {
+    using Office = Microsoft.Office.Core;
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal class ArtPickerPanel : BrowserHostControl
     {
         private readonly List<ImageSet> artItems;
@@ -181,9 +181,9 @@ namespace ArtPicker
                 foreach (ImageSet art in artItems)
                 {
                     ShapeItem item = new ShapeItem();
-                    item.AddMouseUp(new EventHandler<MouseEventArgs>(OnThumbnailMouseUp));
+                    item.MouseUp += new EventHandler<MouseEventArgs>(OnThumbnailMouseUp);
                     // Each item's id is its position in the list, as a string starting at "0".
-                    item.Setup((itemIndex++).ToString(), art.Title, thumbnailPanel.Colors, art.Thumbnail, art.Description, art);
+                    item.SetContent((itemIndex++).ToString(), art.Title, thumbnailPanel.Colors, art.Thumbnail, art.Description, art);
                     item.Tag2 = 0;
                     item.Visible = true;
                     thumbnailPanel.AddItem(item);
@@ -852,16 +852,16 @@ namespace ArtPicker
             thumbnailPanel.MultiSelect = true;
             thumbnailPanel.Name = StringTable.GetString2(169252);
             thumbnailPanel.PanelBackColor = Color.White;
-            thumbnailPanel.ItemAnchor = AnchorMode.None;
+            thumbnailPanel.OrderMode = AnchorMode.None;
             thumbnailPanel.Direction = ScrollMode.Vertical;
             thumbnailPanel.Style = LayoutMode.Flow;
             thumbnailPanel.PanelPadding = new Padding(10, 7, 2, 2);
             thumbnailPanel.RoundedCorners = true;
             thumbnailPanel.UseBalloonTips = false;
-            thumbnailPanel.WrapItems = true;
+            thumbnailPanel.ShowTooltips = true;
             thumbnailPanel.Size = new Size(340, 376);
             thumbnailPanel.TabIndex = 86;
-            thumbnailPanel.AddSelectionChanged(new ItemSelectPanel.ItemEventHandler(OnThumbnailSelectionChanged));
+            thumbnailPanel.AddItemSelected(new ItemSelectPanel.ItemEventHandler(OnThumbnailSelectionChanged));
 
             browser.Location = new Point(435, 168);
             browser.MinimumSize = new Size(20, 20);

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.PowerPoint;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using ArtPicker;
 using PowerPointTools2;
 using App.Animation.Shared;

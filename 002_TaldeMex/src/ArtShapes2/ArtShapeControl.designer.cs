@@ -382,7 +382,7 @@ namespace ArtShapes2 {
             this.trb_field.ThumbOuterColor = Color.FromArgb(164, 164, 164);
             this.trb_field.ThumbPenColor = Color.White;
             this.trb_field.ThumbRoundRectSize = new Size(6, 6);
-            this.trb_field.ThumbSize = 8;
+            this.trb_field.ThumbSize = new System.Drawing.Size(8, 8);
             this.trb_field.TrackHeight = 6;
             this.trb_field.Value = 100;
 			// 
@@ -452,7 +452,7 @@ namespace ArtShapes2 {
             this.trb_corner.ThumbOuterColor = Color.FromArgb(164, 164, 164);
             this.trb_corner.ThumbPenColor = Color.White;
             this.trb_corner.ThumbRoundRectSize = new Size(6, 6);
-            this.trb_corner.ThumbSize = 8;
+            this.trb_corner.ThumbSize = new System.Drawing.Size(8, 8);
             this.trb_corner.TrackHeight = 6;
             this.trb_corner.Value = 100;
 			// 
@@ -481,7 +481,7 @@ namespace ArtShapes2 {
             this.trb_radius.ThumbOuterColor = Color.FromArgb(164, 164, 164);
             this.trb_radius.ThumbPenColor = Color.White;
             this.trb_radius.ThumbRoundRectSize = new Size(6, 6);
-            this.trb_radius.ThumbSize = 8;
+            this.trb_radius.ThumbSize = new System.Drawing.Size(8, 8);
             this.trb_radius.TrackHeight = 6;
             this.trb_radius.Value = 100;
 			// 

@@ -107,7 +107,7 @@ namespace BackupRestore
             // success and the failure path; the early returns above skip both steps and leave the
             // dialog open.
             base.Dispose();
-            AnimationStore.get_CurrentAnimation().Application.Activate();
+            AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -110,7 +110,7 @@ namespace BackupTools
             // The form is disposed before the host is activated so the host comes to the front
             // without this dialog in the way.
             this.Dispose();
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using App.Animation.Shared;
 using App.Controls2;
 using AnimationModels;
@@ -22,6 +21,7 @@ using SliderControls2;
 
 namespace BranchArtTools
 {
+	using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 	[ToolboxItem(false)]
 	internal class BranchArtPanel : UserControl, IArtShapeView
 	{
@@ -1005,7 +1005,7 @@ namespace BranchArtTools
             // 
             this.shapeStyleCombo.BackColor = System.Drawing.Color.White;
             this.shapeStyleCombo.SetTag(null);
-            this.shapeStyleCombo.bitmapColor = System.Drawing.Color.Red;
+            this.shapeStyleCombo.SetHighlightColor(System.Drawing.Color.Red);
             this.shapeStyleCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.shapeStyleCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.shapeStyleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1013,7 +1013,7 @@ namespace BranchArtTools
             this.shapeStyleCombo.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.shapeStyleCombo.ForeColor = System.Drawing.Color.Black;
             this.shapeStyleCombo.FormattingEnabled = true;
-            this.shapeStyleCombo.SetGridLineColor(System.Drawing.Color.Black);
+            this.shapeStyleCombo.SetArrowColor(System.Drawing.Color.Black);
             this.shapeStyleCombo.SetItemHeight(15);
             this.shapeStyleCombo.Location = new System.Drawing.Point(64, 29);
             this.shapeStyleCombo.Margin = new System.Windows.Forms.Padding(0);
@@ -1027,7 +1027,7 @@ namespace BranchArtTools
             // 
             this.dashStyleCombo.BackColor = System.Drawing.Color.White;
             this.dashStyleCombo.SetTag(null);
-            this.dashStyleCombo.bitmapColor = System.Drawing.Color.Red;
+            this.dashStyleCombo.SetHighlightColor(System.Drawing.Color.Red);
             this.dashStyleCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dashStyleCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.dashStyleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1035,7 +1035,7 @@ namespace BranchArtTools
             this.dashStyleCombo.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.dashStyleCombo.ForeColor = System.Drawing.Color.Black;
             this.dashStyleCombo.FormattingEnabled = true;
-            this.dashStyleCombo.SetGridLineColor(System.Drawing.Color.Black);
+            this.dashStyleCombo.SetArrowColor(System.Drawing.Color.Black);
             this.dashStyleCombo.SetItemHeight(15);
             this.dashStyleCombo.Location = new System.Drawing.Point(64, 3);
             this.dashStyleCombo.Margin = new System.Windows.Forms.Padding(0);

@@ -38,7 +38,7 @@ namespace BrowserData
             ShowInTaskbar = false;
 
             // Throws if there is no current animation, after navigation has already started.
-            userAgent = Resources3.StringTable.GetString2(438594) + AnimationStore.get_CurrentAnimation().Application.Version;
+            userAgent = Resources3.StringTable.GetString2(438594) + AnimationStore.CurrentAnimation.Application.Version;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -284,7 +284,7 @@ namespace CheckedListControls
                         {
                             toolTip.SetToolTip(
                                 this,
-                                labeledItem.Y6PWJd58AMA());
+                                labeledItem.GetDisplayText());
 
                             toolTipShown = true;
                         }

@@ -120,7 +120,7 @@ namespace ClientReporting
             {
                 UpdateService.UpdateManager config = UpdateService.UpdateManager.GetInstance();
                 // If any of these three paths is empty, no report is sent at all.
-                if (config.GetSourceDirectory() == "" || config.GetInstallDirectory() == "" || config.GetLauncherPath() == "")
+                if (config.GetSourceDirectory() == "" || config.GetTargetDirectory() == "" || config.GetLauncherPath() == "")
                     return;
 
                 #region MyRegion
@@ -255,9 +255,9 @@ namespace ClientReporting
                     orgname = SchInfo.versionString;
                     // Here the suffix is appended whenever it is non-empty. PostBatch also
                     // requires isMandatory.
-                    if (SchInfo.versionSuffix != "")
+                    if (SchInfo.updateUrl != "")
                     {
-                        orgname = orgname + Resources3.StringTable.GetString2(107254) + SchInfo.versionSuffix;
+                        orgname = orgname + Resources3.StringTable.GetString2(107254) + SchInfo.updateUrl;
                     }
                 }
                 dic.Add(Resources3.StringTable.GetString2(440430), orgname);
@@ -374,9 +374,9 @@ namespace ClientReporting
                     tmpip = SchInfo.versionString;
                     // The suffix is appended only for mandatory manifests, so the same manifest
                     // can yield different strings here and in PostReport.
-                    if (SchInfo.isMandatory && SchInfo.versionSuffix != "")
+                    if (SchInfo.isMandatory && SchInfo.updateUrl != "")
                     {
-                        tmpip = tmpip + Resources3.StringTable.GetString2(107254) + SchInfo.versionSuffix;
+                        tmpip = tmpip + Resources3.StringTable.GetString2(107254) + SchInfo.updateUrl;
                     }
                 }
                 dic.Add(Resources3.StringTable.GetString2(440430), tmpip);

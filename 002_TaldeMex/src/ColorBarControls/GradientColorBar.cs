@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
+using DropdownControls;
 namespace ColorBarControls {
     /// <summary>
     /// Draws a two-color gradient with a solid swatch at each end. Clicking a swatch opens a shared

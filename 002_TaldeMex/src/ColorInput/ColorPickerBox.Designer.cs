@@ -66,7 +66,7 @@ namespace ColorInput
             // colorButton
             // 
             this.colorButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
-            this.colorButton.BackgroundImage = global::ImageResources.ImageResources2.LoadBitmap16();
+            this.colorButton.BackgroundImage = global::ImageResources.ImageResources3.LoadBitmap16();
             this.colorButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.colorButton.FlatAppearance.BorderSize = 0;
             this.colorButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;

@@ -14,7 +14,7 @@ namespace ConfigPatcher
     {
         private string shapeFolder;
 
-        private static ComponentInstaller instance;
+        private static ComponentInstaller instance = new ComponentInstaller();
 
         public static ComponentInstaller GetInstance()
         {

@@ -66,7 +66,7 @@ namespace ConfigurationLoading {
               ImportLineFormat(e, ref g);
             } else if (e.Name == Resources3.StringTable.GetString2(89306)) {
               if (c.Name == Resources3.StringTable.GetString2(68676)) {
-                b.HasEffects = true;
+                b.IsLinked = true;
               } else if (c.Name == Resources3.StringTable.GetString2(77336)) {
                 b.IsMirrored = true;
               }
@@ -123,7 +123,7 @@ namespace ConfigurationLoading {
                   // Enum.Parse here is case-sensitive and accepts either a member name or a
                   // numeric string. A number outside the enum's defined values is accepted without
                   // error and stored as is.
-                  b.Crop.RelativeToOriginal = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), e.GetAttribute(Resources3.StringTable.GetString2(89428)));
+                  b.Crop.IsScaled = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), e.GetAttribute(Resources3.StringTable.GetString2(89428)));
                   b.Crop.IsCropped = true;
                 } catch { }
               }
@@ -135,7 +135,7 @@ namespace ConfigurationLoading {
               }
               if (e.HasAttribute(Resources3.StringTable.GetString2(89488))) {
                 try {
-                  b.Crop.TransparentBackground = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), e.GetAttribute(Resources3.StringTable.GetString2(89488)));
+                  b.Crop.IsScaledRelative = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), e.GetAttribute(Resources3.StringTable.GetString2(89488)));
                   b.Crop.IsCropped = true;
                 } catch { }
               }

@@ -579,10 +579,10 @@ namespace ConfigurationLoading
                 fill.IsConnector = shape.Fill.Visible == MsoTriState.msoTrue;
                 fill.IsGroup = shape.Line.Visible == MsoTriState.msoTrue;
                 CaptureLine(shape.Line, ref fill.Line);
-                fill.HasLine = true;
+                fill.IsLinked = true;
                 CopyShapeEffects(shape, ref fill.Effects);
                 fill.IsAnchorLocked = shape.ThreeD.Visible == MsoTriState.msoTrue;
-                CaptureThreeD(shape.ThreeD, ref fill.ThreeD);
+                CaptureThreeDFormat(shape.ThreeD, ref fill.ThreeD);
             }
             catch
             {

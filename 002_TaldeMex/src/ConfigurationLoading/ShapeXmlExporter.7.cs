@@ -315,7 +315,7 @@ namespace ConfigurationLoading
                     // onto the text in order. For example, "Hello world" in two runs of 6 and 5
                     // characters stores 11, and one fill each with lengths 6 and 5.
                     xTextFrame.SetAttribute(Resources3.StringTable.GetString2(89272), s.TextFrame2.TextRange.Text.Length.ToString());
-                    if (options.HasTextFill)
+                    if (options.IsActive)
                     {
                         foreach (var textRange in textRangeList)
                         {

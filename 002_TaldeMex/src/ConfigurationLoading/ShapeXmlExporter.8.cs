@@ -193,7 +193,7 @@ namespace ConfigurationLoading
                 shape.Rotation = settings.ScaledWidth;
                 // Flip inverts the current orientation, so it is called only when a flip is
                 // wanted. A second call would undo it.
-                if (settings.IsFlippedHorizontally == Microsoft.Office.Core.MsoTriState.msoTrue)
+                if (settings.IsScaled == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
                     shape.Flip(Microsoft.Office.Core.MsoFlipCmd.msoFlipHorizontal);
                 }
@@ -201,7 +201,7 @@ namespace ConfigurationLoading
                 {
                     shape.Flip(Microsoft.Office.Core.MsoFlipCmd.msoFlipVertical);
                 }
-                shape.LockAspectRatio = settings.AspectRatioLocked;
+                shape.LockAspectRatio = settings.IsScaledRelative;
             }
             if (settings.IsRelative)
             {
@@ -237,7 +237,7 @@ namespace ConfigurationLoading
                             shadow.Style = settings.ShadowStyle;
                         }
                         shadow.RotateWithShape = settings.IsObscured;
-                        shadow.Size = settings.ShadowSize;
+                        shadow.Size = settings.Size;
                         shadow.Transparency = settings.Size;
                         if (settings.ShadowType != Microsoft.Office.Core.MsoShadowType.msoShadowMixed)
                         { shadow.Type = settings.ShadowType; }
@@ -274,7 +274,7 @@ namespace ConfigurationLoading
                             shadow.Style = settings.ShadowStyle;
                         }
                         shadow.RotateWithShape = settings.IsObscured;
-                        shadow.Size = settings.ShadowSize;
+                        shadow.Size = settings.Size;
                         shadow.Transparency = settings.Size;
                         if (settings.ShadowType != Microsoft.Office.Core.MsoShadowType.msoShadowMixed)
                         { shadow.Type = settings.ShadowType; }
@@ -579,7 +579,7 @@ namespace ConfigurationLoading
                 {
                     ApplyShapeSize(shape, details.Crop);
                 }
-                if (details.HasEffects)
+                if (details.IsLinked)
                 {
                     ApplyShapeEffects(shape, details.Effects);
                 }

@@ -9,10 +9,9 @@ internal partial class ShapeXmlExporter : Office.ShapeXml.Base.AnimationStoreBas
 	private EffectOptions options;
 
 	/// <summary>
-	/// Only read here; nothing in this class assigns it, so GetInstance returns whatever the rest
-	/// of the partial class sets.
+	/// The single instance, created when the class is first used; GetInstance always returns it.
 	/// </summary>
-	private static ShapeXmlExporter instance;
+	private static ShapeXmlExporter instance = new ShapeXmlExporter();
 
 	public EffectOptions Option
 	{

@@ -188,7 +188,7 @@ namespace Controls
         {
             return this._ArrowColor;
         }
-        public void SetTextColor(Color newValue)
+        public void SetArrowColor(Color newValue)
         {
             this._ArrowColor = newValue;
             this.Invalidate();

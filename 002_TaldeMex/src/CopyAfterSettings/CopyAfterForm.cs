@@ -156,7 +156,7 @@ namespace CopyAfterSettings
 			// The form is disposed before focus is handed back; code after this line must not
 			// touch its controls.
 			this.Dispose();
-			AnimationStore.get_CurrentAnimation().Application.Activate();
+			AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -160,7 +160,7 @@ namespace CurveDrawing
                     current = next;
                     lastComplete = element.IsComplete;
                 }
-                else if (element.Style == MotionPathEditor.PathCommand.CurveTo)
+                else if (element.Style == MotionPathEditor.PathCommand.Curve)
                 {
                     // A curve needs two control points and an end point. Any other count is
                     // skipped without moving the pen, so the next segment starts from the previous

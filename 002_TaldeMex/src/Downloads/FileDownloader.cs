@@ -64,7 +64,7 @@ namespace Downloads
 
         private static void ShowNotConnectedError()
         {
-            MessageDisplay.Show2(Message.ne003, null, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Error, "", false);
+            MessageDisplay.Show2(Message.ne003, null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Error, "", false);
         }
 
         /// <summary>

@@ -82,6 +82,30 @@ namespace DrawingHelpers
             q.CloseAllFigures();
             gr.DrawPath(p, q);
         }
+        //填充背景
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public static void FillRoundedRectangle(Graphics gr, RectangleF region, float r, Color color)
+        {
+            // Same outline as DrawRoundedRectangle, filled: a radius of zero or less fills a plain
+            // rectangle, and r is capped the same way.
+            SolidBrush b = new SolidBrush(color);
+            if (r <= 0)
+            {
+                gr.FillRectangle(b, DrawingHelper.ToRectangle(region));
+                b.Dispose();
+                return;
+            }
+            r = (float)Math.Min(r, Math.Floor(region.Width) - 2);
+            r = (float)Math.Min(r, Math.Floor(region.Height) - 2);
+            System.Drawing.Drawing2D.GraphicsPath q = new System.Drawing.Drawing2D.GraphicsPath();
+            q.AddArc(region.X, region.Y, r, r, 180, 90);
+            q.AddArc(region.Right - r, region.Y, r, r, 270, 90);
+            q.AddArc(region.Right - r, region.Bottom - r, r, r, 0, 90);
+            q.AddArc(region.X, region.Bottom - r, r, r, 90, 90);
+            q.CloseAllFigures();
+            gr.FillPath(b, q);
+            b.Dispose();
+        }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void FillGradient(Graphics gr, RectangleF region, Orientation ori, Color color1, Color color2)
         {

@@ -787,8 +787,8 @@ namespace EffectSequencing
                             // Behaviors is 1-based, so index 2 is the first behavior after the
                             // inserted lead behavior at index 1.
                             Microsoft.Office.Interop.PowerPoint.AnimationBehavior visibilityBehavior = currentEffect.Behaviors[2];
-                            if ((visibilityBehavior.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet && visibilityBehavior.SetEffect.Property == Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility && visibilityBehavior.SetEffect.To == 1)
-                                || (visibilityBehavior.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty && visibilityBehavior.PropertyEffect.Property == Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility && visibilityBehavior.PropertyEffect.From == 0))
+                            if ((visibilityBehavior.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet && visibilityBehavior.SetEffect.Property == Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility && System.Convert.ToInt32(visibilityBehavior.SetEffect.To) == 1)
+                                || (visibilityBehavior.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty && visibilityBehavior.PropertyEffect.Property == Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility && System.Convert.ToInt32(visibilityBehavior.PropertyEffect.From) == 0))
                             {
                                 firstInserted.PropertyEffect.From = 0;
                                 firstInserted.PropertyEffect.To = 0;

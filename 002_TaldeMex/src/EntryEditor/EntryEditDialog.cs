@@ -192,7 +192,7 @@ namespace EntryEditor
                 newEntry.IsHidden = hiddenCheckBox.Checked;
                 TextItems.TextItem item = (TextItems.TextItem)categoryComboBox.SelectedItem;
                 newEntry.Category = item.StrValue;
-                Services2.ShapeLibrary.GetInstance().AddEntry(newEntry);
+                Services2.ShapeLibrary.AddShapeInfo(newEntry);
             }
             else
             {
@@ -205,7 +205,7 @@ namespace EntryEditor
                     // dialog closes.
                     if (selectedItem.StrValue != currentEntry.Category)
                     {
-                        changes.Category = selectedItem.StrValue;
+                        changes.Name = selectedItem.StrValue;
                     }
                     if (currentEntry.Title != titleTextBox.Text)
                     {
@@ -285,7 +285,7 @@ namespace EntryEditor
             // categoryComboBox
             // 
             categoryComboBox.BackColor = System.Drawing.Color.White;
-            categoryComboBox.HighlightColor = System.Drawing.Color.Red;
+            categoryComboBox.SetHighlightColor(System.Drawing.Color.Red);
             categoryComboBox.BorderColor = System.Drawing.Color.LightGray;
             categoryComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             categoryComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -307,17 +307,17 @@ namespace EntryEditor
             commentTextBox.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             commentTextBox.ShowUnit = false;
             commentTextBox.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            commentTextBox.InputMode = App.Controls2.NumericTextBox.InputType.Text;
+            commentTextBox.AllowedInputType = App.Controls2.NumericTextBox.InputType.String;
             commentTextBox.Location = new System.Drawing.Point(59, 79);
             commentTextBox.Margin = new System.Windows.Forms.Padding(1);
             commentTextBox.MaxValue = 2147483647D;
             commentTextBox.MinimumSize = new System.Drawing.Size(4, 18);
             commentTextBox.MinValue = 0D;
-            commentTextBox.MixedState = false;
+            commentTextBox.IsMixed = false;
             commentTextBox.Multiline = true;
             commentTextBox.Name = Resources3.StringTable.GetString2(250334);
             commentTextBox.Size = new System.Drawing.Size(327, 43);
-            commentTextBox.UnitSuffix = "";
+            commentTextBox.Unit = "";
             commentTextBox.TabIndex = 6;
             commentTextBox.Text = Resources3.StringTable.GetString2(55944);
             commentTextBox.Value = -1D;
@@ -331,7 +331,7 @@ namespace EntryEditor
             descriptionTextBox.ShowUnit = false;
             descriptionTextBox.SetHideSelection(true);
             descriptionTextBox.StepSize = 0.01F;
-            descriptionTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            descriptionTextBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             descriptionTextBox.Location = new System.Drawing.Point(59, 53);
             descriptionTextBox.Margin = new System.Windows.Forms.Padding(1);
             descriptionTextBox.MaximumValue = 2147483647D;
@@ -356,7 +356,7 @@ namespace EntryEditor
             titleTextBox.ShowUnit = false;
             titleTextBox.SetHideSelection(true);
             titleTextBox.StepSize = 0.01F;
-            titleTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            titleTextBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             titleTextBox.Location = new System.Drawing.Point(59, 4);
             titleTextBox.Margin = new System.Windows.Forms.Padding(1);
             titleTextBox.MaximumValue = 2147483647D;

@@ -9,10 +9,10 @@ namespace ExcelCellFormatting {
     internal partial class CellColorFormatter {
         //复制所选单元格的值
         public static void CopySelectedCellValues() {
-            _Worksheet worksheet = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet worksheet = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Microsoft.Office.Interop.Excel.Range m_objRange = worksheet.UsedRange;
 
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count <= 0) {
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count <= 0) {
                 Dialogs3.MessageDisplay.Show2("未选中单元格！", null, "tip无");
                 return;
             }
@@ -28,7 +28,7 @@ namespace ExcelCellFormatting {
                 szSaveSeparator = "@";
             }
 
-            m_objRange = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+            m_objRange = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             List<Microsoft.Office.Interop.Excel.Range> lstSelectRanges = new List<Microsoft.Office.Interop.Excel.Range>();
 
             string strText = "";
@@ -65,12 +65,12 @@ namespace ExcelCellFormatting {
 
         //插入图片到单元格
         public static void InsertClipboardPictures() {
-            _Worksheet worksheet = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet worksheet = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Range m_objRange = worksheet.UsedRange;
 
             // When nothing is selected, the whole used range of the sheet is filled instead.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count > 0) {
-                m_objRange = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count > 0) {
+                m_objRange = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             }
 
             if (PowerPointTools2.PowerPointHelpers.IsControlPressed()) {

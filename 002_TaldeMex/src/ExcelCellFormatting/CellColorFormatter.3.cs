@@ -14,14 +14,14 @@ namespace ExcelCellFormatting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnmergeAndFillSelection()
         {
-            _Worksheet activeSheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet activeSheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Microsoft.Office.Interop.Excel.Range range = activeSheet.UsedRange;
-            if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count > 0)
+            if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count > 0)
             {
                 // Holding Ctrl chooses the split-by-line variant. The key state is read once,
                 // before any cell is changed.
                 bool newLine2Colon = PowerPointHelpers.IsControlPressed();
-                range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+                range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
                 Dictionary<string, Microsoft.Office.Interop.Excel.Range> dictionary = new Dictionary<string, Microsoft.Office.Interop.Excel.Range>();
                 List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>> list = new List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>>();
                 bool flag = false;
@@ -129,19 +129,19 @@ namespace ExcelCellFormatting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void MergeSelectedCells()
         {
-            _Worksheet activeSheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet activeSheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Microsoft.Office.Interop.Excel.Range range = activeSheet.UsedRange;
-            if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
+            if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
             {
                 MessageDisplay.Show2(StringTable.GetString2(458970), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Error, "", false);
                 return;
             }
 
-            range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+            range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             // Alerts are turned off so that Merge does not prompt about dropping the values of the
             // non-top-left cells. The previous setting is put back at the end.
-            bool displayAlerts = AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts;
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = false;
+            bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
             string text = "";
             bool newLine2Colon = PowerPointHelpers.IsAltPressed();
             // The non-empty cell values are joined in enumeration order, with the separator placed
@@ -165,7 +165,7 @@ namespace ExcelCellFormatting
             range.Cells.Merge(Type.Missing);
             // The selection is read again after the merge, and the joined text is written into the
             // merged area.
-            range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+            range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             // Centered is the default. Ctrl gives left alignment and Shift gives right, and Ctrl
             // wins when both are held.
             range.HorizontalAlignment = XlHAlign.xlHAlignCenter;
@@ -179,18 +179,18 @@ namespace ExcelCellFormatting
                 range.HorizontalAlignment = XlHAlign.xlHAlignRight;
             }
 
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void OpenLinksInSelection()
         {
-            _Worksheet activeSheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet activeSheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             // With no selection, every cell of the used range is scanned.
             Microsoft.Office.Interop.Excel.Range range = activeSheet.UsedRange;
-            if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count > 0)
+            if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count > 0)
             {
-                range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+                range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             }
 
             foreach (Microsoft.Office.Interop.Excel.Range item in range.Cells)
@@ -234,18 +234,18 @@ namespace ExcelCellFormatting
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void DeleteEmptyRowsAndColumns(bool enabled = true)
         {
-            _Worksheet activeSheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            _Worksheet activeSheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Microsoft.Office.Interop.Excel.Range range = activeSheet.UsedRange;
             // An empty selection shows the error and leaves the sheet and DisplayAlerts unchanged.
-            if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
+            if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
             {
                 MessageDisplay.Show2(StringTable.GetString2(458970), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Error, "", false);
                 return;
             }
 
-            range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
-            bool displayAlerts = AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts;
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = false;
+            range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
+            bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
             List<Microsoft.Office.Interop.Excel.Range> list = new List<Microsoft.Office.Interop.Excel.Range>();
             List<Microsoft.Office.Interop.Excel.Range> list2 = new List<Microsoft.Office.Interop.Excel.Range>();
             // Each selected row is widened to its entire row, and each selected column below to
@@ -312,7 +312,7 @@ namespace ExcelCellFormatting
             }
 
             // The alert setting saved before the deletions is restored.
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
         }
     }
 }

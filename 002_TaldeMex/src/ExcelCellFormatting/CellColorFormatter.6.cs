@@ -19,16 +19,16 @@ namespace ExcelCellFormatting
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void MatchSelectionSizes(bool byColumns = true)
         {
-            Microsoft.Office.Interop.Excel._Worksheet sheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet;
+            Microsoft.Office.Interop.Excel._Worksheet sheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet;
             Microsoft.Office.Interop.Excel.Range range = sheet.UsedRange;
-            if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
+            if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count <= 0)
             {
                 Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(458970), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
                 return;
             }
-            range = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
-            bool displayAlerts = AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts;
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = false;
+            range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
+            bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
             bool controlPressed = PowerPointTools2.PowerPointHelpers.IsControlPressed();
             // Shrink needs all three keys, so it is tested first. Ctrl+Alt alone is always true
             // here as well, and grow is cleared below so that only one nudge runs.
@@ -61,7 +61,7 @@ namespace ExcelCellFormatting
                 {
                     // Alerts are turned back on before the early return, because the normal
                     // restore at the end of the method is skipped.
-                    AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+                    AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
                     Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(459802), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
                     return;
                 }
@@ -80,7 +80,7 @@ namespace ExcelCellFormatting
                 }
                 else
                 {
-                    AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+                    AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
                     Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(459846), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
                     return;
                 }
@@ -185,7 +185,7 @@ namespace ExcelCellFormatting
             }
             // This restores the user's DisplayAlerts setting. If an exception is thrown outside
             // the try blocks, this line is never reached.
-            AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+            AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
         }
     }
 }

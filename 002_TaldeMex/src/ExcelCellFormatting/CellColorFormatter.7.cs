@@ -13,19 +13,19 @@ namespace ExcelCellFormatting
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void MergeSelectedRanges()
 		{
-			_Worksheet excelWorksheet = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet as _Worksheet;
+			_Worksheet excelWorksheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet as _Worksheet;
 			Range selectionRange = excelWorksheet.UsedRange;
 			// An empty selection shows a warning and returns before any sheet state is changed.
-			if (AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count < 1)
+			if (AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count < 1)
 			{
 				MessageDisplay.Show2(StringTable.GetString2(460222), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
 				return;
 			}
-			selectionRange = AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
-			bool displayAlerts = AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts;
+			selectionRange = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
+			bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
 			// Alerts are turned off so that merging cells that hold values does not stop for a
 			// confirmation prompt. The user's setting is put back at the end.
-			AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = false;
+			AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
 			// Ctrl inserts after the selection and Shift inserts a column instead of a row.
 			bool insertBefore = !PowerPointHelpers.IsControlPressed();
 			bool isColumnDirection = PowerPointHelpers.IsShiftPressed();
@@ -159,7 +159,7 @@ namespace ExcelCellFormatting
 					}
 				}
 			}
-			AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = displayAlerts;
+			AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
 		}
 	}
 }

@@ -14,20 +14,20 @@ namespace ExcelCellFormatting
             // ActiveSheet comes back as a late-bound object, so it goes through the cached dynamic
             // conversion to _Worksheet. The call site is built once, on first use, and reused on
             // later calls.
-            Microsoft.Office.Interop.Excel._Worksheet ws = CellColorFormatter.InsertionCallSites.ActiveSheetConverter.Target.Invoke(CellColorFormatter.InsertionCallSites.ActiveSheetConverter, App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWorkbook.ActiveSheet);
+            Microsoft.Office.Interop.Excel._Worksheet ws = CellColorFormatter.InsertionCallSites.ActiveSheetConverter.Target.Invoke(CellColorFormatter.InsertionCallSites.ActiveSheetConverter, App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.ActiveSheet);
             // UsedRange is only a fallback. It is replaced below whenever the window reports a
             // selection of at least one cell.
             Microsoft.Office.Interop.Excel.Range oriSel = ws.UsedRange;
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection.Count >= 1)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection.Count >= 1)
             {
-                oriSel = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.ActiveWindow.RangeSelection;
+                oriSel = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             }
             // The current alert setting is saved so it can be put back once the inserts and size
             // changes are done.
-            bool fla = App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts;
+            bool fla = App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
             // Alerts are switched off so that the row and column inserts run without Excel
             // stopping to prompt the user.
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = false;
+            App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
             // CurrentRegion widens the selection to the whole contiguous block around it, bounded
             // by empty rows and columns. All the positions below are taken relative to this block.
             Microsoft.Office.Interop.Excel.Range fRgn = oriSel.CurrentRegion;
@@ -110,10 +110,10 @@ namespace ExcelCellFormatting
             bColl = CellColorFormatter.InsertionCallSites.LastColumnWidthConverter.Target.Invoke(CellColorFormatter.InsertionCallSites.LastColumnWidthConverter, fRgn.get_Item(1, fRgn.Columns.Count + 1));
             bColl.ColumnWidth = 2;
             // The alert setting is restored only after every insert and size change has completed.
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.DisplayAlerts = fla;
+            App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = fla;
             // An undo entry is registered on the application once all the changes are done. Both
             // arguments are resource strings looked up by numeric key.
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication.OnUndo(Resources3.StringTable.GetString2(460248), Resources3.StringTable.GetString2(460264));
+            App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.OnUndo(Resources3.StringTable.GetString2(460248), Resources3.StringTable.GetString2(460264));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static object GetRowHeight(Microsoft.Office.Interop.Excel.Range range)

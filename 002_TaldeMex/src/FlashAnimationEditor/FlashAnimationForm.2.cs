@@ -302,7 +302,7 @@ namespace FlashAnimationEditor
                         {
                             FlashAnimationSlide animSl = seln.Tag as FlashAnimationSlide;
                             animSl.Slide.Select();
-                            PowerPointHelper.ExcutemCmd(AnimationStore.get_CurrentAnimation().Application, StringTable.GetString2(113050));
+                            PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, StringTable.GetString2(113050));
                         }
                         else if (seln.Tag is FlashAnimationShape)
                         {

@@ -598,11 +598,11 @@ namespace FloatBox
 			// loading the layout state.
 			if (shapeRange.Count >= 2 && shapeRange.Count < 100)
 			{
-				SlideLayoutExporter layoutExporter = (shapeRange.Count >= 2) ? LayoutEngine.LoadSlideState(shapeRange) : null;
+				SlideLayoutExporter layoutExporter = (shapeRange.Count >= 2) ? SlideLayout.LayoutEngine.LoadSlideState(shapeRange) : null;
 				bool hasLabelKind = false;
 				if (layoutExporter != null)
 				{
-					LayoutEngine.ResolveForSlide(ref layoutExporter, PowerPointHelpers.GetOwningSlide(shapeRange[1]));
+					SlideLayout.LayoutEngine.AnalyzeLayout(ref layoutExporter, PowerPointHelpers.GetOwningSlide(shapeRange[1]));
 					hasLabelKind = layoutExporter.HasLabelKind();
 				}
 				if (layoutExporter != null)
@@ -617,7 +617,7 @@ namespace FloatBox
 					// Grid and table layouts collect every shape on the slide that belongs to the
 					// layout, not just the selected ones, so the alignment covers the whole
 					// structure.
-					bool useWholeSlide = layoutExporter.GetLabelKind() == SlideAlignment.AlignmentMode.Grid || layoutExporter.GetLabelKind() == SlideAlignment.AlignmentMode.Table;
+					bool useWholeSlide = layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Grid || layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Table;
 					if (useWholeSlide)
 					{
 						Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetOwningSlide(shapeRange[1]);
@@ -640,7 +640,7 @@ namespace FloatBox
 					}
 				}
 			}
-			if (shapeRange.Count == 1 && ShapeArranger.GetInstance().CanImportImage(shapeRange[1]))
+			if (shapeRange.Count == 1 && ShapeArranger.GetInstance().IsPictureShape(shapeRange[1]))
 			{
 				floatsType |= TaldeMex.PocketFloats.PocketFloatsType.ImageImport;
 			}
@@ -874,10 +874,10 @@ namespace FloatBox
 		private void UpdateToggleButton()
 		{
 			this.toolTip.SetToolTip(this.toggleButton, this.isExpanded ? StringTable.GetString2(156858) : StringTable.GetString2(156850));
-			this.toggleButton.NormalImage = (this.isExpanded ? TaldeMex.PocketRes.ButtonImageProvider.GetExpandedImage() : TaldeMex.PocketRes.ButtonImageProvider.GetCollapsedImage());
-			this.toggleButton.HoverImage = (this.isExpanded ? TaldeMex.PocketRes.ButtonImageProvider.GetExpandedImage() : TaldeMex.PocketRes.ButtonImageProvider.GetCollapsedImage());
-			this.toggleButton.PressedImage = (this.isExpanded ? TaldeMex.PocketRes.ButtonImageProvider.GetExpandedImage() : TaldeMex.PocketRes.ButtonImageProvider.GetCollapsedImage());
-			this.toggleButton.DisabledImage = (this.isExpanded ? TaldeMex.PocketRes.ButtonImageProvider.GetExpandedImage() : TaldeMex.PocketRes.ButtonImageProvider.GetCollapsedImage());
+			this.toggleButton.NormalImage = (this.isExpanded ? global::ButtonImages.ButtonImageProvider.GetExpandedImage() : global::ButtonImages.ButtonImageProvider.GetCollapsedImage());
+			this.toggleButton.HoverImage = (this.isExpanded ? global::ButtonImages.ButtonImageProvider.GetExpandedImage() : global::ButtonImages.ButtonImageProvider.GetCollapsedImage());
+			this.toggleButton.PressedImage = (this.isExpanded ? global::ButtonImages.ButtonImageProvider.GetExpandedImage() : global::ButtonImages.ButtonImageProvider.GetCollapsedImage());
+			this.toggleButton.DisabledImage = (this.isExpanded ? global::ButtonImages.ButtonImageProvider.GetExpandedImage() : global::ButtonImages.ButtonImageProvider.GetCollapsedImage());
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

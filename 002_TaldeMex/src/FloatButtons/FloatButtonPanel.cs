@@ -67,7 +67,7 @@ namespace FloatButtons
             this.Controls.Clear();
             _Key = a.Key;
             _type = a.ButtonType;
-            if (a.ButtonType == PocketFloatsAttribute.FloatButtonType.Button)
+            if (a.ButtonType == PocketFloatsAttribute.FloatButtonType.NormalButton)
             {
                 Bitmap bp1 = Icon(a.Icon);
                 StatefulButton btn = new StatefulButton();
@@ -123,7 +123,7 @@ namespace FloatButtons
                 spButton.spButton.ChildBordColor = System.Drawing.SystemColors.Control;
                 spButton.spButton.ChildBordWidth = 0;
                 spButton.spButton.ChildPadding = new System.Windows.Forms.Padding(2);
-                spButton.spButton.DropPosition = SplitButton2.DropDownPosition.Auto;
+                spButton.spButton.DropPosition = DropDownPosition.Down;
                 spButton.spButton.DropDownButtonBackImage = null;
                 spButton.spButton.DropDownButtonPressedImage = null;
                 spButton.spButton.DropDownButtonHoverImage = null;
@@ -134,7 +134,7 @@ namespace FloatButtons
                 spButton.spButton.ForeColor = Color.FromArgb(247, 247, 247);
                 spButton.spButton.HadDroped = false;
                 spButton.spButton.HoverToOpen = true;
-                spButton.spButton.ChildScaleMode = Color.Transparent;
+                spButton.spButton.ChildBackColor = Color.Transparent;
                 spButton.spButton.ChildFont = new System.Drawing.Font(StringTable.GetString2(65752), 10F);
                 spButton.spButton.ChildForeColor = Color.White;
                 spButton.spButton.ChildHeight = 15;
@@ -146,19 +146,19 @@ namespace FloatButtons
                 spButton.spButton.MainControl = null;
                 spButton.spButton.Margin = new System.Windows.Forms.Padding(0);
                 spButton.spButton.MaxDropDownHeight = 700;
-                spButton.spButton.DropDownLocation = new System.Drawing.Point(5, 2);
+                spButton.spButton.DropDownOffset = new System.Drawing.Point(5, 2);
                 spButton.spButton.Size = new System.Drawing.Size(36, 36);
-                spButton.spButton.Direction = SplitButton2.SplitDirection.Down;
-                spButton.spButton.ControlKind = SplitButton2.SplitKind.MenuHost;
+                spButton.spButton.Direction = SplitDirection.Vertical;
+                spButton.spButton.ControlKind = ControlType.Button;
                 spButton.spButton.DropDownButtonPressedColor = Color.Transparent;
-                spButton.spButton.PosColor = Color.Transparent;
+                spButton.spButton.DropDownButtonHoverColor = Color.Transparent;
                 spButton.spButton.DropDownButton.FlatAppearance.BorderColor = spButton.spButton.BackColor;
                 spButton.spButton.DropDownButton.FlatAppearance.BorderSize = 0;
                 // These later assignments override the AutoHideDropDown and DropPosition values
                 // set above. The final state is auto-hide on, opening downward.
                 spButton.spButton.AutoHideDropDown = true;
                 spButton.spButton.HoverToOpen = true;
-                spButton.spButton.DropPosition = SplitButton2.DropDownPosition.DropDown;
+                spButton.spButton.DropPosition = DropDownPosition.Down;
                 spButton.spButton.AddDropDownOpeningHandler(new EventHandler(spButton_BeforeClick));
                 spButton.spButton.AddDropDownOpenedHandler(new EventHandler(spButton_AfterClick));
 
@@ -212,14 +212,14 @@ namespace FloatButtons
                 // is added to Controls below.
                 spButton.spButton.MainControl = rtbtn1;
                 spButton.spButton.Items.Clear();
-                // DropDownLocation is set as (5, 2) above, so x becomes 5 and y becomes -1, each
+                // DropDownOffset is set as (5, 2) above, so x becomes 5 and y becomes -1, each
                 // scaled for DPI. At 100% scaling the result is (5, -1); at 150% it is roughly (7,
                 // -1 or -2), depending on how the helper rounds.
-                Point PdPoint = spButton.spButton.DropDownLocation;
+                Point PdPoint = spButton.spButton.DropDownOffset;
                 int x = GeometryHelper.ScaleIntToDpi(PdPoint.X);
-                int y = GeometryHelper.ScaleIntToDpi(spButton.spButton.DropDownLocation.Y - 3);
+                int y = GeometryHelper.ScaleIntToDpi(spButton.spButton.DropDownOffset.Y - 3);
 
-                spButton.spButton.DropDownLocation = new Point(x, y);
+                spButton.spButton.DropDownOffset = new Point(x, y);
                 // Only subclasses of BaseControl are created, and only through a public
                 // parameterless constructor found by full name in the type's own assembly.
                 // Otherwise the drop-down stays empty and _ControlBase keeps any value from an

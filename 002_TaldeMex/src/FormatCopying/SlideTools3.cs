@@ -119,7 +119,7 @@ namespace FormatCopying
             {
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
                 ShapeHoverHighlighter highlighter = new ShapeHoverHighlighter(shape);
-                highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.AccentOne);
+                highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.TextureFill);
             }
         }
 
@@ -722,7 +722,7 @@ namespace FormatCopying
                     text5 = ((!(outputpath == "")) ? (outputpath + text6) : (Path.GetTempPath() + StringTable.GetString2(64546) + DateTimeOffset.Now.Ticks + text6));
                     File.Copy(path2, text5, overwrite: true);
                 }
-                PathHelper.DirectoryDelete(path, recurse: true);
+                PathHelper.DirectoryDelete(path, recursive: true);
             }
             if (updateClipboard)
             {

@@ -190,7 +190,7 @@ namespace GJ8lidFJ9FCqBXUQWPB {
                                     if ((modifiers = element2.Name) != null) {
                                         // The name-to-number table is built once on first use and
                                         // shared through KeyCache; this check is not locked.
-                                        if (KeyCache.bjg == null) {
+                                        if (KeyCache.LookupTable01 == null) {
                                             Dictionary<string, int> dictionary1 = new Dictionary<string, int>(8);
                                             dictionary1.Add(StringTable.GetString2(444784), 0);
                                             dictionary1.Add(StringTable.GetString2(444798), 1);
@@ -200,12 +200,12 @@ namespace GJ8lidFJ9FCqBXUQWPB {
                                             dictionary1.Add(StringTable.GetString2(444890), 5);
                                             dictionary1.Add(StringTable.GetString2(444912), 6);
                                             dictionary1.Add(StringTable.GetString2(444940), 7);
-                                            KeyCache.bjg = dictionary1;
+                                            KeyCache.LookupTable01 = dictionary1;
                                         }
                                         int num2;
                                         // Element names not in the table, and name casing that
                                         // differs, are skipped silently without adding a track.
-                                        if (KeyCache.bjg.TryGetValue(modifiers, out num2)) {
+                                        if (KeyCache.LookupTable01.TryGetValue(modifiers, out num2)) {
                                             switch (num2) {
                                                 case 0:
                                                     this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.None));

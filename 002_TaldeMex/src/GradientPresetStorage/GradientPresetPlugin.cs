@@ -11,6 +11,7 @@ using Microsoft.Win32;
 using System.Drawing;
 using ActivityLogging;
 using AnimationTempFiles;
+using ArtKinds;
 using Conversion;
 using Imaging2;
 using ItemModels;

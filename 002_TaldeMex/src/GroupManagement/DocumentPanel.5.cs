@@ -115,18 +115,18 @@ namespace GroupManagement
 							// result.
 							if (PresentationArchive.GetInstance().ExportGroups(saveFileDialog.FileName, groups.Select(GetGroupId).ToList()) == HRESULT.S_OK)
 							{
-								MessageDisplay.Show2(StringTable.GetString2(199544), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, isLargeimage: true, isShowdialog: true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
+								MessageDisplay.Show2(StringTable.GetString2(199544), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
 								Process.Start(StringTable.GetString2(63376), StringTable.GetString2(199380) + saveFileDialog.FileName);
 							}
 							else
 							{
-								MessageDisplay.Show2(StringTable.GetString2(199562), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, isLargeimage: true, isShowdialog: true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
+								MessageDisplay.Show2(StringTable.GetString2(199562), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
 							}
 						}
 					}
 					else
 					{
-						MessageDisplay.Show2(StringTable.GetString2(199584), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, isLargeimage: true, isShowdialog: true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
+						MessageDisplay.Show2(StringTable.GetString2(199584), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.current, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, showno: false, StringTable.GetString2(55914), showtip: false, MessageDisplay.MessageIcon.Choice_AA001, "", false);
 					}
 				}
 			}

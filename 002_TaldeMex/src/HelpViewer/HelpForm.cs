@@ -10,7 +10,7 @@ using ButtonControls2;
 using PowerPointTools2;
 using RemoteConfig;
 using Resources3;
-using TitleBarButtons;
+using Nkl4W5SvthABc4pPevi;
 using WebBrowserHost;
 using WindowHandles;
 

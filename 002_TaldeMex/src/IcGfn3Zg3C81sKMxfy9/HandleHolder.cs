@@ -25,9 +25,9 @@ namespace IcGfn3Zg3C81sKMxfy9
         /// Hides NativeWindow.Handle. It returns only the value given to SetHandle, which need not
         /// match the window this object is attached to.
         /// </summary>
-        public new IntPtr Handle()
+        public new IntPtr Handle
         {
-            return this.handle;
+            get { return this.handle; }
         }
         public void SetHandle(IntPtr a)
         {
@@ -139,11 +139,11 @@ namespace IcGfn3Zg3C81sKMxfy9
                     view.OnMouseClick(Cursor.Position);
                     break;
                 case MessageId.WM_SYSCOMMAND:
-                    // Only this exact system command value raises OnSystemMove; every other system
+                    // Only this exact system command value raises OnUpdate; every other system
                     // command is ignored here.
                     if (e == 61458L)
                     {
-                        view.OnSystemMove();
+                        view.OnUpdate();
                     }
                     break;
                 case MessageId.WM_MOUSEACTIVATE:

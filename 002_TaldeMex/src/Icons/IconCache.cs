@@ -17,7 +17,7 @@ namespace Icons
             {
                 // The strip is built once, on the first request, and then cached. It is cut into
                 // 12x12 icons, and magenta pixels are treated as transparent.
-                imageList = ImageListBuilder.Create(ImageResources.ImageResources2.LoadBitmap382(), new System.Drawing.Size(12, 12), System.Drawing.Color.Magenta);
+                imageList = ImageListBuilder.Create(ImageResources.ImageResources3.LoadBitmap382(), new System.Drawing.Size(12, 12), System.Drawing.Color.Magenta);
             }
 
             return imageList;

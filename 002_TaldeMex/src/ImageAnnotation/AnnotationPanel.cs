@@ -371,10 +371,10 @@ namespace ImageAnnotation
                         SetCursorForHandle(CurrentHit.HitHandle);
                         if (ActiveItem != null)
                         {
-                            ActiveItem.IsSelected = false;
+                            ActiveItem.ShowHandles = false;
                         }
                         ActiveItem = CurrentHit.Item;
-                        ActiveItem.IsSelected = true;
+                        ActiveItem.ShowHandles = true;
                     }
                 }
             }
@@ -468,7 +468,7 @@ namespace ImageAnnotation
                     // once and the last drawn wins.
                     foreach (ImageCropping.CropSelection data in Items)
                     {
-                        if (data.IsSelected == false || data.ShowOutline == false ||
+                        if (data.ShowHandles == false || data.ShowOutline == false ||
                             data.DrawWholeImage == false)
                         {
                             data.Draw(a, 1, true);

@@ -19,7 +19,7 @@ namespace ImageResources {
             // is read comes from that key, so renaming this member leaves the lookup unchanged,
             // while editing the key changes which resource is read. Every key in this class is
             // distinct, and the keys ascend in member order.
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43816), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43816), resourceCulture);
             // The explicit cast passes a null result through as null and throws
             // InvalidCastException if the stored object is not a Bitmap, so callers get one of
             // those two outcomes when the resource is absent or of another type.
@@ -31,10 +31,10 @@ namespace ImageResources {
             // lookup or cast still shows this property's own frame in the stack trace.
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                // Every lookup in this class passes cTuPwfG22P as the second argument. An accessor
+                // Every lookup in this class passes resourceCulture as the second argument. An accessor
                 // given a different value would no longer be looked up the same way as its
                 // neighbours.
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43848), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43848), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -42,7 +42,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeTextSplit {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43888), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43888), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -50,7 +50,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeToAnimPath {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43920), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43920), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -58,7 +58,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeToFill {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43954), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43954), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -66,7 +66,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeToFillBack {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43980), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(43980), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -74,7 +74,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeToFillShape {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44014), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44014), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -82,7 +82,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeUnlock {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44050), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44050), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -94,13 +94,13 @@ namespace ImageResources {
         /// </summary>
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap022() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44076), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44076), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap032() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44104), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44104), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
@@ -112,35 +112,35 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap shapeUnLockAll {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44132), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44132), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap04() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44164), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44164), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap showBugList {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44178), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44178), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap052() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44204), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44204), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap showTaskpane_Ainim_Path {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44256), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44256), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -148,7 +148,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Anim {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44306), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44306), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -156,7 +156,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Anim_Group {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44344), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44344), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -164,7 +164,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Anim_Set {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44394), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44394), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -172,7 +172,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Anim_Text {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44440), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44440), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -180,39 +180,39 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Anim_Trans {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44488), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44488), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap065() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44538), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44538), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap073() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44578), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44578), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap084() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44624), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44624), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap092() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44668), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44668), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap showTaskpane_Document {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44716), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44716), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -220,7 +220,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Link {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44762), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44762), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -228,53 +228,53 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap showTaskpane_Media {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44800), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44800), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap105() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44840), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44840), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap113() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44892), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44892), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap122() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44944), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44944), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap showTaskpane_Shape {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44996), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(44996), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap135() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45036), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45036), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap14() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45092), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45092), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap showTaskpane_Style {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45148), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45148), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -282,7 +282,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap slidePageExtend {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45188), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45188), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -290,7 +290,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap slidePageSize {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45222), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45222), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -298,21 +298,21 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap slideToBack {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45252), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45252), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap154() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45278), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45278), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap smartDesign {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45312), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45312), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -320,7 +320,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap smartLayoutLib {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45338), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45338), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -328,7 +328,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap smartLayoutTool {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45370), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45370), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -336,7 +336,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap smartScale {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45404), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45404), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -344,7 +344,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap smartSizeHeight {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45428), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45428), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -352,7 +352,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap smartSizeWidth {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45462), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45462), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -360,45 +360,45 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap softModel {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45494), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45494), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap163() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45516), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45516), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap174() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45530), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45530), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap182() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45584), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45584), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap19() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45638), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45638), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap203() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45686), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45686), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap superDivided {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45716), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45716), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -406,7 +406,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap superlayout {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45744), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45744), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -414,7 +414,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap superResolution {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45770), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45770), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -422,7 +422,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap superstyles {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45804), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45804), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -430,7 +430,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap supperflash {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45830), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45830), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -438,7 +438,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap switchSkin {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45856), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45856), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -446,35 +446,35 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap tabControl {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45880), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45880), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap214() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45904), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45904), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap texteditSpaceWord {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45944), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45944), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap LoadBitmap223() {
-            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45982), cTuPwfG22P);
+            object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(45982), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         internal static global::System.Drawing.Bitmap textString_char {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46004), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46004), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -482,7 +482,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap textString_get {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46038), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46038), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -490,7 +490,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap textString_par {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46070), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46070), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -498,7 +498,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap textString_word {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46102), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46102), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -506,7 +506,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap textToCutVector {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46136), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46136), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -514,7 +514,7 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap textToVector {
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46170), cTuPwfG22P);
+                object obj = Resources.GetObject(global::Resources3.StringTable.GetString2(46170), resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }

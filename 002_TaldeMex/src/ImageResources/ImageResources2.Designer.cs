@@ -9,7 +9,7 @@ namespace ImageResources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class ImageResources2 {
+    internal partial class ImageResources2 {
         
         private static global::System.Resources.ResourceManager resourceManager;
         
@@ -412,6 +412,14 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap ImageEntry30() {
             object obj = Resources.GetObject(Resources3.StringTable.GetString2(27576), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap143() {
+            return new global::System.Drawing.Bitmap(16, 16);
         }
     }
 }

@@ -120,12 +120,6 @@ namespace ImageResources
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Bitmap GetBitmap04()
-		{
-			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(31820), ImageResources2.resourceCulture);
-		}
-
 		internal static Bitmap delMasterShape
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -241,12 +235,6 @@ namespace ImageResources
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Bitmap GetBitmap12()
-		{
-			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32272), ImageResources2.resourceCulture);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static Bitmap GetBitmap13()
 		{
 			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32298), ImageResources2.resourceCulture);
@@ -265,12 +253,6 @@ namespace ImageResources
 			{
 				return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32342), ImageResources2.resourceCulture);
 			}
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Bitmap GetBitmap15()
-		{
-			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32368), ImageResources2.resourceCulture);
 		}
 
 		internal static Bitmap dy_wenjuan
@@ -301,12 +283,6 @@ namespace ImageResources
 		internal static Bitmap GetBitmap17()
 		{
 			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32450), ImageResources2.resourceCulture);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Bitmap GetBitmap18()
-		{
-			return (Bitmap)ImageResources2.Resources.GetObject(StringTable.GetString2(32502), ImageResources2.resourceCulture);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

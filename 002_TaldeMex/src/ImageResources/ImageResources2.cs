@@ -360,13 +360,6 @@ namespace ImageResources
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal static global::System.Drawing.Bitmap LoadBitmap292()
-		{
-			 object obj = Resources.GetObject(StringTable.GetString2(34696), ImageResources2.resourceCulture);
-			return (global::System.Drawing.Bitmap)obj;
-		}
-
-		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal static global::System.Drawing.Bitmap LoadBitmap303()
 		{
 			 object obj = Resources.GetObject(StringTable.GetString2(34712), ImageResources2.resourceCulture);

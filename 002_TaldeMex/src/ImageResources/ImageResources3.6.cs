@@ -68,12 +68,6 @@ namespace ImageResources
         }
         
         [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal static System.Drawing.Bitmap LoadBitmap09() {
-            object obj = ResourceLookup.GetObject(Localization.Strings.GetString(22026), resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
-        }
-        
-        [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal static System.Drawing.Bitmap LoadBitmap10() {
             object obj = ResourceLookup.GetObject(Localization.Strings.GetString(22050), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));

@@ -3,6 +3,38 @@ using System.Drawing;
 namespace ImageResources {
     internal partial class ImageResources3 {
 
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceLookup {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImageResources.ImageResources3", typeof(ImageResources3).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static System.Drawing.Bitmap GetBitmap01() {
@@ -26,13 +58,6 @@ namespace ImageResources {
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Drawing.Bitmap GetBitmap043() {
-            object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(20082), resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
-        }
-
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static System.Drawing.Bitmap GetBitmap052() {
             object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(20122), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
@@ -42,13 +67,6 @@ namespace ImageResources {
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static System.Drawing.Bitmap GetBitmap062() {
             object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(20146), resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
-        }
-
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Drawing.Bitmap GetBitmap073() {
-            object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(20172), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
 
@@ -203,13 +221,6 @@ namespace ImageResources {
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static System.Drawing.Bitmap GetBitmap292() {
             object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(20984), resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
-        }
-
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Drawing.Bitmap GetBitmap30() {
-            object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(21016), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
 
@@ -406,13 +417,6 @@ namespace ImageResources {
         [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static System.Drawing.Bitmap GetBitmap58() {
             object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(21742), resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
-        }
-
-        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        [global::System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static System.Drawing.Bitmap GetBitmap592() {
-            object obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(21764), resourceCulture);
             return ((System.Drawing.Bitmap)(obj));
         }
 

@@ -446,14 +446,6 @@ namespace ImageResources
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [SpecialName]
-        internal static Bitmap GetBitmap522()
-        {
-            var obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(10824), resourceCulture);
-            return (Bitmap)obj;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        [SpecialName]
         internal static Bitmap GetBitmap533()
         {
             var obj = ResourceLookup.GetObject(Localization.Strings.D72t4iZ4Ada(10866), resourceCulture);

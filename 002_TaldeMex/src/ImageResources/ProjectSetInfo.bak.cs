@@ -397,13 +397,6 @@ namespace ImageResources
         }
 
         [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
-        internal static Bitmap LoadBitmap173()
-        {
-            object objectValue = Resources.GetObject(Resources3.StringTable.GetString2(28806), resourceCulture);
-            return (Bitmap)objectValue;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining), SpecialName]
         internal static Bitmap LoadBitmap184()
         {
             object objectValue = Resources.GetObject(Resources3.StringTable.GetString2(28838), resourceCulture);

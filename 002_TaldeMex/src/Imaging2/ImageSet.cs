@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using zQnEmWClP0RpQHZnJu4;
+using ArtKinds;
 
 namespace Imaging2
 {

@@ -34,6 +34,14 @@ namespace ItemModels
 
 		public string Icon;
 
+		public bool Enabled;
+
+		/// <summary>
+		/// For a motion-path entry: whether the first behaviour of the effect is removed when the
+		/// path is applied.
+		/// </summary>
+		public bool IsDeleteMotion;
+
 		/// <summary>
 		/// Stays null unless the stored record carries a timing value.
 		/// </summary>

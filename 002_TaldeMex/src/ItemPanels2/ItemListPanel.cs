@@ -535,7 +535,7 @@ namespace ItemPanels2
             item.SetFourthSegmentImage(optionBackgroundImage);
             item.SetThirdSegmentImage(DefaultButtonBackgroundImage);
             item.SetActionText(buttonText);
-            item.SetItemBackColor(backgroundColor);
+            item.BackColor = backgroundColor;
             item.SetActionForeColor(buttonTextColor);
             item.SetMenuBackColor(optionBackColor);
             item.SetNormalColor(backgroundColor);

@@ -67,7 +67,7 @@ namespace LabelControls2 {
             }
             {
                 RectangleF bounds = GetInnerBounds();
-                App.Rendering2.DrawingHelpers.DrawRoundedRectangle(e.Graphics, bounds, 6F, borderColor);
+                DrawingHelpers.DrawingHelper.DrawRoundedRectangle(e.Graphics, bounds, 6F, borderColor);
                 if (Text.Length > 0) {
                     StringFormat format = new StringFormat();
                     // ContentAlignment values are single bit flags, so each mask tests one column
@@ -108,7 +108,7 @@ namespace LabelControls2 {
                         } else {
                             // MiddleCenter and any combined value fall through the switch and keep
                             // the client center.
-                            PointF origin = App.Rendering2.DrawingHelpers.GetCenter(ClientRectangle);
+                            PointF origin = DrawingHelpers.DrawingHelper.GetCenter(ClientRectangle);
                             switch (GetAnchorAlignment()) {
                                 case ContentAlignment.TopLeft:
                                 origin.X = textRect.Left;

@@ -223,7 +223,7 @@ namespace Spiral
                 this.rotations = e;
             }
             this.colors = f;
-            this.grid = Geometry.ToGrid(g);
+            this.grid = Helpers.Geometry.ToGrid(g);
             this.padding = h;
             // Assumes the words are sorted by range and the last range is the widest; an empty
             // word list throws here.
@@ -272,7 +272,7 @@ namespace Spiral
                 //计算高宽
                 Font font = new Font(this.baseFont.Name, (float)startFontSize);
                 double width, height, offsetX, offsetY;
-                Geometry.MeasureText(font, grid.Width, grid.Height, text, out width, out height, out offsetX, out offsetY);
+                Helpers.Geometry.MeasureText(font, grid.Width, grid.Height, text, out width, out height, out offsetX, out offsetY);
                 // Rounds odd pixel sizes up to even so that halving into two-pixel cells loses no
                 // column or row.
                 if ((int)width % 2 != 0)
@@ -288,7 +288,7 @@ namespace Spiral
                 List<Cell2> cells = null;
                 int columns = 0;
                 int rows = 0;
-                Geometry.CreateBoard((int)width, (int)height, out cells, out columns, out rows);
+                Helpers.Geometry.CreateBoard((int)width, (int)height, out cells, out columns, out rows);
                 board.Columns = columns;
                 board.Rows = rows;
                 board.Cells = cells;
@@ -370,13 +370,13 @@ namespace Spiral
                 // The first ray at angle 0 checks the board as built, without rotating it first.
                 if (i != 0)
                 {
-                    Geometry.RotateCells(board, rotation, centerX, centerY);
+                    Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
                 }
 
                 // A unit step along the ray at angle i degrees; x and y advance by these and are
                 // rounded up.
-                double trigonCos = Geometry.CosDegrees(i) * 1;
-                double trigonSin = Geometry.SinDegrees(i) * 1;
+                double trigonCos = Helpers.Geometry.CosDegrees(i) * 1;
+                double trigonSin = Helpers.Geometry.SinDegrees(i) * 1;
 
                 int preX = 0;
                 int preY = 0;
@@ -406,7 +406,7 @@ namespace Spiral
                                 rotation = rotations[rotationIndex++];
                                 if (rotation != 0)
                                 {
-                                    Geometry.RotateCells(board, rotation, centerX, centerY);
+                                    Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
                                 }
                                 stepX = trigonCos;
                                 stepY = trigonSin;
@@ -438,8 +438,8 @@ namespace Spiral
                     // goes out of bounds, which returns code 3.
                     stepX += trigonCos;
                     stepY += trigonSin;
-                    x = (int)Geometry.RoundUp(stepX);
-                    y = (int)Geometry.RoundUp(stepY);
+                    x = (int)Helpers.Geometry.RoundUp(stepX);
+                    y = (int)Helpers.Geometry.RoundUp(stepY);
                 }
                 if (i > 360)
                 {

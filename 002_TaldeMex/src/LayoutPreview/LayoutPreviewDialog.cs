@@ -74,9 +74,9 @@ namespace LayoutPreview
 		{
 			// The result is set before disposal so a caller waiting on it sees OK.
 			base.DialogResult = DialogResult.OK;
-			AnimationStore.get_CurrentAnimation().ShowTaskPane(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointHelpers.GetActivePresentation());
+			AnimationStore.CurrentAnimation.ShowTaskPane(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointHelpers.GetActivePresentation());
 			Type typeFromHandle = typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib);
-			PocketCustomTaskPane activePane = AnimationStore.get_CurrentAnimation().GetActivePane(typeFromHandle);
+			PocketCustomTaskPane activePane = AnimationStore.CurrentAnimation.GetActivePane(typeFromHandle);
 			// The pane or its control may be missing or of another type; the preview is then
 			// skipped.
 			if (activePane != null)

@@ -184,7 +184,7 @@ namespace LibraryDialogs
 
             // quickFileListView1
             subShapeComboBox.BackColor = Color.White;
-            subShapeComboBox.HighlightColor = Color.Red;
+            subShapeComboBox.HoverBorderColor = Color.Red;
             subShapeComboBox.BorderColor = Color.LightGray;
             subShapeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             subShapeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -45,7 +45,7 @@ namespace LibraryDialogs
             {
                 RecordModels.RecordItem item = store.GetGroupAt(i);
 
-                subShapeComboBox.Items.Add(new TextItems.TextItem(item.Name, item.Value));
+                subShapeComboBox.Items.Add(new TextItems.TextItem(item.Key, item.Value));
             }
 
             subShapeComboBox.DisplayMember = Resources3.StringTable.GetString2(141900);

@@ -92,7 +92,7 @@ namespace LibraryDialogs2
                 RecordItem animationGroup = this.m_AnimMgr.GetGroupAt(i);
                 // Keeps every group except the one whose name equals m_ParamName; when m_ParamName
                 // is null or empty, nothing is filtered and all groups are listed.
-                if (this.m_ParamName == null || !(this.m_ParamName != "") || !(animationGroup.GroupName == this.m_ParamName))
+                if (this.m_ParamName == null || !(this.m_ParamName != "") || !(animationGroup.Key == this.m_ParamName))
                 {
                     this.qcbox_GroupName.Items.Add(new ValueItem(animationGroup, animationGroup.Value, null));
                 }
@@ -124,18 +124,18 @@ namespace LibraryDialogs2
                     return;
                 }
                 RecordItem animationGroup = (RecordItem)cComboBoxItem.ObjValue;
-                this.BackInfo.GroupName = animationGroup.GroupName;
+                this.BackInfo.Key = animationGroup.Key;
                 // The removed group's note goes back to the caller, and the group is removed
                 // before its shapes are renamed to the chosen group.
                 this.BackInfo.Note = this.m_AnimMgr.RemoveGroup(this.m_ParamName);
-                this.m_AnimMgr.RenameShape(this.m_ParamName, animationGroup.GroupName);
+                this.m_AnimMgr.RenameShape(this.m_ParamName, animationGroup.Key);
                 this.DialogResult = DialogResult.Yes;
             }
             else if (this.rbtnFromLib.Checked)
             {
                 // Keeps the incoming name and removes only shapes under that name; the group
                 // itself is left in the manager.
-                this.BackInfo.GroupName = this.m_ParamName;
+                this.BackInfo.Key = this.m_ParamName;
                 this.m_AnimMgr.RemoveShapesByName(this.m_ParamName);
                 this.DialogResult = DialogResult.OK;
             }
@@ -228,7 +228,7 @@ namespace LibraryDialogs2
             this.rbtnFromLib.UseVisualStyleBackColor = true;
             this.rbtnFromLib.CheckedChanged += new EventHandler(this.OnChangeRadioChanged);
             this.qcbox_GroupName.BackColor = System.Drawing.Color.White;
-            this.qcbox_GroupName.BorderColorFocus = System.Drawing.Color.Red;
+            this.qcbox_GroupName.HoverBorderColor = System.Drawing.Color.Red;
             this.qcbox_GroupName.BorderColor = System.Drawing.Color.LightGray;
             this.qcbox_GroupName.DrawMode = DrawMode.OwnerDrawVariable;
             this.qcbox_GroupName.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -236,7 +236,7 @@ namespace LibraryDialogs2
             this.qcbox_GroupName.Font = new System.Drawing.Font("宋体", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.qcbox_GroupName.ForeColor = System.Drawing.Color.Black;
             this.qcbox_GroupName.FormattingEnabled = true;
-            this.qcbox_GroupName.SetItemColor(System.Drawing.Color.Black);
+            this.qcbox_GroupName.SetArrowColor(System.Drawing.Color.Black);
             this.qcbox_GroupName.SetItemHeight(15);
             this.qcbox_GroupName.Location = new System.Drawing.Point(202, 4);
             this.qcbox_GroupName.MaxDropDownItems = 100;
@@ -267,7 +267,7 @@ namespace LibraryDialogs2
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.TitleFontSize = 12;
+            this.TitleFont = new System.Drawing.Font(this.TitleFont.FontFamily, 12f);
             base.ClientSize = new System.Drawing.Size(351, 146);
             base.Controls.Add(this.qlbl_IDInfo);
             base.Controls.Add(this.qbtn_OK);

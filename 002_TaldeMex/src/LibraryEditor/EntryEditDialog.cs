@@ -248,7 +248,7 @@ namespace LibraryEditor
             // The form is disposed here, after Result is filled; callers must read Result rather
             // than the controls once this handler returns.
             Dispose();
-			App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+			App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,7 +22,7 @@ using Microsoft.Win32;
 using TaldeMex.PersonalDesignLib;
 using PowerPointTools2;
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using RegistryAccess;
 using RemoteConfig;
 using Resources3;
@@ -64,7 +64,7 @@ namespace LibraryPanels
 				this.pageStrip.Name = StringTable.GetString2(158874);
 				this.pageStrip.TabIndex = 1;
 				this.mainLayout.Controls.Add(this.pageStrip, 0, 0);
-				TaldeMex.PersonalDesignLib.attLibPage page = this.pageStrip.GetSelectedPage();
+				TaldeMex.PersonalDesignLib.attLibPage page = this.pageStrip.GetSelectPage();
 				this.ShowPage(page, "");
 			}
 			catch
@@ -116,7 +116,7 @@ namespace LibraryPanels
 			// flag stops that call from recursing back into ShowPage.
 			if (!this.isSelectingPage)
 			{
-				TaldeMex.PersonalDesignLib.attLibPage attLibPage = this.pageStrip.GetSelectedPage();
+				TaldeMex.PersonalDesignLib.attLibPage attLibPage = this.pageStrip.GetSelectPage();
 				this.ShowPage(attLibPage, "");
 			}
 		}

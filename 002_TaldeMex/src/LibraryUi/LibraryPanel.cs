@@ -32,7 +32,7 @@ using LibraryDialogs2;
 using WebBrowserHost;
 using Enums2;
 using Resources3;
-using M6nWDfdsWRY4TY86D7o;
+using Dialogs;
 using MN5TtEZoJLaWrYe6UMV;
 using App.Rendering;
 using Layout;
@@ -308,8 +308,8 @@ namespace LibraryUi
 			{
 				foreach (SpacedStackPanel panel in allPanels)
 				{
-					panel.AddSpaceAreaClickHandler(new EventHandler<EventArgs>(this.CollapsibleItem_PanelSpaceAreaClicked));
-					panel.add_LeftDoubleClick(new EventHandler<MouseEventArgs>(this.ExecutePowerPointCommand));
+					panel.RightClick += new EventHandler<EventArgs>(this.CollapsibleItem_PanelSpaceAreaClicked);
+					panel.LeftDoubleClick += new EventHandler<MouseEventArgs>(this.ExecutePowerPointCommand);
 				}
 			}
 		}
@@ -388,7 +388,7 @@ namespace LibraryUi
 				bool flag = libType == SyvoMex.LibType.Lib_AnimLib || libType == SyvoMex.LibType.Lib_AnimSetLib || libType == SyvoMex.LibType.Lib_TextAnimLib || libType == SyvoMex.LibType.Lib_PathLib;
 				if (flag)
 				{
-					Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+					Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 					PowerPointHelper.ExcutemCmd(application, StringTable.GetString2(113050));
 				}
 			}
@@ -945,11 +945,11 @@ namespace LibraryUi
 					FileDescriptor changes = dialog.changes;
 					// A new group name takes priority. The item is removed and the target group
 					// reloaded. Otherwise only a new caption is applied in place.
-					bool flag3 = changes.GroupName != null && changes.GroupName != "";
+					bool flag3 = changes.Name != null && changes.Name != "";
 					if (flag3)
 					{
 						this.RemoveItemByName(entry.Category, entry.Id);
-						this.ReloadLibAndRefresh(changes.GroupName);
+						this.ReloadLibAndRefresh(changes.Name);
 					}
 					else
 					{
@@ -957,7 +957,7 @@ namespace LibraryUi
 						if (flag4)
 						{
 							ShapeItem shapeItem = this.selectedItem;
-							shapeItem.Caption = changes.FilePath;
+							shapeItem.Text = changes.FilePath;
 							CollapsiblePanel groupItem = this.GetGroupItem(libType, entry.Category);
 							bool flag5 = groupItem != null;
 							if (flag5)
@@ -983,11 +983,11 @@ namespace LibraryUi
 					SyvoMex.LibType libType = this.CurrentLibType();
 					RenameDialog dialog = new RenameDialog(entry.Id, entry.Category, libType);
 					DialogResult dialogResult = dialog.ShowModalWithHook(null);
-					FileDescriptor descriptor = dialog.Descriptor;
+					FileDescriptor descriptor = dialog.Result;
 					bool flag3 = dialogResult == DialogResult.OK;
 					if (flag3)
 					{
-						this.RemoveItemByName(descriptor.GroupName, entry.Id);
+						this.RemoveItemByName(descriptor.Name, entry.Id);
 						this.ReloadLibAndRefresh(descriptor.FilePath);
 					}
 					else
@@ -995,10 +995,10 @@ namespace LibraryUi
 						// A cancelled rename restores the caption from the entry title, in case
 						// the dialog edited the item directly.
 						ShapeItem shapeItem = this.selectedItem;
-						bool flag4 = shapeItem.Caption != entry.Title;
+						bool flag4 = shapeItem.Text != entry.Title;
 						if (flag4)
 						{
-							shapeItem.Caption = entry.Title;
+							shapeItem.Text = entry.Title;
 						}
 					}
 				}
@@ -1131,7 +1131,7 @@ namespace LibraryUi
 								// The group that held the active cell is cleared before moving on.
 								// Only that group is cleared, so the single checked cell ends up
 								// in whichever group the next match lands in.
-								group.Key.ClearChecked();
+								group.Key.ClearSelection();
 								// When the active cell is the last cell of the last group, the
 								// search wraps around to the first cell of the first group. For
 								// example, with 2 groups of 3 cells, the active cell at i=1, j=2
@@ -1155,7 +1155,7 @@ namespace LibraryUi
 					{
 						foreach (KeyValuePair<CollapsiblePanel, List<GridCell>> keyValuePair in this.searchResults)
 						{
-							keyValuePair.Key.ClearChecked();
+							keyValuePair.Key.ClearSelection();
 						}
 						SpacedStackPanel panel3 = (SpacedStackPanel)this.searchResults.ElementAt(0).Key.Parent;
 						panel3.SelectItem(this.searchResults.ElementAt(0).Key);

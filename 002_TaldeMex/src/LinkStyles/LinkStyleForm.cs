@@ -33,7 +33,7 @@ namespace LinkStyles
                 // The Mixed member is skipped so it is never offered as a choice.
                 if (dashStyle != MsoLineDashStyle.msoLineDashStyleMixed)
                 {
-                    string caption = LnDAkWtIXX9BFP7JPXs.Localizer.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(168694), dashStyle.ToString(), true);
+                    string caption = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(168694), dashStyle.ToString(), true);
                     animComboBox2.Items.Add(new AnimationModels.ValueItem(dashStyle, caption, null));
                 }
             }
@@ -344,14 +344,14 @@ namespace LinkStyles
             // 
             this.animComboBox3.BackColor = System.Drawing.Color.White;
             this.animComboBox3.SetTag(null);
-            this.animComboBox3.FocusInColor = System.Drawing.Color.Red;
+            this.animComboBox3.HoverBorderColor = System.Drawing.Color.Red;
             this.animComboBox3.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.animComboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.animComboBox3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.animComboBox3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.animComboBox3.ForeColor = System.Drawing.Color.Black;
             this.animComboBox3.FormattingEnabled = true;
-            this.animComboBox3.SetSelectColor(System.Drawing.Color.Black);
+            this.animComboBox3.SetArrowColor(System.Drawing.Color.Black);
             this.animComboBox3.SetItemHeight(15);
             this.animComboBox3.Location = new System.Drawing.Point(71, 6);
             this.animComboBox3.MaxDropDownItems = 100;
@@ -365,14 +365,14 @@ namespace LinkStyles
             // 
             this.animComboBox1.BackColor = System.Drawing.Color.White;
             this.animComboBox1.SetTag(null);
-            this.animComboBox1.FocusInColor = System.Drawing.Color.Red;
+            this.animComboBox1.HoverBorderColor = System.Drawing.Color.Red;
             this.animComboBox1.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.animComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.animComboBox1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.animComboBox1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.animComboBox1.ForeColor = System.Drawing.Color.Black;
             this.animComboBox1.FormattingEnabled = true;
-            this.animComboBox1.SetSelectColor(System.Drawing.Color.Black);
+            this.animComboBox1.SetArrowColor(System.Drawing.Color.Black);
             this.animComboBox1.SetItemHeight(15);
             this.animComboBox1.Location = new System.Drawing.Point(218, 57);
             this.animComboBox1.MaxDropDownItems = 100;
@@ -484,14 +484,14 @@ namespace LinkStyles
             // 
             this.animComboBox2.BackColor = System.Drawing.Color.White;
             this.animComboBox2.SetTag(null);
-            this.animComboBox2.FocusInColor = System.Drawing.Color.Red;
+            this.animComboBox2.HoverBorderColor = System.Drawing.Color.Red;
             this.animComboBox2.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.animComboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.animComboBox2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.animComboBox2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.animComboBox2.ForeColor = System.Drawing.Color.Black;
             this.animComboBox2.FormattingEnabled = true;
-            this.animComboBox2.SetSelectColor(System.Drawing.Color.Black);
+            this.animComboBox2.SetArrowColor(System.Drawing.Color.Black);
             this.animComboBox2.SetItemHeight(15);
             this.animComboBox2.Location = new System.Drawing.Point(218, 33);
             this.animComboBox2.MaxDropDownItems = 100;

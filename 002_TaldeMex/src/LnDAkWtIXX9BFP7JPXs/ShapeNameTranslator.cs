@@ -13,16 +13,16 @@ using RegistryAccess;
 
 namespace LnDAkWtIXX9BFP7JPXs
 {
-    class ShapeNameTranslator
+    class Translator
     {
 
         private EncryptedXmlDocument xmlDocument;
-        static ShapeNameTranslator instance;
+        static Translator instance;
         string filePath;
         Dictionary<string, string> cache;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private ShapeNameTranslator()
+        private Translator()
         {
             this.xmlDocument = new EncryptedXmlDocument();
             filePath = "";
@@ -50,11 +50,11 @@ namespace LnDAkWtIXX9BFP7JPXs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ShapeNameTranslator GetInstance()
+        public static Translator GetInstance()
         {
             // Lazy creation without locking; intended for use from a single UI thread.
             if (instance == null)
-                instance = new ShapeNameTranslator();
+                instance = new Translator();
             return instance;
         }
 

@@ -35,7 +35,7 @@ namespace OfficeFeatures
         {
             // Paid editions offer everything except the restricted features; the
             // edition-and-version rule below applies only to the free version.
-            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.AppType.FreeVersion)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.ApplicationType.FreeVersion)
             {
                 return this.restrictedFeatures.Count == 0 || this.restrictedFeatures.IndexOf(transition) == -1;
             }

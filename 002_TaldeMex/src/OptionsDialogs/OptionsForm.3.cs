@@ -225,7 +225,7 @@ namespace OptionsDialogs
                             {
                                 try
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Presentation openedPresentation = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(fileName, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
+                                    Microsoft.Office.Interop.PowerPoint.Presentation openedPresentation = AnimationStore.CurrentAnimation.Application.Presentations.Open(fileName, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
                                     PowerPointHelpers.SetPresentationTag(openedPresentation, StringTable.GetString2(67742), StringTable.GetString2(67768));
                                     PowerPointHelpers.RecordWindowHandle(openedPresentation);
 

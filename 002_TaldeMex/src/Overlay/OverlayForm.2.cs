@@ -53,7 +53,7 @@ namespace Overlay
             Opacity = 0.65;
 
             NativeMethods.NativeRect windowRect = default(NativeMethods.NativeRect);
-            NativeMethods.GetWindowRect(AnimationStore.get_CurrentAnimation().AppHandle, ref windowRect);
+            NativeMethods.GetWindowRect(AnimationStore.CurrentAnimation.AppHandle, ref windowRect);
             var width = windowRect.Right - windowRect.Left;
             var height = windowRect.Bottom - windowRect.Top;
             Size = new Size(width, height);
@@ -128,7 +128,7 @@ namespace Overlay
                 // The host window may have moved or resized while hidden, so bounds are re-read on
                 // every show.
                 NativeMethods.NativeRect windowRect = default(NativeMethods.NativeRect);
-                NativeMethods.GetWindowRect(AnimationStore.get_CurrentAnimation().AppHandle, ref windowRect);
+                NativeMethods.GetWindowRect(AnimationStore.CurrentAnimation.AppHandle, ref windowRect);
                 var width = windowRect.Right - windowRect.Left;
                 var height = windowRect.Bottom - windowRect.Top;
                 Size = new Size(width, height);

@@ -30,7 +30,7 @@ namespace Overlay
             rect = default(NativeAccessibility.NativeMethods.NativeRect);
             // The overlay takes the host window's screen rectangle. It covers the host exactly,
             // and the rectangle is stored so later shows can restore this position.
-            NativeAccessibility.NativeMethods.GetWindowRect(App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppHandle, ref rect);
+            NativeAccessibility.NativeMethods.GetWindowRect(App.Animation.Shared.AnimationStore.CurrentAnimation.AppHandle, ref rect);
             base.Size = new System.Drawing.Size(rect.Right - rect.Left, rect.Bottom - rect.Top);
             this.overlayLocation = new System.Drawing.Point(rect.Left, rect.Top);
             base.Location = this.overlayLocation;

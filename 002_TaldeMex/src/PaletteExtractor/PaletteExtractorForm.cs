@@ -227,7 +227,7 @@ namespace PaletteExtractor
         private void ChooseImageFile(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(124070), StringTable.GetString2(175352), StringTable.GetString2(72488), StringTable.GetString2(175362));
-            var dialog = AnimationStore.CurrentAnimation.FileDialog[MsoFileDialogType.msoFileDialogFilePicker];
+            var dialog = AnimationStore.CurrentAnimation.Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker];
             dialog.AllowMultiSelect = false;
             dialog.Filters.Add("Image Files", "*.jpg;*.jpeg;*.png;*.bmp;*.gif", Type.Missing);
             dialog.FilterIndex = 1;

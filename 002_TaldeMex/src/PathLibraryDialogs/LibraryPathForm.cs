@@ -66,7 +66,7 @@ namespace PathLibraryDialogs
         protected override void buttonExit_Click(object sender, System.EventArgs e)
         {
             Dispose();
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -234,7 +234,7 @@ namespace PathLibraryDialogs
             // The form is disposed on every path out of Apply, and focus then returns to the
             // presentation application.
             Dispose();
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

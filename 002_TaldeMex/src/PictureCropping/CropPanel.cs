@@ -31,7 +31,7 @@ namespace PictureCropping
 
             shapes = new List<Shape>();
             InitializeComponent();
-            AfterInitializeComponent();
+            updateForm();
         }
         #endregion
 
@@ -496,7 +496,7 @@ namespace PictureCropping
             this.leftTextbox.SetHideSelection(true);
             this.leftTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.leftTextbox.StepSize = 0.5F;
-            this.leftTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.leftTextbox.ValueType = NumericTextBox.InputType.Single;
             this.leftTextbox.Location = new System.Drawing.Point(80, 75);
             this.leftTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.leftTextbox.MaximumValue = 9999D;
@@ -528,7 +528,7 @@ namespace PictureCropping
             this.rightTextbox.SetHideSelection(true);
             this.rightTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.rightTextbox.StepSize = 0.5F;
-            this.rightTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.rightTextbox.ValueType = NumericTextBox.InputType.Single;
             this.rightTextbox.Location = new System.Drawing.Point(267, 77);
             this.rightTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.rightTextbox.MaximumValue = 9999D;
@@ -571,7 +571,7 @@ namespace PictureCropping
             this.topTextbox.SetHideSelection(true);
             this.topTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.topTextbox.StepSize = 0.5F;
-            this.topTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.topTextbox.ValueType = NumericTextBox.InputType.Single;
             this.topTextbox.Location = new System.Drawing.Point(80, 102);
             this.topTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.topTextbox.MaximumValue = 9999D;
@@ -603,7 +603,7 @@ namespace PictureCropping
             this.bottomTextbox.SetHideSelection(true);
             this.bottomTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.bottomTextbox.StepSize = 0.5F;
-            this.bottomTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.bottomTextbox.ValueType = NumericTextBox.InputType.Single;
             this.bottomTextbox.Location = new System.Drawing.Point(267, 104);
             this.bottomTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.bottomTextbox.MaximumValue = 9999D;
@@ -689,7 +689,7 @@ namespace PictureCropping
             this.horizontalTextbox.SetHideSelection(true);
             this.horizontalTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.horizontalTextbox.StepSize = 0.5F;
-            this.horizontalTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.horizontalTextbox.ValueType = NumericTextBox.InputType.Single;
             this.horizontalTextbox.Location = new System.Drawing.Point(80, 166);
             this.horizontalTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.horizontalTextbox.MaximumValue = 9999D;
@@ -732,7 +732,7 @@ namespace PictureCropping
             this.verticalTextbox.SetHideSelection(true);
             this.verticalTextbox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.verticalTextbox.StepSize = 0.5F;
-            this.verticalTextbox.ValueType = NumericTextBox.InputType.Float;
+            this.verticalTextbox.ValueType = NumericTextBox.InputType.Single;
             this.verticalTextbox.Location = new System.Drawing.Point(267, 168);
             this.verticalTextbox.Margin = new System.Windows.Forms.Padding(1);
             this.verticalTextbox.MaximumValue = 9999D;

@@ -17,7 +17,7 @@ using YgrJpdTz32ZVfXZ1JTH;
 
 namespace PocketSplitButton
 {
-	internal partial class SplitButton2 : UserControl, DropDownHost
+	internal partial class SplitButton2 : UserControl, DropDownControls2.IDropDownControl
 	{
 		internal class ChildControlCollection : IList<Control>, ICollection<Control>, IEnumerable<Control>, IEnumerable
 		{
@@ -180,7 +180,7 @@ namespace PocketSplitButton
 					numericUpDown.SetHideSelection(true);
 					numericUpDown.ImeMode = ImeMode.Disable;
 					numericUpDown.StepSize = 1f;
-					numericUpDown.ValueType = NumericTextBox.InputType.DropDownList;
+					numericUpDown.ValueType = NumericTextBox.InputType.Single;
 					numericUpDown.Margin = new Padding(1);
 					numericUpDown.MaximumValue = 99.0;
 					numericUpDown.SetMaxLength(32767);
@@ -1026,7 +1026,7 @@ namespace PocketSplitButton
 					numericUpDown.SetHideSelection(true);
 					numericUpDown.ImeMode = ImeMode.Disable;
 					numericUpDown.StepSize = 1f;
-					numericUpDown.ValueType = NumericTextBox.InputType.DropDownList;
+					numericUpDown.ValueType = NumericTextBox.InputType.Single;
 					numericUpDown.Margin = new Padding(1);
 					numericUpDown.MaximumValue = 99.0;
 					numericUpDown.SetMaxLength(32767);

@@ -172,7 +172,7 @@ namespace PowerPointAnimation {
 			// The undo entry is opened before any effect is added, so the added effects can be
 			// undone together.
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			Interop.Application app = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+			Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 			if(aPath != null) {
 				if(shape != null) {
 					// The effect is put on the first slide of the current selection, not
@@ -192,7 +192,7 @@ namespace PowerPointAnimation {
 						Interop.TimeLine timeLine = PowerPointTools2.PowerPointHelpers.GetShapeTimeLine(oneshape);
 						// The effect type depends on the host version. Versions above 2 use the
 						// custom effect, and older ones use the fixed numeric type.
-						Interop.Effect effect = timeLine.MainSequence.AddEffect(oneshape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+						Interop.Effect effect = timeLine.MainSequence.AddEffect(oneshape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 						behavior.MotionEffect.Path = aPath.MotionPath;
 						if(aPath.RemoveBehavior) {
@@ -207,7 +207,7 @@ namespace PowerPointAnimation {
 		public global::SyvoMex.HRESULT ApplyConfiguredMotion(ItemModels.PageEntry aPath, Interop.Shape shape = null)
 		{
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			Interop.Application app = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+			Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 			if(aPath != null) {
 				if(shape != null) {
 					// An empty Icon falls back to the fixed default name prefix.
@@ -217,7 +217,7 @@ namespace PowerPointAnimation {
 						ShapeArrangement.ShapeArranger.SetShapeNamePrefix(shape, Resources3.StringTable.GetString2(75046));
 					}
 					Interop.Slide slide = app.ActiveWindow.Selection.SlideRange[1];
-					Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+					Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 					Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 					behavior.MotionEffect.Path = aPath.Source;
 					if(aPath.IsDeleteMotion) {
@@ -236,7 +236,7 @@ namespace PowerPointAnimation {
 					// same path.
 					foreach (Interop.Shape oneshape in shapes) {
 						Interop.TimeLine timeLine = PowerPointTools2.PowerPointHelpers.GetShapeTimeLine(oneshape);
-						Interop.Effect effect = timeLine.MainSequence.AddEffect(oneshape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+						Interop.Effect effect = timeLine.MainSequence.AddEffect(oneshape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 						behavior.MotionEffect.Path = aPath.Source;
 						if(aPath.IsDeleteMotion) {
@@ -252,10 +252,10 @@ namespace PowerPointAnimation {
 		{
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
 			if(shape != null) {
-				Interop.Application app = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+				Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if(shape != null && aPathValue != null) {
 					Interop.Slide slide = app.ActiveWindow.Selection.SlideRange[1];
-					Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+					Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 					Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 					behavior.MotionEffect.Path = aPathValue;
 					if(isDeleteMotion) {
@@ -271,10 +271,10 @@ namespace PowerPointAnimation {
 		public global::SyvoMex.HRESULT ApplyAlignedMotion(Interop.Shape shape, string aPathValue, global::System.Drawing.PointF aPt, bool isDeleteMotion, bool isForceCalcOperation = false)
 		{
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			Interop.Application app = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+			Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 			if (shape != null && aPathValue != null) {
 				Interop.Slide slide = app.ActiveWindow.Selection.SlideRange[1];
-				Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+				Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 				Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 				if (Portray.Settings.PathPortrayOptions.GetInstance().PathAlignToShape) {
 					// The center of the shape. For example, Left 100 and Width 50 give X = 125.
@@ -297,11 +297,11 @@ namespace PowerPointAnimation {
 		public Interop.Effect AddMotionEffect(Interop.Shape shape, string aPathValue, global::System.Drawing.PointF aPt, global::System.Drawing.RectangleF bounging)
 		{ 
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			Interop.Application app = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+			Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 			Interop.Effect effect_return = null;
 			if(shape != null && aPathValue != null) {
 				Interop.Slide slide = app.ActiveWindow.Selection.SlideRange[1];
-				Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+				Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 				Interop.AnimationBehavior behavior = effect.Behaviors.Add(Interop.MsoAnimType.msoAnimTypeMotion);
 				// The path is always shifted using the bounds, the shape's center and aPt, with no
 				// option check.

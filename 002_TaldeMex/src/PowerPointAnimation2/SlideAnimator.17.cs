@@ -59,19 +59,19 @@ namespace PowerPointAnimation2
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashSplitWord:
                     // The second argument is true for the word variants and false for the char
                     // variants; the third is true only for the InScren variants.
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplySplitEffect(b, true, false);
+                    SplitTextAnimation(b, true, false);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashSplitChar:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplySplitEffect(b, false, false);
+                    SplitTextAnimation(b, false, false);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashSplitWordInScren:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplySplitEffect(b, true, true);
+                    SplitTextAnimation(b, true, true);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashSplitCharInScren:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplySplitEffect(b, false, true);
+                    SplitTextAnimation(b, false, true);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashBlackWhiteScren:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplyShapeEffect(b, 4);
+                    ApplyTextEffectToRange(b, 4);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashKeyWord:
                     // FlashKeyWord needs text selected in the window, not just shapes; without it
@@ -83,13 +83,13 @@ namespace PowerPointAnimation2
                         // clipboard step below.
                         return SyvoMex.HRESULT.S_FAILED;
                     }
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplyShapeEffect(b, 3);
+                    ApplyTextEffectToRange(b, 3);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeBig:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplyShapeEffect(b, 1);
+                    ApplyTextEffectToRange(b, 1);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeSmall:
-                    SlideAnimation2.ShapeAnimator.GetInstance().ApplyShapeEffect(b, 2);
+                    ApplyTextEffectToRange(b, 2);
                     break;
                 case SlideAnimation.SlideAnimator.AnimationDirection.FlashRand:
                     // FlashRand calls ApplyRandomEffects, which is a different method from

@@ -5,7 +5,6 @@ using System.Linq;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using Office = Microsoft.Office.Core;
 using Microsoft.Office.Core;
 using System.IO;
 using System.Windows.Forms;
@@ -13,6 +12,7 @@ using Microsoft.Win32;
 using SyvoMex;
 namespace PowerPointAnimation2
 {
+    using Office = Microsoft.Office.Core;
     internal partial class SlideAnimator
     {
         /// <summary>

@@ -36,7 +36,7 @@ namespace PowerPointAnimation2
                     break;
 
                 case AnimationSolution.Solution_StepStrong:
-                    hresult = PowerPointAnimation2.SlideAnimator.ApplyStrongStepAnimation(AnimationDirection.TriggerOntrigger, shapes, "", null, "");
+                    hresult = PowerPointAnimation2.SlideAnimator.ApplyChainedAnimation(AnimationDirection.TriggerOntrigger, shapes, "", null, "");
                     break;
 
                 case AnimationSolution.Solution_StepShow:
@@ -72,7 +72,7 @@ namespace PowerPointAnimation2
                     break;
 
                 case AnimationSolution.Solution_PictureMove:
-                    hresult = PowerPointAnimation2.SlideAnimator.ApplyPictureMove(AnimationDirection.Directin_H, shapes, "");
+                    hresult = PowerPointAnimation2.SlideAnimator.AddAni_ShapeRangeRandomMoveToLine(AnimationDirection.Directin_H, shapes, "");
                     break;
 
                 case AnimationSolution.Solution_Frame:

@@ -124,7 +124,7 @@ namespace PowerPointAnimation2
 
                 case AnimationSolution.Soulution_StepScaleMove:
                     {
-                        result = ApplyScaleMoveAnimation(preset.EffectType, filePath, dataStream); break;
+                        result = AlignSelectedShapes(preset.EffectType, filePath, dataStream); break;
                     }
 
                 case AnimationSolution.Soulution_StepFlapZoom:
@@ -146,7 +146,7 @@ namespace PowerPointAnimation2
 
                 case AnimationSolution.Solution_StepStrong:
                     {
-                        result = ApplyStepStrongAnimation(preset.EffectType, shapes, filePath, dataStream, preset.Notes); break;
+                        result = ApplyChainedAnimation(preset.EffectType, shapes, filePath, dataStream, preset.Notes); break;
                     }
 
                 case AnimationSolution.Solution_StepShow:
@@ -191,7 +191,7 @@ namespace PowerPointAnimation2
 
                 case AnimationSolution.Solution_PictureMove:
                     {
-                        result = ApplyPictureMoveAnimation(preset.EffectType, shapes, preset.Notes); break;
+                        result = AddAni_ShapeRangeRandomMoveToLine(preset.EffectType, shapes, preset.Notes); break;
                     }
 
                 case AnimationSolution.Solution_Frame:

@@ -7,7 +7,6 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using SyvoMex;
 using SyvoMex.HelperTool;
-using ApplicationHelper;
 using System.Runtime.InteropServices;
 using stdole;
 using ActivityLogging;
@@ -17,12 +16,15 @@ using ControlRegistry;
 using Conversion;
 using HotKeyEvents;
 using HotKeys;
+using Events2;
+using IcGfn3Zg3C81sKMxfy9;
+using s4HVrqgLQiKMZnH5byB;
 using MessageHandling;
 using PictureCropping;
 using PocketRecorder;
 using PowerPointTools2;
 using ShapeArrangement;
-using SlideTransitionUi;
+using ShapeRotation;
 using Telemetry.Usage;
 using StringTable = Resources3.StringTable;
 
@@ -51,9 +53,10 @@ namespace PowerPointAnimationHelper
                 hotkeyCommandHandler = new HandleHolder(this);
             }
             IntPtr handle = AnimationStore.CurrentAnimation.AppHandle;
-            // Create runs before AssignHandle, and the result becomes the manager's target, so
-            // hotkey messages arrive through the host application's window handle.
-            hotkeyCommandHandler.Create(true);
+            // The message hook is switched on before AssignHandle, and the holder becomes the
+            // manager's target, so hotkey messages arrive through the host application's window
+            // handle.
+            hotkeyCommandHandler.SetMessageHookEnabled(true);
             hotkeyCommandHandler.AssignHandle(AnimationStore.CurrentAnimation.AppHandle);
             viewHotKeyHandler.SetTargetWindow(hotkeyCommandHandler);
         }
@@ -96,7 +99,7 @@ namespace PowerPointAnimationHelper
                 // above the checked version. For other hosts nothing changes here and the call
                 // goes straight to the base.
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_PowerPoint
-                    && AnimationStore.CurrentAnimation.appVersion >= ApplicationHelper.App.ApplicationVersion.XP_2193)
+                    && AnimationStore.CurrentAnimation.appVersion >= SyvoMex.TaldeMex.AppVersion.MSO_2013)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Presentation presentation in presentations)
                     {
@@ -155,7 +158,7 @@ namespace PowerPointAnimationHelper
             try
             {
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS
-                  && AnimationStore.CurrentAnimation.appVersion >= ApplicationHelper.App.ApplicationVersion.WPS_2008 && hotkeyCommandHandler.Handle != IntPtr.Zero)
+                  && AnimationStore.CurrentAnimation.appVersion >= SyvoMex.TaldeMex.AppVersion.WPS_2013 && hotkeyCommandHandler.Handle != IntPtr.Zero)
                 {
                     string clsName = NativeAccessibility.NativeMethods.GetWindowClassName(paramHWND);
                     if (clsName.ToUpper().Contains("IMMERSIVE SHELL"))
@@ -186,7 +189,7 @@ namespace PowerPointAnimationHelper
             try
             {
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS
-                  && AnimationStore.CurrentAnimation.appVersion >= ApplicationHelper.App.ApplicationVersion.WPS_2008 && hotkeyCommandHandler.Handle != IntPtr.Zero)
+                  && AnimationStore.CurrentAnimation.appVersion >= SyvoMex.TaldeMex.AppVersion.WPS_2013 && hotkeyCommandHandler.Handle != IntPtr.Zero)
                 {
                     string clsName = NativeAccessibility.NativeMethods.GetWindowClassName(paramHWND);
                     if (clsName.ToUpper().Contains("IMMERSIVE SHELL"))
@@ -301,7 +304,7 @@ namespace PowerPointAnimationHelper
                 // Under WPS, a hotkey that arrives while the shell's presentation window is hidden
                 // is not run. The records are rebuilt and the key is dropped.
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS
-                      && AnimationStore.CurrentAnimation.appVersion >= ApplicationHelper.App.ApplicationVersion.WPS_2008 && hotkeyCommandHandler.Handle != IntPtr.Zero)
+                      && AnimationStore.CurrentAnimation.appVersion >= SyvoMex.TaldeMex.AppVersion.WPS_2013 && hotkeyCommandHandler.Handle != IntPtr.Zero)
                 {
                     string clsName = NativeAccessibility.NativeMethods.GetWindowClassName(hotkeyCommandHandler.Handle);
                     if (clsName.ToUpper().Contains("IMMERSIVE SHELL"))
@@ -346,7 +349,7 @@ namespace PowerPointAnimationHelper
                                 StringTable.GetString2(72612), StringTable.GetString2(157236));
                         }
                         AnimationStore.CurrentAnimation.ActivePresentation(WindowKind.ActivationTarget.Pocket_Member, AnimationStore.CurrentAnimation.Application.ActivePresentation);
-                        var pDesignPaneType = typeof(TransitionSettingsPanel);
+                        var pDesignPaneType = typeof(SlideTransitions.TransitionPanel);
                         var pShareDesignPane = AnimationStore.CurrentAnimation.GetActivePane(pDesignPaneType);
                         pShareDesignPane.Visible = !pShareDesignPane.Visible;
                         break;
@@ -624,15 +627,15 @@ namespace PowerPointAnimationHelper
                                 if (!pDragRatatePanel.ContainsControl(ControlCache.ControlKey2.NAVIGATIONDRAW_NORMAL))
                                 {
                                     documentRef = new RotationForm();
-                                    documentRef.RefreshUIByDocumentType(RotationForm.HasTextShapes());
+                                    documentRef.SetFrameRotationEnabled(RotationForm.HasTextShapes());
                                 }
                                 documentRef = pDragRatatePanel.GetControl(ControlCache.ControlKey2.NAVIGATIONDRAW_NORMAL) as RotationForm;
                                 if (documentRef != null)
                                 {
-                                    documentRef.RefreshUIByDocumentType(RotationForm.HasTextShapes());
+                                    documentRef.SetFrameRotationEnabled(RotationForm.HasTextShapes());
                                     if (documentRef.Visible)
                                     {
-                                        documentRef.CloseWindow();
+                                        documentRef.HideWindow();
                                     }
                                     else
                                     {

@@ -1,6 +1,6 @@
 using SyvoMex;
 using Microsoft.Office.Interop.PowerPoint;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using System;
 using System.Collections.Generic;
 using System.Linq;

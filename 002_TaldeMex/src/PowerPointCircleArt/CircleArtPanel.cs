@@ -15,7 +15,6 @@ using SyvoMex;
 using Color = System.Drawing.Color;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using Imaging2;
-using ArtShapeViews;
 using ArtPicker;
 using AnimationModels;
 using PowerPointTools2;
@@ -316,7 +315,7 @@ namespace PowerPointCircleArt {
             // 
             this.shapeCombo.BackColor = System.Drawing.Color.White;
             this.shapeCombo.SetTag(null);
-            this.shapeCombo.FocusColor = System.Drawing.Color.Red;
+            this.shapeCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.shapeCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.shapeCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.shapeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -324,7 +323,7 @@ namespace PowerPointCircleArt {
             this.shapeCombo.Font = new System.Drawing.Font(StringTable.GetString2(65752), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.shapeCombo.ForeColor = System.Drawing.Color.Black;
             this.shapeCombo.FormattingEnabled = true;
-            this.shapeCombo.SetBorderColor(System.Drawing.Color.Black);
+            this.shapeCombo.BorderColor = System.Drawing.Color.Black;
             this.shapeCombo.SetItemHeight(15);
             this.shapeCombo.Location = new System.Drawing.Point(63, 3);
             this.shapeCombo.MaxDropDownItems = 12;
@@ -470,7 +469,7 @@ namespace PowerPointCircleArt {
             this.sizeBox.SetHideSelection(true);
             this.sizeBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.sizeBox.StepSize = 1F;
-            this.sizeBox.ValueType = App.Controls2.NumericTextBox.InputType.LeftMiddle;
+            this.sizeBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.sizeBox.Location = new System.Drawing.Point(220, 57);
             this.sizeBox.Margin = new System.Windows.Forms.Padding(1);
             this.sizeBox.MaximumValue = 9999;
@@ -528,7 +527,7 @@ namespace PowerPointCircleArt {
             this.countBox.SetHideSelection(true);
             this.countBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.countBox.StepSize = 1F;
-            this.countBox.ValueType = App.Controls2.NumericTextBox.InputType.RightMiddle;
+            this.countBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.countBox.Location = new System.Drawing.Point(220, 1);
             this.countBox.Margin = new System.Windows.Forms.Padding(1);
             this.countBox.MaximumValue = 999;
@@ -557,7 +556,7 @@ namespace PowerPointCircleArt {
             this.spacingBox.SetHideSelection(true);
             this.spacingBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.spacingBox.StepSize = 1F;
-            this.spacingBox.ValueType = App.Controls2.NumericTextBox.InputType.LeftMiddle;
+            this.spacingBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.spacingBox.Location = new System.Drawing.Point(220, 29);
             this.spacingBox.Margin = new System.Windows.Forms.Padding(1);
             this.spacingBox.MaximumValue = 9999;
@@ -630,7 +629,7 @@ namespace PowerPointCircleArt {
             this.backgroundLineWeightBox.SetHideSelection(true);
             this.backgroundLineWeightBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.backgroundLineWeightBox.StepSize = 0.1F;
-            this.backgroundLineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.LeftMiddle;
+            this.backgroundLineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.backgroundLineWeightBox.Location = new System.Drawing.Point(66, 29);
             this.backgroundLineWeightBox.Margin = new System.Windows.Forms.Padding(1);
             this.backgroundLineWeightBox.MaximumValue = 100;
@@ -663,7 +662,7 @@ namespace PowerPointCircleArt {
             // 
             this.dashStyleCombo.BackColor = System.Drawing.Color.White;
             this.dashStyleCombo.SetTag(null);
-            this.dashStyleCombo.FocusColor = System.Drawing.Color.Red;
+            this.dashStyleCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.dashStyleCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dashStyleCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.dashStyleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -671,7 +670,7 @@ namespace PowerPointCircleArt {
             this.dashStyleCombo.Font = new System.Drawing.Font(StringTable.GetString2(65752), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.dashStyleCombo.ForeColor = System.Drawing.Color.Black;
             this.dashStyleCombo.FormattingEnabled = true;
-            this.dashStyleCombo.SetBorderColor(System.Drawing.Color.Black);
+            this.dashStyleCombo.BorderColor = System.Drawing.Color.Black;
             this.dashStyleCombo.SetItemHeight(15);
             this.dashStyleCombo.Location = new System.Drawing.Point(66, 1);
             this.dashStyleCombo.Margin = new System.Windows.Forms.Padding(1);
@@ -709,7 +708,7 @@ namespace PowerPointCircleArt {
             this.lineWeightBox.SetHideSelection(true);
             this.lineWeightBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.lineWeightBox.StepSize = 0.1F;
-            this.lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.LeftMiddle;
+            this.lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.lineWeightBox.Location = new System.Drawing.Point(160, 1);
             this.lineWeightBox.Margin = new System.Windows.Forms.Padding(1);
             this.lineWeightBox.MaximumValue = 100;

@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 
 using System.Drawing;
 using System.Linq;
@@ -185,7 +185,7 @@ namespace PowerPointClipboard
         {
             // Under WPS the image is taken from the clipboard after copying the shape, not from
             // Shape.Export. This overwrites whatever the user had on the clipboard.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
             {
                 // Waits until the clipboard is readable, so the copy does not fail while another
                 // process holds it.
@@ -417,7 +417,7 @@ namespace PowerPointClipboard
         public static SyvoMex.HRESULT ExportShapeRange(ShapeRange shapeRange, string path, bool asPng = true)
         {
             // Same clipboard-based export as ExportShape under WPS, but with no resize step.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
             {
                 WaitForClipboard(0);
                 shapeRange.Copy();
@@ -802,7 +802,7 @@ namespace PowerPointClipboard
                 int countBefore = slide.Shapes.Count;
                 shapeRange = slide.Shapes.Paste();
                 int countAfter = slide.Shapes.Count;
-                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     // An unchanged count means the paste added nothing.
                     if (countBefore == countAfter)
@@ -835,7 +835,7 @@ namespace PowerPointClipboard
                     shape = shapeRange[1];
                     try
                     {
-                        shapeRange = PowerPointTools2.PowerPointHelpers.SupportedTypeShapeRange(shapeRange);
+                        shapeRange = PowerPointTools2.PowerPointHelpers.GetTopLevelShapeRange(shapeRange);
                         if (shapeRange.Count > 0)
                         {
                             shape = shapeRange.Group();
@@ -917,7 +917,7 @@ namespace PowerPointClipboard
                 Shape shape = shapeRange[1];
                 try
                 {
-                    shapeRange = PowerPointTools2.PowerPointHelpers.SupportedTypeShapeRange(shapeRange);
+                    shapeRange = PowerPointTools2.PowerPointHelpers.GetTopLevelShapeRange(shapeRange);
                     if (shapeRange.Count > 0)
                     {
                         shape = shapeRange.Group();
@@ -1256,7 +1256,7 @@ namespace PowerPointClipboard
             // WPS duplicates through the clipboard and takes the last shape in the collection as
             // the pasted one. Up to 10 pastes are tried, 10 ms apart; null is returned if all
             // fail.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
             {
                 Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(source);
                 WaitForClipboard(0);
@@ -1629,7 +1629,7 @@ namespace PowerPointClipboard
                     shapeRange = slide.Shapes.Paste();
                     try
                     {
-                        shapeRange = PowerPointTools2.PowerPointHelpers.SupportedTypeShapeRange(shapeRange);
+                        shapeRange = PowerPointTools2.PowerPointHelpers.GetTopLevelShapeRange(shapeRange);
                         shapeRange.Left = source.Left;
                         shapeRange.Top = source.Top;
                     }
@@ -1657,7 +1657,7 @@ namespace PowerPointClipboard
             {
                 // PowerPoint duplicates natively. Other hosts copy the slide and paste it at the
                 // slide's own index.
-                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_POWERPOINT)
+                if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_POWERPOINT)
                 {
                     return slide.Duplicate()[1];
                 }

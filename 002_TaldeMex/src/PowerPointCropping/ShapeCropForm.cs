@@ -408,7 +408,7 @@ namespace PowerPointCropping {
 			}
 			Dispose();
 			afterClose();
-			AnimationStore.get_CurrentAnimation().Application.Activate();
+			AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -920,7 +920,7 @@ namespace PowerPointCropping {
 			this.height.ShowUnit = true;
 			this.height.SetHideSelection(true);
 			this.height.StepSize = 1F;
-			this.height.ValueType = NumericTextBox.InputType.none;
+			this.height.ValueType = NumericTextBox.InputType.Single;
 			this.height.Location = new System.Drawing.Point(62, 202);
 			this.height.Margin = new System.Windows.Forms.Padding(1);
 			this.height.MaximumValue = 2147483647D;
@@ -944,7 +944,7 @@ namespace PowerPointCropping {
 			this.width.ShowUnit = true;
 			this.width.SetHideSelection(true);
 			this.width.StepSize = 1F;
-			this.width.ValueType = NumericTextBox.InputType.none;
+			this.width.ValueType = NumericTextBox.InputType.Single;
 			this.width.Location = new System.Drawing.Point(62, 172);
 			this.width.Margin = new System.Windows.Forms.Padding(1);
 			this.width.MaximumValue = 2147483647D;
@@ -989,7 +989,7 @@ namespace PowerPointCropping {
 			this.offsetY.ShowUnit = true;
 			this.offsetY.SetHideSelection(true);
 			this.offsetY.StepSize = 0.01F;
-			this.offsetY.ValueType = NumericTextBox.InputType.none;
+			this.offsetY.ValueType = NumericTextBox.InputType.Single;
 			this.offsetY.Location = new System.Drawing.Point(62, 116);
 			this.offsetY.Margin = new System.Windows.Forms.Padding(1);
 			this.offsetY.MaximumValue = 2147483647D;
@@ -1013,7 +1013,7 @@ namespace PowerPointCropping {
 			this.offsetX.ShowUnit = true;
 			this.offsetX.SetHideSelection(true);
 			this.offsetX.StepSize = 0.01F;
-			this.offsetX.ValueType = NumericTextBox.InputType.none;
+			this.offsetX.ValueType = NumericTextBox.InputType.Single;
 			this.offsetX.Location = new System.Drawing.Point(62, 86);
 			this.offsetX.Margin = new System.Windows.Forms.Padding(1);
 			this.offsetX.MaximumValue = 2147483647D;
@@ -1032,7 +1032,7 @@ namespace PowerPointCropping {
 			this.offsetX.AddValueChangedHandler(new System.EventHandler(this.OffsetX_ValueChanged));
 			this.quickBox.BackColor = System.Drawing.Color.White;
 			this.quickBox.SetTag(null);
-			this.quickBox.FocusBorderColor = System.Drawing.Color.Red;
+			this.quickBox.HoverBorderColor = System.Drawing.Color.Red;
 			this.quickBox.BorderColor = System.Drawing.Color.LightGray;
 			this.quickBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.quickBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

@@ -11,7 +11,7 @@ namespace PowerPointExport
     using TaldeMex.PAHelperTool.download_helper;
     using qF3LwjgmJIpqvu6EHwS;
     using SyvoMex;
-    using SyvoMex.TaldeMex;
+    using static SyvoMex.TaldeMex;
     using SyvoMex.QuickControl;
     using SIresbrKVSMLqShqh6;
     using System;

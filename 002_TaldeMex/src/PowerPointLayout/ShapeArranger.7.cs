@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using AppContext;
 using Diagnostics2;
 using Exporting;

@@ -127,7 +127,7 @@ namespace PowerPointTools2
 			Type type = typeof(LibraryPane);
 			// Every LibraryPane task pane gets the event. Panes whose control is not a LibraryPane
 			// are skipped.
-			List<PocketCustomTaskPane> peansListFromType = AnimationStore.get_CurrentAnimation().GetPeansListFromType(type);
+			List<PocketCustomTaskPane> peansListFromType = AnimationStore.CurrentAnimation.GetPeansListFromType(type);
 			if (peansListFromType != null)
 			{
 				foreach (PocketCustomTaskPane item in peansListFromType)
@@ -182,7 +182,7 @@ namespace PowerPointTools2
 		public string RequestFromWebPanel(string command, string argument)
 		{
 			Type type = typeof(LibraryPane);
-			List<PocketCustomTaskPane> peansListFromType = AnimationStore.get_CurrentAnimation().GetPeansListFromType(type);
+			List<PocketCustomTaskPane> peansListFromType = AnimationStore.CurrentAnimation.GetPeansListFromType(type);
 			if (peansListFromType != null)
 			{
 				foreach (PocketCustomTaskPane item in peansListFromType)
@@ -209,7 +209,7 @@ namespace PowerPointTools2
 			// nothing.
 			if (dialogResult == DialogResult.OK)
 			{
-				AnimationStore.get_CurrentAnimation().OnActivePermission(null);
+				AnimationStore.CurrentAnimation.OnActivePermission(null);
 			}
 			else if (dialogResult == DialogResult.Yes)
 			{
@@ -225,7 +225,7 @@ namespace PowerPointTools2
 			DialogResult dialogResult = MessageDisplay.Show2(StringTable.GetString2(114350), null, StringTable.GetString2(114310), MessageDisplay.MessageButtons.OK, false, false, StringTable.GetString2(114322), "", -1, true, StringTable.GetString2(114422), true, MessageDisplay.MessageIcon.Permission, "", false);
 			if (dialogResult == DialogResult.OK)
 			{
-				AnimationStore.get_CurrentAnimation().OnActivePermission(null);
+				AnimationStore.CurrentAnimation.OnActivePermission(null);
 			}
 			else if (dialogResult == DialogResult.Yes)
 			{
@@ -323,13 +323,13 @@ namespace PowerPointTools2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<DownloadTask> GetCompletedEntries()
 		{
-			return aCehmV9HySR;
+			return processedEntries;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetCompletedEntries(List<DownloadTask> value)
 		{
-			aCehmV9HySR = value;
+			processedEntries = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -20,7 +20,7 @@ using KS3;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using Microsoft.Office.Core;
 using Office = Microsoft.Office.Core;
 using ApiClient;
@@ -119,7 +119,7 @@ namespace PowerPointTools2
                                             {
                                                 CommandId = idt[StringTable.GetString2(115026)].ToString(),
                                                 Name = idt[StringTable.GetString2(115048)].ToString(),
-                                                Tooltip = idt[StringTable.GetString2(115066)].ToString(),
+                                                Category = idt[StringTable.GetString2(115066)].ToString(),
                                                 Description = idt[StringTable.GetString2(115082)].ToString(),
                                             };
 
@@ -319,17 +319,17 @@ namespace PowerPointTools2
             {
                 // Recreates the instance when none exists or when reading Path yields an empty
                 // string; if reading Path throws, the catch creates a new one.
-                if (s92hmpekHZL == null || string.IsNullOrEmpty(s92hmpekHZL.Path)!=false)
+                if (ExcelApp == null || string.IsNullOrEmpty(ExcelApp.Path)!=false)
                 {
-                    s92hmpekHZL = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.GetString2(115220))));
+                    ExcelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.GetString2(115220))));
                 }
             }
             catch
             {
                 // If creation itself throws here, the exception reaches the caller.
-                s92hmpekHZL = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.GetString2(115220))));
+                ExcelApp = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.GetString2(115220))));
             }
-            return s92hmpekHZL;
+            return ExcelApp;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -414,7 +414,7 @@ namespace PowerPointTools2
 
         static bool ShouldProcessShape(Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
-            return (ShapeArranger.GetInstance().CanProcess(shape));
+            return (ShapeArranger.GetInstance().IsVisibleContentShape(shape));
          
         }
     }

@@ -133,8 +133,8 @@ namespace PowerPointTools2
 			// Runs after the keys above are ensured, so the prompt settings key exists even on
 			// first run.
 			LoadConsentStates();
-			agkh8zI3i7x();
-			cy5hJeJAKeP();
+			GetCachedValueTwo();
+			GetCachedValueThree();
 			EnsureBaseRegistryEntries();
 			EnsureSecondaryRegistryEntries();
 		}

@@ -6,7 +6,7 @@ namespace PowerPointTools2
     using HotkeySettings;
     using Microsoft.Win32;
     using PowerPointAnimationHelper;
-    using SyvoMex.TaldeMex;
+    using static SyvoMex.TaldeMex;
     using RegistryAccess;
     using Resources3;
     using System;

@@ -1,6 +1,6 @@
 using System;
 using Microsoft.Office.Interop.PowerPoint;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using System.Reflection;
 using SyvoMex;
 using SyvoMex.PAHelperTool;
@@ -22,7 +22,7 @@ namespace PowerPointTools2
         {
             // The table is reloaded from its source when it is empty or has no entry for the
             // current host, so stored values are kept rather than replaced by defaults.
-            if (appIndexes.Count == 0 || !appIndexes.ContainsKey(AnimationStore.get_CurrentAnimation().AppType))
+            if (appIndexes.Count == 0 || !appIndexes.ContainsKey(AnimationStore.CurrentAnimation.AppType))
             {
                 GetCheckInterval();
             }
@@ -45,18 +45,63 @@ namespace PowerPointTools2
             {
                 appIndexes[SyvoMex.TaldeMex.ApplicationType.APP_WPS] = 60000;
             }
-            if (appIndexes.ContainsKey(AnimationStore.get_CurrentAnimation().AppType))
+            if (appIndexes.ContainsKey(AnimationStore.CurrentAnimation.AppType))
             {
-                appIndexes[AnimationStore.get_CurrentAnimation().AppType] = timeout;
+                appIndexes[AnimationStore.CurrentAnimation.AppType] = timeout;
             }
             else
             {
-                appIndexes.Add(AnimationStore.get_CurrentAnimation().AppType, timeout);
+                appIndexes.Add(AnimationStore.CurrentAnimation.AppType, timeout);
             }
             RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.GetInstance();
             // Both entries are written each time, so saving one host never drops the other.
             string Value = string.Format(Resources3.StringTable.GetString2(112324), ApplicationType.App_MSO.ToString(), appIndexes[ApplicationType.App_MSO].ToString(), ApplicationType.APP_WPS.ToString(), appIndexes[ApplicationType.APP_WPS].ToString());
             registryHelper.SetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(112498), Value, Microsoft.Win32.RegistryValueKind.String);
+        }
+
+        /// <summary>
+        /// Returns the timeout in milliseconds for the current host. The table is reloaded from the
+        /// registry string that SaveAppTimeout writes, where each host's name is followed by its
+        /// timeout; a host without an entry gets 60000 ms.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static int GetCheckInterval()
+        {
+            RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.GetInstance();
+            string value = "";
+            if (registryHelper.ValueExists(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(112498)))
+            {
+                value = registryHelper.GetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(112498)) ?? "";
+            }
+            appIndexes.Clear();
+            foreach (SyvoMex.TaldeMex.ApplicationType type in new SyvoMex.TaldeMex.ApplicationType[] { ApplicationType.App_MSO, ApplicationType.APP_WPS })
+            {
+                int index = value.IndexOf(type.ToString(), StringComparison.Ordinal);
+                if (index < 0)
+                {
+                    continue;
+                }
+                index += type.ToString().Length;
+                while (index < value.Length && !char.IsDigit(value[index]))
+                {
+                    index++;
+                }
+                int end = index;
+                while (end < value.Length && char.IsDigit(value[end]))
+                {
+                    end++;
+                }
+                int timeout;
+                if (int.TryParse(value.Substring(index, end - index), out timeout))
+                {
+                    appIndexes[type] = timeout;
+                }
+            }
+            if (!appIndexes.ContainsKey(AnimationStore.CurrentAnimation.AppType))
+            {
+                appIndexes[AnimationStore.CurrentAnimation.AppType] = 60000;
+            }
+            return appIndexes[AnimationStore.CurrentAnimation.AppType];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -68,7 +113,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal bool IsFloatShownForApp()
         {
-            if (AnimationStore.get_CurrentAnimation().AppType != ApplicationType.APP_WPS)
+            if (AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS)
             {
                 return SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat;
             }
@@ -113,7 +158,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool IsAddInAllowed()
         {
-            string PPVersion = AnimationStore.get_CurrentAnimation().Application.Version;
+            string PPVersion = AnimationStore.CurrentAnimation.Application.Version;
             // The registry key path depends on the host's version string, so each installed
             // version keeps its own flags.
             PPVersion = string.Format(Resources3.StringTable.GetString2(112656), PPVersion);
@@ -130,7 +175,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool IsStartupEnabled()
         {
-            string PPVersion = AnimationStore.get_CurrentAnimation().Application.Version;
+            string PPVersion = AnimationStore.CurrentAnimation.Application.Version;
             PPVersion = string.Format(Resources3.StringTable.GetString2(112656), PPVersion);
             RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.GetInstance();
             if (registryHelper.ValueExists(Microsoft.Win32.Registry.CurrentUser, PPVersion, Resources3.StringTable.GetString2(112772)))
@@ -288,7 +333,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static Microsoft.Office.Interop.PowerPoint.Application GetPowerPointApp()
         {
-            return AnimationStore.get_CurrentAnimation().Application;
+            return AnimationStore.CurrentAnimation.Application;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -376,34 +421,34 @@ namespace PowerPointTools2
                 // The count is taken before opening. If opening throws but the host still added a
                 // presentation, the newest one (the highest 1-based index) is returned; otherwise
                 // the result is null.
-                int i = AnimationStore.get_CurrentAnimation().Application.Presentations.Count;
+                int i = AnimationStore.CurrentAnimation.Application.Presentations.Count;
                 try
                 {
-                    if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.App_MSO && AnimationStore.get_CurrentAnimation().appVersion == SyvoMex.TaldeMex.AppVersion.MSO_2003 || AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                    if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.App_MSO && AnimationStore.CurrentAnimation.appVersion == SyvoMex.TaldeMex.AppVersion.MSO_2003 || AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                     {
-                        presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse));
+                        presenObj = AnimationStore.CurrentAnimation.Application.Presentations.Open(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse));
                     }
                     else
                     {
                         try
                         {
-                            presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations.Open2007(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), Microsoft.Office.Core.MsoTriState.msoFalse);
+                            presenObj = AnimationStore.CurrentAnimation.Application.Presentations.Open2007(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), Microsoft.Office.Core.MsoTriState.msoFalse);
                         }
                         catch
                         {
                             // Fallback when Open2007 fails, using the same window, read-only and
                             // title options.
-                            presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations.Open(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse));
+                            presenObj = AnimationStore.CurrentAnimation.Application.Presentations.Open(presenPath, (isOpenMileWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (isOpenMileReadOnly ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse), (Open_WithWindowN ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse));
                         }
                     }
 
                 }
                 catch
                 {
-                    int k = AnimationStore.get_CurrentAnimation().Application.Presentations.Count;
+                    int k = AnimationStore.CurrentAnimation.Application.Presentations.Count;
                     if (k > i)
                     {
-                        presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations[k];
+                        presenObj = AnimationStore.CurrentAnimation.Application.Presentations[k];
                     }
                 }
                 return presenObj;
@@ -417,17 +462,17 @@ namespace PowerPointTools2
         internal static Microsoft.Office.Interop.PowerPoint.Presentation AddNewPresentation(bool readWindow = true)
         {
             Presentation presenObj = null;
-            int countBefore = AnimationStore.get_CurrentAnimation().Application.Presentations.Count;
+            int countBefore = AnimationStore.CurrentAnimation.Application.Presentations.Count;
             try
             {
-                presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations.Add(readWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
+                presenObj = AnimationStore.CurrentAnimation.Application.Presentations.Add(readWindow ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
             }
             catch (Exception)
             {
-                int i = AnimationStore.get_CurrentAnimation().Application.Presentations.Count;
+                int i = AnimationStore.CurrentAnimation.Application.Presentations.Count;
                 if (i > countBefore)
                 {
-                    presenObj = AnimationStore.get_CurrentAnimation().Application.Presentations[i];
+                    presenObj = AnimationStore.CurrentAnimation.Application.Presentations[i];
                 }
             }
             return presenObj;
@@ -472,7 +517,7 @@ namespace PowerPointTools2
             {
                 // New undo entries are started only on 2013, 2016 and later versions. Any error is
                 // ignored, so this call never throws.
-                if (AnimationStore.get_CurrentAnimation().appVersion == AppVersion.MSO_2013 || AnimationStore.get_CurrentAnimation().appVersion == AppVersion.MSO_2016 || AnimationStore.get_CurrentAnimation().appVersion == AppVersion.MSO_UnkownUper)
+                if (AnimationStore.CurrentAnimation.appVersion == AppVersion.MSO_2013 || AnimationStore.CurrentAnimation.appVersion == AppVersion.MSO_2016 || AnimationStore.CurrentAnimation.appVersion == AppVersion.MSO_UnkownUper)
                 {
                     GetPowerPointApp().StartNewUndoEntry();
                 }
@@ -485,7 +530,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void RunOfficeCommand()
         {
-            Microsoft.Office.Interop.PowerPoint.Application PPTAppObj = AnimationStore.get_CurrentAnimation().Application;
+            Microsoft.Office.Interop.PowerPoint.Application PPTAppObj = AnimationStore.CurrentAnimation.Application;
             PowerPointHelper.ExcutemCmd(PPTAppObj, Resources3.StringTable.GetString2(113050));
         }
 

@@ -836,7 +836,7 @@ namespace PowerPointTools2
                         ShapeRange Shps = Sele.ShapeRange;
                         foreach (Shape shp in Shps)
                         {
-                            if (ShapeArrangement.ShapeArranger.GetInstance().IsMatchingShape(shp))
+                            if (ShapeArrangement.ShapeArranger.GetInstance().IsVisibleContentShape(shp))
                             {
                                 return shp;
                             }
@@ -855,7 +855,7 @@ namespace PowerPointTools2
         {
             // This is true only in slide selection mode, when the presentation has more than one
             // slide, or when its single slide has a visible content shape.
-            if (IsSlideSelectionMode())
+            if (HasSelectedSlides())
             {
                 Presentation Prsn = GetActivePresentation();
                 if (Prsn.Slides.Count > 1)

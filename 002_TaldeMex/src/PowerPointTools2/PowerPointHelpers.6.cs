@@ -7,7 +7,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
 using App.Animation.Shared;
 using ShapeArrangement;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using ShapeRange = Microsoft.Office.Interop.PowerPoint.ShapeRange;
 using Shapes = Microsoft.Office.Interop.PowerPoint.Shapes;
@@ -149,7 +149,7 @@ namespace PowerPointTools2
                         {
                             // Besides reference equality, under WPS slides are also matched by
                             // SlideID, because reference equality alone is not relied on there.
-                            if ((object)a == (object)slideR || AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS && a.SlideID == slideR.SlideID)
+                            if ((object)a == (object)slideR || AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && a.SlideID == slideR.SlideID)
                             {
                                 return true;
                             }
@@ -634,7 +634,7 @@ namespace PowerPointTools2
 			try {
 				// On the WPS application versions the shape is returned unchanged and parent
 				// groups are not walked.
-				if (AnimationStore.get_CurrentAnimation().appVersion == AppVersion.WPS_2016 || AnimationStore.get_CurrentAnimation().appVersion == AppVersion.WPS_2013 || AnimationStore.get_CurrentAnimation().appVersion == AppVersion.WPS_UnkonwUper || AnimationStore.get_CurrentAnimation().appVersion == AppVersion.WPS_UnkonwLower) {
+				if (AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_2016 || AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_2013 || AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_UnkonwUper || AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_UnkonwLower) {
 					return a;
 				}
 				if (PowerPointHelpers.IsGroupedShape(a)) {

@@ -3,7 +3,7 @@ using App.Animation.Shared;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Win32;
 using NativeAccessibility;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using RegistryAccess;
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using TaskbarTabs;
+using gFPwhtZeCrnf1k0s6kA;
 
 namespace PowerPointTools2
 {

@@ -344,21 +344,21 @@ namespace PowerPointTools2
 						case RefreshLevel.Enhanced:
 							if (File.Exists(cachedFilePath))
 							{
-								Thumbnail = ImageEffects.ComposeFileOnTexture(cachedFilePath, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage03() : App.Images.ImageResources2.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
+								Thumbnail = ImageEffects.ComposeFileOnTexture(cachedFilePath, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage03() : ImageResources.ImageResources3.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
 							}
 							else
 							{
-								Thumbnail = ImageEffects.ComposeBitmapOnTexture(icoNoLogin, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage03() : App.Images.ImageResources2.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
+								Thumbnail = ImageEffects.ComposeBitmapOnTexture(icoNoLogin, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage03() : ImageResources.ImageResources3.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
 							}
 							break;
 						case RefreshLevel.Full:
 							if (File.Exists(cachedFilePath))
 							{
-								Thumbnail = ImageEffects.ComposeFileOnTexture(cachedFilePath, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage07() : App.Images.ImageResources2.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
+								Thumbnail = ImageEffects.ComposeFileOnTexture(cachedFilePath, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage07() : ImageResources.ImageResources3.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
 							}
 							else
 							{
-								Thumbnail = ImageEffects.ComposeBitmapOnTexture(icoNoLogin, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage07() : App.Images.ImageResources2.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
+								Thumbnail = ImageEffects.ComposeBitmapOnTexture(icoNoLogin, new Size(64, 64), (GetErrorCode() > 0) ? App.Images.ImageResources2.LoadImage07() : ImageResources.ImageResources3.LoadBitmap10(), new Rectangle(32, 32, 32, 32), true);
 							}
 							break;
 						}
@@ -377,11 +377,11 @@ namespace PowerPointTools2
 				}
 				// The message is sent even when the status text is empty, so the window learns the
 				// load finished in both branches.
-				NativeInterop.NativeMethods.SendMessage(v, 5122, 0, 0);
+				WindowInterop.NativeMethods.SendMessage(v, 5122, 0, 0);
 				// The MSO_2003 host gets a second window message in place of the ribbon refresh.
 				if (AnimationStore.CurrentAnimation.appVersion == SyvoMex.TaldeMex.AppVersion.MSO_2003)
 				{
-					NativeInterop.NativeMethods.SendMessage(v, 5121, 0, 0);
+					WindowInterop.NativeMethods.SendMessage(v, 5121, 0, 0);
 				}
 				else
 				{
@@ -508,7 +508,7 @@ namespace PowerPointTools2
 		public void NotifyStartup()
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(57756), StringTable.GetString2(57756), StringTable.GetString2(57762), StringTable.GetString2(113716));
-			HelpForm.ShowHelpTopic(1);
+			HelpForm.ShowPage(1);
 		}
 	}
 }

@@ -199,7 +199,7 @@ namespace PowerPointTools2
 			featureFlags = new Dictionary<string, bool>();
 			pendingEntries2 = new List<string>();
 			isReady = true;
-			set_CategoryName("");
+			CategoryName = "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

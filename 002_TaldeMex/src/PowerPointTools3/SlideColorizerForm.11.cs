@@ -98,7 +98,7 @@ namespace PowerPointTools3
             // cases Shift is passed through to the tracer.
             if (PowerPointHelpers.IsControlPressed())
             {
-                Microsoft.Office.Core.FileDialog dlgFile = AnimationStore.get_CurrentAnimation().Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker];
+                Microsoft.Office.Core.FileDialog dlgFile = AnimationStore.CurrentAnimation.Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker];
                 dlgFile.AllowMultiSelect = true;
                 dlgFile.Filters.Add(StringTable.GetString2(61788), StringTable.GetString2(61902), Missing.Value);
                 dlgFile.FilterIndex = 1;

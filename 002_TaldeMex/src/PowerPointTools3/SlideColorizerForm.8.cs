@@ -54,7 +54,7 @@ namespace PowerPointTools3
                 return;
             }
 
-            Microsoft.Office.Core.FileDialog fd = AnimationStore.get_CurrentAnimation().Application[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
+            Microsoft.Office.Core.FileDialog fd = AnimationStore.CurrentAnimation.Application[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
 
             fd.AllowMultiSelect = false;
             fd.Filters.Add(Resources3.StringTable.GetString2(66760), Resources3.StringTable.GetString2(66882), System.Reflection.Missing.Value);
@@ -430,7 +430,7 @@ namespace PowerPointTools3
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ImportWithKeyframes(object sender, EventArgs e)
         {
-            Microsoft.Office.Core.FileDialog fd = AnimationStore.get_CurrentAnimation().Application[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
+            Microsoft.Office.Core.FileDialog fd = AnimationStore.CurrentAnimation.Application[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
 
             fd.AllowMultiSelect = true;
             fd.Filters.Add(Resources3.StringTable.GetString2(61788), Resources3.StringTable.GetString2(61902), System.Reflection.Missing.Value);

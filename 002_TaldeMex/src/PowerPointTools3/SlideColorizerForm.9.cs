@@ -21,7 +21,7 @@ namespace PowerPointTools3
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAddPicturesClick(object a, EventArgs b)
         {
-            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
             fileDialog.AllowMultiSelect = true;
             fileDialog.Filters.Add("Microsoft PowerPoint Files (*.ppt; *.pptx)", "*.ppt; *.pptx", System.Reflection.Missing.Value);
             fileDialog.FilterIndex = 1;
@@ -104,7 +104,7 @@ namespace PowerPointTools3
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPickPageNumbersClick(object a, EventArgs b)
         {
-            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen);
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen);
             fileDialog.Title = "Create video preview file (mpg2 format)";
             bool flag = fileDialog.Show() == -1;
             if (flag)
@@ -145,7 +145,7 @@ namespace PowerPointTools3
             bool flag = !PowerPointHelpers.IsControlPressed();
             if (flag)
             {
-                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFolderPicker);
+                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFolderPicker);
                 fileDialog.Title = "Select folder with pptx files";
                 bool flag2 = fileDialog.Show() == -1;
                 if (flag2)
@@ -157,7 +157,7 @@ namespace PowerPointTools3
             }
             else
             {
-                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
+                Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
                 fileDialog.Title = "Select prseentations to save previews";
                 fileDialog.AllowMultiSelect = true;
                 bool flag3 = fileDialog.Show() == -1;

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.IO;
 using System.Xml;
 using Microsoft.Office.Interop.PowerPoint;
-using TaldeMex.PocketUIDlgs;
+using PocketWordCloud = TaldeMex.PocketUIDlgs.PocketWordCloud;
 using System.Drawing;
 using SyvoMex;
 using Configuration;
@@ -317,7 +317,7 @@ namespace PowerPointWordCloud
                                 word.FontSize = (int)(float.Parse(node.GetAttribute("size")) * ratio);
                                 word.Angle = node.GetAttribute("direction") == "horizontal" ? 0 : 90;
                                 word.Size = new SizeF(float.Parse(node.GetAttribute("width")) * ratio, float.Parse(node.GetAttribute("height")) * ratio);
-                                word.FontName = config.FontName;
+                                word.Note = config.FontName;
                                 word.Hint = config.Tag;
 
                                 int red = 0;
@@ -445,7 +445,7 @@ namespace PowerPointWordCloud
                         // The server value times 0.75 can truncate to 0, and PowerPoint rejects
                         // font sizes below 1, so sizes are clamped to 1.
                         txtShape.TextFrame.TextRange.Font.Size = word.FontSize < 1f ? 1f : (float)word.FontSize;
-                        txtShape.TextFrame.TextRange.Font.NameAscii = word.FontName;
+                        txtShape.TextFrame.TextRange.Font.NameAscii = word.Note;
                         if (!string.IsNullOrEmpty(word.Hint))
                         {
                             txtShape.TextFrame2.TextRange.Font.NameFarEast = word.Hint;

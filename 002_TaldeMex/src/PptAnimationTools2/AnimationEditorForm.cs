@@ -701,7 +701,7 @@ namespace PptAnimationTools2
             // Runs after the try block so the dialog closes on every path, including early returns
             // inside it.
             base.Dispose();
-            AnimationStore.get_CurrentAnimation().Application.Activate();
+            AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         #endregion 接口方法

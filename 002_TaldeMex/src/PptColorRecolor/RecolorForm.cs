@@ -347,7 +347,7 @@ namespace PptColorRecolor
 								shape.Fill.Transparency = (float)(int)(byte)(255 - targetColor.A) / 255f;
 							}
 						}
-						else if (shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.get_CurrentAnimation().appVersion >= 2)
+						else if (shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.CurrentAnimation.appVersion >= 2)
 						{
 							foreach (Microsoft.Office.Core.GradientStop gradientStop in shape.Fill.GradientStops)
 							{
@@ -428,7 +428,7 @@ namespace PptColorRecolor
 					{
 						// Text that is neither a single solid color nor a gradient on appVersion 2
 						// or higher is left as is.
-						if (run.Font.Fill.Type != MsoFillType.msoFillGradient || (int)AnimationStore.get_CurrentAnimation().appVersion < 2)
+						if (run.Font.Fill.Type != MsoFillType.msoFillGradient || (int)AnimationStore.CurrentAnimation.appVersion < 2)
 						{
 							continue;
 						}
@@ -481,7 +481,7 @@ namespace PptColorRecolor
 								cell.Shape.Fill.Transparency = (float)(int)(byte)(255 - targetColor.A) / 255f;
 							}
 						}
-						else if (cell.Shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.get_CurrentAnimation().appVersion >= 2)
+						else if (cell.Shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.CurrentAnimation.appVersion >= 2)
 						{
 							foreach (Microsoft.Office.Core.GradientStop gradientStop in cell.Shape.Fill.GradientStops)
 							{
@@ -562,7 +562,7 @@ namespace PptColorRecolor
 					}
 					else
 					{
-						if (run.Font.Fill.Type != MsoFillType.msoFillGradient || (int)AnimationStore.get_CurrentAnimation().appVersion < 2)
+						if (run.Font.Fill.Type != MsoFillType.msoFillGradient || (int)AnimationStore.CurrentAnimation.appVersion < 2)
 						{
 							continue;
 						}
@@ -614,7 +614,7 @@ namespace PptColorRecolor
 								series.Format.Fill.Transparency = (float)(int)(byte)(255 - targetColor.A) / 255f;
 							}
 						}
-						else if (series.Format.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.get_CurrentAnimation().appVersion >= 2)
+						else if (series.Format.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.CurrentAnimation.appVersion >= 2)
 						{
 							foreach (Microsoft.Office.Core.GradientStop gradientStop in series.Format.Fill.GradientStops)
 							{

@@ -7,7 +7,7 @@ namespace PptSmartLayout
     using TaldeMex.PersonalSmartLayout;
     using PowerPointTools2;
     using SyvoMex;
-    using SyvoMex.TaldeMex;
+    using static SyvoMex.TaldeMex;
     using ShapeArrangement;
     using ShapeLayout;
     using ShapeSizing;
@@ -62,7 +62,7 @@ namespace PptSmartLayout
                     // enabled features and runs until isRunning is cleared. The isRunning check
                     // inside the lock means a second StartMonitoring call never starts a second
                     // loop or subscribes events twice.
-                    Thread thread = new Thread(delegate {
+                    Thread thread = new Thread(delegate () {
                         while (this.isRunning)
                         {
                             if (this.syncContext == null)
@@ -145,6 +145,15 @@ namespace PptSmartLayout
                     thread.Start();
                 }
             }
+        }
+
+        /// <summary>
+        /// Every change of selection in the host rebuilds the trackers for the features that are
+        /// switched on.
+        /// </summary>
+        private void SubscribeEvents()
+        {
+            AnimationStore.CurrentAnimation.Application.WindowSelectionChange += this.RefreshTrackedShapes;
         }
 
         /// <summary>
@@ -295,7 +304,7 @@ namespace PptSmartLayout
                             }
                             if (PowerPointHelpers.GetInstance().IsEnabled() && (this.eventStates.ContainsKey(EventSysType.Event_SmartLayout) && this.eventStates[EventSysType.Event_SmartLayout]))
                             {
-                                if ((AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS) && PAHelperTool.RegistryConfig.GlobleConfig.IsShowSmartLayout)
+                                if ((AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS) && SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsShowSmartLayout)
                                 {
                                     Type paneType = typeof(PersonalSmartLayoutLib);
                                     bool flag2 = false;
@@ -332,7 +341,7 @@ namespace PptSmartLayout
                                             // only the selected ones.
                                             foreach (Shape shape2 in slide.Shapes)
                                             {
-                                                if (ShapeArranger.GetInstance().pCeT9DIlyx(shape2))
+                                                if (ShapeArranger.GetInstance().IsVisibleContentShape(shape2))
                                                 {
                                                     num4++;
                                                 }
@@ -389,7 +398,7 @@ namespace PptSmartLayout
                                             this.LayoutRecords.Clear();
                                             foreach (Shape shape3 in PowerPointHelpers.GetSelectedSlides()[1].Shapes)
                                             {
-                                                if (ShapeArranger.GetInstance().pCeT9DIlyx(shape3))
+                                                if (ShapeArranger.GetInstance().IsVisibleContentShape(shape3))
                                                 {
                                                     this.LayoutRecords.Add(new ShapeRecord { SlideId = slideId, WindowId = windowId, ShapeId = shape3.Id });
                                                 }
@@ -409,7 +418,7 @@ namespace PptSmartLayout
 
         private static bool IsLayoutShape(Shape shape)
         {
-            return ShapeArranger.GetInstance().pCeT9DIlyx(shape);
+            return ShapeArranger.GetInstance().IsVisibleContentShape(shape);
         }
 
         /// <summary>

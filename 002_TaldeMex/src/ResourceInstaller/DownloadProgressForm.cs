@@ -1,5 +1,5 @@
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using SyvoMex.QuickControl;
 using System;
 using System.Collections.Generic;

@@ -293,7 +293,7 @@ namespace Services2
 
                         if (e.HasAttribute(Resources3.StringTable.GetString2(65014)))
                         {
-                            group.Id = e.GetAttribute(Resources3.StringTable.GetString2(65014));
+                            group.Key = e.GetAttribute(Resources3.StringTable.GetString2(65014));
 
                             if (e.HasAttribute(Resources3.StringTable.GetString2(73352)))
                             {
@@ -302,14 +302,14 @@ namespace Services2
                         }
                         else
                         {
-                            group.Id = e.GetAttribute(Resources3.StringTable.GetString2(73352));
+                            group.Key = e.GetAttribute(Resources3.StringTable.GetString2(73352));
 
                             if (e.HasAttribute(Resources3.StringTable.GetString2(73352)))
                             {
                                 e.RemoveAttribute(Resources3.StringTable.GetString2(73352));
                             }
 
-                            e.SetAttribute(Resources3.StringTable.GetString2(65014), group.Id);
+                            e.SetAttribute(Resources3.StringTable.GetString2(65014), group.Key);
                         }
 
                         group.Value = e.GetAttribute(Resources3.StringTable.GetString2(73210));
@@ -405,7 +405,7 @@ namespace Services2
                 EnsureGroupsLoaded();
             }
 
-            return Groups.Find(group => group.IsActive).Id;
+            return Groups.Find(group => group.IsActive).Key;
         }
 
         /// <summary>
@@ -2120,7 +2120,7 @@ namespace Services2
                 EnsureGroupsLoaded();
             }
 
-            if (Groups.FindIndex(group => group.Id == groupId) == -1)
+            if (Groups.FindIndex(group => group.Key == groupId) == -1)
             {
                 if (groupName == "")
                 {
@@ -2170,7 +2170,7 @@ namespace Services2
                 EnsureGroupsLoaded();
             }
 
-            if (Groups.FindIndex(group => group.Id == groupId) == -1)
+            if (Groups.FindIndex(group => group.Key == groupId) == -1)
             {
                 if (groupName == "")
                 {

@@ -82,7 +82,7 @@ namespace ShapeAnimation
                 Convert.ToInt32(Convert.ToDouble(expandDurationInput.Text)), bounceCheckBox.Checked, Convert.ToSingle(bounceInput.Text), animationName);
             // The dialog is disposed before the application is activated.
             Dispose();
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         private void previewButton_Click(object sender, EventArgs e)

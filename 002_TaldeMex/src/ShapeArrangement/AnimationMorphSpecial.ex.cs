@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
+using Geometry.Delaunay;
 
 namespace ShapeArrangement
 {
@@ -230,7 +231,7 @@ namespace ShapeArrangement
 
             public SizeF MaxCellSize;
 
-            public bool Enabled;
+            public bool wilnI1SH1k;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public LayoutSettings()
@@ -298,7 +299,7 @@ namespace ShapeArrangement
         {
             private static AnimationSequenceData Instance;
 
-            public List<EffectEntry> EffectEntries;
+            public List<ShapeConnection> EffectEntries;
 
             public List<long> Delays;
 
@@ -318,7 +319,7 @@ namespace ShapeArrangement
 
             public List<ShapeGroup> ChildGroups;
 
-            public List<EffectEntry> ReverseLinks;
+            public List<ShapeConnection> ReverseLinks;
 
             public List<ShapeGroup> Groups2;
         }

@@ -31,7 +31,7 @@ namespace ShapeArrangement
                             // the catch sets it again.
                             gg = false;
                             PowerPointClipboard.PowerPointHelper2.CopyShape(shape);
-                            result = ConvertConnector(shape, true, null);
+                            result = PasteAsMetafileShape(shape, true, null);
                         }
                     }
                     catch

@@ -432,7 +432,7 @@ namespace ShapeArrangement
             }
             PointF startPoint = PointF.Empty;
             string shapePath = "";
-            SlideAnimationAlignment.EffectAligner.GetInstance().ShapeToPath(srcObj, out shapePath, ref startPoint, 0f);
+            SlideAnimationAlignment.EffectAligner.GetInstance().ConvertShapeToPath(srcObj, out shapePath, ref startPoint, 0f);
             // If no path text is produced, nothing is added to pointsList.
             if(shapePath != "")
             {

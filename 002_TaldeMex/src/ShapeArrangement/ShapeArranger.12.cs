@@ -1,7 +1,7 @@
 using Layout;
 using Microsoft.Office.Interop.PowerPoint;
 using MotionPathEditing;
-using oaLyVbDzaTYp24I8159;
+using Geometry.Delaunay;
 using PowerPointTools2;
 using SlideAnimationAlignment;
 using System;
@@ -27,7 +27,7 @@ namespace ShapeArrangement
             string text = "";
             // An empty path string means no outline data was read; the method then returns an
             // empty list.
-            EffectAligner.GetInstance().GetShapePathData(shape, out text, ref empty, 0f);
+            EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref empty, 0f);
             if (text != "")
             {
                 MotionPathEditor motionPathEditor = new MotionPathEditor(text);
@@ -178,7 +178,7 @@ namespace ShapeArrangement
         public void BuildSpacedFreeforms(Shape shape, bool bAddCenter, int wideCount)
         {
             List<PointF> list = new List<PointF>();
-            this.CollectPathPoints(shape, 0, 0, ref list, true);
+            this.Get_Points_StraightAndCurve(shape, 0, 0, ref list, true);
             // For example, 6 path points and wideCount 4 give num = 12, so each original segment
             // is split once more (bLine = 12 / 6 - 1 = 1). That yields 12 pieces, merged in groups
             // of 12 / 4 = 3.
@@ -266,7 +266,7 @@ namespace ShapeArrangement
                     // shapes.
                     if (num3 > 1)
                     {
-                        this.GetInstance().RunCommand(MergeMode.ShapesUnion);
+                        GetInstance().RunCommand(MergeMode.ShapesUnion);
                     }
                     // The step equals the group size, so a final short group still gets merged if
                     // it holds two or more pieces.
@@ -282,26 +282,26 @@ namespace ShapeArrangement
         public void BuildQuadFreeforms(Shape shape)
         {
             List<PointF> points = new List<PointF>();
-            this.CollectPathPoints(shape, 0, 1, ref points, true);
+            this.Get_Points_StraightAndCurve(shape, 0, 1, ref points, true);
             PowerPointHelpers.StartUndoEntry();
             PointGeometry pointGeometry = new PointGeometry(points);
             List<PointGeometry.PointQuad> list = new List<PointGeometry.PointQuad>();
-            pointGeometry.BuildQuads(ref list);
+            pointGeometry.TriangulateDelaunay(ref list);
             if (list.Count > 0)
             {
                 Slide pptSlide = PowerPointHelpers.GetOwningSlide(shape);
                 foreach (PointGeometry.PointQuad current in list)
                 {
-                    FreeformBuilder freeformBuilder = pptSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y);
-                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointB.X, current.PointB.Y, 0f, 0f, 0f, 0f);
+                    FreeformBuilder freeformBuilder = pptSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.SecondCorner.X, current.SecondCorner.Y, 0f, 0f, 0f, 0f);
                     // Point B is added twice, so each quad gets a zero-length edge at B.
-                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointB.X, current.PointB.Y, 0f, 0f, 0f, 0f);
-                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointC.X, current.PointC.Y, 0f, 0f, 0f, 0f);
-                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y, 0f, 0f, 0f, 0f);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.SecondCorner.X, current.SecondCorner.Y, 0f, 0f, 0f, 0f);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.ThirdCorner.X, current.ThirdCorner.Y, 0f, 0f, 0f, 0f);
+                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y, 0f, 0f, 0f, 0f);
                     Shape shape2 = freeformBuilder.ConvertToShape();
                     // A node back at A is appended after conversion, so the outline ends on its
                     // start point.
-                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.PointA.X, current.PointA.Y, 0f, 0f, 0f, 0f);
+                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y, 0f, 0f, 0f, 0f);
                 }
             }
         }
@@ -417,7 +417,7 @@ namespace ShapeArrangement
                 {
                     list2[j].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                 }
-                this.GetInstance().RunCommand(MergeMode.ShapesCombine);
+                GetInstance().RunCommand(MergeMode.ShapesCombine);
             }
         }
     }

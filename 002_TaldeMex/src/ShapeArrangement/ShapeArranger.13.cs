@@ -47,7 +47,7 @@ namespace ShapeArrangement
                     {
                         // ： 如果一个线段
                         case PathSection.SectionKind.Section_Line:
-                            foreach (PointF p in spec.KtSESIFbar)
+                            foreach (PointF p in spec.Points)
                             {
                                 // A point is skipped if it matches any point already in the
                                 // current run, not only the previous one. Shared endpoints of
@@ -86,8 +86,8 @@ namespace ShapeArrangement
                         plineCache));
                 }
                 //条件判断-闭合图形，添加收尾点
-                bool b_closed = list[list.Count - 1].KtSESIFbar[list[list.Count - 1].KtSESIFbar.Count - 1]
-                    == list[0].KtSESIFbar[0];
+                bool b_closed = list[list.Count - 1].Points[list[list.Count - 1].Points.Count - 1]
+                    == list[0].Points[0];
                 // The contour is closed only when the last point exactly equals the first, with no
                 // tolerance. For a closed contour, a two-point poly back to the start is appended.
                 if (b_closed)
@@ -96,9 +96,9 @@ namespace ShapeArrangement
                         new List<PointF>()
                         {
                             //取最后的一个值
-                            list[list.Count - 1].KtSESIFbar[list[list.Count - 1].KtSESIFbar.Count - 1],
+                            list[list.Count - 1].Points[list[list.Count - 1].Points.Count - 1],
                             //取第一个值
-                            list[0].KtSESIFbar[0]
+                            list[0].Points[0]
                         }));
                 }
                 //初始设置点的数目
@@ -106,8 +106,8 @@ namespace ShapeArrangement
                 //生成requestmax
                 FreeformBuilder requestMax = PowerPointHelpers.GetOwningSlide(shape).Shapes.BuildFreeform(
                         MsoEditingType.msoEditingAuto,
-                        plineList[0].KtSESIFbar[0].X,
-                        plineList[0].KtSESIFbar[0].Y
+                        plineList[0].Points[0].X,
+                        plineList[0].Points[0].Y
                     );
                 // The builder starts at the first point of the first section, which is the current
                 // pen position. Each later section therefore adds only its points after index 0.
@@ -120,12 +120,12 @@ namespace ShapeArrangement
                         requestMax.AddNodes(
                                 MsoSegmentType.msoSegmentCurve,
                                 MsoEditingType.msoEditingCorner,
-                                spec.KtSESIFbar[1].X,
-                                spec.KtSESIFbar[1].Y,
-                                spec.KtSESIFbar[2].X,
-                                spec.KtSESIFbar[2].Y,
-                                spec.KtSESIFbar[3].X,
-                                spec.KtSESIFbar[3].Y);
+                                spec.Points[1].X,
+                                spec.Points[1].Y,
+                                spec.Points[2].X,
+                                spec.Points[2].Y,
+                                spec.Points[3].X,
+                                spec.Points[3].Y);
                         // A curve adds 2 to the count, and a poly adds its full point count,
                         // including the point that is not drawn.
                         nPointCnt += 2;
@@ -134,13 +134,13 @@ namespace ShapeArrangement
                     {
                         // The loop starts at 1 because point 0 equals the pen position left by the
                         // previous node.
-                        for (int n = 1; n < spec.KtSESIFbar.Count; n++)
+                        for (int n = 1; n < spec.Points.Count; n++)
                         {
                             requestMax.AddNodes(
                                     MsoSegmentType.msoSegmentLine,
                                     MsoEditingType.msoEditingAuto,
-                                    spec.KtSESIFbar[n].X,
-                                    spec.KtSESIFbar[n].Y,
+                                    spec.Points[n].X,
+                                    spec.Points[n].Y,
                                     0,
                                     0,
                                     0,
@@ -148,7 +148,7 @@ namespace ShapeArrangement
                         }
                         // The node count is added to B_totalShapeCount once the contour is drawn.
                         // B_currentShapeCount is never changed here.
-                        nPointCnt += spec.KtSESIFbar.Count;
+                        nPointCnt += spec.Points.Count;
                     }
                 }
                 Shape sResult = requestMax.ConvertToShape();
@@ -157,7 +157,7 @@ namespace ShapeArrangement
                     // For a closed outline, a corner line node back to the start is inserted after
                     // conversion, at the end of the node list.
                     sResult.Nodes.Insert(sResult.Nodes.Count, MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingCorner,
-                    list[0].KtSESIFbar[0].X, list[0].KtSESIFbar[0].Y, 0, 0, 0, 0);
+                    list[0].Points[0].X, list[0].Points[0].Y, 0, 0, 0, 0);
                 }
                 //最终成形
                 sh02TempList.Add(sResult);
@@ -203,7 +203,7 @@ namespace ShapeArrangement
                     {
                         // ： 如果一个线段
                         case PathSection.SectionKind.Section_Line:
-                            foreach (PointF p in spec.KtSESIFbar)
+                            foreach (PointF p in spec.Points)
                             {
                                 CurveSectionContext sectionContext = new CurveSectionContext();
                                 sectionContext.sec = spec;
@@ -234,11 +234,11 @@ namespace ShapeArrangement
                             // point is already in the list.
                             if (svpList.FindIndex(curveContext.MatchesFirstVertex) == -1)
                             {
-                                svpList.Add(spec.KtSESIFbar[0]);
+                                svpList.Add(spec.Points[0]);
                             }
                             if (svpList.FindIndex(curveContext.MatchesLastVertex) == -1)
                             {
-                                svpList.Add(spec.KtSESIFbar[3]);
+                                svpList.Add(spec.Points[3]);
                             }
 
                             break;
@@ -252,12 +252,12 @@ namespace ShapeArrangement
                     Shape tco = Layout.GeometryHelper.BuildFreeformShape(sl, svpList);
                     // Closure uses the same exact-equality test as BuildFreeformShapes. The
                     // closing corner node is inserted after the shape is built.
-                    if (list[list.Count - 1].KtSESIFbar[list[list.Count - 1].KtSESIFbar.Count - 1]
-                        == list[0].KtSESIFbar[0])
+                    if (list[list.Count - 1].Points[list[list.Count - 1].Points.Count - 1]
+                        == list[0].Points[0])
                     {
                         tco.Nodes.Insert(tco.Nodes.Count, MsoSegmentType.msoSegmentLine,
                         MsoEditingType.msoEditingCorner,
-                        list[0].KtSESIFbar[0].X, list[0].KtSESIFbar[0].Y, 0, 0, 0, 0);
+                        list[0].Points[0].X, list[0].Points[0].Y, 0, 0, 0, 0);
                     }
                     // 加入不开放列表，形成后面的图形组
                     sh02TempList.Add(tco);

@@ -6,6 +6,7 @@ namespace ShapeArrangement
     using System.Runtime.CompilerServices;
     using Office = Microsoft.Office.Core;
     using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+    using oaLyVbDzaTYp24I8159 = Geometry.Delaunay;
 
     internal partial class ShapeArranger
     {
@@ -13,7 +14,7 @@ namespace ShapeArrangement
         public void ReshapeShape(PowerPoint.Shape shape, float smoothing)
         {
             List<PointF> points = new List<PointF>();
-            CollectShapePoints(shape, 1, 1, ref points, true);
+            Get_Points_StraightAndCurve(shape, 1, 1, ref points, true);
             List<PathSection> sections = new List<PathSection>();
             AddBezierSegments(points, points.Count, ref sections, smoothing, true);
             PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
@@ -133,13 +134,13 @@ namespace ShapeArrangement
                         vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(s.X, s.Y));
                     }
                 }
-                List<oaLyVbDzaTYp24I8159.PointGeometry.TriangleIndices> triangles = oaLyVbDzaTYp24I8159.PointGeometry.Triangulate(vertices);
+                List<oaLyVbDzaTYp24I8159.PointGeometry.TriangleIndices> triangles = oaLyVbDzaTYp24I8159.PointGeometry.TriangulatePoints(vertices);
                 PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
                 foreach (oaLyVbDzaTYp24I8159.PointGeometry.TriangleIndices triangle in triangles)
                 {
-                    PointF first = new PointF((float)vertices[triangle.Index1].X, (float)vertices[triangle.Index1].Y);
-                    PointF second = new PointF((float)vertices[triangle.Index2].X, (float)vertices[triangle.Index2].Y);
-                    PointF third = new PointF((float)vertices[triangle.Index3].X, (float)vertices[triangle.Index3].Y);
+                    PointF first = new PointF((float)vertices[triangle.FirstIndex].X, (float)vertices[triangle.FirstIndex].Y);
+                    PointF second = new PointF((float)vertices[triangle.SecondIndex].X, (float)vertices[triangle.SecondIndex].Y);
+                    PointF third = new PointF((float)vertices[triangle.ThirdIndex].X, (float)vertices[triangle.ThirdIndex].Y);
                     List<PointF> corners = new List<PointF>();
                     corners.Add(first);
                     corners.Add(second);

@@ -12,7 +12,7 @@ using Conversion;
 using Dialogs3;
 using Ionic.Zip;
 using Layout;
-using Meshing;
+using Geometry.Delaunay;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using OfficeFeatures;
@@ -94,14 +94,14 @@ internal partial class ShapeArranger
 						list.Add(new PointGeometry.Vertex(pointF8.X, pointF8.Y));
 					}
 				}
-				List<PointGeometry.TriangleIndices> list2 = PointGeometry.Triangulate(list);
+				List<PointGeometry.TriangleIndices> list2 = PointGeometry.TriangulatePoints(list);
 				List<Shape> list3 = new List<Shape>();
 				Slide slide = PowerPointHelpers.GetOwningSlide(shapes);
 				foreach (PointGeometry.TriangleIndices item in list2)
 				{
-					PointF pointF9 = new PointF((float)list[item.vertex_index_a].X, (float)list[item.vertex_index_a].Y);
-					PointF pointF10 = new PointF((float)list[item.vertex_index_b].X, (float)list[item.vertex_index_b].Y);
-					PointF pointF11 = new PointF((float)list[item.vertex_index_c].X, (float)list[item.vertex_index_c].Y);
+					PointF pointF9 = new PointF((float)list[item.FirstIndex].X, (float)list[item.FirstIndex].Y);
+					PointF pointF10 = new PointF((float)list[item.SecondIndex].X, (float)list[item.SecondIndex].Y);
+					PointF pointF11 = new PointF((float)list[item.ThirdIndex].X, (float)list[item.ThirdIndex].Y);
 					List<PointF> points = new List<PointF>
 					{
 						pointF9,
@@ -152,7 +152,7 @@ internal partial class ShapeArranger
 						{
 							try
 							{
-								PointF pointF12 = GetCentroid(points);
+								PointF pointF12 = GetBoundsCenter(points);
 								int num9 = Convert.ToInt32(pointF12.X - shapes.Left);
 								int num10 = Convert.ToInt32(pointF12.Y - shapes.Top);
 								// The sample window is 20 by 20 pixels starting 20 pixels up and
@@ -398,13 +398,13 @@ internal partial class ShapeArranger
 						}
 						// Extraction, installation and the success or failure message happen in
 						// OnFontPackDownloaded once the download completes.
-						UpdateService2.GetInstance().RequestDownload(UpdateService2.DownloadMode.FONT_IMPORT_FORMAL, ref path, this.OnFontPackDownloaded, webPath);
+						UpdateService2.GetInstance().RequestDownload(UpdateService2.DownloadMode.Custom, ref path, this.OnFontPackDownloaded, webPath);
 						MessageDisplay.Show2(StringTable.GetString2(62676), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
 						return;
 					}
 					text2 = list2[num2];
 				}
-				Microsoft.Office.Interop.Word.Application application = PowerPointHelpers.GetWordApplication();
+				Microsoft.Office.Interop.Word.Application application = PowerPointHelpers.GetWordApp();
 				Microsoft.Office.Interop.Word.Documents documents = application.Documents;
 				Microsoft.Office.Interop.Word.Document document = documents.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 				Microsoft.Office.Interop.Word.Shapes shapes = document.Shapes;

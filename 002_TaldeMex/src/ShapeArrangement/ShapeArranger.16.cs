@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using HowSOlIt13Kvp89iI0b;
+using Quantization;
 using PowerPointTools2;
 using SlideGridLayout;
 using Conversion;

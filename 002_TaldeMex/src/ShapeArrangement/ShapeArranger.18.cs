@@ -346,7 +346,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool HasPictureContent(MSPPTCore.Shape shape)
+    public bool IsPictureShape(MSPPTCore.Shape shape)
     {
         if (shape == null)
         {

@@ -142,13 +142,13 @@ namespace ShapeArrangement
             return allCharacters;
         }
         /// <summary>
-        /// Get a list of all the characters of a specific TextRange2
+        /// Get a list of all the paragraphs of a specific TextRange2
         /// </summary>
         /// <param name="textRange"></param>
         /// <returns></returns>
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public List<TextRange2> GetAllCharacters(TextRange2 textRange)
+        public List<TextRange2> GetParagraphs(TextRange2 textRange)
         {
             List<TextRange2> allCharacters = new List<TextRange2>();
 
@@ -158,9 +158,9 @@ namespace ShapeArrangement
             {
                 try
                 {
-                    // The indexer is called with a count of -1, as in the other getters. It stops
+                    // Paragraphs are read with a count of -1, as in the other getters. It stops
                     // when the range comes back null or empty, or throws.
-                    TextRange2 character = textRange[charNum++, -1];
+                    TextRange2 character = textRange.get_Paragraphs(charNum++, -1);
                     if (character == null || character.Text == "")
                     {
                         break;
@@ -756,7 +756,7 @@ namespace ShapeArrangement
                 // zIndex stays -1 unless the feature gate is on and the shape is linked; the loop
                 // at the end reads it only under those same conditions.
                 int zIndex = -1;
-                if (FeatureGate.GetInstance().IsFeatureAvailable(OfficeFeature.ZOrderBehindLastShape))
+                if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.ZOrderBehindLastShape))
                 {
                     if (shouldLink)
                     {
@@ -819,7 +819,7 @@ namespace ShapeArrangement
                         // msoFalse adds the new shape to the current selection instead of
                         // replacing it, so a linked series stays selected together.
                         lastShape.Select(MsoTriState.msoFalse);
-                        if (FeatureGate.GetInstance().IsFeatureAvailable(OfficeFeature.ZOrderBehindLastShape))
+                        if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.ZOrderBehindLastShape))
                         {
                             // Each msoSendBackward moves the shape down one step, so the
                             // difference in positions is the number of steps. For example, if the

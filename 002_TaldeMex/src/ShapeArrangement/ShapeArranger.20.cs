@@ -323,7 +323,7 @@ namespace ShapeArrangement
             // This assumes the range lies on a slide. Any other parent gives a null slide.
             var parent_slide = target_range.Parent as Slide;
             var range = parent_slide.Shapes.PasteSpecial(PpPasteDataType.ppPastePNG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse);
-            CenterOnRange(range[1], target_range);
+            CenterShapeOnShapes(range[1], target_range);
 
             if(FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.FileOwnership))
             {
@@ -352,7 +352,7 @@ namespace ShapeArrangement
             PowerPointHelper2.CopyShapeRange(target_range);
             var parent_slide = target_range.Parent as Slide;
             var range = parent_slide.Shapes.PasteSpecial(PpPasteDataType.ppPasteJPG, MsoTriState.msoFalse, "", 0, "", MsoTriState.msoFalse);
-            CenterOnRange(range[1], target_range);
+            CenterShapeOnShapes(range[1], target_range);
 
             if(FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.FileOwnership))
             {

@@ -175,7 +175,7 @@ namespace ShapeArrangement
                     try
                     {
 
-                        var sp = ShapeImport.SlideXmlImporter.ImportShapes(slide, fileName);
+                        var sp = SlideShapeImport.SlideXmlImporter.LoadSlideShapes(slide, fileName);
                         // A file that yields several shapes is grouped so that it moves as one
                         // grid item; a grouping failure drops that file, and a failing file is
                         // skipped without stopping the others.

@@ -16,7 +16,7 @@ using LinkVisualConfig;
 using System.Security.Cryptography;
 using Conversion;
 using PowerPointCropping;
-using AnimationEffects;
+using ShapeExplosion;
 using System.Windows.Forms;
 
 namespace ShapeArrangement {
@@ -50,10 +50,10 @@ namespace ShapeArrangement {
                     shapeRange.Align(MsoAlignCmd.msoAlignMiddles, flipToggle ? MsoTriState.msoTrue : MsoTriState.msoFalse);
                     return;
                 case AlignCommand.HSpace:
-                    PowerPointHelper.ExcutemCmd(AnimationStore.get_CurrentAnimation().Application, StringTable.GetString2(63748));
+                    PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, StringTable.GetString2(63748));
                     return;
                 case AlignCommand.VSpace:
-                    PowerPointHelper.ExcutemCmd(AnimationStore.get_CurrentAnimation().Application, StringTable.GetString2(63806));
+                    PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, StringTable.GetString2(63806));
                     return;
                 case AlignCommand.Center:
                     shapeRange.Align(MsoAlignCmd.msoAlignCenters, flipToggle ? MsoTriState.msoTrue : MsoTriState.msoFalse);
@@ -430,10 +430,10 @@ namespace ShapeArrangement {
                 if (settings.CopyAfterAnim > 0)
                 {
                     AnimationEffect animationEffect = AnimationEffect.GetInstance();
-                    animationEffect.Intensity = 100f;
-                    animationEffect.Interval = 5f;
-                    animationEffect.Direction = ((settings.CopyAfterAnim == 1) ? 0 : 1);
-                    animationEffect.Apply(AnimationEffect.AnimationType.Sequence, list, settings.CopyAfterAnimTime * 1000f);
+                    animationEffect.MaxDistance = 100f;
+                    animationEffect.FrameInterval = 5f;
+                    animationEffect.SpreadMode = ((settings.CopyAfterAnim == 1) ? 0 : 1);
+                    animationEffect.Start(AnimationEffect.AnimationType.Disperse, list, settings.CopyAfterAnimTime * 1000f);
                 }
             }
         }
@@ -456,7 +456,7 @@ namespace ShapeArrangement {
                     case MsoShapeType.msoSmartArt:
                         {
                             shapeObj.Select();
-                            PowerPointHelper.ExcutemCmd(AnimationStore.get_CurrentAnimation().Application, StringTable.GetString2(64082));
+                            PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, StringTable.GetString2(64082));
                             Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.GetSelectedShapeRange()[(object)1];
                             CenterOnShape(shape, shapeObj);
                             shapeObj.Delete();

@@ -33,7 +33,7 @@ namespace ShapeArrangement
 						item.Select(MsoTriState.msoTrue);
 						// SmartArt is converted by running a command on the selection, and the
 						// result is read back from the new selection.
-						PowerPointHelper.ExcutemCmd(AnimationStore.get_CurrentAnimation().Application, Resources3.StringTable.GetString2(64082));
+						PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, Resources3.StringTable.GetString2(64082));
 						Shape converted = PowerPointHelpers.GetSelectedShapeRange()[1];
 
 						CenterOnShape(converted, item);
@@ -181,8 +181,8 @@ namespace ShapeArrangement
 				// AddPicture2 is tried only outside WPS and above appVersion 2. Any failure falls
 				// through to plain AddPicture, with the same position and the picture's own size
 				// (-1).
-				if (AnimationStore.get_CurrentAnimation().AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS
-					&& 2 < (int)AnimationStore.get_CurrentAnimation().appVersion)
+				if (AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS
+					&& 2 < (int)AnimationStore.CurrentAnimation.appVersion)
 					shp = slide.Shapes.AddPicture2(path, MsoTriState.msoFalse, MsoTriState.msoTrue, (lX - 1) * size.Width, (lY - 1) * size.Height, -1f, -1f, MsoPictureCompress.msoPictureCompressDocDefault);
 			}
 			catch { }

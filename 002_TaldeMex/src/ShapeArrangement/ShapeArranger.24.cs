@@ -422,7 +422,7 @@ namespace ShapeArrangement
                     // The group is broken apart so that each leaf can take its own fill; the
                     // leaves are regrouped after filling.
                     shapesCanNotFillGroup = FlattenShapes(shapeToImport ?? shps[0].ParentGroup);
-                    shps = shps.Where(IsGroupItem).ToList();
+                    shps = shps.Where(HasPictureOrTextureFill).ToList();
                 }
             }
 

@@ -12,7 +12,7 @@ using LnDAkWtIXX9BFP7JPXs;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using Resources3;
 
 namespace ShapeArrangement
@@ -24,7 +24,7 @@ namespace ShapeArrangement
         {
             // In the WPS host every call goes to seamless tiling. The option and reference-shape
             // arguments are ignored there.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS)
             {
                 this.TileImageAcrossShapes(shapeRange.Cast<Shape>().ToList<Shape>(), imagePath);
                 return;
@@ -39,7 +39,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FillShapesWithImage(List<Shape> shapes, string imagePath, bool option = false, Shape firstReference = null, Shape secondReference = null, bool secondOption = false)
         {
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == ApplicationType.APP_WPS)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS)
             {
                 this.TileImageAcrossShapes(shapes, imagePath);
                 return;
@@ -110,7 +110,7 @@ namespace ShapeArrangement
         {
             // The picker comes from whichever host application is running: standalone, Excel, or
             // otherwise Word.
-            Microsoft.Office.Core.FileDialog fileDialog = (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppSubType == ApplicationSubType.APP_STANDALONE) ? App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application[MsoFileDialogType.msoFileDialogFilePicker] : ((App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppSubType != ApplicationSubType.APP_EXCEL) ? App.Animation.Shared.AnimationStore.get_CurrentAnimation().WordApplication[MsoFileDialogType.msoFileDialogFilePicker] : App.Animation.Shared.AnimationStore.get_CurrentAnimation().ExcelApplication[MsoFileDialogType.msoFileDialogFilePicker]);
+            Microsoft.Office.Core.FileDialog fileDialog = (App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType == ApplicationSubType.APP_STANDALONE) ? App.Animation.Shared.AnimationStore.CurrentAnimation.Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker] : ((App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType != ApplicationSubType.APP_EXCEL) ? App.Animation.Shared.AnimationStore.CurrentAnimation.WordApplication.FileDialog[MsoFileDialogType.msoFileDialogFilePicker] : App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.FileDialog[MsoFileDialogType.msoFileDialogFilePicker]);
             fileDialog.AllowMultiSelect = allowMultiSelect;
             fileDialog.Filters.Add(StringTable.GetString2(60626), StringTable.GetString2(60714), Type.Missing);
             fileDialog.FilterIndex = 1;

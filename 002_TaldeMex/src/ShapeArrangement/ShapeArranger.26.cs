@@ -17,7 +17,6 @@ namespace ShapeArrangement
     using PptExport;
     using SyvoMex;
     using Resources3;
-    using SlideTools2;
     using x2GcE1lURXsA9khqpLy;
 
     internal partial class ShapeArranger
@@ -125,7 +124,7 @@ namespace ShapeArrangement
                         // WPS takes the outline colour from BackColor, while PowerPoint takes it
                         // from ForeColor. The colour is converted to BGR order because the Office
                         // RGB property expects it.
-                        if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                        if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                         {
                             pair2.Key.Line.BackColor.RGB = ColorMatcher.ToBgrHex(Color.OrangeRed);
                         }
@@ -141,7 +140,7 @@ namespace ShapeArrangement
                 }
                 else if (dictionary.Count == 1)
                 {
-                    if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                    if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                     {
                         KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair6 = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                         pair6.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
@@ -393,7 +392,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowPanelAtCursor()
         {
-            MainForm mainForm = MainForm.GetInstance();
+            AnimationTool.MainForm mainForm = AnimationTool.MainForm.GetInstance();
             Point point = PowerPointHelpers.GetActiveWindowCenter();
             mainForm.Location = new Point(point.X - (mainForm.Width / 2), point.Y - (mainForm.Height / 2));
             mainForm.RestoreWindow();

@@ -374,14 +374,14 @@ namespace ShapeArrangement
         {
             TagShapeRangeNames(range);
             ControlRegistry.ControlCache cache = ControlRegistry.ControlCache.GetInstance();
-            Launcher2.MainForm form = null;
+            App.Presentation.MainForm form = null;
             if (!cache.ContainsControl(ControlRegistry.ControlCache.ControlKey2.MainForm))
             {
-                form = new Launcher2.MainForm();
+                form = new App.Presentation.MainForm();
             }
             // The form is always looked up in the cache; the new instance above is expected to
             // register itself there, and otherwise the lookup returns null and nothing is shown.
-            form = cache.GetControl(ControlRegistry.ControlCache.ControlKey2.MainForm) as Launcher2.MainForm;
+            form = cache.GetControl(ControlRegistry.ControlCache.ControlKey2.MainForm) as App.Presentation.MainForm;
             if (form != null)
             {
                 if (form.Visible)

@@ -11,7 +11,7 @@ namespace ShapeArrangement
             /// <summary>
             /// グループ単位の処理用の情報
             /// </summary>
-            public class ShapeLink
+            public class ShapeConnection
             {
                 /// <summary>
                 /// 固定壁用のShape
@@ -44,7 +44,7 @@ namespace ShapeArrangement
                 /// <param name="container">固定壁用Shape</param>
                 /// <param name="connector">移動体用Shape</param>
                 /// <param name="target">グループ化されたShape</param>
-                public ShapeLink(PowerPoint.Shape container, PowerPoint.Shape connector, PowerPoint.Shape target)
+                public ShapeConnection(PowerPoint.Shape container, PowerPoint.Shape connector, PowerPoint.Shape target)
                 {
                     // TargetId and ContainerId are not set here. Callers must assign them
                     // separately, or they stay 0.

@@ -65,7 +65,7 @@ namespace ShapeArrangement
                                 // does not stop the rest.
                                 try
                                 {
-                                    placedShape.Shape.Delete();
+                                    placedShape.SecondShape.Delete();
                                 }
                                 catch
                                 {

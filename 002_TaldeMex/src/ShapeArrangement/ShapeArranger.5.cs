@@ -36,7 +36,7 @@ namespace ShapeArrangement
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape element in list)
                     {
-                        bool flag3 = this.GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
+                        bool flag3 = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
                         if (flag3)
                         {
                             flag = true;
@@ -121,17 +121,17 @@ namespace ShapeArrangement
                             {
                                 // Sections that are too short for their kind are skipped. A line
                                 // needs 2 points and a curve needs 4.
-                                bool flag7 = element2.Kind == PathSection.SectionKind.Section_Line && element2.KtSESIFbar.Count >= 2;
+                                bool flag7 = element2.Kind == PathSection.SectionKind.Section_Line && element2.Points.Count >= 2;
                                 if (flag7)
                                 {
-                                    beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Line, element2.KtSESIFbar, (float)GeometryHelper.GetPointDistance(element2.KtSESIFbar[0], element2.KtSESIFbar[1])));
+                                    beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Line, element2.Points, (float)GeometryHelper.GetPointDistance(element2.Points[0], element2.Points[1])));
                                 }
                                 else
                                 {
-                                    bool flag8 = element2.Kind == PathSection.SectionKind.Section_Curve && element2.KtSESIFbar.Count >= 4;
+                                    bool flag8 = element2.Kind == PathSection.SectionKind.Section_Curve && element2.Points.Count >= 4;
                                     if (flag8)
                                     {
-                                        beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Curve, element2.KtSESIFbar, (float)GeometryHelper.GetBezierLength(element2.KtSESIFbar[0], element2.KtSESIFbar[1], element2.KtSESIFbar[2], element2.KtSESIFbar[3], 100)));
+                                        beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Curve, element2.Points, (float)GeometryHelper.GetBezierLength(element2.Points[0], element2.Points[1], element2.Points[2], element2.Points[3], 100)));
                                     }
                                 }
                             }
@@ -291,7 +291,7 @@ namespace ShapeArrangement
                         {
                             try
                             {
-                                Microsoft.Office.Interop.PowerPoint.Shape shape3 = objs2[i5][i6].Dadn5Efu24;
+                                Microsoft.Office.Interop.PowerPoint.Shape shape3 = objs2[i5][i6].SecondShape;
                                 MsoTriState lockAspectRatio = shape3.LockAspectRatio;
                                 // The aspect ratio is unlocked so that Width and Height can be set
                                 // separately. It is restored at the end of the try block. If an
@@ -591,7 +591,7 @@ namespace ShapeArrangement
                                 bool flag44 = nObjs.Count > i8;
                                 if (flag44)
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Shape shape6 = nObjs[i8].Dadn5Efu24;
+                                    Microsoft.Office.Interop.PowerPoint.Shape shape6 = nObjs[i8].SecondShape;
                                     // The copy is centered on the point using its size after
                                     // rotation and scaling.
                                     shape6.Top = nPath[i8].Y - shape6.Height / 2f;

@@ -2,19 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Conversion.ColorMatcher;
-using static oaLyVbDzaTYp24I8159.PointGeometry;
+using static Geometry.Delaunay.PointGeometry;
 using static Layout.GeometryHelper;
 using Microsoft.Office.Interop.PowerPoint;
 using Resources3;
 using static PowerPointTools2.PowerPointHelpers;
 using Dialogs3;
 using System.Drawing;
-using jyiyJMc3wI4flipnmsE;
+using ShapeExplosion;
 using LinkVisualConfig;
 using Microsoft.Office.Core;
 using System.Runtime.CompilerServices;
-using oaLyVbDzaTYp24I8159;
+using Geometry.Delaunay;
 using Range = Microsoft.Office.Interop.PowerPoint.ShapeRange;
+using ColorFormat = Microsoft.Office.Interop.PowerPoint.ColorFormat;
 
 namespace ShapeArrangement
 {
@@ -133,7 +134,7 @@ namespace ShapeArrangement
         private void CollectOutlinePoints(Microsoft.Office.Interop.PowerPoint.Shape a, ref List<PointF> b)
         {
             // The same value, ZoomFactor minus one, is passed for both sampling parameters.
-            SampleShapePoints(a, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref b, false);
+            Get_Points_StraightAndCurve(a, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref b, false);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SelectLinkedShapes()
@@ -279,7 +280,7 @@ namespace ShapeArrangement
             foreach (Shape shape in a)
             {
                 List<PointF> shapeLock = new List<PointF>();
-                SampleShapePoints(shape, 0, 0, ref shapeLock, false);
+                Get_Points_StraightAndCurve(shape, 0, 0, ref shapeLock, false);
                 if (shapeLock.Count > 0)
                 {
                     foreach (PointF point in shapeLock)
@@ -328,7 +329,7 @@ namespace ShapeArrangement
             {
                 var jsq = AnimationEffect.GetInstance();
                 // The delay setting is in seconds and the scheduler takes milliseconds.
-                jsq.Schedule(AnimationEffect.AnimationType.Delete, Locks, util.LookAfterDelTime * 1000d);
+                jsq.Start(AnimationEffect.AnimationType.Rotate, Locks, util.LookAfterDelTime * 1000d);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,13 +367,13 @@ namespace ShapeArrangement
                 {
                     // Mesh mode uses triangulation. Neighbouring triangles share edges, so each
                     // edge is checked before it is added to avoid drawing it twice.
-                    var linksPoints = PointGeometry.Triangulate(points);
+                    var linksPoints = PointGeometry.TriangulatePoints(points);
                     foreach (var item in linksPoints)
                     {
                         var pointage = new SegmentLineFilter();
-                        var p1 = new System.Drawing.PointF((float)points[item.VertexA].X, (float)points[item.VertexA].Y);
-                        var p2 = new System.Drawing.PointF((float)points[item.VertexB].X, (float)points[item.VertexB].Y);
-                        var p3 = new System.Drawing.PointF((float)points[item.VertexC].X, (float)points[item.VertexC].Y);
+                        var p1 = new System.Drawing.PointF((float)points[item.FirstIndex].X, (float)points[item.FirstIndex].Y);
+                        var p2 = new System.Drawing.PointF((float)points[item.SecondIndex].X, (float)points[item.SecondIndex].Y);
+                        var p3 = new System.Drawing.PointF((float)points[item.ThirdIndex].X, (float)points[item.ThirdIndex].Y);
                         pointage.line1 = new FloatSegment(p1, p2);
                         pointage.line2= new FloatSegment(p2, p3);
                         pointage.line3 = new FloatSegment(p1, p3);

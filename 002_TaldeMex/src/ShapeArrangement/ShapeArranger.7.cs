@@ -88,7 +88,7 @@ namespace ShapeArrangement
 			string text = oldPath;
 			if (text == "")
 			{
-				EffectAligner.GetInstance().GetMotionPath(shape, out text, ref pointF, rotAngle);
+				EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref pointF, rotAngle);
 			}
 			if (text != "")
 			{
@@ -310,7 +310,7 @@ namespace ShapeArrangement
 			string text = oldPath;
 			if (text == "")
 			{
-				EffectAligner.GetInstance().GetMotionPath(shape, out text, ref pointF, rotAngle);
+				EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref pointF, rotAngle);
 			}
 			if (text != "")
 			{

@@ -1,5 +1,12 @@
 namespace ShapeArrangement {
     internal partial class ShapeArranger {
+        // Sort-key delegates used by ReplaceShape, each created on first use.
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Shape, int> shapeZOrder;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectOrderKey2;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectDelayKey;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectDurationKey;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectIndexKey;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> Bobn1TA2Wb;
         /// <summary>
         /// Copies a single solid fill colour from source to target. It only acts when both sides
         /// resolve to one uniform colour: a solid fill, or group items whose visible fills are all
@@ -198,7 +205,7 @@ namespace ShapeArrangement {
             }
             // Runs before any grouping or effect handling, while both shapes still exist and the
             // old shape is still in its group.
-            UQ8SLL3or1(oldShape, newShape);
+            CopyTags(oldShape, newShape);
             float itemWidth, itemHeight;
             System.Drawing.RectangleF itemBounds;
             int itemTagIndex;
@@ -256,7 +263,7 @@ namespace ShapeArrangement {
                 if (groupEffects.Count > 0) {
                     System.Collections.Generic.List<Microsoft.Office.Interop.PowerPoint.Effect> unsortedEffects = groupEffects;
                     if (ShapeArranger.effectOrderKey2 == null) {
-                        ShapeArranger.effectOrderKey2 = new System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int>(Hri5IESH7u);
+                        ShapeArranger.effectOrderKey2 = new System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int>(GetEffectIndex);
                     }
                     groupEffects = System.Linq.Enumerable.ToList<Microsoft.Office.Interop.PowerPoint.Effect>(
                         System.Linq.Enumerable.OrderBy<Microsoft.Office.Interop.PowerPoint.Effect, int>(

@@ -21,7 +21,7 @@ namespace ShapeArrangement
     {
         private static ShapeArranger SharedInstance;
         private bool expandNestedGroups;
-        public LayoutSettings Settings;
+        public LayoutSettings vqMneashul;
         private ArrangeState state;
         private DateTime CreatedAt;
         private Presentation lastPresentation;
@@ -32,8 +32,8 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ShapeArranger GetInstance()
         {
-            // Returns the shared field as it stands; this class never assigns it, so the result is
-            // null until other code sets it.
+            // Returns the shared instance, which the static constructor creates on first use of
+            // the class.
             return ShapeArranger.SharedInstance;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -54,7 +54,7 @@ namespace ShapeArrangement
                     {
                         // Every shape on the slide is name-tagged first, whether or not it was
                         // hidden.
-                        this.TagShapeName(shape, -1, StringTable.GetString2(60354));
+                        TagShapeName(shape, -1, StringTable.GetString2(60354));
                         if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(60362)))
                         {
                             shape.Visible = MsoTriState.msoTrue;
@@ -90,7 +90,7 @@ namespace ShapeArrangement
                 List<Microsoft.Office.Interop.PowerPoint.Shape> list = PowerPointHelpers.GetSelectedShapeList();
                 // Names are tagged before hiding, while the shapes are still visible and
                 // selectable.
-                this.TagShapeListNames(list);
+                TagShapeListNames(list);
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in list)
                 {
                     shape.Visible = MsoTriState.msoFalse;
@@ -109,7 +109,7 @@ namespace ShapeArrangement
             {
                 Microsoft.Office.Interop.PowerPoint.Shapes shapes = application.ActiveWindow.Selection.SlideRange[1].Shapes;
                 // Passing Missing.Value to Range takes every shape on the slide.
-                this.TagShapeRangeNames(shapes.Range(System.Reflection.Missing.Value));
+                TagShapeRangeNames(shapes.Range(System.Reflection.Missing.Value));
                 int num = 1;
                 // Indexes run from 1 because the PowerPoint Shapes collection is one-based.
                 while (num <= shapes.Count)
@@ -190,8 +190,8 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ApplyTextureFill(Microsoft.Office.Interop.PowerPoint.Shape source, Microsoft.Office.Interop.PowerPoint.Shape target)
         {
-            this.TagShapeName(source, -1, StringTable.GetString2(60354));
-            this.TagShapeName(target, -1, StringTable.GetString2(60354));
+            TagShapeName(source, -1, StringTable.GetString2(60354));
+            TagShapeName(target, -1, StringTable.GetString2(60354));
             // The source shape is exported to a temp file whose name holds the current file time,
             // so repeated calls get different paths; the file is not deleted here.
             string FullName = Path.GetTempPath();
@@ -221,7 +221,7 @@ namespace ShapeArrangement
         {
             // Names are tagged before the selection check, so they are set even when the warning
             // below returns early.
-            this.TagShapeRangeNames(shapeRange);
+            TagShapeRangeNames(shapeRange);
             if (!PowerPointHelpers.HasSelectedSlides(null))
             {
                 MessageDisplay.Show2(StringTable.GetString2(60488), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
@@ -275,7 +275,7 @@ namespace ShapeArrangement
                 // read again from Ctrl.
                 if (list2.Count == 0)
                 {
-                    list2 = this.PickFiles(StringTable.GetString2(60568), StringTable.GetString2(60580), true);
+                    list2 = PickFiles(StringTable.GetString2(60568), StringTable.GetString2(60580), true);
                     flag = !PowerPointHelpers.IsControlPressed();
                 }
                 if (list2.Count > 0)

@@ -427,7 +427,7 @@ namespace ShapeColorPanel
                 StringTable.GetString2(175362));
 
             //选择
-            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.get_CurrentAnimation().Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
+            Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
             fileDialog.AllowMultiSelect = false;
             fileDialog.Filters.Add("JPEG Images", "*.jpg|*.jpeg|*.gif|*.png", System.Reflection.Missing.Value);
             fileDialog.FilterIndex = 1;

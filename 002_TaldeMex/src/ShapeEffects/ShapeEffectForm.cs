@@ -49,7 +49,7 @@ namespace ShapeEffects
             #region Func            
             // Focus is handed back to the application of the current animation after the dialog
             // hides.
-            var instance = AnimationStore.get_CurrentAnimation().Application;
+            var instance = AnimationStore.CurrentAnimation.Application;
             instance.Activate();
             #endregion Func
         }

@@ -11,7 +11,7 @@ namespace ShapeRotation
 			InitializeComponent();
 			try
 			{
-				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if (PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 				{
 					// The slider works in tenths of a degree (0..3600), so the angle is rounded to
@@ -39,7 +39,7 @@ namespace ShapeRotation
 			bool result;
 			try
 			{
-				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if (PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 				{
 					List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -80,7 +80,7 @@ namespace ShapeRotation
 				// Any failure from here on, including text that does not parse, shows the error
 				// message. Shapes changed before the failure stay changed.
 				float rotation = Convert.ToSingle(angleInput.Text);
-				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
 				{
 					// Copies the selection into a list first, because the rebuild below adds
@@ -215,7 +215,7 @@ namespace ShapeRotation
 		{
 			try
 			{
-				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application;
+				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if (PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 				{
 					double num = Math.Round((double)PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange()[1].Rotation, 1, MidpointRounding.AwayFromZero);

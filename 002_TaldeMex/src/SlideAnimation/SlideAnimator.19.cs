@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 
 namespace SlideAnimation
 {
@@ -120,7 +120,7 @@ namespace SlideAnimation
                                 // AddPicture2 is only tried outside WPS on appVersion above 2. Any
                                 // failure there leaves shape null, so the older AddPicture below
                                 // is used instead.
-                                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType != ApplicationType.APP_WPS && (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2)
+                                if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2)
                                 {
                                     shape = slide.Shapes.AddPicture2(file, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, sizeF.Width / 2f, sizeF.Height / 2f, width, height, Microsoft.Office.Core.MsoPictureCompress.msoPictureCompressDocDefault);
                                 }
@@ -132,7 +132,7 @@ namespace SlideAnimation
                             {
                                 shape = slide.Shapes.AddPicture(file, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, sizeF.Width / 2f, sizeF.Height / 2f, width, height);
                             }
-                            if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 2 && cropToSlide)
+                            if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 2 && cropToSlide)
                             {
                                 ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(shape, false);
                             }
@@ -505,7 +505,7 @@ namespace SlideAnimation
             if (!string.Equals(Path.GetExtension(templatePath), Resources3.StringTable.GetString2(78724)) && !string.Equals(Path.GetExtension(templatePath), Resources3.StringTable.GetString2(67636)))
             {
                 string path = templatePath;
-                templatePath += ((App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion == AppVersion.MSO_2003) ? Resources3.StringTable.GetString2(78724) : Resources3.StringTable.GetString2(67636));
+                templatePath += ((App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion == AppVersion.MSO_2003) ? Resources3.StringTable.GetString2(78724) : Resources3.StringTable.GetString2(67636));
                 File.Move(path, templatePath);
             }
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();

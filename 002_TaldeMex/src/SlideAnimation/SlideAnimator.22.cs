@@ -11,7 +11,7 @@ namespace SlideAnimation
     using SyvoMex;
     using Microsoft.Office.Interop.PowerPoint;
     using Microsoft.Office.Core;
-    using SyvoMex.TaldeMex;
+    using static SyvoMex.TaldeMex;
 
     using PowerPointTools2;
     using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -411,7 +411,7 @@ namespace SlideAnimation
 
                 // The WPS path uses a single solid colour from the first gradientAngles entry
                 // instead of a gradient.
-                if (angleInWPS || App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType==SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (angleInWPS || App.Animation.Shared.AnimationStore.CurrentAnimation.AppType==SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     if (gradientAngles.Count > 0)
                     {
@@ -426,7 +426,7 @@ namespace SlideAnimation
                             // later turns white text black.
                             whiteTheme = cc1.R > 245 && cc1.G > 245 && cc1.B > 245;
 
-                            if (!angleInWPS && App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                            if (!angleInWPS && App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                             {
                                 shape.Fill.Transparency = 0.5f;
                             }
@@ -471,7 +471,7 @@ namespace SlideAnimation
                 var sizeRect1 = ShapeArrangement.ShapeArranger.GetInstance().GetCroppedImageRect(slideSize, backImageList[cnt % backImageList.Count], true);
                 var bitmap = layout.Shapes.AddPicture(backImageList[cnt % backImageList.Count], Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, sizeRect1.Left, sizeRect1.Top, sizeRect1.Width, sizeRect1.Height);
 
-                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 2)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 2)
                 {
                     ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(bitmap, false);
                     ShapeArrangement.ShapeArranger.GetInstance().FitShapeToSlide(bitmap, false);

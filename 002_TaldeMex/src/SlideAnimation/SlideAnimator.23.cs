@@ -48,7 +48,7 @@ namespace SlideAnimation
                             {
                                 // WPS is always forced onto the solid-fill branch, even when the
                                 // caller asks for gradients.
-                                bool flag4 = useSolidFill || global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
+                                bool flag4 = useSolidFill || global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
                                 if (flag4)
                                 {
                                     bool flag5 = gradientStops.Count > 0;
@@ -88,7 +88,7 @@ namespace SlideAnimation
                                             // A fill with every channel above 245 counts as near
                                             // white. 250,250,250 qualifies; 240,255,255 does not.
                                             flag2 = (color.R > 245 && color.G > 245 && color.B > 245);
-                                            bool flag10 = !useSolidFill && global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
+                                            bool flag10 = !useSolidFill && global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
                                             if (flag10)
                                             {
                                                 shape.Fill.Transparency = 0.5f;
@@ -289,7 +289,7 @@ namespace SlideAnimation
                 }
                 RectangleF rectangleF = global::ShapeArrangement.ShapeArranger.GetInstance().GetCroppedImageRect(sizeF, picturePath, true);
                 global::Microsoft.Office.Interop.PowerPoint.Shape shape4 = slide.CustomLayout.Shapes.AddPicture(picturePath, global::Microsoft.Office.Core.MsoTriState.msoFalse, global::Microsoft.Office.Core.MsoTriState.msoTrue, rectangleF.Left, rectangleF.Top, rectangleF.Width, rectangleF.Height);
-                int appVersion = (int)global::App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion;
+                int appVersion = (int)global::App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion;
                 // Cropping and fitting to the slide run only when appVersion is 2 or higher.
                 // Otherwise the picture keeps the rectangle computed above.
                 bool flag7 = appVersion >= 2;

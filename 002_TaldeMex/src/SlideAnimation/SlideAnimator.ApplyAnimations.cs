@@ -477,12 +477,12 @@ namespace SlideAnimation
                             // later slide indexes shift by one.
                             Microsoft.Office.Interop.PowerPoint.Slide oPptSld = selPresent.Slides.Add(1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                             Microsoft.Office.Interop.PowerPoint.Shape musicShape = null;
-                            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == App.Animation.Shared.AnimationStore.AppKind.PowerPoint)
+                            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == App.Animation.Shared.AnimationStore.AppKind.PowerPoint)
                             {
                                 // Only PowerPoint with a version code above 2 uses
                                 // AddMediaObject2, called with link false and save-with-document
                                 // true.
-                                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion > 2)
+                                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2)
                                 {
                                     musicShape = oPptSld.Shapes.AddMediaObject2(strMusicPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, 10f, 10f);
                                 }

@@ -316,7 +316,7 @@ namespace SlideAnimation2
                 // The native pick-up and apply path is tried only for one app type and version and
                 // only when icon1 has no interactive effect. It counts as done only if icon2 ends
                 // up with the same number of effects as icon1.
-                if ((int)AnimationStore.get_CurrentAnimation().AppType == 0 && (int)AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                if ((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
                 {
                     icon1.PickupAnimation();
                     icon2.ApplyAnimation();

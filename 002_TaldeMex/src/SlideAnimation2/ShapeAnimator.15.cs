@@ -35,7 +35,7 @@ using AnimationImport;
                 // Fast path for app type 0 at version 3 or later with no interactive effects: the
                 // host copies every effect. It returns before shape2's own effects are deleted
                 // below.
-                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == 0 && (int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0 && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
                 {
                     shape.PickupAnimation();
                     shape2.ApplyAnimation();
@@ -47,9 +47,9 @@ using AnimationImport;
                 {
                     effect2.Delete();
                 }
-                if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == 0)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0)
                 {
-                    if ((int)App.Animation.Shared.AnimationStore.get_CurrentAnimation().appVersion >= 3 && !flag)
+                    if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
                     {
                         shape.PickupAnimation();
                         shape2.ApplyAnimation();
@@ -109,7 +109,7 @@ using AnimationImport;
                     }
                     return SyvoMex.HRESULT.S_OK;
                 }
-                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     Slide slide3 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape2);
                     bool flag3 = slide3 == slide;

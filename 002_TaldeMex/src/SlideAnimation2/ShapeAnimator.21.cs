@@ -108,7 +108,7 @@ namespace SlideAnimation2
                 text_button.Width = text_button.TextFrame2.TextRange.BoundWidth;
 
                 // 检查是否有折行
-                if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     // WPS
                     // 使用SHAPE字体大小检查是否折行
@@ -195,7 +195,7 @@ namespace SlideAnimation2
 
                     try
                     {
-                        App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+                        App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
                         Microsoft.Office.Interop.PowerPoint.Shape pic = Animation2.AnimationCopier.GetInstance().InsertMediaOnSlide(current_slide, ofd.FileName, Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, Microsoft.Office.Core.MsoTriState.msoTrue, 1);
                         List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetMainEffects(pic);
                         GetInstance().PlaceEffectsAtIndex(current_slide, effects, 0);

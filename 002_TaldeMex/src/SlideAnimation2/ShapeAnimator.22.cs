@@ -383,7 +383,7 @@ namespace SlideAnimation2
 								// AddMediaObject2 is used only for the app type and version tested
 								// here. Otherwise, or if it returns null, the sound is copied to
 								// the common data folder and added with AddMediaObject.
-								if(AnimationStore.get_CurrentAnimation().AppType == 0 && (int)AnimationStore.get_CurrentAnimation().appVersion > 2 ) {
+								if(AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion > 2 ) {
 									os = s.Shapes.AddMediaObject2(ar,Microsoft.Office.Core.MsoTriState.msoFalse,Microsoft.Office.Core.MsoTriState.msoTrue,-100.0F,-100.0F,10.0F,10.0F);
 								}
 								if(os == null) {

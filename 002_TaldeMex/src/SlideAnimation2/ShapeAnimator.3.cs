@@ -271,14 +271,14 @@ namespace SlideAnimation2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Effect AddShapeEntrance(Shape sh, Shape lastSh = null, int fadeIndex = 0, bool fadein = true)
         {
-            // AnimationStore.get_CurrentAnimation() must not be null here, and the slide is
+            // AnimationStore.CurrentAnimation must not be null here, and the slide is
             // resolved from the shape itself.
             var slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide( sh);
             Effect ani = null, fadeInAni = null, fadeOutAni = null;
             // Under the PowerPoint app type the main effect is Custom. Otherwise it is Appear. In
             // both cases lastSh gets a Custom effect that plays with the previous one when fading
             // in.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == AppType.PowerPoint)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == AppType.PowerPoint)
             {
                 ani = slide.TimeLine.MainSequence.AddEffect(sh, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
                 if (lastSh != null)

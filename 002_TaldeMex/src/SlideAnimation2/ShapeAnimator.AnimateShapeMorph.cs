@@ -73,7 +73,7 @@ namespace SlideAnimation2 {
                 {
                     // WPS reads the path through ShapeArranger. Other hosts walk the interop Nodes
                     // collection directly below.
-                    if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                    if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                     {
                         List<List<ShapeArranger.PathSection>> points2 = new List<List<ShapeArranger.PathSection>>();
                         ShapeArranger.GetInstance().ReadShapePathSegments(copyOfSs, ref points2, false);

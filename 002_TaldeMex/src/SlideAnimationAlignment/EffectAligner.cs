@@ -459,7 +459,7 @@ namespace SlideAnimationAlignment
                 Microsoft.Office.Interop.PowerPoint.TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shape);
                 // The new effect is added to the main sequence with an on-click trigger, on the
                 // target shape's timeline.
-                Microsoft.Office.Interop.PowerPoint.Effect newEffect = timeLine.MainSequence.AddEffect(shape, (int)AnimationStore.get_CurrentAnimation().appVersion <= 2 ? LegacyPathEffect : MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+                Microsoft.Office.Interop.PowerPoint.Effect newEffect = timeLine.MainSequence.AddEffect(shape, (int)AnimationStore.CurrentAnimation.appVersion <= 2 ? LegacyPathEffect : MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
                 AnimationBehavior motionBehavior = newEffect.Behaviors.Add(MsoAnimType.msoAnimTypeMotion);
                 motionBehavior.MotionEffect.Path = combinedPath;
                 // Behaviors[1] is the behavior AddEffect created by default. It is deleted after
@@ -550,7 +550,7 @@ namespace SlideAnimationAlignment
             {
                 // Under WPS, only freeforms can be read directly. Other autoshapes show a message
                 // and fail.
-                if (AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     if (type != MsoShapeType.msoFreeform)
                     {

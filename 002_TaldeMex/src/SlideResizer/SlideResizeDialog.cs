@@ -59,7 +59,7 @@ namespace SlideResizer
             originalSlideSize = PowerPointHelpers.GetSlideSize();//幻灯片大小
             try
             {
-                RegistryHelper registry = RegistryHelper.Instance();
+                RegistryHelper registry = RegistryHelper.GetInstance();
                 // The file path is stored under a separate key the first time and then reused from
                 // there. Any registry failure leaves configPath empty, and the file steps that
                 // follow then fail inside their catch blocks.
@@ -209,7 +209,7 @@ namespace SlideResizer
             // The form is disposed before PowerPoint is activated, so focus goes back to the
             // presentation window.
             this.Dispose();
-            AnimationStore.get_CurrentAnimation().Application.Activate();
+            AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         protected override void buttonExit_Click(object sender, EventArgs e)
@@ -221,7 +221,7 @@ namespace SlideResizer
             DialogResult = DialogResult.Cancel;
             this.Dispose();
             afterClose();
-            AnimationStore.get_CurrentAnimation().Application.Activate();
+            AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         private void LiveResizeCheckBox_CheckedChanged(object sender, EventArgs e)

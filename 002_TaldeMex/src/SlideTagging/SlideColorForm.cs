@@ -221,7 +221,7 @@ namespace SlideTagging {
 			DialogResult = DialogResult.Cancel;
 			HideWindow();
 			RaiseTerminated();
-			AnimationStore.get_CurrentAnimation().Application.Activate();
+			AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

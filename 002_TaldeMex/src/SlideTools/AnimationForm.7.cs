@@ -210,7 +210,7 @@ namespace SlideTools
                                     continue;
                                 }
 
-                                Microsoft.Office.Interop.PowerPoint.Presentation i = App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Presentations.Open(g, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
+                                Microsoft.Office.Interop.PowerPoint.Presentation i = App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Presentations.Open(g, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
                                 PowerPointTools2.PowerPointHelpers.SetPresentationTag(i, Resources3.StringTable.GetString2(67742), Resources3.StringTable.GetString2(67768));
                                 PowerPointTools2.PowerPointHelpers.RecordWindowHandle(i);
 

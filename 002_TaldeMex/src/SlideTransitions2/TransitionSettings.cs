@@ -5,7 +5,7 @@ using App.Animation.Shared;
 using Dialogs3;
 using PowerPointTools2;
 using PresentationTransitions;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using RegistryAccess;
 using Resources3;
 using Telemetry.Usage;

@@ -164,7 +164,7 @@ namespace SmartLayoutExport
                                         {
                                             c = slideRange[1];
                                         }
-                                        if (c != null && App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                                        if (c != null && App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                                         {
                                             // Outside WPS the pasted slide is swapped for a
                                             // duplicate of itself and the pasted original is

@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using System.Drawing;
 using System.IO;
 using SyvoMex;
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 using TaldeMex.PersonalSmartLayout;
 using PowerPointTools2;
 using Resources3;
@@ -79,7 +79,7 @@ namespace SmartLayoutExport
                                         {
                                             oSlide = slideRange[1];
                                         }
-                                        if (oSlide != null && AnimationStore.get_CurrentAnimation().AppType != ApplicationType.APP_WPS)
+                                        if (oSlide != null && AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS)
                                         {
                                             // Outside WPS the pasted slide is replaced by a
                                             // duplicate of itself and the pasted original is

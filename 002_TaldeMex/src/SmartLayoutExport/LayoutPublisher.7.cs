@@ -1,5 +1,3 @@
-using KS3.Auth;
-using KS3.Http;
 using KS3.Model;
 using System;
 using System.Collections.Generic;

@@ -498,7 +498,7 @@ namespace StatusPanel
                     .NotifyStartup();
                 return;
             }
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation()
+            App.Animation.Shared.AnimationStore.CurrentAnimation
                     .ShowTaskPane(
                 
             Resources3.StringTable.GetString2(26804), 

@@ -231,7 +231,7 @@ namespace UnitNumericEditor
 			this.valueSlider.ThumbOuterColor = Color.FromArgb(164, 164, 164);
 			this.valueSlider.ThumbPenColor = Color.White;
 			this.valueSlider.ThumbRoundRectSize = new Size(6, 6);
-			this.valueSlider.ThumbSize = 8;
+			this.valueSlider.ThumbSize = new System.Drawing.Size(8, 8);
 			this.valueSlider.BarThickness = 6;
 			this.valueSlider.Value = 0;
 			this.valueInput.BoundControl = null;

@@ -106,7 +106,7 @@ namespace Updater2
                             oPost.Link = "";
                             PowerPointTools2.PowerPointHelpers.GetInstance().GetCommands().Add(oPost);
                             //刷新选项卡
-                            App.Animation.Shared.AnimationStore.get_CurrentAnimation().ribbon.InvalidateControl(updatePost[i]);
+                            App.Animation.Shared.AnimationStore.CurrentAnimation.ribbon.InvalidateControl(updatePost[i]);
                         }
                     }
                     else 
@@ -114,7 +114,7 @@ namespace Updater2
                         for (var i = 0; i < updatePost.Length; i++)
                         {
                             PowerPointTools2.PowerPointHelpers.GetInstance().RemoveCommands(updatePost[i]);
-                            App.Animation.Shared.AnimationStore.get_CurrentAnimation().ribbon.InvalidateControl(updatePost[i]);
+                            App.Animation.Shared.AnimationStore.CurrentAnimation.ribbon.InvalidateControl(updatePost[i]);
                         }
                     }
                     string saveLocalPathConfig = this.serverHttpPath + "/config/config.update.xml";

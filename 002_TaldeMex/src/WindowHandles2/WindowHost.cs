@@ -16,7 +16,7 @@ namespace WindowHandles2
             // Both holders take this instance, so messages from either window reach this handler;
             // App follows the host main window, MainForm the active document window.
             MainForm = new HandleHolder(this);
-            App.AssignHandle(AnimationStore.get_CurrentAnimation().AppHandle);
+            App.AssignHandle(AnimationStore.CurrentAnimation.AppHandle);
             MainForm.AssignHandle(new IntPtr(PowerPointHelpers.GetActiveDocumentWindow().HWND));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -165,7 +165,7 @@ namespace WordNumbering
         }
         void CurrentDocumentButton_Click(object sender, System.EventArgs e)
         {
-            var document = App.Animation.Shared.AnimationStore.get_CurrentAnimation().WordApplication.ActiveDocument;
+            var document = App.Animation.Shared.AnimationStore.CurrentAnimation.WordApplication.ActiveDocument;
             statusLabel.Text = Resources3.StringTable.GetString2(187816);
             statusLabel.Visible = true;
             Application.DoEvents();
@@ -230,7 +230,7 @@ namespace WordNumbering
                             statusLabel.Text = string.Format(Resources3.StringTable.GetString2(187858), index++, total);
                             Application.DoEvents();
 
-                            Microsoft.Office.Interop.Word.Document document = App.Animation.Shared.AnimationStore.get_CurrentAnimation().WordApplication.Documents.Open(entry.FullName);
+                            Microsoft.Office.Interop.Word.Document document = App.Animation.Shared.AnimationStore.CurrentAnimation.WordApplication.Documents.Open(entry.FullName);
                             RenumberDocument(document);
 
                             // When source and target match, the file is saved in place; otherwise

@@ -311,7 +311,7 @@ namespace Animation.Playlist
             {
                 ExportForm window = null;
                 // Only the window that belongs to the current instance's handle receives the drop.
-                IntPtr handle = AnimationStore.get_CurrentAnimation().AppHandle;
+                IntPtr handle = AnimationStore.CurrentAnimation.AppHandle;
                 if (mode == 0 && WindowsByHandle.ContainsKey(handle))
                 {
                     window = WindowsByHandle[handle];

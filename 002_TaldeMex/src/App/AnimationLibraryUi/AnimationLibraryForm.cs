@@ -34,10 +34,7 @@ namespace App.AnimationLibraryUi
         public AnimationLibraryForm(string shapexml = null, SyvoMex.LibType libType = SyvoMex.LibType.Lib_ShapeLib)
         {
             InitializeComponent();
-            // For the default Lib_ShapeLib type no manager is fetched, so quickShapeMgr stays null
-            // and the group loop in insitializeForm dereferences it.
-            if (libType != SyvoMex.LibType.Lib_ShapeLib)
-                this.quickShapeMgr = LibraryPanel.GetLibManager(libType);
+            this.quickShapeMgr = LibraryPanel.GetLibManager(libType);
 
             insitializeForm();
         }
@@ -70,11 +67,11 @@ namespace App.AnimationLibraryUi
                 RecordItem shape = quickShapeMgr.GetGroupAt(i);
 
                 // A count of -1 shows the alternate text in place of a number.
-                int index = quickShapeMgr.GetGroupShapeCount(shape.Id);
+                int index = quickShapeMgr.GetGroupShapeCount(shape.Key);
 
                 TagListItem item = new TagListItem();
                 item.Text = shape.Value;
-                item.Tag = shape.Id;
+                item.Tag = shape.Key;
                 item.SubItems[0].Highlighted = true;
 
                 item.SubItems.Add(index != -1 ? StringTable.GetString2(246426) + index.ToString() : StringTable.GetString2(246412));

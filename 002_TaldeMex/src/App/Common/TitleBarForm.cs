@@ -755,6 +755,56 @@ namespace App.Common
 		}
 
 		/// <summary>
+		/// 窗体圆角半径
+		/// </summary>
+		[DefaultValue(0)]
+		[Category("Skin")]
+		[Description("窗体圆角半径")]
+		public int CornerRadius
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.cornerRadius;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.cornerRadius = value;
+				this.ApplyCornerRadius();
+			}
+		}
+
+		private int cornerRadius = 0;
+
+		/// <summary>
+		/// Clips the window to a rounded rectangle of CornerRadius; 0 leaves it square. The region
+		/// follows the window's size, so it is set again whenever the size changes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ApplyCornerRadius()
+		{
+			if (this.cornerRadius > 0 && this.IsHandleCreated)
+			{
+				WindowEffects.WindowPainter.ApplyRoundedRegion(this, this.cornerRadius);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			this.ApplyCornerRadius();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			this.ApplyCornerRadius();
+		}
+
+		/// <summary>
 		/// 初始化窗口样式
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -98,7 +98,7 @@ namespace App.Components
 					{
 						// Gradient shape fills are retied only when appVersion is at least 2.
 						// Pattern, picture and other fill types are left alone.
-						if (shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.get_CurrentAnimation().appVersion >= 2)
+						if (shape.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.CurrentAnimation.appVersion >= 2)
 						{
 							foreach (GradientStop stop in shape.Fill.GradientStops)
 							{
@@ -349,7 +349,7 @@ namespace App.Components
 			{
 				if (slide.Background.Fill.Type != MsoFillType.msoFillSolid)
 				{
-					if (slide.Background.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.get_CurrentAnimation().appVersion >= 2)
+					if (slide.Background.Fill.Type == MsoFillType.msoFillGradient && (int)AnimationStore.CurrentAnimation.appVersion >= 2)
 					{
 						foreach (GradientStop gradientStop in slide.Background.Fill.GradientStops)
 						{

@@ -41,9 +41,9 @@ namespace App.Dialogs2
             entry = pageEntry;
             nameTextBox.Text = entry.Title;
             sourceTextBox.Text = entry.Source;
-            // The checkbox shows the inverse of IsDisabled, so checked means enabled.
+            // The checkbox shows the inverse of IsDeleteMotion, so checked means enabled.
             // UpdateButton_Click inverts it back the same way.
-            triggerCheckBox.Checked = !entry.IsDisabled;
+            triggerCheckBox.Checked = !entry.IsDeleteMotion;
             LoadPathTable(pathEditor);
             curvePreview.LoadPath(editor);
         }
@@ -68,7 +68,7 @@ namespace App.Dialogs2
                     else if (command == PathCommand.End) pathText += "\u0003";
                     else if (command == PathCommand.MoveTo) pathText += "\u0001";
                     else if (command == PathCommand.LineTo) pathText += "\u0004";
-                    else if (command == PathCommand.CurveTo) pathText += "\u0005";
+                    else if (command == PathCommand.Curve) pathText += "\u0005";
                     if (command != PathCommand.End && command != PathCommand.Close)
                         pathText += row.Cells[1].Text;
                 }
@@ -87,7 +87,7 @@ namespace App.Dialogs2
             entry.Title = nameTextBox.Text;
             entry.Category = category;
             entry.Source = pathText;
-            entry.IsDisabled = !triggerCheckBox.Checked;
+            entry.IsDeleteMotion = !triggerCheckBox.Checked;
             DialogResult = DialogResult.OK;
             Dispose();
             AnimationStore.CurrentAnimation.Application.Activate();
@@ -141,7 +141,7 @@ namespace App.Dialogs2
                     {
                         case PathCommand.MoveTo: cell1.Image = ImageResources2.LoadBitmap033(); break;
                         case PathCommand.LineTo: cell1.Image = ImageResources2.LoadBitmap045(); break;
-                        case PathCommand.CurveTo: cell1.Image = ImageResources2.LoadBitmap023(); break;
+                        case PathCommand.Curve: cell1.Image = ImageResources2.LoadBitmap023(); break;
                     }
 
                     string points = "";
@@ -221,17 +221,17 @@ namespace App.Dialogs2
             openFileDialog = new OpenFileDialog();
             ((ISupportInitialize)curvePreview).BeginInit(); contentPanel.SuspendLayout(); ((ISupportInitialize)pathTable).BeginInit(); SuspendLayout();
             curvePreview.BackColor = Color.White;
-            curvePreview.ShowBorder(true);
-            curvePreview.BorderColor(Color.Black);
-            curvePreview.LeftPadding(1);
+            curvePreview.ShowBorder = true;
+            curvePreview.BorderColor = Color.Black;
+            curvePreview.LeftPadding = 1;
             curvePreview.Location = new Point(386, 10);
             curvePreview.Name = "OwZtyYURPy2";
-            curvePreview.CanvasColor(Color.White);
-            curvePreview.ShowPoints(true);
+            curvePreview.CanvasColor = Color.White;
+            curvePreview.ShowPoints = true;
             curvePreview.Size = new Size(170, 106);
             curvePreview.TabIndex = 0;
             curvePreview.TabStop = false;
-            curvePreview.BottomPadding(1);
+            curvePreview.BottomPadding = 1;
             curvePreview.DoubleClick += new EventHandler(CurvePreview_DoubleClick);
             triggerCheckBox.AutoSize = true;
             triggerCheckBox.BackColor = Color.Transparent;
@@ -276,7 +276,7 @@ namespace App.Dialogs2
             nameTextBox.ShowUnit = false;
             nameTextBox.SetHideSelection(true);
             nameTextBox.StepSize = 0.01F;
-            nameTextBox.ValueType = NumericTextBox.InputType.Text;
+            nameTextBox.ValueType = NumericTextBox.InputType.String;
             nameTextBox.Location = new Point(57, 6);
             nameTextBox.Margin = new Padding(1);
             nameTextBox.MaximumValue = 2147483647D;
@@ -292,7 +292,7 @@ namespace App.Dialogs2
             nameTextBox.Text = "A-ZISSMDQ30";
             nameTextBox.SetTextAlign(HorizontalAlignment.Left);
             groupComboBox.BackColor = Color.White;
-            groupComboBox.HighlightColor = Color.Red;
+            groupComboBox.SetHighlightColor(Color.Red);
             groupComboBox.BorderColor = Color.LightGray;
             groupComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             groupComboBox.DropDownStyle = ComboBoxStyle.DropDownList;

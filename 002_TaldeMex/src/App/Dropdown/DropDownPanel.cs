@@ -3,10 +3,9 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.KeyHook;
-using App.NativeHooks;
-using App.Rendering2;
+using DrawingHelpers;
 using ImageResources;
-using YgrJpdTz32ZVfXZ1JTH;
+using NativeWindows;
 
 namespace App.Dropdown
 {
@@ -43,7 +42,7 @@ namespace App.Dropdown
         int borderPadding = 0;
 
         readonly Button focusButton;
-        DropDownHost dropDownHost;
+        DropDownControls2.IDropDownControl dropDownHost;
         readonly KeyboardHook keyboardHook = new KeyboardHook();
 
         #endregion
@@ -57,7 +56,7 @@ namespace App.Dropdown
 
             // Null when the control is not a DropDownHost. The null checks below then apply, but
             // the Paint handler and OnPaint read dropDownHost without checking.
-            dropDownHost = control as DropDownHost;
+            dropDownHost = control as DropDownControls2.IDropDownControl;
 
             // Flag 0x0010 is SWP_NOACTIVATE. Reading Handle here forces the window to be created
             // before the styles below are set.
@@ -97,7 +96,7 @@ namespace App.Dropdown
             Paint += (sender, e) =>
             {
                 var rect = GetClientBounds();
-                DrawingHelpers.FillRoundedRectangle(e.Graphics, rect, 0f, Color.LightGray);
+                DrawingHelper.FillRoundedRectangle(e.Graphics, rect, 0f, Color.LightGray);
 
                 var cr = GetClientBounds();
                 var rect1 = new Rectangle(cr.Location, GetClientBounds().Size);
@@ -205,7 +204,7 @@ namespace App.Dropdown
             {
                 // A null argument keeps the previous host. A non-host control sets the host to
                 // null.
-                dropDownHost = control as DropDownHost;
+                dropDownHost = control as DropDownControls2.IDropDownControl;
 
             }
             if (dropDownHost != null)
@@ -250,7 +249,7 @@ namespace App.Dropdown
         protected override void OnPaint(PaintEventArgs e)
         {
             var rect = GetClientBounds();
-            DrawingHelpers.FillRoundedRectangle(e.Graphics, rect, 0f, Color.LightGray);
+            DrawingHelper.FillRoundedRectangle(e.Graphics, rect, 0f, Color.LightGray);
 
             var cr = GetClientBounds();
             var rect1 = new Rectangle(cr.Location, GetClientBounds().Size);

@@ -15,7 +15,7 @@ namespace App.Forms
         private List<RectangleF> selectedBounds;
         private System.ComponentModel.IContainer components;
         private App.Controls.RoundedButton applyButton;
-        private Controls2.NumericUpDown2 rangeSizeBox;
+        private global::Controls2.NumericUpDown2 rangeSizeBox;
         private Labels.DefaultLabel unitLabel;
         private Labels.DefaultLabel rangeSizeLabel;
         private App.Layout.DesignPanel optionsPanel;
@@ -77,7 +77,7 @@ namespace App.Forms
             HideWindow();
             RaiseTerminated();
             // Focus goes back to the presentation window after the tool window hides.
-            App.Animation.Shared.AnimationStore.get_CurrentAnimation().Application.Activate();
+            App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
         private  void applyButton_Click(object a, EventArgs b)
@@ -166,7 +166,7 @@ namespace App.Forms
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ShapeGridForm));
             applyButton = new App.Controls.RoundedButton();
-            rangeSizeBox = new Controls2.NumericUpDown2();
+            rangeSizeBox = new global::Controls2.NumericUpDown2();
             unitLabel = new Labels.DefaultLabel();
             rangeSizeLabel = new Labels.DefaultLabel();
             optionsPanel = new App.Layout.DesignPanel();
@@ -217,7 +217,7 @@ namespace App.Forms
             applyButton.Click += new System.EventHandler(applyButton_Click);
             rangeSizeBox.BoundControl = null;
             rangeSizeBox.SetTagValue(null);
-            rangeSizeBox.LayoutType = Controls2.NumericUpDown2.LayoutKind.Left;
+            rangeSizeBox.LayoutType = global::Controls2.NumericUpDown2.LayoutKind.Left;
             rangeSizeBox.DecimalPlaces = 2;
             rangeSizeBox.Font = new System.Drawing.Font("微软雅黑", 9f);
             rangeSizeBox.ShowUnit = false;

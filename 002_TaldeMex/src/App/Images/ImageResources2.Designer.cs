@@ -8,375 +8,341 @@ namespace App.Images {
     // with the /str option, or rebuild your VS project.
     internal partial class ImageResources2 {
         
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("App.Images.ImageResources2", typeof(ImageResources2).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Overrides the current thread's CurrentUICulture property for all
+        ///   resource lookups using this strongly typed resource class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage01() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9246), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9246), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage022() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9300), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9300), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage032() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9348), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9348), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage04() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9398), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage05() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9452), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9398), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage062() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9488), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage07() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9526), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9488), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage08() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9562), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9562), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage092() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9602), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9602), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage102() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9638), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9638), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage112() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9684), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9684), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage122() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9724), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9724), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage13() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9766), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9766), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage142() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9806), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9806), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage15() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9848), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9848), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage162() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9892), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9892), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage17() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9940), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage18() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(9978), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage19() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10018), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(9940), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage202() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10064), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10064), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage212() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10112), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10112), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage22() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10158), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10158), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage232() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10204), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10204), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage24() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10252), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10252), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage252() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10304), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10304), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage26() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10348), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10348), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage27() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10394), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10394), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage28() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10444), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage29() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10498), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10444), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage302() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10546), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage31() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10596), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10546), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage32() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10644), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10644), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage332() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10684), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage34() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10718), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage35() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10776), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage36() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10836), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10684), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage37() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10900), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10900), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage382() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10940), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10940), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage392() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(10982), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(10982), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage40() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11028), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11028), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage412() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11074), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11074), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage422() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11118), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11118), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage43() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11148), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11148), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage44() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11188), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage45() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11230), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11188), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage462() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11274), resourceCulture);
-            return ((global::System.Drawing.Bitmap)(obj));
-        }
-        
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static global::System.Drawing.Bitmap GetImage47() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11314), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11274), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage48() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11356), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11356), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage49() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11402), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11402), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage50() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11442), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11442), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage512() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11484), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11484), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage52() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11530), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11530), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage53() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11566), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11566), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage542() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11604), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11604), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage55() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11652), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11652), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage56() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11702), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11702), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage57() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11758), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11758), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage582() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11816), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11816), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage59() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11868), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11868), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage602() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11922), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11922), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage61() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(11974), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(11974), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
         
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static global::System.Drawing.Bitmap GetImage62() {
-            object obj = resourceMan.GetObject(Resources3.StringTable.GetString2(12028), resourceCulture);
+            object obj = ResourceManager.GetObject(Resources3.StringTable.GetString2(12028), resourceCulture);
             return ((global::System.Drawing.Bitmap)(obj));
         }
     }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using SyvoMex.TaldeMex;
+using static SyvoMex.TaldeMex;
 
 using App.Common;
 using App.Animation.Shared;

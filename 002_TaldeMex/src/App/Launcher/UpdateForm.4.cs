@@ -71,7 +71,7 @@ namespace App.Launcher
             // This runs only when the current animation targets WPS, and only when the value is
             // absent. A value the user or an earlier run already set is therefore left untouched,
             // while the other writes here overwrite on every run.
-            if (App.Animation.Shared.AnimationStore.get_CurrentAnimation().AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && !obj.isRegValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(432964), Resources3.StringTable.GetString2(433042)))
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && !obj.isRegValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(432964), Resources3.StringTable.GetString2(433042)))
             {
                 obj.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(432964), Resources3.StringTable.GetString2(433042), "", RegistryValueKind.String);
             }

@@ -53,7 +53,7 @@ namespace App.ModelTips
         {
             UsageTracker.GetInstance().Record("Animation fade in by slide views", "DIY animation selection", "Popup dialog to confirm animation fade in by view, Yes", "Use 'Fade in by slide' task pane");
 
-            AnimationStore.get_CurrentAnimation().OnAnmiMode(null);
+            AnimationStore.CurrentAnimation.OnAnmiMode(null);
 
             //close model tips
             HideWindow();
@@ -64,7 +64,7 @@ namespace App.ModelTips
             UsageTracker.GetInstance().Record("Animation fade in by slide views", "DIY animation selection", "Popup dialog to confirm animation fade in by view, No", "Use 'Fade in by slide' task pane");
 
             //close model tips
-            AnimationStore.get_CurrentAnimation().HideModelTipsCurrent = true;
+            AnimationStore.CurrentAnimation.HideModelTipsCurrent = true;
 
             base.buttonExit_Click(sender, e);
         }

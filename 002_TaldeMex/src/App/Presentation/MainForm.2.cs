@@ -45,9 +45,9 @@ namespace App.Presentation
                         titleLabel.Text = string.Format(Resources3.StringTable.GetString2(154302), title);
                         // The title cell counts its height plus the 2-pixel top margin, scaled to
                         // DPI, to match the margin given to new title labels.
-                        if (titleLabel.Height + Layout.GeometryHelper.ScaleIntToDpi(2) > rowHeight)
+                        if (titleLabel.Height + global::Layout.GeometryHelper.ScaleIntToDpi(2) > rowHeight)
                         {
-                            rowHeight = titleLabel.Height + Layout.GeometryHelper.ScaleIntToDpi(2);
+                            rowHeight = titleLabel.Height + global::Layout.GeometryHelper.ScaleIntToDpi(2);
                         }
                     }
                     var actionButton = layoutTable.GetControlFromPosition(2, 2 * (count + rowIndex)) as App.Controls.RoundedButton;
@@ -96,14 +96,14 @@ namespace App.Presentation
                         ForeColor = System.Drawing.Color.Gray,
                         Name = Resources3.StringTable.GetString2(358876),
                         TextAlign = System.Drawing.ContentAlignment.MiddleLeft,
-                        Margin = new System.Windows.Forms.Padding(0, Layout.GeometryHelper.ScaleIntToDpi(2), 0, 0),
+                        Margin = new System.Windows.Forms.Padding(0, global::Layout.GeometryHelper.ScaleIntToDpi(2), 0, 0),
                         Location = new System.Drawing.Point(0, top)
                     };
-                    if (newTitleLabel.Height + Layout.GeometryHelper.ScaleIntToDpi(2) > rowHeight)
+                    if (newTitleLabel.Height + global::Layout.GeometryHelper.ScaleIntToDpi(2) > rowHeight)
                     {
-                        rowHeight = newTitleLabel.Height + Layout.GeometryHelper.ScaleIntToDpi(2);
+                        rowHeight = newTitleLabel.Height + global::Layout.GeometryHelper.ScaleIntToDpi(2);
                     }
-                    Layout.GeometryHelper.MeasureTextSize(newTitleLabel.Text, newTitleLabel.Font);
+                    global::Layout.GeometryHelper.MeasureTextSize(newTitleLabel.Text, newTitleLabel.Font);
                     var newButton = new App.Controls.RoundedButton
                     {
                         Text = Resources3.StringTable.GetString2(153622),
@@ -117,7 +117,7 @@ namespace App.Presentation
                         HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(58)))), ((int)(((byte)(24))))),
                         Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134))),
                         ForeColor = System.Drawing.SystemColors.MenuHighlight,
-                        Size = Layout.GeometryHelper.ScaleSizeToDpi(new System.Drawing.Size(60, 20)),
+                        Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new System.Drawing.Size(60, 20)),
                         Name = Resources3.StringTable.GetString2(142652),
                         TabIndex = 101,
                         Tag = entry,
@@ -221,7 +221,7 @@ namespace App.Presentation
                     SaveAndRefresh(null, EventArgs.Empty);
                     // Rows are rebuilt after every applied value so the panel shows the slide's
                     // new state.
-                    RefreshRows(0, true);
+                    RefreshView(0, true);
                 }
             }
         }
@@ -244,7 +244,7 @@ namespace App.Presentation
                 var value = Convert.ToSingle(spinner.Text);
                 SlideAnimator.GetInstance().ApplyAnimation(currentDocument, index, value);
                 SaveAndRefresh(null, EventArgs.Empty);
-                RefreshRows(0, true);
+                RefreshView(0, true);
             }
         }
 
@@ -286,7 +286,7 @@ namespace App.Presentation
                     // text edit changes what other rows show.
                     if (entry.Category == SlideAnimator.FillScope.SceneSmartText && entry.PictureKindValue == SlideAnimator.SceneKind.SceneSmartGroupText)
                     {
-                        RefreshRows(0, true);
+                        RefreshView(0, true);
                     }
                 }
             }
@@ -455,7 +455,7 @@ namespace App.Presentation
                     {
                         SlideAnimator.GetInstance().ReplaceMediaShape(currentDocument, entry, dialog.FileName);
                         SaveAndRefresh(null, EventArgs.Empty);
-                        RefreshRows(1, true);
+                        RefreshView(1, true);
                     }
                 }
             }

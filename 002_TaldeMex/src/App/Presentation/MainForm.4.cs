@@ -49,7 +49,7 @@ namespace App.Presentation
                     }
                     if (uipath.Count == 0)
                     {
-                        uipath = this.PickFiles(true, StringTable.GetString2(154156), StringTable.GetString2(154186));
+                        uipath = this.SelectFiles(true, StringTable.GetString2(154156), StringTable.GetString2(154186));
                     }
                     // Nothing is applied if the user picks no files.
                     if (uipath.Count > 0) //Have some 
@@ -57,7 +57,7 @@ namespace App.Presentation
                         
                         // Selection is captured before the change so it can be restored by the
                         // refresh afterwards.
-                        this.CaptureSelection();
+                        this.PrepareForChange();
                         SlideAnimator.GetInstance().ApplyPictureToCharacters(currentDocument, buttonSettings, uipath.ToArray());
                         this.SaveAndRefresh(null, EventArgs.Empty);
                     }
@@ -125,7 +125,7 @@ namespace App.Presentation
                 // are drawn before the preview and swatches are rebuilt from them.
                 Application.DoEvents();
                 this.SaveAndRefresh(null, EventArgs.Empty);
-                this.RefreshPreview(0, true);
+                this.RefreshView(0, true);
                 // Swatches are resynced last so they show the colours produced by this run.
                 this.SyncColorSwatches(this.currentDocument);
             }
@@ -142,7 +142,7 @@ namespace App.Presentation
             ColorSwatch swatch = sender as ColorSwatch;
             if (swatch != null && this.currentDocument != null)
             {
-                this.CaptureSelection();
+                this.PrepareForChange();
                 int imageId = (int)swatch.Tag;
                 SlideAnimator.GetInstance().ReplaceColorIndex(this.currentDocument, imageId, ColorMatcher.ToBgrHex(swatch.Value));               
                 this.SaveAndRefresh(null, EventArgs.Empty);
@@ -156,7 +156,7 @@ namespace App.Presentation
             StatefulButton button = sender as StatefulButton;
             if (button != null && this.currentDocument != null)
             {
-                this.CaptureSelection();
+                this.PrepareForChange();
                 ColorSwatch tag = (ColorSwatch)button.Tag;
                 if (tag != null)
                 {
@@ -395,7 +395,7 @@ namespace App.Presentation
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveAndRefresh(object sender, EventArgs e)
         {
-            this.CaptureSelection();
+            this.PrepareForChange();
             PowerPointHelpers.RunOfficeCommand();
         }
 

@@ -21,35 +21,35 @@ namespace App.Presentation
             listTab = new global::System.Windows.Forms.TabPage();
             listTabTable = new global::System.Windows.Forms.TableLayoutPanel();
             listHostPanel = new global::System.Windows.Forms.Panel();
-            listScrollPanel = new global::System.Windows.Forms.Panel();
-            baseGroupPanel = new global::System.Windows.Forms.Panel();
+            scrollPanel = new global::System.Windows.Forms.Panel();
+            namedSection = new global::System.Windows.Forms.Panel();
             baseGroupIcon = new global::System.Windows.Forms.PictureBox();
-            baseGroupItemsPanel = new global::System.Windows.Forms.Panel();
-            baseGroupItemsTable = new global::System.Windows.Forms.TableLayoutPanel();
-            baseGroupLabel = new DefaultLabel();
-            deleteGroupPanel = new global::System.Windows.Forms.Panel();
+            namedHost = new global::System.Windows.Forms.Panel();
+            namedTable = new global::System.Windows.Forms.TableLayoutPanel();
+            namedHeader = new DefaultLabel();
+            valueSection = new global::System.Windows.Forms.Panel();
             deleteGroupIcon = new global::System.Windows.Forms.PictureBox();
-            deleteGroupItemsPanel = new global::System.Windows.Forms.Panel();
-            deleteGroupItemsTable = new global::System.Windows.Forms.TableLayoutPanel();
-            deleteGroupLabel = new DefaultLabel();
-            existsGroupPanel = new global::System.Windows.Forms.Panel();
+            valueHost = new global::System.Windows.Forms.Panel();
+            valueTable = new global::System.Windows.Forms.TableLayoutPanel();
+            valueHeader = new DefaultLabel();
+            colorSection = new global::System.Windows.Forms.Panel();
             actionButton = new StatefulButton();
             existsGroupIcon = new global::System.Windows.Forms.PictureBox();
-            existsGroupItemsPanel = new global::System.Windows.Forms.Panel();
+            colorHost = new global::System.Windows.Forms.Panel();
             colorTable = new global::System.Windows.Forms.TableLayoutPanel();
-            existsGroupLabel = new DefaultLabel();
-            editGroupPanel = new global::System.Windows.Forms.Panel();
+            colorHeader = new DefaultLabel();
+            labelSection = new global::System.Windows.Forms.Panel();
             editGroupIcon = new global::System.Windows.Forms.PictureBox();
-            editGroupItemsPanel = new global::System.Windows.Forms.Panel();
-            editGroupItemsTable = new global::System.Windows.Forms.TableLayoutPanel();
-            editGroupLabel = new DefaultLabel();
-            bookGroupPanel = new global::System.Windows.Forms.Panel();
+            labelHost = new global::System.Windows.Forms.Panel();
+            labelTable = new global::System.Windows.Forms.TableLayoutPanel();
+            labelHeader = new DefaultLabel();
+            actionSection = new global::System.Windows.Forms.Panel();
             sourceControl = new StatefulButton();
             targetControl = new StatefulButton();
             bookGroupIcon = new global::System.Windows.Forms.PictureBox();
             contentPanel = new global::System.Windows.Forms.Panel();
             layoutTable = new global::System.Windows.Forms.TableLayoutPanel();
-            bookGroupLabel = new DefaultLabel();
+            actionHeader = new DefaultLabel();
             searchTab = new global::System.Windows.Forms.TabPage();
             suggestionLinkFourth = new global::System.Windows.Forms.LinkLabel();
             suggestionLinkThird = new global::System.Windows.Forms.LinkLabel();
@@ -71,20 +71,20 @@ namespace App.Presentation
             listTab.SuspendLayout();
             listTabTable.SuspendLayout();
             listHostPanel.SuspendLayout();
-            listScrollPanel.SuspendLayout();
-            baseGroupPanel.SuspendLayout();
+            scrollPanel.SuspendLayout();
+            namedSection.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(baseGroupIcon)).BeginInit();
-            baseGroupItemsPanel.SuspendLayout();
-            deleteGroupPanel.SuspendLayout();
+            namedHost.SuspendLayout();
+            valueSection.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(deleteGroupIcon)).BeginInit();
-            deleteGroupItemsPanel.SuspendLayout();
-            existsGroupPanel.SuspendLayout();
+            valueHost.SuspendLayout();
+            colorSection.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(existsGroupIcon)).BeginInit();
-            existsGroupItemsPanel.SuspendLayout();
-            editGroupPanel.SuspendLayout();
+            colorHost.SuspendLayout();
+            labelSection.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(editGroupIcon)).BeginInit();
-            editGroupItemsPanel.SuspendLayout();
-            bookGroupPanel.SuspendLayout();
+            labelHost.SuspendLayout();
+            actionSection.SuspendLayout();
             ((global::System.ComponentModel.ISupportInitialize)(bookGroupIcon)).BeginInit();
             contentPanel.SuspendLayout();
             searchTab.SuspendLayout();
@@ -189,11 +189,11 @@ namespace App.Presentation
             tabs.Padding = new global::System.Drawing.Point(0, 0);
             tabs.SelectedIndex = 0;
             tabs.SelectedTabFont = new global::System.Drawing.Font("Arial", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            tabs.ShowTextPainted = false;
+            tabs.ShowBorder = false;
             tabs.Size = new global::System.Drawing.Size(316, 451);
             tabs.SizeMode = global::System.Windows.Forms.TabSizeMode.Fixed;
             tabs.BottomBorderColor = global::System.Drawing.Color.Red;
-            tabs.TabMargin = 30;
+            tabs.BottomBorderLeftMargin = 30;
             tabs.BottomBorderWidth = 0;
             tabs.BottomBorderRightMargin = 0;
             tabs.ItemsSelectable = true;
@@ -217,7 +217,7 @@ namespace App.Presentation
             tabs.TabPageLineRightMargin = 0;
             tabs.TabPageLineColor = global::System.Drawing.Color.Red;
             tabs.TabPageLineWidth = 0;
-            tabs.TextShowId = 6;
+            tabs.TextSpacing = 6;
             tabs.SelectedIndexChanged += new global::System.EventHandler(OnTabSelected);
             tabs.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
@@ -253,7 +253,7 @@ namespace App.Presentation
             // 
             listHostPanel.AutoSize = true;
             listHostPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            listHostPanel.Controls.Add(listScrollPanel);
+            listHostPanel.Controls.Add(scrollPanel);
             listHostPanel.Location = new global::System.Drawing.Point(0, 0);
             listHostPanel.Margin = new global::System.Windows.Forms.Padding(0);
             listHostPanel.Name = "pageListPanel";
@@ -261,38 +261,38 @@ namespace App.Presentation
             listHostPanel.TabIndex = 100;
             listHostPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
-            // listScrollPanel
+            // scrollPanel
             // 
-            listScrollPanel.AutoScroll = true;
-            listScrollPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            listScrollPanel.Controls.Add(baseGroupPanel);
-            listScrollPanel.Controls.Add(deleteGroupPanel);
-            listScrollPanel.Controls.Add(existsGroupPanel);
-            listScrollPanel.Controls.Add(editGroupPanel);
-            listScrollPanel.Controls.Add(bookGroupPanel);
-            listScrollPanel.Location = new global::System.Drawing.Point(0, 0);
-            listScrollPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            listScrollPanel.Name = "topPanel";
-            listScrollPanel.Size = new global::System.Drawing.Size(305, 440);
-            listScrollPanel.TabIndex = 100;
-            listScrollPanel.Scroll += new global::System.Windows.Forms.ScrollEventHandler(OnListPanelScroll);
-            listScrollPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
-            listScrollPanel.MouseWheel += new global::System.Windows.Forms.MouseEventHandler(OnListPanelMouseWheel);
+            scrollPanel.AutoScroll = true;
+            scrollPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            scrollPanel.Controls.Add(namedSection);
+            scrollPanel.Controls.Add(valueSection);
+            scrollPanel.Controls.Add(colorSection);
+            scrollPanel.Controls.Add(labelSection);
+            scrollPanel.Controls.Add(actionSection);
+            scrollPanel.Location = new global::System.Drawing.Point(0, 0);
+            scrollPanel.Margin = new global::System.Windows.Forms.Padding(0);
+            scrollPanel.Name = "topPanel";
+            scrollPanel.Size = new global::System.Drawing.Size(305, 440);
+            scrollPanel.TabIndex = 100;
+            scrollPanel.Scroll += new global::System.Windows.Forms.ScrollEventHandler(OnListPanelScroll);
+            scrollPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            scrollPanel.MouseWheel += new global::System.Windows.Forms.MouseEventHandler(OnListPanelMouseWheel);
             // 
-            // baseGroupPanel
+            // namedSection
             // 
-            baseGroupPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            baseGroupPanel.Controls.Add(baseGroupIcon);
-            baseGroupPanel.Controls.Add(baseGroupItemsPanel);
-            baseGroupPanel.Controls.Add(baseGroupLabel);
-            baseGroupPanel.Font = new global::System.Drawing.Font("Arial", 0.1F);
-            baseGroupPanel.Location = new global::System.Drawing.Point(2, 337);
-            baseGroupPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            baseGroupPanel.Name = "based";
-            baseGroupPanel.Size = new global::System.Drawing.Size(303, 61);
-            baseGroupPanel.TabIndex = 100;
-            baseGroupPanel.Visible = false;
-            baseGroupPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            namedSection.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            namedSection.Controls.Add(baseGroupIcon);
+            namedSection.Controls.Add(namedHost);
+            namedSection.Controls.Add(namedHeader);
+            namedSection.Font = new global::System.Drawing.Font("Arial", 0.1F);
+            namedSection.Location = new global::System.Drawing.Point(2, 337);
+            namedSection.Margin = new global::System.Windows.Forms.Padding(0);
+            namedSection.Name = "based";
+            namedSection.Size = new global::System.Drawing.Size(303, 61);
+            namedSection.TabIndex = 100;
+            namedSection.Visible = false;
+            namedSection.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // baseGroupIcon
             // 
@@ -304,61 +304,61 @@ namespace App.Presentation
             baseGroupIcon.TabIndex = 104;
             baseGroupIcon.TabStop = false;
             // 
-            // baseGroupItemsPanel
+            // namedHost
             // 
-            baseGroupItemsPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            baseGroupItemsPanel.Controls.Add(baseGroupItemsTable);
-            baseGroupItemsPanel.Location = new global::System.Drawing.Point(20, 28);
-            baseGroupItemsPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            baseGroupItemsPanel.Name = "pagebaseNewPage";
-            baseGroupItemsPanel.Size = new global::System.Drawing.Size(283, 54);
-            baseGroupItemsPanel.TabIndex = 100;
-            baseGroupItemsPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            namedHost.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            namedHost.Controls.Add(namedTable);
+            namedHost.Location = new global::System.Drawing.Point(20, 28);
+            namedHost.Margin = new global::System.Windows.Forms.Padding(0);
+            namedHost.Name = "pagebaseNewPage";
+            namedHost.Size = new global::System.Drawing.Size(283, 54);
+            namedHost.TabIndex = 100;
+            namedHost.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
-            // baseGroupItemsTable
+            // namedTable
             // 
-            baseGroupItemsTable.ColumnCount = 7;
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 3F));
-            baseGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            baseGroupItemsTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            baseGroupItemsTable.Location = new global::System.Drawing.Point(0, 0);
-            baseGroupItemsTable.Margin = new global::System.Windows.Forms.Padding(0);
-            baseGroupItemsTable.Name = "pagesbaseNewPage";
-            baseGroupItemsTable.RowCount = 1;
-            baseGroupItemsTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
-            baseGroupItemsTable.Size = new global::System.Drawing.Size(283, 54);
-            baseGroupItemsTable.TabIndex = 0;
+            namedTable.ColumnCount = 7;
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 3F));
+            namedTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            namedTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            namedTable.Location = new global::System.Drawing.Point(0, 0);
+            namedTable.Margin = new global::System.Windows.Forms.Padding(0);
+            namedTable.Name = "pagesbaseNewPage";
+            namedTable.RowCount = 1;
+            namedTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
+            namedTable.Size = new global::System.Drawing.Size(283, 54);
+            namedTable.TabIndex = 0;
             // 
-            // baseGroupLabel
+            // namedHeader
             // 
-            baseGroupLabel.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            baseGroupLabel.ForeColor = global::System.Drawing.Color.Black;
-            baseGroupLabel.Location = new global::System.Drawing.Point(21, 8);
-            baseGroupLabel.Name = "label30";
-            baseGroupLabel.Size = new global::System.Drawing.Size(48, 19);
-            baseGroupLabel.TabIndex = 101;
-            baseGroupLabel.Text = "新建书架";
-            baseGroupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+            namedHeader.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            namedHeader.ForeColor = global::System.Drawing.Color.Black;
+            namedHeader.Location = new global::System.Drawing.Point(21, 8);
+            namedHeader.Name = "label30";
+            namedHeader.Size = new global::System.Drawing.Size(48, 19);
+            namedHeader.TabIndex = 101;
+            namedHeader.Text = "新建书架";
+            namedHeader.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // deleteGroupPanel
+            // valueSection
             // 
-            deleteGroupPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            deleteGroupPanel.Controls.Add(deleteGroupIcon);
-            deleteGroupPanel.Controls.Add(deleteGroupItemsPanel);
-            deleteGroupPanel.Controls.Add(deleteGroupLabel);
-            deleteGroupPanel.Font = new global::System.Drawing.Font("Arial", 0.1F);
-            deleteGroupPanel.Location = new global::System.Drawing.Point(0, 267);
-            deleteGroupPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            deleteGroupPanel.Name = "delete";
-            deleteGroupPanel.Size = new global::System.Drawing.Size(303, 61);
-            deleteGroupPanel.TabIndex = 100;
-            deleteGroupPanel.Visible = false;
-            deleteGroupPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            valueSection.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            valueSection.Controls.Add(deleteGroupIcon);
+            valueSection.Controls.Add(valueHost);
+            valueSection.Controls.Add(valueHeader);
+            valueSection.Font = new global::System.Drawing.Font("Arial", 0.1F);
+            valueSection.Location = new global::System.Drawing.Point(0, 267);
+            valueSection.Margin = new global::System.Windows.Forms.Padding(0);
+            valueSection.Name = "delete";
+            valueSection.Size = new global::System.Drawing.Size(303, 61);
+            valueSection.TabIndex = 100;
+            valueSection.Visible = false;
+            valueSection.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // deleteGroupIcon
             // 
@@ -370,58 +370,58 @@ namespace App.Presentation
             deleteGroupIcon.TabIndex = 104;
             deleteGroupIcon.TabStop = false;
             // 
-            // deleteGroupItemsPanel
+            // valueHost
             // 
-            deleteGroupItemsPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            deleteGroupItemsPanel.Controls.Add(deleteGroupItemsTable);
-            deleteGroupItemsPanel.Location = new global::System.Drawing.Point(20, 28);
-            deleteGroupItemsPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            deleteGroupItemsPanel.Name = "pageDelete";
-            deleteGroupItemsPanel.Size = new global::System.Drawing.Size(283, 54);
-            deleteGroupItemsPanel.TabIndex = 100;
-            deleteGroupItemsPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            valueHost.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            valueHost.Controls.Add(valueTable);
+            valueHost.Location = new global::System.Drawing.Point(20, 28);
+            valueHost.Margin = new global::System.Windows.Forms.Padding(0);
+            valueHost.Name = "pageDelete";
+            valueHost.Size = new global::System.Drawing.Size(283, 54);
+            valueHost.TabIndex = 100;
+            valueHost.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
-            // deleteGroupItemsTable
+            // valueTable
             // 
-            deleteGroupItemsTable.ColumnCount = 3;
-            deleteGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            deleteGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
-            deleteGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            deleteGroupItemsTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            deleteGroupItemsTable.Location = new global::System.Drawing.Point(0, 0);
-            deleteGroupItemsTable.Margin = new global::System.Windows.Forms.Padding(0);
-            deleteGroupItemsTable.Name = "pages";
-            deleteGroupItemsTable.RowCount = 1;
-            deleteGroupItemsTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
-            deleteGroupItemsTable.Size = new global::System.Drawing.Size(283, 54);
-            deleteGroupItemsTable.TabIndex = 0;
+            valueTable.ColumnCount = 3;
+            valueTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            valueTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
+            valueTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            valueTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            valueTable.Location = new global::System.Drawing.Point(0, 0);
+            valueTable.Margin = new global::System.Windows.Forms.Padding(0);
+            valueTable.Name = "pages";
+            valueTable.RowCount = 1;
+            valueTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
+            valueTable.Size = new global::System.Drawing.Size(283, 54);
+            valueTable.TabIndex = 0;
             // 
-            // deleteGroupLabel
+            // valueHeader
             // 
-            deleteGroupLabel.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            deleteGroupLabel.ForeColor = global::System.Drawing.Color.Black;
-            deleteGroupLabel.Location = new global::System.Drawing.Point(21, 8);
-            deleteGroupLabel.Name = "label29";
-            deleteGroupLabel.Size = new global::System.Drawing.Size(61, 19);
-            deleteGroupLabel.TabIndex = 101;
-            deleteGroupLabel.Text = "移除方式";
-            deleteGroupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+            valueHeader.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            valueHeader.ForeColor = global::System.Drawing.Color.Black;
+            valueHeader.Location = new global::System.Drawing.Point(21, 8);
+            valueHeader.Name = "label29";
+            valueHeader.Size = new global::System.Drawing.Size(61, 19);
+            valueHeader.TabIndex = 101;
+            valueHeader.Text = "移除方式";
+            valueHeader.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // existsGroupPanel
+            // colorSection
             // 
-            existsGroupPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            existsGroupPanel.Controls.Add(actionButton);
-            existsGroupPanel.Controls.Add(existsGroupIcon);
-            existsGroupPanel.Controls.Add(existsGroupItemsPanel);
-            existsGroupPanel.Controls.Add(existsGroupLabel);
-            existsGroupPanel.Font = new global::System.Drawing.Font("Arial", 9F);
-            existsGroupPanel.Location = new global::System.Drawing.Point(0, 3);
-            existsGroupPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            existsGroupPanel.Name = "exists";
-            existsGroupPanel.Size = new global::System.Drawing.Size(303, 98);
-            existsGroupPanel.TabIndex = 100;
-            existsGroupPanel.Visible = false;
-            existsGroupPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            colorSection.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            colorSection.Controls.Add(actionButton);
+            colorSection.Controls.Add(existsGroupIcon);
+            colorSection.Controls.Add(colorHost);
+            colorSection.Controls.Add(colorHeader);
+            colorSection.Font = new global::System.Drawing.Font("Arial", 9F);
+            colorSection.Location = new global::System.Drawing.Point(0, 3);
+            colorSection.Margin = new global::System.Windows.Forms.Padding(0);
+            colorSection.Name = "exists";
+            colorSection.Size = new global::System.Drawing.Size(303, 98);
+            colorSection.TabIndex = 100;
+            colorSection.Visible = false;
+            colorSection.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // actionButton
             // 
@@ -466,18 +466,18 @@ namespace App.Presentation
             existsGroupIcon.TabIndex = 102;
             existsGroupIcon.TabStop = false;
             // 
-            // existsGroupItemsPanel
+            // colorHost
             // 
-            existsGroupItemsPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            existsGroupItemsPanel.Controls.Add(colorTable);
-            existsGroupItemsPanel.Font = new global::System.Drawing.Font("Arial", 9F);
-            existsGroupItemsPanel.Location = new global::System.Drawing.Point(20, 27);
-            existsGroupItemsPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            existsGroupItemsPanel.Name = "page5";
-            existsGroupItemsPanel.Padding = new global::System.Windows.Forms.Padding(2, 0, 0, 0);
-            existsGroupItemsPanel.Size = new global::System.Drawing.Size(283, 68);
-            existsGroupItemsPanel.TabIndex = 100;
-            existsGroupItemsPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            colorHost.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            colorHost.Controls.Add(colorTable);
+            colorHost.Font = new global::System.Drawing.Font("Arial", 9F);
+            colorHost.Location = new global::System.Drawing.Point(20, 27);
+            colorHost.Margin = new global::System.Windows.Forms.Padding(0);
+            colorHost.Name = "page5";
+            colorHost.Padding = new global::System.Windows.Forms.Padding(2, 0, 0, 0);
+            colorHost.Size = new global::System.Drawing.Size(283, 68);
+            colorHost.TabIndex = 100;
+            colorHost.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // colorTable
             // 
@@ -495,31 +495,31 @@ namespace App.Presentation
             colorTable.Size = new global::System.Drawing.Size(281, 68);
             colorTable.TabIndex = 0;
             // 
-            // existsGroupLabel
+            // colorHeader
             // 
-            existsGroupLabel.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            existsGroupLabel.ForeColor = global::System.Drawing.Color.Black;
-            existsGroupLabel.Location = new global::System.Drawing.Point(21, 8);
-            existsGroupLabel.Name = "label17";
-            existsGroupLabel.Size = new global::System.Drawing.Size(48, 19);
-            existsGroupLabel.TabIndex = 101;
-            existsGroupLabel.Text = "新建书架";
-            existsGroupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+            colorHeader.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            colorHeader.ForeColor = global::System.Drawing.Color.Black;
+            colorHeader.Location = new global::System.Drawing.Point(21, 8);
+            colorHeader.Name = "label17";
+            colorHeader.Size = new global::System.Drawing.Size(48, 19);
+            colorHeader.TabIndex = 101;
+            colorHeader.Text = "新建书架";
+            colorHeader.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // editGroupPanel
+            // labelSection
             // 
-            editGroupPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            editGroupPanel.Controls.Add(editGroupIcon);
-            editGroupPanel.Controls.Add(editGroupItemsPanel);
-            editGroupPanel.Controls.Add(editGroupLabel);
-            editGroupPanel.Font = new global::System.Drawing.Font("Arial", 0.1F);
-            editGroupPanel.Location = new global::System.Drawing.Point(0, 184);
-            editGroupPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            editGroupPanel.Name = "editObject";
-            editGroupPanel.Size = new global::System.Drawing.Size(303, 83);
-            editGroupPanel.TabIndex = 100;
-            editGroupPanel.Visible = false;
-            editGroupPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            labelSection.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            labelSection.Controls.Add(editGroupIcon);
+            labelSection.Controls.Add(labelHost);
+            labelSection.Controls.Add(labelHeader);
+            labelSection.Font = new global::System.Drawing.Font("Arial", 0.1F);
+            labelSection.Location = new global::System.Drawing.Point(0, 184);
+            labelSection.Margin = new global::System.Windows.Forms.Padding(0);
+            labelSection.Name = "editObject";
+            labelSection.Size = new global::System.Drawing.Size(303, 83);
+            labelSection.TabIndex = 100;
+            labelSection.Visible = false;
+            labelSection.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // editGroupIcon
             // 
@@ -531,59 +531,59 @@ namespace App.Presentation
             editGroupIcon.TabIndex = 104;
             editGroupIcon.TabStop = false;
             // 
-            // editGroupItemsPanel
+            // labelHost
             // 
-            editGroupItemsPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            editGroupItemsPanel.Controls.Add(editGroupItemsTable);
-            editGroupItemsPanel.Location = new global::System.Drawing.Point(20, 22);
-            editGroupItemsPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            editGroupItemsPanel.Name = "pageEdit";
-            editGroupItemsPanel.Size = new global::System.Drawing.Size(283, 56);
-            editGroupItemsPanel.TabIndex = 100;
-            editGroupItemsPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            labelHost.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            labelHost.Controls.Add(labelTable);
+            labelHost.Location = new global::System.Drawing.Point(20, 22);
+            labelHost.Margin = new global::System.Windows.Forms.Padding(0);
+            labelHost.Name = "pageEdit";
+            labelHost.Size = new global::System.Drawing.Size(283, 56);
+            labelHost.TabIndex = 100;
+            labelHost.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
-            // editGroupItemsTable
+            // labelTable
             // 
-            editGroupItemsTable.ColumnCount = 3;
-            editGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            editGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
-            editGroupItemsTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
-            editGroupItemsTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
-            editGroupItemsTable.Location = new global::System.Drawing.Point(0, 0);
-            editGroupItemsTable.Margin = new global::System.Windows.Forms.Padding(0);
-            editGroupItemsTable.Name = "tablepageEdit";
-            editGroupItemsTable.RowCount = 1;
-            editGroupItemsTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
-            editGroupItemsTable.Size = new global::System.Drawing.Size(283, 56);
-            editGroupItemsTable.TabIndex = 0;
+            labelTable.ColumnCount = 3;
+            labelTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            labelTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle(global::System.Windows.Forms.SizeType.Absolute, 5F));
+            labelTable.ColumnStyles.Add(new global::System.Windows.Forms.ColumnStyle());
+            labelTable.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            labelTable.Location = new global::System.Drawing.Point(0, 0);
+            labelTable.Margin = new global::System.Windows.Forms.Padding(0);
+            labelTable.Name = "tablepageEdit";
+            labelTable.RowCount = 1;
+            labelTable.RowStyles.Add(new global::System.Windows.Forms.RowStyle());
+            labelTable.Size = new global::System.Drawing.Size(283, 56);
+            labelTable.TabIndex = 0;
             // 
-            // editGroupLabel
+            // labelHeader
             // 
-            editGroupLabel.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            editGroupLabel.ForeColor = global::System.Drawing.Color.Black;
-            editGroupLabel.Location = new global::System.Drawing.Point(21, 8);
-            editGroupLabel.Name = "label14";
-            editGroupLabel.Size = new global::System.Drawing.Size(61, 19);
-            editGroupLabel.TabIndex = 101;
-            editGroupLabel.Text = "编辑模式";
-            editGroupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+            labelHeader.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            labelHeader.ForeColor = global::System.Drawing.Color.Black;
+            labelHeader.Location = new global::System.Drawing.Point(21, 8);
+            labelHeader.Name = "label14";
+            labelHeader.Size = new global::System.Drawing.Size(61, 19);
+            labelHeader.TabIndex = 101;
+            labelHeader.Text = "编辑模式";
+            labelHeader.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // bookGroupPanel
+            // actionSection
             // 
-            bookGroupPanel.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-            bookGroupPanel.Controls.Add(sourceControl);
-            bookGroupPanel.Controls.Add(targetControl);
-            bookGroupPanel.Controls.Add(bookGroupIcon);
-            bookGroupPanel.Controls.Add(contentPanel);
-            bookGroupPanel.Controls.Add(bookGroupLabel);
-            bookGroupPanel.Font = new global::System.Drawing.Font("Arial", 0.1F);
-            bookGroupPanel.Location = new global::System.Drawing.Point(0, 100);
-            bookGroupPanel.Margin = new global::System.Windows.Forms.Padding(0);
-            bookGroupPanel.Name = "book";
-            bookGroupPanel.Size = new global::System.Drawing.Size(303, 83);
-            bookGroupPanel.TabIndex = 100;
-            bookGroupPanel.Visible = false;
-            bookGroupPanel.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
+            actionSection.BackColor = global::System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
+            actionSection.Controls.Add(sourceControl);
+            actionSection.Controls.Add(targetControl);
+            actionSection.Controls.Add(bookGroupIcon);
+            actionSection.Controls.Add(contentPanel);
+            actionSection.Controls.Add(actionHeader);
+            actionSection.Font = new global::System.Drawing.Font("Arial", 0.1F);
+            actionSection.Location = new global::System.Drawing.Point(0, 100);
+            actionSection.Margin = new global::System.Windows.Forms.Padding(0);
+            actionSection.Name = "book";
+            actionSection.Size = new global::System.Drawing.Size(303, 83);
+            actionSection.TabIndex = 100;
+            actionSection.Visible = false;
+            actionSection.MouseDoubleClick += new global::System.Windows.Forms.MouseEventHandler(OnPanelDoubleClick);
             // 
             // sourceControl
             // 
@@ -691,16 +691,16 @@ namespace App.Presentation
             layoutTable.Size = new global::System.Drawing.Size(283, 45);
             layoutTable.TabIndex = 0;
             // 
-            // bookGroupLabel
+            // actionHeader
             // 
-            bookGroupLabel.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            bookGroupLabel.ForeColor = global::System.Drawing.Color.Black;
-            bookGroupLabel.Location = new global::System.Drawing.Point(21, 8);
-            bookGroupLabel.Name = "label23";
-            bookGroupLabel.Size = new global::System.Drawing.Size(74, 19);
-            bookGroupLabel.TabIndex = 101;
-            bookGroupLabel.Text = "就绪作业";
-            bookGroupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+            actionHeader.Font = new global::System.Drawing.Font("Arial", 9.5F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            actionHeader.ForeColor = global::System.Drawing.Color.Black;
+            actionHeader.Location = new global::System.Drawing.Point(21, 8);
+            actionHeader.Name = "label23";
+            actionHeader.Size = new global::System.Drawing.Size(74, 19);
+            actionHeader.TabIndex = 101;
+            actionHeader.Text = "就绪作业";
+            actionHeader.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // searchTab
             // 
@@ -952,25 +952,25 @@ namespace App.Presentation
             listTabTable.ResumeLayout(false);
             listTabTable.PerformLayout();
             listHostPanel.ResumeLayout(false);
-            listScrollPanel.ResumeLayout(false);
-            baseGroupPanel.ResumeLayout(false);
-            baseGroupPanel.PerformLayout();
+            scrollPanel.ResumeLayout(false);
+            namedSection.ResumeLayout(false);
+            namedSection.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(baseGroupIcon)).EndInit();
-            baseGroupItemsPanel.ResumeLayout(false);
-            deleteGroupPanel.ResumeLayout(false);
-            deleteGroupPanel.PerformLayout();
+            namedHost.ResumeLayout(false);
+            valueSection.ResumeLayout(false);
+            valueSection.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(deleteGroupIcon)).EndInit();
-            deleteGroupItemsPanel.ResumeLayout(false);
-            existsGroupPanel.ResumeLayout(false);
-            existsGroupPanel.PerformLayout();
+            valueHost.ResumeLayout(false);
+            colorSection.ResumeLayout(false);
+            colorSection.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(existsGroupIcon)).EndInit();
-            existsGroupItemsPanel.ResumeLayout(false);
-            editGroupPanel.ResumeLayout(false);
-            editGroupPanel.PerformLayout();
+            colorHost.ResumeLayout(false);
+            labelSection.ResumeLayout(false);
+            labelSection.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(editGroupIcon)).EndInit();
-            editGroupItemsPanel.ResumeLayout(false);
-            bookGroupPanel.ResumeLayout(false);
-            bookGroupPanel.PerformLayout();
+            labelHost.ResumeLayout(false);
+            actionSection.ResumeLayout(false);
+            actionSection.PerformLayout();
             ((global::System.ComponentModel.ISupportInitialize)(bookGroupIcon)).EndInit();
             contentPanel.ResumeLayout(false);
             searchTab.ResumeLayout(false);
@@ -984,5 +984,58 @@ namespace App.Presentation
             ResumeLayout(false);
 
         }
+
+        private global::System.ComponentModel.IContainer components = null;
+        private global::System.Windows.Forms.TableLayoutPanel pageListTable;
+        private global::System.Windows.Forms.TableLayoutPanel scrollBarTable;
+        private global::System.Windows.Forms.Panel scrollBarPanel;
+        private SkinnedSlider scrollBar;
+        private StyledTabControl tabs;
+        private global::System.Windows.Forms.TabPage listTab;
+        private global::System.Windows.Forms.TableLayoutPanel listTabTable;
+        private global::System.Windows.Forms.Panel listHostPanel;
+        private global::System.Windows.Forms.Panel scrollPanel;
+        private global::System.Windows.Forms.Panel namedSection;
+        private global::System.Windows.Forms.PictureBox baseGroupIcon;
+        private global::System.Windows.Forms.Panel namedHost;
+        private global::System.Windows.Forms.TableLayoutPanel namedTable;
+        private DefaultLabel namedHeader;
+        private global::System.Windows.Forms.Panel valueSection;
+        private global::System.Windows.Forms.PictureBox deleteGroupIcon;
+        private global::System.Windows.Forms.Panel valueHost;
+        private global::System.Windows.Forms.TableLayoutPanel valueTable;
+        private DefaultLabel valueHeader;
+        private global::System.Windows.Forms.Panel colorSection;
+        private StatefulButton actionButton;
+        private global::System.Windows.Forms.PictureBox existsGroupIcon;
+        private global::System.Windows.Forms.Panel colorHost;
+        private global::System.Windows.Forms.TableLayoutPanel colorTable;
+        private DefaultLabel colorHeader;
+        private global::System.Windows.Forms.Panel labelSection;
+        private global::System.Windows.Forms.PictureBox editGroupIcon;
+        private global::System.Windows.Forms.Panel labelHost;
+        private global::System.Windows.Forms.TableLayoutPanel labelTable;
+        private DefaultLabel labelHeader;
+        private global::System.Windows.Forms.Panel actionSection;
+        private StatefulButton sourceControl;
+        private StatefulButton targetControl;
+        private global::System.Windows.Forms.PictureBox bookGroupIcon;
+        private global::System.Windows.Forms.Panel contentPanel;
+        private global::System.Windows.Forms.TableLayoutPanel layoutTable;
+        private DefaultLabel actionHeader;
+        private global::System.Windows.Forms.TabPage searchTab;
+        private global::System.Windows.Forms.LinkLabel suggestionLinkFourth;
+        private global::System.Windows.Forms.LinkLabel suggestionLinkThird;
+        private global::System.Windows.Forms.LinkLabel suggestionLinkSecond;
+        private global::System.Windows.Forms.LinkLabel suggestionLinkFirst;
+        private global::System.Windows.Forms.Label separatorLabel;
+        private global::System.Windows.Forms.PictureBox iconBox;
+        private global::System.Windows.Forms.PictureBox appNameBox;
+        private global::System.Windows.Forms.PictureBox logoBox;
+        private PocketSearchBox searchBox;
+        private global::System.Windows.Forms.TableLayoutPanel rootTable;
+        private DesignPanel overlayPanel;
+        private DefaultLabel hintLabel;
+        private StatefulButton newShelfButton;
     }
 }

@@ -25,7 +25,7 @@ namespace App.Presentation
         /// Rebuilds every property section for the given selection context and stacks the visible
         /// ones top to bottom inside scrollPanel. It returns true when the content fits, or when
         /// there is nothing to show. It returns false only when the stacked height exceeds the
-        /// panel and moreButton is hidden. Any SystemException also yields true.
+        /// panel and newShelfButton is hidden. Any SystemException also yields true.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool RebuildPanels(SlideAnimator.SlideContext context)
@@ -77,13 +77,13 @@ namespace App.Presentation
                     valueSection.ResumeLayout();
                     valueHost.ResumeLayout();
                     // The search view reloads only when the tab is not already on page 1.
-                    // searchReady must also be set. Reselecting the page that is already showing
+                    // The suggestions must already be loaded. Reselecting the page that is already showing
                     // does not reload it.
-                    if (searchReady && tabs.SelectedIndex != 1)
+                    if (suggestionsLoaded && tabs.SelectedIndex != 1)
                     {
-                        searchView.Reload();
+                        LoadSuggestionsAsync();
                     }
-                    tabs.SelectPage(1);
+                    tabs.SelectTabByIndex(1);
                     overlayPanel.Visible = false;
                     isBusy = false;
                     // With no selection nothing can overflow, so this path always reports that the
@@ -94,7 +94,7 @@ namespace App.Presentation
                 // The scroll position is reset before sections are moved. The absolute tops
                 // computed below are in unscrolled coordinates.
                 scrollPanel.AutoScrollPosition = new Point(0, 0);
-                previewPanel.Invalidate();
+                listHostPanel.Invalidate();
                 // In selection mode the panel must not act as a search click target. The handler
                 // added on the null path is removed here.
                 scrollPanel.Click -= new EventHandler(SearchFromBox);
@@ -243,7 +243,7 @@ namespace App.Presentation
                             StatefulButton toggleButton = new StatefulButton();
                             toggleButton.BackgroundImageLayout = ImageLayout.Zoom;
                             toggleButton.HoverImage = ImageResources2.GetBitmap04();
-                            toggleButton.DefaultImage = ImageResources2.GetBitmap05();
+                            toggleButton.NormalImage = ImageResources2.GetBitmap05();
                             toggleButton.PressedImage = ImageResources2.GetBitmap06();
                             toggleButton.FlatAppearance.BorderSize = 0;
                             toggleButton.Margin = Padding.Empty;
@@ -438,7 +438,7 @@ namespace App.Presentation
                             StatefulButton runButton = new StatefulButton();
                             runButton.BackgroundImageLayout = ImageLayout.Zoom;
                             runButton.HoverImage = ImageResources2.GetImage37();
-                            runButton.DefaultImage = ImageResources2.GetImage382();
+                            runButton.NormalImage = ImageResources2.GetImage382();
                             runButton.PressedImage = ImageResources2.GetImage392();
                             runButton.FlatAppearance.BorderSize = 0;
                             runButton.Margin = Padding.Empty;
@@ -665,7 +665,7 @@ namespace App.Presentation
                     // with mapRowHeight 24 and rowGap 3 add 54.
                     tableHeight += (mapRowHeight + rowGap) * mapIndex;
 
-                    BuildRows(groupedItems, ref rowTop, rowGap, StringTable.GetString2(359004), new EventHandler(HandleGroupItem), ref tableHeight, ref rowCount, false);
+                    BuildRows(groupedItems, ref rowTop, rowGap, StringTable.GetString2(359004), new EventHandler(OnPictureButtonClicked), ref tableHeight, ref rowCount, false);
                     BuildRows(taggedItems, ref rowTop, rowGap, StringTable.GetString2(359016), new EventHandler(HandleReplaceByName), ref tableHeight, ref rowCount, false);
                     BuildRows(removedItems, ref rowTop, rowGap, StringTable.GetString2(359028), new EventHandler(HandleSetPicture), ref tableHeight, ref rowCount, false);
 
@@ -790,7 +790,7 @@ namespace App.Presentation
                                 textBox.StepSize = 1f;
                                 // The box is in plain text mode, so the label text is edited
                                 // freely. The numeric range set below sits alongside that mode.
-                                textBox.ValueType = NumericTextBox.InputType.Text;
+                                textBox.ValueType = NumericTextBox.InputType.String;
                                 textBox.Margin = new Padding(0);
                                 textBox.MaximumValue = 99d;
                                 textBox.SetMaxLength(32767);
@@ -956,7 +956,7 @@ namespace App.Presentation
                             valueBox.ShowUnit = true;
                             valueBox.SetHideSelection(true);
                             valueBox.StepSize = 1f;
-                            valueBox.ValueType = NumericTextBox.InputType.UnsignedInteger;
+                            valueBox.ValueType = NumericTextBox.InputType.Integer;
                             valueBox.Margin = new Padding(GeometryHelper.ScaleIntToDpi(1));
                             // These creation defaults are overridden below for every handled
                             // payload type. An unhandled payload keeps the range 0 to
@@ -1097,7 +1097,7 @@ namespace App.Presentation
                             valueBox.ShowUnit = true;
                             valueBox.SetHideSelection(true);
                             valueBox.StepSize = 1f;
-                            valueBox.ValueType = isRatio ? NumericTextBox.InputType.UnsignedInteger : NumericTextBox.InputType.Integer;
+                            valueBox.ValueType = isRatio ? NumericTextBox.InputType.Integer : NumericTextBox.InputType.Integer;
                             valueBox.Margin = new Padding(1);
                             valueBox.MaximumValue = 2147483647d;
                             valueBox.SetMaxLength(32767);
@@ -1219,7 +1219,7 @@ namespace App.Presentation
                             valueBox.ShowUnit = true;
                             valueBox.SetHideSelection(true);
                             valueBox.StepSize = 1f;
-                            valueBox.ValueType = NumericTextBox.InputType.UnsignedInteger;
+                            valueBox.ValueType = NumericTextBox.InputType.Integer;
                             valueBox.Margin = new Padding(1);
                             valueBox.MaximumValue = 2147483647d;
                             valueBox.SetMaxLength(32767);
@@ -1307,9 +1307,9 @@ namespace App.Presentation
                         scrollPanel.HorizontalScroll.Visible = false;
                     }
                     ResizeToContent(top);
-                    // Content that overflows still counts as fitting when moreButton is visible.
-                    // It is reported as not fitting only when it overflows with moreButton hidden.
-                    fits = !(top > scrollPanel.Height && !moreButton.Visible);
+                    // Content that overflows still counts as fitting when newShelfButton is visible.
+                    // It is reported as not fitting only when it overflows with newShelfButton hidden.
+                    fits = !(top > scrollPanel.Height && !newShelfButton.Visible);
                 }
 
                 // Selecting tab page 0 is best effort. Any exception here is swallowed so the fit
@@ -1318,7 +1318,7 @@ namespace App.Presentation
                 {
                     if (tabs.SelectedIndex != 0)
                     {
-                        tabs.SelectPage(0);
+                        tabs.SelectTabByIndex(0);
                     }
                 }
                 catch

@@ -68,9 +68,9 @@ namespace App.Preview
             // close form
             DialogResult = DialogResult.OK;
 
-            AnimationStore.get_CurrentAnimation().ActivateWindow(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointTools2.PowerPointHelpers.GetActivePresentation());
+            AnimationStore.CurrentAnimation.ActivateWindow(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointTools2.PowerPointHelpers.GetActivePresentation());
 
-            var pane = (SyvoMex.PocketCustomTaskPane)AnimationStore.get_CurrentAnimation().GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib));
+            var pane = (SyvoMex.PocketCustomTaskPane)AnimationStore.CurrentAnimation.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib));
 
             // With no active pane the form still closes, and nothing is previewed.
             if (pane != null)

@@ -21,7 +21,7 @@ namespace App.Settings
                 try
                 {
                     XmlDom.EncryptedXmlDocument m_Xml = new XmlDom.EncryptedXmlDocument();
-                    m_Xml.Load(this.jeJodoBITtP);
+                    m_Xml.Load(this.configPath);
                     bool flag = m_Xml != null;
                     if (flag)
                     {
@@ -47,17 +47,17 @@ namespace App.Settings
                             foreach (XmlElement xmlElement in xmlNode2)
                             {
 
-                                // Presets are keyed by the name in RAtod0RAbnr, compared with
+                                // Presets are keyed by the name in nameFormatBox, compared with
                                 // ordinal, case-sensitive string equality. Only the first element
                                 // with that name is updated, because the loop breaks after the
                                 // match.
-                                bool flag6 = this.RAtod0RAbnr.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
+                                bool flag6 = this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
                                 if (flag6)
                                 {
                                     // The scope falls through in a fixed order: shape first, then
                                     // slide, with the whole document as the default when neither
                                     // button is checked.
-                                    bool @checked = this.SixodaYpens.Checked;
+                                    bool @checked = this.radioImage.Checked;
                                     if (@checked)
                                     {
                                         xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurShape.ToString());
@@ -83,18 +83,18 @@ namespace App.Settings
                                     // therefore saved without an exception.
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403364), this.outputPathBox.Text);
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403388), this.fixNameBox.Text);
-                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(89356), this.fOlod4m08KZ.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(89356), this.widthBox.Text);
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(89370), this.heightBox.Text);
                                     // When transparency is checked, a fixed string is stored
                                     // instead of a colour. Otherwise the BGR value from the picker
                                     // is written as its decimal ToString.
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(74240), this.chkTransparent.Checked ? Resources3.StringTable.GetString2(78068) : Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value).ToString());
-                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(116532), this.EQrodX0XDRo.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(116532), this.borderSpaceBox.Text);
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403406), this.stretchCheck.Checked.ToString());
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403424), this.dpiCustomBox.Text);
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403434), this.chkOverSameName.Checked.ToString());
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(403446), this.outBorderBox.Text);
-                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403456), this.t7hovtelo98.Text);
+                                    xmlElement.SetAttribute(Resources3.StringTable.GetString2(403456), this.rowBox.Text);
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(77058), this.showNumBox.Text);
                                     // This marks the preset as updated, so the add branch below is
                                     // skipped.
@@ -109,7 +109,7 @@ namespace App.Settings
                                 // A blank or whitespace-only name is not added as a new preset;
                                 // the user only sees a message. The file is still saved at the end
                                 // with whatever it already held.
-                                bool flag8 = string.IsNullOrWhiteSpace(this.RAtod0RAbnr.Text);
+                                bool flag8 = string.IsNullOrWhiteSpace(this.nameFormatBox.Text);
                                 if (flag8)
                                 {
                                     Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(403488), null, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
@@ -121,8 +121,8 @@ namespace App.Settings
                                     // file.
                                     ExportLayout layout = new ExportLayout();
                                     XmlElement parent = m_Xml.CreateElement(Resources3.StringTable.GetString2(403320));
-                                    parent.SetAttribute(Resources3.StringTable.GetString2(73210), this.RAtod0RAbnr.Text);
-                                    bool @checked3 = this.SixodaYpens.Checked;
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(73210), this.nameFormatBox.Text);
+                                    bool @checked3 = this.radioImage.Checked;
                                     if (@checked3)
                                     {
                                         layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurShape);
@@ -154,18 +154,18 @@ namespace App.Settings
                                     // "99999999999". Both are SystemExceptions and are caught
                                     // below. The element is not yet appended and Save is not
                                     // reached, so nothing is persisted and no list item is added.
-                                    parent.SetAttribute(Resources3.StringTable.GetString2(89356), (layout.CustomWidth = Convert.ToInt32(this.fOlod4m08KZ.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(89356), (layout.CustomWidth = Convert.ToInt32(this.widthBox.Text)).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(89370), (layout.CustomHeight = Convert.ToInt32(this.heightBox.Text)).ToString());
                                     // Here transparency is stored as the integer -1, written by
                                     // ToString as "-1". A colour is stored as its BGR integer in
                                     // decimal.
                                     parent.SetAttribute(Resources3.StringTable.GetString2(74240), (layout.BackColor = this.chkTransparent.Checked ? -1 : Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value)).ToString());
-                                    parent.SetAttribute(Resources3.StringTable.GetString2(116532), (layout.BorderSpace = Convert.ToInt32(this.EQrodX0XDRo.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(116532), (layout.BorderSpace = Convert.ToInt32(this.borderSpaceBox.Text)).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(403406), (layout.IsStreach = this.stretchCheck.Checked).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(403424), (layout.ExportDpi = Convert.ToInt32(this.dpiCustomBox.Text)).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(403434), (layout.OverSameName = this.chkOverSameName.Checked).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(403446), (layout.OutBorder = Convert.ToInt32(this.outBorderBox.Text)).ToString());
-                                    parent.SetAttribute(Resources3.StringTable.GetString2(403456), (layout.InBorder = Convert.ToInt32(this.t7hovtelo98.Text)).ToString());
+                                    parent.SetAttribute(Resources3.StringTable.GetString2(403456), (layout.InBorder = Convert.ToInt32(this.rowBox.Text)).ToString());
                                     parent.SetAttribute(Resources3.StringTable.GetString2(77058), (layout.ShowNum = Convert.ToInt32(this.showNumBox.Text)).ToString());
                                     // The element is appended only after every field has
                                     // converted. A failed parse therefore leaves no half-filled
@@ -173,15 +173,15 @@ namespace App.Settings
                                     xmlNode2.AppendChild(parent);
                                     // The combo box item is added after the XML change but before
                                     // the file is saved.
-                                    this.VNdodg5Dggy.Items.Add(new ValueItem(layout, this.RAtod0RAbnr.Text, null));
-                                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403502), this.RAtod0RAbnr.Text), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                                    this.presetCombo.Items.Add(new ValueItem(layout, this.nameFormatBox.Text, null));
+                                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403502), this.nameFormatBox.Text), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                                 }
                             }
                         }
 
                         // One save covers all three outcomes: an updated preset, a new preset, or
                         // nothing changed after a blank name.
-                        m_Xml.Save(this.jeJodoBITtP);
+                        m_Xml.Save(this.configPath);
                     }
                 }
                 catch (SystemException exception)
@@ -197,23 +197,23 @@ namespace App.Settings
         {
             // The preset is chosen by matching the name box text against the list items' StrText.
             // Non-ValueItem entries are skipped by the as-cast.
-            foreach (object obj in this.VNdodg5Dggy.Items)
+            foreach (object obj in this.presetCombo.Items)
             {
                 ValueItem item = obj as ValueItem;
-                bool flag = item != null && this.RAtod0RAbnr.Text == item.StrText;
+                bool flag = item != null && this.nameFormatBox.Text == item.StrText;
                 if (flag)
                 {
                     // The file is reloaded for each delete, so the removal applies to the saved
                     // document, not to a cached copy.
                     XmlDom.EncryptedXmlDocument xmlDoc = new XmlDom.EncryptedXmlDocument();
-                    xmlDoc.Load(this.jeJodoBITtP);
+                    xmlDoc.Load(this.configPath);
                     XmlNode xmlNode = xmlDoc.SelectSingleNode(Resources3.StringTable.GetString2(403266));
                     bool flag2 = xmlNode != null;
                     if (flag2)
                     {
                         foreach (XmlElement xmlElement in xmlNode)
                         {
-                            bool flag3 = this.RAtod0RAbnr.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
+                            bool flag3 = this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
                             if (flag3)
                             {
                                 xmlNode.RemoveChild(xmlElement);
@@ -226,26 +226,26 @@ namespace App.Settings
                     Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403556), item.StrText), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                     // Items is modified while the enumeration is in progress. The break after the
                     // save ends the loop before the enumerator is advanced again.
-                    this.VNdodg5Dggy.Items.Remove(obj);
+                    this.presetCombo.Items.Remove(obj);
                     // If the deleted preset was the last one, nothing is selected and the name box
                     // still shows the deleted name.
-                    bool flag4 = this.VNdodg5Dggy.Items.Count > 0;
+                    bool flag4 = this.presetCombo.Items.Count > 0;
                     if (flag4)
                     {
                         // After a delete, the first remaining preset is selected and its name is
                         // copied into the name box.
-                        this.VNdodg5Dggy.SelectedIndex = 0;
-                        ValueItem firstItem = this.VNdodg5Dggy.Items[0] as ValueItem;
+                        this.presetCombo.SelectedIndex = 0;
+                        ValueItem firstItem = this.presetCombo.Items[0] as ValueItem;
                         bool flag5 = firstItem != null;
                         if (flag5)
                         {
-                            this.RAtod0RAbnr.Text = firstItem.StrText;
+                            this.nameFormatBox.Text = firstItem.StrText;
                         }
                     }
 
                     // The save runs after the list is updated. If it throws, the list and the file
                     // no longer agree.
-                    xmlDoc.Save(this.jeJodoBITtP);
+                    xmlDoc.Save(this.configPath);
                     break;
                 }
             }

@@ -24,7 +24,7 @@ namespace App.Settings
                 try
                 {
                     EncryptedXmlDocument document = new EncryptedXmlDocument();
-                    document.Load(jeJodoBITtP);
+                    document.Load(configPath);
                     if (!object.Equals(document, null))
                     {
                         XmlNode rootNode = document.SelectSingleNode(StringTable.GetString2(128148));
@@ -69,12 +69,12 @@ namespace App.Settings
                                 layout.OutBorder = presetElement.HasAttribute(StringTable.GetString2(403446)) ? Convert.ToInt32(presetElement.GetAttribute(StringTable.GetString2(403446))) : 0;
                                 layout.InBorder = presetElement.HasAttribute(StringTable.GetString2(403456)) ? Convert.ToInt32(presetElement.GetAttribute(StringTable.GetString2(403456))) : 0;
                                 layout.ShowNum = presetElement.HasAttribute(StringTable.GetString2(77058)) ? Convert.ToInt32(presetElement.GetAttribute(StringTable.GetString2(77058))) : 1;
-                                VNdodg5Dggy.Items.Add(new ValueItem(layout, presetElement.GetAttribute(StringTable.GetString2(73210)), null));
+                                presetCombo.Items.Add(new ValueItem(layout, presetElement.GetAttribute(StringTable.GetString2(73210)), null));
                                 // If several presets share this name, the last one wins, because
                                 // selectedIndex is overwritten on each match.
-                                if (RAtod0RAbnr.Text == presetElement.GetAttribute(StringTable.GetString2(73210)))
+                                if (nameFormatBox.Text == presetElement.GetAttribute(StringTable.GetString2(73210)))
                                 {
-                                    selectedIndex = VNdodg5Dggy.Items.Count - 1;
+                                    selectedIndex = presetCombo.Items.Count - 1;
                                 }
                                 // This is set only after a preset is actually added. An empty
                                 // presets node therefore still leads to the default presets below.
@@ -82,9 +82,9 @@ namespace App.Settings
                             }
                             // -1 means no preset name matched the current text, so the list's
                             // selection is left as it is.
-                            if (selectedIndex != -1 && selectedIndex < VNdodg5Dggy.Items.Count)
+                            if (selectedIndex != -1 && selectedIndex < presetCombo.Items.Count)
                             {
-                                VNdodg5Dggy.SelectedIndex = selectedIndex;
+                                presetCombo.SelectedIndex = selectedIndex;
                             }
                         }
                     }
@@ -101,7 +101,7 @@ namespace App.Settings
             // still opens.
             try
             {
-                InitializeOptions();
+                LoadSettings();
             }
             catch { }
             // The defaults are used only when no preset was loaded: two square custom-size presets
@@ -123,7 +123,7 @@ namespace App.Settings
                 defaultLayout.OutBorder = 0;
                 defaultLayout.InBorder = 0;
                 defaultLayout.ShowNum = 1;
-                VNdodg5Dggy.Items.Add(new ValueItem(defaultLayout, StringTable.GetString2(403610), null));
+                presetCombo.Items.Add(new ValueItem(defaultLayout, StringTable.GetString2(403610), null));
                 defaultLayout = new ExportLayout();
                 defaultLayout.SetAlignment(ExportSettings.ExportScope.Export_CurShape);
                 defaultLayout.ExportModelType = ExportSettings.ExportSizeMode.Export_Custom;
@@ -139,7 +139,7 @@ namespace App.Settings
                 defaultLayout.OutBorder = 0;
                 defaultLayout.InBorder = 0;
                 defaultLayout.ShowNum = 1;
-                VNdodg5Dggy.Items.Add(new ValueItem(defaultLayout, StringTable.GetString2(403620), null));
+                presetCombo.Items.Add(new ValueItem(defaultLayout, StringTable.GetString2(403620), null));
             }
         }
 
@@ -151,12 +151,12 @@ namespace App.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleWidthChanged(object sender, EventArgs e)
         {
-            int width = Convert.ToInt32(fOlod4m08KZ.Text);
+            int width = Convert.ToInt32(widthBox.Text);
             int height = Convert.ToInt32(heightBox.Text);
             // The border limit is half the smaller side, rounded down by integer division. For
             // example, 48×24 gives 12 and 25×25 gives 12. Non-numeric or empty text makes
             // Convert.ToInt32 throw before the limit changes.
-            EQrodX0XDRo.MaximumValue = width > height ? height / 2 : width / 2;
+            borderSpaceBox.MaximumValue = width > height ? height / 2 : width / 2;
             // The preview is redrawn after the limit is updated, so it uses the new maximum.
             DrawPreview();
         }
@@ -164,11 +164,11 @@ namespace App.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HandleHeightChanged(object sender, EventArgs e)
         {
-            int width = Convert.ToInt32(fOlod4m08KZ.Text);
+            int width = Convert.ToInt32(widthBox.Text);
             int height = Convert.ToInt32(heightBox.Text);
             // This has the same rule as the width handler, so either edit keeps the border limit
             // within half the smaller side.
-            EQrodX0XDRo.MaximumValue = width > height ? height / 2 : width / 2;
+            borderSpaceBox.MaximumValue = width > height ? height / 2 : width / 2;
             DrawPreview();
         }
 
@@ -181,11 +181,11 @@ namespace App.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
-            // AvPodwBAnud is disposed only when it exists and only on an explicit dispose. The
+            // components is disposed only when it exists and only on an explicit dispose. The
             // base class still runs in every case.
-            if (disposing && !object.Equals(AvPodwBAnud, null))
+            if (disposing && !object.Equals(components, null))
             {
-                AvPodwBAnud.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -103,7 +103,7 @@ namespace App.Settings
             radioSlide.TabIndex = 0;
             radioSlide.Text = StringTable.GetString2(329004);
             radioSlide.UseVisualStyleBackColor = false;
-            radioSlide.CheckedChanged += OnModeChanged;
+            radioSlide.CheckedChanged += OnScopeChanged;
             radioImage.AutoSize = true;
             radioImage.BackColor = Color.Transparent;
             radioImage.Checked = true;
@@ -116,7 +116,7 @@ namespace App.Settings
             radioImage.TabStop = true;
             radioImage.Text = StringTable.GetString2(403630);
             radioImage.UseVisualStyleBackColor = false;
-            radioImage.CheckedChanged += OnModeChanged;
+            radioImage.CheckedChanged += OnScopeChanged;
             focusControl.AutoSize = false;
             focusControl.BackColor = Color.White;
             focusControl.BorderColor = Color.FromArgb(235, 94, 71);
@@ -199,7 +199,7 @@ namespace App.Settings
             outputPathBox.ShowUnit = false;
             outputPathBox.SetHideSelection(true);
             outputPathBox.StepSize = 0.01f;
-            outputPathBox.ValueType = NumericTextBox.InputType.Text;
+            outputPathBox.ValueType = NumericTextBox.InputType.String;
             outputPathBox.Location = new Point(104, 235);
             outputPathBox.Margin = new Padding(1);
             outputPathBox.MaximumValue = 2147483647d;
@@ -222,7 +222,7 @@ namespace App.Settings
             nameFormatBox.ShowUnit = false;
             nameFormatBox.SetHideSelection(true);
             nameFormatBox.StepSize = 0.01f;
-            nameFormatBox.ValueType = NumericTextBox.InputType.Text;
+            nameFormatBox.ValueType = NumericTextBox.InputType.String;
             nameFormatBox.Location = new Point(105, 110);
             nameFormatBox.Margin = new Padding(1);
             nameFormatBox.MaximumValue = 2147483647d;
@@ -245,7 +245,7 @@ namespace App.Settings
             fixNameBox.ShowUnit = false;
             fixNameBox.SetHideSelection(true);
             fixNameBox.StepSize = 0.01f;
-            fixNameBox.ValueType = NumericTextBox.InputType.Text;
+            fixNameBox.ValueType = NumericTextBox.InputType.String;
             fixNameBox.Location = new Point(104, 142);
             fixNameBox.Margin = new Padding(1);
             fixNameBox.MaximumValue = 2147483647d;
@@ -419,7 +419,7 @@ namespace App.Settings
             showNumBox.ShowUnit = false;
             showNumBox.SetHideSelection(true);
             showNumBox.StepSize = 1f;
-            showNumBox.ValueType = NumericTextBox.InputType.Number;
+            showNumBox.ValueType = NumericTextBox.InputType.Double;
             showNumBox.Location = new Point(232, 102);
             showNumBox.Margin = new Padding(1);
             showNumBox.MaximumValue = 40d;
@@ -443,7 +443,7 @@ namespace App.Settings
             rowBox.ShowUnit = true;
             rowBox.SetHideSelection(true);
             rowBox.StepSize = 1f;
-            rowBox.ValueType = NumericTextBox.InputType.Number;
+            rowBox.ValueType = NumericTextBox.InputType.Double;
             rowBox.Location = new Point(232, 69);
             rowBox.Margin = new Padding(1);
             rowBox.MaximumValue = 20d;
@@ -459,7 +459,7 @@ namespace App.Settings
             rowBox.Text = StringTable.GetString2(57768);
             rowBox.SetTextAlign(HorizontalAlignment.Left);
             rowBox.TextColor = SystemColors.WindowText;
-            rowBox.AddValueChangedHandler(OnRowChanged);
+            rowBox.AddValueChangedHandler(OnValueEdited);
             outBorderBox.BoundControl = null;
             outBorderBox.SetTagValue(null);
             outBorderBox.LayoutType = NumericUpDown2.LayoutKind.Spinner;
@@ -467,7 +467,7 @@ namespace App.Settings
             outBorderBox.ShowUnit = true;
             outBorderBox.SetHideSelection(true);
             outBorderBox.StepSize = 1f;
-            outBorderBox.ValueType = NumericTextBox.InputType.Number;
+            outBorderBox.ValueType = NumericTextBox.InputType.Double;
             outBorderBox.Location = new Point(232, 36);
             outBorderBox.Margin = new Padding(1);
             outBorderBox.MaximumValue = 20d;
@@ -483,7 +483,7 @@ namespace App.Settings
             outBorderBox.Text = StringTable.GetString2(57768);
             outBorderBox.SetTextAlign(HorizontalAlignment.Left);
             outBorderBox.TextColor = SystemColors.WindowText;
-            outBorderBox.AddValueChangedHandler(OnOutBorderChanged);
+            outBorderBox.AddValueChangedHandler(OnOptionEdited);
             screenWidthBox.BoundControl = null;
             screenWidthBox.SetTagValue(null);
             screenWidthBox.LayoutType = NumericUpDown2.LayoutKind.Spinner;
@@ -491,7 +491,7 @@ namespace App.Settings
             screenWidthBox.ShowUnit = true;
             screenWidthBox.SetHideSelection(true);
             screenWidthBox.StepSize = 1f;
-            screenWidthBox.ValueType = NumericTextBox.InputType.Number;
+            screenWidthBox.ValueType = NumericTextBox.InputType.Double;
             screenWidthBox.Location = new Point(232, 3);
             screenWidthBox.Margin = new Padding(1);
             screenWidthBox.MaximumValue = 7680d;
@@ -573,7 +573,7 @@ namespace App.Settings
             dpiCustomBox.ShowUnit = true;
             dpiCustomBox.SetHideSelection(true);
             dpiCustomBox.StepSize = 1f;
-            dpiCustomBox.ValueType = NumericTextBox.InputType.Number;
+            dpiCustomBox.ValueType = NumericTextBox.InputType.Double;
             dpiCustomBox.Location = new Point(258, 203);
             dpiCustomBox.Margin = new Padding(1);
             dpiCustomBox.MaximumValue = 2147483647d;
@@ -591,7 +591,7 @@ namespace App.Settings
             dpiCustomBox.TextColor = SystemColors.WindowText;
             cmbDpi.BackColor = Color.White;
             cmbDpi.SetTag(null);
-            cmbDpi.DropButtonColor = Color.LightGray;
+            cmbDpi.SetHighlightColor(Color.LightGray);
             cmbDpi.BorderColor = Color.LightGray;
             cmbDpi.DrawMode = DrawMode.OwnerDrawVariable;
             cmbDpi.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -599,7 +599,7 @@ namespace App.Settings
             cmbDpi.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             cmbDpi.ForeColor = Color.Black;
             cmbDpi.FormattingEnabled = true;
-            cmbDpi.SetTextColor(Color.Black);
+            cmbDpi.SetArrowColor(Color.Black);
             cmbDpi.SetItemHeight(15);
             cmbDpi.Location = new Point(104, 203);
             cmbDpi.MaxDropDownItems = 100;
@@ -652,7 +652,7 @@ namespace App.Settings
             deletePresetButton.TabIndex = 5;
             deletePresetButton.TabStop = false;
             deletePresetButton.UseVisualStyleBackColor = false;
-            deletePresetButton.Click += OnDeletePresetClick;
+            deletePresetButton.Click += DeletePreset;
             helpButton.BackColor = Color.Transparent;
             helpButton.BackgroundImage = ImageResources2.LoadImage23();
             helpButton.BackgroundImageLayout = ImageLayout.Stretch;
@@ -698,7 +698,7 @@ namespace App.Settings
             folderLabel.Text = StringTable.GetString2(150480);
             folderLabel.TextColor = Color.White;
             folderLabel.HoverTextColor = Color.White;
-            folderLabel.Click += OnBrowseFolderClick;
+            folderLabel.Click += OnBrowseClick;
             presetLabel.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             presetLabel.ForeColor = Color.FromArgb(66, 66, 66);
             presetLabel.Location = new Point(35, 111);
@@ -723,10 +723,10 @@ namespace App.Settings
             radioDocument.TabIndex = 0;
             radioDocument.Text = StringTable.GetString2(404500);
             radioDocument.UseVisualStyleBackColor = false;
-            radioDocument.CheckedChanged += OnModeChanged;
+            radioDocument.CheckedChanged += OnScopeChanged;
             presetCombo.BackColor = Color.White;
             presetCombo.SetTag(null);
-            presetCombo.DropButtonColor = Color.LightGray;
+            presetCombo.SetHighlightColor(Color.LightGray);
             presetCombo.BorderColor = Color.LightGray;
             presetCombo.DrawMode = DrawMode.OwnerDrawVariable;
             presetCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -734,7 +734,7 @@ namespace App.Settings
             presetCombo.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             presetCombo.ForeColor = Color.Black;
             presetCombo.FormattingEnabled = true;
-            presetCombo.SetTextColor(Color.Black);
+            presetCombo.SetArrowColor(Color.Black);
             presetCombo.SetItemHeight(15);
             presetCombo.Items.AddRange(new object[]
 			{
@@ -746,7 +746,7 @@ namespace App.Settings
             presetCombo.SetHighlightColor(Color.FromArgb(234, 234, 234));
             presetCombo.Size = new Size(158, 21);
             presetCombo.TabIndex = 44;
-            presetCombo.SelectedValueChanged += OnPresetChanged;
+            presetCombo.SelectedValueChanged += OnLayoutSelected;
             shapeOptionsPanel.BackColor = Color.White;
             shapeOptionsPanel.BackgroundImageLayout = ImageLayout.Stretch;
             shapeOptionsPanel.DrawBottomLine = true;
@@ -791,7 +791,7 @@ namespace App.Settings
             radioCustom.TabIndex = 0;
             radioCustom.Text = StringTable.GetString2(404610);
             radioCustom.UseVisualStyleBackColor = true;
-            radioCustom.CheckedChanged += OnSizeModeChanged;
+            radioCustom.CheckedChanged += OnModelChanged;
             modelRadio.BackColor = Color.Transparent;
             modelRadio.Checked = true;
             modelRadio.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
@@ -802,7 +802,7 @@ namespace App.Settings
             modelRadio.TabStop = true;
             modelRadio.Text = StringTable.GetString2(404664);
             modelRadio.UseVisualStyleBackColor = true;
-            modelRadio.CheckedChanged += OnSizeModeChanged;
+            modelRadio.CheckedChanged += OnModelChanged;
             sizePanel.DrawBottomLine = true;
             sizePanel.BorderColor = Color.FromArgb(216, 216, 216);
             sizePanel.DrawLeftLine = true;
@@ -827,7 +827,7 @@ namespace App.Settings
             heightBox.ShowUnit = true;
             heightBox.SetHideSelection(true);
             heightBox.StepSize = 1f;
-            heightBox.ValueType = NumericTextBox.InputType.Number;
+            heightBox.ValueType = NumericTextBox.InputType.Double;
             heightBox.Location = new Point(133, 5);
             heightBox.Margin = new Padding(1);
             heightBox.MaximumValue = 2147483647d;
@@ -851,7 +851,7 @@ namespace App.Settings
             borderSpaceBox.ShowUnit = true;
             borderSpaceBox.SetHideSelection(true);
             borderSpaceBox.StepSize = 1f;
-            borderSpaceBox.ValueType = NumericTextBox.InputType.Number;
+            borderSpaceBox.ValueType = NumericTextBox.InputType.Double;
             borderSpaceBox.Location = new Point(3, 39);
             borderSpaceBox.Margin = new Padding(1);
             borderSpaceBox.MaximumValue = 2147483647d;
@@ -879,7 +879,7 @@ namespace App.Settings
             stretchCheck.TabIndex = 0;
             stretchCheck.Text = StringTable.GetString2(404760);
             stretchCheck.UseVisualStyleBackColor = false;
-            stretchCheck.CheckedChanged += OnStretchChanged;
+            stretchCheck.CheckedChanged += HandleOptionChanged;
             widthBox.BoundControl = null;
             widthBox.SetTagValue(null);
             widthBox.LayoutType = NumericUpDown2.LayoutKind.Spinner;
@@ -887,7 +887,7 @@ namespace App.Settings
             widthBox.ShowUnit = true;
             widthBox.SetHideSelection(true);
             widthBox.StepSize = 1f;
-            widthBox.ValueType = NumericTextBox.InputType.Number;
+            widthBox.ValueType = NumericTextBox.InputType.Double;
             widthBox.Location = new Point(3, 4);
             widthBox.Margin = new Padding(1);
             widthBox.MaximumValue = 2147483647d;
@@ -903,7 +903,7 @@ namespace App.Settings
             widthBox.Text = StringTable.GetString2(57768);
             widthBox.SetTextAlign(HorizontalAlignment.Left);
             widthBox.TextColor = SystemColors.WindowText;
-            widthBox.AddValueChangedHandler(OnWidthChanged);
+            widthBox.AddValueChangedHandler(HandleWidthChanged);
             bannerLabel.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             bannerLabel.Location = new Point(118, 6);
             bannerLabel.Name = StringTable.GetString2(146602);

@@ -16,7 +16,7 @@ namespace App.Settings {
         private bool initialized;
         private System.ComponentModel.IContainer components;
         private SyvoMex.QuickControl.AnimRadioButton radioSlide;
-        private SyvoMex.QuickControl.AnimRadioButton radioShape;
+        private SyvoMex.QuickControl.AnimRadioButton radioImage;
         private App.Controls.RoundedButton focusControl;
         private Labels.DefaultLabel captionLabel;
         private App.Layout.DesignPanel hintLabel;
@@ -25,50 +25,50 @@ namespace App.Settings {
         private Labels.DefaultLabel shapeLabel;
         private Labels.DefaultLabel slideLabel;
         private App.Controls.RoundedButton folderLabel;
-        private Controls2.NumericUpDown2 fixNameBox;
-        private Controls2.NumericUpDown2 outputPathBox;
+        private global::Controls2.NumericUpDown2 fixNameBox;
+        private global::Controls2.NumericUpDown2 outputPathBox;
         private System.Windows.Forms.FolderBrowserDialog folderDialog;
-        private Controls2.NumericUpDown2 heightBox;
-        private Controls2.NumericUpDown2 widthBox;
+        private global::Controls2.NumericUpDown2 heightBox;
+        private global::Controls2.NumericUpDown2 widthBox;
         private SyvoMex.AnimCheckBox extraOptionCheck;
         private Labels.DefaultLabel borderLabel;
         private Labels.DefaultLabel spaceLabel;
-        private Controls2.NumericUpDown2 borderSpaceBox;
+        private global::Controls2.NumericUpDown2 borderSpaceBox;
         private SyvoMex.QuickControl.AnimRadioButton radioCustom;
         private SyvoMex.QuickControl.AnimRadioButton modelRadio;
-        private App.Layout.DesignPanel customSizePanel;
-        private Labels.DefaultLabel heightLabel;
+        private App.Layout.DesignPanel sizePanel;
+        private Labels.DefaultLabel screenWidthCaption;
         private System.Windows.Forms.Panel optionsPanel;
-        private Labels.DefaultLabel fixNameLabel;
-        private Controls2.NumericUpDown2 dpiCustomBox;
+        private Labels.DefaultLabel showNumCaption;
+        private global::Controls2.NumericUpDown2 dpiCustomBox;
         private global::Controls.FlatComboBox cmbDpi;
         private Labels.DefaultLabel bannerLabel;
         private SyvoMex.AnimCheckBox chkOverSameName;
-        private Labels.DefaultLabel backColorLabel;
+        private Labels.DefaultLabel colorCaption;
         private ColorPickerHost.ColorPicker colorPicker;
         private SyvoMex.AnimCheckBox chkTransparent;
         private App.Layout.DesignPanel shapeOptionsPanel;
-        private global::Controls.FlatComboBox cmbTheme;
-        private Controls2.NumericUpDown2 themeBox;
+        private global::Controls.FlatComboBox presetCombo;
+        private global::Controls2.NumericUpDown2 nameFormatBox;
         private ButtonControls2.StatefulButton helpButton;
-        private Labels.DefaultLabel themeLabel;
+        private Labels.DefaultLabel presetLabel;
         private App.Layout.DesignPanel docOptionsPanel;
-        private Labels.DefaultLabel pathLabel;
+        private Labels.DefaultLabel dpiLabel;
         private Labels.DefaultLabel dpiCaption;
-        private Labels.DefaultLabel previewLabel;
+        private Labels.DefaultLabel sizeCaption;
         private Labels.DefaultLabel rowCaption;
         private System.Windows.Forms.PictureBox picPreview;
         private SliderControls2.TrackSlider showNumSlider;
-        private SliderControls2.TrackSlider inBorderSlider;
+        private SliderControls2.TrackSlider rowSlider;
         private SliderControls2.TrackSlider outBorderLabel;
         private SliderControls2.TrackSlider screenWidthSlider;
-        private Controls2.NumericUpDown2 showNumBox;
-        private Controls2.NumericUpDown2 inBorderBox;
-        private Controls2.NumericUpDown2 outBorderBox;
-        private Controls2.NumericUpDown2 screenWidthBox;
+        private global::Controls2.NumericUpDown2 showNumBox;
+        private global::Controls2.NumericUpDown2 rowBox;
+        private global::Controls2.NumericUpDown2 outBorderBox;
+        private global::Controls2.NumericUpDown2 screenWidthBox;
         private ImageAnnotation.AnnotationPanel previewCanvas;
         private SyvoMex.QuickControl.AnimRadioButton radioDocument;
-        private ButtonControls2.StatefulButton singleExportButton;
+        private ButtonControls2.StatefulButton deletePresetButton;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ExportDialog()
@@ -80,10 +80,10 @@ namespace App.Settings {
             slideBounds = new System.Collections.Generic.Dictionary<System.Drawing.Bitmap, System.Drawing.Rectangle>();
             tempDirectory = "";
             InitializeComponent();
-            Controls2.NumericUpDown2.BindControl(showNumSlider, showNumBox);
-            Controls2.NumericUpDown2.BindControl(inBorderSlider, inBorderBox);
-            Controls2.NumericUpDown2.BindControl(screenWidthSlider, screenWidthBox);
-            Controls2.NumericUpDown2.BindControl(outBorderLabel, outBorderBox);
+            global::Controls2.NumericUpDown2.BindControl(showNumSlider, showNumBox);
+            global::Controls2.NumericUpDown2.BindControl(rowSlider, rowBox);
+            global::Controls2.NumericUpDown2.BindControl(screenWidthSlider, screenWidthBox);
+            global::Controls2.NumericUpDown2.BindControl(outBorderLabel, outBorderBox);
             outputPathBox.Text = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
             screenWidthBox.Text = PowerPointTools2.PowerPointHelpers.GetSlideSize().Width.ToString();
             widthBox.MinimumValue = 1;
@@ -109,7 +109,7 @@ namespace App.Settings {
             catch
             {
             }
-            HelpToolTip.SetToolTip(singleExportButton, @"CTRL+M可以单独导出当前一幅图");
+            HelpToolTip.SetToolTip(deletePresetButton, @"CTRL+M可以单独导出当前一幅图");
             HelpToolTip.SetToolTip(helpButton, "删除选项保存目录，以当前模板目录为准");
         }
 
@@ -145,15 +145,15 @@ namespace App.Settings {
         {
             isLoading = true;
             PptExport.ExportSettings option = PptExport.ExportSettings.GetInstance();
-            themeBox.Text = option.ExportTheme;
-            radioShape.Checked = option.GetScope() == 
+            nameFormatBox.Text = option.ExportTheme;
+            radioImage.Checked = option.GetScope() == 
                 PptExport.ExportSettings.ExportScope.Export_CurShape;
             radioSlide.Checked = option.GetScope() == 
                 PptExport.ExportSettings.ExportScope.Export_CurSlide;
             radioDocument.Checked = option.GetScope() == 
                 PptExport.ExportSettings.ExportScope.Export_CurDoc;
             outBorderBox.Text = option.OutBorder.ToString();
-            inBorderBox.Text = option.InBorder.ToString();
+            rowBox.Text = option.InBorder.ToString();
             showNumBox.Text = option.ShowNum.ToString();
             outputPathBox.Text = option.DefualtExportPosition;
             fixNameBox.Text = option.ExportFixName;
@@ -162,12 +162,12 @@ namespace App.Settings {
             if (option.ExportModelType == 
                 PptExport.ExportSettings.ExportSizeMode.Export_Custom)
             {
-                customSizePanel.Enabled = true;
+                sizePanel.Enabled = true;
                 radioCustom.Checked = true;
             }
             else
             {
-                customSizePanel.Enabled = false;
+                sizePanel.Enabled = false;
                 modelRadio.Checked = true;
             }
             stretchCheck.Checked = option.IsStreach;
@@ -220,7 +220,7 @@ namespace App.Settings {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnModelChanged(object sender, System.EventArgs e)
         {
-            customSizePanel.Enabled = !modelRadio.Checked;
+            sizePanel.Enabled = !modelRadio.Checked;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnBrowseClick(object sender, System.EventArgs e)
@@ -249,8 +249,8 @@ namespace App.Settings {
                 return;
             }
             PptExport.ExportSettings settings = PptExport.ExportSettings.GetInstance();
-            settings.ExportTheme = themeBox.Text;
-            if (radioShape.Checked) {
+            settings.ExportTheme = nameFormatBox.Text;
+            if (radioImage.Checked) {
                 settings.SetScope(PptExport.ExportSettings.ExportScope.Export_CurShape);
             } else if (radioSlide.Checked) {
                 settings.SetScope(PptExport.ExportSettings.ExportScope.Export_CurSlide);
@@ -260,7 +260,7 @@ namespace App.Settings {
             settings.DefualtExportPosition = outputPathBox.Text;
             settings.ExportFixName = fixNameBox.Text;
             settings.ExportModelType = (PptExport.ExportSettings.ExportSizeMode)(modelRadio.Checked ? 0 : 1);
-            if (customSizePanel.Enabled)
+            if (sizePanel.Enabled)
             {
                 settings.CustomHeight = System.Convert.ToInt32(System.Convert.ToDouble(heightBox.Text));
                 settings.CustomWidth = System.Convert.ToInt32(System.Convert.ToDouble(widthBox.Text));
@@ -268,7 +268,7 @@ namespace App.Settings {
                 settings.IsStreach = stretchCheck.Checked;
             }
             settings.OutBorder = System.Convert.ToInt32(outBorderBox.Text);
-            settings.InBorder = System.Convert.ToInt32(inBorderBox.Text);
+            settings.InBorder = System.Convert.ToInt32(rowBox.Text);
             settings.ShowNum = System.Convert.ToInt32(showNumBox.Text);
             if (chkTransparent.Checked)
             {
@@ -289,7 +289,7 @@ namespace App.Settings {
             } else {
                 this.DialogResult = settings.ExportPresentation(ref OutputPath) == SyvoMex.HRESULT.S_OK ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.No;
             }
-            ReleasePreview();
+            SaveExportLayouts();
             HideWindow();
             RaiseTerminated();
             try {

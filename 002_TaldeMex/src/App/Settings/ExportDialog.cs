@@ -36,7 +36,7 @@ namespace App.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DrawPreview()
         {
-            int width = Convert.ToInt32(this.fOlod4m08KZ.Text);
+            int width = Convert.ToInt32(this.widthBox.Text);
             int num2 = Convert.ToInt32(this.heightBox.Text);
             // A zero width or height would divide by zero in the ratio below, so the plain sample
             // image is shown instead. Non-numeric text throws from Convert.
@@ -70,7 +70,7 @@ namespace App.Settings
                     // The border is scaled by preview width over real width, so it stays in
                     // proportion. For example, a 200-pixel preview of a 1000-wide output with a 50
                     // border gives 10 pixels.
-                    num10 = (num8 * Convert.ToInt32(this.EQrodX0XDRo.Text)) / width;
+                    num10 = (num8 * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
                     rect = new Rectangle((num4 - num8) / 2, (num5 - num9) / 2, num8, num9);
                     // If the border is more than half the size, the inner rectangle's width or
                     // height goes negative.
@@ -80,7 +80,7 @@ namespace App.Settings
                 {
                     num8 = num4;
                     num9 = Convert.ToInt32((float) (num8 / num6));
-                    num10 = (num8 * Convert.ToInt32(this.EQrodX0XDRo.Text)) / width;
+                    num10 = (num8 * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
                     rect = new Rectangle((num4 - num8) / 2, (num5 - num9) / 2, num8, num9);
                     shapeRect = new Rectangle(rect.X + num10, rect.Y + num10, num8 - (2 * num10), num9 - (2 * num10));
                 }
@@ -141,7 +141,7 @@ namespace App.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ExportImage()
         {
-            Bitmap export = new Bitmap(this.KgModG6sgA5, this.exportHeight);
+            Bitmap export = new Bitmap(this.exportWidth, this.exportHeight);
             Graphics graphics = Graphics.FromImage(export);
             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
             graphics.SmoothingMode = SmoothingMode.AntiAlias;
@@ -273,7 +273,7 @@ namespace App.Settings
         {
             try
             {
-                this.RefreshSlideImages();
+                this.LoadSlideImages();
                 // Layout only runs when an option has marked it dirty. The flag is cleared first,
                 // so a throw part way through will not retry the layout on every refresh.
                 if (this.isDirty)
@@ -282,15 +282,15 @@ namespace App.Settings
                     float num = Convert.ToSingle(this.screenWidthBox.Text);
                     int num2 = Convert.ToInt32(this.showNumBox.Text);
                     int num3 = Convert.ToInt32(this.outBorderBox.Text);
-                    int num4 = Convert.ToInt32(this.t7hovtelo98.Text);
+                    int num4 = Convert.ToInt32(this.rowBox.Text);
                     float num6 = num - (num3 * 2);
-                    float num7 = this.n68odDotQcc.Height / this.n68odDotQcc.Width;
+                    float num7 = this.slideSize.Height / this.slideSize.Width;
                     int num8 = 1;
                     // The first entry in slideBounds is always the full-width header slide; the
                     // height keeps the slide's aspect ratio. With width 1000 and outer border 20,
                     // the content width is 960.
                     this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(0).Key] = new Rectangle(num3, num3, (int) num6, (int) (num7 * num6));
-                    int num9 = num3 + ((int) ((this.n68odDotQcc.Height / this.n68odDotQcc.Width) * num6));
+                    int num9 = num3 + ((int) ((this.slideSize.Height / this.slideSize.Width) * num6));
                     // Each grid cell shares the content width with the inner gaps between columns.
                     // For example, 960 wide with 3 columns and a 10 gap gives (960 - 20) / 3 = 313
                     // per cell. With one column, the cell takes the whole content width.
@@ -325,7 +325,7 @@ namespace App.Settings
                     // already counted in num9.
                     num9 += num3;
                     this.exportHeight = num9;
-                    this.KgModG6sgA5 = (int) num;
+                    this.exportWidth = (int) num;
                     this.previewCanvas.ClearItems();
                     int num14 = 20;
                     // The preview scale only changes when the scaled image would be taller than
@@ -344,7 +344,7 @@ namespace App.Settings
                         this.previewCanvas.AddItem(pair.Key, picRect, pair.Value);
                     }
                     this.previewCanvas.PanelBackColor = this.chkTransparent.Checked ? Color.Transparent : this.colorPicker.Value;
-                    this.previewCanvas.ResizeCanvas(new Rectangle(0, 0, (int) (this.KgModG6sgA5 * this.scaleFactor), (int) (this.exportHeight * this.scaleFactor)));
+                    this.previewCanvas.ResizeCanvas(new Rectangle(0, 0, (int) (this.exportWidth * this.scaleFactor), (int) (this.exportHeight * this.scaleFactor)));
                 }
             }
             catch (OutOfMemoryException exception)
@@ -361,7 +361,7 @@ namespace App.Settings
             {
                 EncryptedXmlDocument helper = new EncryptedXmlDocument();
                 helper.XmlResolver = null;
-                helper.Load(this.jeJodoBITtP);
+                helper.Load(this.configPath);
                 // This check cannot fail after the constructor. A missing or unreadable file
                 // throws in Load instead and is logged by the catch, so nothing is saved.
                 if (helper != null)
@@ -386,7 +386,7 @@ namespace App.Settings
                         // are not ValueItem are skipped, and ObjValue must be an ExportLayout or
                         // the cast throws.
                         oldChild.RemoveAll();
-                        foreach (object obj2 in this.VNdodg5Dggy.Items)
+                        foreach (object obj2 in this.presetCombo.Items)
                         {
                             ValueItem ex = obj2 as ValueItem;
                             if (ex != null)
@@ -412,7 +412,7 @@ namespace App.Settings
                             }
                         }
                     }
-                    helper.Save(this.jeJodoBITtP);
+                    helper.Save(this.configPath);
                 }
             }
             catch (SystemException exception)
@@ -432,16 +432,16 @@ namespace App.Settings
             }
             else
             {
-                ValueItem selectedItem = this.VNdodg5Dggy.SelectedItem as ValueItem;
+                ValueItem selectedItem = this.presetCombo.SelectedItem as ValueItem;
                 if (selectedItem != null)
                 {
                     ExportLayout objValue = (ExportLayout) selectedItem.ObjValue;
-                    this.RAtod0RAbnr.Text = selectedItem.StrText;
-                    this.SixodaYpens.Checked = objValue.GetAlignment() == ExportSettings.ExportScope.Export_CurShape;
+                    this.nameFormatBox.Text = selectedItem.StrText;
+                    this.radioImage.Checked = objValue.GetAlignment() == ExportSettings.ExportScope.Export_CurShape;
                     this.radioSlide.Checked = objValue.GetAlignment() == ExportSettings.ExportScope.Export_CurSlide;
                     this.radioDocument.Checked = objValue.GetAlignment() == ExportSettings.ExportScope.Export_CurDoc;
                     this.outBorderBox.Text = objValue.OutBorder.ToString();
-                    this.t7hovtelo98.Text = objValue.InBorder.ToString();
+                    this.rowBox.Text = objValue.InBorder.ToString();
                     this.showNumBox.Text = objValue.ShowNum.ToString();
                     this.outputPathBox.Text = objValue.DefualtExportPosition;
                     this.fixNameBox.Text = objValue.ExportFixName;
@@ -454,16 +454,16 @@ namespace App.Settings
                     // Width and height are clamped to at least 1, so DrawPreview never sees zero
                     // from a preset.
                     this.heightBox.Text = (objValue.CustomHeight < 1) ? "1" : objValue.CustomHeight.ToString();
-                    this.fOlod4m08KZ.Text = (objValue.CustomWidth < 1) ? "1" : objValue.CustomWidth.ToString();
-                    this.EQrodX0XDRo.Text = objValue.BorderSpace.ToString();
+                    this.widthBox.Text = (objValue.CustomWidth < 1) ? "1" : objValue.CustomWidth.ToString();
+                    this.borderSpaceBox.Text = objValue.BorderSpace.ToString();
                     if (objValue.ExportModelType == ExportSettings.ExportSizeMode.Export_Custom)
                     {
-                        this.oThodL6gZhl.Enabled = true;
+                        this.sizePanel.Enabled = true;
                         this.radioCustom.Checked = true;
                     }
                     else
                     {
-                        this.oThodL6gZhl.Enabled = false;
+                        this.sizePanel.Enabled = false;
                         this.modelRadio.Checked = true;
                     }
                     // The four preset DPI values map to combo indices 0 to 3. Any other value
@@ -497,10 +497,10 @@ namespace App.Settings
                 }
                 else
                 {
-                    this.RAtod0RAbnr.Text = "";
-                    this.EQrodX0XDRo.Text = StringTable.GetString2(57768);
+                    this.nameFormatBox.Text = "";
+                    this.borderSpaceBox.Text = StringTable.GetString2(57768);
                     this.heightBox.Text = StringTable.GetString2(329016);
-                    this.fOlod4m08KZ.Text = StringTable.GetString2(329016);
+                    this.widthBox.Text = StringTable.GetString2(329016);
                     this.dpiCustomBox.Text = this.cmbDpi.Text;
                 }
                 // Whole-document scope uses the tiled slide layout, while the other scopes use the

@@ -150,7 +150,7 @@ namespace App.Settings
 			// The store copies the control's current look. Changes were applied to the control as
 			// they were made, so this call saves the final state. It runs before the base handler
 			// closes the form.
-			AppearanceStore.GetInstance().ImportFrom(this.sliderControl);
+			AppearanceStore.Instance().ImportFrom(this.sliderControl);
 			base.buttonExit_Click(a, b);
 		}
 
@@ -417,7 +417,7 @@ namespace App.Settings
 			});
 			this.handleShapeComboBox.BackColor = System.Drawing.Color.White;
 			this.handleShapeComboBox.SetTag(null);
-			this.handleShapeComboBox.ItemHoverColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(197)))), ((int)(((byte)(189)))));
+			this.handleShapeComboBox.SetHighlightColor(System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(197)))), ((int)(((byte)(189))))));
 			this.handleShapeComboBox.BorderColor = System.Drawing.Color.DarkGray;
 			this.handleShapeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.handleShapeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -629,7 +629,7 @@ namespace App.Settings
 			});
 			this.selectedHandleShapeComboBox.BackColor = System.Drawing.Color.White;
 			this.selectedHandleShapeComboBox.SetTag(null);
-			this.selectedHandleShapeComboBox.ItemHoverColor = System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(197)))), ((int)(((byte)(189)))));
+			this.selectedHandleShapeComboBox.SetHighlightColor(System.Drawing.Color.FromArgb(((int)(((byte)(248)))), ((int)(((byte)(197)))), ((int)(((byte)(189))))));
 			this.selectedHandleShapeComboBox.BorderColor = System.Drawing.Color.DarkGray;
 			this.selectedHandleShapeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.selectedHandleShapeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

@@ -20,7 +20,7 @@ namespace App.ShapeHandlers
             {
                 this.moveIcon = new ShapeHoverHighlighter(o);
             }
-            this.moveIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.TargetShape_REFERENCED);
+            this.moveIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.ApplyMotionPath);
         }
 
         public override void DoShape()

@@ -67,7 +67,7 @@ namespace App.Tabs
         {
             // Image mode scales the requested size to the screen DPI before storing it; text mode
             // stores it as given, because text sizes come from measuring the current font.
-            ItemSize = displayStyle == TabDisplayMode.Image ? App.Layout.GeometryHelper.ScaleSizeToDpi(size) : size;
+            ItemSize = displayStyle == TabDisplayMode.Image ? global::Layout.GeometryHelper.ScaleSizeToDpi(size) : size;
         }
 
         [Description("条目标题大小")]
@@ -246,7 +246,7 @@ namespace App.Tabs
             controlBackColor = Color.Transparent;
             itemTextColor = Color.Black;
             itemSelectedTextColor = Color.Black;
-            itemTitleSize = App.Layout.GeometryHelper.ScaleSizeToDpi(new Size(20, 13));
+            itemTitleSize = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(20, 13));
             itemBackColor = Color.Green;
             itemSelectedBackColor = Color.Green;
             itemLineColor = Color.Orange;
@@ -338,7 +338,7 @@ namespace App.Tabs
                 ColoredTabPage page = TabPages[index] as ColoredTabPage;
                 if (page != null)
                 {
-                    float iconSize = App.Layout.GeometryHelper.ScaleIntToDpi(24);
+                    float iconSize = global::Layout.GeometryHelper.ScaleIntToDpi(24);
                     // The icon is centred horizontally and sits 5 pixels below the tab top. At 24
                     // scaled pixels in a 40-wide tab it starts 8 pixels in.
                     RectangleF iconRect = new RectangleF(tabRect.X + ((tabRect.Width - iconSize) / 2f), tabRect.Y + 5, iconSize, iconSize);

@@ -6,7 +6,6 @@ using Rgf1NBIiMOr8gcc58kv;
 using ExpressionEngine;
 using ShapeArrangement;
 using PowerPointTools2;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using Core = Microsoft.Office.Core;
 using Imaging2;
 using Controls2;
@@ -20,6 +19,7 @@ using SyvoMex;
 using SyvoMex.QuickControl;
 namespace ArtShapeEditor.Ui
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     /// <summary>
     /// 自定义路径控件
     /// </summary>
@@ -600,7 +600,7 @@ namespace ArtShapeEditor.Ui
             this.tbxShapeHeight.SetHideSelection(true);
             this.tbxShapeHeight.ImeMode = ImeMode.Disable;
             this.tbxShapeHeight.StepSize = 1F;
-            this.tbxShapeHeight.ValueType = NumericTextBox.InputType.PositiveNumber;
+            this.tbxShapeHeight.ValueType = NumericTextBox.InputType.Double;
             this.tbxShapeHeight.Location = new Point(144, 1);
             this.tbxShapeHeight.Margin = new Padding(1);
             this.tbxShapeHeight.MaximumValue = 999999D;
@@ -629,7 +629,7 @@ namespace ArtShapeEditor.Ui
             this.tbxShapeWidth.SetHideSelection(true);
             this.tbxShapeWidth.ImeMode = ImeMode.Disable;
             this.tbxShapeWidth.StepSize = 1F;
-            this.tbxShapeWidth.ValueType = NumericTextBox.InputType.PositiveNumber;
+            this.tbxShapeWidth.ValueType = NumericTextBox.InputType.Double;
             this.tbxShapeWidth.Location = new Point(1, 1);
             this.tbxShapeWidth.Margin = new Padding(1);
             this.tbxShapeWidth.MaximumValue = 999999D;
@@ -752,7 +752,7 @@ namespace ArtShapeEditor.Ui
             this.tbxStart.SetHideSelection(true);
             this.tbxStart.ImeMode = ImeMode.Disable;
             this.tbxStart.StepSize = 1F;
-            this.tbxStart.ValueType = NumericTextBox.InputType.Text;
+            this.tbxStart.ValueType = NumericTextBox.InputType.String;
             this.tbxStart.Location = new Point(1, 1);
             this.tbxStart.Margin = new Padding(1);
             this.tbxStart.MaximumValue = 99D;
@@ -798,7 +798,7 @@ namespace ArtShapeEditor.Ui
             this.tbxXMax.SetHideSelection(true);
             this.tbxXMax.ImeMode = ImeMode.Disable;
             this.tbxXMax.StepSize = 0.01F;
-            this.tbxXMax.ValueType = NumericTextBox.InputType.Number;
+            this.tbxXMax.ValueType = NumericTextBox.InputType.Double;
             this.tbxXMax.Location = new Point(142, 1);
             this.tbxXMax.Margin = new Padding(1);
             this.tbxXMax.MaximumValue = 9999D;
@@ -827,7 +827,7 @@ namespace ArtShapeEditor.Ui
             this.tbxXMin.SetHideSelection(true);
             this.tbxXMin.ImeMode = ImeMode.Disable;
             this.tbxXMin.StepSize = 0.01F;
-            this.tbxXMin.ValueType = NumericTextBox.InputType.Number;
+            this.tbxXMin.ValueType = NumericTextBox.InputType.Double;
             this.tbxXMin.Location = new Point(1, 1);
             this.tbxXMin.Margin = new Padding(1);
             this.tbxXMin.MaximumValue = 9999D;
@@ -903,7 +903,7 @@ namespace ArtShapeEditor.Ui
             this.tbxEnd.SetHideSelection(true);
             this.tbxEnd.ImeMode = ImeMode.Disable;
             this.tbxEnd.StepSize = 1F;
-            this.tbxEnd.ValueType = NumericTextBox.InputType.Text;
+            this.tbxEnd.ValueType = NumericTextBox.InputType.String;
             this.tbxEnd.Location = new Point(1, 1);
             this.tbxEnd.Margin = new Padding(1);
             this.tbxEnd.MaximumValue = 99D;
@@ -949,7 +949,7 @@ namespace ArtShapeEditor.Ui
             this.tbxYMax.SetHideSelection(true);
             this.tbxYMax.ImeMode = ImeMode.Disable;
             this.tbxYMax.StepSize = 0.01F;
-            this.tbxYMax.ValueType = NumericTextBox.InputType.Number;
+            this.tbxYMax.ValueType = NumericTextBox.InputType.Double;
             this.tbxYMax.Location = new Point(142, 1);
             this.tbxYMax.Margin = new Padding(1);
             this.tbxYMax.MaximumValue = 9999D;
@@ -978,7 +978,7 @@ namespace ArtShapeEditor.Ui
             this.tbxYMin.SetHideSelection(true);
             this.tbxYMin.ImeMode = ImeMode.Disable;
             this.tbxYMin.StepSize = 0.01F;
-            this.tbxYMin.ValueType = NumericTextBox.InputType.Number;
+            this.tbxYMin.ValueType = NumericTextBox.InputType.Double;
             this.tbxYMin.Location = new Point(1, 1);
             this.tbxYMin.Margin = new Padding(1);
             this.tbxYMin.MaximumValue = 9999D;

@@ -237,7 +237,7 @@ namespace Controls.DropDown
                 }
             }
 
-            // The editor view and preview are refreshed only when at least one source produced
+            // The host drop-down is laid out again for the new size only when at least one source produced
             // entries.
             bool canUseThisPanel = propertyBases.Count > 0 || propertiesSingle.Count > 0 || propertyBases3.Count > 0;
 
@@ -247,8 +247,8 @@ namespace Controls.DropDown
                 // pixels are added. For example, at 96 DPI with two 20-pixel boxes, lastTop is 7 +
                 // 2×(20+6) = 59, which gives a height of 59 − 6 + 7 = 60.
                 Size = new Size(columnWidth, lastTop - valueWidthrow + GeometryHelper.ScaleIntToDpi(7));
-                HostContent.ResponsePanel.ValueTable.UpdateView();
-                HostContent.ResponsePanel.UpdatePreview();
+                HostContent.DropDown.LayoutChildren();
+                HostContent.DropDown.UpdateLayout();
             }
 
             return canUseThisPanel;

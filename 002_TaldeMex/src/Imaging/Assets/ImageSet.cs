@@ -77,20 +77,20 @@ namespace Imaging.Assets
                 // factor; for example a 16x16 base at a 1.5 factor gives 24x24. Each group of
                 // three slots shares one size source, so the three icons in a group stay the same
                 // size.
-                Image01 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap11(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
-                Image02 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap10(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
-                Image03 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap12(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
-                Image04 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap17(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
-                Image05 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap16(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
-                Image06 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap18(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
-                Image07 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap14(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
-                Image08 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap13(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
-                Image09 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap15(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
-                Image10 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap20(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
-                Image11 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap19(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
-                Image12 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap21(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
-                Image13 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap09(), (int)(App.Images.ImageResources2.GetImage092().Width * sizeF.Width), (int)(App.Images.ImageResources2.GetImage092().Height * sizeF.Height));
-                Image14 = ResizeBitmap(ResourceBitmaps.ImageResources2.LoadBitmap08(), (int)(App.Images.ImageResources2.GetImage08().Width * sizeF.Width), (int)(App.Images.ImageResources2.GetImage08().Height * sizeF.Height));
+                Image01 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap11(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
+                Image02 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap10(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
+                Image03 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap12(), (int)(ImageResources.ImageResources2.GetBitmap012().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap012().Height * sizeF.Height));
+                Image04 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap17(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
+                Image05 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap16(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
+                Image06 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap18(), (int)(ImageResources.ImageResources2.GetBitmap09().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap09().Height * sizeF.Height));
+                Image07 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap14(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
+                Image08 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap13(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
+                Image09 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap15(), (int)(ImageResources.ImageResources2.GetBitmap172().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap172().Height * sizeF.Height));
+                Image10 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap20(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
+                Image11 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap19(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
+                Image12 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap21(), (int)(ImageResources.ImageResources2.GetBitmap20().Width * sizeF.Width), (int)(ImageResources.ImageResources2.GetBitmap20().Height * sizeF.Height));
+                Image13 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap09(), (int)(App.Images.ImageResources2.GetImage092().Width * sizeF.Width), (int)(App.Images.ImageResources2.GetImage092().Height * sizeF.Height));
+                Image14 = ResizeBitmap(ImageResources.ImageResources3.LoadBitmap08(), (int)(App.Images.ImageResources2.GetImage08().Width * sizeF.Width), (int)(App.Images.ImageResources2.GetImage08().Height * sizeF.Height));
             }
             else
             {

@@ -74,7 +74,7 @@ namespace Office.TextStyling
 			HideWindow();
 			RaiseTerminated();
 			// Focus is handed back to the presentation window after the panel hides.
-			AnimationStore.get_CurrentAnimation().Application.Activate();
+			AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
         private void ApplyAlignment(object sender, EventArgs e)

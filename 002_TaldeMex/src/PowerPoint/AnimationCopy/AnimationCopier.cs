@@ -13,6 +13,7 @@ using OfficeFeatures;
 using Resources3;
 using SlideAnimation;
 using ColorFormat = Microsoft.Office.Interop.PowerPoint.ColorFormat;
+using EffectParameters = Microsoft.Office.Interop.PowerPoint.EffectParameters;
 
 internal partial class AnimationCopier
 {

@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using TaldeMex.PersonalLib;
-using TaldeMex.DesignLibPage;
 using TaldeMex.PersonalDesignLib;
 
 namespace TaldeMex.PersonalDesignLib

@@ -183,7 +183,7 @@ namespace TaldeMex.RibbonStructs
         {
             // The click is recorded before parm is checked, so it is tracked even when no page is
             // opened.
-            AnimationStore.get_CurrentAnimation().TrackBtnClick(WindowKind.ActivationTarget.CLICK_SHOW_PANE, AnimationStore.get_CurrentAnimation().Application.ActivePresentation);
+            AnimationStore.CurrentAnimation.TrackBtnClick(WindowKind.ActivationTarget.CLICK_SHOW_PANE, AnimationStore.CurrentAnimation.Application.ActivePresentation);
             
             // With a null or empty parm the pane is neither shown nor navigated.
             if (!string.IsNullOrEmpty(parm))
@@ -194,7 +194,7 @@ namespace TaldeMex.RibbonStructs
                 string Ppage = splitStr[0];
                 string Cpage = splitStr.Length > 1 ? splitStr[1] : "";
                 var t = typeof(PanelModules.LibraryPane);
-                SyvoMex.PocketCustomTaskPane taskpan = AnimationStore.get_CurrentAnimation().GetActivePane(t);
+                SyvoMex.PocketCustomTaskPane taskpan = AnimationStore.CurrentAnimation.GetActivePane(t);
                 // If no library pane exists, the call ends quietly after tracking.
                 if (taskpan != null)
                 {
@@ -228,7 +228,7 @@ namespace TaldeMex.RibbonStructs
             ShowName = "用户登陆")]
         public static void METHOD_UserLogin(Office.IRibbonControl control, string parm)
         {
-            AnimationStore.get_CurrentAnimation().OnLogin(control);
+            AnimationStore.CurrentAnimation.OnLogin(control);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -237,7 +237,7 @@ namespace TaldeMex.RibbonStructs
         public static void METHOD_UserLogout(Office.IRibbonControl control, string parm)
         {
             // Like sign-in, sign-out only forwards the control.
-            AnimationStore.get_CurrentAnimation().OnLogout(control);
+            AnimationStore.CurrentAnimation.OnLogout(control);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -246,7 +246,7 @@ namespace TaldeMex.RibbonStructs
         public static void METHOD_UserAnmiMode(Office.IRibbonControl control, string parm)
         {
             // The ribbon control is passed through unchanged; parm is not used by this action.
-            AnimationStore.get_CurrentAnimation().OnAnmiMode(control);
+            AnimationStore.CurrentAnimation.OnAnmiMode(control);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -254,7 +254,7 @@ namespace TaldeMex.RibbonStructs
             ShowName = "用户福利码")]
         public static void METHOD_Permission(Office.IRibbonControl control, string parm)
         {
-            AnimationStore.get_CurrentAnimation().OnActivePermission(control);
+            AnimationStore.CurrentAnimation.OnActivePermission(control);
         }
     }
 

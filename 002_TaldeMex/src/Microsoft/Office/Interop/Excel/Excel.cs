@@ -37,11 +37,12 @@ namespace Microsoft.Office.Interop.Excel
 		[DispId(0x188)]
 		string Version { [LCIDConversion(0)] [return: MarshalAs(UnmanagedType.BStr)] get; }
 		/// <summary>
-		/// Exposed to C# as an indexer named FileDialog, so callers write app[type] rather than a
-		/// method call.
+		/// The FileDialog property takes the dialog type as its argument; callers reach it through
+		/// its get_FileDialog accessor.
 		/// </summary>
-		[DispId(0x796), IndexerName("FileDialog")]
-		FileDialog this[[In] MsoFileDialogType fileDialogType] { [return: MarshalAs(UnmanagedType.Interface)] get; }
+		[DispId(0x796)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		FileDialog get_FileDialog([In] MsoFileDialogType fileDialogType);
 		[DispId(0x79e)]
 		int Hwnd { get; }
 	}
@@ -57,7 +58,7 @@ namespace Microsoft.Office.Interop.Excel
 	public interface _Workbook
 	{
 		[DispId(0x133)]
-		object ActiveSheet { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		dynamic ActiveSheet { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 		/// <summary>
 		/// Every argument is optional; an omitted one is sent as a missing VARIANT, so Excel
 		/// applies its own default for it.

@@ -59,7 +59,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		/// animated property.
 		/// </summary>
 		[DispId(0x7d5)]
-		object Value { [return: MarshalAs(UnmanagedType.Struct)] get; [param: MarshalAs(UnmanagedType.Struct), In] set; }
+		dynamic Value { [return: MarshalAs(UnmanagedType.Struct)] get; [param: MarshalAs(UnmanagedType.Struct), In] set; }
 		[DispId(0x7d6)]
 		string Formula { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr), In] set; }
 	}
@@ -173,7 +173,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 		Shapes Shapes { [return: MarshalAs(UnmanagedType.Interface)] get; }
 		[DispId(0x7fb), LCIDConversion(1)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
-		object SeriesCollection([In, Optional, MarshalAs(UnmanagedType.Struct)] object Index);
+		dynamic SeriesCollection([In, Optional, MarshalAs(UnmanagedType.Struct)] object Index);
 	}
 }
 

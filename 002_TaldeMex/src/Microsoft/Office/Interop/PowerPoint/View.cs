@@ -16,7 +16,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>
         /// Slide property.
         /// </summary>
-        object Slide
+        dynamic Slide
         {
             // Slide is typed as object and marshalled as IDispatch in both directions.
             [System.Runtime.InteropServices.DispIdAttribute(2006)]

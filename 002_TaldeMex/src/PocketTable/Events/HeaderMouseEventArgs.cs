@@ -1,0 +1,9 @@
+namespace PocketTable.Events
+{
+    /// <summary>
+    /// Data for a mouse event on a column header.
+    /// </summary>
+    public class HeaderMouseEventArgs : System.EventArgs
+    {
+    }
+}

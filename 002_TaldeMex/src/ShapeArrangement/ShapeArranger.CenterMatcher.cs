@@ -1,0 +1,22 @@
+using System.Drawing;
+
+namespace ShapeArrangement
+{
+    internal partial class ShapeArranger
+    {
+        /// <summary>
+        /// An inner point sampled along a line section; matches a point already taken there.
+        /// </summary>
+        private sealed class CenterMatcher
+        {
+            public SectionContext Matcher;
+
+            public PointF pCenter;
+
+            public bool MatchesCenter(PointF point)
+            {
+                return point == pCenter;
+            }
+        }
+    }
+}

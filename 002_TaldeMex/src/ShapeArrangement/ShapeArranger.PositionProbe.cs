@@ -1,0 +1,18 @@
+namespace ShapeArrangement
+{
+    internal partial class ShapeArranger
+    {
+        /// <summary>
+        /// A distance along a subpath; matches the segment entry whose start and end offsets hold it.
+        /// </summary>
+        private sealed class PositionProbe
+        {
+            public float cur;
+
+            public bool IsInRange(ColorEntry entry)
+            {
+                return cur >= entry.Hue && cur <= entry.Saturation;
+            }
+        }
+    }
+}

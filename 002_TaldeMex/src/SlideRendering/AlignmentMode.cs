@@ -1,0 +1,18 @@
+namespace SlideRendering
+{
+    /// <summary>
+    /// The alignment kind detected for a slide's shape groups. None (-1) means no kind is set, and
+    /// any negative value counts as unset. The kinds 0 to 5 share one set of arrangement options;
+    /// the marker kinds are four of them.
+    /// </summary>
+    internal enum AlignmentMode
+    {
+        None = -1,
+        MarkerUp = 0,
+        MarkerDown = 1,
+        MarkerRight = 2,
+        MarkerLeft = 3,
+        Circle = 6,
+        ZGroupRight = 7
+    }
+}

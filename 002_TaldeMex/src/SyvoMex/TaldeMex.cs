@@ -1,0 +1,748 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using App.Animation.Shared;
+using WindowKind;
+
+namespace SyvoMex
+{
+    /// <summary>
+    /// The add-in object Office connects to (IDTExtensibility2) and asks for its ribbon
+    /// (IRibbonExtensibility). On connection it records the host (PowerPoint, Excel or Word, from
+    /// Microsoft or WPS), its version and main window, and becomes AnimationStore.CurrentAnimation.
+    /// It keeps the task panes of the add-in per host window and carries the ribbon and command
+    /// handlers the rest of the add-in calls by name.
+    /// </summary>
+    [ComVisible(true)]
+    public class TaldeMex : IDTExtensibility2, IRibbonExtensibility
+    {
+        /// <summary>Maker of the host application. Every Microsoft host counts as App_MSO (0).</summary>
+        public enum ApplicationType
+        {
+            App_MSO = 0,
+            APP_PPT = 0,
+            APP_POWERPOINT = 0,
+            APP_PowerPoint = 0,
+            PowerPoint = 0,
+            APP_WPS = 1,
+            AppUnkonwn = 2,
+            FreeVersion = 3
+        }
+
+        /// <summary>Which program of the suite hosts the add-in.</summary>
+        public enum ApplicationSubType
+        {
+            APP_POWERPOINT,
+            APP_EXCEL,
+            APP_WORD,
+            APP_STANDALONE
+        }
+
+        /// <summary>
+        /// Version of the host. Microsoft versions count up from 1 (2003) and stay below 10; WPS
+        /// versions start at 10, so "(int)appVersion &lt; 10" tells a Microsoft host.
+        /// </summary>
+        public enum AppVersion
+        {
+            MSO_UnkownLower = 0,
+            MSO_2003 = 1,
+            MSO_2007 = 2,
+            MSO_2010 = 3,
+            MSO_2013 = 4,
+            MSO_2016 = 5,
+            MSO_UnkownUper = 6,
+            WPS_UnkonwLower = 9,
+            WPS_2013 = 10,
+            WPS_2016 = 11,
+            WPS_UnkonwUper = 12,
+            Automatic = 99
+        }
+
+        /// <summary>Ribbon buttons whose look is refreshed on request (wParam of the ribbon message).</summary>
+        public enum AnimRibbonType
+        {
+            AnimBoxHead,
+            AnimBoxTail,
+            AnimBoxPage,
+            NewpocketanimAnim,
+            NewpocketanimHome,
+            NewpocketanimInsert,
+            AnimationAddText,
+            AnimationAddShape,
+            AnimationAddMore,
+            AnimBoxSplicSim,
+            AnimBoxSubject,
+            AnimBoxProcess,
+            AnimBoxGrain,
+            AnimationModel
+        }
+
+        /// <summary>The PowerPoint host (null under Excel or Word).</summary>
+        public Microsoft.Office.Interop.PowerPoint.Application Application;
+
+        /// <summary>The Excel host (null otherwise).</summary>
+        public Microsoft.Office.Interop.Excel.Application ExcelApplication;
+
+        /// <summary>The Word host (null otherwise).</summary>
+        public Microsoft.Office.Interop.Word.Application WordApplication;
+
+        public ApplicationType AppType = ApplicationType.AppUnkonwn;
+
+        public ApplicationSubType AppSubType = ApplicationSubType.APP_POWERPOINT;
+
+        public AppVersion appVersion = AppVersion.Automatic;
+
+        /// <summary>Main window of the host.</summary>
+        public IntPtr AppHandle = IntPtr.Zero;
+
+        /// <summary>The ribbon, handed over by Office through OnRibbonLoad.</summary>
+        public IRibbonUI ribbon;
+
+        /// <summary>When set, the model tips are not shown again in this session.</summary>
+        public bool HideModelTipsCurrent;
+
+        /// <summary>Task panes by host window.</summary>
+        private readonly Dictionary<IntPtr, List<PocketCustomTaskPane>> panes = new Dictionary<IntPtr, List<PocketCustomTaskPane>>();
+
+        public TaldeMex()
+        {
+        }
+
+        #region IDTExtensibility2
+
+        public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            this.Application = application as Microsoft.Office.Interop.PowerPoint.Application;
+            this.ExcelApplication = application as Microsoft.Office.Interop.Excel.Application;
+            this.WordApplication = application as Microsoft.Office.Interop.Word.Application;
+            if (this.Application != null)
+            {
+                this.AppSubType = ApplicationSubType.APP_POWERPOINT;
+            }
+            else if (this.ExcelApplication != null)
+            {
+                this.AppSubType = ApplicationSubType.APP_EXCEL;
+            }
+            else if (this.WordApplication != null)
+            {
+                this.AppSubType = ApplicationSubType.APP_WORD;
+            }
+            else
+            {
+                this.AppSubType = ApplicationSubType.APP_STANDALONE;
+            }
+            string name = ReadString(application, "Name");
+            string version = ReadString(application, "Version");
+            this.AppType = application == null ? ApplicationType.AppUnkonwn
+                : (name.IndexOf("WPS", StringComparison.OrdinalIgnoreCase) >= 0 ? ApplicationType.APP_WPS : ApplicationType.App_MSO);
+            this.appVersion = ToAppVersion(this.AppType, version);
+            this.AppHandle = ReadWindowHandle(application);
+            AnimationStore.CurrentAnimation = this;
+        }
+
+        public void OnDisconnection(ext_DisconnectMode removeMode, ref Array custom)
+        {
+            foreach (List<PocketCustomTaskPane> list in this.panes.Values)
+            {
+                foreach (PocketCustomTaskPane pane in list)
+                {
+                    pane.Delete();
+                }
+            }
+            this.panes.Clear();
+            if (AnimationStore.CurrentAnimation == this)
+            {
+                AnimationStore.CurrentAnimation = null;
+            }
+        }
+
+        public void OnAddInsUpdate(ref Array custom)
+        {
+        }
+
+        public void OnStartupComplete(ref Array custom)
+        {
+        }
+
+        public void OnBeginShutdown(ref Array custom)
+        {
+        }
+
+        #endregion
+
+        #region Ribbon
+
+        /// <summary>Ribbon XML for the host; the lead connects the add-in's ribbon here.</summary>
+        public string GetCustomUI(string ribbonID)
+        {
+            return "";
+        }
+
+        /// <summary>onLoad callback of the ribbon.</summary>
+        public void OnRibbonLoad(IRibbonUI ribbonUI)
+        {
+            this.ribbon = ribbonUI;
+        }
+
+        /// <summary>Has the ribbon redraw one control.</summary>
+        public void UpdateRibbon(string controlId)
+        {
+            if (this.ribbon == null)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(controlId))
+            {
+                this.ribbon.Invalidate();
+            }
+            else
+            {
+                this.ribbon.InvalidateControl(controlId);
+            }
+        }
+
+        /// <summary>Redraws the whole ribbon, so account-dependent buttons show the current sign-in.</summary>
+        public void UpdateCommandAccountStatus()
+        {
+            if (this.ribbon != null)
+            {
+                this.ribbon.Invalidate();
+            }
+        }
+
+        #endregion
+
+        #region Host information
+
+        private static string ReadString(object comObject, string property)
+        {
+            if (comObject == null)
+            {
+                return "";
+            }
+            try
+            {
+                object value = comObject.GetType().InvokeMember(property, System.Reflection.BindingFlags.GetProperty, null, comObject, null);
+                return Convert.ToString(value) ?? "";
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
+        private static IntPtr ReadWindowHandle(object application)
+        {
+            foreach (string property in new string[] { "HWND", "Hwnd" })
+            {
+                string text = ReadString(application, property);
+                long value;
+                if (long.TryParse(text, out value) && value != 0)
+                {
+                    return new IntPtr(value);
+                }
+            }
+            try
+            {
+                return Process.GetCurrentProcess().MainWindowHandle;
+            }
+            catch
+            {
+                return IntPtr.Zero;
+            }
+        }
+
+        /// <summary>Maps the host's version text ("16.0" ...) to AppVersion.</summary>
+        private static AppVersion ToAppVersion(ApplicationType type, string version)
+        {
+            int major = 0;
+            if (!string.IsNullOrEmpty(version))
+            {
+                string head = version.Split('.')[0];
+                int.TryParse(head, out major);
+            }
+            if (type == ApplicationType.APP_WPS)
+            {
+                // WPS reports 9.x for its 2013 edition and 10.x for 2016 and later.
+                if (major == 9)
+                {
+                    return AppVersion.WPS_2013;
+                }
+                if (major == 10)
+                {
+                    return AppVersion.WPS_2016;
+                }
+                return major < 9 ? AppVersion.WPS_UnkonwLower : AppVersion.WPS_UnkonwUper;
+            }
+            switch (major)
+            {
+                case 0:
+                    return AppVersion.Automatic;
+                case 11:
+                    return AppVersion.MSO_2003;
+                case 12:
+                    return AppVersion.MSO_2007;
+                case 14:
+                    return AppVersion.MSO_2010;
+                case 15:
+                    return AppVersion.MSO_2013;
+                case 16:
+                    return AppVersion.MSO_2016;
+                default:
+                    return major < 11 ? AppVersion.MSO_UnkownLower : AppVersion.MSO_UnkownUper;
+            }
+        }
+
+        /// <summary>Main window of the active document window, or of the host.</summary>
+        private IntPtr ActiveWindowHandle
+        {
+            get
+            {
+                object window = null;
+                try
+                {
+                    if (this.Application != null)
+                    {
+                        window = this.Application.ActiveWindow;
+                    }
+                }
+                catch
+                {
+                    window = null;
+                }
+                string text = ReadString(window, "HWND");
+                long value;
+                if (long.TryParse(text, out value) && value != 0)
+                {
+                    return new IntPtr(value);
+                }
+                return this.AppHandle;
+            }
+        }
+
+        private IWin32Window OwnerWindow
+        {
+            get { return new NativeWindowOwner(this.AppHandle); }
+        }
+
+        private sealed class NativeWindowOwner : IWin32Window
+        {
+            private readonly IntPtr handle;
+
+            public NativeWindowOwner(IntPtr handle)
+            {
+                this.handle = handle;
+            }
+
+            public IntPtr Handle
+            {
+                get { return this.handle; }
+            }
+        }
+
+        #endregion
+
+        #region Task panes
+
+        /// <summary>The pane of the active window whose control is of that type, or null when none was made yet.</summary>
+        public PocketCustomTaskPane GetActivePane(Type controlType)
+        {
+            List<PocketCustomTaskPane> list;
+            if (controlType == null || !this.panes.TryGetValue(this.ActiveWindowHandle, out list))
+            {
+                return null;
+            }
+            foreach (PocketCustomTaskPane pane in list)
+            {
+                if (pane.Control != null && controlType.IsInstanceOfType(pane.Control))
+                {
+                    return pane;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>All panes, in every window, whose control is of that type.</summary>
+        public List<PocketCustomTaskPane> GetPeansListFromType(Type controlType)
+        {
+            List<PocketCustomTaskPane> result = new List<PocketCustomTaskPane>();
+            foreach (List<PocketCustomTaskPane> list in this.panes.Values)
+            {
+                foreach (PocketCustomTaskPane pane in list)
+                {
+                    if (pane.Control != null && controlType != null && controlType.IsInstanceOfType(pane.Control))
+                    {
+                        result.Add(pane);
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>The pane of that type in the active window, made when missing.</summary>
+        private PocketCustomTaskPane EnsurePane(Type controlType)
+        {
+            PocketCustomTaskPane pane = this.GetActivePane(controlType);
+            if (pane != null)
+            {
+                return pane;
+            }
+            Control control = Activator.CreateInstance(controlType) as Control;
+            if (control == null)
+            {
+                return null;
+            }
+            IntPtr window = this.ActiveWindowHandle;
+            pane = new PocketCustomTaskPane(control, control.Text, window, null);
+            List<PocketCustomTaskPane> list;
+            if (!this.panes.TryGetValue(window, out list))
+            {
+                list = new List<PocketCustomTaskPane>();
+                this.panes.Add(window, list);
+            }
+            list.Add(pane);
+            return pane;
+        }
+
+        /// <summary>Shows the library pane at the page named key, passing it param.</summary>
+        public void ShowTaskPane(string key, string param)
+        {
+            PocketCustomTaskPane pane = this.EnsurePane(typeof(PanelModules.LibraryPane));
+            if (pane == null)
+            {
+                return;
+            }
+            pane.Visible = true;
+            WebPanelModules.ILibraryContainer container = pane.Control as WebPanelModules.ILibraryContainer;
+            if (container != null && !string.IsNullOrEmpty(key))
+            {
+                container.ShowLibrary(key, param ?? "");
+            }
+        }
+
+        #endregion
+
+        #region Windows and views
+
+        /// <summary>
+        /// Brings up what the target names for the presentation: its document window
+        /// (Presentation), the library pane (Library, TaldeMex, Pocket_Member) or the smart-layout
+        /// pane (the SmartLayout kinds); CLICK_SHOW_PANE only records the click. True when a pane
+        /// or window was shown.
+        /// </summary>
+        public bool ActivePresentation(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            switch (target)
+            {
+                case ActivationTarget.Presentation:
+                    if (presentation == null)
+                    {
+                        return false;
+                    }
+                    presentation.Windows[1].Activate();
+                    return true;
+                case ActivationTarget.Library:
+                case ActivationTarget.TaldeMex:
+                case ActivationTarget.Pocket_Member:
+                    {
+                        PocketCustomTaskPane pane = this.EnsurePane(typeof(PanelModules.LibraryPane));
+                        if (pane == null)
+                        {
+                            return false;
+                        }
+                        pane.Visible = true;
+                        return true;
+                    }
+                case ActivationTarget.SmartLayout:
+                case ActivationTarget.PersonalSmartLayout:
+                case ActivationTarget.easSmartLayout:
+                    {
+                        PocketCustomTaskPane pane = this.EnsurePane(typeof(global::TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib));
+                        if (pane == null)
+                        {
+                            return false;
+                        }
+                        pane.Visible = true;
+                        return true;
+                    }
+                case ActivationTarget.CLICK_SHOW_PANE:
+                    global::Telemetry.Usage.UsageTracker.GetInstance().Record("TaldeMex", "TrackBtnClick", target.ToString(), presentation == null ? "" : presentation.Name);
+                    return false;
+                default:
+                    return false;
+            }
+        }
+
+        public void ActivateWindow(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        public void Activate(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        public void OpenWindow(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        public void SetContextViewType(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        public void TrackBtnClick(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        public void WTXUwrjxJYI(ActivationTarget target, Microsoft.Office.Interop.PowerPoint.Presentation presentation)
+        {
+            this.ActivePresentation(target, presentation);
+        }
+
+        #endregion
+
+        #region Commands
+
+        private Microsoft.Office.Interop.PowerPoint.Presentation CurrentPresentation
+        {
+            get
+            {
+                try
+                {
+                    return this.Application == null ? null : this.Application.ActivePresentation;
+                }
+                catch (COMException)
+                {
+                    return null;
+                }
+            }
+        }
+
+        /// <summary>Saves the active presentation (asks for a file name when it was never saved).</summary>
+        public void OnSaveToFile(IRibbonControl control)
+        {
+            Microsoft.Office.Interop.PowerPoint.Presentation presentation = this.CurrentPresentation;
+            if (presentation == null)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(presentation.Path))
+            {
+                this.OnReSaveFile(control);
+                return;
+            }
+            presentation.Save();
+        }
+
+        /// <summary>Saves the active presentation under a name the user picks.</summary>
+        public void OnReSaveFile(IRibbonControl control)
+        {
+            Microsoft.Office.Interop.PowerPoint.Presentation presentation = this.CurrentPresentation;
+            if (presentation == null)
+            {
+                return;
+            }
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = "PowerPoint (*.pptx)|*.pptx|PowerPoint 97-2003 (*.ppt)|*.ppt";
+                dialog.FileName = presentation.Name;
+                if (!string.IsNullOrEmpty(presentation.Path))
+                {
+                    dialog.InitialDirectory = presentation.Path;
+                }
+                if (dialog.ShowDialog(this.OwnerWindow) == DialogResult.OK)
+                {
+                    presentation.SaveAs(dialog.FileName);
+                }
+            }
+        }
+
+        /// <summary>Closes the active presentation and opens it again from its file.</summary>
+        public void OnReopenFile(IRibbonControl control)
+        {
+            Microsoft.Office.Interop.PowerPoint.Presentation presentation = this.CurrentPresentation;
+            if (presentation == null || string.IsNullOrEmpty(presentation.Path))
+            {
+                return;
+            }
+            string fullName = presentation.FullName;
+            presentation.Close();
+            this.Application.Presentations.Open(fullName);
+        }
+
+        /// <summary>Inserts the slides of a presentation the user picks after the current slide.</summary>
+        public void OnLoadToCurFile(IRibbonControl control)
+        {
+            Microsoft.Office.Interop.PowerPoint.Presentation presentation = this.CurrentPresentation;
+            if (presentation == null)
+            {
+                return;
+            }
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "PowerPoint (*.pptx;*.ppt)|*.pptx;*.ppt";
+                if (dialog.ShowDialog(this.OwnerWindow) != DialogResult.OK)
+                {
+                    return;
+                }
+                int index = presentation.Slides.Count;
+                Microsoft.Office.Interop.PowerPoint.SlideRange selected = PowerPointTools2.PowerPointHelpers.GetSelectedSlides();
+                if (selected != null && selected.Count > 0)
+                {
+                    index = selected[selected.Count].SlideIndex;
+                }
+                presentation.Slides.InsertFromFile(dialog.FileName, index);
+            }
+        }
+
+        /// <summary>Opens the folder of the active presentation with its file selected.</summary>
+        public void OnFileLocation(IRibbonControl control)
+        {
+            Microsoft.Office.Interop.PowerPoint.Presentation presentation = this.CurrentPresentation;
+            if (presentation == null || string.IsNullOrEmpty(presentation.Path))
+            {
+                return;
+            }
+            string fullName = presentation.FullName;
+            if (File.Exists(fullName))
+            {
+                Process.Start("explorer.exe", "/select,\"" + fullName + "\"");
+            }
+            else
+            {
+                Process.Start("explorer.exe", "\"" + presentation.Path + "\"");
+            }
+        }
+
+        /// <summary>Shows the smart-layout (template) pane.</summary>
+        public void OnMagicMuban(IRibbonControl control)
+        {
+            this.ActivePresentation(ActivationTarget.SmartLayout, this.CurrentPresentation);
+        }
+
+        /// <summary>Shows the library pane (the animation box's "more" button).</summary>
+        public void OnAnimBoxHeadMore(IRibbonControl control)
+        {
+            this.ActivePresentation(ActivationTarget.Library, this.CurrentPresentation);
+        }
+
+        /// <summary>
+        /// Takes the selected shapes as the reference for "change by reference"; without a
+        /// selection the rule settings are shown.
+        /// </summary>
+        public void OnSetShapeRule(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                using (RulerSettingsUI.RulerSettingsForm form = new RulerSettingsUI.RulerSettingsForm())
+                {
+                    form.ShowDialog(this.OwnerWindow);
+                }
+                return;
+            }
+            Microsoft.Office.Interop.PowerPoint.ShapeRange range = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
+            ShapeArrangement.ShapeArranger.TagShapeRangeNames(range);
+            ShapeArrangement.ShapeArranger.GetInstance().ArrangeShapes(ShapeArrangement.ShapeArranger.GetInstance().ListShapes(range), false);
+        }
+
+        /// <summary>Applies the reference taken by OnSetShapeRule to the selected shapes, by the rule settings.</summary>
+        public void OnMeasureShpeByRule(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+            Microsoft.Office.Interop.PowerPoint.ShapeRange range = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
+            ShapeArrangement.ShapeArranger.GetInstance().TryArrangeShapes(ShapeArrangement.ShapeArranger.GetInstance().ListShapes(range), false, false);
+        }
+
+        /// <summary>Opens the shape alignment dialog for the selection.</summary>
+        public void OnShapePosition(IRibbonControl control)
+        {
+            ShapeAlignment.ShapeAlignDialog dialog = new ShapeAlignment.ShapeAlignDialog();
+            dialog.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the animation settings window.</summary>
+        public void OnSetAnimationProperty(IRibbonControl control)
+        {
+            AnimationSettingsUi.AnimationSettingsForm form = AnimationSettingsUi.AnimationSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Deletes the animation effects of the selected shapes on their slide.</summary>
+        public void OnAnimAutoDelete(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+            PowerPointTools2.PowerPointHelpers.StartUndoEntry();
+            Microsoft.Office.Interop.PowerPoint.ShapeRange range = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
+            HashSet<string> names = new HashSet<string>();
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in range)
+            {
+                names.Add(shape.Name);
+            }
+            Microsoft.Office.Interop.PowerPoint.Sequence sequence = ((Microsoft.Office.Interop.PowerPoint.Slide)range[1].Parent).TimeLine.MainSequence;
+            // Deleting from the end keeps the indexes of the effects still to check.
+            for (int i = sequence.Count; i >= 1; i--)
+            {
+                Microsoft.Office.Interop.PowerPoint.Effect effect = sequence[i];
+                if (names.Contains(effect.Shape.Name))
+                {
+                    effect.Delete();
+                }
+            }
+        }
+
+        /// <summary>Switches between the simple and the full (pro) layout of the add-in.</summary>
+        public void OnAnmiMode(IRibbonControl control)
+        {
+            PowerPointTools2.PowerPointHelpers.AppTag current = PowerPointTools2.PowerPointHelpers.GetModelType();
+            PowerPointTools2.PowerPointHelpers.StoreAppTag(current == PowerPointTools2.PowerPointHelpers.AppTag.Model_Simple
+                ? PowerPointTools2.PowerPointHelpers.AppTag.Model_Pro
+                : PowerPointTools2.PowerPointHelpers.AppTag.Model_Simple);
+            if (this.ribbon != null)
+            {
+                this.ribbon.Invalidate();
+            }
+        }
+
+        /// <summary>Opens the user centre, where the user signs in, and refreshes the account buttons.</summary>
+        public void OnLogin(IRibbonControl control)
+        {
+            global::HelpViewer.HelpForm.ShowPage(0);
+            this.UpdateCommandAccountStatus();
+        }
+
+        /// <summary>Forgets the signed-in user name and refreshes the account buttons.</summary>
+        public void OnLogout(IRibbonControl control)
+        {
+            PowerPointTools2.PowerPointHelpers.GetInstance().SetUserName("");
+            this.UpdateCommandAccountStatus();
+        }
+
+        /// <summary>Opens the user centre, where a permission code is entered and checked.</summary>
+        public void OnActivePermission(IRibbonControl control)
+        {
+            global::HelpViewer.HelpForm.ShowPage(0);
+            this.UpdateCommandAccountStatus();
+        }
+
+        #endregion
+    }
+}

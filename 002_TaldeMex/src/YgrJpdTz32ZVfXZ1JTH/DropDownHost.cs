@@ -1,0 +1,25 @@
+using System.Drawing;
+
+namespace YgrJpdTz32ZVfXZ1JTH
+{
+    /// <summary>
+    /// A control that opens a drop-down panel. The panel reads its border from the host and tells
+    /// the host when it closes.
+    /// </summary>
+    internal interface DropDownHost
+    {
+        int ChildBordWidth { get; }
+
+        Color ChildBordColor { get; }
+
+        bool AutoClose { get; }
+
+        bool AutoHideDropDown { get; }
+
+        bool HadDroped { get; set; }
+
+        void CloseDropdown(bool a);
+
+        void SetDropDownButtonVisible(bool a);
+    }
+}

@@ -1,0 +1,9 @@
+using StackEvents;
+
+namespace h2CfHwWZKojvEI4jBf3
+{
+    /// <summary>
+    /// Raised by a CollapsiblePanel when its expand state changed.
+    /// </summary>
+    internal delegate void ItemChangedHandler(object sender, ItemEventArgs e);
+}

@@ -1,0 +1,118 @@
+// The example host: does PowerPoint's part. It makes the stand-in application with a presentation of a few
+// shapes, creates the add-in class, connects it, prints the ribbon's buttons, and runs the callback of the
+// button whose id is given on the command line. Forms that the callback opens are listed and closed after a
+// few seconds (a second argument sets how many).
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+
+namespace ExampleHost
+{
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            Application app = PowerPointApplication.Start();
+            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
+            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
+            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            presentation.Slides.Add(2, PpSlideLayout.ppLayoutBlank);
+
+            var addIn = new SyvoMex.TaldeMex();
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            addIn.OnStartupComplete(ref custom);
+            XDocument ribbon = XDocument.Parse(addIn.GetCustomUI("Microsoft.PowerPoint.Presentation"));
+            string onLoad = (string)ribbon.Root.Attribute("onLoad");
+            if (onLoad != null)
+                Invoke(addIn, onLoad, new RibbonUI());
+            var buttons = ribbon.Descendants().Where(e => e.Attribute("id") != null && e.Attribute("onAction") != null).ToList();
+            foreach (XElement button in buttons)
+                Console.WriteLine((string)button.Attribute("id"));
+
+            int result = 0;
+            if (args.Length > 0)
+            {
+                XElement button = buttons.FirstOrDefault(b => (string)b.Attribute("id") == args[0]);
+                if (button == null)
+                {
+                    Console.Error.WriteLine("no button " + args[0]);
+                    result = 2;
+                }
+                else
+                    Run(addIn, button, args.Length > 1 ? int.Parse(args[1]) : 3);
+            }
+            addIn.OnBeginShutdown(ref custom);
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            return result;
+        }
+
+        static void Run(object addIn, XElement button, int seconds)
+        {
+            var closer = new Timer { Interval = seconds * 1000 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                {
+                    Console.WriteLine("form: " + form.GetType().FullName);
+                    form.Close();
+                }
+                if (System.Windows.Forms.Application.OpenForms.Count == 0)
+                    System.Windows.Forms.Application.ExitThread();
+            };
+            closer.Start();
+            Console.WriteLine("run: " + (string)button.Attribute("id"));
+            Invoke(addIn, (string)button.Attribute("onAction"), new RibbonControl((string)button.Attribute("id"), (string)button.Attribute("tag")));
+            if (System.Windows.Forms.Application.OpenForms.Count > 0)
+                System.Windows.Forms.Application.Run();
+            closer.Stop();
+            Console.WriteLine("done: " + (string)button.Attribute("id"));
+        }
+
+        // PowerPoint calls a ribbon callback by its name: (control) for a button, (control, pressed) for a toggle.
+        static void Invoke(object addIn, string callback, object argument)
+        {
+            MethodInfo method = addIn.GetType().GetMethod(callback, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            object[] arguments = method.GetParameters().Length == 2 ? new object[] { argument, true } : new[] { argument };
+            method.Invoke(addIn, arguments);
+        }
+
+        class RibbonControl : IRibbonControl
+        {
+            public RibbonControl(string id, string tag)
+            {
+                Id = id;
+                Tag = tag;
+            }
+
+            public string Id { get; private set; }
+
+            public string Tag { get; private set; }
+
+            public object Context
+            {
+                get { return null; }
+            }
+        }
+
+        class RibbonUI : IRibbonUI
+        {
+            public void Invalidate()
+            {
+            }
+
+            public void InvalidateControl(string ControlID)
+            {
+            }
+        }
+    }
+}

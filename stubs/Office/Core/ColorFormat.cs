@@ -1,0 +1,13 @@
+// Stands in for the Office interop type Microsoft.Office.Core.ColorFormat: Office is the host of this add-in and NuGet serves no
+// Office interop assembly, so only the members the add-in calls are declared here, with the object model's types.
+
+namespace Microsoft.Office.Core
+{
+    public interface ColorFormat
+    {
+        int RGB { get; set; }
+        MsoColorType Type { get; }
+        MsoThemeColorIndex ObjectThemeColor { get; set; }
+        float Brightness { get; set; }
+    }
+}

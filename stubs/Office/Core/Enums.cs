@@ -1,0 +1,971 @@
+// Stands in for the enums of the Office interop namespace Microsoft.Office.Core: Office is the host of this add-in and NuGet
+// serves no Office interop assembly. Values are those of the Office object model.
+
+namespace Microsoft.Office.Core
+{
+    public enum MsoAlignCmd
+    {
+        msoAlignLefts = 0,
+        msoAlignCenters = 1,
+        msoAlignRights = 2,
+        msoAlignTops = 3,
+        msoAlignMiddles = 4,
+        msoAlignBottoms = 5,
+    }
+
+    public enum MsoArrowheadLength
+    {
+        msoArrowheadLengthMixed = -2,
+        msoArrowheadShort = 1,
+        msoArrowheadLengthMedium = 2,
+        msoArrowheadLong = 3,
+    }
+
+    public enum MsoArrowheadStyle
+    {
+        msoArrowheadStyleMixed = -2,
+        msoArrowheadNone = 1,
+        msoArrowheadTriangle = 2,
+        msoArrowheadOpen = 3,
+        msoArrowheadStealth = 4,
+        msoArrowheadDiamond = 5,
+        msoArrowheadOval = 6,
+    }
+
+    public enum MsoArrowheadWidth
+    {
+        msoArrowheadWidthMixed = -2,
+        msoArrowheadNarrow = 1,
+        msoArrowheadWidthMedium = 2,
+        msoArrowheadWide = 3,
+    }
+
+    public enum MsoAutoShapeType
+    {
+        msoShapeMixed = -2,
+        msoShapeRectangle = 1,
+        msoShapeParallelogram = 2,
+        msoShapeTrapezoid = 3,
+        msoShapeDiamond = 4,
+        msoShapeRoundedRectangle = 5,
+        msoShapeOctagon = 6,
+        msoShapeIsoscelesTriangle = 7,
+        msoShapeRightTriangle = 8,
+        msoShapeOval = 9,
+        msoShapeHexagon = 10,
+        msoShapeCross = 11,
+        msoShapeRegularPentagon = 12,
+        msoShapeCan = 13,
+        msoShapeCube = 14,
+        msoShapeBevel = 15,
+        msoShapeFoldedCorner = 16,
+        msoShapeSmileyFace = 17,
+        msoShapeDonut = 18,
+        msoShapeNoSymbol = 19,
+        msoShapeBlockArc = 20,
+        msoShapeHeart = 21,
+        msoShapeLightningBolt = 22,
+        msoShapeSun = 23,
+        msoShapeMoon = 24,
+        msoShapeArc = 25,
+        msoShapeDoubleBracket = 26,
+        msoShapeDoubleBrace = 27,
+        msoShapePlaque = 28,
+        msoShapeLeftBracket = 29,
+        msoShapeRightBracket = 30,
+        msoShapeLeftBrace = 31,
+        msoShapeRightBrace = 32,
+        msoShapeRightArrow = 33,
+        msoShapeLeftArrow = 34,
+        msoShapeUpArrow = 35,
+        msoShapeDownArrow = 36,
+        msoShapeLeftRightArrow = 37,
+        msoShapeUpDownArrow = 38,
+        msoShapeQuadArrow = 39,
+        msoShapeLeftRightUpArrow = 40,
+        msoShapeBentArrow = 41,
+        msoShapeUTurnArrow = 42,
+        msoShapeLeftUpArrow = 43,
+        msoShapeBentUpArrow = 44,
+        msoShapeCurvedRightArrow = 45,
+        msoShapeCurvedLeftArrow = 46,
+        msoShapeCurvedUpArrow = 47,
+        msoShapeCurvedDownArrow = 48,
+        msoShapeStripedRightArrow = 49,
+        msoShapeNotchedRightArrow = 50,
+        msoShapePentagon = 51,
+        msoShapeChevron = 52,
+        msoShapeRightArrowCallout = 53,
+        msoShapeLeftArrowCallout = 54,
+        msoShapeUpArrowCallout = 55,
+        msoShapeDownArrowCallout = 56,
+        msoShapeLeftRightArrowCallout = 57,
+        msoShapeUpDownArrowCallout = 58,
+        msoShapeQuadArrowCallout = 59,
+        msoShapeCircularArrow = 60,
+        msoShapeFlowchartProcess = 61,
+        msoShapeFlowchartAlternateProcess = 62,
+        msoShapeFlowchartDecision = 63,
+        msoShapeFlowchartData = 64,
+        msoShapeFlowchartPredefinedProcess = 65,
+        msoShapeFlowchartInternalStorage = 66,
+        msoShapeFlowchartDocument = 67,
+        msoShapeFlowchartMultidocument = 68,
+        msoShapeFlowchartTerminator = 69,
+        msoShapeFlowchartPreparation = 70,
+        msoShapeFlowchartManualInput = 71,
+        msoShapeFlowchartManualOperation = 72,
+        msoShapeFlowchartConnector = 73,
+        msoShapeFlowchartOffpageConnector = 74,
+        msoShapeFlowchartCard = 75,
+        msoShapeFlowchartPunchedTape = 76,
+        msoShapeFlowchartSummingJunction = 77,
+        msoShapeFlowchartOr = 78,
+        msoShapeFlowchartCollate = 79,
+        msoShapeFlowchartSort = 80,
+        msoShapeFlowchartExtract = 81,
+        msoShapeFlowchartMerge = 82,
+        msoShapeFlowchartStoredData = 83,
+        msoShapeFlowchartDelay = 84,
+        msoShapeFlowchartSequentialAccessStorage = 85,
+        msoShapeFlowchartMagneticDisk = 86,
+        msoShapeFlowchartDirectAccessStorage = 87,
+        msoShapeFlowchartDisplay = 88,
+        msoShapeExplosion1 = 89,
+        msoShapeExplosion2 = 90,
+        msoShape4pointStar = 91,
+        msoShape5pointStar = 92,
+        msoShape8pointStar = 93,
+        msoShape16pointStar = 94,
+        msoShape24pointStar = 95,
+        msoShape32pointStar = 96,
+        msoShapeUpRibbon = 97,
+        msoShapeDownRibbon = 98,
+        msoShapeCurvedUpRibbon = 99,
+        msoShapeCurvedDownRibbon = 100,
+        msoShapeVerticalScroll = 101,
+        msoShapeHorizontalScroll = 102,
+        msoShapeWave = 103,
+        msoShapeDoubleWave = 104,
+        msoShapeRectangularCallout = 105,
+        msoShapeRoundedRectangularCallout = 106,
+        msoShapeOvalCallout = 107,
+        msoShapeCloudCallout = 108,
+        msoShapeLineCallout1 = 109,
+        msoShapeLineCallout2 = 110,
+        msoShapeLineCallout3 = 111,
+        msoShapeLineCallout4 = 112,
+        msoShapeLineCallout1AccentBar = 113,
+        msoShapeLineCallout2AccentBar = 114,
+        msoShapeLineCallout3AccentBar = 115,
+        msoShapeLineCallout4AccentBar = 116,
+        msoShapeLineCallout1NoBorder = 117,
+        msoShapeLineCallout2NoBorder = 118,
+        msoShapeLineCallout3NoBorder = 119,
+        msoShapeLineCallout4NoBorder = 120,
+        msoShapeLineCallout1BorderandAccentBar = 121,
+        msoShapeLineCallout2BorderandAccentBar = 122,
+        msoShapeLineCallout3BorderandAccentBar = 123,
+        msoShapeLineCallout4BorderandAccentBar = 124,
+        msoShapeActionButtonCustom = 125,
+        msoShapeActionButtonHome = 126,
+        msoShapeActionButtonHelp = 127,
+        msoShapeActionButtonInformation = 128,
+        msoShapeActionButtonBackorPrevious = 129,
+        msoShapeActionButtonForwardorNext = 130,
+        msoShapeActionButtonBeginning = 131,
+        msoShapeActionButtonEnd = 132,
+        msoShapeActionButtonReturn = 133,
+        msoShapeActionButtonDocument = 134,
+        msoShapeActionButtonSound = 135,
+        msoShapeActionButtonMovie = 136,
+        msoShapeBalloon = 137,
+        msoShapeNotPrimitive = 138,
+        msoShapeFlowchartOfflineStorage = 139,
+        msoShapeLeftRightRibbon = 140,
+        msoShapeDiagonalStripe = 141,
+        msoShapePie = 142,
+        msoShapeNonIsoscelesTrapezoid = 143,
+        msoShapeDecagon = 144,
+        msoShapeHeptagon = 145,
+        msoShapeDodecagon = 146,
+        msoShape6pointStar = 147,
+        msoShape7pointStar = 148,
+        msoShape10pointStar = 149,
+        msoShape12pointStar = 150,
+        msoShapeRound1Rectangle = 151,
+        msoShapeRound2SameRectangle = 152,
+        msoShapeRound2DiagRectangle = 153,
+        msoShapeSnipRoundRectangle = 154,
+        msoShapeSnip1Rectangle = 155,
+        msoShapeSnip2SameRectangle = 156,
+        msoShapeSnip2DiagRectangle = 157,
+        msoShapeFrame = 158,
+        msoShapeHalfFrame = 159,
+        msoShapeTear = 160,
+        msoShapeChord = 161,
+        msoShapeCorner = 162,
+        msoShapeMathPlus = 163,
+        msoShapeMathMinus = 164,
+        msoShapeMathMultiply = 165,
+        msoShapeMathDivide = 166,
+        msoShapeMathEqual = 167,
+        msoShapeMathNotEqual = 168,
+        msoShapeCornerTabs = 169,
+        msoShapeSquareTabs = 170,
+        msoShapePlaqueTabs = 171,
+        msoShapeGear6 = 172,
+        msoShapeGear9 = 173,
+        msoShapeFunnel = 174,
+        msoShapePieWedge = 175,
+        msoShapeLeftCircularArrow = 176,
+        msoShapeLeftRightCircularArrow = 177,
+        msoShapeSwooshArrow = 178,
+        msoShapeCloud = 179,
+        msoShapeChartX = 180,
+        msoShapeChartStar = 181,
+        msoShapeChartPlus = 182,
+        msoShapeLineInverse = 183,
+    }
+
+    public enum MsoAutoSize
+    {
+        msoAutoSizeMixed = -2,
+        msoAutoSizeNone = 0,
+        msoAutoSizeShapeToFitText = 1,
+        msoAutoSizeTextToFitShape = 2,
+    }
+
+    public enum MsoBackgroundStyleIndex
+    {
+        msoBackgroundStyleMixed = -2,
+        msoBackgroundStyleNotAPreset = 0,
+        msoBackgroundStylePreset1 = 1,
+        msoBackgroundStylePreset2 = 2,
+        msoBackgroundStylePreset3 = 3,
+        msoBackgroundStylePreset4 = 4,
+        msoBackgroundStylePreset5 = 5,
+        msoBackgroundStylePreset6 = 6,
+        msoBackgroundStylePreset7 = 7,
+        msoBackgroundStylePreset8 = 8,
+        msoBackgroundStylePreset9 = 9,
+        msoBackgroundStylePreset10 = 10,
+        msoBackgroundStylePreset11 = 11,
+        msoBackgroundStylePreset12 = 12,
+    }
+
+    public enum MsoBaselineAlignment
+    {
+        msoBaselineAlignMixed = -2,
+        msoBaselineAlignBaseline = 1,
+        msoBaselineAlignTop = 2,
+        msoBaselineAlignCenter = 3,
+        msoBaselineAlignFarEast50 = 4,
+        msoBaselineAlignAuto = 5,
+    }
+
+    public enum MsoBevelType
+    {
+        msoBevelTypeMixed = -2,
+        msoBevelNone = 1,
+        msoBevelRelaxedInset = 2,
+        msoBevelCircle = 3,
+        msoBevelSlope = 4,
+        msoBevelCross = 5,
+        msoBevelAngle = 6,
+        msoBevelSoftRound = 7,
+        msoBevelConvex = 8,
+        msoBevelCoolSlant = 9,
+        msoBevelDivot = 10,
+        msoBevelRiblet = 11,
+        msoBevelHardEdge = 12,
+        msoBevelArtDeco = 13,
+    }
+
+    public enum MsoBulletType
+    {
+        msoBulletMixed = -2,
+        msoBulletNone = 0,
+        msoBulletUnnumbered = 1,
+        msoBulletNumbered = 2,
+        msoBulletPicture = 3,
+    }
+
+    public enum MsoColorType
+    {
+        msoColorTypeMixed = -2,
+        msoColorTypeRGB = 1,
+        msoColorTypeScheme = 2,
+        msoColorTypeCMYK = 3,
+        msoColorTypeCMS = 4,
+        msoColorTypeInk = 5,
+    }
+
+    public enum MsoConnectorType
+    {
+        msoConnectorTypeMixed = -2,
+        msoConnectorStraight = 1,
+        msoConnectorElbow = 2,
+        msoConnectorCurve = 3,
+    }
+
+    public enum MsoDistributeCmd
+    {
+        msoDistributeHorizontally = 0,
+        msoDistributeVertically = 1,
+    }
+
+    public enum MsoDocProperties
+    {
+        msoPropertyTypeNumber = 1,
+        msoPropertyTypeBoolean = 2,
+        msoPropertyTypeDate = 3,
+        msoPropertyTypeString = 4,
+        msoPropertyTypeFloat = 5,
+    }
+
+    public enum MsoEditingType
+    {
+        msoEditingAuto = 0,
+        msoEditingCorner = 1,
+        msoEditingSmooth = 2,
+        msoEditingSymmetric = 3,
+    }
+
+    public enum MsoExtrusionColorType
+    {
+        msoExtrusionColorTypeMixed = -2,
+        msoExtrusionColorAutomatic = 1,
+        msoExtrusionColorCustom = 2,
+    }
+
+    public enum MsoFileDialogType
+    {
+        msoFileDialogOpen = 1,
+        msoFileDialogSaveAs = 2,
+        msoFileDialogFilePicker = 3,
+        msoFileDialogFolderPicker = 4,
+    }
+
+    public enum MsoFillType
+    {
+        msoFillMixed = -2,
+        msoFillSolid = 1,
+        msoFillPatterned = 2,
+        msoFillGradient = 3,
+        msoFillTextured = 4,
+        msoFillBackground = 5,
+        msoFillPicture = 6,
+    }
+
+    public enum MsoFlipCmd
+    {
+        msoFlipHorizontal = 0,
+        msoFlipVertical = 1,
+    }
+
+    public enum MsoGradientColorType
+    {
+        msoGradientColorMixed = -2,
+        msoGradientOneColor = 1,
+        msoGradientTwoColors = 2,
+        msoGradientPresetColors = 3,
+        msoGradientMultiColor = 4,
+    }
+
+    public enum MsoGradientStyle
+    {
+        msoGradientMixed = -2,
+        msoGradientHorizontal = 1,
+        msoGradientVertical = 2,
+        msoGradientDiagonalUp = 3,
+        msoGradientDiagonalDown = 4,
+        msoGradientFromCorner = 5,
+        msoGradientFromTitle = 6,
+        msoGradientFromCenter = 7,
+    }
+
+    public enum MsoHorizontalAnchor
+    {
+        msoHorizontalAnchorMixed = -2,
+        msoAnchorNone = 1,
+        msoAnchorCenter = 2,
+    }
+
+    public enum MsoLanguageID
+    {
+        msoLanguageIDMixed = -2,
+        msoLanguageIDNone = 0,
+        msoLanguageIDNoProofing = 1024,
+        msoLanguageIDTraditionalChinese = 1028,
+        msoLanguageIDEnglishUS = 1033,
+        msoLanguageIDSimplifiedChinese = 2052,
+        msoLanguageIDEnglishUK = 2057,
+        msoLanguageIDEnglishAUS = 3081,
+    }
+
+    public enum MsoLightRigType
+    {
+        msoLightRigMixed = -2,
+        msoLightRigLegacyFlat1 = 1,
+        msoLightRigLegacyFlat2 = 2,
+        msoLightRigLegacyFlat3 = 3,
+        msoLightRigLegacyFlat4 = 4,
+        msoLightRigLegacyNormal1 = 5,
+        msoLightRigLegacyNormal2 = 6,
+        msoLightRigLegacyNormal3 = 7,
+        msoLightRigLegacyNormal4 = 8,
+        msoLightRigLegacyHarsh1 = 9,
+        msoLightRigLegacyHarsh2 = 10,
+        msoLightRigLegacyHarsh3 = 11,
+        msoLightRigLegacyHarsh4 = 12,
+        msoLightRigThreePoint = 13,
+        msoLightRigBalanced = 14,
+        msoLightRigSoft = 15,
+        msoLightRigHarsh = 16,
+        msoLightRigFlood = 17,
+        msoLightRigContrasting = 18,
+        msoLightRigMorning = 19,
+        msoLightRigSunrise = 20,
+        msoLightRigSunset = 21,
+        msoLightRigChilly = 22,
+        msoLightRigFreezing = 23,
+        msoLightRigFlat = 24,
+        msoLightRigTwoPoint = 25,
+        msoLightRigGlow = 26,
+        msoLightRigBrightRoom = 27,
+    }
+
+    public enum MsoLineDashStyle
+    {
+        msoLineDashStyleMixed = -2,
+        msoLineSolid = 1,
+        msoLineSquareDot = 2,
+        msoLineRoundDot = 3,
+        msoLineDash = 4,
+        msoLineDashDot = 5,
+        msoLineDashDotDot = 6,
+        msoLineLongDash = 7,
+        msoLineLongDashDot = 8,
+        msoLineLongDashDotDot = 9,
+        msoLineSysDash = 10,
+        msoLineSysDot = 11,
+        msoLineSysDashDot = 12,
+        msoLineCustomDash = 13,
+    }
+
+    public enum MsoLineStyle
+    {
+        msoLineStyleMixed = -2,
+        msoLineSingle = 1,
+        msoLineThinThin = 2,
+        msoLineThinThick = 3,
+        msoLineThickThin = 4,
+        msoLineThickBetweenThin = 5,
+    }
+
+    public enum MsoMergeCmd
+    {
+        msoMergeUnion = 1,
+        msoMergeCombine = 2,
+        msoMergeIntersect = 3,
+        msoMergeSubtract = 4,
+        msoMergeFragment = 5,
+    }
+
+    public enum MsoOrientation
+    {
+        msoOrientationMixed = -2,
+        msoOrientationHorizontal = 1,
+        msoOrientationVertical = 2,
+    }
+
+    public enum MsoParagraphAlignment
+    {
+        msoAlignMixed = -2,
+        msoAlignLeft = 1,
+        msoAlignCenter = 2,
+        msoAlignRight = 3,
+        msoAlignJustify = 4,
+        msoAlignDistribute = 5,
+        msoAlignThaiDistribute = 6,
+        msoAlignJustifyLow = 7,
+    }
+
+    public enum MsoPathFormat
+    {
+        msoPathTypeMixed = -2,
+        msoPathTypeNone = 0,
+        msoPathType1 = 1,
+        msoPathType2 = 2,
+        msoPathType3 = 3,
+        msoPathType4 = 4,
+    }
+
+    public enum MsoPatternType
+    {
+        msoPatternMixed = -2,
+        msoPattern5Percent = 1,
+        msoPattern10Percent = 2,
+        msoPattern20Percent = 3,
+        msoPattern25Percent = 4,
+        msoPattern30Percent = 5,
+        msoPattern40Percent = 6,
+        msoPattern50Percent = 7,
+        msoPattern60Percent = 8,
+        msoPattern70Percent = 9,
+        msoPattern75Percent = 10,
+        msoPattern80Percent = 11,
+        msoPattern90Percent = 12,
+        msoPatternDarkHorizontal = 13,
+        msoPatternDarkVertical = 14,
+        msoPatternDarkDownwardDiagonal = 15,
+        msoPatternDarkUpwardDiagonal = 16,
+        msoPatternSmallCheckerBoard = 17,
+        msoPatternTrellis = 18,
+        msoPatternLightHorizontal = 19,
+        msoPatternLightVertical = 20,
+        msoPatternLightDownwardDiagonal = 21,
+        msoPatternLightUpwardDiagonal = 22,
+        msoPatternSmallGrid = 23,
+        msoPatternDottedDiamond = 24,
+        msoPatternWideDownwardDiagonal = 25,
+        msoPatternWideUpwardDiagonal = 26,
+        msoPatternDashedUpwardDiagonal = 27,
+        msoPatternDashedDownwardDiagonal = 28,
+        msoPatternNarrowVertical = 29,
+        msoPatternNarrowHorizontal = 30,
+        msoPatternDashedVertical = 31,
+        msoPatternDashedHorizontal = 32,
+        msoPatternLargeConfetti = 33,
+        msoPatternLargeGrid = 34,
+        msoPatternHorizontalBrick = 35,
+        msoPatternLargeCheckerBoard = 36,
+        msoPatternSmallConfetti = 37,
+        msoPatternZigZag = 38,
+        msoPatternSolidDiamond = 39,
+        msoPatternDiagonalBrick = 40,
+        msoPatternOutlinedDiamond = 41,
+        msoPatternPlaid = 42,
+        msoPatternSphere = 43,
+        msoPatternWeave = 44,
+        msoPatternDottedGrid = 45,
+        msoPatternDivot = 46,
+        msoPatternShingle = 47,
+        msoPatternWave = 48,
+        msoPatternHorizontal = 49,
+        msoPatternVertical = 50,
+        msoPatternCross = 51,
+        msoPatternDownwardDiagonal = 52,
+        msoPatternUpwardDiagonal = 53,
+        msoPatternDiagonalCross = 54,
+    }
+
+    public enum MsoPictureColorType
+    {
+        msoPictureMixed = -2,
+        msoPictureAutomatic = 1,
+        msoPictureGrayscale = 2,
+        msoPictureBlackAndWhite = 3,
+        msoPictureWatermark = 4,
+    }
+
+    public enum MsoPictureCompress
+    {
+        msoPictureCompressDocDefault = -1,
+        msoPictureCompressFalse = 0,
+        msoPictureCompressTrue = 1,
+    }
+
+    public enum MsoPictureEffectType
+    {
+        msoEffectNone = 0,
+        msoEffectBackgroundRemoval = 1,
+        msoEffectBlur = 2,
+        msoEffectBrightnessContrast = 3,
+        msoEffectCement = 4,
+        msoEffectCrisscrossEtching = 5,
+        msoEffectChalkSketch = 6,
+        msoEffectColorTemperature = 7,
+        msoEffectCutout = 8,
+        msoEffectFilmGrain = 9,
+        msoEffectGlass = 10,
+        msoEffectGlowDiffused = 11,
+        msoEffectGlowEdges = 12,
+        msoEffectLightScreen = 13,
+        msoEffectLineDrawing = 14,
+        msoEffectMarker = 15,
+        msoEffectMosiaicBubbles = 16,
+        msoEffectPaintBrush = 17,
+        msoEffectPaintStrokes = 18,
+        msoEffectPastelsSmooth = 19,
+        msoEffectPencilGrayscale = 20,
+        msoEffectPencilSketch = 21,
+        msoEffectPhotocopy = 22,
+        msoEffectPlasticWrap = 23,
+        msoEffectSaturation = 24,
+        msoEffectSharpenSoften = 25,
+        msoEffectTexturizer = 26,
+        msoEffectWatercolorSponge = 27,
+    }
+
+    public enum MsoPresetCamera
+    {
+        msoPresetCameraMixed = -2,
+        msoCameraLegacyObliqueTopLeft = 1,
+        msoCameraLegacyObliqueTop = 2,
+        msoCameraLegacyObliqueTopRight = 3,
+        msoCameraLegacyObliqueLeft = 4,
+        msoCameraLegacyObliqueFront = 5,
+        msoCameraLegacyObliqueRight = 6,
+        msoCameraLegacyObliqueBottomLeft = 7,
+        msoCameraLegacyObliqueBottom = 8,
+        msoCameraLegacyObliqueBottomRight = 9,
+        msoCameraLegacyPerspectiveTopLeft = 10,
+        msoCameraLegacyPerspectiveTop = 11,
+        msoCameraLegacyPerspectiveTopRight = 12,
+        msoCameraLegacyPerspectiveLeft = 13,
+        msoCameraLegacyPerspectiveFront = 14,
+        msoCameraLegacyPerspectiveRight = 15,
+        msoCameraLegacyPerspectiveBottomLeft = 16,
+        msoCameraLegacyPerspectiveBottom = 17,
+        msoCameraLegacyPerspectiveBottomRight = 18,
+        msoCameraOrthographicFront = 19,
+        msoCameraIsometricTopUp = 20,
+        msoCameraIsometricTopDown = 21,
+        msoCameraIsometricBottomUp = 22,
+        msoCameraIsometricBottomDown = 23,
+        msoCameraIsometricLeftUp = 24,
+        msoCameraIsometricLeftDown = 25,
+        msoCameraIsometricRightUp = 26,
+        msoCameraIsometricRightDown = 27,
+        msoCameraIsometricOffAxis1Left = 28,
+        msoCameraIsometricOffAxis1Right = 29,
+        msoCameraIsometricOffAxis1Top = 30,
+        msoCameraIsometricOffAxis2Left = 31,
+        msoCameraIsometricOffAxis2Right = 32,
+        msoCameraIsometricOffAxis2Top = 33,
+        msoCameraIsometricOffAxis3Left = 34,
+        msoCameraIsometricOffAxis3Right = 35,
+        msoCameraIsometricOffAxis3Bottom = 36,
+        msoCameraIsometricOffAxis4Left = 37,
+        msoCameraIsometricOffAxis4Right = 38,
+        msoCameraIsometricOffAxis4Bottom = 39,
+        msoCameraObliqueTopLeft = 40,
+        msoCameraObliqueTop = 41,
+        msoCameraObliqueTopRight = 42,
+        msoCameraObliqueLeft = 43,
+        msoCameraObliqueRight = 44,
+        msoCameraObliqueBottomLeft = 45,
+        msoCameraObliqueBottom = 46,
+        msoCameraObliqueBottomRight = 47,
+        msoCameraPerspectiveFront = 48,
+        msoCameraPerspectiveLeft = 49,
+        msoCameraPerspectiveRight = 50,
+        msoCameraPerspectiveAbove = 51,
+        msoCameraPerspectiveBelow = 52,
+        msoCameraPerspectiveAboveLeftFacing = 53,
+        msoCameraPerspectiveAboveRightFacing = 54,
+        msoCameraPerspectiveContrastingLeftFacing = 55,
+        msoCameraPerspectiveContrastingRightFacing = 56,
+        msoCameraPerspectiveHeroicLeftFacing = 57,
+        msoCameraPerspectiveHeroicRightFacing = 58,
+        msoCameraPerspectiveHeroicExtremeLeftFacing = 59,
+        msoCameraPerspectiveHeroicExtremeRightFacing = 60,
+        msoCameraPerspectiveRelaxed = 61,
+        msoCameraPerspectiveRelaxedModerately = 62,
+    }
+
+    public enum MsoPresetGradientType
+    {
+        msoPresetGradientMixed = -2,
+        msoGradientEarlySunset = 1,
+        msoGradientLateSunset = 2,
+        msoGradientNightfall = 3,
+        msoGradientDaybreak = 4,
+        msoGradientHorizon = 5,
+        msoGradientDesert = 6,
+        msoGradientOcean = 7,
+        msoGradientCalmWater = 8,
+        msoGradientFire = 9,
+        msoGradientFog = 10,
+        msoGradientMoss = 11,
+        msoGradientPeacock = 12,
+        msoGradientWheat = 13,
+        msoGradientParchment = 14,
+        msoGradientMahogany = 15,
+        msoGradientRainbow = 16,
+        msoGradientRainbowII = 17,
+        msoGradientGold = 18,
+        msoGradientGoldII = 19,
+        msoGradientBrass = 20,
+        msoGradientChrome = 21,
+        msoGradientChromeII = 22,
+        msoGradientSilver = 23,
+        msoGradientSapphire = 24,
+    }
+
+    public enum MsoPresetLightingDirection
+    {
+        msoPresetLightingDirectionMixed = -2,
+        msoLightingTopLeft = 1,
+        msoLightingTop = 2,
+        msoLightingTopRight = 3,
+        msoLightingLeft = 4,
+        msoLightingNone = 5,
+        msoLightingRight = 6,
+        msoLightingBottomLeft = 7,
+        msoLightingBottom = 8,
+        msoLightingBottomRight = 9,
+    }
+
+    public enum MsoPresetLightingSoftness
+    {
+        msoPresetLightingSoftnessMixed = -2,
+        msoLightingDim = 1,
+        msoLightingNormal = 2,
+        msoLightingBright = 3,
+    }
+
+    public enum MsoPresetMaterial
+    {
+        msoPresetMaterialMixed = -2,
+        msoMaterialMatte = 1,
+        msoMaterialPlastic = 2,
+        msoMaterialMetal = 3,
+        msoMaterialWireFrame = 4,
+        msoMaterialMatte2 = 5,
+        msoMaterialPlastic2 = 6,
+        msoMaterialMetal2 = 7,
+        msoMaterialWarmMatte = 8,
+        msoMaterialTranslucentPowder = 9,
+        msoMaterialPowder = 10,
+        msoMaterialDarkEdge = 11,
+        msoMaterialSoftEdge = 12,
+        msoMaterialClear = 13,
+        msoMaterialFlat = 14,
+        msoMaterialSoftMetal = 15,
+    }
+
+    public enum MsoPresetTextEffect
+    {
+        msoTextEffectMixed = -2,
+        msoTextEffect1 = 0,
+        msoTextEffect2 = 1,
+        msoTextEffect3 = 2,
+        msoTextEffect4 = 3,
+        msoTextEffect5 = 4,
+        msoTextEffect6 = 5,
+        msoTextEffect7 = 6,
+        msoTextEffect8 = 7,
+        msoTextEffect9 = 8,
+        msoTextEffect10 = 9,
+        msoTextEffect11 = 10,
+        msoTextEffect12 = 11,
+        msoTextEffect13 = 12,
+        msoTextEffect14 = 13,
+        msoTextEffect15 = 14,
+        msoTextEffect16 = 15,
+        msoTextEffect17 = 16,
+        msoTextEffect18 = 17,
+        msoTextEffect19 = 18,
+        msoTextEffect20 = 19,
+        msoTextEffect21 = 20,
+        msoTextEffect22 = 21,
+        msoTextEffect23 = 22,
+        msoTextEffect24 = 23,
+        msoTextEffect25 = 24,
+        msoTextEffect26 = 25,
+        msoTextEffect27 = 26,
+        msoTextEffect28 = 27,
+        msoTextEffect29 = 28,
+        msoTextEffect30 = 29,
+        msoTextEffect31 = 30,
+        msoTextEffect32 = 31,
+        msoTextEffect33 = 32,
+        msoTextEffect34 = 33,
+        msoTextEffect35 = 34,
+        msoTextEffect36 = 35,
+        msoTextEffect37 = 36,
+        msoTextEffect38 = 37,
+        msoTextEffect39 = 38,
+        msoTextEffect40 = 39,
+        msoTextEffect41 = 40,
+        msoTextEffect42 = 41,
+        msoTextEffect43 = 42,
+        msoTextEffect44 = 43,
+        msoTextEffect45 = 44,
+        msoTextEffect46 = 45,
+        msoTextEffect47 = 46,
+        msoTextEffect48 = 47,
+        msoTextEffect49 = 48,
+        msoTextEffect50 = 49,
+    }
+
+    public enum MsoPresetTextEffectShape
+    {
+        msoTextEffectShapeMixed = -2,
+        msoTextEffectShapePlainText = 1,
+        msoTextEffectShapeStopSign = 2,
+        msoTextEffectShapeTriangleUp = 3,
+        msoTextEffectShapeTriangleDown = 4,
+        msoTextEffectShapeChevronUp = 5,
+        msoTextEffectShapeChevronDown = 6,
+        msoTextEffectShapeRingInside = 7,
+        msoTextEffectShapeRingOutside = 8,
+        msoTextEffectShapeArchUpCurve = 9,
+        msoTextEffectShapeArchDownCurve = 10,
+        msoTextEffectShapeCircleCurve = 11,
+        msoTextEffectShapeButtonCurve = 12,
+        msoTextEffectShapeArchUpPour = 13,
+        msoTextEffectShapeArchDownPour = 14,
+        msoTextEffectShapeCirclePour = 15,
+        msoTextEffectShapeButtonPour = 16,
+        msoTextEffectShapeCurveUp = 17,
+        msoTextEffectShapeCurveDown = 18,
+        msoTextEffectShapeCanUp = 19,
+        msoTextEffectShapeCanDown = 20,
+        msoTextEffectShapeWave1 = 21,
+        msoTextEffectShapeWave2 = 22,
+        msoTextEffectShapeDoubleWave1 = 23,
+        msoTextEffectShapeDoubleWave2 = 24,
+        msoTextEffectShapeInflate = 25,
+        msoTextEffectShapeDeflate = 26,
+        msoTextEffectShapeInflateBottom = 27,
+        msoTextEffectShapeDeflateBottom = 28,
+        msoTextEffectShapeInflateTop = 29,
+        msoTextEffectShapeDeflateTop = 30,
+        msoTextEffectShapeDeflateInflate = 31,
+        msoTextEffectShapeDeflateInflateDeflate = 32,
+        msoTextEffectShapeFadeRight = 33,
+        msoTextEffectShapeFadeLeft = 34,
+        msoTextEffectShapeFadeUp = 35,
+        msoTextEffectShapeFadeDown = 36,
+        msoTextEffectShapeSlantUp = 37,
+        msoTextEffectShapeSlantDown = 38,
+        msoTextEffectShapeCascadeUp = 39,
+        msoTextEffectShapeCascadeDown = 40,
+    }
+
+    public enum MsoReflectionType
+    {
+        msoReflectionTypeMixed = -2,
+        msoReflectionTypeNone = 0,
+        msoReflectionType1 = 1,
+        msoReflectionType2 = 2,
+        msoReflectionType3 = 3,
+        msoReflectionType4 = 4,
+        msoReflectionType5 = 5,
+        msoReflectionType6 = 6,
+        msoReflectionType7 = 7,
+        msoReflectionType8 = 8,
+        msoReflectionType9 = 9,
+    }
+
+    public enum MsoShapeType
+    {
+        msoShapeTypeMixed = -2,
+        msoAutoShape = 1,
+        msoCallout = 2,
+        msoChart = 3,
+        msoComment = 4,
+        msoFreeform = 5,
+        msoGroup = 6,
+        msoEmbeddedOLEObject = 7,
+        msoFormControl = 8,
+        msoLine = 9,
+        msoLinkedOLEObject = 10,
+        msoLinkedPicture = 11,
+        msoOLEControlObject = 12,
+        msoPicture = 13,
+        msoPlaceholder = 14,
+        msoTextEffect = 15,
+        msoMedia = 16,
+        msoTextBox = 17,
+        msoScriptAnchor = 18,
+        msoTable = 19,
+        msoCanvas = 20,
+        msoDiagram = 21,
+        msoInk = 22,
+        msoInkComment = 23,
+        msoSmartArt = 24,
+        msoSlicer = 25,
+        msoWebVideo = 26,
+        msoContentApp = 27,
+        msoGraphic = 28,
+        msoLinkedGraphic = 29,
+        mso3DModel = 30,
+        msoLinked3DModel = 31,
+    }
+
+    public enum MsoSoftEdgeType
+    {
+        msoSoftEdgeTypeMixed = -2,
+        msoSoftEdgeTypeNone = 0,
+        msoSoftEdgeType1 = 1,
+        msoSoftEdgeType2 = 2,
+        msoSoftEdgeType3 = 3,
+        msoSoftEdgeType4 = 4,
+        msoSoftEdgeType5 = 5,
+        msoSoftEdgeType6 = 6,
+    }
+
+    public enum MsoTextUnderlineType
+    {
+        msoUnderlineMixed = -2,
+        msoNoUnderline = 0,
+        msoUnderlineWords = 1,
+        msoUnderlineSingleLine = 2,
+        msoUnderlineDoubleLine = 3,
+        msoUnderlineHeavyLine = 4,
+        msoUnderlineDottedLine = 5,
+        msoUnderlineDottedHeavyLine = 6,
+        msoUnderlineDashLine = 7,
+        msoUnderlineDashHeavyLine = 8,
+        msoUnderlineDashLongLine = 9,
+        msoUnderlineDashLongHeavyLine = 10,
+        msoUnderlineDotDashLine = 11,
+        msoUnderlineDotDashHeavyLine = 12,
+        msoUnderlineDotDotDashLine = 13,
+        msoUnderlineDotDotDashHeavyLine = 14,
+        msoUnderlineWavyLine = 15,
+        msoUnderlineWavyHeavyLine = 16,
+        msoUnderlineWavyDoubleLine = 17,
+    }
+
+    public enum MsoTextureAlignment
+    {
+        msoTextureAlignmentMixed = -2,
+        msoTextureTopLeft = 0,
+        msoTextureTop = 1,
+        msoTextureTopRight = 2,
+        msoTextureLeft = 3,
+        msoTextureCenter = 4,
+        msoTextureRight = 5,
+        msoTextureBottomLeft = 6,
+        msoTextureBottom = 7,
+        msoTextureBottomRight = 8,
+    }
+
+    public enum MsoThemeColorIndex
+    {
+        msoThemeColorMixed = -2,
+        msoNotThemeColor = 0,
+        msoThemeColorDark1 = 1,
+        msoThemeColorLight1 = 2,
+        msoThemeColorDark2 = 3,
+        msoThemeColorLight2 = 4,
+        msoThemeColorAccent1 = 5,
+        msoThemeColorAccent2 = 6,
+        msoThemeColorAccent3 = 7,
+        msoThemeColorAccent4 = 8,
+        msoThemeColorAccent5 = 9,
+        msoThemeColorAccent6 = 10,
+        msoThemeColorHyperlink = 11,
+        msoThemeColorFollowedHyperlink = 12,
+        msoThemeColorText1 = 13,
+        msoThemeColorBackground1 = 14,
+        msoThemeColorText2 = 15,
+        msoThemeColorBackground2 = 16,
+    }
+}

@@ -1,0 +1,12 @@
+// Stands in for the Office interop type Microsoft.Office.Core.GradientStop: Office is the host of this add-in and NuGet serves no
+// Office interop assembly, so only the members the add-in calls are declared here, with the object model's types.
+
+namespace Microsoft.Office.Core
+{
+    public interface GradientStop
+    {
+        ColorFormat Color { get; }
+        float Position { get; set; }
+        float Transparency { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+// Stands in for the Microsoft.Office.Interop.PowerPoint interop type EffectInformation: PowerPoint is the host
+// and NuGet serves no PowerPoint interop. Only the members the add-in uses are declared.
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public interface EffectInformation
+    {
+        MsoAnimAfterEffect AfterEffect { get; }
+        MsoTriState AnimateBackground { get; }
+        MsoTriState AnimateTextInReverse { get; }
+        MsoAnimateByLevel BuildByLevelEffect { get; }
+        ColorFormat Dim { get; }
+        PlaySettings PlaySettings { get; }
+        SoundEffect SoundEffect { get; }
+        MsoAnimTextUnitEffect TextUnitEffect { get; }
+    }
+}

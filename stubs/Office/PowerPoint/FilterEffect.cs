@@ -1,0 +1,16 @@
+// Stands in for the Microsoft.Office.Interop.PowerPoint interop type FilterEffect: PowerPoint is the host
+// and NuGet serves no PowerPoint interop. Only the members the add-in uses are declared.
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public interface FilterEffect
+    {
+        MsoAnimFilterEffectType Type { get; set; }
+        MsoAnimFilterEffectSubtype Subtype { get; set; }
+        MsoTriState Reveal { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stands in for the Microsoft.Office.Interop.PowerPoint interop type ScaleEffect: PowerPoint is the host
+// and NuGet serves no PowerPoint interop. Only the members the add-in uses are declared.
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public interface ScaleEffect
+    {
+        float ByX { get; set; }
+        float ByY { get; set; }
+        float FromX { get; set; }
+        float FromY { get; set; }
+        float ToX { get; set; }
+        float ToY { get; set; }
+    }
+}

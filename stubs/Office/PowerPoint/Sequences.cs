@@ -1,0 +1,15 @@
+// Stands in for the Microsoft.Office.Interop.PowerPoint interop type Sequences: PowerPoint is the host
+// and NuGet serves no PowerPoint interop. Only the members the add-in uses are declared.
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+using Microsoft.Office.Core;
+
+namespace Microsoft.Office.Interop.PowerPoint
+{
+    public interface Sequences : Collection
+    {
+        Sequence this[int Index] { get; }
+        Sequence Add(int Index = -1);
+    }
+}

@@ -1,0 +1,11 @@
+// Stands in for the Office interop type Microsoft.Vbe.Interop.CodeModule: Office is the host of this add-in and NuGet serves no
+// Office interop assembly, so only the members the add-in calls are declared here, with the object model's types.
+
+namespace Microsoft.Vbe.Interop
+{
+    public interface CodeModule
+    {
+        int CountOfLines { get; }
+        string get_Lines(int StartLine, int Count);
+    }
+}
