@@ -158,9 +158,9 @@ namespace Animation2
 
                 // The parent of the document window is the frame that owns the taskbar entry.
                 // Unregistering it keeps the hidden helper off the taskbar.
-                IntPtr intPtr = NativeAccessibility.NativeMethods.GetWindowLongPtr(new System.IntPtr(this.workingPresentation.Windows[1].HWND), NativeAccessibility.NativeMethods.WindowLongIndex.HwndParent);
+                IntPtr intPtr = NativeAccessibility.NativeMethods.GetWindowLongPtr(new System.IntPtr(this.workingPresentation.Windows[1].HWND), NativeAccessibility.NativeMethods.WindowLongIndex.GWL_HWNDPARENT);
 
-                Taskbar.TaskbarTabManager.SetTabRegistered(intPtr, false);
+                gFPwhtZeCrnf1k0s6kA.TaskbarTabManager.SetTabRegistered(intPtr, false);
             }
             catch (System.SystemException) 
             {
@@ -339,10 +339,10 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
             // -1 for the second argument targets the whole shape. The text flag lets the editor
             // address text-level builds.
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -644,13 +644,13 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
 
             // workingShape can be null here if a paste above failed. In that case no target is
             // passed to the editor.
             if (this.workingShape != null)
             {
-                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
             }
 
             try
@@ -863,8 +863,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -964,8 +964,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -1074,8 +1074,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -1683,7 +1683,7 @@ namespace Animation2
             // helper slide is copied again below.
             AnimationCopier.ShapeNode groupTree = this.ReadShapeTreeFromClipboard(shape2);
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan>();
+            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
 
             Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
             
@@ -1694,7 +1694,7 @@ namespace Animation2
                 // order of the shapes argument, so the i-th loose copy pairs with the i-th group
                 // child.
                 dictionary1.Add(list1[i].Id.ToString(), this.FindChildIdAt(groupTree, 0, i).ToString());
-                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationTargets.FrameSpan(list1[i].Id, -1, false));
+                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(list1[i].Id, -1, false));
             }
 
             // Without any effect on the helper slide there is nothing to retarget. Stopping here
@@ -2060,7 +2060,7 @@ namespace Animation2
         {
             // The depth is stored as the node's position, so position 0 is the root and its direct
             // children have position 1.
-            node = new AnimationCopier.ShapeNode(parent, Convert.ToInt32(source.ShapeId), depth);
+            node = new AnimationCopier.ShapeNode(parent, Convert.ToInt32(source.Id), depth);
             
             // Only nodes of kind 0 are expanded. Children of any other kind are not part of the
             // tree.
@@ -2434,7 +2434,7 @@ namespace Animation2
                 // AddMediaObject2 is only tried in PowerPoint versions newer than 2010. Otherwise,
                 // or if it gives no shape, the file is copied to the common data folder and
                 // inserted with AddMediaObject.
-                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == (int)SyvoMex.appType.PowerPoint && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > (int)SyvoMex.OfficeVersion.Office2010)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == (int)SyvoMex.TaldeMex.ApplicationType.PowerPoint && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > (int)SyvoMex.TaldeMex.AppVersion.MSO_2010)
                 {
                     shape = this.workingSlide.Shapes.AddMediaObject2(mediaPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, 10f, 10f);
                 }
@@ -2504,7 +2504,7 @@ namespace Animation2
                 }
 
                 Microsoft.Office.Interop.PowerPoint.Shape shape = null;
-                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == (int)SyvoMex.appType.PowerPoint && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > (int)SyvoMex.OfficeVersion.Office2010)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == (int)SyvoMex.TaldeMex.ApplicationType.PowerPoint && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > (int)SyvoMex.TaldeMex.AppVersion.MSO_2010)
                 {
                     shape = this.workingSlide.Shapes.AddMediaObject2(mediaPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, 10f, 10f);
                 }

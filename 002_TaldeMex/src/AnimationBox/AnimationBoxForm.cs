@@ -328,11 +328,11 @@ namespace AnimationBox
             if (isFirstLayout)
             {
                 frames.Clear();
-                frames.Add((Image)AppImages.ImageResources2.LoadImage30());
-                frames.Add((Image)AppImages.ImageResources2.LoadImage31());
-                frames.Add((Image)AppImages.ImageResources2.LoadImage32());
-                frames.Add((Image)AppImages.ImageResources2.LoadImage33());
-                frames.Add((Image)AppImages.ImageResources2.LoadImage34());
+                frames.Add((Image)App.Images.ImageResources2.LoadImage30());
+                frames.Add((Image)App.Images.ImageResources2.LoadImage31());
+                frames.Add((Image)App.Images.ImageResources2.LoadImage32());
+                frames.Add((Image)App.Images.ImageResources2.LoadImage33());
+                frames.Add((Image)App.Images.ImageResources2.LoadImage34());
                 var 
                     s = PowerPointTools2.PowerPointHelpers.GetInstance().GetCachedEntries();
                 // Only the first cached entry is used; the break leaves the loop after one

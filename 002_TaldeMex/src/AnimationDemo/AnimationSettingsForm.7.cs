@@ -1126,7 +1126,7 @@ namespace AnimationDemo
 			this.nameBox.ShowUnit = false;
 			this.nameBox.SetHideSelection(true);
 			this.nameBox.StepSize = 0.01f;
-			this.nameBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+			this.nameBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
 			this.nameBox.Location = new System.Drawing.Point(67, 57);
 			this.nameBox.Margin = new System.Windows.Forms.Padding(1);
 			this.nameBox.MaximumValue = 9999.0;
@@ -1201,7 +1201,7 @@ namespace AnimationDemo
 			this.radioAutoTiming.CheckedChanged += new System.EventHandler(this.ToggleCustomTimingBoxes);
 			this.presetComboBox.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
 			this.presetComboBox.SetTag(null);
-			this.presetComboBox.ActiveBorderColor = System.Drawing.Color.Red;
+			this.presetComboBox.HoverBorderColor = System.Drawing.Color.Red;
 			this.presetComboBox.BorderColor = System.Drawing.Color.Silver;
 			this.presetComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.presetComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1811,7 +1811,7 @@ namespace AnimationDemo
 			this.simpleRadioButton.CheckedChanged += new System.EventHandler(this.OnAnimationModeChanged);
 			this.easingOptionB.BackColor = System.Drawing.Color.White;
 			this.easingOptionB.SetTag(null);
-			this.easingOptionB.ActiveBorderColor = System.Drawing.Color.Red;
+			this.easingOptionB.HoverBorderColor = System.Drawing.Color.Red;
 			this.easingOptionB.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.easingOptionB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.easingOptionB.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -1845,7 +1845,7 @@ namespace AnimationDemo
 			this.advancedValueBox.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.easingOptionA.BackColor = System.Drawing.Color.White;
 			this.easingOptionA.SetTag(null);
-			this.easingOptionA.ActiveBorderColor = System.Drawing.Color.Red;
+			this.easingOptionA.HoverBorderColor = System.Drawing.Color.Red;
 			this.easingOptionA.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.easingOptionA.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.easingOptionA.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
@@ -1862,7 +1862,7 @@ namespace AnimationDemo
 			this.easingOptionA.TabIndex = 49;
 			this.easingOptionC.BackColor = System.Drawing.Color.White;
 			this.easingOptionC.SetTag(null);
-			this.easingOptionC.ActiveBorderColor = System.Drawing.Color.Red;
+			this.easingOptionC.HoverBorderColor = System.Drawing.Color.Red;
 			this.easingOptionC.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.easingOptionC.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.easingOptionC.FlatStyle = System.Windows.Forms.FlatStyle.Popup;

@@ -272,7 +272,7 @@ namespace AnimationDialogs
                 {
                     // Every row starts with the placeholder image. Clicking column 0 lets the user
                     // replace it.
-                    Cell imageCell = new Cell("", Xx27tJ0UAC0pkbaPBc.ImageResources2.GetPlaceholderImage());
+                    Cell imageCell = new Cell("", App.Images.ImageResources2.GetPlaceholderImage());
 
                     imageCell.ImageSizeMode = ImageSizeMode.Normal;
 
@@ -294,7 +294,7 @@ namespace AnimationDialogs
 
                     // The number is the effect's position within the current category, starting at
                     // 1. The third effect shows as "3、 name（类别：type )".
-                    string caption = ((this.effectsByCategory[category].IndexOf(effect) + 1)).ToString() + "、 " + effect.DisplayName + "（类别：" + LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().LookupTranslation("", effectType, true) + " )";
+                    string caption = ((this.effectsByCategory[category].IndexOf(effect) + 1)).ToString() + "、 " + effect.DisplayName + "（类别：" + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("", effectType, true) + " )";
                     Cell nameCell = new Cell(caption);
 
                     Cell previewCell = new Cell("");

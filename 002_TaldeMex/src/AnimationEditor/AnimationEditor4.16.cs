@@ -20,7 +20,7 @@ namespace AnimationEditor
     using SyvoMex;
     using rDDUwMpKwVHqiJAx5xl;
     using Resources3;
-    using Xx27tJ0UAC0pkbaPBc;
+    using App.Images;
 
     internal partial class AnimationEditor4 : TitleBarForm
     {

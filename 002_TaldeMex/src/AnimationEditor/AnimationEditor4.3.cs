@@ -33,7 +33,7 @@ namespace AnimationEditor
             // The whole current animation is fetched twice, so both host checks read the store's
             // current value at that moment; both must hold, a WPS host with appVersion at least
             // 10, before the extra rule is added.
-            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 10)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == ApplicationType.APP_WPS && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 10)
             {
                 // Entry 1098 is added only under the host check above, so on any other host, or on
                 // WPS below version 10, the list has no rule with this id and nothing later in

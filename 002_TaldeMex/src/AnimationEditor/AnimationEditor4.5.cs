@@ -19,7 +19,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
 using Resources3;
 using ShapeArrangement;
-using Xx27tJ0UAC0pkbaPBc;
+using App.Images;
 
 namespace AnimationEditor
 {

@@ -12,7 +12,7 @@ using SyvoMex;
 using App.Common;
 using AnimationModels;
 using AnimationTools2;
-using AppImages;
+using App.Images;
 using ItemStrip2;
 using LnDAkWtIXX9BFP7JPXs;
 using Resources3;

@@ -13,7 +13,7 @@ using AnimationTools2;
 using PowerPointTools2;
 using rDDUwMpKwVHqiJAx5xl;
 using LnDAkWtIXX9BFP7JPXs;
-using Xx27tJ0UAC0pkbaPBc;
+using App.Images;
 using Resources3;
 using Dialogs3;
 using Telemetry.Usage;
@@ -467,7 +467,7 @@ namespace AnimationEditor3
                     break;
                 }
 
-                string mName = tffOWxtKYonfectO2CV.GetInstance().LookupTranslation(StringTable.GetString2(69226), item.EffectType.ToString() + (isExit ? StringTable.GetString2(178730) : ""), true);
+                string mName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), item.EffectType.ToString() + (isExit ? StringTable.GetString2(178730) : ""), true);
 
                 animIdList.Add(item.EffectType);
 
@@ -509,7 +509,7 @@ namespace AnimationEditor3
                         {
                             break;
                         }
-                        string mName = tffOWxtKYonfectO2CV.GetInstance().LookupTranslation(StringTable.GetString2(69226), item.ToString() + (isExit ? StringTable.GetString2(178730) : ""), true);
+                        string mName = Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), item.ToString() + (isExit ? StringTable.GetString2(178730) : ""), true);
 
                         ToolStripMenuItem tsmi_behavior = new ToolStripMenuItem();
                         tsmi_behavior.AutoSize = false;

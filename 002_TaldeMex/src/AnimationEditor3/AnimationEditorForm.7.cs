@@ -12,7 +12,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using OfficeFeatures;
 using TaldeMex.Properties;
 using sEtNPwvyKAOc71L5vH6;
-using Xx27tJ0UAC0pkbaPBc;
+using App.Images;
 
 namespace AnimationEditor3
 {

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 using System.Xml;
-using Office = Microsoft.Office.Core;
 using MotionPathEditing;
 using OfficeFeatures;
 using Resources3;
 
 namespace AnimationImport
 {
+    using Office = Microsoft.Office.Core;
     internal partial class AnimationXmlReader
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

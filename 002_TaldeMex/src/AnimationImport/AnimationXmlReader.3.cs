@@ -8,10 +8,10 @@ using App.Animation.Shared;
 using AnimationTools2;
 using OfficeFeatures;
 using AnimationProperty = Animation2.AnimationCopier.AnimationProperty;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace AnimationImport
 {
+	using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 	internal partial class AnimationXmlReader
 	{
 		/// <summary>

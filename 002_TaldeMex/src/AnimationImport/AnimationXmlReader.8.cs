@@ -34,8 +34,8 @@ namespace AnimationImport
                     {
                         // Integer and color properties share one path because both are stored as
                         // whole numbers.
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Integer:
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color:
+                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F:
+                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
                             try
                             {
                                 int toValue;
@@ -76,7 +76,7 @@ namespace AnimationImport
                             break;
                         // Text properties compare and assign the raw attribute string with no
                         // conversion.
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Text:
+                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
                             try
                             {
                                 // This call site is cached separately from the integer path
@@ -126,8 +126,8 @@ namespace AnimationImport
                 // Properties whose kind is not listed below are left with only the property set.
                 switch (((rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind)(rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property))))
                 {
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Integer:
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
                         {
                             XmlElement pointsElement;
                             // If the selected node exists but is not an element, the cast yields
@@ -216,7 +216,7 @@ namespace AnimationImport
 
                     // Text properties use the same precedence rule: a points element overrides
                     // both start and end attributes.
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Text:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
                         {
                             XmlElement pointsElement;
                             pointsElement = element.SelectSingleNode(((string)(Resources3.StringTable.GetString2(73890)))) as XmlElement;

@@ -45,7 +45,7 @@ namespace AnimationImport
             } catch { } // pass
             if (me.HasAttribute(Resources3.StringTable.GetString2(71970))) {
                 switch (type) {
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Number: case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F: case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
                         try
                         {
                             // The value is rewritten only when its string form differs from the
@@ -72,7 +72,7 @@ namespace AnimationImport
                         }
                         break;
 
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Text:
+                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
                         try {
                             // Text values are compared as strings and assigned directly; if the
                             // comparison throws, the attribute is assigned without comparing.
@@ -113,7 +113,7 @@ namespace AnimationImport
                     for(int x = animations.Count + 1;x <= animationList.Count;x++) {
                         AnimationPoint point = animations.Add();
                         point.Time = Convert.ToSingle(animationList[x - 1].GetAttribute(Resources3.StringTable.GetString2(94198)));
-                        if (type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Color || type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.Number) point.Value = 0;
+                        if (type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End || type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F) point.Value = 0;
                         else point.Value = String.Empty;
                     }
                 }
@@ -190,7 +190,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public XmlElement WriteColorFormat(ColorFormat dim, XmlNode node)
+        public XmlElement WriteColorFormat(Microsoft.Office.Interop.PowerPoint.ColorFormat dim, XmlNode node)
         {
             XmlElement dimElement = node.OwnerDocument.CreateElement(Resources3.StringTable.GetString2(69896));
             int colorType = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(dim);
@@ -223,7 +223,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WriteEffectParameters(EffectParameters effectParameters, XmlNode node)
+        public void WriteEffectParameters(Microsoft.Office.Interop.PowerPoint.EffectParameters effectParameters, XmlNode node)
         {
             XmlElement effeeceParameterElement = node.OwnerDocument.CreateElement(Resources3.StringTable.GetString2(83832));
             try { effeeceParameterElement.SetAttribute(Resources3.StringTable.GetString2(83858), effectParameters.Amount.ToString()); } catch { } // pass

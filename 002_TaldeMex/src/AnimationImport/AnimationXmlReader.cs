@@ -4,13 +4,13 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using Ionic.Zip;
 using Ppt = Microsoft.Office.Interop.PowerPoint;
-using Office = Microsoft.Office.Core;
 using XmlDom;
 using System.Windows.Forms;
 using System.Xml;
 
 namespace AnimationImport
 {
+	using Office = Microsoft.Office.Core;
 	internal partial class AnimationXmlReader
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -495,6 +495,6 @@ namespace AnimationImport
 			}
 		}
 
-		private static AnimationXmlReader Instance;
+		private static AnimationXmlReader Instance = new AnimationXmlReader();
 	}
 }

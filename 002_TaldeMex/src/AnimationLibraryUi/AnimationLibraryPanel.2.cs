@@ -19,7 +19,7 @@ using ItemModels;
 using Layout;
 using LibraryUi;
 using LnDAkWtIXX9BFP7JPXs;
-using MN5TtEZoJLaWrYe6UMV;
+using Office.ShapeXml.Base;
 using Office.ShapeXml.Base;
 using PowerPointAnimation;
 using SyvoMex;
@@ -459,14 +459,14 @@ namespace AnimationLibraryUi {
         public override void ReloadAllLibData() {
             // The AnimLib and PathLib sections are invalidated in all four stores before
             // reloading, so the loads that follow read fresh data.
-            AnimationXmlStore.Instance().InvalidateSection(AnimationStoreBase.StoreSection.AnimLib);
-            AnimationXmlStore.Instance().InvalidateSection(AnimationStoreBase.StoreSection.PathLib);
-            AnimationConfig.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.AnimLib);
-            AnimationConfig.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.PathLib);
-            EffectPresetStore.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.AnimLib);
-            EffectPresetStore.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.PathLib);
-            ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.AnimLib);
-            ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.PathLib);
+            AnimationXmlStore.Instance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            AnimationXmlStore.Instance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
+            AnimationConfig.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            AnimationConfig.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
+            EffectPresetStore.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            EffectPresetStore.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
+            ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
             // Items already in libItems are skipped during the reload, so only new groups and
             // items appear.
             LoadAllLibraries();

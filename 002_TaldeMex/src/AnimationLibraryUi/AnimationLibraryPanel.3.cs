@@ -465,8 +465,8 @@ namespace AnimationLibraryUi
             // fresh data rather than the cache. Lib_GroupAnimLib is cleared but has no reload
             // branch here.
             AnimationStoreBase data = GetLibManager(a);
-            data.InvalidateSection(AnimationStoreBase.StoreSection.ReflectItems);
-            data.InvalidateSection(AnimationStoreBase.StoreSection.ReflectState);
+            data.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            data.InvalidateSection(AnimationStoreBase.StoreSection.Groups);
             if (a == SyvoMex.LibType.Lib_PathLib)
             {
                 LoadPathShapes();

@@ -292,27 +292,27 @@ namespace AnimationLibraryUi
                             {
                                 case SyvoMex.EffectTypeClassType.anim_Emphasize:
                                 {
-                                    typeImage = ImageResources2.LoadEmphasisIcon();
+                                    typeImage = ImageResources.ImageResources2.LoadBitmap23();
                                     break;
                                 }
                                 case SyvoMex.EffectTypeClassType.anim_Enter:
                                 {
-                                    typeImage = ImageResources2.LoadEntranceIcon();
+                                    typeImage = ImageResources.ImageResources2.LoadBitmap243();
                                     break;
                                 }
                                 case SyvoMex.EffectTypeClassType.anim_Exit:
                                 {
-                                    typeImage = ImageResources2.LoadExitIcon();
+                                    typeImage = ImageResources.ImageResources2.LoadBitmap252();
                                     break;
                                 }
                                 case SyvoMex.EffectTypeClassType.anim_Path:
                                 {
-                                    typeImage = ImageResources2.LoadPathIcon();
+                                    typeImage = ImageResources.ImageResources2.LoadBitmap014();
                                     break;
                                 }
                                 case SyvoMex.EffectTypeClassType.anim_Custom:
                                 {
-                                    typeImage = ImageResources2.LoadCustomIcon();
+                                    typeImage = ImageResources.ImageResources2.LoadBitmap225();
                                     break;
                                 }
                                 // For an unknown effect type a warning is shown. The icon stays

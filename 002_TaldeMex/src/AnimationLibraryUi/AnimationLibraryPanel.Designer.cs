@@ -117,7 +117,7 @@ namespace AnimationLibraryUi{
             this.libraryTabs.ItemSelectedBackgroundImage = null;
             this.libraryTabs.ItemSelectedBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(58)))), ((int)(((byte)(24)))));
             this.libraryTabs.ItemSelectedTextColor = System.Drawing.Color.White;
-            this.libraryTabs.SetItemSize(new System.Drawing.Size(107, 30));
+            this.libraryTabs.SetItemSizeValue(new System.Drawing.Size(107, 30));
             this.libraryTabs.ItemTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(58)))), ((int)(((byte)(24)))));
             this.libraryTabs.TextTopPadding = 0;
             this.libraryTabs.Location = new System.Drawing.Point(0, 2);
@@ -127,10 +127,10 @@ namespace AnimationLibraryUi{
             this.libraryTabs.SelectedIndex = 0;
             this.libraryTabs.Size = new System.Drawing.Size(457, 515);
             this.libraryTabs.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
-            this.libraryTabs.DisplayStyle = App.Tabs.OwnerDrawTabControl.TabDisplayMode.normal;
+            this.libraryTabs.DisplayStyle = App.Tabs.OwnerDrawTabControl.TabDisplayMode.Text;
             this.libraryTabs.TabIndex = 0;
             this.libraryTabs.ItemTitleSize = new System.Drawing.Size(20, 13);
-            this.libraryTabs.LineStyle = App.Tabs.OwnerDrawTabControl.TabLineMode.box;
+            this.libraryTabs.LineStyle = App.Tabs.OwnerDrawTabControl.TabLineMode.StraightLine;
             this.libraryTabs.Text = "siwtbyVlpkU";
             this.libraryTabs.SelectedIndexChanged += new System.EventHandler(this.OnSelectedTabChanged);
             // 

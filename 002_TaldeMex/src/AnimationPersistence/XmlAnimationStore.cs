@@ -128,7 +128,7 @@ namespace AnimationPersistence
                 if (xmlanimation.HasAttribute("trigger"))
                 {
                     EffectTiming defaultTrigger = new EffectTiming();
-                    defaultTrigger.Delay = Convert.ToInt32(xmlanimation.GetAttribute("trigger"));
+                    defaultTrigger.Flags = Convert.ToInt32(xmlanimation.GetAttribute("trigger"));
                     animation.Schedule = defaultTrigger;
                 }
                 if (xmlanimation.HasAttribute("libtitle"))
@@ -311,7 +311,7 @@ namespace AnimationPersistence
                 // entries were appended.
                 docXML.Save(FilePath);
 
-                InvalidateSection(StoreSection.LibSize_Small);
+                InvalidateSection(StoreSection.Shapes);
                 return HRESULT.S_OK;
             }
 
@@ -350,7 +350,7 @@ namespace AnimationPersistence
 
                 docXML.Save(FilePath);
 
-                InvalidateSection(StoreSection.LibSize_Small);
+                InvalidateSection(StoreSection.Shapes);
                 return HRESULT.S_OK;
             }
 
@@ -383,7 +383,7 @@ namespace AnimationPersistence
                 }
             }
 
-            InvalidateSection(StoreSection.LibSize_Small);
+            InvalidateSection(StoreSection.Shapes);
         }
 
         public string GetWorkFolder()

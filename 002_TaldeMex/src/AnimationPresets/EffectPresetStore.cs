@@ -201,7 +201,7 @@ namespace AnimationPresets
 
 					Office.ShapeXml.Base.AnimationStoreBase.EffectTiming timing = new Office.ShapeXml.Base.AnimationStoreBase.EffectTiming();
 
-					timing.Delay = System.Convert.ToInt32(xmlElement.GetAttribute(Resources3.StringTable.GetString2(73222)));
+					timing.Flags = System.Convert.ToInt32(xmlElement.GetAttribute(Resources3.StringTable.GetString2(73222)));
 
 					entry.Schedule = timing;
 

@@ -404,7 +404,7 @@ namespace AnimationPresets2
             this.durationBox.ShowUnit = true;
             this.durationBox.SetHideSelection(true);
             this.durationBox.StepSize = 0.1F;
-            this.durationBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.durationBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.durationBox.Location = new System.Drawing.Point(89, 231);
             this.durationBox.Margin = new System.Windows.Forms.Padding(1);
             this.durationBox.MaximumValue = 999999D;
@@ -454,7 +454,7 @@ namespace AnimationPresets2
             this.firstPointBox.SetHideSelection(false);
             this.firstPointBox.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.firstPointBox.StepSize = 0.01F;
-            this.firstPointBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.firstPointBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.firstPointBox.Location = new System.Drawing.Point(165, 3);
             this.firstPointBox.Margin = new System.Windows.Forms.Padding(1);
             this.firstPointBox.MaximumValue = 999999D;
@@ -521,7 +521,7 @@ namespace AnimationPresets2
             this.noteBox.SetHideSelection(true);
             this.noteBox.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.noteBox.StepSize = 0.01F;
-            this.noteBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.noteBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.noteBox.Location = new System.Drawing.Point(88, 330);
             this.noteBox.Margin = new System.Windows.Forms.Padding(1);
             this.noteBox.MaximumValue = 999999D;
@@ -589,7 +589,7 @@ namespace AnimationPresets2
             this.secondPointBox.SetHideSelection(false);
             this.secondPointBox.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.secondPointBox.StepSize = 0.01F;
-            this.secondPointBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.secondPointBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.secondPointBox.Location = new System.Drawing.Point(165, 3);
             this.secondPointBox.Margin = new System.Windows.Forms.Padding(1);
             this.secondPointBox.MaximumValue = 999999D;

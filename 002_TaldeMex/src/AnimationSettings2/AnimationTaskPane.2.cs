@@ -213,7 +213,7 @@ namespace AnimationSettings2
                 speedInput.MaxValue = 100.0;
             }
             else if (idx >= 1 && idx <= 3) {
-                speedInput.InputMode = App.Controls2.NumericTextBox.InputType.Byte;
+                speedInput.InputMode = App.Controls2.NumericTextBox.InputType.Integer;
                 speedInput.MaxValue = 255.0;
             }
             else if (idx == 4) {
@@ -259,7 +259,7 @@ namespace AnimationSettings2
                 Resources3.StringTable.GetString2(169572),
                 Resources3.StringTable.GetString2(169580),
                 Resources3.StringTable.GetString2(60540),
-                ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings.LineWidth <= 1 ?
+                ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.LineWidth <= 1 ?
                 Resources3.StringTable.GetString2(169606) :
                 Resources3.StringTable.GetString2(169588)
             );
@@ -274,17 +274,17 @@ namespace AnimationSettings2
             // again.
             if (!isRefreshing) {
                 ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.CurrentSettings;
+                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
                 ReadSettingsFromForm(ref d);
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
                     DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
-                    sel = (App.Templates.TemplateCache.PageData)gm.Data;
+                    sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
-                // UseTemplate is decided by the list selection before validation, so it is set
+                // wilnI1SH1k (template mode) is decided by the list selection before validation, so it is set
                 // even when validation fails.
-                c.CurrentSettings.UseTemplate = sel != null;
+                c.vqMneashul.wilnI1SH1k = sel != null;
                 if (!ValidateSelectedShapes()) {
                     Dialogs3.MessageDisplay.Show2(
                         Resources3.StringTable.GetString2(169624), null,
@@ -313,22 +313,22 @@ namespace AnimationSettings2
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
                     DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
-                    sel = (App.Templates.TemplateCache.PageData)gm.Data;
+                    sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
                     List<List<ShapeArrangement.ShapeArranger.PathSection>> seElss = new List<List<ShapeArrangement.ShapeArranger.PathSection>>();
-                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings, ref seElss);
+                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().vqMneashul, ref seElss);
                     // A template that carries paths loads them and forces template mode.
                     if (seElss.Count > 0) {
                         ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(seElss);
-                        ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings.UseTemplate = true;
+                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = true;
                     }
                     else {
                         if (currentEntry != null)
                             ShapeArrangement.ShapeArranger.GetInstance().ResetShapeList();
                         // A template without paths uses template mode only for fewer than two
                         // shapes, and a null shape list counts as fewer.
-                        ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings.UseTemplate = selectedShapes == null || selectedShapes.Count < 2;
+                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes == null || selectedShapes.Count < 2;
                     }
                     PopulateControls(sel.Settings);
                 }
@@ -336,14 +336,14 @@ namespace AnimationSettings2
                     if (currentEntry != null)
                         ShapeArrangement.ShapeArranger.GetInstance().ResetShapeList();
                     if (selected != null && selected.Count > 0) {
-                        ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings.UseTemplate = selectedShapes == null || selectedShapes.Count < 2;
+                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes == null || selectedShapes.Count < 2;
                     }
                     else {
                         // With nothing chosen in the list, a null shape list means no template
                         // mode, unlike the branches above. The controls then show the arranger's
                         // current settings.
-                        ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings.UseTemplate = selectedShapes != null && selectedShapes.Count < 2;
-                        PopulateControls(ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings);
+                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes != null && selectedShapes.Count < 2;
+                        PopulateControls(ShapeArrangement.ShapeArranger.GetInstance().vqMneashul);
                     }
                 }
                 // currentEntry records the previous template, so the shape list is reset only when
@@ -385,7 +385,7 @@ namespace AnimationSettings2
             if (hasPendingChanges && !isRefreshing) {
                 isRefreshing = true;
                 ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.CurrentSettings;
+                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
                 ReadSettingsFromForm(ref d);
                 if (!ValidateSelectedShapes()) {
                     return;
@@ -408,14 +408,14 @@ namespace AnimationSettings2
                     List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                     if (selected != null && selected.Count > 0) {
                         DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
-                        sel = (App.Templates.TemplateCache.PageData)gm.Data;
+                        sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                     }
                     if (sel != null) {
                         ReadSettingsFromForm(ref sel.Settings);
                         // The settings are edited through sel, and then sel is assigned back onto
                         // the first selected item's Data.
                         DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
-                        gm.Data = sel;
+                        gm.UserData = sel;
                     }
                 }
             }
@@ -451,11 +451,11 @@ namespace AnimationSettings2
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
                     DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
-                    sel = (App.Templates.TemplateCache.PageData)gm.Data;
+                    sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
                     List<List<ShapeArrangement.ShapeArranger.PathSection>> seElss = new List<List<ShapeArrangement.ShapeArranger.PathSection>>();
-                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().CurrentSettings, ref seElss);
+                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().vqMneashul, ref seElss);
                     ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(seElss);
                 }
                 else {

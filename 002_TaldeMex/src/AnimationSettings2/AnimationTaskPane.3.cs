@@ -71,11 +71,11 @@ namespace AnimationSettings2
                     if (item != null)
                     {
                         List<List<ShapeArranger.PathSection>> animPrimitiveGroup = new List<List<ShapeArranger.PathSection>>();
-                        item.CopyTo(ref ShapeArranger.GetInstance().syncObject, ref animPrimitiveGroup);
+                        item.CopyTo(ref ShapeArranger.GetInstance().vqMneashul, ref animPrimitiveGroup);
                         if (animPrimitiveGroup.Count > 0)
                         {
                             ShapeArranger.GetInstance().LoadPaths(animPrimitiveGroup);
-                            ShapeArranger.GetInstance().syncObject.initialized = true;
+                            ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = true;
                         }
                         else
                         {
@@ -83,7 +83,7 @@ namespace AnimationSettings2
                             {
                                 ShapeArranger.GetInstance().ResetShapeList();
                             }
-                            ShapeArranger.GetInstance().syncObject.initialized = this.selectedShapes != null && this.selectedShapes.Count >= 2 ? false : true;
+                            ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = this.selectedShapes != null && this.selectedShapes.Count >= 2 ? false : true;
                         }
                         PopulateControls(item.Settings);
                     }
@@ -128,46 +128,46 @@ namespace AnimationSettings2
                     {
                         if (paremeters[0].ToUpper() == StringTable.GetString2(73816) && paremeters.Length >= 8)
                         {
-                            item.Settings.drag_DeceleratedTime = Convert.ToInt32(paremeters[1]);
-                            item.Settings.drag_AcceleratedTime = Convert.ToInt32(paremeters[2]);
-                            item.Settings.drag_MaxAlpha = Convert.ToInt32(paremeters[3]);
-                            item.Settings.drag_Type = Convert.ToInt32(paremeters[4]);
-                            item.Settings.drag_FXType = Convert.ToInt32(paremeters[5]);
-                            item.Settings.drag_Speed = Convert.ToInt32(paremeters[6]);
-                            item.Settings.drag_Direction = Convert.ToInt32(paremeters[7]);
+                            item.Settings.MinRows = Convert.ToInt32(paremeters[1]);
+                            item.Settings.MinColumns = Convert.ToInt32(paremeters[2]);
+                            item.Settings.SpacingRows = Convert.ToInt32(paremeters[3]);
+                            item.Settings.LineWidth = Convert.ToInt32(paremeters[4]);
+                            item.Settings.MaxRows = Convert.ToInt32(paremeters[5]);
+                            item.Settings.MaxColumns = Convert.ToInt32(paremeters[6]);
+                            item.Settings.ZoomFactor = Convert.ToInt32(paremeters[7]);
                         }
                         else if (paremeters[0].ToUpper() == StringTable.GetString2(73826) && paremeters.Length >= 7)
                         {
-                            item.Settings.decelerate_Speed = Convert.ToSingle(paremeters[1]);
-                            item.Settings.decelerate_Percent = Convert.ToSingle(paremeters[2]);
-                            item.Settings.speedUp_Speed = Convert.ToSingle(paremeters[3]);
-                            item.Settings.speedUp_Percent = Convert.ToSingle(paremeters[4]);
-                            item.Settings.speedBack_Speed = Convert.ToSingle(paremeters[5]);
-                            item.Settings.speedBack_Percent = Convert.ToSingle(paremeters[6]);
+                            item.Settings.MinWidth = Convert.ToSingle(paremeters[1]);
+                            item.Settings.MaxWidth = Convert.ToSingle(paremeters[2]);
+                            item.Settings.PaddingTop = Convert.ToSingle(paremeters[3]);
+                            item.Settings.MinHeight = Convert.ToSingle(paremeters[4]);
+                            item.Settings.MaxHeight = Convert.ToSingle(paremeters[5]);
+                            item.Settings.PaddingLeft = Convert.ToSingle(paremeters[6]);
                         }
                         else if (paremeters[0].ToUpper() == StringTable.GetString2(73840) && paremeters.Length >= 11)
                         {
-                            item.Settings.display_Appear = Convert.ToBoolean(paremeters[1]);
-                            item.Settings.display_Disappear = Convert.ToBoolean(paremeters[2]);
-                            item.Settings.display_SlowlyIn = Convert.ToBoolean(paremeters[3]);
-                            item.Settings.display_SlowlyOut = Convert.ToBoolean(paremeters[4]);
-                            item.Settings.display_BounceIn = Convert.ToBoolean(paremeters[5]);
-                            item.Settings.display_BounceOut = Convert.ToBoolean(paremeters[6]);
-                            item.Settings.display_SmoothIn = Convert.ToBoolean(paremeters[7]);
-                            item.Settings.display_SmoothOut = Convert.ToBoolean(paremeters[8]);
-                            item.Settings.display_JustAppear = Convert.ToBoolean(paremeters[9]);
-                            item.Settings.display_JustDisappear = Convert.ToBoolean(paremeters[10]);
+                            item.Settings.ShowBorder = Convert.ToBoolean(paremeters[1]);
+                            item.Settings.UseSmoothCorners = Convert.ToBoolean(paremeters[2]);
+                            item.Settings.ShowGrid = Convert.ToBoolean(paremeters[3]);
+                            item.Settings.AllowResize = Convert.ToBoolean(paremeters[4]);
+                            item.Settings.ShowLabels = Convert.ToBoolean(paremeters[5]);
+                            item.Settings.ShowTitles = Convert.ToBoolean(paremeters[6]);
+                            item.Settings.ShowNotes = Convert.ToBoolean(paremeters[7]);
+                            item.Settings.ShowShadows = Convert.ToBoolean(paremeters[8]);
+                            item.Settings.UseDashedLines = Convert.ToBoolean(paremeters[9]);
+                            item.Settings.ShowHiddenShapes = Convert.ToBoolean(paremeters[10]);
                         }
                         else if (paremeters[0].ToUpper() == StringTable.GetString2(73852) && paremeters.Length >= 3)
                         {
-                            item.Settings.originSize = new SizeF(Convert.ToSingle(paremeters[1]), Convert.ToSingle(paremeters[2]));
+                            item.Settings.DefaultCellSize = new SizeF(Convert.ToSingle(paremeters[1]), Convert.ToSingle(paremeters[2]));
                             if (paremeters.Length >= 5)
                             {
-                                item.Settings.shapeSize = new SizeF(Convert.ToSingle(paremeters[3]), Convert.ToSingle(paremeters[4]));
+                                item.Settings.MaxCellSize = new SizeF(Convert.ToSingle(paremeters[3]), Convert.ToSingle(paremeters[4]));
                             }
                         }
                     }
-                    item.Settings.initialized = true;
+                    item.Settings.wilnI1SH1k = true;
                 }
             }
             XmlElement documentElementEntities = document.SelectSingleNode(StringTable.GetString2(169702)) as XmlElement;
@@ -306,7 +306,7 @@ namespace AnimationSettings2
                 UsageTracking.UsageTracker.GetInstance().RecordUsage(control.Id);
             }
 
-            ShapeArranger.GetInstance().SwitchPage(PowerPointHelpers.GetSelectedShapeRange());
+            ShapeArranger.GetInstance().ShowArrangeForm(PowerPointHelpers.GetSelectedShapeRange());
         }
 
         protected override void Dispose(bool disposing)

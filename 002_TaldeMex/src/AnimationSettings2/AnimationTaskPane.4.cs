@@ -708,7 +708,7 @@ namespace AnimationSettings2
             // 
             this.directionComboBox.BackColor = System.Drawing.Color.White;
             this.directionComboBox.SetTag(null);
-            this.directionComboBox.ErrorColor = System.Drawing.Color.Red;
+            this.directionComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.directionComboBox.BorderColor = System.Drawing.Color.DarkGray;
             this.directionComboBox.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.directionComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
@@ -1265,7 +1265,7 @@ namespace AnimationSettings2
             // 
             this.soundComboBox.BackColor = System.Drawing.Color.White;
             this.soundComboBox.SetTag(null);
-            this.soundComboBox.ErrorColor = System.Drawing.Color.Red;
+            this.soundComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.soundComboBox.BorderColor = System.Drawing.Color.DarkGray;
             this.soundComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.soundComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
@@ -1457,13 +1457,13 @@ namespace AnimationSettings2
             this.effectListView.MultiSelect = true;
             this.effectListView.Name = Resources3.StringTable.GetString2(172800);
             this.effectListView.PanelBackColor = System.Drawing.Color.White;
-            this.effectListView.ItemAnchor = Enums3.AnchorMode.TopLeft;
+            this.effectListView.OrderMode = Enums3.AnchorMode.TopLeft;
             this.effectListView.Direction = Enums.ScrollMode.Vertical;
             this.effectListView.Style = Enums2.LayoutMode.Grid;
             this.effectListView.PanelPadding = new System.Windows.Forms.Padding(10, 7, 2, 2);
             this.effectListView.RoundedCorners = true;
             this.effectListView.UseBalloonTips = false;
-            this.effectListView.ShowScrollBar = true;
+            this.effectListView.ShowTooltips = true;
             this.effectListView.Size = new System.Drawing.Size(271, 242);
             this.effectListView.TabIndex = 86;
             // 

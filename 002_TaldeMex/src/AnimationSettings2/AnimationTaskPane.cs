@@ -249,7 +249,7 @@ namespace AnimationSettings2
 
 			widthInput.AddValueChangedHandler(new EventHandler(OnOutlineChanged));
 
-			effectListView.AddItemSelectedHandler(new ItemSelectPanel.ItemEventHandler(RefreshSelectionAsync));
+			effectListView.AddItemSelected(new ItemSelectPanel.ItemEventHandler(RefreshSelectionAsync));
 
 			applyButton.Click += new EventHandler(OnApplyClicked);
 		}
@@ -303,7 +303,7 @@ namespace AnimationSettings2
 
 					// Saved layout options are pushed into the controls before the list is built.
 					var config = ShapeArranger.GetInstance();
-					PopulateControls(config.Settings);
+					PopulateControls(config.vqMneashul);
 
 					contentPanel2.Controls.Add( effectListView);
 					
@@ -316,7 +316,7 @@ namespace AnimationSettings2
 					// The first entry is a fixed item with null extra data. It comes before the
 					// cached templates and is the one SelectFirst picks.
 					var page = new ShapeItem();
-					page.Initialize(
+					page.SetContent(
 						StringTable.GetString2( 78114),
 						StringTable.GetString2( 169500),
 						effectListView.Colors,
@@ -339,11 +339,11 @@ namespace AnimationSettings2
 						if (tag != null)
 						{
 							var pg = new ShapeItem();
-							pg.Initialize(
+							pg.SetContent(
 								i.ToString(),
 								tag.Source,
 								effectListView.Colors,
-								tag.Thumbnail,
+								tag.Preview,
 								tag.Label,
 								tag);
 							pg.Tag2 = 0;

@@ -263,7 +263,7 @@ namespace AnimationTools
             }
             if (list.Count > 0)
             {
-                BehaviorClipboard.GetInstance().SetBehaviors(list);
+                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(list);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;
@@ -307,7 +307,7 @@ namespace AnimationTools
                     }
                     else
                     {
-                        new ShapeHoverHighlighter(list).StartHighlighting(ShapeHoverHighlighter.HighlightMode.MergeEffects);
+                        new ShapeHoverHighlighter(list).StartHighlighting(ShapeHoverHighlighter.HighlightMode.ReplaceLeadEffect);
                     }
                 }
                 else
@@ -392,7 +392,7 @@ namespace AnimationTools
                 {
                     break;
                 }
-                BehaviorClipboard.GetInstance().CopyBehavior(fromBehaviors[i], toBehaviors[i]);
+                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(fromBehaviors[i], toBehaviors[i]);
                 num = i + 1;
             }
             // The source is used up, so surplus target behaviors are deleted from the end
@@ -419,7 +419,7 @@ namespace AnimationTools
                 for (int m = num; m <= toBehaviors.Count; m++)
                 {
                     AnimationBehavior behavior = fromBehaviors.Add(toBehaviors[m].Type, -1);
-                    BehaviorClipboard.GetInstance().CopyBehavior(behavior, toBehaviors[m]);
+                    rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior, toBehaviors[m]);
                 }
                 if (num == 1)
                 {
@@ -504,7 +504,7 @@ namespace AnimationTools
                     foreach (AnimationBehavior behavior in effect2.Behaviors)
                     {
                         AnimationBehavior behavior2 = effect.Behaviors.Add(behavior.Type, -1);
-                        BehaviorClipboard.GetInstance().CopyBehavior(behavior2, behavior);
+                        rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior2, behavior);
                     }
                     effect.Behaviors[1].Delete();
                     storeEffect.RemoveAt(0);
@@ -704,7 +704,7 @@ namespace AnimationTools
                     foreach (AnimationBehavior behavior4 in effect4.Behaviors)
                     {
                         AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
-                        BehaviorClipboard.GetInstance().CopyBehavior(behavior5, behavior4);
+                        rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
                         list2.Add(behavior5);
                     }
                     // Easing and auto-reverse belong to the effect's Timing, which the merged

@@ -9,7 +9,7 @@ using App.Images;
 using App.Rendering;
 using App.Themes;
 using ArtKinds;
-using ArtViews;
+using ArtPicker;
 using BranchArtTools;
 using BrowserEvents;
 using ControlRegistry;
@@ -217,7 +217,7 @@ namespace ArtPicker
             ShapeItem item = (ShapeItem)sender;
             if (item != null)
             {
-                ImageSet art = (ImageSet)item.Data;
+                ImageSet art = (ImageSet)item.UserData;
                 ArtKind kind = art.Source;
                 ApplyArtValue(art, kind);
                 CreateArtShape(kind);
@@ -587,7 +587,7 @@ namespace ArtPicker
             if (selected != null && selected.Count != 0)
             {
                 ShapeItem item = (ShapeItem)(object)selected[0];
-                art = (ImageSet)item.Data;
+                art = (ImageSet)item.UserData;
                 kind = art.Source;
             }
             ApplyArtValue(art, kind);

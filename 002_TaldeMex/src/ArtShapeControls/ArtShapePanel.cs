@@ -28,7 +28,7 @@ using Font = System.Drawing.Font;
 namespace ArtShapeControls
 {
     [ToolboxItem(false)]
-    internal class ArtShapePanel : UserControl, Rgf1NBIiMOr8gcc58kv.IArtShapeView
+    internal class ArtShapePanel : UserControl, ArtPicker.IArtShapeView
     {
         private ArtPickerPanel pickerPanel;
 

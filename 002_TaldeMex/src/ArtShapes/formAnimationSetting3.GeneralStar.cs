@@ -17,7 +17,7 @@ using Resources3;
 namespace ArtShapes {
 
     [ToolboxItem(false)]
-    internal partial class ArtShapePanel : UserControl, Rgf1NBIiMOr8gcc58kv.IArtShapeView {
+    internal partial class ArtShapePanel : UserControl, ArtPicker.IArtShapeView {
         public ArtShapePanel(ArtPickerPanel parent) {
             InitializeComponent();
             this.parent = parent;

@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 using SyvoMex;
 using ArtPicker;
-using ArtShapeViews;
+using ArtPicker;
 using AnimationModels;
 using Conversion;
 using Controls;

@@ -16,7 +16,7 @@ using Imaging2;
 using Labels;
 using Layout;
 using PowerPointTools2;
-using Rgf1NBIiMOr8gcc58kv;
+using ArtPicker;
 using SliderControls2;
 
 namespace BranchArtTools

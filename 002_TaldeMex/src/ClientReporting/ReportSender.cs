@@ -11,7 +11,7 @@ using Microsoft.Win32;
 using App.Animation.Shared;
 using RemoteConfig;
 using ActivityLogging;
-using Updater;
+using UpdateService;
 using System.Security.Cryptography;
 using PowerPointTools2;
 using Telemetry.Usage;
@@ -130,7 +130,7 @@ namespace ClientReporting
                 string java_codes = "";
                 // Fields parsed from the status text are optional. Any that cannot be found stay
                 // "", and the matching keys below are then left out.
-                if (!String.IsNullOrEmpty(Updater.UpdateManager.StatusText))
+                if (!String.IsNullOrEmpty(UpdateService.UpdateManager.StatusText))
                 {
                     try
                     {
@@ -138,7 +138,7 @@ namespace ClientReporting
                         // SystemException, so it is logged and parsing stops. Parse errors from
                         // Newtonsoft.Json derive from JsonException, not SystemException. They
                         // skip this catch, reach the outer one, and the whole report is dropped.
-                        Dictionary<string, object> dictmp = JsonConvert.DeserializeObject<Dictionary<string, object>>(Updater.UpdateManager.StatusText);
+                        Dictionary<string, object> dictmp = JsonConvert.DeserializeObject<Dictionary<string, object>>(UpdateService.UpdateManager.StatusText);
                         // Ordinal comparison is exact and case-sensitive. Any other status value
                         // leaves every field empty.
                         if (String.CompareOrdinal(dictmp[Resources3.StringTable.GetString2(113378)].ToString(), Resources3.StringTable.GetString2(113394)) == 0)
@@ -228,7 +228,7 @@ namespace ClientReporting
                 dic.Add(Resources3.StringTable.GetString2(440340), username);
 
                 // Added even when null or empty, unlike the optional fields above.
-                dic.Add(Resources3.StringTable.GetString2(440360), Updater.UpdateManager.GetInstance().Token);
+                dic.Add(Resources3.StringTable.GetString2(440360), UpdateService.UpdateManager.GetInstance().Token);
 
                 string tmpComputerName = strParm1;
                 if (!String.IsNullOrEmpty(tmpComputerName))
@@ -351,9 +351,9 @@ namespace ClientReporting
                 UpdateService.UpdateManager config = UpdateService.UpdateManager.GetInstance();
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 // The client id goes under the same key PostReport uses for the message text.
-                if (!String.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+                if (!String.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                 {
-                    dic.Add(Resources3.StringTable.GetString2(113028), Updater.UpdateManager.GetInstance().ClientId);
+                    dic.Add(Resources3.StringTable.GetString2(113028), UpdateService.UpdateManager.GetInstance().ClientId);
                 }
 
                 if (config.GetInstallerArgs() == "")

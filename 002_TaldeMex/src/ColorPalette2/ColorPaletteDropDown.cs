@@ -14,7 +14,7 @@ using Resources3;
 using Shared.Ui;
 using SlideAnimation;
 using Telemetry.Usage;
-using TFVXtcUXj8AycLimo9V;
+using ButtonImages;
 
 namespace ColorPalette2
 {

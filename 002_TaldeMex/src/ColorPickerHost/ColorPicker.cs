@@ -108,6 +108,16 @@ namespace ColorPickerHost
         public bool GEkUOSQ5kg2 { get; set; }
         public Color CXWUObWIr1K { get; set; }
         public bool UbEUOyo3tHK { get; set; }
+        /// <summary>Whether the hover look (ColorFondSurvol) is used.</summary>
+        public bool UseEffectSurvol { get; set; } = true;
+        public bool ColorFondHover { get { return this.UseEffectSurvol; } set { this.UseEffectSurvol = value; } }
+        public Color ColorFondSurvol { get { return this.HoverColor; } set { this.HoverColor = value; } }
+        public Color ColorFondBouton { get { return this.ButtonBackColor; } set { this.ButtonBackColor = value; this.Invalidate(); } }
+        public int ColorBoxWidth { get { return this.SwatchWidth; } set { this.SwatchWidth = value; this.Invalidate(); } }
+        public bool UseCompatibleTextRendering { get; set; }
+        public bool Linked { get; set; }
+        public bool AllowCustomColor { get; set; } = true;
+        public bool ShowRecentColors { get; set; }
 
         public void AddColorChangedHandler(ColorChangedHandler handler)
         {
@@ -122,6 +132,11 @@ namespace ColorPickerHost
         public void y8fU6tOcSXA(ColorChangedHandler handler)
         {
             this.ValueChanged += handler;
+        }
+
+        public void AddValueChangedHandler(ValueChangedHandler handler)
+        {
+            this.valueChangedPlain += handler;
         }
 
         public void AddValueChanged(ValueChangedHandler handler)
@@ -156,7 +171,7 @@ namespace ColorPickerHost
             Graphics g = e.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             Rectangle client = this.ClientRectangle;
-            Color back = this.hover && !this.HoverColor.IsEmpty ? this.HoverColor : (this.ButtonBackColor.IsEmpty ? this.BackColor : this.ButtonBackColor);
+            Color back = this.hover && this.UseEffectSurvol && !this.HoverColor.IsEmpty ? this.HoverColor : (this.ButtonBackColor.IsEmpty ? this.BackColor : this.ButtonBackColor);
             using (SolidBrush b = new SolidBrush(back))
             {
                 g.FillRectangle(b, client);

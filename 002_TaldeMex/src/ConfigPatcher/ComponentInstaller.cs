@@ -93,7 +93,7 @@ namespace ConfigPatcher
                 if (element.HasAttribute(StringTable.GetString2(73222)))
                 {
                     var timing = new AnimationStoreBase.EffectTiming();
-                    timing.Delay = System.Convert.ToInt32(element.GetAttribute(StringTable.GetString2(73222)));
+                    timing.Flags = System.Convert.ToInt32(element.GetAttribute(StringTable.GetString2(73222)));
                     entry.Schedule = timing;
                 }
                 if (element.HasAttribute(StringTable.GetString2(73262)))

@@ -356,7 +356,7 @@ namespace ConfigurationLoading
                 dataPath.Save(FilePath);
                 // Marks the cached store section as stale so the next read picks up the entry just
                 // saved.
-                InvalidateSection(AnimationStoreBase.StoreSection.XmlIsRecieved);
+                InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;

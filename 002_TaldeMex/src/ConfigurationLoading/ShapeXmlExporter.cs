@@ -112,7 +112,7 @@ internal partial class ShapeXmlExporter : Office.ShapeXml.Base.AnimationStoreBas
 			if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(73222)))
 			{
 				EffectTiming effectTiming = new EffectTiming();
-				effectTiming.Delay = System.Convert.ToInt32(xmlElement.GetAttribute(Resources3.StringTable.GetString2(73222)));
+				effectTiming.Flags = System.Convert.ToInt32(xmlElement.GetAttribute(Resources3.StringTable.GetString2(73222)));
 				pageEntry.Schedule = effectTiming;
 			}
 			if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(73262)))

@@ -68,6 +68,12 @@ namespace Controls2
         private object tagValue;
         private TrackSlider boundControl;
         private bool syncing;
+        private string hintText = "";
+
+        private const int EM_SETCUEBANNER = 0x1501;
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, string lParam);
 
         public NumericUpDown2()
         {
@@ -75,6 +81,13 @@ namespace Controls2
             this.valueBox.BorderStyle = BorderStyle.None;
             this.valueBox.TextChanged += (s, e) => this.OnTextChanged(e);
             this.valueBox.ValueChanged += this.OnBoxValueChanged;
+            this.valueBox.HandleCreated += (s, e) =>
+            {
+                if (this.hintText != "")
+                {
+                    SendMessage(this.valueBox.Handle, EM_SETCUEBANNER, new IntPtr(1), this.hintText);
+                }
+            };
             this.upButton = MakeStepButton("▲");
             this.downButton = MakeStepButton("▼");
             this.upButton.Click += (s, e) => this.Step(1);
@@ -295,6 +308,18 @@ namespace Controls2
             }
         }
 
+        public double MinValue
+        {
+            get { return this.MinimumValue; }
+            set { this.MinimumValue = value; }
+        }
+
+        public double MaxValue
+        {
+            get { return this.MaximumValue; }
+            set { this.MaximumValue = value; }
+        }
+
         [Category("扩展属性")]
         public float StepSize
         {
@@ -314,6 +339,26 @@ namespace Controls2
         {
             get { return this.valueBox.AllowedInputType; }
             set { this.valueBox.AllowedInputType = value; }
+        }
+
+        public NumericTextBox.InputType InputMode
+        {
+            get { return this.ValueType; }
+            set { this.ValueType = value; }
+        }
+
+        /// <summary>Grey hint shown in the empty box.</summary>
+        public string HintText
+        {
+            get { return this.hintText; }
+            set
+            {
+                this.hintText = value ?? "";
+                if (this.valueBox.IsHandleCreated)
+                {
+                    SendMessage(this.valueBox.Handle, EM_SETCUEBANNER, new IntPtr(1), this.hintText);
+                }
+            }
         }
 
         [Category("扩展属性")]
@@ -497,6 +542,18 @@ namespace Controls2
         public void AddValueChangedHandler(EventHandler handler)
         {
             this.valueChanged += handler;
+        }
+
+        public void RemoveValueChangedHandler(EventHandler handler)
+        {
+            this.valueChanged -= handler;
+        }
+
+        /// <summary>Confirms the typed text: range check, formatting and ValueChanged.</summary>
+        public void CommitText()
+        {
+            this.valueBox.CommitValue();
+            this.PushToSlider();
         }
 
         public void AddTextDoubleClickHandler(EventHandler handler)

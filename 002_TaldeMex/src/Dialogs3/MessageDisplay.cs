@@ -95,7 +95,8 @@ namespace Dialogs3
             GENERIC_16,
             Empty,
             CommonSquareInfo,
-            Asterisk
+            Asterisk,
+            弄不动
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using ApiClient;
 using App.Animation.Shared;
 using CloudTransfer;
 using Hashing;
-using Updater;
+using UpdateService;
 using TaldeMex.PAHelperTool.download_helper;
 
 namespace Downloads2

@@ -151,9 +151,9 @@ namespace FeedbackForm
 
             UpdateService.UpdateManager manager = UpdateService.UpdateManager.GetInstance();
             Dictionary<string, string> parameters = new Dictionary<string, string>();
-            if (!string.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+            if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
             {
-                parameters.Add("ph_sys", Updater.UpdateManager.GetInstance().ClientId);
+                parameters.Add("ph_sys", UpdateService.UpdateManager.GetInstance().ClientId);
             }
             // The machine id is computed only once and then reused from the manager on later
             // clicks.

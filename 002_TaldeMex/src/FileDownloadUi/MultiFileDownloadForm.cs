@@ -18,7 +18,7 @@ using SyvoMex.QuickControl;
 using Resources3;
 using SlideAnimation;
 using Telemetry.Usage;
-using Updater;
+using UpdateService;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 namespace FileDownloadUi
 {

@@ -1412,12 +1412,12 @@ namespace FontChecker
             // buttonRemoveFavorite
             // 
             buttonRemoveFavorite.BackColor = Color.Transparent;
-            buttonRemoveFavorite.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.Import16();
+            buttonRemoveFavorite.BackgroundImage = App.Images.ImageResources2.Import16();
             buttonRemoveFavorite.BackgroundImageLayout = ImageLayout.Stretch;
-            buttonRemoveFavorite.DisabledImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.Up16();
-            buttonRemoveFavorite.HoverImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.Down16();
-            buttonRemoveFavorite.NormalImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.Import16();
-            buttonRemoveFavorite.PressedImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GreenNew16();
+            buttonRemoveFavorite.DisabledImage = App.Images.ImageResources2.Up16();
+            buttonRemoveFavorite.HoverImage = App.Images.ImageResources2.Down16();
+            buttonRemoveFavorite.NormalImage = App.Images.ImageResources2.Import16();
+            buttonRemoveFavorite.PressedImage = App.Images.ImageResources2.GreenNew16();
             buttonRemoveFavorite.DisabledBorderColor = Color.White;
             buttonRemoveFavorite.DisabledBackColor = Color.Transparent;
             buttonRemoveFavorite.FlatAppearance.BorderColor = Color.FromArgb(230, 230, 230);

@@ -227,7 +227,7 @@ namespace GradientPresetStorage
                         var UsCountModel = new AnimationStoreBase.EffectTiming();
                         // A non-numeric UsCount throws here, and the outer catch then drops the
                         // whole entry before it is added.
-                        UsCountModel.Delay = Convert.ToInt32(xmlElem.GetAttribute("UsCount"));
+                        UsCountModel.Flags = Convert.ToInt32(xmlElem.GetAttribute("UsCount"));
                         photoModel.Schedule = UsCountModel;
                     }
                     if (xmlElem.HasAttribute("MusicRandom"))
@@ -382,7 +382,7 @@ namespace GradientPresetStorage
                     x.Save(FilePath);
 
                     // Marks the section stale so that the presets are reloaded with the new entry.
-                    InvalidateSection(StoreSection.SkinPhoto);
+                    InvalidateSection(StoreSection.Shapes);
 
                     return HRESULT.S_OK;
                 }

@@ -103,7 +103,7 @@ namespace GroupManagement
                                         List<RecordItem> existingGroups = PresentationArchive.GetInstance().GetGroups();
                                         if (existingGroups.FindIndex((RecordItem x) => x.Value == newGroupName) == -1)
                                         {
-                                            string newGroupId = PresentationArchive.GetInstance().CreateGroup(newGroupName, false);
+                                            string newGroupId = PresentationArchive.GetInstance().AddGroup(newGroupName, false);
                                             if (!string.IsNullOrEmpty(newGroupId))
                                             {
                                                 // Later slides in the same run reuse this id, so the
@@ -134,7 +134,7 @@ namespace GroupManagement
                 // errors inside the loop are swallowed per slide.
                 statusLabel.Text = "刷新列表...";
                 Application.DoEvents();
-                PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Layouts);
+                PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
                 webBrowser.InvokeScript("refreshLayoutPage", new object[0]);
                 if (groupCreated)
                 {

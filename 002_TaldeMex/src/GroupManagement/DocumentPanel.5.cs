@@ -37,7 +37,7 @@ namespace GroupManagement
 			// modifier exports all groups.
 			if (PowerPointHelpers.IsAltPressed())
 			{
-				string sourcePath = PresentationArchive.GetInstance().sH0hDxvosK3();
+				string sourcePath = PresentationArchive.GetInstance().FilePath;
 				sourcePath = sourcePath.Replace(StringTable.GetString2(199286), StringTable.GetString2(64546));
 				if (File.Exists(sourcePath))
 				{
@@ -88,7 +88,7 @@ namespace GroupManagement
 						// label repaints while the import blocks the UI thread.
 						Application.DoEvents();
 						statusLabel.Text = StringTable.GetString2(199482);
-						PresentationArchive.GetInstance().UsthDSvHOef(openFileDialog.FileName, "", "", true, 1, new AnimationStoreBase.ProgressCallback(ShowProgress));
+						PresentationArchive.GetInstance().ImportFile(openFileDialog.FileName, "", "", true, 1, new AnimationStoreBase.ProgressCallback(ShowProgress));
 						statusLabel.Visible = false;
 						Application.DoEvents();
 					}
@@ -265,10 +265,10 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void StartWindowDrag(object sender, MouseEventArgs e)
 		{
-			NativeMethods.IRBhWm7Gaxy();
+			NativeMethods.ReleaseCapture();
 			// Sent after releasing mouse capture, this message lets the OS move the title-less
 			// window as if its caption were dragged.
-			NativeMethods.fKIhWhaIX8T(base.Handle, 274, 61458, 0);
+			NativeMethods.SendMessage(base.Handle, 274, 61458, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -280,7 +280,7 @@ namespace GroupManagement
 				var item = groupComboBox.SelectedItem as ValueItem;
 				// Interop collections are 1-based, so index 1 is the first selected slide.
 				PresentationArchive.GetInstance().AddSlideArchive(PowerPointHelpers.GetSelectedSlides()[1], (item.ObjValue as RecordItem).Key, StringTable.GetString2(199008));
-				PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Slides);
+				PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				webBrowser.InvokeScript(StringTable.GetString2(199024));
 			}
 		}

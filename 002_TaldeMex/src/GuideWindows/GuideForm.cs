@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using App.Animation.Shared;
-using AppImages;
+using App.Images;
 using ButtonControls2;
 using FormLibrary;
 using PowerPointTools2;

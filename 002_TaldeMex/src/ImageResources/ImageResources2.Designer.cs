@@ -421,5 +421,85 @@ namespace ImageResources {
         internal static global::System.Drawing.Bitmap LoadBitmap143() {
             return new global::System.Drawing.Bitmap(16, 16);
         }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap014() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadCollapseBitmap() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap185() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap192() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap205() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap212() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap222() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap232() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap244() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
+        
+        /// <summary>
+        ///   The resource piece that held this image is not in the tree, so its key is unknown;
+        ///   a blank 16x16 placeholder stands in for the hidden image.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap LoadBitmap253() {
+            return new global::System.Drawing.Bitmap(16, 16);
+        }
     }
 }

@@ -187,7 +187,7 @@ namespace LibraryPanels
 				// Keeps the strip in step when a page was opened by code, such as through
 				// ShowLibrary. The flag stops the strip's change event from coming back in.
 				this.isSelectingPage = true;
-				this.pageStrip.SelectPage(name);
+				this.pageStrip.ShowPagesInGroup(name);
 				this.isSelectingPage = false;
 			}
 			if (result)
@@ -324,7 +324,7 @@ namespace LibraryPanels
 					return;
 				}
 				// Used when no picture is selected. Choosing cancel leaves the page as it is.
-				OpenFileDialog openFileDialog = new OpenFileDialog();
+				System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
 				openFileDialog.Filter = StringTable.GetString2(159494);
 				openFileDialog.Multiselect = true;
 				if (openFileDialog.ShowDialog() == DialogResult.OK)

@@ -33,12 +33,12 @@ using WebBrowserHost;
 using Enums2;
 using Resources3;
 using Dialogs;
-using MN5TtEZoJLaWrYe6UMV;
+using Office.ShapeXml.Base;
 using App.Rendering;
 using Layout;
 using LnDAkWtIXX9BFP7JPXs;
 using AnimationLibraryUi;
-using qJr8fiWpxQ3ajTZDD6H;
+using App.Animation.Items;
 using RecordModels;
 using ItemModels;
 using ConfigModels;
@@ -426,11 +426,11 @@ namespace LibraryUi
 			// the untranslated name for lookups.
 			groupItem.TitleText = Translator.GetInstance().LookupTranslation(StringTable.GetString2(177336), groupName, true);
 			groupItem.SetTheme(CollapsiblePanel.PanelTheme.LargeList);
-			groupItem.ExpandState = ExpandState.Selected;
+			groupItem.ExpandState = ExpandState.Expanded;
 			groupItem.Tag = groupName;
 			groupItem.AddRightClickHandler(new EventHandler<MouseEventArgs>(this.CollapsibleItem_PanelItemPopupMenu));
 			groupItem.AddClickHandler(new EventHandler<EventArgs>(this.CollapsibleItem_PanelSpaceAreaClicked));
-			groupItem.AddDoubleClickHandler(new EventHandler<MouseEventArgs>(this.ExecutePowerPointCommand));
+			groupItem.AddCanvasMouseHandler(new EventHandler<MouseEventArgs>(this.ExecutePowerPointCommand));
 			groupItem.AddGroup(owner);
 			panel.Controls.Add(groupItem);
 			panel.Invalidate();
@@ -589,7 +589,7 @@ namespace LibraryUi
 			foreach (Control control in panel.Controls)
 			{
 				CollapsiblePanel groupItem = (CollapsiblePanel)control;
-				bool flag = groupItem != null && groupItem.ExpandState == ExpandState.UnSelected;
+				bool flag = groupItem != null && groupItem.ExpandState == ExpandState.Collapsed;
 				if (flag)
 				{
 					return groupItem;
@@ -824,7 +824,7 @@ namespace LibraryUi
 				bool flag2 = dialogResult == DialogResult.Yes;
 				if (flag2)
 				{
-					RecordItem record = dialog.SelectedRecord;
+					RecordItem record = dialog.BackInfo;
 					this.RemoveLibItem(item);
 					this.ReloadLibAndRefresh(record.Key);
 				}
@@ -876,10 +876,10 @@ namespace LibraryUi
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
 			foreach (CollapsiblePanel groupItem in list)
 			{
-				bool flag = groupItem.ExpandState == ExpandState.Selected;
+				bool flag = groupItem.ExpandState == ExpandState.Expanded;
 				if (flag)
 				{
-					groupItem.SetExpandState(ExpandState.UnSelected);
+					groupItem.SetExpandState(ExpandState.Collapsed);
 					break;
 				}
 			}
@@ -891,10 +891,10 @@ namespace LibraryUi
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
 			foreach (CollapsiblePanel groupItem in list)
 			{
-				bool flag = groupItem.ExpandState == ExpandState.UnSelected;
+				bool flag = groupItem.ExpandState == ExpandState.Collapsed;
 				if (flag)
 				{
-					groupItem.SetExpandState(ExpandState.Selected);
+					groupItem.SetExpandState(ExpandState.Expanded);
 					break;
 				}
 			}

@@ -10,7 +10,7 @@ namespace ListBoxControls
     using System.Drawing.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using Xx27tJ0UAC0pkbaPBc;
+    using App.Images;
 
     internal partial class ColoredListBox : ListBox
     {

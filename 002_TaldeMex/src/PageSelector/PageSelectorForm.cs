@@ -445,7 +445,7 @@ namespace PageSelector
 			this.offsetXUnitLabel.Size = new Size(18, 22);
 			this.offsetXUnitLabel.TabIndex = 92;
 			this.offsetXUnitLabel.Text = StringTable.GetString2(53558);
-			this.offsetYIcon.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon1();
+			this.offsetYIcon.BackgroundImage = App.Images.ImageResources2.GetSmallIcon1();
 			this.offsetYIcon.BackgroundImageLayout = ImageLayout.Zoom;
 			this.offsetYIcon.Location = new Point(3, 33);
 			this.offsetYIcon.Margin = new Padding(0);
@@ -453,7 +453,7 @@ namespace PageSelector
 			this.offsetYIcon.Size = new Size(12, 12);
 			this.offsetYIcon.TabIndex = 91;
 			this.offsetYIcon.TabStop = false;
-			this.offsetXIcon.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon2();
+			this.offsetXIcon.BackgroundImage = App.Images.ImageResources2.GetSmallIcon2();
 			this.offsetXIcon.BackgroundImageLayout = ImageLayout.Zoom;
 			this.offsetXIcon.Location = new Point(3, 8);
 			this.offsetXIcon.Margin = new Padding(0);
@@ -600,7 +600,7 @@ namespace PageSelector
 			this.unitLabel1.Size = new Size(23, 17);
 			this.unitLabel1.TabIndex = 102;
 			this.unitLabel1.Text = StringTable.GetString2(130366);
-			this.durationIcon.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon3();
+			this.durationIcon.BackgroundImage = App.Images.ImageResources2.GetSmallIcon3();
 			this.durationIcon.BackgroundImageLayout = ImageLayout.Zoom;
 			this.durationIcon.Location = new Point(3, 234);
 			this.durationIcon.Margin = new Padding(0);
@@ -608,7 +608,7 @@ namespace PageSelector
 			this.durationIcon.Size = new Size(12, 12);
 			this.durationIcon.TabIndex = 101;
 			this.durationIcon.TabStop = false;
-			this.numberIcon.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon1();
+			this.numberIcon.BackgroundImage = App.Images.ImageResources2.GetSmallIcon1();
 			this.numberIcon.BackgroundImageLayout = ImageLayout.Zoom;
 			this.numberIcon.Location = new Point(3, 182);
 			this.numberIcon.Margin = new Padding(0);
@@ -616,7 +616,7 @@ namespace PageSelector
 			this.numberIcon.Size = new Size(12, 12);
 			this.numberIcon.TabIndex = 100;
 			this.numberIcon.TabStop = false;
-			this.colorIcon3.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon4();
+			this.colorIcon3.BackgroundImage = App.Images.ImageResources2.GetSmallIcon4();
 			this.colorIcon3.BackgroundImageLayout = ImageLayout.Zoom;
 			this.colorIcon3.Location = new Point(3, 208);
 			this.colorIcon3.Margin = new Padding(0);
@@ -624,7 +624,7 @@ namespace PageSelector
 			this.colorIcon3.Size = new Size(12, 12);
 			this.colorIcon3.TabIndex = 99;
 			this.colorIcon3.TabStop = false;
-			this.colorIcon2.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon5();
+			this.colorIcon2.BackgroundImage = App.Images.ImageResources2.GetSmallIcon5();
 			this.colorIcon2.BackgroundImageLayout = ImageLayout.Zoom;
 			this.colorIcon2.Location = new Point(3, 156);
 			this.colorIcon2.Margin = new Padding(0);
@@ -632,7 +632,7 @@ namespace PageSelector
 			this.colorIcon2.Size = new Size(12, 12);
 			this.colorIcon2.TabIndex = 98;
 			this.colorIcon2.TabStop = false;
-			this.colorIcon1.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon6();
+			this.colorIcon1.BackgroundImage = App.Images.ImageResources2.GetSmallIcon6();
 			this.colorIcon1.BackgroundImageLayout = ImageLayout.Zoom;
 			this.colorIcon1.Location = new Point(3, 130);
 			this.colorIcon1.Margin = new Padding(0);
@@ -640,7 +640,7 @@ namespace PageSelector
 			this.colorIcon1.Size = new Size(12, 12);
 			this.colorIcon1.TabIndex = 97;
 			this.colorIcon1.TabStop = false;
-			this.valueIcon2.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon7();
+			this.valueIcon2.BackgroundImage = App.Images.ImageResources2.GetSmallIcon7();
 			this.valueIcon2.BackgroundImageLayout = ImageLayout.Zoom;
 			this.valueIcon2.Location = new Point(3, 79);
 			this.valueIcon2.Margin = new Padding(0);
@@ -648,7 +648,7 @@ namespace PageSelector
 			this.valueIcon2.Size = new Size(12, 12);
 			this.valueIcon2.TabIndex = 96;
 			this.valueIcon2.TabStop = false;
-			this.valueIcon1.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon8();
+			this.valueIcon1.BackgroundImage = App.Images.ImageResources2.GetSmallIcon8();
 			this.valueIcon1.BackgroundImageLayout = ImageLayout.Zoom;
 			this.valueIcon1.Location = new Point(3, 30);
 			this.valueIcon1.Margin = new Padding(0);
@@ -656,7 +656,7 @@ namespace PageSelector
 			this.valueIcon1.Size = new Size(12, 12);
 			this.valueIcon1.TabIndex = 95;
 			this.valueIcon1.TabStop = false;
-			this.modeIcon.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetSmallIcon9();
+			this.modeIcon.BackgroundImage = App.Images.ImageResources2.GetSmallIcon9();
 			this.modeIcon.BackgroundImageLayout = ImageLayout.Zoom;
 			this.modeIcon.Location = new Point(3, 8);
 			this.modeIcon.Margin = new Padding(0);

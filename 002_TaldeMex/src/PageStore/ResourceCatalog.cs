@@ -164,7 +164,7 @@ namespace PageStore
 
                     // Only parsed when present. A non-integer value throws, and the whole entry is
                     // skipped.
-                    sClpObj.Delay =
+                    sClpObj.Flags =
                         Convert.ToInt32(pChildElement.GetAttribute(
                         Resources3.StringTable.GetString2(73222)
                         ));
@@ -509,7 +509,7 @@ namespace PageStore
             a.Save(FilePath);
 
             // Marks the cached data stale so the next read reloads the changed file.
-            this.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.ChangeFile);
+            this.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.Shapes);
             return HRESULT.S_OK;
         }
 
@@ -643,7 +643,7 @@ namespace PageStore
                 // file exists under that name.
                 ss.AppendChild(ujy);
                 a.Save(FilePath);
-                this.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.ChangeFile);
+                this.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.Shapes);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;

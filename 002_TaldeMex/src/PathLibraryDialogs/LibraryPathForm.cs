@@ -185,7 +185,7 @@ namespace PathLibraryDialogs
                     {
                         // A failed lookup is swallowed and leaves the suffix empty, so one unknown
                         // effect type never stops the other paths from being saved.
-                        effect = LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().LookupTranslation("MotionLastEffect", (tag.GetEffect().EffectType).ToString(), true);
+                        effect = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("MotionLastEffect", (tag.GetEffect().EffectType).ToString(), true);
                     }
                     catch
                     {

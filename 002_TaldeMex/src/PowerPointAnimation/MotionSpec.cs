@@ -74,7 +74,7 @@ namespace PowerPointAnimation {
 				MotionConfig.IsDeleteMotion = m.HasAttribute(Resources3.StringTable.GetString2(84298)) ? global::System.Convert.ToBoolean(m.GetAttribute(Resources3.StringTable.GetString2(84298))) : true;
 				if(m.HasAttribute(Resources3.StringTable.GetString2(73222))) {
 					EffectTiming timing = new EffectTiming();
-					timing.Delay = global::System.Convert.ToInt32(m.GetAttribute(Resources3.StringTable.GetString2(73222)));
+					timing.Flags = global::System.Convert.ToInt32(m.GetAttribute(Resources3.StringTable.GetString2(73222)));
 					MotionConfig.Schedule = timing;
 				}
 				if(m.HasAttribute(Resources3.StringTable.GetString2(73262))){

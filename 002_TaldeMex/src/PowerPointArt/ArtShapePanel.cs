@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace PowerPointArt
 {
     [ToolboxItem(false)]
-    partial class ArtShapePanel : UserControl, ArtViews.IArtShapeView
+    partial class ArtShapePanel : UserControl, ArtPicker.IArtShapeView
     {
         private ArtPicker.ArtPickerPanel artPicker;
 

@@ -15,7 +15,7 @@ namespace PowerPointArtShapes
     using PowerPointTools2;
     using SyvoMex;
     using Resources3;
-    using Rgf1NBIiMOr8gcc58kv;
+    using ArtPicker;
     using ShapeArrangement;
     using SliderControls2;
     using System;

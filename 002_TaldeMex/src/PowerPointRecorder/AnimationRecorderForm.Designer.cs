@@ -607,7 +607,7 @@ namespace PowerPointRecorder
             this.MenuMultiRecOn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.MenuMultiRecOn.Font = new System.Drawing.Font(StringTable.hFZob4K0FQm(56636), 9F);
             this.MenuMultiRecOn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            this.MenuMultiRecOn.Image = ((System.Drawing.Image)(global::Xx27tJ0UAC0pkbaPBc.ImageResources2.aKyPKZVnIX()));
+            this.MenuMultiRecOn.Image = ((System.Drawing.Image)(global::App.Images.ImageResources2.aKyPKZVnIX()));
             this.MenuMultiRecOn.Name = StringTable.hFZob4K0FQm(235598);
             this.MenuMultiRecOn.Size = new System.Drawing.Size(120, 22);
             this.MenuMultiRecOn.Text = StringTable.hFZob4K0FQm(235620);
@@ -622,7 +622,7 @@ namespace PowerPointRecorder
             this.MenuMuliRecordOff.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.MenuMuliRecordOff.Font = new System.Drawing.Font(StringTable.hFZob4K0FQm(211568), 9F);
             this.MenuMuliRecordOff.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
-            this.MenuMuliRecordOff.Image = ((System.Drawing.Image)(global::Xx27tJ0UAC0pkbaPBc.ImageResources2.BtnPBn52aE()));
+            this.MenuMuliRecordOff.Image = ((System.Drawing.Image)(global::App.Images.ImageResources2.BtnPBn52aE()));
             this.MenuMuliRecordOff.Name = StringTable.hFZob4K0FQm(235660);
             this.MenuMuliRecordOff.Size = new System.Drawing.Size(210, 22);
             this.MenuMuliRecordOff.Text = StringTable.hFZob4K0FQm(235684);

@@ -38,7 +38,7 @@ namespace PowerPointTools2
                 }
                 string installerArgs = updateManager.GetInstallerArgs();
 
-                string clientId = Updater.UpdateManager.GetInstance().ClientId;
+                string clientId = UpdateService.UpdateManager.GetInstance().ClientId;
                 string timestamp = RequestHelper.UnixTimestampString(DateTime.Now);
 
                 // The signature text and the query string are built side by side but are not
@@ -267,7 +267,7 @@ namespace PowerPointTools2
                 }
                 string installerArgs = updateManager.GetInstallerArgs();
 
-                string clientId = Updater.UpdateManager.GetInstance().ClientId;
+                string clientId = UpdateService.UpdateManager.GetInstance().ClientId;
                 string timestamp = RequestHelper.UnixTimestampString(DateTime.Now);
 
                 // The request is signed the same way as in RunSync, without the zld pair. It is

@@ -47,7 +47,7 @@ namespace PowerPointTools2
         public void FetchUpdates()
         {
             string loginName = UpdateService.UpdateManager.GetInstance().GetInstallerArgs();
-            string trialLoginName = Updater.UpdateManager.GetInstance().ClientId;
+            string trialLoginName = UpdateService.UpdateManager.GetInstance().ClientId;
             string nowTime = RequestHelper.UnixTimestampString(DateTime.Now);
             string postParam = StringTable.GetString2(112526);
             string filenameParam = StringTable.GetString2(64564);
@@ -227,7 +227,7 @@ namespace PowerPointTools2
                 }
                 this.isLoading = true;
                 string loginName = UpdateService.UpdateManager.GetInstance().GetInstallerArgs();
-                string trialLoginName = Updater.UpdateManager.GetInstance().ClientId;
+                string trialLoginName = UpdateService.UpdateManager.GetInstance().ClientId;
                 string nowTime = RequestHelper.UnixTimestampString(DateTime.Now);
                 string postParam = StringTable.GetString2(112526);
                 string filenameParam = StringTable.GetString2(64564);
@@ -396,7 +396,7 @@ namespace PowerPointTools2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string[] ShowOpenFileDialog(string title, bool multiselect, string filter)
         {
-            var fileDialog = new OpenFileDialog
+            var fileDialog = new System.Windows.Forms.OpenFileDialog
             {
                 Title = title,
                 Multiselect = multiselect,

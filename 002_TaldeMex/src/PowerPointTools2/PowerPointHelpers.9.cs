@@ -16,7 +16,7 @@ using HelpViewer;
 using ImageProcessing;
 using Resources3;
 using Telemetry.Usage;
-using Updater;
+using UpdateService;
 
 namespace PowerPointTools2
 {

@@ -4,7 +4,8 @@ namespace PowerPointTools2
     {
         /// <summary>
         /// Host generation, read from the application's version string. The PowerPoint versions
-        /// are declared in increasing order, so a later one compares greater.
+        /// are declared in increasing order, so a later one compares greater. GetOfficeVersion
+        /// returns only undefined and the PowerPoint versions.
         /// </summary>
         public enum DesktopMode
         {
@@ -13,6 +14,9 @@ namespace PowerPointTools2
             ppt2016,
             ppt2019,
             ppt2019I,
+            Classic,
+            Modern,
+            Wps,
             MouseHook
         }
     }

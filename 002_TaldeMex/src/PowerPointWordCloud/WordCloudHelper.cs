@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using PocketWordCloud = TaldeMex.PocketUIDlgs.PocketWordCloud;
 using System.Drawing;
 using SyvoMex;
-using Configuration;
+using WordCloudRequests;
 using PresentationSettings;
 using PowerPointTools2;
 using PowerPointClipboard;
@@ -271,9 +271,9 @@ namespace PowerPointWordCloud
                     parameters.Add("border_color", config.GetBorderColorHex());
                 }
 
-                if (!string.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+                if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                 {
-                    parameters.Add("agent_code", Updater.UpdateManager.GetInstance().ClientId);
+                    parameters.Add("agent_code", UpdateService.UpdateManager.GetInstance().ClientId);
                 }
 
                 var objUC = UpdateService.UpdateManager.GetInstance();
@@ -947,9 +947,9 @@ namespace PowerPointWordCloud
                     {"use_model",model?"new":"old"},
                 };
 
-                if (!string.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+                if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                 {
-                    cudcs3_params.Add("agent_code", Updater.UpdateManager.GetInstance().ClientId);
+                    cudcs3_params.Add("agent_code", UpdateService.UpdateManager.GetInstance().ClientId);
                 }
 
                 var objUC = UpdateService.UpdateManager.GetInstance();

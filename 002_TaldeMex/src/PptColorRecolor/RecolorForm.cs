@@ -1611,7 +1611,7 @@ namespace PptColorRecolor
 			colorSectionLabel.Size = new Size(65, 20);
 			colorSectionLabel.TabIndex = 34;
 			colorSectionLabel.Text = StringTable.GetString2(395958);
-			dividerPictureBox.BackgroundImage = (Image)Xx27tJ0UAC0pkbaPBc.ImageResources2.GetDividerLine();
+			dividerPictureBox.BackgroundImage = (Image)App.Images.ImageResources2.GetDividerLine();
 			dividerPictureBox.Location = new Point(105, 16);
 			dividerPictureBox.Name = StringTable.GetString2(169204);
 			dividerPictureBox.Size = new Size(280, 1);

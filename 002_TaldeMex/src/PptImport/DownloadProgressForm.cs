@@ -26,7 +26,7 @@ using App.Animation.Shared;
 
 using Telemetry.Usage;
 
-using Updater;
+using UpdateService;
 
 using App.ItemPanels;
 

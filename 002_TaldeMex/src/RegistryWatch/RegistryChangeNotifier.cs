@@ -61,15 +61,15 @@ namespace RegistryWatch
                 // Throws if ReadString returns null, since Equals is called on the value read.
                 if (value.Equals(Resources3.StringTable.GetString2(57762)))
                 {
-                    Updater.UpdateManager.GetInstance().ReadSharedStatus();
+                    UpdateService.UpdateManager.GetInstance().ReadSharedStatus();
                 }
                 else
                 {
-                    Updater.UpdateManager.GetInstance().ClearStatusText();
+                    UpdateService.UpdateManager.GetInstance().ClearStatusText();
                 }
                 // Sent after the update state is refreshed or cleared, so the window sees the new
                 // state when it handles the message.
-                NativeMethods.SendMessage(windowHandle, messageId, 0, 0);
+                NativeAccessibility.NativeMethods.SendMessage(windowHandle, messageId, 0, 0);
             }
         }
 

@@ -196,7 +196,7 @@ namespace Services2
                             if (e.HasAttribute(Resources3.StringTable.GetString2(73222)))
                             {
                                 Office.ShapeXml.Base.AnimationStoreBase.EffectTiming anonType = new Office.ShapeXml.Base.AnimationStoreBase.EffectTiming();
-                                anonType.Delay = System.Convert.ToInt32(e.GetAttribute(Resources3.StringTable.GetString2(73222)));
+                                anonType.Flags = System.Convert.ToInt32(e.GetAttribute(Resources3.StringTable.GetString2(73222)));
                                 shapeinfo.Schedule = anonType;
                             }
                             if (e.HasAttribute(Resources3.StringTable.GetString2(73262)))
@@ -319,7 +319,7 @@ namespace Services2
                         if (e.HasAttribute(Resources3.StringTable.GetString2(73222)))
                         {
                             Office.ShapeXml.Base.AnimationStoreBase.EffectTiming anonType = new Office.ShapeXml.Base.AnimationStoreBase.EffectTiming();
-                            anonType.Delay = System.Convert.ToInt32(e.GetAttribute(Resources3.StringTable.GetString2(73222)));
+                            anonType.Flags = System.Convert.ToInt32(e.GetAttribute(Resources3.StringTable.GetString2(73222)));
                             group.Range = anonType;
                         }
 

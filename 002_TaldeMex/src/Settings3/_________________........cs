@@ -102,7 +102,7 @@ namespace Settings3
 				if (xmlElement.HasAttribute(StringTable.GetString2(73222)))
 				{
 					EffectTiming timing = new EffectTiming();
-					timing.Delay = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(73222)));
+					timing.Flags = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(73222)));
 					entry.Schedule = timing;
 				}
 				if (xmlElement.HasAttribute(StringTable.GetString2(73262)))

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
-using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace ShapeArrangement
 {
+    using Office = Microsoft.Office.Core;
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
     internal partial class ShapeArranger
     {
         private partial class AnimationSequenceData

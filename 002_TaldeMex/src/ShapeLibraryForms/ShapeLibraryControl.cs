@@ -12,7 +12,7 @@ using Layout;
 using LibraryExport.Forms;
 using LibraryLinkDialogs;
 using LibraryUi;
-using MN5TtEZoJLaWrYe6UMV;
+using Office.ShapeXml.Base;
 using Office.ShapeXml.Base;
 using PageStore;
 using PowerPointTools2;
@@ -738,10 +738,10 @@ namespace ShapeLibraryForms
         public override void ReloadAllLibData()
         {
             // 重载面板数据
-            CacheSettings.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.SHAPE);
-            CacheSettings.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.SHAPE_USED);
-            ResourceCatalog.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.SHAPE);
-            ResourceCatalog.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.SHAPE_USED);
+            CacheSettings.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            CacheSettings.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
+            ResourceCatalog.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            ResourceCatalog.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
 
             ReloadAllPanels();
 
@@ -786,8 +786,8 @@ namespace ShapeLibraryForms
         {
             var assistInfo = LibraryPanel.GetLibManager(libType);
 
-            assistInfo.InvalidateSection(AnimationStoreBase.StoreSection.SHAPE);
-            assistInfo.InvalidateSection(AnimationStoreBase.StoreSection.SHAPE_USED);
+            assistInfo.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
+            assistInfo.InvalidateSection(AnimationStoreBase.StoreSection.Groups);
 
             if (libType == LibType.Lib_DocLib)
             {

@@ -662,7 +662,7 @@ namespace ShapePasteTools
                 string objname = shapex0.Name;
                 try
                 {
-                    objname = tffOWxtKYonfectO2CV.GetInstance().TranslateText(StringTable.GetString2(64452), shapex0.Name);
+                    objname = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shapex0.Name);
                 }
                 catch
                 {

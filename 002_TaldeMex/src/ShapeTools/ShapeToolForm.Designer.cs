@@ -5,7 +5,7 @@ using Controls;
 using Controls2;
 using Labels;
 using sEtNPwvyKAOc71L5vH6;
-using TFVXtcUXj8AycLimo9V;
+using ButtonImages;
 
 namespace ShapeTools
 {

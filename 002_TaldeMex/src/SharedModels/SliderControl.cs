@@ -7,10 +7,11 @@ using System.Windows.Forms;
 using Conversion;
 using Dialogs3;
 using Layout;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SharedModels
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
     internal partial class SliderControl : UserControl
     {
         private PictureBox pictureBox;              // 绘图控件

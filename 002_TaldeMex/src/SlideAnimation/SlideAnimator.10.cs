@@ -111,7 +111,7 @@ namespace SlideAnimation
 												}
 											}
 											// Only timeline entries are added to AnimatedEntries
-											// and set HasAnimation. Other animation types keep
+											// and set HasItems. Other animation types keep
 											// only their properties.
 											if (animtype == SceneAnimType.SceneTimeLine)
 											{
@@ -229,13 +229,13 @@ namespace SlideAnimation
 														bool mergeAsTagNumber = false;
 														if (PowerPointHelpers.ShapeHasTag(obj, Resources3.StringTable.GetString2(76562)) && bool.TryParse(PowerPointHelpers.GetShapeTagValue(obj, Resources3.StringTable.GetString2(76562)), out mergeAsTagNumber))
 														{
-															giw.MergeAsTagNumber = mergeAsTagNumber;
+															giw.AutoResize = mergeAsTagNumber;
 														}
 
 														int mergehorizontalgap = 0;
 														if (PowerPointHelpers.ShapeHasTag(obj, Resources3.StringTable.GetString2(76586)) && int.TryParse(PowerPointHelpers.GetShapeTagValue(obj, Resources3.StringTable.GetString2(76586)), out mergehorizontalgap))
 														{
-															giw.MergeHorizontalGap = mergehorizontalgap;
+															giw.ExtraLength = mergehorizontalgap;
 														}
 
 														var linewrappingmode = new FollowOptions();
@@ -259,7 +259,7 @@ namespace SlideAnimation
 												}
 												sceneObj.Payload = giw;
 
-												sInfo.HasAnimation = true;
+												sInfo.HasItems = true;
 												sInfo.AnimatedEntries.Add(sceneObj);
 										    }
 										}
@@ -425,7 +425,7 @@ namespace SlideAnimation
 									    				int j = Convert.ToInt32(p);
 									    				if (datas.Count >= j && j > 0)
 									    				{
-															sInfo.HasAnimation = true;
+															sInfo.HasItems = true;
 															// Each chart point gets its own entry, which shares
 															// the chart shape and type but carries its own
 															// anchor point.
@@ -479,7 +479,7 @@ namespace SlideAnimation
 						PictureFlags flags = ShapeInspector.GetShapeFlags(sp);
 						// Text shapes that split singly and share a group name are folded into the
 						// first matching text entry. Both shapes become group text, the later text
-						// is appended to CombinedText, and the later shape is not added
+						// is appended to its Text, and the later shape is not added
 						// separately.
 						if (flags.HasFlag(PictureFlags.Text) || flags.HasFlag(PictureFlags.NullText))
 						{
@@ -497,7 +497,7 @@ namespace SlideAnimation
 									existing.PictureKindValue = SceneKind.SceneSmartGroupText;
 									entry.PictureKindValue = SceneKind.SceneSmartGroupText;
 									existing.Children.Add(entry);
-									existing.CombinedText += sp.TextFrame2.TextRange.Text;
+									existing.Text += sp.TextFrame2.TextRange.Text;
 									merged = true;
 								}
 							}
@@ -505,7 +505,7 @@ namespace SlideAnimation
 						else if (flags.HasFlag(PictureFlags.Picture) || flags.HasFlag(PictureFlags.PictureArt) || flags.HasFlag(PictureFlags.PictureGroup) || flags.HasFlag(PictureFlags.NullPicture))
 						{
 							EffectModels.PictureShapeInfo picture = ShapeInspector.GetPictureInfo(sp);
-							var pictureEntry = new ShapeEntry(sp, FillScope.SceneSmartPic, flags.HasFlag(PictureFlags.PictureGroup) ? SceneKind.SceneSmartGroupPic : SceneKind.SceneSmartSiglPic, null);
+							var pictureEntry = new ShapeEntry(sp, FillScope.SceneSmartPic, flags.HasFlag(PictureFlags.PictureGroup) ? SceneKind.SceneSmartGroupPic : SceneKind.SceneSmartShapePic, null);
 							pictureEntry.Transition = picture;
 							entry = pictureEntry;
 							entry.GroupName = picture.GroupName;

@@ -216,7 +216,7 @@ namespace SlideAnimation
                             // through to the S_OK below, not to S_FAILED.
                             if ((entry.PowerPointShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue) && (entry.PowerPointShape.TextFrame2.TextRange.Text != text))
                             {
-                                entry.CurrentText = text;
+                                entry.Text = text;
                                 entry.PowerPointShape.TextFrame2.TextRange.Text = text;
                                 return SyvoMex.HRESULT.S_OK;
                             }
@@ -224,9 +224,9 @@ namespace SlideAnimation
                         else
                         {
                             ShapeEntry childEntry;
-                            // Compares against the cached CurrentText, not the slide. Equal text
+                            // Compares against the cached Text, not the slide. Equal text
                             // skips the whole rebuild.
-                            if (entry.CurrentText == text)
+                            if (entry.Text == text)
                             {
                                 return SyvoMex.HRESULT.S_OK;
                             }
@@ -300,7 +300,7 @@ namespace SlideAnimation
                     {
                         if ((entry.PowerPointShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue) && (entry.PowerPointShape.TextFrame2.TextRange.Text != text))
                         {
-                            entry.CurrentText = text;
+                            entry.Text = text;
                             entry.PowerPointShape.TextFrame2.TextRange.Text = text;
                             return SyvoMex.HRESULT.S_OK;
                         }
@@ -320,7 +320,7 @@ namespace SlideAnimation
                         ShapeEntry candidate = label.Key;
                         if (((candidate.Tag == entry.Tag) && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(candidate.PowerPointShape)) && ((candidate.PowerPointShape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue) && (candidate.PowerPointShape.TextFrame2.TextRange.Text != text)))
                         {
-                            candidate.CurrentText = text;
+                            candidate.Text = text;
                             candidate.PowerPointShape.TextFrame2.TextRange.Text = text;
                             result = SyvoMex.HRESULT.S_OK;
                         }
@@ -340,7 +340,7 @@ namespace SlideAnimation
             if (entry.IsHidden)
             {
                 bool found = false;
-                foreach (ShapeEntry candidate in context.Items)
+                foreach (ShapeEntry candidate in context.Entries)
                 {
                     // A hidden entry is replaced by the first visible item with the same category
                     // and kind. If there is none, the call fails.
@@ -377,7 +377,7 @@ namespace SlideAnimation
             // The clone keeps entry's category, kind and group data; only the shape differs.
             ShapeEntry item = (ShapeEntry) entry.Clone();
             item.PowerPointShape = newShape;
-            context.Items.Add(item);
+            context.Entries.Add(item);
             // The context is marked as not applied, because the item set has changed.
             context.IsApplied = false;
             // An empty list gets a bare ID, so it never starts with a separator.
@@ -420,7 +420,7 @@ namespace SlideAnimation
                 if (context.FillAllShapes)
                 {
                     list.Add(entry);
-                    foreach (ShapeEntry candidate in context.Items)
+                    foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
                         if (candidate.Category == FillScope.SceneShape)
@@ -482,7 +482,7 @@ namespace SlideAnimation
                 else
                 {
                     list.Add(entry);
-                    foreach (ShapeEntry candidate in context.Items)
+                    foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
                         if (candidate.Category == FillScope.SceneShape)
@@ -543,12 +543,12 @@ namespace SlideAnimation
                 return SyvoMex.HRESULT.S_FAILED;
             }
             List<ShapeEntry> list = new List<ShapeEntry>();
-            if (context.LinkGroups && !string.IsNullOrEmpty(entry.GroupName))
+            if (context.IsAutomatic && !string.IsNullOrEmpty(entry.GroupName))
             {
                 if (includeGroup)
                 {
                     list.Add(entry);
-                    foreach (ShapeEntry candidate in context.Items)
+                    foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
                         if (((candidate.Category == FillScope.SceneShape) && (candidate.PictureKindValue == SceneKind.ScenePicShape)) || candidate.IsGrouped)

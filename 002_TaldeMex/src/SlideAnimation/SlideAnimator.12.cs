@@ -14,7 +14,7 @@ using ActivityLogging;
 using ImageProcessing;
 using Conversion;
 using Inspection;
-using ColorParsing;
+using tXYgr0Iav4tK5smW3sJ;
 using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
@@ -341,7 +341,8 @@ namespace SlideAnimation
                 {
                     if (System.IO.File.Exists(imagePath))
                     {
-                        var color = ColorParser.GetImageColor(imagePath);
+                        System.Drawing.Color color;
+                        using (var bitmap = new System.Drawing.Bitmap(imagePath)) color = ColorParser.PNYtJS99T0R(bitmap);
                         // Office RGB values are packed with red in the low byte (0x00BBGGRR),
                         // hence the BGR conversion.
                         int rgbValue = ColorMatcher.ToBgrHex(color);
@@ -565,9 +566,9 @@ namespace SlideAnimation
                         // above.
                         number = number > numLayout.ParagraphIndex ? (int)numLayout.ParagraphIndex : number;
                         string strText = "";
-                        // Example for number 3: descending gives "3-2-1" with IsLastEnabled and
+                        // Example for number 3: descending (IsFirstEnabled) gives "3-2-1" with IsLastEnabled and
                         // "321" without it; ascending gives "1-2-3" or "123".
-                        if (numLayout.IsDescending)
+                        if (numLayout.IsFirstEnabled)
                         {
                             for (int i = number; i >= 1; i--)
                             {
@@ -597,7 +598,7 @@ namespace SlideAnimation
                         }
                         if (strText != "")
                         {
-                            shapeData.DisplayText = strText;
+                            shapeData.Text = strText;
                             shapeData.PowerPointShape.TextFrame2.TextRange.Text = strText;
                             //处理字间距问题
                             shapeData.PowerPointShape.TextFrame2.TextRange.get_Characters(-1, -1).Font.BaselineOffset = 0;

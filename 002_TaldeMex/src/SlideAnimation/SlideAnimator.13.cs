@@ -2,8 +2,6 @@ using SlideTagging;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 using System.Linq;
 using SyvoMex;
@@ -12,6 +10,8 @@ using Newtonsoft.Json.Linq;
 
 namespace SlideAnimation
 {
+    using Office = Microsoft.Office.Core;
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class SlideAnimator
     {
         /// <summary>
@@ -135,17 +135,17 @@ namespace SlideAnimation
                                     if (slide.Background.Fill.Type == Office.MsoFillType.msoFillGradient && _slideBackColorType == ColorChoice.ColorKind.Color_Gradient)
                                     {
                                         ColorChoice gradientColorOld = ColorChoice.ParseGradient(PowerPointTools2.PowerPointHelpers.GetSlideTagValue(slide, Resources3.StringTable.GetString2(75528)));
-                                        if (gradientColorOld.ColorType == ColorChoice.ColorKind.Color_Gradient && gradientColorOld.gradientParams.Count > 0)
+                                        if (gradientColorOld.ColorType == ColorChoice.ColorKind.Color_Gradient && gradientColorOld.GradientStops.Count > 0)
                                         {
-                                            // GradientStops is 1-based and gradientParams is
+                                            // the fill's stops are 1-based and the choice's GradientStops are
                                             // 0-based, so stop i pairs with entry i - 1. The loop
                                             // stops at the shorter of the two: 3 live stops with 2
                                             // stored entries checks only stops 1 and 2.
-                                            for (int i = 1; i <= slide.Background.Fill.GradientStops.Count && i <= gradientColorOld.gradientParams.Count; i++)
+                                            for (int i = 1; i <= slide.Background.Fill.GradientStops.Count && i <= gradientColorOld.GradientStops.Count; i++)
                                             {
                                                 Office.GradientStop gradientStop = slide.Background.Fill.GradientStops[i];
 
-                                                List<float> gradientParam = gradientColorOld.gradientParams[i - 1];
+                                                List<float> gradientParam = gradientColorOld.GradientStops[i - 1];
                                                 if (gradientParam.Count >= 4)
                                                 {
                                                     // Element 3 of a stored stop holds its colour kind
@@ -240,9 +240,9 @@ namespace SlideAnimation
                                     // and its scene entry duplicated. The loop then moves to the
                                     // next id, so pictures skip the theme-channel pass below. If
                                     // no scene entry matches, the picture is left unchanged.
-                                    if (Params.ShapeEntries.Count > 0)
+                                    if (Params.Entries.Count > 0)
                                     {
-                                        foreach (var page in Params.ShapeEntries)
+                                        foreach (var page in Params.Entries)
                                         {
                                             if (ShapeArrangement.ShapeArranger.GetInstance().IsSameShape(page.PowerPointShape, shape, false))
                                             {

@@ -40,10 +40,10 @@ namespace SlideAnimation
                     try
                     {
                         int colorValue = Convert.ToInt32(PowerPointHelpers.GetShapeTagValue(item, "QAAniPFullSlideAnimateColorValue"));
-                        // Rand and Single clear the tags whatever value is stored. Theme clears
+                        // Rand and RGB clear the tags whatever value is stored. Theme clears
                         // them only when the stored value is in colorUsedList, so a theme colour
                         // that is no longer in use keeps its tags.
-                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_Single || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
+                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_RGB || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
                         {
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideAnimateScheme");
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideAnimateColorValue");
@@ -67,7 +67,7 @@ namespace SlideAnimation
                     try
                     {
                         int colorValue = Convert.ToInt32(PowerPointHelpers.GetShapeTagValue(item, "QAAniPFullSlideEmphasisColorValue"));
-                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_Single || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
+                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_RGB || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
                         {
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideEmphasisScheme");
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideEmphasisColorValue");
@@ -93,7 +93,7 @@ namespace SlideAnimation
                     try
                     {
                         int colorValue = Convert.ToInt32(PowerPointHelpers.GetShapeTagValue(item, "QAAniPFullSlideMotionColorValue"));
-                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_Single || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
+                        if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_RGB || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.IndexOf(colorValue) != -1))
                         {
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideMotionScheme");
                             PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullSlideMotionColorValue");
@@ -110,11 +110,11 @@ namespace SlideAnimation
                 // Unlike the shape branches, this uses Enum.Parse, so an unknown scheme name
                 // throws to the caller instead of returning quietly.
                 var slideColorFlag = (ColorChoice.ColorKind)Enum.Parse(typeof(ColorChoice.ColorKind), PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorScheme"));
-                // The slide's own scheme must qualify first: Rand, Single, or Theme with a value
+                // The slide's own scheme must qualify first: Rand, RGB, or Theme with a value
                 // tag whose number is in colorUsedList. A non-numeric value tag throws here.
-                if ((slideColorFlag == ColorChoice.ColorKind.Color_Theme && PowerPointHelpers.SlideHasTag(slide, "QAAniPFullAnimateSlideColorValue") && colorUsedList.FindIndex((value) => value == Convert.ToInt32(PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorValue"))) != -1) || slideColorFlag == ColorChoice.ColorKind.Color_Rand || slideColorFlag == ColorChoice.ColorKind.Color_Single)
+                if ((slideColorFlag == ColorChoice.ColorKind.Color_Theme && PowerPointHelpers.SlideHasTag(slide, "QAAniPFullAnimateSlideColorValue") && colorUsedList.FindIndex((value) => value == Convert.ToInt32(PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorValue"))) != -1) || slideColorFlag == ColorChoice.ColorKind.Color_Rand || slideColorFlag == ColorChoice.ColorKind.Color_RGB)
                 {
-                    if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_Single || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.FindIndex((value) => value == Convert.ToInt32(PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorValue"))) != -1))
+                    if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_RGB || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.FindIndex((value) => value == Convert.ToInt32(PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorValue"))) != -1))
                     {
                         // The slide tags decide the match, but the deletion runs against the
                         // shape's tags, not the slide's.
@@ -299,9 +299,9 @@ namespace SlideAnimation
                                 {
                                     if (shp.Type == Microsoft.Office.Core.MsoShapeType.msoPicture)
                                     {
-                                        if (data.ShapeEntries.Count > 0)
+                                        if (data.Entries.Count > 0)
                                         {
-                                            foreach (var dp in data.ShapeEntries)
+                                            foreach (var dp in data.Entries)
                                             {
                                                 if (ShapeArranger.GetInstance().IsSameShape(dp.PowerPointShape, shp, false))
                                                 {

@@ -609,7 +609,7 @@ namespace SlideAnimation
                                 // is stored on the context.
                                 context.IsDirty = false;
                                 context.ShapeIdList = text;
-                                using (List<ShapeEntry>.Enumerator enumerator13 = context.ShapeEntries.GetEnumerator())
+                                using (List<ShapeEntry>.Enumerator enumerator13 = context.Entries.GetEnumerator())
                                 {
                                     while (enumerator13.MoveNext())
                                     {

@@ -43,7 +43,7 @@ namespace SlideAnimation
                     return HRESULT.S_OK;
                 }
                 List<Shape> shapes = new List<Shape>();
-                foreach (ShapeEntry item in context.ShapeEntries)
+                foreach (ShapeEntry item in context.Entries)
                 {
                     if (item.Payload is GridPosition && PowerPointHelpers.IsShapeAccessible(item.PowerPointShape))
                     {
@@ -154,7 +154,7 @@ namespace SlideAnimation
                         // the style and position template.
                         if (shapes.Count == 0)
                         {
-                            Shape source = context.ShapeEntries[0].PowerPointShape;
+                            Shape source = context.Entries[0].PowerPointShape;
                             if (source.Tags.Count > 0)
                             {
                                 for (int k = 1; k <= source.Tags.Count; k++)
@@ -384,9 +384,9 @@ namespace SlideAnimation
             // The current tick count serves as the id, so each export gets a distinct value.
             string id = DateTime.Now.Ticks.ToString();
             AnimationSolution result = AnimationSolution.Solution_Mixed;
-            // A slide without the solution tag, or with an unparsable or Undefine value, cannot be
+            // A slide without the solution tag, or with an unparsable or Solution_Mixed (0) value, cannot be
             // exported.
-            if (!PowerPointHelpers.SlideHasTag(slide, Resources3.StringTable.GetString2(78406)) || !Enum.TryParse(PowerPointHelpers.GetSlideTagValue(slide, Resources3.StringTable.GetString2(78406)), out result) || result == AnimationSolution.Undefine)
+            if (!PowerPointHelpers.SlideHasTag(slide, Resources3.StringTable.GetString2(78406)) || !Enum.TryParse(PowerPointHelpers.GetSlideTagValue(slide, Resources3.StringTable.GetString2(78406)), out result) || result == AnimationSolution.Solution_Mixed)
             {
                 return HRESULT.S_FAILED;
             }
@@ -483,8 +483,8 @@ namespace SlideAnimation
                 if (document != null)
                 {
                     preset = ParseSettings(document);
-                    // An Undefine category counts as unusable, matching the rule used when saving.
-                    if (preset == null || preset.Category == AnimationSolution.Undefine)
+                    // A Solution_Mixed (0) category counts as unusable, matching the rule used when saving.
+                    if (preset == null || preset.Category == AnimationSolution.Solution_Mixed)
                     {
                         return HRESULT.S_FAILED;
                     }

@@ -251,10 +251,10 @@ namespace SlideAnimation
                 }
 
                 // Only shapes carrying the required tags are kept, so the result may be empty.
-                zmsCurSelectSlideShapes = zmsSelectShapes.Select(CreateShapeTagPair).Where(HasRequiredTags).Select(GetTaggedShape).ToList();
+                zmsCurSelectSlideShapes = zmsSelectShapes.Select(CreateShapeTagPair).Where(HasRequiredTags).Select(GetMapShape).ToList();
             }
 
-            return this.ApplyToShapes(aAnimationNames, aActionStyle, aRunWithChanging, aNeedCoverExisted, aTimeSpan, aTimeDuration, aVariables, aIsSceneSelect, aRunWithCustoms, aIsContinueExecutedWhenConflict, aIsForceExecuting, aIsAdvancedSetting, aIsSelfDirectoryFirst, zmsCurSelectSlideShapes, aIsCustomFirst);
+            return this.InsertFiles(aAnimationNames, aActionStyle, aRunWithChanging, aNeedCoverExisted, aTimeSpan, aTimeDuration, aVariables, aIsSceneSelect, aRunWithCustoms, aIsContinueExecutedWhenConflict, aIsForceExecuting, aIsAdvancedSetting, aIsSelfDirectoryFirst, zmsCurSelectSlideShapes, aIsCustomFirst);
         }
     }
 }

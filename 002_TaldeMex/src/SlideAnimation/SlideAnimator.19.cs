@@ -97,7 +97,7 @@ namespace SlideAnimation
                         }
                         else if (insertType == 4)
                         {
-                            ShapeImport.SlideXmlImporter.ImportShapes(slide, file);
+                            insertedShapes = SlideShapeImport.SlideXmlImporter.LoadSlideShapes(slide, file);
                             if (insertedShapes.Count > 0)
                             {
                                 shape = ((insertedShapes.Count <= 1) ? insertedShapes[0] : PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, insertedShapes).Group());
@@ -369,7 +369,7 @@ namespace SlideAnimation
                                         {
                                             ShapeArrangement.ShapeArranger.TagShapeName(targetShapes[l], -1, Resources3.StringTable.GetString2(60354));
                                             ShapeArrangement.ShapeArranger.GetInstance().FillShapeWithPicture(targetShapes[l], files[l % files.Count]);
-                                            ShapeArrangement.ShapeArranger.GetInstance().TransferShapeEffects(source, targetShapes[l]);
+                                            ShapeArrangement.ShapeArranger.GetInstance().CopyPictureEffects(source, targetShapes[l]);
                                             shapesToDelete.Add(source);
                                             replacedShapes.Add(targetShapes[l]);
                                         }
@@ -518,7 +518,7 @@ namespace SlideAnimation
                 }
                 try
                 {
-                    PrepareForTemplate();
+                    RemoveTaggedLayouts();
                     PowerPointTools2.PowerPointHelpers.GetActivePresentation().ApplyTemplate(templatePath);
                     // The template tag is recorded only when it is non-empty. Both paths return
                     // S_OK after a successful apply.

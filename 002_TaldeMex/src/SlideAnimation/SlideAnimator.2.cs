@@ -236,7 +236,7 @@ namespace SlideAnimation
 						{
 						// 図形ライブラリに登録
 						ShapeLibrary.AddShapeInfo(frameInfo);
-						ShapeLibrary.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Entries);
+						ShapeLibrary.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 						}
 					else if (libType == LibType.Lib_AnimSetLib)
 						{
@@ -244,7 +244,7 @@ namespace SlideAnimation
 						frameInfo.Subtitle = frameId + StringTable.GetString2(58226);
 						frameInfo.Source = frameInfo.Id + StringTable.GetString2(60256);
 						ComponentInstaller.GetInstance().AddEntry(frameInfo);
-						ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Entries);
+						ComponentInstaller.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 						}
 					}
 				}
@@ -292,9 +292,9 @@ namespace SlideAnimation
 			RegistryHelper registry = RegistryHelper.GetInstance();
 			string animSetPath = registry.ReadValue(Registry.CurrentUser,
 					StringTable.GetString2(74880), StringTable.GetString2(75018));
-			// The trailing true is passed to SaveShapeToLibrary, and the same registry root is
+			// The trailing true is passed to ExportShapeAnimation, and the same registry root is
 			// used as in ApplyRegisteredAnimations.
-			SaveShapeToLibrary(shape, LibType.Lib_AnimSetLib, animSetPath, true, category, description, comment);
+			ExportShapeAnimation(shape, LibType.Lib_AnimSetLib, animSetPath, true, category, description, comment);
 			}
 		
 		// 図形ライブラリ関連 /////
@@ -481,7 +481,7 @@ namespace SlideAnimation
 			//Windowsメッセージを処理
 			System.Windows.Forms.Application.DoEvents();
 
-			pastedRange = PowerPointHelpers.NormalizeShapeRange(pastedRange);
+			pastedRange = PowerPointHelpers.GetTopLevelShapeRange(pastedRange);
 			// Media shapes are added to the pasted range. The result replaces the range that is
 			// positioned below.
 			pastedRange = ShapeLibrary.InsertMediaShapes(
@@ -585,7 +585,7 @@ namespace SlideAnimation
 			//Windowsメッセージを処理
 			System.Windows.Forms.Application.DoEvents();
 
-			pastedRange = PowerPointHelpers.NormalizeShapeRange(pastedRange);
+			pastedRange = PowerPointHelpers.GetTopLevelShapeRange(pastedRange);
 			PointF mouseLocation;
 			SizeF slideSize;
 			if (!keepPosition)

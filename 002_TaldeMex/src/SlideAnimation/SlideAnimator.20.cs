@@ -41,9 +41,9 @@ namespace SlideAnimation
                     // The slide's effects are captured before and after the scheme is dispatched,
                     // so Set_Effect_Trigger can tell which effects are new. Each snapshot must
                     // stay on its side of the dispatch.
-                    List<Effect> tmpEffectList0 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                    List<Effect> tmpEffectList0 = PowerPointHelpers.GetSlideEffects(slide);
                     PowerPointAnimation2.SlideAnimator.DispatchSolution(tmpAnimList03[index % tmpAnimList03.Count], PowerPointHelpers.ToShapeRange(new List<Microsoft.Office.Interop.PowerPoint.Shape>() { shape }), AnimationDirection.None, "");
-                    List<Effect> tmpEffectList1 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                    List<Effect> tmpEffectList1 = PowerPointHelpers.GetSlideEffects(slide);
                     Set_Effect_Trigger(tmpEffectList0, tmpEffectList1, triggerType);
                     return true;
                 }
@@ -51,9 +51,9 @@ namespace SlideAnimation
                 {
                     List<AnimationSolution> tmpAnimList05 = new List<AnimationSolution>() { AnimationSolution.Solution_LineFly };
                     var index = random.Next(tmpAnimList05.Count);
-                    List<Effect> tmpEffectList5 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                    List<Effect> tmpEffectList5 = PowerPointHelpers.GetSlideEffects(slide);
                     PowerPointAnimation2.SlideAnimator.DispatchSolution(tmpAnimList05[index % tmpAnimList05.Count], PowerPointHelpers.ToShapeRange(new List<Microsoft.Office.Interop.PowerPoint.Shape>() { shape }), AnimationDirection.None, "");
-                    List<Effect> tmpEffectList1 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                    List<Effect> tmpEffectList1 = PowerPointHelpers.GetSlideEffects(slide);
                     Set_Effect_Trigger(tmpEffectList5, tmpEffectList1, triggerType);
                     return true;
                 }
@@ -74,7 +74,7 @@ namespace SlideAnimation
             {
                 // This snapshot covers every rule kind below, since each one adds effects before
                 // the trigger pass.
-                List<Effect> tmpEffectList0 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                List<Effect> tmpEffectList0 = PowerPointHelpers.GetSlideEffects(slide);
                 if (lookup.data.RuleKind == AnimationSequence.OnClick)
                 {
                     Microsoft.Office.Interop.PowerPoint.MsoAnimEffect msoAnimEffect = MsoAnimEffect.msoAnimEffectFloat;
@@ -163,14 +163,14 @@ namespace SlideAnimation
                 }
                 // The new effects are those in this snapshot that are missing from the one taken
                 // before the rule was applied.
-                List<Effect> tmpEffectList1 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+                List<Effect> tmpEffectList1 = PowerPointHelpers.GetSlideEffects(slide);
                 Set_Effect_Trigger(tmpEffectList0, tmpEffectList1, triggerType);
                 return true;
             }
             // This float is applied on page click when no rule could be found at all.
-            List<Effect> tmpeffectList0 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+            List<Effect> tmpeffectList0 = PowerPointHelpers.GetSlideEffects(slide);
             slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectFloat, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);  //添加动画
-            List<Effect> tmpeffectList1 = PowerPointHelpers.Get_Slide_CurrentShapes_Effects(slide);
+            List<Effect> tmpeffectList1 = PowerPointHelpers.GetSlideEffects(slide);
             Set_Effect_Trigger(tmpeffectList0, tmpeffectList1, triggerType);
             return false;
         }

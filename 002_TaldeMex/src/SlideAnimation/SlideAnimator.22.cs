@@ -25,7 +25,7 @@ namespace SlideAnimation
 		{
             try
             {
-                HelperTool.WholeanimaType animaType = HelperTool.WholeanimaType.Whole_Flash;
+                SyvoMex.HelperTool.WholeanimaType animaType = SyvoMex.HelperTool.WholeanimaType.Whole_Flash;
 
                 // With bgColor set the slides always go to a new presentation; otherwise to the
                 // given one, then the active one, then a new one.
@@ -44,7 +44,7 @@ namespace SlideAnimation
                     ShapeArrangement.ShapeArranger.TagShapeName(sp, -1, Resources3.StringTable.GetString2(60354));
 
                     PowerPoint.Slide currentSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(sp);
-                    if (animaType == HelperTool.WholeanimaType.Whole_Flash)
+                    if (animaType == SyvoMex.HelperTool.WholeanimaType.Whole_Flash)
                     {
                         // Each source shape starts on its own blank slide, inserted in order at
                         // position cnt.

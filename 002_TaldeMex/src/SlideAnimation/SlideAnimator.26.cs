@@ -5,11 +5,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.CSharp;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 
 namespace SlideAnimation
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 	partial class SlideAnimator
 	{
 
@@ -111,7 +111,7 @@ namespace SlideAnimation
 		{
 			// This compares the saved text with the live text. It assumes the shape still has a
 			// text frame, because TextFrame2 is read with no check.
-			return a.Key.OriginalText != a.Key.PowerPointShape.TextFrame2.TextRange.Text;
+			return a.Key.Text != a.Key.PowerPointShape.TextFrame2.TextRange.Text;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -161,7 +161,7 @@ namespace SlideAnimation
             public bool HasNumberedScene()
             {
                 // An entry's own state is checked before its subtree. The Filter delegates passed
-                // to Any are defined in another part of this class.
+                // to Any are the static FilterOne to FilterFour below.
                 if (this.IsNumberedScene())
                 {
                     return true;
@@ -223,6 +223,30 @@ namespace SlideAnimation
                 }
 
                 return false;
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            private static bool FilterOne(SlideAnimator.ShapeEntry i)
+            {
+                return i.HasRandomColor();
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            private static bool FilterTwo(SlideAnimator.ShapeEntry i)
+            {
+                return i.HasNumberedScene();
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            private static bool FilterThree(SlideAnimator.ShapeEntry i)
+            {
+                return i.HasAnimatedNode();
+            }
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            private static bool FilterFour(SlideAnimator.ShapeEntry i)
+            {
+                return i.HasTextContent();
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -200,7 +200,7 @@ namespace SlideAnimation
 			public bool IsTimelineType()
 			{
 				// Only the exact SceneTimeLine animation type counts; all other types are skipped.
-				return this.AnimationType == HelperTool.SceneAnimType.SceneTimeLine;
+				return this.AnimationType == SyvoMex.HelperTool.SceneAnimType.SceneTimeLine;
 			}
 
 			/// <summary>
@@ -307,19 +307,19 @@ namespace SlideAnimation
 			{
 				// An empty shape list gives false. The same holds for the secondary and tertiary
 				// checks, which differ only in their predicate.
-				return this.Shapes.Count > 0 && this.Shapes.Any(MatchPrimary);
+				return this.Entries.Count > 0 && this.Entries.Any(MatchPrimary);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool AnySecondaryMatch()
 			{
-				return this.Shapes.Count > 0 && this.Shapes.Any(MatchSecondary);
+				return this.Entries.Count > 0 && this.Entries.Any(MatchSecondary);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool AnyTertiaryMatch()
 			{
-				return this.Shapes.Count > 0 && this.Shapes.Any(MatchTertiary);
+				return this.Entries.Count > 0 && this.Entries.Any(MatchTertiary);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,7 +334,7 @@ namespace SlideAnimation
 				// very same object, not an equal one. The per-shape comparison only runs once both
 				// shape lists have the same length, so the IsNotSameItem predicate never meets a
 				// list of a different size.
-				return matcher.data != null && (string.Equals(this.Text1, matcher.data.Text1) && string.Equals(this.Text2, matcher.data.Text2) && string.Equals(this.Text3, matcher.data.Text3) && string.Equals(this.ShapeIdList, matcher.data.ShapeIdList) && object.ReferenceEquals(this.Slide2, matcher.data.Slide2) && this.Scheme.IsSameSnapshot(matcher.data.Scheme) && this.Shapes.Count == matcher.data.Shapes.Count && !this.Shapes.Where(matcher.IsNotSameItem).Any<SlideAnimator.ShapeEntry>());
+				return matcher.data != null && (string.Equals(this.SceneId, matcher.data.SceneId) && string.Equals(this.SceneName, matcher.data.SceneName) && string.Equals(this.SceneVersion, matcher.data.SceneVersion) && string.Equals(this.ShapeIdList, matcher.data.ShapeIdList) && object.ReferenceEquals(this.Slide2, matcher.data.Slide2) && this.ColorScheme.IsSameSnapshot(matcher.data.ColorScheme) && this.Entries.Count == matcher.data.Entries.Count && !this.Entries.Where(matcher.IsNotSameItem).Any<SlideAnimator.ShapeEntry>());
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,7 +342,7 @@ namespace SlideAnimation
 			{
 				// True only when a scheme exists and holds at least one index, which is the state
 				// GetIndexColors relies on.
-				return this.Scheme != null && this.Scheme.Indexes.Count > 0;
+				return this.ColorScheme != null && this.ColorScheme.Indexes.Count > 0;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -351,7 +351,7 @@ namespace SlideAnimation
 				// Each scheme index becomes one entry whose key comes from GetPairKey and whose
 				// colour comes from GetPairColor. The source is itself a dictionary, so its keys
 				// cannot collide. Call HasIndexes first, because a null Scheme would fail here.
-				return this.Scheme.Indexes.ToDictionary<KeyValuePair<int, int>, int, Color>(GetPairKey, GetPairColor);
+				return this.ColorScheme.Indexes.ToDictionary<KeyValuePair<int, int>, int, Color>(GetPairKey, GetPairColor);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,22 +359,22 @@ namespace SlideAnimation
 			{
 				// Returns the scheme's own dictionary instance, so changes made through the result
 				// alter the scheme as well.
-				return this.Scheme.Texts;
+				return this.ColorScheme.Texts;
 			}
 
-			public string Text1;
+			public string SceneId;
 
-			public string Text2;
+			public string SceneName;
 
-			public string Text3;
+			public string SceneVersion;
 
 			public string ShapeIdList;
 
-			public string Text4;
+			public string SceneExtra;
 
-			public bool Option1;
+			public bool IsAutomatic;
 
-			public bool Option2;
+			public bool ReverseOrder;
 
 			public int PrimaryOffset;
 
@@ -384,37 +384,37 @@ namespace SlideAnimation
 
 			public float SecondaryScale;
 
-			public List<string> Labels;
+			public List<string> SettingValues;
 
 			public Slide Slide2;
 
-			public SlideAnimator.ColorScheme Scheme;
+			public SlideAnimator.ColorScheme ColorScheme;
 
-			public List<SlideAnimator.ShapeEntry> Shapes;
+			public List<SlideAnimator.ShapeEntry> Entries;
 
-			public bool Option3;
+			public bool HasItems;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet1;
+			public List<SlideAnimator.ShapeEntry> PictureEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet2;
+			public List<SlideAnimator.ShapeEntry> TargetEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet3;
+			public List<SlideAnimator.ShapeEntry> FlaggedEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet4;
+			public List<SlideAnimator.ShapeEntry> LockedEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet5;
+			public List<SlideAnimator.ShapeEntry> TaggedEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet6;
+			public List<SlideAnimator.ShapeEntry> AnimatedEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet7;
+			public List<SlideAnimator.ShapeEntry> SelectableEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet8;
+			public List<SlideAnimator.ShapeEntry> PointEntries;
 
-			public List<SlideAnimator.ShapeEntry> ShapeSet9;
+			public List<SlideAnimator.ShapeEntry> SceneEntries;
 
 			public List<SlideAnimator.ShapeEntry> ShapeSet10;
 
-			public Dictionary<SlideAnimator.ShapeEntry, string> ShapeLabels;
+			public Dictionary<SlideAnimator.ShapeEntry, string> TextEntries;
 
 			public List<SlideAnimator.ShapeEntry> ShapeSet11;
 
@@ -425,6 +425,177 @@ namespace SlideAnimation
 			public List<SlideAnimator.ShapeEntry> ShapeSet14;
 
 			public DOLFY0yoOnhbbrkQIfd Source;
+
+			public bool IsApplied;
+
+			public bool IsDirty;
+
+			public bool FillAllShapes;
+
+			public object LayoutInfo;
+
+			/// <summary>
+			/// Strings start empty and every list, map and the colour scheme start as new
+			/// instances, so the id list can be split and the lists filled without null checks.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public SlideContext()
+			{
+				SceneId = "";
+				SceneName = "";
+				SceneVersion = "";
+				ShapeIdList = "";
+				SceneExtra = "";
+				SettingValues = new List<string>();
+				ColorScheme = new SlideAnimator.ColorScheme();
+				Entries = new List<SlideAnimator.ShapeEntry>();
+				PictureEntries = new List<SlideAnimator.ShapeEntry>();
+				TargetEntries = new List<SlideAnimator.ShapeEntry>();
+				FlaggedEntries = new List<SlideAnimator.ShapeEntry>();
+				LockedEntries = new List<SlideAnimator.ShapeEntry>();
+				TaggedEntries = new List<SlideAnimator.ShapeEntry>();
+				AnimatedEntries = new List<SlideAnimator.ShapeEntry>();
+				SelectableEntries = new List<SlideAnimator.ShapeEntry>();
+				PointEntries = new List<SlideAnimator.ShapeEntry>();
+				SceneEntries = new List<SlideAnimator.ShapeEntry>();
+				ShapeSet10 = new List<SlideAnimator.ShapeEntry>();
+				TextEntries = new Dictionary<SlideAnimator.ShapeEntry, string>();
+				ShapeSet11 = new List<SlideAnimator.ShapeEntry>();
+				ShapeSet12 = new List<SlideAnimator.ShapeEntry>();
+				ShapeSet13 = new List<SlideAnimator.ShapeEntry>();
+				ShapeSet14 = new List<SlideAnimator.ShapeEntry>();
+			}
+
+			/// <summary>
+			/// True when one of the top-level entries holds the given entry in its subtree.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool AllItemsMatch(SlideAnimator.ShapeEntry a)
+			{
+				SlideContext.AllItemsMatcher matcher = new SlideContext.AllItemsMatcher();
+				matcher.param = a;
+				return this.Entries.Count > 0 && this.Entries.Any(matcher.Matches);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool HasAnyVisibleItem()
+			{
+				return this.Entries.Count > 0 && this.Entries.Any(MatchText);
+			}
+
+			/// <summary>
+			/// Adds the text of every text entry, walking each top-level entry in order.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void CollectLabels(ref Dictionary<SlideAnimator.ShapeEntry, string> a)
+			{
+				foreach (SlideAnimator.ShapeEntry entry in this.Entries)
+				{
+					entry.CollectTextByNode(ref a);
+				}
+			}
+
+			/// <summary>
+			/// Adds every timeline entry, the ones that carry a ShapeNode payload.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void CollectSelectedItems(ref List<SlideAnimator.ShapeEntry> a)
+			{
+				foreach (SlideAnimator.ShapeEntry entry in this.Entries)
+				{
+					entry.CollectTimelines(ref a);
+				}
+			}
+
+			/// <summary>
+			/// The entries, top-level or children, that share the given entry's group name; the
+			/// entry alone when it has no group name.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public List<SlideAnimator.ShapeEntry> FindByName(SlideAnimator.ShapeEntry a)
+			{
+				List<SlideAnimator.ShapeEntry> result = new List<SlideAnimator.ShapeEntry>();
+				if (string.IsNullOrEmpty(a.GroupName))
+				{
+					result.Add(a);
+					return result;
+				}
+				foreach (SlideAnimator.ShapeEntry entry in this.Entries)
+				{
+					if (entry.GroupName == a.GroupName && result.IndexOf(entry) == -1)
+					{
+						result.Add(entry);
+					}
+					foreach (SlideAnimator.ShapeEntry child in entry.Children)
+					{
+						if (child.GroupName == a.GroupName && result.IndexOf(child) == -1)
+						{
+							result.Add(child);
+						}
+					}
+				}
+				return result;
+			}
+
+			/// <summary>
+			/// The live shapes of FindByName's entries.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public List<Shape> FindShapes(SlideAnimator.ShapeEntry a)
+			{
+				return this.FindByName(a).Where(IsEntryShapeAccessible).Select(GetEntryShape).ToList();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool MatchPrimary(SlideAnimator.ShapeEntry a)
+			{
+				return a.HasRandomColor();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool MatchSecondary(SlideAnimator.ShapeEntry a)
+			{
+				return a.HasNumberedScene();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool MatchTertiary(SlideAnimator.ShapeEntry a)
+			{
+				return a.HasAnimatedNode();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool MatchText(SlideAnimator.ShapeEntry a)
+			{
+				return a.HasTextContent();
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool IsEntryShapeAccessible(SlideAnimator.ShapeEntry a)
+			{
+				return PowerPointTools2.PowerPointHelpers.IsShapeAccessible(a.PowerPointShape);
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static Shape GetEntryShape(SlideAnimator.ShapeEntry a)
+			{
+				return a.PowerPointShape;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static int GetPairKey(KeyValuePair<int, int> a)
+			{
+				return a.Key;
+			}
+
+			/// <summary>
+			/// Scheme values are BGR colour numbers, as the slide tag stores them.
+			/// </summary>
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static Color GetPairColor(KeyValuePair<int, int> a)
+			{
+				return Conversion.ColorMatcher.FromBgrHex(a.Value);
+			}
 		}
 	}
 }

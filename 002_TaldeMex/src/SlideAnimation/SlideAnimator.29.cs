@@ -140,6 +140,8 @@ namespace SlideAnimation
         {
             internal sealed partial class AllItemsMatcher
             {
+                public SlideAnimator.ShapeEntry param;
+
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 public bool Matches(SlideAnimator.ShapeEntry pp)
                 {
@@ -280,15 +282,15 @@ namespace SlideAnimation
             public int Delay;
             public bool IsReversed;
             public int Order;
-            public bool IsVisible;
-            public int Layer;
+            public bool AutoResize;
+            public int ExtraLength;
             public int GroupIndex;
             public FollowOptions Follow;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ShapeNode(Microsoft.Office.Interop.PowerPoint.Shape a)
             {
                 // Defaults for a new node: centred position, enabled, speed and step count of 1,
-                // opacity 99, visible. A Delay of -1 is the starting value, distinct from a zero
+                // opacity 99, auto-resize on. A Delay of -1 is the starting value, distinct from a zero
                 // delay.
                 Label = "";
                 Position = SyvoMex.HelperTool.TimeLineLTPos.Center;
@@ -298,7 +300,7 @@ namespace SlideAnimation
                 // Opacity starts at 99, not 100.
                 Opacity = 99;
                 Delay = -1;
-                IsVisible = true;
+                AutoResize = true;
                 TargetShape = a;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -310,7 +312,7 @@ namespace SlideAnimation
                     return false;
                 }
                 // Equality compares only the timing and layout settings. Label, TargetShape,
-                // StepCount, Opacity, Order, IsVisible, Layer, GroupIndex and Follow are ignored,
+                // StepCount, Opacity, Order, AutoResize, ExtraLength, GroupIndex and Follow are ignored,
                 // so two nodes for different shapes can compare equal. StartOffset and EndOffset
                 // are compared exactly as floats.
                 return Direction.Equals(b.Direction) && Alignment.Equals(b.Alignment) && Position.Equals(b.Position) && IsEnabled2.Equals(b.IsEnabled2) && StartOffset.Equals(b.StartOffset) && EndOffset.Equals(b.EndOffset) && SpeedFactor.Equals(b.SpeedFactor) && Delay.Equals(b.Delay) && IsReversed.Equals(b.IsReversed);
@@ -611,7 +613,7 @@ namespace SlideAnimation
             {
                 // Runs off the calling thread; the result is stored on the owner before the post
                 // so the callback can read it when it runs on the captured context.
-                TempHolder.Owner.processedImage = ImageProcessing.ImageEffects.ProcessImageOnline(TempHolder.tempFile, TempHolder.Owner.delaySeconds, tarSizeF.ToSize());
+                TempHolder.Owner.vOthrAf8IKs = ImageProcessing.ImageEffects.ProcessImageOnline(TempHolder.tempFile, TempHolder.Owner.delaySeconds, tarSizeF.ToSize());
                 long a = DateTime.Now.Ticks;
                 // Post queues ReplaceShapePicture asynchronously on the captured context, so the
                 // picture swap happens on that context's thread, not this worker. The tick count

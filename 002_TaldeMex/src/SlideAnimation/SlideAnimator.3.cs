@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
-using Office = Microsoft.Office.Core;
 
 using PP = Microsoft.Office.Interop.PowerPoint;
 
@@ -17,6 +16,7 @@ using Ionic.Zip;
 
 namespace SlideAnimation
 {
+    using Office = Microsoft.Office.Core;
     internal partial class SlideAnimator
     {
         /// <summary>
@@ -284,7 +284,7 @@ namespace SlideAnimation
                             var orilSld = slds[i % (slds.Count + 1)];
                             if (orilSld != null)
                             {
-                                bP9hvlUs1Q7(orilSld, tempSlide);
+                                CopySlideBackground(orilSld, tempSlide);
                             }
                             // When several slides carry this tag, the last slide's value wins and
                             // is used to name the output.
@@ -409,13 +409,13 @@ namespace SlideAnimation
             List<PP.Shape> mTempShpsList = null;
 
             // A slide carrying this tag, or recreateIfExist being true, archives the whole slide
-            // through WriteSlideArchive. Only the else-branch packages the individual shapes with
+            // through WriteEncryptedArchive. Only the else-branch packages the individual shapes with
             // their media metadata.
             if (PowerPointTools2.PowerPointHelpers.SlideHasTag(sld, Resources3.StringTable.GetString2(75736)) || recreateIfExist)
             {
                 PowerPointClipboard.PowerPointHelper2.ClearClipboard();
                 PowerPointClipboard.PowerPointHelper2.CopySlide(sld);
-                if (WriteSlideArchive(
+                if (WriteEncryptedArchive(
                         stFile, token, Path.GetFileNameWithoutExtension(stFile)
                         , "", "", "", "")
                     == HRESULT.S_OK)

@@ -188,7 +188,7 @@ namespace SlideAnimation
                 }
                 if (path != "")
                 {
-                    string str5 = this.CombinePath(str, path);
+                    string str5 = CombinePath(str, path);
                     if (File.Exists(str5))
                     {
                         List<Microsoft.Office.Interop.PowerPoint.Slide> list = new List<Microsoft.Office.Interop.PowerPoint.Slide>();

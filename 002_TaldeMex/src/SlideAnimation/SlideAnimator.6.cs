@@ -308,7 +308,7 @@ internal partial class SlideAnimator
 					{
 						// The range is grouped so that resizing and centering act on the whole set
 						// at once; Ungroup hands the resized shapes back to the caller through sr.
-						sr = PowerPointHelpers.InstanceShapes(sr);
+						sr = PowerPointHelpers.GetTopLevelShapeRange(sr);
 						Shape shape = sr.Group();
 						// Half of each size change is added to Left and Top, which keeps the
 						// group's center where it was.

@@ -201,12 +201,12 @@ namespace SlideAnimation
                 {
                     if (ajvTypeAni == SlideAnimator.ColorChoice.ColorKind.Color_Gradient)
                     {
-                        aAnimations.Colors.ColorSpec = SlideAnimator.ColorChoice.ParseGradient(PowerPointTools2.PowerPointHelpers.GetSlideTagValue(aValidateSlide, Resources3.StringTable.GetString2(75528)));
+                        aAnimations.ColorScheme.ColorSpec = SlideAnimator.ColorChoice.ParseGradient(PowerPointTools2.PowerPointHelpers.GetSlideTagValue(aValidateSlide, Resources3.StringTable.GetString2(75528)));
                     }
                     else
                     {
                         int aPickedColor = System.Convert.ToInt32(PowerPointTools2.PowerPointHelpers.GetSlideTagValue(aValidateSlide, Resources3.StringTable.GetString2(75528)));
-                        aAnimations.Colors.ColorSpec = new SlideAnimator.ColorChoice(ajvTypeAni, aPickedColor);
+                        aAnimations.ColorScheme.ColorSpec = new SlideAnimator.ColorChoice(ajvTypeAni, aPickedColor);
                     }
                 }
             }
@@ -232,12 +232,12 @@ namespace SlideAnimation
                                 if (int.TryParse(aShapeAndValue[0], out aShapeId) && int.TryParse(aShapeAndValue[1], out aColorValue))
                                 {
                                     // Gather the value
-                                    aAnimations.Colors.Indexes.Add(aShapeId, aColorValue);
+                                    aAnimations.ColorScheme.Indexes.Add(aShapeId, aColorValue);
 
                                     {
                                         if (aShapeAndValue.Length >= 3)
                                         {
-                                            aAnimations.Colors.Texts.Add(aShapeId, aShapeAndValue[2]);
+                                            aAnimations.ColorScheme.Texts.Add(aShapeId, aShapeAndValue[2]);
                                         }
                                     }
                                 }

@@ -93,7 +93,7 @@ namespace SlideAnimation
 			{
 				// This flag goes to the shared context rather than the entry, so it persists for
 				// later shapes read with the same context.
-				context.IsMarked = (PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(76118)).ToUpper() == StringTable.GetString2(71676));
+				context.IsAutomatic = (PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(76118)).ToUpper() == StringTable.GetString2(71676));
 			}
 			if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(76066)))
 			{

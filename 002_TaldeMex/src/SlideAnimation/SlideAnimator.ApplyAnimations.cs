@@ -348,7 +348,7 @@ namespace SlideAnimation
                                             // Effects are read again after the peek animation so
                                             // the old and new lists can be arranged together.
                                             System.Collections.Generic.List<Microsoft.Office.Interop.PowerPoint.Effect> catList = PowerPointTools2.PowerPointHelpers.GetSlideEffects(slide);
-                                            ArrangeCategoryEffects(effList, catList, pageInfo.Count > 0 ? pageInfo[pageCat].Quality : 2);
+                                            Set_Effect_Trigger(effList, catList, pageInfo.Count > 0 ? pageInfo[pageCat].Quality : 2);
                                             bProcessSlideEffect = false;
                                         }
                                     }
@@ -477,7 +477,7 @@ namespace SlideAnimation
                             // later slide indexes shift by one.
                             Microsoft.Office.Interop.PowerPoint.Slide oPptSld = selPresent.Slides.Add(1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                             Microsoft.Office.Interop.PowerPoint.Shape musicShape = null;
-                            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == App.Animation.Shared.AnimationStore.AppKind.PowerPoint)
+                            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.PowerPoint)
                             {
                                 // Only PowerPoint with a version code above 2 uses
                                 // AddMediaObject2, called with link false and save-with-document

@@ -8,7 +8,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
 using Resources3;
 using XmlDom;
-using static SyvoMex.HelperTool;
+using SyvoMex.HelperTool;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace SlideAnimation

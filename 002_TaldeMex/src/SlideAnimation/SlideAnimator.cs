@@ -24,9 +24,11 @@ namespace SlideAnimation
     internal partial class SlideAnimator
     {
         static SlideAnimator Instance;
-        string currentName;
+        string vOthrAf8IKs;
         Shape currentShape;
         float delaySeconds;
+        static Func<Microsoft.Office.Interop.PowerPoint.Slide, int> SlideIndexCache;
+        static Func<Microsoft.Office.Interop.PowerPoint.Effect, int> EffectIndexCache;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static SlideAnimator GetInstance()
         {
@@ -225,7 +227,7 @@ namespace SlideAnimation
                 return SyvoMex.HRESULT.S_FAILED;
             }
             string dataPath = Path.GetDirectoryName(archivePath) + Resources3.StringTable.GetString2(74566);
-            SaveStream(stream, dataPath);
+            SaveStreamToFile(stream, dataPath);
             using (ZipFile zip = new ZipFile(System.Text.Encoding.Default))
             {
                 // The same password is used both to read and to write packages in

@@ -267,7 +267,7 @@ namespace SlideAnimation2
             // are not passed on for them.
             if (direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashPathRand || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashPathHRand || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashPathVRand || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashMoveOut || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashMoveIn || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashMoved || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashPicApear || direction == SlideAnimation.SlideAnimator.AnimationDirection.FlashCharScaleFade)
             {
-                ApplyGroupFlashEffect(slide, shapes, direction, effectFile);
+                PlatformAnimation(slide, shapes, direction, effectFile);
             }
             else
             {

@@ -873,7 +873,7 @@ namespace SlideAnimation2
 							// shrink 0.65 the next is 780.
 							diameter = ring.Width * ringParams[1];
 							ring.Line.Visible = MsoTriState.msoFalse;
-							SetShapeEffectThreeCircle(slide, ring, ringParams[2], ringParams[3]);
+							AddSpin(slide, ring, ringParams[2], ringParams[3]);
 							ShapeArranger.GetInstance().MoveShapeCenterTo(ring, new PointF(slideSize.Width / 2f, slideSize.Height / 2f));
 							ringShapes.Add(ring);
 						}
@@ -1207,7 +1207,7 @@ namespace SlideAnimation2
 							if (effect == AnimationDirection.FlashPicCut)
 							{
 								ShapeArranger.GetInstance().FillShapesWithImage(tiles, imagePath, false, null, null, false);
-								return BuildShapesEffect(slide, tiles, AnimationDirection.FlashPathRand, "");
+								return PlatformAnimation(slide, tiles, AnimationDirection.FlashPathRand, "");
 							}
 
 							// Divides the timeline into tiles.Count + 1 equal slots. Each tile

@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using b = Microsoft.Office.Interop.PowerPoint;
 using p = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using AnimationDirection = SlideAnimation.SlideAnimator.AnimationDirection;
 using System.Drawing;
 using Layout;
@@ -16,6 +15,7 @@ using ShapeArrangement;
 using PowerPointClipboard;
 namespace SlideAnimation2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     partial class ShapeAnimator
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -397,7 +397,7 @@ namespace SlideAnimation2
                 {
                     // The original shape gets a directional flash only when its pieces were not
                     // scattered.
-                    BuildEffect(slide, sp, down ? AnimationDirection.FlashDown : AnimationDirection.FlashUp, 0.1f, false, "");
+                    BuildEffect(slide, sp, down ? AnimationDirection.FlashFloatDown : AnimationDirection.FlashFlaotUp, 0.1f, false, "");
                 }
                 down = ramRd.Next(10) % 2 == 0;
             }

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-using Office = Microsoft.Office.Core;
 
 namespace SlideAnimation2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+    using Office = Microsoft.Office.Core;
 	internal partial class ShapeAnimator
 	{
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace SlideAnimation2
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void AnimateShapeRange (PowerPoint.ShapeRange range)
+		public void AnimateOutlineDotsRange (PowerPoint.ShapeRange range)
 		{
 			var slide = range.Parent as PowerPoint.Slide;
 			AnimateShapes (slide, ShapeArrangement.ShapeArranger.GetInstance ().ListShapes (range));

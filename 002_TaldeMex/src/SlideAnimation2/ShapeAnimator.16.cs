@@ -318,7 +318,7 @@ namespace SlideAnimation2
                             if (animationBehavior.PropertyEffect.Points.Count > 0)
                             {
                                 PointAnimator.ReversePoints(animationBehavior.PropertyEffect.Points,
-                                    PointAnimator.PointOrder.Reverse);
+                                    PointAnimator.PointOrder.BToT);
                             }
                             else
                             {

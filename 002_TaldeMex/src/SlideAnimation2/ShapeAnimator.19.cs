@@ -342,7 +342,7 @@ namespace SlideAnimation2
                 {
                     if (startShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed || endShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed)
                     {
-                        extrusionColorSteps = OoWINFQFIP(startShape.ThreeD.ExtrusionColor, startShape.ThreeD.Visible == MsoTriState.msoTrue && startShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed, endShape.ThreeD.ExtrusionColor, endShape.ThreeD.Visible == MsoTriState.msoTrue && endShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed, stepCount);
+                        extrusionColorSteps = BuildColorSamplesPptByFlag(startShape.ThreeD.ExtrusionColor, startShape.ThreeD.Visible == MsoTriState.msoTrue && startShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed, endShape.ThreeD.ExtrusionColor, endShape.ThreeD.Visible == MsoTriState.msoTrue && endShape.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed, stepCount);
                     }
                 }
                 // The 3-D rotation and Z reads are wrapped because some shapes can throw on them.

@@ -75,7 +75,7 @@ namespace SlideAnimation2
                     {
                         efd.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                     }
-                    var path1 = efd.Behaviors.Add(MsoAnimType.msoAnimTypeMotion, MsoAnimateByLevel.msoAnimateLevelNone);
+                    var path1 = efd.Behaviors.Add(MsoAnimType.msoAnimTypeMotion, -1);
                     path1.MotionEffect.Path = path;
                     path1.Timing.TriggerDelayTime = 0f;
                     // Aligns the motion with the zoom, so the shape reaches the target centre as
@@ -383,11 +383,11 @@ namespace SlideAnimation2
             // With isExit true the shape scales from 100% to the given size. With isExit false the
             // scale is reversed, growing from that size back to 100%.
             aEffect.Exit = isExit ? MsoTriState.msoTrue : MsoTriState.msoFalse;
-            var path1 = aEffect.Behaviors.Add(MsoAnimType.msoAnimTypeMotion, MsoAnimateByLevel.msoAnimateLevelNone);
+            var path1 = aEffect.Behaviors.Add(MsoAnimType.msoAnimTypeMotion, -1);
             path1.MotionEffect.Path = aPath;
             path1.Timing.TriggerDelayTime = 0f;
             path1.Timing.Duration = aEffect.Timing.Duration;
-            var path2 = aEffect.Behaviors.Add(MsoAnimType.msoAnimTypeScale, MsoAnimateByLevel.msoAnimateLevelNone);
+            var path2 = aEffect.Behaviors.Add(MsoAnimType.msoAnimTypeScale, -1);
             if (isExit)
             {
                 path2.ScaleEffect.FromX = 100f;

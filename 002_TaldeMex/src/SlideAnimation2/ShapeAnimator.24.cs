@@ -581,8 +581,6 @@ namespace SlideAnimation2
 
             public int ItemIndex;
 
-            public SizeF NominalSize;
-
             public float StartX;
 
             public float StartY;
@@ -590,8 +588,6 @@ namespace SlideAnimation2
             public float EndX;
 
             public float EndY;
-
-            public SizeF ActualSize;
 
             public float Duration;
         }

@@ -5,7 +5,7 @@ namespace SlideAnimation2
 {
     internal partial class ShapeAnimator
     {
-        public class AnimatedShape
+        public partial class AnimatedShape
         {
             /// <summary>
             /// Starts at SizeF.Empty, which is 0 by 0, until assigned.

@@ -18,7 +18,7 @@ namespace SlideAnimation2
     /// shapes. Each call appends effects and never removes existing ones. Shape ranges are indexed
     /// from 1, so an empty range fails at the first shs[1] or shs[shs.Count].
     /// </summary>
-    class ShapeAnimator
+    partial class ShapeAnimator
     {
         /// <summary>
         /// 推入
@@ -278,7 +278,7 @@ namespace SlideAnimation2
             // Under the PowerPoint app type the main effect is Custom. Otherwise it is Appear. In
             // both cases lastSh gets a Custom effect that plays with the previous one when fading
             // in.
-            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == AppType.PowerPoint)
+            if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.PowerPoint)
             {
                 ani = slide.TimeLine.MainSequence.AddEffect(sh, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
                 if (lastSh != null)

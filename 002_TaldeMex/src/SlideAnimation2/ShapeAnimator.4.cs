@@ -1,8 +1,4 @@
-using Office = Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using TaldeMex.Source;
-using TaldeMex.Source.Help;
-using TaldeMex.Source.Help.PowerPoint;
 using Animation2;
 using System;
 using System.Collections.Generic;
@@ -20,6 +16,7 @@ using SyvoMex;
 using Resources3;
 
 namespace SlideAnimation2 {
+    using Office = Microsoft.Office.Core;
 	internal partial class ShapeAnimator {
 		/// <summary>
 		/// 为文本创建打字机转换方式的动画

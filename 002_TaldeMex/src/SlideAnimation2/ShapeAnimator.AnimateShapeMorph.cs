@@ -421,7 +421,7 @@ namespace SlideAnimation2 {
                     // type. Each side's flag marks whether its own colour can be used.
                     if (ss.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed || es.ThreeD.ExtrusionColor.Type != MsoColorType.msoColorTypeMixed)
                     {
-                        extrusionColor = OoWINFQFIP(
+                        extrusionColor = BuildColorSamplesPptByFlag(
                             ss.ThreeD.ExtrusionColor,
                             (ss.ThreeD.Visible == MsoTriState.msoTrue && Enum.GetName(typeof(MsoColorType), ss.ThreeD.ExtrusionColor.Type) != "msoColorTypeMixed"),
                             es.ThreeD.ExtrusionColor,
@@ -483,7 +483,7 @@ namespace SlideAnimation2 {
                 }
                 // After this, bezierChanges holds one curve list per sampled frame. The frame loop
                 // reads entries 1..steps-1, so with steps = 4 it uses entries 1 to 3.
-                bezierChanges = BezierCurve.kYDhUzSknN6(bezierChanges[0], bezierChanges[1], steps + 1);
+                bezierChanges = BezierCurve.Tween(bezierChanges[0], bezierChanges[1], steps + 1);
             }
 
             Shape previousShape = null;
@@ -500,10 +500,10 @@ namespace SlideAnimation2 {
                         // The freeform starts at the first curve's start point, and each curve is
                         // added from where the previous one ended. A sampled frame therefore
                         // becomes one connected outline.
-                        FreeformBuilder lol = coll4.BuildFreeform(MsoEditingType.msoEditingAuto, bCurve[0].PoA.X, bCurve[0].PoA.Y);
+                        FreeformBuilder lol = coll4.BuildFreeform(MsoEditingType.msoEditingAuto, bCurve[0].StartPoint.X, bCurve[0].StartPoint.Y);
                         for (int o = 0; o < bCurve.Count; o++)
                         {
-                            lol.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto, bCurve[o].CtA.X, bCurve[o].CtA.Y, bCurve[o].CtB.X, bCurve[o].CtB.Y, bCurve[o].PoB.X, bCurve[o].PoB.Y);
+                            lol.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto, bCurve[o].ControlA.X, bCurve[o].ControlA.Y, bCurve[o].ControlB.X, bCurve[o].ControlB.Y, bCurve[o].EndPoint.X, bCurve[o].EndPoint.Y);
                         }
                         changedShapes.Add(lol.ConvertToShape());
                     }

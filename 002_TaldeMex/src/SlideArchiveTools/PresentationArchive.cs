@@ -244,7 +244,7 @@ namespace SlideArchiveTools
 				xmlDocument.Save(FilePath);
 				// The index file has changed, so cached entries are invalidated and reread on next
 				// use.
-				InvalidateSection(AnimationStoreBase.StoreSection.alterConfig);
+				InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				if (callBack != null)
 				{
 					callBack(100);
@@ -336,7 +336,7 @@ namespace SlideArchiveTools
 				{
 				}
 				xmlDocument.Save(FilePath);
-				InvalidateSection(AnimationStoreBase.StoreSection.alterConfig);
+				InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				if (callBack != null)
 				{
 					callBack(100);
@@ -439,7 +439,7 @@ namespace SlideArchiveTools
 				{
 				}
 				xmlDocument.Save(FilePath);
-				InvalidateSection(AnimationStoreBase.StoreSection.alterConfig);
+				InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				if (callBack != null)
 				{
 					callBack(100);
@@ -516,7 +516,7 @@ namespace SlideArchiveTools
 				{
 				}
 				xmlDocument.Save(FilePath);
-				InvalidateSection(AnimationStoreBase.StoreSection.alterConfig);
+				InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				return HRESULT.S_OK;
 			}
 			return HRESULT.S_FAILED;
@@ -558,7 +558,7 @@ namespace SlideArchiveTools
 					xmlNode.AppendChild(xmlElement);
 				}
 				xmlDocument.Save(FilePath);
-				InvalidateSection(AnimationStoreBase.StoreSection.alterConfig);
+				InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 				return HRESULT.S_OK;
 			}
 			return HRESULT.S_FAILED;

@@ -416,7 +416,7 @@ namespace SlideOutline
 					foreach (Shape shape in shapes)
 					{
 						TreeNode shapeTreeNode = new TreeNode();
-						shapeTreeNode.Text = LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+						shapeTreeNode.Text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
 						OutlineNode shapeNode = new OutlineNode();
 						shapeNode.slide = slide;
 						shapeNode.shape = shape;
@@ -433,7 +433,7 @@ namespace SlideOutline
 							foreach (Shape groupItem in groupItems)
 							{
 								TreeNode itemTreeNode = new TreeNode();
-								itemTreeNode.Text = LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().TranslateText(StringTable.GetString2(64452), groupItem.Name);
+								itemTreeNode.Text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), groupItem.Name);
 								OutlineNode itemNode = new OutlineNode();
 								itemNode.slide = slide;
 								itemNode.shape = groupItem;
@@ -503,7 +503,7 @@ namespace SlideOutline
 				list.Reverse();
 				foreach (Shape shape2 in list)
 				{
-					TreeNode treeNode = new TreeNode(LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
+					TreeNode treeNode = new TreeNode(LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
 					treeNode.Tag = shape2;
 					if (shape2.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
 					{
@@ -515,7 +515,7 @@ namespace SlideOutline
 						list2.Reverse();
 						foreach (Shape item2 in list2)
 						{
-							TreeNode treeNode2 = new TreeNode(LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
+							TreeNode treeNode2 = new TreeNode(LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
 							treeNode2.Tag = item2;
 							treeNode.Nodes.Add(treeNode2);
 							OutlineNode itemNode = new OutlineNode();

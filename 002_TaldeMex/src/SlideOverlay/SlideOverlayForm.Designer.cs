@@ -674,7 +674,7 @@ namespace SlideOverlay
             // pic1
             // 
             this.pic1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic1.Image = global::AppImages.ImageResources2.LoadImage15();
+            this.pic1.Image = global::App.Images.ImageResources2.LoadImage15();
             this.pic1.Location = new System.Drawing.Point(330, 145);
             this.pic1.Margin = new System.Windows.Forms.Padding(0);
             this.pic1.Name = "pic1";
@@ -702,12 +702,12 @@ namespace SlideOverlay
             // 
             // nextButton
             // 
-            this.nextButton.BackgroundImage = global::AppImages.ImageResources2.LoadImage14();
+            this.nextButton.BackgroundImage = global::App.Images.ImageResources2.LoadImage14();
             this.nextButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.nextButton.DisabledImage = null;
-            this.nextButton.HoverImage = global::AppImages.ImageResources2.LoadImage13();
-            this.nextButton.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage14();
-            this.nextButton.PressedImage = global::AppImages.ImageResources2.LoadImage14();
+            this.nextButton.HoverImage = global::App.Images.ImageResources2.LoadImage13();
+            this.nextButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage14();
+            this.nextButton.PressedImage = global::App.Images.ImageResources2.LoadImage14();
             this.nextButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.nextButton.DisabledBorderColor = System.Drawing.Color.White;
             this.nextButton.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -751,12 +751,12 @@ namespace SlideOverlay
             // 
             // preButton1
             // 
-            this.preButton1.BackgroundImage = global::AppImages.ImageResources2.LoadImage04();
+            this.preButton1.BackgroundImage = global::App.Images.ImageResources2.LoadImage04();
             this.preButton1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton1.DisabledImage = null;
-            this.preButton1.HoverImage = global::AppImages.ImageResources2.LoadImage03();
-            this.preButton1.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage04();
-            this.preButton1.PressedImage = global::AppImages.ImageResources2.LoadImage04();
+            this.preButton1.HoverImage = global::App.Images.ImageResources2.LoadImage03();
+            this.preButton1.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage04();
+            this.preButton1.PressedImage = global::App.Images.ImageResources2.LoadImage04();
             this.preButton1.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton1.DisabledBorderColor = System.Drawing.Color.White;
             this.preButton1.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -847,12 +847,12 @@ namespace SlideOverlay
             // 
             // preButton2
             // 
-            this.preButton2.BackgroundImage = global::AppImages.ImageResources2.LoadImage08();
+            this.preButton2.BackgroundImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton2.DisabledImage = null;
-            this.preButton2.HoverImage = global::AppImages.ImageResources2.LoadImage07();
-            this.preButton2.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage08();
-            this.preButton2.PressedImage = global::AppImages.ImageResources2.LoadImage08();
+            this.preButton2.HoverImage = global::App.Images.ImageResources2.LoadImage07();
+            this.preButton2.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage08();
+            this.preButton2.PressedImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton2.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton2.DisabledBorderColor = System.Drawing.Color.White;
             this.preButton2.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -914,7 +914,7 @@ namespace SlideOverlay
             // pic3
             // 
             this.pic3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic3.Image = global::AppImages.ImageResources2.NxBY4VENUZ();
+            this.pic3.Image = global::App.Images.ImageResources2.NxBY4VENUZ();
             this.pic3.Location = new System.Drawing.Point(310, 270);
             this.pic3.Margin = new System.Windows.Forms.Padding(0);
             this.pic3.Name = "pic3";
@@ -942,12 +942,12 @@ namespace SlideOverlay
             // 
             // nextButton1
             // 
-            this.nextButton1.BackgroundImage = global::AppImages.ImageResources2.LoadImage10();
+            this.nextButton1.BackgroundImage = global::App.Images.ImageResources2.LoadImage10();
             this.nextButton1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.nextButton1.DisabledImage = null;
-            this.nextButton1.HoverImage = global::AppImages.ImageResources2.LoadImage09();
-            this.nextButton1.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage10();
-            this.nextButton1.PressedImage = global::AppImages.ImageResources2.LoadImage10();
+            this.nextButton1.HoverImage = global::App.Images.ImageResources2.LoadImage09();
+            this.nextButton1.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.nextButton1.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.nextButton1.Cursor = System.Windows.Forms.Cursors.Hand;
             this.nextButton1.DisabledBorderColor = System.Drawing.Color.White;
             this.nextButton1.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -1008,7 +1008,7 @@ namespace SlideOverlay
             // 
             // blackPanel
             // 
-            this.blackPanel.BackgroundImage = global::AppImages.ImageResources2.LoadImage18();
+            this.blackPanel.BackgroundImage = global::App.Images.ImageResources2.LoadImage18();
             this.blackPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.blackPanel.Controls.Add(this.blackPanelLayout);
             this.blackPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1071,7 +1071,7 @@ namespace SlideOverlay
             // 
             // pic41
             // 
-            this.pic41.Image = global::AppImages.ImageResources2.LoadImage01();
+            this.pic41.Image = global::App.Images.ImageResources2.LoadImage01();
             this.pic41.Location = new System.Drawing.Point(231, 0);
             this.pic41.Margin = new System.Windows.Forms.Padding(0);
             this.pic41.Name = "pic41";
@@ -1084,7 +1084,7 @@ namespace SlideOverlay
             // 
             this.toPPT4Layout.SetColumnSpan(this.pic42, 3);
             this.pic42.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic42.Image = global::AppImages.ImageResources2.LoadImage20();
+            this.pic42.Image = global::App.Images.ImageResources2.LoadImage20();
             this.pic42.Location = new System.Drawing.Point(0, 69);
             this.pic42.Margin = new System.Windows.Forms.Padding(0);
             this.pic42.Name = "pic42";
@@ -1128,7 +1128,7 @@ namespace SlideOverlay
             // pic5
             // 
             this.pic5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic5.Image = global::AppImages.ImageResources2.LoadImage21();
+            this.pic5.Image = global::App.Images.ImageResources2.LoadImage21();
             this.pic5.Location = new System.Drawing.Point(373, 270);
             this.pic5.Margin = new System.Windows.Forms.Padding(0);
             this.pic5.Name = "pic5";
@@ -1156,12 +1156,12 @@ namespace SlideOverlay
             // 
             // preButton4
             // 
-            this.preButton4.BackgroundImage = global::AppImages.ImageResources2.LoadImage10();
+            this.preButton4.BackgroundImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton4.DisabledImage = null;
-            this.preButton4.HoverImage = global::AppImages.ImageResources2.LoadImage09();
-            this.preButton4.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage10();
-            this.preButton4.PressedImage = global::AppImages.ImageResources2.LoadImage10();
+            this.preButton4.HoverImage = global::App.Images.ImageResources2.LoadImage09();
+            this.preButton4.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.preButton4.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton4.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton4.DisabledBorderColor = System.Drawing.Color.White;
             this.preButton4.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -1304,7 +1304,7 @@ namespace SlideOverlay
             // 
             // pic71
             // 
-            this.pic71.Image = global::AppImages.ImageResources2.LoadImage01();
+            this.pic71.Image = global::App.Images.ImageResources2.LoadImage01();
             this.pic71.Location = new System.Drawing.Point(359, 0);
             this.pic71.Margin = new System.Windows.Forms.Padding(0);
             this.pic71.Name = "pic71";
@@ -1317,7 +1317,7 @@ namespace SlideOverlay
             // 
             this.stPPT7Layout.SetColumnSpan(this.pic72, 3);
             this.pic72.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic72.Image = global::AppImages.ImageResources2.LoadImage22();
+            this.pic72.Image = global::App.Images.ImageResources2.LoadImage22();
             this.pic72.Location = new System.Drawing.Point(0, 69);
             this.pic72.Margin = new System.Windows.Forms.Padding(0);
             this.pic72.Name = "pic72";
@@ -1422,7 +1422,7 @@ namespace SlideOverlay
             // pic8
             // 
             this.pic8.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic8.Image = global::AppImages.ImageResources2.LoadImage02();
+            this.pic8.Image = global::App.Images.ImageResources2.LoadImage02();
             this.pic8.Location = new System.Drawing.Point(1, 112);
             this.pic8.Margin = new System.Windows.Forms.Padding(0);
             this.pic8.Name = "pic8";
@@ -1454,7 +1454,7 @@ namespace SlideOverlay
             // 
             this.stPPT71Layout.SetColumnSpan(this.pic73, 3);
             this.pic73.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic73.Image = global::AppImages.ImageResources2.LoadImage23();
+            this.pic73.Image = global::App.Images.ImageResources2.LoadImage23();
             this.pic73.Location = new System.Drawing.Point(0, 25);
             this.pic73.Margin = new System.Windows.Forms.Padding(0);
             this.pic73.Name = "pic72";
@@ -1517,7 +1517,7 @@ namespace SlideOverlay
             // 
             // pic81
             // 
-            this.pic81.Image = global::AppImages.ImageResources2.LoadImage01();
+            this.pic81.Image = global::App.Images.ImageResources2.LoadImage01();
             this.pic81.Location = new System.Drawing.Point(359, 0);
             this.pic81.Margin = new System.Windows.Forms.Padding(0);
             this.pic81.Name = "pic81";
@@ -1530,7 +1530,7 @@ namespace SlideOverlay
             // 
             this.stPPT81Layout.SetColumnSpan(this.pic82, 3);
             this.pic82.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic82.Image = global::AppImages.ImageResources2.LoadImage24();
+            this.pic82.Image = global::App.Images.ImageResources2.LoadImage24();
             this.pic82.Location = new System.Drawing.Point(0, 69);
             this.pic82.Margin = new System.Windows.Forms.Padding(0);
             this.pic82.Name = "pic82";
@@ -1688,7 +1688,7 @@ namespace SlideOverlay
             // pic91
             // 
             this.pic91.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic91.Image = global::AppImages.ImageResources2.LoadImage28();
+            this.pic91.Image = global::App.Images.ImageResources2.LoadImage28();
             this.pic91.Location = new System.Drawing.Point(100, 0);
             this.pic91.Margin = new System.Windows.Forms.Padding(0);
             this.pic91.Name = "pic91";
@@ -1721,7 +1721,7 @@ namespace SlideOverlay
             // pic101
             // 
             this.pic101.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic101.Image = global::AppImages.ImageResources2.LoadImage01();
+            this.pic101.Image = global::App.Images.ImageResources2.LoadImage01();
             this.pic101.Location = new System.Drawing.Point(368, 0);
             this.pic101.Margin = new System.Windows.Forms.Padding(0);
             this.pic101.Name = "pic101";
@@ -1734,7 +1734,7 @@ namespace SlideOverlay
             // 
             this.ndPPT9Layout.SetColumnSpan(this.pic102, 3);
             this.pic102.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic102.Image = global::AppImages.ImageResources2.LoadImage25();
+            this.pic102.Image = global::App.Images.ImageResources2.LoadImage25();
             this.pic102.Location = new System.Drawing.Point(0, 69);
             this.pic102.Margin = new System.Windows.Forms.Padding(0);
             this.pic102.Name = "pic102";
@@ -1762,12 +1762,12 @@ namespace SlideOverlay
             // 
             // preButton8
             // 
-            this.preButton8.BackgroundImage = global::AppImages.ImageResources2.LoadImage08();
+            this.preButton8.BackgroundImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton8.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton8.DisabledImage = null;
-            this.preButton8.HoverImage = global::AppImages.ImageResources2.LoadImage07();
-            this.preButton8.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage08();
-            this.preButton8.PressedImage = global::AppImages.ImageResources2.LoadImage08();
+            this.preButton8.HoverImage = global::App.Images.ImageResources2.LoadImage07();
+            this.preButton8.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage08();
+            this.preButton8.PressedImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton8.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton8.DisabledBorderColor = System.Drawing.Color.White;
             this.preButton8.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -1829,7 +1829,7 @@ namespace SlideOverlay
             // pic11
             // 
             this.pic11.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic11.Image = global::AppImages.ImageResources2.LoadImage26();
+            this.pic11.Image = global::App.Images.ImageResources2.LoadImage26();
             this.pic11.Location = new System.Drawing.Point(373, 270);
             this.pic11.Margin = new System.Windows.Forms.Padding(0);
             this.pic11.Name = "pic11";
@@ -1857,12 +1857,12 @@ namespace SlideOverlay
             // 
             // preButton10
             // 
-            this.preButton10.BackgroundImage = global::AppImages.ImageResources2.LoadImage10();
+            this.preButton10.BackgroundImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton10.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton10.DisabledImage = null;
-            this.preButton10.HoverImage = global::AppImages.ImageResources2.LoadImage09();
-            this.preButton10.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage10();
-            this.preButton10.PressedImage = global::AppImages.ImageResources2.LoadImage10();
+            this.preButton10.HoverImage = global::App.Images.ImageResources2.LoadImage09();
+            this.preButton10.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.preButton10.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton10.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton10.DisabledBorderColor = System.Drawing.Color.White;
             this.preButton10.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -1943,7 +1943,7 @@ namespace SlideOverlay
             // 
             // pic111
             // 
-            this.pic111.Image = global::AppImages.ImageResources2.LoadImage01();
+            this.pic111.Image = global::App.Images.ImageResources2.LoadImage01();
             this.pic111.Location = new System.Drawing.Point(359, 0);
             this.pic111.Margin = new System.Windows.Forms.Padding(0);
             this.pic111.Name = "pic111";
@@ -1956,7 +1956,7 @@ namespace SlideOverlay
             // 
             this.stPPT111Layout.SetColumnSpan(this.pic112, 3);
             this.pic112.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic112.Image = global::AppImages.ImageResources2.LoadImage27();
+            this.pic112.Image = global::App.Images.ImageResources2.LoadImage27();
             this.pic112.Location = new System.Drawing.Point(0, 69);
             this.pic112.Margin = new System.Windows.Forms.Padding(0);
             this.pic112.Name = "pic112";
@@ -2064,7 +2064,7 @@ namespace SlideOverlay
             // picFinal
             // 
             this.picFinal.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.picFinal.Image = global::AppImages.ImageResources2.LoadImage16();
+            this.picFinal.Image = global::App.Images.ImageResources2.LoadImage16();
             this.picFinal.Location = new System.Drawing.Point(387, 183);
             this.picFinal.Margin = new System.Windows.Forms.Padding(0);
             this.picFinal.Name = "picRenleren";
@@ -2092,12 +2092,12 @@ namespace SlideOverlay
             // 
             // linkButton
             // 
-            this.linkButton.BackgroundImage = global::AppImages.ImageResources2.LoadImage12();
+            this.linkButton.BackgroundImage = global::App.Images.ImageResources2.LoadImage12();
             this.linkButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.linkButton.DisabledImage = null;
-            this.linkButton.HoverImage = global::AppImages.ImageResources2.LoadImage11();
-            this.linkButton.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage12();
-            this.linkButton.PressedImage = global::AppImages.ImageResources2.LoadImage12();
+            this.linkButton.HoverImage = global::App.Images.ImageResources2.LoadImage11();
+            this.linkButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage12();
+            this.linkButton.PressedImage = global::App.Images.ImageResources2.LoadImage12();
             this.linkButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.linkButton.DisabledBorderColor = System.Drawing.Color.White;
             this.linkButton.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -2142,12 +2142,12 @@ namespace SlideOverlay
             // 
             // restartButton
             // 
-            this.restartButton.BackgroundImage = global::AppImages.ImageResources2.LoadImage06();
+            this.restartButton.BackgroundImage = global::App.Images.ImageResources2.LoadImage06();
             this.restartButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.restartButton.DisabledImage = null;
-            this.restartButton.HoverImage = global::AppImages.ImageResources2.LoadImage05();
-            this.restartButton.FooUKoVwL1w = global::AppImages.ImageResources2.LoadImage06();
-            this.restartButton.PressedImage = global::AppImages.ImageResources2.LoadImage06();
+            this.restartButton.HoverImage = global::App.Images.ImageResources2.LoadImage05();
+            this.restartButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage06();
+            this.restartButton.PressedImage = global::App.Images.ImageResources2.LoadImage06();
             this.restartButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.restartButton.DisabledBorderColor = System.Drawing.Color.White;
             this.restartButton.DisabledBackColor = System.Drawing.Color.Transparent;

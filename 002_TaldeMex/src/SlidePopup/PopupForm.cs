@@ -121,9 +121,9 @@ namespace SlidePopup
 
             // Reads the window class style (index -26) and clears 0x20000, the same bit
             // CreateParams adds as CS_DROPSHADOW, then writes the value back.
-            var style = NativeMethods.bgshWWrWh8x(this.Handle, -26);
+            var style = NativeMethods.GetClassLong(this.Handle, -26);
             style &= ~0x20000;
-            NativeMethods.dsrhW7hiBVS(this.Handle, -26, style);
+            NativeMethods.SetClassLong(this.Handle, -26, style);
         }
 
         /// <summary>
@@ -273,12 +273,12 @@ namespace SlidePopup
                 NativeMethods.NativeRect rect;
                 rect = new NativeMethods.NativeRect();
 
-                NativeMethods.W0ohWxuTDdr(AnimationStore.CurrentAnimation.AppHandle, ref rect);
+                NativeMethods.GetWindowRect(AnimationStore.CurrentAnimation.AppHandle, ref rect);
 
                 // Clicks 40 px right of and 40 px below one corner of the rectangle read from the
                 // AppHandle window. For example, a rectangle starting at (100, 50) gives a click
                 // at (140, 90).
-                MouseClicker.ClickAt(rect.bVBhOWBUFSN + 40, rect.ILuhOOI94Rr + 40);
+                MouseClicker.ClickAt(rect.Left + 40, rect.Top + 40);
             }
         }
 

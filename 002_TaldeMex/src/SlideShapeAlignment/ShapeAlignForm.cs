@@ -184,7 +184,7 @@ namespace SlideShapeAlignment
           typeLabel.Left = shapeNameLabel.Left + Convert.ToInt32(shapeNameLabel.Width + 7);
           typeLabel.Width = 96;
         }
-        typeLabel.Text = string.Format(Resources3.StringTable.GetString2(208528), LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(400278), selection.Type.ToString(), true));
+        typeLabel.Text = string.Format(Resources3.StringTable.GetString2(208528), LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(400278), selection.Type.ToString(), true));
       }
       RefreshValues();
     }
@@ -2323,7 +2323,7 @@ namespace SlideShapeAlignment
             return name;
           }
         }
-        return LnDAkWtIXX9BFP7JPXs.tffOWxtKYonfectO2CV.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), name);
+        return LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), name);
       }
 
       public Microsoft.Office.Core.MsoShapeType Type

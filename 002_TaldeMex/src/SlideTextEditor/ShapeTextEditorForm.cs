@@ -10,7 +10,7 @@ namespace SlideTextEditor
     using App.Animation.Shared;
     using App.Common;
     using App.ItemPanels;
-    using CdWwoWagcEOvXXVKMiR;
+    using Editing;
     using Dialogs3;
     using TaldeMex.PAHelperTool.download_helper;
     using PowerPointClipboard;
@@ -378,13 +378,13 @@ namespace SlideTextEditor
 
                 // 填充 userId 字段
                 // step1
-                if (!string.IsNullOrEmpty(J1ZhSYluj02qPpda6gw.UpdateManager.GetInstance().ClientId))
+                if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                 {
-                    infoDownload.UserId = J1ZhSYluj02qPpda6gw.UpdateManager.GetInstance().ClientId.ToString();
+                    infoDownload.UserId = UpdateService.UpdateManager.GetInstance().ClientId.ToString();
                 }
                 else // step 2
                 {
-                    string userInfoJson = J1ZhSYluj02qPpda6gw.UpdateManager.GetInstance().GetStatusText();
+                    string userInfoJson = UpdateService.UpdateManager.GetInstance().GetStatusText();
                     if (!String.IsNullOrEmpty(userInfoJson))
                     {
                         // The status text is JSON. Its data field is itself a JSON string, and

@@ -13,7 +13,7 @@ using App.Layout;
 using App.Tabs.Pages;
 using App.TextInput;
 using ButtonControls2;
-using CdWwoWagcEOvXXVKMiR;
+using Editing;
 using Dialogs3;
 using Layout;
 using PaintSurface;
@@ -26,7 +26,7 @@ using SyvoMex.PocketControls.PaButton;
 using RemoteConfig;
 using Resources3;
 using Telemetry.Usage;
-using Updater;
+using UpdateService;
 using WebBrowserHost;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 

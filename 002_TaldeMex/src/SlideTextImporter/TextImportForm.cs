@@ -15,7 +15,7 @@ using App.ItemPanels;
 using App.Layout;
 using App.TextInput;
 using ButtonControls2;
-using CdWwoWagcEOvXXVKMiR;
+using Editing;
 using Controls;
 using Controls2;
 using Dialogs3;

@@ -10,7 +10,7 @@ namespace SlideTools
     using System.Drawing;
     using System.Runtime.CompilerServices;
 
-    internal partial class AnimationForm : App.Common.TitleBarForm, CdWwoWagcEOvXXVKMiR.IItemEditor
+    internal partial class AnimationForm : App.Common.TitleBarForm, Editing.IItemEditor
     {
         /// <summary>动画配置类</summary>
         internal class ShapeGroup

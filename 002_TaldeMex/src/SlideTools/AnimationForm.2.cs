@@ -11,7 +11,7 @@ using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using App.Animation.Shared;
 using App.Common;
-using CdWwoWagcEOvXXVKMiR;
+using Editing;
 using Dialogs3;
 using PowerPointClipboard;
 using PowerPointTools2;

@@ -16,7 +16,7 @@ namespace SlideTools {
 	using App.Common;
 	using App.Animation.Shared;
 	using SyvoMex;
-	using CdWwoWagcEOvXXVKMiR;
+	using Editing;
 	using OfficeFeatures;
 	using Telemetry.Usage;
 	using ShapeArrangement;

@@ -15,7 +15,7 @@ using PowerPointClipboard;
 
 namespace SlideTools
 {
-    internal partial class AnimationForm : TitleBarForm, CdWwoWagcEOvXXVKMiR.IItemEditor
+    internal partial class AnimationForm : TitleBarForm, Editing.IItemEditor
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOpenFileClicked(object sender, EventArgs args)

@@ -22,7 +22,7 @@ using Thread = System.Threading.Thread;
 
 namespace SlideTools
 {
-    internal partial class AnimationForm : App.Common.TitleBarForm, CdWwoWagcEOvXXVKMiR.IItemEditor
+    internal partial class AnimationForm : App.Common.TitleBarForm, Editing.IItemEditor
     {
                   /// <summary>
                   /// Lays out a header shape over a grid of shapes, with leftover shapes in a

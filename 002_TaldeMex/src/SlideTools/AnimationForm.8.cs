@@ -9,7 +9,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
-using CdWwoWagcEOvXXVKMiR;
+using Editing;
 using Conversion;
 using App.Common;
 using Microsoft.Office.Core;

@@ -5,7 +5,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using System.Reflection;
 
 namespace SlideTools {
-	internal partial class AnimationForm : App.Common.TitleBarForm, CdWwoWagcEOvXXVKMiR.IItemEditor {
+	internal partial class AnimationForm : App.Common.TitleBarForm, Editing.IItemEditor {
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnExportClick(object a, System.EventArgs b) {

@@ -10,7 +10,7 @@ using System.Xml;
 using Microsoft.Office.Interop.PowerPoint;
 namespace SlideTools
 {
-	internal partial class AnimationForm : App.Common.TitleBarForm, CdWwoWagcEOvXXVKMiR.IItemEditor
+	internal partial class AnimationForm : App.Common.TitleBarForm, Editing.IItemEditor
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static object GetNestedProperty(object target, string propertyName)

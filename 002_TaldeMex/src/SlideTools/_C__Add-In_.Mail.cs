@@ -10,7 +10,7 @@ using ShapeArrangement;
 using Layout;
 using Conversion;
 using App.Common;
-using CdWwoWagcEOvXXVKMiR;
+using Editing;
 using Office = Microsoft.Office.Core;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 

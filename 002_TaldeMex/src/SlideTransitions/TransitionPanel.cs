@@ -21,7 +21,7 @@ using Labels;
 using LnDAkWtIXX9BFP7JPXs;
 using PowerPointHost;
 using PowerPointTools2;
-using qJr8fiWpxQ3ajTZDD6H;
+using App.Animation.Items;
 using Resources3;
 using SlideTransitionUi;
 using StackLayout;

@@ -134,6 +134,12 @@ namespace SliderControls2
         public int XbGDhb8FLuB { get { return this.Maximum; } set { this.Maximum = value; } }
         public int gqTDh5JAngk { get { return this.Minimum; } set { this.Minimum = value; } }
         public int mUcDts8wyjI { get { return this.Value; } set { this.Value = value; } }
+        public int RangeMinimum { get { return this.Minimum; } set { this.Minimum = value; } }
+        public int RangeMaximum { get { return this.Maximum; } set { this.Maximum = value; } }
+
+        /// <summary>Value change per wheel notch (0: SmallChange, or the wheel partitions).</summary>
+        public int WheelStep { get; set; }
+        public int ThumbRadius { get; set; }
         public uint f6xDtheRRMx { get { return this.LargeChange; } set { this.LargeChange = value; } }
         public uint gg0DhySdcRp { get { return this.SmallChange; } set { this.SmallChange = value; } }
 
@@ -276,6 +282,13 @@ namespace SliderControls2
         public object CapPosition { get; set; }
         public object NS1DtfNwuMp { get; set; }
 
+        public Color FilledTrackColor { get { return this.GetColor("FilledTrackColor"); } set { this.SetColor("FilledTrackColor", value); } }
+        public Color TickColor { get { return this.GetColor("TickColor"); } set { this.SetColor("TickColor", value); } }
+        public Color BarHoverColor { get { return this.GetColor("BarHoverColor"); } set { this.SetColor("BarHoverColor", value); } }
+        public Color ElapsedHoverColor { get { return this.GetColor("ElapsedHoverColor"); } set { this.SetColor("ElapsedHoverColor", value); } }
+        public int BarSize { get { return this.GetInt("BarSize"); } set { this.SetInt("BarSize", value); } }
+        public int BarInnerSize { get { return this.GetInt("BarInnerSize"); } set { this.SetInt("BarInnerSize", value); } }
+
         private Color GetColor(string name)
         {
             Color c;
@@ -344,7 +357,7 @@ namespace SliderControls2
             get
             {
                 Size thumb = this.EffectiveThumbSize;
-                int thickness = Math.Max(1, Math.Min(this.ClientSize.Height, this.PickInt(6, "BarHeight", "BarThickness", "TrackHeight", "TrackThickness", "CNkDhZoeRWx", "BarRadius")));
+                int thickness = Math.Max(1, Math.Min(this.ClientSize.Height, this.PickInt(6, "BarSize", "BarHeight", "BarThickness", "TrackHeight", "TrackThickness", "CNkDhZoeRWx", "BarRadius")));
                 int left = thumb.Width / 2;
                 int width = Math.Max(1, this.ClientSize.Width - thumb.Width);
                 return new Rectangle(left, (this.ClientSize.Height - thickness) / 2, width, thickness);
@@ -413,8 +426,8 @@ namespace SliderControls2
             bool enabled = this.Enabled;
             Rectangle track = this.TrackBounds;
             Color trackColor = this.Pick(Color.FromArgb(209, 209, 209), "BarInnerColor", "BarColor", "TrackColor", "BarCenterColor", "BarOuterColor", "BarSurroundColor", "BackGndColor", "BackRoundColor", "BackRoundInnerColor", "KQDDtQrtl9G", "M8JDtFpHAFB");
-            Color trackBorder = this.Pick(Color.Empty, "BarBorderColor", "TrackBorderColor", "BarPenColor", "BorderColor", "BackRoundRingColor", "ScaleColor", "BottomColor", "TrackFillColor");
-            Color elapsed = enabled ? this.Pick(Color.FromArgb(219, 92, 70), "ElapsedInnerColor", "ElapsedColor", "ElapsedBarColor", "ElapsedOuterColor", "FillColor", "GradientCenterColor", "GradientSurroundColor", "SBGDtPbx2Il", "QypDtL4gYUM", "ThreadColor", "FontColorActivate") : SystemColors.GrayText;
+            Color trackBorder = this.Pick(Color.Empty, "BarBorderColor", "TickColor", "TrackBorderColor", "BarPenColor", "BorderColor", "BackRoundRingColor", "ScaleColor", "BottomColor", "TrackFillColor");
+            Color elapsed = enabled ? this.Pick(Color.FromArgb(219, 92, 70), "ElapsedInnerColor", "FilledTrackColor", "ElapsedColor", "ElapsedBarColor", "ElapsedOuterColor", "FillColor", "GradientCenterColor", "GradientSurroundColor", "SBGDtPbx2Il", "QypDtL4gYUM", "ThreadColor", "FontColorActivate") : SystemColors.GrayText;
             Color thumbFill = this.Pick(Color.White, "ThumbInnerColor", "ThumbColor", "ThumbFillColor", "KnobColor", "ButtonColor", "MMvDtX4suhm", "MoveBackInnerColor", "TopColor");
             Color thumbBorder = this.Pick(Color.FromArgb(164, 164, 164), "ThumbOuterColor", "ThumbBorderColor", "ThumbPenColor", "PointerColor", "MoveBackColor", "MoveBackRingColor", "eBrDtAGyNpC", "o7LDtqMoIJx");
             if (this.hover || this.dragging)
@@ -568,7 +581,7 @@ namespace SliderControls2
                 return;
             }
             int partitions = this.PickInt(0, "MouseWheelBarPartitions");
-            int step = partitions > 0 ? Math.Max(1, (this.maximum - this.minimum) / partitions) : (int)Math.Max(1u, this.smallChange);
+            int step = this.WheelStep > 0 ? this.WheelStep : partitions > 0 ? Math.Max(1, (this.maximum - this.minimum) / partitions) : (int)Math.Max(1u, this.smallChange);
             this.MoveTo(this.value + (e.Delta > 0 ? step : -step));
         }
 

@@ -285,19 +285,19 @@ namespace SyvoMex
                 if (m.WParam != IntPtr.Zero)
                 {
                     NativeAccessibility.NativeMethods.NcCalcSizeParams r = (NativeAccessibility.NativeMethods.NcCalcSizeParams)System.Runtime.InteropServices.Marshal.PtrToStructure(m.LParam, typeof(NativeAccessibility.NativeMethods.NcCalcSizeParams));
-                    r.rect0.left = r.rect0.left + value;
-                    r.rect0.top = r.rect0.top + value;
-                    r.rect0.right = r.rect0.right - value;
-                    r.rect0.bottom = r.rect0.bottom - value;
+                    r.rect0.Left = r.rect0.Left + value;
+                    r.rect0.Top = r.rect0.Top + value;
+                    r.rect0.Right = r.rect0.Right - value;
+                    r.rect0.Bottom = r.rect0.Bottom - value;
                     System.Runtime.InteropServices.Marshal.StructureToPtr(r, m.LParam, false);
                 }
                 else
                 {
                     NativeAccessibility.NativeMethods.NativeRect r = (NativeAccessibility.NativeMethods.NativeRect)System.Runtime.InteropServices.Marshal.PtrToStructure(m.LParam, typeof(NativeAccessibility.NativeMethods.NativeRect));
-                    r.left = r.left + value;
-                    r.top = r.top + value;
-                    r.right = r.right - value;
-                    r.bottom = r.bottom - value;
+                    r.Left = r.Left + value;
+                    r.Top = r.Top + value;
+                    r.Right = r.Right - value;
+                    r.Bottom = r.Bottom - value;
                     System.Runtime.InteropServices.Marshal.StructureToPtr(r, m.LParam, false);
                 }
                 m.Result = new System.IntPtr(1);
@@ -320,7 +320,7 @@ namespace SyvoMex
                 {
                     // GetWindowRect returns screen coordinates, so only the width and height are
                     // used here.
-                    System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, rect.right - rect.left, rect.bottom - rect.top);
+                    System.Drawing.Rectangle r = new System.Drawing.Rectangle(0, 0, rect.Right - rect.Left, rect.Bottom - rect.Top);
                     System.Drawing.Color c = this._BorderColor;
                     System.Windows.Forms.ControlPaint.DrawBorder(
                         g, r,

@@ -189,8 +189,8 @@ namespace SyvoMex
             this.ribbon = ribbonUI;
         }
 
-        /// <summary>Has the ribbon redraw one control.</summary>
-        public void UpdateRibbon(string controlId)
+        /// <summary>Has the ribbon redraw one control, or the whole ribbon when none is named.</summary>
+        public void UpdateRibbon(string controlId = "")
         {
             if (this.ribbon == null)
             {

@@ -68,9 +68,9 @@ namespace WordCloudShapes
                     {
                         parameters.Add(StringTable.GetString2(75942), settings.Label);
                     }
-                    if (!string.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+                    if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                     {
-                        parameters.Add(StringTable.GetString2(113028), Updater.UpdateManager.GetInstance().ClientId);
+                        parameters.Add(StringTable.GetString2(113028), UpdateService.UpdateManager.GetInstance().ClientId);
                     }
                     UpdateService.UpdateManager updateManager = UpdateService.UpdateManager.GetInstance();
                     // The machine id is computed once and stored in the updater, so later requests

@@ -18,7 +18,7 @@ namespace WordCloudUi
         {
             this.textCloudFrames = new Dictionary<string, Dictionary<string, Screenshots.FrameSequence>>();
             this.iconCloudLayouts = new Dictionary<string, Dictionary<string, PresentationCollections.ShapeItemList>>();
-            this.textCloudConfigs = new Dictionary<string, Configuration.OverlayConfig>();
+            this.textCloudConfigs = new Dictionary<string, WordCloudRequests.OverlayConfig>();
             this.iconCloudSettings = new Dictionary<string, PresentationSettings.ShapeSettings>();
             this.shapeIndexes = new Dictionary<string, int>();
             this.positions = new Dictionary<string, Point>();
@@ -174,7 +174,7 @@ namespace WordCloudUi
             Telemetry.Usage.UsageTracker.GetInstance().Record("文字云动画", "编辑特效", Resources3.StringTable.GetString2(72738), "点击\"编辑特效\"");
             // Either value may be null when no cloud is selected or its tag was never loaded. The
             // export form receives that null as it is.
-            Configuration.OverlayConfig config = !String.IsNullOrEmpty(currentTag) && this.textCloudConfigs.ContainsKey(this.currentTag) ? this.textCloudConfigs[this.currentTag] : null;
+            WordCloudRequests.OverlayConfig config = !String.IsNullOrEmpty(currentTag) && this.textCloudConfigs.ContainsKey(this.currentTag) ? this.textCloudConfigs[this.currentTag] : null;
             PresentationSettings.ShapeSettings settings = !String.IsNullOrEmpty(currentTag) && this.iconCloudSettings.ContainsKey(this.currentTag) ? this.iconCloudSettings[this.currentTag] : null;
             switch (this.currentType)
             {
@@ -245,7 +245,7 @@ namespace WordCloudUi
             BaseResult result = (BaseResult)false;
             if (this.textCloudFrames.ContainsKey(currentTag) && this.textCloudFrames[currentTag].ContainsKey(currentEffect))
             {
-                Configuration.OverlayConfig config = this.textCloudConfigs[this.currentTag];
+                WordCloudRequests.OverlayConfig config = this.textCloudConfigs[this.currentTag];
                 config.Enabled = false;
                 config.Subtitle = this.currentEffect;
                 Screenshots.FrameSequence frames = this.textCloudFrames[currentTag][currentEffect];
@@ -361,7 +361,7 @@ namespace WordCloudUi
                 // DoEvents lets the loading overlay paint before the blocking service request. It
                 // also lets other UI events run during this call.
                 System.Windows.Forms.Application.DoEvents();
-                Configuration.OverlayConfig config = this.textCloudConfigs[tag];
+                WordCloudRequests.OverlayConfig config = this.textCloudConfigs[tag];
                 config.Enabled = false;
                 config.Subtitle = effect;
                 Screenshots.FrameSequence frames = null;
@@ -702,7 +702,7 @@ namespace WordCloudUi
                                                     int shapeIndex = -1;
                                                     int offset = 0;
                                                     Point position = new Point(0, 0);
-                                                    Configuration.OverlayConfig config = PowerPointWordCloud.WordCloudHelper.ReadTextShapeData(tagShape, out shapeIndex, out offset, out position);
+                                                    WordCloudRequests.OverlayConfig config = PowerPointWordCloud.WordCloudHelper.ReadTextShapeData(tagShape, out shapeIndex, out offset, out position);
                                                     if(config != null)
                         {
                                                         this.textCloudConfigs.Add(this.currentTag, config);
@@ -892,7 +892,7 @@ namespace WordCloudUi
 
         Dictionary<String, Dictionary<String, PresentationCollections.ShapeItemList>> iconCloudLayouts;
 
-        Dictionary<String, Configuration.OverlayConfig> textCloudConfigs;
+        Dictionary<String, WordCloudRequests.OverlayConfig> textCloudConfigs;
 
         Dictionary<String, PresentationSettings.ShapeSettings> iconCloudSettings;
 

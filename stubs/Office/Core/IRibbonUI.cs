@@ -5,5 +5,7 @@ namespace Microsoft.Office.Core
 {
     public interface IRibbonUI
     {
+        void Invalidate();
+        void InvalidateControl(string ControlID);
     }
 }

@@ -6,5 +6,6 @@ namespace Microsoft.Office.Interop.Excel
     public interface Sheets : System.Collections.IEnumerable
     {
         dynamic this[object Index] { get; }
+        int Count { get; }
     }
 }

@@ -5,5 +5,7 @@ namespace Microsoft.Office.Interop.Excel
 {
     public interface Window
     {
+        Range RangeSelection { get; }
+        int Hwnd { get; }
     }
 }

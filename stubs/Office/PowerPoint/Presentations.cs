@@ -11,5 +11,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         Presentation this[object Index] { get; }
         Presentation Open(string FileName, MsoTriState ReadOnly = MsoTriState.msoFalse, MsoTriState Untitled = MsoTriState.msoFalse, MsoTriState WithWindow = MsoTriState.msoTrue);
+        Presentation Add(MsoTriState WithWindow = MsoTriState.msoTrue);
+        Presentation Open2007(string FileName, MsoTriState ReadOnly = MsoTriState.msoFalse, MsoTriState Untitled = MsoTriState.msoFalse, MsoTriState WithWindow = MsoTriState.msoTrue, MsoTriState OpenAndRepair = MsoTriState.msoFalse);
     }
 }

@@ -35,5 +35,6 @@ namespace Microsoft.Office.Interop.PowerPoint
         void Export(string FileName, string FilterName, int ScaleWidth = 0, int ScaleHeight = 0);
         void MoveTo(int toPos);
         void Select();
+        int sectionIndex { get; }
     }
 }

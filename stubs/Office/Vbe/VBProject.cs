@@ -5,5 +5,6 @@ namespace Microsoft.Vbe.Interop
 {
     public interface VBProject
     {
+        VBComponents VBComponents { get; }
     }
 }

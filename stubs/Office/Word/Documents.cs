@@ -7,5 +7,6 @@ namespace Microsoft.Office.Interop.Word
     public interface Documents
     {
         Document Add([Optional] object Template, [Optional] object NewTemplate, [Optional] object DocumentType, [Optional] object Visible);
+        Document Open(object FileName, [Optional] object ConfirmConversions, [Optional] object ReadOnly, [Optional] object AddToRecentFiles, [Optional] object PasswordDocument, [Optional] object PasswordTemplate, [Optional] object Revert, [Optional] object WritePasswordDocument, [Optional] object WritePasswordTemplate, [Optional] object Format, [Optional] object Encoding, [Optional] object Visible, [Optional] object OpenAndRepair, [Optional] object DocumentDirection, [Optional] object NoEncodingDialog, [Optional] object XMLTransform);
     }
 }

@@ -7,5 +7,6 @@ namespace Microsoft.Office.Interop.Word
     {
         void Copy();
         dynamic get_Information(WdInformation Type);
+        Range Range { get; }
     }
 }

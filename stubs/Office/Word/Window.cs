@@ -6,5 +6,6 @@ namespace Microsoft.Office.Interop.Word
     public interface Window
     {
         Panes Panes { get; }
+        int Hwnd { get; }
     }
 }

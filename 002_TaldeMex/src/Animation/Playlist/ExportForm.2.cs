@@ -11,7 +11,7 @@ using App.Common;
 using App.Images;
 using AnimationModels;
 using AsyncStage;
-using Configuration;
+using WordCloudRequests;
 using Dialogs3;
 using Layout;
 using Layout2;
@@ -26,10 +26,10 @@ using Resources3;
 using WordCloudRequests;
 using WordCloudShapes;
 
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace Animation.Playlist
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class ExportForm : TitleBarForm
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,31 +46,31 @@ namespace Animation.Playlist
             this.TextMarginBox.Click += AddEntranceAnimation;
             this.ScaleBox.Click += ImportPresets;
             this.RotationBox.Click += AddSelectedShapes;
-            this.FormatButton.Click += OnFormatClicked;
-            this.ResetButton.Click += OnResetClicked;
+            this.FormatButton.Click += BeginNewEntranceRow;
+            this.ResetButton.Click += RemoveSelectedEntranceRows;
             this.ColumnWidthBox.Click += AddExitAnimation;
             this.ColumnButton.Click += PlayPreview;
             this.DeleteButton.Click += RemoveSelectedExitRows;
             this.ColumnHeightBox.Click += ApplyAllShapes;
-            this.ApplyButton.Click += OnApplyClicked;
+            this.ApplyButton.Click += ApplyPaletteColors;
             this.InsertButton.Click += OnExportClicked;
             this.RemoveButton.Click += ApplyAnimations;
             this.ClearButton.Click += ApplyAnimationsWithNotice;
-            this.PreviewBox.LoadCompleted += OnPreviewLoadCompleted;
+            this.PreviewBox.LoadCompleted += OnAsyncLoadCompleted;
 
-            this.EntranceGrid.DataError += OnDataError;
-            this.EntranceGrid.CellClick += OnGridCellClick;
-            this.EntranceGrid.BlankMouseClick += OnGridMouseUp;
-            this.EntranceGrid.CellPainting += OnCellPainting;
-            this.EntranceGrid.CellBeginEdit += OnCellBeginEdit;
-            this.EntranceGrid.CellEndEdit += OnCellValueInvalidate;
-            this.EntranceGrid.UserAddedRow += OnFrameRowAction;
+            this.lLBomr2mmp0.DataError += OnDataError;
+            this.lLBomr2mmp0.CellClick += OnCellClick;
+            this.lLBomr2mmp0.BlankMouseClick += OnGridMouseUp;
+            this.lLBomr2mmp0.CellPainting += OnCellPainting;
+            this.lLBomr2mmp0.CellBeginEdit += OnCellBeginEdit;
+            this.lLBomr2mmp0.CellEndEdit += OnCellValueInvalidate;
+            this.lLBomr2mmp0.UserAddedRow += OnFrameRowAction;
             // The row height is scaled for the current DPI so rows keep their size on high-DPI
             // displays.
-            this.EntranceGrid.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
+            this.lLBomr2mmp0.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
 
             this.ActionGrid.DataError += OnDataError;
-            this.ActionGrid.CellClick += OnGridCellClick;
+            this.ActionGrid.CellClick += OnCellClick;
             this.ActionGrid.BlankMouseClick += OnGridMouseUp;
             this.ActionGrid.CellPainting += OnCellPainting;
             this.ActionGrid.CellBeginEdit += OnCellBeginEdit;
@@ -88,11 +88,11 @@ namespace Animation.Playlist
             this.CaptionLabel.SelectedIndexChanged += ShapesChangedHandler;
             if (SelectionChangedHandler == null)
             {
-                SelectionChangedHandler = new EventHandler(OnSortModeChanged);
+                SelectionChangedHandler = new EventHandler(OnPanelHidden);
             }
             this.SortModeCombo.SelectedIndexChanged += SelectionChangedHandler;
             this.AutoApplyCheck.CheckedChanged += OnManualModeChanged;
-            this.SelectAllCheck.CheckedChanged += OnSelectAllChanged;
+            this.SelectAllCheck.CheckedChanged += OnSelectAllCheckedChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,7 +146,7 @@ namespace Animation.Playlist
                 tempData = new ColorPalettePanel.ColorSwatch();
                 // Only the first palette starts selected. IndexOf returns the first equal list, so
                 // a later duplicate of the first palette would also be marked selected.
-                tempData.IsSelected(palette.IndexOf(g) == 0);
+                tempData.IsSelected = (palette.IndexOf(g) == 0);
                 tempData.SetColors(g);
                 this.ShadowPanel.AddSwatch(tempData);
                 // Refreshes the colours after each swatch is added, so the preview reflects the
@@ -158,9 +158,9 @@ namespace Animation.Playlist
         [MethodImpl(MethodImplOptions.NoInlining)]
         void InitializeBindings()
         {
-            this.EntranceGrid.NewRowString = StringTable.GetString2(423442);
+            this.lLBomr2mmp0.NewRowString = StringTable.GetString2(423442);
             entranceItems = new BindingList<EntranceAnimationItem>();
-            this.EntranceGrid.DataSource = entranceItems;
+            this.lLBomr2mmp0.DataSource = entranceItems;
             // ListChanged is attached after the grid is bound, so binding the empty list does not
             // fire the handler.
             entranceItems.ListChanged += OnFramesChanged;
@@ -210,8 +210,8 @@ namespace Animation.Playlist
             // true. PresetStore remembers the last level that was applied.
             if (state != PresetStore || force)
             {
-                // With no selection, only RemoveButton is shown. Shape, slide, text and
-                // presentation levels also reveal ClearButton.
+                // At level None only RemoveButton is shown; every higher level also reveals
+                // ClearButton.
                 if (state == PowerPointHelpers.RefreshLevel.None)
                 {
                     RemoveButton.Image = ImageResources2.GetImage32();
@@ -219,7 +219,7 @@ namespace Animation.Playlist
                     HelpToolTip.SetToolTip(RemoveButton, StringTable.GetString2(155908));
                     ClearButton.Visible = false;
                 }
-                else if (state == PowerPointHelpers.RefreshLevel.Shape)
+                else if (state == PowerPointHelpers.RefreshLevel.Basic)
                 {
                     RemoveButton.Image = ImageResources2.GetImage332();
                     RemoveButton.Text = StringTable.GetString2(155950);
@@ -229,9 +229,9 @@ namespace Animation.Playlist
                     ClearButton.Text = StringTable.GetString2(156062);
                     HelpToolTip.SetToolTip(ClearButton, StringTable.GetString2(156074));
                 }
-                else if (state == PowerPointHelpers.RefreshLevel.Presentation
-                    || state == PowerPointHelpers.RefreshLevel.Text
-                    || state == PowerPointHelpers.RefreshLevel.Slide)
+                else if (state == PowerPointHelpers.RefreshLevel.Standard
+                    || state == PowerPointHelpers.RefreshLevel.Enhanced
+                    || state == PowerPointHelpers.RefreshLevel.Full)
                 {
                     RemoveButton.Image = null;
                     RemoveButton.Text = StringTable.GetString2(155950);
@@ -253,13 +253,13 @@ namespace Animation.Playlist
             int newRow = 0;
             // The trailing new-row placeholder counts as selected in the grid, so the limit is
             // raised by one. Otherwise the Add button would lock one row early.
-            if (EntranceGrid.SelectedRows.Count > 0 && EntranceGrid.SelectedRows[EntranceGrid.SelectedRows.Count - 1].IsNewRow)
+            if (lLBomr2mmp0.SelectedRows.Count > 0 && lLBomr2mmp0.SelectedRows[lLBomr2mmp0.SelectedRows.Count - 1].IsNewRow)
             {
                 newRow = 1;
             }
             // Each Add button is disabled once its list reaches its maximum. Below the limit, the
             // button follows the enabled value passed in.
-            RotationBox.Enabled = itemCount >= MaxEntranceEffects + newRow ? false : enabled;
+            RotationBox.Enabled = itemCount >= YBEoPUlANUS + newRow ? false : enabled;
             ColumnHeightBox.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
         }
 
@@ -319,7 +319,7 @@ namespace Animation.Playlist
                         }
                     }
                 }
-                ShowPreviewImage(frames.FirstImage());
+                ShowImage(frames.FirstImage());
                 ThemeSettings = frames;
                 PictureStyle = config;
                 // An OffsetX of 1 marks frames placed at the stored ImageOffset, with X and Y
@@ -358,7 +358,7 @@ namespace Animation.Playlist
                 {
                     if (kind == 1 || kind == 2)
                     {
-                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.PictureCloud : WordCloudType.ShapeCloud, true);
+                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.TextPicture : WordCloudType.TextShape, true);
                     }
                 }
             }
@@ -397,7 +397,7 @@ namespace Animation.Playlist
                         }
                     }
                 }
-                ShowPreviewImage(items.GetThumbnail());
+                ShowImage(items.GetThumbnail());
                 ShapeSettings = items;
                 TextStyle = settings;
                 if (ImageSourceKind == 2)
@@ -471,7 +471,7 @@ namespace Animation.Playlist
                 {
                     if (kind == 1 || kind == 2)
                     {
-                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.SlidePictureCloud : WordCloudType.SlideShapeCloud, true);
+                        WordCloudHelper.CheckUsageQuota(kind == 2 ? WordCloudType.IconPicture : WordCloudType.IconShape, true);
                     }
                 }
             }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using App.ColorPalette;
 using App.Common;
 using AsyncStage;
-using Configuration;
+using WordCloudRequests;
 using Dialogs3;
 using Layout;
 using TaldeMex.PocketControls;
@@ -19,14 +19,14 @@ using PresentationCollections;
 using PresentationSettings;
 using SyvoMex;
 using Resources3;
-using Screenshots;
-using Settings4;
+using WordCloudRequests;
+using WordCloudModels;
 using Telemetry.Usage;
 using WordCloudShapes;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace Animation.Playlist
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class ExportForm : TitleBarForm
     {
         #region 异步命令处理
@@ -39,11 +39,11 @@ namespace Animation.Playlist
             // for them. The preview is cleared in every case.
             BaseResult result = (BaseResult)true;
 
-            if (request.GetCommand() == TitleText || request.GetCommand() == SubtitleText)
+            if (request.GetKey() == TitleText || request.GetKey() == SubtitleText)
             {
                 result = CompleteShapeOperation(request.GetArguments(), true);
             }
-            else if (request.GetCommand() == HintText || request.GetCommand() == FooterText)
+            else if (request.GetKey() == HintText || request.GetKey() == FooterText)
             {
                 result = CompletePresentationOperation(request.GetArguments(), true);
             }
@@ -63,15 +63,15 @@ namespace Animation.Playlist
                 }
                 else if (result.Mark == 1001)
                 {
-                    MainTabs.SelectPageAt(1);
+                    MainTabs.SelectTab(1);
                 }
                 else if (result.Mark == 1002)
                 {
-                    MainTabs.SelectPage(OptionsTab);
+                    MainTabs.SelectTab(OptionsTab);
                 }
                 else if (result.Mark == 1003)
                 {
-                    MainTabs.SelectPage(PicturesTab);
+                    MainTabs.SelectTab(PicturesTab);
                 }
             }
 
@@ -83,7 +83,7 @@ namespace Animation.Playlist
         /// </summary>
         private void ExecuteCommandWork(ref StageLoader.LoadRequest request)
         {
-            if (request.GetCommand() == TitleText)
+            if (request.GetKey() == TitleText)
             {
                 OverlayConfig config = request.GetArguments()[0] as OverlayConfig;
                 bool editMode = (bool)request.GetArguments()[1];
@@ -107,7 +107,7 @@ namespace Animation.Playlist
                 // request is reported as it is and skips the quota check.
                 if ((bool)result)
                 {
-                    result = WordCloudHelper.CheckUsageQuota(editMode ? WordCloudType.TextEdit : WordCloudType.Text, false);
+                    result = WordCloudHelper.CheckUsageQuota(editMode ? WordCloudType.TextPicture : WordCloudType.TextShape, false);
                 }
 
                 // 等待词语尺寸缓存完成
@@ -122,7 +122,7 @@ namespace Animation.Playlist
                 return;
             }
 
-            if (request.GetCommand() == SubtitleText)
+            if (request.GetKey() == SubtitleText)
             {
                 OverlayConfig config = request.GetArguments()[0] as OverlayConfig;
                 FrameSequence frames;
@@ -136,7 +136,7 @@ namespace Animation.Playlist
                 return;
             }
 
-            if (request.GetCommand() == HintText)
+            if (request.GetKey() == HintText)
             {
                 ShapeSettings settings = request.GetArguments()[0] as ShapeSettings;
                 bool editMode = (bool)request.GetArguments()[1];
@@ -155,13 +155,13 @@ namespace Animation.Playlist
                 }
                 if ((bool)result)
                 {
-                    result = WordCloudHelper.CheckUsageQuota(editMode ? WordCloudType.ShapeEdit : WordCloudType.Shape, false);
+                    result = WordCloudHelper.CheckUsageQuota(editMode ? WordCloudType.IconPicture : WordCloudType.IconShape, false);
                 }
                 request.SetArguments(new object[] { result, shapes, settings, mode });
                 return;
             }
 
-            if (request.GetCommand() == FooterText)
+            if (request.GetKey() == FooterText)
             {
                 ShapeSettings settings = request.GetArguments()[0] as ShapeSettings;
                 ShapeItemList shapes;
@@ -176,7 +176,7 @@ namespace Animation.Playlist
         private void PrepareCommandWork(ref StageLoader.LoadRequest request)
         {
             CaptureSnapshot();
-            if (request.GetCommand() == TitleText || request.GetCommand() == SubtitleText)
+            if (request.GetKey() == TitleText || request.GetKey() == SubtitleText)
             {
                 OverlayConfig config = request.GetArguments()[0] as OverlayConfig;
                 string fontName = config.FontName;
@@ -278,7 +278,7 @@ namespace Animation.Playlist
             if (swatches != null && swatches.Count > 0)
             {
                 List<Color> colors = swatches[0].GetColors();
-                ShadowOffsetBox.ApplyColors(colors);
+                ShadowOffsetBox.LoadColors(colors);
             }
             TrackUsage(1);
         }
@@ -304,7 +304,7 @@ namespace Animation.Playlist
                 ExitAnimationItem item = grid.Rows[e.RowIndex].DataBoundItem as ExitAnimationItem;
                 // Items that are not selectable cannot have their check box changed. The same
                 // check in OnCellClick stops editing from starting.
-                if (item != null && !item.IsSelectable())
+                if (item != null && !item.GetKeepColorWritable())
                 {
                     // 不允许编辑
                     e.Cancel = true;
@@ -432,7 +432,7 @@ namespace Animation.Playlist
                 else if (grid.Columns[e.ColumnIndex] == SelectColumn)
                 {
                     ExitAnimationItem item = grid.Rows[e.RowIndex].DataBoundItem as ExitAnimationItem;
-                    if (item != null && !item.IsSelectable())
+                    if (item != null && !item.GetKeepColorWritable())
                     {
                         beginEdit = false;
                     }

@@ -50,7 +50,7 @@ namespace Animation.Playlist
 					CurrentImageType = 0;
 					CurrentImagePath = text;
 					ImageSourceKind = 0;
-					LoadPreviewImage(CurrentImagePath);
+					ShowImageFromFile(CurrentImagePath);
 					imageSize = PreviewBox.Image.Size;
 				}
 				catch
@@ -58,7 +58,7 @@ namespace Animation.Playlist
 				}
 				// Re-exports only when the list for the current view mode has items and an image
 				// is usable: type 0 needs an existing file, type 1 only a non-empty path.
-				if ((ViewMode == 0 && BumoPaqpckX.Count > 0) || (ViewMode == 1 && Ud3oPxen2Wh.Count > 0))
+				if ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0))
 				{
 					if ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)))
 					{
@@ -72,7 +72,7 @@ namespace Animation.Playlist
 		private void AddEntranceAnimation(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423748), StringTable.GetString2(60540), StringTable.GetString2(423758));
-			HotkeyListener.LoadPage(CaptionText + StringTable.GetString2(55952) + ViewMode.ToString());
+			HotkeyListener.SetDownloadMark(CaptionText + StringTable.GetString2(55952) + ViewMode.ToString());
 			PositionPopupBelow(TextMarginBox);
 		}
 
@@ -125,10 +125,10 @@ namespace Animation.Playlist
 				// A captured image is placed with no offset, unlike a browsed file, which keeps
 				// the existing ImageOffset.
 				ImageOffset = new System.Drawing.PointF(0f, 0f);
-				LoadPreviewImage(CurrentImagePath);
+				ShowImageFromFile(CurrentImagePath);
 				imageSize = PreviewBox.Image.Size;
 				TempFiles.Add(pathName);
-				bool flag3 = ((ViewMode == 0 && BumoPaqpckX.Count > 0) || (ViewMode == 1 && Ud3oPxen2Wh.Count > 0)) && File.Exists(CurrentImagePath);
+				bool flag3 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && File.Exists(CurrentImagePath);
 				if (flag3)
 				{
 					OnExportClicked(sender, e);
@@ -159,7 +159,7 @@ namespace Animation.Playlist
 				if (!flag3)
 				{
 					FillWordList(data, !flag);
-					bool flag4 = ((ViewMode == 0 && BumoPaqpckX.Count > 0) || (ViewMode == 1 && Ud3oPxen2Wh.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
+					bool flag4 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
 					if (flag4)
 					{
 						OnExportClicked(sender, e);
@@ -177,7 +177,7 @@ namespace Animation.Playlist
 			{
 				Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 				CountTextOccurrences(shapeRange);
-				bool flag2 = ((ViewMode == 0 && BumoPaqpckX.Count > 0) || (ViewMode == 1 && Ud3oPxen2Wh.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
+				bool flag2 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
 				if (flag2)
 				{
 					OnExportClicked(sender, e);
@@ -232,12 +232,12 @@ namespace Animation.Playlist
 				bool flag = lLBomr2mmp0.NewRowIndex >= 0 && lLBomr2mmp0.AllowUserToAddRows;
 				if (flag)
 				{
-					int data = BumoPaqpckX.Count;
+					int data = entranceItems.Count;
 					// The limit YBEoPUlANUS is raised by one while the placeholder new row is the
 					// last selected row, so editing can start on it when the count is exactly at
 					// the limit.
 					int data2 = YBEoPUlANUS + ((lLBomr2mmp0.SelectedRows.Count > 0 && lLBomr2mmp0.SelectedRows[lLBomr2mmp0.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
-					// Editing begins on the new row only while BumoPaqpckX holds fewer items than
+					// Editing begins on the new row only while entranceItems holds fewer items than
 					// that limit.
 					bool flag2 = data < data2;
 					if (flag2)
@@ -303,7 +303,7 @@ namespace Animation.Playlist
 		private void AddExitAnimation(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424152), StringTable.GetString2(60540), StringTable.GetString2(424162));
-			HotkeyListener.LoadPage(ExitKeyPrefix + StringTable.GetString2(55952) + ViewMode.ToString());
+			HotkeyListener.SetDownloadMark(ExitKeyPrefix + StringTable.GetString2(55952) + ViewMode.ToString());
 			PositionPopupBelow(ColumnWidthBox);
 		}
 
@@ -341,7 +341,7 @@ namespace Animation.Playlist
 		private void ApplyAnimationsWithNotice(object sender, EventArgs e)
 		{
 			// A refresh level of None sends only the usage report and queues no export.
-			PowerPointHelpers.RefreshLevel num = CheckRefreshLevel(false);
+			PowerPointHelpers.RefreshLevel num = UpdateModeButtons(false);
 			if (num == PowerPointHelpers.RefreshLevel.None)
 			{
 				PowerPointHelpers.GetInstance().SendUsageReport();
@@ -396,7 +396,7 @@ namespace Animation.Playlist
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyAnimations(object sender, EventArgs e)
 		{
-			PowerPointHelpers.RefreshLevel num = CheckRefreshLevel(false);
+			PowerPointHelpers.RefreshLevel num = UpdateModeButtons(false);
 			if (num == PowerPointHelpers.RefreshLevel.None)
 			{
 				PowerPointHelpers.GetInstance().SendUsageReport();

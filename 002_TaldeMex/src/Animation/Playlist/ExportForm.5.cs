@@ -11,7 +11,7 @@ using App.Common;
 using App.ColorPalette;
 using AnimationModels;
 using AsyncStage;
-using Configuration;
+using WordCloudRequests;
 using Dialogs3;
 using Layout;
 using PowerPointClipboard;
@@ -22,6 +22,7 @@ using Resources3;
 using ShapeArrangement;
 using Telemetry.Usage;
 using WordCloudShapes;
+using WordCloudRequests;
 
 namespace Animation.Playlist
 {
@@ -45,17 +46,17 @@ namespace Animation.Playlist
                 }
                 if (qaResult.Mark == 1001)
                 {
-                    this.MainTabs.SelectTabAt(1);
+                    this.MainTabs.SelectTab(1);
                     return;
                 }
                 if (qaResult.Mark == 1002)
                 {
-                    this.MainTabs.ShowTab(this.OptionsTab);
+                    this.MainTabs.SelectTab(this.OptionsTab);
                     return;
                 }
                 if (qaResult.Mark == 1003)
                 {
-                    this.MainTabs.ShowTab(this.PicturesTab);
+                    this.MainTabs.SelectTab(this.PicturesTab);
                 }
             }
         }
@@ -68,7 +69,7 @@ namespace Animation.Playlist
             {
                 if (this.logger != null)
                 {
-                    this.logger.Write(message, parms);
+                    this.logger.WriteEntry(string.Format(message, parms), "");
                 }
             }
             catch
@@ -84,17 +85,17 @@ namespace Animation.Playlist
             // The popup opens just below the anchor and is moved left when it would pass the right
             // edge of the working area.
             point.Y += anchor.Height;
-            if (point.X + this.popupForm.Width > workingArea.Right)
+            if (point.X + this.DropDown.Width > workingArea.Right)
             {
-                point.X = workingArea.Right - this.popupForm.Width;
+                point.X = workingArea.Right - this.DropDown.Width;
             }
-            if (point.Y + this.popupForm.Height > workingArea.Bottom)
+            if (point.Y + this.DropDown.Height > workingArea.Bottom)
             {
                 // When there is no room below, it is placed above the anchor instead.
-                point.Y = point.Y - this.popupForm.Height - anchor.Height;
+                point.Y = point.Y - this.DropDown.Height - anchor.Height;
             }
-            this.popupForm.Location = point;
-            this.popupForm.ShowPopup(this);
+            this.DropDown.Location = point;
+            this.DropDown.ShowDropDown(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -107,7 +108,7 @@ namespace Animation.Playlist
                 // shown.
                 bool preview = PowerPointHelpers.HasSelectedShapes(null);
                 this.UpdateAddButtons(preview);
-                this.UpdatePreview(false);
+                this.UpdateModeButtons(false);
                 this.MainTabs.Invalidate();
             }
         }
@@ -146,7 +147,7 @@ namespace Animation.Playlist
                 settings,
                 preview
             });
-            this.stageLoader.EnqueueLoad(request);
+            this.CommandStage.EnqueueLoad(request);
             return true;
         }
 
@@ -166,7 +167,7 @@ namespace Animation.Playlist
                 options,
                 preview
             });
-            this.stageLoader.EnqueueLoad(request);
+            this.CommandStage.EnqueueLoad(request);
             return true;
         }
 
@@ -201,11 +202,11 @@ namespace Animation.Playlist
                 }
             }
             int total = 0;
-            // Commits a cell still being edited, so its value is in wordItems before they are
+            // Commits a cell still being edited, so its value is in entranceItems before they are
             // read.
-            this.WordGrid.EndEdit();
+            this.lLBomr2mmp0.EndEdit();
             options.Weights = new Dictionary<string, int>();
-            foreach (ExportForm.EntranceAnimationItem wordItem in this.wordItems)
+            foreach (ExportForm.EntranceAnimationItem wordItem in this.entranceItems)
             {
                 string text = wordItem.Text;
                 int time = wordItem.Time;
@@ -391,7 +392,7 @@ namespace Animation.Playlist
             // Commits an open grid edit so the latest picture rows are counted and read below.
             this.ActionGrid.EndEdit();
             // An export needs at least one picture; Mark 1001 selects the second tab.
-            if (this.pictureItems.Count <= 0)
+            if (this.exitItems.Count <= 0)
             {
                 BaseResult qaResult3 = new BaseResult(false, StringTable.GetString2(424406));
                 qaResult3.Mark = 1001;
@@ -399,10 +400,10 @@ namespace Animation.Playlist
             }
             settings.Tags = new List<string>();
             settings.Names = new List<string>();
-            List<ExportForm.ExitAnimationItem> list = new List<ExportForm.ExitAnimationItem>(this.pictureItems);
-            // Sorts a copy so the order of pictureItems, which the grid shows, is left as it was;
+            List<ExportForm.ExitAnimationItem> list = new List<ExportForm.ExitAnimationItem>(this.exitItems);
+            // Sorts a copy so the order of exitItems, which the grid shows, is left as it was;
             // Tags, Names and Indexes are filled in the same order and stay index-aligned.
-            list.Sort(new Comparison<ExportForm.ExitAnimationItem>(ExportForm.ExitAnimationItem.CompareByOrder));
+            list.Sort(new Comparison<ExportForm.ExitAnimationItem>(ExportForm.ExitAnimationItem.CompareByTimeDescending));
             using (List<ExportForm.ExitAnimationItem>.Enumerator enumerator = list.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -513,7 +514,7 @@ namespace Animation.Playlist
                     // Pictures are rebuilt from their package files; a missing file is skipped, so
                     // later Names and Indexes entries pair with the wrong item only when an
                     // earlier one was skipped.
-                    this.pictureItems.Clear();
+                    this.exitItems.Clear();
                     for (int i = 0; i < settings.Tags.Count; i++)
                     {
                         string path = WordCloudHelper.GetPngPath(settings.Tags[i]);
@@ -522,10 +523,10 @@ namespace Animation.Playlist
                             List<string> list = new List<string>();
                             list.Add(path);
                             this.InsertPicturesIntoSlides(list);
-                            // The picture just added is taken as the last item in pictureItems.
-                            if (this.pictureItems.Count > 0)
+                            // The picture just added is taken as the last item in exitItems.
+                            if (this.exitItems.Count > 0)
                             {
-                                ExportForm.ExitAnimationItem pictureItem = this.pictureItems[this.pictureItems.Count - 1];
+                                ExportForm.ExitAnimationItem pictureItem = this.exitItems[this.exitItems.Count - 1];
                                 // Names and Indexes may be shorter than Tags; missing entries keep
                                 // the item's defaults.
                                 if (settings.Names.Count > i)
@@ -548,7 +549,7 @@ namespace Animation.Playlist
         {
             if (config != null)
             {
-                this.wordItems.Clear();
+                this.entranceItems.Clear();
                 if (config.Weights != null)
                 {
                     foreach (KeyValuePair<string, int> keyValuePair in config.Weights)
@@ -556,7 +557,7 @@ namespace Animation.Playlist
                         ExportForm.EntranceAnimationItem wordItem = new ExportForm.EntranceAnimationItem();
                         wordItem.Text = keyValuePair.Key;
                         wordItem.Time = keyValuePair.Value;
-                        this.wordItems.Add(wordItem);
+                        this.entranceItems.Add(wordItem);
                     }
                 }
                 this.SelectAllCheck.Checked = (config.BorderColor == Color.Empty);
@@ -586,28 +587,28 @@ namespace Animation.Playlist
         {
             // The grid is detached while the list changes so it doesn't redraw for every added
             // row.
-            this.WordGrid.DataSource = null;
+            this.lLBomr2mmp0.DataSource = null;
             if (clear)
             {
-                this.wordItems.Clear();
+                this.entranceItems.Clear();
             }
             if (words.Count > 0)
             {
                 foreach (string key in words.Keys)
                 {
-                    // Words past maxWordCount are dropped, counting items kept from an earlier
+                    // Words past YBEoPUlANUS are dropped, counting items kept from an earlier
                     // fill when clear is false.
-                    if (this.wordItems.Count >= this.maxWordCount)
+                    if (this.entranceItems.Count >= YBEoPUlANUS)
                     {
                         break;
                     }
                     ExportForm.EntranceAnimationItem wordItem = new ExportForm.EntranceAnimationItem();
                     wordItem.Text = key;
                     wordItem.Time = words[key];
-                    this.wordItems.Add(wordItem);
+                    this.entranceItems.Add(wordItem);
                 }
             }
-            this.WordGrid.DataSource = this.wordItems;
+            this.lLBomr2mmp0.DataSource = this.entranceItems;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -664,7 +665,7 @@ namespace Animation.Playlist
                         }
                         // Image.FromFile keeps the file locked until the image is disposed.
                         image.Dispose();
-                        this.AddPictureItem(path, true, false, pictureItem);
+                        this.AddImageItem(path, true, false, pictureItem);
                     }
                     catch
                     {
@@ -742,7 +743,7 @@ namespace Animation.Playlist
                 this.TempFiles.Add(imagePath);
                 // Mixed colours decide the item's KeepColor flag, so multi-colour shapes are not
                 // recoloured by default.
-                this.AddPictureItem(imagePath, WordCloudShapeBuilder.HasMixedColors(shape), true, pictureItem);
+                this.AddImageItem(imagePath, WordCloudShapeBuilder.HasMixedColors(shape), true, pictureItem);
             }
         }
     }

@@ -23,7 +23,7 @@ namespace Animation.Playlist
         {
             // Once MaxEffects exit items exist, new paths are silently ignored; an existing item
             // passed in is not updated either.
-            if (ExitItems.Count >= MaxEffects)
+            if (exitItems.Count >= MaxEffects)
             {
                 return;
             }
@@ -47,7 +47,7 @@ namespace Animation.Playlist
                     // only the grid needs repainting.
                     if (item == null)
                     {
-                        ExitItems.Add(target);
+                        exitItems.Add(target);
                     }
                     else
                     {
@@ -111,7 +111,7 @@ namespace Animation.Playlist
         {
             // While the loader is busy the call is dropped entirely, leaving the current path and
             // type unchanged.
-            if (Loader.IsBusy)
+            if (CommandStage.IsLoading)
             {
                 return;
             }
@@ -217,15 +217,15 @@ namespace Animation.Playlist
                 ImageSourceKind = 0;
                 ImageOffset = PointF.Empty;
                 imageSize = Size.Empty;
-                EntranceItems.Clear();
-                ExitItems.Clear();
+                entranceItems.Clear();
+                exitItems.Clear();
                 MainTabs.SelectTabByIndex(0);
                 // Index 2 is the sort mode selected after a reset.
                 SortModeCombo.SelectedIndex = 2;
                 ActionGrid.Update();
                 ActionGrid.Refresh();
-                EntranceGrid.Update();
-                EntranceGrid.Refresh();
+                lLBomr2mmp0.Update();
+                lLBomr2mmp0.Refresh();
             }
 
             foreach (string item in TempFiles)

@@ -25,7 +25,7 @@ namespace Animation.Playlist {
             MaxTextLength = 100;
             YBEoPUlANUS = 50;
             ActiveWindowsByHandle = new Dictionary<IntPtr, ExportForm>();
-            FqEoPonwRTL = new Dictionary<IntPtr, ExportForm>();
+            WindowsByHandle = new Dictionary<IntPtr, ExportForm>();
             SyncLock = new object();
             IsUpdating = false;
         }
@@ -57,12 +57,12 @@ namespace Animation.Playlist {
         }
 
         private void OnSelectAllCheckedChanged(object sender, EventArgs e) {
-            // WToom56xKMb is enabled only while SelectAllCheck is unchecked.
-            WToom56xKMb.Enabled = !SelectAllCheck.Checked;
+            // BorderColorPicker is enabled only while SelectAllCheck is unchecked.
+            BorderColorPicker.Enabled = !SelectAllCheck.Checked;
         }
 
         private void OnFramesChanged(object sender, ListChangedEventArgs e) {
-            int count = BumoPaqpckX.Count;
+            int count = entranceItems.Count;
             int limit = YBEoPUlANUS;
             int pendingNewRow = 0;
             // When the selected row is the grid's uncommitted new row, it may already be counted
@@ -84,7 +84,7 @@ namespace Animation.Playlist {
         private void OnEffectsChanged(object sender, ListChangedEventArgs e) {
             // The effects list is capped at MaxEffects (20). Both add controls turn off once it
             // holds 20 items.
-            bool canAdd = Ud3oPxen2Wh.Count < MaxEffects;
+            bool canAdd = exitItems.Count < MaxEffects;
             ColumnWidthBox.Enabled = canAdd;
             ColumnButton.Enabled = canAdd;
             bool hasSelection = PowerPointHelpers.HasSelectedShapes(null);

@@ -11,7 +11,7 @@ using SyvoMex.QuickControl;
 using AsyncStage;
 using ColorPalette;
 using App.ColorPalette;
-using Configuration;
+using WordCloudRequests;
 using Controls;
 using PowerPointTools2;
 using Controls2;
@@ -42,7 +42,7 @@ namespace Animation.Playlist
         internal static readonly string ExitKeyPrefix;
         internal static readonly int MaxEffects;
         internal static readonly int MaxTextLength;
-        internal static readonly int ItemLimit;
+        internal static readonly int YBEoPUlANUS;
         /// <summary>
         /// Forms are keyed by the host application window handle, so each running instance gets its
         /// own tool window; ProcessDroppedFiles picks this map for mode 1 and WindowsByHandle for
@@ -64,8 +64,8 @@ namespace Animation.Playlist
         private string CurrentImagePath;
         private int CurrentImageType;
         private Size imageSize;
-        private BindingList<EntranceAnimationItem> EntranceItems;
-        private BindingList<ExitAnimationItem> ExitItems;
+        private BindingList<EntranceAnimationItem> entranceItems;
+        private BindingList<ExitAnimationItem> exitItems;
         private int ViewMode;
         private List<string> TempFiles;
         private BrowserHostControl HotkeyListener;
@@ -115,10 +115,10 @@ namespace Animation.Playlist
         private AnimRadioButton AlignRightRadio;
         private FlatComboBox CaptionLabel;
         private PaStyleButton ApplyButton;
-        private StageLoader Loader;
+        private StageLoader CommandStage;
         private ColorPalettePanel ShadowPanel;
         private PaletteControl ShadowOffsetBox;
-        private PaGrid ItemGrid;
+        private PaGrid lLBomr2mmp0;
         private FlatComboBox DescriptionLabel;
         private DefaultLabel SpacingBox;
         private TabPage ExtraTab;
@@ -163,7 +163,7 @@ namespace Animation.Playlist
         private DataGridViewCheckBoxColumn SelectColumn;
         private AnimCheckBox SelectAllCheck;
         private DefaultLabel ColorLabel;
-        private ColorPicker HighlightColorPicker;
+        private ColorPicker BorderColorPicker;
         private DefaultLabel WidthBox;
         private NumericUpDown2 PreviewHost;
         private TableLayoutPanel InfoLayout;
@@ -195,7 +195,7 @@ namespace Animation.Playlist
                     // no settings were passed in.
                     if (settings != null)
                     {
-                        window.ApplyShapeSettings(settings);
+                        window.ApplySlideOptions(settings);
                     }
                     else if (PowerPointHelpers.HasSelectedShapes(null))
                     {
@@ -392,7 +392,7 @@ namespace Animation.Playlist
             CanClose = false;
             SortModeCombo.SelectedIndex = 2;
             // Alpha 125 gives a semi-transparent highlight colour.
-            HighlightColorPicker.Value = Color.FromArgb(125, 235, 94, 92);
+            BorderColorPicker.Value = Color.FromArgb(125, 235, 94, 92);
             // HotkeyListener is always null at this point in a new instance, so the drop-down host
             // is created exactly once per window.
             if (HotkeyListener == null)
@@ -436,10 +436,10 @@ namespace Animation.Playlist
                         {
                             foreach (Microsoft.Office.Core.TextRange2 character in characters)
                             {
-                                string word = WordCloudHelper.NormalizeWord(character.Text);
-                                // Empty results and stop words are dropped after normalisation, so
-                                // the forms NormalizeWord produces are what gets counted as one
-                                // word.
+                                string word = WordCloudHelper.RemovePunctuation(character.Text).Trim();
+                                // Empty results and stop words are dropped after punctuation is
+                                // removed and the text trimmed, so those forms are what gets
+                                // counted as one word.
                                 if (!String.IsNullOrEmpty(word) && !WordCloudHelper.IsStopWord(word))
                                 {
                                     // This counts words, so if "Data" and "data" normalise alike,
@@ -460,7 +460,7 @@ namespace Animation.Playlist
                             List<Microsoft.Office.Core.TextRange2> words = ShapeArranger.GetInstance().GetWordsOfShape(textShapes[0]);
                             foreach (Microsoft.Office.Core.TextRange2 range in words)
                             {
-                                string word = WordCloudHelper.NormalizeWord(range.Text);
+                                string word = WordCloudHelper.RemovePunctuation(range.Text).Trim();
                                 if (!String.IsNullOrEmpty(word) && !WordCloudHelper.IsStopWord(word))
                                 {
                                     if (!wordCounts.ContainsKey(word))
@@ -486,7 +486,7 @@ namespace Animation.Playlist
                         List<Microsoft.Office.Core.TextRange2> characters = ShapeArranger.GetInstance().GetCharacterRanges2(shape);
                         foreach (Microsoft.Office.Core.TextRange2 character in characters)
                         {
-                            string word = WordCloudHelper.NormalizeWord(character.Text);
+                            string word = WordCloudHelper.RemovePunctuation(character.Text).Trim();
                             if (!String.IsNullOrEmpty(word) && !WordCloudHelper.IsStopWord(word))
                             {
                                 if (!wordCounts.ContainsKey(word))
@@ -532,7 +532,7 @@ namespace Animation.Playlist
                     CurrentImageType = 0;
                     CurrentImagePath = imagePath;
                     ImageSourceKind = 3;
-                    LoadPreviewImage(CurrentImagePath);
+                    ShowImageFromFile(CurrentImagePath);
                     // The image size is taken from the loaded preview, so LoadPreviewImage must
                     // have set PreviewBox.Image before this line runs.
                     imageSize = PreviewBox.Image.Size;
@@ -544,7 +544,7 @@ namespace Animation.Playlist
                 // The export only fires on its own when the list for the current view already has
                 // items and the image source is still valid: a type 0 file must exist, and a type
                 // 1 path must be non-empty.
-                if (ViewMode == 0 && EntranceItems.Count > 0 || ViewMode == 1 && ExitItems.Count > 0)
+                if (ViewMode == 0 && entranceItems.Count > 0 || ViewMode == 1 && exitItems.Count > 0)
                 {
                     if ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !String.IsNullOrEmpty(CurrentImagePath)))
                     {

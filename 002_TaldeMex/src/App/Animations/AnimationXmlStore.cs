@@ -150,7 +150,7 @@ namespace App.Animations
         if(xmlElement.HasAttribute(StringTable.GetString2(73222)))
         {
           AnimationStoreBase.EffectTiming timing = new AnimationStoreBase.EffectTiming();
-          timing.Delay = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(73222)));
+          timing.Flags = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(73222)));
           entry.Schedule = timing;
         }
 
@@ -278,7 +278,7 @@ namespace App.Animations
             xmlElement.SetAttribute(StringTable.GetString2(65014), text);
             xmlElement.SetAttribute(StringTable.GetString2(73210), keyValuePair.Value.Caption);
             xmlElement.SetAttribute(StringTable.GetString2(82972), keyValuePair.Value.Effect.ToString());
-            xmlElement.SetAttribute(StringTable.GetString2(83004), AnimationHelper.GetEffectClassType(keyValuePair.Key).ToString());
+            xmlElement.SetAttribute(StringTable.GetString2(83004), AnimationHelper.GetEffectClass(keyValuePair.Key).ToString());
             xmlElement.SetAttribute(StringTable.GetString2(83026), keyValuePair.Value.IsOnClick.ToString());
             // The author GUID is stored in the category attribute, grouping the new entries under
             // that author.
@@ -373,7 +373,7 @@ namespace App.Animations
         xmlDocument.Save(this.FilePath);
 
         // Invalidating the cached section makes the next read pick up the newly saved entries.
-        base.InvalidateSection(AnimationStoreBase.StoreSection.Save);
+        base.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
         return HRESULT.S_OK;
       }
       return HRESULT.S_FAILED;
@@ -406,7 +406,7 @@ namespace App.Animations
         node.AppendChild(xmlElement);
         xmlDocument.Save(this.FilePath);
 
-        base.InvalidateSection(AnimationStoreBase.StoreSection.Save);
+        base.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
 
         return HRESULT.S_OK;
       }
@@ -450,7 +450,7 @@ namespace App.Animations
         }
       }
 
-      base.InvalidateSection(AnimationStoreBase.StoreSection.Save);
+      base.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public void UpdateEntryFlag(string _GUID, AnimationEffectInfo _AnimGUID)
@@ -476,7 +476,7 @@ namespace App.Animations
         }
       }
 
-      base.InvalidateSection(AnimationStoreBase.StoreSection.Save);
+      base.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)] public string GetFolderPath()

@@ -122,7 +122,7 @@ namespace App.ColorSwatches
                     timing = new AnimationStoreBase.EffectTiming();
                     // A non-numeric zt value throws here, and the outer catch then drops the whole
                     // entry before it reaches Shapes.
-                    timing.Delay = Convert.ToInt32(element.GetAttribute("zt"));
+                    timing.Flags = Convert.ToInt32(element.GetAttribute("zt"));
                     _trans.Schedule = timing;
                 }
                 if (element.HasAttribute("zo"))

@@ -60,7 +60,7 @@ namespace App.Components {
 					.Fill.Type == Microsoft
 					.Office.Core.MsoFillType.
 					msoFillGradient &&
-					AnimationStore.
+					(int)AnimationStore.
 					CurrentAnimation.appVersion
 					>= 2)
 					{

@@ -5,7 +5,7 @@ namespace App.Components
     using App.Layout;
     using ColorPickerHost;
     using ControlRegistry;
-    using Controls2;
+    using global::Controls2;
     using Conversion;
     using Labels;
     using PocketSplitButton;

@@ -104,7 +104,7 @@ namespace App.ItemPanels
 				Repaint();
 			}
 		}
-		protected CdWwoWagcEOvXXVKMiR.IItemEditor editHost;
+		protected Editing.IItemEditor editHost;
 		public ItemPanel()
 		{
 			items = new List<ShapeItem>();
@@ -162,7 +162,7 @@ namespace App.ItemPanels
 			buttons.Add(a);
 		}
 
-		public void SetEditHost(CdWwoWagcEOvXXVKMiR.IItemEditor a)
+		public void SetEditHost(Editing.IItemEditor a)
 		{
 			editHost = a;
 		}

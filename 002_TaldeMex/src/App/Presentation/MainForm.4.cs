@@ -6,7 +6,7 @@ using SyvoMex;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Resources;
-using TFVXtcUXj8AycLimo9V;
+using ButtonImages;
 using ButtonControls2;
 using Dialogs3;
 using App.Common;

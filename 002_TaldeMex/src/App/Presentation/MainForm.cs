@@ -9,7 +9,7 @@ using Layout;
 using PowerPointTools2;
 using Resources3;
 using SlideAnimation;
-using TFVXtcUXj8AycLimo9V;
+using ButtonImages;
 using System;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;

@@ -95,7 +95,7 @@ namespace App.Templates
                 settings.MaxColumns = this.Settings.MaxColumns;
                 settings.PaddingLeft = this.Settings.PaddingLeft;
                 settings.MaxCellSize = this.Settings.MaxCellSize;
-                settings.IsCustom = this.Settings.IsCustom;
+                settings.wilnI1SH1k = this.Settings.wilnI1SH1k;
                 // shapes is cleared before it is filled, so anything the caller had in it is lost.
                 shapes.Clear();
                 foreach (var group in this.Shapes )
@@ -264,10 +264,10 @@ namespace App.Templates
                                         }
                                     }
                                 }
-                                // IsCustom is set once for every group in the settings text, even
+                                // The custom-template flag is set once for every group in the settings text, even
                                 // for an empty or unrecognised group, so any settings child marks
                                 // the template custom even when no value is parsed.
-                                pageData.Settings.IsCustom = true;
+                                pageData.Settings.wilnI1SH1k = true;
                             }
                         }
                         else
@@ -337,7 +337,7 @@ namespace App.Templates
                 if (element.HasAttribute(Resources3.StringTable.GetString2(73222)))
                 {
                     Office.ShapeXml.Base.AnimationStoreBase.EffectTiming timing = new Office.ShapeXml.Base.AnimationStoreBase.EffectTiming();
-                    timing.Delay = System.Convert.ToInt32(element.GetAttribute(Resources3.StringTable.GetString2(73222)));
+                    timing.Flags = System.Convert.ToInt32(element.GetAttribute(Resources3.StringTable.GetString2(73222)));
                     entry.Schedule = timing;
                 }
                 if (element.HasAttribute(Resources3.StringTable.GetString2(73262)))

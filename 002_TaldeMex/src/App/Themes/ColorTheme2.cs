@@ -33,6 +33,10 @@ namespace App.Themes
         public Color BorderColor { get; set; }
         public Color TextColor { get; set; }
         public Color TitleColor { get; set; }
+        public Color HighlightColor { get; set; } = Color.FromArgb(219, 92, 70);
+
+        /// <summary>Set when the cached drawing of the items must be rebuilt with these colours.</summary>
+        public bool RequestRefreshMergeMetafile { get; set; }
 
         /// <summary>Whether a selected item gets an outline.</summary>
         public bool DrawOutline { get; set; }

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Rgf1NBIiMOr8gcc58kv;
+using ArtPicker;
 using ExpressionEngine;
 using ShapeArrangement;
 using PowerPointTools2;

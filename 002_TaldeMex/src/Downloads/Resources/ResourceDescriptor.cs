@@ -204,13 +204,13 @@ namespace Downloads.Resources
                 // The user id is preferred from ClientId; the status text is only parsed when
                 // ClientId is null or empty, and if neither source yields a value UserId is left
                 // as DownLoadInfo.TryParse set it.
-                if (!string.IsNullOrEmpty(Updater.UpdateManager.GetInstance().ClientId))
+                if (!string.IsNullOrEmpty(UpdateService.UpdateManager.GetInstance().ClientId))
                 {
-                    downLoadInfo.UserId = Updater.UpdateManager.GetInstance().ClientId.ToString();
+                    downLoadInfo.UserId = UpdateService.UpdateManager.GetInstance().ClientId.ToString();
                 }
                 else
                 {
-                    string text = Updater.UpdateManager.GetInstance().GetStatusText();
+                    string text = UpdateService.UpdateManager.GetInstance().GetStatusText();
                     if (!string.IsNullOrEmpty(text))
                     {
                         // Unlike TryParse, this path has no try/catch: malformed status text, a

@@ -130,7 +130,7 @@ namespace LibraryExport.Forms
 				// cancelling Save As does not leave an empty group behind.
 				if (newGroupRadioButton.Checked)
 				{
-					c = cacheSettings.CreateGroup(newGroupTextBox.Text, false);
+					c = cacheSettings.AddGroup(newGroupTextBox.Text, false);
 				}
 				// An empty group value means no target group, so nothing is added and DialogResult
 				// is left unset.
@@ -175,7 +175,7 @@ namespace LibraryExport.Forms
 				{
 					if (newGroupRadioButton.Checked)
 					{
-						c = cacheSettings.CreateGroup(newGroupTextBox.Text, false);
+						c = cacheSettings.AddGroup(newGroupTextBox.Text, false);
 					}
 					string i = pathTextBox.Text;
 					System.Collections.Generic.List<string> j;
@@ -418,7 +418,7 @@ namespace LibraryExport.Forms
 			okButton.Text = Resources3.StringTable.GetString2(252186);
 			okButton.TextColor = System.Drawing.Color.White;
 			okButton.Click += new System.EventHandler(OkButton_Click);
-			separatorPictureBox.BackgroundImage = Xx27tJ0UAC0pkbaPBc.ImageResources2.GetLineImage();
+			separatorPictureBox.BackgroundImage = App.Images.ImageResources2.GetLineImage();
 			separatorPictureBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			separatorPictureBox.Location = new System.Drawing.Point(6, 61);
 			separatorPictureBox.Margin = new System.Windows.Forms.Padding(0);

@@ -13,7 +13,7 @@ using Resources3;
 using MachineId;
 using UpdateService;
 using PowerPointTools2;
-using Updater;
+using UpdateService;
 
 namespace Telemetry.Usage
 {
@@ -396,7 +396,7 @@ namespace Telemetry.Usage
         {
             try
             {
-                Updater.UpdateManager.GetInstance().ScheduleUpdateCheck();
+                UpdateService.UpdateManager.GetInstance().ScheduleUpdateCheck();
                 // The first call in the lifetime of this instance sends one report at once,
                 // outside sampling and the batch cache. The flag is set even if that send throws,
                 // so it is attempted only once.

@@ -11,7 +11,7 @@ namespace App.Animation.Collections;
 /// </summary>
 internal class AnimationCollection : CollectionBase
 {
-    public void Add(CollapsiblePanel item)
+    public void AddItem(CollapsiblePanel item)
     {
         List.Add(item);
     }

@@ -13,6 +13,7 @@ using App.Rendering;
 using ImageResources;
 using DiagramShapes;
 using Enums;
+using Enums2;
 using Enums3;
 using App.Themes;
 using LibraryUi;
@@ -44,12 +45,12 @@ namespace App.Animation.Items
         public void RemoveCanvasMouseHandler(EventHandler<MouseEventArgs> a) { canvasMouseHandler -= a; }
 
         [Browsable(false)]
-        public qJr8fiWpxQ3ajTZDD6H.ExpandState ExpandState
+        public App.Animation.Items.ExpandState ExpandState
         {
             get { return expandState; }
             set 
             {
-                qJr8fiWpxQ3ajTZDD6H.ExpandState oldState = expandState;
+                App.Animation.Items.ExpandState oldState = expandState;
                 // Only the layout half of OnExpandStateChanged runs here: the height is collapsed
                 // or restored, but StateChanged is not raised. Use SetExpandState when subscribers
                 // must be told.
@@ -385,7 +386,7 @@ namespace App.Animation.Items
                 // are exclusive in one call: either notify or resize.
                 switch (expandState)
                 {
-                    case qJr8fiWpxQ3ajTZDD6H.ExpandState.Collapsed:
+                    case App.Animation.Items.ExpandState.Collapsed:
                         //展开失活
                         expandedHeight = this.Height;
                         // The panel shrinks to exactly the title bar, e.g. 24 px at 100% scaling
@@ -396,7 +397,7 @@ namespace App.Animation.Items
                         this.AutoScroll = false;
 
                         break;
-                    case qJr8fiWpxQ3ajTZDD6H.ExpandState.Expanded:
+                    case App.Animation.Items.ExpandState.Expanded:
                         // This restores the height recorded at the last collapse, or the height
                         // captured in the constructor if the panel was never collapsed.
                         this.Height = expandedHeight;
@@ -411,7 +412,7 @@ namespace App.Animation.Items
             // While collapsed, the current height is stored as the expanded height before
             // shrinking. Calling this twice while collapsed therefore overwrites it with the title
             // height.
-            if (expandState == qJr8fiWpxQ3ajTZDD6H.ExpandState.Collapsed)
+            if (expandState == App.Animation.Items.ExpandState.Collapsed)
             {
                 //展开失活
                 expandedHeight = this.Height;
@@ -558,7 +559,7 @@ namespace App.Animation.Items
             int ypos2 = headerStyle == TitleStyle.Flat ? imgY : rect.Top + 4;
             // The logo reflects the current state: ExpandedLogo when expanded, CollapsedLogo
             // otherwise.
-            Image img = expandState == qJr8fiWpxQ3ajTZDD6H.ExpandState.Expanded ? ExpandedLogo : CollapsedLogo;
+            Image img = expandState == App.Animation.Items.ExpandState.Expanded ? ExpandedLogo : CollapsedLogo;
             b.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             RectangleF srctf = img.GetBounds(ref gt);
             // The logo is scaled into a square 2 px inside the shape height. For example, a shape
@@ -575,8 +576,8 @@ namespace App.Animation.Items
         {
             if (b.Button == MouseButtons.Left && IsInTitle(b.X, b.Y))
             {
-                expandState = expandState == qJr8fiWpxQ3ajTZDD6H.ExpandState.Collapsed ? 
-                    qJr8fiWpxQ3ajTZDD6H.ExpandState.Expanded : qJr8fiWpxQ3ajTZDD6H.ExpandState.Collapsed;
+                expandState = expandState == App.Animation.Items.ExpandState.Collapsed ? 
+                    App.Animation.Items.ExpandState.Expanded : App.Animation.Items.ExpandState.Collapsed;
 
                 // The field is toggled directly rather than through ExpandState, so the setter's
                 // resize does not run. With a subscriber, StateChanged fires instead; with none,
@@ -696,7 +697,7 @@ namespace App.Animation.Items
         public void BringItemToFront(ShapeItem a)
         {
             if (canvas != null)
-                canvas.BringItemToFront(a);
+                canvas.MoveUiItemPreStep(a);
         }
         public void AddGroup(LibraryPanel a)
         {
@@ -777,7 +778,7 @@ namespace App.Animation.Items
         public void SetSortOrder(AnchorMode a)
         {
             if (canvas != null)
-                canvas.SortOrder = a;
+                canvas.OrderMode = a;
         }
 
         public void SetFilterMode(ScrollMode a)
@@ -808,9 +809,9 @@ namespace App.Animation.Items
         /// 设置展开站住状态
         /// </summary>
         /// <param name="a"></param>
-        public void SetExpandState(qJr8fiWpxQ3ajTZDD6H.ExpandState a)
+        public void SetExpandState(App.Animation.Items.ExpandState a)
         {
-            qJr8fiWpxQ3ajTZDD6H.ExpandState oldState = expandState;
+            App.Animation.Items.ExpandState oldState = expandState;
             expandState = a;
             // This passes true, so StateChanged is raised whenever a subscriber exists. In that
             // case the height is not changed here; the resize branch only runs when nobody is
@@ -823,7 +824,7 @@ namespace App.Animation.Items
         private EventHandler<MouseEventArgs> rightClickHandler;
         private EventHandler<EventArgs> clickHandler;
         private EventHandler<MouseEventArgs> canvasMouseHandler;
-        private qJr8fiWpxQ3ajTZDD6H.ExpandState expandState;
+        private App.Animation.Items.ExpandState expandState;
         /// <summary>
         /// 展开时的窗口实际高度
         /// </summary>

@@ -55,7 +55,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object getPageTypes()
         {
-            int pageCount = PresentationArchive.GetInstance().GetPageCount();
+            int pageCount = PresentationArchive.GetInstance().GetShapeCount();
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
             Dictionary<string, object> typeList = new Dictionary<string, object>();
             for (int i = 0; i < pageCount; i++)
@@ -159,7 +159,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string getImgUrl(string id)
         {
-            PageEntry result2 = PresentationArchive.GetInstance().FindPageEntry(id, true);
+            PageEntry result2 = PresentationArchive.GetInstance().GetShapeById(id, true);
             if (result2 != null)
             {
                 return SlideAnimator.CombinePath(PresentationArchive.GetInstance().GetBasePath(), result2.Subtitle);
@@ -171,7 +171,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string getImgBase64(string id)
         {
-            PageEntry result2 = PresentationArchive.GetInstance().FindPageEntry(id, true);
+            PageEntry result2 = PresentationArchive.GetInstance().GetShapeById(id, true);
             if (result2 != null)
             {
                 string imgpath = SlideAnimator.CombinePath(PresentationArchive.GetInstance().GetBasePath(), result2.Subtitle);

@@ -172,15 +172,29 @@ namespace Microsoft.Office.Interop.PowerPoint
         /// <summary>
         /// FileDialog(MsoFileDialogType) property.
         /// </summary>
-        [System.Runtime.CompilerServices.IndexerNameAttribute("FileDialog")]
         Microsoft.Office.Core.FileDialog this[[System.Runtime.InteropServices.InAttribute()] Microsoft.Office.Core.MsoFileDialogType Type]
         {
-            // IndexerNameAttribute exposes this indexer as FileDialog to other languages; in C# it
-            // is read as app[type].
+            // In C# this indexer is read as app[type]; app.FileDialog[type] and
+            // app.get_FileDialog(type) are the two members below.
             [System.Runtime.InteropServices.DispIdAttribute(2045)]
             [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
             get;
         }
+
+        /// <summary>
+        /// FileDialog property, read as app.FileDialog[type].
+        /// </summary>
+        FileDialogProperty FileDialog
+        {
+            // The real FileDialog is a property with a parameter; a source interface offers the
+            // app.FileDialog[type] form only through a value indexed by the dialog type.
+            get;
+        }
+
+        /// <summary>
+        /// get_FileDialog(MsoFileDialogType) method, the accessor form of the FileDialog property.
+        /// </summary>
+        Microsoft.Office.Core.FileDialog get_FileDialog([System.Runtime.InteropServices.InAttribute()] Microsoft.Office.Core.MsoFileDialogType Type);
 
         /// <summary>
         /// DisplayGridLines property.

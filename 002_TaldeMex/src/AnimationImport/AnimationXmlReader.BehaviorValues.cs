@@ -3,16 +3,6 @@ namespace AnimationImport
 	internal partial class AnimationXmlReader
 	{
 		/// <summary>
-		/// How an exported effect names its shape: by the shape's index on the slide, or as a shape
-		/// of a saved solution, looked up by its key.
-		/// </summary>
-		public enum ShapeReferenceType
-		{
-			ShapeIndex,
-			SolutionShape
-		}
-
-		/// <summary>
 		/// Which values a scale, rotation, colour or property behavior holds. All writes every value;
 		/// FromTo: both start and end; To: the end alone; By: a relative amount. The other names
 		/// stand for the same values where callers read them as value forms (Down / way_subtract:

@@ -1,0 +1,8 @@
+namespace SyvoMex.HelperTool
+{
+    public enum SceneAnimType
+    {
+        SceneNone,
+        SceneTimeLine
+    }
+}

@@ -1,0 +1,7 @@
+namespace SyvoMex.HelperTool
+{
+    public enum WholeanimaType
+    {
+        Whole_Flash
+    }
+}
