@@ -384,7 +384,7 @@ namespace FloatBox
 							SlideInspector.analyzer = null;
 							isNewContext = false;
 						}
-						else if (SlideInspector.analyzer != null && slideContext != null && slideContext.Matches(SlideInspector.analyzer))
+						else if (SlideInspector.analyzer != null && slideContext != null && slideContext.IsSameAs(SlideInspector.analyzer))
 						{
 							isNewContext = false;
 						}
@@ -1039,7 +1039,7 @@ namespace FloatBox
 				{
 					SlideAnimator.GetInstance().ApplyRandomColors(SlideInspector.analyzer, false);
 				}
-				else if (SlideInspector.analyzer.HasColorItems())
+				else if (SlideInspector.analyzer.HasIndexes())
 				{
 					SlideAnimator.GetInstance().ProcessSlideColors(SlideInspector.analyzer, false);
 				}

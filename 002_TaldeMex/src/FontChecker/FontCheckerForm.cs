@@ -17,10 +17,10 @@ using Controls;
 using ButtonControls2;
 using Dialogs3;
 using FontReplacer;
-using KTpXT8Lg54hiOxVN8ec;
+using Galleries;
 using LnDAkWtIXX9BFP7JPXs;
-using P2ZndXLkeJni1t5hd5O;
-using pOGDa0LVxmwwDk6jUwC;
+using GridColumns;
+using ListItems;
 using PowerPointTools2;
 using RegistryAccess;
 using Resources3;
@@ -185,7 +185,7 @@ namespace FontChecker
                 item.CustomData = isFontExist;
                 item.ForeColor = isFontExist ? Color.Black : Color.Red;
                 item.ValueSubItem.SetText(pair.Value.ToString());
-                gridFonts.Items.Add(item);
+                gridFonts.Items.AddItem(item);
             }
             gridFonts.EndUpdate();
             gridFonts.NeedsRedraw = true;
@@ -554,7 +554,7 @@ namespace FontChecker
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnExportFontClick(object sender, EventArgs e)
         {
-            TagListItem item = gridFonts.Items.FindSelectedItem();
+            TagListItem item = gridFonts.Items.GetFirstSelected();
             if (item != null)
             {
                 ExportFont(item);
@@ -657,7 +657,7 @@ namespace FontChecker
             {
                 LoadFonts();
                 // When no grid row is selected, the first row is shown instead.
-                ShowFontDetails(new List<string>(new[] { gridFonts.Items[gridFonts.Items.FindSelectedIndex() == -1 ? 0 : gridFonts.Items.FindSelectedIndex()].Tag.ToString() }), false);
+                ShowFontDetails(new List<string>(new[] { gridFonts.Items[gridFonts.Items.GetSelectedIndex() == -1 ? 0 : gridFonts.Items.GetSelectedIndex()].Tag.ToString() }), false);
             }
         }
 

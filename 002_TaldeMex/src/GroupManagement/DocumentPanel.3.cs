@@ -8,7 +8,7 @@ using AnimationModels;
 using SyvoMex.PocketControls;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
-using z2nxaHyGHW1McJXHUN0;
+using PowerPointAutomation;
 using SlideMapping;
 using SmartLayoutExport;
 using Office.ShapeXml.Base;
@@ -272,13 +272,13 @@ namespace GroupManagement
 				Presentation workPresentation = null;
 				// A preview is rendered only when the slide has at least one text or picture
 				// shape.
-				if (options.GetTextShapes().Count > 0 || options.GetPictureShapes().Count > 0)
+				if (options.GetTexts().Count > 0 || options.GetPictures().Count > 0)
 				{
 					// Rendering happens in a separate presentation so the user's deck is
 					// untouched; focus and selection are restored afterwards.
 					using (PowerPointSession session = new PowerPointSession())
 					{
-						workPresentation = session.CreatePresentation();
+						workPresentation = session.GetPresentation();
 						BaseResult result = LayoutPublisher.ExportSlideImage(source, options, ref imagePath, workPresentation);
 						if ((bool)result)
 						{

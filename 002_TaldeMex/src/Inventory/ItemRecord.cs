@@ -15,6 +15,6 @@ namespace Inventory
 
         public string Code;
 
-        public PersistenceBase.TriggerInfo Details;
+        public Office.ShapeXml.Base.AnimationStoreBase.EffectTiming Details;
     }
 }

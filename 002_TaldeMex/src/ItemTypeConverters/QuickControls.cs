@@ -25,8 +25,8 @@ using System.ComponentModel.Design;
 #endif
 
 using SyvoMex;
-using KTpXT8Lg54hiOxVN8ec;
-using pOGDa0LVxmwwDk6jUwC;
+using Galleries;
+using ListItems;
 using RVFsL8LQQpsko2BeIhW;
 using QOikX7LRILy3DhLh5Cc;
 using US0BXMLExydyZXgJmDo;
@@ -321,7 +321,7 @@ namespace ItemCollections
                 List<TagListItem> qitemsItems = new List<TagListItem>();
                 for (int i = 0; i < Count; i++)
                 {
-                    if (this[i].TextItems.Count > 0 && this[i].TextItems[0].Checked)
+                    if (this[i].SubItems.Count > 0 && this[i].SubItems[0].Checked)
                         qitemsItems.Add(this[i]);
                 }
                 return qitemsItems;
@@ -392,7 +392,7 @@ namespace ItemCollections
         public TagListItem InsertWithText(int index, string Text)
         {
             TagListItem item = new TagListItem(Parent); 
-            item.TextItems[0].Text = Text;
+            item.SubItems[0].Text = Text;
             index = InsertItem(index, item);
             return item;
         }
@@ -472,7 +472,7 @@ namespace ItemCollections
                 start = 0;
             for (int index = start; index < Count; index++)
             {
-                if (s == this[index].TextItems[column].Text)
+                if (s == this[index].SubItems[column].Text)
                     return index;
             }
             return -1;

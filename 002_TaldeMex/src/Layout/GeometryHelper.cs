@@ -15,7 +15,7 @@ namespace Layout
     using Resources3;
     using WindowEffects;
     using ImageProcessing;
-    using z2nxaHyGHW1McJXHUN0;
+    using PowerPointAutomation;
 
     internal static class GeometryHelper
     {
@@ -39,7 +39,7 @@ namespace Layout
             var bounds = System.Drawing.RectangleF.Empty;
             using (var session = new PowerPointSession())
             {
-                var presentation = session.tbMtAEmTRVS();
+                var presentation = session.GetPresentation();
                 var slide = presentation.Slides.Add(1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                 // The clipboard must be free before Copy, because the shape travels to the new
                 // slide through the clipboard.

@@ -109,7 +109,7 @@ namespace LibraryDialogs
                     strSubshape = item.StrValue;
                 }
 
-                result = Services2.ShapeLibrary.GetInstance().ImportShapeFiles(selectedFiles, strSubshape, nameTextBox.Text);
+                result = Services2.ShapeLibrary.GetInstance().AddPictureShapes(selectedFiles, strSubshape, nameTextBox.Text);
             }
             else if (batchRadio.Checked)
             {

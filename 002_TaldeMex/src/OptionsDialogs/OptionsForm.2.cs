@@ -523,7 +523,7 @@ namespace OptionsDialogs
                     slide.Delete();
                 }
                 // The options' resources are released whether or not rendering succeeded.
-                options.ReleaseResources();
+                options.Release();
             }
         }
 
@@ -552,7 +552,7 @@ namespace OptionsDialogs
                     Slide slide;
                     SmartLayoutExport.LayoutPublisher.RenderSmartLayoutSlide(value, options, out slide, null);
                     slideIndex++;
-                    options.ReleaseResources();
+                    options.Release();
                 }
             }
         }

@@ -11,7 +11,7 @@ using SlideTools;
 using ShapeArrangement;
 using SlideShapeAlignment;
 using Dialogs3;
-using z2nxaHyGHW1McJXHUN0;
+using PowerPointAutomation;
 using SmartLayoutExport;
 using SyvoMex;
 using PowerPointTools2;
@@ -56,7 +56,7 @@ namespace OptionsDialogs
 
                 // When the slide layout has no primary or secondary items, nothing is exported and
                 // no work presentation is opened.
-                if (slideLayout.GetPrimaryItems().Count > 0 || slideLayout.GetSecondaryItems().Count > 0)
+                if (slideLayout.GetTexts().Count > 0 || slideLayout.GetPictures().Count > 0)
                 {
                     using (PowerPointSession session = new PowerPointSession())
                     {

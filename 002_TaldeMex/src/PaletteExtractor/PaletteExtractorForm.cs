@@ -388,7 +388,7 @@ namespace PaletteExtractor
             {
                 var slide = slides.Add(addIndex, PpSlideLayout.ppLayoutBlank);
                 // 条形
-                var picPath = GeometryHelper.RenderColorSwatchesFromFile(colorItems2.Select(p => p.PictureColor).ToList(), sourceImagePath, 440, 480, 8, 4, false);
+                var picPath = GeometryHelper.RenderColorSwatchesFromFile(colorItems2.Select(p => p.Color).ToList(), sourceImagePath, 440, 480, 8, 4, false);
                 var shape = ShapeArranger.GetInstance().AddPictureToSlide(slide, picPath, 0f, 0f, -1f, -1f);
                 ShapeArranger.GetInstance().FitShapeToSlide(shape, false);
             }
@@ -433,7 +433,7 @@ namespace PaletteExtractor
                     hasMainShapes ? parentNode.Bottom + 10 : parentNode.Top - 10, colorShapeWidth, colorShapeHeight);
                 // Office fill colours store red in the low byte, so the colour is converted to BGR
                 // order before it is assigned.
-                newShape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(colorItem.PictureColor);
+                newShape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(colorItem.Color);
                 // 15790320 is 0xF0F0F0. All three channels are equal, so the value reads the same
                 // in BGR or RGB order.
                 newShape.Line.ForeColor.RGB = 15790320;

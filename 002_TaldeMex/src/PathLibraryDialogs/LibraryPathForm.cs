@@ -15,7 +15,7 @@ namespace PathLibraryDialogs
         private System.Collections.Generic.List<MotionPathEditing.MotionPathEditor> motionPaths;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ToolTip toolTip;
-        private KTpXT8Lg54hiOxVN8ec.AnimationGallery effectGallery;
+        private Galleries.AnimationGallery effectGallery;
         private CurveDrawing.CurvePreviewBox curvePreview;
         private System.Windows.Forms.ContextMenuStrip previewMenu;
         private App.Controls.RoundedButton applyButton;
@@ -73,18 +73,18 @@ namespace PathLibraryDialogs
         private void InitializeGallery()
         {
             effectGallery.SuspendLayout();
-            effectGallery.k0xDispGj9V = false;
-            effectGallery.nPfDinmZMT7 = true;
-            P2ZndXLkeJni1t5hd5O.GridColumn nameColumn = new P2ZndXLkeJni1t5hd5O.GridColumn();
+            effectGallery.CheckBoxes = false;
+            effectGallery.FullRowSelect = true;
+            GridColumns.GridColumn nameColumn = new GridColumns.GridColumn();
             nameColumn.Text = "Name";
             // The name column takes a third of the gallery width and the value column two thirds
             // less 5 pixels; with a width of 323 that gives 107 and 210.
             nameColumn.Width = (int)(effectGallery.Width / 3f);
-            effectGallery.Columns.EHlDvusKQB6(nameColumn);
-            P2ZndXLkeJni1t5hd5O.GridColumn valueColumn = new P2ZndXLkeJni1t5hd5O.GridColumn();
+            effectGallery.Columns.Add(nameColumn);
+            GridColumns.GridColumn valueColumn = new GridColumns.GridColumn();
             valueColumn.Text = "Value";
             valueColumn.Width = (int)(effectGallery.Width * 0.6666667f - 5f);
-            effectGallery.Columns.EHlDvusKQB6(valueColumn);
+            effectGallery.Columns.Add(valueColumn);
             LoadEffects();
             effectGallery.ResumeLayout();
         }
@@ -92,27 +92,27 @@ namespace PathLibraryDialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadEffects()
         {
-            effectGallery.BuCDigkBCBX.Clear();
+            effectGallery.Items.Clear();
             // With no paths the gallery stays empty and nothing is selected, so Apply shows its
             // error message.
             if (motionPaths.Count <= 0)
             {
                 return;
             }
-            effectGallery.z6wDrliXgFL();
+            effectGallery.BeginUpdate();
             foreach (MotionPathEditing.MotionPathEditor motionPath in motionPaths)
             {
-                pOGDa0LVxmwwDk6jUwC.TagListItem item = new pOGDa0LVxmwwDk6jUwC.TagListItem();
+                ListItems.TagListItem item = new ListItems.TagListItem();
                 item.Text = motionPath.GetDetails();
                 item.Tag = motionPath;
-                item.BFpDwI6ftKL.uNKDwBne17A(motionPath.GetDescription());
-                effectGallery.BuCDigkBCBX.tpBDA2e6MgV(item);
+                item.SubItems.Add(motionPath.GetDescription());
+                effectGallery.Items.AddItem(item);
             }
-            effectGallery.OxSDr4LGQKH();
-            if (effectGallery.BuCDigkBCBX.Count > 0)
+            effectGallery.EndUpdate();
+            if (effectGallery.Items.Count > 0)
             {
                 // Selecting the first row starts the preview without the user having to click.
-                effectGallery.BuCDigkBCBX[0].jSlDAUTLCHf = true;
+                effectGallery.Items[0].Selected = true;
             }
             effectGallery.Refresh();
         }
@@ -141,10 +141,10 @@ namespace PathLibraryDialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void EffectGallery_SelectionChanged(object sender, System.EventArgs e)
         {
-            if (effectGallery.A3NDRq0oEZ1.Count > 0)
+            if (effectGallery.SelectedItems.Count > 0)
             {
                 // Only the first selected row is previewed.
-                MotionPathEditing.MotionPathEditor motionPath = effectGallery.A3NDRq0oEZ1[0].Tag as MotionPathEditing.MotionPathEditor;
+                MotionPathEditing.MotionPathEditor motionPath = effectGallery.SelectedItems[0].Tag as MotionPathEditing.MotionPathEditor;
                 if (motionPath != null)
                 {
                     curvePreview.LoadPath(motionPath);
@@ -162,24 +162,24 @@ namespace PathLibraryDialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyButton_Click(object sender, System.EventArgs e)
         {
-            if (effectGallery.A3NDRq0oEZ1.Count <= 0)
+            if (effectGallery.SelectedItems.Count <= 0)
             {
                 Dialogs3.MessageDisplay.Show2("Please add at least one effect of animation.", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OkOnlyButton, true, true, "", "", -1, false, "", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
                 return;
             }
             bool flag = false;
-            foreach (pOGDa0LVxmwwDk6jUwC.TagListItem item in effectGallery.A3NDRq0oEZ1)
+            foreach (ListItems.TagListItem item in effectGallery.SelectedItems)
             {
                 var tag = item.Tag as MotionPathEditing.MotionPathEditor;
                 RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.ueThgJRyrah();
                 string text = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
                 // The file name is the current tick count plus the item's position in the
                 // selection, so two paths saved in the same tick still get different names.
-                string text2 = DateTime.Now.Ticks.ToString() + effectGallery.A3NDRq0oEZ1.IndexOf(item).ToString() + ".cad";
+                string text2 = DateTime.Now.Ticks.ToString() + effectGallery.SelectedItems.IndexOf(item).ToString() + ".cad";
                 string effect = "";
                 // The effect-type suffix is added only when more than one path is selected; a
                 // single path gets no suffix.
-                if (effectGallery.A3NDRq0oEZ1.Count > 1)
+                if (effectGallery.SelectedItems.Count > 1)
                 {
                     try
                     {
@@ -194,7 +194,7 @@ namespace PathLibraryDialogs
                 string text3 = text + "\\Anim\\" + text2;
                 // With several selections the preview is reloaded for each path before saving;
                 // with one, the path already shown by the selection handler is saved as is.
-                if (effectGallery.A3NDRq0oEZ1.Count > 1 && tag != null)
+                if (effectGallery.SelectedItems.Count > 1 && tag != null)
                 {
                     curvePreview.LoadPath(tag);
                 }
@@ -252,7 +252,7 @@ namespace PathLibraryDialogs
         {
             components = new System.ComponentModel.Container();
             toolTip = new System.Windows.Forms.ToolTip(components);
-            effectGallery = new KTpXT8Lg54hiOxVN8ec.AnimationGallery();
+            effectGallery = new Galleries.AnimationGallery();
             previewMenu = new System.Windows.Forms.ContextMenuStrip(components);
             curvePreview = new CurveDrawing.CurvePreviewBox();
             applyButton = new App.Controls.RoundedButton();
@@ -263,43 +263,43 @@ namespace PathLibraryDialogs
             ((System.ComponentModel.ISupportInitialize)curvePreview).BeginInit();
             basePanel.SuspendLayout();
             SuspendLayout();
-            effectGallery.fMbDiPW6gPB = true;
-            effectGallery.aVHDiMj5GjY = false;
-            effectGallery.TLdDiiniQWU = Color.DarkGreen;
-            effectGallery.j1yDidXQTLw = false;
-            effectGallery.VwGDiWV3m55 = true;
+            effectGallery.AllowColumnResize = true;
+            effectGallery.AllowMultiselect = false;
+            effectGallery.AlternateBackground = Color.DarkGreen;
+            effectGallery.AlternatingColors = false;
+            effectGallery.AutoHeight = true;
             effectGallery.BackColor = Color.White;
-            effectGallery.PgKDrSbxZJh = true;
-            effectGallery.k0xDispGj9V = true;
-            effectGallery.fIdDiUuRiEg = SyvoMex.PocketGLControlStyles.Normal;
-            effectGallery.nPfDinmZMT7 = true;
-            effectGallery.hD9DRiIwn8j = Color.Silver;
-            effectGallery.anVDRdnB02u = SyvoMex.PocketGLGridLines.gridBoth;
-            effectGallery.EQCDRhlTaQO = SyvoMex.PocketGLGridLineStyles.gridDashed;
-            effectGallery.kx6DRUeR4pJ = SyvoMex.PocketGLGridTypes.gridOnExists;
-            effectGallery.hY8DRAYNmvI = 0;
-            effectGallery.IVJDiN4ns5u = false;
-            effectGallery.L62DrbCQJC6 = false;
-            effectGallery.E91DiFefpkS = false;
-            effectGallery.RIpDikQQhHZ = false;
-            effectGallery.C5wDiqWoqEB = Color.LightGray;
-            effectGallery.yXpDr71U9nU = false;
-            effectGallery.qi2Dr6sfEo9 = 1;
-            effectGallery.q48DiLHCNsL = null;
-            effectGallery.WMWDRs8aqC8 = 18;
-            effectGallery.JeMDryQklLt = false;
+            effectGallery.BackgroundStretchToFit = true;
+            effectGallery.CheckBoxes = true;
+            effectGallery.ControlStyle = SyvoMex.PocketGLControlStyles.Normal;
+            effectGallery.FullRowSelect = true;
+            effectGallery.GridColor = Color.Silver;
+            effectGallery.GridLines = SyvoMex.PocketGLGridLines.gridBoth;
+            effectGallery.GridLineStyle = SyvoMex.PocketGLGridLineStyles.gridDashed;
+            effectGallery.GridTypes = SyvoMex.PocketGLGridTypes.gridOnExists;
+            effectGallery.HeaderHeight = 0;
+            effectGallery.HeaderVisible = false;
+            effectGallery.HeaderWordWrap = false;
+            effectGallery.HotColumnTracking = false;
+            effectGallery.HotItemTracking = false;
+            effectGallery.HotTrackingColor = Color.LightGray;
+            effectGallery.HoverEvents = false;
+            effectGallery.HoverTime = 1;
+            effectGallery.ImageList = null;
+            effectGallery.ItemHeight = 18;
+            effectGallery.ItemWordWrap = false;
             effectGallery.Location = new Point(6, 32);
             effectGallery.Name = "listView1";
-            effectGallery.VK2Dr5cRll9 = true;
-            effectGallery.POBDifpNMQR = Color.White;
-            effectGallery.KtgDiTykk0I = Color.DarkGray;
-            effectGallery.mKIDiAMAa74 = true;
-            effectGallery.J20DiQU9D2g = true;
+            effectGallery.Selectable = true;
+            effectGallery.SelectedTextColor = Color.White;
+            effectGallery.SelectionColor = Color.DarkGray;
+            effectGallery.ShowBorder = true;
+            effectGallery.ShowFocusRect = true;
             effectGallery.Size = new Size(323, 122);
-            effectGallery.AQkDiXJmX75 = SyvoMex.SortTypes.InsertionSort;
-            effectGallery.TOrDihUHKi0 = Color.White;
+            effectGallery.SortType = SyvoMex.SortTypes.InsertionSort;
+            effectGallery.SuperFlatHeaderColor = Color.White;
             effectGallery.TabIndex = 0;
-            effectGallery.yA1DREPRjxv(new KTpXT8Lg54hiOxVN8ec.AnimationGallery.RowSource(EffectGallery_SelectionChanged));
+            effectGallery.AddItemClickHandler(new Galleries.AnimationGallery.RowSource(EffectGallery_SelectionChanged));
             previewMenu.Name = "PreviewMenu";
             previewMenu.Size = new Size(61, 4);
             curvePreview.BackColor = Color.White;

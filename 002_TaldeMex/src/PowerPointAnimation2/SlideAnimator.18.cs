@@ -360,8 +360,8 @@ SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale,SlideAnimation.Sli
                 List<Shape> cpshapes = new List<Shape>();
                 // Copies the source formatting, which Apply puts on each new box below.
                 sp.PickUp();
-                var x1charheight = sp.TextFrame2.TextRange.Characters[1, -1].BoundHeight;
-                var x1charWidth = sp.TextFrame2.TextRange.Characters[1, -1].BoundWidth;
+                var x1charheight = sp.TextFrame2.TextRange.get_Characters(1, -1).BoundHeight;
+                var x1charWidth = sp.TextFrame2.TextRange.get_Characters(1, -1).BoundWidth;
                 foreach (TextRange tr in trs)
                 {
 

@@ -1,4 +1,4 @@
-using P2ZndXLkeJni1t5hd5O;
+using GridColumns;
 using SyvoMex;
 using SyvoMex.QuickControl;
 using System;
@@ -24,11 +24,11 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
-			P2ZndXLkeJni1t5hd5O.GridColumn gridColumn = new P2ZndXLkeJni1t5hd5O.GridColumn();
-			P2ZndXLkeJni1t5hd5O.GridColumn gridColumn2 = new P2ZndXLkeJni1t5hd5O.GridColumn();
-			P2ZndXLkeJni1t5hd5O.GridColumn gridColumn3 = new P2ZndXLkeJni1t5hd5O.GridColumn();
-			P2ZndXLkeJni1t5hd5O.GridColumn gridColumn4 = new P2ZndXLkeJni1t5hd5O.GridColumn();
-			P2ZndXLkeJni1t5hd5O.GridColumn gridColumn5 = new P2ZndXLkeJni1t5hd5O.GridColumn();
+			GridColumns.GridColumn gridColumn = new GridColumns.GridColumn();
+			GridColumns.GridColumn gridColumn2 = new GridColumns.GridColumn();
+			GridColumns.GridColumn gridColumn3 = new GridColumns.GridColumn();
+			GridColumns.GridColumn gridColumn4 = new GridColumns.GridColumn();
+			GridColumns.GridColumn gridColumn5 = new GridColumns.GridColumn();
 			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(SlideColorizerForm));
 			ScopeLabel = new Labels.DefaultLabel();
 			OffsetControl = new Labels.DefaultLabel();
@@ -45,7 +45,7 @@ namespace PowerPointTools3
 			DurationControl = new Labels.DefaultLabel();
 			AddEffectButton = new System.Windows.Forms.Button();
 			EndPointBox = new App.Layout.DesignPanel();
-			PreviewHost = new KTpXT8Lg54hiOxVN8ec.AnimationGallery();
+			PreviewHost = new Galleries.AnimationGallery();
 			NameTextBox = new System.Windows.Forms.TextBox();
 			MoveUpButton = new System.Windows.Forms.Button();
 			MoveDownButton = new System.Windows.Forms.Button();
@@ -73,7 +73,7 @@ namespace PowerPointTools3
 			ExportTab = new System.Windows.Forms.TabPage();
 			ExportButton = new System.Windows.Forms.Button();
 			ExportAllButton = new System.Windows.Forms.Button();
-			ColorGrid = new KTpXT8Lg54hiOxVN8ec.AnimationGallery();
+			ColorGrid = new Galleries.AnimationGallery();
 			ColorValueInput = new ColorPickerHost.ColorPicker();
 			ColorValuePicker = new ColorPickerHost.ColorPicker();
 			ThemeCombo = new global::Controls.FlatComboBox();
@@ -352,12 +352,12 @@ namespace PowerPointTools3
 			EndPointBox.Size = new System.Drawing.Size(638, 354);
 			EndPointBox.TabIndex = 50;
 			PreviewHost.AllowColumnResize = true;
-			PreviewHost.AutoHeight = false;
-			PreviewHost.HotTrackColor = System.Drawing.Color.DarkGreen;
-			PreviewHost.AlternateRows = false;
-			PreviewHost.ShowColumnHeaders = true;
+			PreviewHost.AllowColumnResize = false;
+			PreviewHost.AlternateBackground = System.Drawing.Color.DarkGreen;
+			PreviewHost.AlternatingColors = false;
+			PreviewHost.AutoHeight = true;
 			PreviewHost.BackColor = System.Drawing.Color.White;
-			PreviewHost.FullRowSelect = true;
+			PreviewHost.BackgroundStretchToFit = true;
 			PreviewHost.CheckBoxes = false;
 			gridColumn.EmbeddedType = SyvoMex.PocketGLActivatedEmbeddedTypes.None;
 			gridColumn.Sortable = false;
@@ -365,7 +365,7 @@ namespace PowerPointTools3
 			gridColumn.Name = Resources3.StringTable.GetString2(239686);
 			gridColumn.Editable = false;
 			gridColumn.Text = Resources3.StringTable.GetString2(131668);
-			gridColumn.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			gridColumn.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 			gridColumn.Width = 60;
 			gridColumn2.EmbeddedType = SyvoMex.PocketGLActivatedEmbeddedTypes.None;
 			gridColumn2.Sortable = false;
@@ -373,7 +373,7 @@ namespace PowerPointTools3
 			gridColumn2.Name = Resources3.StringTable.GetString2(239730);
 			gridColumn2.Editable = false;
 			gridColumn2.Text = Resources3.StringTable.GetString2(245046);
-			gridColumn2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			gridColumn2.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 			gridColumn2.Width = 120;
 			gridColumn3.EmbeddedType = SyvoMex.PocketGLActivatedEmbeddedTypes.None;
 			gridColumn3.Sortable = false;
@@ -381,9 +381,9 @@ namespace PowerPointTools3
 			gridColumn3.Name = Resources3.StringTable.GetString2(239704);
 			gridColumn3.Editable = false;
 			gridColumn3.Text = Resources3.StringTable.GetString2(143144);
-			gridColumn3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			gridColumn3.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 			gridColumn3.Width = 150;
-			PreviewHost.Columns.AddRange(new P2ZndXLkeJni1t5hd5O.GridColumn[]
+			PreviewHost.Columns.AddRange(new GridColumns.GridColumn[]
 			{
 				gridColumn,
 				gridColumn2,
@@ -393,35 +393,35 @@ namespace PowerPointTools3
 			PreviewHost.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			PreviewHost.ShowFocusRect = true;
 			PreviewHost.ForeColor = System.Drawing.Color.Black;
-			PreviewHost.HotTracking = true;
+			PreviewHost.FullRowSelect = true;
 			PreviewHost.GridColor = System.Drawing.Color.LightGray;
 			PreviewHost.GridLines = SyvoMex.PocketGLGridLines.gridBoth;
 			PreviewHost.GridLineStyle = SyvoMex.PocketGLGridLineStyles.gridDashed;
-			PreviewHost.GridType = SyvoMex.PocketGLGridTypes.gridNormal;
-			PreviewHost.ItemIndent = 0;
-			PreviewHost.HideSelection = false;
-			PreviewHost.MultiSelect = false;
-			PreviewHost.Editable = false;
-			PreviewHost.AllowDrag = false;
-			PreviewHost.HeaderBorderColor = System.Drawing.Color.LightGray;
-			PreviewHost.AutoScrollToSelection = false;
-			PreviewHost.SelectionBorderWidth = 1;
+			PreviewHost.GridTypes = SyvoMex.PocketGLGridTypes.gridNormal;
+			PreviewHost.HeaderHeight = 0;
+			PreviewHost.HeaderVisible = false;
+			PreviewHost.HeaderWordWrap = false;
+			PreviewHost.HotColumnTracking = false;
+			PreviewHost.HotItemTracking = false;
+			PreviewHost.HotTrackingColor = System.Drawing.Color.LightGray;
+			PreviewHost.HoverEvents = false;
+			PreviewHost.HoverTime = 1;
 			PreviewHost.ImageList = null;
-			PreviewHost.RowHeight = 21;
-			PreviewHost.WrapText = false;
+			PreviewHost.ItemHeight = 21;
+			PreviewHost.ItemWordWrap = false;
 			PreviewHost.Location = new System.Drawing.Point(1, 6);
 			PreviewHost.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
 			PreviewHost.Name = Resources3.StringTable.GetString2(365492);
-			PreviewHost.ShowScrollBars = true;
-			PreviewHost.RowBackColor = System.Drawing.Color.White;
-			PreviewHost.HeaderForeColor = System.Drawing.Color.DimGray;
-			PreviewHost.ShowSelection = true;
-			PreviewHost.SortOnHeaderClick = false;
+			PreviewHost.Selectable = true;
+			PreviewHost.SelectedTextColor = System.Drawing.Color.White;
+			PreviewHost.SelectionColor = System.Drawing.Color.DimGray;
+			PreviewHost.ShowBorder = true;
+			PreviewHost.ShowFocusRect = false;
 			PreviewHost.Size = new System.Drawing.Size(637, 318);
 			PreviewHost.SortType = SyvoMex.SortTypes.InsertionSort;
-			PreviewHost.HeaderBackColor = System.Drawing.Color.White;
+			PreviewHost.SuperFlatHeaderColor = System.Drawing.Color.White;
 			PreviewHost.TabIndex = 49;
-			PreviewHost.AddRowClickHandler(new KTpXT8Lg54hiOxVN8ec.AnimationGallery.RowSource(OnGalleryItemClick));
+			PreviewHost.AddItemClickHandler(new Galleries.AnimationGallery.RowSource(OnGalleryItemClick));
 			NameTextBox.Location = new System.Drawing.Point(4, 328);
 			NameTextBox.Name = Resources3.StringTable.GetString2(365512);
 			NameTextBox.Size = new System.Drawing.Size(443, 21);
@@ -695,12 +695,12 @@ namespace PowerPointTools3
 			ExportAllButton.UseVisualStyleBackColor = true;
 			ExportAllButton.Click += new System.EventHandler(OnApplyButtonClick);
 			ColorGrid.AllowColumnResize = true;
-			ColorGrid.AutoHeight = false;
-			ColorGrid.HotTrackColor = System.Drawing.Color.DarkGreen;
-			ColorGrid.AlternateRows = false;
-			ColorGrid.ShowColumnHeaders = true;
+			ColorGrid.AllowColumnResize = false;
+			ColorGrid.AlternateBackground = System.Drawing.Color.DarkGreen;
+			ColorGrid.AlternatingColors = false;
+			ColorGrid.AutoHeight = true;
 			ColorGrid.BackColor = System.Drawing.Color.White;
-			ColorGrid.FullRowSelect = true;
+			ColorGrid.BackgroundStretchToFit = true;
 			ColorGrid.CheckBoxes = false;
 			gridColumn4.EmbeddedType = SyvoMex.PocketGLActivatedEmbeddedTypes.None;
 			gridColumn4.Sortable = false;
@@ -708,7 +708,7 @@ namespace PowerPointTools3
 			gridColumn4.Name = Resources3.StringTable.GetString2(239686);
 			gridColumn4.Editable = false;
 			gridColumn4.Text = Resources3.StringTable.GetString2(131668);
-			gridColumn4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			gridColumn4.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 			gridColumn4.Width = 80;
 			gridColumn5.EmbeddedType = SyvoMex.PocketGLActivatedEmbeddedTypes.None;
 			gridColumn5.Sortable = false;
@@ -716,9 +716,9 @@ namespace PowerPointTools3
 			gridColumn5.Name = Resources3.StringTable.GetString2(239704);
 			gridColumn5.Editable = false;
 			gridColumn5.Text = Resources3.StringTable.GetString2(239722);
-			gridColumn5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			gridColumn5.TextAlignment = System.Drawing.ContentAlignment.MiddleLeft;
 			gridColumn5.Width = 85;
-			ColorGrid.Columns.AddRange(new P2ZndXLkeJni1t5hd5O.GridColumn[]
+			ColorGrid.Columns.AddRange(new GridColumns.GridColumn[]
 			{
 				gridColumn4,
 				gridColumn5
@@ -727,35 +727,35 @@ namespace PowerPointTools3
 			ColorGrid.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
 			ColorGrid.ShowFocusRect = true;
 			ColorGrid.ForeColor = System.Drawing.Color.Black;
-			ColorGrid.HotTracking = true;
+			ColorGrid.FullRowSelect = true;
 			ColorGrid.GridColor = System.Drawing.Color.LightGray;
 			ColorGrid.GridLines = SyvoMex.PocketGLGridLines.gridBoth;
 			ColorGrid.GridLineStyle = SyvoMex.PocketGLGridLineStyles.gridDashed;
-			ColorGrid.GridType = SyvoMex.PocketGLGridTypes.gridNormal;
-			ColorGrid.ItemIndent = 0;
-			ColorGrid.HideSelection = false;
-			ColorGrid.MultiSelect = false;
-			ColorGrid.Editable = false;
-			ColorGrid.AllowDrag = false;
-			ColorGrid.HeaderBorderColor = System.Drawing.Color.LightGray;
-			ColorGrid.AutoScrollToSelection = false;
-			ColorGrid.SelectionBorderWidth = 1;
+			ColorGrid.GridTypes = SyvoMex.PocketGLGridTypes.gridNormal;
+			ColorGrid.HeaderHeight = 0;
+			ColorGrid.HeaderVisible = false;
+			ColorGrid.HeaderWordWrap = false;
+			ColorGrid.HotColumnTracking = false;
+			ColorGrid.HotItemTracking = false;
+			ColorGrid.HotTrackingColor = System.Drawing.Color.LightGray;
+			ColorGrid.HoverEvents = false;
+			ColorGrid.HoverTime = 1;
 			ColorGrid.ImageList = null;
-			ColorGrid.RowHeight = 21;
-			ColorGrid.WrapText = false;
+			ColorGrid.ItemHeight = 21;
+			ColorGrid.ItemWordWrap = false;
 			ColorGrid.Location = new System.Drawing.Point(62, 35);
 			ColorGrid.Margin = new System.Windows.Forms.Padding(0, 0, 0, 0);
 			ColorGrid.Name = Resources3.StringTable.GetString2(366428);
-			ColorGrid.ShowScrollBars = true;
-			ColorGrid.RowBackColor = System.Drawing.Color.White;
-			ColorGrid.HeaderForeColor = System.Drawing.Color.DimGray;
-			ColorGrid.ShowSelection = true;
-			ColorGrid.SortOnHeaderClick = false;
+			ColorGrid.Selectable = true;
+			ColorGrid.SelectedTextColor = System.Drawing.Color.White;
+			ColorGrid.SelectionColor = System.Drawing.Color.DimGray;
+			ColorGrid.ShowBorder = true;
+			ColorGrid.ShowFocusRect = false;
 			ColorGrid.Size = new System.Drawing.Size(209, 107);
 			ColorGrid.SortType = SyvoMex.SortTypes.InsertionSort;
-			ColorGrid.HeaderBackColor = System.Drawing.Color.White;
+			ColorGrid.SuperFlatHeaderColor = System.Drawing.Color.White;
 			ColorGrid.TabIndex = 57;
-			ColorGrid.AddRowClickHandler(new KTpXT8Lg54hiOxVN8ec.AnimationGallery.RowSource(OnPageItemClick));
+			ColorGrid.AddItemClickHandler(new Galleries.AnimationGallery.RowSource(OnPageItemClick));
 			ColorValueInput.BackColor = System.Drawing.Color.Transparent;
 			ColorValueInput.BorderColor = System.Drawing.Color.FromArgb(216, 216, 216);
 			ColorValueInput.ShowBorder = true;

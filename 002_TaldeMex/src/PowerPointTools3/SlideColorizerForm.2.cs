@@ -265,7 +265,7 @@ namespace PowerPointTools3
         private void OnGalleryItemClick(object a, ClickEventArgs b)
         {
             // The clicked gallery index selects which item's tag is shown in the detail area.
-            ShowTagValue(PreviewHost.GalleryItems[b.ItemIndex]);
+            ShowTagValue(PreviewHost.Items[b.ItemIndex]);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

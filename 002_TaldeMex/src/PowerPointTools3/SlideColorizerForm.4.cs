@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using SyvoMex;
 using System.Security.Cryptography;
-using pOGDa0LVxmwwDk6jUwC;
+using ListItems;
 using Microsoft.Office.Interop.PowerPoint;
 using Conversion;
 using Microsoft.Office.Core;

@@ -16,7 +16,7 @@ namespace PowerPointTools3
     using Resources3;
     using ShapeArrangement;
     using SlideAnimation;
-    using pOGDa0LVxmwwDk6jUwC;
+    using ListItems;
 
     internal partial class SlideColorizerForm : TitleBarForm
     {
@@ -41,7 +41,7 @@ namespace PowerPointTools3
                     // the stored map are added back and the saved tag always matches what the list
                     // shows.
                     newMap.Clear();
-                    foreach (TagListItem pc in ColorGrid.AllItems)
+                    foreach (TagListItem pc in ColorGrid.Items)
                     {
                         KeyValuePair<int, int> tagValue = (KeyValuePair<int, int>)pc.Tag;
                         if (tagValue.Key == oldValue.Key)
@@ -97,7 +97,7 @@ namespace PowerPointTools3
         {
             // Items are looked up by index in AllItems, so the click index must be a position in
             // the full list, not in a filtered or selected view.
-            TagListItem pc = ColorGrid.AllItems[e.ItemIndex];
+            TagListItem pc = ColorGrid.Items[e.ItemIndex];
             ShowColorPairValue(pc);
         }
 
@@ -135,7 +135,7 @@ namespace PowerPointTools3
             // Every row gets a new random colour. This map is built fresh from the grid, not read
             // from the slide.
             Dictionary<int, int> pcMap = new Dictionary<int, int>();
-            foreach (TagListItem pc in ColorGrid.AllItems)
+            foreach (TagListItem pc in ColorGrid.Items)
             {
                 KeyValuePair<int, int> tagValue = (KeyValuePair<int, int>)pc.Tag;
 

@@ -6,7 +6,7 @@ using App.Layout;
 using ColoredTabs;
 using ColorPickerHost;
 using Controls;
-using KTpXT8Lg54hiOxVN8ec;
+using Galleries;
 using Labels;
 using Microsoft.Office.Interop.PowerPoint;
 using SyvoMex;

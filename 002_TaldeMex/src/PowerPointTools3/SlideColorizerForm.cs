@@ -196,7 +196,7 @@ namespace PowerPointTools3
 				{
 					// The first row is selected and shown automatically, so the value box always
 					// matches the first tag after a refresh.
-					this.PreviewHost.Items.SelectAt(0);
+					this.PreviewHost.Items.SelectIndex(0);
 					this.ShowTagValue(this.PreviewHost.Items[0]);
 				}
 				// The colour panel is rebuilt on every tag refresh that reaches this point, so it
@@ -307,7 +307,7 @@ namespace PowerPointTools3
 			// 执行背景色面板数据赋值
 			if (this.ColorGrid.Items.Count > 0)
 			{
-				this.ColorGrid.Items.SelectAt(0);
+				this.ColorGrid.Items.SelectIndex(0);
 				this.ShowColorPairValue(this.ColorGrid.Items[0]);
 			}
 		}

@@ -658,7 +658,7 @@ namespace ShapeColorPanel
             {
                 foreach (EllipseItemRenderer one in used)
                 {
-                    colorTypes.Add(one.ItemColor);
+                    colorTypes.Add(one.Color);
                     if (colorTypes.Count >= MaxTyp)
                     {
                         break;
@@ -671,9 +671,9 @@ namespace ShapeColorPanel
                 {
                     foreach (EllipseItemRenderer one in others)
                     {
-                        if (colorTypes.IndexOf(one.ItemColor) == -1)//尽量去重
+                        if (colorTypes.IndexOf(one.Color) == -1)//尽量去重
                         {
-                            colorTypes.Add(one.ItemColor);
+                            colorTypes.Add(one.Color);
                         }
 
                         if (colorTypes.Count >= MinTyp)
@@ -687,9 +687,9 @@ namespace ShapeColorPanel
             {
                 foreach (EllipseItemRenderer one in others)
                 {
-                    if (colorTypes.IndexOf(one.ItemColor) == -1)//尽量去重
+                    if (colorTypes.IndexOf(one.Color) == -1)//尽量去重
                     {
-                        colorTypes.Add(one.ItemColor);
+                        colorTypes.Add(one.Color);
                     }
 
                     if (colorTypes.Count >= MaxTyp)

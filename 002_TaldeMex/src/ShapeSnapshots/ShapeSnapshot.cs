@@ -21,7 +21,7 @@ namespace ShapeSnapshots
 
         public float OffsetY;
 
-        public float Scale;
+        public float EndTime;
 
         public Image Picture;
 
@@ -76,7 +76,7 @@ namespace ShapeSnapshots
                 Source = a;
                 OffsetX = b;
                 OffsetY = c;
-                Scale = d;
+                EndTime = d;
             }
         }
 
@@ -93,7 +93,7 @@ namespace ShapeSnapshots
             a.Source = Source.CloneTracker();
             a.OffsetX = OffsetX;
             a.OffsetY = OffsetY;
-            a.Scale = Scale;
+            a.EndTime = EndTime;
             // The clone shares the same Image and temp path as this snapshot rather than copying
             // them.
             a.Picture = Picture;

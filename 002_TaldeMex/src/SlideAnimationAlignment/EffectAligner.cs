@@ -409,7 +409,7 @@ namespace SlideAnimationAlignment
             Slide slide = PowerPointHelpers.GetOwningSlide(firstShape);
             List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointHelpers.GetSlideEffects(slide);
             ShapeHoverHighlighter highlighter = new ShapeHoverHighlighter(effects);
-            highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.TimeLine全选);
+            highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.CombinePaths);
             return HRESULT.S_OK;
         }
         public HRESULT CombinePathsIntoEffect(List<Microsoft.Office.Interop.PowerPoint.Effect> effects, Microsoft.Office.Interop.PowerPoint.Shape shape)

@@ -230,7 +230,7 @@ namespace SlideAnimationTools
                     ShapeAnimator.GetInstance().AddMotionPathEffects(PowerPointHelpers.GetSelectedShapeRange(), CurrentAnimation == AnimationKind.lineFlyIn);
                     break;
                 case AnimationKind.shapeShadow:
-                    ShapeAnimator.GetInstance().AddShadowEffects(PowerPointHelpers.GetSelectedShapeRange(), 1);
+                    ShapeAnimator.GetInstance().CharHide(PowerPointHelpers.GetSelectedShapeRange(), 1);
                     break;
                 case AnimationKind.onePicToTop:
                     // Needs at least two slides. With zero or one, the user gets a notice and
@@ -273,19 +273,19 @@ namespace SlideAnimationTools
                         PowerPointHelpers.GetSelectedShapeRange(), (global::SlideAnimation.SlideAnimator.AnimationDirection)CurrentAnimation, false, "");
                     break;
                 case AnimationKind.flashSplitWord:
-                    ShapeAnimator.GetInstance().SplitTextAnimation(PowerPointHelpers.GetSelectedShapeRange(), true, false);
+                    ShapeAnimator.GetInstance().CharFlicker(PowerPointHelpers.GetSelectedShapeRange(), true, false);
                     break;
                 case AnimationKind.flashSplitChar:
-                    ShapeAnimator.GetInstance().SplitTextAnimation(PowerPointHelpers.GetSelectedShapeRange(), false, false);
+                    ShapeAnimator.GetInstance().CharFlicker(PowerPointHelpers.GetSelectedShapeRange(), false, false);
                     break;
                 case AnimationKind.flashSplitWordInScren:
-                    ShapeAnimator.GetInstance().SplitTextAnimation(PowerPointHelpers.GetSelectedShapeRange(), true, true);
+                    ShapeAnimator.GetInstance().CharFlicker(PowerPointHelpers.GetSelectedShapeRange(), true, true);
                     break;
                 case AnimationKind.flashSplitCharInScren:
-                    ShapeAnimator.GetInstance().SplitTextAnimation(PowerPointHelpers.GetSelectedShapeRange(), false, true);
+                    ShapeAnimator.GetInstance().CharFlicker(PowerPointHelpers.GetSelectedShapeRange(), false, true);
                     break;
                 case AnimationKind.flashBlackWhiteScren:
-                    ShapeAnimator.GetInstance().ApplyFlashShapeEffect(PowerPointHelpers.GetSelectedShapeRange(), 4);
+                    ShapeAnimator.GetInstance().CharBlink(PowerPointHelpers.GetSelectedShapeRange(), 4);
                     break;
                 case AnimationKind.flashKeyWord:
                     var textRange = PowerPointHelpers.GetSelectedTextRange();
@@ -297,13 +297,13 @@ namespace SlideAnimationTools
                         return;
                     }
 
-                    ShapeAnimator.GetInstance().ApplyFlashShapeEffect(PowerPointHelpers.GetSelectedShapeRange(), 3);
+                    ShapeAnimator.GetInstance().CharBlink(PowerPointHelpers.GetSelectedShapeRange(), 3);
                     break;
                 case AnimationKind.flashShapeBig:
-                    ShapeAnimator.GetInstance().ApplyFlashShapeEffect(PowerPointHelpers.GetSelectedShapeRange(), 1);
+                    ShapeAnimator.GetInstance().CharBlink(PowerPointHelpers.GetSelectedShapeRange(), 1);
                     break;
                 case AnimationKind.flashShapeSmall:
-                    ShapeAnimator.GetInstance().ApplyFlashShapeEffect(PowerPointHelpers.GetSelectedShapeRange(), 2);
+                    ShapeAnimator.GetInstance().CharBlink(PowerPointHelpers.GetSelectedShapeRange(), 2);
                     break;
                 case AnimationKind.shapePhoto:
                 case AnimationKind.shapeStepPhoto:
@@ -368,7 +368,7 @@ namespace SlideAnimationTools
                         var pair = true;
                         foreach (var shape in frameBuilders)
                         {
-                            shape.Value.CaptureFinalState();
+                            shape.Value.DetachFirstFrame();
                             if (CurrentAnimation == AnimationKind.shapeStepPhoto)
                             {
                                 var effectList = shape.Value.BuildEffects(false);
@@ -445,7 +445,7 @@ namespace SlideAnimationTools
                             singleEffects.Add(cur);
                             foreach (var singleEffect in singleEffects)
                             {
-                                singleEffect.Apply(true);
+                                singleEffect.RegroupByStartTime(true);
                             }
 
                             // After the groups are applied, the earliest effect is set to start on
@@ -461,7 +461,7 @@ namespace SlideAnimationTools
 
                     break;
                 case AnimationKind.shapeParticle:
-                    ShapeAnimator.GetInstance().AddParticleEffect(PowerPointHelpers.GetSelectedShapeRange());
+                    ShapeAnimator.GetInstance().AnimateOutlineDotsRange(PowerPointHelpers.GetSelectedShapeRange());
                     break;
                 case AnimationKind.shapePageShow:
                     // Two-click protocol. If no targets or no source slide are stored, this click

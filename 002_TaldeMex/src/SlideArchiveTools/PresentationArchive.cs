@@ -20,7 +20,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using XmlDom;
-using z2nxaHyGHW1McJXHUN0;
+using PowerPointAutomation;
 
 namespace SlideArchiveTools
 {
@@ -701,19 +701,19 @@ namespace SlideArchiveTools
 					Presentation presentation = null;
 					// The export is skipped unless the slide has shape or text mappings. In that
 					// case the result stays empty.
-					if (exportOptions.GetShapeMappings().Count > 0 || exportOptions.GetTextMappings().Count > 0)
+					if (exportOptions.GetPictures().Count > 0 || exportOptions.GetTexts().Count > 0)
 					{
 						// The temporary presentation is disposed with the session, after the
 						// export and cleanup.
 						using (PowerPointSession session = new PowerPointSession())
 						{
-							presentation = session.CreatePresentation();
+							presentation = session.GetPresentation();
 							SyvoMex.BaseResult baseResult = LayoutPublisher.ExportSlideImage(cachedLayoutSource, exportOptions, ref text, presentation);
 							if ((bool)baseResult)
 							{
 								result = text;
 							}
-							exportOptions.Cleanup();
+							exportOptions.Release();
 							slide.Select();
 						}
 					}

@@ -231,7 +231,7 @@ namespace SlideFrameAnimation
 										// stay in 0..1 because each merged frame starts where the
 										// previous one ended.
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.Visible ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.IsVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_POSX:
@@ -241,7 +241,7 @@ namespace SlideFrameAnimation
 										// X is divided by slide width, so a shape at 360 on a
 										// 720-wide slide gives 0.5. Y and height use slide height,
 										// and width uses slide width.
-										float value = merged[k].Source.State.X / slideSize.Width;
+										float value = merged[k].Source.Snapshot.CenterX / slideSize.Width;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -251,7 +251,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										float value = merged[k].Source.State.Y / slideSize.Height;
+										float value = merged[k].Source.Snapshot.CenterY / slideSize.Height;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -261,7 +261,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										float value = merged[k].Source.State.Width / slideSize.Width;
+										float value = merged[k].Source.Snapshot.Width / slideSize.Width;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -271,7 +271,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										float value = merged[k].Source.State.Height / slideSize.Height;
+										float value = merged[k].Source.Snapshot.Height / slideSize.Height;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -281,7 +281,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										float value = merged[k].Source.State.Rotation;
+										float value = merged[k].Source.Snapshot.Rotation;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -293,14 +293,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.FillVisible ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.FillVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FILLCOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeFillColor;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										int value = merged[k].Source.State.FillColor;
+										int value = merged[k].Source.Snapshot.FillColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -312,14 +312,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.LineVisible ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.LineVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_LINECOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeLineColor;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										int value = merged[k].Source.State.FillColor;
+										int value = merged[k].Source.Snapshot.FillColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -331,7 +331,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = 1f - merged[k].Source.State.Transparency;
+										point.Value = 1f - merged[k].Source.Snapshot.FillTransparency;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTNAME:
@@ -340,14 +340,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = merged[k].Source.State.FontName;
+										point.Value = merged[k].Source.Snapshot.FontName;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTCOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontColor;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										int value = merged[k].Source.State.FontColor;
+										int value = merged[k].Source.Snapshot.FontColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -361,7 +361,7 @@ namespace SlideFrameAnimation
 										// size, so that frame is always 1. Example: 18 pt then 27
 										// pt gives 1 then 1.5. A zero first size would give a
 										// non-finite value.
-										float value = merged[k].Source.State.FontSize / merged[0].Source.State.FontSize;
+										float value = merged[k].Source.Snapshot.FontSize / merged[0].Source.Snapshot.FontSize;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -373,7 +373,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.Bold ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.FontBold ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTITA:
@@ -382,7 +382,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.Italic ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.FontItalic ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTUNDERLINE:
@@ -391,7 +391,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
-										point.Value = (merged[k].Source.State.Underline ? 1 : 0);
+										point.Value = (merged[k].Source.Snapshot.FontUnderline ? 1 : 0);
 									}
 									// Underline is the last case; break and continue both move on
 									// to the next property.
@@ -492,14 +492,14 @@ namespace SlideFrameAnimation
 										// Each step has just two key points, at 0 and 1, taken
 										// from the previous and current frame.
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.State.Visible ? 1 : 0);
+										point.Value = (snapshots[j].Source.Snapshot.IsVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_POSX:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[k].Source.State.X / slideSize.Width;
+										float value = snapshots[k].Source.Snapshot.CenterX / slideSize.Width;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -509,7 +509,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[k].Source.State.Y / slideSize.Height;
+										float value = snapshots[k].Source.Snapshot.CenterY / slideSize.Height;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -519,7 +519,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[k].Source.State.Width / slideSize.Width;
+										float value = snapshots[k].Source.Snapshot.Width / slideSize.Width;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -529,7 +529,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[k].Source.State.Height / slideSize.Height;
+										float value = snapshots[k].Source.Snapshot.Height / slideSize.Height;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -539,7 +539,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[k].Source.State.Rotation;
+										float value = snapshots[k].Source.Snapshot.Rotation;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -549,7 +549,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeFillColor;
 									for (int k = j - 1; k <= j; k++)
 									{
-										int value = snapshots[k].Source.State.FillColor;
+										int value = snapshots[k].Source.Snapshot.FillColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -561,14 +561,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.State.LineVisible ? 1 : 0);
+										point.Value = (snapshots[j].Source.Snapshot.LineVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_LINECOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeLineColor;
 									for (int k = j - 1; k <= j; k++)
 									{
-										int value = snapshots[k].Source.State.FillColor;
+										int value = snapshots[k].Source.Snapshot.FillColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -580,7 +580,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = 1f - snapshots[j].Source.State.Transparency;
+										point.Value = 1f - snapshots[j].Source.Snapshot.FillTransparency;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTNAME:
@@ -589,14 +589,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = snapshots[j].Source.State.FontName;
+										point.Value = snapshots[j].Source.Snapshot.FontName;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTCOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontColor;
 									for (int k = j - 1; k <= j; k++)
 									{
-										int value = snapshots[j].Source.State.FontColor;
+										int value = snapshots[j].Source.Snapshot.FontColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -606,7 +606,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontSize;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[j].Source.State.FontSize / snapshots[0].Source.State.FontSize;
+										float value = snapshots[j].Source.Snapshot.FontSize / snapshots[0].Source.Snapshot.FontSize;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -618,7 +618,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.State.Bold ? 1 : 0);
+										point.Value = (snapshots[j].Source.Snapshot.FontBold ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTITA:
@@ -627,7 +627,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.State.Italic ? 1 : 0);
+										point.Value = (snapshots[j].Source.Snapshot.FontItalic ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTUNDERLINE:
@@ -636,7 +636,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.State.Underline ? 1 : 0);
+										point.Value = (snapshots[j].Source.Snapshot.FontUnderline ? 1 : 0);
 									}
 									break;
 								default:

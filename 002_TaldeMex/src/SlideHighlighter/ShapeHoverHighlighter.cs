@@ -37,7 +37,7 @@ namespace SlideHighlighter
             mode = newMode;
             if (handleHolder == null)
             {
-                handleHolder = new WindowHooks.HandleHolder(this);
+                handleHolder = new IcGfn3Zg3C81sKMxfy9.HandleHolder(this);
             }
             // The hook attaches to the active document window, so mouse and key messages there
             // come to this handler until ReleaseHandle. The HandleHolder is made once and reused
@@ -187,7 +187,7 @@ namespace SlideHighlighter
                                         PowerPointAnimation.AnimationConfig.GetInstance().ApplyMotionSpec(spec, _shape);
                                     }
                                 }
-                                else if (SlideAnimationAlignment.EffectAligner.GetInstance().GetMotionPathFromShape(_shape, out path, ref offset, 0f) == HRESULT.S_OK)
+                                else if (SlideAnimationAlignment.EffectAligner.GetInstance().ConvertShapeToPath(_shape, out path, ref offset, 0f) == HRESULT.S_OK)
                                 {
                                     StopHighlighting();
                                     RestoreHoveredLine();
@@ -434,7 +434,7 @@ namespace SlideHighlighter
         private Microsoft.Office.Interop.PowerPoint.Shape sourceShape;
         private List<Shape> targetShapes = new List<Shape>();
         private object payload;
-        private WindowHooks.HandleHolder handleHolder;
+        private IcGfn3Zg3C81sKMxfy9.HandleHolder handleHolder;
         private Microsoft.Office.Interop.PowerPoint.Shape hoveredShape;
         private SavedLineStyle savedLineStyle = new SavedLineStyle();
         private static object syncRoot = new object();

@@ -239,7 +239,7 @@ namespace SlideLayoutTools
                     for (int i = 0; i < pictures.Count; i++)
                     {
                         Microsoft.Office.Interop.PowerPoint.Shape picture = pictures[i];
-                        bool isPicture = ShapeArranger.GetInstance().IsPicture(picture);
+                        bool isPicture = ShapeArranger.GetInstance().IsPictureShape(picture);
                         if (isPicture)
                         {
                             // Only true pictures are cropped to the frame's aspect ratio. Other

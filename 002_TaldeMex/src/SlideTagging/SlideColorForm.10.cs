@@ -24,7 +24,7 @@ namespace SlideTagging
         public class SlideShapeEntry
         {
             public Slide Slide;
-            public Shape shape;
+            public Shape Shape;
             public KeyValuePair<string, string> Tag;
         }
         /// <summary>

@@ -224,7 +224,7 @@ namespace SlideTagging
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = slide.Shapes.Range(System.Reflection.Missing.Value);
 					if (shapeRange.Count > 0)
 					{
-						this.TagShapeRange(shapeRange, true);
+						this.TagTextShapes(shapeRange, true);
 						this.TagPictureShapes(shapeRange);
 					}
 				}

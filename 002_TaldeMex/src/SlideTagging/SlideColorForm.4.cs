@@ -20,10 +20,10 @@ namespace SlideTagging {
             string tagValue;
 
             entries = new List<ColorEntry>();
-            foreach (pOGDa0LVxmwwDk6jUwC.TagListItem item in colorList.BuCDigkBCBX) {
+            foreach (ListItems.TagListItem item in colorList.Items) {
                 entry = (ColorEntry)item.Tag;
                 color = Conversion.ColorMatcher.RandomColor();
-                item.BFpDwI6ftKL[2].Text = String.Format("{0}, {1}, {2}", color.R, color.G, color.B);
+                item.SubItems[2].Text = String.Format("{0}, {1}, {2}", color.R, color.G, color.B);
                 // ShapeIndex holds the color as BGR hex, not a shape position; the tag stores it
                 // in that form.
                 entry.ShapeIndex = Conversion.ColorMatcher.ToBgrHex(color);
@@ -64,7 +64,7 @@ namespace SlideTagging {
 
             List<int> slideIndices = new List<int>();
             ColorEntry entry;
-            foreach (pOGDa0LVxmwwDk6jUwC.TagListItem item in colorList.A3NDRq0oEZ1) {
+            foreach (ListItems.TagListItem item in colorList.SelectedItems) {
                 entry = (ColorEntry)item.Tag;
                 slideIndices.Add(entry.SlideIndex);
             }
@@ -85,11 +85,11 @@ namespace SlideTagging {
             Dictionary<int, ColorEntry> entriesBySlide = ParseShapeTags(CurrentSlide);
             if (!entriesBySlide.ContainsKey(edited.SlideIndex)) {
                 entriesBySlide.Clear();
-                foreach (pOGDa0LVxmwwDk6jUwC.TagListItem item in colorList.BuCDigkBCBX) {
+                foreach (ListItems.TagListItem item in colorList.Items) {
                     entry = (ColorEntry)item.Tag;
                     if (entry.SlideIndex == edited.SlideIndex) {
-                        item.BFpDwI6ftKL[0].Text = hexLabel.Text;
-                        item.BFpDwI6ftKL[2].Text = string.Format("{0}, {1}, {2}", colorPicker.Value.R, colorPicker.Value.G, colorPicker.Value.B);
+                        item.SubItems[0].Text = hexLabel.Text;
+                        item.SubItems[2].Text = string.Format("{0}, {1}, {2}", colorPicker.Value.R, colorPicker.Value.G, colorPicker.Value.B);
                         entry.ShapeIndex = Conversion.ColorMatcher.ToBgrHex(colorPicker.Value);
                         entry.Name = hexLabel.Text;
                         item.Tag = entry;

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using GalleryControls;
+using Galleries;
 using SyvoMex.QuickControl;
 using SyvoMex;
 using Microsoft.Office.Interop.PowerPoint;
-using ListControls;
+using ListItems;
 using PowerPointTools2;
 using Conversion;
 using Microsoft.Office.Core;
@@ -285,7 +285,7 @@ namespace SlideTagging
                     // G, B. The key is stored in BGR order and swapped to RGB by FromBgrHex.
                     var color = ColorMatcher.FromBgrHex(entry.Key); citem.SubItems.Add(entry.Value.SlideIndex.ToString()); citem.SubItems.Add(string.Format(StringTable.GetString2(237876), color.R, color.G, color.B));
                     citem.Tag = entry.Value;
-                    colorList.Items.Add(citem);
+                    colorList.Items.AddItem(citem);
                 }
             }
             colorList.EndUpdate();
@@ -293,7 +293,7 @@ namespace SlideTagging
             // picker and label showing their previous values.
             if (colorList.Items.Count > 0)
             {
-                colorList.Items.SelectAt(0);
+                colorList.Items.SelectIndex(0);
                 var dict = (ColorEntry)colorList.Items[0].Tag;
                 colorPicker.Value = ColorMatcher.FromBgrHex(dict.ShapeIndex); colorPicker.Tag = colorList.Items[0].Tag;
                 hexLabel.Text = dict.Name; hexLabel.Tag = dict;

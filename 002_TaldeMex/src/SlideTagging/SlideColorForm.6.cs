@@ -413,7 +413,7 @@ namespace SlideTagging
 			}
 			if (shapeRange != null)
 			{
-				this.AlignShapeRange(shapeRange, true);
+				this.TagTextShapes(shapeRange, true);
 			}
 		}
 	}

@@ -89,10 +89,10 @@ namespace SlideTagging
 
             if (shapes != null)
             {
-                // Recoloring and arranging run before tagging, and Ctrl at click time changes how
-                // ArrangeShapes lays the shapes out.
+                // Recoloring and text tagging run before the shape tags, and Ctrl at click time
+                // also writes the distinct-text index tags.
                 RecolorSlides(sender, e);
-                ArrangeShapes(shapes, PowerPointHelpers.IsControlPressed());
+                TagTextShapes(shapes, PowerPointHelpers.IsControlPressed());
                 foreach (Shape shape in shapes)
                 {
                     PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(76240), StringTable.GetString2(238390));
@@ -357,7 +357,7 @@ namespace SlideTagging
                     // With shapes selected the work is delegated so grouped children are handled
                     // there; with only slides selected, every top-level shape on each selected
                     // slide is changed.
-                    UpdateSelectedShapeTags(true, FindTextBox.Text, ReplaceTextBox.Text, false);
+                    SetTagValue(true, FindTextBox.Text, ReplaceTextBox.Text, false);
                 }
                 else if (PowerPointHelpers.HasSelectedSlides(null))
                 {
@@ -390,7 +390,7 @@ namespace SlideTagging
             {
                 if (PowerPointHelpers.HasSelectedShapes(null))
                 {
-                    UpdateSelectedShapeTags(false, FindTextBox.Text, ReplaceTextBox.Text, false);
+                    SetTagValue(false, FindTextBox.Text, ReplaceTextBox.Text, false);
                 }
                 else if (PowerPointHelpers.HasSelectedSlides(null))
                 {

@@ -110,7 +110,7 @@ namespace SlideTagging
 					// The box sits at y = -50 with height 50, so it lies just above the visible
 					// top edge of the slide. It never covers slide content.
 					Shape shape = slide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0f, -50f, 500f, 50f);
-					shape.TextFrame2.TextRange.Text = Resources3.StringTable.GetString2(201038) + this.fS8YE5Ujd0C.Text + Resources3.StringTable.GetString2(238510);
+					shape.TextFrame2.TextRange.Text = Resources3.StringTable.GetString2(201038) + this.textBox2.Text + Resources3.StringTable.GetString2(238510);
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(78056));
 				}
 				this.RefreshTags(false);
@@ -139,7 +139,7 @@ namespace SlideTagging
 			bool flag3 = shapeRange != null;
 			if (flag3)
 			{
-				this.TagTextShapes(shapeRange, this.wblYbaboGNx.Checked);
+				this.TagTextShapes(shapeRange, this.checkBox1.Checked);
 				this.RefreshTags(false);
 			}
 		}
@@ -193,7 +193,7 @@ namespace SlideTagging
 								}
 								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
 								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-								bool @checked = this.oA7YbSUNUcZ.Checked;
+								bool @checked = this.checkBox2.Checked;
 								if (@checked)
 								{
 									PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape2.Name));
@@ -233,7 +233,7 @@ namespace SlideTagging
 							}
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-							bool @checked = this.oA7YbSUNUcZ.Checked;
+							bool @checked = this.checkBox2.Checked;
 							if (@checked)
 							{
 								PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape.Name));

@@ -24,15 +24,15 @@ namespace SlideTagging
         #region 初始化
         private void SlideColorForm_Load(object sender, EventArgs e)
         {
-            Dq4YEWn3pR9.NavigateTo(GetHelpUrl());
-            zbIYE77mPAh.NavigateTo(GetBlankPageUrl());
+            HelpBrowser.NavigateTo(GetHelpUrl());
+            PreviewBrowser.NavigateTo(GetBlankPageUrl());
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && kDtYnjWHmdU != null)
+            if (disposing && components != null)
             {
-                kDtYnjWHmdU.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -54,7 +54,7 @@ namespace SlideTagging
             if (PowerPointHelpers.IsControlPressed())
             {
                 MessageDisplay.Show2(StringTable.GetString2(238584), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Tip, "", false);
-                ExportWithModifiers(PowerPointHelpers.IsShiftPressed());
+                ExportSlideImages(PowerPointHelpers.IsShiftPressed());
                 return;
             }
 
@@ -200,7 +200,7 @@ namespace SlideTagging
 
                 sw.Start();
 
-                SlideAnimator.GetInstance().ImportShapePackage(sFilePath, false, "", false, "", true);
+                SlideAnimator.GetInstance().InsertAnimationFromFile(sFilePath, false, "", false, "", true);
 
 
                 sw.Stop();
@@ -301,7 +301,7 @@ namespace SlideTagging
 
                 sw.Start();
 
-                SlideAnimator.GetInstance().ApplyAnimationsFromFile(filePath, false, "");
+                SlideAnimator.GetInstance().ApplyFromFile(filePath, false, "");
 
                 sw.Stop();
 

@@ -221,7 +221,7 @@ namespace SlideTagging {
 			DialogResult = DialogResult.Cancel;
 			HideWindow();
 			RaiseTerminated();
-			AnimationStore.CurrentAnimation.Application.Activate();
+			App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -258,7 +258,7 @@ namespace SlideTagging {
 			// Using the normal font for the selected tab keeps tab header widths the same whatever
 			// tab is selected.
 			mainTabs.SelectedTabFont = mainTabs.Font;
-			InitializeControls();
+			InitSceneTypes();
 			// Sized once here for the tab selected at startup; later changes go through
 			// OnMainTabsSelectedIndexChanged, which is hooked only after this first sizing.
 			ResizeToSelectedTab();

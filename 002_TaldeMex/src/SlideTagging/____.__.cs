@@ -8,7 +8,7 @@ using SlideAnimation;
 using AnimationModels;
 using Dialogs3;
 using Resources3;
-using TagListControls;
+using ListItems;
 
 namespace SlideTagging
 {
@@ -16,7 +16,7 @@ namespace SlideTagging
     {
         /// <summary>
         /// Rebuilds the tag list for the shapes selected now, or for the current slide when only
-        /// slides are selected. Pass false for updateOptions to leave the scene options as they
+        /// slides are selected. Pass false for updateOptions to leave the colour list as it
         /// are.
         /// </summary>
         private void RefreshTags(bool updateOptions = true)
@@ -92,8 +92,8 @@ namespace SlideTagging
                             {
                                 TagListItem listItem = new TagListItem();
                                 listItem.Text = PowerPointHelpers.GetShapeDisplayName(shape);
-                                listItem.SubItems.AddText(PowerPointHelpers.GetTagName(tgs, i));
-                                listItem.SubItems.AddText(PowerPointHelpers.GetTagValueAt(tgs, i));
+                                listItem.SubItems.Add(PowerPointHelpers.GetTagName(tgs, i));
+                                listItem.SubItems.Add(PowerPointHelpers.GetTagValueAt(tgs, i));
                                 SlideShapeEntry entry = new SlideShapeEntry();
                                 entry.Shape = shape;
                                 // The entry keeps the tag's name and value as they were at refresh
@@ -120,8 +120,8 @@ namespace SlideTagging
                                         // prefix, but the entry points at the member shape. Edits
                                         // therefore go to the member, not to the group.
                                         listItem.Text = "    ↑" + PowerPointHelpers.GetShapeDisplayName(shape);
-                                        listItem.SubItems.AddText(PowerPointHelpers.GetTagName(tgs, i));
-                                        listItem.SubItems.AddText(PowerPointHelpers.GetTagValueAt(tgs, i));
+                                        listItem.SubItems.Add(PowerPointHelpers.GetTagName(tgs, i));
+                                        listItem.SubItems.Add(PowerPointHelpers.GetTagValueAt(tgs, i));
                                         SlideShapeEntry entry = new SlideShapeEntry();
                                         entry.Shape = g_shape;
                                         entry.Tag = new KeyValuePair<string, string>(tgs.Name(i), tgs.Value(i));
@@ -143,8 +143,8 @@ namespace SlideTagging
                         {
                             TagListItem listItem = new TagListItem();
                             listItem.Text = PowerPointHelpers.NormalizeSlideName(CurrentSlide.SlideIndex, CurrentSlide.Name);
-                            listItem.SubItems.AddText(PowerPointHelpers.GetTagName(tgs, i));
-                            listItem.SubItems.AddText(PowerPointHelpers.GetTagValueAt(tgs, i));
+                            listItem.SubItems.Add(PowerPointHelpers.GetTagName(tgs, i));
+                            listItem.SubItems.Add(PowerPointHelpers.GetTagValueAt(tgs, i));
                             SlideShapeEntry entry = new SlideShapeEntry();
                             entry.Slide = CurrentSlide;
                             entry.Tag = new KeyValuePair<string, string>(tgs.Name(i), tgs.Value(i));
@@ -162,8 +162,8 @@ namespace SlideTagging
                             {
                                 TagListItem listItem = new TagListItem();
                                 listItem.Text = PowerPointHelpers.GetShapeDisplayName(shape);
-                                listItem.SubItems.AddText(PowerPointHelpers.GetTagName(tgs, i));
-                                listItem.SubItems.AddText(PowerPointHelpers.GetTagValueAt(tgs, i));
+                                listItem.SubItems.Add(PowerPointHelpers.GetTagName(tgs, i));
+                                listItem.SubItems.Add(PowerPointHelpers.GetTagValueAt(tgs, i));
                                 SlideShapeEntry entry = new SlideShapeEntry();
                                 entry.Shape = shape;
                                 entry.Tag = new KeyValuePair<string, string>(tgs.Name(i), tgs.Value(i));
@@ -182,8 +182,8 @@ namespace SlideTagging
                                     {
                                         TagListItem listItem = new TagListItem();
                                         listItem.Text = "    ↑" + PowerPointHelpers.GetShapeDisplayName(shape);
-                                        listItem.SubItems.AddText(PowerPointHelpers.GetTagName(tgs, i));
-                                        listItem.SubItems.AddText(PowerPointHelpers.GetTagValueAt(tgs, i));
+                                        listItem.SubItems.Add(PowerPointHelpers.GetTagName(tgs, i));
+                                        listItem.SubItems.Add(PowerPointHelpers.GetTagValueAt(tgs, i));
                                         SlideShapeEntry entry = new SlideShapeEntry();
                                         entry.Shape = g_shape;
                                         entry.Tag = new KeyValuePair<string, string>(tgs.Name(i), tgs.Value(i));
@@ -203,11 +203,11 @@ namespace SlideTagging
                 // before.
                 if (tagManager.Items.Count > 0)
                 {
-                    tagManager.Items.Select(0);
+                    tagManager.Items.SelectIndex(0);
                     ShowTag(tagManager.Items[0]);
                 }
 
-                if (updateOptions) UpdateSceneOptions();
+                if (updateOptions) LoadColorList();
             }
         }
 
@@ -268,7 +268,7 @@ namespace SlideTagging
         /// With allSlides set, the tag goes on every shape of each selected slide, not on the
         /// slides themselves. Returns false, with no message, when no slide is selected.
         /// </summary>
-        private bool ApplyTagToSelection(bool add, string tagName, string tagValue = "", bool allSlides = false)
+        private bool SetTagValue(bool add, string tagName, string tagValue = "", bool allSlides = false)
         {
             if (allSlides)
             {

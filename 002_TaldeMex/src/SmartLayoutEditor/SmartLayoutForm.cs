@@ -828,7 +828,7 @@ namespace SmartLayoutEditor
 				foreach (KeyValuePair<Slide, ExportOptions> current in dictionary)
 				{
 					ExportOptions value = current.Value;
-					value.SetInsertIndex(num);
+					value.SetSlideIndex(num);
 					Slide newSlide;
 					LayoutPublisher.RenderSmartLayoutSlide(smartLayoutSource, value, out newSlide, null);
 					num++;
@@ -852,14 +852,14 @@ namespace SmartLayoutEditor
 				Presentation exportPresentation = null;
 				// A preview is only made when the selected slide has at least one text or picture
 				// shape to fill.
-				if (exportOptions.GetTextShapes().Count > 0 || exportOptions.GetPictureShapes().Count > 0)
+				if (exportOptions.GetTexts().Count > 0 || exportOptions.GetPictures().Count > 0)
 				{
 					// Rendering happens in a separate presentation owned by the session.
 					// Afterwards the user's window is re-activated and the original slide is
 					// selected again.
 					using (PowerPointSession session = new PowerPointSession())
 					{
-						exportPresentation = session.CreatePresentation();
+						exportPresentation = session.GetPresentation();
 						BaseResult baseResult = LayoutPublisher.ExportSlideImage(smartLayoutSource, exportOptions, ref text, exportPresentation);
 						if ((bool)baseResult)
 						{

@@ -190,7 +190,7 @@ namespace SmartLayoutExport
                         }
                         // True when the export carries no text or picture blocks at all; both
                         // apply steps receive this flag.
-                        bool a2 = b.GetTextBlocks().Count == 0 && b.GetPictureBlocks().Count == 0;
+                        bool a2 = b.GetTexts().Count == 0 && b.GetPictures().Count == 0;
                         Microsoft.Office.Interop.PowerPoint.Shape f;
                         Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
                         Dictionary<int, List<SmartLayoutShape>> dictionary2 = new Dictionary<int, List<SmartLayoutShape>>();
@@ -290,7 +290,7 @@ namespace SmartLayoutExport
                         // background, letting the picture step work on the slide background. text3
                         // receives a picture path that the solid fill below may sample for its
                         // auto colour.
-                        ApplyPictureLayout(b.GetPictureBlocks(), dictionary3, ((a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced) ? c : null), ref text3, out text2, ref dictionary, a2);
+                        ApplyPictureLayout(b.GetPictures(), dictionary3, ((a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced) ? c : null), ref text3, out text2, ref dictionary, a2);
                         // Only the file name of the placed picture is kept; it goes into the slide
                         // tag.
                         text2 = ((string.IsNullOrEmpty(text2) ? "" : new FileInfo(text2).Name));
@@ -379,7 +379,7 @@ namespace SmartLayoutExport
                         catch
                         {
                         }
-                        ApplyTextBlocks(b.GetTextBlocks(), dictionary2, ref dictionary, bitmap, a2);
+                        ApplyTextBlocks(b.GetTexts(), dictionary2, ref dictionary, bitmap, a2);
                         if (bitmap != null && File.Exists(text5))
                         {
                             bitmap.Dispose();

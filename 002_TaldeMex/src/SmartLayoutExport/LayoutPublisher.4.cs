@@ -547,7 +547,7 @@ namespace SmartLayoutExport
                     {
                         // Inserts after the requested page, but never past the end: with 3 slides
                         // the index caps at 4.
-                        _page_index = data.InsertPageIndex() + 1;
+                        _page_index = data.GetSlideIndex() + 1;
                         if (_page_index > pptApp.Slides.Count + 1)
                         {
                             _page_index = pptApp.Slides.Count + 1;
@@ -649,7 +649,7 @@ namespace SmartLayoutExport
                     // with several shapes are refilled together, so the copies get the same image.
                     if (dup.Value.Count > 1)
                     {
-                        ShapeArranger.GetInstance().FillShapesWithImage(dup.Value, data.GetImageMap()[dup.Key].ImageFile, false, null, null, false);
+                        ShapeArranger.GetInstance().FillShapesWithImage(dup.Value, data.GetPictures()[dup.Key].ImageFile, false, null, null, false);
                     }
                 }
 
@@ -720,9 +720,9 @@ namespace SmartLayoutExport
                 {
                     //要设置的文本
                     string tmp_text = ppe_shape.TextObj.TextContent;
-                    for (int i = 0; i < data.GetTexsArray().Count; i++)
+                    for (int i = 0; i < data.GetTexts().Count; i++)
                     {
-                        tmp_text = tmp_text.Replace(StringTable.GetString2(147730) + i.ToString() + StringTable.GetString2(133292), data.GetTexsArray()[i].TextContent);
+                        tmp_text = tmp_text.Replace(StringTable.GetString2(147730) + i.ToString() + StringTable.GetString2(133292), data.GetTexts()[i].TextContent);
                     }
                     tmp_text = System.Text.RegularExpressions.Regex.Replace(tmp_text, StringTable.GetString2(147736), "");//正则替换掉空置还在的标记
 
@@ -739,13 +739,13 @@ namespace SmartLayoutExport
                     }
 
                 }
-                if (ppe_shape.IsPictureShape && ShapeArranger.GetInstance().IsPicShape(orig_shape))
+                if (ppe_shape.IsPictureShape && ShapeArranger.GetInstance().IsPictureShape(orig_shape))
                 {
                     // An index outside the image map counts as no picture; only then can Remove
                     // apply.
-                    if (ppe_shape.PictureObj.Index >= 0 && ppe_shape.PictureObj.Index < data.GetImageMap().Count)
+                    if (ppe_shape.PictureObj.Index >= 0 && ppe_shape.PictureObj.Index < data.GetPictures().Count)
                     {
-                        string picFile = data.GetImageMap()[ppe_shape.PictureObj.Index].ImageFile;
+                        string picFile = data.GetPictures()[ppe_shape.PictureObj.Index].ImageFile;
 
                         // 普通图片或链接图片
                         if (orig_shape.Type == MsoShapeType.msoLinkedPicture || orig_shape.Type == Core.MsoShapeType.msoPicture)

@@ -730,7 +730,7 @@ namespace SmartLayoutExport
                 }
             }
             else if (shapeFlags == PictureFlags.None &&
-                     ShapeArranger.GetInstance().HasPictureContent(shape) &&
+                     ShapeArranger.GetInstance().IsPictureShape(shape) &&
                      shape.Width > 45f &&
                      shape.Height > 45f)
             {

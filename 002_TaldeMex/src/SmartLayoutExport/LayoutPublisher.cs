@@ -368,7 +368,7 @@ namespace SmartLayoutExport
                     // A shape with no marker can be both a text and a picture placeholder. This
                     // test is not in an else, so a large shape with editable text gets both
                     // objects.
-                    if (ShapeArranger.GetInstance().CanBePicture(shape) && shape.Width > 45f && shape.Height > 45f)
+                    if (ShapeArranger.GetInstance().IsPictureShape(shape) && shape.Width > 45f && shape.Height > 45f)
                     {
                         string text2;
                         // If the shape carries this tag, its value becomes the picture key. Shapes
@@ -538,7 +538,7 @@ namespace SmartLayoutExport
                     {
                         return PictureFlags.Text;
                     }
-                    if (ShapeArranger.GetInstance().CanBePicture(shape) && shape.Width > 45f && shape.Height > 45f)
+                    if (ShapeArranger.GetInstance().IsPictureShape(shape) && shape.Width > 45f && shape.Height > 45f)
                     {
                         return PictureFlags.Picture;
                     }
@@ -573,7 +573,7 @@ namespace SmartLayoutExport
 
         private static void ReplaceWithPicture(Microsoft.Office.Interop.PowerPoint.Slide slide, ref Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
-            if (ShapeArranger.GetInstance().CanBePicture(shape))
+            if (ShapeArranger.GetInstance().IsPictureShape(shape))
             {
                 string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString("N") + "bg.png";
                 // This 10x10 black PNG is only a placeholder image, used to swap out the real

@@ -6,7 +6,6 @@ namespace SyvoMex {
     using System.Drawing.Design;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using Dreamer;
 
     public class MultiColorBar : Control {
         public event EventHandler<AnchorEventArgs> AnchorPositionChanged;

@@ -862,7 +862,7 @@ namespace TextEffects2
 			{
 				// Without FillInNew the exported files are handed to the highlighter, which
 				// applies them to a shape the user picks later.
-				new SlideHighlighter.ShapeHoverHighlighter(list).StartHighlighting(SlideHighlighter.ShapeHoverHighlighter.HighlightMode.openFilesToAnimate);
+				new SlideHighlighter.ShapeHoverHighlighter(list).StartHighlighting(SlideHighlighter.ShapeHoverHighlighter.HighlightMode.FillTextWithPictures);
 			}
 			return SyvoMex.HRESULT.S_OK;
 		}

@@ -107,7 +107,7 @@ namespace ThemeColorTool
             foreach (Color colorSchemeSlot in colors)
             { 
                 newEntry = new EllipseItemRenderer();
-                newEntry.ColorInThisSlot = colorSchemeSlot;
+                newEntry.Color = colorSchemeSlot;
                 slideThemeColors.AddItem(newEntry);
             }
         }
@@ -188,8 +188,8 @@ namespace ThemeColorTool
                 {
                     Microsoft.Office.Interop.PowerPoint.Shape currShape = shapesRange[index];
                     ShapeColoringRecurse(currShape,
-                                colorsInRawForm[(index - 1) % colorsInRawForm.Count]
-                                .ColorInThisSlot);
+                                ((EllipseItemRenderer)colorsInRawForm[(index - 1) % colorsInRawForm.Count])
+                                .Color);
                 }
                 return;
             }
@@ -296,7 +296,7 @@ namespace ThemeColorTool
                 // that has passed the check above.
                 desiredColorSchemes.Colors((MsoThemeColorSchemeIndex)(index % 13)).RGB =
                                 ColorMatcher.ToBgrHex(
-                                        themeColors[index - 1].ColorInThisSlot);
+                                        ((EllipseItemRenderer)themeColors[index - 1]).Color);
             }
         }
         #endregion

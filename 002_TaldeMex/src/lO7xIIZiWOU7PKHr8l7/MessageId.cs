@@ -12,6 +12,8 @@ namespace lO7xIIZiWOU7PKHr8l7
         WM_ACTIVATEAPP = 0x001C,
         WM_MOUSEACTIVATE = 0x0021,
         WM_CHILDACTIVATE = 0x0022,
+        WM_NCCALCSIZE = 0x0083,
+        WM_NCPAINT = 0x0085,
         WM_NCACTIVATE = 0x0086,
         WM_KEYUP = 0x0101,
         WM_SYSCOMMAND = 0x0112,

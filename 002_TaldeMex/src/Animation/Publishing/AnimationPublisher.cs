@@ -272,7 +272,7 @@ namespace Animation.Publishing
                 {
                     Color color = pair.Key;
                     EllipseItemRenderer item = new EllipseItemRenderer();
-                    item.FillColor = color;
+                    item.Color = color;
                     item.State = new HslColor(color).GetColorName();
                     if (!categoryCounts.ContainsKey(item.State))
                     {

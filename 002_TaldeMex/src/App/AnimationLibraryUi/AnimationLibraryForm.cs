@@ -55,7 +55,7 @@ namespace App.AnimationLibraryUi
             columnHeader2.Text = StringTable.GetString2(246400);
             columnHeader2.Width = (int)(pictureGrid1.Width / 2f) - 10;
             this.pictureGrid1.Columns.Add(columnHeader2);
-            this.pictureGrid1.AppendViewItems();
+            this.pictureGrid1.RefreshItems();
 
             // Setting this fires cbAll_CheckedChanged before any rows exist, so it has no effect
             // on them; new rows start with their default check state.
@@ -75,7 +75,7 @@ namespace App.AnimationLibraryUi
                 item.SubItems[0].Highlighted = true;
 
                 item.SubItems.Add(index != -1 ? StringTable.GetString2(246426) + index.ToString() : StringTable.GetString2(246412));
-                this.pictureGrid1.Items.Add(item);
+                this.pictureGrid1.Items.AddItem(item);
             }
 
             this.pictureGrid1.RefreshItems();
@@ -163,42 +163,42 @@ namespace App.AnimationLibraryUi
             // 
             // pictureGrid1
             // 
-            this.pictureGrid1.AllowMultiSelect = true;
-            this.pictureGrid1.AlternateRows = false;
-            this.pictureGrid1.AlternateRowColor = System.Drawing.Color.DarkGreen;
-            this.pictureGrid1.AutoHeight = false;
-            this.pictureGrid1.AutoSizeColumns = true;
+            this.pictureGrid1.AllowColumnResize = true;
+            this.pictureGrid1.AllowMultiselect = false;
+            this.pictureGrid1.AlternateBackground = System.Drawing.Color.DarkGreen;
+            this.pictureGrid1.AlternatingColors = false;
+            this.pictureGrid1.AutoHeight = true;
             this.pictureGrid1.BackColor = System.Drawing.Color.White;
-            this.pictureGrid1.BackColorSelected = true;
-            this.pictureGrid1.ColumnClickEnable = true;
+            this.pictureGrid1.BackgroundStretchToFit = true;
+            this.pictureGrid1.CheckBoxes = true;
             this.pictureGrid1.ControlStyle = SyvoMex.PocketGLControlStyles.Normal;
             this.pictureGrid1.ForeColor = System.Drawing.Color.Black;
             this.pictureGrid1.FullRowSelect = true;
-            this.pictureGrid1.GridLineColor = System.Drawing.Color.LightGray;
+            this.pictureGrid1.GridColor = System.Drawing.Color.LightGray;
             this.pictureGrid1.GridLines = SyvoMex.PocketGLGridLines.gridBoth;
             this.pictureGrid1.GridLineStyle = SyvoMex.PocketGLGridLineStyles.gridSolid;
             this.pictureGrid1.GridTypes = SyvoMex.PocketGLGridTypes.gridOnExists;
             this.pictureGrid1.HeaderHeight = 0;
-            this.pictureGrid1.HoverSelect = false;
-            this.pictureGrid1.IconVisible = false;
-            this.pictureGrid1.ImageExcursion = false;
-            this.pictureGrid1.ImageStretch = false;
-            this.pictureGrid1.ItemBorderColor = System.Drawing.Color.LightGray;
-            this.pictureGrid1.ItemBorderVisible = false;
-            this.pictureGrid1.ItemBorderWidth = 1;
-            this.pictureGrid1.ItemImageList = null;
+            this.pictureGrid1.HeaderVisible = false;
+            this.pictureGrid1.HeaderWordWrap = false;
+            this.pictureGrid1.HotColumnTracking = false;
+            this.pictureGrid1.HotItemTracking = false;
+            this.pictureGrid1.HotTrackingColor = System.Drawing.Color.LightGray;
+            this.pictureGrid1.HoverEvents = false;
+            this.pictureGrid1.HoverTime = 1;
+            this.pictureGrid1.ImageList = null;
             this.pictureGrid1.ItemHeight = 18;
-            this.pictureGrid1.LabelWrap = false;
+            this.pictureGrid1.ItemWordWrap = false;
             this.pictureGrid1.Location = new System.Drawing.Point(3, 34);
             this.pictureGrid1.Name = StringTable.GetString2(246502);
-            this.pictureGrid1.OwnerDrawItems = true;
-            this.pictureGrid1.PreviewBackColor = System.Drawing.Color.White;
-            this.pictureGrid1.SelectBackGroundColor = System.Drawing.Color.DarkBlue;
-            this.pictureGrid1.ShowHeader = true;
-            this.pictureGrid1.ShowPreview = false;
+            this.pictureGrid1.Selectable = true;
+            this.pictureGrid1.SelectedTextColor = System.Drawing.Color.White;
+            this.pictureGrid1.SelectionColor = System.Drawing.Color.DarkBlue;
+            this.pictureGrid1.ShowBorder = true;
+            this.pictureGrid1.ShowFocusRect = false;
             this.pictureGrid1.Size = new System.Drawing.Size(291, 116);
             this.pictureGrid1.SortType = SyvoMex.SortTypes.InsertionSort;
-            this.pictureGrid1.TableBackgroundColor = System.Drawing.Color.White;
+            this.pictureGrid1.SuperFlatHeaderColor = System.Drawing.Color.White;
             this.pictureGrid1.TabIndex = 0;
             // 
             // chbAll

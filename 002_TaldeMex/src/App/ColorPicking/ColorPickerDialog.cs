@@ -188,7 +188,7 @@ namespace App.ColorPicking
             {
               pnlCustomColor.AddItem(new EllipseItemRenderer
               {
-              ItemColor = color
+              Color = color
               });
             }
             colorsLoaded = true;
@@ -248,7 +248,7 @@ namespace App.ColorPicking
           {
             foreach (GridCell cell in pnlCustomColor.GetSelectedItems())
             {
-              list.Add(((EllipseItemRenderer)(object)cell).ItemColor);
+              list.Add(((EllipseItemRenderer)(object)cell).Color);
             }
           }
           else

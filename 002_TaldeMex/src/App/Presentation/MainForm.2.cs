@@ -183,7 +183,7 @@ namespace App.Presentation
             {
                 return;
             }
-            Controls2.NumericUpDown2 spinner = sender as Controls2.NumericUpDown2;
+            global::Controls2.NumericUpDown2 spinner = sender as global::Controls2.NumericUpDown2;
             if (spinner != null)
             {
                 FocusDocumentWindow();
@@ -233,7 +233,7 @@ namespace App.Presentation
             {
                 return;
             }
-            Controls2.NumericUpDown2 spinner = sender as Controls2.NumericUpDown2;
+            global::Controls2.NumericUpDown2 spinner = sender as global::Controls2.NumericUpDown2;
             if (spinner != null)
             {
                 FocusDocumentWindow();
@@ -255,7 +255,7 @@ namespace App.Presentation
             {
                 return;
             }
-            Controls2.NumericUpDown2 editor = sender as Controls2.NumericUpDown2;
+            global::Controls2.NumericUpDown2 editor = sender as global::Controls2.NumericUpDown2;
             if (editor != null)
             {
                 Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(154106), Resources3.StringTable.GetString2(359274), Resources3.StringTable.GetString2(153470), Resources3.StringTable.GetString2(359284));

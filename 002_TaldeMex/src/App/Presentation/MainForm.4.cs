@@ -72,10 +72,10 @@ namespace App.Presentation
             this.isBusy = true;
             // The action button is usable only when there are random colours or indexed colours to
             // process.
-            this.actionButton.Enabled = (context.HasRandomColorOrItems() || context.HasIndexedColors());
-            if (context.HasIndexedColors())
+            this.actionButton.Enabled = (context.HasRandomColorOrItems() || context.HasIndexes());
+            if (context.HasIndexes())
             {
-                Dictionary<int, System.Drawing.Color> colors = context.GetIndexedColors();
+                Dictionary<int, System.Drawing.Color> colors = context.GetIndexColors();
                 List<ColorSwatch> objs = new List<ColorSwatch>();
                 foreach (var cc in this.colorTable.Controls)
                 {
@@ -116,7 +116,7 @@ namespace App.Presentation
                 {
                     SlideAnimator.GetInstance().ApplyRandomColors(this.currentDocument, PowerPointHelpers.IsControlPressed());
                 }
-                else if (this.currentDocument.HasIndexedColors())
+                else if (this.currentDocument.HasIndexes())
                 {
                     SlideAnimator.GetInstance().ProcessSlideColors(this.currentDocument, PowerPointHelpers.IsControlPressed());
                 }

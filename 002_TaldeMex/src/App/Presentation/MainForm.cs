@@ -117,7 +117,7 @@ namespace App.Presentation
                 // selected.
                 bool anyVisible = false;
 
-                bool hasColors = context.HasColorScheme();
+                bool hasColors = context.HasIndexes();
                 colorSection.Visible = hasColors;
                 if (context.IsShapeSelection() || context.IsTextSelection())
                 {
@@ -136,8 +136,8 @@ namespace App.Presentation
                 if (hasColors)
                 {
                     anyVisible = true;
-                    Dictionary<int, Color> colors = context.GetSchemeColors();
-                    Dictionary<int, string> colorNames = context.GetSchemeColorNames();
+                    Dictionary<int, Color> colors = context.GetIndexColors();
+                    Dictionary<int, string> colorNames = context.GetTexts();
                     colorHost.Visible = true;
                     int hostTop = colorHeader.Top + colorHeader.Height + rowGap;
                     // The measured size is discarded. Only the call itself happens here.

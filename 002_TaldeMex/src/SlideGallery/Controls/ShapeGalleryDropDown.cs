@@ -95,7 +95,7 @@ namespace SlideGallery.Controls
                 return false;
             }
             List<SlideAnimator.ShapeEntry> quickList = new List<SlideAnimator.ShapeEntry>();
-            SlideInspector.analyzer.GetAvailableIVideos(ref quickList);
+            SlideInspector.analyzer.CollectLockedItems(ref quickList);
             // With an empty list the size stays 1x1 and the pane layout is not refreshed.
             if (quickList.Count > 0)
             {
@@ -119,8 +119,8 @@ namespace SlideGallery.Controls
                 // and adding a 9-pixel bottom margin gives a height that matches the 9-pixel top
                 // margin.
                 this.Size = new Size(num5, (num - num2) + GeometryHelper.ScaleIntToDpi(9));
-                this.HostContent.pane.btnRefresh.RefreshLayout_ONLY();
-                this.HostContent.pane.UpdateStateForSelection();
+                this.HostContent.DropDown.Items.RecalculateSize();
+                this.HostContent.DropDown.LayoutChildren();
             }
             return (quickList.Count > 0);
         }

@@ -45,6 +45,27 @@ namespace SyvoMex.PAHelperTool
         }
 
         /// <summary>
+        /// Hands a request (and its data) to the page through its webRequire script function;
+        /// answers what the page returns as text, or "" when there is no page.
+        /// </summary>
+        protected string WebRequire(string request, string data)
+        {
+            try
+            {
+                WebBrowser browser = this._webBrowser as WebBrowser;
+                if (browser != null && browser.Document != null)
+                {
+                    object result = browser.Document.InvokeScript("webRequire", new object[] { request, data });
+                    return result as string ?? "";
+                }
+            }
+            catch
+            {
+            }
+            return "";
+        }
+
+        /// <summary>
         /// Called by the page for a download; the page's subclass decides what it means.
         /// </summary>
         public virtual void DownloadFile(string jsContent)

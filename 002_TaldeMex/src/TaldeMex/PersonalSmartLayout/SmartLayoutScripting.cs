@@ -10,7 +10,7 @@ using FormatCopying;
 using Hashing;
 using Microsoft.Office.Interop.PowerPoint;
 using Newtonsoft.Json;
-using OfficeAutomation;
+using PowerPointAutomation;
 using TaldeMex.PAHelperTool.download_helper;
 using PowerPointTools2;
 using SyvoMex;
@@ -161,8 +161,8 @@ namespace TaldeMex.PersonalSmartLayout
                 // content has changed. All caches for the slide are then rebuilt instead of
                 // rendering one layout.
                 if (null != slidedata &&
-                    (_slidedata.GetAddSlideLibrary().Count != slidedata.GetAddSlideLibrary().Count ||
-                     _slidedata.GetReplaceSlideLibrary().Count != slidedata.GetReplaceSlideLibrary().Count))
+                    (_slidedata.GetTexts().Count != slidedata.GetTexts().Count ||
+                     _slidedata.GetPictures().Count != slidedata.GetPictures().Count))
                 {
                     this.ResetAndRegenerate();
                     return;
@@ -266,7 +266,7 @@ namespace TaldeMex.PersonalSmartLayout
                         // The new slide is rendered at the selected slide's index, which puts it
                         // in front of the current slide. PowerPoint collections are 1-based, hence
                         // [1].
-                        source_reder.SetPosition(PowerPointHelpers.GetSelectedSlides()[1].SlideIndex);
+                        source_reder.SetSlideIndex(PowerPointHelpers.GetSelectedSlides()[1].SlideIndex);
                         Slide renderedSlide;
                         var result = LayoutPublisher.RenderSmartLayoutSlide(source2, source_reder, out renderedSlide, null);
                         if ((bool)result)
@@ -432,7 +432,7 @@ namespace TaldeMex.PersonalSmartLayout
                             null != source_reder &&
                             PowerPointHelpers.HasSelectedSlides(null))
                         {
-                            source_reder.SetPosition(index);
+                            source_reder.SetSlideIndex(index);
                             Slide renderedSlide;
                             var result = LayoutPublisher.RenderSmartLayoutSlide(source2, source_reder, out renderedSlide, null);
                             if ((bool)result)
@@ -569,7 +569,7 @@ namespace TaldeMex.PersonalSmartLayout
                     }
                     if (null != current)
                     {
-                        current.DisposeSmart();
+                        current.Release();
                     }
                 }
                 else
@@ -673,7 +673,7 @@ namespace TaldeMex.PersonalSmartLayout
                 this._CacheSlideDatas_OneSlide.ContainsKey(slidId))
             {
                 // The entry is disposed before removal because the cache owns it.
-                this._CacheSlideDatas_OneSlide[slidId].DisposeSmart();
+                this._CacheSlideDatas_OneSlide[slidId].Release();
                 this._CacheSlideDatas_OneSlide.Remove(slidId);
             }
         }
@@ -761,7 +761,7 @@ namespace TaldeMex.PersonalSmartLayout
             }
             foreach (var data in this._CacheSlideDatas_OneSlide.Values)
             {
-                data.DisposeSmart();
+                data.Release();
             }
         }
 
@@ -790,14 +790,14 @@ namespace TaldeMex.PersonalSmartLayout
                 {
                     // If the slide has nothing to add or replace, no session is opened and the
                     // result stays S_FAILED.
-                    if (slideDatata.GetAddSlideLibrary().Count > 0 ||
-                        slideDatata.GetReplaceSlideLibrary().Count > 0)
+                    if (slideDatata.GetTexts().Count > 0 ||
+                        slideDatata.GetPictures().Count > 0)
                     {
                         System.Windows.Forms.Application.DoEvents();
                         var csize = PowerPointHelpers.GetSlideSize();
                         using (PowerPointSession reder = new PowerPointSession(csize))
                         {
-                            var ppt = reder.GetPowerPoint();
+                            var ppt = reder.GetPresentation();
                             // Starts from an empty session deck so that each saved copy contains
                             // only this call's renders. Slides are 1-based, so the first one is
                             // deleted until none remain.
@@ -902,7 +902,7 @@ namespace TaldeMex.PersonalSmartLayout
                                 }
                             }
 
-                            reder.DisposeSmart();
+                            reder.ClosePresentation();
                             reder.Dispose();
 
                             // No successes, including an empty list, gives S_FAILED. Some but not
@@ -939,7 +939,7 @@ namespace TaldeMex.PersonalSmartLayout
                     {
                         // The previous instance is disposed before it is replaced so its resources
                         // are not left behind.
-                        this._CacheSlideDatas_OneSlide[keyid].DisposeSmart();
+                        this._CacheSlideDatas_OneSlide[keyid].Release();
                         this._CacheSlideDatas_OneSlide[keyid] = tempResult;
                     }
                     else
@@ -1077,8 +1077,8 @@ namespace TaldeMex.PersonalSmartLayout
             }
 
             return WebInvokeScript("previewDataCText",
-                data.GetReplaceSlideLibrary().Count,
-                data.GetAddSlideLibrary().Count,
+                data.GetPictures().Count,
+                data.GetTexts().Count,
                 data.NewlyAddedCountAsString());
         }
 

@@ -50,6 +50,7 @@ namespace Office.ShapeXml.Base
         private static readonly string CurrentAttribute = StringTable.GetString2(87832);
         private static readonly string StateAttribute = StringTable.GetString2(73222);
         private static readonly string IconAttribute = StringTable.GetString2(35044);
+        private static readonly string SourceAttribute = StringTable.GetString2(38350);
         private static readonly string ExtraAttribute = StringTable.GetString2(73262);
 
         public string FilePath = "";
@@ -640,6 +641,59 @@ namespace Office.ShapeXml.Base
             {
                 OnShapeRemoving(element);
                 shapesNode.RemoveChild(element);
+            }
+        }
+
+        /// <summary>
+        /// Deletes a file of the library, given relative to the library's folder; a file that
+        /// cannot be deleted now is left to the temp-file cleaner.
+        /// </summary>
+        public void DeleteFile(string relativePath)
+        {
+            string path = Path.Combine(GetFileDirectory(), relativePath.TrimStart('\\', '/'));
+            try
+            {
+                if (File.Exists(path))
+                {
+                    File.Delete(path);
+                }
+            }
+            catch
+            {
+            }
+            if (File.Exists(path))
+            {
+                AnimationTempFiles.AnimationTempLog.GetInstance().AddEntry(path);
+            }
+        }
+
+        /// <summary>
+        /// Removes the entries whose id is key or whose file (source or picture) is named key.
+        /// </summary>
+        public void RemoveItem(string key)
+        {
+            string fileName = Path.GetFileName(key);
+            List<string> ids = new List<string>();
+            XmlDom.EncryptedXmlDocument document = OpenDocument();
+            XmlNode shapesNode = document.SelectSingleNode(ShapesXPath);
+            if (shapesNode != null)
+            {
+                foreach (XmlNode node in shapesNode.ChildNodes)
+                {
+                    XmlElement element = node as XmlElement;
+                    if (element == null)
+                    {
+                        continue;
+                    }
+                    if (element.GetAttribute(IdAttribute) == key || element.GetAttribute(SourceAttribute) == fileName || element.GetAttribute(IconAttribute) == fileName)
+                    {
+                        ids.Add(element.GetAttribute(IdAttribute));
+                    }
+                }
+            }
+            if (ids.Count > 0)
+            {
+                RemoveShapes(ids);
             }
         }
 

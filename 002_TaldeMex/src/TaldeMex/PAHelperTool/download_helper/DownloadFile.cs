@@ -1,7 +1,5 @@
 using PowerPointTools2;
-using TaldeMex.Server;
 using TaldeMex.PAHelperTool;
-using PowerPointTools2.CustomControl;
 using System.Windows.Forms;
 using TaldeMex.PAHelperTool.download_helper;
 using System.Runtime.CompilerServices;

@@ -1,9 +1,10 @@
 using System;
+using System.Drawing;
 using Microsoft.Office.Interop.PowerPoint;
 using App.Animation.Shared;
 using PowerPointTools2;
 
-namespace z2nxaHyGHW1McJXHUN0
+namespace PowerPointAutomation
 {
     /// <summary>
     /// A windowless work presentation for rendering, so that the user's own presentation stays
@@ -15,6 +16,8 @@ namespace z2nxaHyGHW1McJXHUN0
         private Presentation presentation;
 
         private DocumentWindow activeWindow;
+
+        private SizeF slideSize = SizeF.Empty;
 
         public PowerPointSession()
         {
@@ -29,18 +32,33 @@ namespace z2nxaHyGHW1McJXHUN0
         }
 
         /// <summary>
+        /// A session whose work presentation gets the given slide size.
+        /// </summary>
+        public PowerPointSession(SizeF slideSize) : this()
+        {
+            this.slideSize = slideSize;
+        }
+
+        /// <summary>
         /// The work presentation, created on the first call.
         /// </summary>
-        public Presentation tbMtAEmTRVS()
+        public Presentation GetPresentation()
         {
             if (this.presentation == null)
             {
                 this.presentation = PowerPointHelpers.AddNewPresentation(false);
+                if (!this.slideSize.IsEmpty)
+                {
+                    PowerPointHelpers.SetPresentationSlideSize(this.presentation, this.slideSize);
+                }
             }
             return this.presentation;
         }
 
-        public void Dispose()
+        /// <summary>
+        /// Closes the work presentation; the next GetPresentation makes a new one.
+        /// </summary>
+        public void ClosePresentation()
         {
             if (this.presentation != null)
             {
@@ -53,6 +71,11 @@ namespace z2nxaHyGHW1McJXHUN0
                 }
                 this.presentation = null;
             }
+        }
+
+        public void Dispose()
+        {
+            this.ClosePresentation();
             if (this.activeWindow != null)
             {
                 try

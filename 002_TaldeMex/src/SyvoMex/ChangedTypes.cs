@@ -1,0 +1,10 @@
+namespace SyvoMex
+{
+    /// <summary>
+    /// What changed in a gallery.
+    /// </summary>
+    public enum ChangedTypes
+    {
+        ItemCollectionChanged
+    }
+}

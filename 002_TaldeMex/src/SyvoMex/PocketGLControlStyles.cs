@@ -1,0 +1,12 @@
+namespace SyvoMex
+{
+    /// <summary>
+    /// The look of a gallery's header and frame.
+    /// </summary>
+    public enum PocketGLControlStyles
+    {
+        Normal,
+        XP,
+        SuperFlat
+    }
+}

@@ -1,0 +1,10 @@
+namespace SyvoMex
+{
+    /// <summary>
+    /// How a gallery sorts its items.
+    /// </summary>
+    public enum SortTypes
+    {
+        InsertionSort
+    }
+}
