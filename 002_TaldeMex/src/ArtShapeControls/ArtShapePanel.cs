@@ -321,7 +321,7 @@ namespace ArtShapeControls
             shapeTypeLabel.Text = StringTable.GetString2(162834);
             shapeTypeCombo.BackColor = Color.White;
             shapeTypeCombo.SetTag(null);
-            shapeTypeCombo.zYnUSMAO5Qk = Color.Red;
+            shapeTypeCombo.HoverBorderColor = Color.Red;
             shapeTypeCombo.Dock = DockStyle.Fill;
             shapeTypeCombo.DrawMode = DrawMode.OwnerDrawVariable;
             shapeTypeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -329,7 +329,7 @@ namespace ArtShapeControls
             shapeTypeCombo.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             shapeTypeCombo.ForeColor = Color.Black;
             shapeTypeCombo.FormattingEnabled = true;
-            shapeTypeCombo.SoTUTU65EdU(Color.Black);
+            shapeTypeCombo.SetArrowColor(Color.Black);
             shapeTypeCombo.SetItemHeight(15);
             shapeTypeCombo.Location = new Point(61, 1);
             shapeTypeCombo.Margin = new Padding(1);
@@ -454,7 +454,7 @@ namespace ArtShapeControls
             distanceBox.SetHideSelection(true);
             distanceBox.ImeMode = ImeMode.Disable;
             distanceBox.StepSize = 1f;
-            distanceBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            distanceBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             distanceBox.Location = new Point(220, 57);
             distanceBox.Margin = new Padding(1);
             distanceBox.MaximumValue = 9999.0;
@@ -532,7 +532,7 @@ namespace ArtShapeControls
             sizeBox.SetHideSelection(true);
             sizeBox.ImeMode = ImeMode.Disable;
             sizeBox.StepSize = 1f;
-            sizeBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            sizeBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             sizeBox.Location = new Point(220, 29);
             sizeBox.Margin = new Padding(1);
             sizeBox.MaximumValue = 9999.0;
@@ -579,7 +579,7 @@ namespace ArtShapeControls
             lineLabel.Text = StringTable.GetString2(161310);
             dashStyleCombo.BackColor = Color.White;
             dashStyleCombo.SetTag(null);
-            dashStyleCombo.zYnUSMAO5Qk = Color.Red;
+            dashStyleCombo.HoverBorderColor = Color.Red;
             dashStyleCombo.Dock = DockStyle.Fill;
             dashStyleCombo.DrawMode = DrawMode.OwnerDrawVariable;
             dashStyleCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -587,7 +587,7 @@ namespace ArtShapeControls
             dashStyleCombo.Font = new Font(StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             dashStyleCombo.ForeColor = Color.Black;
             dashStyleCombo.FormattingEnabled = true;
-            dashStyleCombo.SoTUTU65EdU(Color.Black);
+            dashStyleCombo.SetArrowColor(Color.Black);
             dashStyleCombo.SetItemHeight(15);
             dashStyleCombo.Location = new Point(66, 1);
             dashStyleCombo.Margin = new Padding(1);
@@ -619,7 +619,7 @@ namespace ArtShapeControls
             lineWeightBox.SetHideSelection(true);
             lineWeightBox.ImeMode = ImeMode.Disable;
             lineWeightBox.StepSize = 0.1f;
-            lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             lineWeightBox.Location = new Point(160, 1);
             lineWeightBox.Margin = new Padding(1);
             lineWeightBox.MaximumValue = 100.0;

@@ -147,7 +147,7 @@ namespace ArtShapes {
             // 
             this.comboItem1.BackColor = System.Drawing.Color.White;
             this.comboItem1.SetTag(null);
-            this.comboItem1.AccentColor = System.Drawing.Color.Red;
+            this.comboItem1.HoverBorderColor = System.Drawing.Color.Red;
             this.comboItem1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.comboItem1.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboItem1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -155,7 +155,7 @@ namespace ArtShapes {
             this.comboItem1.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboItem1.ForeColor = System.Drawing.Color.Black;
             this.comboItem1.FormattingEnabled = true;
-            this.comboItem1.SetTextColor(System.Drawing.Color.Black);
+            this.comboItem1.SetArrowColor(System.Drawing.Color.Black);
             this.comboItem1.SetItemHeight(15);
             this.comboItem1.Location = new System.Drawing.Point(61, 1);
             this.comboItem1.Margin = new System.Windows.Forms.Padding(1);
@@ -300,7 +300,7 @@ namespace ArtShapes {
             this.textText1.SetHideSelection(true);
             this.textText1.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.textText1.StepSize = 1F;
-            this.textText1.ValueType = global::App.Controls2.NumericTextBox.InputType.Float;
+            this.textText1.ValueType = global::App.Controls2.NumericTextBox.InputType.Single;
             this.textText1.Location = new System.Drawing.Point(220, 57);
             this.textText1.Margin = new System.Windows.Forms.Padding(1, 1, 1, 2);
             this.textText1.MaximumValue = 180D;
@@ -387,7 +387,7 @@ namespace ArtShapes {
             this.textText2.SetHideSelection(true);
             this.textText2.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.textText2.StepSize = 0.1F;
-            this.textText2.ValueType = global::App.Controls2.NumericTextBox.InputType.Float;
+            this.textText2.ValueType = global::App.Controls2.NumericTextBox.InputType.Single;
             this.textText2.Location = new System.Drawing.Point(220, 29);
             this.textText2.Margin = new System.Windows.Forms.Padding(1, 1, 1, 2);
             this.textText2.MaximumValue = 1D;
@@ -443,7 +443,7 @@ namespace ArtShapes {
             // 
             this.comboItem2.BackColor = System.Drawing.Color.White;
             this.comboItem2.SetTag(null);
-            this.comboItem2.AccentColor = System.Drawing.Color.Red;
+            this.comboItem2.HoverBorderColor = System.Drawing.Color.Red;
             this.comboItem2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.comboItem2.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboItem2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -451,7 +451,7 @@ namespace ArtShapes {
             this.comboItem2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboItem2.ForeColor = System.Drawing.Color.Black;
             this.comboItem2.FormattingEnabled = true;
-            this.comboItem2.SetTextColor(System.Drawing.Color.Black);
+            this.comboItem2.SetArrowColor(System.Drawing.Color.Black);
             this.comboItem2.SetItemHeight(15);
             this.comboItem2.Location = new System.Drawing.Point(66, 1);
             this.comboItem2.Margin = new System.Windows.Forms.Padding(1);
@@ -489,7 +489,7 @@ namespace ArtShapes {
             this.textText3.SetHideSelection(true);
             this.textText3.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.textText3.StepSize = 0.1F;
-            this.textText3.ValueType = global::App.Controls2.NumericTextBox.InputType.Float;
+            this.textText3.ValueType = global::App.Controls2.NumericTextBox.InputType.Single;
             this.textText3.Location = new System.Drawing.Point(161, 2);
             this.textText3.Margin = new System.Windows.Forms.Padding(2);
             this.textText3.MaximumValue = 100D;

@@ -234,7 +234,7 @@ namespace ArtShapes2 {
 			// 
             this.ddl_linestyle.BackColor = Color.White;
             this.ddl_linestyle.SetTag(null);
-            this.ddl_linestyle.FocusBorderColor = Color.Red;
+            this.ddl_linestyle.HoverBorderColor = Color.Red;
             this.ddl_linestyle.Dock = DockStyle.Fill;
             this.ddl_linestyle.DrawMode = DrawMode.OwnerDrawVariable;
             this.ddl_linestyle.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -242,7 +242,7 @@ namespace ArtShapes2 {
             this.ddl_linestyle.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(134)));
             this.ddl_linestyle.ForeColor = Color.Black;
             this.ddl_linestyle.FormattingEnabled = true;
-            this.ddl_linestyle.SetBorderColor(Color.Black);
+            this.ddl_linestyle.SetArrowColor(Color.Black);
             this.ddl_linestyle.SetItemHeight(15);
             this.ddl_linestyle.Location = new Point(64, 3);
             this.ddl_linestyle.Margin = new Padding(0);

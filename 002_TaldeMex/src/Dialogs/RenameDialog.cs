@@ -271,7 +271,7 @@ namespace Dialogs
             groupLabel.TabIndex = 0;
             groupLabel.Text = StringTable.GetString2(249686);
             targetGroupComboBox.BackColor = Color.White;
-            targetGroupComboBox.HighlightColor = Color.Red;
+            targetGroupComboBox.HoverBorderColor = Color.Red;
             targetGroupComboBox.BorderColor = Color.LightGray;
             targetGroupComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             targetGroupComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -317,7 +317,7 @@ namespace Dialogs
             shapeRadioButton.UseVisualStyleBackColor = false;
             shapeRadioButton.CheckedChanged += RadioButton_CheckedChanged;
             shapeComboBox.BackColor = Color.White;
-            shapeComboBox.HighlightColor = Color.Red;
+            shapeComboBox.HoverBorderColor = Color.Red;
             shapeComboBox.BorderColor = Color.LightGray;
             shapeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             shapeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -333,7 +333,7 @@ namespace Dialogs
             shapeComboBox.Size = new Size(165, 21);
             shapeComboBox.TabIndex = 2;
             groupComboBox.BackColor = Color.White;
-            groupComboBox.HighlightColor = Color.Red;
+            groupComboBox.HoverBorderColor = Color.Red;
             groupComboBox.BorderColor = Color.LightGray;
             groupComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             groupComboBox.DropDownStyle = ComboBoxStyle.DropDownList;

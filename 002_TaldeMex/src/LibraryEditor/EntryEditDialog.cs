@@ -329,7 +329,7 @@ namespace LibraryEditor
 			nameTextBox.SetHideSelection(true);
 			nameTextBox.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			nameTextBox.StepSize = 0.01F;
-			nameTextBox.ValueType = NumericTextBox.InputType.Text;
+			nameTextBox.ValueType = NumericTextBox.InputType.String;
 			nameTextBox.Location = new System.Drawing.Point(50, 28);
 			nameTextBox.Margin = new System.Windows.Forms.Padding(1);
 			nameTextBox.MaximumValue = 2147483647;
@@ -348,7 +348,7 @@ namespace LibraryEditor
             // groupComboBox
             //
             groupComboBox.BackColor = System.Drawing.Color.White;
-			groupComboBox.ActiveBorderColor = System.Drawing.Color.Red;
+			groupComboBox.HoverBorderColor = System.Drawing.Color.Red;
 			groupComboBox.BorderColor = System.Drawing.Color.LightGray;
 			groupComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			groupComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

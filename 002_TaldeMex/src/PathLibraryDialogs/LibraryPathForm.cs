@@ -370,7 +370,7 @@ namespace PathLibraryDialogs
             slideInput.Text = "Slide";
             slideInput.SetTextAlign(HorizontalAlignment.Left);
             libraryComboBox.BackColor = Color.White;
-            libraryComboBox.zYnUSMAO5Qk = Color.Red;
+            libraryComboBox.HoverBorderColor = Color.Red;
             libraryComboBox.BorderColor = Color.LightGray;
             libraryComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             libraryComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -378,7 +378,7 @@ namespace PathLibraryDialogs
             libraryComboBox.Font = new Font("Microsoft YaHei", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             libraryComboBox.ForeColor = Color.Black;
             libraryComboBox.FormattingEnabled = true;
-            libraryComboBox.SoTUTU65EdU(Color.Black);
+            libraryComboBox.SetArrowColor(Color.Black);
             libraryComboBox.SetItemHeight(15);
             libraryComboBox.Location = new Point(181, 7);
             libraryComboBox.MaxDropDownItems = 100;

@@ -122,7 +122,7 @@ namespace PowerPointArt {
             this.lineWeightBox.SetHideSelection(true);
             this.lineWeightBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.lineWeightBox.StepSize = 0.1F;
-            this.lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.lineWeightBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.lineWeightBox.Location = new System.Drawing.Point(156, 3);
             this.lineWeightBox.Margin = new System.Windows.Forms.Padding(0);
             this.lineWeightBox.MaximumValue = 100D;
@@ -158,7 +158,7 @@ namespace PowerPointArt {
             // 
             this.dashStyleCombo.BackColor = System.Drawing.Color.White;
             this.dashStyleCombo.SetTag(null);
-            this.dashStyleCombo.ArrowColor = System.Drawing.Color.Red;
+            this.dashStyleCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.dashStyleCombo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dashStyleCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.dashStyleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -166,7 +166,7 @@ namespace PowerPointArt {
             this.dashStyleCombo.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.dashStyleCombo.ForeColor = System.Drawing.Color.Black;
             this.dashStyleCombo.FormattingEnabled = true;
-            this.dashStyleCombo.SetItemForeColor(System.Drawing.Color.Black);
+            this.dashStyleCombo.SetArrowColor(System.Drawing.Color.Black);
             this.dashStyleCombo.SetItemHeight(15);
             this.dashStyleCombo.Location = new System.Drawing.Point(64, 3);
             this.dashStyleCombo.Margin = new System.Windows.Forms.Padding(0);
@@ -336,7 +336,7 @@ namespace PowerPointArt {
             this.angleBox.SetHideSelection(true);
             this.angleBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.angleBox.StepSize = 1F;
-            this.angleBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.angleBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.angleBox.Location = new System.Drawing.Point(264, 57);
             this.angleBox.Margin = new System.Windows.Forms.Padding(1);
             this.angleBox.MaximumValue = 360D;
@@ -496,7 +496,7 @@ namespace PowerPointArt {
             this.lengthStepBox.SetHideSelection(true);
             this.lengthStepBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.lengthStepBox.StepSize = 0.01F;
-            this.lengthStepBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.lengthStepBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.lengthStepBox.Location = new System.Drawing.Point(102, 1);
             this.lengthStepBox.Margin = new System.Windows.Forms.Padding(1);
             this.lengthStepBox.MaximumValue = 9999D;

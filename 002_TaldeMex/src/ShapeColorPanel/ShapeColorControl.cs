@@ -1228,7 +1228,7 @@ namespace ShapeColorPanel
             // 
             this.colorTypeComboBox.BackColor = System.Drawing.Color.White;
             this.colorTypeComboBox.SetTag(null);
-            this.colorTypeComboBox.SelectionBackColor = System.Drawing.Color.Red;
+            this.colorTypeComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.colorTypeComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.colorTypeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.colorTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1236,7 +1236,7 @@ namespace ShapeColorPanel
             this.colorTypeComboBox.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.colorTypeComboBox.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(15)))), ((int)(((byte)(15)))));
             this.colorTypeComboBox.FormattingEnabled = true;
-            this.colorTypeComboBox.SetItemBorderColor(System.Drawing.Color.Black);
+            this.colorTypeComboBox.SetArrowColor(System.Drawing.Color.Black);
             this.colorTypeComboBox.SetItemHeight(15);
             this.colorTypeComboBox.Location = new System.Drawing.Point(73, 3);
             this.colorTypeComboBox.MaxDropDownItems = 12;
@@ -1261,7 +1261,7 @@ namespace ShapeColorPanel
             // 
             this.subTypeComboBox.BackColor = System.Drawing.Color.White;
             this.subTypeComboBox.SetTag(null);
-            this.subTypeComboBox.SelectionBackColor = System.Drawing.Color.Red;
+            this.subTypeComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.subTypeComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.subTypeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.subTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1269,7 +1269,7 @@ namespace ShapeColorPanel
             this.subTypeComboBox.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.subTypeComboBox.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(15)))), ((int)(((byte)(15)))));
             this.subTypeComboBox.FormattingEnabled = true;
-            this.subTypeComboBox.SetItemBorderColor(System.Drawing.Color.Black);
+            this.subTypeComboBox.SetArrowColor(System.Drawing.Color.Black);
             this.subTypeComboBox.SetItemHeight(15);
             this.subTypeComboBox.Items.AddRange(new object[] {
             "手绘",
@@ -1476,7 +1476,7 @@ namespace ShapeColorPanel
             // 
             this.categoryComboBox.BackColor = System.Drawing.Color.White;
             this.categoryComboBox.SetTag(null);
-            this.categoryComboBox.SelectionBackColor = System.Drawing.Color.Red;
+            this.categoryComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.categoryComboBox.DisplayMember = "StrText";
             this.categoryComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.categoryComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
@@ -1485,7 +1485,7 @@ namespace ShapeColorPanel
             this.categoryComboBox.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.categoryComboBox.ForeColor = System.Drawing.Color.Black;
             this.categoryComboBox.FormattingEnabled = true;
-            this.categoryComboBox.SetItemBorderColor(System.Drawing.Color.Black);
+            this.categoryComboBox.SetArrowColor(System.Drawing.Color.Black);
             this.categoryComboBox.SetItemHeight(15);
             this.categoryComboBox.Location = new System.Drawing.Point(73, 3);
             this.categoryComboBox.MaxDropDownItems = 12;

@@ -698,7 +698,7 @@ namespace SlideTransitions
             // applyScopeComboBox
             // 
             this.applyScopeComboBox.BackColor = System.Drawing.Color.White;
-            this.applyScopeComboBox.HighlightColor = System.Drawing.Color.Red;
+            this.applyScopeComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.applyScopeComboBox.BorderColor = System.Drawing.Color.LightGray;
             this.applyScopeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.applyScopeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -817,7 +817,7 @@ namespace SlideTransitions
             // effectComboBox
             // 
             this.effectComboBox.BackColor = System.Drawing.Color.White;
-            this.effectComboBox.HighlightColor = System.Drawing.Color.Red;
+            this.effectComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.effectComboBox.BorderColor = System.Drawing.Color.LightGray;
             this.effectComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.effectComboBox.DropDownStyle = ComboBoxStyle.DropDownList;

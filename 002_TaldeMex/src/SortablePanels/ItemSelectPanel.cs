@@ -13,6 +13,7 @@ using App.Themes;
 using App.Rendering;
 using Layout;
 using DiagramShapes;
+using HitTesting;
 
 namespace SortablePanels
 {

@@ -11,6 +11,7 @@ using LibraryUi;
 using SyvoMex;
 using Resources3;
 using SortablePanels;
+using HitTesting;
 
 namespace ThumbnailGallery
 {
@@ -153,7 +154,7 @@ namespace ThumbnailGallery
         protected override void OnToolTipDisplayTimer_Tick(object a, EventArgs b)
         {
             // The tooltip is set once per hover, and only for an index that is in range.
-            if (tooltipVisible == false && hoverItemIndex != -1 && tooltipEnabled == true && hoverItemIndex < items.Count && hoverItemIndex >= 0)
+            if (tooltipVisible == false && hoverItemIndex != -1 && showTooltips == true && hoverItemIndex < items.Count && hoverItemIndex >= 0)
             {
                 ShapeItem item = (ShapeItem)items[hoverItemIndex];
                 // Items without link text show no tooltip.
@@ -315,19 +316,19 @@ namespace ThumbnailGallery
                     rc.Inflate(new Size(2, 4));
                     if (rc.Contains(a) == true)
                     {
-                        // Hits on the text area report ItemRect. Hits elsewhere in the cell report
-                        // NoItemRect.
+                        // Hits on the text area report Expand. Hits elsewhere in the cell report
+                        // Item.
                         rc = item.TextBounds;
                         rc.Inflate(new Size(2, 4));
                         if (rc.Contains(a) == true)
                         {
-                            return new HitTestResult(items.IndexOf(item), HitArea.HitItem_CanChangeOver_ItemRect, item);
+                            return new HitTestResult(items.IndexOf(item), HitArea.Expand, item);
                         }
-                        return new HitTestResult(items.IndexOf(item), HitArea.HitItem_CanChangeOver_NoItemRect, item);
+                        return new HitTestResult(items.IndexOf(item), HitArea.Item, item);
                     }
                 }
             }
-            return new HitTestResult(-1, HitArea.HitNothing, null);
+            return new HitTestResult(-1, HitArea.None, null);
         }
         #endregion
 
@@ -622,7 +623,7 @@ namespace ThumbnailGallery
                         {
                             // An item is added at most once, however many of the given tags it
                             // matches.
-                            if (item.Tags.Contains(tmp) == true)
+                            if (item.Text.Contains(tmp) == true)
                             {
                                 m_FindUiItems.Add(item);
                                 break;
@@ -661,7 +662,7 @@ namespace ThumbnailGallery
                     {
                         foreach (string tmp in b)
                         {
-                            if (item.Tags.Contains(tmp) == true)
+                            if (item.Text.Contains(tmp) == true)
                             {
                                 m_FindUiItems.Add(item);
                                 break;
@@ -726,15 +727,15 @@ namespace ThumbnailGallery
         public void HandleMouseClick(object a, MouseEventArgs b)
         {
             currentHit = OnHittest(b.Location);
-            if (currentHit.Area != HitArea.HitNothing)
+            if (currentHit.Area != HitArea.None)
             {
                 // A single click on the text area also raises the item's OnDoubleClick, and it
                 // does so before OnClick.
-                if (currentHit.Area == HitArea.HitItem_CanChangeOver_ItemRect)
+                if (currentHit.Area == HitArea.Expand)
                 {
-                    ((ShapeItem)(currentHit.HitItem)).OnDoubleClick(b);
+                    ((ShapeItem)(currentHit.Item)).OnDoubleClick(b);
                 }
-                ((ShapeItem)(currentHit.HitItem)).OnClick(b);
+                ((ShapeItem)(currentHit.Item)).OnClick(b);
             }
         }
 
@@ -746,9 +747,9 @@ namespace ThumbnailGallery
         {
             // A canvas double-click is forwarded to the item as a mouse-up.
             currentHit = OnHittest(b.Location);
-            if (currentHit.Area != HitArea.HitNothing)
+            if (currentHit.Area != HitArea.None)
             {
-                ((ShapeItem)(currentHit.HitItem)).OnMouseUp(b);
+                ((ShapeItem)(currentHit.Item)).OnMouseUp(b);
             }
         }
 
@@ -795,7 +796,7 @@ namespace ThumbnailGallery
                 // starts.
                 if (lastBounds != Rectangle.Empty && !lastBounds.Contains(b.X, b.Y))
                 {
-                    if (currentHit.Area != HitArea.HitNothing)
+                    if (currentHit.Area != HitArea.None)
                     {
                         this.Cursor = Cursors.Hand;
 
@@ -816,11 +817,11 @@ namespace ThumbnailGallery
                             // drop, so this happens once per drag.
                             if (m_DragDropManager != null && m_DragDropManager.DragForm.UpdateState == true)
                             {
-                                m_DragDropManager.DragForm.Size = currentHit.HitItem.Bounds.Size;
-                                m_DragDropManager.DragForm.putImage(((ShapeItem)(currentHit.HitItem)).Icon);
+                                m_DragDropManager.DragForm.Size = currentHit.Item.Bounds.Size;
+                                m_DragDropManager.DragForm.putImage(((ShapeItem)(currentHit.Item)).Icon);
                             }
 
-                            ((ShapeItem)currentHit.HitItem).StartDrageShape();
+                            ((ShapeItem)currentHit.Item).StartDrageShape();
                             pic.DoDragDrop(new DataObject(StringTable.GetString2(342302), null), DragDropEffects.All);
                         }
                     }
@@ -873,13 +874,13 @@ namespace ThumbnailGallery
                     // nothing.
                     if (!rect.Contains(m_DragDropManager.DragForm.Location))
                     {
-                        ((ShapeItem)(currentHit.HitItem)).DoShape();
+                        ((ShapeItem)(currentHit.Item)).DoShape();
                     }
                 }
 
                 isMouseDown = false;
 
-                if (currentHit != null && currentHit.Area != HitArea.HitNothing)
+                if (currentHit != null && currentHit.Area != HitArea.None)
                 {
                     RenderToImage();
                 }

@@ -686,7 +686,7 @@ namespace UpdateService
                                     }
                                     if (!File.Exists(helpIconPath))
                                     {
-                                        using (Bitmap bitmap = new Bitmap(App.Images.ImageResources2.LoadBitmap24(), new Size(48, 48)))
+                                        using (Bitmap bitmap = new Bitmap(ImageResources.ImageResources2.LoadBitmap24(), new Size(48, 48)))
                                         using (Icon icon = Icon.FromHandle(bitmap.GetHicon()))
                                         using (FileStream stream = new FileStream(helpIconPath, FileMode.OpenOrCreate))
                                         {

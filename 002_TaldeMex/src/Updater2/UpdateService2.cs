@@ -86,9 +86,9 @@ namespace Updater2
                     if (model != null)
                     {
                         string pUrl = model.versionString;
-                        if (model.versionSuffix != "")
+                        if (model.displayName != "")
                         {
-                            pUrl = pUrl + "/" + model.versionSuffix;
+                            pUrl = pUrl + "/" + model.displayName;
                         }
                         PowerPointTools2.PowerPointHelpers.GetInstance().SetUserName(pUrl);
                     }
@@ -103,7 +103,7 @@ namespace Updater2
                             oPost.CommandId = updatePost[i];
                             oPost.Name = "";
                             oPost.Description = "";
-                            oPost.Link = "";
+                            oPost.Category = "";
                             PowerPointTools2.PowerPointHelpers.GetInstance().GetCommands().Add(oPost);
                             //刷新选项卡
                             App.Animation.Shared.AnimationStore.CurrentAnimation.ribbon.InvalidateControl(updatePost[i]);

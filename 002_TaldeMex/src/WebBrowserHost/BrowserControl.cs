@@ -44,7 +44,7 @@ namespace WebBrowserHost
             this.browser.Dock = DockStyle.Fill;
             this.Controls.Add(this.browser);
             this.browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.OnBrowserDocumentCompleted);
-            this.browser.AddScriptNotify(new EventDelegates.ArtPanelEventHandler(this.OnBrowserScriptNotify));
+            this.browser.AddNavigateErrorHandler(new EventDelegates.ArtPanelEventHandler(this.OnBrowserScriptNotify));
             this.browser.DocumentTitleChanged += new EventHandler(this.OnBrowserDocumentTitleChanged);
             if (this.pendingDocumentReadyHandler != null)
             {

@@ -115,7 +115,7 @@ namespace WebViewBase
             bool livs = false;
             if (this.parentForm != null)
             {
-                Control showObj = this.parentForm.CurrentPage();
+                Control showObj = this.parentForm.CurrentPage;
                 // This is a reference comparison: only this exact instance counts, not another
                 // control of the same type.
                 livs = showObj == this;
