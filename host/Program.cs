@@ -19,7 +19,7 @@ namespace ExampleHost
         [STAThread]
         public static int Main(string[] args)
         {
-            Application app = PowerPointApplication.Start();
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
             Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
             Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
             slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);

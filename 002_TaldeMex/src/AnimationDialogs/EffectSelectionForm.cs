@@ -107,13 +107,13 @@ namespace AnimationDialogs
             {
                 RecordItem m = animationStore.GetGroupAt(i);
 
-                ValueItem item = new ValueItem(m.Name, m.Value, null);
+                ValueItem item = new ValueItem(m.Key, m.Value, null);
 
                 this.libraryCombo.Items.Add(item);
 
                 // When several groups match, the last one wins. When none match, d stays 0 and the
                 // first group is selected.
-                if ((selectedName != null && m.Name == selectedName) || (selectedName == null && m.Name == defaultName))
+                if ((selectedName != null && m.Key == selectedName) || (selectedName == null && m.Key == defaultName))
                 {
                     d = i;
                 }
@@ -387,7 +387,7 @@ namespace AnimationDialogs
 
                         // The caption starts empty. It stays empty when the custom option is
                         // chosen but the text box is blank.
-                        AnimationEffectInfo info = new AnimationEffectInfo(effectType, AnimationHelper.GetEffectData(effect), row.Cells[3].Checked, true, "");
+                        AnimationEffectInfo info = new AnimationEffectInfo(effectType, AnimationHelper.GetEffectClass(effect), row.Cells[3].Checked, true, "");
 
                         if (this.sameAsSourceRadio.Checked)
                         {
@@ -425,10 +425,10 @@ namespace AnimationDialogs
 
                 HRESULT result = this.animationStore.ApplyAnimationEffects(effectInfos, selectedItem.ObjValue.ToString()); //载入动画
 
-                this.Result.LibraryId = selectedItem.ObjValue.ToString();
+                this.Result.Name = selectedItem.ObjValue.ToString();
 
                 // The designer gives okButton DialogResult.Cancel. Any result other than S_OK
-                // therefore leaves the dialog cancelled, while LibraryId is still set.
+                // therefore leaves the dialog cancelled, while Name is still set.
                 if (result == HRESULT.S_OK)
                 {
                     this.DialogResult = DialogResult.OK;

@@ -87,7 +87,7 @@ namespace AnimationDialogs
             // 
             this.okButton.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(58)))), ((int)(((byte)(24)))));
             this.okButton.HoverBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(99)))), ((int)(((byte)(71)))));
-            this.okButton.BackDownColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(99)))), ((int)(((byte)(71)))));
+            this.okButton.PressedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(99)))), ((int)(((byte)(71)))));
             this.okButton.FillColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(58)))), ((int)(((byte)(24)))));
             this.okButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.okButton.DisabledColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
@@ -124,7 +124,7 @@ namespace AnimationDialogs
             // libraryCombo
             // 
             this.libraryCombo.BackColor = System.Drawing.Color.White;
-            this.libraryCombo.HighlightColor = System.Drawing.Color.Red;
+            this.libraryCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.libraryCombo.BorderColor = System.Drawing.Color.LightGray;
             this.libraryCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.libraryCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

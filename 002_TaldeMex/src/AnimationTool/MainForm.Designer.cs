@@ -288,7 +288,7 @@ namespace AnimationTool
 			// 
 			this.comboBoxRotateDir.BackColor = System.Drawing.Color.White;
 			this.comboBoxRotateDir.SetTag(null);
-			this.comboBoxRotateDir.AccentColor = System.Drawing.Color.Red;
+			this.comboBoxRotateDir.HoverBorderColor = System.Drawing.Color.Red;
 			this.comboBoxRotateDir.BorderColor = System.Drawing.Color.DarkGray;
 			this.comboBoxRotateDir.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
 			this.comboBoxRotateDir.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -296,7 +296,7 @@ namespace AnimationTool
 			this.comboBoxRotateDir.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
 			this.comboBoxRotateDir.ForeColor = System.Drawing.Color.FromArgb(66, 66, 66);
 			this.comboBoxRotateDir.FormattingEnabled = true;
-			this.comboBoxRotateDir.SetHighlightTextColor(System.Drawing.Color.Black);
+			this.comboBoxRotateDir.SetArrowColor(System.Drawing.Color.Black);
 			this.comboBoxRotateDir.SetItemHeight(15);
 			this.comboBoxRotateDir.Location = new System.Drawing.Point(72, 5);
 			this.comboBoxRotateDir.MaxDropDownItems = 12;

@@ -184,7 +184,7 @@ namespace Dialogs
                 store.RenameShape(strValue, strValue2);
             }
 
-            Result.SourceGroup = strValue;
+            Result.Name = strValue;
             Result.FilePath = strValue2;
             base.DialogResult = DialogResult.OK;
             // Disposing closes the form while DialogResult stays OK, so the caller can still read
@@ -365,7 +365,7 @@ namespace Dialogs
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
             BackColor = Color.White;
-            CaptionPadding = 12;
+            CornerRadius = 12;
             ClientSize = new Size(257, 139);
             base.Controls.Add(contentPanel);
             base.Controls.Add(okButton);

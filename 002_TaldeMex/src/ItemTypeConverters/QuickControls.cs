@@ -27,9 +27,6 @@ using System.ComponentModel.Design;
 using SyvoMex;
 using Galleries;
 using ListItems;
-using RVFsL8LQQpsko2BeIhW;
-using QOikX7LRILy3DhLh5Cc;
-using US0BXMLExydyZXgJmDo;
 
 namespace ItemTypeConverters
 {

@@ -163,7 +163,7 @@ namespace LibraryEditor
 			{
 				RecordItem item = store.GetGroupAt(i);
 				// Only edit mode preselects a group, and only when a non-empty Id was passed in.
-				if (!isNewEntry && selectedId != null && selectedId != "" && item.Id == selectedId)
+				if (!isNewEntry && selectedId != null && selectedId != "" && item.Key == selectedId)
 				{
 					selectedIndex = i;
 				}
@@ -209,7 +209,7 @@ namespace LibraryEditor
 				}
 				// The active flag is sent as false whenever the check box is hidden, so non-shape
 				// libraries never create active groups.
-				Result.Id = store.AddGroup(nameTextBox.Text, activeCheckBox.Visible ? activeCheckBox.Checked : false);
+				Result.Key = store.AddGroup(nameTextBox.Text, activeCheckBox.Visible ? activeCheckBox.Checked : false);
                 DialogResult = System.Windows.Forms.DialogResult.OK;
 			}
 			else
@@ -218,7 +218,7 @@ namespace LibraryEditor
 				RecordItem item = selected != null ? (RecordItem)selected.ObjValue : null;
 				if (selected != null)
 				{
-					Result.Id = item.Id;
+					Result.Key = item.Key;
 					if (libType == LibType.Lib_ShapeLib)
 					{
 						// Shape libraries also commit when only the active flag changed; other
@@ -227,7 +227,7 @@ namespace LibraryEditor
 						{
 							// Shape libraries go through ShapeLibrary rather than store, and its
 							// return value is what callers read back from Result.Note.
-							Result.Note = ShapeLibrary.GetInstance().ReorderShape(item.Id, nameTextBox.Text, activeCheckBox.Visible ? activeCheckBox.Checked : false);
+							Result.Note = ShapeLibrary.GetInstance().ReorderShape(item.Key, nameTextBox.Text, activeCheckBox.Visible ? activeCheckBox.Checked : false);
 							DialogResult = System.Windows.Forms.DialogResult.OK;
 						}
 					}
@@ -235,7 +235,7 @@ namespace LibraryEditor
 					{
 						if (selected.StrText != nameTextBox.Text)
 						{
-							store.RenameGroup(item.Id, nameTextBox.Text);
+							store.RenameGroup(item.Key, nameTextBox.Text);
 							DialogResult = System.Windows.Forms.DialogResult.OK;
 						}
 					}

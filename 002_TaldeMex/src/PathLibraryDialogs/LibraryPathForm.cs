@@ -31,7 +31,7 @@ namespace PathLibraryDialogs
             InitializeComponent();
             // Fills motionPaths from the current slide before the gallery is built, because
             // LoadEffects reads the list.
-            SlideAnimationAlignment.EffectAligner.GetInstance().MsaheJ7pWeC(ref motionPaths);
+            SlideAnimationAlignment.EffectAligner.GetInstance().CollectAllMotionBehaviors(ref motionPaths);
             InitializeGallery();
             InitializePreviewButton();
             // Set after InitializeComponent so it replaces the designer text.
@@ -126,7 +126,7 @@ namespace PathLibraryDialogs
             for (int i = config.GetGroupCount(), j = 0; j < i; j++)
             {
                 RecordModels.RecordItem record = config.GetGroupAt(j);
-                libraryComboBox.Items.Add(new TextItems.TextItem(record.wophAauk4JS, record.Value));
+                libraryComboBox.Items.Add(new TextItems.TextItem(record.Key, record.Value));
             }
             libraryComboBox.ValueMember = "AnimationPath";
             libraryComboBox.DisplayMember = "AnimationName";
@@ -303,17 +303,17 @@ namespace PathLibraryDialogs
             previewMenu.Name = "PreviewMenu";
             previewMenu.Size = new Size(61, 4);
             curvePreview.BackColor = Color.White;
-            curvePreview.ShowBorder(true);
-            curvePreview.BorderColor(Color.Silver);
-            curvePreview.LeftPadding(1);
+            curvePreview.ShowBorder = true;
+            curvePreview.BorderColor = Color.Silver;
+            curvePreview.LeftPadding = 1;
             curvePreview.Location = new Point(332, 7);
             curvePreview.Name = "axAniPlayer1";
-            curvePreview.CanvasColor(Color.White);
-            curvePreview.ShowPoints(true);
+            curvePreview.CanvasColor = Color.White;
+            curvePreview.ShowPoints = true;
             curvePreview.Size = new Size(190, 147);
             curvePreview.TabIndex = 0;
             curvePreview.TabStop = false;
-            curvePreview.BottomPadding(1);
+            curvePreview.BottomPadding = 1;
             applyButton.FillColor = Color.FromArgb(255, 58, 24);
             applyButton.ForeColor = Color.White;
             applyButton.Location = new Point(434, 195);

@@ -287,7 +287,7 @@ namespace PowerPointRecorder
             this.NaviStart.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.NaviStart.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233402))));
             this.NaviStart.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233458))));
-            this.NaviStart.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233518))));
+            this.NaviStart.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233518))));
             this.NaviStart.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233568))));
             this.NaviStart.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.NaviStart.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -296,7 +296,7 @@ namespace PowerPointRecorder
             this.NaviStart.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.NaviStart.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.NaviStart.ForeColor = System.Drawing.Color.Transparent;
-            this.NaviStart.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.NaviStart.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.NaviStart.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.NaviStart.Location = new System.Drawing.Point(12, 0);
             this.NaviStart.Margin = new System.Windows.Forms.Padding(0);
@@ -319,7 +319,7 @@ namespace PowerPointRecorder
             this.NaviEnd.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.NaviEnd.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233736))));
             this.NaviEnd.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233790))));
-            this.NaviEnd.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233848))));
+            this.NaviEnd.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233848))));
             this.NaviEnd.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(233896))));
             this.NaviEnd.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.NaviEnd.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -328,7 +328,7 @@ namespace PowerPointRecorder
             this.NaviEnd.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.NaviEnd.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.NaviEnd.ForeColor = System.Drawing.Color.Transparent;
-            this.NaviEnd.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.NaviEnd.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.NaviEnd.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.NaviEnd.Location = new System.Drawing.Point(37, 0);
             this.NaviEnd.Margin = new System.Windows.Forms.Padding(0);
@@ -361,7 +361,7 @@ namespace PowerPointRecorder
             this.button3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.button3.DisabledImage = null;
             this.button3.HoverImage = null;
-            this.button3.FooUKoVwL1w = global::ImageResources.ImageResources2.pocketSettings;
+            this.button3.NormalImage = global::ImageResources.ImageResources2.pocketSettings;
             this.button3.PressedImage = null;
             this.button3.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.button3.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -370,7 +370,7 @@ namespace PowerPointRecorder
             this.button3.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.button3.ForeColor = System.Drawing.Color.Transparent;
-            this.button3.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.button3.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.button3.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.button3.Location = new System.Drawing.Point(142, 0);
             this.button3.Margin = new System.Windows.Forms.Padding(0);
@@ -394,7 +394,7 @@ namespace PowerPointRecorder
             this.button4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.button4.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234106))));
             this.button4.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234158))));
-            this.button4.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234214))));
+            this.button4.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234214))));
             this.button4.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234260))));
             this.button4.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.button4.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -403,7 +403,7 @@ namespace PowerPointRecorder
             this.button4.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.button4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.button4.ForeColor = System.Drawing.Color.Transparent;
-            this.button4.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.button4.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.button4.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.button4.Location = new System.Drawing.Point(117, 0);
             this.button4.Margin = new System.Windows.Forms.Padding(0);
@@ -426,7 +426,7 @@ namespace PowerPointRecorder
             this.NaviUp.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.NaviUp.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234406))));
             this.NaviUp.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234460))));
-            this.NaviUp.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234518))));
+            this.NaviUp.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234518))));
             this.NaviUp.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234566))));
             this.NaviUp.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.NaviUp.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -435,7 +435,7 @@ namespace PowerPointRecorder
             this.NaviUp.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.NaviUp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.NaviUp.ForeColor = System.Drawing.Color.Transparent;
-            this.NaviUp.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.NaviUp.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.NaviUp.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.NaviUp.Location = new System.Drawing.Point(62, 0);
             this.NaviUp.Margin = new System.Windows.Forms.Padding(0);
@@ -458,7 +458,7 @@ namespace PowerPointRecorder
             this.NaviDown.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.NaviDown.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234726))));
             this.NaviDown.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234780))));
-            this.NaviDown.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234838))));
+            this.NaviDown.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234838))));
             this.NaviDown.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(234886))));
             this.NaviDown.DisabledBorderColor = System.Drawing.Color.FromArgb(194, 194, 194);
             this.NaviDown.DisabledBackColor = System.Drawing.Color.FromArgb(246, 246, 246);
@@ -467,7 +467,7 @@ namespace PowerPointRecorder
             this.NaviDown.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.NaviDown.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.NaviDown.ForeColor = System.Drawing.Color.Transparent;
-            this.NaviDown.w62UKxNsern = System.Drawing.Color.FromArgb(231, 101, 89);
+            this.NaviDown.HoverBorderColor = System.Drawing.Color.FromArgb(231, 101, 89);
             this.NaviDown.HoverBackColor = System.Drawing.Color.FromArgb(255, 241, 239);
             this.NaviDown.Location = new System.Drawing.Point(87, 0);
             this.NaviDown.Margin = new System.Windows.Forms.Padding(0);
@@ -490,7 +490,7 @@ namespace PowerPointRecorder
             this.btnExpend.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.btnExpend.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235048))));
             this.btnExpend.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235098))));
-            this.btnExpend.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235152))));
+            this.btnExpend.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235152))));
             this.btnExpend.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235196))));
             this.btnExpend.DisabledBorderColor = System.Drawing.Color.White;
             this.btnExpend.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -500,7 +500,7 @@ namespace PowerPointRecorder
             this.btnExpend.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnExpend.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnExpend.ForeColor = System.Drawing.Color.Transparent;
-            this.btnExpend.w62UKxNsern = System.Drawing.Color.White;
+            this.btnExpend.HoverBorderColor = System.Drawing.Color.White;
             this.btnExpend.HoverBackColor = System.Drawing.Color.Transparent;
             this.btnExpend.Location = new System.Drawing.Point(548, 462);
             this.btnExpend.Margin = new System.Windows.Forms.Padding(0);
@@ -521,7 +521,7 @@ namespace PowerPointRecorder
             this.btnBack.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.btnBack.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235334))));
             this.btnBack.HoverImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235384))));
-            this.btnBack.FooUKoVwL1w = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235438))));
+            this.btnBack.NormalImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235438))));
             this.btnBack.PressedImage = ((System.Drawing.Bitmap)(resources.GetObject(StringTable.hFZob4K0FQm(235482))));
             this.btnBack.DisabledBorderColor = System.Drawing.Color.White;
             this.btnBack.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -531,7 +531,7 @@ namespace PowerPointRecorder
             this.btnBack.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnBack.ForeColor = System.Drawing.Color.Transparent;
-            this.btnBack.w62UKxNsern = System.Drawing.Color.White;
+            this.btnBack.HoverBorderColor = System.Drawing.Color.White;
             this.btnBack.HoverBackColor = System.Drawing.Color.Transparent;
             this.btnBack.Location = new System.Drawing.Point(528, 462);
             this.btnBack.Margin = new System.Windows.Forms.Padding(0);

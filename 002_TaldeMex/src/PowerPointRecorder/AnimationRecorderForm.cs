@@ -149,7 +149,7 @@ namespace PowerPointRecorder
             // The first handler drives the progress bar while effects are applied. The second
             // re-copies the preview background when a list item changes.
             this.m_Records.AddProgressChanged(new EventHandler(this.ExtendedList_ListItemUpdated2));
-            this.m_Records.Trlo1V6cW6J(new EventHandler(this.ExtendedList_ListItemUpdated));
+            this.m_Records.AddResetting(new EventHandler(this.ExtendedList_ListItemUpdated));
             this.previewer.ActionRequested += new EventHandler<ActionEventArgs>(this.Previewer_ActionRequested);
         }
 
@@ -186,7 +186,7 @@ namespace PowerPointRecorder
                 if (this.m_eRecordState == RecorderState.Init)
                 {
                     this.panelRecords.Visible = true;
-                    this.previewer.SetState(ImageOverlayControl.ViewState.Init, "");
+                    this.previewer.SetState(ImageOverlayControl.ViewState.Empty, "");
                     this.panelRecorder.Visible = false;
 
                     this.panelRecords.Location = new Point(0, nRecorderTop);
@@ -367,7 +367,7 @@ namespace PowerPointRecorder
                 this.m_StopWatchAll.Start();
                 this.m_eRecordState = RecorderState.Recording;
 
-                this.previewer.SetState(ImageOverlayControl.ViewState.Recording, "");
+                this.previewer.SetState(ImageOverlayControl.ViewState.Normal, "");
 
                 this.RefreshLayout();
                 this.RefreshNaviButton();
@@ -387,7 +387,7 @@ namespace PowerPointRecorder
                 this.m_StopWatchAll.Stop();
                 this.m_Records.LayoutItems();
                 this.m_eRecordState = RecorderState.Pause;
-                this.previewer.SetState(ImageOverlayControl.ViewState.Pause, "");
+                this.previewer.SetState(ImageOverlayControl.ViewState.Ready, "");
 
                 this.RefreshNaviButton();
             }
@@ -405,7 +405,7 @@ namespace PowerPointRecorder
                 this.m_StopWatchCurrentAni.Start();
                 this.m_StopWatchAll.Start();
                 this.m_eRecordState = RecorderState.Recording;
-                this.previewer.SetState(ImageOverlayControl.ViewState.Recording, "");
+                this.previewer.SetState(ImageOverlayControl.ViewState.Normal, "");
 
                 this.RefreshNaviButton();
             }
@@ -421,7 +421,7 @@ namespace PowerPointRecorder
                 // runs.
                 this.m_eRecordState = RecorderState.Finishing;
                 this.previewer.SetProgress(0);
-                this.previewer.SetState(ImageOverlayControl.ViewState.Finishing, "");
+                this.previewer.SetState(ImageOverlayControl.ViewState.Processing, "");
                 // Timers stop before effects are applied so no new step is captured during the
                 // conversion.
                 this.SlideShotTimer.Enabled = false;
@@ -447,7 +447,7 @@ namespace PowerPointRecorder
                 SyvoMex.BaseResult result = this.m_Records.ApplyAnimations(true, this.m_bShowRecoderWindow);
                 if (this.m_Records.Count > 0)
                 {
-                    this.m_Records[0].daVos5nGfEk();
+                    this.m_Records[0].ApplyAll();
                 }
                 // On success the state becomes Finished. On failure it becomes Error. In the
                 // m_bIsExpend layout there is no preview panel to show the error, so a dialog is
@@ -457,7 +457,7 @@ namespace PowerPointRecorder
                     this.m_eRecordState = RecorderState.Finished;
                     if (!this.m_bIsExpend)
                     {
-                        this.previewer.SetState(ImageOverlayControl.ViewState.Finished, "");
+                        this.previewer.SetState(ImageOverlayControl.ViewState.Completed, "");
                     }
                 }
                 else
@@ -472,7 +472,7 @@ namespace PowerPointRecorder
                     }
                     else
                     {
-                        this.previewer.SetState(ImageOverlayControl.ViewState.Error, result.Message);
+                        this.previewer.SetState(ImageOverlayControl.ViewState.Failed, result.Message);
                     }
                     this.RefreshCurrentInfo();
                 }
@@ -498,7 +498,7 @@ namespace PowerPointRecorder
                 this.m_Records.DeleteEffects();
             }
             this.m_eRecordState = RecorderState.Init;
-            this.previewer.SetState(ImageOverlayControl.ViewState.Init, "");
+            this.previewer.SetState(ImageOverlayControl.ViewState.Empty, "");
             this.m_StopWatchCurrentAni.Stop();
             this.m_StopWatchAll.Stop();
             this.SlideShotTimer.Enabled = false;
@@ -509,7 +509,7 @@ namespace PowerPointRecorder
             // steps remain to reach it.
             if (m_Records.Count > 0)
             {
-                m_Records[0].daVos5nGfEk();
+                m_Records[0].ApplyAll();
             }
             this.m_Records.ResetAll();
             this.RefreshLayout();
@@ -528,8 +528,8 @@ namespace PowerPointRecorder
                     // The timers are enabled again but the stopwatches stay stopped, so the
                     // session is paused rather than recording.
                     this.m_eRecordState = RecorderState.Pause;
-                    this.previewer.SetState(ImageOverlayControl.ViewState.Pause, "");
-                    this.m_Records[this.m_Records.Count - 1].daVos5nGfEk();
+                    this.previewer.SetState(ImageOverlayControl.ViewState.Ready, "");
+                    this.m_Records[this.m_Records.Count - 1].ApplyAll();
                     this.SlideShotTimer.Enabled = true;
                     this.NaviUpdateTimer.Enabled = true;
                     this.SelectRecord(this.m_Records.Count - 1);
@@ -566,7 +566,7 @@ namespace PowerPointRecorder
             {
                 this.m_nSelectedIndex = index;
             }
-            this.previewer.SetBackgroundImage(this.m_Records[this.m_nSelectedIndex].Xncosgexnw3());
+            this.previewer.SetBackgroundImage(this.m_Records[this.m_nSelectedIndex].GetImage());
 
             if (this.m_eRecordState == RecorderState.Pause)
             {
@@ -576,7 +576,7 @@ namespace PowerPointRecorder
                     ? PowerPointHelpers.CollectSelectedShapes()
                     : new List<Shape>();
                 ShapeSnapshot record = this.m_Records[this.m_nSelectedIndex];
-                record.daVos5nGfEk();
+                record.ApplyAll();
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && shapesExcludeAnis != null && shapesExcludeAnis.Count > 0)
                 {
                     ShapeArrangement.ShapeArranger.GetInstance().SelectShapes(shapesExcludeAnis);
@@ -592,7 +592,7 @@ namespace PowerPointRecorder
             {
                 ShapeSnapshot oldRecord = this.m_Records[this.m_nSelectedIndex];
                 ShapeSnapshot newRecord = null;
-                SyvoMex.BaseResult result = ShapeSnapshot.tp7os0j5b5v(this.m_Shapes, oldRecord, out newRecord, bByKey);
+                SyvoMex.BaseResult result = ShapeSnapshot.TryCreate(this.m_Shapes, oldRecord, out newRecord, bByKey);
                 if (result)
                 {
                     // The replacement step keeps the old step's duration. The preview image is
@@ -600,7 +600,7 @@ namespace PowerPointRecorder
                     newRecord.Duration = oldRecord.Duration;
                     this.m_Records[this.m_nSelectedIndex] = newRecord;
                     this.previewer.SetBackgroundImage(null);
-                    oldRecord.SfDosIeYcnX();
+                    oldRecord.ReleaseImage();
                     this.SelectRecord(this.m_nSelectedIndex);
                     this.m_nErrorTimes++;
                 }
@@ -620,7 +620,7 @@ namespace PowerPointRecorder
                     {
                         ShapeSnapshot prevRecord = this.m_Records[this.m_nSelectedIndex - 1];
                         ShapeSnapshot record = this.m_Records[this.m_nSelectedIndex];
-                        record.THLosT0PpG8(prevRecord);
+                        record.CopyFrom(prevRecord);
                         this.SelectRecord(this.m_nSelectedIndex);
                     }
                 }
@@ -635,7 +635,7 @@ namespace PowerPointRecorder
                     }
                     ShapeSnapshot record = this.m_Records[this.m_nSelectedIndex];
                     this.previewer.SetBackgroundImage(null);
-                    record.SfDosIeYcnX();
+                    record.ReleaseImage();
                     this.m_Records.Remove(record);
                     // If the last step was removed, the stale index is clamped by SelectRecord to
                     // the new last step.
@@ -648,7 +648,7 @@ namespace PowerPointRecorder
         private void RefreshSelectedRecord()
         {
             // Runs on every NaviUpdateTimer tick, every 150 ms. A new step is appended only when
-            // tp7os0j5b5v succeeds against the last step, or against null for the first step.
+            // TryCreate succeeds against the last step, or against null for the first step.
             if (this.m_eRecordState == RecorderState.Recording && this.m_Shapes.Count > 0 && this.m_Records != null)
             {
                 ShapeSnapshot record1 = null;
@@ -657,7 +657,7 @@ namespace PowerPointRecorder
                 {
                     record1 = this.m_Records[this.m_Records.Count - 1];
                 }
-                SyvoMex.BaseResult result = ShapeSnapshot.tp7os0j5b5v(this.m_Shapes, record1, out record, false);
+                SyvoMex.BaseResult result = ShapeSnapshot.TryCreate(this.m_Shapes, record1, out record, false);
                 if (result)
                 {
                     // Every captured step gets a fixed duration of 500, whatever time has passed.
@@ -712,9 +712,9 @@ namespace PowerPointRecorder
                     this.previewer.SetBackgroundImage(null);
                     foreach (ShapeSnapshot record in this.m_Records)
                     {
-                        record.rc0osKiAPe3();
+                        record.RemoveInaccessibleShapes();
                     }
-                    this.previewer.SetBackgroundImage(this.m_Records[this.m_nSelectedIndex].Xncosgexnw3());
+                    this.previewer.SetBackgroundImage(this.m_Records[this.m_nSelectedIndex].GetImage());
                 }
             }
         }
@@ -978,7 +978,7 @@ namespace PowerPointRecorder
             {
                 // A start request from the previewer fails with a message unless the state is Init
                 // or Finished.
-                case ActionEventArgs.ActionKind.PlayStart:
+                case ActionEventArgs.ActionKind.Import:
                     SyvoMex.BaseResult result = this.StartRecord();
                     if (!result)
                     {
@@ -988,10 +988,10 @@ namespace PowerPointRecorder
                     }
                     break;
                 // Only resumes; from any state other than Pause this does nothing.
-                case ActionEventArgs.ActionKind.PlayPause:
+                case ActionEventArgs.ActionKind.Start:
                     this.OnRecordNext();
                     break;
-                case ActionEventArgs.ActionKind.PlayStop:
+                case ActionEventArgs.ActionKind.Preview:
                     PowerPointHelpers.RunOfficeCommand();
                     break;
                 default:
@@ -1089,7 +1089,7 @@ namespace PowerPointRecorder
 
         internal Image GetPreviewImage()
         {
-            return this.previewer.phgYSecr3Fh();
+            return this.previewer.CreateSnapshot();
         }
 
         /// <summary>

@@ -722,7 +722,7 @@ namespace PowerPointTextTools
             // 
             this.warpComboBox.BackColor = Color.White;
             this.warpComboBox.SetTag(null);
-            this.warpComboBox.FocusBorderColor = Color.Red;
+            this.warpComboBox.HoverBorderColor = Color.Red;
             this.warpComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.warpComboBox.DropDownHeight = 150;
             this.warpComboBox.DropDownStyle = ComboBoxStyle.DropDownList;

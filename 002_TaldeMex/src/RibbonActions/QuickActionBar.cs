@@ -7,7 +7,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 using System.Drawing.Drawing2D;
 using Resources3;
-using FAeflRl4ddSGSFk3QC;
+using ButtonImages;
 using Shared.Ui;
 using ShapeArrangement;
 using PowerPointTools2;

@@ -700,7 +700,7 @@ namespace ShapeAlignment
             this.comboBoxDirection.Font = new Font("Microsoft YaHei", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.comboBoxDirection.ForeColor = Color.Black;
             this.comboBoxDirection.FormattingEnabled = true;
-            this.comboBoxDirection.SetBorderColor(Color.Black);
+            this.comboBoxDirection.SetArrowColor(Color.Black);
             this.comboBoxDirection.SetItemHeight(15);
             this.comboBoxDirection.Items.AddRange(new object[] { "中心", "始点", "終点" });
             this.comboBoxDirection.Location = new Point(81, 377);
@@ -742,18 +742,18 @@ namespace ShapeAlignment
             // curvePreview
             // 
             this.curvePreview.BackColor = Color.White;
-            this.curvePreview.ShowBorder(true);
-            this.curvePreview.BorderColor(Color.FromArgb(164, 164, 164));
-            this.curvePreview.LeftPadding(1);
+            this.curvePreview.ShowBorder = true;
+            this.curvePreview.BorderColor = Color.FromArgb(164, 164, 164);
+            this.curvePreview.LeftPadding = 1;
             this.curvePreview.Location = new Point(267, 377);
             this.curvePreview.Name = "curvePreview";
             this.curvePreview.Padding = new Padding(2);
-            this.curvePreview.CanvasColor(Color.White);
-            this.curvePreview.ShowPoints(true);
+            this.curvePreview.CanvasColor = Color.White;
+            this.curvePreview.ShowPoints = true;
             this.curvePreview.Size = new Size(127, 156);
             this.curvePreview.TabIndex = 0;
             this.curvePreview.TabStop = false;
-            this.curvePreview.BottomPadding(1);
+            this.curvePreview.BottomPadding = 1;
             this.curvePreview.Click += new EventHandler(this.curvePreview_Click);
             // 
             // panelSize

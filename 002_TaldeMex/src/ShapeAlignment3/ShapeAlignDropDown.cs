@@ -9,7 +9,7 @@ using PptSmartLayout;
 using ShapeAlignment3;
 using Shared.Ui;
 using PowerPointTools2;
-using FAeflRl4ddSGSFk3QC;
+using ButtonImages;
 using ShapeSizing;
 
 namespace ShapeAlignment3

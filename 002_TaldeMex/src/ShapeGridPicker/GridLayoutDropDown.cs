@@ -6,6 +6,7 @@ namespace ShapeGridPicker {
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Microsoft.Office.Interop.PowerPoint;
+    using Point = System.Drawing.Point;
     using ButtonControls2;
     using Shared.Ui;
     using Arrangement;
@@ -215,8 +216,8 @@ namespace ShapeGridPicker {
             // Height counts row + 1 rows with spacing between them. At 100% scaling, three rows
             // give 9*2 + 52*3 + 8*2 = 190.
             this.Height = marginY * 2 + buttonHeight * (row + 1) + spacing * row;
-            HostContent.Popup.Frame.ResizeToContent();
-            HostContent.Popup.UpdatePosition();
+            HostContent.DropDown.Items.RecalculateSize();
+            HostContent.DropDown.LayoutChildren();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

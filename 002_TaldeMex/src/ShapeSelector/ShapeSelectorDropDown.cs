@@ -418,8 +418,8 @@ namespace ShapeSelector
                 this.Size = new Size(width, ((top - spacing) + GeometryHelper.ScaleIntToDpi(9)));
                 // The host drop-down is re-laid out and resized after this panel's size changes,
                 // so it matches the new content.
-                this.HostContent.DropDown.ContentPanel.Relayout();
-                this.HostContent.DropDown.RefreshSize();
+                this.HostContent.DropDown.Items.RecalculateSize();
+                this.HostContent.DropDown.LayoutChildren();
                 return true;
             }
             return false;
@@ -598,7 +598,7 @@ namespace ShapeSelector
                         if (files.Count > 0)
                         {
                             // The float box is hidden before the fill is applied.
-                            FloatBoxForm.SetFloatBoxState(FloatBoxForm.FloatBoxState.Hidden);
+                            FloatBoxForm.SetFloatBoxState(FloatBoxForm.FloatBoxState.Suspended);
                             string path = files[0];
                             SlideAnimator.GetInstance().ApplyPictureFill(SlideInspector.analyzer, pair, path);
                             this.OnOpened();
@@ -638,7 +638,7 @@ namespace ShapeSelector
                         }
                         if (files.Count > 0)
                         {
-                            FloatBoxForm.SetFloatBoxState(FloatBoxForm.FloatBoxState.Hidden);
+                            FloatBoxForm.SetFloatBoxState(FloatBoxForm.FloatBoxState.Suspended);
                             string path = files[0];
                             SlideAnimator.GetInstance().ApplyPictureToNamedShapes(SlideInspector.analyzer, entry.Alias, path);
                             this.OnOpened();

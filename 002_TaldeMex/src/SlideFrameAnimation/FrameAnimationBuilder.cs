@@ -319,7 +319,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeLineColor;
 									for (int k = 0; k < merged.Count; k++)
 									{
-										int value = merged[k].Source.Snapshot.FillColor;
+										int value = merged[k].Source.Snapshot.LineColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = (merged[k].OffsetX - start) / span;
 										point.Value = value;
@@ -568,7 +568,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeLineColor;
 									for (int k = j - 1; k <= j; k++)
 									{
-										int value = snapshots[k].Source.Snapshot.FillColor;
+										int value = snapshots[k].Source.Snapshot.LineColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;

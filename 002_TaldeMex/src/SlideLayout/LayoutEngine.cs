@@ -8,8 +8,6 @@ using Diagram;
 using Layout;
 using PageMarking;
 using SlideRendering;
-using BQRs2hY7e19mH4ei64;
-using dbYUGxVTuwsfD8FRNZ;
 using SpatialIndexing;
 using Resources3;
 using ShapeArrangement;
@@ -999,7 +997,7 @@ namespace SlideLayout
 			item.SetOutlined(shape.HorizontalFlip == Microsoft.Office.Core.MsoTriState.msoTrue);
 			item.ShapeType = (int)shape.Type;
 			item.SetGroup((int)shape.AutoShapeType);
-			item.SetFillType((int)shape.Fill.Type);
+			item.SetOrder((int)shape.Fill.Type);
 			item.SetPriority(shape.Fill.ForeColor.RGB);
 			item.SetVisible(shape.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
 			item.SetIndex(shape.ZOrderPosition);
@@ -1305,7 +1303,7 @@ namespace SlideLayout
 				// Transparent text shapes, and text shapes whose solid fill matches the slide
 				// background colour while their outline is hidden, are keyed by font alone. Their
 				// size is forced to 1×1 so boxes of different lengths still match.
-				if (shape.GetHidden() || (shape.GetSelected() && shape.GetFillType() == 1 && layout.GetPageNumber() == 1 && shape.GetPriority() == layout.GetPageTotal() && !shape.GetVisible()))
+				if (shape.GetHidden() || (shape.GetSelected() && shape.GetOrder() == 1 && layout.GetPageNumber() == 1 && shape.GetPriority() == layout.GetPageTotal() && !shape.GetVisible()))
 				{
 					width = 1;
 					height = 1;
@@ -1323,7 +1321,7 @@ namespace SlideLayout
 					height,
 					styleKey,
 					shape.GetSelected(),
-					shape.GetFillType(),
+					shape.GetOrder(),
 					textKey
 				});
 				if (!similar.ContainsKey(key))

@@ -10,7 +10,7 @@ using App.Layout;
 using Bootstrap;
 using Controls;
 using Controls2;
-using ImageAssets;
+using App.Images;
 using Labels;
 using LnDAkWtIXX9BFP7JPXs;
 using PresentationTransitions;
@@ -67,7 +67,7 @@ namespace SlideTransitionDialogs
 		private void LoadSettings()
 		{
 			TransitionSettings settings = TransitionSettings.GetInstance();
-			if (settings.TransApplyType == TransitionSettings.TransitionApplyMode.Auto)
+			if (settings.TransApplyType == TransitionSettings.TransitionApplyMode.TransApply_System)
 			{
 				autoModeRadioButton.Checked = true;
 				settingsPanel.Enabled = false;
@@ -87,7 +87,7 @@ namespace SlideTransitionDialogs
 			{
 				scopeBackRadioButton.Checked = true;
 			}
-			else if (settings.GetApplyScope() == TransitionSettings.TransitionApplyScope.TransApply_Selected)
+			else if (settings.GetApplyScope() == TransitionSettings.TransitionApplyScope.TransApply_Front)
 			{
 				scopeSelectedRadioButton.Checked = true;
 			}
@@ -107,7 +107,7 @@ namespace SlideTransitionDialogs
 				{
 					selectedIndex = index;
 				}
-				effectComboBox.Items.Add(new ValueItem(effect, LanguageManager.GetInstance().LookupTranslation(StringTable.GetString2(141950), effect.ToString(), true), null));
+				effectComboBox.Items.Add(new ValueItem(effect, Translator.GetInstance().LookupTranslation(StringTable.GetString2(141950), effect.ToString(), true), null));
 				index++;
 			}
 			effectComboBox.ValueMember = StringTable.GetString2(141918);
@@ -142,9 +142,9 @@ namespace SlideTransitionDialogs
 		private void OkButton_Click(object sender, EventArgs e)
 		{
 			TransitionSettings settings = TransitionSettings.GetInstance();
-			settings.TransApplyType = autoModeRadioButton.Checked ? TransitionSettings.TransitionApplyMode.Auto : TransitionSettings.TransitionApplyMode.Custom;
+			settings.TransApplyType = autoModeRadioButton.Checked ? TransitionSettings.TransitionApplyMode.TransApply_System : TransitionSettings.TransitionApplyMode.TransApply_Reset;
 			// Selected wins over Back, and All is the fallback when neither is checked.
-			settings.SetApplyScope(scopeSelectedRadioButton.Checked ? TransitionSettings.TransitionApplyScope.TransApply_Selected : scopeBackRadioButton.Checked ? TransitionSettings.TransitionApplyScope.TransApply_Back : TransitionSettings.TransitionApplyScope.TransApply_All);
+			settings.SetApplyScope(scopeSelectedRadioButton.Checked ? TransitionSettings.TransitionApplyScope.TransApply_Front : scopeBackRadioButton.Checked ? TransitionSettings.TransitionApplyScope.TransApply_Back : TransitionSettings.TransitionApplyScope.TransApply_All);
 			settings.IsNeedOverTrans = overrideTransitionCheckBox.Checked;
 			SlideTransition transition = settings.GetTransitionData();
 			ValueItem item = (ValueItem)effectComboBox.SelectedItem;
@@ -311,7 +311,7 @@ namespace SlideTransitionDialogs
 			advanceTimeUpDown.ShowUnit = true;
 			advanceTimeUpDown.SetHideSelection(true);
 			advanceTimeUpDown.StepSize = 0.2f;
-			advanceTimeUpDown.ValueType = NumericTextBox.InputType.Float;
+			advanceTimeUpDown.ValueType = NumericTextBox.InputType.Single;
 			advanceTimeUpDown.Location = new Point(72, 29);
 			advanceTimeUpDown.Margin = new Padding(1);
 			advanceTimeUpDown.MaximumValue = 9999d;
@@ -334,7 +334,7 @@ namespace SlideTransitionDialogs
 			durationUpDown.ShowUnit = true;
 			durationUpDown.SetHideSelection(true);
 			durationUpDown.StepSize = 0.01f;
-			durationUpDown.ValueType = NumericTextBox.InputType.Float;
+			durationUpDown.ValueType = NumericTextBox.InputType.Single;
 			durationUpDown.Location = new Point(72, 96);
 			durationUpDown.Margin = new Padding(1);
 			durationUpDown.MaximumValue = 99999d;
@@ -368,7 +368,7 @@ namespace SlideTransitionDialogs
 			advanceOnClickCheckBox.Text = StringTable.GetString2(142628);
 			advanceOnClickCheckBox.UseVisualStyleBackColor = true;
 			effectComboBox.BackColor = Color.White;
-			effectComboBox.FocusBorderColor = Color.Red;
+			effectComboBox.HoverBorderColor = Color.Red;
 			effectComboBox.BorderColor = Color.LightGray;
 			effectComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			effectComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -531,7 +531,7 @@ namespace SlideTransitionDialogs
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.White;
 			this.BackgroundImage = (Image)resources.GetObject(StringTable.GetString2(182708));
-			TitleFontSize = 12;
+			this.TitleFont = new Font(this.TitleFont.FontFamily, 12f);
 			ClientSize = new Size(297, 355);
 			this.Controls.Add(mainPanel);
 			this.Controls.Add(okButton);

@@ -19,11 +19,10 @@ using Enums2;
 using ImageResources;
 using Labels;
 using LnDAkWtIXX9BFP7JPXs;
-using PowerPointHost;
+using App.Animation.Shared;
 using PowerPointTools2;
 using App.Animation.Items;
 using Resources3;
-using SlideTransitionUi;
 using StackLayout;
 
 namespace SlideTransitions
@@ -152,10 +151,10 @@ namespace SlideTransitions
                 item.LayoutMode = 1;
                 item.SplitRatio = 0.8f;
                 string caption = Translator.GetInstance().LookupTranslation(StringTable.GetString2(141950), effect.ToString(), true);
-                item.Initialize(effect.ToString(), caption, basicGroup.GetPalette(), icon, caption, null);
-                item.AddClick(new EventHandler<MouseEventArgs>(OnEffectItemClick));
-                item.AddMouseUp(new EventHandler<MouseEventArgs>(OnEffectItemPreview));
-                item.AddMouseDown(new EventHandler<MouseEventArgs>(OnEffectMouseAction));
+                item.SetContent(effect.ToString(), caption, basicGroup.GetPalette(), icon, caption, null);
+                item.Click += new EventHandler<MouseEventArgs>(OnEffectItemClick);
+                item.MouseUp += new EventHandler<MouseEventArgs>(OnEffectItemPreview);
+                item.DoubleClick += new EventHandler<MouseEventArgs>(OnEffectMouseAction);
                 basicGroup.AddItem(item);
                 // Each combo entry holds the PpEntryEffect itself as its value. The click handlers
                 // cast it back to find the matching entry.
@@ -177,10 +176,10 @@ namespace SlideTransitions
                 item.LayoutMode = 1;
                 item.SplitRatio = 0.8f;
                 string caption = Translator.GetInstance().LookupTranslation(StringTable.GetString2(141950), effect.ToString(), true);
-                item.Initialize(effect.ToString(), caption, advancedGroup.GetPalette(), icon, caption, null);
-                item.AddClick(new EventHandler<MouseEventArgs>(OnEffectItemClick));
-                item.AddMouseUp(new EventHandler<MouseEventArgs>(OnEffectItemPreview));
-                item.AddMouseDown(new EventHandler<MouseEventArgs>(OnEffectMouseAction));
+                item.SetContent(effect.ToString(), caption, advancedGroup.GetPalette(), icon, caption, null);
+                item.Click += new EventHandler<MouseEventArgs>(OnEffectItemClick);
+                item.MouseUp += new EventHandler<MouseEventArgs>(OnEffectItemPreview);
+                item.DoubleClick += new EventHandler<MouseEventArgs>(OnEffectMouseAction);
                 advancedGroup.AddItem(item);
                 effectComboBox.Items.Add(new ValueItem(effect, Translator.GetInstance().LookupTranslation(StringTable.GetString2(141950), effect.ToString(), true), null));
             }
@@ -486,7 +485,7 @@ namespace SlideTransitions
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(TransitionSettingsPanel));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(TransitionPanel));
             mainTable.SuspendLayout();
             toolbarPanel.SuspendLayout();
             bottomPanel.SuspendLayout();

@@ -443,7 +443,7 @@ namespace SlideTransitions2
 			}
 			if (applyMode == TransitionApplyMode.TransApply_Reset)
 			{
-				sourceIndex = AnimationStore.CurrentAnimation.Application.ActiveWindow.Selection.SlideRange[1].sectionIndex;
+				sourceIndex = AnimationStore.CurrentAnimation.Application.ActiveWindow.Selection.SlideRange[1].SlideIndex;
 				// The saved default loaded from the registry is applied, not a transition read
 				// from any slide.
 				this.ApplyEffectToSlides(this.transitionData, sourceIndex);

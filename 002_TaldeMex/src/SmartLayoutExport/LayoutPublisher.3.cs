@@ -383,7 +383,7 @@ namespace SmartLayoutExport
                 {
                     var widthDis = Math.Abs(slideSize.Width - tPicture.ShapeBound.Width);
                     var heightDis = Math.Abs(slideSize.Height - tPicture.ShapeBound.Height);
-                    if (tPicture.PictureType == SmartLayoutPictureType.ImageBg)
+                    if (tPicture.PictureType == SmartLayoutPictureType.Background)
                     {
                         previewPicture = tPicture;
                         break; ;

@@ -177,10 +177,14 @@ namespace SyvoMex
 
         #region Ribbon
 
-        /// <summary>Ribbon XML for the host; the lead connects the add-in's ribbon here.</summary>
+        /// <summary>Ribbon XML for the host: the add-in's ribbon, shipped in the DLL (Ribbon/TaldeMexRibbon.xml).</summary>
         public string GetCustomUI(string ribbonID)
         {
-            return "";
+            using (Stream stream = typeof(TaldeMex).Assembly.GetManifestResourceStream("TaldeMex.Ribbon.xml"))
+            using (StreamReader reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary>onLoad callback of the ribbon.</summary>

@@ -10,7 +10,7 @@ namespace TimingXml
     /// meaning each "p:cTn" with both "grpId" and "presetClass". Each node's position in the
     /// inherited nodes list is the effect index that callers pass as effets or effectIndex.
     /// </summary>
-    class TimingXmlEditor : GJ8lidFJ9FCqBXUQWPB.AnimationTimingBase
+    class TimingXmlEditor : GJ8lidFJ9FCqBXUQWPB.AnimationReader
     {
         private Dictionary<int, int> relationEffects = new Dictionary<int, int>();
 
@@ -206,7 +206,7 @@ namespace TimingXml
         /// <param name="obj">object</param>
         /// <param name="effets">int</param>
         /// <returns>HRESULT</returns>
-        public SyvoMex.HRESULT SetEffectProperty(List<FrameSpan> ralations, QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty type, object obj, int effets = -1)
+        public SyvoMex.HRESULT SetEffectProperty(List<FrameSpan> ralations, Animation2.AnimationCopier.AnimationProperty type, object obj, int effets = -1)
         {
             // All public editors need a loaded animation element. If the constructor found no
             // "Kaki Animation" child, they fail at once.
@@ -216,18 +216,18 @@ namespace TimingXml
             // This stays empty for every other property type. For AnimTargetShape, obj must be a
             // string-to-string dictionary, or the cast throws InvalidCastException.
             Dictionary<string, string> TargetShape = new Dictionary<string, string>();
-            if (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimTargetShape)
+            if (type == Animation2.AnimationCopier.AnimationProperty.AnimTargetShape)
                 TargetShape = (Dictionary<string, string>)obj;
 
-            // These are the property types that build new time nodes stamped with nextId. The
+            // These are the property types that build new time nodes stamped with maxFrame. The
             // whole document is scanned first, before any of them is built.
-            if ((((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare
-                || (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare)))
-                || ((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare1)))
-                || ((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare2
-                || (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimH)))
-                || ((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimS
-                || (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimL))))
+            if ((((type == Animation2.AnimationCopier.AnimationProperty.AnimXShare
+                || (type == Animation2.AnimationCopier.AnimationProperty.AnimYShare)))
+                || ((type == Animation2.AnimationCopier.AnimationProperty.AnimXShare1)))
+                || ((type == Animation2.AnimationCopier.AnimationProperty.AnimYShare2
+                || (type == Animation2.AnimationCopier.AnimationProperty.AnimH)))
+                || ((type == Animation2.AnimationCopier.AnimationProperty.AnimS
+                || (type == Animation2.AnimationCopier.AnimationProperty.AnimL))))
             {
                 ScanMaxFrame(document2.DocumentElement);
             }
@@ -255,7 +255,7 @@ namespace TimingXml
                             {
                                 switch (type)
                                 {
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimClassType:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimClassType:
                                         // obj must be an EffectTypeClassType. Values other than
                                         // the four handled here leave presetClass unchanged.
                                         SyvoMex.EffectTypeClassType classType = (SyvoMex.EffectTypeClassType)obj;
@@ -283,7 +283,7 @@ namespace TimingXml
                                         }
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimRepeatCount:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount:
                                         // obj must be a boxed float. Other boxed types throw on
                                         // unboxing.
                                         float repeatCount = ((float)obj);
@@ -315,7 +315,7 @@ namespace TimingXml
                                             node.element.SetAttribute("repeatCount", ((float)(repeatCount * 1000)).ToString());
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimCharSepDur:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur:
                                         // The first "p:cBhvr" child is used, and within it only
                                         // its first "p:cTn" child.
                                         foreach (XmlNode behaviorNode in node.element.ChildNodes)
@@ -340,7 +340,7 @@ namespace TimingXml
                                         }
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimTargetShape:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimTargetShape:
                                         // Keys are the span's StartFrame as decimal text, for
                                         // example "12". Spans with no key are skipped silently.
                                         if ((TargetShape.ContainsKey(relation.StartFrame.ToString())))
@@ -350,10 +350,10 @@ namespace TimingXml
                                     // Each of these four types appends a new "p:par" to the first
                                     // "p:set" child of the effect. Effects with no "p:set" child
                                     // are left unchanged.
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare:
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare:
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare1:
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare2:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimXShare:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimYShare:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimXShare1:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimYShare2:
 
                                         foreach (XmlNode setNode in node.element.ChildNodes)
                                         {
@@ -378,7 +378,7 @@ namespace TimingXml
                                                 animNode.SetAttribute("interruptBhvr", "0");
                                                 // The subtype is 269 for AnimXShare and AnimYShare,
                                                 // and 526 for AnimXShare1 and AnimYShare2.
-                                                if ((((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare) || (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare))))
+                                                if ((((type == Animation2.AnimationCopier.AnimationProperty.AnimXShare) || (type == Animation2.AnimationCopier.AnimationProperty.AnimYShare))))
                                                 {
                                                     animNode.SetAttribute("presetSubtype", "269");
                                                 }
@@ -390,10 +390,10 @@ namespace TimingXml
                                                 animNode.SetAttribute("nodeType", "clickEffect");
                                                 XmlElement behavior = CreatePresentationElement("cBhvr");
                                                 XmlElement timeNode = CreatePresentationElement("cTn");
-                                                // The id is taken from nextId and is not incremented
+                                                // The id is taken from maxFrame and is not incremented
                                                 // here. Every node added in one call gets the same
                                                 // id.
-                                                timeNode.SetAttribute("id", nextId.ToString());
+                                                timeNode.SetAttribute("id", maxFrame.ToString());
                                                 timeNode.SetAttribute("val", timeNodeId);
                                                 timeNode.SetAttribute("dur", "indefinite");
                                                 timeNode.SetAttribute("fill", "hold");
@@ -418,7 +418,7 @@ namespace TimingXml
                                                 XmlElement attributeName = CreatePresentationElement("attrName");
                                                 // X variants target "ppt_x" and Y variants target
                                                 // "ppt_y".
-                                                attributeName.InnerText = ((type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare) || (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare1)) ? "ppt_x" : "ppt_y";
+                                                attributeName.InnerText = ((type == Animation2.AnimationCopier.AnimationProperty.AnimXShare) || (type == Animation2.AnimationCopier.AnimationProperty.AnimXShare1)) ? "ppt_x" : "ppt_y";
                                                 attributeNames.AppendChild((XmlNode)attributeName);
                                                 behavior.AppendChild((XmlNode)attributeNames);
                                                 animNode.AppendChild((XmlNode)behavior);
@@ -446,13 +446,13 @@ namespace TimingXml
                                                 string endValue;
                                                 switch (type)
                                                 {
-                                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare1:
+                                                    case Animation2.AnimationCopier.AnimationProperty.AnimXShare1:
                                                         endValue = "1";
                                                         break;
-                                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimXShare:
+                                                    case Animation2.AnimationCopier.AnimationProperty.AnimXShare:
                                                         endValue = "269";
                                                         break;
-                                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimYShare:
+                                                    case Animation2.AnimationCopier.AnimationProperty.AnimYShare:
                                                         endValue = "526";
                                                         break;
                                                     default:
@@ -475,9 +475,9 @@ namespace TimingXml
                                     // Each of these three types appends an "animMotion" node to
                                     // the first "p:set" child. The scaled value goes into exactly
                                     // one of rCtrX, rCtrY or rCtrZ, and the other two stay 0.
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimH:
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimS:
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimL:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimH:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimS:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimL:
                                         foreach (XmlNode setNode in node.element.ChildNodes)
                                         {
                                             if ((setNode.Name == "p:set"))
@@ -496,7 +496,7 @@ namespace TimingXml
                                                 colorAnim.SetAttribute("pathEditMode", "relative");
                                                 XmlElement behavior = CreatePresentationElement("cBhvr");
                                                 XmlElement timeNode = CreatePresentationElement("cTn");
-                                                timeNode.SetAttribute("id", nextId.ToString());
+                                                timeNode.SetAttribute("id", maxFrame.ToString());
                                                 timeNode.SetAttribute("val", timeNodeId);
                                                 timeNode.SetAttribute("dur", "indefinite");
                                                 timeNode.SetAttribute("fill", "hold");
@@ -530,9 +530,9 @@ namespace TimingXml
                                                 int hue = 0;
                                                 int saturation = 0;
                                                 int lightness = 0;
-                                                if (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimH)
+                                                if (type == Animation2.AnimationCopier.AnimationProperty.AnimH)
                                                     hue = scaledValue * 10;
-                                                else if (type == QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimS)
+                                                else if (type == Animation2.AnimationCopier.AnimationProperty.AnimS)
                                                     saturation = scaledValue;
                                                 else
                                                     lightness = scaledValue;
@@ -570,7 +570,7 @@ namespace TimingXml
         /// <param name="types">Dictionary<AnimationProperty, object></param>
         /// <param name="effets">int</param>
         /// <returns>HRESULT</returns>
-        public SyvoMex.HRESULT ApplyEffectProperties(List<FrameSpan> ralations, Dictionary<QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty, object> types, int effets = -1)
+        public SyvoMex.HRESULT ApplyEffectProperties(List<FrameSpan> ralations, Dictionary<Animation2.AnimationCopier.AnimationProperty, object> types, int effets = -1)
         {
             if (document2 == null || rootElement2 == null || animationElement == null)
                 return SyvoMex.HRESULT.S_FAILED;
@@ -592,11 +592,11 @@ namespace TimingXml
                                 // Properties are applied in dictionary enumeration order. A
                                 // failure in one property is swallowed, and the remaining
                                 // properties still run on the same effect.
-                                foreach (KeyValuePair<QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty, object> property in types)
+                                foreach (KeyValuePair<Animation2.AnimationCopier.AnimationProperty, object> property in types)
                                 {
                                     switch (property.Key)
                                     {
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimClassType:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimClassType:
                                             try
                                             {
                                                 // If the value is not an EffectTypeClassType, the
@@ -630,7 +630,7 @@ namespace TimingXml
                                             }
                                             break;
 
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimRepeatCount:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount:
                                             try
                                             {
                                                 // Unlike SetEffectProperty, this path takes the
@@ -666,7 +666,7 @@ namespace TimingXml
                                             }
                                             break;
 
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimCharSepDur:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur:
                                             try
                                             {
                                                 foreach (XmlNode behaviorNode in node.element.ChildNodes)
@@ -695,7 +695,7 @@ namespace TimingXml
 
                                         // AnimFixed is accepted and ignored. Any other key type
                                         // falls through without effect.
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimFixed:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimFixed:
                                             break;
                                     }
                                 }
@@ -719,7 +719,7 @@ namespace TimingXml
         /// <param name="type">AnimationProperty</param>
         /// <param name="effectIndex">int</param>
         /// <returns>object</returns>
-        public object GetEffectProperty(List<FrameSpan> relations, QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty type, int effectIndex)
+        public object GetEffectProperty(List<FrameSpan> relations, Animation2.AnimationCopier.AnimationProperty type, int effectIndex)
         {
             // The return type depends on effectIndex. A fixed index returns the bare value from
             // the first match. With -1, it returns a dictionary from effect index to value.
@@ -744,10 +744,10 @@ namespace TimingXml
                             {
                                 switch (type)
                                 {
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimFixed:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimFixed:
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimClassType:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimClassType:
                                         SyvoMex.EffectTypeClassType classType = SyvoMex.EffectTypeClassType.anim_None;
                                         // GetAttribute returns "" when the attribute is absent,
                                         // and that maps to anim_None.
@@ -778,7 +778,7 @@ namespace TimingXml
                                             return classType;
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimCharSepDur:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur:
                                         foreach (XmlNode behaviorNode in node.element.ChildNodes)
                                         {
                                             if ((behaviorNode.Name == "p:cBhvr"))
@@ -806,7 +806,7 @@ namespace TimingXml
                                         }
                                         break;
 
-                                    case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimBehaviorWay:
+                                    case Animation2.AnimationCopier.AnimationProperty.AnimBehaviorWay:
                                         // This returns on the first "p:set" that has children. It
                                         // returns a dictionary keyed by child position, and
                                         // ignores effectIndex filtering for any spans not yet
@@ -894,7 +894,7 @@ namespace TimingXml
         /// <param name="types">List<AnimationProperty></param>
         /// <param name="effectIndex">int</param>
         /// <returns>object</returns>
-        public object GetEffectProperties(List<FrameSpan> relations, List<QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty> types, int effectIndex)
+        public object GetEffectProperties(List<FrameSpan> relations, List<Animation2.AnimationCopier.AnimationProperty> types, int effectIndex)
         {
             Dictionary<int, object> result = new Dictionary<int, object>();
 
@@ -923,11 +923,11 @@ namespace TimingXml
                                 // property. When a second property is requested, its Add for the
                                 // same effect throws. For class type and repeat count the catch
                                 // swallows that, but the duration case has no catch.
-                                foreach (QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty propertyType in types)
+                                foreach (Animation2.AnimationCopier.AnimationProperty propertyType in types)
                                 {
                                     switch (propertyType)
                                     {
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimClassType:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimClassType:
                                             try
                                             {
                                                 SyvoMex.EffectTypeClassType classType = SyvoMex.EffectTypeClassType.anim_None;
@@ -959,7 +959,7 @@ namespace TimingXml
                                             }
                                             break;
 
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimRepeatCount:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount:
                                             try
                                             {
                                                 // The default is 1000 when there is no "repeatCount"
@@ -1008,7 +1008,7 @@ namespace TimingXml
                                             }
                                             break;
 
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimCharSepDur:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur:
                                             foreach (XmlNode behaviorNode in node.element.ChildNodes)
                                             {
                                                 if ((behaviorNode.Name == "p:cBhvr"))
@@ -1033,7 +1033,7 @@ namespace TimingXml
                                             }
                                             break;
 
-                                        case QALe2lFTltYIRQUERxB.AnimationCopier.AnimationProperty.AnimFixed:
+                                        case Animation2.AnimationCopier.AnimationProperty.AnimFixed:
                                             break;
                                     }
                                 }

@@ -419,11 +419,11 @@ namespace WebBrowserHost3
         protected void ReportZoomPercent()
         {
             // A tolerance of 1E-06 keeps float rounding near 1.0 from counting as scaling.
-            if (Math.Abs(GeometryHelper.GetDpiScale(1f) - 1f) > 1E-06)
+            if (Math.Abs(GeometryHelper.ScaleFloatToDpi(1f) - 1f) > 1E-06)
             {
                 // The scale is squared before it is turned into a percent. For example, a scale of
                 // 1.25 gives 1.5625 * 100 = 156.25, which truncates to 156.
-                SetZoom((int)(Math.Pow(GeometryHelper.GetDpiScale(1f), 2.0) * 100.0));
+                SetZoom((int)(Math.Pow(GeometryHelper.ScaleFloatToDpi(1f), 2.0) * 100.0));
             }
         }
 

@@ -8,7 +8,7 @@ using SyvoMex;
 
 namespace bpdyddF2JSAeDUVISTE
 {
-	internal class AnimationXmlEditor : GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST
+	internal class AnimationXmlEditor : GJ8lidFJ9FCqBXUQWPB.AnimationReader
 	{
 		private System.Collections.Generic.Dictionary<int, int> spidMap;
 		private System.Collections.Generic.List<ShapeGroupLink> groupLinks;
@@ -17,7 +17,7 @@ namespace bpdyddF2JSAeDUVISTE
 		public AnimationXmlEditor(Stream stream)
 		{
 			// Runs before any field is touched, as every constructor in this file does.
-			PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+			Bootstrap.StartupHelper.EnsureInitialized();
 
 			spidMap = new System.Collections.Generic.Dictionary<int, int>();
 			groupLinks = new System.Collections.Generic.List<ShapeGroupLink>();
@@ -61,7 +61,7 @@ namespace bpdyddF2JSAeDUVISTE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void CollectAnimEffects(XmlElement element) {
             if (element.Name == "p:animEffect" && element.HasAttribute("filter") && element.HasAttribute("transition")) {
-                nodes.Add(new GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.AnimationNode(element, nodes.Count));
+                nodes.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode(element, nodes.Count));
                 return;
             }
             if (element.HasChildNodes) {
@@ -76,11 +76,11 @@ namespace bpdyddF2JSAeDUVISTE
 		{
             if(nodes.Count>0){
                 for(int i=1;i<nodes.Count;i++) {
-                    GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.AnimationNode node=nodes.ElementAt(i);
+                    GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode node=nodes.ElementAt(i);
                     if(node.Repeat==-1){
                         foreach(XmlElement el in sequenceElement2.ChildNodes) {
                             if(el.GetAttribute("spid") ==node.FirstIndex.ToString() && el.GetAttribute("grpId") == "0") {
-                                node.nevogexKMKe(0);
+                                node.SetRepeat(0);
 				                break;
                             }
                         }
@@ -115,8 +115,8 @@ namespace bpdyddF2JSAeDUVISTE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void RenumberPresetSubtypes(XmlElement element) {
             if(element.Name =="p:animEffect" && element.HasAttribute("presetsubtype")) {
-                YonoIS7LpHq+=1;
-                element.SetAttribute("presetsubtype",YonoIS7LpHq.ToString());
+                maxFrame+=1;
+                element.SetAttribute("presetsubtype",maxFrame.ToString());
             }
             if(element.HasChildNodes) {
                 foreach(XmlNode el in element.ChildNodes) {
@@ -173,8 +173,8 @@ namespace bpdyddF2JSAeDUVISTE
 			if(node == null || node.NodeType != XmlNodeType.Element)
 				return;
 			XmlElement tmp=(XmlElement)node;
-			if(tmp != null && tmp.HasAttribute("presetsubtype") && YonoIS7LpHq < Convert.ToInt32(tmp.GetAttribute("presetsubtype")))
-				YonoIS7LpHq=Convert.ToInt32(tmp.GetAttribute("presetsubtype"));
+			if(tmp != null && tmp.HasAttribute("presetsubtype") && maxFrame < Convert.ToInt32(tmp.GetAttribute("presetsubtype")))
+				maxFrame=Convert.ToInt32(tmp.GetAttribute("presetsubtype"));
 			if(node.HasChildNodes) {
 				foreach(XmlNode el in node.ChildNodes) {
 					FindMaxPresetSubtype(el);
@@ -221,8 +221,8 @@ namespace bpdyddF2JSAeDUVISTE
                 XmlElement xe3=document2.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 // The new cTn takes the next counter value, so it cannot collide with existing
                 // presetsubtypes.
-                YonoIS7LpHq++;
-                xe3.SetAttribute("presetsubtype",YonoIS7LpHq.ToString());
+                maxFrame++;
+                xe3.SetAttribute("presetsubtype",maxFrame.ToString());
                 xe3.SetAttribute("fill","hold");
                 xe3.SetAttribute("nodeType","afterEffect");
                 xe2.AppendChild(xe3);
@@ -421,8 +421,8 @@ namespace bpdyddF2JSAeDUVISTE
 		{
             XmlElement xml=document2.CreateElement("p","par",@"http://schemas.openxmlformats.org/presentationml/2006/main");
             XmlElement xml2=document2.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
-            YonoIS7LpHq++;
-            xml2.SetAttribute("presetsubtype",YonoIS7LpHq.ToString());
+            maxFrame++;
+            xml2.SetAttribute("presetsubtype",maxFrame.ToString());
             xml2.SetAttribute("dur","fade");
             XmlElement xml3=document2.CreateElement("p","stCondLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
             XmlElement xml5=document2.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -437,7 +437,7 @@ namespace bpdyddF2JSAeDUVISTE
 		}
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public HRESULT ApplyRelationChanges(List<GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan> relations)
+		public HRESULT ApplyRelationChanges(List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> relations)
 		{
             if(document2==null || rootElement2 == null || animationElement==null)
                 return HRESULT.S_FAILED;
@@ -461,13 +461,13 @@ namespace bpdyddF2JSAeDUVISTE
                     child.RemoveAll();
                 }
 
-                foreach(GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan relation in relations) {
+                foreach(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan relation in relations) {
                     RelationMatcher matcher=new RelationMatcher();
                     matcher.ralationsIndex=relation;
                     // An effect matches when its FirstIndex equals StartFrame and its Order equals
                     // EndFrame - 1. For example, the span 3..5 matches the effect with FirstIndex
                     // 3 and Order 4.
-                    GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.AnimationNode node=nodes.Find(matcher.MatchesEffect);
+                    GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode node=nodes.Find(matcher.MatchesEffect);
                     if(node!=null) {
                         XmlNode parent=node.element.ParentNode;
                         XmlElement wrapper=storedDoc.CreateElement("p",sEtNPwvyKAOc71L5vH6.StringTable.GetString2(445012),@"http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -539,7 +539,7 @@ namespace bpdyddF2JSAeDUVISTE
 		}
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public HRESULT RebuildEffectGroups(List<GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan> relations)
+		public HRESULT RebuildEffectGroups(List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> relations)
 		{
         if(document2==null || rootElement2 == null || animationElement==null)
             return HRESULT.S_FAILED;
@@ -561,7 +561,7 @@ namespace bpdyddF2JSAeDUVISTE
         spidMap.Clear();
         groupLinks.Clear();
         int num=0;
-        foreach(GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan el in relations) {
+        foreach(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan el in relations) {
             spidMap.Add(num++,el.StartFrame);
         }
         foreach(XmlElement el in buildList.ChildNodes) {
@@ -647,7 +647,7 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public ShapeGroupLink(int shapeId, int groupId, int mappedShapeId, int linkIndex)
 			{
-				PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+				Bootstrap.StartupHelper.EnsureInitialized();
 				this.ShapeId = shapeId;
 				this.GroupId = groupId;
 				this.MappedShapeId = mappedShapeId;
@@ -668,13 +668,13 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             public RelationMatcher()
             {
-                PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+                Bootstrap.StartupHelper.EnsureInitialized();
             }
 
-            public GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan ralationsIndex;
+            public GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan ralationsIndex;
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            public bool MatchesEffect(GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.AnimationNode effect)
+            public bool MatchesEffect(GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode effect)
             {
                 return effect.FirstIndex == ralationsIndex.StartFrame && effect.Order == ralationsIndex.EndFrame - 1;
             }
@@ -685,7 +685,7 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public IdPairMatcher()
 			{
-				PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+				Bootstrap.StartupHelper.EnsureInitialized();
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -710,17 +710,17 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public ShapeMatcher()
 			{
-				PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+				Bootstrap.StartupHelper.EnsureInitialized();
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-			public bool MatchesShape(GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan info)
+			public bool MatchesShape(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan info)
 			{
 				return info.StartFrame == this.owner.spidMap[this.shapeId];
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-			public bool MatchesShapeFallback(GJ8lidFJ9FCqBXUQWPB.z4PvpDFHunQFtoaB4ST.FrameSpan info)
+			public bool MatchesShapeFallback(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan info)
 			{
 				return info.StartFrame == this.owner.spidMap[this.shapeId];
 			}
@@ -735,7 +735,7 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
 			public GroupShapeMatcher()
 			{
-				PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+				Bootstrap.StartupHelper.EnsureInitialized();
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -760,7 +760,7 @@ namespace bpdyddF2JSAeDUVISTE
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             public LinkShapeMatcher()
             {
-                PGC35LvhVaE2AAyvIJ2.StartupHelper.EnsureInitialized();
+                Bootstrap.StartupHelper.EnsureInitialized();
             }
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]

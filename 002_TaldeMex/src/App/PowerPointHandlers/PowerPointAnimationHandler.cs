@@ -22,7 +22,7 @@ namespace App.PowerPointHandlers
             string rootPath = registry.ReadString(Registry.CurrentUser, StringTable.GetString2(74880), StringTable.GetString2(75018));
             // The registry string is concatenated directly with the item's shape, so it has to
             // carry any separator itself; a missing value gives a path relative to nothing.
-            SlideAnimator.GetInstance().InsertShapes(rootPath + MyPPShape.ToString(),
+            SlideAnimator.GetInstance().InsertShapes(rootPath + UserData.ToString(),
                 Cursor.Position,
                 (PageEntry)Tag2, false);
 
@@ -40,7 +40,7 @@ namespace App.PowerPointHandlers
             RegistryHelper registry = RegistryHelper.GetInstance();
             string rootPath = registry.ReadString(Registry.CurrentUser, StringTable.GetString2(74880), StringTable.GetString2(75018));
             // Same call as DoShape except the final flag is true.
-            SlideAnimator.GetInstance().InsertShapes(rootPath + MyPPShape.ToString(),
+            SlideAnimator.GetInstance().InsertShapes(rootPath + UserData.ToString(),
                 Cursor.Position,
                 (PageEntry)Tag2, true);
             Microsoft.Office.Interop.PowerPoint.Application app

@@ -21,8 +21,8 @@ namespace App.ShapeTags
         {
             // A new highlighter is created on every drag, unlike DragShapeHandler, which reuses
             // one.
-            ShapeHoverHighlighter mIcon = new ShapeHoverHighlighter(MyPPShape);
-            mIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.TargetShape_EFFECT);
+            ShapeHoverHighlighter mIcon = new ShapeHoverHighlighter(UserData);
+            mIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.ApplyStoredEffect);
         }
 
         public override void DoDbClick()
@@ -39,7 +39,7 @@ namespace App.ShapeTags
             }
             
                 // This cast throws if the item's shape is not EffectSettings.
-                EffectPresetStore.EffectSettings effect = (EffectPresetStore.EffectSettings)MyPPShape;
+                EffectPresetStore.EffectSettings effect = (EffectPresetStore.EffectSettings)UserData;
                 EffectPresetStore.GetInstance().ApplyEffect(effect);
                 Microsoft.Office.Interop.PowerPoint.Application app
                     = AnimationStore.CurrentAnimation.Application;
@@ -51,7 +51,7 @@ namespace App.ShapeTags
 
         public object GetShape()
         {
-            return MyPPShape;
+            return UserData;
         }
     }
 }

@@ -331,7 +331,7 @@ namespace TaldeMex.PersonalSmartLayout
             this.Web_hideLoading();
 
             // Uses the registered main panel if there is one, otherwise gets or creates it.
-            var ss = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetOrCreate();
+            var ss = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetInstance();
             if (_panelTipsPending)
             {
                 ss.ShowTips();
@@ -447,7 +447,7 @@ namespace TaldeMex.PersonalSmartLayout
             }
 
             this.Web_hideLoading();
-            var ss2 = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetOrCreate();
+            var ss2 = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetInstance();
             if (_panelTipsPending)
             {
                 ss2.ShowTips();

@@ -496,7 +496,7 @@ namespace TaldeMex.PersonalSmartLayout
                 if (child.IsPictureShape && !subpic.Contains(child.PictureObj.Index))
                 {
                     subpic.Add(child.PictureObj.Index);
-                    if (child.PictureObj.PictureType == SmartLayoutPictureType.FillImage)
+                    if (child.PictureObj.PictureType == SmartLayoutPictureType.Background)
                     {
                         picFill++;
                     }
@@ -538,7 +538,7 @@ namespace TaldeMex.PersonalSmartLayout
                         if (child1.IsPictureShape && !subpic.Contains(child1.PictureObj.Index))
                         {
                             subpic.Add(child1.PictureObj.Index);
-                            if (child1.PictureObj.PictureType == SmartLayoutPictureType.FillImage)
+                            if (child1.PictureObj.PictureType == SmartLayoutPictureType.Background)
                             {
                                 picFill++;
                             }
