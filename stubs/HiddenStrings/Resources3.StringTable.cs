@@ -13,5 +13,11 @@ namespace Resources3
         {
             return "s" + id;
         }
+
+        // A few callers look text up by a key instead of a number; they get the key back as the token.
+        public static string GetString(string key)
+        {
+            return key;
+        }
     }
 }

@@ -344,7 +344,7 @@ namespace AnimationTool
 			this.textBoxAngle.SetHideSelection(true);
 			this.textBoxAngle.ImeMode = System.Windows.Forms.ImeMode.Disable;
 			this.textBoxAngle.StepSize = 0.01F;
-			this.textBoxAngle.ValueType = App.Controls2.NumericTextBox.InputType.DecimalList;
+			this.textBoxAngle.ValueType = App.Controls2.NumericTextBox.InputType.Decimal;
 			this.textBoxAngle.Location = new System.Drawing.Point(70, 3);
 			this.textBoxAngle.Margin = new System.Windows.Forms.Padding(1);
 			this.textBoxAngle.MaximumValue = 9999D;
@@ -678,11 +678,11 @@ namespace AnimationTool
 			this.tabControl.Name = "tabControl";
 			this.tabControl.SelectedIndex = 0;
 			this.tabControl.SelectedTabFont = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.tabControl.ShowItemBorder = false;
+			this.tabControl.ShowBorder = false;
 			this.tabControl.Size = new System.Drawing.Size(391, 170);
 			this.tabControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
 			this.tabControl.BottomBorderColor = System.Drawing.Color.White;
-			this.tabControl.MaxItemWidth = 100;
+			this.tabControl.BottomBorderLeftMargin = 100;
 			this.tabControl.BottomBorderWidth = 3;
 			this.tabControl.BottomBorderRightMargin = 1;
 			this.tabControl.ItemsSelectable = false;
@@ -706,7 +706,7 @@ namespace AnimationTool
 			this.tabControl.TabPageLineRightMargin = 0;
 			this.tabControl.TabPageLineColor = System.Drawing.Color.FromArgb(224, 224, 224);
 			this.tabControl.TabPageLineWidth = 1;
-			this.tabControl.ItemSpacing = 6;
+			this.tabControl.TextSpacing = 6;
 			this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
 			// 
 			// MainForm

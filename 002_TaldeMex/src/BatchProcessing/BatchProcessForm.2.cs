@@ -145,7 +145,7 @@ namespace BatchProcessing
             // shapes reports success; a failed import leaves the view mode unchanged.
             if (itemListView.GetPhotos().Count > 0 || ImportSelectedShapes())
             {
-                SetViewMode(EditorState.Browsing, true);
+                SetViewMode(EditorState.Photos, true);
             }
         }
 
@@ -156,14 +156,14 @@ namespace BatchProcessing
             // photos exist or the import reports success.
             if (itemListView.GetPhotos().Count > 0 || ImportFiles(""))
             {
-                SetViewMode(EditorState.Browsing, true);
+                SetViewMode(EditorState.Photos, true);
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnStateThreeRequested(object a, EventArgs b)
         {
-            SetViewMode(EditorState.Previewing, true);
+            SetViewMode(EditorState.Effects, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -183,7 +183,7 @@ namespace BatchProcessing
         {
             if (itemListView.GetPhotos().Count > 0 || ImportSlides())
             {
-                SetViewMode(EditorState.Browsing, true);
+                SetViewMode(EditorState.Photos, true);
             }
         }
 
@@ -210,7 +210,7 @@ namespace BatchProcessing
             // Clears every item before entering editing, so the editing view starts from an empty
             // list.
             RemoveAllItems();
-            SetViewMode(EditorState.Editing, true);
+            SetViewMode(EditorState.Library, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -220,7 +220,7 @@ namespace BatchProcessing
             // actions cannot be told apart in the usage data.
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(128018), Resources3.StringTable.GetString2(173210), Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(173220));
             ReleaseShapeSlides();
-            SetViewMode(EditorState.Editing, true);
+            SetViewMode(EditorState.Library, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -233,16 +233,16 @@ namespace BatchProcessing
                 return;
             }
 
-            // importProgress 0 maps to browsing and 1 to previewing; any other value leaves the
+            // importProgress 0 maps to the photos view and 1 to the effects view; any other value leaves the
             // mode unchanged. The false argument is passed where the button handlers pass true.
             if (importProgress == 0)
             {
-                SetViewMode(EditorState.Browsing, false);
+                SetViewMode(EditorState.Photos, false);
                 return;
             }
             else if (importProgress == 1)
             {
-                SetViewMode(EditorState.Previewing, false);
+                SetViewMode(EditorState.Effects, false);
                 return;
             }
         }
@@ -265,7 +265,7 @@ namespace BatchProcessing
             // its attached record is a SlideEntry.
             if (CurrentEntries != null && CurrentEntries.Count == 1)
             {
-                var entry = CurrentEntries[0].AttachedEntry as SlideEffects2.SlideEntry;
+                var entry = CurrentEntries[0].Tag as SlideEffects2.SlideEntry;
 
                 if (entry != null)
                 {
@@ -472,7 +472,7 @@ namespace BatchProcessing
 
             applyEdits = false;
 
-            entryLayout.Enabled = items != null && items.Count > 0;
+            editFieldsLayout.Enabled = items != null && items.Count > 0;
             CurrentEntries = new System.Collections.Generic.List<EffectPanels.EffectListPanel.EffectItem>();
             string category = "";
             string title = "";
@@ -484,7 +484,7 @@ namespace BatchProcessing
 
             if (items != null && items.Count > 0)
             {
-                if (items[0].AttachedEntry == null)
+                if (items[0].Tag == null)
                 {
                     // Creates the first record before it is cast below, because the cast needs
                     // AttachedEntry to be set. errMsg is overwritten on each call and is not read
@@ -492,11 +492,11 @@ namespace BatchProcessing
                     var record = SlideExport.SlideExporter.CreateAnimationRecord(items[0], items[0].Effect, out errMsg);
                     record.Type = footerText;
                     record.SetSummary(noteText);
-                    items[0].AttachedEntry = record;
-                    itemNotifier.UpdateItemState(items[0], record.IsComplete());
+                    items[0].Tag = record;
+                    itemNotifier.SetItemActive(items[0], record.IsComplete());
                 }
 
-                var firstEntry = (SlideEffects2.SlideEntry)items[0].AttachedEntry;
+                var firstEntry = (SlideEffects2.SlideEntry)items[0].Tag;
 
                 // The category is fixed to the third-level key, so the alternate combo boxes are
                 // always enabled on this path when items exist.
@@ -509,7 +509,7 @@ namespace BatchProcessing
 
                 foreach (var item in items)
                 {
-                    var entry = item.AttachedEntry as SlideEffects2.SlideEntry;
+                    var entry = item.Tag as SlideEffects2.SlideEntry;
 
                     if (entry == null)
                     {
@@ -517,10 +517,10 @@ namespace BatchProcessing
                         entry = SlideExport.SlideExporter.CreateAnimationRecord(item, items[0].Effect, out errMsg);
                         entry.Type = footerText;
                         entry.SetSummary(noteText);
-                        item.AttachedEntry = entry;
+                        item.Tag = entry;
                         // Refreshes the item's completeness state in the list as soon as its
                         // default record exists.
-                        itemNotifier.UpdateItemState(item, entry.IsComplete());
+                        itemNotifier.SetItemActive(item, entry.IsComplete());
                     }
 
                     title = title == entry.Title ? title : "";
@@ -586,7 +586,7 @@ namespace BatchProcessing
             // 图片设置
             if (CurrentEntries.Count == 1)
             {
-                var entry = CurrentEntries[0].AttachedEntry as SlideEffects2.SlideEntry;
+                var entry = CurrentEntries[0].Tag as SlideEffects2.SlideEntry;
 
                 // The preview loads only when the combined path exists; otherwise the placeholder
                 // is shown centred.

@@ -28,7 +28,7 @@ namespace BatchProcessing
 			{
 				return;
 			}
-			if (SelectedItems != null && currentViewMode == EditorState.Edit)
+			if (SelectedItems != null && currentViewMode == EditorState.Photos)
 			{
 				// True when the edit applies to several entries at once. It decides whether empty
 				// editor fields mean "leave unchanged" or "set to empty".
@@ -59,7 +59,7 @@ namespace BatchProcessing
 				itemListView.RemoveMissingPhotos();
 				itemListView.RefreshLayout();
 			}
-			if (CurrentEntries == null || currentViewMode != EditorState.NavigationPane)
+			if (CurrentEntries == null || currentViewMode != EditorState.Effects)
 			{
 				return;
 			}
@@ -68,7 +68,7 @@ namespace BatchProcessing
 			bool num2 = CurrentEntries.Count > 1;
 			foreach (EffectListPanel.EffectItem item in CurrentEntries)
 			{
-				SlideEntry val = item.Data as SlideEntry;
+				SlideEntry val = item.Tag as SlideEntry;
 				if (val != null)
 				{
 					val.Title = string.IsNullOrEmpty(altTitleTextBox.Text) && num2 ? val.Title : altTitleTextBox.Text;
@@ -78,8 +78,8 @@ namespace BatchProcessing
 					val.SetOutputFolder((string.IsNullOrEmpty(altThemeComboBox.SelectedValue as string) && num2) ? val.GetOutputFolder() : (altThemeComboBox.SelectedValue as string));
 					// The list row caption and completeness marker are recomputed from the edited
 					// entry, so the panel reflects the new title and state.
-					item.SetText(val.Title);
-					itemNotifier.SetItemState(item, val.IsComplete());
+					item.Text = val.Title;
+					itemNotifier.SetItemActive(item, val.IsComplete());
 				}
 			}
 			itemNotifier.RefreshItems();
@@ -104,10 +104,10 @@ namespace BatchProcessing
 			List<EffectListPanel.EffectItem> list = itemNotifier.GetItems();
 			foreach (EffectListPanel.EffectItem item in list)
 			{
-				SlideEntry val = item.Data as SlideEntry;
+				SlideEntry val = item.Tag as SlideEntry;
 				// Data is detached before the files are deleted, so no item keeps a reference to a
 				// removed record, even when its data was not a SlideEntry.
-				item.Data = null;
+				item.Tag = null;
 				if (val != null)
 				{
 					SlideExporter.DeleteRecordFiles(val);
@@ -293,9 +293,9 @@ namespace BatchProcessing
 			SlideRange slides = PowerPointHelpers.GetSelectedSlides();
 			foreach (Slide item in slides)
 			{
-				// Slides are deduplicated by slide index, so re-importing a selection adds only
-				// slides not yet listed.
-				if (itemListView.GetPhotos().Any((SlideEntry e) => e.GetSlideIndex() == item.SlideIndex))
+				// Slides are deduplicated by slide index (entries without a slide never match),
+				// so re-importing a selection adds only slides not yet listed.
+				if (itemListView.GetPhotos().Any((SlideEntry e) => e.GetSlide() != null && e.GetSlide().SlideIndex == item.SlideIndex))
 				{
 					continue;
 				}

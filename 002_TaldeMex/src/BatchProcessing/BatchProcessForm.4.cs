@@ -494,21 +494,21 @@ this.progressLayout.TabIndex = 5;
 // itemNotifier
 //
 this.itemNotifier.BackColor = Color.White;
-this.itemNotifier.SetIconSize(16);
-this.itemNotifier.SetTextField(StringTable.GetString2(174086));
-this.itemNotifier.SetImageField(StringTable.GetString2(174100));
+this.itemNotifier.CheckBoxSize = 16;
+this.itemNotifier.ActiveText = StringTable.GetString2(174086);
+this.itemNotifier.InactiveText = StringTable.GetString2(174100);
 this.itemNotifier.Dock = System.Windows.Forms.DockStyle.Fill;
-this.itemNotifier.SetRowHeight(25);
+this.itemNotifier.ItemHeight = 25;
 this.itemNotifier.Location = new System.Drawing.Point(0, 25);
 this.itemNotifier.Margin = new System.Windows.Forms.Padding(0, 0, 0, 6);
 this.itemNotifier.Name = StringTable.GetString2(174114);
-this.itemNotifier.SelectedBackColor = Color.White;
-this.itemNotifier.SetShowHeader(true);
-this.itemNotifier.SetShowScrollBar(true);
-this.itemNotifier.SetAutoScroll(true);
+this.itemNotifier.PanelBackColor = Color.White;
+this.itemNotifier.ShowSeparator = true;
+this.itemNotifier.ShowCheckBox = true;
+this.itemNotifier.ShowStateLabel = true;
 this.itemNotifier.Size = new System.Drawing.Size(360, 53);
 this.itemNotifier.TabIndex = 8;
-this.itemNotifier.SetHeaderText(StringTable.GetString2(174154));
+this.itemNotifier.UncheckedText = StringTable.GetString2(174154);
 //
 // editFieldsLayout
 //
@@ -716,7 +716,7 @@ this.searchPanel.TabIndex = 109;
 //
 // previewBox
 //
-this.previewBox.Image = ImageResources2.GetPreviewPlaceholderImage();
+this.previewBox.Image = ImageResources2.GetPlaceholderImage();
 this.previewBox.Location = new System.Drawing.Point(1, 2);
 this.previewBox.Name = StringTable.GetString2(174388);
 this.previewBox.Size = new System.Drawing.Size(150, 83);

@@ -64,11 +64,11 @@ namespace BatchProcessing
                 // All four views start hidden and share Fill docking. Only the one that the view
                 // switch turns visible is seen.
                 this.listPanel.Visible = false;
-                this.effectsPanel.Visible = false;
+                this.editPanel.Visible = false;
                 this.defaultPanel.Visible = false;
                 this.gridPanel.Visible = false;
                 this.listPanel.Dock =
-                this.effectsPanel.Dock =
+                this.editPanel.Dock =
                 this.defaultPanel.Dock =
                 this.gridPanel.Dock = DockStyle.Fill;
                 // Clear and upload stay disabled until the item lists report entries.
@@ -165,7 +165,7 @@ namespace BatchProcessing
         {
             // Only the selected photos are shown, not the whole list.
             var list = this.itemListView.GetSelectedPhotos();
-            this.DisplayPhotos(list);
+            this.ShowSelectedEntries(list);
         }
 
         private void UpdateSelectionState(Selection A_0)
@@ -174,7 +174,7 @@ namespace BatchProcessing
             // are checked separately against the presentation.
             ShapeRange shapes = PowerPointHelpers.GetSelectedShapeRange();
             this.insertButton.Enabled = !(shapes is null);
-            this.applyButton.Enabled = !(shapes is null);
+            this.topLevelButton.Enabled = !(shapes is null);
             this.exportButton.Enabled = PowerPointHelpers.HasMainAnimationsInSelection();
             this.shareButton.Enabled = PowerPointHelpers.HasPresentationSlides();
         }
@@ -223,7 +223,7 @@ namespace BatchProcessing
         {
             // The progress strip collapses on every switch, and only the progress view expands it
             // to 100. This means leaving that view always hides the strip.
-            this.progressPanel.Height = 1;
+            this.resultPanel.Height = 1;
             var mode = A_0;
             switch (mode)
             {
@@ -231,35 +231,35 @@ namespace BatchProcessing
                     this.defaultPanel.Visible = true;
                     this.gridPanel.Visible = false;
                     this.listPanel.Visible = false;
-                    this.effectsPanel.Visible = false;
-                    this.progressPanel.Height = 1;
+                    this.editPanel.Visible = false;
+                    this.resultPanel.Height = 1;
                     break;
                 case EditorState.Library:
                     this.defaultPanel.Visible = false;
                     this.gridPanel.Visible = true;
                     this.listPanel.Visible = false;
-                    this.effectsPanel.Visible = false;
+                    this.editPanel.Visible = false;
                     break;
                 case EditorState.Photos:
                     this.defaultPanel.Visible = false;
                     this.gridPanel.Visible = false;
                     this.listPanel.Visible = true;
-                    this.effectsPanel.Visible = false;
+                    this.editPanel.Visible = false;
                     // Upload is re-evaluated on entry because the photo list may have changed
                     // while this view was hidden.
                     this.uploadButton.Enabled = this.itemListView.GetPhotos().Count > 0;
-                    this.DisplayPhotos(this.itemListView.GetSelectedPhotos());
+                    this.ShowSelectedEntries(this.itemListView.GetSelectedPhotos());
                     break;
                 case EditorState.Effects:
                     this.defaultPanel.Visible = false;
                     this.gridPanel.Visible = false;
                     this.listPanel.Visible = false;
-                    this.effectsPanel.Visible = true;
+                    this.editPanel.Visible = true;
                     // The reload flag matters only for the effects view. Callers that pass false
                     // keep the current list as is.
                     if (A_1)
                     {
-                        this.itemNotifier.Reload(true);
+                        this.itemNotifier.LoadFromSelection(true);
                     }
                     this.clearButton.Enabled = this.itemNotifier.GetItems().Count > 0;
                     this.ShowCurrentItems(this.itemNotifier.GetSelectedItems());
@@ -270,14 +270,14 @@ namespace BatchProcessing
                     this.defaultPanel.Visible = false;
                     this.gridPanel.Visible = true;
                     this.listPanel.Visible = false;
-                    this.effectsPanel.Visible = false;
-                    this.progressPanel.Height = 100;
+                    this.editPanel.Visible = false;
+                    this.resultPanel.Height = 100;
                     break;
                 default:
                     this.defaultPanel.Visible = false;
                     this.gridPanel.Visible = false;
                     this.listPanel.Visible = false;
-                    this.effectsPanel.Visible = false;
+                    this.editPanel.Visible = false;
                     break;
             }
             // The mode is recorded last. The library request compares against it to decide between
@@ -314,7 +314,7 @@ namespace BatchProcessing
             {
                 // The key table is built only when it is null and is then reused by every later
                 // call, so the order of entries fixes which branch each key takes.
-                if (KeyCache.LibraryKeys is null)
+                if (KeyCache.LookupTable02 is null)
                 {
                     Dictionary<string, int> dictionary = new Dictionary<string, int>(9)
                     {
@@ -355,11 +355,11 @@ namespace BatchProcessing
                             8
                         }
                     };
-                    KeyCache.LibraryKeys = dictionary;
+                    KeyCache.LookupTable02 = dictionary;
                 }
                 // A failed lookup sets the index back to -1, so an unmatched key never reaches the
                 // numbered branches.
-                if (!KeyCache.LibraryKeys.TryGetValue(aNotCurrentKey, out keyIndex))
+                if (!KeyCache.LookupTable02.TryGetValue(aNotCurrentKey, out keyIndex))
                 {
                     keyIndex = -1;
                 }
@@ -580,17 +580,17 @@ namespace BatchProcessing
 
         private PlaceholderTextBox thumbnailSelector;
 
-        private System.Windows.Forms.Panel thumbnailHostPanel;
+        private System.Windows.Forms.Panel leftButtonPanel;
 
         private System.Windows.Forms.TableLayoutPanel thumbnailLayout;
 
-        private System.Windows.Forms.Panel effectsPanel;
+        private System.Windows.Forms.Panel editPanel;
 
         private System.Windows.Forms.TableLayoutPanel progressLayout;
 
         private EffectListPanel itemNotifier;
 
-        private System.Windows.Forms.TableLayoutPanel optionsLayout;
+        private System.Windows.Forms.TableLayoutPanel editFieldsLayout;
 
         private DefaultLabel actionComboHost;
 
@@ -628,7 +628,7 @@ namespace BatchProcessing
 
         private StatefulButton previousButton;
 
-        private StatefulButton applyButton;
+        private StatefulButton topLevelButton;
 
         private StatefulButton exportButton;
 
@@ -638,7 +638,7 @@ namespace BatchProcessing
 
         private System.Windows.Forms.Label hintLabel;
 
-        private System.Windows.Forms.Panel progressPanel;
+        private System.Windows.Forms.Panel resultPanel;
 
         private System.Windows.Forms.TableLayoutPanel buttonLayout;
 
@@ -660,7 +660,7 @@ namespace BatchProcessing
 
         private System.Windows.Forms.Label versionLabel;
 
-        private PaStyleButton addButton;
+        private PaStyleButton leftCancelButton;
 
         private PaStyleButton uploadButton;
 

@@ -12,6 +12,7 @@ using Shared.Ui;
 using ButtonControls2;
 using ShapeArrangement;
 using Telemetry.Usage;
+using ButtonImages;
 
 namespace ButtonPanel
 {
@@ -83,10 +84,10 @@ namespace ButtonPanel
             // Width is always four buttons; height is one or two rows to match the visibility set
             // above, e.g. 260x60 or 260x120 with unscaled 65x60 buttons.
             this.Size = new Size(this.BUTTON_SIZE.Width * 4, this.BUTTON_SIZE.Height * (s ? 2 : 1));
-            // The page list is refreshed before the page location is selected.
-            var bodypanel = this.HostContent.body_panel;
-            bodypanel.page_list.All_Page_Refresh();
-            bodypanel.Select_Page_Location();
+            // The host's drop-down is resized to the new size before it is laid out again.
+            var bodypanel = this.HostContent.DropDown;
+            bodypanel.Items.RecalculateSize();
+            bodypanel.LayoutChildren();
         }
 
         private void Btn_Onclick(object sender, EventArgs e)

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ButtonControls2;
 using Conversion;
-using FAeflRl4ddSGSFk3QC;
 using Layout;
 using PocketSplitButton;
 using PowerPointInspection;
@@ -166,9 +165,9 @@ namespace ColorPalette2
 			}
 			int width = GeometryHelper.ScaleIntToDpi(158);
 			int spacing = GeometryHelper.ScaleIntToDpi(4);
-			if (SlideInspector.analyzer.HasThemeColors())
+			if (SlideInspector.analyzer.HasIndexes())
 			{
-				Dictionary<int, Color> colors = SlideInspector.analyzer.GetThemeColors();
+				Dictionary<int, Color> colors = SlideInspector.analyzer.GetIndexColors();
 				int top = GeometryHelper.ScaleIntToDpi(5);
 				for (int i = 0; i < colors.Count; i++)
 				{
@@ -177,7 +176,7 @@ namespace ColorPalette2
 					// earlier, longer palette stay in the list but are not added back to Controls.
 					if (swatchPanels.Count <= i)
 					{
-						newPanel = new ColorSwatchPanel(HostContent.SplitButton, Hints);
+						newPanel = new ColorSwatchPanel(HostContent.DropDown, Hints);
 						newPanel.Changed += OnSwatchChanged;
 						swatchPanels.Add(newPanel);
 					}
@@ -193,8 +192,8 @@ namespace ColorPalette2
 					base.Controls.Add(panel);
 				}
 				base.Size = new Size(width, top);
-				HostContent.SplitButton.Items.Rebuild();
-				HostContent.SplitButton.LayoutChildren();
+				HostContent.DropDown.Items.RecalculateSize();
+				HostContent.DropDown.LayoutChildren();
 				return true;
 			}
 			return false;

@@ -45,7 +45,7 @@ namespace FileLinks
             {
                 pendingParameter = a;
             }
-            if (IsPageVisible() || !IsLoaded())
+            if (IsCurrentPage() || !IsLoaded())
             {
                 ApplyPendingParameter();
             }

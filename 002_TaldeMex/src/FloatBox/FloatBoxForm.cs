@@ -31,7 +31,6 @@ using SlideLayout;
 using SlideRendering;
 using Telemetry.Usage;
 using WindowHandles2;
-using Point = System.Drawing.Point;
 
 namespace FloatBox
 {
@@ -614,10 +613,10 @@ namespace FloatBox
 					floatsType |= TaldeMex.PocketFloats.PocketFloatsType.SmartAlignment;
 					SlideInspector.options = layoutExporter;
 					SlideInspector.shapesById = new Dictionary<int, Microsoft.Office.Interop.PowerPoint.Shape>();
-					// Grid and table layouts collect every shape on the slide that belongs to the
+					// Grid and neighborhood layouts collect every shape on the slide that belongs to the
 					// layout, not just the selected ones, so the alignment covers the whole
 					// structure.
-					bool useWholeSlide = layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Grid || layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Table;
+					bool useWholeSlide = layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Grid || layoutExporter.GetLabelKind() == SlideRendering.AlignmentMode.Neighborhood;
 					if (useWholeSlide)
 					{
 						Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetOwningSlide(shapeRange[1]);

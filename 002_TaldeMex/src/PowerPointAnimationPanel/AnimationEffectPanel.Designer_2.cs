@@ -189,7 +189,7 @@ namespace PowerPointAnimationPanel
                     }
                     effectType = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effectType, true);
 
-                    string effectName = AnimationTools2.AnimationHelper.GetEffectName(tempEffectForDisplay).ToString();
+                    string effectName = AnimationTools2.AnimationHelper.GetEffectClass(tempEffectForDisplay).ToString();
                     effectName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effectName, true);
 
                     string shapeName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), tempEffectForDisplay.Shape.Name);
@@ -348,14 +348,14 @@ namespace PowerPointAnimationPanel
             // 
             comboBox1.BackColor = System.Drawing.Color.White;
             comboBox1.SetTag(null);
-            comboBox1.AccentColor = System.Drawing.Color.Red;
+            comboBox1.HoverBorderColor = System.Drawing.Color.Red;
             comboBox1.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBox1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             comboBox1.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             comboBox1.ForeColor = System.Drawing.Color.Black;
             comboBox1.FormattingEnabled = true;
-            comboBox1.SetItemBackColor(System.Drawing.Color.Black);
+            comboBox1.SetArrowColor(System.Drawing.Color.Black);
             comboBox1.SetItemHeight(15);
             comboBox1.Location = new System.Drawing.Point(20, 34);
             comboBox1.MaxDropDownItems = 100;
@@ -419,7 +419,7 @@ namespace PowerPointAnimationPanel
             forEach.TooltipsEnabled = true;
             forEach.Size = new System.Drawing.Size(365, 132);
             forEach.TabIndex = 46;
-            forEach.TextColor = System.Drawing.Color.FromArgb(123, 123, 123);
+            forEach.ItemTextColor = System.Drawing.Color.FromArgb(123, 123, 123);
             forEach.SelectedTextColor = System.Drawing.Color.FromArgb(66, 66, 66);
             forEach.TextOffset = new System.Drawing.Size(0, 0);
             // 

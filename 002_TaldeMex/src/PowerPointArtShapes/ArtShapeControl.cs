@@ -389,7 +389,7 @@ namespace PowerPointArtShapes
             this.divisionLabel.Text = "分割数";
             this.shapeComboBox.BackColor = Color.White;
             this.shapeComboBox.SetTag(null);
-            this.shapeComboBox.DefaultSelcectedBorderColor = Color.Red;
+            this.shapeComboBox.HoverBorderColor = Color.Red;
             this.shapeComboBox.Dock = DockStyle.Fill;
             this.shapeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.shapeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -397,7 +397,7 @@ namespace PowerPointArtShapes
             this.shapeComboBox.Font = new Font("MS Gothic", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
             this.shapeComboBox.ForeColor = Color.Black;
             this.shapeComboBox.FormattingEnabled = true;
-            this.shapeComboBox.SetItemBorderColor(Color.Black);
+            this.shapeComboBox.SetArrowColor(Color.Black);
             this.shapeComboBox.SetItemHeight(15);
             this.shapeComboBox.Location = new Point(0x41, 0x38);
             this.shapeComboBox.Margin = new Padding(1);
@@ -464,7 +464,7 @@ namespace PowerPointArtShapes
             this.stretchInput.SetHideSelection(true);
             this.stretchInput.ImeMode = ImeMode.Disable;
             this.stretchInput.StepSize = 1f;
-            this.stretchInput.ValueType = NumericTextBox.InputType.Ratio;
+            this.stretchInput.ValueType = NumericTextBox.InputType.Single;
             this.stretchInput.Location = new Point(0x108, 3);
             this.stretchInput.Margin = new Padding(0);
             this.stretchInput.MaximumValue = 100.0;
@@ -542,7 +542,7 @@ namespace PowerPointArtShapes
             this.sizeInput.SetHideSelection(true);
             this.sizeInput.ImeMode = ImeMode.Disable;
             this.sizeInput.StepSize = 1f;
-            this.sizeInput.ValueType = NumericTextBox.InputType.Ratio;
+            this.sizeInput.ValueType = NumericTextBox.InputType.Single;
             this.sizeInput.Location = new Point(0x108, 0x1d);
             this.sizeInput.Margin = new Padding(0);
             this.sizeInput.MaximumValue = 100.0;
@@ -568,7 +568,7 @@ namespace PowerPointArtShapes
             this.armCountInput.SetHideSelection(true);
             this.armCountInput.ImeMode = ImeMode.Disable;
             this.armCountInput.StepSize = 1f;
-            this.armCountInput.ValueType = NumericTextBox.InputType.Count;
+            this.armCountInput.ValueType = NumericTextBox.InputType.Integer;
             this.armCountInput.Location = new Point(0x108, 0x51);
             this.armCountInput.Margin = new Padding(0);
             this.armCountInput.MaximumValue = 99.0;
@@ -652,7 +652,7 @@ namespace PowerPointArtShapes
             this.spiralCountSlider.Value = 100;
             this.directionComboBox.BackColor = Color.White;
             this.directionComboBox.SetTag(null);
-            this.directionComboBox.DefaultSelcectedBorderColor = Color.Red;
+            this.directionComboBox.HoverBorderColor = Color.Red;
             this.directionComboBox.Dock = DockStyle.Fill;
             this.directionComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.directionComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -660,7 +660,7 @@ namespace PowerPointArtShapes
             this.directionComboBox.Font = new Font("MS Gothic", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
             this.directionComboBox.ForeColor = Color.Black;
             this.directionComboBox.FormattingEnabled = true;
-            this.directionComboBox.SetItemBorderColor(Color.Black);
+            this.directionComboBox.SetArrowColor(Color.Black);
             this.directionComboBox.SetItemHeight(15);
             this.directionComboBox.Items.AddRange(new object[] { "近", "遠" });
             this.directionComboBox.Location = new Point(0x40, 4);
@@ -680,7 +680,7 @@ namespace PowerPointArtShapes
             this.scaleStepInput.SetHideSelection(true);
             this.scaleStepInput.ImeMode = ImeMode.Disable;
             this.scaleStepInput.StepSize = 1f;
-            this.scaleStepInput.ValueType = NumericTextBox.InputType.Ratio;
+            this.scaleStepInput.ValueType = NumericTextBox.InputType.Single;
             this.scaleStepInput.Location = new Point(0x108, 0x58);
             this.scaleStepInput.Margin = new Padding(1);
             this.scaleStepInput.MaximumValue = 10000.0;
@@ -777,7 +777,7 @@ namespace PowerPointArtShapes
             this.radiusInput.SetHideSelection(true);
             this.radiusInput.ImeMode = ImeMode.Disable;
             this.radiusInput.StepSize = 1f;
-            this.radiusInput.ValueType = NumericTextBox.InputType.Ratio;
+            this.radiusInput.ValueType = NumericTextBox.InputType.Single;
             this.radiusInput.Location = new Point(0x108, 60);
             this.radiusInput.Margin = new Padding(1);
             this.radiusInput.MaximumValue = 9999.0;
@@ -821,7 +821,7 @@ namespace PowerPointArtShapes
             this.spiralCountInput.SetHideSelection(true);
             this.spiralCountInput.ImeMode = ImeMode.Disable;
             this.spiralCountInput.StepSize = 1f;
-            this.spiralCountInput.ValueType = NumericTextBox.InputType.Count;
+            this.spiralCountInput.ValueType = NumericTextBox.InputType.Integer;
             this.spiralCountInput.Location = new Point(0x108, 0x20);
             this.spiralCountInput.Margin = new Padding(1);
             this.spiralCountInput.MaximumValue = 99.0;

@@ -11,7 +11,6 @@ using Microsoft.Office.Interop.PowerPoint;
 using Dialogs3;
 using PowerPointTools2;
 
-using Point = System.Drawing.Point;
 using Font = System.Drawing.Font;
 
 namespace PowerPointTools3 {

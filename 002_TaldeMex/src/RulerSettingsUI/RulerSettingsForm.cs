@@ -348,10 +348,10 @@ namespace RulerSettingsUI
             ((System.ComponentModel.ISupportInitialize)(this.confirm)).BeginInit();
             this.SuspendLayout();
             // 
-            // cancel
+            // titleLabel
             // 
-            this.cancel.Size = new System.Drawing.Size(103, 23);
-            this.cancel.Text = StringTable.GetString2(405990);
+            this.titleLabel.Size = new System.Drawing.Size(103, 23);
+            this.titleLabel.Text = StringTable.GetString2(405990);
             // 
             // ExitButton
             // 

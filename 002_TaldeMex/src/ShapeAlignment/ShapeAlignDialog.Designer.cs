@@ -148,7 +148,7 @@ namespace ShapeAlignment
             this.buttonDown.BackColor = Color.White;
             this.buttonDown.BackgroundImage = App.Images.ImageResources2.GetBitmap38();
             this.buttonDown.BackgroundImageLayout = ImageLayout.Stretch;
-            this.buttonDown.DisabledImage = App.Images.ImageResources2.GetDisabledBitmap38();
+            this.buttonDown.DisabledImage = App.Images.ImageResources2.GetBitmap38();
             this.buttonDown.HoverImage = App.Images.ImageResources2.GetBitmap38();
             this.buttonDown.NormalImage = App.Images.ImageResources2.GetBitmap38();
             this.buttonDown.PressedImage = App.Images.ImageResources2.GetBitmap38();

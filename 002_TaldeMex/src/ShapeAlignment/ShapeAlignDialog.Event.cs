@@ -59,30 +59,30 @@ namespace ShapeAlignment
             // button's Name, so renaming a button in the designer silently falls back to Center.
             StatefulButton button = sender as StatefulButton;
 
-            EffectAligner.AlignmentMode mode = EffectAligner.AlignmentMode.Center;
+            EffectAligner.AlignmentMode mode = EffectAligner.AlignmentMode.右对齐;
 
             switch (button.Name)
             {
                 case "buttonParameterLeft":
-                    mode = EffectAligner.AlignmentMode.Left;
+                    mode = EffectAligner.AlignmentMode.最左端;
                     break;
                 case "buttonParameterRight":
-                    mode = EffectAligner.AlignmentMode.Right;
+                    mode = EffectAligner.AlignmentMode.最右端;
                     break;
                 case "buttonParameterTop":
-                    mode = EffectAligner.AlignmentMode.Top;
+                    mode = EffectAligner.AlignmentMode.顶端;
                     break;
                 case "buttonParameterBottom":
-                    mode = EffectAligner.AlignmentMode.Bottom;
+                    mode = EffectAligner.AlignmentMode.底端;
                     break;
                 case "buttonParameterVCenter":
-                    mode = EffectAligner.AlignmentMode.VerticalCenter;
+                    mode = EffectAligner.AlignmentMode.左对齐;
                     break;
                 case "buttonParameterHCenter":
-                    mode = EffectAligner.AlignmentMode.HorizontalCenter;
+                    mode = EffectAligner.AlignmentMode.垂直居中;
                     break;
                 case "buttonParameterSlideCenter":
-                    mode = EffectAligner.AlignmentMode.Center;
+                    mode = EffectAligner.AlignmentMode.右对齐;
                     break;
             }
 
@@ -93,15 +93,15 @@ namespace ShapeAlignment
 
             // Combo index 0 (中心) and any unexpected index use the center point; 1 is the start
             // point and 2 is the end point.
-            EffectAligner.PointSource source = EffectAligner.PointSource.Center;
+            EffectAligner.PointSource source = EffectAligner.PointSource.不设定;
 
             if (this.comboBoxDirection.SelectedIndex == 1)
             {
-                source = EffectAligner.PointSource.Start;
+                source = EffectAligner.PointSource.左右;
             }
             else if (this.comboBoxDirection.SelectedIndex == 2)
             {
-                source = EffectAligner.PointSource.End;
+                source = EffectAligner.PointSource.终点;
             }
 
             EffectAligner.GetInstance().AlignShapesByMode(newInfos, mode, source);
@@ -201,7 +201,7 @@ namespace ShapeAlignment
                                      .Select(info => info.GetPathData())
                                      .ToList();
 
-            string pathData = EffectAligner.GetInstance().CombinePathData(paths);
+            string pathData = EffectAligner.GetInstance().JoinPaths(paths);
 
             // The spec is built before the empty check, so it is also created when there is no
             // path data.
@@ -212,7 +212,7 @@ namespace ShapeAlignment
             {
                 ShapeHoverHighlighter highlighter = new ShapeHoverHighlighter(spec);
 
-                highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.Preview);
+                highlighter.StartHighlighting(ShapeHoverHighlighter.HighlightMode.ApplyMotionPath);
             }
         }
 
@@ -285,7 +285,7 @@ namespace ShapeAlignment
                 this.listBox.Items.Clear();
 
                 // Refills the list passed by ref, which was cleared above.
-                EffectAligner.GetInstance().CollectMotionPaths(ref this.infos);
+                EffectAligner.GetInstance().CollectAllMotionBehaviors(ref this.infos);
 
                 this.numericX.Value = 0;
                 this.numericY.Value = 0;
@@ -300,7 +300,7 @@ namespace ShapeAlignment
 
                 foreach (MotionPathEditor info in this.infos)
                 {
-                    info.Reload();
+                    info.Refresh();
 
                     LabeledItem item = new LabeledItem(info.GetDetails(), string.Format("{0}  {1}", info.GetDetails(), info.GetDescription()));
                     item.SetPayload(info);
@@ -357,7 +357,7 @@ namespace ShapeAlignment
         {
             List<MotionPathEditor> newInfos = new List<MotionPathEditor>();
 
-            EffectAligner.GetInstance().CollectMotionPaths(ref newInfos);
+            EffectAligner.GetInstance().CollectAllMotionBehaviors(ref newInfos);
 
             // Nothing to compare; just focus the list.
             if (newInfos.Count == 0 && this.infos.Count == 0)
@@ -400,7 +400,7 @@ namespace ShapeAlignment
 
                 foreach (MotionPathEditor info in this.infos)
                 {
-                    info.Reload();
+                    info.Refresh();
 
                     LabeledItem item = new LabeledItem(info.GetDetails(), string.Format("{0}  {1}", info.GetDetails(), info.GetDescription()));
                     item.SetPayload(info);
@@ -464,7 +464,7 @@ namespace ShapeAlignment
                                                   .ToList();
 
             // Chains the checked paths in list order, starting from the first item as the anchor.
-            EffectAligner.GetInstance().AlignSequenceToAnchor(newInfos, EffectAligner.AnchorPosition.First);
+            EffectAligner.GetInstance().AlignSequenceToAnchor(newInfos, EffectAligner.AnchorPoint.起点);
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace ShapeAlignment
                                                   .ToList();
 
             // Same as above, but with the last item as the anchor.
-            EffectAligner.GetInstance().AlignSequenceToAnchor(newInfos, EffectAligner.AnchorPosition.Last);
+            EffectAligner.GetInstance().AlignSequenceToAnchor(newInfos, EffectAligner.AnchorPoint.终点);
         }
 
         /// <summary>

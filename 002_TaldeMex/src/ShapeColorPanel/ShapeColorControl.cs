@@ -138,7 +138,7 @@ namespace ShapeColorPanel
             this.pickImageButton.Click += OnPickImageClick;
             this.scanModeLabel.Click += OnScanModeClick;
             this.okButton.Click += OnOkClick;
-            this.colorGrid.AddItemClickHandler(OnColorItemClick);
+            this.colorGrid.AddItemSelected(OnColorItemClick);
             this.colorTypeComboBox.SelectedIndexChanged += OnColorTypeChanged;
 
             // Any resize of the dialog area recomputes the row heights through AdjustLayout.
@@ -702,7 +702,7 @@ namespace ShapeColorPanel
 
             AnimationPublisher.AnimationRequest param1 = new AnimationPublisher.AnimationRequest();
             param1.SetColors(colorTypes);
-            param1.SetImagePath(sourceImagePath);
+            param1.SetFilePath(sourceImagePath);
             param1.SetDescription(sItemValue);
             param1.ColorType = sColorTye;
             param1.Title = titleTextBox.Text;
@@ -760,7 +760,7 @@ namespace ShapeColorPanel
                     if (!string.IsNullOrEmpty(sTypeValue))
                     {
                         bool isExist = false;
-                        HslColor.ColorName shapeN = AnimationPublisher.ResolveColorCategory(sTypeValue, typeEntries, out isExist);
+                        HslColor.ColorName shapeN = AnimationPublisher.GetCategoryByTypeId(sTypeValue, typeEntries, out isExist);
                         if (isExist && shapeN == colorItem.State)//找到同类的了
                         {
                             this.colorTypeComboBox.SelectedItem = k;
@@ -1554,13 +1554,13 @@ namespace ShapeColorPanel
             this.colorGrid.MultiSelect = true;
             this.colorGrid.Name = "mColorThmeControl";
             this.colorGrid.PanelBackColor = System.Drawing.Color.White;
-            this.colorGrid.ItemAnchor = AnchorMode.Left;
+            this.colorGrid.OrderMode = AnchorMode.Left;
             this.colorGrid.Direction = ScrollMode.Vertical;
             this.colorGrid.Style = LayoutMode.Wrap;
             this.colorGrid.PanelPadding = new System.Windows.Forms.Padding(11, 8, 2, 1);
             this.colorGrid.RoundedCorners = true;
             this.colorGrid.UseBalloonTips = false;
-            this.colorGrid.ShowItemText = true;
+            this.colorGrid.ShowTooltips = true;
             this.colorGrid.Size = new System.Drawing.Size(358, 59);
             this.colorGrid.TabIndex = 88;
             // 

@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PowerPointTools2;
 using SyvoMex.HelperTool;
+using ShapeInspection;
 
 using SlideAnimation;
 
@@ -469,14 +470,14 @@ namespace SlideAnimation
 				if (PowerPointHelpers.SlideHasTag(activeSlide, Resources3.StringTable.GetString2(78148)))
 				{
 					var smartInfo = new SlideContext();
-					smartInfo.LayoutInfo = ShapeInspector.GetLayoutInfo(activeSlide);
+					smartInfo.LayoutInfo = ShapeInspector.GetBackgroundInfo(activeSlide);
 					smartInfo.IsAutomatic = true;
 					var slideShapes = activeSlide.Shapes.Cast<Shape>().ToList();
 					ShapeEntry entry = null;
 					foreach (var sp in slideShapes)
 					{
 						bool merged = false;
-						PictureFlags flags = ShapeInspector.GetShapeFlags(sp);
+						PictureFlags flags = ShapeInspector.GetShapeEquipType(sp);
 						// Text shapes that split singly and share a group name are folded into the
 						// first matching text entry. Both shapes become group text, the later text
 						// is appended to its Text, and the later shape is not added

@@ -13,7 +13,7 @@ using Animation2;
 using ActivityLogging;
 using ImageProcessing;
 using Conversion;
-using Inspection;
+using ShapeInspection;
 using tXYgr0Iav4tK5smW3sJ;
 using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;
@@ -309,10 +309,10 @@ namespace SlideAnimation
             var shape = shapeData.PowerPointShape;
             var slide = PowerPointHelpers.GetOwningSlide(shape);
 
-            // FillAllShapes fills every shape found for the entry with the image. Otherwise each
+            // A picture group (IsPictureGroup) fills every shape found for the entry with the image. Otherwise each
             // shape is filled individually, or every shape with the same group name is, each
             // keeping its own blur setting.
-            if (picLayout.FillAllShapes)
+            if (picLayout.IsPictureGroup)
             {
                 var oldIds = slideData.FindShapes(shapeData);
                 ShapeArranger.GetInstance().FillShapesWithImage(oldIds, imagePath, false, null, null, false);
@@ -334,10 +334,10 @@ namespace SlideAnimation
             }
             var backgroundInfo = ShapeInspector.GetBackgroundInfo(slide);
             // The background colour is taken from the image only when the layout asks for it and
-            // the slide background is a solid fill using a theme colour.
-            if (picLayout.UseImageBackgroundColor&&backgroundInfo.FillMode == SmartLayoutFillMode.FillSolid)
+            // the slide background is a solid fill set to take its colour from the picture.
+            if (picLayout.IsFillRefColor&&backgroundInfo.FillMode == SmartLayoutFillMode.FillSolid)
             {
-                if (backgroundInfo.UseThemeColor)
+                if (backgroundInfo.UseImageColor)
                 {
                     if (System.IO.File.Exists(imagePath))
                     {

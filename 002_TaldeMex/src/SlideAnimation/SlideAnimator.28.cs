@@ -432,7 +432,7 @@ namespace SlideAnimation
 
 			public bool FillAllShapes;
 
-			public object LayoutInfo;
+			public BackgroundModels.BackgroundInfo LayoutInfo;
 
 			/// <summary>
 			/// Strings start empty and every list, map and the colour scheme start as new

@@ -405,7 +405,7 @@ namespace SlideExport
 					entry.SetAnimationName(imginfo.Name);
 					entry.SetDuration(imginfo.Length.ToString());
 					entry.SetDelay("");
-					entry.SetFileName(savename);
+					entry.SetSpeed(savename);
 					entry.SetDefaultFolder(StringTable.GetString2(57762));
 					entry.SetMotionPath(prename);
 					entry.SetSoundPath("");
@@ -509,7 +509,7 @@ namespace SlideExport
 				entry.SetAnimationName(filekey + StringTable.GetString2(67636));
 				entry.SetDuration("");
 				entry.SetDelay("");
-				entry.SetFileName(filekey + StringTable.GetString2(67636));
+				entry.SetSpeed(filekey + StringTable.GetString2(67636));
 				entry.SetDefaultFolder(StringTable.GetString2(57762));
 				entry.SetMotionPath(filekey + StringTable.GetString2(168306));
 				entry.SetSoundPath(filekey + StringTable.GetString2(168306));
@@ -581,7 +581,7 @@ namespace SlideExport
 					entry.SetAnimationName(savename);
 					entry.SetDuration("");
 					entry.SetDelay("");
-					entry.SetFileName(savename);
+					entry.SetSpeed(savename);
 					entry.SetDefaultFolder(StringTable.GetString2(57762));
 					entry.SetMotionPath(prename);
 					entry.SetSoundPath("");
@@ -626,12 +626,12 @@ namespace SlideExport
 				entry.SetCategory(StringTable.GetString2(72384));
 				entry.Type = "";
 				entry.SetSummary("");
-				entry.Title = ae.GetDisplayName();
+				entry.Title = ae.Text;
 				entry.Tags = "";
 				entry.SetAnimationName(saveextra);
 				entry.SetDuration("");
 				entry.SetDelay("");
-				entry.SetFileName(saveextra);
+				entry.SetSpeed(saveextra);
 				entry.SetDefaultFolder(StringTable.GetString2(57762));
 				entry.SetMotionPath(savename);
 				entry.SetSoundPath("");

@@ -7,7 +7,6 @@ using MessageHandling;
 using Core = Microsoft.Office.Core;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using Point = System.Drawing.Point;
 namespace SlideHighlighter
 {
     partial class ShapeHoverHighlighter : MessageHandling.MessageHandlerBase

@@ -7,10 +7,6 @@ using System.Xml;
 using System.Xml.Linq;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
-using ColorConverter;
-using GeometryLibrary;
-using ShapeGroupingFallback;
-using ShapeGroupingLibrary;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace SlideShapeImport
@@ -570,13 +566,13 @@ namespace SlideShapeImport
                     {
                         if (item.Fill.Visible == MsoTriState.msoTrue)
                         {
-                            item.Fill.ForeColor.RGB = ColorHelper.QNnMOmP6vDg(Color.FromArgb(0, 0, 0));
+                            item.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(0, 0, 0));
                         }
                     }
                 }
                 else if (shape.Fill.Visible == MsoTriState.msoTrue)
                 {
-                    shape.Fill.ForeColor.RGB = ColorHelper.QNnMOmP6vDg(Color.FromArgb(0, 0, 0));
+                    shape.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(0, 0, 0));
                 }
             }
             else
@@ -587,13 +583,13 @@ namespace SlideShapeImport
                     {
                         if (item.Line.Visible == MsoTriState.msoTrue)
                         {
-                            item.Line.ForeColor.RGB = ColorHelper.QNnMOmP6vDg(Color.FromArgb(0, 0, 0));
+                            item.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(0, 0, 0));
                         }
                     }
                 }
                 else if (shape.Line.Visible == MsoTriState.msoTrue)
                 {
-                    shape.Line.ForeColor.RGB = ColorHelper.QNnMOmP6vDg(Color.FromArgb(0, 0, 0));
+                    shape.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(0, 0, 0));
                 }
             }
         }
@@ -632,7 +628,7 @@ namespace SlideShapeImport
                     }
                     if (children.Count > 1)
                     {
-                        result = ShapeGrouper.fmBMF5BfkTY(slide, children).Group();
+                        result = PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, children).Group();
                     }
                     else if (children.Count > 0)
                     {
@@ -1134,8 +1130,8 @@ namespace SlideShapeImport
                         float x1 = 0;
                         float y1 = 0;
                         // Without a preceding C or S, the first control point is the current
-                        // point. After one, it comes from GeometryMath applied to the current
-                        // point and the previous second control point.
+                        // point. After one, it is the previous second control point reflected
+                        // through the current point.
                         if (lastCommand.ToUpper() != "C" && lastCommand.ToUpper() != "S")
                         {
                             x1 = currentX;
@@ -1143,7 +1139,7 @@ namespace SlideShapeImport
                         }
                         else
                         {
-                            PointF reflected = GeometryMath.XPxMgtQLyF7(new PointF(currentX, currentY), new PointF(controlX, controlY));
+                            PointF reflected = Layout.GeometryHelper.MoveTowards(new PointF(currentX, currentY), new PointF(controlX, controlY));
                             x1 = reflected.X;
                             y1 = reflected.Y;
                         }
@@ -1174,8 +1170,8 @@ namespace SlideShapeImport
                     else if (command.ToUpper() == "T")
                     {
                         // T after anything but Q or T becomes a straight line to its end point.
-                        // After Q or T, both control points come from GeometryMath applied to the
-                        // current point and the previous control point.
+                        // After Q or T, both control points come from the previous control point
+                        // reflected through the current point.
                         if (lastCommand.ToUpper() != "Q" && lastCommand.ToUpper() != "T")
                         {
                             float x = Convert.ToSingle(subpath[i + 1]);
@@ -1194,7 +1190,7 @@ namespace SlideShapeImport
                         }
                         else
                         {
-                            PointF reflected = GeometryMath.XPxMgtQLyF7(new PointF(currentX, currentY), new PointF(controlX, controlY));
+                            PointF reflected = Layout.GeometryHelper.MoveTowards(new PointF(currentX, currentY), new PointF(controlX, controlY));
                             float x1 = reflected.X;
                             float y1 = reflected.Y;
                             float x2 = x1;
@@ -1344,14 +1340,14 @@ namespace SlideShapeImport
                 result = part;
                 ApplyInheritedStyles(part, element, definitions, styles);
             }
-            // ShapeGroupingFallbackHelper is tried first; ShapeGrouper is used only when it
+            // BuildShapeFromSlideXml is tried first; a plain group is made only when it
             // returns null.
             if (parts.Count >= 2)
             {
-                Shape group = ShapeGroupingFallbackHelper.h5BFjGUJUT4(slide, parts);
+                Shape group = Animation2.AnimationCopier.BuildShapeFromSlideXml(slide, parts);
                 if (group == null)
                 {
-                    group = ShapeGrouper.fmBMF5BfkTY(slide, parts).Group();
+                    group = PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, parts).Group();
                 }
                 // Once a group exists, the separate parts are deleted from last to first and the
                 // group is styled again as a whole.
@@ -1501,7 +1497,7 @@ namespace SlideShapeImport
                         int b = 0;
                         if (int.TryParse(components[0], out r) && int.TryParse(components[1], out g) && int.TryParse(components[2], out b))
                         {
-                            color = ColorHelper.QNnMOmP6vDg(Color.FromArgb(r, g, b));
+                            color = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(r, g, b));
                         }
                     }
                 }
@@ -1512,7 +1508,7 @@ namespace SlideShapeImport
                     KnownColor knownColor = KnownColor.Red;
                     if (Enum.TryParse(value, true, out knownColor))
                     {
-                        color = ColorHelper.QNnMOmP6vDg(Color.FromKnownColor(knownColor));
+                        color = Conversion.ColorMatcher.ToBgrHex(Color.FromKnownColor(knownColor));
                     }
                 }
             }
@@ -1631,13 +1627,13 @@ namespace SlideShapeImport
                             try
                             {
                                 // Only px values are used. The number goes through
-                                // GeometryMath.lRYMgcnX7gN with 96 before it becomes the font
+                                // Layout.GeometryHelper.PixelsToPoints with 96 before it becomes the font
                                 // size, and shapes without text are left alone.
                                 if (pair[1].ToLower().Contains("px"))
                                 {
                                     string number = pair[1].Substring(0, pair[1].ToLower().IndexOf("px"));
                                     float fontSize = Convert.ToSingle(number);
-                                    fontSize = GeometryMath.lRYMgcnX7gN(fontSize, 96);
+                                    fontSize = Layout.GeometryHelper.PixelsToPoints(fontSize, 96);
                                     if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
                                     {
                                         shape.TextFrame2.TextRange.Font.Size = fontSize;
@@ -1788,7 +1784,7 @@ namespace SlideShapeImport
                         {
                             string number = rule.FontSize.Substring(0, rule.FontSize.ToLower().IndexOf("px"));
                             float fontSize = Convert.ToSingle(number);
-                            fontSize = GeometryMath.lRYMgcnX7gN(fontSize, 96);
+                            fontSize = Layout.GeometryHelper.PixelsToPoints(fontSize, 96);
                             if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
                             {
                                 shape.TextFrame2.TextRange.Font.Size = fontSize;
@@ -2097,15 +2093,15 @@ namespace SlideShapeImport
                                 {
                                     if (pivotX != shape.Width / 2 || pivotY != shape.Height / 2)
                                     {
-                                        double topLeft = GeometryMath.HndM5zIlGKt(new PointF(pivotX, pivotY), new PointF(shape.Left, shape.Top));
-                                        double bottomLeft = GeometryMath.HndM5zIlGKt(new PointF(pivotX, pivotY), new PointF(shape.Left, shape.Top + shape.Height));
-                                        double bottomRight = GeometryMath.HndM5zIlGKt(new PointF(pivotX, pivotY), new PointF(shape.Left + shape.Width, shape.Top + shape.Height));
-                                        double topRight = GeometryMath.HndM5zIlGKt(new PointF(pivotX, pivotY), new PointF(shape.Left + shape.Width, shape.Top));
+                                        double topLeft = Layout.GeometryHelper.GetPointDistance(new PointF(pivotX, pivotY), new PointF(shape.Left, shape.Top));
+                                        double bottomLeft = Layout.GeometryHelper.GetPointDistance(new PointF(pivotX, pivotY), new PointF(shape.Left, shape.Top + shape.Height));
+                                        double bottomRight = Layout.GeometryHelper.GetPointDistance(new PointF(pivotX, pivotY), new PointF(shape.Left + shape.Width, shape.Top + shape.Height));
+                                        double topRight = Layout.GeometryHelper.GetPointDistance(new PointF(pivotX, pivotY), new PointF(shape.Left + shape.Width, shape.Top));
                                         float reach = (float)Math.Max(Math.Max(topLeft, bottomLeft), Math.Max(bottomRight, topRight));
                                         Slide slide = (shape.Parent as Slide);
                                         // A hidden square centred on the pivot is grouped with the
-                                        // shape. Its side is twice the largest of the four values
-                                        // GeometryMath gives for the pivot and each corner.
+                                        // shape. Its side is twice the largest of the four
+                                        // distances from the pivot to each corner.
                                         // Rotation then turns the group about its centre.
                                         Shape frame = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, pivotX - reach, pivotY - reach, reach * 2, reach * 2);
                                         frame.Fill.Visible = MsoTriState.msoFalse;
@@ -2113,7 +2109,7 @@ namespace SlideShapeImport
                                         List<Shape> members = new List<Shape>();
                                         members.Add(frame);
                                         members.Add(shape);
-                                        shape = ShapeGrouper.rnjMFr4f83k(members).Group();
+                                        shape = PowerPointTools2.PowerPointHelpers.ToShapeRange(members).Group();
                                     }
                                     // Set on the group when one was made, otherwise on the shape
                                     // itself.

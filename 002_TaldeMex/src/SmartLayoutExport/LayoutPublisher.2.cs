@@ -138,7 +138,7 @@ namespace SmartLayoutExport
                             {
                                 num = d.Slides.Count + 1;
                             }
-                            if (a.TryExtractPptx(text))
+                            if (a.SavePptxFile(text))
                             {
                                 // ImportSlide takes the zero-based position, while num is
                                 // one-based for the paste path below.
@@ -151,7 +151,7 @@ namespace SmartLayoutExport
                             }
                             else
                             {
-                                using (Stream stream = a.OpenDrawingStream())
+                                using (Stream stream = a.GetPptDrawingStream())
                                 {
                                     // Pasting is attempted up to five times; the loop stops only
                                     // once a slide is obtained and, outside WPS, replaced by its
@@ -303,7 +303,7 @@ namespace SmartLayoutExport
                             // exists; otherwise the stored fill colour stays.
                             if (a.FillAutoColor && File.Exists(text3))
                             {
-                                Color color = ImageColors.ColorParser.GetDominantColor(text3);
+                                Color color = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text3);
                                 num2 = Conversion.ColorMatcher.ToBgrHex(color);
                             }
                             // ForeColor.RGB expects BGR order, matching both the stored colour and
@@ -316,13 +316,13 @@ namespace SmartLayoutExport
                             string text4 = CreateTempDirectory() + Guid.NewGuid().ToString(Resources3.StringTable.GetString2(64534)) + Resources3.StringTable.GetString2(71862);
                             try
                             {
-                                Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.ImageFromBase64(a.FillPictureBase64);
+                                Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.Base64ToImage(a.FillPictureBase64);
                                 image.Save(text4);
                                 image.Dispose();
                                 c.Background.Fill.UserPicture(text4);
                                 // The dominant colour is computed here but the result is
                                 // discarded.
-                                Conversion.ColorMatcher.ToBgrHex(ImageColors.ColorParser.GetDominantColor(text4));
+                                Conversion.ColorMatcher.ToBgrHex(tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text4));
                             }
                             catch
                             {
@@ -388,22 +388,22 @@ namespace SmartLayoutExport
                         foreach (Shape shape7 in dictionary.Values)
                         {
                             ShapeArrangement.ShapeArranger.TagShapeName(shape7, 50, Resources3.StringTable.GetString2(60354));
-                            // Text autosize is restored only on accessible shapes whose autosize
-                            // reads as zero.
-                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(shape7) && (int)ShapeInspection.ShapeInspector.GetTextAutoSize(shape7) == 0)
+                            // Shapes that no earlier step classified are marked as ornament, so
+                            // every surviving shape carries a type.
+                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(shape7) && (int)ShapeInspection.ShapeInspector.GetShapeEquipType(shape7) == 0)
                             {
-                                ShapeInspection.ShapeInspector.RestoreTextAutoSize(shape7, ShapeTypes.PictureFlags.Ornament);
+                                ShapeInspection.ShapeInspector.SetShapeEquipType(shape7, ShapeInspection.PictureFlags.Ornament);
                             }
                         }
                         if (c != null)
                         {
-                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(c, new SlideTagging.SmartLayoutSlideTag(a, text2));
+                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(c, new BackgroundModels.BackgroundInfo(a, text2));
                             // The service id wins; the local Id is the fallback, and nothing is
                             // written when both are empty.
                             string text6 = string.IsNullOrEmpty(a.ServiceID) ? a.Id : a.ServiceID;
                             if (!string.IsNullOrEmpty(text6))
                             {
-                                ShapeInspection.ShapeInspector.SetSlideServiceId(c, text6);
+                                ShapeInspection.ShapeInspector.SetSlideLayoutID(c, text6);
                             }
                         }
                     }

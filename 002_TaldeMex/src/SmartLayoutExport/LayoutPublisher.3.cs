@@ -21,9 +21,8 @@ using ImageProcessing;
 using Conversion;
 using EffectModels;
 using ShapeInspection;
-using ShapeFlags;
-using ColorAnalysis;
-using SmartLayoutModels;
+using tXYgr0Iav4tK5smW3sJ;
+using BackgroundModels;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 
 namespace SmartLayoutExport
@@ -55,7 +54,7 @@ namespace SmartLayoutExport
                             // itself as its insert position, and the paste path takes this value
                             // directly.
                             int oldSlideCount = presentation.Slides.Count + 1;
-                            if (paramLayoutSource.SaveDataToFile(newPPTXFilePath))
+                            if (paramLayoutSource.SavePptxFile(newPPTXFilePath))
                             {
                                 oSlide = SlideTools3.ImportSlide(newPPTXFilePath, presentation, oldSlideCount - 1, paramLayoutSource.GetKeepRatioShapes());
 
@@ -65,7 +64,7 @@ namespace SmartLayoutExport
                             }
                             else
                             {
-                                Stream pptStream = paramLayoutSource.GetPPTData();
+                                Stream pptStream = paramLayoutSource.GetPptDrawingStream();
                                 try
                                 {
                                     // Pasting from the clipboard stream can fail to produce a
@@ -238,7 +237,7 @@ namespace SmartLayoutExport
                             // property expects BGR order, which is why ToBgrHex is used.
                             if (paramLayoutSource.FillAutoColor && File.Exists(customTheme))
                             {
-                                var customThemeColor = ColorParser.GetPictureMainColorValue(customTheme);
+                                var customThemeColor = ColorParser.GetDominantColor(customTheme);
                                 backgroundColor = ColorMatcher.ToBgrHex(customThemeColor);
                             }
 
@@ -255,7 +254,7 @@ namespace SmartLayoutExport
                             var tempPicPath = CreateTempDirectory() + Guid.NewGuid().ToString(StringTable.GetString2(64534)) + StringTable.GetString2(71862);
                             try
                             {
-                                var fillPicture = SmartLayoutSource.DecodeBase64ToImage(paramLayoutSource.FillPictureBase64);
+                                var fillPicture = SmartLayoutSource.Base64ToImage(paramLayoutSource.FillPictureBase64);
                                 fillPicture.Save(tempPicPath);
                                 fillPicture.Dispose();
 
@@ -263,7 +262,7 @@ namespace SmartLayoutExport
 
                                 // The result of this call is discarded. Only the side effects of
                                 // the color analysis remain.
-                                ColorMatcher.ToBgrHex(ColorParser.GetPictureMainColorValue(tempPicPath));
+                                ColorMatcher.ToBgrHex(ColorParser.GetDominantColor(tempPicPath));
                             }
                             catch { }
                             if (File.Exists(tempPicPath))
@@ -333,7 +332,7 @@ namespace SmartLayoutExport
                         }
                         if (oSlide != null)
                         {
-                            ShapeInspector.InsertEquipObjectToSlide(oSlide, new SmartLayoutData(paramLayoutSource, background));
+                            ShapeInspector.SetSlideLayoutTag(oSlide, new BackgroundInfo(paramLayoutSource, background));
                             // A service id takes priority over the local id when the slide is
                             // tagged with its layout.
                             var layoutID = string.IsNullOrEmpty(paramLayoutSource.ServiceID) ? paramLayoutSource.Id : paramLayoutSource.ServiceID;
@@ -462,7 +461,7 @@ namespace SmartLayoutExport
                                     if (PowerPointHelpers.IsShapeAccessible(tempShape))
                                     {
                                         var shapeType = PictureFlags.Picture;
-                                        if (layoutShape.PictureObj.PictureEffect != SmartLayoutPictureEffect.PictureEffectNone)
+                                        if (layoutShape.PictureObj.PictureEffect != SmartLayoutPictureEffect.None)
                                         {
                                             shapeType |= PictureFlags.PictureArt;
                                         }
@@ -497,8 +496,8 @@ namespace SmartLayoutExport
                                     if (!removeNullPicture)
                                     {
                                         // 不填充图片则删除，nullPicture模式删除
-                                        if ((layoutShape.PictureObj.KeepMode == SmartLayoutKeepMode.KeepModeDefault && !layoutShape.IsTextShape)
-                                            || (layoutShape.IsTextShape && layoutShape.TextObj.KeepMode == SmartLayoutKeepMode.KeepModeDefault &&
+                                        if ((layoutShape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep && !layoutShape.IsTextShape)
+                                            || (layoutShape.IsTextShape && layoutShape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep &&
                                             ShapeInspector.GetShapeEquipType(tempShape).HasFlag(PictureFlags.NullPicture)))
                                         {
                                             tempShape.Delete();
@@ -579,7 +578,7 @@ namespace SmartLayoutExport
                                     if (PowerPointHelpers.IsShapeAccessible(tempShape))
                                     {
                                         var shapeType = PictureFlags.Picture;
-                                        if (layoutShape.PictureObj.PictureEffect != SmartLayoutPictureEffect.PictureEffectNone)
+                                        if (layoutShape.PictureObj.PictureEffect != SmartLayoutPictureEffect.None)
                                         {
                                             shapeType |= PictureFlags.PictureArt;
                                         }
@@ -613,8 +612,8 @@ namespace SmartLayoutExport
                                     if (!removeNullPicture)
                                     {
                                         // 不填充图片则删除，nullPicture模式删除
-                                        if ((layoutShape.PictureObj.KeepMode == SmartLayoutKeepMode.KeepModeDefault && !layoutShape.IsTextShape)
-                                            || (layoutShape.IsTextShape && layoutShape.TextObj.KeepMode == SmartLayoutKeepMode.KeepModeDefault &&
+                                        if ((layoutShape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep && !layoutShape.IsTextShape)
+                                            || (layoutShape.IsTextShape && layoutShape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep &&
                                             ShapeInspector.GetShapeEquipType(tempShape).HasFlag(PictureFlags.NullPicture)))
                                         {
                                             tempShape.Delete();
@@ -642,7 +641,7 @@ namespace SmartLayoutExport
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Shape ApplyPictureEffect(Shape shape, SmartLayoutPictureEffect pictureEffect, string imageFile)
         {
-            if (pictureEffect != SmartLayoutPictureEffect.PictureEffectNone)
+            if (pictureEffect != SmartLayoutPictureEffect.None)
             {
                 // The image is copied into a new Bitmap so the blur can modify it. The image from
                 // FromFile is not disposed here, so the source file may stay locked.
@@ -686,7 +685,7 @@ namespace SmartLayoutExport
                 // under the picture.
                 if (shouldTintAndClr)
                 {
-                    Color color = ColorParser.GetPictureMainColorValue(imageFile);
+                    Color color = ColorParser.GetDominantColor(imageFile);
                     int colorValue = ColorMatcher.ToBgrHex(color);
                     shape.Fill.Solid();
                     shape.Fill.ForeColor.RGB = colorValue;
@@ -720,7 +719,7 @@ namespace SmartLayoutExport
                 shape = PowerPointHelpers.GetParentShapes(shape).AddPicture(imageFile, MsoTriState.msoFalse, MsoTriState.msoTrue, shape.Left, shape.Top, -1, -1);
             }
 
-            if (pictureEffect != SmartLayoutPictureEffect.PictureEffectNone &&
+            if (pictureEffect != SmartLayoutPictureEffect.None &&
                 File.Exists(imageFile))
             {
                 File.Delete(imageFile);

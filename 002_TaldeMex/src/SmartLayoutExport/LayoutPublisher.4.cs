@@ -20,7 +20,6 @@ using ShapeArrangement;
 using ShapeInspection;
 using SlideMapping;
 using SlideModels;
-using SmartLayoutFlags;
 
 namespace SmartLayoutExport
 {
@@ -126,7 +125,7 @@ namespace SmartLayoutExport
 
             // Under WPS with appVersion 2 or lower, no cropping is done and the picture keeps
             // whatever size the fill gave it.
-            if (AnimationStore.CurrentAnimation.AppType == PocketOffice.AddIn.PowerPointVersion.WPS && (int)AnimationStore.CurrentAnimation.appVersion <= 2)
+            if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && (int)AnimationStore.CurrentAnimation.appVersion <= 2)
             {
                 return;
             }
@@ -374,9 +373,9 @@ namespace SmartLayoutExport
                         // An empty slot is removed when its text is marked Remove on a text-only
                         // shape, or its picture is marked Remove and it has no fill picture.
                         // keepTextPlaceHolder keeps it and tags it NullText instead.
-                        if ((t_smartshape.TextObj.KeepMode == SmartLayoutItemKeepMode.Remove && !t_smartshape.IsPictureShape) ||
-                            (t_smartshape.IsPictureShape && t_smartshape.PictureObj.KeepMode == SmartLayoutItemKeepMode.Remove
-                            && ShapeInspector.HasFillPicture(t_origShape).HasFlag(PictureFlags.NullPicture)))
+                        if ((t_smartshape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep && !t_smartshape.IsPictureShape) ||
+                            (t_smartshape.IsPictureShape && t_smartshape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep
+                            && ShapeInspector.GetShapeEquipType(t_origShape).HasFlag(PictureFlags.NullPicture)))
                         {
                             if (!keepTextPlaceHolder)
                             {
@@ -401,7 +400,7 @@ namespace SmartLayoutExport
                     // id.
                     if (PowerPointHelpers.IsShapeAccessible(t_origShape) && t_type != PictureFlags.Unknow)
                     {
-                        ShapeInspector.SetSmartLayoutItemType(t_origShape, t_type);
+                        ShapeInspector.SetShapeEquipType(t_origShape, t_type);
                         EmphasisInfo t_ware
                             = new EmphasisInfo(t_smartshape.TextObj, "");
                         ShapeInspector.SetDistributeEntity(t_origShape, t_ware);
@@ -415,7 +414,7 @@ namespace SmartLayoutExport
                         {
                             if (PowerPointHelpers.IsShapeAccessible(_shape) && t_type != PictureFlags.Unknow)
                             {
-                                ShapeInspector.SetSmartLayoutItemType(_shape, t_type);
+                                ShapeInspector.SetShapeEquipType(_shape, t_type);
                                 ShapeInspector.SetDistributeEntity(_shape, t_ware);
                             }
                         }
@@ -481,9 +480,9 @@ namespace SmartLayoutExport
                     }
                     else
                     {
-                        if ((t_smartshape.TextObj.KeepMode == SmartLayoutItemKeepMode.Remove && !t_smartshape.IsPictureShape) ||
-                            (t_smartshape.IsPictureShape && t_smartshape.PictureObj.KeepMode == SmartLayoutItemKeepMode.Remove
-                            && ShapeInspector.HasFillPicture(t_origShape).HasFlag(PictureFlags.NullPicture)))
+                        if ((t_smartshape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep && !t_smartshape.IsPictureShape) ||
+                            (t_smartshape.IsPictureShape && t_smartshape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep
+                            && ShapeInspector.GetShapeEquipType(t_origShape).HasFlag(PictureFlags.NullPicture)))
                         {
                             if (!keepTextPlaceHolder)
                             {
@@ -504,7 +503,7 @@ namespace SmartLayoutExport
 
                     if (PowerPointHelpers.IsShapeAccessible(t_origShape) && t_type != PictureFlags.Unknow)
                     {
-                        ShapeInspector.SetSmartLayoutItemType(t_origShape, t_type);
+                        ShapeInspector.SetShapeEquipType(t_origShape, t_type);
                         EmphasisInfo t_ware
                             = new EmphasisInfo(t_smartshape.TextObj, "");
                         ShapeInspector.SetDistributeEntity(t_origShape, t_ware);
@@ -517,7 +516,7 @@ namespace SmartLayoutExport
                         {
                             if (PowerPointHelpers.IsShapeAccessible(_shape) && t_type != PictureFlags.Unknow)
                             {
-                                ShapeInspector.SetSmartLayoutItemType(_shape, t_type);
+                                ShapeInspector.SetShapeEquipType(_shape, t_type);
                                 ShapeInspector.SetDistributeEntity(_shape, t_ware);
                             }
                         }
@@ -543,7 +542,7 @@ namespace SmartLayoutExport
                 int _page_index;
                 try
                 {
-                    using (Stream smartPPTStream = unit.StreamPPTData())
+                    using (Stream smartPPTStream = unit.GetPptDrawingStream())
                     {
                         // Inserts after the requested page, but never past the end: with 3 slides
                         // the index caps at 4.
@@ -670,7 +669,7 @@ namespace SmartLayoutExport
                     string file = CreateTempDirectory() + Guid.NewGuid().ToString("N") + ".png";
                     try
                     {
-                        Image bmpmark = TaldeMex.PersonalSmartLayout.SmartLayoutSource.GetImageFromBase64(unit.FillPictureBase64);
+                        Image bmpmark = TaldeMex.PersonalSmartLayout.SmartLayoutSource.Base64ToImage(unit.FillPictureBase64);
                         bmpmark.Save(file);
                         bmpmark.Dispose();
 
@@ -732,7 +731,7 @@ namespace SmartLayoutExport
                     {
                         ShapeArranger.GetInstance().FitTextToShape(orig_shape, tmp_text, 1, !ppe_shape.TextObj.AutoSize, true, null, false, true);
                     }
-                    if (ppe_shape.TextObj.KeepMode == SmartLayoutItemKeepMode.Remove
+                    if (ppe_shape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep
                         && tmp_text == string.Empty)
                     {
                         removeText = true;
@@ -794,7 +793,7 @@ namespace SmartLayoutExport
                             _fill_copy_shape_dict[ppe_shape.PictureObj.Index].Add(orig_shape);
                         }
                     }
-                    else if (ppe_shape.PictureObj.KeepMode == SmartLayoutItemKeepMode.Remove)
+                    else if (ppe_shape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep)
                     {
                         removePicture = true;
                     }

@@ -2,7 +2,7 @@
 
 using BackgroundModels;
 using Conversion;
-using ImageColors;
+using tXYgr0Iav4tK5smW3sJ;
 using Ionic.Zip;
 using Layout;
 using Microsoft.Office.Core;
@@ -10,7 +10,6 @@ using Microsoft.Office.Interop.PowerPoint;
 using PowerPointClipboard;
 using PowerPointTools2;
 using ShapeArrangement;
-using ShapeClassification;
 using ShapeInspection;
 using SlideMapping;
 using SlideModels;
@@ -59,7 +58,7 @@ namespace SmartLayoutExport
                     // and the file exists.
                     if (canvasBackgroundSource.UseImageColor && File.Exists(guessFilePath))
                     {
-                        Color imageColor = ColorParser.GetImageColor(guessFilePath);
+                        Color imageColor = ColorParser.GetDominantColor(guessFilePath);
                         fillColorHex = ColorMatcher.ToBgrHex(imageColor);
                     }
 
@@ -697,7 +696,7 @@ namespace SmartLayoutExport
                                                    ref List<int> pictureIds)
         {
             /* 检查当前文本框是否可用 */
-            var shapeFlags = ShapeInspector.GetPictureFlags(shape);
+            var shapeFlags = ShapeInspector.GetShapeEquipType(shape);
             // A shape flagged as text is kept only once per info Id, which stops a grouped item
             // and its group from both adding the same text.
             if (shapeFlags.HasFlag(PictureFlags.Text) ||

@@ -275,7 +275,7 @@ namespace SmartLayoutExport
 					thumbnailFileName = StringTable.GetString2(147930) + thumbnailFileName;
 					try
 					{
-						TaldeMex.PersonalSmartLayout.SmartLayoutSource layoutCopy = source.Clone();
+						TaldeMex.PersonalSmartLayout.SmartLayoutSource layoutCopy = source.DeepCopy();
 						// The thumbnail is fixed at 332 by 187; the image is fitted into it on a
 						// white background.
 						using (Bitmap thumbnail = new Bitmap(332, 187))
@@ -306,9 +306,9 @@ namespace SmartLayoutExport
 						{
 							// A separate clone keeps the animation attachment out of the layout
 							// copy.
-							TaldeMex.PersonalSmartLayout.SmartLayoutSource animationCopy = source.Clone();
+							TaldeMex.PersonalSmartLayout.SmartLayoutSource animationCopy = source.DeepCopy();
 							animationCopy.LayoutImageBase64 = "";
-							animationCopy.AttachAnimationFile(animationFile);
+							animationCopy.LoadPptxFile(animationFile);
 							result = SaveLayoutFile(animationCopy, animationPath, StringTable.GetString2(143486));
 						}
 						catch (Exception ex)

@@ -107,7 +107,7 @@ namespace SmartLayoutExport
                             // Each file is saved from its own clone with the image cleared, so the
                             // caller's source keeps its LayoutImageBase64 and the GIF data never
                             // reaches the JSON file.
-                            var jsonPSS = source.Clone();
+                            var jsonPSS = source.DeepCopy();
                             jsonPSS.LayoutImageBase64 = "";
                             result = SaveLayoutFile(jsonPSS, offerPath, Resources3.StringTable.GetString2(143486));
                         }
@@ -122,9 +122,9 @@ namespace SmartLayoutExport
                         svgFileName = "personal_" + svgFileName;
                         try
                         {
-                            var svgPSS = source.Clone();
+                            var svgPSS = source.DeepCopy();
                             svgPSS.LayoutImageBase64 = "";
-                            svgPSS.LoadFileData(previewFrameGIF);
+                            svgPSS.LoadPptxFile(previewFrameGIF);
                             result = SaveLayoutFile(svgPSS, framePath, Resources3.StringTable.GetString2(143486));
                         }
                         catch (Exception e)
@@ -335,7 +335,7 @@ namespace SmartLayoutExport
                     // Layouts without drawing data are left unchanged.
                     if (!string.IsNullOrEmpty(layoutSource.PPTDrawingData))
                     {
-                        var pptStream = layoutSource.GetDrawingStream();
+                        var pptStream = layoutSource.GetPptDrawingStream();
                         
                         try
                         {
@@ -359,8 +359,8 @@ namespace SmartLayoutExport
 
                         // The rendered file becomes the layout's file data and the drawing data is
                         // cleared, so a second render of the same source does nothing.
-                        layoutSource.LoadFileData(tempPath);
-                        layoutSource.SetDrawingData("");
+                        layoutSource.LoadPptxFile(tempPath);
+                        layoutSource.PPTDrawingData = "";
 
                         if (File.Exists(tempPath))
                         {

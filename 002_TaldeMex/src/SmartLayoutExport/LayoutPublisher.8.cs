@@ -4,23 +4,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using SyvoMex.CustomEffect;
 using TaldeMex.PersonalSmartLayout;
 using TaldeMex.PAHelperTool;
 using SyvoMex;
-using TaldeMex.PADataDB;
 using System.IO;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using System.Xml.Serialization;
 using TaldeMex;
 using System.Runtime.CompilerServices;
-using TaldeMex.PersonalTheme;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Web.Script.Serialization;
-using TaldeMex.PersonalAnimation;
-using TaldeMex.PocketAnimeClipArt;
-using OOXMLComment;
 using Newtonsoft.Json;
 using ApiClient;
 using RemoteConfig;
@@ -112,7 +106,7 @@ namespace SmartLayoutExport
 
                 if (!File.Exists(filePath))
                 {
-                    FileDownloader downloader = new FileDownloader(new download_helper.DownLoadInfo());
+                    FileDownloader downloader = new FileDownloader(new TaldeMex.PAHelperTool.download_helper.DownLoadInfo());
                     downloaded = downloader.DownloadFile(descriptor.GetPath(), filePath, false);
                 }
 
@@ -125,7 +119,7 @@ namespace SmartLayoutExport
 
                 if (layout != null)
                 {
-                    layout.ServiceID = descriptor.GetServiceId();
+                    layout.ServiceID = descriptor.ResourceId;
                     // Add throws on a duplicate key, so the manifest is expected to list each
                     // resource id once.
                     result.Add(descriptor.ResourceId, layout);

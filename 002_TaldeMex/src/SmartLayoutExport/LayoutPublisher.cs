@@ -12,8 +12,7 @@ using FormatCopying;
 using EffectModels;
 using SlideModels;
 using ShapeInspection;
-using ShapeClassification;
-using SlideBackgrounds;
+using BackgroundModels;
 using Resources3;
 using CloudTransfer;
 using SyvoMex;
@@ -62,7 +61,7 @@ namespace SmartLayoutExport
             slide.Export(text, "png", (int)(smartLayoutSource.SlideSize.Width / 2.5f), (int)(smartLayoutSource.SlideSize.Height / 2.5f));
             if (File.Exists(text))
             {
-                smartLayoutSource.SetFillSlideImageBuffer(text);
+                smartLayoutSource.LoadLayoutImageFile(text);
                 File.Delete(text);
             }
             if (proccess != null)
@@ -71,13 +70,13 @@ namespace SmartLayoutExport
             }
             List<string> list = new List<string>();
             List<string> list2 = new List<string>();
-            BaseFill baseFill = ShapeInspector.GetBaseFill(slide);
+            BackgroundInfo baseFill = ShapeInspector.GetBackgroundInfo(slide);
             if (baseFill != null)
             {
                 smartLayoutSource.FillMode = baseFill.FillMode;
-                smartLayoutSource.FillSlideColor = baseFill.FillSlideColor;
-                smartLayoutSource.FillAutoColor = baseFill.FillAutoColor;
-                smartLayoutSource.FillBackReplaced = baseFill.FillBackReplaced;
+                smartLayoutSource.FillSlideColor = baseFill.FillColor;
+                smartLayoutSource.FillAutoColor = baseFill.UseImageColor;
+                smartLayoutSource.FillBackReplaced = baseFill.HasPictureFile;
                 if (slide.Background.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
                     if (smartLayoutSource.FillMode == SmartLayoutFillMode.FillSolid)
@@ -95,7 +94,7 @@ namespace SmartLayoutExport
                         ShapeArranger.GetInstance().ShowHiddenShapes(slide);
                         if (File.Exists(text2))
                         {
-                            smartLayoutSource.SetFillBgrImageBuffer(text2);
+                            smartLayoutSource.SetFillPictureData(text2);
                             File.Delete(text2);
                         }
                         if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
@@ -124,7 +123,7 @@ namespace SmartLayoutExport
                     ShapeArranger.GetInstance().ShowHiddenShapes(slide);
                     if (File.Exists(text3))
                     {
-                        smartLayoutSource.SetFillBgrImageBuffer(text3);
+                        smartLayoutSource.SetFillPictureData(text3);
                         File.Delete(text3);
                     }
                     if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
@@ -172,7 +171,7 @@ namespace SmartLayoutExport
             string text4 = LayoutPublisher.CopySlideToNewPresentation(slide, proccess, isSaveSlide);
             if (!string.IsNullOrEmpty(text4))
             {
-                smartLayoutSource.SetFilePptBuffer(text4);
+                smartLayoutSource.LoadPptxFile(text4);
                 if (File.Exists(text4))
                 {
                     File.Delete(text4);
@@ -312,7 +311,7 @@ namespace SmartLayoutExport
 
         private static SmartLayoutShape ConvertShape(Microsoft.Office.Interop.PowerPoint.Shape shape, ref List<string> textList, ref List<string> pictureList)
         {
-            PictureFlags shapeClassifyEnum = ShapeInspector.GetShapeClassifyEnum(shape);
+            PictureFlags shapeClassifyEnum = ShapeInspector.GetShapeEquipType(shape);
             SmartLayoutShape smartLayoutShape = new SmartLayoutShape();
             smartLayoutShape.Bound = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
             smartLayoutShape.Rotation = shape.Rotation;
@@ -422,13 +421,13 @@ namespace SmartLayoutExport
             {
                 if (shapeClassifyEnum.HasFlag(PictureFlags.Text) || shapeClassifyEnum.HasFlag(PictureFlags.NullText))
                 {
-                    EmphasisInfo customMainText = ShapeInspector.GetMainTextFromShape(shape);
+                    EmphasisInfo customMainText = ShapeInspector.GetEmphasisInfo(shape);
                     smartLayoutShape.IsTextShape = true;
                     smartLayoutShape.TextObj = new SmartLayoutText(shape);
                     smartLayoutShape.TextObj.TextContent = shape.TextFrame.TextRange.Text;
-                    // The stored ReplaceFlag is the key when present. Shapes carrying the same
+                    // The stored GroupName is the key when present. Shapes carrying the same
                     // flag map to the same text index, which links them together in the template.
-                    string item = (customMainText != null && !string.IsNullOrEmpty(customMainText.ReplaceFlag)) ? customMainText.ReplaceFlag : Guid.NewGuid().ToString();
+                    string item = (customMainText != null && !string.IsNullOrEmpty(customMainText.GroupName)) ? customMainText.GroupName : Guid.NewGuid().ToString();
                     if (!textList.Contains(item))
                     {
                         textList.Add(item);
@@ -465,12 +464,12 @@ namespace SmartLayoutExport
                 }
                 if (shapeClassifyEnum.HasFlag(PictureFlags.Picture) || shapeClassifyEnum.HasFlag(PictureFlags.NullPicture))
                 {
-                    PictureShapeInfo customMainPicture = ShapeInspector.GetMainPictureFromShape(shape);
+                    PictureShapeInfo customMainPicture = ShapeInspector.GetPictureInfo(shape);
                     smartLayoutShape.IsPictureShape = true;
                     smartLayoutShape.PictureObj = new SmartLayoutPicture(shape, "");
-                    // Same rule as for text: a non-empty stored Flag is shared across shapes, and
+                    // Same rule as for text: a non-empty stored GroupName is shared across shapes, and
                     // otherwise the shape gets a unique key.
-                    string text4 = (customMainPicture != null && !string.IsNullOrEmpty(customMainPicture.Flag)) ? customMainPicture.Flag : Guid.NewGuid().ToString();
+                    string text4 = (customMainPicture != null && !string.IsNullOrEmpty(customMainPicture.GroupName)) ? customMainPicture.GroupName : Guid.NewGuid().ToString();
                     if (!pictureList.Contains(text4))
                     {
                         pictureList.Add(text4);
@@ -527,7 +526,7 @@ namespace SmartLayoutExport
 
         public static PictureFlags ClassifyShape(Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
-            PictureFlags shapeClassifyEnum = ShapeInspector.GetShapeClassifyEnum(shape);
+            PictureFlags shapeClassifyEnum = ShapeInspector.GetShapeEquipType(shape);
             if (shapeClassifyEnum == PictureFlags.None)
             {
                 // This must mirror the tests in ConvertShape. If the two drift apart,

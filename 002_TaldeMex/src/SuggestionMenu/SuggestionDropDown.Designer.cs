@@ -114,7 +114,7 @@ namespace SuggestionMenu
 
             var colors = new Dictionary<SlideAnimation.SlideAnimator.ShapeEntry, string>();
 
-            thisGo.CollectEntries(ref colors);
+            thisGo.CollectLabels(ref colors);
 
             if (colors.Count > 0)
             {
@@ -137,9 +137,9 @@ namespace SuggestionMenu
                     }
                 }
                 this.Size = new Size(width, top - gap + global::Layout.GeometryHelper.ScaleIntToDpi(7));
-                var _pcsh = HostContent.Popup;
-                _pcsh.Frame.Adjust();
-                _pcsh.UpdateBounds();
+                var _pcsh = HostContent.DropDown;
+                _pcsh.Items.RecalculateSize();
+                _pcsh.LayoutChildren();
             }
             return colors.Count > 0;
         }
@@ -162,8 +162,8 @@ namespace SuggestionMenu
                         {
                             try
                             {             
-                                if (go.ShapeTexts != null && go.ShapeTexts.ContainsKey(color))
-                                    go.ShapeTexts[color] = val.Text;
+                                if (go.TextEntries != null && go.TextEntries.ContainsKey(color))
+                                    go.TextEntries[color] = val.Text;
                                 if (PowerPointInspection.SlideInspector.shapeNames.ContainsKey(color.PowerPointShape))
                                     PowerPointInspection.SlideInspector.shapeNames[color.PowerPointShape] = val.Text;
                             }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using O9D3IXd4KPtsK6pdUhv;
+using Effects;
 using DirectSlide;
 using BounceSlide;
 using SyvoMex;

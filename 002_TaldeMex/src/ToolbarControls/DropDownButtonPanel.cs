@@ -85,10 +85,10 @@ namespace ToolbarControls {
             var hasSelectedText = PowerPointHelpers.HasSelectedText();
             diyLibraryButton.Visible = hasSelectedText;
             Size = new Size(buttonSize.Width * (hasSelectedText? 4 : 3), buttonSize.Height);
-            // The host's layout and then its size are refreshed after this panel is resized, or
-            // the drop-down keeps its previous width.
-            HostContent.DropDownHost.Container.UpdateLayout();
-            HostContent.DropDownHost.UpdateSize();
+            // The host's item size and then its layout are refreshed after this panel is resized,
+            // or the drop-down keeps its previous width.
+            HostContent.DropDown.Items.RecalculateSize();
+            HostContent.DropDown.LayoutChildren();
         }
         protected override void Dispose(bool disposing) {
             if(disposing && components != null) components.Dispose();

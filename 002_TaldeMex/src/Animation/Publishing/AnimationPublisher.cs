@@ -46,11 +46,11 @@ namespace Animation.Publishing
                     return "黄色系";
                 case ColorName.Green:
                     return "绿色系";
-                case ColorName.DarkCyan:
+                case ColorName.Cyan:
                     return "青色系";
                 case ColorName.Blue:
                     return "蓝色系";
-                case ColorName.Puple:
+                case ColorName.Purple:
                     return "紫色系";
             }
             return string.Empty;
@@ -76,11 +76,11 @@ namespace Animation.Publishing
                     return Color.Yellow;
                 case ColorName.Green:
                     return Color.Green;
-                case ColorName.DarkCyan:
+                case ColorName.Cyan:
                     return Color.DarkCyan;
                 case ColorName.Blue:
                     return Color.Blue;
-                case ColorName.Puple:
+                case ColorName.Purple:
                     return Color.MediumPurple;
             }
             return Color.Transparent;
@@ -107,11 +107,11 @@ namespace Animation.Publishing
                     return "gold";
                 case ColorName.Green:
                     return "mediumseagreen";
-                case ColorName.DarkCyan:
+                case ColorName.Cyan:
                     return "darkcyan";
                 case ColorName.Blue:
                     return "dodgerblue";
-                case ColorName.Puple:
+                case ColorName.Purple:
                     return "darkviolet";
             }
             return string.Empty;
@@ -158,7 +158,7 @@ namespace Animation.Publishing
                 }
                 else if (text.IndexOf("青") >= 0)
                 {
-                    return ColorName.DarkCyan;
+                    return ColorName.Cyan;
                 }
                 else if (text.IndexOf("蓝") >= 0)
                 {
@@ -166,7 +166,7 @@ namespace Animation.Publishing
                 }
                 else if (text.IndexOf("紫") >= 0)
                 {
-                    return ColorName.Puple;
+                    return ColorName.Purple;
                 }
             }
             // Black here is not a real match. Callers must check found before using the result.
@@ -259,7 +259,7 @@ namespace Animation.Publishing
                         // Reduces the image to at most 40 representative colours, each mapped to
                         // its pixel count. A fresh clone is used on each attempt, so a failed pass
                         // cannot leave the source half-processed.
-                        colorCounts = ColorParser.QuantizeColors(copy, maxColors, 24);
+                        colorCounts = ColorParser.GetDominantColors(copy, maxColors, 24);
                         copy.Dispose();
                         break;
                     }

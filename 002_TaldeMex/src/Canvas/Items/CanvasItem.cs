@@ -11,7 +11,6 @@ using System.Security.Cryptography;
 using Ionic.Zip;
 
 using Size = System.Drawing.Size;
-using Point = System.Drawing.Point;
 using Rectangle = System.Drawing.Rectangle;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;

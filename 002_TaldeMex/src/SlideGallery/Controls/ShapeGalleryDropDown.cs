@@ -95,7 +95,7 @@ namespace SlideGallery.Controls
                 return false;
             }
             List<SlideAnimator.ShapeEntry> quickList = new List<SlideAnimator.ShapeEntry>();
-            SlideInspector.analyzer.CollectLockedItems(ref quickList);
+            quickList.AddRange(SlideInspector.analyzer.LockedEntries);
             // With an empty list the size stays 1x1 and the pane layout is not refreshed.
             if (quickList.Count > 0)
             {

@@ -334,7 +334,7 @@ namespace TaldeMex.PersonalSmartLayout
             var ss = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetInstance();
             if (_panelTipsPending)
             {
-                ss.ShowTips();
+                ss.ShowWithOwner();
                 _panelTipsPending = false;
                 ss.BringToFront();
             }
@@ -450,7 +450,7 @@ namespace TaldeMex.PersonalSmartLayout
             var ss2 = ControlCache.GetInstance().GetControl(ControlCache.ControlKey2.MainPanel) as MainForm ?? MainForm.GetInstance();
             if (_panelTipsPending)
             {
-                ss2.ShowTips();
+                ss2.ShowWithOwner();
                 _panelTipsPending = false;
                 ss2.BringToFront();
             }

@@ -1,6 +1,6 @@
 using Resources3;
 
-namespace Inspection
+namespace ShapeInspection
 {
     /// <summary>
     /// Names of the shape tags that the scene tools read.
