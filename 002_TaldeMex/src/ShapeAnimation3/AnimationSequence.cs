@@ -89,14 +89,14 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
         Dictionary<string, Microsoft.Office.Interop.PowerPoint.Shape> shapes = new Dictionary<string, Microsoft.Office.Interop.PowerPoint.Shape>();
         LayoutItems();
         foreach(ShapeSnapshots2.ShapeSnapshot step in this) {
-            foreach(string lastName in step.GetShapes().Keys) {
+            foreach(string lastName in step.GetTrackers().Keys) {
                 if(!dc.ContainsKey(lastName)) {
                     dc.Add(lastName, new List<ShapeSnapshots.ShapeSnapshot>());
                 }
                 if(!shapes.ContainsKey(lastName)) {
-                    shapes.Add(lastName, step.GetShapes()[lastName].Shape);
+                    shapes.Add(lastName, step.GetTrackers()[lastName].Shape);
                 }
-                ShapeAnimation2.ShapeTracker propSet = step.GetShapes()[lastName];
+                ShapeAnimation2.ShapeTracker propSet = step.GetTrackers()[lastName];
                 ShapeSnapshots.ShapeSnapshot frame = new ShapeSnapshots.ShapeSnapshot(propSet, step.GetStartTime(), step.Duration, step.GetEndTime());
                 dc[lastName].Add(frame);
             }
@@ -249,7 +249,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
             this.resetting(this, System.EventArgs.Empty);
         }
         foreach(ShapeSnapshots2.ShapeSnapshot step in this) {
-            step.Reset();
+            step.ReleaseImage();
         }
 
     }
@@ -263,7 +263,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
         List<SyvoMex.FrameInfoPropType> props = new List<SyvoMex.FrameInfoPropType>();
         foreach(SyvoMex.FrameInfoPropType prop in Enum.GetValues(typeof(SyvoMex.FrameInfoPropType))) {
             for(int i = 1; i < value.Count; i++) {
-                if(!value[0].IsSameProperty(value[i], prop)) {
+                if(!value[0].SamePropertyAs(value[i], prop)) {
                     props.Add(prop);
                     break;
                 }
@@ -332,11 +332,11 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
     /// them splits the run for all three colour properties.
     /// </summary>
     private static bool HasSameColors(ShapeSnapshots.ShapeSnapshot frame, ShapeSnapshots.ShapeSnapshot lastFrame) {
-        bool result = frame.IsSameProperty(lastFrame, SyvoMex.FrameInfoPropType.Prop_LINECOLOR);
+        bool result = frame.SamePropertyAs(lastFrame, SyvoMex.FrameInfoPropType.Prop_LINECOLOR);
         if(result)
-            result = frame.IsSameProperty(lastFrame, SyvoMex.FrameInfoPropType.Prop_FONTCOLOR);
+            result = frame.SamePropertyAs(lastFrame, SyvoMex.FrameInfoPropType.Prop_FONTCOLOR);
         if(result)
-            result = frame.IsSameProperty(lastFrame, SyvoMex.FrameInfoPropType.Prop_FILLCOLOR);
+            result = frame.SamePropertyAs(lastFrame, SyvoMex.FrameInfoPropType.Prop_FILLCOLOR);
         return result;
     }
 
@@ -411,18 +411,18 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                     switch(prop) {
                                         case SyvoMex.FrameInfoPropType.Prop_VISIBLE:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimVisibility;
-                                            propValue = list[i].Source.Snapshot.Visible ? 1 : 0;
+                                            propValue = list[i].Source.Snapshot.IsVisible ? 1 : 0;
                                             break;
                                         case SyvoMex.FrameInfoPropType.Prop_POSX:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                                             // X, Y, width and height are given as fractions of the
                                             // slide size, which is the scale these property
                                             // animations use.
-                                            propValue = list[i].Source.Snapshot.Left / slideSize.Width;
+                                            propValue = list[i].Source.Snapshot.CenterX / slideSize.Width;
                                             break;
                                         case SyvoMex.FrameInfoPropType.Prop_POSY:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
-                                            propValue = list[i].Source.Snapshot.Top / slideSize.Height;
+                                            propValue = list[i].Source.Snapshot.CenterY / slideSize.Height;
                                             break;
                                         case SyvoMex.FrameInfoPropType.Prop_WIDTH:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
@@ -431,7 +431,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                             // width and height are never colour properties, so
                                             // here list is the full cloned frame list and the
                                             // index matches.
-                                            if(value[i].Source.Snapshot.KeepSize) {
+                                            if(value[i].Source.Snapshot.IsTransparentText) {
                                                 propValue = Resources3.StringTable.GetString2(57152);
                                             } else {
                                                 propValue = list[i].Source.Snapshot.Width / slideSize.Width;
@@ -439,7 +439,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                             break;
                                         case SyvoMex.FrameInfoPropType.Prop_HEIGHT:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                                            if(value[i].Source.Snapshot.KeepSize) {
+                                            if(value[i].Source.Snapshot.IsTransparentText) {
                                                 propValue = Resources3.StringTable.GetString2(57184);
                                             } else {
                                                 propValue = list[i].Source.Snapshot.Height / slideSize.Height;
@@ -466,7 +466,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                             // The opacity animation uses the inverse of
                                             // transparency, so a transparency of 0.25 becomes
                                             // 0.75.
-                                            propValue = 1 - list[i].Source.Snapshot.Transparency;
+                                            propValue = 1 - list[i].Source.Snapshot.FillTransparency;
                                             break;
                                         case SyvoMex.FrameInfoPropType.Prop_FONTNAME:
                                             behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontName;
@@ -579,19 +579,19 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                         switch(prop) {
                                             case SyvoMex.FrameInfoPropType.Prop_VISIBLE:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimVisibility;
-                                                propValue = newFrames[i].Source.Snapshot.Visible ? 1 : 0;
+                                                propValue = newFrames[i].Source.Snapshot.IsVisible ? 1 : 0;
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_POSX:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
-                                                propValue = newFrames[i].Source.Snapshot.Left / slideSize.Width;
+                                                propValue = newFrames[i].Source.Snapshot.CenterX / slideSize.Width;
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_POSY:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
-                                                propValue = newFrames[i].Source.Snapshot.Top / slideSize.Height;
+                                                propValue = newFrames[i].Source.Snapshot.CenterY / slideSize.Height;
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_WIDTH:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
-                                                if(newFrames[i].Source.Snapshot.KeepSize) {
+                                                if(newFrames[i].Source.Snapshot.IsTransparentText) {
                                                     propValue = Resources3.StringTable.GetString2(57152);
                                                 } else {
                                                     propValue = newFrames[i].Source.Snapshot.Width / slideSize.Width;
@@ -599,7 +599,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_HEIGHT:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
-                                                if(newFrames[i].Source.Snapshot.KeepSize) {
+                                                if(newFrames[i].Source.Snapshot.IsTransparentText) {
                                                     propValue = Resources3.StringTable.GetString2(57184);
                                                 } else {
                                                     propValue = newFrames[i].Source.Snapshot.Height / slideSize.Height;
@@ -623,7 +623,7 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_TRANSPARENT:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimOpacity;
-                                                propValue = 1f - newFrames[i].Source.Snapshot.Transparency;
+                                                propValue = 1f - newFrames[i].Source.Snapshot.FillTransparency;
                                                 break;
                                             case SyvoMex.FrameInfoPropType.Prop_FONTNAME:
                                                 behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontName;

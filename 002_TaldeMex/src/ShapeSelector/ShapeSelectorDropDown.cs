@@ -163,7 +163,7 @@ namespace ShapeSelector
                 return;
             }
             List<ShapeEntry> pictureEntries = new List<ShapeEntry>();
-            SlideInspector.analyzer.CollectPictureShapes(ref pictureEntries);
+            pictureEntries.AddRange(SlideInspector.analyzer.PictureEntries);
             if (pictureEntries.Count > 0)
             {
                 ShapeEntry selectedEntry = null;
@@ -249,15 +249,15 @@ namespace ShapeSelector
             List<ShapeEntry> shapePictureEntries = new List<ShapeEntry>();
             List<ShapeEntry> sceneEntries = new List<ShapeEntry>();
             List<ShapeEntry> sceneLayerEntries = new List<ShapeEntry>();
-            SlideInspector.analyzer.CollectPictureShapes(ref pictureEntries);
-            SlideInspector.analyzer.CollectFrameShapes(ref frameEntries);
-            SlideInspector.analyzer.CollectMaskShapes(ref maskEntries);
-            SlideInspector.analyzer.CollectPlaceholderTexts(ref placeholderTexts);
-            SlideInspector.analyzer.CollectIconShapes(ref iconEntries);
-            SlideInspector.analyzer.CollectNamedShapes(ref namedShapeEntries);
-            SlideInspector.analyzer.CollectShapePictures(ref shapePictureEntries);
-            SlideInspector.analyzer.CollectScenes(ref sceneEntries);
-            SlideInspector.analyzer.CollectSceneLayers(ref sceneLayerEntries);
+            pictureEntries.AddRange(SlideInspector.analyzer.PictureEntries);
+            frameEntries.AddRange(SlideInspector.analyzer.TargetEntries);
+            maskEntries.AddRange(SlideInspector.analyzer.FlaggedEntries);
+            placeholderTexts = new Dictionary<int, string>(SlideInspector.analyzer.GetTexts());
+            iconEntries.AddRange(SlideInspector.analyzer.LockedEntries);
+            namedShapeEntries.AddRange(SlideInspector.analyzer.TaggedEntries);
+            shapePictureEntries.AddRange(SlideInspector.analyzer.SelectableEntries);
+            sceneEntries.AddRange(SlideInspector.analyzer.AnimatedEntries);
+            sceneLayerEntries.AddRange(SlideInspector.analyzer.SceneEntries);
             // The placeholder dictionary counts too, so a slide with only placeholder text still
             // gets a panel.
             if ((pictureEntries.Count > 0) || (frameEntries.Count > 0) || (maskEntries.Count > 0) || (placeholderTexts.Count > 0) || (iconEntries.Count > 0) || (namedShapeEntries.Count > 0) || (shapePictureEntries.Count > 0) || (sceneEntries.Count > 0) || (sceneLayerEntries.Count > 0))
@@ -300,7 +300,7 @@ namespace ShapeSelector
                 List<string> groupNames;
                 // With grouping on, only the first entry of each non-empty group name is listed.
                 // Entries with an empty or null group name are always listed.
-                if (SlideInspector.analyzer.GroupByName)
+                if (SlideInspector.analyzer.IsAutomatic)
                 {
                     groupNames = new List<string>();
                     foreach (ShapeEntry entry in pictureEntries)
@@ -915,9 +915,9 @@ namespace ShapeSelector
                             ShapeEntry entry = (ShapeEntry) label.Tag;
                             if (entry != null)
                             {
-                                if (SlideInspector.analyzer.GroupByName && !string.IsNullOrEmpty(entry.GroupName))
+                                if (SlideInspector.analyzer.IsAutomatic && !string.IsNullOrEmpty(entry.GroupName))
                                 {
-                                    List<Shape> groupShapes = SlideInspector.analyzer.GetGroupShapes(entry);
+                                    List<Shape> groupShapes = SlideInspector.analyzer.FindShapes(entry);
                                     if (groupShapes.Count > 0)
                                     {
                                         ShapeArranger.GetInstance().SelectShapes(groupShapes);

@@ -21,6 +21,7 @@ namespace ShapeSnapshots2
         private List<Shape> shapes;
         private Dictionary<string, ShapeTracker> trackers;
         private long startTime = 0;
+        private long endTime = 0;
         private long duration = 0;
         private long delay = 0;
 
@@ -58,6 +59,18 @@ namespace ShapeSnapshots2
         public void SetStartTime(long value)
         {
             startTime = value;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public long GetEndTime()
+        {
+            return endTime;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void SetEndTime(long value)
+        {
+            endTime = value;
         }
 
         public long Duration

@@ -211,8 +211,8 @@ namespace SlideAnimation
                         if (arrP.Length > 1)
                         {
                             shape.PickUp();
-                            var bH = shape.TextFrame2.TextRange.Characters[1].BoundHeight;
-                            var bW = shape.TextFrame2.TextRange.Characters[1].BoundWidth;
+                            var bH = shape.TextFrame2.TextRange.get_Characters(1).BoundHeight;
+                            var bW = shape.TextFrame2.TextRange.get_Characters(1).BoundWidth;
 
                             var index = 0;
                             foreach (var strRan in arrP)
@@ -236,8 +236,8 @@ namespace SlideAnimation
                                     {
                                         txbNew1.TextFrame2.TextRange.Font.Size += 40;
 
-                                        var bW1 = txbNew1.TextFrame2.TextRange.Characters[1].BoundWidth;
-                                        var bH1 = txbNew1.TextFrame2.TextRange.Characters[1].BoundHeight;
+                                        var bW1 = txbNew1.TextFrame2.TextRange.get_Characters(1).BoundWidth;
+                                        var bH1 = txbNew1.TextFrame2.TextRange.get_Characters(1).BoundHeight;
 
                                         if (txbNew1.Width < bW1 * (strRan.Length + 1))
                                             txbNew1.Width = bW1 * (strRan.Length + 1);

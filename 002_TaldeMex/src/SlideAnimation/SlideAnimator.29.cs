@@ -348,11 +348,11 @@ namespace SlideAnimation
             /// <summary>
             /// The list is created up front so callers can add shapes without a null check.
             /// </summary>
-            public List<Microsoft.Office.Core.Shape> Shapes;
+            public List<Microsoft.Office.Interop.PowerPoint.Shape> Shapes;
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ShapeGroup()
             {
-                Shapes = new List<Microsoft.Office.Core.Shape>();
+                Shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             }
         }
         public class AnimationPreset

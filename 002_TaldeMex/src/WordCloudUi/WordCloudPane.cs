@@ -16,7 +16,7 @@ namespace WordCloudUi
 
         public WordCloudPane()
         {
-            this.textCloudFrames = new Dictionary<string, Dictionary<string, Screenshots.FrameSequence>>();
+            this.textCloudFrames = new Dictionary<string, Dictionary<string, WordCloudRequests.FrameSequence>>();
             this.iconCloudLayouts = new Dictionary<string, Dictionary<string, PresentationCollections.ShapeItemList>>();
             this.textCloudConfigs = new Dictionary<string, WordCloudRequests.OverlayConfig>();
             this.iconCloudSettings = new Dictionary<string, PresentationSettings.ShapeSettings>();
@@ -101,26 +101,26 @@ namespace WordCloudUi
             PowerPointTools2.PowerPointHelpers.RefreshLevel t = PowerPointTools2.PowerPointHelpers.GetInstance().GetState();
             if ((t != this.lastLevel) || force)
             {
-                // An expired level hides the apply-all button and shows a save label.
+                // Level None hides the apply-all button and shows a save label.
                 // ApplyAnimation then exits before doing any work.
-                if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Expired)
+                if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.None)
                 {
-                    this.SettingButton.Image = Resources2.ImageResources2.GetImage32();
+                    this.SettingButton.Image = App.Images.ImageResources2.GetImage32();
                     this.SettingButton.Text = "保存动画";
                     this.SetHint(this.SettingButton, "点击保存动画信息");
                     this.SettingAllButton.Visible = false;
                 }
-                else if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Member)
+                else if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Basic)
                 {
-                    this.SettingButton.Image = Resources2.ImageResources2.GetImage332();
+                    this.SettingButton.Image = App.Images.ImageResources2.GetImage332();
                     this.SettingButton.Text = "设置动画";
                     this.SetHint(this.SettingButton, "点击设置动画信息");
                     this.SettingAllButton.Visible = true;
-                    this.SettingAllButton.Image = Resources2.ImageResources2.GetImage332();
+                    this.SettingAllButton.Image = App.Images.ImageResources2.GetImage332();
                     this.SettingAllButton.Text = "全部设置";
                     this.SetHint(this.SettingAllButton, "点击全部设置动画信息");
                 }
-                else if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Guest || t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Free || t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Trial)
+                else if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Standard || t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Enhanced || t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Full)
                 {
                     this.SettingButton.Image = null;
                     this.SettingButton.Text = "设置动画";
@@ -196,7 +196,7 @@ namespace WordCloudUi
             // The licence level is read again here instead of using lastLevel, because it may have
             // changed since the pane last refreshed.
             PowerPointTools2.PowerPointHelpers.RefreshLevel t = RefreshButtonState(false);
-            if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.Expired)
+            if (t == PowerPointTools2.PowerPointHelpers.RefreshLevel.None)
             {
                 PowerPointTools2.PowerPointHelpers.GetInstance().SendUsageReport();
                 Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(57762), Resources3.StringTable.GetString2(57762), Resources3.StringTable.GetString2(57762), "用户点击或进入");
@@ -248,7 +248,7 @@ namespace WordCloudUi
                 WordCloudRequests.OverlayConfig config = this.textCloudConfigs[this.currentTag];
                 config.Enabled = false;
                 config.Subtitle = this.currentEffect;
-                Screenshots.FrameSequence frames = this.textCloudFrames[currentTag][currentEffect];
+                WordCloudRequests.FrameSequence frames = this.textCloudFrames[currentTag][currentEffect];
                 // The cached frame sequence is shared across inserts, so the stored offset and
                 // position for this tag are copied onto it before each insert rather than once at
                 // load time.
@@ -364,7 +364,7 @@ namespace WordCloudUi
                 WordCloudRequests.OverlayConfig config = this.textCloudConfigs[tag];
                 config.Enabled = false;
                 config.Subtitle = effect;
-                Screenshots.FrameSequence frames = null;
+                WordCloudRequests.FrameSequence frames = null;
                 // A preview is cached only on success, so a failed request can be retried with
                 // Refresh or by selecting the effect again.
                 result = PowerPointWordCloud.WordCloudHelper.SendWordCloudRequest(config, out frames);
@@ -372,7 +372,7 @@ namespace WordCloudUi
                 {
                     if (!this.textCloudFrames.ContainsKey(tag))
                     {
-                        this.textCloudFrames.Add(tag, new Dictionary<string, Screenshots.FrameSequence>());
+                        this.textCloudFrames.Add(tag, new Dictionary<string, WordCloudRequests.FrameSequence>());
                     }
                     if (this.textCloudFrames[tag].ContainsKey(effect))
                     {
@@ -532,12 +532,12 @@ namespace WordCloudUi
             // button2
             //
             this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button2.BackgroundImage = ((System.Drawing.Image) (Resources2.ImageResources2.ImageResource10()));
+            this.button2.BackgroundImage = ((System.Drawing.Image) (App.Images.ImageResources2.ImageResource10()));
             this.button2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.button2.DisabledImage = ((System.Drawing.Image) (Resources2.ImageResources2.ImageResource08()));
-            this.button2.HoverImage = ((System.Drawing.Image) (Resources2.ImageResources2.ImageResource09()));
-            this.button2.NormalImage = ((System.Drawing.Image) (Resources2.ImageResources2.ImageResource10()));
-            this.button2.PressedImage = ((System.Drawing.Image) (Resources2.ImageResources2.ImageResource11()));
+            this.button2.DisabledImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.ImageResource08()));
+            this.button2.HoverImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.ImageResource09()));
+            this.button2.NormalImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.ImageResource10()));
+            this.button2.PressedImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.ImageResource11()));
             this.button2.DisabledBorderColor = System.Drawing.Color.White;
             this.button2.DisabledBackColor = System.Drawing.Color.Transparent;
             this.button2.FlatAppearance.BorderColor = System.Drawing.SystemColors.Control;
@@ -562,12 +562,12 @@ namespace WordCloudUi
             // button3
             //
             this.button3.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button3.BackgroundImage = ((System.Drawing.Image) (Resources2.ImageResources2.GetBitmap48()));
+            this.button3.BackgroundImage = ((System.Drawing.Image) (App.Images.ImageResources2.GetBitmap48()));
             this.button3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.button3.DisabledImage = ((System.Drawing.Image) (Resources2.ImageResources2.GetBitmap46()));
-            this.button3.HoverImage = ((System.Drawing.Image) (Resources2.ImageResources2.GetBitmap47()));
-            this.button3.NormalImage = ((System.Drawing.Image) (Resources2.ImageResources2.GetBitmap48()));
-            this.button3.PressedImage = ((System.Drawing.Image) (Resources2.ImageResources2.GetBitmap49()));
+            this.button3.DisabledImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.GetBitmap46()));
+            this.button3.HoverImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.GetBitmap47()));
+            this.button3.NormalImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.GetBitmap48()));
+            this.button3.PressedImage = ((System.Drawing.Bitmap) (App.Images.ImageResources2.GetBitmap49()));
             this.button3.DisabledBorderColor = System.Drawing.Color.White;
             this.button3.DisabledBackColor = System.Drawing.Color.Transparent;
             this.button3.FlatAppearance.BorderColor = System.Drawing.SystemColors.Control;
@@ -706,7 +706,7 @@ namespace WordCloudUi
                                                     if(config != null)
                         {
                                                         this.textCloudConfigs.Add(this.currentTag, config);
-                                                        this.textCloudFrames.Add(this.currentTag, new Dictionary<string, Screenshots.FrameSequence>());
+                                                        this.textCloudFrames.Add(this.currentTag, new Dictionary<string, WordCloudRequests.FrameSequence>());
                                                         // A negative index means none was stored. Insert
                                                         // code then passes -1 for a tag missing from
                                                         // shapeIndexes.
@@ -854,7 +854,7 @@ namespace WordCloudUi
             {
                 // An alpha of 130 out of 255 darkens the snapshot by about half.
                 graphics.FillRectangle(new SolidBrush(Color.FromArgb(130, 0, 0, 0)), new Rectangle(0, 0, snapshot.Width, snapshot.Height));
-                var loadingIcon = Resources2.ImageResources2.Image38();
+                var loadingIcon = App.Images.ImageResources2.Image38();
                 // This centres the icon. For example, a 288×178 panel with a 32×32 icon gives x =
                 // 128 and y = 73.
                 int x = (snapshot.Width - loadingIcon.Width) / 2;
@@ -888,7 +888,7 @@ namespace WordCloudUi
         
         #region Private Vars
 
-        Dictionary<String, Dictionary<String, Screenshots.FrameSequence>> textCloudFrames;
+        Dictionary<String, Dictionary<String, WordCloudRequests.FrameSequence>> textCloudFrames;
 
         Dictionary<String, Dictionary<String, PresentationCollections.ShapeItemList>> iconCloudLayouts;
 

@@ -16,7 +16,7 @@ namespace TaldeMex.PocketFloats.FloatControls
             // Selection is ignored unless the user data is a WordCloudPane; the browser cast may
             // still yield null and is passed on.
             if (_oDataUI != null)
-                _oDataUI.RefreshCloud(_oWebBrowser, imageID, imageURL);
+                _oDataUI.OnEffectSelected(_oWebBrowser, imageID, imageURL);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
