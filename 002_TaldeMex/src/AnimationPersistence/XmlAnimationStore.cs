@@ -544,7 +544,7 @@ namespace AnimationPersistence
                         xmleffect.HasAttribute("textunit_effect"))
                 {
                     Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect textUnitType = (Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect), xmleffect.GetAttribute("textunit_effect"));
-                    if (textUnitType != Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectNone &&
+                    if (textUnitType != Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph &&
                         textUnitType != Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
                     {
                         // Each Convert call returns a new effect that replaces the old one in the

@@ -4,7 +4,8 @@ namespace MotionPathEditing
     {
         /// <summary>
         /// Command of one element of a motion path: a move, a straight line, a curve through three
-        /// points, a closing segment, or the end mark.
+        /// points, a closing segment, or the end mark; None marks an element without a command
+        /// (placed last so the others keep their indexes).
         /// </summary>
         public enum PathCommand
         {
@@ -12,7 +13,8 @@ namespace MotionPathEditing
             LineTo,
             Curve,
             Close,
-            End
+            End,
+            None
         }
     }
 }

@@ -57,9 +57,9 @@ namespace PowerPointWebView
                 case BrowserEventKind.PLAY: this.ShowIndex(true); break;
                 // Only the first shape of the selection range is checked.
                 case BrowserEventKind.REPR: Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
-                    // Only temporary shapes or shapes tagged "embeded" pause the page; any other
+                    // Only pictures or shapes tagged "embeded" pause the page; any other
                     // selection leaves it as it is.
-                    if (ShapeArranger.GetInstance().IsTemporary(shape) || PowerPointHelpers.ShapeHasTag(shape,"embeded"))
+                    if (ShapeArranger.GetInstance().IsPictureShape(shape) || PowerPointHelpers.ShapeHasTag(shape,"embeded"))
                     {
                         this.ShowIndex(false);
                     }
@@ -106,11 +106,11 @@ namespace PowerPointWebView
             if (hasDio)
             {
                 Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
-                if (!ShapeArranger.GetInstance().IsTemporary(shape) && !PowerPointHelpers.ShapeHasTag(shape, "embeded"))
+                if (!ShapeArranger.GetInstance().IsPictureShape(shape) && !PowerPointHelpers.ShapeHasTag(shape, "embeded"))
                 {
                     this.ShowIndex(true);
                     // For an ordinary shape, the page is told that no usable shape is selected;
-                    // only temporary or tagged shapes are reported as true.
+                    // only pictures or tagged shapes are reported as true.
                     hasDio = false;
                 }
             }

@@ -366,7 +366,7 @@ namespace PptSmartLayout
                                                 // slide or window.
                                                 if (this.LayoutRecords.Count == 0)
                                                 {
-                                                    control.ShowLayoutDatas(activePane, true);
+                                                    control.ShowLayoutDatas(slide, true);
                                                 }
                                                 else if (this.LayoutRecords.Count > 0)
                                                 {
@@ -386,7 +386,7 @@ namespace PptSmartLayout
                                                     }
                                                     if (!source.Any<ShapeRecord>(func2))
                                                     {
-                                                        control.ShowLayoutDatas(activePane, true);
+                                                        control.ShowLayoutDatas(slide, true);
                                                     }
                                                 }
                                             }

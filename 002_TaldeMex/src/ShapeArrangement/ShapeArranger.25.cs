@@ -110,7 +110,7 @@ namespace ShapeArrangement
         {
             // The picker comes from whichever host application is running: standalone, Excel, or
             // otherwise Word.
-            Microsoft.Office.Core.FileDialog fileDialog = (App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType == ApplicationSubType.APP_STANDALONE) ? App.Animation.Shared.AnimationStore.CurrentAnimation.Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker] : ((App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType != ApplicationSubType.APP_EXCEL) ? App.Animation.Shared.AnimationStore.CurrentAnimation.WordApplication.FileDialog[MsoFileDialogType.msoFileDialogFilePicker] : App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.FileDialog[MsoFileDialogType.msoFileDialogFilePicker]);
+            Microsoft.Office.Core.FileDialog fileDialog = (App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType == ApplicationSubType.APP_STANDALONE) ? App.Animation.Shared.AnimationStore.CurrentAnimation.Application.FileDialog[MsoFileDialogType.msoFileDialogFilePicker] : ((App.Animation.Shared.AnimationStore.CurrentAnimation.AppSubType != ApplicationSubType.APP_EXCEL) ? App.Animation.Shared.AnimationStore.CurrentAnimation.WordApplication.get_FileDialog(MsoFileDialogType.msoFileDialogFilePicker) : App.Animation.Shared.AnimationStore.CurrentAnimation.ExcelApplication.get_FileDialog(MsoFileDialogType.msoFileDialogFilePicker));
             fileDialog.AllowMultiSelect = allowMultiSelect;
             fileDialog.Filters.Add(StringTable.GetString2(60626), StringTable.GetString2(60714), Type.Missing);
             fileDialog.FilterIndex = 1;

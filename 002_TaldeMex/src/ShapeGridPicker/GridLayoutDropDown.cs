@@ -7,6 +7,7 @@ namespace ShapeGridPicker {
     using System.Windows.Forms;
     using Microsoft.Office.Interop.PowerPoint;
     using Point = System.Drawing.Point;
+    using ArrangeMode = Arrangement.ArrangeMode;
     using ButtonControls2;
     using Shared.Ui;
     using Arrangement;

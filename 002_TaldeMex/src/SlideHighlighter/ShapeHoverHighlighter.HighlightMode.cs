@@ -14,7 +14,8 @@ namespace SlideHighlighter
             ReplaceLeadEffect,
             CombinePaths,
             ApplyStoredEffect,
-            FillTextWithPictures
+            FillTextWithPictures,
+            TargetShape_EFFECT
         }
     }
 }

@@ -233,6 +233,12 @@ namespace SlideHighlighter
                                 StopHighlighting();
                                 RestoreHoveredLine();
                             }
+                            else if (mode == HighlightMode.TargetShape_EFFECT)
+                            {
+                                AnimationPresets.EffectPresetStore.GetInstance().ApplyEffectToShape((AnimationPresets.EffectPresetStore.EffectSettings)payload, _shape);
+                                StopHighlighting();
+                                RestoreHoveredLine();
+                            }
                             else if (mode == HighlightMode.FillTextWithPictures)
                             {
                                 List<string> pictures = (List<string>)payload;

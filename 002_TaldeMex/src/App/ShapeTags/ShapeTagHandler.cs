@@ -22,7 +22,7 @@ namespace App.ShapeTags
             // A new highlighter is created on every drag, unlike DragShapeHandler, which reuses
             // one.
             ShapeHoverHighlighter mIcon = new ShapeHoverHighlighter(UserData);
-            mIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.ApplyStoredEffect);
+            mIcon.StartHighlighting(ShapeHoverHighlighter.HighlightMode.TargetShape_EFFECT);
         }
 
         public override void DoDbClick()
