@@ -1034,7 +1034,7 @@ namespace FloatBox
 				{
 					SlideAnimator.GetInstance().ProcessSlideColors(SlideInspector.analyzer, false);
 				}
-				else if (SlideInspector.analyzer.HasRandomColorOrItems())
+				else if (SlideInspector.analyzer.AnyPrimaryMatch())
 				{
 					SlideAnimator.GetInstance().ApplyRandomColors(SlideInspector.analyzer, false);
 				}

@@ -3,15 +3,15 @@ namespace LayoutModel
     internal partial class LayoutContext
     {
         /// <summary>
-        /// How the slots are filled: page by page or as one scrolling strip, in the standard or the
-        /// alternating arrangement.
+        /// How the slots are filled: page by page or as one scrolling strip. MainForm names the same
+        /// two modes standard and alternate (its mode 0 and 1).
         /// </summary>
         public enum ArrangeMode
         {
             Page,
             Scroll,
-            Standard,
-            Alternate
+            Standard = Page,
+            Alternate = Scroll
         }
     }
 }

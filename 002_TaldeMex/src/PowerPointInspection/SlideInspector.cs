@@ -26,12 +26,12 @@ namespace PowerPointInspection
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool HasFindings()
 		{
-			return analyzer != null && analyzer.HasAnyFlaggedItem();
+			return analyzer != null && (analyzer.AnyPrimaryMatch() || analyzer.HasIndexes());
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool HasFormattingIssues()
 		{
-			return analyzer != null && analyzer.HasAnyPendingItem();
+			return analyzer != null && analyzer.AnySecondaryMatch();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool HasEmptyPlaceholders()

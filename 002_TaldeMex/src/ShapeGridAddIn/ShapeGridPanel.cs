@@ -17,6 +17,7 @@ using PowerPointTools2;
 using Resources3;
 using SlideLayout;
 using SlideRendering;
+using ArrangeMode = SlideRendering.ArrangeMode;
 using Telemetry.Usage;
 
 namespace ShapeGridAddIn
@@ -437,7 +438,7 @@ EventArgs e)
                 List<Shape> ShapeList = linkedShapes;
 
                 //获得指定效果的位置
-                Dictionary<int, PointF> ShapeNewPosition = LayoutEngine.ComputeLayout(exporter, tag, slow);
+                Dictionary<int, PointF> ShapeNewPosition = SlideLayout.LayoutEngine.ComputeLayout(exporter, tag, slow);
 
                 foreach (Shape s in ShapeList)
                 {

@@ -7,7 +7,7 @@ namespace ShapeGridPicker {
     using System.Windows.Forms;
     using Microsoft.Office.Interop.PowerPoint;
     using Point = System.Drawing.Point;
-    using ArrangeMode = Arrangement.ArrangeMode;
+    using ArrangeMode = SlideRendering.ArrangeMode;
     using ButtonControls2;
     using Shared.Ui;
     using Arrangement;
@@ -298,7 +298,7 @@ namespace ShapeGridPicker {
                 List<Shape> targets = shapes;
                 // Only shapes that have an entry in the computed result are moved; any other shape
                 // in the list keeps its position.
-                Dictionary<int, PointF> positions = LayoutEngine.ComputeLayout(layout, mode, reversed);
+                Dictionary<int, PointF> positions = SlideLayout.LayoutEngine.ComputeLayout(layout, mode, reversed);
                 PointF position;
                 foreach (Shape shape in targets) {
                     if (positions.ContainsKey(shape.Id)) {

@@ -163,7 +163,7 @@ namespace ShapeSelector
                 return;
             }
             List<ShapeEntry> pictureEntries = new List<ShapeEntry>();
-            pictureEntries.AddRange(SlideInspector.analyzer.PictureEntries);
+            SlideInspector.analyzer.CollectAlignedItems(ref pictureEntries);
             if (pictureEntries.Count > 0)
             {
                 ShapeEntry selectedEntry = null;
@@ -249,15 +249,15 @@ namespace ShapeSelector
             List<ShapeEntry> shapePictureEntries = new List<ShapeEntry>();
             List<ShapeEntry> sceneEntries = new List<ShapeEntry>();
             List<ShapeEntry> sceneLayerEntries = new List<ShapeEntry>();
-            pictureEntries.AddRange(SlideInspector.analyzer.PictureEntries);
-            frameEntries.AddRange(SlideInspector.analyzer.TargetEntries);
-            maskEntries.AddRange(SlideInspector.analyzer.FlaggedEntries);
-            placeholderTexts = new Dictionary<int, string>(SlideInspector.analyzer.GetTexts());
-            iconEntries.AddRange(SlideInspector.analyzer.LockedEntries);
-            namedShapeEntries.AddRange(SlideInspector.analyzer.TaggedEntries);
-            shapePictureEntries.AddRange(SlideInspector.analyzer.SelectableEntries);
-            sceneEntries.AddRange(SlideInspector.analyzer.AnimatedEntries);
-            sceneLayerEntries.AddRange(SlideInspector.analyzer.SceneEntries);
+            SlideInspector.analyzer.CollectAlignedItems(ref pictureEntries);
+            SlideInspector.analyzer.CollectHiddenItems(ref frameEntries);
+            SlideInspector.analyzer.CollectLockedItems(ref maskEntries);
+            SlideInspector.analyzer.BuildLabelMap(ref placeholderTexts);
+            SlideInspector.analyzer.CollectGroupedItems(ref iconEntries);
+            SlideInspector.analyzer.CollectTaggedItems(ref namedShapeEntries);
+            SlideInspector.analyzer.CollectRemovedItems(ref shapePictureEntries);
+            SlideInspector.analyzer.CollectPlacedItems(ref sceneEntries);
+            SlideInspector.analyzer.CollectStyledItems(ref sceneLayerEntries);
             // The placeholder dictionary counts too, so a slide with only placeholder text still
             // gets a panel.
             if ((pictureEntries.Count > 0) || (frameEntries.Count > 0) || (maskEntries.Count > 0) || (placeholderTexts.Count > 0) || (iconEntries.Count > 0) || (namedShapeEntries.Count > 0) || (shapePictureEntries.Count > 0) || (sceneEntries.Count > 0) || (sceneLayerEntries.Count > 0))
@@ -335,23 +335,23 @@ namespace ShapeSelector
                 foreach (ShapeEntry entry in frameEntries)
                 {
                     ShapeItem frameItem = this.GetOrCreateItem(index);
-                    // Frames, masks and icons all use the insert-picture action. They differ only
-                    // in their title text.
-                    frameItem.Bind(ShapeItem.ItemKind.InsertPicture, entry, string.Format(StringTable.GetString2(153776), (frameEntries.Count > 1) ? ((frameEntries.IndexOf(entry) + 1)).ToString() : ""), false);
+                    // Frames, masks and icons get the fill, format and per-character picture
+                    // actions, as their ItemKind values follow this category order.
+                    frameItem.Bind(ShapeItem.ItemKind.ShapeFill, entry, string.Format(StringTable.GetString2(153776), (frameEntries.Count > 1) ? ((frameEntries.IndexOf(entry) + 1)).ToString() : ""), false);
                     index++;
                     this.PlaceItem(frameItem, ref top, spacing, left);
                 }
                 foreach (ShapeEntry entry in maskEntries)
                 {
                     ShapeItem maskItem = this.GetOrCreateItem(index);
-                    maskItem.Bind(ShapeItem.ItemKind.InsertPicture, entry, string.Format(StringTable.GetString2(153794), (maskEntries.Count > 1) ? ((maskEntries.IndexOf(entry) + 1)).ToString() : ""), false);
+                    maskItem.Bind(ShapeItem.ItemKind.ShapeFormat, entry, string.Format(StringTable.GetString2(153794), (maskEntries.Count > 1) ? ((maskEntries.IndexOf(entry) + 1)).ToString() : ""), false);
                     index++;
                     this.PlaceItem(maskItem, ref top, spacing, left);
                 }
                 foreach (ShapeEntry entry in iconEntries)
                 {
                     ShapeItem iconItem = this.GetOrCreateItem(index);
-                    iconItem.Bind(ShapeItem.ItemKind.InsertPicture, entry, string.Format(StringTable.GetString2(153812), (iconEntries.Count > 1) ? ((iconEntries.IndexOf(entry) + 1)).ToString() : ""), false);
+                    iconItem.Bind(ShapeItem.ItemKind.TextCharacters, entry, string.Format(StringTable.GetString2(153812), (iconEntries.Count > 1) ? ((iconEntries.IndexOf(entry) + 1)).ToString() : ""), false);
                     index++;
                     this.PlaceItem(iconItem, ref top, spacing, left);
                 }

@@ -59,7 +59,7 @@ namespace SlideLayoutTool
             // The frame is 500 wide with a 16:9 height of 281.25, centred horizontally and placed
             // 50 from the top of the slide.
             layoutContext.SetFrame(new RectangleF((slideSize.Width - frameWidth) / 2f, 50f, frameWidth, frameWidth * 9f / 16f));
-            layoutContext.SetArrangeMode(alternateModeRadioButton.Checked ? LayoutContext.ArrangeMode.Alternate : LayoutContext.ArrangeMode.Standard);
+            layoutContext.SetMode(alternateModeRadioButton.Checked ? LayoutContext.ArrangeMode.Alternate : LayoutContext.ArrangeMode.Standard);
             // If no direction button is checked, SetFlow is never called and the context keeps its
             // own default. Left starts out checked in InitializeComponent.
             if (leftRadioButton.Checked)

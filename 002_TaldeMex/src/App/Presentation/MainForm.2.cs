@@ -336,7 +336,7 @@ namespace App.Presentation
                                 // In a grouped document, every shape related to the entry is
                                 // selected. If none are found, it falls back to selecting just the
                                 // entry's shape.
-                                if (currentDocument.IsGrouped && !string.IsNullOrEmpty(entry.GroupName))
+                                if (currentDocument.IsAutomatic && !string.IsNullOrEmpty(entry.GroupName))
                                 {
                                     var relatedShapes = currentDocument.FindShapes(entry);
                                     if (relatedShapes.Count > 0)

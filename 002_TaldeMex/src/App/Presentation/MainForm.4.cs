@@ -72,7 +72,7 @@ namespace App.Presentation
             this.isBusy = true;
             // The action button is usable only when there are random colours or indexed colours to
             // process.
-            this.actionButton.Enabled = (context.HasRandomColorOrItems() || context.HasIndexes());
+            this.actionButton.Enabled = (context.AnyPrimaryMatch() || context.HasIndexes());
             if (context.HasIndexes())
             {
                 Dictionary<int, System.Drawing.Color> colors = context.GetIndexColors();
@@ -112,7 +112,7 @@ namespace App.Presentation
                 {
                     SlideAnimator.GetInstance().ProcessSlideColors(this.currentDocument, true); 
                 }
-                else if (this.currentDocument.HasRandomColorOrItems())
+                else if (this.currentDocument.AnyPrimaryMatch())
                 {
                     SlideAnimator.GetInstance().ApplyRandomColors(this.currentDocument, PowerPointHelpers.IsControlPressed());
                 }

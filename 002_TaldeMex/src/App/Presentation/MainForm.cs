@@ -517,10 +517,10 @@ namespace App.Presentation
                     int rowCount = 0;
                     List<SlideAnimator.ShapeEntry> pictureItems;
                     bool merged = false;
-                    // With MergeGroups set, only the first entry of each named group becomes a
+                    // With IsAutomatic set, only the first entry of each named group becomes a
                     // picture row. Entries with an empty or null GroupName are always kept. For
                     // example, groups A, A, B and an unnamed entry give 3 rows.
-                    if (context.MergeGroups)
+                    if (context.IsAutomatic)
                     {
                         pictureItems = new List<SlideAnimator.ShapeEntry>();
                         List<string> groupNames = new List<string>();

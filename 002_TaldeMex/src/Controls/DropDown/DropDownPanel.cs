@@ -180,13 +180,13 @@ namespace Controls.DropDown
             int lastTop = markerHeight;
 
             List<SlideAnimator.ShapeEntry> propertyBases = new List<SlideAnimator.ShapeEntry>();
-            SlideInspector.analyzer.GetShapeEntries(ref propertyBases);
+            SlideInspector.analyzer.CollectCheckedItems(ref propertyBases);
 
             Dictionary<int, float> propertiesSingle = new Dictionary<int, float>();
-            SlideInspector.analyzer.GetNumericValues(ref propertiesSingle);
+            SlideInspector.analyzer.BuildWeights(ref propertiesSingle);
 
             List<SlideAnimator.ShapeEntry> propertyBases3 = new List<SlideAnimator.ShapeEntry>();
-            SlideInspector.analyzer.GetNodeEntries(ref propertyBases3);
+            SlideInspector.analyzer.CollectSelectedItems(ref propertyBases3);
 
             List<SlideAnimator.ShapeEntry>.Enumerator eBase = propertyBases.GetEnumerator();
             if (propertyBases.Count > 0)

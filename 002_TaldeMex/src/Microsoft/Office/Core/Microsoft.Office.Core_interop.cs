@@ -5,7 +5,6 @@ using System.Reflection;
 
 namespace Microsoft.Office.Core
 {
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoPresetTexture")]
 	public enum MsoPresetTexture
 	{
 		/// <summary>
@@ -39,14 +38,12 @@ namespace Microsoft.Office.Core
 		msoTextureMediumWood=24,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoSegmentType")]
 	public enum MsoSegmentType
 	{
 		msoSegmentLine=0,
 		msoSegmentCurve=1,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoShadowStyle")]
 	public enum MsoShadowStyle
 	{
 		msoShadowStyleMixed=-2,
@@ -54,7 +51,6 @@ namespace Microsoft.Office.Core
 		msoShadowStyleOuterShadow=2,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoShadowType")]
 	public enum MsoShadowType
 	{
 		msoShadowMixed=-2,
@@ -103,7 +99,6 @@ namespace Microsoft.Office.Core
 		msoShadow43=43,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTextCaps")]
 	public enum MsoTextCaps
 	{
 		msoCapsMixed=-2,
@@ -112,7 +107,6 @@ namespace Microsoft.Office.Core
 		msoAllCaps=2,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTextOrientation")]
 	public enum MsoTextOrientation
 	{
 		msoTextOrientationMixed=-2,
@@ -124,7 +118,6 @@ namespace Microsoft.Office.Core
 		msoTextOrientationHorizontalRotatedFarEast=6,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTextureType")]
 	public enum MsoTextureType
 	{
 		msoTextureTypeMixed=-2,
@@ -132,7 +125,6 @@ namespace Microsoft.Office.Core
 		msoTextureUserDefined=2,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoThemeColorSchemeIndex")]
 	public enum MsoThemeColorSchemeIndex
 	{
 		msoThemeDark1=1,
@@ -149,7 +141,6 @@ namespace Microsoft.Office.Core
 		msoThemeFollowedHyperlink=12,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoTriState")]
 	public enum MsoTriState
 	{
 		/// <summary>
@@ -169,7 +160,6 @@ namespace Microsoft.Office.Core
 		msoTriStateMixed=-2,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoVerticalAnchor")]
 	public enum MsoVerticalAnchor
 	{
 		msoVerticalAnchorMixed=-2,
@@ -180,7 +170,6 @@ namespace Microsoft.Office.Core
 		msoAnchorBottomBaseLine=5,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoWarpFormat")]
 	public enum MsoWarpFormat
 	{
 		msoWarpFormatMixed=-2,
@@ -228,7 +217,6 @@ namespace Microsoft.Office.Core
 		msoWarpFormat37=36,
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoZOrderCmd")]
 	public enum MsoZOrderCmd
 	{
 		msoBringToFront=0,
@@ -240,12 +228,10 @@ namespace Microsoft.Office.Core
 	}
 
 	/// <summary>
-	/// Embedded interop type: TypeIdentifier with the Guid lets the runtime treat this as
-	/// equivalent to the same interface in the Office interop assembly, so the Guid must match
-	/// exactly.
+	/// COM interface of the Office interop: the Guid must match the one in the Office interop
+	/// assembly exactly.
 	/// </summary>
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("000C03A0-0000-0000-C000-000000000046")]
 	public interface OfficeTheme : _IMsoDispObj
 	{
@@ -258,7 +244,6 @@ namespace Microsoft.Office.Core
 
 	[ComImport]
 	[Guid("000C0399-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	public interface ParagraphFormat2 : _IMsoDispObj
 	{
 		/// <summary>
@@ -281,7 +266,6 @@ namespace Microsoft.Office.Core
 	/// DefaultMember maps the COM default value (DispId 0) to Type.
 	/// </summary>
 	[ComImport]
-	[TypeIdentifier]
 	[DefaultMember("Type")]
 	[Guid("000C03D1-0000-0000-C000-000000000046")]
 	public interface PictureEffect : _IMsoDispObj
@@ -294,7 +278,6 @@ namespace Microsoft.Office.Core
 
 	[ComImport]
 	[Guid("000C03D2-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	public interface PictureEffects : _IMsoDispObj, IEnumerable
 	{
 		/// <summary>
@@ -309,7 +292,6 @@ namespace Microsoft.Office.Core
 	}
 
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("000C03BE-0000-0000-C000-000000000046")]
 	public interface ReflectionFormat : _IMsoDispObj
 	{
@@ -320,7 +302,6 @@ namespace Microsoft.Office.Core
 		float Blur { [DispId(5)] get; [DispId(5)] [param: In] set; }
 	}
 
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.RibbonControlSize")]
 	public enum RibbonControlSize
 	{
 		RibbonControlSizeRegular=0,
@@ -328,7 +309,6 @@ namespace Microsoft.Office.Core
 	}
 
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("000C031B-0000-0000-C000-000000000046")]
 	public interface ShadowFormat : _IMsoDispObj
 	{
@@ -350,7 +330,6 @@ namespace Microsoft.Office.Core
 	}
 
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("000C03CA-0000-0000-C000-000000000046")]
 	public interface SmartArtLayout : _IMsoDispObj
 	{
@@ -361,7 +340,6 @@ namespace Microsoft.Office.Core
 	[ComImport]
 	[DefaultMember("Item")]
 	[Guid("000C03C9-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	public interface SmartArtLayouts : _IMsoDispObj, IEnumerable
 	{
 		/// <summary>
@@ -375,7 +353,6 @@ namespace Microsoft.Office.Core
 	}
 
 	[ComImport]
-	[TypeIdentifier]
 	[Guid("000C03BC-0000-0000-C000-000000000046")]
 	public interface SoftEdgeFormat : _IMsoDispObj
 	{
@@ -385,7 +362,6 @@ namespace Microsoft.Office.Core
 
 	[ComImport]
 	[Guid("000C0398-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	public interface TextFrame2 : _IMsoDispObj
 	{
 		/// <summary>

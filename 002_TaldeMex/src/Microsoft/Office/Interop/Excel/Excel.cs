@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.Excel
 	/// Embedded interop type: the Guid must match the installed Excel type library, and only the
 	/// members declared here are callable, each bound by its DispId rather than its position.
 	/// </summary>
-	[ComImport, TypeIdentifier, Guid("000208D5-0000-0000-C000-000000000046")]
+	[ComImport, Guid("000208D5-0000-0000-C000-000000000046")]
 	public interface _Application
 	{
 		[DispId(0x2f7)]
@@ -54,7 +54,7 @@ namespace Microsoft.Office.Interop.Excel
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("000208da-0000-0000-c000-000000000046")]
+	[ComImport, Guid("000208da-0000-0000-c000-000000000046")]
 	public interface _Workbook
 	{
 		[DispId(0x133)]
@@ -84,7 +84,7 @@ namespace Microsoft.Office.Interop.Excel
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, Guid("000208D8-0000-0000-C000-000000000046"), TypeIdentifier]
+	[ComImport, Guid("000208D8-0000-0000-C000-000000000046")]
 	public interface _Worksheet
 	{
 		[DispId(110)]

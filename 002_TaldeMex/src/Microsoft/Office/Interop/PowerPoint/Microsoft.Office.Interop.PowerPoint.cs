@@ -7,7 +7,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, Guid("9149348D-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	[ComImport, Guid("9149348D-5A91-11CF-8700-00AA0060263B")]
 	public interface ActionSetting
 	{
 		[DispId(0x7d3)]
@@ -29,7 +29,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// A collection addressed by mouse activation rather than by position, so each activation kind
 	/// gets one ActionSetting.
 	/// </summary>
-	[ComImport, TypeIdentifier, Guid("9149348C-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("9149348C-5A91-11CF-8700-00AA0060263B")]
 	public interface ActionSettings : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		[DispId(0)]
@@ -46,7 +46,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("91493461-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("91493461-5A91-11CF-8700-00AA0060263B")]
 	public interface AddIn
 	{
 		[DispId(0x7d4)]
@@ -67,7 +67,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// <summary>
 	/// DefaultMember Item lets late-bound callers index the collection without naming Item.
 	/// </summary>
-	[ComImport, DefaultMember("Item"), TypeIdentifier, Guid("91493460-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, DefaultMember("Item"), Guid("91493460-5A91-11CF-8700-00AA0060263B")]
 	public interface AddIns : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		/// <summary>
@@ -87,7 +87,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, Guid("9149347C-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	[ComImport, Guid("9149347C-5A91-11CF-8700-00AA0060263B")]
 	public interface Adjustments
 	{
 		/// <summary>
@@ -107,7 +107,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934E4-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934E4-5A91-11CF-8700-00AA0060263B")]
 	public interface AnimationBehavior
 	{
 		[DispId(0x7d2)]

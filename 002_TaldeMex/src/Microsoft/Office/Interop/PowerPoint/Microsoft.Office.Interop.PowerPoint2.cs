@@ -9,7 +9,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// <summary>
 	/// Collection of behaviours owned by one effect; Parent returns that owner as IDispatch.
 	/// </summary>
-	[ComImport, Guid("914934E3-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	[ComImport, Guid("914934E3-5A91-11CF-8700-00AA0060263B")]
 	public interface AnimationBehaviors : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934EB-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934EB-5A91-11CF-8700-00AA0060263B")]
 	public interface AnimationPoint
 	{
 		[DispId(0x7d3)]
@@ -77,7 +77,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// <summary>
 	/// Ordered key points of a property animation; Time and Value on each point set the curve.
 	/// </summary>
-	[ComImport, Guid("914934EA-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+	[ComImport, Guid("914934EA-5A91-11CF-8700-00AA0060263B")]
 	public interface AnimationPoints : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		[DispId(-4)]
@@ -112,7 +112,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("9149348B-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("9149348B-5A91-11CF-8700-00AA0060263B")]
 	public interface AnimationSettings
 	{
 		[DispId(0x7d8)]
@@ -134,7 +134,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934CA-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934CA-5A91-11CF-8700-00AA0060263B")]
 	public interface Borders : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		[DispId(0)]
@@ -149,7 +149,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934C9-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934C9-5A91-11CF-8700-00AA0060263B")]
 	public interface Cell
 	{
 		[DispId(0x7d3)]
@@ -166,7 +166,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("92D41A55-F07E-4CA4-AF6F-BEF486AA4E6F")]
+	[ComImport, Guid("92D41A55-F07E-4CA4-AF6F-BEF486AA4E6F")]
 	public interface Chart
 	{
 		[DispId(0x7dc)]
@@ -184,7 +184,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("92D41A5C-F07E-4CA4-AF6F-BEF486AA4E6F")]
+	[ComImport, Guid("92D41A5C-F07E-4CA4-AF6F-BEF486AA4E6F")]
 	public interface ChartFormat
 	{
 		[DispId(0x7d1)]
@@ -201,7 +201,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934E6-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934E6-5A91-11CF-8700-00AA0060263B")]
 	public interface ColorEffect
 	{
 		[DispId(0x7d3)]
@@ -225,7 +225,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// RGB has DispId 0 and is the default member, so a bare reference to the colour reads or
 	/// writes its RGB integer.
 	/// </summary>
-	[ComImport, TypeIdentifier, Guid("91493452-5A91-11CF-8700-00AA0060263B"), DefaultMember("RGB")]
+	[ComImport, Guid("91493452-5A91-11CF-8700-00AA0060263B"), DefaultMember("RGB")]
 	public interface ColorFormat
 	{
 		[DispId(0)]
@@ -255,7 +255,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("9149346F-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("9149346F-5A91-11CF-8700-00AA0060263B")]
 	public interface ColorScheme : Microsoft.Office.Interop.PowerPoint.Collection, IEnumerable
 	{
 		/// <summary>
@@ -273,7 +273,7 @@ namespace Microsoft.Office.Interop.PowerPoint
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
 
-	[ComImport, TypeIdentifier, Guid("914934C5-5A91-11CF-8700-00AA0060263B")]
+	[ComImport, Guid("914934C5-5A91-11CF-8700-00AA0060263B")]
 	public interface Column
 	{
 		[DispId(0x7d6)]

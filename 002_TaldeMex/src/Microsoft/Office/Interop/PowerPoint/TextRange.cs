@@ -15,7 +15,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.Guid("9149348F-5A91-11CF-8700-00AA0060263B")]
     [System.Reflection.DefaultMemberAttribute("Text")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TextRange : Collection, System.Collections.IEnumerable
     {
         

@@ -14,7 +14,6 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.Guid("914934DC-5A91-11CF-8700-00AA0060263B")]
-    [System.Runtime.InteropServices.TypeIdentifierAttribute()]
     public interface TimeLine
     {        
         /// <summary>

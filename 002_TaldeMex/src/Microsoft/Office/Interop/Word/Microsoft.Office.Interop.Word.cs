@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.Word
 
     // Summary:
     //     Represents an open document in Microsoft Word.
-    [TypeIdentifier]
     [ComImport]
     [DefaultMember("Name")]
     [Guid("0002096B-0000-0000-C000-000000000046")]
@@ -287,7 +286,6 @@ namespace Microsoft.Vbe.Interop
     // Summary:
     //     Represents the Visual Basic for Applications editor.
     [ComImport]
-    [TypeIdentifier]
     [Guid("0002E166-0000-0000-C000-000000000046")]
     public interface VBE : Application
     {
@@ -308,7 +306,6 @@ namespace Microsoft.Vbe.Interop
     // Summary:
     //     Provides the different types of component that may be contained in the extensibility
     //     model.
-    [TypeIdentifier("0002e157-0000-0000-c000-000000000046", "Microsoft.Vbe.Interop.vbext_ComponentType")]
     [Guid("BE39F3D5-1B13-11D0-887F-00A0C90F2744")]
     public enum vbext_ComponentType
     {
