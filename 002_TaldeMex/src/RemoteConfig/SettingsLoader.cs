@@ -105,6 +105,11 @@ namespace RemoteConfig
             return Get("AcceptText");
         }
 
+        public static string GetAnimationBoxUrl()
+        {
+            return Get("AnimationBoxUrl");
+        }
+
         public static string GetBannerText()
         {
             return Get("BannerText");

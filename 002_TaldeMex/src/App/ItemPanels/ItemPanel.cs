@@ -15,6 +15,28 @@ namespace App.ItemPanels
 	internal partial class ItemPanel : Panel
 	{
 		/// <summary>
+		/// What a point of the panel falls on: nothing, an item, or one of the tool buttons shown
+		/// under the selected item.
+		/// </summary>
+		public enum HitArea
+		{
+			None,
+			Item,
+			Button
+		}
+
+		/// <summary>
+		/// What an entry holds: text (measured and drawn as text), a picture file, or a shape of the
+		/// slide (which hides tool button 2).
+		/// </summary>
+		public enum ItemKind
+		{
+			Text,
+			Image,
+			Shape
+		}
+
+		/// <summary>
 		/// Result of a hit test. OnHittest reuses and mutates the single HitResult instance, except
 		/// when nothing is hit.
 		/// </summary>
