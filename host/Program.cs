@@ -61,21 +61,26 @@ namespace ExampleHost
             var closer = new Timer { Interval = seconds * 1000 };
             closer.Tick += (sender, e) =>
             {
-                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form form in Shown())
                 {
-                    Console.WriteLine("form: " + form.GetType().FullName);
+                    Console.WriteLine("form: " + form.GetType().FullName + " " + form.Text);
                     form.Close();
                 }
-                if (System.Windows.Forms.Application.OpenForms.Count == 0)
+                if (!Shown().Any())
                     System.Windows.Forms.Application.ExitThread();
             };
             closer.Start();
             Console.WriteLine("run: " + (string)button.Attribute("id"));
             Invoke(addIn, (string)button.Attribute("onAction"), new RibbonControl((string)button.Attribute("id"), (string)button.Attribute("tag")));
-            if (System.Windows.Forms.Application.OpenForms.Count > 0)
+            if (Shown().Any())
                 System.Windows.Forms.Application.Run();
             closer.Stop();
             Console.WriteLine("done: " + (string)button.Attribute("id"));
+        }
+
+        static System.Collections.Generic.List<Form> Shown()
+        {
+            return System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
         }
 
         // PowerPoint calls a ribbon callback by its name: (control) for a button, (control, pressed) for a toggle.

@@ -13,6 +13,9 @@ namespace PowerPointStandIn
         internal readonly List<PresentationModel> Open = new List<PresentationModel>();
         internal PresentationModel Active;
 
+        // PowerPoint's main window, which owns the add-in's windows: a plain form that is never shown.
+        readonly System.Windows.Forms.Form mainWindow = new System.Windows.Forms.Form();
+
         public static Application Start()
         {
             var app = new PowerPointApplication();
@@ -45,7 +48,7 @@ namespace PowerPointStandIn
 
         public int HWND
         {
-            get { return 0; }
+            get { return (int)mainWindow.Handle; }
         }
 
         public void Activate()
