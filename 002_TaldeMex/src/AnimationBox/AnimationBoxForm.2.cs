@@ -100,7 +100,7 @@ namespace AnimationBox
             {
                 // Post-increment picks the frame, then advances. With 3 frames, ticks show frames
                 // 0, 1, 2, 0 as frameIndex goes 1, 2, 3, 4.
-                this.jfioJfIdW5r.BackgroundImage = frames[frameIndex++ % frames.Count];
+                this.slideshowPanel.BackgroundImage = frames[frameIndex++ % frames.Count];
                 // The cycle is frames.Count + 1 ticks, so the first frame is shown again before
                 // moving on. With 3 frames at 1200 ms that is 4 ticks, about 4.8 s.
                 if (frameIndex % (frames.Count + 1) == 0)

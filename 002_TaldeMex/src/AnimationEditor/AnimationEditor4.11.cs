@@ -69,7 +69,7 @@ namespace AnimationEditor
 						propertyEffect.Property = msoAnimProperty;
 					}
 					AnimationEditor4.PointValueKind.ActionKind mode = this.FindModeForProperty(msoAnimProperty);
-					this.D5LYZobrFxN.Category = mode;
+					this.editorState.Category = mode;
 					// The rule table is built lazily the first time a property is chosen.
 					if (this.SlideInfos.Count <= 0)
 					{
@@ -78,11 +78,11 @@ namespace AnimationEditor
 					AnimationEditor4.PointValueKind entry = this.FindEntryByProperty(msoAnimProperty);
 					// Visibility only switches between states, so its timing is forced to Discrete
 					// whatever the entry says.
-					this.D5LYZobrFxN.Timing = ((mode == AnimationEditor4.PointValueKind.ActionKind.Visibility) ? AnimationEditor4.PointValueKind.ValueKind.Discrete : entry.Pacing);
-					this.D5LYZobrFxN.Direction = entry.Orientation;
+					this.editorState.Timing = ((mode == AnimationEditor4.PointValueKind.ActionKind.Visibility) ? AnimationEditor4.PointValueKind.ValueKind.Discrete : entry.Pacing);
+					this.editorState.Direction = entry.Orientation;
 					if (!this.isUpdating)
 					{
-						this.ApplyPanelMode(this.D5LYZobrFxN.Category);
+						this.ApplyPanelMode(this.editorState.Category);
 						this.RefreshControls(flag);
 						this.UpdateBehaviorCaption(null);
 					}
@@ -120,7 +120,7 @@ namespace AnimationEditor
 						this.points[i].Delete();
 					}
 					this.ColorPickerA.ClearPoints(true);
-					this.D5LYZobrFxN.Value = AnimationEditor4.EditorState.EditMode.FromTo;
+					this.editorState.Value = AnimationEditor4.EditorState.EditMode.FromTo;
 				}
 			}
 			else if (this.RadioButtonH.Checked)
@@ -128,7 +128,7 @@ namespace AnimationEditor
 				this.NoteBoxA.Enabled = true;
 				this.NoteBoxAA.Enabled = false;
 				this.wZEYOnjsHJE.SelectedTab = this.OptionL;
-				this.D5LYZobrFxN.Value = AnimationEditor4.EditorState.EditMode.Points;
+				this.editorState.Value = AnimationEditor4.EditorState.EditMode.Points;
 			}
 			if (!this.isUpdating)
 			{
@@ -164,7 +164,7 @@ namespace AnimationEditor
 					num++;
 				}
 				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, num);
-				rDDUwMpKwVHqiJAx5xl.CopyService.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
 				this.currentBehavior.Delete();
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
@@ -191,7 +191,7 @@ namespace AnimationEditor
 				// The property is set to Visibility before the copy, so a copied property may
 				// still replace it.
 				animationBehavior2.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility;
-				rDDUwMpKwVHqiJAx5xl.CopyService.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
 				this.currentBehavior.Delete();
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
@@ -454,7 +454,7 @@ namespace AnimationEditor
 			// The list is rebuilt before the value is applied, so the new point is already in the
 			// loaded points when its value is written.
 			this.RefreshPointList();
-			this.ApplyPointValue(animationPoint, this.D5LYZobrFxN.Category, true);
+			this.ApplyPointValue(animationPoint, this.editorState.Category, true);
 			this.RebuildPoints();
 			this.SyncAnimationView();
 		}

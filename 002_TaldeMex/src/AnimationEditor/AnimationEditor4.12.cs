@@ -57,7 +57,7 @@ namespace AnimationEditor
             }
             // The point is assigned before the switch, so the category-specific display below
             // works on this point.
-            D5LYZobrFxN.Point = a;
+            editorState.Point = a;
             switch (b)
             {
                 case PointValueKind.ActionKind.Option:
@@ -290,7 +290,7 @@ namespace AnimationEditor
                 return;
             }
             AnimationPoint animationPoint = ColorPickerA.Ov5DxTPrlwe(a) as AnimationPoint;
-            if (this.D5LYZobrFxN.Category == PointValueKind.ActionKind.Color)
+            if (this.editorState.Category == PointValueKind.ActionKind.Color)
             {
                 // For colours the slider value is the BGR integer itself. It updates the swatch
                 // and, when a point is found, the stored value.
@@ -304,7 +304,7 @@ namespace AnimationEditor
             }
             else
             {
-                if (this.D5LYZobrFxN.Category == PointValueKind.ActionKind.Toggle || this.D5LYZobrFxN.Category == PointValueKind.ActionKind.Option)
+                if (this.editorState.Category == PointValueKind.ActionKind.Toggle || this.editorState.Category == PointValueKind.ActionKind.Option)
                 {
                     float num2 = Convert.ToSingle(b);
                     // This turns the raw slider value into a percentage of the data range before

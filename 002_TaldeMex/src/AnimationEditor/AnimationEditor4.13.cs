@@ -16,7 +16,7 @@ namespace AnimationEditor
         private void OnTimeChanged(object a, System.EventArgs b)
         {
             // The point comes from the sending control's tag when it carries one; otherwise the
-            // point held by D5LYZobrFxN is used, but only while a behavior is selected.
+            // point held by editorState is used, but only while a behavior is selected.
             Microsoft.Office.Interop.PowerPoint.AnimationPoint c = null;
             Controls2.NumericUpDown2 d = a as Controls2.NumericUpDown2;
             if (d != null && d.GetTagValue() != null && d.GetTagValue() is Microsoft.Office.Interop.PowerPoint.Point)
@@ -25,11 +25,11 @@ namespace AnimationEditor
             }
             if (c == null)
             {
-                if (currentBehavior == null || D5LYZobrFxN.Point == null)
+                if (currentBehavior == null || editorState.Point == null)
                 {
                     return;
                 }
-                c = D5LYZobrFxN.Point;
+                c = editorState.Point;
             }
             if (c == null)
             {
@@ -82,11 +82,11 @@ namespace AnimationEditor
             }
             if (c == null)
             {
-                if (currentBehavior == null || D5LYZobrFxN.Point == null)
+                if (currentBehavior == null || editorState.Point == null)
                 {
                     return;
                 }
-                c = D5LYZobrFxN.Point;
+                c = editorState.Point;
             }
             if (c == null)
             {
@@ -138,11 +138,11 @@ namespace AnimationEditor
                 }
                 if (c == null)
                 {
-                    if (currentBehavior == null || D5LYZobrFxN.Point == null)
+                    if (currentBehavior == null || editorState.Point == null)
                     {
                         return;
                     }
-                    c = D5LYZobrFxN.Point;
+                    c = editorState.Point;
                 }
                 if (c == null)
                 {
@@ -175,11 +175,11 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPropertyValueChanged(object a, System.EventArgs b)
         {
-            if (currentBehavior == null || D5LYZobrFxN.Point == null)
+            if (currentBehavior == null || editorState.Point == null)
             {
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint.AnimationPoint c = D5LYZobrFxN.Point;
+            Microsoft.Office.Interop.PowerPoint.AnimationPoint c = editorState.Point;
             if (c == null)
             {
                 return;
@@ -236,11 +236,11 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyColor(System.Drawing.Color a)
         {
-            if (currentBehavior == null || D5LYZobrFxN.Point == null)
+            if (currentBehavior == null || editorState.Point == null)
             {
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint.AnimationPoint pt = D5LYZobrFxN.Point;
+            Microsoft.Office.Interop.PowerPoint.AnimationPoint pt = editorState.Point;
             if (pt == null)
             {
                 return;
@@ -360,7 +360,7 @@ namespace AnimationEditor
                         break;
 
                     case AnimationEditor4.EffectActionKind.EditValues:
-                        AnimationPointEditor.AnimationValueForm f = new AnimationPointEditor.AnimationValueForm(currentBehavior.PropertyEffect.Points, (AnimationPointEditor.AnimationValueForm.PointValueKind)D5LYZobrFxN.Direction);
+                        AnimationPointEditor.AnimationValueForm f = new AnimationPointEditor.AnimationValueForm(currentBehavior.PropertyEffect.Points, (AnimationPointEditor.AnimationValueForm.PointValueKind)editorState.Direction);
                         // The slider is refreshed only when the dialog returns OK; on cancel the
                         // points are left as the dialog left them and only the rebuild below runs.
                         if (f.ShowModalWithHook(null) == DialogResult.OK)
@@ -369,7 +369,7 @@ namespace AnimationEditor
                             {
                                 Microsoft.Office.Interop.PowerPoint.AnimationPoint e = currentBehavior.PropertyEffect.Points[i + 1];
                                 ColorPickerA.SetPointPosition(e.Time, i);
-                                switch (D5LYZobrFxN.Category)
+                                switch (editorState.Category)
                                 {
                                     case AnimationEditor4.PointValueKind.ActionKind.Color:
                                         try

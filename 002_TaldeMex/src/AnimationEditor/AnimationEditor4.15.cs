@@ -628,7 +628,7 @@ namespace AnimationEditor
 				TextMenuItemB.Enabled = AnimationEffectManager.GetInstance().CountValidEffects() != 0;
 				TextMenuItemC.Enabled = TextMenuItemA.Enabled;
 				// This item is enabled if behaviors or effects are available to apply.
-				TextMenuItemD.Enabled = (rDDUwMpKwVHqiJAx5xl.AnimationBehaviorManager.GetInstance().CountValidBehaviors() != 0) || (TextMenuItemB.Enabled == true);
+				TextMenuItemD.Enabled = (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0) || (TextMenuItemB.Enabled == true);
 
 
 
@@ -664,7 +664,7 @@ namespace AnimationEditor
 
 					// The menu height depends on whether the preview row is shown: 152 with it and
 					// 125 without. It is then scaled for the display.
-					TextContextMenu.Size = Layout.GeometryHelper.ScaleSize(new Size(TextContextMenu.Size.Width, PreviewMenuItemD.Enabled == true ? 152 : 125));
+					TextContextMenu.Size = global::Layout.GeometryHelper.ScaleSize(new Size(TextContextMenu.Size.Width, PreviewMenuItemD.Enabled == true ? 152 : 125));
 					this.TextContextMenu.Show(pt);
 				}
 
@@ -777,8 +777,8 @@ namespace AnimationEditor
 				// were before the clone.
 				currentBehavior = null;
 
-				RefreshTimeLineData();
-				TimeRefreshData(selectedShape, false);
+				RefreshAnimationGroups();
+				LoadShapeEffects(selectedShape, false);
 
 				if (this.Visible != true)
 					RestoreWindow();
@@ -819,7 +819,7 @@ namespace AnimationEditor
 
 				if (aList.Count > 0)
 				{
-					rDDUwMpKwVHqiJAx5xl.AnimationBehaviorManager.GetInstance().SetBehaviors(aList);
+					rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(aList);
 				}
 			}
 		}

@@ -48,11 +48,11 @@ namespace AnimationEditor
             {
                 // If the clipboard holds no behaviors but the effect manager has valid effects,
                 // behaviors are collected from those effects before pasting.
-                if (BehaviorClipboard.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
+                if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
                 {
                     AnimationEffectManager.GetInstance().CollectBehaviors();
                 }
-                if (BehaviorClipboard.GetInstance().CountValidBehaviors() != 0)
+                if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0)
                 {
                     foreach (Effect effect in effects)
                     {
@@ -62,7 +62,7 @@ namespace AnimationEditor
                         {
                             // An index of -1 is passed for every selected effect. The gallery and
                             // text selection are refreshed only after an insert that returns S_OK.
-                            if (BehaviorClipboard.GetInstance().InsertBehaviors(effect.Behaviors, -1) == HRESULT.S_OK)
+                            if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1) == HRESULT.S_OK)
                             {
                                 LoadBehaviorGallery(MsoAnimType.msoAnimTypeMixed);
                                 TextFormatB.ResetSelection();
@@ -76,7 +76,7 @@ namespace AnimationEditor
             }
             else
             {
-                MessageDisplay.Show2(StringTable.GetString2(211502), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(211502), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
             }
         }
 
@@ -118,7 +118,7 @@ namespace AnimationEditor
         {
             if (selectedShape == null)
             {
-                MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
             MainContextMenu.Hide();
@@ -143,8 +143,8 @@ namespace AnimationEditor
             // effect.
             currentBehavior = null;
 
-            fillInAnimationOptions();
-            updatePaneEnabledForShape(selectedShape, false);
+            RefreshAnimationGroups();
+            LoadShapeEffects(selectedShape, false);
             // The window is restored only when it is hidden, so a visible pane keeps its current
             // state.
             if (!Visible)
@@ -206,7 +206,7 @@ namespace AnimationEditor
                 {
                     break;
                 }
-                string newEntryText = StringUtil.GetInstance().LookupTranslation(
+                string newEntryText = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                     StringTable.GetString2(69226),
                     entry.EffectType.ToString() + (exits ? StringTable.GetString2(178730) : ""),
                     true);
@@ -246,7 +246,7 @@ namespace AnimationEditor
                     {
                         break;
                     }
-                    string newEntryText = StringUtil.GetInstance().LookupTranslation(
+                    string newEntryText = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                         StringTable.GetString2(69226),
                         entry.ToString() + (exits ? StringTable.GetString2(178730) : ""),
                         true);
@@ -309,7 +309,7 @@ namespace AnimationEditor
             {
                 if (selectedShape == null)
                 {
-                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                     return;
                 }
                 PowerPointHelpers.StartUndoEntry();
@@ -330,8 +330,8 @@ namespace AnimationEditor
                 currentEffect = effect;
 
                 currentBehavior = null;
-                fillInAnimationOptions();
-                updatePaneEnabledForShape(selectedShape, false);
+                RefreshAnimationGroups();
+                LoadShapeEffects(selectedShape, false);
                 if (!Visible)
                     RestoreWindow();
             }
@@ -347,7 +347,7 @@ namespace AnimationEditor
             {
                 if (selectedShape == null)
                 {
-                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                     return;
                 }
                 PowerPointHelpers.StartUndoEntry();
@@ -368,8 +368,8 @@ namespace AnimationEditor
                 currentEffect = effect;
 
                 currentBehavior = null;
-                fillInAnimationOptions();
-                updatePaneEnabledForShape(selectedShape, false);
+                RefreshAnimationGroups();
+                LoadShapeEffects(selectedShape, false);
                 if (!Visible)
                     RestoreWindow();
             }
@@ -385,7 +385,7 @@ namespace AnimationEditor
             {
                 if (selectedShape == null)
                 {
-                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                    MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                     return;
                 }
                 PowerPointHelpers.StartUndoEntry();
@@ -405,8 +405,8 @@ namespace AnimationEditor
                 currentEffect = effect;
 
                 currentBehavior = null;
-                fillInAnimationOptions();
-                updatePaneEnabledForShape(selectedShape, false);
+                RefreshAnimationGroups();
+                LoadShapeEffects(selectedShape, false);
                 if (!Visible)
                     RestoreWindow();
             }
@@ -420,7 +420,7 @@ namespace AnimationEditor
         {
             if (selectedShape == null)
             {
-                MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
             PowerPointHelpers.StartUndoEntry();
@@ -443,8 +443,8 @@ namespace AnimationEditor
                 currentEffect = effect;
 
                 currentBehavior = null;
-                fillInAnimationOptions();
-                updatePaneEnabledForShape(selectedShape, false);
+                RefreshAnimationGroups();
+                LoadShapeEffects(selectedShape, false);
                 if (!Visible)
                     RestoreWindow();
             }
@@ -458,7 +458,7 @@ namespace AnimationEditor
         {
             if (currentEffect == null)
             {
-                MessageDisplay.Show2(StringTable.GetString2(211678), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(211678), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
             // The undo entry is opened before the copy, so the change can be undone as one step.
@@ -471,8 +471,8 @@ namespace AnimationEditor
                 // The selected index is read before fillInAnimationOptions rebuilds the list. It
                 // is restored only if the rebuilt list still has that many items.
                 int effectCount = effectList.GetSelectedIndex();
-                fillInAnimationOptions();
-                updatePaneEnabledForShape(selectedShape, false);
+                RefreshAnimationGroups();
+                LoadShapeEffects(selectedShape, false);
                 if (effectList.GetItems().Count > effectCount)
                 {
                     effectList.SetSelectedIndex(effectCount);

@@ -140,7 +140,7 @@ namespace AnimationEditor
             }
             else
             {
-                Point point = this.ProgressBarJ.Parent.PointToScreen(this.ProgressBarJ.Location);
+                System.Drawing.Point point = this.ProgressBarJ.Parent.PointToScreen(this.ProgressBarJ.Location);
                 point.Y += this.ProgressBarJ.Height;
                 this.MainContextMenu.Show(point);
             }
@@ -203,7 +203,7 @@ namespace AnimationEditor
                     }
                 }
                 this.IsSaveEnabled = false;
-                this.EffectSelectionChanged(null, EventArgs.Empty);
+                this.OnEffectSelectionChanged(null, EventArgs.Empty);
             }
         }
 
@@ -314,13 +314,13 @@ namespace AnimationEditor
                 {
                     c = this.effectList.GetItems().Count - 1;
                     this.SwapEffects(this.effectList, 0, this.effectList.GetItems().Count - 1);
-                    this.MoveEffect(null, ListBoxControls.ColoredListBox.MoveDirection.ToLast);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToLast);
                 }
                 else
                 {
                     c = this.effectList.GetSelectedIndex() - 1;
                     this.SwapEffects(this.effectList, this.effectList.GetSelectedIndex(), this.effectList.GetSelectedIndex() - 1);
-                    this.MoveEffect(null, ListBoxControls.ColoredListBox.MoveDirection.Up);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Up);
                 }
                 // Suppresses selection handling while the moved item is reselected at its new
                 // index.
@@ -351,13 +351,13 @@ namespace AnimationEditor
                 {
                     c = 0;
                     this.SwapEffects(this.effectList, this.effectList.GetItems().Count - 1, 0);
-                    this.MoveEffect(null, ListBoxControls.ColoredListBox.MoveDirection.ToFirst);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToFirst);
                 }
                 else
                 {
                     c = this.effectList.GetSelectedIndex() + 1;
                     this.SwapEffects(this.effectList, this.effectList.GetSelectedIndex(), this.effectList.GetSelectedIndex() + 1);
-                    this.MoveEffect(null, ListBoxControls.ColoredListBox.MoveDirection.Down);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Down);
                 }
                 this.IsSaveEnabled = true;
                 this.effectList.ResetSelection();
@@ -464,7 +464,7 @@ namespace AnimationEditor
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211958));
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-            Point point = this.ProgressBarQ.Parent.PointToScreen(this.ProgressBarQ.Location);
+            System.Drawing.Point point = this.ProgressBarQ.Parent.PointToScreen(this.ProgressBarQ.Location);
             // The menu is placed under ProgressBarQ, offset by the height of ProgressBarJ.
             point.Y += this.ProgressBarJ.Height;
             // Tag 0 marks for the menu's handlers which action opened it.

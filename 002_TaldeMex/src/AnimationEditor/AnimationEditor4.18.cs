@@ -47,8 +47,8 @@ namespace AnimationEditor
                     // effect or behaviour.
                     currentEffect = null;
                     currentBehavior = null;
-                    ClearEffectDisplay();
-                    ShowEffect(null, false);
+                    RefreshAnimationGroups();
+                    LoadShapeEffects(null, false);
                     if (this.Visible == false)
                     {
                         RestoreWindow();
@@ -121,7 +121,7 @@ namespace AnimationEditor
                 // empty selection keeps the earlier copy.
                 if (behaviors.Count > 0)
                 {
-                    BehaviorClipboard.GetInstance().SetBehaviors(behaviors);
+                    rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(behaviors);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace AnimationEditor
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
                 {
-                    result = BehaviorClipboard.GetInstance().InsertBehaviors(effect.Behaviors, -1);
+                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1);
                 }
             }
             else
@@ -147,7 +147,7 @@ namespace AnimationEditor
                 int position;
                 if (currentBehavior == null)
                 {
-                    result = BehaviorClipboard.GetInstance().InsertBehaviors(currentEffect.Behaviors, -1);
+                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, -1);
                     // 効果のNO
                     selectIndex = currentEffect.Behaviors.Count - 1;
                 }
@@ -166,7 +166,7 @@ namespace AnimationEditor
                     }
                     // The clipboard steps are inserted at the current behaviour's own 1-based
                     // slot.
-                    result = BehaviorClipboard.GetInstance().InsertBehaviors(currentEffect.Behaviors, position);
+                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, position);
                     // 効果のNO
                     selectIndex = position;
                 }

@@ -231,7 +231,7 @@ namespace AnimationEditor
                 Activate();
                 currentEffect = null;
                 currentBehavior = null;
-                ReloadEffectList();
+                RefreshAnimationGroups();
                 LoadShapeEffects(selectedShape, false);
             }
         }
@@ -247,7 +247,7 @@ namespace AnimationEditor
                 Activate();
                 currentEffect = null;
                 currentBehavior = null;
-                ReloadEffectList();
+                RefreshAnimationGroups();
                 LoadShapeEffects(selectedShape, false);
             }
         }
@@ -262,7 +262,7 @@ namespace AnimationEditor
                 Activate();
                 currentEffect = null;
                 currentBehavior = null;
-                ReloadEffectList();
+                RefreshAnimationGroups();
                 LoadShapeEffects(selectedShape, false);
             }
         }

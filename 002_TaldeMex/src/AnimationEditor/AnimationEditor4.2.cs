@@ -23,7 +23,7 @@ namespace AnimationEditor {
             IsLooping = true;
             AnimationGroups = new List<ValueItem>();
             AnimationGroupsByName = new Dictionary<string, ValueItem>();
-            D5LYZobrFxN = new EditorState();
+            editorState = new EditorState();
             TotalSlides = -1;
             SlideCounter = -1;
             points = new List<AnimationPoint>();
@@ -131,7 +131,7 @@ namespace AnimationEditor {
             currentEffect = null;
             currentBehavior = null;
             ShowTab(null, true);
-            RefreshShapeList();
+            RefreshAnimationGroups();
             if (selectedShape != null) {
                 try {
                     // If it's already destroyed, this code will throw exception
@@ -156,7 +156,7 @@ namespace AnimationEditor {
             }
             // Called even when selectedShape is null, so the panel is always refreshed to match
             // the outcome of the checks above.
-            SelectShape(selectedShape, false);
+            LoadShapeEffects(selectedShape, false);
         }
 
         public void ActivateIfPending() {
@@ -195,13 +195,13 @@ namespace AnimationEditor {
         }
 
         private void RefreshSelectionState() {
-            RefreshShapeList();
+            RefreshAnimationGroups();
             LoadTriggerAndRestartOptions();
-            SelectShape(default, false);
+            LoadShapeEffects(default, false);
         }
 
         private void ResetAnimationState() {
-            LoadTimingValues();
+            LoadTiming();
             LoadEffectOptions();
             // Mixed is passed so the behaviour gallery starts with no single animation type
             // preselected.

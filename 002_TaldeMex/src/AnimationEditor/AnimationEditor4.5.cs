@@ -85,7 +85,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void LoadAnimationGroups()
+		private void RefreshAnimationGroups()
 		{
 			try
 			{
@@ -109,7 +109,7 @@ namespace AnimationEditor
 						// with a shape key and FindAnimationTarget never returns it; effects reach
 						// it only through slideTarget.
 						this.AnimationGroupsByName.Add(Guid.NewGuid().ToString(), item);
-						using (IEnumerator enumerator2 = slide.Shapes.GetEnumerator())
+						IEnumerator enumerator2 = slide.Shapes.GetEnumerator();
 						{
 							while (enumerator2.MoveNext())
 							{
@@ -118,7 +118,7 @@ namespace AnimationEditor
 								string text = shape.Name;
 								try
 								{
-									text = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+									text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
 								}
 								catch
 								{
@@ -163,7 +163,7 @@ namespace AnimationEditor
 								slideTarget.AddEffect(effect);
 							}
 						}
-						using (IEnumerator enumerator4 = slide.TimeLine.InteractiveSequences.GetEnumerator())
+						IEnumerator enumerator4 = slide.TimeLine.InteractiveSequences.GetEnumerator();
 						{
 							while (enumerator4.MoveNext())
 							{
@@ -193,7 +193,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void BindShapeCombo(Shape shape = null, bool forceSelection = false)
+		private void LoadShapeEffects(Shape shape = null, bool forceSelection = false)
 		{
 			try
 			{
@@ -237,7 +237,7 @@ namespace AnimationEditor
 				{
 					this.ActionButton.SelectedIndex = 0;
 				}
-				this.UpdateButtonStates();
+				this.UpdateActionButtons();
 				this.ApplyRefresh(AnimationEditor4.RefreshMode.SelShapeChange);
 				this.ActionButton.Invalidate();
 				this.IsCancelled = false;
@@ -290,11 +290,11 @@ namespace AnimationEditor
 						// The lookup key is the effect type with a suffix added for exit effects,
 						// so entrance and exit versions of one type can get different names.
 						// Anything that throws here falls back to a generic label.
-						text = Localizer.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
+						text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
 					}
 					catch (SystemException)
 					{
-						text = Localizer.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
+						text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
 					}
 					Bitmap image = null;
 					switch (effectTypeClassType)
@@ -336,8 +336,8 @@ namespace AnimationEditor
 					// Two labels are built: text5 carries the bare shape name and is passed as the
 					// item's extra text, while the displayed text4 is rebuilt with the shape's
 					// text truncated to 55% of the list width.
-					string text3 = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
-					string text4 = Localizer.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string text3 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string text4 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
 					if (ShapeArranger.GetInstance().HasTextFrameShape(effect.Shape) && !String.IsNullOrEmpty(effect.Shape.TextFrame.TextRange.Text))
 					{
 						text3 = StringTable.GetString2(71710) + text3 + StringTable.GetString2(69270) + effect.Shape.TextFrame.TextRange.Text;
@@ -373,7 +373,7 @@ namespace AnimationEditor
 				OnSelectedEffectChanged();
 				return;
 			case AnimationEditor4.RefreshMode.PreviewChange:
-				RefreshAll();
+				RefreshEditor();
 				this.UpdateTabVisibility();
 				return;
 			default:
@@ -440,7 +440,7 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			this.UpdateButtonStates();
+			this.UpdateActionButtons();
 			this.ApplyRefresh(AnimationEditor4.RefreshMode.SelShapeChange);
 		}
 
@@ -458,7 +458,7 @@ namespace AnimationEditor
 				// This control is disabled for the first effect, Index 1, and whenever the item
 				// carries no effect.
 				this.ProgressBarZ.Enabled = (effect != null && effect.Index != 1);
-				// Selecting the current effect again returns early and skips UpdateButtonStates as
+				// Selecting the current effect again returns early and skips UpdateActionButtons as
 				// well.
 				if (effect == this.currentEffect)
 				{
@@ -466,7 +466,7 @@ namespace AnimationEditor
 				}
 				this.ApplyRefresh(AnimationEditor4.RefreshMode.EffectChange);
 			}
-			this.UpdateButtonStates();
+			this.UpdateActionButtons();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

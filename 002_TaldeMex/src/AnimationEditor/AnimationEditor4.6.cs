@@ -32,11 +32,11 @@ namespace AnimationEditor
         /// Moves the selected effect within the main sequence and then updates the local effect
         /// list to match. It returns without change when there is no effect, no list item or no
         /// AnimationTarget. For triggered targets the whole main sequence of the effect's own shape
-        /// is used. Otherwise only effects on H5hYL0yaNCm count, and nothing moves when it is null.
+        /// is used. Otherwise only effects on selectedShape count, and nothing moves when it is null.
         /// </summary>
         private void OnEffectListMove(object sender, ColoredListBox.MoveDirection direction)
         {
-            if (AJXYLSv7Qqt == null)
+            if (currentEffect == null)
             {
                 return;
             }
@@ -58,37 +58,37 @@ namespace AnimationEditor
                     if (triggered)
                     {
                         // Position 1 is the head of the sequence because positions are 1-based.
-                        AJXYLSv7Qqt.MoveTo(1);
-                        WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, 0);
+                        currentEffect.MoveTo(1);
+                        MoveEffect(ref effects, currentEffect, 0);
                     }
-                    else if (H5hYL0yaNCm != null)
+                    else if (selectedShape != null)
                     {
-                        Effect firstEffect = PowerPointHelpers.FindMainSequenceEffect(H5hYL0yaNCm);
+                        Effect firstEffect = PowerPointHelpers.FindMainSequenceEffect(selectedShape);
                         // The move is skipped when the effect is itself the one found, because it
                         // cannot go before itself.
-                        if (firstEffect != AJXYLSv7Qqt)
+                        if (firstEffect != currentEffect)
                         {
-                            AJXYLSv7Qqt.MoveBefore(firstEffect);
-                            WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, 0);
+                            currentEffect.MoveBefore(firstEffect);
+                            MoveEffect(ref effects, currentEffect, 0);
                         }
                     }
                     break;
                 case ColoredListBox.MoveDirection.Bottom:
                     if (triggered)
                     {
-                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(AJXYLSv7Qqt.Shape);
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(currentEffect.Shape);
                         // Sequence positions start at 1, so MoveTo with the main sequence's Count
                         // puts the effect last. With 5 effects it moves to position 5.
-                        AJXYLSv7Qqt.MoveTo(timeLine.MainSequence.Count);
-                        WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, effects.Count);
+                        currentEffect.MoveTo(timeLine.MainSequence.Count);
+                        MoveEffect(ref effects, currentEffect, effects.Count);
                     }
-                    else if (H5hYL0yaNCm != null)
+                    else if (selectedShape != null)
                     {
-                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(H5hYL0yaNCm);
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(selectedShape);
                         List<Effect> shapeEffects = new List<Effect>();
                         foreach (Effect effect in timeLine.MainSequence)
                         {
-                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, H5hYL0yaNCm, false))
+                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, selectedShape, false))
                             {
                                 shapeEffects.Add(effect);
                             }
@@ -96,10 +96,10 @@ namespace AnimationEditor
                         // Only effects on the same shape are collected, so Bottom places the
                         // effect after that shape's last effect, not at the end of the whole main
                         // sequence. Nothing happens when it already is that last effect.
-                        if (AJXYLSv7Qqt != shapeEffects[shapeEffects.Count - 1])
+                        if (currentEffect != shapeEffects[shapeEffects.Count - 1])
                         {
-                            AJXYLSv7Qqt.MoveAfter(shapeEffects[shapeEffects.Count - 1]);
-                            WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, effects.Count);
+                            currentEffect.MoveAfter(shapeEffects[shapeEffects.Count - 1]);
+                            MoveEffect(ref effects, currentEffect, effects.Count);
                         }
                     }
                     break;
@@ -109,18 +109,18 @@ namespace AnimationEditor
                     List<EffectNeighbors> neighbors = new List<EffectNeighbors>();
                     if (triggered)
                     {
-                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(AJXYLSv7Qqt.Shape);
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(currentEffect.Shape);
                         foreach (Effect effect in timeLine.MainSequence)
                         {
                             sequence.Add(effect);
                         }
                     }
-                    else if (H5hYL0yaNCm != null)
+                    else if (selectedShape != null)
                     {
-                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(H5hYL0yaNCm);
+                        TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(selectedShape);
                         foreach (Effect effect in timeLine.MainSequence)
                         {
-                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, H5hYL0yaNCm, false))
+                            if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, selectedShape, false))
                             {
                                 sequence.Add(effect);
                             }
@@ -142,23 +142,23 @@ namespace AnimationEditor
                             // When the neighbour for the chosen direction is null, nothing moves.
                             if (direction == ColoredListBox.MoveDirection.Up && current.Source != null)
                             {
-                                AJXYLSv7Qqt.MoveBefore(current.Source);
+                                currentEffect.MoveBefore(current.Source);
                                 // The slide effect has already moved at this point. The index is
                                 // -1 when the neighbour is not among this target's effects, and
                                 // then only the local list keeps its old order.
                                 int index = effects.IndexOf(current.Source);
                                 if (index != -1)
                                 {
-                                    WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, index);
+                                    MoveEffect(ref effects, currentEffect, index);
                                 }
                             }
                             else if (direction == ColoredListBox.MoveDirection.Down && current.Fallback != null)
                             {
-                                AJXYLSv7Qqt.MoveAfter(current.Fallback);
+                                currentEffect.MoveAfter(current.Fallback);
                                 int index = effects.IndexOf(current.Fallback);
                                 if (index != -1)
                                 {
-                                    WyVYXPAPtBx(ref effects, AJXYLSv7Qqt, index);
+                                    MoveEffect(ref effects, currentEffect, index);
                                 }
                             }
                         }
@@ -166,8 +166,8 @@ namespace AnimationEditor
                     break;
             }
             // After every direction the list gets focus and is redrawn, even when nothing moved.
-            EffectButtonRegistry.Focus();
-            EffectButtonRegistry.RequestRedraw();
+            effectList.Focus();
+            effectList.RequestRedraw();
         }
 
         private void OnBehaviorSelectionChanged(object sender, EventArgs e)
@@ -177,43 +177,43 @@ namespace AnimationEditor
             {
                 return;
             }
-            if (AnimationQueue.GetFirstSelectedItem() == null)
+            if (TextFormatB.GetFirstSelectedItem() == null)
             {
-                hdyYLTL85cH = null;
+                currentBehavior = null;
                 QG4Y6UxV999.Enabled = false;
             }
             else
             {
                 // Selecting the first item in the queue never enables this button.
-                QG4Y6UxV999.Enabled = AnimationQueue.GetSelectedIndex() != 0;
-                hdyYLTL85cH = (AnimationBehavior)AnimationQueue.GetFirstSelectedItem().Tag;
+                QG4Y6UxV999.Enabled = TextFormatB.GetSelectedIndex() != 0;
+                currentBehavior = (AnimationBehavior)TextFormatB.GetFirstSelectedItem().Tag;
             }
             try
             {
-                if (AJXYLSv7Qqt != null)
+                if (currentEffect != null)
                 {
                     // Reading Duration throws when the effect can no longer be reached. The
                     // reference is then cleared so the later steps treat it as absent.
                     try
                     {
-                        float duration = AJXYLSv7Qqt.Timing.Duration;
+                        float duration = currentEffect.Timing.Duration;
                     }
                     catch
                     {
-                        AJXYLSv7Qqt = null;
+                        currentEffect = null;
                     }
                 }
-                if (hdyYLTL85cH != null)
+                if (currentBehavior != null)
                 {
                     // This is the same probe for the behaviour. If it fails, the gallery is
                     // reloaded with the mixed type.
                     try
                     {
-                        float duration = hdyYLTL85cH.Timing.Duration;
+                        float duration = currentBehavior.Timing.Duration;
                     }
                     catch
                     {
-                        hdyYLTL85cH = null;
+                        currentBehavior = null;
                         LoadBehaviorGallery(MsoAnimType.msoAnimTypeMixed);
                     }
                 }
@@ -237,21 +237,21 @@ namespace AnimationEditor
                 && !((int)AnimationStore.CurrentAnimation.appVersion < 10);
             // Every button needs an effect. Some below also need a selection count or a behaviour
             // before the platform check applies.
-            WcnY7fpIg13.Enabled = AJXYLSv7Qqt == null ? false : supported;
-            TbVY7CNESaS.Enabled = AJXYLSv7Qqt == null ? false : supported;
-            SlTY7qbpMUA.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            WcnY7fpIg13.Enabled = currentEffect == null ? false : supported;
+            TbVY7CNESaS.Enabled = currentEffect == null ? false : supported;
+            SlTY7qbpMUA.Enabled = currentEffect == null ? false : supported;
             // This one needs more than one selected effect in the list.
-            VXoY7c5F6ma.Enabled = AJXYLSv7Qqt == null || EffectButtonRegistry.GetSelectedItems().Count <= 1 ? false : supported;
-            WZ4Y73DsmZq.Enabled = AJXYLSv7Qqt == null ? false : supported;
-            RhIY7IhKGa8.Enabled = AJXYLSv7Qqt == null ? false : supported;
+            VXoY7c5F6ma.Enabled = currentEffect == null || effectList.GetSelectedItems().Count <= 1 ? false : supported;
+            WZ4Y73DsmZq.Enabled = currentEffect == null ? false : supported;
+            RhIY7IhKGa8.Enabled = currentEffect == null ? false : supported;
             // These three also need a selected behaviour.
-            MkWY7gMMT5u.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
-            sRBY70flYYb.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
-            bECY7S2wyWJ.Enabled = AJXYLSv7Qqt == null || hdyYLTL85cH == null ? false : supported;
+            MkWY7gMMT5u.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            sRBY70flYYb.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            bECY7S2wyWJ.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
             // These three need more than one selected item in the queue.
-            KC2Y7T2NMNj.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
-            mEnY7KD4hov.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
-            YpYY7N6YDC5.Enabled = AJXYLSv7Qqt == null || AnimationQueue.GetSelectedItems().Count <= 1 ? false : supported;
+            KC2Y7T2NMNj.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            mEnY7KD4hov.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            YpYY7N6YDC5.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
         }
 
         private void ClearEditor()
@@ -300,32 +300,32 @@ namespace AnimationEditor
                 // the outer catch both clear it, and the inner catch swallows errors so the normal
                 // reset still runs.
                 ighYLyvvgg1 = true;
-                if (AJXYLSv7Qqt != null)
+                if (currentEffect != null)
                 {
                     try
                     {
-                        BindControl(lcvYZIXaljX, AJXYLSv7Qqt);
-                        BindControl(knRYZghPjZ2, AJXYLSv7Qqt);
-                        BindControl(RTrYpG3luT0, AJXYLSv7Qqt);
-                        BindControl(yrnYpAZqDyI, AJXYLSv7Qqt);
-                        BindControl(sURY7pCf5Fd, AJXYLSv7Qqt);
-                        BindControl(OKvY7P0h6oW, AJXYLSv7Qqt);
-                        BindControl(X2kY7JmjWLQ, AJXYLSv7Qqt);
-                        BindControl(bYFY7LVKEfI, AJXYLSv7Qqt);
-                        BindControl(zHjY7Zs9oLQ, AJXYLSv7Qqt);
-                        BindControl(rqVYpsWGtmM, AJXYLSv7Qqt);
-                        BindControl(teyYZ6SdXeT, AJXYLSv7Qqt);
-                        BindControl(zoZYZNsYyVh, AJXYLSv7Qqt);
-                        BindControl(wWjYZ3aYcPP, AJXYLSv7Qqt);
-                        BindControl(NPrYZ0B8lM7, AJXYLSv7Qqt);
-                        BindControl(LavYZSOiEfl, AJXYLSv7Qqt);
-                        BindControl(sS7Yp1F9JQp, AJXYLSv7Qqt);
-                        BindControl(XeIYZTU95Hm, AJXYLSv7Qqt);
-                        sS7Yp1F9JQp.Text = AJXYLSv7Qqt.Timing.Duration.ToString();
-                        XeIYZTU95Hm.Text = AJXYLSv7Qqt.Timing.TriggerDelayTime.ToString();
+                        BindControl(lcvYZIXaljX, currentEffect);
+                        BindControl(knRYZghPjZ2, currentEffect);
+                        BindControl(RTrYpG3luT0, currentEffect);
+                        BindControl(yrnYpAZqDyI, currentEffect);
+                        BindControl(sURY7pCf5Fd, currentEffect);
+                        BindControl(OKvY7P0h6oW, currentEffect);
+                        BindControl(X2kY7JmjWLQ, currentEffect);
+                        BindControl(bYFY7LVKEfI, currentEffect);
+                        BindControl(zHjY7Zs9oLQ, currentEffect);
+                        BindControl(rqVYpsWGtmM, currentEffect);
+                        BindControl(teyYZ6SdXeT, currentEffect);
+                        BindControl(zoZYZNsYyVh, currentEffect);
+                        BindControl(wWjYZ3aYcPP, currentEffect);
+                        BindControl(NPrYZ0B8lM7, currentEffect);
+                        BindControl(LavYZSOiEfl, currentEffect);
+                        BindControl(sS7Yp1F9JQp, currentEffect);
+                        BindControl(XeIYZTU95Hm, currentEffect);
+                        sS7Yp1F9JQp.Text = currentEffect.Timing.Duration.ToString();
+                        XeIYZTU95Hm.Text = currentEffect.Timing.TriggerDelayTime.ToString();
                         // int.MinValue is shown as string-table text rather than a number. The box
                         // is switched to Text input while that text is set, then back to Repeat.
-                        if (AJXYLSv7Qqt.Timing.RepeatCount == int.MinValue)
+                        if (currentEffect.Timing.RepeatCount == int.MinValue)
                         {
                             LavYZSOiEfl.ValueType = NumericTextBox.InputType.Text;
                             LavYZSOiEfl.Text = StringTable.GetString2(208648);
@@ -333,10 +333,10 @@ namespace AnimationEditor
                         }
                         else
                         {
-                            LavYZSOiEfl.Text = AJXYLSv7Qqt.Timing.RepeatCount.ToString();
+                            LavYZSOiEfl.Text = currentEffect.Timing.RepeatCount.ToString();
                         }
-                        NPrYZ0B8lM7.Text = AJXYLSv7Qqt.Timing.RepeatDuration.ToString();
-                        RTrYpG3luT0.Text = AJXYLSv7Qqt.Timing.Speed.ToString();
+                        NPrYZ0B8lM7.Text = currentEffect.Timing.RepeatDuration.ToString();
+                        RTrYpG3luT0.Text = currentEffect.Timing.Speed.ToString();
                         zoZYZNsYyVh.DisplayMember = StringTable.GetString2(141900);
                         zoZYZNsYyVh.ValueMember = StringTable.GetString2(141918);
                         zoZYZNsYyVh.DataSource = qI4YL5MI3Ul;
@@ -346,13 +346,13 @@ namespace AnimationEditor
                         foreach (object triggerItem in zoZYZNsYyVh.Items)
                         {
                             MsoAnimTriggerType triggerType = (MsoAnimTriggerType)(triggerItem as ValueItem).ObjValue;
-                            if (triggerType == AJXYLSv7Qqt.Timing.TriggerType)
+                            if (triggerType == currentEffect.Timing.TriggerType)
                             {
                                 zoZYZNsYyVh.SelectedItem = triggerItem;
                                 break;
                             }
                         }
-                        if (AJXYLSv7Qqt.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
+                        if (currentEffect.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
                         {
                             teyYZ6SdXeT.Enabled = true;
                             teyYZ6SdXeT.Items.Clear();
@@ -362,7 +362,7 @@ namespace AnimationEditor
                             }
                             teyYZ6SdXeT.DisplayMember = StringTable.GetString2(141900);
                             teyYZ6SdXeT.ValueMember = StringTable.GetString2(141918);
-                            if (AJXYLSv7Qqt.Timing.TriggerShape == null)
+                            if (currentEffect.Timing.TriggerShape == null)
                             {
                                 // With no trigger shape, the first item is selected.
                                 teyYZ6SdXeT.SelectedIndex = 0;
@@ -373,7 +373,7 @@ namespace AnimationEditor
                                 {
                                     // Items are matched by reference against TriggerShape. If
                                     // nothing matches, the current selection stays.
-                                    if ((candidate as ValueItem).ObjValue == (object)AJXYLSv7Qqt.Timing.TriggerShape)
+                                    if ((candidate as ValueItem).ObjValue == (object)currentEffect.Timing.TriggerShape)
                                     {
                                         teyYZ6SdXeT.SelectedItem = candidate;
                                         break;
@@ -389,15 +389,15 @@ namespace AnimationEditor
                             teyYZ6SdXeT.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
                             teyYZ6SdXeT.Enabled = false;
                         }
-                        zHjY7Zs9oLQ.Checked = AJXYLSv7Qqt.Timing.AutoReverse == MsoTriState.msoTrue;
-                        bYFY7LVKEfI.Checked = AJXYLSv7Qqt.Timing.RewindAtEnd == MsoTriState.msoTrue;
+                        zHjY7Zs9oLQ.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
+                        bYFY7LVKEfI.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
                         // BounceEnd and BounceEndIntensity are read only when the Office 2010
                         // feature is available. Otherwise both controls are disabled and keep
                         // their old values.
                         if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                         {
-                            X2kY7JmjWLQ.Checked = AJXYLSv7Qqt.Timing.BounceEnd == MsoTriState.msoTrue;
-                            yrnYpAZqDyI.Text = AJXYLSv7Qqt.Timing.BounceEndIntensity.ToString();
+                            X2kY7JmjWLQ.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
+                            yrnYpAZqDyI.Text = currentEffect.Timing.BounceEndIntensity.ToString();
                             X2kY7JmjWLQ.Enabled = true;
                             yrnYpAZqDyI.Enabled = true;
                         }
@@ -406,17 +406,17 @@ namespace AnimationEditor
                             X2kY7JmjWLQ.Enabled = false;
                             yrnYpAZqDyI.Enabled = false;
                         }
-                        OKvY7P0h6oW.Checked = AJXYLSv7Qqt.Timing.SmoothStart == MsoTriState.msoTrue;
-                        sURY7pCf5Fd.Checked = AJXYLSv7Qqt.Timing.SmoothEnd == MsoTriState.msoTrue;
-                        lcvYZIXaljX.Text = AJXYLSv7Qqt.Timing.Decelerate.ToString();
-                        knRYZghPjZ2.Text = AJXYLSv7Qqt.Timing.Accelerate.ToString();
+                        OKvY7P0h6oW.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
+                        sURY7pCf5Fd.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
+                        lcvYZIXaljX.Text = currentEffect.Timing.Decelerate.ToString();
+                        knRYZghPjZ2.Text = currentEffect.Timing.Accelerate.ToString();
                         rqVYpsWGtmM.DisplayMember = StringTable.GetString2(141900);
                         rqVYpsWGtmM.ValueMember = StringTable.GetString2(141918);
                         rqVYpsWGtmM.DataSource = b7sYLE4gKms;
                         foreach (object restartItem in rqVYpsWGtmM.Items)
                         {
                             MsoAnimEffectRestart restart = (MsoAnimEffectRestart)(restartItem as ValueItem).ObjValue;
-                            if (restart == AJXYLSv7Qqt.Timing.Restart)
+                            if (restart == currentEffect.Timing.Restart)
                             {
                                 rqVYpsWGtmM.SelectedItem = restartItem;
                                 break;
@@ -428,7 +428,7 @@ namespace AnimationEditor
                             // field as it was.
                             if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                             {
-                                wWjYZ3aYcPP.Text = AJXYLSv7Qqt.Timing.TriggerBookmark;
+                                wWjYZ3aYcPP.Text = currentEffect.Timing.TriggerBookmark;
                             }
                         }
                         catch
@@ -454,7 +454,7 @@ namespace AnimationEditor
         {
             // This returns before any editor's visibility is changed, so the editors keep whatever
             // was shown last.
-            if (AJXYLSv7Qqt == null || paramType == ParamType.Param_None)
+            if (currentEffect == null || paramType == ParamType.Param_None)
             {
                 lOTYZziZS6S.Text = StringTable.GetString2(208666);
                 tllYm5rGdto.Enabled = false;
@@ -472,7 +472,7 @@ namespace AnimationEditor
                     // keeps its previous value.
                     try
                     {
-                        int rgb = AJXYLSv7Qqt.EffectParameters.Color2.RGB;
+                        int rgb = currentEffect.EffectParameters.Color2.RGB;
                         string hex = Convert.ToString(rgb, 16);
                         System.Drawing.Color color = System.Drawing.Color.FromArgb(
                             int.Parse(hex.Substring(1, 2), NumberStyles.AllowHexSpecifier),
@@ -517,7 +517,7 @@ namespace AnimationEditor
                     KQtYZyIUL7C.Visible = false;
                     // Index 0 stands for a relative path and 1 for every other state, including
                     // mixed, so the list must keep that order.
-                    if (AJXYLSv7Qqt.EffectParameters.Relative == MsoTriState.msoTrue)
+                    if (currentEffect.EffectParameters.Relative == MsoTriState.msoTrue)
                     {
                         riPYZuccO85.SelectedIndex = 0;
                     }

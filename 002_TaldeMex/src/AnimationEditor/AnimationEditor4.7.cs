@@ -28,23 +28,23 @@ namespace AnimationEditor
                 {
                     Timing pTiming = currentBehavior.Timing;
 
-                    BindControlValue(ToggleAN, currentBehavior); // 减速
-                    BindControlValue(ToggleAO, currentBehavior); // 加速
-                    BindControlValue(ToggleAP, currentBehavior); // 速度
-                    BindControlValue(ToggleAM, currentBehavior); // 反弹效果强度
-                    BindControlValue(EffectCheckBoxO, currentBehavior);  // 平滑结束
-                    BindControlValue(EffectCheckBoxP, currentBehavior);  // 平滑开始
-                    BindControlValue(EffectCheckBoxN, currentBehavior);  // 反弹结束
-                    BindControlValue(EffectCheckBoxR, currentBehavior);
-                    BindControlValue(EffectCheckBoxQ, currentBehavior);  // 自动翻转
-                    BindControlValue(restartCombo, currentBehavior);
-                    BindControlValue(ToggleA, currentBehavior);
-                    BindControlValue(ToggleO, currentBehavior); 
-                    BindControlValue(ToggleP, currentBehavior); 
-                    BindControlValue(ToggleN, currentBehavior); 
-                    BindControlValue(ToggleQ, currentBehavior);
-                    BindControlValue(dJ8YpensOpo, currentBehavior);
-                    BindControlValue(EffectCheckBoxC, currentBehavior);
+                    BindControl(ToggleAN, currentBehavior); // 减速
+                    BindControl(ToggleAO, currentBehavior); // 加速
+                    BindControl(ToggleAP, currentBehavior); // 速度
+                    BindControl(ToggleAM, currentBehavior); // 反弹效果强度
+                    BindControl(EffectCheckBoxO, currentBehavior);  // 平滑结束
+                    BindControl(EffectCheckBoxP, currentBehavior);  // 平滑开始
+                    BindControl(EffectCheckBoxN, currentBehavior);  // 反弹结束
+                    BindControl(EffectCheckBoxR, currentBehavior);
+                    BindControl(EffectCheckBoxQ, currentBehavior);  // 自动翻转
+                    BindControl(restartCombo, currentBehavior);
+                    BindControl(ToggleA, currentBehavior);
+                    BindControl(ToggleO, currentBehavior); 
+                    BindControl(ToggleP, currentBehavior); 
+                    BindControl(ToggleN, currentBehavior); 
+                    BindControl(ToggleQ, currentBehavior);
+                    BindControl(dJ8YpensOpo, currentBehavior);
+                    BindControl(EffectCheckBoxC, currentBehavior);
 
                     // Accumulate是一个bool来的。
                     // msoAnimAccumulateAlways, msoAnimAccumulateNone
@@ -264,7 +264,7 @@ namespace AnimationEditor
                         // With no points the effect is treated as a from/to effect: the from/to
                         // radio is checked, its note box is enabled and the point editor is
                         // cleared.
-                        D5LYZobrFxN.Value = EditorState.EditMode.FromTo;
+                        editorState.Value = EditorState.EditMode.FromTo;
                         RadioButtonH.Checked = false;
                         RadioButtonG.Checked = true;
                         NoteBoxA.Enabled = false;
@@ -273,7 +273,7 @@ namespace AnimationEditor
                     }
                     else
                     {
-                        D5LYZobrFxN.Value = EditorState.EditMode.Points;
+                        editorState.Value = EditorState.EditMode.Points;
                         RadioButtonH.Checked = true;
                         RadioButtonG.Checked = false;
                         NoteBoxA.Enabled = true;
@@ -282,7 +282,7 @@ namespace AnimationEditor
                     // An unmatched effect uses the Default kind for both the panel layout and the
                     // stored category.
                     ApplyPanelMode(PointValueKind.ActionKind.Default);
-                    D5LYZobrFxN.Category = PointValueKind.ActionKind.Default;
+                    editorState.Category = PointValueKind.ActionKind.Default;
                     RefreshEffectControls();
                 }
                 catch {}
@@ -319,7 +319,7 @@ namespace AnimationEditor
             PopulateEffectItems(ThumbnailJ, info.Trigger, info.PropertyId);
             if (currentBehavior.PropertyEffect.Points.Count <= 0)
             {
-                D5LYZobrFxN.Value = EditorState.EditMode.FromTo;
+                editorState.Value = EditorState.EditMode.FromTo;
                 RadioButtonH.Checked = false;
                 RadioButtonG.Checked = true;
                 NoteBoxA.Enabled = false;
@@ -328,7 +328,7 @@ namespace AnimationEditor
             }
             else
             {
-                D5LYZobrFxN.Value = EditorState.EditMode.Points;
+                editorState.Value = EditorState.EditMode.Points;
                 RadioButtonH.Checked = true;
                 RadioButtonG.Checked = false;
                 NoteBoxA.Enabled = true;
@@ -337,7 +337,7 @@ namespace AnimationEditor
             // The panel layout and the stored category both follow the entry's kind.
             // RefreshEffectControls runs afterwards, once the mode and category have been set.
             ApplyPanelMode(info.Kind);
-            D5LYZobrFxN.Category = info.Kind;
+            editorState.Category = info.Kind;
             RefreshEffectControls();
             isUpdating = false;
         }

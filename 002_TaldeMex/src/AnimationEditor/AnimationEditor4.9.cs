@@ -64,10 +64,10 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			if (this.D5LYZobrFxN.Value == AnimationEditor4.EditorState.EditMode.FromTo)
+			if (this.editorState.Value == AnimationEditor4.EditorState.EditMode.FromTo)
 			{
 				this.NoteBoxAA.Enabled = true;
-				if (this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
+				if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
 				{
 					// Colours are BGR integers: 255 is the start value and 0 the end value, and
 					// both boxes show the same numbers through FromBgrHex.
@@ -79,12 +79,12 @@ namespace AnimationEditor
 					this.TextBoxC.Value = global::Conversion.ColorMatcher.FromBgrHex(value2);
 					return;
 				}
-				else if (this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
+				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.nreYpoFtulp, this.D5LYZobrFxN.Category, this.D5LYZobrFxN.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.nreYpoFtulp, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Boolean starts at the second entry. Choice lists start at the first.
-						if (this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
+						if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 						{
 							this.nreYpoFtulp.SelectedIndex = 1;
 						}
@@ -99,7 +99,7 @@ namespace AnimationEditor
 						// is still tried.
 						global::Dialogs3.MessageDisplay.Show2(global::Resources3.StringTable.GetString2(209148), this, global::Resources3.StringTable.GetString2(55902), global::Dialogs3.MessageDisplay.MessageButtons.OK, true, true, global::Resources3.StringTable.GetString2(55914), global::Resources3.StringTable.GetString2(55922), -1, false, global::Resources3.StringTable.GetString2(55914), false, global::Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
 					}
-					if (this.PopulateChoices(this.ThumbnailF, this.D5LYZobrFxN.Category, this.D5LYZobrFxN.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.ThumbnailF, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						this.ThumbnailF.SelectedIndex = 0;
 						return;
@@ -160,11 +160,11 @@ namespace AnimationEditor
 					}
 				}
 			}
-			if (this.D5LYZobrFxN.Value == AnimationEditor4.EditorState.EditMode.Points)
+			if (this.editorState.Value == AnimationEditor4.EditorState.EditMode.Points)
 			{
 				this.NoteBoxA.Enabled = true;
 				this.LoadPoints(this.currentBehavior.PropertyEffect);
-				if (swapProperties && this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Numeric)
+				if (swapProperties && this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Numeric)
 				{
 					// Clears the local flag only; the caller's argument is not changed.
 					swapProperties = false;
@@ -259,16 +259,16 @@ namespace AnimationEditor
 				// Times 0 and 1 make the two new points span the effect from start to end.
 				animationPoint.Time = 0f;
 				animationPoint2.Time = 1f;
-				this.D5LYZobrFxN.Point = animationPoint;
-				if (this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
+				this.editorState.Point = animationPoint;
+				if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
 				{
 					this.TextBoxA.Value = global::Conversion.ColorMatcher.FromBgrHex(255);
 					animationPoint.Value = 255;
 					animationPoint2.Value = 0;
 				}
-				else if (this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
+				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.ThumbnailC, this.D5LYZobrFxN.Category, this.D5LYZobrFxN.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.ThumbnailC, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Both reads assume PopulateChoices left at least two items. The first
 						// item becomes the start value and the second the end value.
@@ -276,12 +276,12 @@ namespace AnimationEditor
 						global::AnimationModels.ValueItem item2 = this.ThumbnailC.Items[1] as global::AnimationModels.ValueItem;
 						// Number, Enumeration and any Boolean store integer point values. Text
 						// stores strings. Any other timing leaves both points without a value.
-						if (this.D5LYZobrFxN.Timing == AnimationEditor4.PointValueKind.ValueKind.Number || this.D5LYZobrFxN.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean || this.D5LYZobrFxN.Timing == AnimationEditor4.PointValueKind.ValueKind.Enumeration)
+						if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Number || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean || this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Enumeration)
 						{
 							animationPoint.Value = Convert.ToInt32(item.ObjValue);
 							animationPoint2.Value = Convert.ToInt32(item2.ObjValue);
 						}
-						else if (this.D5LYZobrFxN.Timing == AnimationEditor4.PointValueKind.ValueKind.Text)
+						else if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Text)
 						{
 							animationPoint.Value = item.ObjValue.ToString();
 							animationPoint2.Value = item2.ObjValue.ToString();
@@ -335,7 +335,7 @@ namespace AnimationEditor
 			{
 				foreach (AnimationPoint point in this.points)
 				{
-					this.ApplyPointValue(point, this.D5LYZobrFxN.Category, false);
+					this.ApplyPointValue(point, this.editorState.Category, false);
 				}
 				this.ColorPickerA.SelectPoint(0, true);
 			}

@@ -211,8 +211,8 @@ namespace AnimationEditor
                     TextFormatB.RemoveAllItems();
                     currentEffect = null;
                     currentBehavior = null;
-                    RefreshEffectState();
-                    LoadShape(selectedShape, false);
+                    RefreshAnimationGroups();
+                    LoadShapeEffects(selectedShape, false);
                     TextFormatB.ResumeLayout();
                     return;
                 }
@@ -228,7 +228,7 @@ namespace AnimationEditor
                     var img = ImageResources2.BehaviorDefault();
                     try
                     {
-                        var title = Localization.GetInstance().LookupTranslation(
+                        var title = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                             StringTable.GetString2(208922), b.Type.ToString(), true);
                         var extra = "";
                         switch (b.Type)
@@ -259,7 +259,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += Localization.GetInstance().LookupTranslation(
+                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), b.PropertyEffect.Property.ToString(), true);
                                     }
                                 } catch
@@ -269,7 +269,7 @@ namespace AnimationEditor
                                         extra += StringTable.GetString2(131350);
                                     } else
                                     {
-                                        extra += Localization.GetInstance().LookupTranslation(
+                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), StringTable.GetString2(208942), true);
                                     }
                                 }
@@ -282,7 +282,7 @@ namespace AnimationEditor
                             case MsoAnimType.msoAnimTypeFilter:
                                 try
                                 {
-                                    extra += Localization.GetInstance().LookupTranslation(
+                                    extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                         StringTable.GetString2(208972), b.FilterEffect.Type.ToString(), true);
                                     if (b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve
                                         || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade
@@ -299,7 +299,7 @@ namespace AnimationEditor
                                         try
                                         {
                                             extra += StringTable.GetString2(60816);
-                                            extra += Localization.GetInstance().LookupTranslation(
+                                            extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                                 StringTable.GetString2(209036), b.FilterEffect.Subtype.ToString(), true);
                                         }
                                         catch { }
@@ -317,7 +317,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += Localization.GetInstance().LookupTranslation(
+                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), b.SetEffect.Property.ToString(), true);
                                     }
                                 }
@@ -329,7 +329,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += Localization.GetInstance().LookupTranslation(
+                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), StringTable.GetString2(208942), true);
                                     }
                                 }
@@ -343,7 +343,7 @@ namespace AnimationEditor
                     {
                         if (ty != MsoAnimType.msoAnimTypeMixed)
                         {
-                            Localization.GetInstance().LookupTranslation(StringTable.GetString2(208922), ty.ToString(), true);
+                            LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(208922), ty.ToString(), true);
                             ds = string.Concat(ty, StringTable.GetString2(209086));
                         }
                     }

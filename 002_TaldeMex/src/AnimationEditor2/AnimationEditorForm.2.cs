@@ -47,7 +47,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                 }
                 if (nf != null && nf.Tag is TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle)
                 {
-                    f_index = this.animationSource.CyqYfSZPorf().IndexOf((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle)nf.Tag);
+                    f_index = this.animationSource.GetStyles().IndexOf((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle)nf.Tag);
                 }
                 // The result is checked as a bool and also carries a Message that is shown when
                 // the export fails.
@@ -226,7 +226,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
     private void SaveShapeToTree(TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape shapeObj)
     {
         // Runs before the style name is assigned, so the style sees the shape's updated state.
-        shapeObj.UNWYHFyx19k();
+        shapeObj.RefreshFromShape();
         TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle obj = null;
         var n = this.animationTree.SelectedNode;
         // Finds the nearest style above the selected node. The loop ends when one is found or the
@@ -322,10 +322,10 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         // A new source holding only the selected style shares the presentation and slide size, so
         // applying it builds output for that one style.
         var obj1 = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSource();
-        obj1.d2OYfnR3fmY(this.animationSource.Vl1Yf5wFqyg());
+        obj1.SetApplyOrder(this.animationSource.GetApplyOrder());
         obj1.Presentation = this.animationSource.Presentation;
         obj1.SlideSize = this.animationSource.SlideSize;
-        obj1.CyqYfSZPorf().Add(obj);
+        obj1.GetStyles().Add(obj);
         List<string> texts; List<string> paths;
         this.ParseInputs(out texts, out paths);
         this.progressFormat = "Receiveing {0}...";
@@ -372,7 +372,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         this.animationSource = source;
         // Builds a tree of style, slide and shape nodes. Each node's tag holds its model object,
         // which the handlers above rely on.
-        this.AddStyleNodes(source.CyqYfSZPorf(), rootNodes);
+        this.AddStyleNodes(source.GetStyles(), rootNodes);
     }
     /// <summary>
     /// AddStyleNodes
@@ -410,9 +410,9 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
             fn.Text = item.Name;
             fn.Tag = item;
             nodes.Add(fn);
-            if (item.yB8YHAm6NoA().Count > 0)
+            if (item.GetShapes().Count > 0)
             {
-                this.AddShapeNodes(item.yB8YHAm6NoA(), fn.Nodes);
+                this.AddShapeNodes(item.GetShapes(), fn.Nodes);
             }
         }
     }

@@ -95,10 +95,10 @@ namespace AnimationEditor2
                         FlashAnimationStyle flashAnimationStyle = e.Node.Tag as FlashAnimationStyle;
                         text = flashAnimationStyle.Name;
                         text2 = "格";
-                        // A style is greyed when it is ignored or when WkBYHY5MpQf returns false.
+                        // A style is greyed when it is ignored or when SlidesWorking returns false.
                         // Otherwise it is green if it holds any text or picture, and white if it
                         // holds none.
-                        if (flashAnimationStyle.Type == FlashAnimationStyleType.Ignore || !flashAnimationStyle.WkBYHY5MpQf())
+                        if (flashAnimationStyle.Type == FlashAnimationStyleType.Ignore || !flashAnimationStyle.SlidesWorking())
                         {
                             color = Color.FromArgb(200, 200, 200);
                         }
@@ -378,18 +378,6 @@ namespace AnimationEditor2
             this.dragStart = Point.Empty;
             this.dragCurrent = Point.Empty;
             this.previewBox.Cursor = Cursors.Default;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                if (this.components != null)
-                {
-                    this.components.Dispose();
-                }
-            }
-            base.Dispose(disposing);
         }
     }
 }

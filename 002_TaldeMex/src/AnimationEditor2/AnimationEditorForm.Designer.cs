@@ -106,18 +106,18 @@ namespace AnimationEditor2
             this.busyIndicator = new Labels.DefaultLabel();
             this.stopButton = new SyvoMex.PocketControls.PaButton.PaStyleButton();
             this.treeContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.newBasicMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.newMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mergeWithPreviousMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.splitStyleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.refreshStyleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSeparator = new System.Windows.Forms.ToolStripSeparator();
-            this.waveToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.traceMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteShapeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.restoreShapeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.loadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.tripEditorMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.effectPreviewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.splitTextEvenlyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.assignTextIndexesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.previewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.showProgressMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.resetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sequentialPictureIndexMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.samePictureIndexMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.durationBox = new System.Windows.Forms.TextBox();
             this.editButton = new SyvoMex.PocketControls.PaButton.PaStyleButton();
@@ -1309,96 +1309,96 @@ namespace AnimationEditor2
             // treeContextMenu
             // 
             this.treeContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.newBasicMenuItem,
-            this.newMenuItem,
-            this.editMenuItem,
+            this.mergeWithPreviousMenuItem,
+            this.splitStyleMenuItem,
+            this.refreshStyleMenuItem,
             this.menuSeparator,
-            this.waveToolMenuItem,
-            this.traceMenuItem,
+            this.deleteShapeMenuItem,
+            this.restoreShapeMenuItem,
             this.loadMenuItem,
             this.previewMenuItem});
             this.treeContextMenu.Name = "RightMenu";
             this.treeContextMenu.Size = new System.Drawing.Size(161, 164);
             // 
-            // newBasicMenuItem
+            // mergeWithPreviousMenuItem
             // 
-            this.newBasicMenuItem.Name = "MTBtnNewStdAction";
-            this.newBasicMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.newBasicMenuItem.Text = "创建新的基本使用";
+            this.mergeWithPreviousMenuItem.Name = "MTBtnNewStdAction";
+            this.mergeWithPreviousMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.mergeWithPreviousMenuItem.Text = "创建新的基本使用";
             // 
-            // newMenuItem
+            // splitStyleMenuItem
             // 
-            this.newMenuItem.Name = "MTBtnNewAction";
-            this.newMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.newMenuItem.Text = "新操作";
+            this.splitStyleMenuItem.Name = "MTBtnNewAction";
+            this.splitStyleMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.splitStyleMenuItem.Text = "新操作";
             // 
-            // editMenuItem
+            // refreshStyleMenuItem
             // 
-            this.editMenuItem.Name = "MTBtnEditAction";
-            this.editMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.editMenuItem.Text = "编辑操作";
+            this.refreshStyleMenuItem.Name = "MTBtnEditAction";
+            this.refreshStyleMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.refreshStyleMenuItem.Text = "编辑操作";
             // 
             // menuSeparator
             // 
             this.menuSeparator.Name = "toolStripMenuItem1";
             this.menuSeparator.Size = new System.Drawing.Size(157, 6);
             // 
-            // waveToolMenuItem
+            // deleteShapeMenuItem
             // 
-            this.waveToolMenuItem.Name = "MTBtnCueWave";
-            this.waveToolMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.waveToolMenuItem.Text = "打开波函数工具";
+            this.deleteShapeMenuItem.Name = "MTBtnCueWave";
+            this.deleteShapeMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.deleteShapeMenuItem.Text = "打开波函数工具";
             // 
-            // traceMenuItem
+            // restoreShapeMenuItem
             // 
-            this.traceMenuItem.Name = "MTBtnCueTrail";
-            this.traceMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.traceMenuItem.Text = "痕迹编辑";
+            this.restoreShapeMenuItem.Name = "MTBtnCueTrail";
+            this.restoreShapeMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.restoreShapeMenuItem.Text = "痕迹编辑";
             // 
             // loadMenuItem
             // 
             this.loadMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tripEditorMenuItem,
-            this.effectPreviewMenuItem});
+            this.splitTextEvenlyMenuItem,
+            this.assignTextIndexesMenuItem});
             this.loadMenuItem.Name = "MTBtnLoadTrail";
             this.loadMenuItem.Size = new System.Drawing.Size(160, 22);
             this.loadMenuItem.Text = "加载行检查编辑器";
             // 
-            // tripEditorMenuItem
+            // splitTextEvenlyMenuItem
             // 
-            this.tripEditorMenuItem.Name = "MTBtnLoadTrailaa";
-            this.tripEditorMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.tripEditorMenuItem.Text = "行程编辑器";
-            this.tripEditorMenuItem.ToolTipText = "只载入行程设定栏位组态";
+            this.splitTextEvenlyMenuItem.Name = "MTBtnLoadTrailaa";
+            this.splitTextEvenlyMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.splitTextEvenlyMenuItem.Text = "行程编辑器";
+            this.splitTextEvenlyMenuItem.ToolTipText = "只载入行程设定栏位组态";
             // 
-            // effectPreviewMenuItem
+            // assignTextIndexesMenuItem
             // 
-            this.effectPreviewMenuItem.Name = "MTBtnPreviewEffect";
-            this.effectPreviewMenuItem.Size = new System.Drawing.Size(180, 22);
-            this.effectPreviewMenuItem.Text = "效果预览";
-            this.effectPreviewMenuItem.ToolTipText = "预览效题， 但不适用内容设计栏内容";
+            this.assignTextIndexesMenuItem.Name = "MTBtnPreviewEffect";
+            this.assignTextIndexesMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.assignTextIndexesMenuItem.Text = "效果预览";
+            this.assignTextIndexesMenuItem.ToolTipText = "预览效题， 但不适用内容设计栏内容";
             // 
             // previewMenuItem
             // 
             this.previewMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.showProgressMenuItem,
-            this.resetMenuItem,
+            this.sequentialPictureIndexMenuItem,
+            this.samePictureIndexMenuItem,
             this.exportMenuItem});
             this.previewMenuItem.Name = "MTBtnShowDebugInfo";
             this.previewMenuItem.Size = new System.Drawing.Size(160, 22);
             this.previewMenuItem.Text = "预览";
             // 
-            // showProgressMenuItem
+            // sequentialPictureIndexMenuItem
             // 
-            this.showProgressMenuItem.Name = "MTBtnTxtProgDef";
-            this.showProgressMenuItem.Size = new System.Drawing.Size(124, 22);
-            this.showProgressMenuItem.Text = "展示进度栏";
+            this.sequentialPictureIndexMenuItem.Name = "MTBtnTxtProgDef";
+            this.sequentialPictureIndexMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.sequentialPictureIndexMenuItem.Text = "展示进度栏";
             // 
-            // resetMenuItem
+            // samePictureIndexMenuItem
             // 
-            this.resetMenuItem.Name = "MTBtnResetShowDebugInfo";
-            this.resetMenuItem.Size = new System.Drawing.Size(124, 22);
-            this.resetMenuItem.Text = "重设定";
+            this.samePictureIndexMenuItem.Name = "MTBtnResetShowDebugInfo";
+            this.samePictureIndexMenuItem.Size = new System.Drawing.Size(124, 22);
+            this.samePictureIndexMenuItem.Text = "重设定";
             // 
             // exportMenuItem
             // 
@@ -1667,18 +1667,18 @@ namespace AnimationEditor2
         internal SyvoMex.PocketControls.PaButton.PaStyleButton editButton;
         internal SyvoMex.PocketControls.PaButton.PaStyleButton stopButton;
         internal System.Windows.Forms.ContextMenuStrip treeContextMenu;
-        internal System.Windows.Forms.ToolStripMenuItem newBasicMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem newMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem editMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem mergeWithPreviousMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem splitStyleMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem refreshStyleMenuItem;
         internal System.Windows.Forms.ToolStripSeparator menuSeparator;
-        internal System.Windows.Forms.ToolStripMenuItem waveToolMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem traceMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem deleteShapeMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem restoreShapeMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem loadMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem tripEditorMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem effectPreviewMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem splitTextEvenlyMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem assignTextIndexesMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem previewMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem showProgressMenuItem;
-        internal System.Windows.Forms.ToolStripMenuItem resetMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem sequentialPictureIndexMenuItem;
+        internal System.Windows.Forms.ToolStripMenuItem samePictureIndexMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem exportMenuItem;
         internal System.Windows.Forms.Label durationLabel;
         internal System.Windows.Forms.Label pathsLabel;

@@ -45,108 +45,57 @@ namespace AnimationEditor2
         private PointF dragCurrent;
         private bool isDragging;
         private bool isMoveMode;
-        private IContainer components;
         private PaStyleButton playButton;
-        private TreeView animationTree;
         private GroupBox groupBox1;
-        private PictureBox previewBox;
-        private DefaultLabel busyIndicator;
-        private PaStyleButton stopButton;
-        private ContextMenuStrip treeContextMenu;
         private ToolStripMenuItem toolStripMenuItem1;
         private ToolStripMenuItem toolStripMenuItem2;
-        private StyledTabControl detailTabs;
-        private TabPage styleTab;
-        private TabPage slideTab;
-        private TabPage textTab;
-        private TabPage pictureTab;
         private DesignPanel designPanel1;
-        private PlaceholderTextBox textIndexBox;
         private DefaultLabel defaultLabel1;
-        private DefaultLabel titleLabel;
         private DesignPanel designPanel2;
         private DesignPanel designPanel3;
-        private PlaceholderTextBox styleNameBox;
         private DefaultLabel defaultLabel2;
-        private NumericUpDown2 styleTextQtyBox;
-        private NumericUpDown2 stylePictureQtyBox;
         private DefaultLabel defaultLabel3;
         private DefaultLabel defaultLabel4;
         private DesignPanel designPanel4;
-        private FlatComboBox slideTypeChoice;
         private DefaultLabel defaultLabel5;
-        private PlaceholderTextBox wordNumBox;
-        private PlaceholderTextBox wordStartBox;
         private DefaultLabel defaultLabel6;
         private DefaultLabel defaultLabel7;
-        private DefaultLabel hintLabel;
-        private PlaceholderTextBox pictureIndexBox;
         private DefaultLabel defaultLabel8;
         private DefaultLabel defaultLabel9;
-        private TextBox durationBox;
-        private PaStyleButton editButton;
         private Label label1;
         private Label label2;
-        private TextBox pathsBox;
-        private PaStyleButton browseButton;
-        private AnimCheckBox fixedSizeCheck;
-        private AnimCheckBox autoSizeCheck;
-        private AnimCheckBox autoStartCheckBox;
-        private FlatComboBox moveModeCombo;
         private DefaultLabel defaultLabel10;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem toolStripMenuItem3;
         private ToolStripMenuItem toolStripMenuItem4;
-        private FlatComboBox repeatMoveChoice;
         private DefaultLabel defaultLabel11;
-        private PlaceholderTextBox repeatMaxTimesBox;
         private DefaultLabel defaultLabel12;
-        private AnimCheckBox isRepeatCheck;
-        private AnimCheckBox wordSplitCheck;
         private DefaultLabel defaultLabel13;
         private DefaultLabel defaultLabel14;
-        private FlatComboBox styleTypeChoice;
         private DefaultLabel defaultLabel15;
-        private PaStyleButton addButton;
-        private PaStyleButton removeButton;
         private GroupBox groupBox2;
         private GroupBox groupBox3;
-        private FlatComboBox effectChoice;
         private DefaultLabel defaultLabel16;
-        private AnimCheckBox dividedEquallyCheck;
         private DefaultLabel defaultLabel17;
-        private PaStyleButton resetButton;
-        private PlaceholderTextBox groupIdBox;
         private DefaultLabel defaultLabel18;
         private ToolStripMenuItem toolStripMenuItem5;
-        private AnimCheckBox randomPicCheck;
         private ToolStripMenuItem toolStripMenuItem6;
         private ToolStripMenuItem toolStripMenuItem7;
         private ToolStripMenuItem toolStripMenuItem8;
         private ToolStripMenuItem toolStripMenuItem9;
         private ToolStripMenuItem toolStripMenuItem10;
         private ToolStripMenuItem toolStripMenuItem11;
-        private PlaceholderTextBox slideNameBox;
         private DefaultLabel defaultLabel19;
         private DefaultLabel defaultLabel20;
-        private TabPage shapeTab;
         private DesignPanel designPanel5;
         private FlatComboBox flatComboBox1;
         private DefaultLabel defaultLabel21;
         private DefaultLabel defaultLabel22;
         private DefaultLabel defaultLabel23;
-        private PlaceholderTextBox shapeTextBox;
-        private PaStyleButton clearButton;
         private DefaultLabel defaultLabel24;
-        private AnimCheckBox backMusicCheck;
-        private AnimCheckBox pictureShapeCheck;
-        private AnimCheckBox textShapeCheck;
-        private AnimCheckBox advanceOnTimeCheck;
-        private PlaceholderTextBox advanceTimeBox;
         private DefaultLabel defaultLabel25;
         private DefaultLabel defaultLabel26;
         private DesignPanel designPanel6;
-        private ToolStripMenuItem exportMenuItem;
 
         /// <summary>
         /// 创建实例。
@@ -233,7 +182,7 @@ namespace AnimationEditor2
         {
             // Every handler is attached once, from the constructor, after InitializeComponent has
             // created the controls.
-            this.playButton.Click += new EventHandler(OnPlayClick);
+            this.useButton.Click += new EventHandler(OnPlayClick);
             this.stopButton.Click += new EventHandler(OnStopClick);
             this.resetButton.Click += new EventHandler(ExportClick);
             this.editButton.Click += new EventHandler(ApplyReplaceClick);
@@ -264,18 +213,18 @@ namespace AnimationEditor2
             // apart by the item that was clicked.
             this.treeContextMenu.Opening += new System.ComponentModel.CancelEventHandler(OnContextMenuOpening);
             this.treeContextMenu.ItemClicked += new ToolStripItemClickedEventHandler(OnToolStripItemClicked);
-            this.toolStripMenuItem6.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnToolStripItemClicked);
-            this.toolStripMenuItem9.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnToolStripItemClicked);
+            this.loadMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnToolStripItemClicked);
+            this.previewMenuItem.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnToolStripItemClicked);
 
             // All design panels route mouse clicks to the same handler, which saves or reloads the
             // selected node.
-            this.designPanel3.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel3.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel4.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel1.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel2.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel5.MouseClick += new MouseEventHandler(OnControlMouseClick);
-            this.designPanel6.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.stylePanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.stylePanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.slidePanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.textPanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.picturePanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.shapePanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
+            this.mainPanel.MouseClick += new MouseEventHandler(OnControlMouseClick);
         }
 
         /// <summary>

@@ -114,7 +114,7 @@ namespace AnimationEditor2
 				}
 				if (treeNode != null && treeNode.Tag is FlashAnimationStyle)
 				{
-					(treeNode.Tag as FlashAnimationStyle).UpdateState();
+					(treeNode.Tag as FlashAnimationStyle).ApplyStyle();
 					// A fresh Guid always differs from the current Text, so the assignment always
 					// counts as a change and the TreeView redraws the group node after its state
 					// is updated.

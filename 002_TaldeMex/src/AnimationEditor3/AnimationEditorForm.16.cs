@@ -138,7 +138,7 @@ namespace AnimationEditor3
                             break;
                         }
                     }
-                    FillSourceCombo(sourceCombo, entry.Behavior, entry.Property);
+                    FillPropertyCombo(sourceCombo, entry.Behavior, entry.Property);
                 }
                 else
                 {
@@ -374,7 +374,7 @@ namespace AnimationEditor3
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnPropertySelectionChanged(object sender, EventArgs e)
+        private void OnPropertyKindSelectionChanged(object sender, EventArgs e)
         {
             var selected = propertyCombo.SelectedItem as ValueItem;
             if (selected != null && !suppressEvents)
@@ -382,7 +382,7 @@ namespace AnimationEditor3
                 var behavior = (AnimationEntry.EffectBehavior)selected.ObjValue;
                 // A new property kind resets the source list with no property preselected, and
                 // then selects its first entry.
-                FillSourceCombo(sourceCombo, behavior, MsoAnimProperty.msoAnimNone);
+                FillPropertyCombo(sourceCombo, behavior, MsoAnimProperty.msoAnimNone);
                 sourceCombo.SelectedIndex = 0;
             }
         }

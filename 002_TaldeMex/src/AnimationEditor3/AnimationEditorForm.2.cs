@@ -123,7 +123,7 @@ namespace AnimationEditor3
 			currentEffect = null;
 			selectedBehavior = null;
 			ShowTab(null, true);
-			ResetEffectSelection();
+			RefreshSelectionList();
 			if (selectedShape != null)
 			{
 				try
@@ -197,7 +197,7 @@ namespace AnimationEditor3
 
 		private void ResetViews()
 		{
-			ResetEffectSelection();
+			RefreshSelectionList();
 			LoadStaticOptions();
 			BindEffectList(null);
 		}
@@ -205,7 +205,7 @@ namespace AnimationEditor3
 		private void ResetAnimationPanel()
 		{
 			LoadTiming();
-			ResetEffectOptions();
+			LoadEffectOptions();
 			RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);
 			behaviorList.ClearSelected();
 			behaviorList.Refresh();
@@ -215,7 +215,7 @@ namespace AnimationEditor3
 		{
 			BuildEffectList();
 			LoadGroups();
-			LoadEffectSettings();
+			UpdateTabPages();
 		}
 	}
 }

@@ -398,7 +398,7 @@ namespace AnimationEditor3
             // The new effect starts with no behaviour selected, so the detail panel is reset
             // before the list is rebound.
             selectedBehavior = null;
-            ResetBehaviorDetails();
+            RefreshSelectionList();
 
             BindEffectList(selectedShape);
 
@@ -591,7 +591,7 @@ namespace AnimationEditor3
                 currentEffect = effect;
 
                 selectedBehavior = null;
-                ResetBehaviorDetails();
+                RefreshSelectionList();
 
                 BindEffectList(selectedShape);
 

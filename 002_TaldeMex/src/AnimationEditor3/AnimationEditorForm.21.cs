@@ -55,7 +55,7 @@ namespace AnimationEditor3
                 AnimationCopier.GetInstance().CopyEffectAnimation(AnimationCopier.AnimationProperty.AnimClassType, eff.Shape, eff, EffectTypeClassType.anim_Exit);
                 this.currentEffect = eff;
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 this.BindEffectList(this.selectedShape);
                 if (!this.Visible)
                 {
@@ -89,7 +89,7 @@ namespace AnimationEditor3
                 AnimationCopier.GetInstance().CopyEffectAnimation(AnimationCopier.AnimationProperty.AnimClassType, eff.Shape, eff, EffectTypeClassType.anim_Emphasize);
                 this.currentEffect = eff;
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 this.BindEffectList(this.selectedShape);
                 if (!this.Visible)
                 {
@@ -126,7 +126,7 @@ namespace AnimationEditor3
                 AnimationCopier.GetInstance().CopyEffectAnimation(AnimationCopier.AnimationProperty.AnimClassType, eff.Shape, eff, EffectTypeClassType.anim_Path);
                 this.currentEffect = eff;
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 this.BindEffectList(this.selectedShape);
                 if (!this.Visible)
                 {
@@ -158,7 +158,7 @@ namespace AnimationEditor3
                 // currentEffect is kept so the user can apply further values to the same effect,
                 // while the behavior selection is reset because the effect list is rebuilt.
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 this.BindEffectList(this.selectedShape);
                 if (!this.Visible)
                 {
@@ -281,7 +281,7 @@ namespace AnimationEditor3
                 // reference is dropped rather than kept pointing at a possibly stale effect.
                 this.currentEffect = null;
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 this.BindEffectList(this.selectedShape);
                 if (!this.Visible)
                 {
@@ -324,7 +324,7 @@ namespace AnimationEditor3
                 effectId);
             this.currentEffect = effectApply;
             this.selectedBehavior = null;
-            this.UpdateBehaviorPanel();
+            this.RefreshSelectionList();
             this.BindEffectList(this.selectedShape);
         }
 
@@ -377,7 +377,7 @@ namespace AnimationEditor3
                 //删除效果后当前选定的动画应该为none
                 this.currentEffect = null;
                 this.selectedBehavior = null;
-                this.UpdateBehaviorPanel();
+                this.RefreshSelectionList();
                 // isLoaded is held true while the list is rebuilt and reselected, then cleared
                 // before the selection handler is called once by hand with the final selection.
                 this.isLoaded = true;
@@ -471,7 +471,7 @@ namespace AnimationEditor3
                     
                     this.currentEffect = null;
                     this.selectedBehavior = null;
-                    this.UpdateBehaviorPanel();
+                    this.RefreshSelectionList();
                     this.BindEffectList(this.selectedShape);
                 }
             }

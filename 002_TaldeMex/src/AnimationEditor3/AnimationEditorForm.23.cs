@@ -421,7 +421,7 @@ namespace AnimationEditor3
                     // removed the effect or behaviour they point to.
                     currentEffect = null;
                     selectedBehavior = null;
-                    ResetEditorState();
+                    RefreshSelectionList();
                     // The effect list is rebuilt from the selected shape so it shows the state
                     // after the undo.
                     BindEffectList(selectedShape);
@@ -438,7 +438,7 @@ namespace AnimationEditor3
                     Activate();
                     currentEffect = null;
                     selectedBehavior = null;
-                    ResetEditorState();
+                    RefreshSelectionList();
                     BindEffectList(selectedShape);
                 }
         }
@@ -453,7 +453,7 @@ namespace AnimationEditor3
                     Activate();
                     currentEffect = null;
                     selectedBehavior = null;
-                    ResetEditorState();
+                    RefreshSelectionList();
                     BindEffectList(selectedShape);
                 }
         }

@@ -180,7 +180,7 @@ namespace AnimationEditor3
                 // loaded timing and behaviours.
                 case RefreshAction.RefreshDetails:
                     this.RefreshEffectDetails();
-                    this.RefreshEffectOptions();
+                    this.UpdateTabPages();
                     return;
             }
         }
@@ -462,7 +462,7 @@ namespace AnimationEditor3
                             this.RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);
                         }
                     }
-                    this.RefreshEffectOptions();
+                    this.UpdateTabPages();
                 }
                 catch (System.SystemException)
                 {
@@ -505,7 +505,7 @@ namespace AnimationEditor3
         private void RefreshEffectDetails()
         {
             this.LoadTiming();
-            this.LoadEffectSettings();
+            this.LoadEffectOptions();
             this.RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);
         }
 

@@ -22,23 +22,23 @@ namespace AnimationEditor3
                         // Each control is passed the current effect before any value is written to
                         // it. Keep these calls ahead of the assignments below so every control
                         // already holds the effect when its text or selection changes.
-                        b4Pofx6feQL(decelerateBox2, currentEffect);
-                        b4Pofx6feQL(accelerateBox2, currentEffect);
-                        b4Pofx6feQL(speedBox, currentEffect);
-                        b4Pofx6feQL(bounceIntensityBox2, currentEffect);
-                        b4Pofx6feQL(smoothEndCheckBox, currentEffect);
-                        b4Pofx6feQL(smoothStartCheckBox, currentEffect);
-                        b4Pofx6feQL(bounceEndCheckBox, currentEffect);
-                        b4Pofx6feQL(rewindCheckBox, currentEffect);
-                        b4Pofx6feQL(autoReverseCheckBox, currentEffect);
-                        b4Pofx6feQL(restartBox, currentEffect);
-                        b4Pofx6feQL(FWCoc1bBowx, currentEffect);
-                        b4Pofx6feQL(triggerTypeBox, currentEffect);
-                        b4Pofx6feQL(eventTriggerBox, currentEffect);
-                        b4Pofx6feQL(repeatDurationBox2, currentEffect);
-                        b4Pofx6feQL(YfrocHactxb, currentEffect);
-                        b4Pofx6feQL(durationBox, currentEffect);
-                        b4Pofx6feQL(effectDelayBox, currentEffect);
+                        BindControlData(decelerateBox2, currentEffect);
+                        BindControlData(accelerateBox2, currentEffect);
+                        BindControlData(speedBox, currentEffect);
+                        BindControlData(bounceIntensityBox2, currentEffect);
+                        BindControlData(smoothEndCheckBox, currentEffect);
+                        BindControlData(smoothStartCheckBox, currentEffect);
+                        BindControlData(bounceEndCheckBox, currentEffect);
+                        BindControlData(rewindCheckBox, currentEffect);
+                        BindControlData(autoReverseCheckBox, currentEffect);
+                        BindControlData(restartBox, currentEffect);
+                        BindControlData(FWCoc1bBowx, currentEffect);
+                        BindControlData(triggerTypeBox, currentEffect);
+                        BindControlData(eventTriggerBox, currentEffect);
+                        BindControlData(repeatDurationBox2, currentEffect);
+                        BindControlData(YfrocHactxb, currentEffect);
+                        BindControlData(durationBox, currentEffect);
+                        BindControlData(effectDelayBox, currentEffect);
                         durationBox.Text = currentEffect.Timing.Duration.ToString();
                         effectDelayBox.Text = currentEffect.Timing.TriggerDelayTime.ToString();
                         if (currentEffect.Timing.RepeatCount == int.MinValue)

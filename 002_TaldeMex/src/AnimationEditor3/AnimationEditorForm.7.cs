@@ -57,7 +57,7 @@ namespace AnimationEditor3
                         // stale COM object again.
                         currentEffect = null;
                         selectedBehavior = null;
-                        ResetEffectDetails();
+                        RefreshSelectionList();
                         BindEffectList(selectedShape);
                         behaviorList.ResumeLayout();
                         return;
@@ -422,23 +422,23 @@ namespace AnimationEditor3
                     Timing timing = selectedBehavior.Timing;
                     // Each control gets the current behaviour attached before any value is
                     // written, so that any later edit on it is tied to this behaviour.
-                    AttachBehavior(decelerateBox, selectedBehavior);
-                    AttachBehavior(accelerateBox, selectedBehavior);
-                    AttachBehavior(speedBox2, selectedBehavior);
-                    AttachBehavior(bounceIntensityBox, selectedBehavior);
-                    AttachBehavior(smoothEndCheck, selectedBehavior);
-                    AttachBehavior(smoothStartCheck, selectedBehavior);
-                    AttachBehavior(bounceEndCheck, selectedBehavior);
-                    AttachBehavior(rewindAtEndCheck, selectedBehavior);
-                    AttachBehavior(autoReverseCheck, selectedBehavior);
-                    AttachBehavior(restartCombo, selectedBehavior);
-                    AttachBehavior(eventTriggerBox, selectedBehavior);
-                    AttachBehavior(repeatDurationBox, selectedBehavior);
-                    AttachBehavior(repeatCountBox, selectedBehavior);
-                    AttachBehavior(behaviorGapBox, selectedBehavior);
-                    AttachBehavior(FZ9o2romqHK, selectedBehavior);
-                    AttachBehavior(accumulateCheck, selectedBehavior);
-                    AttachBehavior(additiveCheck, selectedBehavior);
+                    BindControlData(decelerateBox, selectedBehavior);
+                    BindControlData(accelerateBox, selectedBehavior);
+                    BindControlData(speedBox2, selectedBehavior);
+                    BindControlData(bounceIntensityBox, selectedBehavior);
+                    BindControlData(smoothEndCheck, selectedBehavior);
+                    BindControlData(smoothStartCheck, selectedBehavior);
+                    BindControlData(bounceEndCheck, selectedBehavior);
+                    BindControlData(rewindAtEndCheck, selectedBehavior);
+                    BindControlData(autoReverseCheck, selectedBehavior);
+                    BindControlData(restartCombo, selectedBehavior);
+                    BindControlData(eventTriggerBox, selectedBehavior);
+                    BindControlData(repeatDurationBox, selectedBehavior);
+                    BindControlData(repeatCountBox, selectedBehavior);
+                    BindControlData(behaviorGapBox, selectedBehavior);
+                    BindControlData(FZ9o2romqHK, selectedBehavior);
+                    BindControlData(accumulateCheck, selectedBehavior);
+                    BindControlData(additiveCheck, selectedBehavior);
                     accumulateCheck.Checked =
                         selectedBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
                     additiveCheck.Checked = selectedBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;

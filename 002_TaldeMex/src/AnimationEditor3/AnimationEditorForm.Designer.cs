@@ -164,7 +164,7 @@ namespace AnimationEditor3
                             {
                                 s = StringTable.GetString2(71710) + s + StringTable.GetString2(69270)
                                     + shape.TextFrame2.TextRange.Text;
-                                Layout.GeometryHelper.TruncateTextToFit(shapeSelector.Width * 0.8f, ref s, shapeSelector.Font, null);
+                                global::Layout.GeometryHelper.TruncateTextToFit(shapeSelector.Width * 0.8f, ref s, shapeSelector.Font, null);
                             }
 
                             list.Add(s);

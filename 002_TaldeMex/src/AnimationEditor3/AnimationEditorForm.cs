@@ -19,7 +19,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         /// null until it is assigned. While the form holds one, the underlying PowerPoint object is
         /// kept reachable from this side.
         /// </summary>
-        private Microsoft.Office.Interop.PowerPoint.Shape currentShape;
+        private Microsoft.Office.Interop.PowerPoint.Shape selectedShape;
         private Microsoft.Office.Interop.PowerPoint.Effect currentEffect;
         private Microsoft.Office.Interop.PowerPoint.AnimationBehavior currentBehavior;
 
@@ -91,6 +91,10 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         private System.Collections.Generic.KeyValuePair<Microsoft.Office.Interop.PowerPoint.MsoAnimProperty, Microsoft.Office.Interop.PowerPoint.MsoAnimProperty> propertyPair;
         private bool flag2 = false;
         private bool flag3 = false;
+        /// <summary>
+        /// Lock object created in the constructor; field loading and list/slider refreshes run under it.
+        /// </summary>
+        private object syncLock;
         //Start UI Code
 
         #region  Windows Form Designer generated code

@@ -131,17 +131,17 @@ namespace AnimationPathEditor {
 			// curvePreviewBox
 			// 
 			this.curvePreviewBox.BackColor = System.Drawing.Color.White;
-			this.curvePreviewBox.ShowBorder(true);
-			this.curvePreviewBox.BorderColor(System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(213)))), ((int)(((byte)(213))))));
-			this.curvePreviewBox.LeftPadding(1);
+			this.curvePreviewBox.ShowBorder = true;
+			this.curvePreviewBox.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(213)))), ((int)(((byte)(213)))));
+			this.curvePreviewBox.LeftPadding = 1;
 			this.curvePreviewBox.Location = new System.Drawing.Point(542, 72);
 			this.curvePreviewBox.Name = StringTable.GetString2(183076);
-			this.curvePreviewBox.CanvasColor(System.Drawing.Color.White);
-			this.curvePreviewBox.ShowPoints(true);
+			this.curvePreviewBox.CanvasColor = System.Drawing.Color.White;
+			this.curvePreviewBox.ShowPoints = true;
 			this.curvePreviewBox.Size = new System.Drawing.Size(179, 155);
 			this.curvePreviewBox.TabIndex = 0;
 			this.curvePreviewBox.TabStop = false;
-			this.curvePreviewBox.BottomPadding(1);
+			this.curvePreviewBox.BottomPadding = 1;
 			// 
 			// shapesList
 			// 

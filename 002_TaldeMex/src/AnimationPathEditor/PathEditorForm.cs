@@ -111,7 +111,7 @@ namespace AnimationPathEditor
 					case MotionPathEditor.PathCommand.LineTo:
 						commandCell.Image = App.Images.ImageResources2.GetBitmap55();
 						break;
-					case MotionPathEditor.PathCommand.CurveTo:
+					case MotionPathEditor.PathCommand.Curve:
 						commandCell.Image = App.Images.ImageResources2.GetBitmap34();
 						break;
 					}
@@ -161,7 +161,7 @@ namespace AnimationPathEditor
 				this.curvePreviewBox.ClearPath();
 				this.richTextPath.Text = "";
 				// The list is cleared first, so the collector fills it from empty on every reload.
-				EffectAligner.GetInstance().CollectMotionPaths(ref motionPaths);
+				EffectAligner.GetInstance().CollectAllMotionBehaviors(ref motionPaths);
 				FillShapesList();
 			}
 		}
@@ -233,7 +233,7 @@ namespace AnimationPathEditor
 							return;
 						}
 					}
-					else if(type == MotionPathEditor.PathCommand.CurveTo)
+					else if(type == MotionPathEditor.PathCommand.Curve)
 					{
 						s += StringTable.GetString2(69108);
 						if(ps.Length != 7)

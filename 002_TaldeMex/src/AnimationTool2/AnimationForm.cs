@@ -222,7 +222,7 @@ namespace AnimationTool2
                 // loaded with, so an unchanged name causes no rename call.
                 if (this.textGroupName.Text != itemLib.StrText)
                 {
-                    manLib.RenameGroup(groupItem.Id, this.textGroupName.Text);
+                    manLib.RenameGroup(groupItem.Key, this.textGroupName.Text);
                 }
 
                 // Each checkbox adds one bit: 2, 4, 8 or 16. For example, ticking the 2 and 8
@@ -245,7 +245,7 @@ namespace AnimationTool2
                     iShowStyle |= 16;
                 }
 
-                manLib.SetGroupTiming(groupItem.Id, iShowStyle);
+                manLib.SetGroupTiming(groupItem.Key, iShowStyle);
 
                 // This uses the same bit layout for the shape mask, built from the checkShapeFlag
                 // boxes. It is stored per group id, not per table row.
@@ -267,25 +267,25 @@ namespace AnimationTool2
                     eShowStyle |= 16;
                 }
 
-                manLib.SetShapeTiming(groupItem.Id, eShowStyle);
+                manLib.SetShapeTiming(groupItem.Key, eShowStyle);
 
                 // checkShapeFlag2.Tag keeps the Icon value shown when the group was loaded. The
                 // extra attribute is written only when the user edited it away from that value.
                 if ((string)this.checkShapeFlag2.Tag != this.textShapeExtra.Text)
                 {
-                    manLib.SetShapeExtraAttribute(groupItem.Id, this.textShapeExtra.Text);
+                    manLib.SetShapeExtraAttribute(groupItem.Key, this.textShapeExtra.Text);
                 }
 
                 // The second and third attributes are sent only when their text differs from the
                 // string resource 34431.
                 if (this.textSecondAttribute.Text != Resources3.StringTable.GetString2(34431))
                 {
-                    manLib.SetShapeSecondAttribute(groupItem.Id, this.textSecondAttribute.Text);
+                    manLib.SetShapeSecondAttribute(groupItem.Key, this.textSecondAttribute.Text);
                 }
 
                 if (this.textThirdAttribute.Text != Resources3.StringTable.GetString2(34431))
                 {
-                    manLib.SetShapeThirdAttribute(groupItem.Id, this.textThirdAttribute.Text);
+                    manLib.SetShapeThirdAttribute(groupItem.Key, this.textThirdAttribute.Text);
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace AnimationTool2
                 for (int i = 0; i < iEffectCnt; i++)
                 {
                     ItemModels.PageEntry tmpKit = manLib.GetShapeAt(i);
-                    if (tmpKit.Category == groupItem.Id)
+                    if (tmpKit.Category == groupItem.Key)
                     {
                         // Only the first matching entry supplies the Icon and Schedule values
                         // shown below. Later entries only add table rows.
@@ -516,7 +516,7 @@ namespace AnimationTool2
                         }
 
                         SlideAnimation.SlideAnimator.GetInstance().ApplyRegisteredAnimation
-                            (shapeEfft1, f1, groupItem.Id, f2);
+                            (shapeEfft1, f1, groupItem.Key, f2);
                     }
 
                     // The confirmation appears only if at least one slide was added.
@@ -587,7 +587,7 @@ namespace AnimationTool2
 
                             Animation.Effects.AnimationEffectInfo saxAdditional =
                                 new Animation.Effects.AnimationEffectInfo(aokEfftxx.EffectType,
-                                AnimationTools2.AnimationHelper.GetEffectCategory(aokEfftxx), false, true, Resources3.StringTable.GetString2(34431));
+                                AnimationTools2.AnimationHelper.GetEffectClass(aokEfftxx), false, true, Resources3.StringTable.GetString2(34431));
 
                             saxAdditional.Caption = f2;
 
@@ -600,7 +600,7 @@ namespace AnimationTool2
                             {
                                 Animation.Effects.AnimationEffectInfo saxAdditional =
                                     new Animation.Effects.AnimationEffectInfo(aokEfftxx.EffectType,
-                                    AnimationTools2.AnimationHelper.GetEffectCategory(aokEfftxx), false, true, Resources3.StringTable.GetString2(34431));
+                                    AnimationTools2.AnimationHelper.GetEffectClass(aokEfftxx), false, true, Resources3.StringTable.GetString2(34431));
 
                                 saxAdditional.Caption = aokEfftxx.DisplayName;
 
@@ -615,11 +615,11 @@ namespace AnimationTool2
                     {
                         if (libType == SyvoMex.LibType.Lib_AnimLib)
                         {
-                            App.Animations.AnimationXmlStore.Instance().ApplyAnimationEffects(aokDicts, groupItem.Id);
+                            App.Animations.AnimationXmlStore.Instance().ApplyAnimationEffects(aokDicts, groupItem.Key);
                         }
                         else
                         {
-                            AnimationPresets.EffectPresetStore.GetInstance().ApplyAnimationEffects(aokDicts, groupItem.Id);
+                            AnimationPresets.EffectPresetStore.GetInstance().ApplyAnimationEffects(aokDicts, groupItem.Key);
                         }
 
                         Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(248904),
@@ -926,7 +926,7 @@ namespace AnimationTool2
             // comboGroup
             // 
             this.comboGroup.BackColor = System.Drawing.Color.White;
-            this.comboGroup.HighlightColor = System.Drawing.Color.Red;
+            this.comboGroup.HoverBorderColor = System.Drawing.Color.Red;
             this.comboGroup.BorderColor = System.Drawing.Color.DarkGray;
             this.comboGroup.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboGroup.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -946,7 +946,7 @@ namespace AnimationTool2
             // comboLibrary
             // 
             this.comboLibrary.BackColor = System.Drawing.Color.White;
-            this.comboLibrary.HighlightColor = System.Drawing.Color.Red;
+            this.comboLibrary.HoverBorderColor = System.Drawing.Color.Red;
             this.comboLibrary.BorderColor = System.Drawing.Color.DarkGray;
             this.comboLibrary.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboLibrary.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

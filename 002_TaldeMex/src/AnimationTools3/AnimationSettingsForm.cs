@@ -81,9 +81,9 @@ namespace AnimationTools3
 
                 return;
             }
-            // Holding Ctrl while clicking reverses the step order. The Office command runs only
+            // Holding Ctrl while clicking chains the shapes by pairs. The Office command runs only
             // when the call returns S_OK, so on failure the slide is left as the animator left it.
-            SyvoMex.HRESULT hRESULT = PowerPointAnimation2.SlideAnimator.ApplyStepAnimation(PowerPointTools2.PowerPointHelpers.IsControlPressed() ? SlideAnimation.SlideAnimator.AnimationDirection.StepReverse : SlideAnimation.SlideAnimator.AnimationDirection.StepForward, PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange());
+            SyvoMex.HRESULT hRESULT = PowerPointAnimation2.SlideAnimator.ApplyStepAnimation(PowerPointTools2.PowerPointHelpers.IsControlPressed() ? SlideAnimation.SlideAnimator.AnimationDirection.StepByPair : SlideAnimation.SlideAnimator.AnimationDirection.StepByStep, PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange());
             if (hRESULT == SyvoMex.HRESULT.S_OK)
             {
                 PowerPointTools2.PowerPointHelpers.RunOfficeCommand();
@@ -214,7 +214,7 @@ namespace AnimationTools3
             this.durationInput.SetHideSelection(true);
             this.durationInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.durationInput.StepSize = 0.1F;
-            this.durationInput.ValueType = App.Controls2.NumericTextBox.InputType.TenthsIn;
+            this.durationInput.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.durationInput.Location = new System.Drawing.Point(349, 83);
             this.durationInput.Margin = new System.Windows.Forms.Padding(1);
             this.durationInput.MaximumValue = 99900;
@@ -269,7 +269,7 @@ namespace AnimationTools3
             this.countInput.SetHideSelection(true);
             this.countInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.countInput.StepSize = 1F;
-            this.countInput.ValueType = App.Controls2.NumericTextBox.InputType.WholeNumbers;
+            this.countInput.ValueType = App.Controls2.NumericTextBox.InputType.Integer;
             this.countInput.Location = new System.Drawing.Point(349, 51);
             this.countInput.Margin = new System.Windows.Forms.Padding(1);
             this.countInput.MaximumValue = 999;

@@ -80,7 +80,7 @@ namespace BackupRestore
             this.txtBackup.ShowUnit = false;
             this.txtBackup.SetHideSelection(true);
             this.txtBackup.StepSize = 0.01f;
-            this.txtBackup.ValueType = NumericTextBox.InputType.Text;
+            this.txtBackup.ValueType = NumericTextBox.InputType.String;
             this.txtBackup.Location = new System.Drawing.Point(106, 23);
             this.txtBackup.Margin = new System.Windows.Forms.Padding(1);
             this.txtBackup.MaximumValue = 2147483647.0;

@@ -87,7 +87,7 @@ namespace BackupTools
                 }
                 
             } else {
-                Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(248510), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.确定, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
+                Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(248510), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
             }
         }
 

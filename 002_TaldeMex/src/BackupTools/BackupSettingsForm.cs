@@ -89,7 +89,7 @@ namespace BackupTools
             this.Dirtext_Box.ShowUnit = false;
             this.Dirtext_Box.SetHideSelection(true);
             this.Dirtext_Box.StepSize = 0.01F;
-            this.Dirtext_Box.ValueType = App.Controls2.NumericTextBox.InputType.Number;
+            this.Dirtext_Box.ValueType = App.Controls2.NumericTextBox.InputType.Numeric;
             this.Dirtext_Box.Location = new System.Drawing.Point(71, 34);
             this.Dirtext_Box.Margin = new System.Windows.Forms.Padding(1);
             this.Dirtext_Box.MaximumValue = 2147483647D;
@@ -116,7 +116,7 @@ namespace BackupTools
             this.AuTotalTextBox.SetHideSelection(true);
             this.AuTotalTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.AuTotalTextBox.StepSize = 0.01F;
-            this.AuTotalTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Number;
+            this.AuTotalTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Numeric;
             this.AuTotalTextBox.Location = new System.Drawing.Point(88, 58);
             this.AuTotalTextBox.Margin = new System.Windows.Forms.Padding(1);
             this.AuTotalTextBox.MaximumValue = 100D;
@@ -142,7 +142,7 @@ namespace BackupTools
             this.Backuptime_TextBox.SetHideSelection(true);
             this.Backuptime_TextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.Backuptime_TextBox.StepSize = 0.1F;
-            this.Backuptime_TextBox.ValueType = App.Controls2.NumericTextBox.InputType.PositiveDecimal;
+            this.Backuptime_TextBox.ValueType = App.Controls2.NumericTextBox.InputType.Decimal;
             this.Backuptime_TextBox.Location = new System.Drawing.Point(71, 7);
             this.Backuptime_TextBox.Margin = new System.Windows.Forms.Padding(1);
             this.Backuptime_TextBox.MaximumValue = 100D;

@@ -387,14 +387,14 @@ namespace CopyAfterSettings
 			this.copyCountLabel.Text = Resources3.StringTable.GetString2(349308);
 			this.animTypeComboBox.BackColor = Color.White;
 			this.animTypeComboBox.SetTag(null);
-			this.animTypeComboBox.FocusBorderColor = Color.Red;
+			this.animTypeComboBox.HoverBorderColor = Color.Red;
 			this.animTypeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			this.animTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.animTypeComboBox.FlatStyle = FlatStyle.Flat;
 			this.animTypeComboBox.Font = new Font(Resources3.StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			this.animTypeComboBox.ForeColor = Color.Black;
 			this.animTypeComboBox.FormattingEnabled = true;
-			this.animTypeComboBox.SetItemForeColor(Color.Black);
+			this.animTypeComboBox.SetArrowColor(Color.Black);
 			this.animTypeComboBox.SetItemHeight(15);
 			this.animTypeComboBox.Location = new Point(47, 188);
 			this.animTypeComboBox.MaxDropDownItems = 100;

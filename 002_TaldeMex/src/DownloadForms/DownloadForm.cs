@@ -3,6 +3,7 @@ using App.Controls;
 using App.Images;
 using Downloads2;
 using Gauges;
+using FlatLabels;
 using Labels;
 using TaldeMex.PAHelperTool.download_helper;
 using PowerPointTools2;
@@ -359,7 +360,7 @@ namespace DownloadForms
 			tabControl.Name = Resources3.StringTable.GetString2(132348);
 			tabControl.SelectedIndex = 0;
 			tabControl.SelectedTabFont = new Font(Resources3.StringTable.GetString2(65752), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-			tabControl.ShowTabPageLine = false;
+			tabControl.ShowCenterLine = false;
 			tabControl.Size = new Size(329, 169);
 			tabControl.SizeMode = TabSizeMode.Fixed;
 			tabControl.BottomBorderColor = Color.Red;
@@ -387,7 +388,7 @@ namespace DownloadForms
 			tabControl.TabPageLineRightMargin = 0;
 			tabControl.TabPageLineColor = Color.Red;
 			tabControl.TabPageLineWidth = 0;
-			tabControl.ItemSpacing = 6;
+			tabControl.TextSpacing = 6;
 			tabPageProgress.BackColor = Color.White;
 			tabPageProgress.Controls.Add(tableLayoutPanelProgress);
 			tabPageProgress.Location = new Point(4, 5);
@@ -447,10 +448,10 @@ namespace DownloadForms
 			flatLabelDownloading.Padding = new Padding(0, 3, 0, 0);
 			flatLabelDownloading.HoverBackColor = Color.Cornsilk;
 			flatLabelDownloading.DisabledImage = null;
-			flatLabelDownloading.HighlightColor = Color.FromArgb(235, 94, 71);
-			flatLabelDownloading.HighlightWidth = 2;
+			flatLabelDownloading.AccentColor = Color.FromArgb(235, 94, 71);
+			flatLabelDownloading.BorderWidth = 2;
 			flatLabelDownloading.ImageTextSpacing = 18;
-			flatLabelDownloading.ShowHighlight = false;
+			flatLabelDownloading.ShowBorder = false;
 			flatLabelDownloading.Size = new Size(223, 110);
 			flatLabelDownloading.TabIndex = 0;
 			flatLabelDownloading.TabStop = false;
@@ -464,7 +465,7 @@ namespace DownloadForms
 			gaugeProgress.SetLabelSize(new Size(40, 15));
 			gaugeProgress.Font = new Font(Resources3.StringTable.GetString2(65752), 9f);
 			gaugeProgress.ForeColor = Color.FromArgb(66, 66, 66);
-			gaugeProgress.SetStyle2(ValueGauge.GaugeStyle.Bar);
+			gaugeProgress.SetStyle2(ValueGauge.GaugeStyle.Inline);
 			gaugeProgress.Location = new Point(46, 121);
 			gaugeProgress.SetMaximum(100);
 			gaugeProgress.SetMinimum(0);
@@ -574,10 +575,10 @@ namespace DownloadForms
 			flatLabelProcessFailed.IconImage = ImageResources2.GetBitmap51();
 			flatLabelProcessFailed.HoverBackColor = Color.Cornsilk;
 			flatLabelProcessFailed.DisabledImage = null;
-			flatLabelProcessFailed.HighlightColor = Color.FromArgb(235, 94, 71);
-			flatLabelProcessFailed.HighlightWidth = 2;
+			flatLabelProcessFailed.AccentColor = Color.FromArgb(235, 94, 71);
+			flatLabelProcessFailed.BorderWidth = 2;
 			flatLabelProcessFailed.ImageTextSpacing = 10;
-			flatLabelProcessFailed.ShowHighlight = false;
+			flatLabelProcessFailed.ShowBorder = false;
 			flatLabelProcessFailed.Size = new Size(202, 100);
 			flatLabelProcessFailed.TabIndex = 0;
 			flatLabelProcessFailed.TabStop = false;
@@ -678,10 +679,10 @@ namespace DownloadForms
 			flatLabelDownloadFailed.IconImage = ImageResources2.GetBitmap51();
 			flatLabelDownloadFailed.HoverBackColor = Color.Cornsilk;
 			flatLabelDownloadFailed.DisabledImage = null;
-			flatLabelDownloadFailed.HighlightColor = Color.FromArgb(235, 94, 71);
-			flatLabelDownloadFailed.HighlightWidth = 2;
+			flatLabelDownloadFailed.AccentColor = Color.FromArgb(235, 94, 71);
+			flatLabelDownloadFailed.BorderWidth = 2;
 			flatLabelDownloadFailed.ImageTextSpacing = 15;
-			flatLabelDownloadFailed.ShowHighlight = false;
+			flatLabelDownloadFailed.ShowBorder = false;
 			flatLabelDownloadFailed.Size = new Size(309, 110);
 			flatLabelDownloadFailed.TabIndex = 10;
 			flatLabelDownloadFailed.TabStop = false;
@@ -734,7 +735,7 @@ namespace DownloadForms
 			foreach (DownloadFile current in downloadInfo.FileList)
 			{
 				currentFileIndex++;
-				downloader.DownloadFile(FileDownloader.GetDownloadUrl(current.StrUrl, downloadInfo), current.StrLocalFile, false);
+				downloader.DownloadFile(FileDownloader.GetSendParam(current.StrUrl, downloadInfo), current.StrLocalFile, false);
 			}
 		}
 

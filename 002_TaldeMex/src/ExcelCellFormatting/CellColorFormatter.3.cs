@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace ExcelCellFormatting
 {
-    internal class CellColorFormatter
+    internal partial class CellColorFormatter
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UnmergeAndFillSelection()

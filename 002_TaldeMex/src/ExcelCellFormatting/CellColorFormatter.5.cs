@@ -20,7 +20,7 @@ namespace ExcelCellFormatting
 		{
 			// The project's components are read through the active workbook, so this needs a
 			// workbook to be open and access to its macro project to be allowed.
-			VBComponents vbProject = AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.VBProject.VBComponents;
+			VBComponents vbProject = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.VBProject.VBComponents;
 			// An empty project produces nothing: no sheet is added, the clipboard is left as it
 			// is, and DisplayAlerts is not changed.
 			if (vbProject.Count > 0)
@@ -29,8 +29,8 @@ namespace ExcelCellFormatting
 				// The user's alert setting is saved here so it can be put back at the end. Alerts
 				// stay off while the sheet is built so that merges and renames do not stop on a
 				// prompt.
-				bool displayAlerts = AnimationStore.GetExcelHost().ExcelApplication.DisplayAlerts;
-				AnimationStore.GetExcelHost().ExcelApplication.DisplayAlerts = false;
+				bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
+				AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
 				Dictionary<string, List<KeyValuePair<VBComponent, List<string>>>> componentsByType = new Dictionary<string, List<KeyValuePair<VBComponent, List<string>>>>();
 				List<VBComponent> documentComponents = new List<VBComponent>();
 				foreach (VBComponent component in vbProject)
@@ -94,8 +94,8 @@ namespace ExcelCellFormatting
 				}
 				Func<CallSite, Sheets, object, object> target = CellColorFormatter.RangeCallSites.SheetsIndexer.Target;
 				CallSite addSite = CellColorFormatter.RangeCallSites.SheetsIndexer;
-				Sheets sheets = AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.Sheets;
-				object firstSheet = AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.Sheets[1];
+				Sheets sheets = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.Sheets;
+				object firstSheet = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.Sheets[1];
 				Worksheet worksheet = target(addSite, sheets, firstSheet) as Worksheet;
 				// DoEvents lets Excel handle its pending messages after the new sheet is added,
 				// before the sheet is renamed and filled.
@@ -265,7 +265,7 @@ namespace ExcelCellFormatting
 							// Alerts are switched off again so that Excel does not stop on its
 							// prompt about merged cells losing values. A failed merge is ignored,
 							// and the report goes on.
-							AnimationStore.GetExcelHost().ExcelApplication.DisplayAlerts = false;
+							AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
 							Worksheet mergeSheet = worksheet;
 							if (CellColorFormatter.RangeCallSites.RangeSite15 == null)
 							{
@@ -382,7 +382,7 @@ namespace ExcelCellFormatting
 				}
 				summary += "*Proje Özeti*";
 				// The count is taken after the report sheet was added, so it includes that sheet.
-				summary += $"\r\nToplam Sayfa Sayısı : {AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.Sheets.Count}";
+				summary += $"\r\nToplam Sayfa Sayısı : {AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.Sheets.Count}";
 				if (CellColorFormatter.RangeCallSites.RangeSite32 == null)
 				{
 					CellColorFormatter.RangeCallSites.RangeSite32 = CallSite<Func<CallSite, object, Range>>.Create(Binder.Convert(CSharpBinderFlags.ConvertExplicit, typeof(Range), typeof(CellColorFormatter)));
@@ -404,7 +404,7 @@ namespace ExcelCellFormatting
 				{
 					CellColorFormatter.RangeCallSites.RangeSite35 = CallSite<Func<CallSite, object, Range>>.Create(Binder.Convert(CSharpBinderFlags.ConvertExplicit, typeof(Range), typeof(CellColorFormatter)));
 				}
-				CellColorFormatter.RangeCallSites.RangeSite35.Target(CellColorFormatter.RangeCallSites.RangeSite35, worksheet.Cells[row + 1, column++]).Value2 = AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.Sheets.Count;
+				CellColorFormatter.RangeCallSites.RangeSite35.Target(CellColorFormatter.RangeCallSites.RangeSite35, worksheet.Cells[row + 1, column++]).Value2 = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.Sheets.Count;
 				if (CellColorFormatter.RangeCallSites.RangeSite36 == null)
 				{
 					CellColorFormatter.RangeCallSites.RangeSite36 = CallSite<Func<CallSite, object, Range>>.Create(Binder.Convert(CSharpBinderFlags.ConvertExplicit, typeof(Range), typeof(CellColorFormatter)));
@@ -413,7 +413,7 @@ namespace ExcelCellFormatting
 				string sheetNames = "";
 				// Each sheet name goes on its own line, both in the cell and in the summary. Here
 				// the summary gets the names with no heading between them.
-				foreach (Worksheet sheet in AnimationStore.GetExcelHost().ExcelApplication.ActiveWorkbook.Sheets)
+				foreach (Worksheet sheet in AnimationStore.CurrentAnimation.ExcelApplication.ActiveWorkbook.Sheets)
 				{
 					sheetNames += $"{sheet.Name}\r\n";
 					summary += $"{sheet.Name}\r\n";
@@ -434,7 +434,7 @@ namespace ExcelCellFormatting
 				CellColorFormatter.RangeCallSites.RangeSite38.Target(CellColorFormatter.RangeCallSites.RangeSite38, worksheet.Cells[row + 1, column]).WrapText = true;
 				try
 				{
-					AnimationStore.GetExcelHost().ExcelApplication.DisplayAlerts = false;
+					AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
 					Worksheet summarySheet = worksheet;
 					if (CellColorFormatter.RangeCallSites.RangeSite39 == null)
 					{
@@ -468,7 +468,7 @@ namespace ExcelCellFormatting
 				// is never empty at this point, because the project heading is always appended.
 				System.Windows.Forms.Clipboard.SetText(summary);
 				// Only on this path is the user's alert setting put back.
-				AnimationStore.GetExcelHost().ExcelApplication.DisplayAlerts = displayAlerts;
+				AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = displayAlerts;
 			}
 		}
 	}

@@ -13,11 +13,6 @@ namespace ExcelCellFormatting
 {
 	internal partial class CellColorFormatter
 	{
-		private static class RangeCallSites2
-		{
-			public static CallSite<Func<CallSite, Sheets, object, object>> SheetsItemGetter;
-		}
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void ExportMessagesToWorkbook()
 		{

@@ -192,7 +192,7 @@ namespace FeedbackForm
                         Dialogs3.MessageDisplay.Show2(msgText, this, "登录提示", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "复制", "返回", -1, false, "复制", false, Dialogs3.MessageDisplay.MessageIcon.Info, "", false);
 
                         // Signals the host window with message 5120 before the dialog closes.
-                        AxhvmYhcnCDTKySYtqf.NativeMethods.SendMessage(App.Animation.Shared.AnimationStore.CurrentAnimation.AppHandle, 5120, 0, 0);
+                        NativeAccessibility.NativeMethods.SendMessage(App.Animation.Shared.AnimationStore.CurrentAnimation.AppHandle, 5120, 0, 0);
                         buttonExit_Click(this, System.EventArgs.Empty);
                     }
                     else

@@ -96,7 +96,7 @@ namespace FileDownloadUi
                 {
                     base.Dispose();
                     AnimationStore.CurrentAnimation.Application.Activate();
-                    MessageDisplay.Show2(StringTable.GetString2(0x25072) + message, null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.确定, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.下载失败, "", false);
+                    MessageDisplay.Show2(StringTable.GetString2(0x25072) + message, null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.Error, "", false);
                 }
                 else
                 {
@@ -106,12 +106,12 @@ namespace FileDownloadUi
                     // Keys and values of LocalFilePaths are passed as two lists, which relies on
                     // both enumerating in the same insertion order so each resource id stays
                     // paired with its file.
-                    SlideAnimator.GetInstance().InsertResourceFiles(list, (downloadInfo.Type == StringTable.GetString2(0x11AE8)) ? 1 : 3, false, false, downloadInfo.backGround, downloadInfo.bSingleBorder, downloadInfo.tag, false, this.LocalFilePaths.Keys.ToList<string>(), false, true, false, false, this.Shapes, false);
+                    SlideAnimator.GetInstance().InsertFiles(list, (downloadInfo.Type == StringTable.GetString2(0x11AE8)) ? 1 : 3, false, false, downloadInfo.backGround, downloadInfo.bSingleBorder, downloadInfo.tag, false, this.LocalFilePaths.Keys.ToList<string>(), false, true, false, false, this.Shapes, false);
                     // Partial success: the message reports num succeeded and list.Count minus num
                     // failed, for example 3 and 1 out of 4.
                     if (num < list.Count)
                     {
-                        MessageDisplay.Show2(string.Format(StringTable.GetString2(0x250A6), num, list.Count - num), null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.确定, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.下载失败, "", false);
+                        MessageDisplay.Show2(string.Format(StringTable.GetString2(0x250A6), num, list.Count - num), null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.Error, "", false);
                     }
                     else
                     {

@@ -15,7 +15,7 @@ namespace FileLauncher
 				// A Tag2 that is not a PageEntry throws InvalidCastException, which the catch
 				// swallows.
 				ItemModels.PageEntry pageEntry = (ItemModels.PageEntry)base.Tag2;
-				if (!pageEntry.IsLocalFile)
+				if (!pageEntry.IsPrimary)
 				{
 					Process.Start(pageEntry.Source);
 				}
@@ -36,7 +36,7 @@ namespace FileLauncher
 					}
 					else if (PageStore.ResourceCatalog.IsSpecialFolderName(pageEntry.Source))
 					{
-						Process.Start(PageStore.ResourceCatalog.GetSpecialFolderPath(pageEntry.Source));
+						Process.Start(PageStore.ResourceCatalog.ResolveSpecialFolder(pageEntry.Source));
 					}
 					else
 					{

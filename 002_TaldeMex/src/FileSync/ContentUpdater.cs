@@ -237,7 +237,7 @@ namespace FileSync
                                     {
                                         pendingDownloads++;
                                         strRemoteUrl = Updater2.UpdateService2.GetInstance().GetBasePath() + item.Location;
-                                        Updater2.UpdateService2.GetInstance().RequestDownload(Updater2.UpdateService2.DownloadMode.Content, ref item.TempPath, new SyvoMex.HelperTool.DownloadFileCompleted(OnDownloadCompleted), strRemoteUrl);
+                                        Updater2.UpdateService2.GetInstance().RequestDownload(Updater2.UpdateService2.DownloadMode.Custom, ref item.TempPath, new SyvoMex.HelperTool.DownloadFileCompleted(OnDownloadCompleted), strRemoteUrl);
                                     }
                                     else
                                     {

@@ -275,7 +275,7 @@ namespace FlashAnimationEditor
             Resources3.StringTable.GetString2(192404)});
             this.styleCombo.BackColor = System.Drawing.Color.White;
             this.styleCombo.SetTag(null);
-            this.styleCombo.ActiveBorderColor = System.Drawing.Color.Red;
+            this.styleCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.styleCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.styleCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.styleCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -473,7 +473,7 @@ namespace FlashAnimationEditor
             this.advanceTimeBox.TabIndex = 59;
             this.advanceTimeBox.CenterVertically = true;
             this.advanceTimeBox.AllowNewLine = false;
-            this.advanceTimeBox.AddTextChangedHandler(new System.EventHandler(this.OnSlideNameChanged));
+            this.advanceTimeBox.TextChanged += new System.EventHandler(this.OnSlideNameChanged);
             // 
             // slideNameBox
             // 
@@ -489,7 +489,7 @@ namespace FlashAnimationEditor
             this.slideNameBox.TabIndex = 59;
             this.slideNameBox.CenterVertically = true;
             this.slideNameBox.AllowNewLine = false;
-            this.slideNameBox.AddTextChangedHandler(new System.EventHandler(this.OnSlideNameChanged));
+            this.slideNameBox.TextChanged += new System.EventHandler(this.OnSlideNameChanged);
             // 
             // timingPicker
             // 
@@ -510,7 +510,7 @@ namespace FlashAnimationEditor
             Resources3.StringTable.GetString2(192404)});
             this.slideTypeBox.BackColor = System.Drawing.Color.White;
             this.slideTypeBox.SetTag(null);
-            this.slideTypeBox.ActiveBorderColor = System.Drawing.Color.Red;
+            this.slideTypeBox.HoverBorderColor = System.Drawing.Color.Red;
             this.slideTypeBox.BorderColor = System.Drawing.Color.DarkGray;
             this.slideTypeBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.slideTypeBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -619,7 +619,7 @@ namespace FlashAnimationEditor
             Resources3.StringTable.GetString2(192404)});
             this.moveModeCombo.BackColor = System.Drawing.Color.White;
             this.moveModeCombo.SetTag(null);
-            this.moveModeCombo.ActiveBorderColor = System.Drawing.Color.Red;
+            this.moveModeCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.moveModeCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.moveModeCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.moveModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -748,7 +748,7 @@ namespace FlashAnimationEditor
             this.shapeTextBox.TabIndex = 4;
             this.shapeTextBox.CenterVertically = true;
             this.shapeTextBox.AllowNewLine = false;
-            this.shapeTextBox.AddTextChangedHandler(new System.EventHandler(this.OnShapeTextChanged));
+            this.shapeTextBox.TextChanged += new System.EventHandler(this.OnShapeTextChanged);
             // 
             // durationSelector
             // 
@@ -935,7 +935,7 @@ namespace FlashAnimationEditor
             // 
             this.effectCombo.BackColor = System.Drawing.Color.White;
             this.effectCombo.SetTag(null);
-            this.effectCombo.ActiveBorderColor = System.Drawing.Color.Red;
+            this.effectCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.effectCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.effectCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.effectCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -971,7 +971,7 @@ namespace FlashAnimationEditor
             Resources3.StringTable.GetString2(192404)});
             this.movePathCombo.BackColor = System.Drawing.Color.White;
             this.movePathCombo.SetTag(null);
-            this.movePathCombo.ActiveBorderColor = System.Drawing.Color.Red;
+            this.movePathCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.movePathCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.movePathCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.movePathCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1212,7 +1212,7 @@ namespace FlashAnimationEditor
             Resources3.StringTable.GetString2(192404)});
             this.triggerCombo.BackColor = System.Drawing.Color.White;
             this.triggerCombo.SetTag(null);
-            this.triggerCombo.ActiveBorderColor = System.Drawing.Color.Red;
+            this.triggerCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.triggerCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.triggerCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.triggerCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

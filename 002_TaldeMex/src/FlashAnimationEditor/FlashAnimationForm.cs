@@ -109,7 +109,7 @@ namespace FlashAnimationEditor
         private Labels.DefaultLabel styleSpeedPicker;
         private SyvoMex.PocketControls.PaButton.PaStyleButton moveUpButton;
         private SyvoMex.PocketControls.PaButton.PaStyleButton moveDownButton;
-        private System.Windows.Forms.GroupBox settingsGroup;
+        private System.Windows.Forms.GroupBox listGroup;
         private System.Windows.Forms.GroupBox effectGroup;
         private Controls.FlatComboBox effectCombo;
         private Labels.DefaultLabel effectAmountPicker;

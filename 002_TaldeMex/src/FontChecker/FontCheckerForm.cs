@@ -1361,7 +1361,7 @@ namespace FontChecker
             // 
             comboFavorites.BackColor = Color.White;
             comboFavorites.SetTag(null);
-            comboFavorites.FocusBorderColor = Color.Red;
+            comboFavorites.HoverBorderColor = Color.Red;
             comboFavorites.BorderColor = Color.DarkGray;
             comboFavorites.DrawMode = DrawMode.OwnerDrawVariable;
             comboFavorites.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -245,14 +245,14 @@ namespace FontReplacer
             // 
             this.underline.BackColor = System.Drawing.Color.White;
             this.underline.SetTag(null);
-            this.underline.BFocusedColor = System.Drawing.Color.FromArgb(255, 59, 24);
+            this.underline.HoverBorderColor = System.Drawing.Color.FromArgb(255, 59, 24);
             this.underline.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.underline.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.underline.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.underline.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.underline.ForeColor = System.Drawing.Color.Black;
             this.underline.FormattingEnabled = true;
-            this.underline.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.underline.SetArrowColor(System.Drawing.Color.Black);
             this.underline.SetItemHeight(15);
             this.underline.Items.AddRange(new object[] {
             "不设置",
@@ -269,14 +269,14 @@ namespace FontReplacer
             // 
             this.strikethrough.BackColor = System.Drawing.Color.White;
             this.strikethrough.SetTag(null);
-            this.strikethrough.BFocusedColor = System.Drawing.Color.FromArgb(255, 59, 24);
+            this.strikethrough.HoverBorderColor = System.Drawing.Color.FromArgb(255, 59, 24);
             this.strikethrough.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.strikethrough.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.strikethrough.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.strikethrough.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.strikethrough.ForeColor = System.Drawing.Color.Black;
             this.strikethrough.FormattingEnabled = true;
-            this.strikethrough.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.strikethrough.SetArrowColor(System.Drawing.Color.Black);
             this.strikethrough.SetItemHeight(15);
             this.strikethrough.Items.AddRange(new object[] {
             "不设置",
@@ -293,14 +293,14 @@ namespace FontReplacer
             // 
             this.italic.BackColor = System.Drawing.Color.White;
             this.italic.SetTag(null);
-            this.italic.BFocusedColor = System.Drawing.Color.FromArgb(255, 59, 24);
+            this.italic.HoverBorderColor = System.Drawing.Color.FromArgb(255, 59, 24);
             this.italic.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.italic.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.italic.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.italic.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.italic.ForeColor = System.Drawing.Color.Black;
             this.italic.FormattingEnabled = true;
-            this.italic.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.italic.SetArrowColor(System.Drawing.Color.Black);
             this.italic.SetItemHeight(15);
             this.italic.Items.AddRange(new object[] {
             "不设置",
@@ -317,14 +317,14 @@ namespace FontReplacer
             // 
             this.bold.BackColor = System.Drawing.Color.White;
             this.bold.SetTag(null);
-            this.bold.BFocusedColor = System.Drawing.Color.FromArgb(255, 59, 24);
+            this.bold.HoverBorderColor = System.Drawing.Color.FromArgb(255, 59, 24);
             this.bold.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.bold.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.bold.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.bold.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.bold.ForeColor = System.Drawing.Color.Black;
             this.bold.FormattingEnabled = true;
-            this.bold.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.bold.SetArrowColor(System.Drawing.Color.Black);
             this.bold.SetItemHeight(15);
             this.bold.Items.AddRange(new object[] {
             "不设置",
@@ -341,14 +341,14 @@ namespace FontReplacer
             // 
             this.fontFamily.BackColor = System.Drawing.Color.White;
             this.fontFamily.SetTag(null);
-            this.fontFamily.BFocusedColor = System.Drawing.Color.Red;
+            this.fontFamily.HoverBorderColor = System.Drawing.Color.Red;
             this.fontFamily.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.fontFamily.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.fontFamily.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.fontFamily.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.fontFamily.ForeColor = System.Drawing.Color.Black;
             this.fontFamily.FormattingEnabled = true;
-            this.fontFamily.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.fontFamily.SetArrowColor(System.Drawing.Color.Black);
             this.fontFamily.SetItemHeight(15);
             this.fontFamily.Location = new System.Drawing.Point(88, 72);
             this.fontFamily.MaxDropDownItems = 20;
@@ -361,14 +361,14 @@ namespace FontReplacer
             // 
             this.comboBox4.BackColor = System.Drawing.Color.White;
             this.comboBox4.SetTag(null);
-            this.comboBox4.BFocusedColor = System.Drawing.Color.Red;
+            this.comboBox4.HoverBorderColor = System.Drawing.Color.Red;
             this.comboBox4.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboBox4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.comboBox4.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboBox4.ForeColor = System.Drawing.Color.Black;
             this.comboBox4.FormattingEnabled = true;
-            this.comboBox4.SetNoFocusLineColor(System.Drawing.Color.Black);
+            this.comboBox4.SetArrowColor(System.Drawing.Color.Black);
             this.comboBox4.SetItemHeight(15);
             this.comboBox4.Location = new System.Drawing.Point(88, 40);
             this.comboBox4.MaxDropDownItems = 20;

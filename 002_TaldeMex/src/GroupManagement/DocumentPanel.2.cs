@@ -253,7 +253,7 @@ namespace GroupManagement
                     // selection makes the cast yield null and the member access throws.
                     shape.TextObj.TextType = (SmartLayoutTextType)(this.textTypeBox.SelectedItem as ValueItem).ObjValue;
                     shape.TextObj.TextEffect = (SmartLayoutTextEffect)(this.textEffectBox.SelectedItem as ValueItem).ObjValue;
-                    shape.PictureObj.KeepMode = this.fillNoneRadio.Checked ? SmartLayoutKeepMode.NoKeep : this.fillBlendRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.Proportional;
+                    shape.PictureObj.KeepMode = this.fillNoneRadio.Checked ? SmartLayoutKeepMode.NoKeep : this.fillBlendRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape;
                     shape.PictureObj.PictureType = (SmartLayoutPictureType)(this.pictureTypeBox.SelectedItem as ValueItem).ObjValue;
                     shape.PictureObj.PictureEffect = (SmartLayoutPictureEffect)(this.pictureEffectBox.SelectedItem as ValueItem).ObjValue;
                     int nIndex = -1;
@@ -276,7 +276,7 @@ namespace GroupManagement
                     shape.TextObj.Index = nTextIndex;
                     treeNode.Text = shape.ShapeName;
                     shape.TextObj.KeepMode = this.alignLeftRadio.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal;
-                    shape.PictureObj.KeepMode = this.fillNoneRadio.Checked ? SmartLayoutKeepMode.NoKeep : this.fillBlendRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.Proportional;
+                    shape.PictureObj.KeepMode = this.fillNoneRadio.Checked ? SmartLayoutKeepMode.NoKeep : this.fillBlendRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape;
                     if (bChange)
                     {
                         this.RefreshCounts();
@@ -326,15 +326,15 @@ namespace GroupManagement
             this.descriptionField.Text = layoutSource.PictureNum.ToString();
             // All three fill radios are cleared first so that a FillMode outside the three handled
             // cases leaves none checked and all three fill panels hidden.
-            this.SboYBYGcapE.Checked = false;
+            this.fillNoneRadio.Checked = false;
             this.fillGradientRadio.Checked = false;
             this.fillAutoRadio.Checked = false;
-            this.dGEY9MPTinl.Checked = layoutSource.FillBackReplaced;
+            this.autoFillCheckBox.Checked = layoutSource.FillBackReplaced;
             this.autoColorCheckBox.Checked = layoutSource.FillAutoColor;
             switch (layoutSource.FillMode)
             {
                 case SmartLayoutFillMode.NoFill:
-                    this.SboYBYGcapE.Checked = true;
+                    this.fillNoneRadio.Checked = true;
                     break;
                 case SmartLayoutFillMode.FillSolid:
                     this.fillGradientRadio.Checked = true;
@@ -343,7 +343,7 @@ namespace GroupManagement
                     this.fillAutoRadio.Checked = true;
                     break;
             }
-            this.fillNoneControl.Visible = this.SboYBYGcapE.Checked;
+            this.fillNoneControl.Visible = this.fillNoneRadio.Checked;
             this.colorPanel.Visible = this.fillGradientRadio.Checked;
             this.descriptionPanel.Visible = this.fillAutoRadio.Checked;
             // The solid-colour and picture panels share the position of the no-fill control, so
@@ -421,11 +421,11 @@ namespace GroupManagement
         {
             if (action == StringTable.GetString2(143974))
             {
-                this.xdFYkBmak1D(this.closeButton, EventArgs.Empty);
+                this.OnApplyLayoutClick(this.closeButton, EventArgs.Empty);
             }
             else if (action == StringTable.GetString2(149100))
             {
-                this.xdFYkBmak1D(this.dismissButton, EventArgs.Empty);
+                this.OnApplyLayoutClick(this.dismissButton, EventArgs.Empty);
             }
         }
 
@@ -457,7 +457,7 @@ namespace GroupManagement
                 // PowerPoint interop collections are 1-based, so index 1 is the first selected
                 // slide.
                 Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-                this.NjPY9KBmomB.Visible = true;
+                this.statusLabel.Visible = true;
                 System.Windows.Forms.Application.DoEvents();
                 SmartLayoutSource sls = LayoutPublisher.Dlitayv08VQ(slide, new LayoutPublisher.ProgressCallback(ShowProgressCount), true);
                 // On failure the progress control stays visible; it is hidden only on the success
@@ -470,7 +470,7 @@ namespace GroupManagement
                 {
                     LoadSource(sls);
                     ShowProgressCount(100);
-                    this.NjPY9KBmomB.Visible = false;
+                    this.statusLabel.Visible = false;
                     System.Windows.Forms.Application.DoEvents();
                 }
             }

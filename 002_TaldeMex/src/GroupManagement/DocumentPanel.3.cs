@@ -47,7 +47,7 @@ namespace GroupManagement
 				List<Slide> slides = PowerPointHelpers.GetSelectedSlideList();
 				bool groupCreated = false;
 				ValueItem selectedItem = (groupComboBox.SelectedItem == null) ? null : (groupComboBox.SelectedItem as ValueItem);
-				string groupId = (selectedItem == null) ? "" : ((RecordItem)selectedItem.ObjValue).GroupId;
+				string groupId = (selectedItem == null) ? "" : ((RecordItem)selectedItem.ObjValue).Key;
 				List<string> filePaths = new List<string>();
 				List<string> summaries = new List<string>();
 				try
@@ -133,7 +133,7 @@ namespace GroupManagement
 				}
 				// The progress label is shown and the UI pumped so it paints before the blocking
 				// save.
-				NjPY9KBmomB.Visible = true;
+				statusLabel.Visible = true;
 				System.Windows.Forms.Application.DoEvents();
 				ValueItem item = (groupComboBox.SelectedItem == null) ? null : (groupComboBox.SelectedItem as ValueItem);
 				string layoutPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + StringTable.GetString2(199088);
@@ -141,7 +141,7 @@ namespace GroupManagement
 				{
 					Predicate<RecordItem> groupMatcher = null;
 					GroupNameMatcherAlt altMatcher = new GroupNameMatcherAlt();
-					string targetGroupId = (item == null) ? "" : ((RecordItem)item.ObjValue).GroupId;
+					string targetGroupId = (item == null) ? "" : ((RecordItem)item.ObjValue).Key;
 					bool created = false;
 					altMatcher.newGroupName = newGroupNameBox.Text;
 					if (string.IsNullOrEmpty(targetGroupId) || (newGroupNameBox.Visible && !string.IsNullOrEmpty(altMatcher.newGroupName)))
@@ -171,7 +171,7 @@ namespace GroupManagement
 						webBrowser.RefreshWithOption(WebBrowserRefreshOption.Completely);
 					}
 				}
-				NjPY9KBmomB.Visible = false;
+				statusLabel.Visible = false;
 				ShowGroupList(null, EventArgs.Empty);
 			}
 			System.Windows.Forms.Application.DoEvents();
@@ -180,14 +180,14 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowExportProgress(int count)
 		{
-			NjPY9KBmomB.Text = string.Format(StringTable.GetString2(143548), count);
+			statusLabel.Text = string.Format(StringTable.GetString2(143548), count);
 			System.Windows.Forms.Application.DoEvents();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowProgressCount(int count)
 		{
-			NjPY9KBmomB.Text = string.Format(StringTable.GetString2(143574), count);
+			statusLabel.Text = string.Format(StringTable.GetString2(143574), count);
 			System.Windows.Forms.Application.DoEvents();
 		}
 

@@ -34,7 +34,7 @@ namespace GroupManagement
                 bool groupCreated = false;
                 string grpId = currentSlide != null ? currentSlide.curDataType : "";
                 List<RecordItem> groups = PresentationArchive.GetInstance().GetGroups();
-                string groupName = (groups.Find((RecordItem x) => x.ResourceId == grpId) != null) ? groups.Find((RecordItem x) => x.ResourceId == grpId).Value : "";
+                string groupName = (groups.Find((RecordItem x) => x.Key == grpId) != null) ? groups.Find((RecordItem x) => x.Key == grpId).Value : "";
                 int nextIndex = 1;
                 if (!string.IsNullOrEmpty(grpId))
                 {
@@ -162,7 +162,7 @@ namespace GroupManagement
             {
                 // Without Ctrl this assumes currentSlide is set; it is dereferenced here without a
                 // null check.
-                if (currentSlide.curDataType == ((RecordItem)((AnimationModels.ValueItem)comboItem).ObjValue).DataType)
+                if (currentSlide.curDataType == ((RecordItem)((AnimationModels.ValueItem)comboItem).ObjValue).Key)
                 {
                     groupComboBox.SelectedItem = comboItem;
                     break;
@@ -248,7 +248,7 @@ namespace GroupManagement
                 }
                 return;
             }
-            if (currentSlide.CurrentResource != null)
+            if (currentSlide.SelectedResource != null)
             {
                 bool splitElement = false;
                 List<Shape> arrangedShapes = null;
@@ -275,7 +275,7 @@ namespace GroupManagement
                     slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(arrangedShapes[0]);
                     slide.Select();
                 }
-                PresentationArchive.GetInstance().NavigateToEntry(currentSlide.CurrentResource.ResourceId, splitElement);
+                PresentationArchive.GetInstance().NavigateToEntry(currentSlide.SelectedResource.ResourceId, splitElement);
                 if (slide != null)
                 {
                     slide.Delete();

@@ -76,7 +76,7 @@ namespace GroupManagement
 			{
 				if (PowerPointHelpers.IsControlPressed())
 				{
-					OpenFileDialog openFileDialog = new OpenFileDialog();
+					System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
 					openFileDialog.Filter = StringTable.GetString2(199400);
 					openFileDialog.FilterIndex = 1;
 					openFileDialog.Multiselect = false;
@@ -104,7 +104,7 @@ namespace GroupManagement
 					// otherwise the user only gets a message box.
 					if (File.Exists(exePath) && Directory.Exists(dataFolder))
 					{
-						SaveFileDialog saveFileDialog = new SaveFileDialog();
+						System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
 						saveFileDialog.Filter = StringTable.GetString2(199400);
 						saveFileDialog.FilterIndex = 1;
 						saveFileDialog.Title = StringTable.GetString2(199522);
@@ -142,7 +142,7 @@ namespace GroupManagement
 				{
 					GroupContext context = new GroupContext();
 					context.Group = grp;
-					List<PageEntry> shapes = PresentationArchive.GetInstance().GetShapesByGroup(grp.wophAauk4JS);
+					List<PageEntry> shapes = PresentationArchive.GetInstance().GetShapesByGroup(grp.Key);
 					if (groupShapes.Count > 0)
 					{
 						List<RecordItem> keys = groupShapes.Keys.ToList();
@@ -155,9 +155,9 @@ namespace GroupManagement
 							// some; an empty or null shape list just drops the duplicate.
 							if (shapes != null && shapes.Count > 0)
 							{
-								PresentationArchive.GetInstance().RenameShape(grp.wophAauk4JS, keys[index].wophAauk4JS);
+								PresentationArchive.GetInstance().RenameShape(grp.Key, keys[index].Key);
 							}
-							duplicateIds.Add(grp.wophAauk4JS);
+							duplicateIds.Add(grp.Key);
 						}
 						else
 						{
@@ -186,9 +186,9 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpdatePreview(object sender, EventArgs e)
 		{
-			if (currentSlide.Hx1YBbsDsjs != null)
+			if (currentSlide.SelectedResource != null)
 			{
-				string imagePath = PresentationArchive.GetInstance().ExtractSlideText(currentSlide.Hx1YBbsDsjs.ResourceId);
+				string imagePath = PresentationArchive.GetInstance().ExtractSlideText(currentSlide.SelectedResource.ResourceId);
 				if (File.Exists(imagePath))
 				{
 					// The old preview is moved to the second picture box before loading the new
@@ -196,7 +196,7 @@ namespace GroupManagement
 					// and can be deleted.
 					if (File.Exists(currentImagePath) && previewPicture.Image != null)
 					{
-						tB2Y9iXtmoN.Image.Dispose();
+						slotPicture.Image.Dispose();
 						try
 						{
 							// Deletion is best effort; a file still in use is left behind without
@@ -206,8 +206,8 @@ namespace GroupManagement
 						catch
 						{
 						}
-						tB2Y9iXtmoN.Image = previewPicture.Image;
-						tB2Y9iXtmoN.SizeMode = PictureBoxSizeMode.Zoom;
+						slotPicture.Image = previewPicture.Image;
+						slotPicture.SizeMode = PictureBoxSizeMode.Zoom;
 					}
 					currentImagePath = imagePath;
 					// Image.FromFile keeps imagePath locked until the image is disposed, which is
@@ -230,9 +230,9 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DeleteSelectedResource(object sender, EventArgs e)
 		{
-			if (currentSlide.Hx1YBbsDsjs != null)
+			if (currentSlide.SelectedResource != null)
 			{
-				PresentationArchive.GetInstance().RemoveShapeById(currentSlide.Hx1YBbsDsjs.ResourceId);
+				PresentationArchive.GetInstance().RemoveShapeById(currentSlide.SelectedResource.ResourceId);
 				webBrowser.InvokeScript(StringTable.GetString2(199024), new object[0]);
 			}
 		}

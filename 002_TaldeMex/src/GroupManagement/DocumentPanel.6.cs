@@ -302,7 +302,7 @@ namespace GroupManagement
 			this.toolbar.ChildBordColor = Color.FromArgb(170, 170, 170);
 			this.toolbar.ChildBordWidth = 1;
 			this.toolbar.ChildPadding = new Padding(0);
-			this.toolbar.DropPosition = PocketSplitButton.SplitButton2.DropDownPosition.Bottom;
+			this.toolbar.DropPosition = PocketSplitButton.DropDownPosition.Down;
 			this.toolbar.DropDownButtonBackImage = App.Images.ImageResources2.GetImage08();
 			this.toolbar.DropDownButtonPressedColor = Color.FromArgb(251, 211, 205);
 			this.toolbar.DropDownButtonHoverColor = Color.FromArgb(255, 241, 239);
@@ -330,8 +330,8 @@ namespace GroupManagement
 			this.toolbar.Name = Resources3.StringTable.GetString2(149706);
 			this.toolbar.DropDownOffset = new Point(0, 1);
 			this.toolbar.Size = new Size(127, 27);
-			this.toolbar.Direction = PocketSplitButton.SplitButton2.SplitDirection.TextCenter;
-			this.toolbar.ControlKind = PocketSplitButton.SplitButton2.SplitKind.LeftRightSame;
+			this.toolbar.Direction = PocketSplitButton.SplitDirection.Horizontal;
+			this.toolbar.ControlKind = PocketSplitButton.ControlType.Button;
 			this.toolbar.TabIndex = 96;
 			this.addShapeButton.ButtonStyle = PaStyleButton.PaButtonStyle.Blank;
 			this.addShapeButton.Location = new Point(491, 37);
@@ -354,11 +354,11 @@ namespace GroupManagement
 			this.detailTabs.Padding = new Point(1, 0);
 			this.detailTabs.SelectedIndex = 0;
 			this.detailTabs.SelectedTabFont = new Font(Resources3.StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
-			this.detailTabs.ShowTabIcons = false;
+			this.detailTabs.ShowBorder = false;
 			this.detailTabs.Size = new Size(409, 206);
 			this.detailTabs.SizeMode = TabSizeMode.Fixed;
 			this.detailTabs.BottomBorderColor = Color.White;
-			this.detailTabs.TabHeight = 30;
+			this.detailTabs.BottomBorderLeftMargin = 30;
 			this.detailTabs.BottomBorderWidth = 0;
 			this.detailTabs.BottomBorderRightMargin = 0;
 			this.detailTabs.ItemsSelectable = true;
@@ -382,7 +382,7 @@ namespace GroupManagement
 			this.detailTabs.TabPageLineRightMargin = 4;
 			this.detailTabs.TabPageLineColor = Color.DarkGray;
 			this.detailTabs.TabPageLineWidth = 0;
-			this.detailTabs.TagCornerRadius = 6;
+			this.detailTabs.TextSpacing = 6;
 			this.textTab.Controls.Add(this.textPanel);
 			this.textTab.Location = new Point(4, 29);
 			this.textTab.Margin = new Padding(0);

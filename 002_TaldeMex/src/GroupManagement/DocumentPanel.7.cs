@@ -21,9 +21,9 @@ namespace GroupManagement
         /// <summary>
         /// Returns the record item's Id unchanged as its group key.
         /// </summary>
-        static string GetGroupId(Identity.RecordItem f)
+        static string GetGroupId(RecordItem f)
         {
-            return f.Id;
+            return f.Key;
         }
     }
 }

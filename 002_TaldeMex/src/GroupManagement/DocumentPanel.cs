@@ -52,7 +52,7 @@ namespace GroupManagement
 		private System.ComponentModel.IContainer components;
 		private BrowserControl webBrowser;
 		private DesignPanel thumbnailPanel;
-		private HoverBorderPictureBox previousPicture;
+		private HoverBorderPictureBox slotPicture;
 		private PaStyleButton applyButton;
 		private PaStyleButton cancelButton;
 		private PaStyleButton okButton;
@@ -75,7 +75,7 @@ namespace GroupManagement
 		private FlatComboBox textTypeBox;
 		private DefaultLabel titleSizeGroup;
 		private PlaceholderTextBox textColorField;
-		private DefaultLabel spacingGroup;
+		private DefaultLabel textColorLabel;
 		private DefaultLabel marginGroup;
 		private DefaultLabel indentGroup;
 		private TabPage pictureTab;
@@ -95,26 +95,26 @@ namespace GroupManagement
 		private AnimCheckBox pictureGroupCheckBox;
 		private PlaceholderTextBox pictureIndexBox;
 		private AnimCheckBox isPictureCheckBox;
-		private DefaultLabel pictureOptionsGroup;
+		private DefaultLabel groupNameLabel;
 		private PaStyleButton closeButton;
 		private DesignPanel footerPanel;
 		private NumericUpDown2 nameField;
 		private DesignPanel descriptionPanel;
-		private AnimCheckBox fillBackReplacedCheckBox;
+		private AnimCheckBox autoFillCheckBox;
 		private AnimRadioButton fillAutoRadio;
 		private DesignPanel colorPanel;
 		private ColorPicker colorValueSpinner;
 		private AnimCheckBox autoColorCheckBox;
 		private AnimRadioButton fillGradientRadio;
 		private DesignPanel fillNoneControl;
-		private AnimRadioButton fillSolidRadio;
+		private AnimRadioButton fillDefaultRadio;
 		private DefaultLabel fillSolidGroup;
 		private DefaultLabel fillPictureGroup;
 		private PlaceholderTextBox detailsText;
 		private NumericUpDown2 descriptionField;
 		private DefaultLabel reflectionGroup;
 		private DefaultLabel reflectionSizeGroup;
-		private DesignPanel actionPanel;
+		private DesignPanel previewPanel;
 		private PaStyleButton addTextButton;
 		private PictureBox layoutPreview;
 		private PaStyleButton deleteShapeButton;
@@ -200,13 +200,13 @@ namespace GroupManagement
 				groupComboBox.SelectedIndex = 0;
 			}
 			toolbar.Items.AddItem(StringTable.GetString2(149100));
-			toolbar.DropDownButton.UseCustomColors = true;
+			toolbar.DropDownButton.ShowBackColor = true;
 			toolbar.DropDownButton.BackgroundImageLayout = ImageLayout.Center;
 			toolbar.DropDownButton.NormalBorderColor = Color.FromArgb(170, 170, 170);
 			toolbar.DropDownButton.HoverBackColor = Color.FromArgb(235, 94, 71);
 			toolbar.DropDownButton.PressedBackColor = Color.FromArgb(235, 94, 71);
 			toolbar.DropDownButton.NormalBackColor = Color.FromArgb(66, 66, 66);
-			toolbar.DropDownButton.ArrowImage = ImageResources2.GetImage08();
+			toolbar.DropDownButtonImage = ImageResources2.GetImage08();
 			toolbar.DropDownButton.FlatAppearance.BorderSize = 1;
 			toolbar.DropDownButton.FlatAppearance.BorderColor = Color.FromArgb(170, 170, 170);
 			// The close button is taken out of its designer parent before it becomes the split
@@ -232,14 +232,14 @@ namespace GroupManagement
 				if (System.IO.File.Exists(a1))
 				{
 					// This step runs only if an earlier preview exists and its file is still on
-					// disk. It moves that preview image into previousPicture and deletes the old
+					// disk. It moves that preview image into slotPicture and deletes the old
 					// file, so the two boxes show the last two selected slides.
 					if(System.IO.File.Exists(currentImagePath) && previewPicture.Image != null)
 					{
 						// The old previous image is disposed before it is replaced, so its bitmap
 						// is not leaked.
-						if(previousPicture.Image != null)
-						previousPicture.Image.Dispose();
+						if(slotPicture.Image != null)
+						slotPicture.Image.Dispose();
 						// Image.FromFile keeps its file locked until the image is disposed, so
 						// this delete can throw. The empty catch keeps the selection change going
 						// when that happens.
@@ -248,8 +248,8 @@ namespace GroupManagement
 							System.IO.File.Delete(currentImagePath);
 						}
 						catch { }
-						previousPicture.Image = previewPicture.Image;
-						previousPicture.SizeMode = PictureBoxSizeMode.Zoom;
+						slotPicture.Image = previewPicture.Image;
+						slotPicture.SizeMode = PictureBoxSizeMode.Zoom;
 					}
 					currentImagePath = a1;
 					// The previous id must be shifted before the current id is overwritten;
@@ -257,7 +257,7 @@ namespace GroupManagement
 					previousResourceId = currentResourceId;
 					currentResourceId = currentSlide.SelectedResource.ResourceId;
 					// The new image is loaded only after the old preview has been handed to
-					// previousPicture, so the old image is never overwritten before it is moved.
+					// slotPicture, so the old image is never overwritten before it is moved.
 					previewPicture.Image = Image.FromFile(a1);
 					previewPicture.SizeMode = PictureBoxSizeMode.Zoom;
 				}
@@ -299,7 +299,7 @@ namespace GroupManagement
 			newsmart.Name = detailsText.Text;
 			// The fill mode is solid if that radio is checked, otherwise gradient if that one is
 			// checked. Every other state, including no checked radio, becomes picture.
-			newsmart.FillMode = fillSolidRadio.Checked ? SmartLayoutFillMode.FillSolid : fillGradientRadio.Checked ? SmartLayoutFillMode.FillGradient : SmartLayoutFillMode.FillPicture;
+			newsmart.FillMode = fillDefaultRadio.Checked ? SmartLayoutFillMode.FillSolid : fillGradientRadio.Checked ? SmartLayoutFillMode.FillGradient : SmartLayoutFillMode.FillPicture;
 			if(newsmart.FillMode != SmartLayoutFillMode.FillPicture)
 			{
 				// Only picture fill keeps its embedded image data; every other mode clears it.
@@ -315,7 +315,7 @@ namespace GroupManagement
 				// BGR as well as RGB.
 				newsmart.FillSlideBgrColor = 0xffffff;
 			}
-			newsmart.FillBackReplaced = fillBackReplacedCheckBox.Checked;
+			newsmart.FillBackReplaced = autoFillCheckBox.Checked;
 			newsmart.FillAutoColor = autoColorCheckBox.Checked;
 
 			
@@ -326,8 +326,8 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void WireEventHandlers()
 		{
-			closeButton.Click += new EventHandler(OnCloseClicked);
-			dismissButton.Click += new EventHandler(OnCloseClicked);
+			closeButton.Click += new EventHandler(OnApplyLayoutClick);
+			dismissButton.Click += new EventHandler(OnApplyLayoutClick);
 			addTextButton.Click += new EventHandler(OnCaptureSlideClick);
 			removePictureButton.Click += new EventHandler(OnSaveClicked);
 			addShapeButton.Click += new EventHandler(OnImportFromSlideClicked);
@@ -345,7 +345,7 @@ namespace GroupManagement
 			// These three check boxes share one handler, so a change to any of them triggers the
 			// same update.
 			autoFitCheckBox.CheckedChanged += new EventHandler(OnFormLoad10);
-			fillBackReplacedCheckBox .CheckedChanged += new EventHandler(OnFormLoad10 );
+			autoFillCheckBox .CheckedChanged += new EventHandler(OnFormLoad10 );
 			isPictureCheckBox .CheckedChanged += new EventHandler(OnFormLoad10);
 
 			textTypeBox.Items.Add(new ValueItem(SmartLayoutTextType.Title, StringTable.GetString2(143126)));

@@ -216,11 +216,11 @@ namespace GuideWindows
 			guideTabs.Name = "showGuide";
 			guideTabs.SelectedIndex = 0;
 			guideTabs.SelectedTabFont = new System.Drawing.Font("PingFang SC", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)134);
-			guideTabs.YPeUvtacric = false;
+			guideTabs.ShowBorder = false;
 			guideTabs.Size = new System.Drawing.Size(1000, 720);
 			guideTabs.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
 			guideTabs.BottomBorderColor = System.Drawing.Color.Red;
-			guideTabs.WeuUref4Dni = 0;
+			guideTabs.BottomBorderLeftMargin = 0;
 			guideTabs.BottomBorderWidth = 0;
 			guideTabs.BottomBorderRightMargin = 0;
 			guideTabs.ItemsSelectable = false;
@@ -244,7 +244,7 @@ namespace GuideWindows
 			guideTabs.TabPageLineRightMargin = 0;
 			guideTabs.TabPageLineColor = System.Drawing.Color.Red;
 			guideTabs.TabPageLineWidth = 0;
-			guideTabs.x4iUdgg46Pg = 6;
+			guideTabs.TextSpacing = 6;
 			guideTabs.Click += OnNextClick;
 			webPage.BackColor = System.Drawing.Color.FromArgb(90, 90, 90);
 			webPage.Controls.Add(webLayout);
@@ -302,7 +302,7 @@ namespace GuideWindows
 			webButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			webButton.DisabledImage = null;
 			webButton.HoverImage = ImageResources2.LoadImage50();
-			webButton.FooUKoVwL1w = ImageResources2.LoadImage51();
+			webButton.NormalImage = ImageResources2.LoadImage51();
 			webButton.PressedImage = ImageResources2.LoadImage51();
 			webButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			webButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -314,7 +314,7 @@ namespace GuideWindows
 			webButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			webButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			webButton.ForeColor = System.Drawing.Color.Transparent;
-			webButton.w62UKxNsern = System.Drawing.Color.White;
+			webButton.HoverBorderColor = System.Drawing.Color.White;
 			webButton.HoverBackColor = System.Drawing.Color.Transparent;
 			webButton.Location = new System.Drawing.Point(83, 0);
 			webButton.Margin = new System.Windows.Forms.Padding(0);
@@ -387,7 +387,7 @@ namespace GuideWindows
 			browserButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			browserButton.DisabledImage = null;
 			browserButton.HoverImage = ImageResources2.LoadImage07();
-			browserButton.FooUKoVwL1w = ImageResources2.LoadImage08();
+			browserButton.NormalImage = ImageResources2.LoadImage08();
 			browserButton.PressedImage = ImageResources2.LoadImage08();
 			browserButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			browserButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -399,7 +399,7 @@ namespace GuideWindows
 			browserButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			browserButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			browserButton.ForeColor = System.Drawing.Color.Transparent;
-			browserButton.w62UKxNsern = System.Drawing.Color.White;
+			browserButton.HoverBorderColor = System.Drawing.Color.White;
 			browserButton.HoverBackColor = System.Drawing.Color.Transparent;
 			browserButton.Location = new System.Drawing.Point(329, 0);
 			browserButton.Margin = new System.Windows.Forms.Padding(0);
@@ -486,7 +486,7 @@ namespace GuideWindows
 			docsButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			docsButton.DisabledImage = null;
 			docsButton.HoverImage = ImageResources2.LoadImage07();
-			docsButton.FooUKoVwL1w = ImageResources2.LoadImage08();
+			docsButton.NormalImage = ImageResources2.LoadImage08();
 			docsButton.PressedImage = ImageResources2.LoadImage08();
 			docsButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			docsButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -498,7 +498,7 @@ namespace GuideWindows
 			docsButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			docsButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			docsButton.ForeColor = System.Drawing.Color.Transparent;
-			docsButton.w62UKxNsern = System.Drawing.Color.White;
+			docsButton.HoverBorderColor = System.Drawing.Color.White;
 			docsButton.HoverBackColor = System.Drawing.Color.Transparent;
 			docsButton.Location = new System.Drawing.Point(303, 0);
 			docsButton.Margin = new System.Windows.Forms.Padding(0);
@@ -566,7 +566,7 @@ namespace GuideWindows
 			tutorialButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			tutorialButton.DisabledImage = null;
 			tutorialButton.HoverImage = ImageResources2.LoadImage07();
-			tutorialButton.FooUKoVwL1w = ImageResources2.LoadImage08();
+			tutorialButton.NormalImage = ImageResources2.LoadImage08();
 			tutorialButton.PressedImage = ImageResources2.LoadImage08();
 			tutorialButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			tutorialButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -578,7 +578,7 @@ namespace GuideWindows
 			tutorialButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			tutorialButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			tutorialButton.ForeColor = System.Drawing.Color.Transparent;
-			tutorialButton.w62UKxNsern = System.Drawing.Color.White;
+			tutorialButton.HoverBorderColor = System.Drawing.Color.White;
 			tutorialButton.HoverBackColor = System.Drawing.Color.Transparent;
 			tutorialButton.Location = new System.Drawing.Point(285, 0);
 			tutorialButton.Margin = new System.Windows.Forms.Padding(0);
@@ -649,7 +649,7 @@ namespace GuideWindows
 			returnButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			returnButton.DisabledImage = null;
 			returnButton.HoverImage = ImageResources2.LoadImage52();
-			returnButton.FooUKoVwL1w = ImageResources2.LoadImage53();
+			returnButton.NormalImage = ImageResources2.LoadImage53();
 			returnButton.PressedImage = ImageResources2.LoadImage53();
 			returnButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			returnButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -661,7 +661,7 @@ namespace GuideWindows
 			returnButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			returnButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			returnButton.ForeColor = System.Drawing.Color.Transparent;
-			returnButton.w62UKxNsern = System.Drawing.Color.White;
+			returnButton.HoverBorderColor = System.Drawing.Color.White;
 			returnButton.HoverBackColor = System.Drawing.Color.Transparent;
 			returnButton.Location = new System.Drawing.Point(25, 0);
 			returnButton.Margin = new System.Windows.Forms.Padding(0);
@@ -693,7 +693,7 @@ namespace GuideWindows
 			restartButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
 			restartButton.DisabledImage = null;
 			restartButton.HoverImage = ImageResources2.LoadImage89();
-			restartButton.FooUKoVwL1w = ImageResources2.LoadImage90();
+			restartButton.NormalImage = ImageResources2.LoadImage90();
 			restartButton.PressedImage = ImageResources2.LoadImage90();
 			restartButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			restartButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -705,7 +705,7 @@ namespace GuideWindows
 			restartButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			restartButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			restartButton.ForeColor = System.Drawing.Color.Transparent;
-			restartButton.w62UKxNsern = System.Drawing.Color.White;
+			restartButton.HoverBorderColor = System.Drawing.Color.White;
 			restartButton.HoverBackColor = System.Drawing.Color.Transparent;
 			restartButton.Location = new System.Drawing.Point(35, 0);
 			restartButton.Margin = new System.Windows.Forms.Padding(0);

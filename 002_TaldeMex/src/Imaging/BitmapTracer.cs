@@ -188,17 +188,17 @@ internal class BitmapTracer : System.IDisposable {
         // not set.
         if ((orient == 0) && (oImg != null))
         {
-            charArray = Tracing.BitmapTracer.CreateBWBitmapCode(oImg, 0xff, 10, true, isCreateVideo);
+            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceAlpha(oImg, 0xff, 10, true, isCreateVideo);
             flag = true;
         }
         else if ((orient == 1) && (copyImg != null))
         {
-            charArray = Tracing.BitmapTracer.CreateBWBitmapCode(copyImg, jobUnit9, true, isCreateVideo);
+            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceThreshold(copyImg, jobUnit9, true, isCreateVideo);
             flag = true;
         }
         else if (copyImg != null)
         {
-            charArray = Tracing.BitmapTracer.CreatePatternCode(copyImg,
+            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceColor(copyImg,
                 traceColor, gridSize + 1, true, isCreateVideo);
             flag = true;
         }
@@ -206,7 +206,7 @@ internal class BitmapTracer : System.IDisposable {
         if (flag == true)
         {
             // Fills cList with contour groups taken from the black-and-white grid.
-            Tracing.BitmapTracer.checkCounter(charArray, cList);
+            x2GcE1lURXsA9khqpLy.BitmapTracer.CollectRegions(charArray, cList);
 
             draw(true);
         }
@@ -219,7 +219,7 @@ internal class BitmapTracer : System.IDisposable {
 
         // resultImg is used only for its size and surface, because drawLine clears it first.
         resultImg = null;
-        resultImg = Tracing.BitmapTracer.CreateBitmapCode(charArray, true);
+        resultImg = x2GcE1lURXsA9khqpLy.BitmapTracer.ToBitmap(charArray, true);
 
         drawLine(isClear);
     }
@@ -262,22 +262,22 @@ internal class BitmapTracer : System.IDisposable {
                         gp2 = new System.Drawing.Drawing2D.GraphicsPath();
                         gp3 = gp2;
                     }
-                    Tracing.BitmapTracer.PathSegment[] array = (Tracing.BitmapTracer.PathSegment[])ac[j];
+                    x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[] array = (x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[])ac[j];
                     // A scale of 1 keeps the trace coordinates at the bitmap's own pixel size.
                     float p = 1f;
                     for (int z = 0; z < array.Length; z++)
                     {
-                        if (array[z].state == Tracing.BitmapTracer.PathNodeKind.CURVE)
+                        if (array[z].Kind == x2GcE1lURXsA9khqpLy.BitmapTracer.PathNodeKind.BEZIER)
                         {
-                            gp3.AddBezier((float)array[z].start.X * p, (float)array[z].start.Y * p,
-                                            (float)array[z].c1.X * p, (float)array[z].c1.Y * p,
-                                            (float)array[z].c2.X * p, (float)array[z].c2.Y * p,
-                                            (float)array[z].end.X * p, (float)array[z].end.Y * p);
+                            gp3.AddBezier((float)array[z].StartPoint.X * p, (float)array[z].StartPoint.Y * p,
+                                            (float)array[z].ControlPoint1.X * p, (float)array[z].ControlPoint1.Y * p,
+                                            (float)array[z].ControlPoint2.X * p, (float)array[z].ControlPoint2.Y * p,
+                                            (float)array[z].EndPoint.X * p, (float)array[z].EndPoint.Y * p);
                         }
                         else
                         {
-                            gp3.AddLine((float)array[z].start.X * p, (float)array[z].start.Y * p,
-                                            (float)array[z].end.X * p, (float)array[z].end.Y * p);
+                            gp3.AddLine((float)array[z].StartPoint.X * p, (float)array[z].StartPoint.Y * p,
+                                            (float)array[z].EndPoint.X * p, (float)array[z].EndPoint.Y * p);
                         }
                     }
 

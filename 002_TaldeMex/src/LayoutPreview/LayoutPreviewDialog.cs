@@ -74,7 +74,7 @@ namespace LayoutPreview
 		{
 			// The result is set before disposal so a caller waiting on it sees OK.
 			base.DialogResult = DialogResult.OK;
-			AnimationStore.CurrentAnimation.ShowTaskPane(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointHelpers.GetActivePresentation());
+			AnimationStore.CurrentAnimation.ActivePresentation(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointHelpers.GetActivePresentation());
 			Type typeFromHandle = typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib);
 			PocketCustomTaskPane activePane = AnimationStore.CurrentAnimation.GetActivePane(typeFromHandle);
 			// The pane or its control may be missing or of another type; the preview is then

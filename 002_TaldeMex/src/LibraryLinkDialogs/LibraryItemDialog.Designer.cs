@@ -43,7 +43,7 @@ namespace LibraryLinkDialogs
             // Cmb_Style
             // 
             this.Cmb_Style.BackColor = System.Drawing.Color.White;
-            this.Cmb_Style.ButtonColor = System.Drawing.Color.Red;
+            this.Cmb_Style.HoverBorderColor = System.Drawing.Color.Red;
             this.Cmb_Style.BorderColor = System.Drawing.Color.LightGray;
             this.Cmb_Style.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.Cmb_Style.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -51,7 +51,7 @@ namespace LibraryLinkDialogs
             this.Cmb_Style.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Cmb_Style.ForeColor = System.Drawing.Color.Black;
             this.Cmb_Style.FormattingEnabled = true;
-            this.Cmb_Style.SetItemForeColor(System.Drawing.Color.Black);
+            this.Cmb_Style.SetArrowColor(System.Drawing.Color.Black);
             this.Cmb_Style.SetItemHeight(15);
             this.Cmb_Style.Location = new System.Drawing.Point(73, 5);
             this.Cmb_Style.MaxDropDownItems = 100;
@@ -67,7 +67,7 @@ namespace LibraryLinkDialogs
             this.txt_Link.ShowUnit = false;
             this.txt_Link.SetHideSelection(true);
             this.txt_Link.StepSize = 0.01F;
-            this.txt_Link.ValueType = global::App.Controls2.NumericTextBox.InputType.Text;
+            this.txt_Link.ValueType = global::App.Controls2.NumericTextBox.InputType.String;
             this.txt_Link.Location = new System.Drawing.Point(1, 2);
             this.txt_Link.Margin = new System.Windows.Forms.Padding(1);
             this.txt_Link.MaximumValue = 2147483647D;
@@ -144,7 +144,7 @@ namespace LibraryLinkDialogs
             this.txt_Slide.ShowUnit = false;
             this.txt_Slide.SetHideSelection(true);
             this.txt_Slide.StepSize = 0.01F;
-            this.txt_Slide.ValueType = global::App.Controls2.NumericTextBox.InputType.Text;
+            this.txt_Slide.ValueType = global::App.Controls2.NumericTextBox.InputType.String;
             this.txt_Slide.Location = new System.Drawing.Point(73, 29);
             this.txt_Slide.Margin = new System.Windows.Forms.Padding(1);
             this.txt_Slide.MaximumValue = 2147483647D;
@@ -237,7 +237,7 @@ namespace LibraryLinkDialogs
             this.txt_TTip.ShowUnit = false;
             this.txt_TTip.SetHideSelection(true);
             this.txt_TTip.StepSize = 0.01F;
-            this.txt_TTip.ValueType = global::App.Controls2.NumericTextBox.InputType.Text;
+            this.txt_TTip.ValueType = global::App.Controls2.NumericTextBox.InputType.String;
             this.txt_TTip.Location = new System.Drawing.Point(70, 115);
             this.txt_TTip.Margin = new System.Windows.Forms.Padding(1);
             this.txt_TTip.MaximumValue = 2147483647D;
@@ -261,7 +261,7 @@ namespace LibraryLinkDialogs
             this.txt_Name.ShowUnit = false;
             this.txt_Name.SetHideSelection(true);
             this.txt_Name.StepSize = 0.01F;
-            this.txt_Name.ValueType = global::App.Controls2.NumericTextBox.InputType.Text;
+            this.txt_Name.ValueType = global::App.Controls2.NumericTextBox.InputType.String;
             this.txt_Name.Location = new System.Drawing.Point(73, 6);
             this.txt_Name.Margin = new System.Windows.Forms.Padding(1);
             this.txt_Name.MaximumValue = 2147483647D;

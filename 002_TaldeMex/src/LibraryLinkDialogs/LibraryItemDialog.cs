@@ -176,11 +176,11 @@ namespace LibraryLinkDialogs
                 RecordItem item = Helper.GetGroupAt(i);
                 // If several groups match, the last one wins. If none matches, the first item is
                 // selected, which fails when there are no groups.
-                if ((LINKSTYLE != null && LINKSTYLE == item.Name) || LINKSTYLE == null && item.Name == style)
+                if ((LINKSTYLE != null && LINKSTYLE == item.Value) || LINKSTYLE == null && item.Value == style)
                 {
                     index = i;
                 }
-                Cmb_Style.Items.Add(new TextItem(item.Name, item.Value));
+                Cmb_Style.Items.Add(new TextItem(item.Value, item.Value));
             }
             Cmb_Style.DisplayMember = "Name";
             Cmb_Style.ValueMember = "Value";

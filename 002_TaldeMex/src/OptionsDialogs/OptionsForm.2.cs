@@ -66,48 +66,48 @@ namespace OptionsDialogs
                 // With both roles or neither, the panel already shown stays visible.
                 if (shape.IsPictureShape && !shape.IsTextShape)
                 {
-                    LayoutPanelHelper.ShowPanel(picturePanel);
+                    effectTabControl.SelectedTab = pictureTabPage;
                     shapeTree.Focus();
                 }
                 else if (shape.IsTextShape && !shape.IsPictureShape)
                 {
-                    LayoutPanelHelper.ShowPanel(textPanel);
+                    effectTabControl.SelectedTab = textTabPage;
                     shapeTree.Focus();
                 }
-                isTextShapeCheck.Checked = shape.IsTextShape;
-                textAutoSizeCheck.Checked = shape.TextObj.AutoSize;
-                textFixedSizeCheck.Checked = shape.TextObj.FixedSize;
-                isPictureShapeCheck.Checked = shape.IsPictureShape;
-                pictureGroupCheck.Checked = shape.PictureObj.IsPictureGroup;
-                fillRefColorCheck.Checked = shape.PictureObj.IsFillRefColor;
+                textEnableCheck.Checked = shape.IsTextShape;
+                textOptionCheck1.Checked = shape.TextObj.AutoSize;
+                textOptionCheck2.Checked = shape.TextObj.FixedSize;
+                pictureEnableCheck.Checked = shape.IsPictureShape;
+                pictureEffectCheck.Checked = shape.PictureObj.IsPictureGroup;
+                pictureNameCheck.Checked = shape.PictureObj.IsFillRefColor;
                 shapeNameBox.Text = shape.ShapeName;
                 // An index below zero is shown as an empty box. ClearHighlight reads an empty box
                 // back as -1.
-                pictureIndexBox.Text = shape.PictureObj.Index < 0 ? "" : shape.PictureObj.Index.ToString();
-                textIndexBox.Text = shape.TextObj.Index < 0 ? "" : shape.TextObj.Index.ToString();
+                pictureNameBox.Text = shape.PictureObj.Index < 0 ? "" : shape.PictureObj.Index.ToString();
+                textNameBox.Text = shape.TextObj.Index < 0 ? "" : shape.TextObj.Index.ToString();
                 currentNode = a;
-                keepRatioCheck.Checked = shape.KeepRatio;
-                textNoKeepRadio.Checked = shape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep;
-                textKeepRadio.Checked = !textNoKeepRadio.Checked;
+                pictureKeepCheck.Checked = shape.KeepRatio;
+                textModeRadio1.Checked = shape.TextObj.KeepMode == SmartLayoutKeepMode.NoKeep;
+                textModeRadio2.Checked = !textModeRadio1.Checked;
                 // Any picture keep mode other than NoKeep or KeepOriginal selects the keep-ratio
                 // radio.
                 if (shape.PictureObj.KeepMode == SmartLayoutKeepMode.NoKeep)
                 {
-                    pictureNoKeepRadio.Checked = true;
-                    pictureKeepOriginalRadio.Checked = false;
-                    pictureKeepRatioRadio.Checked = false;
+                    pictureModeRadio1.Checked = true;
+                    pictureModeRadio2.Checked = false;
+                    pictureModeRadio3.Checked = false;
                 }
                 else if (shape.PictureObj.KeepMode == SmartLayoutKeepMode.KeepOriginal)
                 {
-                    pictureNoKeepRadio.Checked = false;
-                    pictureKeepOriginalRadio.Checked = true;
-                    pictureKeepRatioRadio.Checked = false;
+                    pictureModeRadio1.Checked = false;
+                    pictureModeRadio2.Checked = true;
+                    pictureModeRadio3.Checked = false;
                 }
                 else
                 {
-                    pictureNoKeepRadio.Checked = false;
-                    pictureKeepOriginalRadio.Checked = false;
-                    pictureKeepRatioRadio.Checked = true;
+                    pictureModeRadio1.Checked = false;
+                    pictureModeRadio2.Checked = false;
+                    pictureModeRadio3.Checked = true;
                 }
                 // If no combo item matches the shape's value, the combo keeps its previous
                 // selection.
@@ -146,9 +146,9 @@ namespace OptionsDialogs
             }
             else
             {
-                pictureIndexBox.Text = "";
+                pictureNameBox.Text = "";
                 shapeNameBox.Text = "";
-                textIndexBox.Text = "";
+                textNameBox.Text = "";
                 currentNode = null;
             }
             isInitialized = false;
@@ -165,31 +165,31 @@ namespace OptionsDialogs
             if (value != null && value.Tag is SmartLayoutShape)
             {
                 SmartLayoutShape shape = (value.Tag as SmartLayoutShape);
-                shape.KeepRatio = keepRatioCheck.Checked;
+                shape.KeepRatio = pictureKeepCheck.Checked;
                 shape.ShapeName = shapeNameBox.Text;
-                shape.IsTextShape = isTextShapeCheck.Checked;
-                shape.IsPictureShape = isPictureShapeCheck.Checked;
-                shape.PictureObj.IsPictureGroup = pictureGroupCheck.Checked;
-                shape.PictureObj.IsFillRefColor = fillRefColorCheck.Checked;
-                shape.TextObj.AutoSize = textAutoSizeCheck.Checked;
-                shape.TextObj.FixedSize = textFixedSizeCheck.Checked;
-                shape.TextObj.AutoSize = textAutoSizeCheck.Checked;
-                shape.TextObj.KeepMode = (textNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
+                shape.IsTextShape = textEnableCheck.Checked;
+                shape.IsPictureShape = pictureEnableCheck.Checked;
+                shape.PictureObj.IsPictureGroup = pictureEffectCheck.Checked;
+                shape.PictureObj.IsFillRefColor = pictureNameCheck.Checked;
+                shape.TextObj.AutoSize = textOptionCheck1.Checked;
+                shape.TextObj.FixedSize = textOptionCheck2.Checked;
+                shape.TextObj.AutoSize = textOptionCheck1.Checked;
+                shape.TextObj.KeepMode = (textModeRadio1.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
                 // The four combo casts below need each combo to have a selected item.
                 shape.TextObj.TextType = (SmartLayoutTextType)((ValueItem)textTypeCombo2.SelectedItem).ObjValue;
                 shape.TextObj.TextEffect = (SmartLayoutTextEffect)((ValueItem)textEffectCombo.SelectedItem).ObjValue;
-                shape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepAspectRatio));
+                shape.PictureObj.KeepMode = (pictureModeRadio1.Checked ? SmartLayoutKeepMode.NoKeep : (pictureModeRadio2.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape));
                 shape.PictureObj.PictureType = (SmartLayoutPictureType)((ValueItem)pictureTypeCombo.SelectedItem).ObjValue;
                 shape.PictureObj.PictureEffect = (SmartLayoutPictureEffect)((ValueItem)pictureEffectCombo.SelectedItem).ObjValue;
                 int pictureIndex = -1;
                 // An empty or non-numeric index box becomes -1, the same value that
                 // SelectShapeNode shows as empty.
-                if (!int.TryParse(pictureIndexBox.Text, out pictureIndex))
+                if (!int.TryParse(pictureNameBox.Text, out pictureIndex))
                 {
                     pictureIndex = -1;
                 }
                 int textIndex = -1;
-                if (!int.TryParse(textIndexBox.Text, out textIndex))
+                if (!int.TryParse(textNameBox.Text, out textIndex))
                 {
                     textIndex = -1;
                 }
@@ -200,8 +200,8 @@ namespace OptionsDialogs
                 shape.TextObj.Index = textIndex;
                 // Renames the tree node so it matches the edited shape name.
                 value.Text = shape.ShapeName;
-                shape.TextObj.KeepMode = (textNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
-                shape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepAspectRatio));
+                shape.TextObj.KeepMode = (textModeRadio1.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
+                shape.PictureObj.KeepMode = (pictureModeRadio1.Checked ? SmartLayoutKeepMode.NoKeep : (pictureModeRadio2.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape));
                 if (indexChanged)
                 {
                     UpdateShapeCounts();
@@ -255,7 +255,7 @@ namespace OptionsDialogs
                 previewBox.Image = layoutSource.LayoutImage;
             }
             layoutNameBox.Text = layoutSource.Name;
-            textCountLabel.Text = layoutSource.TextNum.ToString();
+            valueUpDown.Text = layoutSource.TextNum.ToString();
             secondaryToggle.Text = layoutSource.PictureNum.ToString();
             layoutRemarkBox.Text = layoutSource.Remark;
             solidFillRadio.Checked = false;
@@ -275,13 +275,13 @@ namespace OptionsDialogs
                     autoFillRadio.Checked = true;
                     break;
             }
-            noFillPanel.Visible = solidFillRadio.Checked;
+            autoFillPanel.Visible = solidFillRadio.Checked;
             solidFillPanel.Visible = pictureFillRadio.Checked;
             pictureFillPanel.Visible = autoFillRadio.Checked;
             // The three fill panels share one position, and only the one matching the checked
             // radio is visible.
-            solidFillPanel.Top = noFillPanel.Top;
-            pictureFillPanel.Top = noFillPanel.Top;
+            solidFillPanel.Top = autoFillPanel.Top;
+            pictureFillPanel.Top = autoFillPanel.Top;
             // The stored slide background colour is a BGR hex string.
             fillColorPicker.Value = ColorMatcher.FromBgrHex(layoutSource.FillSlideBgrColor);
             shapeTree.Nodes.Clear();
@@ -319,7 +319,7 @@ namespace OptionsDialogs
         void UpdateShapeCounts()
         {
             SmartLayoutSource value = BuildLayoutSource();
-            textCountLabel.Text = value.TextNum.ToString();
+            valueUpDown.Text = value.TextNum.ToString();
             secondaryToggle.Text = value.PictureNum.ToString();
         }
 
@@ -439,7 +439,7 @@ namespace OptionsDialogs
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143510), StringTable.GetString2(60540), StringTable.GetString2(143520));
 
             SmartLayoutSource obj = BuildLayoutSource();
-            textCountLabel.Text = obj.TextNum.ToString();
+            valueUpDown.Text = obj.TextNum.ToString();
             secondaryToggle.Text = obj.PictureNum.ToString();
             if (obj != null)
             {

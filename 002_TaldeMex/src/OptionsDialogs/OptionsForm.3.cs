@@ -90,10 +90,10 @@ namespace OptionsDialogs
 
         void OnShownInitialize(Object sender, EventArgs e)
         {
-            // Initialisation runs only on the first Shown event.
+            // Counts are refreshed only while no shape is being loaded into the editor.
             if (!isInitialized)
             {
-                InitializeForm();
+                UpdateShapeCounts();
             }
         }
 
@@ -101,7 +101,7 @@ namespace OptionsDialogs
         {
             // Both controls are flipped together, so their enabled states stay as they were
             // relative to each other.
-            lyKtC3gNowt.Enabled = !lyKtC3gNowt.Enabled;
+            valueUpDown.Enabled = !valueUpDown.Enabled;
             secondaryToggle.Enabled = !secondaryToggle.Enabled;
         }
 

@@ -324,7 +324,7 @@ namespace OptionsDialogs
             // 
             this.textEffectCombo.BackColor = System.Drawing.Color.White;
             this.textEffectCombo.SetTag(null);
-            this.textEffectCombo.AccentColor = System.Drawing.Color.Red;
+            this.textEffectCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.textEffectCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.textEffectCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.textEffectCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -374,7 +374,7 @@ namespace OptionsDialogs
             // 
             this.textTypeCombo2.BackColor = System.Drawing.Color.White;
             this.textTypeCombo2.SetTag(null);
-            this.textTypeCombo2.AccentColor = System.Drawing.Color.Red;
+            this.textTypeCombo2.HoverBorderColor = System.Drawing.Color.Red;
             this.textTypeCombo2.BorderColor = System.Drawing.Color.DarkGray;
             this.textTypeCombo2.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.textTypeCombo2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -462,7 +462,7 @@ namespace OptionsDialogs
             // 
             this.pictureEffectCombo.BackColor = System.Drawing.Color.White;
             this.pictureEffectCombo.SetTag(null);
-            this.pictureEffectCombo.AccentColor = System.Drawing.Color.Red;
+            this.pictureEffectCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.pictureEffectCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.pictureEffectCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.pictureEffectCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -484,7 +484,7 @@ namespace OptionsDialogs
             // 
             this.pictureTypeCombo.BackColor = System.Drawing.Color.White;
             this.pictureTypeCombo.SetTag(null);
-            this.pictureTypeCombo.AccentColor = System.Drawing.Color.Red;
+            this.pictureTypeCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.pictureTypeCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.pictureTypeCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.pictureTypeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -885,7 +885,7 @@ namespace OptionsDialogs
             // 
             this.textTypeCombo.BackColor = System.Drawing.Color.White;
             this.textTypeCombo.SetTag(null);
-            this.textTypeCombo.AccentColor = System.Drawing.Color.Red;
+            this.textTypeCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.textTypeCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.textTypeCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.textTypeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1039,7 +1039,7 @@ namespace OptionsDialogs
             this.sourcePanel.ChildBordColor = System.Drawing.Color.FromArgb(((int)(((byte)(170)))), ((int)(((byte)(170)))), ((int)(((byte)(170)))));
             this.sourcePanel.ChildBordWidth = 1;
             this.sourcePanel.ChildPadding = new System.Windows.Forms.Padding(0);
-            this.sourcePanel.DropPosition = PocketSplitButton.SplitButton2.DropDownPosition.Bottom;
+            this.sourcePanel.DropPosition = PocketSplitButton.DropDownPosition.Down;
             this.sourcePanel.DropDownButtonBackImage = App.Images.ImageResources2.GetImage08();
             this.sourcePanel.DropDownButtonPressedColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(211)))), ((int)(((byte)(205)))));
             this.sourcePanel.DropDownButtonHoverColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(241)))), ((int)(((byte)(239)))));
@@ -1067,8 +1067,8 @@ namespace OptionsDialogs
             this.sourcePanel.Name = Resources3.StringTable.GetString2(149706);
             this.sourcePanel.DropDownOffset = new System.Drawing.Point(0, 1);
             this.sourcePanel.Size = new System.Drawing.Size(0xa9, 34);
-            this.sourcePanel.Direction = PocketSplitButton.SplitButton2.SplitDirection.Down;
-            this.sourcePanel.ControlKind = PocketSplitButton.SplitButton2.ButtonKind.Split;
+            this.sourcePanel.Direction = PocketSplitButton.SplitDirection.Vertical;
+            this.sourcePanel.ControlKind = PocketSplitButton.ControlType.Button;
             this.sourcePanel.TabIndex = 96;
             // 
             // effectTabControl
@@ -1087,11 +1087,11 @@ namespace OptionsDialogs
             this.effectTabControl.Padding = new System.Drawing.Point(1, 0);
             this.effectTabControl.SelectedIndex = 0;
             this.effectTabControl.SelectedTabFont = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.effectTabControl.ShowTabBorder = false;
+            this.effectTabControl.ShowBorder = false;
             this.effectTabControl.Size = new System.Drawing.Size(0x221, 258);
             this.effectTabControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.effectTabControl.BottomBorderColor = System.Drawing.Color.White;
-            this.effectTabControl.HeaderHeight = 30;
+            this.effectTabControl.BottomBorderLeftMargin = 30;
             this.effectTabControl.BottomBorderWidth = 0;
             this.effectTabControl.BottomBorderRightMargin = 0;
             this.effectTabControl.ItemsSelectable = true;
@@ -1115,7 +1115,7 @@ namespace OptionsDialogs
             this.effectTabControl.TabPageLineRightMargin = 4;
             this.effectTabControl.TabPageLineColor = System.Drawing.Color.DarkGray;
             this.effectTabControl.TabPageLineWidth = 0;
-            this.effectTabControl.ItemSpacing = 6;
+            this.effectTabControl.TextSpacing = 6;
             // 
             // textTabPage
             // 
@@ -1393,7 +1393,7 @@ namespace OptionsDialogs
             this.exportButton.TabIndex = 6;
             this.exportButton.Text = Resources3.StringTable.GetString2(150240);
             this.exportButton.Visible = false;
-            this.exportButton.Click += new System.EventHandler(this.OnExportClick);
+            this.exportButton.Click += new System.EventHandler(this.OnExportSlides);
             // 
             // OptionsForm
             // 

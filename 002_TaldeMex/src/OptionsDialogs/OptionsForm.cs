@@ -37,84 +37,84 @@ namespace OptionsDialogs
         private Microsoft.Office.Interop.PowerPoint.Presentation presentation;
         private bool isInitialized;
         private IContainer components;
-        private DefaultLabel label1;
-        private DefaultLabel label2;
-        private AnimCheckBox checkBox1;
-        private AnimCheckBox checkBox2;
+        private DefaultLabel valueLabel2;
+        private DefaultLabel valueLabel;
+        private AnimCheckBox textEnableCheck;
+        private AnimCheckBox pictureEnableCheck;
         private PaStyleButton removeShapeButton;
         private PaStyleButton addShapeButton;
         private PaStyleButton closeButton;
         private PictureBox previewBox;
-        private DefaultLabel label3;
-        private PlaceholderTextBox textBox1;
+        private DefaultLabel textNameLabel;
+        private PlaceholderTextBox textNameBox;
         private PaStyleButton moveUpButton;
-        private DefaultLabel label4;
+        private DefaultLabel fillLabel;
         private TreeView shapeTree;
         private DesignPanel shapeTreeToolTip;
-        private DefaultLabel label5;
-        private PlaceholderTextBox textBox2;
-        private NumericUpDown2 numericUpDown1;
+        private DefaultLabel fillPathLabel;
+        private PlaceholderTextBox fillPathBox;
+        private NumericUpDown2 valueUpDown;
         private NumericUpDown2 secondaryToggle;
-        private DefaultLabel label6;
+        private DefaultLabel layoutNameLabel;
         private PlaceholderTextBox layoutNameBox;
         private ColorPicker fillColorPicker;
-        private DefaultLabel label7;
+        private DefaultLabel layoutRemarkLabel;
         private PlaceholderTextBox layoutRemarkBox;
-        private GroupBox groupBox1;
+        private GroupBox fillGroup;
         private PaStyleButton applyButton;
-        private AnimCheckBox checkBox3;
-        private DesignPanel panel1;
-        private AnimRadioButton radioButton1;
-        private AnimRadioButton radioButton2;
-        private AnimRadioButton radioButton3;
-        private AnimRadioButton radioButton4;
-        private AnimRadioButton radioButton5;
-        private DefaultLabel label8;
-        private DefaultLabel label9;
+        private AnimCheckBox fillStretchCheck;
+        private DesignPanel pictureModePanel;
+        private AnimRadioButton textModeRadio1;
+        private AnimRadioButton textModeRadio2;
+        private AnimRadioButton pictureModeRadio1;
+        private AnimRadioButton pictureModeRadio2;
+        private AnimRadioButton pictureModeRadio3;
+        private DefaultLabel textModeLabel;
+        private DefaultLabel pictureModeLabel;
         private AnimRadioButton solidFillRadio;
         private AnimRadioButton pictureFillRadio;
         private AnimRadioButton autoFillRadio;
         private PaStyleButton importButton;
         private PaStyleButton moveDownButton;
-        private AnimCheckBox checkBox4;
+        private AnimCheckBox textOptionCheck1;
         private PaStyleButton cancelButton;
-        private GroupBox groupBox2;
-        private DefaultLabel label10;
+        private GroupBox orderGroup;
+        private DefaultLabel sourceLabel;
         private FlatComboBox pictureTypeCombo;
         private FlatComboBox textTypeCombo2;
-        private DefaultLabel label11;
-        private DefaultLabel label12;
-        private PlaceholderTextBox textBox3;
+        private DefaultLabel textTypeLabel;
+        private DefaultLabel pictureTypeLabel;
+        private PlaceholderTextBox pictureNameBox;
         private AnimCheckBox fillBackReplacedCheck;
         private PaStyleButton chooseFillButton;
-        private AnimCheckBox checkBox5;
+        private AnimCheckBox textOptionCheck2;
         private FlatComboBox pictureEffectCombo;
-        private DefaultLabel label13;
+        private DefaultLabel pictureEffectLabel;
         private AnimCheckBox fillAutoColorCheck;
-        private AnimCheckBox checkBox6;
+        private AnimCheckBox pictureEffectCheck;
         private FlatComboBox textTypeCombo;
-        private DefaultLabel label14;
+        private DefaultLabel textEffectLabel;
         private FlatComboBox textEffectCombo;
-        private DefaultLabel label15;
-        private AnimCheckBox checkBox7;
+        private DefaultLabel pictureNameLabel;
+        private AnimCheckBox pictureNameCheck;
         private DesignPanel shapeListView;
-        private DesignPanel panel2;
+        private DesignPanel layoutPanel;
         private DefaultLabel fillHelpIcon;
-        private DefaultLabel label16;
-        private DesignPanel panel3;
-        private DesignPanel panel4;
-        private DesignPanel panel5;
+        private DefaultLabel shapeListLabel;
+        private DesignPanel autoFillPanel;
+        private DesignPanel pictureFillPanel;
+        private DesignPanel solidFillPanel;
         private DefaultLabel moveShapeHelpIcon;
-        private StyledTabControl tabControl;
-        private TabPage tabPage1;
-        private TabPage tabPage2;
-        private DesignPanel panel6;
-        private DesignPanel panel7;
+        private StyledTabControl effectTabControl;
+        private TabPage textTabPage;
+        private TabPage pictureTabPage;
+        private DesignPanel textTabPanel;
+        private DesignPanel pictureTabPanel;
         private SplitButton2 sourcePanel;
         private PaStyleButton previewButton;
-        private AnimCheckBox checkBox8;
-        private PaStyleButton button1;
-        private AnimCheckBox checkBox9;
+        private AnimCheckBox previewCheck;
+        private PaStyleButton exportButton;
+        private AnimCheckBox pictureKeepCheck;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private OptionsForm()
@@ -128,14 +128,14 @@ namespace OptionsDialogs
             this.textTypeCombo.Items.Add(new ValueItem(1, "标题与非页眉页", null));
             this.textTypeCombo.DisplayMember = "Name";
             this.textTypeCombo.ValueMember = "Value";
-            this.sourcePanel.Items.Add("定制布局", null);
-            this.sourcePanel.DropDownButton.CustomDraw = true;
+            this.sourcePanel.Items.AddItem("定制布局", null);
+            this.sourcePanel.DropDownButton.ShowBorder = true;
             this.sourcePanel.DropDownButton.BackgroundImageLayout = ImageLayout.Center;
             this.sourcePanel.DropDownButton.NormalBorderColor = Color.FromArgb(170, 170, 170);
             this.sourcePanel.DropDownButton.HoverBorderColor = Color.FromArgb(235, 94, 71);
             this.sourcePanel.DropDownButton.PressedBorderColor = Color.FromArgb(235, 94, 71);
-            this.sourcePanel.DropDownButton.TextColor = Color.FromArgb(66, 0x42, 0x42);
-            this.sourcePanel.DropDownButton.ArrowImage = ImageResources2.GetImage08();
+            this.sourcePanel.DropDownButton.ForeColor = Color.FromArgb(66, 0x42, 0x42);
+            this.sourcePanel.DropDownButtonImage = ImageResources2.GetImage08();
             this.sourcePanel.DropDownButton.FlatAppearance.BorderSize = 1;
             this.sourcePanel.DropDownButton.FlatAppearance.BorderColor = Color.FromArgb(170, 170, 170);
             // A control can have only one parent, so the close button is removed from its
@@ -144,7 +144,7 @@ namespace OptionsDialogs
             this.sourcePanel.MainControl = this.closeButton;
 
             // Help tooltips and hand cursors are added only when the design-tools flag is set.
-            if (PAHelperTool.RegistryConfig.MellaDex.DesignTools)
+            if (SyvoMex.PAHelperTool.RegistryConfig.MellaDex.DesignTools)
             {
                 this.HelpToolTip.SetToolTip(this.moveShapeHelpIcon, "陪我打印切割点");
                 this.HelpToolTip.SetToolTip(this.fillHelpIcon, "推荐其他页面场景");
@@ -240,20 +240,20 @@ namespace OptionsDialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeEvents()
         {
-            // Close and cancel share one handler, so both leave the dialog the same way.
-            this.closeButton.Click += this.OnCloseClick;
-            this.cancelButton.Click += this.OnCloseClick;
+            // Close and cancel share one handler; the sender decides whether the original slide is kept.
+            this.closeButton.Click += this.ApplyButton_Click;
+            this.cancelButton.Click += this.ApplyButton_Click;
 
             this.applyButton.Click += this.ExportCurrentSlide;
-            this.addShapeButton.Click += this.OnAddShapeClick;
-            this.removeShapeButton.Click += this.OnRemoveShapeClick;
-            this.moveUpButton.Click += this.OnMoveUpClick;
-            this.moveDownButton.Click += this.OnMoveDownClick;
-            this.importButton.Click += this.OnImportClick;
-            this.chooseFillButton.Click += this.OnChooseFillClick;
-            this.previewBox.Paint += this.OnPreviewBoxPaint;
+            this.addShapeButton.Click += this.SaveButton_Click;
+            this.removeShapeButton.Click += this.ReadSlideButton_Click;
+            this.moveUpButton.Click += this.OpenButton_Click;
+            this.moveDownButton.Click += this.ExportButton_Click;
+            this.importButton.Click += this.FillPictureButton_Click;
+            this.chooseFillButton.Click += this.ShapeCount_Changed;
+            this.previewBox.Paint += this.PreviewBox_Paint;
 
-            this.sourcePanel.AddItemClicked(new SplitButton2.ItemClickHandler(this.OnSplitItemClick));
+            this.sourcePanel.AddItemClicked(new SplitButton2.ItemClickHandler(this.HandleCommand));
             this.previewButton.Click += this.LoadTemplatePresentation;
 
             this.shapeTree.MouseDown += this.OnShapeTreeMouseDown;
@@ -263,9 +263,9 @@ namespace OptionsDialogs
 
             // Three check boxes share one handler, so any of them changing refreshes the same
             // state.
-            this.checkBox1.CheckStateChanged += this.OnShownInitialize;
+            this.textEnableCheck.CheckStateChanged += this.OnShownInitialize;
             this.fillBackReplacedCheck.CheckStateChanged += this.OnShownInitialize;
-            this.checkBox2.CheckStateChanged += this.OnShownInitialize;
+            this.pictureEnableCheck.CheckStateChanged += this.OnShownInitialize;
 
             this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Title, "标题", null));
             this.textTypeCombo2.Items.Add(new ValueItem(SmartLayoutTextType.Subtitle, "副标题", null));

@@ -167,7 +167,7 @@ namespace PageSelector
 				ImageItemRenderer item = new ImageItemRenderer(this.animationBuilder.GetFrameImage(this.animationBuilder.GetFrameCount() - 1));
 				// The snapshot is kept on the thumbnail so that clicking it can restore that
 				// frame's offsets into the offset inputs.
-				item.Tag = this.animationBuilder.GetCurrentSnapshot();
+				item.Tag = this.animationBuilder.GetLastFrame();
 				this.frameStrip.AddItem(item);
 				this.frameStrip.SelectLast();
 				// From now on, both buttons take the append or finish paths until the form closes.
@@ -181,7 +181,7 @@ namespace PageSelector
 				// Each extra click records the shape's current state as a new last frame.
 				this.animationBuilder.AppendFrame();
 				ImageItemRenderer nextItem = new ImageItemRenderer(this.animationBuilder.GetFrameImage(this.animationBuilder.GetFrameCount() - 1));
-				nextItem.Tag = this.animationBuilder.GetCurrentSnapshot();
+				nextItem.Tag = this.animationBuilder.GetLastFrame();
 				this.frameStrip.AddItem(nextItem);
 				// The newest thumbnail is selected so the strip follows the latest capture.
 				this.frameStrip.SelectLast();
@@ -204,7 +204,7 @@ namespace PageSelector
 				this.animationBuilder = new FrameAnimationBuilder(PowerPointHelpers.GetSelectedShapeRange()[1], true);
 				this.frameStrip.ClearItems();
 				ImageItemRenderer item = new ImageItemRenderer(this.animationBuilder.GetFrameImage(this.animationBuilder.GetFrameCount() - 1));
-				item.Tag = this.animationBuilder.GetCurrentSnapshot();
+				item.Tag = this.animationBuilder.GetLastFrame();
 				this.frameStrip.AddItem(item);
 				this.frameStrip.SelectLast();
 				this.captureState = 1;
@@ -404,7 +404,7 @@ namespace PageSelector
 			this.frameStrip.MultiSelect = true;
 			this.frameStrip.Name = StringTable.GetString2(410186);
 			this.frameStrip.PanelBackColor = Color.White;
-			this.frameStrip.ItemAnchor = AnchorMode.Empty;
+			this.frameStrip.OrderMode = AnchorMode.Empty;
 			this.frameStrip.Direction = ScrollMode.Empty;
 			this.frameStrip.Style = LayoutMode.Horizontal;
 			this.frameStrip.PanelPadding = new Padding(5, 6, 24, 4);
@@ -413,7 +413,7 @@ namespace PageSelector
 			this.frameStrip.AutoArrange = true;
 			this.frameStrip.Size = new Size(406, 72);
 			this.frameStrip.TabIndex = 80;
-			this.frameStrip.AddItemClicked(new EventHandler<MouseEventArgs>(this.FrameStrip_ItemClicked));
+			this.frameStrip.ItemClicked += new EventHandler<MouseEventArgs>(this.FrameStrip_ItemClicked);
 			this.offsetPanel.BackColor = Color.White;
 			this.offsetPanel.BackgroundImageLayout = ImageLayout.Stretch;
 			this.offsetPanel.BorderColor = Color.FromArgb(216, 216, 216);
@@ -672,7 +672,7 @@ namespace PageSelector
 			this.numberInput.SetHideSelection(true);
 			this.numberInput.ImeMode = ImeMode.Disable;
 			this.numberInput.StepSize = 0.01f;
-			this.numberInput.ValueType = NumericTextBox.InputType.Number;
+			this.numberInput.ValueType = NumericTextBox.InputType.Single;
 			this.numberInput.Location = new Point(82, 178);
 			this.numberInput.Margin = new Padding(1);
 			this.numberInput.MaximumValue = 9999.0;

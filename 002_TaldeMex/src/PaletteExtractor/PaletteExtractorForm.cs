@@ -68,7 +68,7 @@ namespace PaletteExtractor
         public PaletteExtractorForm()
         {
             InitializeComponent();
-            colorGridPanel.StatusText = StringTable.GetString2(186172);
+            colorGridPanel.EmptyText = StringTable.GetString2(186172);
             ComboBoxColor.SelectedIndex = 0;
         }
 
@@ -119,7 +119,7 @@ namespace PaletteExtractor
                         isProcessing = true;
                         hasResult = false;
                         CircleButton.Enabled = false;
-                        colorGridPanel.StatusText = "Processing Image ...";
+                        colorGridPanel.EmptyText = "Processing Image ...";
                         colorGridPanel.ClearItems();
                         processingBitmap = sourceBitmap;
                         processingSize = BackPanel.Size;
@@ -265,7 +265,7 @@ namespace PaletteExtractor
             isProcessing = true;
             hasResult = false;
             CircleButton.Enabled = false;
-            colorGridPanel.StatusText = "Processing Image ...";
+            colorGridPanel.EmptyText = "Processing Image ...";
             colorGridPanel.ClearItems();
             // The bitmap and target size are copied into fields before the thread starts, so the
             // worker does not read the BackPanel control from off the UI thread.
@@ -324,7 +324,7 @@ namespace PaletteExtractor
             }
             else
             {
-                colorGridPanel.StatusText = "Processing Image Wrong !";
+                colorGridPanel.EmptyText = "Processing Image Wrong !";
             }
             isProcessing = false;
             CircleButton.Enabled = true;
@@ -611,7 +611,7 @@ namespace PaletteExtractor
             colorGridPanel.MultiSelect = true;
             colorGridPanel.Name = "cacheControlPanel2";
             colorGridPanel.PanelBackColor = Color.White;
-            colorGridPanel.AnchorMode = AnchorMode.None;
+            colorGridPanel.OrderMode = AnchorMode.None;
             colorGridPanel.Direction = ScrollMode.Vertical;
             colorGridPanel.Style = LayoutMode.Grid;
             colorGridPanel.PanelPadding = new Padding(11, 8, 2, 1);
@@ -620,7 +620,7 @@ namespace PaletteExtractor
             colorGridPanel.ShowImageCount = true;
             colorGridPanel.Size = new Size(378, 159);
             colorGridPanel.TabIndex = 88;
-            colorGridPanel.SetItemClickHandler(new ItemSelectPanel.ItemEventHandler(ColorGrid_ItemClick));
+            colorGridPanel.AddItemSelected(new ItemSelectPanel.ItemEventHandler(ColorGrid_ItemClick));
             // 
             // button23
             // 

@@ -20,7 +20,7 @@ using PowerPointTools2;
 using Resources3;
 using ShapeArrangement;
 using SliderControls2;
-using Tracing;
+using x2GcE1lURXsA9khqpLy;
 
 namespace PhotoToShape
 {
@@ -194,25 +194,25 @@ namespace PhotoToShape
 
                         for (int j = 0; j < points.Length; j++)
                         {
-                            if (points[j].Kind == BitmapTracer.PathNodeKind.Curve)
+                            if (points[j].Kind == BitmapTracer.PathNodeKind.BEZIER)
                             {
                                 gp.AddBezier(
-                                        (float)points[j].Start.X * jump,
-                                        (float)points[j].Start.Y * jump,
-                                        ((float)points[j].Control1.X) * jump,
-                                        ((float)points[j].Control1.Y) * jump,
-                                        ((float)points[j].Control2.X) * jump,
-                                        ((float)points[j].Control2.Y) * jump,
-                                        ((float)points[j].End.X) * jump,
-                                        ((float)points[j].End.Y) * jump);
+                                        (float)points[j].StartPoint.X * jump,
+                                        (float)points[j].StartPoint.Y * jump,
+                                        ((float)points[j].ControlPoint1.X) * jump,
+                                        ((float)points[j].ControlPoint1.Y) * jump,
+                                        ((float)points[j].ControlPoint2.X) * jump,
+                                        ((float)points[j].ControlPoint2.Y) * jump,
+                                        ((float)points[j].EndPoint.X) * jump,
+                                        ((float)points[j].EndPoint.Y) * jump);
                             }
                             else
                             {
                                 gp.AddLine(
-                                        (float)points[j].Start.X * jump,
-                                        (float)points[j].Start.Y * jump,
-                                        (float)points[j].End.X * jump,
-                                        (float)points[j].End.Y * jump);
+                                        (float)points[j].StartPoint.X * jump,
+                                        (float)points[j].StartPoint.Y * jump,
+                                        (float)points[j].EndPoint.X * jump,
+                                        (float)points[j].EndPoint.Y * jump);
                             }
                         }
 
@@ -351,8 +351,8 @@ namespace PhotoToShape
                     for (int j = 0; j < points.Length; j++)
                     {
                         gpb.FillRectangle(
-                            new System.Drawing.SolidBrush(nodeColorPicker.Value), (float)(points[j].Start.X * jump - 1.5),
-                            (float)(points[j].Start.Y * jump - 1.5), 3, 3);
+                            new System.Drawing.SolidBrush(nodeColorPicker.Value), (float)(points[j].StartPoint.X * jump - 1.5),
+                            (float)(points[j].StartPoint.Y * jump - 1.5), 3, 3);
                     }
                 }
             }
@@ -394,13 +394,13 @@ namespace PhotoToShape
             // copy flattened on white.
             if (traceMode == 0 && transparentBitmap != null)
             {
-                mask = BitmapTracer.BuildAlphaMask(transparentBitmap, 255, 10, true, invertCheckBox.Checked);
+                mask = BitmapTracer.TraceAlpha(transparentBitmap, 255, 10, true, invertCheckBox.Checked);
 
                 work = true;
             }
             else if (traceMode == 1 && opaqueBitmap != null)
             {
-                mask = BitmapTracer.BuildColorCountMask(opaqueBitmap, numSeg, true, invertCheckBox.Checked);
+                mask = BitmapTracer.TraceThreshold(opaqueBitmap, numSeg, true, invertCheckBox.Checked);
 
                 work = true;
             }
@@ -408,7 +408,7 @@ namespace PhotoToShape
             {
                 // The tolerance is passed as one more than the entered value, so the range 0–255
                 // becomes 1–256.
-                mask = BitmapTracer.BuildColorMatchMask(opaqueBitmap, targetColorPicker.Value, Convert.ToInt32(Convert.ToDouble(toleranceTextBox.Text)) + 1, true, invertCheckBox.Checked);
+                mask = BitmapTracer.TraceColor(opaqueBitmap, targetColorPicker.Value, Convert.ToInt32(Convert.ToDouble(toleranceTextBox.Text)) + 1, true, invertCheckBox.Checked);
 
                 work = true;
             }
@@ -416,7 +416,7 @@ namespace PhotoToShape
             // No source bitmap means pathGroups stays empty and the preview is left unchanged.
             if (work)
             {
-                BitmapTracer.TracePaths(mask, pathGroups);
+                BitmapTracer.CollectRegions(mask, pathGroups);
 
                 RenderMask(false);
             }
@@ -494,29 +494,29 @@ namespace PhotoToShape
                     {
                         if (freeFormBuild == null)
                         {
-                            freeFormBuild = CurrenSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)points[j].Start.X * jump, (float)points[j].Start.Y * jump);
+                            freeFormBuild = CurrenSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)points[j].StartPoint.X * jump, (float)points[j].StartPoint.Y * jump);
                         }
 
-                        if (points[j].Kind == BitmapTracer.PathNodeKind.Curve)
+                        if (points[j].Kind == BitmapTracer.PathNodeKind.BEZIER)
                         {
                             path.AddBezier(
-                                    (float)points[j].Start.X * jump,(float)points[j].Start.Y * jump,
-                                    ((float)points[j].Control1.X) * jump,((float)points[j].Control1.Y) * jump,
-                                    ((float)points[j].Control2.X) * jump,((float)points[j].Control2.Y) * jump,
-                                    ((float)points[j].End.X) * jump,((float)points[j].End.Y) * jump);
+                                    (float)points[j].StartPoint.X * jump,(float)points[j].StartPoint.Y * jump,
+                                    ((float)points[j].ControlPoint1.X) * jump,((float)points[j].ControlPoint1.Y) * jump,
+                                    ((float)points[j].ControlPoint2.X) * jump,((float)points[j].ControlPoint2.Y) * jump,
+                                    ((float)points[j].EndPoint.X) * jump,((float)points[j].EndPoint.Y) * jump);
 
                             freeFormBuild.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve,
-                                            Microsoft.Office.Core.MsoEditingType.msoEditingCorner, (float)points[j].Control1.X * jump, (float)points[j].Control1.Y * jump,
-                                            (float)points[j].Control2.X * jump, (float)points[j].Control2.Y * jump, (float)points[j].End.X * jump, (float)points[j].End.Y * jump);
+                                            Microsoft.Office.Core.MsoEditingType.msoEditingCorner, (float)points[j].ControlPoint1.X * jump, (float)points[j].ControlPoint1.Y * jump,
+                                            (float)points[j].ControlPoint2.X * jump, (float)points[j].ControlPoint2.Y * jump, (float)points[j].EndPoint.X * jump, (float)points[j].EndPoint.Y * jump);
                         }
                         else
                         {
                             path.AddLine(
-                                    (float)points[j].Start.X * jump, (float)points[j].Start.Y * jump,
-                                    (float)points[j].End.X * jump, (float)points[j].End.Y * jump);
+                                    (float)points[j].StartPoint.X * jump, (float)points[j].StartPoint.Y * jump,
+                                    (float)points[j].EndPoint.X * jump, (float)points[j].EndPoint.Y * jump);
 
                             freeFormBuild.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine,
-                                            Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)points[j].End.X * jump, (float)points[j].End.Y * jump,
+                                            Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)points[j].EndPoint.X * jump, (float)points[j].EndPoint.Y * jump,
                                             0, 0, 0, 0);
                         }
                     }
@@ -1433,7 +1433,7 @@ namespace PhotoToShape
             this.pathTextBox.ShowUnit = false;
             this.pathTextBox.SetHideSelection(true);
             this.pathTextBox.StepSize = 0.01F;
-            this.pathTextBox.ValueType = NumericTextBox.InputType.Text;
+            this.pathTextBox.ValueType = NumericTextBox.InputType.String;
             this.pathTextBox.Location = new System.Drawing.Point(78, 372);
             this.pathTextBox.Margin = new System.Windows.Forms.Padding(0);
             this.pathTextBox.MaximumValue = 999999D;

@@ -203,12 +203,12 @@ namespace PhrasePicker
             this.SetParentForm(frm);
             // These are the collapsed values, matching expandButton_Click with _expanded false:
             // panel at y 72, height 218. The designer values are 135 and a client height of 292.
-            phrasePanel.Location = global::Layout.GeometryHelper.ScalePoint(new Point(15, 72));
+            phrasePanel.Location = global::Layout.GeometryHelper.ScalePointToDpi(new Point(15, 72));
 
             multilineInput.Visible = false;
 
-            Size = global::Layout.GeometryHelper.ScaleSize(new Size(462, 218));
-            expandButton.NormalImage = ImageAssets.ImageResources2.ExpandArrowImage();
+            Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(462, 218));
+            expandButton.NormalImage = App.Images.ImageResources2.ExpandArrowImage();
         }
 
         /// <summary>
@@ -221,12 +221,12 @@ namespace PhrasePicker
             _promptOption = b;
             _context = a;
             textInput.Text = c ?? Resources3.StringTable.GetString2(142330);
-            phrasePanel.Location = global::Layout.GeometryHelper.ScalePoint(new Point(15, 72));
+            phrasePanel.Location = global::Layout.GeometryHelper.ScalePointToDpi(new Point(15, 72));
 
             multilineInput.Visible = false;
 
-            Size = global::Layout.GeometryHelper.ScaleSize(new Size(462, 218));
-            expandButton.NormalImage = ImageAssets.ImageResources2.ExpandArrowImage();
+            Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(462, 218));
+            expandButton.NormalImage = App.Images.ImageResources2.ExpandArrowImage();
         }
 
         /// <summary>
@@ -773,16 +773,16 @@ namespace PhrasePicker
 
             multilineInput.Visible = _expanded;
 
-            phrasePanel.Location = global::Layout.GeometryHelper.ScalePoint(new Point(15, _expanded ? 135 : 72));
+            phrasePanel.Location = global::Layout.GeometryHelper.ScalePointToDpi(new Point(15, _expanded ? 135 : 72));
 
             // Copying into multilineInput raises its TextChanged, which writes the same string
             // back into textInput. The two fields stay equal without looping, because the second
             // write repeats the same value.
             multilineInput.Text = textInput.Text;
 
-            expandButton.NormalImage = _expanded ? ImageAssets.ImageResources2.CollapseArrowImage() : ImageAssets.ImageResources2.ExpandArrowImage();
+            expandButton.NormalImage = _expanded ? App.Images.ImageResources2.CollapseArrowImage() : App.Images.ImageResources2.ExpandArrowImage();
 
-            Size = global::Layout.GeometryHelper.ScaleSize(new Size(462, _expanded ? 292 : 218));
+            Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(462, _expanded ? 292 : 218));
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace PhrasePicker
             this.textInput.SetHideSelection(true);
             this.textInput.ImeMode = ImeMode.Disable;
             this.textInput.StepSize = 0.01f;
-            this.textInput.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.textInput.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.textInput.Location = new Point(88, 42);
             this.textInput.Margin = new Padding(0);
             this.textInput.MaximumValue = 1.0;
@@ -854,7 +854,7 @@ namespace PhrasePicker
             this.textInput.AddValueChangedHandler(textInput_ValueChanged);
             this.groupComboBox.BackColor = Color.White;
             this.groupComboBox.SetTag(null);
-            this.groupComboBox.SelectedBackColor = Color.FromArgb(255, 226, 221);
+            this.groupComboBox.SetHighlightColor(Color.FromArgb(255, 226, 221));
             this.groupComboBox.BorderColor = Color.DarkGray;
             this.groupComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.groupComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -862,7 +862,7 @@ namespace PhrasePicker
             this.groupComboBox.Font = new Font(Resources3.StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.groupComboBox.ForeColor = Color.Black;
             this.groupComboBox.FormattingEnabled = true;
-            this.groupComboBox.SetItemTextColor(Color.Black);
+            this.groupComboBox.SetArrowColor(Color.Black);
             this.groupComboBox.SetItemHeight(15);
             this.groupComboBox.Location = new Point(73, 11);
             this.groupComboBox.MaxDropDownItems = 12;
@@ -873,7 +873,7 @@ namespace PhrasePicker
             this.groupComboBox.SelectedIndexChanged += this.groupComboBox_SelectedIndexChanged;
             this.phraseComboBox.BackColor = Color.White;
             this.phraseComboBox.SetTag(null);
-            this.phraseComboBox.SelectedBackColor = Color.FromArgb(255, 226, 221);
+            this.phraseComboBox.SetHighlightColor(Color.FromArgb(255, 226, 221));
             this.phraseComboBox.BorderColor = Color.DarkGray;
             this.phraseComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.phraseComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -881,7 +881,7 @@ namespace PhrasePicker
             this.phraseComboBox.Font = new Font(Resources3.StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.phraseComboBox.ForeColor = Color.Black;
             this.phraseComboBox.FormattingEnabled = true;
-            this.phraseComboBox.SetItemTextColor(Color.Black);
+            this.phraseComboBox.SetArrowColor(Color.Black);
             this.phraseComboBox.SetItemHeight(15);
             this.phraseComboBox.Location = new Point(157, 11);
             this.phraseComboBox.MaxDropDownItems = 12;
@@ -908,7 +908,7 @@ namespace PhrasePicker
             this.previewInput.SetHideSelection(true);
             this.previewInput.ImeMode = ImeMode.Disable;
             this.previewInput.StepSize = 0.01f;
-            this.previewInput.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.previewInput.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.previewInput.Location = new Point(252, 11);
             this.previewInput.Margin = new Padding(0);
             this.previewInput.MaximumValue = 1.0;
@@ -948,12 +948,12 @@ namespace PhrasePicker
             this.phrasePanel.Size = new Size(443, 140);
             this.phrasePanel.TabIndex = 32;
             this.insertButton.BackColor = Color.White;
-            this.insertButton.BackgroundImage = ImageAssets.ImageResources2.AddButtonImage();
+            this.insertButton.BackgroundImage = App.Images.ImageResources2.AddButtonImage();
             this.insertButton.BackgroundImageLayout = ImageLayout.Stretch;
             this.insertButton.DisabledImage = null;
-            this.insertButton.HoverImage = ImageAssets.ImageResources2.AddButtonHoverImage();
-            this.insertButton.NormalImage = ImageAssets.ImageResources2.AddButtonImage();
-            this.insertButton.PressedImage = ImageAssets.ImageResources2.AddButtonPressedImage();
+            this.insertButton.HoverImage = App.Images.ImageResources2.AddButtonHoverImage();
+            this.insertButton.NormalImage = App.Images.ImageResources2.AddButtonImage();
+            this.insertButton.PressedImage = App.Images.ImageResources2.AddButtonPressedImage();
             this.insertButton.DisabledBorderColor = Color.White;
             this.insertButton.DisabledBackColor = Color.Transparent;
             this.insertButton.FlatAppearance.BorderSize = 0;
@@ -1010,7 +1010,7 @@ namespace PhrasePicker
             this.hintTextBox.Text = Resources3.StringTable.GetString2(412860);
             this.presetComboBox.BackColor = Color.White;
             this.presetComboBox.SetTag(null);
-            this.presetComboBox.SelectedBackColor = Color.Red;
+            this.presetComboBox.SetHighlightColor(Color.Red);
             this.presetComboBox.BorderColor = Color.FromArgb(235, 235, 235);
             this.presetComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             this.presetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1018,7 +1018,7 @@ namespace PhrasePicker
             this.presetComboBox.Font = new Font(Resources3.StringTable.GetString2(56636), 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
             this.presetComboBox.ForeColor = Color.Black;
             this.presetComboBox.FormattingEnabled = true;
-            this.presetComboBox.SetItemTextColor(Color.Black);
+            this.presetComboBox.SetArrowColor(Color.Black);
             this.presetComboBox.SetItemHeight(17);
             this.presetComboBox.Location = new Point(88, 42);
             this.presetComboBox.MaxDropDownItems = 12;
@@ -1028,11 +1028,11 @@ namespace PhrasePicker
             this.presetComboBox.TabIndex = 50;
             this.presetComboBox.SelectedIndexChanged += this.presetComboBox_SelectedIndexChanged;
             this.expandButton.BackColor = Color.FromArgb(246, 246, 246);
-            this.expandButton.BackgroundImage = ImageAssets.ImageResources2.ExpandArrowImage();
+            this.expandButton.BackgroundImage = App.Images.ImageResources2.ExpandArrowImage();
             this.expandButton.BackgroundImageLayout = ImageLayout.Center;
             this.expandButton.DisabledImage = null;
             this.expandButton.HoverImage = null;
-            this.expandButton.NormalImage = ImageAssets.ImageResources2.ExpandArrowImage();
+            this.expandButton.NormalImage = App.Images.ImageResources2.ExpandArrowImage();
             this.expandButton.PressedImage = null;
             this.expandButton.DisabledBorderColor = Color.White;
             this.expandButton.DisabledBackColor = Color.Transparent;

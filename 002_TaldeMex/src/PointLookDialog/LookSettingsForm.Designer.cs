@@ -110,14 +110,14 @@ namespace PointLookDialog
             // 
             this.cboClrLookPointType.BackColor = System.Drawing.Color.White;
             this.cboClrLookPointType.SetTag(null);
-            this.cboClrLookPointType.FocusBorderColor = System.Drawing.Color.Red;
+            this.cboClrLookPointType.HoverBorderColor = System.Drawing.Color.Red;
             this.cboClrLookPointType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.cboClrLookPointType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboClrLookPointType.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.cboClrLookPointType.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cboClrLookPointType.ForeColor = System.Drawing.Color.Black;
             this.cboClrLookPointType.FormattingEnabled = true;
-            this.cboClrLookPointType.SetBorderColor(System.Drawing.Color.Black);
+            this.cboClrLookPointType.BorderColor = System.Drawing.Color.Black;
             this.cboClrLookPointType.SetItemHeight(15);
             this.cboClrLookPointType.Location = new System.Drawing.Point(86, 68);
             this.cboClrLookPointType.MaxDropDownItems = 100;

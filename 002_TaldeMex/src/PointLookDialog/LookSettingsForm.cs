@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Office = Microsoft.Office.Core;
+using OfficeCore = Microsoft.Office.Core;
 namespace PointLookDialog
 {
     internal partial class LookSettingsForm : App.Common.TitleBarForm
@@ -12,10 +12,10 @@ namespace PointLookDialog
 
             cboClrLookPointType.Items.Clear();
             // Each item carries the Office autoshape type used to draw the guide point.
-            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(Office.MsoAutoShapeType.msoShapeOval, "圆", null));
-            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(Office.MsoAutoShapeType.msoShapeRectangle, "矩形", null));
-            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(Office.MsoAutoShapeType.msoShapeDiamond, "菱形", null));
-            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(Office.MsoAutoShapeType.msoShape5pointStar, "五角星", null));
+            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(OfficeCore.MsoAutoShapeType.msoShapeOval, "圆", null));
+            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(OfficeCore.MsoAutoShapeType.msoShapeRectangle, "矩形", null));
+            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(OfficeCore.MsoAutoShapeType.msoShapeDiamond, "菱形", null));
+            cboClrLookPointType.Items.Add(new AnimationModels.ValueItem(OfficeCore.MsoAutoShapeType.msoShape5pointStar, "五角星", null));
             cboClrLookPointType.DisplayMember = "Text";
             cboClrLookPointType.ValueMember = "Valued";
 

@@ -16,7 +16,7 @@ using Controls;
 using Controls2;
 using Conversion;
 using Dialogs3;
-using ImageAssets;
+using App.Images;
 using Labels;
 using Layout;
 using LnDAkWtIXX9BFP7JPXs;
@@ -26,13 +26,13 @@ using SyvoMex;
 using SyvoMex.QuickControl;
 using Resources3;
 using ShapeArrangement;
-using Triangulation;
+using Geometry.Delaunay;
 using MsoAutoShapeType = Microsoft.Office.Core.MsoAutoShapeType;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
-using TriangleIndices = Triangulation.PointGeometry.TriangleIndices;
-using Vertex = Triangulation.PointGeometry.Vertex;
+using TriangleIndices = Geometry.Delaunay.PointGeometry.TriangleIndices;
+using Vertex = Geometry.Delaunay.PointGeometry.Vertex;
 
 namespace PointMeshDesigner
 {
@@ -123,7 +123,7 @@ namespace PointMeshDesigner
 			// marker shape.
 			foreach (MsoAutoShapeType value in Enum.GetValues(typeof(MsoAutoShapeType)))
 			{
-				markerShapeComboBox.Items.Add(new ValueItem(value, LanguageManager.GetInstance().LookupTranslation(StringTable.GetString2(397918), value.ToString(), true), null));
+				markerShapeComboBox.Items.Add(new ValueItem(value, Translator.GetInstance().LookupTranslation(StringTable.GetString2(397918), value.ToString(), true), null));
 			}
 			markerShapeComboBox.DisplayMember = (StringTable.GetString2(141900));
 			markerShapeComboBox.ValueMember = (StringTable.GetString2(141918));
@@ -147,12 +147,12 @@ namespace PointMeshDesigner
 			{
 				// Re-triangulates all points from scratch on every change, replacing the previous
 				// list.
-				triangles = PointGeometry.Triangulate(points);
+				triangles = PointGeometry.TriangulatePoints(points);
 				foreach (TriangleIndices triangle in triangles)
 				{
-					graphics.DrawLine(pen, (float)points[triangle.Index1].X, (float)points[triangle.Index1].Y, (float)points[triangle.Index2].X, (float)points[triangle.Index2].Y);
-					graphics.DrawLine(pen, (float)points[triangle.Index2].X, (float)points[triangle.Index2].Y, (float)points[triangle.Index3].X, (float)points[triangle.Index3].Y);
-					graphics.DrawLine(pen, (float)points[triangle.Index1].X, (float)points[triangle.Index1].Y, (float)points[triangle.Index3].X, (float)points[triangle.Index3].Y);
+					graphics.DrawLine(pen, (float)points[triangle.FirstIndex].X, (float)points[triangle.FirstIndex].Y, (float)points[triangle.SecondIndex].X, (float)points[triangle.SecondIndex].Y);
+					graphics.DrawLine(pen, (float)points[triangle.SecondIndex].X, (float)points[triangle.SecondIndex].Y, (float)points[triangle.ThirdIndex].X, (float)points[triangle.ThirdIndex].Y);
+					graphics.DrawLine(pen, (float)points[triangle.FirstIndex].X, (float)points[triangle.FirstIndex].Y, (float)points[triangle.ThirdIndex].X, (float)points[triangle.ThirdIndex].Y);
 				}
 				statusLabel.Text += string.Format(StringTable.GetString2(397968), triangles.Count);
 			}
@@ -238,9 +238,9 @@ namespace PointMeshDesigner
 					foreach (TriangleIndices triangle in triangles)
 					{
 						MeshDesignerForm.TrianglePoints trianglePoints = new MeshDesignerForm.TrianglePoints();
-						trianglePoints.point1 = new PointF((float)points[triangle.Index1].X, (float)points[triangle.Index1].Y);
-						trianglePoints.point2 = new PointF((float)points[triangle.Index2].X, (float)points[triangle.Index2].Y);
-						trianglePoints.point3 = new PointF((float)points[triangle.Index3].X, (float)points[triangle.Index3].Y);
+						trianglePoints.point1 = new PointF((float)points[triangle.FirstIndex].X, (float)points[triangle.FirstIndex].Y);
+						trianglePoints.point2 = new PointF((float)points[triangle.SecondIndex].X, (float)points[triangle.SecondIndex].Y);
+						trianglePoints.point3 = new PointF((float)points[triangle.ThirdIndex].X, (float)points[triangle.ThirdIndex].Y);
 						// When this is checked, each triangle is drawn as three two-point
 						// freeforms instead of one closed shape. No fill is applied in that mode.
 						bool asSingleShape = !separateEdgesCheckBox.Checked;
@@ -517,12 +517,12 @@ namespace PointMeshDesigner
 					meshPoints[k].Y += offsetY;
 				}
 			}
-			List<TriangleIndices> meshTriangles = PointGeometry.Triangulate(meshPoints);
+			List<TriangleIndices> meshTriangles = PointGeometry.TriangulatePoints(meshPoints);
 			foreach (TriangleIndices triangle in meshTriangles)
 			{
-				PointF firstPoint = new PointF((float)meshPoints[triangle.Index1].X, (float)meshPoints[triangle.Index1].Y);
-				PointF secondPoint = new PointF((float)meshPoints[triangle.Index2].X, (float)meshPoints[triangle.Index2].Y);
-				PointF thirdPoint = new PointF((float)meshPoints[triangle.Index3].X, (float)meshPoints[triangle.Index3].Y);
+				PointF firstPoint = new PointF((float)meshPoints[triangle.FirstIndex].X, (float)meshPoints[triangle.FirstIndex].Y);
+				PointF secondPoint = new PointF((float)meshPoints[triangle.SecondIndex].X, (float)meshPoints[triangle.SecondIndex].Y);
+				PointF thirdPoint = new PointF((float)meshPoints[triangle.ThirdIndex].X, (float)meshPoints[triangle.ThirdIndex].Y);
 				List<PointF> trianglePointList = new List<PointF>
 				{
 					firstPoint,
@@ -658,7 +658,7 @@ namespace PointMeshDesigner
 			markPointsCheckBox.Text = StringTable.GetString2(398306);
 			markPointsCheckBox.UseVisualStyleBackColor = true;
 			markerShapeComboBox.BackColor = Color.FromArgb(224, 224, 224);
-			markerShapeComboBox.HighlightColor = Color.Red;
+			markerShapeComboBox.SetHighlightColor(Color.Red);
 			markerShapeComboBox.BorderColor = Color.LightGray;
 			markerShapeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			markerShapeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -995,7 +995,7 @@ namespace PointMeshDesigner
 		{
 			public bool IsSamePoint(Vertex p)
 			{
-				return pNew.IsSamePosition(p);
+				return pNew.IsSamePoint(p);
 			}
 
 			public Vertex pNew;

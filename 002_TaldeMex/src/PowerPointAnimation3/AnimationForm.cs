@@ -265,7 +265,7 @@ namespace PowerPointAnimation3
                             if (previousShape == null)
                             {
                                 var points = new List<PointF>();
-                                ShapeArranger.GetInstance().GetShapePoints(shape, 0, 0, ref points, false);
+                                ShapeArranger.GetInstance().Get_Points_StraightAndCurve(shape, 0, 0, ref points, false);
 
                                 var bounds = new RectangleF();
                                 GeometryHelper.GetPointsBounds(points, ref bounds);
@@ -341,7 +341,7 @@ namespace PowerPointAnimation3
                                 else if (Math.Abs(deltaX) > 1 && Math.Abs(deltaY) > 1)
                                 {
                                     var shapePoints = new List<PointF>();
-                                    ShapeArranger.GetInstance().GetShapePoints(shape, 0, 0, ref shapePoints, false);
+                                    ShapeArranger.GetInstance().Get_Points_StraightAndCurve(shape, 0, 0, ref shapePoints, false);
 
                                     var shapeBounds = new RectangleF();
                                     GeometryHelper.GetPointsBounds(shapePoints, ref shapeBounds);
@@ -432,7 +432,7 @@ namespace PowerPointAnimation3
                                 foreach (Shape shape in shapes)
                                 {
                                     var points = new List<PointF>();
-                                    ShapeArranger.GetInstance().GetShapePoints(shape, 0, 0, ref points, false);
+                                    ShapeArranger.GetInstance().Get_Points_StraightAndCurve(shape, 0, 0, ref points, false);
 
                                     // Shapes that yield no points are left out of the dictionary
                                     // and get no effect at all.
@@ -1210,11 +1210,11 @@ namespace PowerPointAnimation3
             this.tabControlMain.Name = StringTable.GetString2(388324);
             this.tabControlMain.SelectedIndex = 0;
             this.tabControlMain.SelectedTabFont = new System.Drawing.Font(StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.tabControlMain.ShowFocusRectangle = false;
+            this.tabControlMain.ShowBorder = false;
             this.tabControlMain.Size = new System.Drawing.Size(391, 174);
             this.tabControlMain.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.tabControlMain.BottomBorderColor = System.Drawing.Color.White;
-            this.tabControlMain.MaxItemWidth = 100;
+            this.tabControlMain.BottomBorderLeftMargin = 100;
             this.tabControlMain.BottomBorderWidth = 3;
             this.tabControlMain.BottomBorderRightMargin = 1;
             this.tabControlMain.ItemsSelectable = false;
@@ -1238,7 +1238,7 @@ namespace PowerPointAnimation3
             this.tabControlMain.TabPageLineRightMargin = 0;
             this.tabControlMain.TabPageLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.tabControlMain.TabPageLineWidth = 1;
-            this.tabControlMain.ItemPadding = 10;
+            this.tabControlMain.TextSpacing = 10;
             // 
             // tabPageChain
             // 
@@ -1322,14 +1322,14 @@ namespace PowerPointAnimation3
             // 
             this.comboBatchOption.BackColor = System.Drawing.Color.White;
             this.comboBatchOption.SetTag(null);
-            this.comboBatchOption.ArrowColor = System.Drawing.Color.Red;
+            this.comboBatchOption.HoverBorderColor = System.Drawing.Color.Red;
             this.comboBatchOption.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboBatchOption.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBatchOption.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.comboBatchOption.Font = new System.Drawing.Font(StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboBatchOption.ForeColor = System.Drawing.Color.Black;
             this.comboBatchOption.FormattingEnabled = true;
-            this.comboBatchOption.SetItemForeColor(System.Drawing.Color.Black);
+            this.comboBatchOption.SetArrowColor(System.Drawing.Color.Black);
             this.comboBatchOption.SetItemHeight(15);
             this.comboBatchOption.Location = new System.Drawing.Point(78, 77);
             this.comboBatchOption.MaxDropDownItems = 12;
@@ -1342,14 +1342,14 @@ namespace PowerPointAnimation3
             // 
             this.comboBatchAction.BackColor = System.Drawing.Color.White;
             this.comboBatchAction.SetTag(null);
-            this.comboBatchAction.ArrowColor = System.Drawing.Color.Red;
+            this.comboBatchAction.HoverBorderColor = System.Drawing.Color.Red;
             this.comboBatchAction.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboBatchAction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBatchAction.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.comboBatchAction.Font = new System.Drawing.Font(StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboBatchAction.ForeColor = System.Drawing.Color.Black;
             this.comboBatchAction.FormattingEnabled = true;
-            this.comboBatchAction.SetItemForeColor(System.Drawing.Color.Black);
+            this.comboBatchAction.SetArrowColor(System.Drawing.Color.Black);
             this.comboBatchAction.SetItemHeight(15);
             this.comboBatchAction.Location = new System.Drawing.Point(78, 46);
             this.comboBatchAction.MaxDropDownItems = 12;
@@ -1527,7 +1527,7 @@ namespace PowerPointAnimation3
             // 
             this.comboPathMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(250)))), ((int)(((byte)(250)))), ((int)(((byte)(250)))));
             this.comboPathMode.SetTag(null);
-            this.comboPathMode.ArrowColor = System.Drawing.Color.Red;
+            this.comboPathMode.HoverBorderColor = System.Drawing.Color.Red;
             this.comboPathMode.BorderColor = System.Drawing.Color.DarkGray;
             this.comboPathMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboPathMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1536,7 +1536,7 @@ namespace PowerPointAnimation3
             this.comboPathMode.Font = new System.Drawing.Font(StringTable.GetString2(56636), 9F);
             this.comboPathMode.ForeColor = System.Drawing.Color.Black;
             this.comboPathMode.FormattingEnabled = true;
-            this.comboPathMode.SetItemForeColor(System.Drawing.Color.Black);
+            this.comboPathMode.SetArrowColor(System.Drawing.Color.Black);
             this.comboPathMode.SetItemHeight(15);
             this.comboPathMode.Location = new System.Drawing.Point(78, 77);
             this.comboPathMode.MaxDropDownItems = 12;

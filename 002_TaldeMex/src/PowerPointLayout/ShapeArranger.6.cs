@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using Office = Microsoft.Office.Core;
+using OfficeCore = Microsoft.Office.Core;
 using System.IO;
 using System.Windows.Forms;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+using PPT = Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 
 namespace PowerPointLayout
@@ -20,11 +20,11 @@ namespace PowerPointLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InsertPicturesGrid()
         {
-            PowerPoint.Slide slide = null;
+            PPT.Slide slide = null;
             if (!Formatting.AppState.HasActivePresentation())
             {
-                PowerPoint.Presentation presentation = Formatting.AppState.CreatePresentation(true);
-                slide = presentation.Slides.Add(1, PowerPoint.PpSlideLayout.ppLayoutBlank);
+                PPT.Presentation presentation = Formatting.AppState.CreatePresentation(true);
+                slide = presentation.Slides.Add(1, PPT.PpSlideLayout.ppLayoutBlank);
             }
             else if (Formatting.AppState.HasSlidesSelected(null))
             {
@@ -36,7 +36,7 @@ namespace PowerPointLayout
             }
             else
             {
-                slide = Formatting.AppState.GetActivePresentation().Slides.Add(1, PowerPoint.PpSlideLayout.ppLayoutBlank);
+                slide = Formatting.AppState.GetActivePresentation().Slides.Add(1, PPT.PpSlideLayout.ppLayoutBlank);
             }
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = Localization.Strings.GetString(377500);
@@ -44,7 +44,7 @@ namespace PowerPointLayout
             openFileDialog.Multiselect = true;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                List<PowerPoint.Shape> list = new List<PowerPoint.Shape>();
+                List<PPT.Shape> list = new List<PPT.Shape>();
                 string[] fileNames = openFileDialog.FileNames;
                 // A file that fails to import is skipped and the rest still go in, so the grid may
                 // hold fewer items than files chosen.
@@ -52,7 +52,7 @@ namespace PowerPointLayout
                 {
                     try
                     {
-                        List<PowerPoint.Shape> data = MediaImport.PictureImporter.ImportFile(slide, i);
+                        List<PPT.Shape> data = MediaImport.PictureImporter.ImportFile(slide, i);
                         // An import that yields several shapes is grouped so it takes one grid
                         // cell. If grouping fails, that file adds nothing to the list.
                         if (data.Count > 1)
@@ -127,7 +127,7 @@ namespace PowerPointLayout
         /// shapeSize. Returns null when the file does not exist.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PowerPoint.Shape AddPictureFitted(PowerPoint.Slide slide, PointF pos, SizeF shapeSize, string imagePath, bool lockArea = false)
+        public PPT.Shape AddPictureFitted(PPT.Slide slide, PointF pos, SizeF shapeSize, string imagePath, bool lockArea = false)
         {
             if (!File.Exists(imagePath))
             {
@@ -136,7 +136,7 @@ namespace PowerPointLayout
             RectangleF rectangleF = GetPictureBounds(shapeSize, imagePath, lockArea);
             // The offsets centre the fitted picture in the box. With a 100-wide box and an 80-wide
             // picture, the picture's left edge is pos.X + 10.
-            return slide.Shapes.AddPicture(imagePath, Office.MsoTriState.msoFalse, Office.MsoTriState.msoTrue, pos.X + shapeSize.Width / 2f - rectangleF.Width / 2f, pos.Y + shapeSize.Height / 2f - rectangleF.Height / 2f, rectangleF.Width, rectangleF.Height);
+            return slide.Shapes.AddPicture(imagePath, OfficeCore.MsoTriState.msoFalse, OfficeCore.MsoTriState.msoTrue, pos.X + shapeSize.Width / 2f - rectangleF.Width / 2f, pos.Y + shapeSize.Height / 2f - rectangleF.Height / 2f, rectangleF.Width, rectangleF.Height);
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace PowerPointLayout
         /// inside it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public PowerPoint.Shape AddPictureFullSlide(PowerPoint.Slide slide, string imagePath, bool lockArea = false)
+        public PPT.Shape AddPictureFullSlide(PPT.Slide slide, string imagePath, bool lockArea = false)
         {
             if (!File.Exists(imagePath))
             {
@@ -161,9 +161,9 @@ namespace PowerPointLayout
         /// found.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int GetSlideBackgroundColor(PowerPoint.Slide slide)
+        public int GetSlideBackgroundColor(PPT.Slide slide)
         {
-            PowerPoint.ShapeRange shapeRange = (slide.FollowMasterBackground == Office.MsoTriState.msoTrue) ? ((slide.CustomLayout.FollowMasterBackground == Office.MsoTriState.msoTrue) ? slide.Master.Background : slide.CustomLayout.Background) : slide.Background;
+            PPT.ShapeRange shapeRange = (slide.FollowMasterBackground == OfficeCore.MsoTriState.msoTrue) ? ((slide.CustomLayout.FollowMasterBackground == OfficeCore.MsoTriState.msoTrue) ? slide.Master.Background : slide.CustomLayout.Background) : slide.Background;
             if (shapeRange == null)
             {
                 return -1;
@@ -176,25 +176,25 @@ namespace PowerPointLayout
         /// group, and each group is added only once, matched by id.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SelectShapes(List<PowerPoint.Shape> shapes)
+        public void SelectShapes(List<PPT.Shape> shapes)
         {
             if (shapes.Count == 1)
             {
-                shapes[0].Select(Office.MsoTriState.msoTrue);
+                shapes[0].Select(OfficeCore.MsoTriState.msoTrue);
                 return;
             }
             if (shapes.Count > 1)
             {
-                List<PowerPoint.Shape> list = new List<PowerPoint.Shape>();
+                List<PPT.Shape> list = new List<PPT.Shape>();
                 if (shapes.Count > 1)
                 {
-                    foreach (PowerPoint.Shape shape in shapes)
+                    foreach (PPT.Shape shape in shapes)
                     {
                         if (Formatting.AppState.IsInGroup(shape))
                         {
                             ShapeArranger.GroupMatcher groupMatcher = new ShapeArranger.GroupMatcher();
                             groupMatcher.parentShape = shape.ParentGroup;
-                            if (list.FindIndex(new Predicate<PowerPoint.Shape>(groupMatcher.HasSameId)) == -1)
+                            if (list.FindIndex(new Predicate<PPT.Shape>(groupMatcher.HasSameId)) == -1)
                             {
                                 list.Add(groupMatcher.parentShape);
                             }
@@ -206,10 +206,10 @@ namespace PowerPointLayout
                     }
                     // The first shape replaces the current selection and the rest are added to it,
                     // so nothing selected before stays selected.
-                    list[0].Select(Office.MsoTriState.msoTrue);
+                    list[0].Select(OfficeCore.MsoTriState.msoTrue);
                     for (int i = 1; i < list.Count; i++)
                     {
-                        list[i].Select(Office.MsoTriState.msoFalse);
+                        list[i].Select(OfficeCore.MsoTriState.msoFalse);
                     }
                 }
             }
@@ -220,35 +220,35 @@ namespace PowerPointLayout
         /// clearing guides through ResetGuides.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AddShapeGuides(PowerPoint.Shape shape)
+        public void AddShapeGuides(PPT.Shape shape)
         {
             ResetGuides(shape, -1);
             Telemetry.Tracker.GetInstance().TrackEvent(Localization.Strings.GetString(303800), Localization.Strings.GetString(377550), Localization.Strings.GetString(58478), Localization.Strings.GetString(377560));
             try
             {
-                PowerPoint._Application application = Formatting.AppState.GetApplication();
+                PPT._Application application = Formatting.AppState.GetApplication();
                 // The PowerPoint host shows grid lines here, and the other host shows guides. A
                 // failure to change the display does not stop guides from being added.
                 if (Formatting.AppState.GetHostKind() == Formatting.AppState.HostKind.PowerPoint)
                 {
-                    application.DisplayGridLines = Office.MsoTriState.msoTrue;
+                    application.DisplayGridLines = OfficeCore.MsoTriState.msoTrue;
                 }
                 else
                 {
-                    application.DisplayGuides = Office.MsoTriState.msoTrue;
+                    application.DisplayGuides = OfficeCore.MsoTriState.msoTrue;
                 }
             }
             catch
             {
             }
-            PowerPoint.Presentation presentation = Formatting.AppState.GetActivePresentation();
+            PPT.Presentation presentation = Formatting.AppState.GetActivePresentation();
             // Each guide is added in its own try block, so one failed edge does not prevent the
             // others.
             try
             {
                 if (Preferences.ShapeSettings.GetInstance().IsEnabled(Preferences.ShapeSettings.Option.AddGuides))
                 {
-                    presentation.Guides.Add(PowerPoint.PpGuideOrientation.ppHorizontalGuide, shape.Top);
+                    presentation.Guides.Add(PPT.PpGuideOrientation.ppHorizontalGuide, shape.Top);
                 }
             }
             catch (SystemException)
@@ -258,7 +258,7 @@ namespace PowerPointLayout
             {
                 if (Preferences.ShapeSettings.GetInstance().IsEnabled(Preferences.ShapeSettings.Option.AddGuides))
                 {
-                    presentation.Guides.Add(PowerPoint.PpGuideOrientation.ppHorizontalGuide, shape.Top + shape.Height);
+                    presentation.Guides.Add(PPT.PpGuideOrientation.ppHorizontalGuide, shape.Top + shape.Height);
                 }
             }
             catch (SystemException)
@@ -268,7 +268,7 @@ namespace PowerPointLayout
             {
                 if (Preferences.ShapeSettings.GetInstance().IsEnabled(Preferences.ShapeSettings.Option.AddGuides))
                 {
-                    presentation.Guides.Add(PowerPoint.PpGuideOrientation.ppVerticalGuide, shape.Left);
+                    presentation.Guides.Add(PPT.PpGuideOrientation.ppVerticalGuide, shape.Left);
                 }
             }
             catch (SystemException)
@@ -278,7 +278,7 @@ namespace PowerPointLayout
             {
                 if (Preferences.ShapeSettings.GetInstance().IsEnabled(Preferences.ShapeSettings.Option.AddGuides))
                 {
-                    presentation.Guides.Add(PowerPoint.PpGuideOrientation.ppVerticalGuide, shape.Left + shape.Width);
+                    presentation.Guides.Add(PPT.PpGuideOrientation.ppVerticalGuide, shape.Left + shape.Width);
                 }
             }
             catch (SystemException)
@@ -292,20 +292,20 @@ namespace PowerPointLayout
             try
             {
                 Telemetry.Tracker.GetInstance().TrackEvent(Localization.Strings.GetString(224666), Localization.Strings.GetString(377574), Localization.Strings.GetString(58478), Localization.Strings.GetString(377584));
-                PowerPoint._Application application = Formatting.AppState.GetApplication();
+                PPT._Application application = Formatting.AppState.GetApplication();
                 if (Formatting.AppState.GetHostKind() == Formatting.AppState.HostKind.PowerPoint)
                 {
-                    application.DisplayGridLines = Office.MsoTriState.msoFalse;
+                    application.DisplayGridLines = OfficeCore.MsoTriState.msoFalse;
                 }
                 else
                 {
-                    application.DisplayGuides = Office.MsoTriState.msoFalse;
+                    application.DisplayGuides = OfficeCore.MsoTriState.msoFalse;
                 }
             }
             catch
             {
             }
-            PowerPoint.Presentation presentation = Formatting.AppState.GetActivePresentation();
+            PPT.Presentation presentation = Formatting.AppState.GetActivePresentation();
             try
             {
                 // Existing guides are deleted only when the AddGuides option is on. Otherwise only
@@ -314,7 +314,7 @@ namespace PowerPointLayout
                 {
                     return;
                 }
-                foreach (PowerPoint.Guide guide in presentation.Guides)
+                foreach (PPT.Guide guide in presentation.Guides)
                 {
                     guide.Delete();
                 }
@@ -329,11 +329,11 @@ namespace PowerPointLayout
         /// Otherwise the shape's frame is rebuilt as a rotated square intersected with the shape.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void RotateShape(PowerPoint.Shape shape, float angle)
+        public void RotateShape(PPT.Shape shape, float angle)
         {
             _ = AppContext.AppAccessor.GetInstance().Application;
-            PowerPoint.Slide slide = shape.Parent as PowerPoint.Slide;
-            if (Formatting.AppState.GetHostKind() == Formatting.AppState.HostKind.Wps && shape.Type != Office.MsoShapeType.msoAutoShape)
+            PPT.Slide slide = shape.Parent as PPT.Slide;
+            if (Formatting.AppState.GetHostKind() == Formatting.AppState.HostKind.Wps && shape.Type != OfficeCore.MsoShapeType.msoAutoShape)
             {
                 shape.TextFrame2.ThreeD.RotationZ = angle;
                 return;
@@ -341,7 +341,7 @@ namespace PowerPointLayout
             int zorderPosition = shape.ZOrderPosition;
             string name = shape.Name;
             string text = "";
-            if (shape.HasTextFrame == Office.MsoTriState.msoTrue && shape.TextFrame.HasText == Office.MsoTriState.msoTrue)
+            if (shape.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape.TextFrame.HasText == OfficeCore.MsoTriState.msoTrue)
             {
                 text = shape.TextFrame.TextRange.Text;
             }
@@ -349,12 +349,12 @@ namespace PowerPointLayout
             // it at any rotation, for example a 30 x 40 shape gives num = 25 and a 50 x 50 square.
             double num = Math.Sqrt(Math.Pow((double)shape.Width, 2.0) + Math.Pow((double)shape.Height, 2.0)) / 2.0;
             PointF pointf = new PointF((float)((double)shape.Left + (double)shape.Width / 2.0), (float)((double)shape.Top + (double)shape.Height / 2.0));
-            PowerPoint.FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Office.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y - num));
-            freeformBuilder.AddNodes(Office.MsoSegmentType.msoSegmentLine, Office.MsoEditingType.msoEditingAuto, (float)((double)pointf.X + num), (float)((double)pointf.Y - num), 0f, 0f, 0f, 0f);
-            freeformBuilder.AddNodes(Office.MsoSegmentType.msoSegmentLine, Office.MsoEditingType.msoEditingAuto, (float)((double)pointf.X + num), (float)((double)pointf.Y + num), 0f, 0f, 0f, 0f);
-            freeformBuilder.AddNodes(Office.MsoSegmentType.msoSegmentLine, Office.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y + num), 0f, 0f, 0f, 0f);
-            freeformBuilder.AddNodes(Office.MsoSegmentType.msoSegmentLine, Office.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y - num), 0f, 0f, 0f, 0f);
-            PowerPoint.Shape shape2 = freeformBuilder.ConvertToShape();
+            PPT.FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(OfficeCore.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y - num));
+            freeformBuilder.AddNodes(OfficeCore.MsoSegmentType.msoSegmentLine, OfficeCore.MsoEditingType.msoEditingAuto, (float)((double)pointf.X + num), (float)((double)pointf.Y - num), 0f, 0f, 0f, 0f);
+            freeformBuilder.AddNodes(OfficeCore.MsoSegmentType.msoSegmentLine, OfficeCore.MsoEditingType.msoEditingAuto, (float)((double)pointf.X + num), (float)((double)pointf.Y + num), 0f, 0f, 0f, 0f);
+            freeformBuilder.AddNodes(OfficeCore.MsoSegmentType.msoSegmentLine, OfficeCore.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y + num), 0f, 0f, 0f, 0f);
+            freeformBuilder.AddNodes(OfficeCore.MsoSegmentType.msoSegmentLine, OfficeCore.MsoEditingType.msoEditingAuto, (float)((double)pointf.X - num), (float)((double)pointf.Y - num), 0f, 0f, 0f, 0f);
+            PPT.Shape shape2 = freeformBuilder.ConvertToShape();
             shape2.Rotation = angle;
             // The shape's formatting is copied onto the square before the merge, so the
             // intersection carries it.
@@ -362,9 +362,9 @@ namespace PowerPointLayout
             shape2.Apply();
             // The square is selected first and the shape second. The selection order sets which
             // operand the intersect merge uses.
-            shape2.Select(Office.MsoTriState.msoTrue);
-            shape.Select(Office.MsoTriState.msoFalse);
-            PowerPoint.ShapeRange shapeRange = Formatting.AppState.GetSelectedShapes();
+            shape2.Select(OfficeCore.MsoTriState.msoTrue);
+            shape.Select(OfficeCore.MsoTriState.msoFalse);
+            PPT.ShapeRange shapeRange = Formatting.AppState.GetSelectedShapes();
             GetInstance().MergeShapes(shapeRange, shape2, ShapeArranger.MergeOperation.ShapesIntersect);
             // The merge result is taken to be the last shape on the slide. The name and text saved
             // before the merge are put back on it.
@@ -379,9 +379,9 @@ namespace PowerPointLayout
             int num2 = shape2.ZOrderPosition - zorderPosition;
             for (int i = 0; i < num2; i++)
             {
-                shape2.ZOrder(Office.MsoZOrderCmd.msoSendBackward);
+                shape2.ZOrder(OfficeCore.MsoZOrderCmd.msoSendBackward);
             }
-            shape2.Select(Office.MsoTriState.msoTrue);
+            shape2.Select(OfficeCore.MsoTriState.msoTrue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -397,7 +397,7 @@ namespace PowerPointLayout
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AlignShapes(List<PowerPoint.Shape> listShapes, ShapeArranger.AlignCommand command)
+        public void AlignShapes(List<PPT.Shape> listShapes, ShapeArranger.AlignCommand command)
         {
             this.AlignShapeRange(Formatting.AppState.ToShapeRange(listShapes), command);
         }
@@ -407,38 +407,38 @@ namespace PowerPointLayout
         /// switches between aligning to each other and aligning to the slide.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AlignShapeRange(PowerPoint.ShapeRange listShapes, ShapeArranger.AlignCommand command)
+        public void AlignShapeRange(PPT.ShapeRange listShapes, ShapeArranger.AlignCommand command)
         {
             switch (command)
             {
                 case ShapeArranger.AlignCommand.AlignLeft:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignLefts, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignLefts, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.AlignRight:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignRights, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignRights, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.AlignTop:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignTops, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignTops, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.AlignBottom:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignBottoms, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignBottoms, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.AlignCenter:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignCenters, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignCenters, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.AlignMiddle:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignMiddles, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignMiddles, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.DistributeHorizontally:
@@ -457,8 +457,8 @@ namespace PowerPointLayout
                 // Runs the two aligns in sequence, centring on both axes.
                 case ShapeArranger.AlignCommand.AlignCenterMiddle:
                     {
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignCenters, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
-                        listShapes.Align(Office.MsoAlignCmd.msoAlignMiddles, this.alignReversed ? Office.MsoTriState.msoTrue : Office.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignCenters, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
+                        listShapes.Align(OfficeCore.MsoAlignCmd.msoAlignMiddles, this.alignReversed ? OfficeCore.MsoTriState.msoTrue : OfficeCore.MsoTriState.msoFalse);
                         return;
                     }
                 case ShapeArranger.AlignCommand.CenterOnSlide:
@@ -472,7 +472,7 @@ namespace PowerPointLayout
                         if (!flag)
                         {
                             float num = size.Height / 2f - (empty.Top + empty.Height / 2f);
-                            foreach (PowerPoint.Shape shape in listShapes)
+                            foreach (PPT.Shape shape in listShapes)
                             {
                                 shape.Top += num;
                             }
@@ -481,7 +481,7 @@ namespace PowerPointLayout
                         if (!flag2)
                         {
                             float num2 = size.Width / 2f - (empty.Left + empty.Width / 2f);
-                            foreach (PowerPoint.Shape shape2 in listShapes)
+                            foreach (PPT.Shape shape2 in listShapes)
                             {
                                 shape2.Left += num2;
                             }
@@ -503,11 +503,11 @@ namespace PowerPointLayout
             {
                 if (Formatting.AppState.HasChildShapesSelected())
                 {
-                    Formatting.AppState.GetSelectedChildShapes().Flip(vertical ? Office.MsoFlipCmd.msoFlipVertical : Office.MsoFlipCmd.msoFlipHorizontal);
+                    Formatting.AppState.GetSelectedChildShapes().Flip(vertical ? OfficeCore.MsoFlipCmd.msoFlipVertical : OfficeCore.MsoFlipCmd.msoFlipHorizontal);
                 }
                 else if (Formatting.AppState.HasShapesSelected(null))
                 {
-                    Formatting.AppState.GetSelectedShapes().Flip(vertical ? Office.MsoFlipCmd.msoFlipVertical : Office.MsoFlipCmd.msoFlipHorizontal);
+                    Formatting.AppState.GetSelectedShapes().Flip(vertical ? OfficeCore.MsoFlipCmd.msoFlipVertical : OfficeCore.MsoFlipCmd.msoFlipHorizontal);
                 }
             }
             catch
@@ -524,13 +524,13 @@ namespace PowerPointLayout
         {
             // Shapes selected inside a group take priority over top-level selected shapes. With
             // neither selected, the method does nothing.
-            PowerPoint.ShapeRange shapeRange = Formatting.AppState.HasChildShapesSelected() ? Formatting.AppState.GetSelectedChildShapes() : (Formatting.AppState.HasShapesSelected(null) ? Formatting.AppState.GetSelectedShapes() : null);
+            PPT.ShapeRange shapeRange = Formatting.AppState.HasChildShapesSelected() ? Formatting.AppState.GetSelectedChildShapes() : (Formatting.AppState.HasShapesSelected(null) ? Formatting.AppState.GetSelectedShapes() : null);
             if (shapeRange == null)
             {
                 return;
             }
-            PowerPoint.Shape shape = shapeRange[shapeRange.Count];
-            foreach (PowerPoint.Shape shape2 in shapeRange)
+            PPT.Shape shape = shapeRange[shapeRange.Count];
+            foreach (PPT.Shape shape2 in shapeRange)
             {
                 if (shape2 != shape)
                 {
@@ -550,8 +550,8 @@ namespace PowerPointLayout
                             {
                                 // The aspect lock is lifted so that setting Height does not also
                                 // rescale Width. Its previous state is then restored.
-                                Office.MsoTriState lockAspectRatio = shape2.LockAspectRatio;
-                                shape2.LockAspectRatio = Office.MsoTriState.msoFalse;
+                                OfficeCore.MsoTriState lockAspectRatio = shape2.LockAspectRatio;
+                                shape2.LockAspectRatio = OfficeCore.MsoTriState.msoFalse;
                                 shape2.Height = shape.Height;
                                 shape2.Width = shape.Width;
                                 shape2.LockAspectRatio = lockAspectRatio;

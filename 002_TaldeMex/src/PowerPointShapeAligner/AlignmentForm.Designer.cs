@@ -128,27 +128,27 @@ partial class AlignmentForm
         listBox1.TextOffset = new System.Drawing.Size(0, 0);
         listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
         m_pictureBox.BackColor = System.Drawing.Color.White;
-        m_pictureBox.ShowBorder(true);
-        m_pictureBox.BorderColor(System.Drawing.Color.FromArgb(213, 213, 213));
-        m_pictureBox.LeftPadding(1);
+        m_pictureBox.ShowBorder = true;
+        m_pictureBox.BorderColor = System.Drawing.Color.FromArgb(213, 213, 213);
+        m_pictureBox.LeftPadding = 1;
         m_pictureBox.Location = new System.Drawing.Point(269, 54);
         m_pictureBox.Name = Resources3.StringTable.GetString2(183076);
-        m_pictureBox.CanvasColor(System.Drawing.Color.White);
-        m_pictureBox.ShowPoints(true);
+        m_pictureBox.CanvasColor = System.Drawing.Color.White;
+        m_pictureBox.ShowPoints = true;
         m_pictureBox.Size = new System.Drawing.Size(197, 199);
         m_pictureBox.TabIndex = 0;
         m_pictureBox.TabStop = false;
-        m_pictureBox.BottomPadding(1);
+        m_pictureBox.BottomPadding = 1;
         m_cmbSlides.BackColor = System.Drawing.Color.White;
         m_cmbSlides.SetTag(null);
-        m_cmbSlides.AccentColor = System.Drawing.Color.Red;
+        m_cmbSlides.HoverBorderColor = System.Drawing.Color.Red;
         m_cmbSlides.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
         m_cmbSlides.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         m_cmbSlides.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         m_cmbSlides.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
         m_cmbSlides.ForeColor = System.Drawing.Color.Black;
         m_cmbSlides.FormattingEnabled = true;
-        m_cmbSlides.SetTextColor(System.Drawing.Color.Black);
+        m_cmbSlides.SetArrowColor(System.Drawing.Color.Black);
         m_cmbSlides.SetItemHeight(15);
         m_cmbSlides.Location = new System.Drawing.Point(88, 54);
         m_cmbSlides.MaxDropDownItems = 12;
@@ -251,9 +251,9 @@ partial class AlignmentForm
                     var arrMotionPath = listBox1.Items.Cast<object>().Select(
                             a => ((AnimationModels.ValueItem)a).ObjValue as Sketching.StrokeRecorder).
                                 Where(a =>
-                                    a != null && (a.Style == MotionPathEditing.MotionPathEditor.PathCommand.Arc ||
-                                    a.Style == MotionPathEditing.MotionPathEditor.PathCommand.Circle ||
-                                    a.Style == MotionPathEditing.MotionPathEditor.PathCommand.Path)).
+                                    a != null && (a.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineTo ||
+                                    a.Style == MotionPathEditing.MotionPathEditor.PathCommand.Curve ||
+                                    a.Style == MotionPathEditing.MotionPathEditor.PathCommand.MoveTo)).
                                         Where(a => a.Points != null && a.Points.Count > 0).Select(a => a.Points[a.Points.Count - 1]).ToList();
                     if (arrMotionPath.Count > 0)
                     {
@@ -274,7 +274,7 @@ partial class AlignmentForm
                         if (item2 != null)
                         {
                             Sketching.StrokeRecorder motion = item2.ObjValue as Sketching.StrokeRecorder;
-                            if (motion != null && (motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineReverse || motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Line))
+                            if (motion != null && (motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.End || motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Close))
                             {
                                 int selectItemsIndex = listBox1.Items.IndexOf(item2);
                                 bool bFindEndPath = false;
@@ -282,9 +282,9 @@ partial class AlignmentForm
                                 for (int i = selectItemsIndex - 1; i >= 0; i--)
                                 {
                                     Sketching.StrokeRecorder pm = ((AnimationModels.ValueItem)listBox1.Items[i]).ObjValue as Sketching.StrokeRecorder;
-                                    if (pm != null && (pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Arc ||
-                                        pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Circle || 
-                                        pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Path))
+                                    if (pm != null && (pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineTo ||
+                                        pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Curve || 
+                                        pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.MoveTo))
                                     {
                                         if (pm.Points != null && pm.Points.Count > 0)
                                         {
@@ -299,9 +299,9 @@ partial class AlignmentForm
                                     for (int i = selectItemsIndex + 1; i < listBox1.Items.Count; i++)
                                     {
                                         Sketching.StrokeRecorder pm = ((AnimationModels.ValueItem)listBox1.Items[i]).ObjValue as Sketching.StrokeRecorder;
-                                        if (pm != null && (pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Arc ||
-                                            pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Circle ||
-                                            pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Path))
+                                        if (pm != null && (pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineTo ||
+                                            pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.Curve ||
+                                            pm.Style == MotionPathEditing.MotionPathEditor.PathCommand.MoveTo))
                                         {
                                             if (pm.Points != null && pm.Points.Count > 0)
                                             {
@@ -320,9 +320,9 @@ partial class AlignmentForm
                                 newShape2.Top = newShape2.Top + shapeSize.Height * lastPoint.Y;
                                 ShapeArrangement.ShapeArranger.TagShapeName(newShape2, -1, Resources3.StringTable.GetString2(60354));
                             }
-                            else if (motion != null && (motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Arc ||
-                                motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Circle ||
-                                motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Path))
+                            else if (motion != null && (motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineTo ||
+                                motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Curve ||
+                                motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.MoveTo))
                             {
                                 Sketching.StrokeRecorder pm = item2.ObjValue as Sketching.StrokeRecorder;
                                 if (pm != null && pm.Points != null && pm.Points.Count > 0)

@@ -16,7 +16,7 @@ namespace PowerPointShapeAligner
 
             this.m_lstMotionPath = new List<MotionPathEditing.MotionPathEditor>();
             m_lstMotionPath.Clear();
-            SlideAnimationAlignment.EffectAligner.GetInstance().CollectMotionPaths(ref m_lstMotionPath);
+            SlideAnimationAlignment.EffectAligner.GetInstance().CollectAllMotionBehaviors(ref m_lstMotionPath);
             InitComboBox2Data();
             // Runs the handler once more so the preview and step list match the first entry. When
             // the combo box is empty the handler does nothing, because SelectedItem is null.
@@ -48,7 +48,7 @@ namespace PowerPointShapeAligner
                 string strTooltipText = string.Empty;
                 // Line steps get a fixed tooltip. The other step kinds list their point
                 // coordinates instead.
-                if (sw.Style == MotionPathEditing.MotionPathEditor.PathCommand.Line || sw.Style == MotionPathEditing.MotionPathEditor.PathCommand.LineReverse)
+                if (sw.Style == MotionPathEditing.MotionPathEditor.PathCommand.Close || sw.Style == MotionPathEditing.MotionPathEditor.PathCommand.End)
                 {
                     MotionImage = App.Images.ImageResources2.GetBitmap42();
                     strTooltipText = Resources3.StringTable.GetString2(380218);
@@ -57,13 +57,13 @@ namespace PowerPointShapeAligner
                 {
                     switch (sw.Style)
                     {
-                        case MotionPathEditing.MotionPathEditor.PathCommand.Path:
+                        case MotionPathEditing.MotionPathEditor.PathCommand.MoveTo:
                             MotionImage = App.Images.ImageResources2.ImageResource25();
                             break;
-                        case MotionPathEditing.MotionPathEditor.PathCommand.Arc:
+                        case MotionPathEditing.MotionPathEditor.PathCommand.LineTo:
                             MotionImage = App.Images.ImageResources2.GetBitmap55();
                             break;
-                        case MotionPathEditing.MotionPathEditor.PathCommand.Circle:
+                        case MotionPathEditing.MotionPathEditor.PathCommand.Curve:
                             MotionImage = App.Images.ImageResources2.GetBitmap34();
                             break;
                     }
@@ -128,7 +128,7 @@ namespace PowerPointShapeAligner
             // that no longer exist stay off the list.
             m_lstMotionPath.Clear();
             listBox1.Items.Clear();
-            SlideAnimationAlignment.EffectAligner.GetInstance().CollectMotionPaths(ref m_lstMotionPath);
+            SlideAnimationAlignment.EffectAligner.GetInstance().CollectAllMotionBehaviors(ref m_lstMotionPath);
             InitComboBox2Data();
         }
 

@@ -105,7 +105,7 @@ namespace PowerPointTextTools2 {
             numbersBox.ShowUnit = true;
             numbersBox.SetHideSelection(true);
             numbersBox.StepSize = 0.01F;
-            numbersBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            numbersBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             numbersBox.Location = new System.Drawing.Point(65, 44);
             numbersBox.Margin = new System.Windows.Forms.Padding(1);
             numbersBox.MaximumValue = 2147483647D;
@@ -143,7 +143,7 @@ namespace PowerPointTextTools2 {
             applyButton.BackColor = System.Drawing.Color.FromArgb(255, 58, 24);
             applyButton.BorderColor = System.Drawing.Color.FromArgb(255, 58, 24);
             applyButton.HoverBorderColor = System.Drawing.Color.FromArgb(255, 99, 71);
-            applyButton.FocusColor = System.Drawing.Color.FromArgb(255, 99, 71);
+            applyButton.PressedBorderColor = System.Drawing.Color.FromArgb(255, 99, 71);
             applyButton.FillColor = System.Drawing.Color.FromArgb(255, 58, 24);
             applyButton.DialogResult = System.Windows.Forms.DialogResult.None;
             applyButton.DisabledColor = System.Drawing.Color.FromArgb(204, 204, 204);
@@ -170,7 +170,7 @@ namespace PowerPointTextTools2 {
             valueBox.ShowUnit = true;
             valueBox.SetHideSelection(true);
             valueBox.StepSize = 0.01F;
-            valueBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            valueBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             valueBox.Location = new System.Drawing.Point(126, 44);
             valueBox.Margin = new System.Windows.Forms.Padding(1);
             valueBox.MaximumValue = 2147483647D;

@@ -223,7 +223,7 @@ namespace PowerPointTools3
 								Bitmap bitmap = (Bitmap)Image.FromFile(imagePath);
 								// The clone goes to the parser, so disposing the original does not
 								// touch the bitmap being analysed.
-								dictionary = ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
+								dictionary = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
 								bitmap.Dispose();
 							}
 							catch
@@ -346,7 +346,7 @@ namespace PowerPointTools3
 						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364932), num2, list.Count);
 						AnimationPublisher.AnimationRequest updateInfoHelper = new AnimationPublisher.AnimationRequest();
 						updateInfoHelper.SetColors(list2);
-						updateInfoHelper.SetImagePath(imagePath);
+						updateInfoHelper.SetFilePath(imagePath);
 						// One colour name gives the first description, two the second, and any
 						// other count, including zero, the third.
 						updateInfoHelper.SetDescription((dictionary2.Count == 1) ? StringTable.GetString2(175692) : ((dictionary2.Count == 2) ? StringTable.GetString2(364974) : StringTable.GetString2(175702)));

@@ -37,7 +37,7 @@ namespace PowerPointTools3
                 var srs = PowerPointHelpers.GetSelectedShapeRange();
                 foreach (Shape sr in srs)
                 {
-                    if (ShapeArranger.GetInstance().IsFillableShape(sr))
+                    if (ShapeArranger.GetInstance().IsPictureShape(sr))
                     {
                         shapes.Add(sr);
                     }
@@ -50,7 +50,7 @@ namespace PowerPointTools3
                 {
                     foreach (Shape sr in sl.Shapes)
                     {
-                        if (ShapeArranger.GetInstance().IsFillableShape(sr))
+                        if (ShapeArranger.GetInstance().IsPictureShape(sr))
                         {
                             shapes.Add(sr);
                         }

@@ -68,6 +68,11 @@ namespace PowerPointTools3
 			return a.SlideIndex;
 		}
 
+		/// <summary>
+		/// Cached sort key delegate over ReadSlideIndex, made on first use.
+		/// </summary>
+		private static System.Func<Slide, int> SlideNumberSelector;
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static int ReadSlideIndex(Slide a)
 		{

@@ -27,7 +27,7 @@ namespace PowerPointTools3
                 // Scene kinds map onto fill scopes in pairs: text kinds go to the text scope,
                 // number kinds to the number scope, and shape kinds to the shape scope. Any kind
                 // outside these pairs falls through to the fixed strings below.
-                if (selectType == SlideAnimator.SceneKind.None || selectType == SlideAnimator.SceneKind.SceneContenText)
+                if (selectType == SlideAnimator.SceneKind.SceneTitleText || selectType == SlideAnimator.SceneKind.SceneContenText)
                 {
                     DelayTextBox.Text = SlideAnimator.FillScope.SceneText.ToString();
                     ScaleTimer.Text = selectType.ToString();
@@ -382,7 +382,7 @@ namespace PowerPointTools3
                 {
                     foreach (string fileName in openDialog.FileNames)
                     {
-                        SlideAnimator.GetInstance().ImportAnimationPackage(fileName, true, "", false, "", openDialog.Multiselect);
+                        SlideAnimator.GetInstance().InsertAnimationFromFile(fileName, true, "", false, "", openDialog.Multiselect);
                     }
                 }
 

@@ -298,10 +298,10 @@ namespace PowerPointTools3
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76390), this.EndValueTextBox.Text);
 					// This tag is written only when its box is non-empty, so an earlier value
 					// stays when the box is blank.
-					bool flag4 = this.cJFDmor2i4S.Text != string.Empty;
+					bool flag4 = this.HueTextBox.Text != string.Empty;
 					if (flag4)
 					{
-						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76468), this.cJFDmor2i4S.Text);
+						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76468), this.HueTextBox.Text);
 					}
 					// Connectors are detached from both ends. Errors are ignored because a
 					// connector with a free end can throw.
@@ -478,8 +478,8 @@ namespace PowerPointTools3
 					if (flag7)
 					{
 						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 0);
-						RectangleF rectangleF = Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
-						RectangleF rectangleF2 = Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 1).Value, 1f, 1f, null);
+						RectangleF rectangleF = global::Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
+						RectangleF rectangleF2 = global::Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 1).Value, 1f, 1f, null);
 						float num2 = 0f;
 						float num3 = 0f;
 						// Difference between the centers of the two groups' bounds. Example:

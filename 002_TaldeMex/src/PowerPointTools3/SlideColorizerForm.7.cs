@@ -372,7 +372,7 @@ namespace PowerPointTools3
                             });
                             dataObject.GetFormats();
                             MemoryStream metafileStream = dataObject.GetData(StringTable.GetString2(62772)) as MemoryStream;
-                            // The stream is rewound so that SaveMetafileData reads it from the
+                            // The stream is rewound so that SaveStreamToFile reads it from the
                             // start.
                             metafileStream.Seek(0L, SeekOrigin.Begin);
                             metafileStream.Flush();
@@ -414,7 +414,7 @@ namespace PowerPointTools3
                                 }
                                 string text3 = folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588);
                                 string text4 = folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608);
-                                SlideAnimation.SlideAnimator.SaveMetafileData(metafileStream, text3);
+                                SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream, text3);
                                 PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape2, text4, 200, 200, 50);
                                 if (flag)
                                 {
@@ -484,7 +484,7 @@ namespace PowerPointTools3
                                     }
                                     string text5 = folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588);
                                     string text6 = folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608);
-                                    SlideAnimation.SlideAnimator.SaveMetafileData(metafileStream2, text5);
+                                    SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream2, text5);
                                     PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape3, text6, 200, 200, 50);
                                     if (flag)
                                     {

@@ -31,7 +31,7 @@ namespace PowerPointTools3
     private List<Shape> selectedShapes;
     public Dictionary<string, string> ShapeLookup;
     private IContainer components;
-    private DefaultLabel PositionControl;
+    private DefaultLabel ScopeLabel;
     private DefaultLabel OffsetControl;
     private NumericTextBox ScaleTimer;
     private DefaultLabel RotationControl;
@@ -59,12 +59,12 @@ namespace PowerPointTools3
     private Button PathDownButton;
     private Button PathResetButton;
     private TextBox PathTextBox;
-    private Button PathApplyButton;
+    private Button PathSelectButton;
     private PocketTextCombobox PresetCombo;
     private Button SpeedUpButton;
     private Button SpeedDownButton;
     private Button SpeedResetButton;
-    private Button LoopButton;
+    private Button ApplyPropertiesButton;
     private Button ReverseButton;
     private Button BounceButton;
     private Button AutoReverseButton;
@@ -85,7 +85,7 @@ namespace PowerPointTools3
     private Button ResetTimingButton;
     private DefaultLabel OpacityControl;
     private DefaultLabel SizeControl;
-    private TextBox SaturationTextBox;
+    private TextBox HueTextBox;
     private DefaultLabel HueControl;
     private Button PickColorButton;
     private AnimRadioButton SolidFillRadio;
@@ -118,7 +118,7 @@ namespace PowerPointTools3
     private Button ShadowResetButton;
     private Button ShadowAngleButton;
     private TextBox ShadowAngleTextBox;
-    private Button ShadowDistanceButton;
+    private Button RunButton;
     private Button ShadowOpacityButton;
     private Button ShadowSizeButton;
     private Button ShadowBlurButton;
@@ -144,7 +144,7 @@ namespace PowerPointTools3
     private AnimationGallery ColorGrid;
     private ColorPicker ColorValueInput;
     private ColorPicker ColorValuePicker;
-    private FlatComboBox ColorSourceCombo;
+    private FlatComboBox ThemeCombo;
     private FlatComboBox ColorModeCombo;
     private DefaultLabel ExportWidthControl;
     private DefaultLabel ExportHeightControl;

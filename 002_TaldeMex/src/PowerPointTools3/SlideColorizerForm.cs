@@ -217,7 +217,7 @@ namespace PowerPointTools3
 			this.ColorGrid.ClearSelection();
 			// The combo must be cleared together with the grid, or scheme entries would pile up
 			// across refreshes.
-			this.ColorSchemeCombo.Items.Clear();
+			this.ThemeCombo.Items.Clear();
 
 			// Keys are BGR colour values, which is why they pass through FromBgrHex. Values are
 			// the scheme numbers used for display and matching.
@@ -265,7 +265,7 @@ namespace PowerPointTools3
 						// 根据类型把相应下拉框索引设置为对应类型
 						if (rawType == SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Rand)
 							this.ColorModeCombo.SelectedIndex = 2;
-						else if (rawType == SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Custom)
+						else if (rawType == SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_RGB)
 							this.ColorModeCombo.SelectedIndex = 3;
 						else
 							this.ColorModeCombo.SelectedIndex = 0;
@@ -294,12 +294,12 @@ namespace PowerPointTools3
 					// 下拉框清单
 					AnimationModels.ValueItem comiteam = new AnimationModels.ValueItem(color.Value, Resources3.StringTable.GetString2(361280) + color.Value, null);
 					comiteam.SetTag(new KeyValuePair<int, int>(color.Value, color.Key));
-					this.ColorSchemeCombo.Items.Add(comiteam);
+					this.ThemeCombo.Items.Add(comiteam);
 					// The combo is selected only when selectedColor equals a scheme number. A
 					// plain RGB background leaves it unselected unless the numbers happen to
 					// coincide.
 					if (color.Value == selectedColor)
-						this.ColorSchemeCombo.SelectedItem = comiteam;
+						this.ThemeCombo.SelectedItem = comiteam;
 				}
 			}
 			// 刷新背景色列表

@@ -61,7 +61,7 @@ namespace PowerPointTools3
             // carries an animation effect.
             if (!PowerPointHelpers.ShapeListHasAnyEffect(allShapesInSelection))
             {
-                MessageDisplay.Show2(StringTable.GetString2(238612), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(238612), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
 
@@ -94,7 +94,7 @@ namespace PowerPointTools3
                     AnimationXmlReader.GetInstance().ExportEffect(savePath, perEffect);
                 }
 
-                MessageDisplay.Show2(StringTable.GetString2(238944), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                MessageDisplay.Show2(StringTable.GetString2(238944), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
             }
         }
 
@@ -112,13 +112,13 @@ namespace PowerPointTools3
                 watch.Start();
 
                 string fileName = dialog.FileName;
-                var result = SlideAnimator.GetInstance().ApplyAnimationsFromFile(fileName, false, "");
+                var result = SlideAnimator.GetInstance().ApplyFromFile(fileName, false, "");
                 watch.Stop();
                 // The elapsed time is shown only when the load succeeds; any other result closes
                 // without a message.
                 if (result == HRESULT.S_OK)
                 {
-                    MessageDisplay.Show2(string.Format(StringTable.GetString2(361904), watch.Elapsed.TotalSeconds), this, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                    MessageDisplay.Show2(string.Format(StringTable.GetString2(361904), watch.Elapsed.TotalSeconds), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 }
             }
         }
@@ -353,7 +353,7 @@ namespace PowerPointTools3
                         // after, so a deck of 30 slides takes at least 30 seconds.
                         System.Windows.Forms.Application.DoEvents();
                     }
-                    MessageDisplay.Show2(StringTable.GetString2(238570), null, StringTable.GetString2(55902), MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageIcon.Warning, "", false);
+                    MessageDisplay.Show2(StringTable.GetString2(238570), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 }
             }
         }
@@ -402,7 +402,7 @@ namespace PowerPointTools3
 
             if (shapesRange != null)
             {
-                ProcessShapeRange(shapesRange, true);
+                TagTextShapes(shapesRange, true);
             }
         }
     }

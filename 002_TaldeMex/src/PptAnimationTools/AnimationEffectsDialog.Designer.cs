@@ -152,7 +152,7 @@ namespace PptAnimationTools
             this.repeatCountBox.ShowUnit = true;
             this.repeatCountBox.SetHideSelection(true);
             this.repeatCountBox.StepSize = 1F;
-            this.repeatCountBox.ValueType = App.Controls2.NumericTextBox.InputType.PositiveInteger;
+            this.repeatCountBox.ValueType = App.Controls2.NumericTextBox.InputType.Integer;
             this.repeatCountBox.Location = new System.Drawing.Point(77, 56);
             this.repeatCountBox.Margin = new System.Windows.Forms.Padding(1);
             this.repeatCountBox.MaximumValue = 9999D;
@@ -188,7 +188,7 @@ namespace PptAnimationTools
             this.moveDownButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.moveDownButton.DisabledImage = App.Images.ImageResources2.GetBitmap38();
             this.moveDownButton.HoverImage = App.Images.ImageResources2.GetBitmap38();
-            this.moveDownButton.CheckedImage = App.Images.ImageResources2.GetBitmap38();
+            this.moveDownButton.NormalImage = App.Images.ImageResources2.GetBitmap38();
             this.moveDownButton.PressedImage = App.Images.ImageResources2.GetDownPressedImage();
             this.moveDownButton.DisabledBorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
             this.moveDownButton.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -222,7 +222,7 @@ namespace PptAnimationTools
             this.moveUpButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.moveUpButton.DisabledImage = App.Images.ImageResources2.ImageResource39();
             this.moveUpButton.HoverImage = App.Images.ImageResources2.ImageResource38();
-            this.moveUpButton.CheckedImage = App.Images.ImageResources2.ImageResource38();
+            this.moveUpButton.NormalImage = App.Images.ImageResources2.ImageResource38();
             this.moveUpButton.PressedImage = App.Images.ImageResources2.ImageResource38();
             this.moveUpButton.DisabledBorderColor = System.Drawing.Color.FromArgb(246, 246, 246);
             this.moveUpButton.DisabledBackColor = System.Drawing.Color.Transparent;

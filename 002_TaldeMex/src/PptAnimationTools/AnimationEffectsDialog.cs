@@ -106,7 +106,7 @@ namespace PptAnimationTools
                     exmeff = StringTable.GetString2(69198);
                 }
                 string exmeff2 = Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), exmeff, true);
-                string exmeff3 = Translator.GetInstance().LookupTranslation(StringTable.GetString2(178696), AnimationHelper.GetEffectCategory(effect).ToString(), true);
+                string exmeff3 = Translator.GetInstance().LookupTranslation(StringTable.GetString2(178696), AnimationHelper.GetEffectClass(effect).ToString(), true);
                 //項目效果設定
                 LabeledItem Item_effecthis = new LabeledItem(string.Format(StringTable.GetString2(383970), effect.Index, exm, exmeff2), string.Format(StringTable.GetString2(383996), effect.Index, exmeff3, exm, exmeff2));
                 // The Effect is stored on each row so that checked rows, and swapped rows, map
@@ -166,7 +166,7 @@ namespace PptAnimationTools
             else if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 // Office collections are 1-based, so index 1 is the first selected slide.
-                effects = PowerPointHelpers.GetMainEffectsForSlide(PowerPointHelpers.GetSelectedSlides()[1]);
+                effects = PowerPointHelpers.GetSlideMainEffects(PowerPointHelpers.GetSelectedSlides()[1]);
             }
 
             //沒有動畫

@@ -26,10 +26,11 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace PptAnimationTools2
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+
     /// <summary>
     /// Dialog that lists the motion paths on the current slide, previews the chosen one with its
     /// segments, and turns it into chained motion effects on the selected shapes.
@@ -71,7 +72,7 @@ namespace PptAnimationTools2
 
             this.m_lstAnimations.Clear();
             // The list is emptied first because the collector fills it by reference.
-            EffectAligner.GetInstance().CollectSlideMotionPaths(ref this.m_lstAnimations);
+            EffectAligner.GetInstance().CollectAllMotionBehaviors(ref this.m_lstAnimations);
             this.LoadAnimationList();
 
             // Called by hand so the preview and segment list show the first path even though no
@@ -126,7 +127,7 @@ namespace PptAnimationTools2
             foreach (StrokeRecorder pQuickPair in lstPairs)
             {
                 // Indexed by the numeric value of Style, so the order must match the PathCommand
-                // members down, up, menu, file and custom.
+                // members MoveTo, LineTo, Curve, Close and End.
                 string[] _IconArray = new String[] {
                     "previewicon_down",
                     "previewicon_up",
@@ -137,17 +138,17 @@ namespace PptAnimationTools2
 
                 string icoName = "";
                 // An invalid style has no array slot, so its label stays empty.
-                if (pQuickPair.Style != MotionPathEditor.PathCommand.invalid)
+                if (pQuickPair.Style != MotionPathEditor.PathCommand.None)
                 {
-                    icoName = Localization.GetInstance().LookupTranslation("menu/", _IconArray[(int)pQuickPair.Style], true);
+                    icoName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("menu/", _IconArray[(int)pQuickPair.Style], true);
                 }
 
                 Bitmap icon = null;
                 string tip = "";
                 // File and custom segments have a picture to choose instead of point data, so
                 // their tooltip carries no coordinates.
-                if (pQuickPair.Style == MotionPathEditor.PathCommand.file
-                    || pQuickPair.Style == MotionPathEditor.PathCommand.custom)
+                if (pQuickPair.Style == MotionPathEditor.PathCommand.Close
+                    || pQuickPair.Style == MotionPathEditor.PathCommand.End)
                 {
                     icon = ImageResources2.GetBitmap42();
                     tip = "鼠标左键单击，选择图片。";
@@ -156,15 +157,15 @@ namespace PptAnimationTools2
                 {
                     switch (pQuickPair.Style)
                     {
-                        case MotionPathEditor.PathCommand.down:
+                        case MotionPathEditor.PathCommand.MoveTo:
                             icon = ImageResources2.ImageResource25();
                             break;
 
-                        case MotionPathEditor.PathCommand.up:
+                        case MotionPathEditor.PathCommand.LineTo:
                             icon = ImageResources2.GetBitmap55();
                             break;
 
-                        case MotionPathEditor.PathCommand.menu:
+                        case MotionPathEditor.PathCommand.Curve:
                             icon = ImageResources2.GetBitmap34();
                             break;
                     }
@@ -235,7 +236,7 @@ namespace PptAnimationTools2
         {
             m_lstAnimations.Clear();
             this.AniParams.Items.Clear();
-            EffectAligner.GetInstance().CollectSlideMotionPaths(ref this.m_lstAnimations);
+            EffectAligner.GetInstance().CollectAllMotionBehaviors(ref this.m_lstAnimations);
 
             this.LoadAnimationList();
         }
@@ -269,17 +270,17 @@ namespace PptAnimationTools2
                             {
                                 switch (pair.Style)
                                 {
-                                    case MotionPathEditor.PathCommand.down:
+                                    case MotionPathEditor.PathCommand.MoveTo:
                                         icoCur = ImageResources2.ImageResource25();
                                         break;
-                                    case MotionPathEditor.PathCommand.up:
+                                    case MotionPathEditor.PathCommand.LineTo:
                                         icoCur = ImageResources2.GetBitmap55();
                                         break;
-                                    case MotionPathEditor.PathCommand.menu:
+                                    case MotionPathEditor.PathCommand.Curve:
                                         icoCur = ImageResources2.GetBitmap34();
                                         break;
-                                    case MotionPathEditor.PathCommand.file:
-                                    case MotionPathEditor.PathCommand.custom:
+                                    case MotionPathEditor.PathCommand.Close:
+                                    case MotionPathEditor.PathCommand.End:
                                         icoCur = ImageResources2.GetBitmap42();
                                         break;
                                 }
@@ -747,17 +748,17 @@ namespace PptAnimationTools2
             // ctl_AnimationPreview
             //
             ctl_AnimationPreview.BackColor = Color.White;
-            ctl_AnimationPreview.ShowBorder(true);
-            ctl_AnimationPreview.BorderColor(Color.FromArgb(213, 213, 213));
-            ctl_AnimationPreview.LeftPadding(1);
+            ctl_AnimationPreview.ShowBorder = true;
+            ctl_AnimationPreview.BorderColor = Color.FromArgb(213, 213, 213);
+            ctl_AnimationPreview.LeftPadding = 1;
             ctl_AnimationPreview.Location = new Point(275, 50);
             ctl_AnimationPreview.Name = "ctl_AnimationPreview";
-            ctl_AnimationPreview.CanvasColor(Color.White);
-            ctl_AnimationPreview.ShowPoints(true);
+            ctl_AnimationPreview.CanvasColor = Color.White;
+            ctl_AnimationPreview.ShowPoints = true;
             ctl_AnimationPreview.Size = new Size(194, 197);
             ctl_AnimationPreview.TabIndex = 0;
             ctl_AnimationPreview.TabStop = false;
-            ctl_AnimationPreview.BottomPadding(1);
+            ctl_AnimationPreview.BottomPadding = 1;
             //
             // radSetPos
             //
@@ -889,14 +890,14 @@ namespace PptAnimationTools2
             //
             PageHeaderMapper.BackColor = Color.White;
             PageHeaderMapper.SetTag(null);
-            PageHeaderMapper.DrawArrowColor = Color.Red;
+            PageHeaderMapper.HoverBorderColor = Color.Red;
             PageHeaderMapper.DrawMode = DrawMode.OwnerDrawVariable;
             PageHeaderMapper.DropDownStyle = ComboBoxStyle.DropDownList;
             PageHeaderMapper.FlatStyle = FlatStyle.Flat;
             PageHeaderMapper.Font = new Font("微软雅黑", 9f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             PageHeaderMapper.ForeColor = Color.Black;
             PageHeaderMapper.FormattingEnabled = true;
-            PageHeaderMapper.SetBoxForeColor(Color.Black);
+            PageHeaderMapper.SetArrowColor(Color.Black);
             PageHeaderMapper.SetItemHeight(15);
             PageHeaderMapper.Location = new Point(89, 49);
             PageHeaderMapper.MaxDropDownItems = 12;
@@ -930,7 +931,7 @@ namespace PptAnimationTools2
             AniParams.TooltipsEnabled = true;
             AniParams.Size = new Size(171, 166);
             AniParams.TabIndex = 45;
-            AniParams.TextColor = Color.FromArgb(123, 123, 123);
+            AniParams.ItemTextColor = Color.FromArgb(123, 123, 123);
             AniParams.SelectedTextColor = Color.FromArgb(66, 66, 66);
             AniParams.TextOffset = new Size(0, 0);
             AniParams.SelectedIndexChanged += new EventHandler(AniParams_SelectedIndexChanged);

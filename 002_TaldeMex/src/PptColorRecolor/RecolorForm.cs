@@ -1071,7 +1071,7 @@ namespace PptColorRecolor
 			luminanceInput.SetHideSelection(true);
 			luminanceInput.ImeMode = ImeMode.Disable;
 			luminanceInput.StepSize = 1f;
-			luminanceInput.ValueType = NumericTextBox.InputType.Number;
+			luminanceInput.ValueType = NumericTextBox.InputType.Numeric;
 			luminanceInput.Location = new Point(313, 342);
 			luminanceInput.Margin = new Padding(1);
 			luminanceInput.MaximumValue = 100.0;
@@ -1097,7 +1097,7 @@ namespace PptColorRecolor
 			saturationInput.SetHideSelection(true);
 			saturationInput.ImeMode = ImeMode.Disable;
 			saturationInput.StepSize = 0.01f;
-			saturationInput.ValueType = NumericTextBox.InputType.Number;
+			saturationInput.ValueType = NumericTextBox.InputType.Numeric;
 			saturationInput.Location = new Point(313, 315);
 			saturationInput.Margin = new Padding(1);
 			saturationInput.MaximumValue = 100.0;
@@ -1169,7 +1169,7 @@ namespace PptColorRecolor
 			hueInput.SetHideSelection(true);
 			hueInput.ImeMode = ImeMode.Disable;
 			hueInput.StepSize = 0.01f;
-			hueInput.ValueType = NumericTextBox.InputType.Number;
+			hueInput.ValueType = NumericTextBox.InputType.Numeric;
 			hueInput.Location = new Point(313, 288);
 			hueInput.Margin = new Padding(1);
 			hueInput.MaximumValue = 360.0;
@@ -1219,7 +1219,7 @@ namespace PptColorRecolor
 			blueInput.SetHideSelection(true);
 			blueInput.ImeMode = ImeMode.Disable;
 			blueInput.StepSize = 0.01f;
-			blueInput.ValueType = NumericTextBox.InputType.Number;
+			blueInput.ValueType = NumericTextBox.InputType.Numeric;
 			blueInput.Location = new Point(313, 261);
 			blueInput.Margin = new Padding(1);
 			blueInput.MaximumValue = 255.0;
@@ -1269,7 +1269,7 @@ namespace PptColorRecolor
 			greenInput.SetHideSelection(true);
 			greenInput.ImeMode = ImeMode.Disable;
 			greenInput.StepSize = 0.01f;
-			greenInput.ValueType = NumericTextBox.InputType.Number;
+			greenInput.ValueType = NumericTextBox.InputType.Numeric;
 			greenInput.Location = new Point(313, 234);
 			greenInput.Margin = new Padding(1);
 			greenInput.MaximumValue = 255.0;
@@ -1319,7 +1319,7 @@ namespace PptColorRecolor
 			redInput.SetHideSelection(true);
 			redInput.ImeMode = ImeMode.Disable;
 			redInput.StepSize = 0.01f;
-			redInput.ValueType = NumericTextBox.InputType.Number;
+			redInput.ValueType = NumericTextBox.InputType.Numeric;
 			redInput.Location = new Point(313, 207);
 			redInput.Margin = new Padding(1);
 			redInput.MaximumValue = 255.0;

@@ -264,7 +264,7 @@ namespace PptImageSpotlight
 						}
 						else
 						{
-							this.selectedShape = SlideAnimator.GetInstance().ReplacePicture(this.selectedShape, false, null, this.resultImagePath, false, true);
+							this.selectedShape = SlideAnimator.GetInstance().FillShapeWithPicture(this.selectedShape, false, null, this.resultImagePath, false, true);
 						}
 						this.selectedShape.Select(MsoTriState.msoTrue);
 						// The unblurred source is stored once, as base64 PNG, in the shape's
@@ -469,7 +469,7 @@ namespace PptImageSpotlight
 			graphics.CompositingQuality = CompositingQuality.HighQuality;
 			// Captures what is on screen rather than the image. The darkened capture then serves
 			// as a busy overlay or a failure overlay.
-			graphics.CopyFromScreen(GeometryHelper.ToScreenPixels(this.previewPictureBox.PointToScreen(Point.Empty)), Point.Empty, this.previewPictureBox.Size);
+			graphics.CopyFromScreen(GeometryHelper.ScalePointToDpi(this.previewPictureBox.PointToScreen(Point.Empty)), Point.Empty, this.previewPictureBox.Size);
 			graphics.FillRectangle(new SolidBrush(Color.FromArgb(150, 0, 0, 0)), new Rectangle(0, 0, base.Width, base.Height));
 			Bitmap bitmap2 = ok ? ImageResources2.LoadBitmap01() : ImageResources2.LoadBitmap02();
 			Point point = new Point((this.previewPictureBox.Width - bitmap2.Width) / 2, (this.previewPictureBox.Height - bitmap2.Height) / 2);
@@ -529,7 +529,7 @@ namespace PptImageSpotlight
 				// The embedded original is removed before the picture is put back, so a later
 				// apply stores a fresh one.
 				SlideAnimator.GetInstance().RemoveEmbeddedBitmap(this.selectedShape);
-				this.selectedShape = SlideAnimator.GetInstance().ReplacePicture(this.selectedShape, false, null, this.sourceImagePath, false, false);
+				this.selectedShape = SlideAnimator.GetInstance().FillShapeWithPicture(this.selectedShape, false, null, this.sourceImagePath, false, false);
 				this.selectedShape.Select(MsoTriState.msoTrue);
 			}
 			this.previewPictureBox.Image = this.sourceBitmap;
@@ -691,7 +691,7 @@ namespace PptImageSpotlight
 			this.effectComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			this.effectComboBox.ForeColor = Color.Black;
 			this.effectComboBox.FormattingEnabled = true;
-			this.effectComboBox.SetBorderColor(Color.Black);
+			this.effectComboBox.SetArrowColor(Color.Black);
 			this.effectComboBox.SetItemHeight(18);
 			this.effectComboBox.Items.AddRange(new object[]
 			{
@@ -759,11 +759,11 @@ namespace PptImageSpotlight
 			this.previewPictureBox.BackgroundImageLayout = ImageLayout.Stretch;
 			this.previewPictureBox.DisabledBorderColor = Color.Gray;
 			this.previewPictureBox.Dock = DockStyle.Fill;
-			this.previewPictureBox.DrawGradientColor = Color.Gray;
+			this.previewPictureBox.HoverBorderColor = Color.Gray;
 			this.previewPictureBox.Location = new Point(23, 49);
 			this.previewPictureBox.Margin = new Padding(3, 4, 3, 4);
 			this.previewPictureBox.Name = StringTable.GetString2(190510);
-			this.previewPictureBox.OnFocusColor = Color.Gray;
+			this.previewPictureBox.NormalBorderColor = Color.Gray;
 			this.previewPictureBox.Size = new Size(566, 387);
 			this.previewPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
 			this.previewPictureBox.TabIndex = 6;
@@ -945,7 +945,7 @@ namespace PptImageSpotlight
 				}
 				else
 				{
-					this.selectedShape = SlideAnimator.GetInstance().ReplacePicture(this.selectedShape, false, null, this.resultImagePath, false, false);
+					this.selectedShape = SlideAnimator.GetInstance().FillShapeWithPicture(this.selectedShape, false, null, this.resultImagePath, false, false);
 				}
 				this.selectedShape.Select(MsoTriState.msoTrue);
 				bool flag4 = !this.hasEmbeddedBitmap;

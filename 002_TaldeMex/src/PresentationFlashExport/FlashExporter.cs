@@ -1,6 +1,6 @@
 using App.Animation.Shared;
 using ApiClient;
-using ColorAnalysis;
+using tXYgr0Iav4tK5smW3sJ;
 using Conversion;
 using Downloads2;
 using FormatCopying;
@@ -402,7 +402,7 @@ namespace PresentationFlashExport
 					text = text.Trim();
 					flashAnimationShape.IsTextShape = !string.IsNullOrEmpty(text);
 				}
-				flashAnimationShape.IsPictureShape = ShapeArranger.GetInstance().CanHoldPicture(shape) && shape.Visible == MsoTriState.msoTrue;
+				flashAnimationShape.IsPictureShape = ShapeArranger.GetInstance().IsPictureShape(shape) && shape.Visible == MsoTriState.msoTrue;
 			}
 			if (flashAnimationShape.IsTextShape)
 			{
@@ -1607,7 +1607,7 @@ namespace PresentationFlashExport
 				{
 					shape.TextFrame.TextRange.Text = "";
 				}
-				if (!string.IsNullOrEmpty(text) && animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.None && !animShape.TextObj.WordSplit)
+				if (!string.IsNullOrEmpty(text) && animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.NoMove && !animShape.TextObj.WordSplit)
 				{
 					// Random movement ignores steps. Linear moves need the number of windows minus
 					// one, so the last repeat lands at the far end.
@@ -1720,7 +1720,7 @@ namespace PresentationFlashExport
 							shape5.Top = shape4.Top;
 							shape5.Left = shape4.Left;
 							shape5 = ReplaceWithPicture(shape5, text4);
-							if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.None)
+							if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.NoMove)
 							{
 								int steps2 = 0;
 								if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.Random)
@@ -1769,7 +1769,7 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static void MoveShape(Shape source, Shape target, FlashAnimationMoveMode mode, int steps, int step, SizeF slideSize)
 		{
-			if (mode == FlashAnimationMoveMode.None)
+			if (mode == FlashAnimationMoveMode.NoMove)
 			{
 				return;
 			}
@@ -2263,7 +2263,7 @@ namespace PresentationFlashExport
 				DownLoadInfo downLoadInfo = new DownLoadInfo();
 				downLoadInfo.StrUrl = item2.Value;
 				FileDownloader fileDownloader = new FileDownloader(downLoadInfo);
-				fileDownloader.DownloadFile(FileDownloader.ResolveUrl(downLoadInfo.StrUrl, downLoadInfo), strLocalFile, false);
+				fileDownloader.DownloadFile(FileDownloader.GetSendParam(downLoadInfo.StrUrl, downLoadInfo), strLocalFile, false);
 				// If the downloader saved under another name, that path is used instead.
 				if (!File.Exists(strLocalFile) && File.Exists(downLoadInfo.StrLocalFile))
 				{

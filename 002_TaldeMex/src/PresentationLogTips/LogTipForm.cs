@@ -10,7 +10,7 @@ using ImageResources;
 using Labels;
 using PowerPointTools2;
 using SyvoMex;
-using SyvoMex.PAHelperTool.RegistryConfig;
+using static SyvoMex.PAHelperTool.RegistryConfig;
 using Resources3;
 using Telemetry.Usage;
 using Presentation = Microsoft.Office.Interop.PowerPoint.Presentation;
@@ -131,7 +131,7 @@ namespace PresentationLogTips
 			this.labelMessage = new DefaultLabel();
 			this.buttonSend = new RoundedButton();
 			this.labelTitle = new DefaultLabel();
-			this.buttonSend.BeginInit();
+			((ISupportInitialize)this.buttonSend).BeginInit();
 			base.SuspendLayout();
 			this.checkBoxDontShow.AutoSize = true;
 			this.checkBoxDontShow.BackColor = Color.Transparent;
@@ -210,7 +210,7 @@ namespace PresentationLogTips
 			base.Controls.SetChildIndex(this.labelTitle, 0);
 			base.Controls.SetChildIndex(this.labelMessage, 0);
 			base.Controls.SetChildIndex(this.buttonSend, 0);
-			this.buttonSend.EndInit();
+			((ISupportInitialize)this.buttonSend).EndInit();
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}

@@ -74,7 +74,7 @@ namespace ShapeAnimation {
             this.durationInput.BackColor = System.Drawing.Color.White;
             this.durationInput.BoundControl = null;
             this.durationInput.SetTagValue(null);
-            this.durationInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.小数点2位;
+            this.durationInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.DecimalPlace_2;
             this.durationInput.DecimalPlaces = 1;
             this.durationInput.Font = new System.Drawing.Font("Cambria", 9.5F);
             this.durationInput.ForeColor = System.Drawing.Color.Black;
@@ -82,7 +82,7 @@ namespace ShapeAnimation {
             this.durationInput.SetHideSelection(true);
             this.durationInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.durationInput.StepSize = 1F;
-            this.durationInput.ValueType = App.Controls2.NumericTextBox.InputType.数据类型decimal;
+            this.durationInput.ValueType = App.Controls2.NumericTextBox.InputType.Decimal;
             this.durationInput.Location = new System.Drawing.Point(253, 7);
             this.durationInput.Margin = new System.Windows.Forms.Padding(1);
             this.durationInput.MaximumValue = ((double)(500));
@@ -156,7 +156,7 @@ namespace ShapeAnimation {
             // 
             this.speedComboBox.BackColor = System.Drawing.Color.White;
             this.speedComboBox.SetTag(null);
-            this.speedComboBox.ArrowColor = System.Drawing.Color.Red;
+            this.speedComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.speedComboBox.BorderColor = System.Drawing.Color.DarkGray;
             this.speedComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.speedComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -164,7 +164,7 @@ namespace ShapeAnimation {
             this.speedComboBox.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.speedComboBox.ForeColor = System.Drawing.Color.Black;
             this.speedComboBox.FormattingEnabled = true;
-            this.speedComboBox.SetTextColor(System.Drawing.Color.Black);
+            this.speedComboBox.SetArrowColor(System.Drawing.Color.Black);
             this.speedComboBox.SetItemHeight(15);
             this.speedComboBox.Items.AddRange(new object[] {
             "硬件加速",
@@ -209,14 +209,14 @@ namespace ShapeAnimation {
             // 
             this.expandDurationInput.BoundControl = null;
             this.expandDurationInput.SetTagValue(null);
-            this.expandDurationInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.小数点2位;
+            this.expandDurationInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.DecimalPlace_2;
             this.expandDurationInput.DecimalPlaces = 2;
             this.expandDurationInput.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.expandDurationInput.ShowUnit = true;
             this.expandDurationInput.SetHideSelection(true);
             this.expandDurationInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.expandDurationInput.StepSize = 0.01F;
-            this.expandDurationInput.ValueType = App.Controls2.NumericTextBox.InputType.数据类型decimal;
+            this.expandDurationInput.ValueType = App.Controls2.NumericTextBox.InputType.Decimal;
             this.expandDurationInput.Location = new System.Drawing.Point(167, 23);
             this.expandDurationInput.Margin = new System.Windows.Forms.Padding(1);
             this.expandDurationInput.MaximumValue = ((double)(169056));
@@ -362,14 +362,14 @@ namespace ShapeAnimation {
             // 
             this.bounceInput.BoundControl = null;
             this.bounceInput.SetTagValue(null);
-            this.bounceInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.小数点2位;
+            this.bounceInput.LayoutType = Controls2.NumericUpDown2.LayoutKind.DecimalPlace_2;
             this.bounceInput.DecimalPlaces = 2;
             this.bounceInput.Font = new System.Drawing.Font("Cambria", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.bounceInput.ShowUnit = true;
             this.bounceInput.SetHideSelection(true);
             this.bounceInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.bounceInput.StepSize = 0.01F;
-            this.bounceInput.ValueType = App.Controls2.NumericTextBox.InputType.数据类型decimal;
+            this.bounceInput.ValueType = App.Controls2.NumericTextBox.InputType.Decimal;
             this.bounceInput.Location = new System.Drawing.Point(91, 98);
             this.bounceInput.Margin = new System.Windows.Forms.Padding(1);
             this.bounceInput.MaximumValue = ((double)(169056));

@@ -66,7 +66,7 @@ namespace ShapeAnimation
                 // message and stops.
                 if (shapeRange == null || shapeRange.Count <= 1)
                 {
-                    Dialogs3.MessageDisplay.Show2("对象或动作设置文本", this, "", Dialogs3.MessageDisplay.MessageButtons.请选中一个形状, true, true, "确定", "取消", -1, false, "确定", false, Dialogs3.MessageDisplay.MessageIcon.动作设置, "", false);
+                    Dialogs3.MessageDisplay.Show2("对象或动作设置文本", this, "", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "确定", "取消", -1, false, "确定", false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
                     return;
                 }
                 foreach (Shape shape in shapeRange)
@@ -92,7 +92,7 @@ namespace ShapeAnimation
                 var shapeRange = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
                 if (shapeRange == null || shapeRange.Count <= 1)
                 {
-                    Dialogs3.MessageDisplay.Show2("对象或动作设置文本", this, "", Dialogs3.MessageDisplay.MessageButtons.请选中一个形状, true, true, "确定", "取消", -1, false, "确定", false, Dialogs3.MessageDisplay.MessageIcon.动作设置, "", false);
+                    Dialogs3.MessageDisplay.Show2("对象或动作设置文本", this, "", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "确定", "取消", -1, false, "确定", false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
                     return;
                 }
                 foreach (Shape shape in shapeRange)

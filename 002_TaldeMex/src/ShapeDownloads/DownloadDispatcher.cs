@@ -50,7 +50,7 @@ namespace ShapeDownloads
 				System.Windows.Forms.Application.DoEvents();
 				if (info.Type == StringTable.GetString2(57762))
 				{
-					result = SlideAnimator.GetInstance().ApplyPictureFromFile(info.StrLocalFile, insertNew, info.Condition, info.UserGuide, info.ResourceId.ToString(), true);
+					result = SlideAnimator.GetInstance().InsertAnimationFromFile(info.StrLocalFile, insertNew, info.Condition, info.UserGuide, info.ResourceId.ToString(), true);
 					UsageTracker.GetInstance().Record(StringTable.GetString2(72300), StringTable.GetString2(72308), StringTable.GetString2(72318), StringTable.GetString2(72326));
 				}
 				else if (info.Type == StringTable.GetString2(57756))
@@ -158,7 +158,7 @@ namespace ShapeDownloads
 								flag2 = true;
 								// This branch only runs for the 72424 type, so the ternary always
 								// yields 1 here.
-								result = SlideAnimator.GetInstance().ApplyFromFilesToShapes(list, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, false, false, info.backGround, info.bSingleBorder, info.tag, false, list2, false, true, false, false, list3, false);
+								result = SlideAnimator.GetInstance().InsertFiles(list, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, false, false, info.backGround, info.bSingleBorder, info.tag, false, list2, false, true, false, false, list3, false);
 							}
 						}
 						if (!flag2)

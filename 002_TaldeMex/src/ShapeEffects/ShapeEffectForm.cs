@@ -308,14 +308,14 @@ namespace ShapeEffects
             // 
             this.comboEffectType.BackColor = System.Drawing.Color.White;
             this.comboEffectType.SetTag(null);
-            this.comboEffectType.HighLightColor = System.Drawing.Color.Red;
+            this.comboEffectType.HoverBorderColor = System.Drawing.Color.Red;
             this.comboEffectType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.comboEffectType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboEffectType.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.comboEffectType.Font = new System.Drawing.Font("Microsoft YaHei UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.comboEffectType.ForeColor = System.Drawing.Color.Black;
             this.comboEffectType.FormattingEnabled = true;
-            this.comboEffectType.SetIconColor(System.Drawing.Color.Black);
+            this.comboEffectType.SetArrowColor(System.Drawing.Color.Black);
             this.comboEffectType.SetItemHeight(15);
             this.comboEffectType.Location = new System.Drawing.Point(48, 49);
             this.comboEffectType.MaxDropDownItems = 12;

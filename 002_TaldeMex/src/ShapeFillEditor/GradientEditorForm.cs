@@ -1253,7 +1253,7 @@ namespace ShapeFillEditor
         {
             public PointF Position;
             public RectangleF Bounds;
-            public SavedMode Mode;
+            public PreviewMode Mode;
         }
 
         /// <summary>
@@ -1931,7 +1931,7 @@ namespace ShapeFillEditor
             // 
             gradientTypeComboBox.BackColor = Color.White;
             gradientTypeComboBox.SetTag(null);
-            gradientTypeComboBox.FocusBorderColor = Color.Red;
+            gradientTypeComboBox.HoverBorderColor = Color.Red;
             gradientTypeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             gradientTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             gradientTypeComboBox.FlatStyle = FlatStyle.Flat;

@@ -204,11 +204,11 @@ EventArgs e)
             // panel.
             if ((sh.Count >= 2) && (sh.Count < 100))
             {
-                SlideLayoutExporter psdHelper = LayoutEngine.LoadSlideState(sh);
+                SlideLayoutExporter psdHelper = SlideLayout.LayoutEngine.LoadSlideState(sh);
 
                 if ((psdHelper != null) & (sh.Count > 0))
                 {
-                    LayoutEngine.AttachSlide(ref psdHelper, PowerPointHelpers.GetOwningSlide(sh[1]));
+                    SlideLayout.LayoutEngine.AnalyzeLayout(ref psdHelper, PowerPointHelpers.GetOwningSlide(sh[1]));
                 }
 
                 if (psdHelper.HasLabelKind())

@@ -419,7 +419,7 @@ namespace ShapeLibraryForms
 
                                 // An entry whose name and path are already in the catalog is not
                                 // added again, so importing the same sheet twice adds nothing new.
-                                if (!ResourceCatalog.GetInstance().ContainsShape(name, path))
+                                if (!ResourceCatalog.GetInstance().GetShapes().Exists(s => s.Title == name && s.Source == path))
                                 {
                                     // The folder flag passed to the catalog comes from
                                     // ResourceCatalog.IsValidPath on the imported path.
@@ -603,7 +603,7 @@ namespace ShapeLibraryForms
                         // A local entry is looked up under the cache directory, and only while
                         // that directory exists. Otherwise filePath stays empty, File.Exists
                         // returns false, and the not-found message is shown.
-                        if (info.IsLocalFile)
+                        if (info.IsPrimary)
                         {
                             string publicPath = CacheSettings.GetInstance().GetCacheDirectory();
 
@@ -647,7 +647,7 @@ namespace ShapeLibraryForms
                             // The description's middle part depends on the entry: one text for
                             // non-local entries, another for local files that exist, and a third
                             // for local paths that do not exist.
-                            string desc = string.Format(StringTable.GetString2(250956), info.Title, (!info.IsLocalFile ? StringTable.GetString2(251044) : (System.IO.File.Exists(info.Source) ? StringTable.GetString2(251036) : StringTable.GetString2(251016))), info.Source, info.Description);
+                            string desc = string.Format(StringTable.GetString2(250956), info.Title, (!info.IsPrimary ? StringTable.GetString2(251044) : (System.IO.File.Exists(info.Source) ? StringTable.GetString2(251036) : StringTable.GetString2(251016))), info.Source, info.Description);
 
                             System.Drawing.Image image = null;
 
@@ -667,12 +667,12 @@ namespace ShapeLibraryForms
                             }
 
                             selectedItem.Icon = image;
-                            selectedItem.Title = info.Title;
+                            selectedItem.Text = info.Title;
                             selectedItem.Link = desc;
 
                             // The group refreshed is the one chosen in the dialog, which may
                             // differ from the group that was right-clicked.
-                            CollapsiblePanel groupItem = GetGroupItem(LibType.Lib_LinkLib, frm.selectedLink.GroupTag);
+                            CollapsiblePanel groupItem = GetGroupItem(LibType.Lib_LinkLib, frm.selectedLink.Style);
                             if (groupItem != null)
                             {
                                 groupItem.RefreshCanvas();
@@ -698,7 +698,7 @@ namespace ShapeLibraryForms
 
         private void OnEditMenuClick(object sender, System.EventArgs e)
         {
-            OnEditGroupClick(sender, e);
+            OnManageGroupClick(sender, e);
         }
 
         /// <summary>
@@ -1189,7 +1189,7 @@ namespace ShapeLibraryForms
             libraryTabControl.ItemSelectedBackgroundImage = null;
             libraryTabControl.ItemSelectedBackColor = System.Drawing.Color.FromArgb(210, 74, 38);
             libraryTabControl.ItemSelectedTextColor = System.Drawing.Color.White;
-            libraryTabControl.SetItemTextSize(new System.Drawing.Size(107, 26));
+            libraryTabControl.SetItemSizeValue(new System.Drawing.Size(107, 26));
             libraryTabControl.ItemTextColor = System.Drawing.Color.Black;
             libraryTabControl.TextTopPadding = 2;
             libraryTabControl.Location = new System.Drawing.Point(0, 2);
@@ -1202,7 +1202,7 @@ namespace ShapeLibraryForms
             libraryTabControl.DisplayStyle = OwnerDrawTabControl.TabDisplayMode.Text;
             libraryTabControl.TabIndex = 0;
             libraryTabControl.ItemTitleSize = new System.Drawing.Size(20, 13);
-            libraryTabControl.LineStyle = OwnerDrawTabControl.TabLineMode.Solid;
+            libraryTabControl.LineStyle = OwnerDrawTabControl.TabLineMode.StraightLine;
             libraryTabControl.Text = StringTable.GetString2(251452);
             libraryTabControl.SelectedIndexChanged += new System.EventHandler(OnTabSelectedIndexChanged);
             // 
@@ -1371,7 +1371,7 @@ namespace ShapeLibraryForms
             // selectFirstMenuItem
             // 
             selectFirstMenuItem.ForeColor = System.Drawing.Color.White;
-            selectFirstMenuItem.Image = (System.Drawing.Image)(ImageResources.ImageResources2.LoadAddGroupBitmap());
+            selectFirstMenuItem.Image = (System.Drawing.Image)(ImageResources.ImageResources2.LoadBitmapResource19());
             selectFirstMenuItem.Name = StringTable.GetString2(181272);
             selectFirstMenuItem.Size = new System.Drawing.Size(124, 22);
             selectFirstMenuItem.Text = StringTable.GetString2(181318);
@@ -1476,7 +1476,7 @@ namespace ShapeLibraryForms
                             {
                                 string path = shapeInfo.Source;
 
-                                if (shapeInfo.IsLocalFile)
+                                if (shapeInfo.IsPrimary)
                                 {
                                     // Local entries store a path relative to the cache directory.
                                     // It is joined to that directory with a separator from the
@@ -1491,18 +1491,18 @@ namespace ShapeLibraryForms
                                     System.IO.FileInfo info = new System.IO.FileInfo(path);
 
                                     TextBuffer view = new TextBuffer();
-                                    view.Initialize(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), ImageResources.ImageResources2.LoadBitmap15(), shapeInfo.Title, shapeInfo.Extra);
+                                    view.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), ImageResources.ImageResources2.LoadBitmap15(), shapeInfo.Title, shapeInfo.Extra);
                                     view.Text = info.FullName;
                                     view.Tag2 = shapeInfo;
                                     view.Visible = true;
 
-                                    view.AddClick(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick));
-                                    view.AddMouseUp(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick));
-                                    view.AddActionHandler(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemAction));
+                                    view.Click += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick);
+                                    view.MouseUp += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick);
+                                    view.DoubleClick += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemAction);
 
                                     item.AddItem(view);
 
-                                    libItemViews.Add(view);
+                                    shapeItems.Add(view);
                                     libItems.Add(shapeInfo);
                                 }
                             }
@@ -1557,7 +1557,7 @@ namespace ShapeLibraryForms
                     {
                         string path = shapeInfo.Source;
 
-                        if (shapeInfo.IsLocalFile)
+                        if (shapeInfo.IsPrimary)
                         {
                             path = daoFactory.GetCacheDirectory() + StringTable.GetString2(64546) + path;
                         }
@@ -1567,18 +1567,18 @@ namespace ShapeLibraryForms
                             System.IO.FileInfo info = new System.IO.FileInfo(path);
 
                             TextBuffer view = new TextBuffer();
-                            view.Initialize(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), ImageResources.ImageResources2.LoadBitmap15(), shapeInfo.Title, shapeInfo.Extra);
+                            view.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), ImageResources.ImageResources2.LoadBitmap15(), shapeInfo.Title, shapeInfo.Extra);
                             view.Text = info.FullName;
                             view.Tag2 = shapeInfo;
                             view.Visible = true;
 
-                            view.AddClick(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick));
-                            view.AddMouseUp(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick));
-                            view.AddActionHandler(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemAction));
+                            view.Click += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick);
+                            view.MouseUp += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick);
+                            view.DoubleClick += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemAction);
 
                             item.AddItem(view);
 
-                            libItemViews.Add(view);
+                            shapeItems.Add(view);
                             libItems.Add(shapeInfo);
                         }
                     }
@@ -1647,7 +1647,7 @@ namespace ShapeLibraryForms
 
                                 // Local links whose path fails IsValidPath are skipped. Non-local
                                 // links are always shown.
-                                if (shapeInfo.IsLocalFile && !ResourceCatalog.IsValidPath(path))
+                                if (shapeInfo.IsPrimary && !ResourceCatalog.IsValidPath(path))
                                 {
                                     continue;
                                 }
@@ -1674,21 +1674,21 @@ namespace ShapeLibraryForms
                                     path = ResourceCatalog.ResolveSpecialFolder(path);
                                 }
 
-                                string desc = string.Format(StringTable.GetString2(250956), shapeInfo.Title, (!shapeInfo.IsLocalFile ? StringTable.GetString2(251044) : ResourceCatalog.IsValidPath(path) ? StringTable.GetString2(251036) : StringTable.GetString2(251016)), shapeInfo.Source, shapeInfo.Description);
+                                string desc = string.Format(StringTable.GetString2(250956), shapeInfo.Title, (!shapeInfo.IsPrimary ? StringTable.GetString2(251044) : ResourceCatalog.IsValidPath(path) ? StringTable.GetString2(251036) : StringTable.GetString2(251016)), shapeInfo.Source, shapeInfo.Description);
                                 OpenFileItemAction view = new OpenFileItemAction();
-                                view.Initialize(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, desc, shapeInfo.Extra);
+                                view.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, desc, shapeInfo.Extra);
                                 view.Tag2 = shapeInfo;
                                 view.Visible = true;
                                 view.HorizontalAlignment = System.Drawing.StringAlignment.Near;
                                 view.LayoutMode = 1;
                                 view.SplitRatio = 0.5f;
 
-                                view.AddClick(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick));
-                                view.AddMouseUp(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick));
+                                view.Click += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick);
+                                view.MouseUp += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick);
 
                                 item.AddItem(view);
 
-                                libItemViews.Add(view);
+                                shapeItems.Add(view);
                                 libItems.Add(shapeInfo);
                             }
                         }
@@ -1742,7 +1742,7 @@ namespace ShapeLibraryForms
 
                             // When a single group is reloaded, a local link is kept only if a file
                             // exists at its path. The full load uses IsValidPath instead.
-                            if (shapeInfo.IsLocalFile && !System.IO.File.Exists(path))
+                            if (shapeInfo.IsPrimary && !System.IO.File.Exists(path))
                             {
                                 continue;
                             }
@@ -1764,7 +1764,7 @@ namespace ShapeLibraryForms
                             OpenFileItemAction view = new OpenFileItemAction();
                             // On this path the title is passed as the description, not the
                             // composite text the full load builds.
-                            view.Initialize(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, shapeInfo.Title, shapeInfo.Extra);
+                            view.SetContent(shapeInfo.Id, shapeInfo.Title, item.GetPalette(), image, shapeInfo.Title, shapeInfo.Extra);
                             view.Tag2 = shapeInfo;
                             view.Visible = true;
                             view.HorizontalAlignment = System.Drawing.StringAlignment.Near;
@@ -1772,12 +1772,12 @@ namespace ShapeLibraryForms
                             view.LayoutMode = 1;
                             view.SplitRatio = 0.5f;
 
-                            view.AddClick(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick));
-                            view.AddMouseUp(new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick));
+                            view.Click += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemClick);
+                            view.MouseUp += new System.EventHandler<System.Windows.Forms.MouseEventArgs>(OnBaseShapeItemDbClick);
 
                             item.AddItem(view);
 
-                            libItemViews.Add(view);
+                            shapeItems.Add(view);
                             libItems.Add(shapeInfo);
                         }
                     }

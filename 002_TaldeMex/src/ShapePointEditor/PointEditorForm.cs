@@ -170,7 +170,7 @@ namespace ShapePointEditor
 					PageItem item = new PageItem();
 					item.Text = StringTable.GetString2(207106) + (i + 1);
 					item.Index = keyValuePair.Key;
-					item.SetOriginalPoint(keyValuePair.Value);
+					item.SetLocation(keyValuePair.Value);
 					item.SetAnchor(point);
 					pointItems.Add(item);
 				}

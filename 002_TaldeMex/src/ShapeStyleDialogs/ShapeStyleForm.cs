@@ -89,7 +89,7 @@ namespace ShapeStyleDialogs
         private void OkButton_Click(object a, EventArgs b)
         {
             PathPortrayOptions oExs = PathPortrayOptions.GetInstance();
-            oExs.PathMode = createByOtherRadio.Checked ? PathPortrayOptions.PathCreationMode.CreateByOther : PathPortrayOptions.PathCreationMode.MovePath;
+            oExs.PathMode = createByOtherRadio.Checked ? PathPortrayOptions.PathCreationMode.CreateByOther : PathPortrayOptions.PathCreationMode.CreateBySelf;
             oExs.PathAlignToShape = alignToShapeCheckBox.Checked;
             oExs.PortrayWithFill = fillCheckBox.Checked;
             // Colours are kept as BGR hex strings; the pickers work in Color, so each save and
@@ -272,7 +272,7 @@ namespace ShapeStyleDialogs
             // dashStyleComboBox
             this.dashStyleComboBox.BackColor = System.Drawing.Color.White;
             this.dashStyleComboBox.SetTag(null);
-            this.dashStyleComboBox.ArrowColor = System.Drawing.Color.Red;
+            this.dashStyleComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.dashStyleComboBox.BorderColor = System.Drawing.Color.LightGray;
             this.dashStyleComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.dashStyleComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -280,7 +280,7 @@ namespace ShapeStyleDialogs
             this.dashStyleComboBox.Font = new System.Drawing.Font(StringTable.GetString2(56636), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.dashStyleComboBox.ForeColor = System.Drawing.Color.Black;
             this.dashStyleComboBox.FormattingEnabled = true;
-            this.dashStyleComboBox.SetLineColor(System.Drawing.Color.Black);
+            this.dashStyleComboBox.SetArrowColor(System.Drawing.Color.Black);
             this.dashStyleComboBox.SetItemHeight(15);
             this.dashStyleComboBox.Items.AddRange(new object[] {
             StringTable.GetString2(246178),

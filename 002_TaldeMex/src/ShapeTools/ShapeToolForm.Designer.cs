@@ -97,7 +97,7 @@ namespace ShapeTools
             this.txt_GSIZE.SetHideSelection(true);
             this.txt_GSIZE.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.txt_GSIZE.StepSize = 1F;
-            this.txt_GSIZE.ValueType = NumericTextBox.InputType.Default;
+            this.txt_GSIZE.ValueType = NumericTextBox.InputType.String;
             this.txt_GSIZE.Location = new System.Drawing.Point(100, 79);
             this.txt_GSIZE.Margin = new System.Windows.Forms.Padding(1);
             this.txt_GSIZE.MaximumValue = 99999D;
@@ -170,7 +170,7 @@ namespace ShapeTools
             this.compute121.SetHideSelection(true);
             this.compute121.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.compute121.StepSize = 1F;
-            this.compute121.ValueType = NumericTextBox.InputType.Float;
+            this.compute121.ValueType = NumericTextBox.InputType.Single;
             this.compute121.Location = new System.Drawing.Point(100, 142);
             this.compute121.Margin = new System.Windows.Forms.Padding(1);
             this.compute121.MaximumValue = 99999D;
@@ -199,7 +199,7 @@ namespace ShapeTools
             this.compute11.SetHideSelection(true);
             this.compute11.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.compute11.StepSize = 1F;
-            this.compute11.ValueType = NumericTextBox.InputType.Float;
+            this.compute11.ValueType = NumericTextBox.InputType.Single;
             this.compute11.Location = new System.Drawing.Point(100, 110);
             this.compute11.Margin = new System.Windows.Forms.Padding(1);
             this.compute11.MaximumValue = 99999D;
@@ -241,7 +241,7 @@ namespace ShapeTools
             this.cbxArrow.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cbxArrow.ForeColor = System.Drawing.Color.Black;
             this.cbxArrow.FormattingEnabled = true;
-            this.cbxArrow.SetItemForeColor(System.Drawing.Color.Black);
+            this.cbxArrow.SetArrowColor(System.Drawing.Color.Black);
             this.cbxArrow.SetItemHeight(15);
             this.cbxArrow.Location = new System.Drawing.Point(100, 174);
             this.cbxArrow.MaxDropDownItems = 100;
@@ -300,7 +300,7 @@ namespace ShapeTools
             this.cmb_Shape.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmb_Shape.ForeColor = System.Drawing.Color.Black;
             this.cmb_Shape.FormattingEnabled = true;
-            this.cmb_Shape.SetItemForeColor(System.Drawing.Color.Black);
+            this.cmb_Shape.SetArrowColor(System.Drawing.Color.Black);
             this.cmb_Shape.SetItemHeight(15);
             this.cmb_Shape.Location = new System.Drawing.Point(100, 47);
             this.cmb_Shape.MaxDropDownItems = 100;
@@ -320,7 +320,7 @@ namespace ShapeTools
             this.cmb_Move.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.cmb_Move.ForeColor = System.Drawing.Color.Black;
             this.cmb_Move.FormattingEnabled = true;
-            this.cmb_Move.SetItemForeColor(System.Drawing.Color.Black);
+            this.cmb_Move.SetArrowColor(System.Drawing.Color.Black);
             this.cmb_Move.SetItemHeight(15);
             this.cmb_Move.Location = new System.Drawing.Point(100, 15);
             this.cmb_Move.MaxDropDownItems = 100;

@@ -45,7 +45,7 @@ namespace ShortcutSettings
             StartupHelper.EnsureInitialized();
             // Hotkeys are suspended while the form is open, so recording a combination in the
             // table does not trigger an existing shortcut.
-            PowerPointHelpers.GetInstance().GetHotkeyRegistrar().SuspendHotkeys();
+            PowerPointHelpers.GetInstance().GetHotkeyRegistrar().Hide();
             InitializeComponent();
             Init_table();
             UsageTracker.GetInstance().Record(StringTable.GetString2(101314), StringTable.GetString2(407822), StringTable.GetString2(66716), StringTable.GetString2(407832));
@@ -251,7 +251,7 @@ namespace ShortcutSettings
 
             // Hotkeys are released before the changed bindings are saved, and the form is disposed
             // right after the save.
-            PowerPointHelpers.GetInstance().GetHotkeyRegistrar().ReleaseHotkeys();
+            PowerPointHelpers.GetInstance().GetHotkeyRegistrar().Show();
             // Only the changed bindings are passed; an empty list is passed when nothing changed.
             HotkeyManager.GetInstance().SaveBindings(updateHotkeys);
             base.Dispose();
@@ -427,7 +427,7 @@ namespace ShortcutSettings
             this.dataTable.CellCheckChanged += new PocketTable.Events.CellCheckBoxEventHandler(OnCellCheckChanged);
             this.comboBox2.BackColor = Color.White;
             this.comboBox2.SetTag(null);
-            this.comboBox2.ActiveBorderColor = Color.Red;
+            this.comboBox2.HoverBorderColor = Color.Red;
             this.comboBox2.BorderColor = Color.LightGray;
             this.comboBox2.DrawMode = DrawMode.OwnerDrawVariable;
             this.comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -449,7 +449,7 @@ namespace ShortcutSettings
             // 
             this.comboBox1.BackColor = Color.White;
             this.comboBox1.SetTag(null);
-            this.comboBox1.ActiveBorderColor = Color.Red;
+            this.comboBox1.HoverBorderColor = Color.Red;
             this.comboBox1.BorderColor = Color.LightGray;
             this.comboBox1.DrawMode = DrawMode.OwnerDrawVariable;
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;

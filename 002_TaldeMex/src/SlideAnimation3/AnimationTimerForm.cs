@@ -149,7 +149,7 @@ namespace SlideAnimation3
 
                     foreach (var item in _shape2Item)
                     {
-                        item.Value.ResetListSteps();
+                        item.Value.DetachFirstFrame();
                         var effect = item.Value.BuildEffect(true);
                         effect.Timing.Duration = (float)2.0f;
                     }
@@ -411,7 +411,7 @@ namespace SlideAnimation3
                                 if (_shape2Item.ContainsKey(shape))
                                 {
                                     currentItem = _shape2Item[shape];
-                                    _previewShape = currentItem.getClosestShape();
+                                    _previewShape = currentItem.GetLastFrame();
 
                                     try
                                     {
@@ -435,7 +435,7 @@ namespace SlideAnimation3
                             // In the paused state, new selections are not recorded. The preview
                             // only refreshes if the last preview shape is still a frame of the
                             // current builder and still valid.
-                            if (currentItem!=null && _previewShape!=null && currentItem.IndexOfFrame(_previewShape) != -1 && _previewShape.IsValid())
+                            if (currentItem!=null && _previewShape!=null && currentItem.IndexOfFrame(_previewShape) != -1 && _previewShape.Source.IsShapeValid())
                             {
                                 showSelectionEvent();
                             }

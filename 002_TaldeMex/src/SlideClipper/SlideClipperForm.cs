@@ -21,11 +21,11 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.IO;
-using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SlideClipper
 {
+    using Office = Microsoft.Office.Core;
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal class SlideClipperForm : TitleBarForm
     {
         private PointF markerPosition;
@@ -324,11 +324,11 @@ namespace SlideClipper
                     // width.
                     if (spacing == 0)
                     {
-                        r_line.riltittAt7X(0.5f, ref list);
+                        r_line.AddThickCorners(0.5f, ref list);
                     }
                     else
                     {
-                        r_line.riltittAt7X(spacing,
+                        r_line.AddThickCorners(spacing,
                             ref list);
                     }
 

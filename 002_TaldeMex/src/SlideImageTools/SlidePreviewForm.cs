@@ -192,7 +192,7 @@ namespace SlideImageTools
             graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             // CopyFromScreen takes physical screen pixels, so the control's screen origin is
             // adjusted for DPI first.
-            graphics.CopyFromScreen(global::Layout.GeometryHelper.AdjustForDpi(this.previewBox.PointToScreen(Point.Empty)), Point.Empty, this.previewBox.Size);
+            graphics.CopyFromScreen(global::Layout.GeometryHelper.ScalePointToDpi(this.previewBox.PointToScreen(Point.Empty)), Point.Empty, this.previewBox.Size);
             // A black fill with alpha 150 darkens the captured preview under the centred status
             // icon.
             graphics.FillRectangle(new SolidBrush(Color.FromArgb(150, 0, 0, 0)), new Rectangle(0, 0, bitmap.Width, bitmap.Height));

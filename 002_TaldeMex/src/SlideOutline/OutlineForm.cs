@@ -441,7 +441,7 @@ namespace SlideOutline
 								itemNode.imagePath = PowerPointHelper2.ExportShapeToTempFile(groupItem, true, 0, 0, "");
 								// A transparent text shape counts as Text. Otherwise the other
 								// ShapeArranger test decides between Link and plain Shape.
-								itemNode.kind = ShapeArranger.GetInstance().IsTransparentTextShape(groupItem) ? OutlineNode.NodeKind.Text : (ShapeArranger.GetInstance().pCeT9DIlyx(groupItem) ? OutlineNode.NodeKind.Link : OutlineNode.NodeKind.Shape);
+								itemNode.kind = ShapeArranger.GetInstance().IsTransparentTextShape(groupItem) ? OutlineNode.NodeKind.Text : (ShapeArranger.GetInstance().HasNonBlankText(groupItem) ? OutlineNode.NodeKind.Link : OutlineNode.NodeKind.Shape);
 								itemTreeNode.Tag = itemNode;
 								if (itemNode.kind == OutlineNode.NodeKind.Text)
 								{
@@ -459,7 +459,7 @@ namespace SlideOutline
 						}
 						else
 						{
-							shapeNode.kind = ShapeArranger.GetInstance().IsTransparentTextShape(shape) ? OutlineNode.NodeKind.Text : (ShapeArranger.GetInstance().pCeT9DIlyx(shape) ? OutlineNode.NodeKind.Link : OutlineNode.NodeKind.Shape);
+							shapeNode.kind = ShapeArranger.GetInstance().IsTransparentTextShape(shape) ? OutlineNode.NodeKind.Text : (ShapeArranger.GetInstance().HasNonBlankText(shape) ? OutlineNode.NodeKind.Link : OutlineNode.NodeKind.Shape);
 							if (shapeNode.kind == OutlineNode.NodeKind.Text)
 							{
 								shapeTreeNode.Text = shapeNode.shape.TextFrame2.TextRange.Text;
@@ -1035,7 +1035,7 @@ namespace SlideOutline
 				{
 					outlineNode.kind = OutlineNode.NodeKind.Text;
 				}
-				else if (ShapeArranger.GetInstance().pCeT9DIlyx(outlineNode.shape))
+				else if (ShapeArranger.GetInstance().HasNonBlankText(outlineNode.shape))
 				{
 					outlineNode.kind = OutlineNode.NodeKind.Link;
 				}
@@ -1391,7 +1391,7 @@ namespace SlideOutline
 			this.cboFontName.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.cboFontName.ForeColor = System.Drawing.Color.Black;
 			this.cboFontName.FormattingEnabled = true;
-			this.cboFontName.SoTUTU65EdU(System.Drawing.Color.Black);
+			this.cboFontName.SetArrowColor(System.Drawing.Color.Black);
 			this.cboFontName.SetItemHeight(15);
 			this.cboFontName.Location = new System.Drawing.Point(78, 7);
 			this.cboFontName.MaxDropDownItems = 100;
@@ -1616,11 +1616,11 @@ namespace SlideOutline
 			this.tabControl2.Padding = new System.Drawing.Point(1, 0);
 			this.tabControl2.SelectedIndex = 0;
 			this.tabControl2.SelectedTabFont = new System.Drawing.Font("微软雅黑", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			this.tabControl2.YPeUvtacric = false;
+			this.tabControl2.ShowBorder = false;
 			this.tabControl2.Size = new System.Drawing.Size(318, 206);
 			this.tabControl2.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
 			this.tabControl2.BottomBorderColor = System.Drawing.Color.White;
-			this.tabControl2.WeuUref4Dni = 30;
+			this.tabControl2.BottomBorderLeftMargin = 30;
 			this.tabControl2.BottomBorderWidth = 0;
 			this.tabControl2.BottomBorderRightMargin = 0;
 			this.tabControl2.ItemsSelectable = true;
@@ -1644,7 +1644,7 @@ namespace SlideOutline
 			this.tabControl2.TabPageLineRightMargin = 4;
 			this.tabControl2.TabPageLineColor = System.Drawing.Color.DarkGray;
 			this.tabControl2.TabPageLineWidth = 0;
-			this.tabControl2.x4iUdgg46Pg = 6;
+			this.tabControl2.TextSpacing = 6;
 			this.tabPage1.Controls.Add(this.rbtnIndexCharcter);
 			this.tabPage1.Controls.Add(this.rbtnIndexRev123);
 			this.tabPage1.Controls.Add(this.rbtnIndex123);

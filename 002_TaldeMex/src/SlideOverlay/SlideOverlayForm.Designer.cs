@@ -130,8 +130,8 @@ namespace SlideOverlay
             recorderForm.StartPosition = FormStartPosition.Manual;
             if (PositionBesideSlide(recorderForm) == false)
             {
-                recorderForm.Left = this.Left + Layout.GeometryHelper.ScaleIntToDpi(716);
-                recorderForm.Top = this.Top + Layout.GeometryHelper.ScaleIntToDpi(297);
+                recorderForm.Left = this.Left + global::Layout.GeometryHelper.ScaleIntToDpi(716);
+                recorderForm.Top = this.Top + global::Layout.GeometryHelper.ScaleIntToDpi(297);
             }
             recorderForm.Opacity = 0;
             recorderForm.RestoreWindow();
@@ -605,11 +605,11 @@ namespace SlideOverlay
             this.tabPPT.Name = "TabPPT";
             this.tabPPT.SelectedIndex = 0;
             this.tabPPT.SelectedTabFont = new System.Drawing.Font("맑은 고딕", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.tabPPT.YPeUvtacric = false;
+            this.tabPPT.ShowBorder = false;
             this.tabPPT.Size = new System.Drawing.Size(1000, 700);
             this.tabPPT.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.tabPPT.BottomBorderColor = System.Drawing.Color.Red;
-            this.tabPPT.WeuUref4Dni = 0;
+            this.tabPPT.BottomBorderLeftMargin = 0;
             this.tabPPT.BottomBorderWidth = 0;
             this.tabPPT.BottomBorderRightMargin = 0;
             this.tabPPT.ItemsSelectable = false;
@@ -633,7 +633,7 @@ namespace SlideOverlay
             this.tabPPT.TabPageLineRightMargin = 0;
             this.tabPPT.TabPageLineColor = System.Drawing.Color.Red;
             this.tabPPT.TabPageLineWidth = 0;
-            this.tabPPT.x4iUdgg46Pg = 6;
+            this.tabPPT.TextSpacing = 6;
             this.tabPPT.Click += new System.EventHandler(this.NextButton_Click);
             // 
             // taPPT1
@@ -706,7 +706,7 @@ namespace SlideOverlay
             this.nextButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.nextButton.DisabledImage = null;
             this.nextButton.HoverImage = global::App.Images.ImageResources2.LoadImage13();
-            this.nextButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage14();
+            this.nextButton.NormalImage = global::App.Images.ImageResources2.LoadImage14();
             this.nextButton.PressedImage = global::App.Images.ImageResources2.LoadImage14();
             this.nextButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.nextButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -718,7 +718,7 @@ namespace SlideOverlay
             this.nextButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.nextButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.nextButton.ForeColor = System.Drawing.Color.Transparent;
-            this.nextButton.w62UKxNsern = System.Drawing.Color.White;
+            this.nextButton.HoverBorderColor = System.Drawing.Color.White;
             this.nextButton.HoverBackColor = System.Drawing.Color.Transparent;
             this.nextButton.Location = new System.Drawing.Point(83, 0);
             this.nextButton.Margin = new System.Windows.Forms.Padding(0);
@@ -755,7 +755,7 @@ namespace SlideOverlay
             this.preButton1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton1.DisabledImage = null;
             this.preButton1.HoverImage = global::App.Images.ImageResources2.LoadImage03();
-            this.preButton1.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage04();
+            this.preButton1.NormalImage = global::App.Images.ImageResources2.LoadImage04();
             this.preButton1.PressedImage = global::App.Images.ImageResources2.LoadImage04();
             this.preButton1.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton1.DisabledBorderColor = System.Drawing.Color.White;
@@ -767,7 +767,7 @@ namespace SlideOverlay
             this.preButton1.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.preButton1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preButton1.ForeColor = System.Drawing.Color.Transparent;
-            this.preButton1.w62UKxNsern = System.Drawing.Color.White;
+            this.preButton1.HoverBorderColor = System.Drawing.Color.White;
             this.preButton1.HoverBackColor = System.Drawing.Color.Transparent;
             this.preButton1.Location = new System.Drawing.Point(99, 0);
             this.preButton1.Margin = new System.Windows.Forms.Padding(0);
@@ -851,7 +851,7 @@ namespace SlideOverlay
             this.preButton2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton2.DisabledImage = null;
             this.preButton2.HoverImage = global::App.Images.ImageResources2.LoadImage07();
-            this.preButton2.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage08();
+            this.preButton2.NormalImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton2.PressedImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton2.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton2.DisabledBorderColor = System.Drawing.Color.White;
@@ -863,7 +863,7 @@ namespace SlideOverlay
             this.preButton2.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.preButton2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preButton2.ForeColor = System.Drawing.Color.Transparent;
-            this.preButton2.w62UKxNsern = System.Drawing.Color.White;
+            this.preButton2.HoverBorderColor = System.Drawing.Color.White;
             this.preButton2.HoverBackColor = System.Drawing.Color.Transparent;
             this.preButton2.Location = new System.Drawing.Point(208, 0);
             this.preButton2.Margin = new System.Windows.Forms.Padding(0);
@@ -914,7 +914,7 @@ namespace SlideOverlay
             // pic3
             // 
             this.pic3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pic3.Image = global::App.Images.ImageResources2.NxBY4VENUZ();
+            this.pic3.Image = global::App.Images.ImageResources2.LoadImage17();
             this.pic3.Location = new System.Drawing.Point(310, 270);
             this.pic3.Margin = new System.Windows.Forms.Padding(0);
             this.pic3.Name = "pic3";
@@ -946,7 +946,7 @@ namespace SlideOverlay
             this.nextButton1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.nextButton1.DisabledImage = null;
             this.nextButton1.HoverImage = global::App.Images.ImageResources2.LoadImage09();
-            this.nextButton1.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.nextButton1.NormalImage = global::App.Images.ImageResources2.LoadImage10();
             this.nextButton1.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.nextButton1.Cursor = System.Windows.Forms.Cursors.Hand;
             this.nextButton1.DisabledBorderColor = System.Drawing.Color.White;
@@ -958,7 +958,7 @@ namespace SlideOverlay
             this.nextButton1.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.nextButton1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.nextButton1.ForeColor = System.Drawing.Color.Transparent;
-            this.nextButton1.w62UKxNsern = System.Drawing.Color.White;
+            this.nextButton1.HoverBorderColor = System.Drawing.Color.White;
             this.nextButton1.HoverBackColor = System.Drawing.Color.Transparent;
             this.nextButton1.Location = new System.Drawing.Point(102, 0);
             this.nextButton1.Margin = new System.Windows.Forms.Padding(0);
@@ -1160,7 +1160,7 @@ namespace SlideOverlay
             this.preButton4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton4.DisabledImage = null;
             this.preButton4.HoverImage = global::App.Images.ImageResources2.LoadImage09();
-            this.preButton4.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.preButton4.NormalImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton4.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton4.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton4.DisabledBorderColor = System.Drawing.Color.White;
@@ -1172,7 +1172,7 @@ namespace SlideOverlay
             this.preButton4.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.preButton4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preButton4.ForeColor = System.Drawing.Color.Transparent;
-            this.preButton4.w62UKxNsern = System.Drawing.Color.White;
+            this.preButton4.HoverBorderColor = System.Drawing.Color.White;
             this.preButton4.HoverBackColor = System.Drawing.Color.Transparent;
             this.preButton4.Location = new System.Drawing.Point(39, 0);
             this.preButton4.Margin = new System.Windows.Forms.Padding(0);
@@ -1766,7 +1766,7 @@ namespace SlideOverlay
             this.preButton8.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton8.DisabledImage = null;
             this.preButton8.HoverImage = global::App.Images.ImageResources2.LoadImage07();
-            this.preButton8.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage08();
+            this.preButton8.NormalImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton8.PressedImage = global::App.Images.ImageResources2.LoadImage08();
             this.preButton8.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton8.DisabledBorderColor = System.Drawing.Color.White;
@@ -1778,7 +1778,7 @@ namespace SlideOverlay
             this.preButton8.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.preButton8.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preButton8.ForeColor = System.Drawing.Color.Transparent;
-            this.preButton8.w62UKxNsern = System.Drawing.Color.White;
+            this.preButton8.HoverBorderColor = System.Drawing.Color.White;
             this.preButton8.HoverBackColor = System.Drawing.Color.Transparent;
             this.preButton8.Location = new System.Drawing.Point(209, 0);
             this.preButton8.Margin = new System.Windows.Forms.Padding(0);
@@ -1861,7 +1861,7 @@ namespace SlideOverlay
             this.preButton10.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.preButton10.DisabledImage = null;
             this.preButton10.HoverImage = global::App.Images.ImageResources2.LoadImage09();
-            this.preButton10.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage10();
+            this.preButton10.NormalImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton10.PressedImage = global::App.Images.ImageResources2.LoadImage10();
             this.preButton10.Cursor = System.Windows.Forms.Cursors.Hand;
             this.preButton10.DisabledBorderColor = System.Drawing.Color.White;
@@ -1873,7 +1873,7 @@ namespace SlideOverlay
             this.preButton10.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.preButton10.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.preButton10.ForeColor = System.Drawing.Color.Transparent;
-            this.preButton10.w62UKxNsern = System.Drawing.Color.White;
+            this.preButton10.HoverBorderColor = System.Drawing.Color.White;
             this.preButton10.HoverBackColor = System.Drawing.Color.Transparent;
             this.preButton10.Location = new System.Drawing.Point(39, 0);
             this.preButton10.Margin = new System.Windows.Forms.Padding(0);
@@ -2096,7 +2096,7 @@ namespace SlideOverlay
             this.linkButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.linkButton.DisabledImage = null;
             this.linkButton.HoverImage = global::App.Images.ImageResources2.LoadImage11();
-            this.linkButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage12();
+            this.linkButton.NormalImage = global::App.Images.ImageResources2.LoadImage12();
             this.linkButton.PressedImage = global::App.Images.ImageResources2.LoadImage12();
             this.linkButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.linkButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -2108,7 +2108,7 @@ namespace SlideOverlay
             this.linkButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.linkButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.linkButton.ForeColor = System.Drawing.Color.Transparent;
-            this.linkButton.w62UKxNsern = System.Drawing.Color.White;
+            this.linkButton.HoverBorderColor = System.Drawing.Color.White;
             this.linkButton.HoverBackColor = System.Drawing.Color.Transparent;
             this.linkButton.Location = new System.Drawing.Point(25, 0);
             this.linkButton.Margin = new System.Windows.Forms.Padding(0);
@@ -2146,7 +2146,7 @@ namespace SlideOverlay
             this.restartButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.restartButton.DisabledImage = null;
             this.restartButton.HoverImage = global::App.Images.ImageResources2.LoadImage05();
-            this.restartButton.FooUKoVwL1w = global::App.Images.ImageResources2.LoadImage06();
+            this.restartButton.NormalImage = global::App.Images.ImageResources2.LoadImage06();
             this.restartButton.PressedImage = global::App.Images.ImageResources2.LoadImage06();
             this.restartButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.restartButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -2158,7 +2158,7 @@ namespace SlideOverlay
             this.restartButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.restartButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.restartButton.ForeColor = System.Drawing.Color.Transparent;
-            this.restartButton.w62UKxNsern = System.Drawing.Color.White;
+            this.restartButton.HoverBorderColor = System.Drawing.Color.White;
             this.restartButton.HoverBackColor = System.Drawing.Color.Transparent;
             this.restartButton.Location = new System.Drawing.Point(35, 0);
             this.restartButton.Margin = new System.Windows.Forms.Padding(0);

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 using MouseInput2;
 
-using uo0102Sksh3FeSGAIAR;
+using Overlay;
 
 using PowerPointTools2;
 using RemoteConfig;
@@ -23,10 +23,10 @@ using Telemetry.Usage;
 using WebBrowserHost;
 using ButtonControls2;
 
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SlidePopup
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
     /// <summary>
     /// ダウンロード項目の概要を表示するポップアップフォーム
@@ -499,7 +499,7 @@ namespace SlidePopup
             this.downloadButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.downloadButton.DisabledImage = null;
             this.downloadButton.HoverImage = App.Images.ImageResources2.GetImage19();
-            this.downloadButton.FooUKoVwL1w = App.Images.ImageResources2.GetImage202();
+            this.downloadButton.NormalImage = App.Images.ImageResources2.GetImage202();
             this.downloadButton.PressedImage = App.Images.ImageResources2.GetImage212();
             this.downloadButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.downloadButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -508,7 +508,7 @@ namespace SlidePopup
             this.downloadButton.FlatAppearance.BorderSize = 0;
             this.downloadButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.downloadButton.ForeColor = Color.Transparent;
-            this.downloadButton.w62UKxNsern = System.Drawing.Color.White;
+            this.downloadButton.HoverBorderColor = System.Drawing.Color.White;
             this.downloadButton.HoverBackColor = System.Drawing.Color.Transparent;
             this.downloadButton.Location = new System.Drawing.Point(146, 416);
             this.downloadButton.Name = StringTable.GetString2(0x5780E);
@@ -552,7 +552,7 @@ namespace SlidePopup
             this.closeButton.BackgroundImageLayout = ImageLayout.Zoom;
             this.closeButton.DisabledImage = null;
             this.closeButton.HoverImage = App.Images.ImageResources2.GetBitmap26();
-            this.closeButton.FooUKoVwL1w = App.Images.ImageResources2.GetBitmap26();
+            this.closeButton.NormalImage = App.Images.ImageResources2.GetBitmap26();
             this.closeButton.PressedImage = App.Images.ImageResources2.GetBitmap26();
             this.closeButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.closeButton.DisabledBorderColor = System.Drawing.Color.White;
@@ -564,7 +564,7 @@ namespace SlidePopup
             this.closeButton.FlatAppearance.MouseOverBackColor = Color.FromArgb(((int)(((byte)(98)))), ((int)(((byte)(98)))), ((int)(((byte)(98)))));
             this.closeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.closeButton.ForeColor = Color.Transparent;
-            this.closeButton.w62UKxNsern = System.Drawing.Color.White;
+            this.closeButton.HoverBorderColor = System.Drawing.Color.White;
             this.closeButton.HoverBackColor = System.Drawing.Color.Transparent;
             this.closeButton.Location = new Point(1, 1);
             this.closeButton.Margin = new Padding(0);

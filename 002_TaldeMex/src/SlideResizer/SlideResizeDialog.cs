@@ -498,7 +498,7 @@ namespace SlideResizer
             nameBox.SetHideSelection(true);
             nameBox.ImeMode = System.Windows.Forms.ImeMode.On;
             nameBox.StepSize = 0.01F;
-            nameBox.ValueType = NumericTextBox.InputType.Text;
+            nameBox.ValueType = NumericTextBox.InputType.String;
             nameBox.Location = new System.Drawing.Point(260, 4);
             nameBox.Margin = new System.Windows.Forms.Padding(1);
             nameBox.MaximumValue = 169056;
@@ -558,7 +558,7 @@ namespace SlideResizer
             heightBox.SetHideSelection(true);
             heightBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             heightBox.StepSize = 1;
-            heightBox.ValueType = NumericTextBox.InputType.Float;
+            heightBox.ValueType = NumericTextBox.InputType.Single;
             heightBox.Location = new System.Drawing.Point(262, 117);
             heightBox.Margin = new System.Windows.Forms.Padding(1);
             heightBox.MaximumValue = 2147483647;
@@ -602,7 +602,7 @@ namespace SlideResizer
             widthBox.SetHideSelection(true);
             widthBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             widthBox.StepSize = 1;
-            widthBox.ValueType = NumericTextBox.InputType.Float;
+            widthBox.ValueType = NumericTextBox.InputType.Single;
             widthBox.Location = new System.Drawing.Point(262, 78);
             widthBox.Margin = new System.Windows.Forms.Padding(1);
             widthBox.MaximumValue = 2147483647;

@@ -1312,7 +1312,7 @@ namespace SlideShapeAlignment
       // 
       flipComboBox.BackColor = System.Drawing.Color.White;
       flipComboBox.SetTag(null);
-      flipComboBox.zYnUSMAO5Qk = System.Drawing.Color.Red;
+      flipComboBox.HoverBorderColor = System.Drawing.Color.Red;
       flipComboBox.BorderColor = System.Drawing.Color.LightGray;
       flipComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
       flipComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1320,7 +1320,7 @@ namespace SlideShapeAlignment
       flipComboBox.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
       flipComboBox.ForeColor = System.Drawing.Color.Black;
       flipComboBox.FormattingEnabled = true;
-      flipComboBox.SoTUTU65EdU(System.Drawing.Color.Black);
+      flipComboBox.SetArrowColor(System.Drawing.Color.Black);
       flipComboBox.SetItemHeight(15);
       flipComboBox.Location = new System.Drawing.Point(77, 250);
       flipComboBox.MaxDropDownItems = 12;
@@ -1334,7 +1334,7 @@ namespace SlideShapeAlignment
       // 
       moveToComboBox.BackColor = System.Drawing.Color.White;
       moveToComboBox.SetTag(null);
-      moveToComboBox.zYnUSMAO5Qk = System.Drawing.Color.Red;
+      moveToComboBox.HoverBorderColor = System.Drawing.Color.Red;
       moveToComboBox.BorderColor = System.Drawing.Color.LightGray;
       moveToComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
       moveToComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1342,7 +1342,7 @@ namespace SlideShapeAlignment
       moveToComboBox.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
       moveToComboBox.ForeColor = System.Drawing.Color.Black;
       moveToComboBox.FormattingEnabled = true;
-      moveToComboBox.SoTUTU65EdU(System.Drawing.Color.Black);
+      moveToComboBox.SetArrowColor(System.Drawing.Color.Black);
       moveToComboBox.SetItemHeight(15);
       moveToComboBox.Location = new System.Drawing.Point(77, 282);
       moveToComboBox.MaxDropDownItems = 12;
@@ -1795,7 +1795,7 @@ namespace SlideShapeAlignment
       // 
       arrangeComboBox.BackColor = System.Drawing.Color.White;
       arrangeComboBox.SetTag(null);
-      arrangeComboBox.zYnUSMAO5Qk = System.Drawing.Color.Red;
+      arrangeComboBox.HoverBorderColor = System.Drawing.Color.Red;
       arrangeComboBox.BorderColor = System.Drawing.Color.LightGray;
       arrangeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
       arrangeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1803,7 +1803,7 @@ namespace SlideShapeAlignment
       arrangeComboBox.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
       arrangeComboBox.ForeColor = System.Drawing.Color.Black;
       arrangeComboBox.FormattingEnabled = true;
-      arrangeComboBox.SoTUTU65EdU(System.Drawing.Color.Black);
+      arrangeComboBox.SetArrowColor(System.Drawing.Color.Black);
       arrangeComboBox.SetItemHeight(15);
       arrangeComboBox.Location = new System.Drawing.Point(77, 380);
       arrangeComboBox.MaxDropDownItems = 12;

@@ -196,7 +196,7 @@ namespace SlideTextEditor
             this.inputText.TabIndex = 1;
             this.inputText.CenterVertically = false;
             this.inputText.AllowNewLine = false;
-            this.inputText.AddSubmitHandler(new System.EventHandler(this.picText_Click));
+            this.inputText.AddEnterPressedHandler(new System.EventHandler(this.picText_Click));
             this.inputText.Enter += new System.EventHandler(this.inputText_Enter);
             this.inputText.MouseEnter += new System.EventHandler(this.inputText_MouseEnter);
             // 
@@ -332,11 +332,11 @@ namespace SlideTextEditor
             // picCurrentPage
             // 
             this.picCurrentPage.BackColor = System.Drawing.Color.Transparent;
-            this.picCurrentPage.BackgroundImage = App.Images.ImageResources2.GetCurrentPageImage();
+            this.picCurrentPage.BackgroundImage = App.Images.ImageResources2.ImageResource28();
             this.picCurrentPage.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.picCurrentPage.DisabledImage = null;
             this.picCurrentPage.HoverImage = App.Images.ImageResources2.ImageResource27();
-            this.picCurrentPage.NormalImage = App.Images.ImageResources2.GetCurrentPageImage();
+            this.picCurrentPage.NormalImage = App.Images.ImageResources2.ImageResource28();
             this.picCurrentPage.PressedImage = App.Images.ImageResources2.ImageResource29();
             this.picCurrentPage.DisabledBorderColor = System.Drawing.Color.White;
             this.picCurrentPage.DisabledBackColor = System.Drawing.Color.Transparent;
@@ -405,7 +405,7 @@ namespace SlideTextEditor
             this.editText.CenterVertically = true;
             this.editText.Visible = false;
             this.editText.AllowNewLine = false;
-            this.editText.AddSubmitHandler(new System.EventHandler(this.editText_Submit));
+            this.editText.AddEnterPressedHandler(new System.EventHandler(this.editText_Submit));
             this.editText.TextChanged += new System.EventHandler(this.editText_TextChanged);
             // 
             // contentPanel

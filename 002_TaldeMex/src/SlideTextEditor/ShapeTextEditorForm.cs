@@ -76,7 +76,7 @@ namespace SlideTextEditor
             contentPanel.AddItem(
                 new ItemPanel.ShapeItem()
                 {
-                    Kind = ItemPanel.ItemKind.TEXT,
+                    Kind = ItemPanel.ItemKind.Text,
                     Text = inputText.Text
                 }
             );
@@ -111,7 +111,7 @@ namespace SlideTextEditor
                         this.contentPanel.AddItem(
                             new ItemPanel.ShapeItem()
                             {
-                                Kind = ItemPanel.ItemKind.IMAGE,
+                                Kind = ItemPanel.ItemKind.Image,
                                 Text = each,
                                 IsEnabled = false
                             }
@@ -150,7 +150,7 @@ namespace SlideTextEditor
                                 this.contentPanel.AddItem(
                                   new ItemPanel.ShapeItem()
                                   {
-                                      Kind = ItemPanel.ItemKind.SLIDE,
+                                      Kind = ItemPanel.ItemKind.Shape,
                                       SourceShape = eachShape,
                                       Text = PowerPointHelper2.ExportShapeToTempFile(eachShape, true, 0, 0, "")
                                   }
@@ -206,7 +206,7 @@ namespace SlideTextEditor
                 contentPanel.AddItem(
                     new ItemPanel.ShapeItem()
                     {
-                        Kind = ItemPanel.ItemKind.TEXT,
+                        Kind = ItemPanel.ItemKind.Text,
                         Text = inputText.Text,
                         IsNumbered = true
                     }
@@ -218,7 +218,7 @@ namespace SlideTextEditor
             contentPanel.AddItem(
                 new ItemPanel.ShapeItem()
                 {
-                    Kind = ItemPanel.ItemKind.TEXT,
+                    Kind = ItemPanel.ItemKind.Text,
                     Text = StringTable.GetString2(72384),
                     IsNumbered = true
                 }
@@ -239,7 +239,7 @@ namespace SlideTextEditor
             // Edit mode is set before the kind is checked. Each branch except the text branch
             // clears it again before returning.
             bEditModel = true;
-            if (item.Kind == ItemPanel.ItemKind.IMAGE)
+            if (item.Kind == ItemPanel.ItemKind.Image)
             {
                 OpenFileDialog ofd = new OpenFileDialog();
                 ofd.Multiselect = true;
@@ -264,7 +264,7 @@ namespace SlideTextEditor
                         {
                             ItemPanel.ShapeItem newItem = new ItemPanel.ShapeItem()
                             {
-                                Kind = ItemPanel.ItemKind.IMAGE,
+                                Kind = ItemPanel.ItemKind.Image,
                                 Text = each,
                                 IsEnabled = false
                             };
@@ -279,7 +279,7 @@ namespace SlideTextEditor
                 return;
             }
 
-            if (item.Kind == ItemPanel.ItemKind.TEXT)
+            if (item.Kind == ItemPanel.ItemKind.Text)
             {
                 editItem = item;
                 editText.Visible = true;
@@ -359,7 +359,7 @@ namespace SlideTextEditor
             {
                 items.Add(new ItemPanel.ShapeItem()
                 {
-                    Kind = ItemPanel.ItemKind.TEXT,
+                    Kind = ItemPanel.ItemKind.Text,
                     Text = inputText.Text
                 });
             }

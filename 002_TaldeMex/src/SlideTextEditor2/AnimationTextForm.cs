@@ -465,11 +465,11 @@ namespace SlideTextEditor2
 			}
 			else if (this.styleTabControl.SelectedTab == this.primaryTabPage)
 			{
-				this.generateButton.Enabled = (this.primaryScripting.GetSelectedTemplate() != null);
+				this.generateButton.Enabled = (this.primaryScripting.GetCurrentUnit() != null);
 			}
 			else
 			{
-				this.generateButton.Enabled = (this.secondaryScripting.GetSelectedTemplate() != null);
+				this.generateButton.Enabled = (this.secondaryScripting.GetCurrentUnit() != null);
 			}
 			// The two option checkboxes are shown only for the primary tab, but their values are
 			// passed to either tab's generation.
@@ -503,11 +503,11 @@ namespace SlideTextEditor2
 				BaseResult baseResult = (BaseResult)true;
 				if (this.styleTabControl.SelectedTab == this.primaryTabPage)
 				{
-					baseResult = this.primaryScripting.CreateAnimation(list, this.rightOptionCheckBox.Checked, this.leftOptionCheckBox.Checked);
+					baseResult = this.primaryScripting.GenerateSlides(list, this.rightOptionCheckBox.Checked, this.leftOptionCheckBox.Checked);
 				}
 				else
 				{
-					baseResult = this.secondaryScripting.CreateAnimation(list, this.rightOptionCheckBox.Checked, this.leftOptionCheckBox.Checked);
+					baseResult = this.secondaryScripting.GenerateSlides(list, this.rightOptionCheckBox.Checked, this.leftOptionCheckBox.Checked);
 				}
 				// The processing overlay is removed before the result is checked, so each failure
 				// branch starts from a hidden overlay and shows its own state.
@@ -775,7 +775,7 @@ namespace SlideTextEditor2
 				this.overlayPanel = new DesignPanel();
 				this.overlayButton = new PaStyleButton();
 				this.contentPanel = new DesignPanel();
-				this.styleTabControl = new HtmlTabControl();
+				this.styleTabControl = new StyledTabControls.StyledTabControl();
 				this.primaryTabPage = new ColoredTabPage();
 				this.primaryBrowserPanel = new DesignPanel();
 				this.primaryBrowser = new BrowserControl();
@@ -850,7 +850,7 @@ namespace SlideTextEditor2
 				this.inputTextBox.TabIndex = 1;
 				this.inputTextBox.CenterVertically = false;
 				this.inputTextBox.AllowNewLine = false;
-				this.inputTextBox.EnterKeyPressed += new EventHandler(this.OnInputSubmit);
+				this.inputTextBox.AddEnterPressedHandler(new EventHandler(this.OnInputSubmit));
 				this.inputTextBox.Enter += this.OnInputEnter;
 				this.inputTextBox.MouseEnter += this.OnInputMouseEnter;
 				this.addButtonPanel.BackColor = Color.White;
@@ -1353,7 +1353,7 @@ namespace SlideTextEditor2
 
 		private DesignPanel contentPanel;
 
-		private HtmlTabControl styleTabControl;
+		private StyledTabControls.StyledTabControl styleTabControl;
 
 		private ColoredTabPage primaryTabPage;
 

@@ -201,7 +201,7 @@ namespace SlideTextImporter
 
                     itemPanel.AddItem(new ItemPanel.ShapeItem()
                     {
-                        Kind = ItemPanel.ItemKind.Object,
+                        Kind = ItemPanel.ItemKind.Shape,
                         SourceShape = shape,
                         Text = PowerPointHelper2.ExportShapeToTempFile(shape, true, 0, 0, "")
                     });
@@ -259,7 +259,7 @@ namespace SlideTextImporter
                                 Text = file,
                                 IsEnabled = false
                             };
-                            itemPanel.jDatz9DKnDu(item, next);
+                            itemPanel.InsertItemAfter(item, next);
 
                             item = next;
                         }
@@ -444,7 +444,7 @@ namespace SlideTextImporter
                         shapes.Add(slide.Shapes.AddPicture(sequence.Text, MsoTriState.msoFalse, MsoTriState.msoTrue, rect.X,
                             rect.Y, rect.Width, rect.Height));
                     }
-                    else if (sequence.Kind == ItemPanel.ItemKind.Object
+                    else if (sequence.Kind == ItemPanel.ItemKind.Shape
                              && PowerPointHelpers.IsShapeAccessible(sequence.SourceShape))
                     {
                         shapes.Add(sequence.SourceShape);
@@ -500,7 +500,7 @@ namespace SlideTextImporter
             // so the current direction can be seen.
             normalOrder = !normalOrder;
             orderButton.HoverImage = normalOrder ? ImageResources2.LoadBitmap30() : ImageResources2.Image47();
-            orderButton.FooUKoVwL1w = normalOrder ? ImageResources2.LoadBitmap29() : ImageResources2.Image46();
+            orderButton.NormalImage = normalOrder ? ImageResources2.LoadBitmap29() : ImageResources2.Image46();
         }
 
         protected override void Dispose(bool disposing)
@@ -594,7 +594,7 @@ namespace SlideTextImporter
             inputTextBox.TabIndex = 1;
             inputTextBox.CenterVertically = false;
             inputTextBox.AllowNewLine = false;
-            inputTextBox.Vy4DdNmod1R(AddButton_Click);
+            inputTextBox.AddEnterPressedHandler(AddButton_Click);
             inputTextBox.Enter += InputTextBox_Enter;
             inputTextBox.MouseEnter += InputTextBox_MouseEnter;
             addButtonPanel.BackColor = Color.White;
@@ -620,7 +620,7 @@ namespace SlideTextImporter
             addButton.BackgroundImageLayout = ImageLayout.Zoom;
             addButton.DisabledImage = ImageResources2.GetImage01();
             addButton.HoverImage = ImageResources2.GetImage022();
-            addButton.FooUKoVwL1w = ImageResources2.GetImage032();
+            addButton.NormalImage = ImageResources2.GetImage032();
             addButton.PressedImage = ImageResources2.GetImage04();
             addButton.DisabledBorderColor = Color.White;
             addButton.DisabledBackColor = Color.Transparent;
@@ -629,7 +629,7 @@ namespace SlideTextImporter
             addButton.FlatAppearance.BorderSize = 0;
             addButton.FlatStyle = FlatStyle.Flat;
             addButton.ForeColor = Color.Transparent;
-            addButton.w62UKxNsern = Color.White;
+            addButton.HoverBorderColor = Color.White;
             addButton.HoverBackColor = Color.Transparent;
             addButton.Location = new Point(0, 1);
             addButton.Margin = new Padding(0);
@@ -657,7 +657,7 @@ namespace SlideTextImporter
             fromFileButton.BackgroundImageLayout = ImageLayout.Stretch;
             fromFileButton.DisabledImage = null;
             fromFileButton.HoverImage = ImageResources2.GetBitmap60();
-            fromFileButton.FooUKoVwL1w = ImageResources2.GetBitmap61();
+            fromFileButton.NormalImage = ImageResources2.GetBitmap61();
             fromFileButton.PressedImage = ImageResources2.GetBitmap62();
             fromFileButton.DisabledBorderColor = Color.White;
             fromFileButton.DisabledBackColor = Color.Transparent;
@@ -665,7 +665,7 @@ namespace SlideTextImporter
             fromFileButton.FlatAppearance.BorderSize = 0;
             fromFileButton.FlatStyle = FlatStyle.Flat;
             fromFileButton.ForeColor = Color.Transparent;
-            fromFileButton.w62UKxNsern = Color.White;
+            fromFileButton.HoverBorderColor = Color.White;
             fromFileButton.HoverBackColor = Color.Transparent;
             fromFileButton.Location = new Point(4, 0);
             fromFileButton.Margin = new Padding(0);
@@ -686,7 +686,7 @@ namespace SlideTextImporter
             fromShapesButton.BackgroundImageLayout = ImageLayout.Stretch;
             fromShapesButton.DisabledImage = null;
             fromShapesButton.HoverImage = ImageResources2.ImageResource27();
-            fromShapesButton.FooUKoVwL1w = ImageResources2.zRbAbrpdeA();
+            fromShapesButton.NormalImage = ImageResources2.zRbAbrpdeA();
             fromShapesButton.PressedImage = ImageResources2.ImageResource29();
             fromShapesButton.DisabledBorderColor = Color.White;
             fromShapesButton.DisabledBackColor = Color.Transparent;
@@ -694,7 +694,7 @@ namespace SlideTextImporter
             fromShapesButton.FlatAppearance.BorderSize = 0;
             fromShapesButton.FlatStyle = FlatStyle.Flat;
             fromShapesButton.ForeColor = Color.Transparent;
-            fromShapesButton.w62UKxNsern = Color.White;
+            fromShapesButton.HoverBorderColor = Color.White;
             fromShapesButton.HoverBackColor = Color.Transparent;
             fromShapesButton.Location = new Point(29, 0);
             fromShapesButton.Margin = new Padding(0);
@@ -750,7 +750,7 @@ namespace SlideTextImporter
             editTextBox.CenterVertically = true;
             editTextBox.Visible = false;
             editTextBox.AllowNewLine = false;
-            editTextBox.Vy4DdNmod1R(EditTextBox_Commit);
+            editTextBox.AddEnterPressedHandler(EditTextBox_Commit);
             progressLabel.BackColor = Color.Gray;
             progressLabel.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 134);
             progressLabel.ForeColor = Color.White;
@@ -773,7 +773,7 @@ namespace SlideTextImporter
             applyButton.BackgroundImageLayout = ImageLayout.Center;
             applyButton.BorderColor = Color.FromArgb(235, 94, 71);
             applyButton.HoverBorderColor = Color.FromArgb(255, 99, 71);
-            applyButton.gM8UonkXw6W = Color.FromArgb(222, 84, 61);
+            applyButton.PressedBorderColor = Color.FromArgb(222, 84, 61);
             applyButton.BorderWidth = 1;
             applyButton.FillColor = Color.FromArgb(235, 94, 71);
             applyButton.ButtonFont = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
@@ -829,14 +829,14 @@ namespace SlideTextImporter
             mainLayout.TabIndex = 96;
             triggerComboBox.BackColor = Color.White;
             triggerComboBox.SetTag(null);
-            triggerComboBox.zYnUSMAO5Qk = Color.Red;
+            triggerComboBox.HoverBorderColor = Color.Red;
             triggerComboBox.DrawMode = DrawMode.OwnerDrawVariable;
             triggerComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             triggerComboBox.FlatStyle = FlatStyle.Flat;
             triggerComboBox.Font = new Font("微软雅黑", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
             triggerComboBox.ForeColor = Color.Black;
             triggerComboBox.FormattingEnabled = true;
-            triggerComboBox.SoTUTU65EdU(Color.Black);
+            triggerComboBox.SetArrowColor(Color.Black);
             triggerComboBox.SetItemHeight(15);
             triggerComboBox.Items.AddRange(new object[]
             {
@@ -876,7 +876,7 @@ namespace SlideTextImporter
             delayUpDown.SetHideSelection(true);
             delayUpDown.StepSize = 0.1f;
             delayUpDown.ValueType =
-                NumericTextBox.InputType.Bottom;
+                NumericTextBox.InputType.Decimal;
             delayUpDown.Location = new Point(251, 465);
             delayUpDown.Margin = new Padding(1);
             delayUpDown.MaximumValue = 59d;
@@ -899,7 +899,7 @@ namespace SlideTextImporter
             orderButton.BackgroundImageLayout = ImageLayout.Stretch;
             orderButton.DisabledImage = null;
             orderButton.HoverImage = ImageResources2.LoadBitmap30();
-            orderButton.FooUKoVwL1w = ImageResources2.LoadBitmap29();
+            orderButton.NormalImage = ImageResources2.LoadBitmap29();
             orderButton.PressedImage = null;
             orderButton.DisabledBorderColor = Color.White;
             orderButton.DisabledBackColor = Color.Transparent;
@@ -907,7 +907,7 @@ namespace SlideTextImporter
             orderButton.FlatAppearance.BorderSize = 0;
             orderButton.FlatStyle = FlatStyle.Flat;
             orderButton.ForeColor = Color.Transparent;
-            orderButton.w62UKxNsern = Color.White;
+            orderButton.HoverBorderColor = Color.White;
             orderButton.HoverBackColor = Color.Transparent;
             orderButton.Location = new Point(518, 466);
             orderButton.Margin = new Padding(0);

@@ -1,11 +1,12 @@
+using App.Animation.Shared;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.PowerPoint;
 using MPP = Microsoft.Office.Interop.PowerPoint;
-using Office = Microsoft.Office.Core;
 
 
 namespace SlideTimingExport
 {
+    using Office = Microsoft.Office.Core;
     partial class SlideTimingRecorder
     {
         /// <summary>
@@ -139,6 +140,44 @@ namespace SlideTimingExport
         private void OnPrevious(SlideShowWindow window)
         {
             this.events.Add(new KeyValuePair<SlideTimingRecorder.TimingEventType, long>(SlideTimingRecorder.TimingEventType.Type_Pre, this.stopwatch.ElapsedMilliseconds));
+        }
+
+        /// <summary>
+        /// The application whose show events are recorded, kept so the same handlers can be
+        /// removed again.
+        /// </summary>
+        private MPP.Application application;
+
+        /// <summary>
+        /// Starts listening to the slide show events of the running PowerPoint. The report is
+        /// written when the show ends.
+        /// </summary>
+        public void Start()
+        {
+            this.application = AnimationStore.CurrentAnimation.Application;
+            this.application.SlideShowBegin += this.OnSlideShowBegin;
+            this.application.SlideShowNextBuild += this.OnNextBuild;
+            this.application.SlideShowNextClick += this.OnNextClick;
+            this.application.SlideShowNextSlide += this.OnNextSlide;
+            this.application.SlideShowOnNext += this.OnNextGroup;
+            this.application.SlideShowOnPrevious += this.OnPrevious;
+            this.application.SlideShowEnd += this.OnSlideShowEnd;
+        }
+
+        private void DetachEvents()
+        {
+            if (this.application == null)
+            {
+                return;
+            }
+            this.application.SlideShowBegin -= this.OnSlideShowBegin;
+            this.application.SlideShowNextBuild -= this.OnNextBuild;
+            this.application.SlideShowNextClick -= this.OnNextClick;
+            this.application.SlideShowNextSlide -= this.OnNextSlide;
+            this.application.SlideShowOnNext -= this.OnNextGroup;
+            this.application.SlideShowOnPrevious -= this.OnPrevious;
+            this.application.SlideShowEnd -= this.OnSlideShowEnd;
+            this.application = null;
         }
     }
 }

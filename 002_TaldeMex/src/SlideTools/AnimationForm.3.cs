@@ -60,7 +60,7 @@ namespace SlideTools {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         private void HighlightTextRuns(object sender, EventArgs e) {
-            List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeItems();
+            List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeList();
             if (selectedShapes != null && selectedShapes.Count > 0) {
 				// All rectangles are added to the slide of the first selected shape.
 				Slide currentSlide = selectedShapes[0].Parent as Slide;
@@ -102,7 +102,7 @@ namespace SlideTools {
             } else if (PowerPointHelpers.IsShiftPressed() && !string.IsNullOrEmpty(searchBox.Text) && float.TryParse(searchBox.Text, out delta) && delta > 0) {
                 fontSize = delta;
             }
-            List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeItems();
+            List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeList();
             if (selectedShapes != null && selectedShapes.Count > 0) {
                 foreach (Shape shape in selectedShapes) {
                     if (ShapeArranger.GetInstance().HasEditableText(shape)) {

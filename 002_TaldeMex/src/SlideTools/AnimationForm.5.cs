@@ -22,6 +22,9 @@ namespace SlideTools
 {
     internal partial class AnimationForm : TitleBarForm, IItemEditor
     {
+        // Shape groups collected by AnimateGroupsToCenter, one list per selection.
+        private List<List<Shape>> tUGYlyu6PNG = new List<List<Shape>>();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void button3_Click(object a, EventArgs e)
         {
@@ -161,7 +164,7 @@ namespace SlideTools
                 {
                     // Comparison and renaming both use the translated name, not the raw shape
                     // name.
-                    string text = TextTranslator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
+                    string text = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
                     if (!dictionary.ContainsKey(text))
                     {
                         dictionary.Add(text, 0);

@@ -113,7 +113,7 @@ namespace SlideTools
             SlideShapeAlignment.ShapeAlignForm.ArrangeShapesInGrid(a, false, d, e * 100f, e * 100f);
             // These bounds cover only the grid shapes. The header and footer are placed against
             // them.
-            RectangleF o = Layout.GeometryHelper.GetBoundsExcluding(a, 1f, 1f, null);
+            RectangleF o = global::Layout.GeometryHelper.GetBoundsExcluding(a, 1f, 1f, null);
 
             // Aspect ratio is locked before setting Width, so Height follows and the Top line
             // below uses the height after scaling.
@@ -267,10 +267,10 @@ namespace SlideTools
 
             // Every shape is fitted inside the size of the first shape, so the grid cells come out
             // the same size.
-            RectangleF m = Layout.GeometryHelper.GetShapeBounds(c[0], 1f, 1f);
+            RectangleF m = global::Layout.GeometryHelper.GetShapeBounds(c[0], 1f, 1f);
             foreach (Microsoft.Office.Interop.PowerPoint.Shape n in c)
             {
-                RectangleF o = ShapeArrangement.ShapeArranger.GetInstance().ComputeFitRectangleInBounds(m, Layout.GeometryHelper.GetShapeBounds(n, 1f, 1f), false);
+                RectangleF o = ShapeArrangement.ShapeArranger.GetInstance().ComputeFitRectangleInBounds(m, global::Layout.GeometryHelper.GetShapeBounds(n, 1f, 1f), false);
 
                 n.Width = o.Width;
                 n.Height = o.Height;
@@ -324,7 +324,7 @@ namespace SlideTools
                 }
             }
 
-            RectangleF e = Layout.GeometryHelper.GetBoundsExcluding(a, 1f, 1f, null);
+            RectangleF e = global::Layout.GeometryHelper.GetBoundsExcluding(a, 1f, 1f, null);
             // The padding is added twice on each side. Example: b = 5 widens the bounds by 10 on
             // each edge, 20 in all.
             e.Inflate(b * 2f, b * 2f);

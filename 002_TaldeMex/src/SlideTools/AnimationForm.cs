@@ -414,6 +414,8 @@ namespace SlideTools
 
         private PaStyleButton selectAllButton;
 
+        private PaStyleButton matchButton;
+
         private DesignPanel optionsPanel;
 
         private PaStyleButton undoButton;

@@ -11,12 +11,12 @@ using Layout;
 using Conversion;
 using App.Common;
 using Editing;
-using Office = Microsoft.Office.Core;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SlideTools
 
 {
+    using Office = Microsoft.Office.Core;
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     internal partial class AnimationForm : TitleBarForm, IItemEditor
     {
         //Start BarGraph

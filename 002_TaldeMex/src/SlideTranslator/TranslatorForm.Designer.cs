@@ -107,7 +107,7 @@ namespace SlideTranslator
 			this._paTo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this._paTo.ForeColor = System.Drawing.Color.Black;
 			this._paTo.FormattingEnabled = true;
-			this._paTo.SetHoverBackColor(System.Drawing.Color.Black);
+			this._paTo.SetArrowColor(System.Drawing.Color.Black);
 			this._paTo.SetItemHeight(15);
 			this._paTo.Items.AddRange(new object[] {
             StringTable.GetString2(189396),
@@ -138,7 +138,7 @@ namespace SlideTranslator
 			this._paFrom.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this._paFrom.ForeColor = System.Drawing.Color.Black;
 			this._paFrom.FormattingEnabled = true;
-			this._paFrom.SetHoverBackColor(System.Drawing.Color.Black);
+			this._paFrom.SetArrowColor(System.Drawing.Color.Black);
 			this._paFrom.SetItemHeight(15);
 			this._paFrom.Items.AddRange(new object[] {
             StringTable.GetString2(189528),
@@ -458,7 +458,7 @@ namespace SlideTranslator
 			this._paQuickTo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this._paQuickTo.ForeColor = System.Drawing.Color.Black;
 			this._paQuickTo.FormattingEnabled = true;
-			this._paQuickTo.SetHoverBackColor(System.Drawing.Color.Black);
+			this._paQuickTo.SetArrowColor(System.Drawing.Color.Black);
 			this._paQuickTo.SetItemHeight(15);
 			this._paQuickTo.Items.AddRange(new object[] {
             StringTable.GetString2(189396),
@@ -523,7 +523,7 @@ namespace SlideTranslator
 			this._txtSource.TabIndex = 0;
 			this._txtSource.CenterVertically = false;
 			this._txtSource.AllowNewLine = false;
-			this._txtSource.SetEnterKeyHandler(new System.EventHandler(this._txtSource_TextChanged));
+			this._txtSource.AddEnterPressedHandler(new System.EventHandler(this._txtSource_TextChanged));
 			this._txtSource.TextChanged += new System.EventHandler(this._txtSource_TextChanged);
 			// 
 			// _txtResult
@@ -674,7 +674,7 @@ namespace SlideTranslator
 			this.progressGauge.SetCornerRadius(2);
 			this.progressGauge.SetLabelSize(new System.Drawing.Size(30, 15));
 			this.progressGauge.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.progressGauge.SetStyle2(ValueGauge.GaugeStyle.Bar);
+			this.progressGauge.SetStyle2(ValueGauge.GaugeStyle.Inline);
 			this.progressGauge.Location = new System.Drawing.Point(113, 3);
 			this.progressGauge.SetMaximum(100);
 			this.progressGauge.SetMinimum(0);

@@ -1,3 +1,4 @@
+using App.Animation.Shared;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,10 +22,10 @@ using Telemetry.Usage;
 using Resources3;
 using App.Images;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
 namespace SlideTranslator
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 	internal partial class TranslatorForm : TitleBarForm
 	{
 		public static TranslatorForm Instance;
@@ -302,7 +303,7 @@ namespace SlideTranslator
 			UsageTracker.GetInstance().Record(StringTable.GetString2(189214), StringTable.GetString2(189340), StringTable.GetString2(60540), StringTable.GetString2(189350));
 			if (!string.IsNullOrEmpty(this._txtResult.Text) && this.haveTextOrNot())
 			{
-				List<TextRange2> lstTxtTo = ShapeArranger.GetInstance().GetTextRanges(this._rng);
+				List<TextRange2> lstTxtTo = ShapeArranger.GetInstance().GetRuns(this._rng);
 				float width = 0f;
 				float height = 0f;
 				this.getOriginalSize(this._shape, ref width, ref height);
@@ -396,7 +397,7 @@ namespace SlideTranslator
 			TextRange2 txtRangeFrom = this._rng;
 			if (txtRangeFrom != null)
 			{
-				List<TextRange2> lstTxtTo = ShapeArranger.GetInstance().GetTextRanges(txtRangeFrom);
+				List<TextRange2> lstTxtTo = ShapeArranger.GetInstance().GetRuns(txtRangeFrom);
 				eLanguage eLang = (eLanguage)(this._paQuickTo.SelectedIndex + 1);
 				foreach (TextRange2 txtRngTo in lstTxtTo)
 				{
@@ -642,6 +643,21 @@ namespace SlideTranslator
 					this.ExitButton.Enabled = true;
 				}));
 			}, StringTable.GetString2(81246));
+		}
+
+		/// <summary>
+		/// Follows the PowerPoint selection only while the form is shown.
+		/// </summary>
+		private void TranslatorForm_VisibleChanged(object sender, EventArgs e)
+		{
+			if (this.Visible)
+			{
+				AnimationStore.CurrentAnimation.Application.WindowSelectionChange += this.OnSelectionChanged;
+			}
+			else
+			{
+				AnimationStore.CurrentAnimation.Application.WindowSelectionChange -= this.OnSelectionChanged;
+			}
 		}
 	}
 }

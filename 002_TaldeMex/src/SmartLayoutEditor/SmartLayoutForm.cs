@@ -241,7 +241,7 @@ namespace SmartLayoutEditor
 			SaveShapeProperties();
 			// The shapes edited through SaveShapeProperties live in layoutSource. The layout-level
 			// fields below are written only onto this clone.
-			SmartLayoutSource smartLayoutSource = layoutSource.Clone();
+			SmartLayoutSource smartLayoutSource = layoutSource.DeepCopy();
 			smartLayoutSource.Name = layoutNameTextBox.Text;
 			int result = 0;
 			int result2 = 0;
@@ -560,7 +560,7 @@ namespace SmartLayoutEditor
 				smartLayoutShape.TextObj.KeepMode = (textNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
 				smartLayoutShape.TextObj.TextType = (SmartLayoutTextType)((ValueItem)textTypeComboBox.SelectedItem).ObjValue;
 				smartLayoutShape.TextObj.TextEffect = (SmartLayoutTextEffect)((ValueItem)textEffectComboBox.SelectedItem).ObjValue;
-				smartLayoutShape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.NoKeepSize));
+				smartLayoutShape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape));
 				smartLayoutShape.PictureObj.PictureType = (SmartLayoutPictureType)((ValueItem)pictureTypeComboBox.SelectedItem).ObjValue;
 				smartLayoutShape.PictureObj.PictureEffect = (SmartLayoutPictureEffect)((ValueItem)pictureEffectComboBox.SelectedItem).ObjValue;
 				int result = -1;
@@ -583,7 +583,7 @@ namespace SmartLayoutEditor
 				}
 				treeNode.Text = smartLayoutShape.ShapeName;
 				smartLayoutShape.TextObj.KeepMode = (textNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : SmartLayoutKeepMode.KeepOriginal);
-				smartLayoutShape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.NoKeepSize));
+				smartLayoutShape.PictureObj.KeepMode = (pictureNoKeepRadio.Checked ? SmartLayoutKeepMode.NoKeep : (pictureKeepOriginalRadio.Checked ? SmartLayoutKeepMode.KeepOriginal : SmartLayoutKeepMode.KeepShape));
 			}
 		}
 
@@ -685,7 +685,7 @@ namespace SmartLayoutEditor
 				// DoEvents lets the progress label paint before the long synchronous read blocks
 				// the UI thread.
 				Application.DoEvents();
-				SmartLayoutSource smartLayoutSource = LayoutPublisher.CreateLayoutFromSlide(slide, new LayoutPublisher.ProgressCallback(ShowReadProgress), true);
+				SmartLayoutSource smartLayoutSource = LayoutPublisher.ParseSlideToSmartLayout(slide, new LayoutPublisher.ProgressCallback(ShowReadProgress), true);
 				if (smartLayoutSource == null)
 				{
 					MessageDisplay.Show2(StringTable.GetString2(143380), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
@@ -709,7 +709,7 @@ namespace SmartLayoutEditor
 				openFileDialog.Filter = StringTable.GetString2(143402);
 				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					layoutSource.LoadFillPicture(openFileDialog.FileName);
+					layoutSource.SetFillPictureData(openFileDialog.FileName);
 				}
 			}
 		}
@@ -1172,7 +1172,7 @@ namespace SmartLayoutEditor
 			textGroupBox.TabStop = false;
 			textEffectComboBox.BackColor = Color.White;
 			textEffectComboBox.SetTag(null);
-			textEffectComboBox.FocusBorderColor = Color.Red;
+			textEffectComboBox.HoverBorderColor = Color.Red;
 			textEffectComboBox.BorderColor = Color.DarkGray;
 			textEffectComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			textEffectComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1180,7 +1180,7 @@ namespace SmartLayoutEditor
 			textEffectComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			textEffectComboBox.ForeColor = Color.Black;
 			textEffectComboBox.FormattingEnabled = true;
-			textEffectComboBox.SetTextColor(Color.Black);
+			textEffectComboBox.SetArrowColor(Color.Black);
 			textEffectComboBox.SetItemHeight(15);
 			textEffectComboBox.Location = new Point(75, 124);
 			textEffectComboBox.MaxDropDownItems = 12;
@@ -1210,7 +1210,7 @@ namespace SmartLayoutEditor
 			textKeepOriginalRadio.UseVisualStyleBackColor = false;
 			textTypeComboBox.BackColor = Color.White;
 			textTypeComboBox.SetTag(null);
-			textTypeComboBox.FocusBorderColor = Color.Red;
+			textTypeComboBox.HoverBorderColor = Color.Red;
 			textTypeComboBox.BorderColor = Color.DarkGray;
 			textTypeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			textTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1218,7 +1218,7 @@ namespace SmartLayoutEditor
 			textTypeComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			textTypeComboBox.ForeColor = Color.Black;
 			textTypeComboBox.FormattingEnabled = true;
-			textTypeComboBox.SetTextColor(Color.Black);
+			textTypeComboBox.SetArrowColor(Color.Black);
 			textTypeComboBox.SetItemHeight(15);
 			textTypeComboBox.Location = new Point(76, 41);
 			textTypeComboBox.MaxDropDownItems = 12;
@@ -1292,7 +1292,7 @@ namespace SmartLayoutEditor
 			pictureGroupBox.TabStop = false;
 			pictureEffectComboBox.BackColor = Color.White;
 			pictureEffectComboBox.SetTag(null);
-			pictureEffectComboBox.FocusBorderColor = Color.Red;
+			pictureEffectComboBox.HoverBorderColor = Color.Red;
 			pictureEffectComboBox.BorderColor = Color.DarkGray;
 			pictureEffectComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			pictureEffectComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1300,7 +1300,7 @@ namespace SmartLayoutEditor
 			pictureEffectComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			pictureEffectComboBox.ForeColor = Color.Black;
 			pictureEffectComboBox.FormattingEnabled = true;
-			pictureEffectComboBox.SetTextColor(Color.Black);
+			pictureEffectComboBox.SetArrowColor(Color.Black);
 			pictureEffectComboBox.SetItemHeight(15);
 			pictureEffectComboBox.Location = new Point(76, 124);
 			pictureEffectComboBox.MaxDropDownItems = 12;
@@ -1310,7 +1310,7 @@ namespace SmartLayoutEditor
 			pictureEffectComboBox.TabIndex = 55;
 			pictureTypeComboBox.BackColor = Color.White;
 			pictureTypeComboBox.SetTag(null);
-			pictureTypeComboBox.FocusBorderColor = Color.Red;
+			pictureTypeComboBox.HoverBorderColor = Color.Red;
 			pictureTypeComboBox.BorderColor = Color.DarkGray;
 			pictureTypeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			pictureTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1318,7 +1318,7 @@ namespace SmartLayoutEditor
 			pictureTypeComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			pictureTypeComboBox.ForeColor = Color.Black;
 			pictureTypeComboBox.FormattingEnabled = true;
-			pictureTypeComboBox.SetTextColor(Color.Black);
+			pictureTypeComboBox.SetArrowColor(Color.Black);
 			pictureTypeComboBox.SetItemHeight(15);
 			pictureTypeComboBox.Location = new Point(78, 41);
 			pictureTypeComboBox.MaxDropDownItems = 12;
@@ -1556,7 +1556,7 @@ namespace SmartLayoutEditor
 			layoutInfoGroupBox.Text = StringTable.GetString2(145376);
 			exportModeComboBox.BackColor = Color.White;
 			exportModeComboBox.SetTag(null);
-			exportModeComboBox.FocusBorderColor = Color.Red;
+			exportModeComboBox.HoverBorderColor = Color.Red;
 			exportModeComboBox.BorderColor = Color.DarkGray;
 			exportModeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			exportModeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -1564,7 +1564,7 @@ namespace SmartLayoutEditor
 			exportModeComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			exportModeComboBox.ForeColor = Color.Black;
 			exportModeComboBox.FormattingEnabled = true;
-			exportModeComboBox.SetTextColor(Color.Black);
+			exportModeComboBox.SetArrowColor(Color.Black);
 			exportModeComboBox.SetItemHeight(15);
 			exportModeComboBox.Location = new Point(252, 26);
 			exportModeComboBox.MaxDropDownItems = 12;

@@ -65,7 +65,7 @@ namespace StatusPanel
             
             if (
                 PowerPointTools2.PowerPointHelpers.GetInstance().GetState() == 
-                PowerPointTools2.PowerPointHelpers.RefreshLevel.Low)
+                PowerPointTools2.PowerPointHelpers.RefreshLevel.Basic)
             {
                 actionMode = 1;
                 Text = Resources3.StringTable.GetString2(236144);
@@ -92,9 +92,9 @@ namespace StatusPanel
             
             if (
                 PowerPointTools2.PowerPointHelpers.GetInstance().GetState() == 
-                PowerPointTools2.PowerPointHelpers.RefreshLevel.Medium || 
+                PowerPointTools2.PowerPointHelpers.RefreshLevel.Standard || 
                 PowerPointTools2.PowerPointHelpers.GetInstance().GetState() == 
-                PowerPointTools2.PowerPointHelpers.RefreshLevel.High || 
+                PowerPointTools2.PowerPointHelpers.RefreshLevel.Enhanced || 
                 PowerPointTools2.PowerPointHelpers.GetInstance().GetState() == 
                 PowerPointTools2.PowerPointHelpers.RefreshLevel.Full)
             {

@@ -116,8 +116,8 @@ namespace TaskPaneHost
                 // Both sizes are scaled for the window's DPI, so a branch that sets minSize from
                 // size.Width reuses a width that is already scaled. Names that match no branch get
                 // the 700x308 default and the suffix-label URL.
-                Size size = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 308));
-                Size minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 308));
+                Size size = GeometryHelper.ScaleSizeToDpi(new Size(700, 308));
+                Size minSize = GeometryHelper.ScaleSizeToDpi(new Size(700, 308));
 
                 // Only the Draw branch sets this, so only that pane keeps the bottom row with the
                 // apply button.
@@ -151,44 +151,44 @@ namespace TaskPaneHost
                 {
                     url = SettingsLoader.HtmlPathSVGTemplate("", StringTable.GetString2(165820), StringTable.GetString2(57756));
                     title = StringTable.GetString2(254050);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(396, 763));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 308));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(396, 763));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 308));
                 }
                 else if (string.Compare(strAnimName, AnimationName.BlindsHorizontal, StringComparison.OrdinalIgnoreCase) == 0 ||
                     string.Compare(strAnimName, AnimationName.BlindsVertical, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     url = SettingsLoader.HtmlBaseEffectTemplate(StringTable.GetString2(95536), StringTable.GetString2(57762), StringTable.GetString2(57756));
                     title = StringTable.GetString2(254184);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(396, 763));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 308));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(396, 763));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 308));
                 }
                 else if (string.Compare(strAnimName, AnimationName.BarnDoorLeft, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     url = SettingsLoader.BuildFullText(StringTable.GetString2(57762), StringTable.GetString2(57762), "", "");
                     title = StringTable.GetString2(254210);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(380, 563));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 208));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(380, 563));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 208));
                 }
                 else if (string.Compare(strAnimName, AppearName.RotateCenterZoom, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     url = SettingsLoader.BuildConditionalText(StringTable.GetString2(57762), "");
                     title = StringTable.GetString2(254232);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(380, 763));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 208));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(380, 763));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 208));
                 }
                 else if (string.Compare(strAnimName, AnimationName.Line, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     url = SettingsLoader.GetEmptyText();
                     title = StringTable.GetString2(145512);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 308));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 308));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(700, 308));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 308));
                 }
                 else if (string.Compare(strAnimName, AnimationName.Draw, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     url = SettingsLoader.GetDefaultText();
                     title = StringTable.GetString2(254254);
-                    size = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 342));
-                    minSize = GeometryHelper.GetDpiPerWindsowSize(new Size(size.Width, 342));
+                    size = GeometryHelper.ScaleSizeToDpi(new Size(700, 342));
+                    minSize = GeometryHelper.ScaleSizeToDpi(new Size(size.Width, 342));
                     bgimg = global::ImageResources.ImageResources2.LoadBitmap22();
                     hasBtn = true;
                 }
@@ -284,9 +284,9 @@ namespace TaskPaneHost
             ObjectForScripting scriptObj = new ObjectForScripting();
             loadScreenr.ScriptingObject = scriptObj;
 
-            this.MinimumSize = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 308));
-            this.ClientSize = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 308));
-            pnlTitle.Size = GeometryHelper.GetDpiPerWindsowSize(new Size(700, 30));
+            this.MinimumSize = GeometryHelper.ScaleSizeToDpi(new Size(700, 308));
+            this.ClientSize = GeometryHelper.ScaleSizeToDpi(new Size(700, 308));
+            pnlTitle.Size = GeometryHelper.ScaleSizeToDpi(new Size(700, 30));
 
             // The form handle is created here, so the native window style is set before the form
             // is first shown.
@@ -413,7 +413,7 @@ namespace TaskPaneHost
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.CollectSelectedShapes()[0];
                 SlideAnimator.GetInstance().TrySaveEmbeddedBitmap(shape, out effect);
                 SlideAnimator.GetInstance().RemoveEmbeddedBitmap(shape);
-                SlideAnimator.GetInstance().ApendShapeEffect(shape, false, null, effect, false, false);
+                SlideAnimator.GetInstance().FillShapeWithPicture(shape, false, null, effect, false, false);
                 buttonfrm.Enabled = false;
             }
         }

@@ -551,7 +551,7 @@ namespace ThemeColorTool
             this.slideThemeColors.Name = StringTable.GetString2(176454);
             this.slideThemeColors.Padding = new Padding(1);
             this.slideThemeColors.PanelBackColor = Color.White;
-            this.slideThemeColors.ItemAnchor = AnchorMode.TopLeft;
+            this.slideThemeColors.OrderMode = AnchorMode.TopLeft;
             this.slideThemeColors.Direction = ScrollMode.Vertical;
             this.slideThemeColors.Style = LayoutMode.Grid;
             this.slideThemeColors.PanelPadding = new Padding(5, 4, 1, 1);

@@ -301,7 +301,7 @@ namespace ThumbnailCache
 			}
 			if (result)
 			{
-				if (AnimationStore.CurrentAnimation.AppType == TaldeMex.ApplicationType.APP_WPS)
+				if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
 				{
 					accentColor = ColorMatcher.FromBgrHex(15103024);
 				}

@@ -86,7 +86,7 @@ namespace UpdateDialogs {
 			this.updateButton.AutoSize = false;
 			this.updateButton.BorderColor = Color.FromArgb(255, 58, 24);
 			this.updateButton.HoverBorderColor = Color.FromArgb(255, 99, 71);
-			this.updateButton.ActiveBorderColor = Color.FromArgb(255, 99, 71);
+			this.updateButton.PressedBorderColor = Color.FromArgb(255, 99, 71);
 			this.updateButton.BorderWidth = 1;
 			this.updateButton.FillColor = Color.FromArgb(235, 94, 71);
 			this.updateButton.ButtonFont = new Font(Resources3.StringTable.GetString2(255898), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);

@@ -176,7 +176,7 @@ namespace Updater3
 
                     zipFilePath = "";
                     string _url = UpdateService2.GetInstance().GetBasePath() + manifest.PackageFile;
-                    UpdateService2.GetInstance().RequestDownload(UpdateService2.DownloadMode.Package, ref zipFilePath, new SyvoMex.HelperTool.DownloadFileCompleted(OnDownloadCompleted), _url);
+                    UpdateService2.GetInstance().RequestDownload(UpdateService2.DownloadMode.Remote, ref zipFilePath, new SyvoMex.HelperTool.DownloadFileCompleted(OnDownloadCompleted), _url);
                     downloadStarted = true;
 
                     downloadedFiles.Add(manifest.CacheKey, zipFilePath);

@@ -403,7 +403,7 @@ namespace WordNumbering
             // 
             this.numberingModeComboBox.BackColor = System.Drawing.Color.White;
             this.numberingModeComboBox.SetTag(null);
-            this.numberingModeComboBox.ActiveBorderColor = System.Drawing.Color.Red;
+            this.numberingModeComboBox.HoverBorderColor = System.Drawing.Color.Red;
             this.numberingModeComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.numberingModeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.numberingModeComboBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -441,7 +441,7 @@ namespace WordNumbering
             this.folderTextBox.SetHideSelection(true);
             this.folderTextBox.ImeMode = ImeMode.On;
             this.folderTextBox.StepSize = 0.01F;
-            this.folderTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+            this.folderTextBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
             this.folderTextBox.Location = new System.Drawing.Point(102, 21);
             this.folderTextBox.Margin = new System.Windows.Forms.Padding(1);
             this.folderTextBox.MaximumValue = 169056D;

@@ -185,13 +185,13 @@ namespace gyDwNHesemOqvix0kje
 					float num = (float)this.scale;
 					for (int k = 0; k < array.Length; k++)
 					{
-						if (array[k].xRmhK6fgnUv == BitmapTracer.PathNodeKind.Bezier)
+						if (array[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
 						{
-							graphicsPath4.AddBezier((float)array[k].FWvhKNghCl3.zlThKzpOXYk * num, (float)array[k].FWvhKNghCl3.pAKh5e4qmsi * num, (float)array[k].L4shK3T6ols.zlThKzpOXYk * num, (float)array[k].L4shK3T6ols.pAKh5e4qmsi * num, (float)array[k].pxohKIq8t8O.zlThKzpOXYk * num, (float)array[k].pxohKIq8t8O.pAKh5e4qmsi * num, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num);
+							graphicsPath4.AddBezier((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
 						}
 						else
 						{
-							graphicsPath4.AddLine((float)array[k].FWvhKNghCl3.zlThKzpOXYk * num, (float)array[k].FWvhKNghCl3.pAKh5e4qmsi * num, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num);
+							graphicsPath4.AddLine((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
 						}
 					}
 					if (j > 0)
@@ -294,7 +294,7 @@ namespace gyDwNHesemOqvix0kje
 					{
 						// Each node is a 3×3 square centred on the point, hence the 1.5 offset on
 						// both axes.
-						graphics.FillRectangle(new SolidBrush(this.nodeColorPicker.Value), (float)(array[k].FWvhKNghCl3.zlThKzpOXYk * num - 1.5), (float)(array[k].FWvhKNghCl3.pAKh5e4qmsi * num - 1.5), 3f, 3f);
+						graphics.FillRectangle(new SolidBrush(this.nodeColorPicker.Value), (float)(array[k].StartPoint.X * num - 1.5), (float)(array[k].StartPoint.Y * num - 1.5), 3f, 3f);
 					}
 				}
 			}
@@ -310,7 +310,7 @@ namespace gyDwNHesemOqvix0kje
 			// The trace image is rebuilt from the matrix each time, so display toggles redraw on a
 			// clean base without tracing again.
 			this.traceImage = null;
-			this.traceImage = BitmapTracer.UJ4hKG8CHMV(this.traceMatrix, true);
+			this.traceImage = BitmapTracer.ToBitmap(this.traceMatrix, true);
 			this.DrawPreview();
 		}
 
@@ -325,17 +325,17 @@ namespace gyDwNHesemOqvix0kje
 			{
 				// Transparency mode reads the alpha copy and ignores the threshold box, using
 				// fixed arguments instead.
-				this.traceMatrix = BitmapTracer.EJthKRDd5D3(this.transparentImage, 255, 10, true, false);
+				this.traceMatrix = BitmapTracer.TraceAlpha(this.transparentImage, 255, 10, true, false);
 			}
 			else if (this.traceMode == 1)
 			{
-				this.traceMatrix = BitmapTracer.G56hKrOXdEK(this.shapeImage, num, true, false);
+				this.traceMatrix = BitmapTracer.TraceThreshold(this.shapeImage, num, true, false);
 			}
 			else
 			{
-				this.traceMatrix = BitmapTracer.YLNhKipjaIG(this.shapeImage, this.targetColorPicker.Value, num, true, false);
+				this.traceMatrix = BitmapTracer.TraceColor(this.shapeImage, this.targetColorPicker.Value, num, true, false);
 			}
-			BitmapTracer.Q0VhK48d2K9(this.traceMatrix, this.pathGroups);
+			BitmapTracer.CollectRegions(this.traceMatrix, this.pathGroups);
 			this.RenderTrace();
 		}
 
@@ -384,21 +384,21 @@ namespace gyDwNHesemOqvix0kje
 						// repeated.
 						if (freeformBuilder == null)
 						{
-							freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingAuto, (float)array[k].FWvhKNghCl3.zlThKzpOXYk * num, (float)array[k].FWvhKNghCl3.pAKh5e4qmsi * num);
+							freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingAuto, (float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num);
 						}
-						if (array[k].xRmhK6fgnUv == BitmapTracer.PathNodeKind.Bezier)
+						if (array[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
 						{
-							graphicsPath.AddBezier((float)array[k].FWvhKNghCl3.zlThKzpOXYk * num, (float)array[k].FWvhKNghCl3.pAKh5e4qmsi * num, (float)array[k].L4shK3T6ols.zlThKzpOXYk * num, (float)array[k].L4shK3T6ols.pAKh5e4qmsi * num, (float)array[k].pxohKIq8t8O.zlThKzpOXYk * num, (float)array[k].pxohKIq8t8O.pAKh5e4qmsi * num, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num);
+							graphicsPath.AddBezier((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
 							// A curve node takes two control points and the end point, matching
 							// the last six values of the Bezier added to the path above.
-							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, (float)array[k].L4shK3T6ols.zlThKzpOXYk * num, (float)array[k].L4shK3T6ols.pAKh5e4qmsi * num, (float)array[k].pxohKIq8t8O.zlThKzpOXYk * num, (float)array[k].pxohKIq8t8O.pAKh5e4qmsi * num, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num);
+							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
 						}
 						else
 						{
-							graphicsPath.AddLine((float)array[k].FWvhKNghCl3.zlThKzpOXYk * num, (float)array[k].FWvhKNghCl3.pAKh5e4qmsi * num, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num);
+							graphicsPath.AddLine((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
 							// A line node needs only its end point; the trailing zeros are unused
 							// for line segments.
-							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, (float)array[k].FBPhKgNOvvk.zlThKzpOXYk * num, (float)array[k].FBPhKgNOvvk.pAKh5e4qmsi * num, 0f, 0f, 0f, 0f);
+							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num, 0f, 0f, 0f, 0f);
 						}
 					}
 					bool flag = false;
@@ -802,7 +802,7 @@ namespace gyDwNHesemOqvix0kje
 			this.targetColorPicker.Value = Color.Red;
 			this.targetColorPicker.y8fU6tOcSXA(new ColorPicker.ColorChangedHandler(this.TargetColorPicker_ColorChanged));
 			this.modeComboBox.BackColor = Color.White;
-			this.modeComboBox.zYnUSMAO5Qk = Color.Red;
+			this.modeComboBox.HoverBorderColor = Color.Red;
 			this.modeComboBox.BorderColor = Color.LightGray;
 			this.modeComboBox.DrawMode = DrawMode.OwnerDrawVariable;
 			this.modeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -810,7 +810,7 @@ namespace gyDwNHesemOqvix0kje
 			this.modeComboBox.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
 			this.modeComboBox.ForeColor = Color.Black;
 			this.modeComboBox.FormattingEnabled = true;
-			this.modeComboBox.SoTUTU65EdU(Color.Black);
+			this.modeComboBox.SetArrowColor(Color.Black);
 			this.modeComboBox.SetItemHeight(15);
 			this.modeComboBox.Location = new Point(66, 3);
 			this.modeComboBox.MaxDropDownItems = 12;

@@ -12,7 +12,7 @@ namespace x2GcE1lURXsA9khqpLy
     /// TraceThreshold), then into closed paths of straight and Bézier segments that follow the
     /// borders of the set pixels (CollectRegions). Matrices are indexed [x, y].
     /// </summary>
-    internal class BitmapTracer
+    internal partial class BitmapTracer
     {
         public enum PathNodeKind
         {

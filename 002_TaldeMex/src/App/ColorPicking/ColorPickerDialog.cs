@@ -23,6 +23,7 @@ using LibraryUi;
 using SyvoMex;
 using RecordModels;
 using ThumbnailGrid;
+using Quantization;
 
 namespace App.ColorPicking
 {
@@ -120,11 +121,11 @@ namespace App.ColorPicking
       for (int i = 0; i < num; i++)
       {
         RecordItem recordItem = SwatchArchive.GetInstance().GetGroupAt(i);
-        ValueItem o = new ValueItem(recordItem.Title, recordItem.Value, null);
+        ValueItem o = new ValueItem(recordItem.Key, recordItem.Value, null);
         cmbPreColor.Items.Add(o);
         // An explicit libraryTitle takes precedence; otherwise the last-used title, or the
         // default, picks the entry. If nothing matches, index 0 is selected.
-        if ((libraryTitle != null && recordItem.Title == libraryTitle) || (libraryTitle == null && recordItem.Title == text))
+        if ((libraryTitle != null && recordItem.Key == libraryTitle) || (libraryTitle == null && recordItem.Key == text))
         {
           num2 = i;
         }
@@ -173,14 +174,14 @@ namespace App.ColorPicking
             // The pixels are reduced to a palette of at most 40 entries. An image with no opaque
             // pixels passes an empty array here.
             ColorQuantizer colorQuantizer = new ColorQuantizer(pixelColors.ToArray(), 40);
-            ColorQuantizer.PaletteEntry[] array = colorQuantizer.GetPalette();
+            ColorQuantizer.PaletteEntry[] array = colorQuantizer.clusterAverage();
             foreach (ColorQuantizer.PaletteEntry entry in array)
             {
               // Entries that are null or have a channel outside 0–255 are dropped, because
               // Color.FromArgb throws on such values.
-              if (entry != null && entry.Red >= 0 && entry.Green >= 0 && entry.Blue >= 0 && entry.Red <= 255 && entry.Green <= 255 && entry.Blue <= 255)
+              if (entry != null && entry.R >= 0 && entry.G >= 0 && entry.B >= 0 && entry.R <= 255 && entry.G <= 255 && entry.B <= 255)
               {
-                detectedColors.Add(Color.FromArgb(entry.Red, entry.Green, entry.Blue));
+                detectedColors.Add(Color.FromArgb(entry.R, entry.G, entry.B));
               }
             }
             pnlCustomColor.ClearItems();
@@ -210,24 +211,24 @@ namespace App.ColorPicking
       {
         if (cmbPreColor.Items.Count <= 0)
         {
-          Selection.ColorLibrary = SwatchArchive.GetInstance().GetValue("ObjectBoth", false);
+          Selection.Name = SwatchArchive.GetInstance().GetValue("ObjectBoth", false);
         }
         else
         {
           ValueItem valueItem = cmbPreColor.SelectedItem as ValueItem;
-          Selection.ColorLibrary = valueItem.ObjValue.ToString();
+          Selection.Name = valueItem.ObjValue.ToString();
         }
         // The chosen library value is written to the shared title map, and LoadPresetLibraries
         // reads it back to preselect the same entry the next time the dialog opens.
         if (!LibraryPanel.LibTitles.ContainsKey(LibType.Lib_ShapeColorLib))
         {
-          LibraryPanel.LibTitles.Add(LibType.Lib_ShapeColorLib, Selection.ColorLibrary);
+          LibraryPanel.LibTitles.Add(LibType.Lib_ShapeColorLib, Selection.Name);
         }
         else
         {
-          LibraryPanel.LibTitles[LibType.Lib_ShapeColorLib] = Selection.ColorLibrary;
+          LibraryPanel.LibTitles[LibType.Lib_ShapeColorLib] = Selection.Name;
         }
-        if (Selection.ColorLibrary != "")
+        if (Selection.Name != "")
         {
           // If the background load has not finished, the colours are computed synchronously here.
           // If that load is still running, the isLoading guard makes this call return at once
@@ -256,7 +257,7 @@ namespace App.ColorPicking
             Dialogs3.MessageDisplay.Show2("提示", this, "请从画布中提取图形的填充颜色或者从下拉列表中选择一种预设颜色，然后重新运行本工具", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "确定", "加载随形动画", -1, false, "确定", false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
             return;
           }
-          HRESULT hRESULT = SwatchArchive.GetInstance().AddColorSwatch(txtKeyValue.Text, Selection.ColorLibrary, imagePath, list);
+          HRESULT hRESULT = SwatchArchive.GetInstance().AddColorSwatch(txtKeyValue.Text, Selection.Name, imagePath, list);
           // DialogResult is set to OK only when the swatch was stored. On any other HRESULT the
           // form closes with the DialogResult it already has.
           if (hRESULT == HRESULT.S_OK)
@@ -313,7 +314,7 @@ namespace App.ColorPicking
       btnOk.TextColor = Color.White;
       btnOk.Click += new EventHandler(btnOk_Click);
       cmbPreColor.BackColor = Color.White;
-      cmbPreColor.HighlightColor = Color.Red;
+      cmbPreColor.HoverBorderColor = Color.Red;
       cmbPreColor.BorderColor = Color.LightGray;
       cmbPreColor.DrawMode = DrawMode.OwnerDrawVariable;
       cmbPreColor.DropDownStyle = ComboBoxStyle.DropDownList;

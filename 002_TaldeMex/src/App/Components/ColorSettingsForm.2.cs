@@ -170,7 +170,7 @@ namespace App.Components {
 			assigned.Add(light1Swatch, false);
 			assigned.Add(light2Swatch, false);
 			foreach (ColorPicker swatch in
-			schemeSwatches)
+			themeSwatches)
 			assigned.Add(swatch, false);
 			// The first five swatches (light1, light2 and the first three scheme swatches) are the
 			// slots filled from background and text colours before the fill colours.
@@ -263,8 +263,8 @@ namespace App.Components {
 					{
 						// Index 0 is read each time because the colour just used is removed, which
 						// moves the next heaviest to the front.
-						schemeSwatches[slot++].Value = ColorMatcher.FromBgrHex(fillColors.ElementAt(0).Key);
-						assigned[schemeSwatches[slot - 1]] = true;fillColors.
+						themeSwatches[slot++].Value = ColorMatcher.FromBgrHex(fillColors.ElementAt(0).Key);
+						assigned[themeSwatches[slot - 1]] = true;fillColors.
 						Remove(fillColors.ElementAt(0).Key);
 					}
 				}

@@ -307,7 +307,7 @@ namespace App.Components
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CopyColorMapToClipboard(List<int> colors, int errorValue)
 		{
-			Presentation presentation = PowerPointHelpers.GetActivePresentation();
+			Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.GetActivePresentation();
 			if (presentation != null)
 			{
 				Slides slides = presentation.Slides;
@@ -327,7 +327,7 @@ namespace App.Components
 					else
 					{
 						Microsoft.Office.Interop.PowerPoint.Slide owningSlide = PowerPointHelpers.GetOwningSlide(entry.Value);
-						text = string.Concat(text, ((int)entry.Key).ToString(), "\t", entry.Key.ToString(), " - Slide ", owningSlide.SlideNumber.ToString(), "\tShape name is: ", ShapeTextFormatter.GetInstance().GetShapeText(entry.Value), "\n");
+						text = string.Concat(text, ((int)entry.Key).ToString(), "\t", entry.Key.ToString(), " - Slide ", owningSlide.SlideNumber.ToString(), "\tShape name is: ", Translator.GetInstance().GetShapeText(entry.Value), "\n");
 					}
 				}
 				Clipboard.SetText(text);
@@ -446,7 +446,7 @@ namespace App.Components
 		{
 			if (PowerPointHelpers.HasPresentationSlides())
 			{
-				Presentation presentation = PowerPointHelpers.GetActivePresentation();
+				Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.GetActivePresentation();
 				foreach (Slide slide in presentation.Slides)
 				{
 					this.ApplySlideTheme(slide);
@@ -546,7 +546,7 @@ namespace App.Components
 		{
 			// The colours are loaded before the window is restored, so it reappears with the
 			// current theme.
-			this.LoadThemeColors();
+			this.LoadCurrentSlideColors();
 			this.RestoreWindow();
 		}
 	}

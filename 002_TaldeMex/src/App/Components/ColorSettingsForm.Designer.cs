@@ -807,7 +807,7 @@ namespace App.Components
             leftSplitButton.ChildBordColor = SystemColors.Control;
             leftSplitButton.ChildBordWidth = 0;
             leftSplitButton.ChildPadding = new Padding(0);
-            leftSplitButton.DropPosition = SplitButton2.DropDownPosition.BottomLeft;
+            leftSplitButton.DropPosition = DropDownPosition.Down;
             leftSplitButton.DropDownButtonBackImage = null;
             leftSplitButton.DropDownButtonPressedColor = Color.FromArgb(210, 88, 68);
             leftSplitButton.DropDownButtonHoverColor = Color.FromArgb(232, 112, 92);
@@ -820,7 +820,7 @@ namespace App.Components
             leftSplitButton.DropDownButtonGap = 1;
             leftSplitButton.HadDroped = false;
             leftSplitButton.HoverToOpen = false;
-            leftSplitButton.DropDownBorderColor = Color.FromArgb(235, 94, 71);
+            leftSplitButton.DropDownBackColor = Color.FromArgb(235, 94, 71);
             leftSplitButton.ChildFont = new Font(StringTable.GetString2(56636), 10F);
             leftSplitButton.ChildForeColor = Color.White;
             leftSplitButton.ChildHeight = 38;
@@ -834,8 +834,8 @@ namespace App.Components
             leftSplitButton.Name = StringTable.GetString2(352210);
             leftSplitButton.DropDownOffset = new Point(0, 1);
             leftSplitButton.Size = new Size(170, 27);
-            leftSplitButton.Direction = SplitButton2.SplitDirection.Down;
-            leftSplitButton.ControlKind = SplitButton2.ButtonKind.SplitButton;
+            leftSplitButton.Direction = SplitDirection.Horizontal;
+            leftSplitButton.ControlKind = ControlType.Button;
             leftSplitButton.TabIndex = 95;
             // 
             // rightSplitButton
@@ -846,7 +846,7 @@ namespace App.Components
             rightSplitButton.ChildBordColor = SystemColors.Control;
             rightSplitButton.ChildBordWidth = 0;
             rightSplitButton.ChildPadding = new Padding(0);
-            rightSplitButton.DropPosition = SplitButton2.DropDownPosition.BottomLeft;
+            rightSplitButton.DropPosition = DropDownPosition.Down;
             rightSplitButton.DropDownButtonBackImage = null;
             rightSplitButton.DropDownButtonPressedColor = Color.FromArgb(210, 88, 68);
             rightSplitButton.DropDownButtonHoverColor = Color.FromArgb(232, 112, 92);
@@ -859,7 +859,7 @@ namespace App.Components
             rightSplitButton.DropDownButtonGap = 1;
             rightSplitButton.HadDroped = false;
             rightSplitButton.HoverToOpen = false;
-            rightSplitButton.DropDownBorderColor = Color.FromArgb(235, 94, 71);
+            rightSplitButton.DropDownBackColor = Color.FromArgb(235, 94, 71);
             rightSplitButton.ChildFont = new Font(StringTable.GetString2(56636), 10F);
             rightSplitButton.ChildForeColor = Color.White;
             rightSplitButton.ChildHeight = 38;
@@ -873,8 +873,8 @@ namespace App.Components
             rightSplitButton.Name = StringTable.GetString2(352234);
             rightSplitButton.DropDownOffset = new Point(0, 1);
             rightSplitButton.Size = new Size(170, 27);
-            rightSplitButton.Direction = SplitButton2.SplitDirection.Down;
-            rightSplitButton.ControlKind = SplitButton2.ButtonKind.SplitButton;
+            rightSplitButton.Direction = SplitDirection.Horizontal;
+            rightSplitButton.ControlKind = ControlType.Button;
             rightSplitButton.TabIndex = 96;
             // 
             // settingsGroupPanel

@@ -224,7 +224,7 @@ namespace App.Forms
             rangeSizeBox.SetHideSelection(true);
             rangeSizeBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             rangeSizeBox.StepSize = 0.01f;
-            rangeSizeBox.ValueType = App.Controls2.NumericTextBox.InputType.BorderLess;
+            rangeSizeBox.ValueType = App.Controls2.NumericTextBox.InputType.Double;
             rangeSizeBox.Location = new System.Drawing.Point(88, 177);
             rangeSizeBox.Margin = new System.Windows.Forms.Padding(0);
             rangeSizeBox.MaximumValue = 9999999999999.0;

@@ -46,7 +46,7 @@ namespace App.Launcher
                     score += 10;
                     // OptionOne through OptionThirteen start as failures and are cleared only when
                     // their check passes; rating counts the failed checks.
-                    this._ViewModel.OptionOne = false;
+                    this.featureFlags.OptionOne = false;
                     logLabel.Text += StringTable.GetString2(429730);
                     logLabel.Text += StringTable.GetString2(429788);
                     logLabel.Text += StringTable.GetString2(429846);
@@ -95,7 +95,7 @@ namespace App.Launcher
                 case AppVersion.WPS_2016:
                 case AppVersion.WPS_UnkonwUper:
                     score += 10;
-                    this._ViewModel.OptionOne = false;
+                    this.featureFlags.OptionOne = false;
                     // The three WPS versions share one branch; only the version text put into the
                     // message differs.
                     string wpsversionstr = AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_2013 ? StringTable.GetString2(430622) : (AnimationStore.CurrentAnimation.appVersion == AppVersion.WPS_2016 ? StringTable.GetString2(430610) : StringTable.GetString2(430592));
@@ -126,7 +126,7 @@ namespace App.Launcher
             if (officeTestResult == 0)
             {
                 score += 10;
-                this._ViewModel.OptionTwo = false;
+                this.featureFlags.OptionTwo = false;
                 logLabel.Text += string.Format(StringTable.GetString2(431000), strOfficeAppName);
                 logLabel.Text += string.Format(StringTable.GetString2(431050));
             }
@@ -206,7 +206,7 @@ namespace App.Launcher
             if (brandZipFile)
             {
                 score += 5;
-                this._ViewModel.OptionThree = false;
+                this.featureFlags.OptionThree = false;
                 logLabel.Text += string.Format(StringTable.GetString2(431682));
             }
             else
@@ -220,7 +220,7 @@ namespace App.Launcher
             if (TestIndividualKeyRunningLogs())
             {
                 score += 20;
-                this._ViewModel.OptionFour = false;
+                this.featureFlags.OptionFour = false;
                 logLabel.Text += string.Format(StringTable.GetString2(431836));
             }
             else
@@ -233,7 +233,7 @@ namespace App.Launcher
             if (CheckCurrentUserFlag())
             {
                 score += 10;
-                this._ViewModel.OptionFive = false;
+                this.featureFlags.OptionFive = false;
                 logLabel.Text += string.Format(StringTable.GetString2(431946));
             }
             else
@@ -247,7 +247,7 @@ namespace App.Launcher
             if (LibraryCleaner.GetInstance().AreLibrariesClean())
             {
                 score += 10;
-                this._ViewModel.OptionTwelve = false;
+                this.featureFlags.OptionTwelve = false;
                 logLabel.Text += string.Format(StringTable.GetString2(432092));
             }
             else
@@ -264,13 +264,13 @@ namespace App.Launcher
             if (machineResult == 1)
             {
                 score += 10;
-                this._ViewModel.OptionSix = false;
+                this.featureFlags.OptionSix = false;
                 logLabel.Text += string.Format(StringTable.GetString2(432250));
             }
             else if (machineResult == -1)
             {
                 score += 10;
-                this._ViewModel.OptionSix = false;
+                this.featureFlags.OptionSix = false;
                 logLabel.Text += string.Format(StringTable.GetString2(432296));
             }
             else
@@ -289,7 +289,7 @@ namespace App.Launcher
             if (File.Exists(zipFilePath))
             {
                 score += 5;
-                this._ViewModel.OptionSeven = false;
+                this.featureFlags.OptionSeven = false;
                 logLabel.Text += string.Format(StringTable.GetString2(432508));
             }
             else
@@ -316,7 +316,7 @@ namespace App.Launcher
                     if (fi0.Length == fi1.Length)
                     {
                         score += 5;
-                        this._ViewModel.OptionEight = false;
+                        this.featureFlags.OptionEight = false;
                         logLabel.Text += string.Format(StringTable.GetString2(432638));
                     }
                 }
@@ -327,7 +327,7 @@ namespace App.Launcher
 
             // OptionEight doubles as the result of the size check: it is cleared only when the
             // sizes match, so it still being set means the check failed or threw.
-            if (this._ViewModel.OptionEight)
+            if (this.featureFlags.OptionEight)
             {
                 logLabel.Text += string.Format(StringTable.GetString2(432682));
                 rating++;
@@ -349,7 +349,7 @@ namespace App.Launcher
             aboutLogo.Value = 100;
 
             logLabel.Text += string.Format(StringTable.GetString2(432790));
-            this._ViewModel.OptionThirteen = false;
+            this.featureFlags.OptionThirteen = false;
             saveButton.Text = string.Format(StringTable.GetString2(432848), score);
             aboutLogo.Visible = false;
 
@@ -425,9 +425,9 @@ namespace App.Launcher
                     case 0:
                     case 1:
                         string s = "";
-                        if (manifest._strOfficeNameCN != "")
+                        if (manifest.displayName != "")
                         {
-                            s = StringTable.GetString2(107254) + manifest._strOfficeNameCN;
+                            s = StringTable.GetString2(107254) + manifest.displayName;
                         }
                         // Every path through case 0 and case 1 sets the same app name and returns
                         // 0; the user-name comparison has no effect on the result.
@@ -450,15 +450,15 @@ namespace App.Launcher
                     case -1:
                         UpdateManager.UpdateManifest moff2 = updateManager.GetServerManifest();
                         string moff = "";
-                        if (manifest._strOfficeNameCN != "")
+                        if (manifest.displayName != "")
                         {
-                            moff = StringTable.GetString2(107254) + manifest._strOfficeNameCN;
+                            moff = StringTable.GetString2(107254) + manifest.displayName;
                         }
                         // Only the local manifest's name goes into appName; this line's result is
                         // discarded.
-                        if (moff2._strOfficeNameCN != "")
+                        if (moff2.displayName != "")
                         {
-                            string.Concat(StringTable.GetString2(107254), moff2._strOfficeNameCN);
+                            string.Concat(StringTable.GetString2(107254), moff2.displayName);
                         }
                         appName = string.Format(StringTable.GetString2(432900), manifest.versionString, moff);
                         return -1;
@@ -485,12 +485,12 @@ namespace App.Launcher
             RegistryHelper reg = RegistryHelper.GetInstance();
             // The section and page tables are filled on first use; each missing key or value, or a
             // value that fails its check, adds one error.
-            if (ExpKeyAppPath.Count <= 0)
+            if (sectionFiles.Count <= 0)
             {
                 PopulateSections();
             }
             string CodeBase = PowerPointHelpers.GetInstance().GetLocalDataPath();
-            foreach (var item in ExpKeyAppPath)
+            foreach (var item in sectionFiles)
             {
                 if (reg.ItemExist(Registry.CurrentUser, item.Key))
                 {

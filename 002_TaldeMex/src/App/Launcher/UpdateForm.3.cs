@@ -97,7 +97,7 @@ namespace App.Launcher
             backButton.Image = ImageResources2.ImageResource60();
             logLabel.Text = "";
             mainTabs.SelectTabByIndex(1);
-            if (PccoW5j3B7H.OptionTwo)
+            if (featureFlags.OptionTwo)
             {
                 if ((int)AnimationStore.CurrentAnimation.AppType == 0)
                 {
@@ -113,13 +113,13 @@ namespace App.Launcher
                 }
             }
             progressTarget = 10;
-            if (PccoW5j3B7H.OptionTwo || PccoW5j3B7H.OptionThree)
+            if (featureFlags.OptionTwo || featureFlags.OptionThree)
             {
                 logLabel.Text += StringTable.GetString2(433732);
                 ApplyPendingUpdate();
                 string first = "";
                 string second = "";
-                int result = UfVoWHo5oUE(ref first, ref second);
+                int result = DetectorOffice(ref first, ref second);
                 if (result == 0)
                 {
                     logLabel.Text += StringTable.GetString2(433766);
@@ -131,14 +131,14 @@ namespace App.Launcher
                 }
             }
             progressTarget = 20;
-            if (PccoW5j3B7H.vonoOPqEVxE)
+            if (featureFlags.OptionFour)
             {
                 logLabel.Text += StringTable.GetString2(433810);
                 ConfigureInstallKeys();
                 logLabel.Text += StringTable.GetString2(433846);
             }
             progressTarget = 30;
-            if (PccoW5j3B7H.OptionFive)
+            if (featureFlags.OptionFive)
             {
                 logLabel.Text += StringTable.GetString2(433890);
                 UpdateUserRegistryEntries();
@@ -147,17 +147,17 @@ namespace App.Launcher
             RegistryHelper registry = RegistryHelper.ueThgJRyrah();
             string installPath = registry.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(107498));
             progressTarget = 40;
-            if (PccoW5j3B7H.OptionTwelve)
+            if (featureFlags.OptionTwelve)
             {
                 logLabel.Text += StringTable.GetString2(434004);
                 LibraryCleaner.GetInstance().CleanLibraryFolders();
                 logLabel.Text += StringTable.GetString2(434034);
             }
             progressTarget = 60;
-            if (PccoW5j3B7H.OptionSix)
+            if (featureFlags.OptionSix)
             {
                 logLabel.Text += StringTable.GetString2(434058);
-                if (pdcoWjWt1kI())
+                if (EnsureMachineRegistryValue())
                 {
                     logLabel.Text += StringTable.GetString2(434100);
                 }
@@ -168,7 +168,7 @@ namespace App.Launcher
                 }
             }
             progressTarget = 70;
-            if (PccoW5j3B7H.OptionSeven)
+            if (featureFlags.OptionSeven)
             {
                 logLabel.Text += StringTable.GetString2(434152);
                 if (File.Exists(installPath + StringTable.GetString2(432474)))
@@ -182,7 +182,7 @@ namespace App.Launcher
                 }
             }
             progressTarget = 80;
-            if (PccoW5j3B7H.OptionEight)
+            if (featureFlags.OptionEight)
             {
                 logLabel.Text += StringTable.GetString2(434296);
                 if (!File.Exists(installPath + StringTable.GetString2(432474)))

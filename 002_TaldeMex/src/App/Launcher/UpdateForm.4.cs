@@ -98,7 +98,7 @@ namespace App.Launcher
             // These three run after the main keys are written, in this order. Each helper fetches
             // its own registry and path instances rather than sharing p.
             WriteContextMenuKeys();
-            initSubAppHookPathList();
+            CopyUserRegistryValues();
             WriteFileAssociations();
         }
 

@@ -216,12 +216,12 @@ namespace App.Launcher
         private void LoadSetupDetails(object sender, EventArgs e)
 		{
 			string Warning = "";
-			if (this.qWWoW0PTIUP.cchoNePuR42 != "")
+			if (this.manifest.displayName != "")
 			{
-				Warning = StringTable.GetString2(107254) + this.qWWoW0PTIUP.cchoNePuR42;
+				Warning = StringTable.GetString2(107254) + this.manifest.displayName;
 			}
 
-			this.saveButton.Text = string.Format(StringTable.GetString2(435362), this.qWWoW0PTIUP.versionString, Warning);
+			this.saveButton.Text = string.Format(StringTable.GetString2(435362), this.manifest.versionString, Warning);
 			this.logLabel.Text = "";
 			// The server manifest takes priority. The local manifest from GetManifest is used only
 			// when the server copy is null. If both are null, the Count checks below throw, but
@@ -237,12 +237,12 @@ namespace App.Launcher
             // shown until the form is recreated.
             if (this.detailsText == "")
             {
-                if (manifest.PlyoNUYnnBX.Count > 0)
+                if (manifest.messages.Count > 0)
                 {
                     this.detailsText += StringTable.GetString2(435388);
-				    for (int i = 0; i< manifest.PlyoNUYnnBX.Count; i++)
+				    for (int i = 0; i< manifest.messages.Count; i++)
 				    {
-					    UpdateManager.ManifestKey entry = manifest.PlyoNUYnnBX[i];
+					    UpdateManager.ManifestKey entry = manifest.messages[i];
 					    this.detailsText += FormatListItem(i+ 1, entry.valueName, entry.valueData);
 				    }
                     this.detailsText += StringTable.GetString2(56770);
@@ -254,7 +254,7 @@ namespace App.Launcher
 				    for (int i = 0; i< manifest.patchEntries.Count; i++)
 				    {
 					    UpdateManager.ManifestItem entry = manifest.patchEntries[i];
-					    this.detailsText += FormatListItem(i+ 1, entry.j1JoNai1y9q, entry.stcoNxx5GMu);
+					    this.detailsText += FormatListItem(i+ 1, entry.name, entry.text);
 				    }
                     this.detailsText += StringTable.GetString2(56770);
 				}
@@ -303,9 +303,9 @@ namespace App.Launcher
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool bDisposing)
 		{
-			if (bDisposing && this.VvAoWEedf9p != null)
+			if (bDisposing && this.components != null)
 			{
-				this.VvAoWEedf9p.Dispose();
+				this.components.Dispose();
 			}
 
 			base.Dispose(bDisposing);

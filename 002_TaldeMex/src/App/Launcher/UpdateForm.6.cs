@@ -182,7 +182,7 @@ namespace App.Launcher
             //
             this.closeButton.BackColor = System.Drawing.Color.Transparent;
             this.closeButton.HoverEnabled = true;
-            this.closeButton.Selected = false;
+            this.closeButton.Checked = false;
             this.closeButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.closeButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.closeButton.HoverImage = App.Images.ImageResources2.ImageResource34();
@@ -212,7 +212,7 @@ namespace App.Launcher
             //
             this.checkStatus.BackColor = System.Drawing.Color.Transparent;
             this.checkStatus.HoverEnabled = true;
-            this.checkStatus.Selected = false;
+            this.checkStatus.Checked = false;
             this.checkStatus.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.checkStatus.DialogResult = System.Windows.Forms.DialogResult.None;
             this.checkStatus.HoverImage = App.Images.ImageResources2.ImageResource46();
@@ -236,7 +236,7 @@ namespace App.Launcher
             this.checkStatus.Text = Resources3.StringTable.GetString2(435556);
             this.checkStatus.DisabledImage = null;
             this.checkStatus.BorderWidth = 1;
-            this.checkStatus.Click += this.OnCheckStatusClick;
+            this.checkStatus.Click += this.OnStatusButtonClick;
             //
             // homeTopPanel
             //
@@ -280,7 +280,7 @@ namespace App.Launcher
             //
             this.enableToggle.BackColor = System.Drawing.Color.Transparent;
             this.enableToggle.HoverEnabled = true;
-            this.enableToggle.Selected = false;
+            this.enableToggle.Checked = false;
             this.enableToggle.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.enableToggle.DialogResult = System.Windows.Forms.DialogResult.None;
             this.enableToggle.HoverImage = null;
@@ -310,7 +310,7 @@ namespace App.Launcher
             //
             this.installStatus.BackColor = System.Drawing.Color.Transparent;
             this.installStatus.HoverEnabled = false;
-            this.installStatus.Selected = false;
+            this.installStatus.Checked = false;
             this.installStatus.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.installStatus.DialogResult = System.Windows.Forms.DialogResult.None;
             this.installStatus.Dock = System.Windows.Forms.DockStyle.Top;
@@ -399,7 +399,7 @@ namespace App.Launcher
             this.progressBar.SetLabelSize(new System.Drawing.Size(30, 15));
             this.progressBar.Dock = System.Windows.Forms.DockStyle.Fill;
             this.progressBar.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
-            this.progressBar.SetStyle2(Gauges.ValueGauge.GaugeStyle.Horizontal);
+            this.progressBar.SetStyle2(Gauges.ValueGauge.GaugeStyle.Inline);
             this.progressBar.Location = new System.Drawing.Point(3, 241);
             this.progressBar.SetMaximum(100);
             this.progressBar.SetMinimum(0);
@@ -494,7 +494,7 @@ namespace App.Launcher
             //
             this.backButton.BackColor = System.Drawing.Color.Transparent;
             this.backButton.HoverEnabled = false;
-            this.backButton.Selected = false;
+            this.backButton.Checked = false;
             this.backButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.backButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.backButton.HoverImage = null;
@@ -532,7 +532,7 @@ namespace App.Launcher
             //
             this.nextButton.BackColor = System.Drawing.Color.Transparent;
             this.nextButton.HoverEnabled = true;
-            this.nextButton.Selected = false;
+            this.nextButton.Checked = false;
             this.nextButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.nextButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.nextButton.HoverImage = null;
@@ -597,7 +597,7 @@ namespace App.Launcher
             //
             this.browseButton.BackColor = System.Drawing.Color.Transparent;
             this.browseButton.HoverEnabled = true;
-            this.browseButton.Selected = false;
+            this.browseButton.Checked = false;
             this.browseButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
             this.browseButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.browseButton.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -698,7 +698,7 @@ namespace App.Launcher
             this.aboutLogo.SetCornerRadius(3);
             this.aboutLogo.SetLabelSize(new System.Drawing.Size(30, 15));
             this.aboutLogo.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
-            this.aboutLogo.SetStyle2(Gauges.ValueGauge.GaugeStyle.Horizontal);
+            this.aboutLogo.SetStyle2(Gauges.ValueGauge.GaugeStyle.Inline);
             this.aboutLogo.Location = new System.Drawing.Point(0, 80);
             this.aboutLogo.SetMaximum(100);
             this.aboutLogo.SetMinimum(0);
@@ -719,7 +719,7 @@ namespace App.Launcher
             //
             this.saveButton.BackColor = System.Drawing.Color.Transparent;
             this.saveButton.HoverEnabled = false;
-            this.saveButton.Selected = false;
+            this.saveButton.Checked = false;
             this.saveButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopLeft;
             this.saveButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.saveButton.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -820,7 +820,7 @@ namespace App.Launcher
             //
             this.cancelButton.BackColor = System.Drawing.Color.Transparent;
             this.cancelButton.HoverEnabled = true;
-            this.cancelButton.Selected = false;
+            this.cancelButton.Checked = false;
             this.cancelButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cancelButton.Dock = System.Windows.Forms.DockStyle.Fill;

@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Management;
+using FlatLabels;
 
 namespace App.Launcher
 {
@@ -20,7 +21,7 @@ namespace App.Launcher
         int pendingState;
         bool isDownloading;
         private string statusMessage;
-        private Downloads.FileDownloader downloader;
+        private global::Downloads.FileDownloader downloader;
         Dictionary<string, List<string>> sectionFiles;
         Dictionary<string, List<string>> cachedPages;
         public readonly IntPtr invalidHandle;
@@ -37,7 +38,7 @@ namespace App.Launcher
         private FlatLabel checkStatus;
         private TableLayoutPanel homeLayout;
         private Panel headerPanel;
-        private Panel footerPanel;
+        private Panel homeTopPanel;
         private TableLayoutPanel buttonLayout;
         private FlatLabel installStatus;
         private FlatLabel closeButton;
@@ -57,7 +58,7 @@ namespace App.Launcher
         private Panel busyPanel;
         private FlatLabel backButton;
         private SyvoMex.PocketControls.PaButton.PaStyleButton actionButton;
-        private TableLayoutPanel leftLayout;
+        private TableLayoutPanel busyButtonLayout;
         private TableLayoutPanel rightLayout;
         private TabPage aboutTab;
         private TableLayoutPanel aboutLayout;
@@ -69,7 +70,7 @@ namespace App.Launcher
         private SyvoMex.PocketControls.PaButton.PaStyleButton loadButton;
         private TableLayoutPanel listLayout;
         private FlatLabel cancelButton;
-        private Panel togglePanel;
+        private Panel statusPanel;
         private FlatLabel enableToggle;
         private SyvoMex.AnimVScrollPanel scrollPanel;
         private Label logLabel;
@@ -79,7 +80,7 @@ namespace App.Launcher
             // done before the window touches the string table or the update manager.
             Bootstrap.StartupHelper.EnsureInitialized();
             this.statusMessage = "";
-            this.downloader = new Downloads.FileDownloader();
+            this.downloader = new global::Downloads.FileDownloader();
             this.sectionFiles = new Dictionary<string, List<string>>();
             this.cachedPages = new Dictionary<string, List<string>>();
             // -1 is the value Win32 uses for an invalid handle, which lets handles from LOpen be
@@ -94,7 +95,7 @@ namespace App.Launcher
             // The handlers are attached after InitializeComponent, because progress and completion
             // update controls that exist only from then on.
             downloader.AddDownloadProgressChanged(OnDownloadProgressChanged);
-            downloader.AddDownloadFileCompleted(OnDownloadFileCompleted);
+            downloader.AddDownloadCompleted(OnDownloadFileCompleted);
 
             // Tab headers are hidden, so the page shown changes only through SelectedTab in code;
             // the window opens on the home page.
@@ -106,8 +107,8 @@ namespace App.Launcher
             string tips = "";
             // A non-empty version suffix gets a prefix from the string table; an empty suffix
             // leaves tips empty, so the note is left out of the installed-version text.
-            if (capter.versionSuffix != "") {
-                tips = Resources3.StringTable.GetString2(107254) + capter.versionSuffix;
+            if (capter.displayName != "") {
+                tips = Resources3.StringTable.GetString2(107254) + capter.displayName;
             }
             // The format string takes the version as {0} and the optional note as {1}.
             installStatus.Text = string.Format(Resources3.StringTable.GetString2(426836), capter.versionString, tips);

@@ -29,15 +29,15 @@ namespace App.Launcher
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		private void OnStatusButtonClick( object sender, System.EventArgs e )
 		{
-			sTTeBHTRVkYhvqaF18J.FlatLabel label = sender as sTTeBHTRVkYhvqaF18J.FlatLabel;
+			FlatLabels.FlatLabel label = sender as FlatLabels.FlatLabel;
 			if ( label != null )
 			{
 				if ( label.Tag != null )
 				{
 					string suffix = "";
-					if ( this.qWWoW0PTIUP.cchoNePuR42 != "" )
+					if ( this.manifest.displayName != "" )
 					{
-						suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + this.qWWoW0PTIUP.cchoNePuR42;
+						suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + this.manifest.displayName;
 					}
 					string tag = label.Tag.ToString();
 					if ( string.Equals( tag, Resources3.StringTable.GetString2( 0x68BC0 ) ) )
@@ -50,7 +50,7 @@ namespace App.Launcher
 						this.actionButton.Visible = true;
 						this.backButton.Image = App.Images.ImageResources2.ImageResource52();
 						this.messageLabel.Visible = true;
-						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68C26 ), this.qWWoW0PTIUP.versionString, suffix );
+						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68C26 ), this.manifest.versionString, suffix );
 						this.progressBar.Visible = false;
 						this.mainTabs.SelectTabByIndex( 1 );
 					}
@@ -64,7 +64,7 @@ namespace App.Launcher
 						this.actionButton.Visible = true;
 						this.backButton.Image = App.Images.ImageResources2.ImageResource52();
 						this.messageLabel.Visible = true;
-						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68CAA ), this.qWWoW0PTIUP.versionString, suffix );
+						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68CAA ), this.manifest.versionString, suffix );
 						this.progressBar.Visible = false;
 						this.mainTabs.SelectTabByIndex( 1 );
 					}
@@ -74,7 +74,7 @@ namespace App.Launcher
 						this.bodyPanel.Visible = false;
 						this.backButton.Text = Resources3.StringTable.GetString2( 0x68CE0 );
 						this.actionButton.Visible = false;
-						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68CAA ), this.qWWoW0PTIUP.versionString, suffix );
+						this.messageLabel.Text = string.Format( Resources3.StringTable.GetString2( 0x68CAA ), this.manifest.versionString, suffix );
 						this.progressBar.Visible = false;
 						this.mainTabs.SelectTabByIndex( 1 );
 					}
@@ -247,6 +247,7 @@ namespace App.Launcher
 		{
 			return this.downloader.DownloadFile( url, targetPath, overwrite );
 		}
+		private delegate void Callback();
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		private void BeginCheckAsync()
 		{
@@ -269,7 +270,7 @@ namespace App.Launcher
 			try
 			{
 				UpdateService.UpdateManager.UpdateManifest serverManifest = null;
-				if ( !Downloads.FileDownloader.IsInternetConnected() )
+				if ( !global::Downloads.FileDownloader.IsInternetConnected() )
 				{
 					this.busyPanel.Visible = true;
 					this.bodyPanel.Visible = false;
@@ -283,7 +284,7 @@ namespace App.Launcher
 					return;
 				}
 				UpdateService.UpdateManager updater = UpdateService.UpdateManager.GetInstance();
-				this.qWWoW0PTIUP = updater.GetManifest();
+				this.manifest = updater.GetManifest();
 				PowerPointTools2.PowerPointHelpers helpers = PowerPointTools2.PowerPointHelpers.GetInstance();
 				int result = -3;
 				bool failed;
@@ -317,13 +318,13 @@ namespace App.Launcher
 				{
 				case 0:
 					string suffix = "";
-					if ( qWWoW0PTIUP.cchoNePuR42 != "" )
+					if ( manifest.displayName != "" )
 					{
-						suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + qWWoW0PTIUP.cchoNePuR42;
+						suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + manifest.displayName;
 					}
 					if ( result == 0 )
 					{
-						string currentVersion = this.qWWoW0PTIUP.versionString + suffix;
+						string currentVersion = this.manifest.versionString + suffix;
 						string userName = PowerPointTools2.PowerPointHelpers.GetInstance().GetUserName();
 						if ( userName != "" && userName != currentVersion )
 						{

@@ -299,15 +299,15 @@ namespace App.ScrollList
         /// </summary>
         void GetItemLayout(Rectangle bounds, out Rectangle iconRect, out Rectangle textRect, out Rectangle upRect, out Rectangle downRect, out Rectangle topRect)
         {
-            iconRect = new Rectangle(bounds.Left + Layout.GeometryHelper.ScaleIntToDpi(22), bounds.Top, Layout.GeometryHelper.ScaleIntToDpi(22), bounds.Height);
+            iconRect = new Rectangle(bounds.Left + global::Layout.GeometryHelper.ScaleIntToDpi(22), bounds.Top, global::Layout.GeometryHelper.ScaleIntToDpi(22), bounds.Height);
             int buttonWidth = moveUpImage.Width;
             int buttonHeight = moveUpImage.Height;
             // Centres the buttons vertically. Example: row height 33 and image height 16 gives a
             // top offset of (33 - 16) / 2 = 8.
             int buttonTop = (bounds.Height - buttonHeight) / 2 + bounds.Top;
-            topRect = new Rectangle(bounds.Right - Layout.GeometryHelper.ScaleIntToDpi(15) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
-            downRect = new Rectangle(topRect.Left - Layout.GeometryHelper.ScaleIntToDpi(11) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
-            upRect = new Rectangle(downRect.Left - Layout.GeometryHelper.ScaleIntToDpi(11) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
+            topRect = new Rectangle(bounds.Right - global::Layout.GeometryHelper.ScaleIntToDpi(15) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
+            downRect = new Rectangle(topRect.Left - global::Layout.GeometryHelper.ScaleIntToDpi(11) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
+            upRect = new Rectangle(downRect.Left - global::Layout.GeometryHelper.ScaleIntToDpi(11) - buttonWidth, buttonTop, buttonWidth, buttonHeight);
             textRect = new Rectangle(iconRect.Right, bounds.Top, upRect.Left - iconRect.Right, bounds.Height);
         }
         /// <summary>
@@ -523,7 +523,7 @@ namespace App.ScrollList
             // The text rectangle's width subtracts arrowRect.Left rather than its width, so the
             // text rectangle reaches past the right edge. Text still starts after the arrow
             // column.
-            Rectangle arrowRect = new Rectangle(bounds.Left, bounds.Top, Layout.GeometryHelper.ScaleIntToDpi(23), bounds.Height);
+            Rectangle arrowRect = new Rectangle(bounds.Left, bounds.Top, global::Layout.GeometryHelper.ScaleIntToDpi(23), bounds.Height);
             Rectangle textRect = new Rectangle(arrowRect.Right, bounds.Top, bounds.Width - arrowRect.Left, bounds.Height);
             Color background = Color.FromArgb(255, 255, 255);
             graphics.FillRectangle(new SolidBrush(background), bounds);
@@ -537,12 +537,12 @@ namespace App.ScrollList
             // column.
             if (!expanded)
             {
-                Size collapsedSize = new Size(Layout.GeometryHelper.ScaleIntToDpi(4), Layout.GeometryHelper.ScaleIntToDpi(8));
+                Size collapsedSize = new Size(global::Layout.GeometryHelper.ScaleIntToDpi(4), global::Layout.GeometryHelper.ScaleIntToDpi(8));
                 arrow.AddLines(new Point[] { new Point(left + (width - collapsedSize.Width) / 2, top + (height - collapsedSize.Height) / 2), new Point(left + (width - collapsedSize.Width) / 2 + collapsedSize.Width, top + height / 2), new Point(left + (width - collapsedSize.Width) / 2, top + (height - collapsedSize.Height) / 2 + collapsedSize.Height) });
             }
             else
             {
-                Size expandedSize = new Size(Layout.GeometryHelper.ScaleIntToDpi(5), Layout.GeometryHelper.ScaleIntToDpi(5));
+                Size expandedSize = new Size(global::Layout.GeometryHelper.ScaleIntToDpi(5), global::Layout.GeometryHelper.ScaleIntToDpi(5));
                 arrow.AddLines(new PointF[] { new Point(left + (width - expandedSize.Width) / 2 + expandedSize.Width, top + (height - expandedSize.Height) / 2), new Point(left + (width - expandedSize.Width) / 2 + expandedSize.Width, top + (height - expandedSize.Height) / 2 + expandedSize.Height), new Point(left + (width - expandedSize.Width) / 2, top + (height - expandedSize.Height) / 2 + expandedSize.Height) });
             }
             arrow.CloseAllFigures();

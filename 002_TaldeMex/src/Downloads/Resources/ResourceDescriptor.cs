@@ -195,10 +195,10 @@ namespace Downloads.Resources
         internal DownLoadInfo GetDownloadInfo()
         {
             DownLoadInfo downLoadInfo;
-            // Download details are rebuilt from the raw JSON kept by TryParse, not from the parsed
+            // Download details are rebuilt from the raw JSON kept by ParseDownloadInfo, not from the parsed
             // fields, so any field changed through the setters after parsing does not reach the
             // result.
-            if ((bool)DownLoadInfo.TryParse(this.GetSource(), out downLoadInfo))
+            if ((bool)DownLoadInfo.ParseDownloadInfo(this.GetSource(), out downLoadInfo))
             {
                 downLoadInfo.PcId = UpdateService.UpdateManager.GetInstance().GetInstallerArgs();
                 // The user id is preferred from ClientId; the status text is only parsed when

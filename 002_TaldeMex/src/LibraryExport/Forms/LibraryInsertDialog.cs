@@ -310,11 +310,11 @@ namespace LibraryExport.Forms
 					RecordModels.RecordItem group = cacheSettings.GetGroupAt(i);
 					// The last matching group wins. If nothing matches, index 0 stays selected,
 					// which throws when there are no groups.
-					if (preferredGroupName != null && preferredGroupName == group.Name || preferredGroupName == null && group.Name == text)
+					if (preferredGroupName != null && preferredGroupName == group.Value || preferredGroupName == null && group.Value == text)
 					{
 						num2 = i;
 					}
-					groupComboBox.Items.Add(new TextItems.TextItem(group.Name, group.Value));
+					groupComboBox.Items.Add(new TextItems.TextItem(group.Value, group.Value));
 				}
 				groupComboBox.DisplayMember = Resources3.StringTable.GetString2(141900);
 				groupComboBox.ValueMember = Resources3.StringTable.GetString2(182968);
@@ -394,7 +394,7 @@ namespace LibraryExport.Forms
 			pathTextBox.ShowUnit = false;
 			pathTextBox.SetHideSelection(true);
 			pathTextBox.StepSize = 0.01f;
-			pathTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+			pathTextBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
 			pathTextBox.Location = new System.Drawing.Point(21, 107);
 			pathTextBox.Margin = new System.Windows.Forms.Padding(1);
 			pathTextBox.MaximumValue = 2147483647.0;
@@ -455,7 +455,7 @@ namespace LibraryExport.Forms
 			newGroupTextBox.ShowUnit = false;
 			newGroupTextBox.SetHideSelection(true);
 			newGroupTextBox.StepSize = 0.01f;
-			newGroupTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+			newGroupTextBox.ValueType = App.Controls2.NumericTextBox.InputType.String;
 			newGroupTextBox.Location = new System.Drawing.Point(75, 29);
 			newGroupTextBox.Margin = new System.Windows.Forms.Padding(1);
 			newGroupTextBox.MaximumValue = 2147483647.0;

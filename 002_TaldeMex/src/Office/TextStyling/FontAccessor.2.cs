@@ -61,7 +61,7 @@ namespace Office.TextStyling
 			}
 			// Shapes go to shape transparency and fonts to font transparency. Only one of the two
 			// lists is filled on any pass.
-			if (shapeTargetRadio.Checked)
+			if (!radioFillSet.Checked)
 			{
 				ApplyShapeTransparency(shapes, max, min, spacing);
 				return;
@@ -85,7 +85,7 @@ namespace Office.TextStyling
 				// Shape names are tagged before any position, size or colour changes.
 				ShapeArranger.TagShapeRangeNames(selection);
 				Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-				if (modeTabs.SelectedIndex == 0)
+				if (mainTabControl.SelectedIndex == 0)
 				{
 					UsageTracker.GetInstance().Record(StringTable.GetString2(263130), StringTable.GetString2(230222), StringTable.GetString2(60540), StringTable.GetString2(354714));
 					int traversalIndex = 0;
@@ -150,7 +150,7 @@ namespace Office.TextStyling
 							traversalIndex++;
 						}
 					}
-					else if (modeTabs.SelectedIndex == 2)
+					else if (mainTabControl.SelectedIndex == 2)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(263130), StringTable.GetString2(124070), StringTable.GetString2(60540), StringTable.GetString2(354734));
 						if (radioTransparencyNone.Checked)
@@ -177,7 +177,7 @@ namespace Office.TextStyling
 								float maxX = minX, maxY = minY;
 								foreach (var item in selectedBounds)
 								{
-									var refX = item.X + item.Width, refY = item.Y + item.Height;
+									var refX = item.X + item.Width; var refY = item.Y + item.Height;
 									if (refX < minX) minX = refX;
 									if (refX > maxX) maxX = refX;
                                     if (refY < minY) minY = refY;
@@ -318,7 +318,7 @@ namespace Office.TextStyling
 						}
 					}
 				}
-				else if(modeTabs.SelectedIndex == 1)
+				else if(mainTabControl.SelectedIndex == 1)
 				{
 					UsageTracker.GetInstance().Record(StringTable.GetString2(263130), StringTable.GetString2(123640), StringTable.GetString2(60540), StringTable.GetString2(354754));
 					if (alignRadio.Checked)
@@ -338,12 +338,12 @@ namespace Office.TextStyling
 						RandomizeFontSizes(selection);
 					}
 				}
-				else if (modeTabs.SelectedIndex == 3)
+				else if (mainTabControl.SelectedIndex == 3)
 				{
 					UsageTracker.GetInstance().Record(StringTable.GetString2(263130), StringTable.GetString2(331860), StringTable.GetString2(60540), StringTable.GetString2(354774));
 					ApplyRandomRotation(selection);
 				}
-				else if (modeTabs.SelectedIndex == 4)
+				else if (mainTabControl.SelectedIndex == 4)
 				{
 					UsageTracker.GetInstance().Record(StringTable.GetString2(263130), StringTable.GetString2(263564), StringTable.GetString2(60540), StringTable.GetString2(354794));
 					ArrangeTextFonts(selection);

@@ -162,11 +162,11 @@ namespace Office.TextStyling
             this.mainTabControl.Name = Resources3.StringTable.GetString2(354816);
             this.mainTabControl.SelectedIndex = 0;
             this.mainTabControl.SelectedTabFont = new System.Drawing.Font(Resources3.StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
-            this.mainTabControl.ShowItemBorder = false;
+            this.mainTabControl.ShowBorder = false;
             this.mainTabControl.Size = new System.Drawing.Size(427, 252);
             this.mainTabControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.mainTabControl.BottomBorderColor = System.Drawing.Color.White;
-            this.mainTabControl.MaxItemWidth = 100;
+            this.mainTabControl.BottomBorderLeftMargin = 100;
             this.mainTabControl.BottomBorderWidth = 3;
             this.mainTabControl.BottomBorderRightMargin = 1;
             this.mainTabControl.ItemsSelectable = true;
@@ -190,7 +190,7 @@ namespace Office.TextStyling
             this.mainTabControl.TabPageLineRightMargin = 0;
             this.mainTabControl.TabPageLineColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.mainTabControl.TabPageLineWidth = 1;
-            this.mainTabControl.ItemSpacing = 6;
+            this.mainTabControl.TextSpacing = 6;
             this.rotateTab.Controls.Add((System.Windows.Forms.Control)mainLayoutPanel);
             this.rotateTab.Location = new System.Drawing.Point(4, 34);
             this.rotateTab.Margin = new System.Windows.Forms.Padding(0);
@@ -557,7 +557,7 @@ namespace Office.TextStyling
             this.transparencyMaxBox.SetHideSelection(true);
             this.transparencyMaxBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.transparencyMaxBox.StepSize = 0.1F;
-            this.transparencyMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.transparencyMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.transparencyMaxBox.Location = new System.Drawing.Point(207, 89);
             this.transparencyMaxBox.Margin = new System.Windows.Forms.Padding(1);
             this.transparencyMaxBox.MaximumValue = 9999;
@@ -583,7 +583,7 @@ namespace Office.TextStyling
             this.transparencyMinBox.SetHideSelection(true);
             this.transparencyMinBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.transparencyMinBox.StepSize = 0.1F;
-            this.transparencyMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.transparencyMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.transparencyMinBox.Location = new System.Drawing.Point(82, 89);
             this.transparencyMinBox.Margin = new System.Windows.Forms.Padding(1);
             this.transparencyMinBox.MaximumValue = 99999;
@@ -690,7 +690,7 @@ namespace Office.TextStyling
             this.sizeMaxBox.SetHideSelection(true);
             this.sizeMaxBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.sizeMaxBox.StepSize = 0.1F;
-            this.sizeMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.sizeMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.sizeMaxBox.Location = new System.Drawing.Point(214, 89);
             this.sizeMaxBox.Margin = new System.Windows.Forms.Padding(1);
             this.sizeMaxBox.MaximumValue = 4000;
@@ -716,7 +716,7 @@ namespace Office.TextStyling
             this.sizeMinBox.SetHideSelection(true);
             this.sizeMinBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.sizeMinBox.StepSize = 0.1F;
-            this.sizeMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.sizeMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.sizeMinBox.Location = new System.Drawing.Point(83, 89);
             this.sizeMinBox.Margin = new System.Windows.Forms.Padding(1);
             this.sizeMinBox.MaximumValue = 4000;
@@ -847,7 +847,7 @@ namespace Office.TextStyling
             this.fontMinBox.ShowUnit = true;
             this.fontMinBox.SetHideSelection(true);
             this.fontMinBox.StepSize = 0.01F;
-            this.fontMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.fontMinBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.fontMinBox.Location = new System.Drawing.Point(179, 100);
             this.fontMinBox.Margin = new System.Windows.Forms.Padding(1);
             this.fontMinBox.MaximumValue = 2.147483647E+09;
@@ -870,7 +870,7 @@ namespace Office.TextStyling
             this.fontMaxBox.ShowUnit = true;
             this.fontMaxBox.SetHideSelection(true);
             this.fontMaxBox.StepSize = 0.01F;
-            this.fontMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.fontMaxBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.fontMaxBox.Location = new System.Drawing.Point(179, 71);
             this.fontMaxBox.Margin = new System.Windows.Forms.Padding(1);
             this.fontMaxBox.MaximumValue = 2.147483647E+09;
@@ -1048,7 +1048,7 @@ namespace Office.TextStyling
             this.transparencyMaxTextBox.SetHideSelection(true);
             this.transparencyMaxTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.transparencyMaxTextBox.StepSize = 0.1F;
-            this.transparencyMaxTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.transparencyMaxTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.transparencyMaxTextBox.Location = new System.Drawing.Point(211, 5);
             this.transparencyMaxTextBox.Margin = new System.Windows.Forms.Padding(1);
             this.transparencyMaxTextBox.MaximumValue = 360;
@@ -1074,7 +1074,7 @@ namespace Office.TextStyling
             this.transparencyMinTextBox.SetHideSelection(true);
             this.transparencyMinTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.transparencyMinTextBox.StepSize = 0.1F;
-            this.transparencyMinTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.transparencyMinTextBox.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.transparencyMinTextBox.Location = new System.Drawing.Point(84, 6);
             this.transparencyMinTextBox.Margin = new System.Windows.Forms.Padding(1);
             this.transparencyMinTextBox.MaximumValue = 360;
@@ -1273,7 +1273,7 @@ namespace Office.TextStyling
             this.rangeMinInput.SetHideSelection(true);
             this.rangeMinInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.rangeMinInput.StepSize = 0.01F;
-            this.rangeMinInput.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.rangeMinInput.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.rangeMinInput.Location = new System.Drawing.Point(82, 49);
             this.rangeMinInput.Margin = new System.Windows.Forms.Padding(1);
             this.rangeMinInput.MaximumValue = 100;
@@ -1300,7 +1300,7 @@ namespace Office.TextStyling
             this.rangeMaxInput.SetHideSelection(true);
             this.rangeMaxInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.rangeMaxInput.StepSize = 0.01F;
-            this.rangeMaxInput.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.rangeMaxInput.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.rangeMaxInput.Location = new System.Drawing.Point(212, 49);
             this.rangeMaxInput.Margin = new System.Windows.Forms.Padding(1);
             this.rangeMaxInput.MaximumValue = 100;
@@ -1437,7 +1437,7 @@ namespace Office.TextStyling
             this.spacingInput.SetHideSelection(true);
             this.spacingInput.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.spacingInput.StepSize = 0.01F;
-            this.spacingInput.ValueType = App.Controls2.NumericTextBox.InputType.Float;
+            this.spacingInput.ValueType = App.Controls2.NumericTextBox.InputType.Single;
             this.spacingInput.Location = new System.Drawing.Point(154, 86);
             this.spacingInput.Margin = new System.Windows.Forms.Padding(1);
             this.spacingInput.MaximumValue = 100;

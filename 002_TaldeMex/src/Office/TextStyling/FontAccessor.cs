@@ -24,19 +24,19 @@ namespace Office.TextStyling
 
         #region 设计器反射访问的变量
         private System.ComponentModel.IContainer components;
-        private StyledTabControls.StyledTabControl tabControl;
+        private StyledTabControls.StyledTabControl mainTabControl;
         private System.Windows.Forms.TabPage rotateTab;
         private System.Windows.Forms.TabPage transparencyTab;
         private App.Controls.RoundedButton distributionSelector;
         private System.Windows.Forms.TabPage sizeTab;
         private System.Windows.Forms.TabPage textTab;
-        private System.Windows.Forms.TabPage extraTab;
+        private System.Windows.Forms.TabPage fillTab;
         private SyvoMex.QuickControl.AnimRadioButton lineColorRadio;
         private Labels.DefaultLabel rotationPanelHost;
         private SyvoMex.QuickControl.AnimRadioButton evenSpacingRadio;
         private ColorRangeControls.ColorRangeBar indexPicker;
         private Labels.DefaultLabel fillHost;
-        private SyvoMex.QuickControl.AnimRadioButton colorRangeRadio;
+        private SyvoMex.QuickControl.AnimRadioButton customSpacingRadio;
         private Controls2.NumericUpDown2 customCountInput;
         private SyvoMex.QuickControl.AnimRadioButton customCountRadio;
         private SyvoMex.QuickControl.AnimRadioButton lastRunRadio;
@@ -149,7 +149,7 @@ namespace Office.TextStyling
             // rotation mode handler keeps the two opposite afterwards.
             randomRotationPanel.Visible = false;
             randomTransparencyPanel.Visible = true;
-            tabControl.SelectedTabFont =
+            mainTabControl.SelectedTabFont =
                     new System.Drawing.Font(
                     Resources3.StringTable.GetString2(65752), 9.5F, System.Drawing.FontStyle.Bold,
                     System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -575,7 +575,7 @@ namespace Office.TextStyling
         {
             // Fill options only apply with the colour range mode; leaving it unchecks the fill box
             // so no hidden option stays on.
-            checkFillEnabled.Enabled = indexPicker.Enabled = colorRangeRadio.Checked;
+            checkFillEnabled.Enabled = indexPicker.Enabled = customSpacingRadio.Checked;
             if (!checkFillEnabled.Enabled)
                 checkFillEnabled.Checked = false;
         }

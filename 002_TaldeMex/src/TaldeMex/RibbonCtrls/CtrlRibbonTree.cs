@@ -576,7 +576,7 @@ namespace TaldeMex.RibbonCtrls
                     {
                         // 处理绑定属性生成的文本类型控件
                         item.Enabled = true;
-                        RibbonStructs.ERibbonPropertyType valType = RibbonStructs.ERibbonPropertyType.id;
+                        RibbonStructs.ERibbonPropertyType valType = RibbonStructs.ERibbonPropertyType.label;
                         if (Enum.TryParse(ctrl.BindingText, out valType))
                         {
                             ctrl.SetValue(lastSelectdRibbon.getPropertysValues(valType));

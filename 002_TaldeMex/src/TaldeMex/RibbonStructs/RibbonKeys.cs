@@ -2,10 +2,10 @@ using System;
 using App.Animation.Shared;
 using HelpViewer;
 using PowerPointTools2;
-using Office = Microsoft.Office.Core;
 
 namespace TaldeMex.RibbonStructs
 {
+    using Office = Microsoft.Office.Core;
     /// <summary>
     /// Primary这是我们的按钮命令
     /// condition是我们的按钮条件
@@ -100,8 +100,8 @@ namespace TaldeMex.RibbonStructs
                 // new ones, yields false.
                 switch (PowerPointHelpers.GetInstance().GetState())
                 {
-                    case PowerPointHelpers.RefreshLevel.V_Lifelong:
-                    case PowerPointHelpers.RefreshLevel.Promode:
+                    case PowerPointHelpers.RefreshLevel.Full:
+                    case PowerPointHelpers.RefreshLevel.Enhanced:
                         return true;
                     default:
                         return false;

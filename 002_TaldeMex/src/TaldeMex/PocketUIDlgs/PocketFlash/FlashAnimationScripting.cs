@@ -142,7 +142,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                         OnProcessEvent(value);
                     });
                 }
-                downResult = loader.DownloadFile(FileDownloader.ConvertFileLink(info.StrUrl, info), targetfile, false);
+                downResult = loader.DownloadFile(FileDownloader.GetSendParam(info.StrUrl, info), targetfile, false);
                 // When the downloader did not write to targetfile but info.StrLocalFile exists,
                 // that file is used instead.
                 if (!File.Exists(targetfile) && File.Exists(info.StrLocalFile))
@@ -198,19 +198,19 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                 PowerPointHelpers.RefreshLevel result = PowerPointHelpers.GetInstance().GetState();
                 List<PowerPointHelpers.RefreshLevel> vipLevels = new List<PowerPointHelpers.RefreshLevel>
                 {
-                    PowerPointHelpers.RefreshLevel.SuperVip,
-                    PowerPointHelpers.RefreshLevel.PermanentVip,
-                    PowerPointHelpers.RefreshLevel.Vip
+                    PowerPointHelpers.RefreshLevel.Enhanced,
+                    PowerPointHelpers.RefreshLevel.Full,
+                    PowerPointHelpers.RefreshLevel.Standard
                 };
                 // One label is rejected for every membership level, one needs a login, and one
                 // needs a membership level. The "mine" type always needs a login. The error code
                 // depends only on whether the user is logged in.
                 if (currentAnim.GetLabel() == StringTable.GetString2(57768) ||
-                    (currentAnim.GetLabel() == StringTable.GetString2(57756) && result == PowerPointHelpers.RefreshLevel.NotLoggedIn) ||
+                    (currentAnim.GetLabel() == StringTable.GetString2(57756) && result == PowerPointHelpers.RefreshLevel.None) ||
                     (currentAnim.GetLabel() == StringTable.GetString2(72384) && !vipLevels.Contains(result)) ||
-                    (currentAnim.Type == "mine" && result == PowerPointHelpers.RefreshLevel.NotLoggedIn))
+                    (currentAnim.Type == "mine" && result == PowerPointHelpers.RefreshLevel.None))
                 {
-                    Result = new BaseResult(false, "请登录后再做尝试 Please log in and try again", result == PowerPointHelpers.RefreshLevel.NotLoggedIn ? Error_NoLogin : Error_NoVip);
+                    Result = new BaseResult(false, "请登录后再做尝试 Please log in and try again", result == PowerPointHelpers.RefreshLevel.None ? Error_NoLogin : Error_NoVip);
                 }
                 else
                 {
@@ -254,7 +254,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                     // text box per value from the number down to 1. The value 1,
                                     // or text that is not a number, goes to the word splitting
                                     // below.
-                                    if (f.IfNumber && int.TryParse(f.Text, out number) && number > 1)
+                                    if (f.IsNumbered && int.TryParse(f.Text, out number) && number > 1)
                                     {
                                         int num = number;
                                         int count = 1;
@@ -437,7 +437,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                         }
                                     }
                                 }
-                                else if (f.Kind == ItemPanel.ItemKind.Img && File.Exists(f.Text))
+                                else if (f.Kind == ItemPanel.ItemKind.Image && File.Exists(f.Text))
                                 {
                                     RectangleF rectIf = Rectangle.Empty;
                                     // The image is disposed before AddPicture, so the file is no
@@ -463,7 +463,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                     slide.Shapes.AddPicture(f.Text, MsoTriState.msoFalse, MsoTriState.msoTrue, rectIf.X, rectIf.Y, rectIf.Width, rectIf.Height);
 
                                 }
-                                else if (f.Kind == ItemPanel.ItemKind.Zdh &&
+                                else if (f.Kind == ItemPanel.ItemKind.Shape &&
                                          PowerPointHelpers.IsShapeAccessible(f.SourceShape))
                                 {
                                      // Source shapes are pasted only while the source is still
@@ -531,7 +531,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                         // already rejected above, and membership levels skip the check. Three uses
                         // are allowed, and the count is saved before the download, so a failed
                         // download still uses up one try.
-                        if (result == PowerPointHelpers.RefreshLevel.LoggedIn)//非vip用户 Non vip users
+                        if (result == PowerPointHelpers.RefreshLevel.Basic)//非vip用户 Non vip users
                         {
                             int num = SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.GetSuperFlashUserTimes();
                             if (num >= 3)
@@ -559,7 +559,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                     var imgOrVdo = new List<string>();
                                     foreach (ItemPanel.ShapeItem f in officeShapes)
                                     {
-                                        if ((f.Kind == ItemPanel.ItemKind.Text) || ((f.Kind == ItemPanel.ItemKind.Zdh) && ShapeArranger.GetInstance().HasEditableText(f.SourceShape) ))
+                                        if ((f.Kind == ItemPanel.ItemKind.Text) || ((f.Kind == ItemPanel.ItemKind.Shape) && ShapeArranger.GetInstance().HasEditableText(f.SourceShape) ))
                                         {
                                             var txt = (f.Kind == ItemPanel.ItemKind.Text) ? f.Text : f.SourceShape.TextFrame.TextRange.TrimText().Text;
                                             if (!string.IsNullOrEmpty(txt))
@@ -579,8 +579,8 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                                 }
                                             }
                                         }
-                                        else if ((f.Kind == ItemPanel.ItemKind.Img && File.Exists(f.Text)) ||
-                                                 ((f.Kind == ItemPanel.ItemKind.Zdh && ShapeArranger.GetInstance().IsPictureShape(f.SourceShape))))
+                                        else if ((f.Kind == ItemPanel.ItemKind.Image && File.Exists(f.Text)) ||
+                                                 ((f.Kind == ItemPanel.ItemKind.Shape && ShapeArranger.GetInstance().IsPictureShape(f.SourceShape))))
                                         {
                                             // For picture source shapes, f.Text is added without
                                             // an existence check.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Ionic.Zip;
 using System.Windows.Forms;
-using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
@@ -13,6 +12,7 @@ using System.Xml.Schema;
 
 namespace TaldeMex.PocketUIDlgs.PocketFlash
 {
+    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
     /// <summary>
     /// Flash动画母板－幻灯片
     /// </summary>

@@ -60,16 +60,16 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
             Dictionary<string, object> typeList = new Dictionary<string, object>();
             for (int i = 0; i < pageCount; i++)
             {
-                RecordItem pageType = PresentationArchive.GetInstance().GetPageType(i);
+                RecordItem pageType = PresentationArchive.GetInstance().GetGroupById(PresentationArchive.GetInstance().GetShapeAt(i).Category);
                 // typeList serves only as a seen-set, so the first entry per Name wins and page
                 // order is kept. A null Name makes ContainsKey throw.
-                if (!typeList.ContainsKey(pageType.Name))
+                if (!typeList.ContainsKey(pageType.Key))
                 {
                     Dictionary<string, object> typeItem = new Dictionary<string, object>();
-                    typeItem.Add("name", pageType.Name);
+                    typeItem.Add("name", pageType.Key);
                     typeItem.Add("displayname", pageType.Value);
                     list.Add(typeItem);
-                    typeList.Add(pageType.Name, pageType.Value);
+                    typeList.Add(pageType.Key, pageType.Value);
                 }
             }
             // When the archive has no page types, seven fixed group headers are listed. Here name
@@ -122,7 +122,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         {
             // The requested type is recorded even when it has no entries.
             curDataType = dataType;
-            var datas = PresentationArchive.GetInstance().GetPageEntries(dataType);
+            var datas = PresentationArchive.GetInstance().GetShapesByGroup(dataType);
             if (datas.Count > 0)
             {
                 List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
@@ -177,7 +177,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                 string imgpath = SlideAnimator.CombinePath(PresentationArchive.GetInstance().GetBasePath(), result2.Subtitle);
                 // The preview is returned as file contents in base64 rather than as a path. An
                 // unknown id yields an empty string.
-                return SlideAnimator.FileToBase64(imgpath);
+                return SlideAnimator.ImageFileToBase64(imgpath);
             }
             return "";
         }
