@@ -459,7 +459,7 @@ namespace GroupManagement
                 Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                 this.statusLabel.Visible = true;
                 System.Windows.Forms.Application.DoEvents();
-                SmartLayoutSource sls = LayoutPublisher.Dlitayv08VQ(slide, new LayoutPublisher.ProgressCallback(ShowProgressCount), true);
+                SmartLayoutSource sls = LayoutPublisher.ParseSlideToSmartLayout(slide, new LayoutPublisher.ProgressCallback(ShowProgressCount), true);
                 // On failure the progress control stays visible; it is hidden only on the success
                 // path.
                 if (sls == null)

@@ -59,7 +59,7 @@ namespace GroupManagement
 						slide.Select();
 						Thread.Sleep(1000);
 						System.Windows.Forms.Application.DoEvents();
-						SmartLayoutSource slideSource = LayoutPublisher.CreateLayoutSource(slide, null, false);
+						SmartLayoutSource slideSource = LayoutPublisher.ParseSlideToSmartLayout(slide, null, false);
 						slideSource.Name = source.Name;
 						string filePath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + StringTable.GetString2(199088);
 						if ((bool)LayoutPublisher.SaveLayoutFile(slideSource, filePath, StringTable.GetString2(143486)) && File.Exists(filePath))

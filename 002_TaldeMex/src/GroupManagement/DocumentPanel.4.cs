@@ -66,7 +66,7 @@ namespace GroupManagement
                             // position.
                             statusLabel.Text = $"正在发布第{selectedSlides.IndexOf(slide) + 1}/{selectedSlides.Count}页...";
                             Application.DoEvents();
-                            SmartLayoutSource smartLayoutSource = SmartLayoutExport.LayoutPublisher.CreateLayoutSource(slide, null, false);
+                            SmartLayoutSource smartLayoutSource = SmartLayoutExport.LayoutPublisher.ParseSlideToSmartLayout(slide, null, false);
                             string layoutName = "";
                             if (!string.IsNullOrEmpty(groupName))
                             {

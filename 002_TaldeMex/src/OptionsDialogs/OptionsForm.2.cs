@@ -377,7 +377,7 @@ namespace OptionsDialogs
                 // Shows the progress label before the long read, and pumps messages so it is
                 // painted.
                 System.Windows.Forms.Application.DoEvents();
-                SmartLayoutSource obj = SmartLayoutExport.LayoutPublisher.CreateFromSlide(slide, ReadProgress, true);
+                SmartLayoutSource obj = SmartLayoutExport.LayoutPublisher.ParseSlideToSmartLayout(slide, ReadProgress, true);
                 if (obj == null)
                 {
                     MessageDisplay.Show2(StringTable.GetString2(143380), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
