@@ -1,84 +1,26 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
 using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 using Animation.Effects;
 using App.Animations;
-using App.Common;
-using Resources3;
 
 namespace App.Dialogs
 {
-    /// <summary>
-    /// Edits the flag of one animation library entry that makes it be added from its effect type
-    /// alone, as a page-click effect, instead of from its saved effect file. OK writes the flag
-    /// back to the animation library.
-    /// </summary>
-    internal class ProfileEditDialog : TitleBarForm
+    /// <summary>The on-click flag of one animation library entry (see OnClickFlagDialog).</summary>
+    internal class ProfileEditDialog : OnClickFlagDialog
     {
         private string entryId;
         private AnimationEffectInfo effectInfo;
 
-        private IContainer components;
-        private CheckBox onClickCheck;
-        private Button okButton;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ProfileEditDialog(string id, AnimationEffectInfo info)
+        public ProfileEditDialog(string id, AnimationEffectInfo info) : base(info.IsOnClick)
         {
-            InitializeComponent();
             this.entryId = id;
             this.effectInfo = info;
-            this.onClickCheck.Checked = info.IsOnClick;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OkButton_Click(object sender, EventArgs e)
+        protected override void SaveFlag(bool isOnClick)
         {
-            this.effectInfo.IsOnClick = this.onClickCheck.Checked;
+            this.effectInfo.IsOnClick = isOnClick;
             AnimationXmlStore.Instance().UpdateEntryFlag(this.entryId, this.effectInfo);
-            base.DialogResult = DialogResult.OK;
-            Close();
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void InitializeComponent()
-        {
-            this.components = new Container();
-            this.onClickCheck = new CheckBox();
-            this.okButton = new Button();
-            SuspendLayout();
-            this.onClickCheck.Font = new Font(StringTable.GetString2(56636), 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
-            this.onClickCheck.Location = new Point(24, 50);
-            this.onClickCheck.Size = new Size(220, 20);
-            this.onClickCheck.TabIndex = 0;
-            this.onClickCheck.Text = "单击时只添加动画效果类型";
-            this.okButton.BackColor = Color.FromArgb(255, 58, 24);
-            this.okButton.FlatStyle = FlatStyle.Flat;
-            this.okButton.ForeColor = Color.White;
-            this.okButton.Location = new Point(176, 90);
-            this.okButton.Size = new Size(75, 23);
-            this.okButton.TabIndex = 1;
-            this.okButton.Text = StringTable.GetString2(55914);
-            this.okButton.Click += OkButton_Click;
-            this.AutoScaleDimensions = new SizeF(6f, 12f);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(270, 130);
-            this.Controls.Add(this.onClickCheck);
-            this.Controls.Add(this.okButton);
-            this.StartPosition = FormStartPosition.CenterScreen;
-            ResumeLayout(false);
         }
     }
 }
