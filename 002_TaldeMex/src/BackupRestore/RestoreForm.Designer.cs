@@ -131,7 +131,7 @@ namespace BackupRestore
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            KkitYboOEFl = 12;
+            this.ChildBorderWidth = 12;
             this.ClientSize = new System.Drawing.Size(314, 110);
             this.Controls.Add((System.Windows.Forms.Control)this.groupBox1);
             this.Controls.Add((System.Windows.Forms.Control)this.cancel);

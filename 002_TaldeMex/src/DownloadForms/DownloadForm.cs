@@ -444,7 +444,7 @@ namespace DownloadForms
 			flatLabelDownloading.Location = new Point(46, 5);
 			flatLabelDownloading.Name = Resources3.StringTable.GetString2(132452);
 			flatLabelDownloading.BorderColor = Color.Gray;
-			flatLabelDownloading.IconImage = ImageResources2.ImageResource15();
+			flatLabelDownloading.NormalImage = ImageResources2.ImageResource15();
 			flatLabelDownloading.Padding = new Padding(0, 3, 0, 0);
 			flatLabelDownloading.HoverBackColor = Color.Cornsilk;
 			flatLabelDownloading.DisabledImage = null;
@@ -572,7 +572,7 @@ namespace DownloadForms
 			flatLabelProcessFailed.Location = new Point(57, 3);
 			flatLabelProcessFailed.Name = Resources3.StringTable.GetString2(132842);
 			flatLabelProcessFailed.BorderColor = Color.Gray;
-			flatLabelProcessFailed.IconImage = ImageResources2.GetBitmap51();
+			flatLabelProcessFailed.NormalImage = ImageResources2.GetBitmap51();
 			flatLabelProcessFailed.HoverBackColor = Color.Cornsilk;
 			flatLabelProcessFailed.DisabledImage = null;
 			flatLabelProcessFailed.AccentColor = Color.FromArgb(235, 94, 71);
@@ -676,7 +676,7 @@ namespace DownloadForms
 			flatLabelDownloadFailed.Location = new Point(3, 3);
 			flatLabelDownloadFailed.Name = Resources3.StringTable.GetString2(133094);
 			flatLabelDownloadFailed.BorderColor = Color.Gray;
-			flatLabelDownloadFailed.IconImage = ImageResources2.GetBitmap51();
+			flatLabelDownloadFailed.NormalImage = ImageResources2.GetBitmap51();
 			flatLabelDownloadFailed.HoverBackColor = Color.Cornsilk;
 			flatLabelDownloadFailed.DisabledImage = null;
 			flatLabelDownloadFailed.AccentColor = Color.FromArgb(235, 94, 71);

@@ -58,7 +58,7 @@ namespace ExcelCellFormatting
 					{
 						// The list holds what ExtractMarkedSegments returns, not the raw lines.
 						// Every count derived from entry.Value later counts those segments.
-						codeLines = ExtractMarkedSegments(component.CodeModule.Lines[1, countOfLines]);
+						codeLines = ExtractMarkedSegments(component.CodeModule.get_Lines(1, countOfLines));
 					}
 					// The key is the enum's name as text, such as "vbext_ct_StdModule", and it has
 					// to match the keys of customNames below.
@@ -279,7 +279,7 @@ namespace ExcelCellFormatting
 							{
 								CellColorFormatter.RangeCallSites.RangeSite16 = CallSite<Func<CallSite, object, Range>>.Create(Binder.Convert(CSharpBinderFlags.ConvertExplicit, typeof(Range), typeof(CellColorFormatter)));
 							}
-							mergeSheet.Range[lastCell, CellColorFormatter.RangeCallSites.RangeSite16.Target(CellColorFormatter.RangeCallSites.RangeSite16, worksheet.Cells[row - group.Value.Count, column])].Merge(Missing.Value);
+							mergeSheet[lastCell, CellColorFormatter.RangeCallSites.RangeSite16.Target(CellColorFormatter.RangeCallSites.RangeSite16, worksheet.Cells[row - group.Value.Count, column])].Merge(Missing.Value);
 						}
 						catch (SystemException)
 						{
@@ -447,7 +447,7 @@ namespace ExcelCellFormatting
 					}
 					// This merge is kept apart from the cell writes in its own try, so a failure
 					// leaves the list unmerged and the clipboard step still runs.
-					summarySheet.Range[namesCell, CellColorFormatter.RangeCallSites.RangeSite40.Target(CellColorFormatter.RangeCallSites.RangeSite40, worksheet.Cells[row + 1, column + 2])].Merge(Missing.Value);
+					summarySheet[namesCell, CellColorFormatter.RangeCallSites.RangeSite40.Target(CellColorFormatter.RangeCallSites.RangeSite40, worksheet.Cells[row + 1, column + 2])].Merge(Missing.Value);
 				}
 				catch (SystemException)
 				{

@@ -78,7 +78,7 @@ namespace ExcelCellFormatting
 				// Only the rows of the current region are shifted right, not the whole sheet
 				// column.
 				Range endCell = excelWorksheet.Cells[currentRegion.Rows.Count + currentRegion.Row - 1, targetIndex];
-				Range insertRange = excelWorksheet.Range[startCell, endCell];
+				Range insertRange = excelWorksheet[startCell, endCell];
 				XlInsertShiftDirection xlInsertShiftDirection = XlInsertShiftDirection.xlShiftToRight;
 				insertRange.Columns.Insert(xlInsertShiftDirection, Type.Missing);
 				for (int i = currentRegion.Row; i < currentRegion.Row + currentRegion.Rows.Count; i++)
@@ -101,7 +101,7 @@ namespace ExcelCellFormatting
 						{
 							Range rng = excelWorksheet.Cells[i, targetIndex] as Range;
 							Range to = excelWorksheet.Cells[i + filter.OriginalSelection.MergeArea.Rows.Count - 1, targetIndex] as Range;
-							excelWorksheet.Range[rng, to].Merge(Type.Missing);
+							excelWorksheet[rng, to].Merge(Type.Missing);
 							// Skip the rest of the neighbour's merged span so the new column
 							// copies it as one block; the loop's own increment then moves past it.
 							// Example: a span of 3 rows starting at row 5 merges rows 5-7 and
@@ -112,7 +112,7 @@ namespace ExcelCellFormatting
 					else
 					{
 						Range rng2 = excelWorksheet.Cells[i, targetIndex] as Range;
-						Range to2 = excelWorksheet.Range[filter.OriginalSelection, rng2] as Range;
+						Range to2 = excelWorksheet[filter.OriginalSelection, rng2] as Range;
 						to2.Merge(Type.Missing);
 					}
 				}
@@ -125,7 +125,7 @@ namespace ExcelCellFormatting
 				}
 				Range startCell2 = excelWorksheet.Cells[targetIndex, currentRegion.Column];
 				Range endCell2 = excelWorksheet.Cells[targetIndex, currentRegion.Columns.Count + currentRegion.Column - 1];
-				Range insertRange2 = excelWorksheet.Range[startCell2, endCell2];
+				Range insertRange2 = excelWorksheet[startCell2, endCell2];
 				XlInsertShiftDirection xlInsertShiftDirection2 = XlInsertShiftDirection.xlShiftDown;
 				insertRange2.Rows.Insert(xlInsertShiftDirection2, Type.Missing);
 				for (int j = currentRegion.Column; j < currentRegion.Column + currentRegion.Columns.Count; j++)
@@ -145,7 +145,7 @@ namespace ExcelCellFormatting
 						{
 							Range rng3 = excelWorksheet.Cells[targetIndex, j] as Range;
 							Range to3 = excelWorksheet.Cells[targetIndex, j + cursor.OriginalSelection.MergeArea.Columns.Count - 1] as Range;
-							excelWorksheet.Range[rng3, to3].Merge(Type.Missing);
+							excelWorksheet[rng3, to3].Merge(Type.Missing);
 							// Same skip as in the column case, applied across the neighbour's
 							// merged columns.
 							j += cursor.OriginalSelection.MergeArea.Columns.Count - 1;
@@ -154,7 +154,7 @@ namespace ExcelCellFormatting
 					else
 					{
 						Range rng4 = excelWorksheet.Cells[targetIndex, j] as Range;
-						Range to4 = excelWorksheet.Range[cursor.OriginalSelection, rng4] as Range;
+						Range to4 = excelWorksheet[cursor.OriginalSelection, rng4] as Range;
 						to4.Merge(Type.Missing);
 					}
 				}

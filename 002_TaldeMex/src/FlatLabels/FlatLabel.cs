@@ -15,18 +15,29 @@ namespace FlatLabels
         public enum FlatLabelStyle
         {
             ImageOnly,
-            ImageAndText
+            ImageAndText,
+            ImageAboveText,
+            TopCenter,
+            TopLeft,
+            BottomLeft
         }
 
         private DialogResult dialogResult;
         private bool handCursor;
         private bool isChecked;
         private bool isHovered;
+        private bool isPressed;
+        private bool hoverEnabled = true;
+        private bool stretchImage;
+        private bool showFocusRect;
+        private int lineSpacing;
         private FlatLabelStyle labelStyle = FlatLabelStyle.ImageAndText;
         private Image normalImage;
         private Image hoverImage;
         private Image checkedImage;
         private Image disabledImage;
+        private Image pressedImage;
+        private Color borderColor = Color.Gray;
         private Color hoverForeColor = Color.Gray;
         private Color disabledForeColor = Color.DarkGray;
         private Color hoverBackColor = Color.Transparent;
@@ -113,6 +124,48 @@ namespace FlatLabels
             set { disabledImage = value; Invalidate(); }
         }
 
+        public Image PressedImage
+        {
+            get { return pressedImage; }
+            set { pressedImage = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Whether the label follows the mouse (hover image, colours and back colour).
+        /// </summary>
+        public bool HoverEnabled
+        {
+            get { return hoverEnabled; }
+            set { hoverEnabled = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Draws the image stretched over the content area instead of at its own size.
+        /// </summary>
+        public bool StretchImage
+        {
+            get { return stretchImage; }
+            set { stretchImage = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Draws a focus rectangle while the label has the focus.
+        /// </summary>
+        public bool ShowFocusRect
+        {
+            get { return showFocusRect; }
+            set { showFocusRect = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Extra pixels between the lines of a text drawn under or beside the image.
+        /// </summary>
+        public int LineSpacing
+        {
+            get { return lineSpacing; }
+            set { lineSpacing = value; Invalidate(); }
+        }
+
         public Color HoverForeColor
         {
             get { return hoverForeColor; }
@@ -132,12 +185,21 @@ namespace FlatLabels
         }
 
         /// <summary>
-        /// Colour of the border, drawn when ShowBorder is set.
+        /// Colour of the text of a checked label.
         /// </summary>
         public Color AccentColor
         {
             get { return accentColor; }
             set { accentColor = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// Colour of the border, drawn when ShowBorder is set.
+        /// </summary>
+        public Color BorderColor
+        {
+            get { return borderColor; }
+            set { borderColor = value; Invalidate(); }
         }
 
         public int ImageTextSpacing
@@ -196,6 +258,20 @@ namespace FlatLabels
             base.OnMouseLeave(e);
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            isPressed = e.Button == MouseButtons.Left;
+            Invalidate();
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            isPressed = false;
+            Invalidate();
+            base.OnMouseUp(e);
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             Invalidate();
@@ -218,7 +294,11 @@ namespace FlatLabels
             {
                 return checkedImage;
             }
-            if (isHovered && hoverImage != null)
+            if (isPressed && pressedImage != null)
+            {
+                return pressedImage;
+            }
+            if (isHovered && hoverEnabled && hoverImage != null)
             {
                 return hoverImage;
             }
@@ -231,7 +311,11 @@ namespace FlatLabels
             {
                 return disabledForeColor;
             }
-            return isHovered ? hoverForeColor : ForeColor;
+            if (isChecked)
+            {
+                return accentColor;
+            }
+            return isHovered && hoverEnabled ? hoverForeColor : ForeColor;
         }
 
         private GraphicsPath CreateOutline(Rectangle rect)
@@ -256,7 +340,7 @@ namespace FlatLabels
             Graphics g = pe.Graphics;
             g.SmoothingMode = SmoothingMode.AntiAlias;
             Rectangle bounds = new Rectangle(0, 0, Width - 1, Height - 1);
-            if (isHovered && Enabled && hoverBackColor != Color.Transparent)
+            if (isHovered && hoverEnabled && Enabled && hoverBackColor != Color.Transparent)
             {
                 using (GraphicsPath path = CreateOutline(bounds))
                 using (SolidBrush brush = new SolidBrush(hoverBackColor))
@@ -267,12 +351,42 @@ namespace FlatLabels
 
             Rectangle content = new Rectangle(Padding.Left, Padding.Top, Width - Padding.Horizontal, Height - Padding.Vertical);
             Image image = CurrentImage();
+            if (stretchImage && image != null)
+            {
+                g.DrawImage(image, content);
+                image = null;
+            }
             if (labelStyle == FlatLabelStyle.ImageOnly || string.IsNullOrEmpty(Text))
             {
                 if (image != null)
                 {
                     g.DrawImage(image, content.X + (content.Width - image.Width) / 2, content.Y + (content.Height - image.Height) / 2, image.Width, image.Height);
                 }
+            }
+            else if (labelStyle == FlatLabelStyle.ImageAboveText || labelStyle == FlatLabelStyle.TopCenter)
+            {
+                // The image is centred at the top, the text centred under it.
+                int imageHeight = image != null ? image.Height + imageTextSpacing : 0;
+                if (image != null)
+                {
+                    g.DrawImage(image, content.X + (content.Width - image.Width) / 2, content.Y, image.Width, image.Height);
+                }
+                Rectangle textRect = new Rectangle(content.X, content.Y + imageHeight, content.Width, content.Height - imageHeight);
+                DrawLines(g, textRect, TextFormatFlags.HorizontalCenter);
+            }
+            else if (labelStyle == FlatLabelStyle.TopLeft || labelStyle == FlatLabelStyle.BottomLeft)
+            {
+                // Image and text in one row from the left, at the top or at the bottom.
+                int imageWidth = image != null ? image.Width + imageTextSpacing : 0;
+                Size textSize = TextRenderer.MeasureText(g, Text, Font, content.Size, TextFormatFlags.NoPadding);
+                int rowHeight = Math.Max(image != null ? image.Height : 0, textSize.Height);
+                int y = labelStyle == FlatLabelStyle.TopLeft ? content.Y : content.Bottom - rowHeight;
+                if (image != null)
+                {
+                    g.DrawImage(image, content.X, y + (rowHeight - image.Height) / 2, image.Width, image.Height);
+                }
+                Rectangle textRect = new Rectangle(content.X + imageWidth, y, content.Width - imageWidth, rowHeight);
+                DrawLines(g, textRect, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
             }
             else
             {
@@ -291,10 +405,33 @@ namespace FlatLabels
             if (showBorder && borderWidth > 0)
             {
                 using (GraphicsPath path = CreateOutline(bounds))
-                using (Pen pen = new Pen(accentColor, borderWidth))
+                using (Pen pen = new Pen(borderColor, borderWidth))
                 {
                     g.DrawPath(pen, path);
                 }
+            }
+            if (showFocusRect && Focused)
+            {
+                ControlPaint.DrawFocusRectangle(g, ClientRectangle);
+            }
+        }
+
+        /// <summary>
+        /// Draws the text line by line, LineSpacing pixels apart.
+        /// </summary>
+        private void DrawLines(Graphics g, Rectangle rect, TextFormatFlags align)
+        {
+            string[] lines = Text.Replace("\r\n", "\n").Split('\n');
+            int lineHeight = TextRenderer.MeasureText(g, "0", Font).Height + lineSpacing;
+            int y = rect.Y;
+            if ((align & TextFormatFlags.VerticalCenter) != 0)
+            {
+                y += (rect.Height - lineHeight * lines.Length + lineSpacing) / 2;
+            }
+            foreach (string line in lines)
+            {
+                TextRenderer.DrawText(g, line, Font, new Rectangle(rect.X, y, rect.Width, lineHeight), CurrentForeColor(), (align & ~TextFormatFlags.VerticalCenter) | TextFormatFlags.NoPadding);
+                y += lineHeight;
             }
         }
     }

@@ -200,7 +200,7 @@ internal class ExitButtonForm : Form
 		buttonExit = new Button();
 		SuspendLayout();
 		buttonExit.BackColor = Color.White;
-		buttonExit.BackgroundImage = (Image)App.Images.ImageResources2.LoadBitmap03();
+		buttonExit.BackgroundImage = (Image)ImageResources.ImageResources2.LoadBitmap03();
 		buttonExit.BackgroundImageLayout = ImageLayout.Stretch;
 		buttonExit.FlatAppearance.BorderSize = 0;
 		buttonExit.FlatStyle = FlatStyle.Flat;

@@ -92,6 +92,14 @@ namespace StyledTabControls
             get { return TagSelectedText; }
             set { TagSelectedText = value; this.Invalidate(); }
         }
+        [Description("设置或获取tag圆角半径")]
+        [Category("TabSettings")]
+        public int TagCornerRadius
+        {
+            get { return TagRadius; }
+            set { TagRadius = value; this.Invalidate(); }
+        }
+        protected int TagRadius;
         [Description("设置或获取是否显示boder")]
         [Category("TabSettings")]
         public bool ShowBorder

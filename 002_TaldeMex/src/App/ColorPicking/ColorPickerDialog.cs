@@ -211,7 +211,7 @@ namespace App.ColorPicking
       {
         if (cmbPreColor.Items.Count <= 0)
         {
-          Selection.Name = SwatchArchive.GetInstance().GetValue("ObjectBoth", false);
+          Selection.Name = SwatchArchive.GetInstance().AddGroup("ObjectBoth", false);
         }
         else
         {
@@ -370,13 +370,13 @@ namespace App.ColorPicking
       pnlCustomColor.Name = "pnlCustomColor";
       pnlCustomColor.Padding = new Padding(1);
       pnlCustomColor.PanelBackColor = Color.White;
-      pnlCustomColor.ItemAnchor = Enums3.AnchorMode.TopLeft;
+      pnlCustomColor.OrderMode = Enums3.AnchorMode.TopLeft;
       pnlCustomColor.Direction = Enums.ScrollMode.Vertical;
       pnlCustomColor.Style = Enums2.LayoutMode.Flow;
       pnlCustomColor.PanelPadding = new Padding(5, 4, 2, 1);
       pnlCustomColor.RoundedCorners = true;
       pnlCustomColor.UseBalloonTips = false;
-      pnlCustomColor.AutoArrange = true;
+      pnlCustomColor.ShowTooltips = true;
       pnlCustomColor.Size = new Size(324, 108);
       pnlCustomColor.TabIndex = 87;
       chkDetectMode.AutoSize = true;

@@ -93,6 +93,11 @@ namespace App.Common
 		private Point shadowOffset = new Point(0);
 
 		/// <summary>
+		/// 阴影窗口边框宽度
+		/// </summary>
+		private int childBorderWidth = 4;
+
+		/// <summary>
 		/// 窗口关闭执行对应事件
 		/// </summary>
 		private EventHandler terminated;
@@ -706,6 +711,25 @@ namespace App.Common
 			set
 			{
 				this.shadowOffset = value;
+			}
+		}
+
+		/// <summary>
+		/// 阴影窗口边框宽度
+		/// </summary>
+		[Category("Skin")]
+		[Description("阴影窗口在主窗口四周的宽度。")]
+		public int ChildBorderWidth
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return this.childBorderWidth;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				this.childBorderWidth = value;
 			}
 		}
 

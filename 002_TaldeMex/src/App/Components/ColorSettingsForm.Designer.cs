@@ -939,7 +939,7 @@ namespace App.Components
             AutoScaleDimensions = new SizeF(6F, 12F);
             AutoScaleMode = AutoScaleMode.Font;
             BackgroundImage = ((Image)(resources.GetObject(StringTable.GetString2(182708))));
-            BaseModelShadowWidth = 10;
+            ChildBorderWidth = 10;
             ClientSize = new Size(778, 376);
             Controls.Add(previewGroupPanel);
             Controls.Add(previewTitleLabel);

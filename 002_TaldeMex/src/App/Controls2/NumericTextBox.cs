@@ -46,6 +46,22 @@ namespace App.Controls2
 		}
 
 		[Category("扩展属性")]
+		[Description("确认时是否把数值限制在最小值和最大值之间")]
+		public bool ClampToRange
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return clampToRange;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				clampToRange = value;
+			}
+		}
+
+		[Category("扩展属性")]
 		[Description("设置允许类型：\nString跟普通TextBox功能一样\nNumeric只要是数字就可以")]
 		public InputType AllowedInputType
 		{
@@ -312,7 +328,7 @@ namespace App.Controls2
 		{
 			// A mixed field left empty stays empty; otherwise validation would fill it with the
 			// minimum and lose the mixed state.
-			if (IsMixed && base.Text == "")
+			if ((IsMixed && base.Text == "") || !clampToRange)
 			{
 				return;
 			}
@@ -637,6 +653,8 @@ namespace App.Controls2
 		private int decimalPlaces;
 
 		private bool isMixed;
+
+		private bool clampToRange = true;
 
 		private string lastCommittedText;
 	}

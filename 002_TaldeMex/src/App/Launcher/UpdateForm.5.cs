@@ -133,7 +133,7 @@ namespace App.Launcher
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OnFormShown(object sender, EventArgs e)
         {
-            PkCoWfcE8bm();
+            ThreadTest();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

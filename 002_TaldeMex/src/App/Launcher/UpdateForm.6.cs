@@ -110,7 +110,7 @@ namespace App.Launcher
             this.mainTabs.Name = Resources3.StringTable.GetString2(354816);
             this.mainTabs.SelectedIndex = 0;
             this.mainTabs.SelectedTabFont = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 0.1F );
-            this.mainTabs.ShowTopBorder = false;
+            this.mainTabs.ShowBorder = false;
             this.mainTabs.Size = new System.Drawing.Size(584, 362);
             this.mainTabs.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.mainTabs.BottomBorderColor = System.Drawing.Color.FromArgb(251, 251, 251);
@@ -183,7 +183,7 @@ namespace App.Launcher
             this.closeButton.BackColor = System.Drawing.Color.Transparent;
             this.closeButton.HoverEnabled = true;
             this.closeButton.Checked = false;
-            this.closeButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.closeButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.closeButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.closeButton.HoverImage = App.Images.ImageResources2.ImageResource34();
             this.closeButton.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
@@ -213,7 +213,7 @@ namespace App.Launcher
             this.checkStatus.BackColor = System.Drawing.Color.Transparent;
             this.checkStatus.HoverEnabled = true;
             this.checkStatus.Checked = false;
-            this.checkStatus.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.checkStatus.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.checkStatus.DialogResult = System.Windows.Forms.DialogResult.None;
             this.checkStatus.HoverImage = App.Images.ImageResources2.ImageResource46();
             this.checkStatus.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
@@ -281,7 +281,7 @@ namespace App.Launcher
             this.enableToggle.BackColor = System.Drawing.Color.Transparent;
             this.enableToggle.HoverEnabled = true;
             this.enableToggle.Checked = false;
-            this.enableToggle.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.enableToggle.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.enableToggle.DialogResult = System.Windows.Forms.DialogResult.None;
             this.enableToggle.HoverImage = null;
             this.enableToggle.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F);
@@ -311,7 +311,7 @@ namespace App.Launcher
             this.installStatus.BackColor = System.Drawing.Color.Transparent;
             this.installStatus.HoverEnabled = false;
             this.installStatus.Checked = false;
-            this.installStatus.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.installStatus.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.installStatus.DialogResult = System.Windows.Forms.DialogResult.None;
             this.installStatus.Dock = System.Windows.Forms.DockStyle.Top;
             this.installStatus.HoverImage = null;
@@ -495,7 +495,7 @@ namespace App.Launcher
             this.backButton.BackColor = System.Drawing.Color.Transparent;
             this.backButton.HoverEnabled = false;
             this.backButton.Checked = false;
-            this.backButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.backButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.backButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.backButton.HoverImage = null;
             this.backButton.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 10.5F);
@@ -533,7 +533,7 @@ namespace App.Launcher
             this.nextButton.BackColor = System.Drawing.Color.Transparent;
             this.nextButton.HoverEnabled = true;
             this.nextButton.Checked = false;
-            this.nextButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
+            this.nextButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopCenter;
             this.nextButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.nextButton.HoverImage = null;
             this.nextButton.Font = new System.Drawing.Font(Resources3.StringTable.GetString2(65752), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
@@ -598,7 +598,7 @@ namespace App.Launcher
             this.browseButton.BackColor = System.Drawing.Color.Transparent;
             this.browseButton.HoverEnabled = true;
             this.browseButton.Checked = false;
-            this.browseButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
+            this.browseButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
             this.browseButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.browseButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.browseButton.HoverImage = null;
@@ -720,7 +720,7 @@ namespace App.Launcher
             this.saveButton.BackColor = System.Drawing.Color.Transparent;
             this.saveButton.HoverEnabled = false;
             this.saveButton.Checked = false;
-            this.saveButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.TopLeft;
+            this.saveButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.TopLeft;
             this.saveButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.saveButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.saveButton.HoverImage = null;
@@ -821,7 +821,7 @@ namespace App.Launcher
             this.cancelButton.BackColor = System.Drawing.Color.Transparent;
             this.cancelButton.HoverEnabled = true;
             this.cancelButton.Checked = false;
-            this.cancelButton.ImageAlignment = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
+            this.cancelButton.LabelStyle = FlatLabels.FlatLabel.FlatLabelStyle.BottomLeft;
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cancelButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.cancelButton.HoverImage = null;

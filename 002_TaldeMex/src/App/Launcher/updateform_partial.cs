@@ -328,23 +328,23 @@ namespace App.Launcher
 						string userName = PowerPointTools2.PowerPointHelpers.GetInstance().GetUserName();
 						if ( userName != "" && userName != currentVersion )
 						{
-							checkStatus.jgpDe1oq0ZU = true;
+							checkStatus.Checked = true;
 							checkStatus.Tag = Resources3.StringTable.GetString2( 0x68BC0 );
 							break;
 						}
 					}
-					this.checkStatus.jgpDe1oq0ZU = false;
-					this.installStatus.jgpDe1oq0ZU = true;
+					this.checkStatus.Checked = false;
+					this.installStatus.Checked = true;
 					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68C40 );
 					break;
 				case 1:
-					this.checkStatus.jgpDe1oq0ZU = false;
-					this.installStatus.jgpDe1oq0ZU = true;
+					this.checkStatus.Checked = false;
+					this.installStatus.Checked = true;
 					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68CC4 );
 					break;
 				case -1:
 				case -2:
-					this.checkStatus.jgpDe1oq0ZU = true;
+					this.checkStatus.Checked = true;
 					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68D06 );
 					break;
 				case -3:

@@ -12,7 +12,7 @@ namespace TaldeMex.PocketUIDlgs.PocketBaseForm
     internal class SkinForm : Form
     {
         /// <summary>
-        /// Width of the shadow on each side of the dialog, in pixels.
+        /// Width of the shadow on each side of a dialog that does not set its own, in pixels.
         /// </summary>
         private const int ShadowSize = 4;
 
@@ -97,7 +97,9 @@ namespace TaldeMex.PocketUIDlgs.PocketBaseForm
                 return;
             }
             Rectangle bounds = mainForm.Bounds;
-            bounds.Inflate(ShadowSize, ShadowSize);
+            App.Common.TitleBarForm titleBarForm = mainForm as App.Common.TitleBarForm;
+            int size = titleBarForm != null ? titleBarForm.ChildBorderWidth : ShadowSize;
+            bounds.Inflate(size, size);
             if (Bounds != bounds)
             {
                 Bounds = bounds;

@@ -1,0 +1,9 @@
+// Stands in for the COM interop type ADODB.Stream (ActiveX Data Objects, msado15.dll): Windows serves it as a COM library and NuGet serves no interop
+// assembly for it, so only the members the add-in calls are declared here.
+
+namespace ADODB
+{
+    public interface Stream : _Stream
+    {
+    }
+}
