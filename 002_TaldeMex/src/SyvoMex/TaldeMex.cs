@@ -747,6 +747,130 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the step/random animation window for the selected shapes.</summary>
+        public void OnStepAnimation(IRibbonControl control)
+        {
+            AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the editor of the animation library's groups and entries.</summary>
+        public void OnAnimationLibraryEditor(IRibbonControl control)
+        {
+            AnimationTool2.AnimationForm form = AnimationTool2.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the formula calculator.</summary>
+        public void OnCalculator(IRibbonControl control)
+        {
+            new App.Calculator.CalculatorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Picks colours from an image the user chooses and keeps them as a colour swatch.</summary>
+        public void OnColorPicker(IRibbonControl control)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Images (*.png;*.jpg;*.bmp)|*.png;*.jpg;*.jpeg;*.bmp";
+                if (dialog.ShowDialog(this.OwnerWindow) != DialogResult.OK)
+                {
+                    return;
+                }
+                new App.ColorPicking.ColorPickerDialog(dialog.FileName).Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the colour settings (theme colours, colour replacement) window.</summary>
+        public void OnColorSettings(IRibbonControl control)
+        {
+            App.Components.ColorSettingsForm form = App.Components.ColorSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the mosaic grid window for the selected shapes.</summary>
+        public void OnShapeGrid(IRibbonControl control)
+        {
+            App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Shows the tip that offers to switch between the simple and the pro mode, unless it was closed in this session.</summary>
+        public void OnModelTips(IRibbonControl control)
+        {
+            if (this.HideModelTipsCurrent)
+            {
+                return;
+            }
+            App.ModelTips.ModelTipsDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Asks whether to preview the personal smart layouts.</summary>
+        public void OnPreviewConfirm(IRibbonControl control)
+        {
+            App.Preview.PreviewConfirmDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Restores the add-in's data from a backup.</summary>
+        public void OnRestoreBackup(IRibbonControl control)
+        {
+            new BackupRestore.RestoreForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the backup settings.</summary>
+        public void OnBackupSettings(IRibbonControl control)
+        {
+            new BackupTools.BackupSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the page that lists the published versions.</summary>
+        public void OnWebData(IRibbonControl control)
+        {
+            new BrowserData.WebDataForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of "copy after" and makes the copies of the selected shapes.</summary>
+        public void OnCopyAfter(IRibbonControl control)
+        {
+            new CopyAfterSettings.CopyAfterForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the sign-in verification code window.</summary>
+        public void OnFeedback(IRibbonControl control)
+        {
+            new FeedbackForm.FeedbackForm2().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Downloads the files of a resource and puts them on the selected shapes.</summary>
+        public void OnMultiFileDownload(IRibbonControl control)
+        {
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+                {
+                    shapes.Add(shape);
+                }
+            }
+            new FileDownloadUi.MultiFileDownloadForm(new global::TaldeMex.PAHelperTool.download_helper.DownLoadInfo(), shapes).Show(this.OwnerWindow);
+        }
+
         #endregion
     }
 }

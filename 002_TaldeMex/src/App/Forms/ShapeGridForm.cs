@@ -37,6 +37,10 @@ namespace App.Forms
 		
 		public static  ShapeGridForm GetInstance()
         {
+            if (instance == null)
+            {
+                instance = new ShapeGridForm();
+            }
             return instance;
         }
 		
