@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // The jobs of part D2, run through their ribbon callbacks on the PowerPoint stand-in: two shapes selected on
+    // the first slide, the window's button pressed, the presentation read afterwards.
+    public class D2Tests
+    {
+        [Fact]
+        public void StepAnimationAddsOneEffectPerSelectedShape()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnStepAnimation(null);
+                AnimationTools3.AnimationSettingsForm form = Find<AnimationTools3.AnimationSettingsForm>();
+                Press(form, "buttonStepAnimation");
+                form.Hide();
+                Assert.Equal(2, host.Slide.TimeLine.MainSequence.Count);
+            }
+        }
+
+        [Fact]
+        public void ShapeGridArrangesTheSelectedShapes()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnShapeGrid(null);
+                App.Forms.ShapeGridForm form = Find<App.Forms.ShapeGridForm>();
+                Press(form, "applyButton");
+                form.Hide();
+                Assert.NotEqual(new[] { 100f, 350f }, new[] { host.Slide.Shapes[1].Left, host.Slide.Shapes[2].Left });
+            }
+        }
+
+        [Fact]
+        public void ModelTipSwitchesTheModeAndStaysAwayOnceClosed()
+        {
+            using (Host host = new Host())
+            {
+                PowerPointTools2.PowerPointHelpers.AppTag before = PowerPointTools2.PowerPointHelpers.GetModelType();
+                host.AddIn.OnModelTips(null);
+                App.ModelTips.ModelTipsDialog tip = Find<App.ModelTips.ModelTipsDialog>();
+                Press(tip, "buttonSubmit");
+                Assert.NotEqual(before, PowerPointTools2.PowerPointHelpers.GetModelType());
+
+                host.AddIn.OnModelTips(null);
+                tip.GetType().GetMethod("buttonExit_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tip, new object[] { null, EventArgs.Empty });
+                tip.Hide();
+                host.AddIn.OnModelTips(null);
+                Assert.False(tip.Visible);
+                PowerPointTools2.PowerPointHelpers.StoreAppTag(before);
+            }
+        }
+
+        static T Find<T>() where T : Form
+        {
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Single();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        // Presses a button of a window: PerformClick where the button has it, else its Click as a mouse click raises it.
+        static void Press(Form form, string button)
+        {
+            Control control = Field<Control>(form, button);
+            IButtonControl pressable = control as IButtonControl;
+            if (pressable != null)
+                pressable.PerformClick();
+            else
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        sealed class Host : IDisposable
+        {
+            public readonly SyvoMex.TaldeMex AddIn = new SyvoMex.TaldeMex();
+            public readonly Slide Slide;
+            public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
+            readonly Timer closer = new Timer { Interval = 300 };
+            Array custom = new object[0];
+
+            public Host()
+            {
+                Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+                Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+                Slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+                Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
+                Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
+                AddIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+                AddIn.OnStartupComplete(ref custom);
+                // Message boxes (modal or not) are noted and closed, as a user would.
+                closer.Tick += (sender, e) =>
+                {
+                    foreach (Dialogs3.MessageDisplay box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().ToList())
+                    {
+                        Messages.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                closer.Start();
+            }
+
+            public void Dispose()
+            {
+                closer.Dispose();
+                AddIn.OnBeginShutdown(ref custom);
+                AddIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            }
+        }
+    }
+}
