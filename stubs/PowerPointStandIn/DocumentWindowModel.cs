@@ -34,18 +34,25 @@ namespace PowerPointStandIn
             shown = slide;
         }
 
-        internal void Select(ShapeModel shape, bool replace)
+        internal void Select(IEnumerable<ShapeModel> shapes, bool replace)
         {
-            Show(shape.Owner.Slide);
+            Show(shapes.First().Owner.Slide);
             if (replace)
                 selected.Clear();
-            if (!selected.Contains(shape))
-                selected.Add(shape);
+            selected.AddRange(shapes.Where(s => !selected.Contains(s)).ToList());
+            Changed();
         }
 
         internal void Unselect(ShapeModel shape)
         {
-            selected.Remove(shape);
+            if (selected.Remove(shape))
+                Changed();
+        }
+
+        /// <summary>Tells the add-in that the selection changed, as PowerPoint does through its application's event.</summary>
+        internal void Changed()
+        {
+            PowerPointApplication.Of(presentation.Application).Raise("WindowSelectionChange", Selection);
         }
 
         public Presentation Presentation
@@ -152,6 +159,7 @@ namespace PowerPointStandIn
             public void Unselect()
             {
                 window.selected.Clear();
+                window.Changed();
             }
         }
     }

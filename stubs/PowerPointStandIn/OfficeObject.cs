@@ -20,6 +20,14 @@ namespace PowerPointStandIn
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         readonly Dictionary<string, Delegate> handlers = new Dictionary<string, Delegate>();
 
+        Type type;
+
+        /// <summary>The interface through which the add-in sees this object.</summary>
+        internal Type Interface
+        {
+            get { return type; }
+        }
+
         /// <summary>The proxy through which the add-in sees this object.</summary>
         public object Self { get; private set; }
 
@@ -30,8 +38,37 @@ namespace PowerPointStandIn
 
         public static object Create(Type type, OfficeObject backing)
         {
+            backing.type = type;
             backing.Self = Generator.CreateInterfaceProxyWithoutTarget(type, backing);
             return backing.Self;
+        }
+
+        /// <summary>The object of the model behind a proxy that the add-in hands back.</summary>
+        public static T ModelOf<T>(object proxy) where T : OfficeObject
+        {
+            return (T)((IProxyTargetAccessor)proxy).GetInterceptors()[0];
+        }
+
+        /// <summary>
+        /// Takes over what was set on another object of the model, as a copy does: plain values as they are, the
+        /// plain child objects (fill, line, font, timing...) as copies of their own.
+        /// </summary>
+        internal void CopyValuesFrom(OfficeObject other)
+        {
+            foreach (KeyValuePair<string, object> pair in other.values)
+            {
+                var accessor = pair.Value as IProxyTargetAccessor;
+                var child = accessor == null ? null : accessor.GetInterceptors()[0] as OfficeObject;
+                if (child != null && child.GetType() == typeof(OfficeObject))
+                {
+                    var copy = new OfficeObject();
+                    Create(child.type, copy);
+                    copy.CopyValuesFrom(child);
+                    values[pair.Key] = copy.Self;
+                }
+                else
+                    values[pair.Key] = pair.Value;
+            }
         }
 
         /// <summary>Sets a plain property as the add-in would, without going through the proxy.</summary>

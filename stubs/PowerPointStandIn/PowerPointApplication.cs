@@ -13,6 +13,13 @@ namespace PowerPointStandIn
         internal readonly List<PresentationModel> Open = new List<PresentationModel>();
         internal PresentationModel Active;
 
+        // The clipboard: what was copied last (shapes with their effects, or slides), and the picked-up animation.
+        internal List<ShapeModel> ClipShapes = new List<ShapeModel>();
+        internal List<EffectModel> ClipEffects = new List<EffectModel>();
+        internal List<SlideModel> ClipSlides = new List<SlideModel>();
+        internal List<EffectModel> PickedAnimation = new List<EffectModel>();
+        internal string ClipText = "";
+
         // PowerPoint's main window, which owns the add-in's windows: a plain form that is never shown.
         readonly System.Windows.Forms.Form mainWindow = new System.Windows.Forms.Form();
 
@@ -39,6 +46,29 @@ namespace PowerPointStandIn
         public DocumentWindow ActiveWindow
         {
             get { return Active == null ? null : (DocumentWindow)Active.Window.Self; }
+        }
+
+        public DocumentWindows Windows
+        {
+            get { return Create<DocumentWindows>(new ItemList(Open.Select(p => p.Window.Self))); }
+        }
+
+        /// <summary>Keeps copies of shapes, and of their effects, as they are now.</summary>
+        internal void CopyShapes(List<ShapeModel> shapes)
+        {
+            ClipShapes = shapes.Select(s => s.CopyInto(s.Owner)).ToList();
+            ClipEffects = new List<EffectModel>();
+            for (int i = 0; i < shapes.Count; i++)
+                foreach (EffectModel effect in shapes[i].Slide.TimeLineModel.Main.Effects.Where(e => e.Target == shapes[i]).ToList())
+                    ClipEffects.Add(effect.CopyTo(new SequenceModel(null), (Shape)ClipShapes[i].Self));
+            ClipSlides = new List<SlideModel>();
+        }
+
+        internal void CopySlides(List<SlideModel> slides)
+        {
+            ClipSlides = slides.ToList();
+            ClipShapes = new List<ShapeModel>();
+            ClipEffects = new List<EffectModel>();
         }
 
         public string Version
@@ -231,6 +261,11 @@ namespace PowerPointStandIn
         public void Delete(string Name)
         {
             tags.RemoveAll(t => t.Key == Name.ToUpperInvariant());
+        }
+
+        internal void CopyFrom(TagsModel other)
+        {
+            tags.AddRange(other.tags);
         }
 
         public string Name(int Index)

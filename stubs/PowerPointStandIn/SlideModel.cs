@@ -42,6 +42,20 @@ namespace PowerPointStandIn
             return Add(Index, PpSlideLayout.ppLayoutCustom);
         }
 
+        public SlideRange Paste(int Index)
+        {
+            var pasted = new List<SlideModel>();
+            int at = Index < 1 || Index > Items.Count ? Items.Count + 1 : Index;
+            foreach (SlideModel source in PowerPointApplication.Of(Presentation.Application).ClipSlides)
+            {
+                Add(at + pasted.Count, PpSlideLayout.ppLayoutBlank);
+                SlideModel slide = Items[at + pasted.Count - 1];
+                slide.CopyContentFrom(source);
+                pasted.Add(slide);
+            }
+            return SlideRangeModel.Of(pasted);
+        }
+
         public Slide FindBySlideID(int SlideID)
         {
             SlideModel slide = Items.FirstOrDefault(s => s.SlideID == SlideID);
@@ -78,7 +92,13 @@ namespace PowerPointStandIn
             SlideID = slideId;
             Shapes = Create<Shapes>(new ShapeList(this));
             Tags = Create<Tags>(new TagsModel());
+            TimeLine = Create<TimeLine>(new TimeLineModel(this));
             Set("Name", "Slide" + slideId);
+        }
+
+        internal TimeLineModel TimeLineModel
+        {
+            get { return ModelOf<TimeLineModel>(TimeLine); }
         }
 
         internal ShapeList ShapeModels
@@ -112,6 +132,8 @@ namespace PowerPointStandIn
 
         public Tags Tags { get; private set; }
 
+        public TimeLine TimeLine { get; private set; }
+
         public object Parent
         {
             get { return owner.Presentation.Self; }
@@ -136,15 +158,29 @@ namespace PowerPointStandIn
         public void Select()
         {
             owner.Presentation.Window.Show(this);
+            owner.Presentation.Window.Changed();
         }
 
         public SlideRange Duplicate()
         {
             owner.Add(SlideIndex + 1, PpSlideLayout.ppLayoutBlank);
             SlideModel model = owner.Items[SlideIndex];
-            foreach (ShapeModel shape in ShapeModels.Items)
-                model.ShapeModels.CopyOf(shape);
+            model.CopyContentFrom(this);
             return SlideRangeModel.Of(new List<SlideModel> { model });
+        }
+
+        public void Copy()
+        {
+            PowerPointApplication.Of(Application).CopySlides(new List<SlideModel> { this });
+        }
+
+        /// <summary>Takes over another slide's shapes, with their effects, its tags and its settings.</summary>
+        internal void CopyContentFrom(SlideModel other)
+        {
+            CopyValuesFrom(other);
+            Set("Name", "Slide" + SlideID);
+            ModelOf<TagsModel>(Tags).CopyFrom(ModelOf<TagsModel>(other.Tags));
+            ShapeModels.PasteCopies(other.ShapeModels.Items, other.TimeLineModel.Main.Effects);
         }
     }
 
@@ -185,6 +221,11 @@ namespace PowerPointStandIn
         public void Delete()
         {
             slides.ForEach(s => s.Delete());
+        }
+
+        public void Copy()
+        {
+            PowerPointApplication.Of(slides[0].Application).CopySlides(slides);
         }
 
         public void Select()
@@ -252,6 +293,44 @@ namespace PowerPointStandIn
             return New(MsoShapeType.msoTable, "Table", Left, Top, Width < 0 ? 100 * NumColumns : Width, Height < 0 ? 40 * NumRows : Height);
         }
 
+        public ShapeRange Paste()
+        {
+            PowerPointApplication app = PowerPointApplication.Of(Slide.Application);
+            return ShapeRangeModel.Of(PasteCopies(app.ClipShapes, app.ClipEffects));
+        }
+
+        // What is pasted as a picture is one picture the size of the box around the copied shapes.
+        public ShapeRange PasteSpecial(PpPasteDataType DataType)
+        {
+            List<ShapeModel> copied = PowerPointApplication.Of(Slide.Application).ClipShapes;
+            ShapeRange box = ShapeRangeModel.Of(copied);
+            Shape picture = New(MsoShapeType.msoPicture, "Picture", box.Left, box.Top, box.Width, box.Height);
+            return ShapeRangeModel.Of(new List<ShapeModel> { ModelOf<ShapeModel>(picture) });
+        }
+
+        /// <summary>Adds copies of shapes (kept or copied elsewhere) to this slide, with copies of their effects.</summary>
+        internal List<ShapeModel> PasteCopies(List<ShapeModel> shapes, IEnumerable<EffectModel> effects)
+        {
+            var copies = new Dictionary<ShapeModel, ShapeModel>();
+            foreach (ShapeModel shape in shapes)
+            {
+                copies[shape] = shape.CopyInto(this);
+                Items.Add(copies[shape]);
+            }
+            foreach (EffectModel effect in effects.ToList())
+            {
+                ShapeModel target = effect.Target;
+                if (target != null && copies.ContainsKey(target))
+                    effect.CopyTo(Slide.TimeLineModel.Main, (Shape)copies[target].Self);
+            }
+            return shapes.Select(s => copies[s]).ToList();
+        }
+
+        internal int NextId()
+        {
+            return nextId++;
+        }
+
         internal Shape New(MsoShapeType type, string kind, float left, float top, float width, float height)
         {
             var model = new ShapeModel(this, nextId++, type);
@@ -267,15 +346,16 @@ namespace PowerPointStandIn
 
         internal ShapeModel CopyOf(ShapeModel original)
         {
-            var from = (Shape)original.Self;
-            New(original.Type, "Shape", from.Left, from.Top, from.Width, from.Height).Name = from.Name;
-            return Items[Items.Count - 1];
+            return PasteCopies(new List<ShapeModel> { original }, Slide.TimeLineModel.Main.Effects)[0];
         }
     }
 
     public class ShapeModel : OfficeObject
     {
         internal readonly ShapeList Owner;
+        internal GroupShapeModel Group;
+        internal string Text = "";
+        internal readonly Dictionary<string, TextRangeModel> TextRanges = new Dictionary<string, TextRangeModel>();
 
         public ShapeModel(ShapeList owner, int id, MsoShapeType type)
         {
@@ -283,6 +363,50 @@ namespace PowerPointStandIn
             Id = id;
             Type = type;
             Tags = Create<Tags>(new TagsModel());
+            TextFrame = Create<TextFrame>(new TextFrameModel(this));
+            TextFrame2 = Create<Microsoft.Office.Interop.PowerPoint.TextFrame2>(new TextFrameModel(this));
+        }
+
+        /// <summary>A copy of this shape for a slide (not yet on it): its settings, tags, text and, for a group, its items.</summary>
+        internal virtual ShapeModel CopyInto(ShapeList owner)
+        {
+            return CopyState(new ShapeModel(owner, owner.NextId(), Type));
+        }
+
+        protected ShapeModel CopyState(ShapeModel copy)
+        {
+            Create<Shape>(copy);
+            copy.CopyValuesFrom(this);
+            ModelOf<TagsModel>(copy.Tags).CopyFrom(ModelOf<TagsModel>(Tags));
+            ModelOf<TextFrameModel>(copy.TextFrame).CopyValuesFrom(ModelOf<TextFrameModel>(TextFrame));
+            ModelOf<TextFrameModel>(copy.TextFrame2).CopyValuesFrom(ModelOf<TextFrameModel>(TextFrame2));
+            copy.Text = Text;
+            return copy;
+        }
+
+        internal bool IsInside(ShapeModel group)
+        {
+            return Group != null && (Group == group || Group.IsInside(group));
+        }
+
+        internal SlideModel Slide
+        {
+            get { return Owner.Slide; }
+        }
+
+        public TextFrame TextFrame { get; private set; }
+
+        public Microsoft.Office.Interop.PowerPoint.TextFrame2 TextFrame2 { get; private set; }
+
+        // Like PowerPoint, asking a shape that is in no group for its group fails.
+        public Shape ParentGroup
+        {
+            get
+            {
+                if (Group == null)
+                    throw new System.Runtime.InteropServices.COMException("This member can only be accessed for a group item.");
+                return (Shape)Group.Self;
+            }
         }
 
         internal string Name
@@ -306,6 +430,58 @@ namespace PowerPointStandIn
             get { return Owner.Items.IndexOf(this) + 1; }
         }
 
+        /// <summary>The list this shape stands in: its slide's shapes, or its group's items.</summary>
+        internal List<ShapeModel> Siblings
+        {
+            get { return Group == null ? Owner.Items : Group.Items; }
+        }
+
+        public void ZOrder(MsoZOrderCmd ZOrderCmd)
+        {
+            List<ShapeModel> list = Siblings;
+            int at = list.IndexOf(this);
+            list.Remove(this);
+            if (ZOrderCmd == MsoZOrderCmd.msoBringToFront)
+                at = list.Count;
+            else if (ZOrderCmd == MsoZOrderCmd.msoSendToBack)
+                at = 0;
+            else if (ZOrderCmd == MsoZOrderCmd.msoBringForward)
+                at = System.Math.Min(at + 1, list.Count);
+            else if (ZOrderCmd == MsoZOrderCmd.msoSendBackward)
+                at = System.Math.Max(at - 1, 0);
+            list.Insert(at, this);
+        }
+
+        public void Copy()
+        {
+            PowerPointApplication.Of(Slide.Application).CopyShapes(new List<ShapeModel> { this });
+        }
+
+        public void Cut()
+        {
+            Copy();
+            Delete();
+        }
+
+        public virtual ShapeRange Ungroup()
+        {
+            throw new System.Runtime.InteropServices.COMException("This member can only be accessed for a group.");
+        }
+
+        public void PickupAnimation()
+        {
+            PowerPointApplication.Of(Slide.Application).PickedAnimation = Slide.TimeLineModel.Main.Effects.Where(e => e.Target == this).ToList();
+        }
+
+        // Applying picked-up animation replaces this shape's effects with copies of the picked ones.
+        public void ApplyAnimation()
+        {
+            SequenceModel main = Slide.TimeLineModel.Main;
+            main.Effects.RemoveAll(e => e.Target == this);
+            foreach (EffectModel effect in PowerPointApplication.Of(Slide.Application).PickedAnimation)
+                effect.CopyTo(main, (Shape)Self);
+        }
+
         public MsoTriState HasTextFrame
         {
             get { return Type == MsoShapeType.msoAutoShape || Type == MsoShapeType.msoTextBox ? MsoTriState.msoTrue : MsoTriState.msoFalse; }
@@ -313,13 +489,14 @@ namespace PowerPointStandIn
 
         public void Delete()
         {
-            Owner.Items.Remove(this);
+            Siblings.Remove(this);
+            Owner.Slide.TimeLineModel.Forget(this);
             Owner.Slide.Presentation.Window.Unselect(this);
         }
 
         public void Select(MsoTriState Replace)
         {
-            Owner.Slide.Presentation.Window.Select(this, Replace != MsoTriState.msoFalse);
+            Owner.Slide.Presentation.Window.Select(new[] { this }, Replace != MsoTriState.msoFalse);
         }
 
         public ShapeRange Duplicate()
@@ -397,13 +574,176 @@ namespace PowerPointStandIn
 
         public void Select(MsoTriState Replace)
         {
-            for (int i = 0; i < Shapes.Count; i++)
-                Shapes[i].Select(i == 0 ? Replace : MsoTriState.msoFalse);
+            Shapes[0].Slide.Presentation.Window.Select(Shapes, Replace != MsoTriState.msoFalse);
         }
 
         public ShapeRange Duplicate()
         {
             return Of(Shapes.Select(s => s.Owner.CopyOf(s)).ToList());
+        }
+
+        public void ZOrder(MsoZOrderCmd ZOrderCmd)
+        {
+            IEnumerable<ShapeModel> inOrder = Shapes.OrderBy(s => s.Siblings.IndexOf(s));
+            bool down = ZOrderCmd == MsoZOrderCmd.msoSendToBack || ZOrderCmd == MsoZOrderCmd.msoBringForward;
+            foreach (ShapeModel shape in (down ? inOrder.Reverse() : inOrder).ToList())
+                shape.ZOrder(ZOrderCmd);
+        }
+
+        public void Copy()
+        {
+            PowerPointApplication.Of(Shapes[0].Slide.Application).CopyShapes(Shapes);
+        }
+
+        public void Cut()
+        {
+            Copy();
+            Delete();
+        }
+
+        public void ApplyAnimation()
+        {
+            Shapes.ForEach(s => s.ApplyAnimation());
+        }
+
+        // The group takes the place of the topmost of its shapes, which keep their order inside it.
+        public Shape Group()
+        {
+            ShapeList owner = Shapes[0].Owner;
+            List<ShapeModel> members = Shapes.OrderBy(s => owner.Items.IndexOf(s)).ToList();
+            int at = owner.Items.IndexOf(members[members.Count - 1]) - (members.Count - 1);
+            var group = new GroupShapeModel(owner, owner.NextId());
+            Create<Shape>(group);
+            members.ForEach(s => owner.Items.Remove(s));
+            owner.Items.Insert(at, group);
+            group.Take(members);
+            ((Shape)group.Self).Name = "Group " + (group.Id - 1);
+            return (Shape)group.Self;
+        }
+
+        public ShapeRange Ungroup()
+        {
+            return Of(Shapes.SelectMany(s => s is GroupShapeModel ? ((GroupShapeModel)s).Release() : new List<ShapeModel> { s }).ToList());
+        }
+    }
+
+    public class GroupShapeModel : ShapeModel
+    {
+        internal readonly List<ShapeModel> Items = new List<ShapeModel>();
+
+        public GroupShapeModel(ShapeList owner, int id) : base(owner, id, MsoShapeType.msoGroup)
+        {
+        }
+
+        internal void Take(List<ShapeModel> members)
+        {
+            Items.AddRange(members);
+            members.ForEach(s => s.Group = this);
+        }
+
+        internal override ShapeModel CopyInto(ShapeList owner)
+        {
+            var copy = new GroupShapeModel(owner, owner.NextId());
+            CopyState(copy);
+            copy.Take(Items.Select(s => s.CopyInto(owner)).ToList());
+            return copy;
+        }
+
+        /// <summary>Puts the items back on the slide in the group's place; the group and its effects go.</summary>
+        internal List<ShapeModel> Release()
+        {
+            List<ShapeModel> list = Siblings;
+            int at = list.IndexOf(this);
+            Items.ForEach(s => s.Group = Group);
+            Delete();
+            list.InsertRange(at, Items);
+            return Items.ToList();
+        }
+
+        IEnumerable<Shape> All
+        {
+            get { return Items.Select(s => (Shape)s.Self); }
+        }
+
+        public GroupShapes GroupItems
+        {
+            get { return Create<GroupShapes>(new GroupItemList(this)); }
+        }
+
+        public override ShapeRange Ungroup()
+        {
+            return ShapeRangeModel.Of(Release());
+        }
+
+        // A group's box is the box around its items; moving it moves them, resizing it scales them.
+        public float Left
+        {
+            get { return All.Min(s => s.Left); }
+            set { float by = value - Left; foreach (Shape s in All) s.Left += by; }
+        }
+
+        public float Top
+        {
+            get { return All.Min(s => s.Top); }
+            set { float by = value - Top; foreach (Shape s in All) s.Top += by; }
+        }
+
+        public float Width
+        {
+            get { return All.Max(s => s.Left + s.Width) - Left; }
+            set
+            {
+                float left = Left, scale = Width == 0 ? 1 : value / Width;
+                foreach (Shape s in All)
+                {
+                    s.Left = left + (s.Left - left) * scale;
+                    s.Width *= scale;
+                }
+            }
+        }
+
+        public float Height
+        {
+            get { return All.Max(s => s.Top + s.Height) - Top; }
+            set
+            {
+                float top = Top, scale = Height == 0 ? 1 : value / Height;
+                foreach (Shape s in All)
+                {
+                    s.Top = top + (s.Top - top) * scale;
+                    s.Height *= scale;
+                }
+            }
+        }
+    }
+
+    public class GroupItemList : OfficeObject
+    {
+        readonly GroupShapeModel group;
+
+        public GroupItemList(GroupShapeModel group)
+        {
+            this.group = group;
+        }
+
+        public int Count
+        {
+            get { return group.Items.Count; }
+        }
+
+        public Shape get__Index(object Index)
+        {
+            return Item(Index);
+        }
+
+        public Shape Item(object Index)
+        {
+            return (Shape)SlideList.Pick(group.Items, Index, s => s.Name)[0].Self;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return group.Items.Select(s => s.Self).ToList().GetEnumerator();
         }
     }
 }

@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // Ribbon jobs run as PowerPoint runs them (the add-in connected to the stand-in), read back on the stand-in's slide.
+    public class StandInJobsTests
+    {
+        [Fact]
+        public void DeleteAnimationsRemovesOnlyTheSelectedShapesEffects()
+        {
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            Shape selected = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            Shape other = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            Sequence sequence = slide.TimeLine.MainSequence;
+            sequence.AddEffect(selected, MsoAnimEffect.msoAnimEffectFade);
+            sequence.AddEffect(other, MsoAnimEffect.msoAnimEffectFly);
+            sequence.AddEffect(selected, MsoAnimEffect.msoAnimEffectSpin);
+            selected.Select();
+
+            RunJob(app, "OnAnimAutoDelete");
+
+            Assert.Equal(new[] { other.Name }, sequence.Cast<Effect>().Select(e => e.Shape.Name).ToArray());
+        }
+
+        static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
+        {
+            var addIn = new SyvoMex.TaldeMex();
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            try
+            {
+                addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });
+            }
+            finally
+            {
+                addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            }
+        }
+
+        class Control : IRibbonControl
+        {
+            public Control(string id)
+            {
+                Id = id;
+            }
+
+            public string Id { get; private set; }
+        }
+    }
+}
