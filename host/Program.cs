@@ -1,7 +1,8 @@
 // The example host: does PowerPoint's part. It makes the stand-in application with a presentation of a few
 // shapes, creates the add-in class, connects it, prints the ribbon's buttons, and runs the callback of the
 // button whose id is given on the command line. Forms that the callback opens are listed and closed after a
-// few seconds (a second argument sets how many).
+// few seconds (a second argument sets how many). With --excel or --word first, it plays Excel's or Word's part
+// instead, on their stand-ins: a workbook with a few cells selected, or a document of a few paragraphs.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -19,19 +20,16 @@ namespace ExampleHost
         [STAThread]
         public static int Main(string[] args)
         {
-            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
-            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
-            Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
-            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
-            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
-            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
-            presentation.Slides.Add(2, PpSlideLayout.ppLayoutBlank);
+            string host = args.Length > 0 && args[0].StartsWith("--") ? args[0] : "--powerpoint";
+            args = args.SkipWhile(a => a.StartsWith("--")).ToArray();
+            object app = host == "--excel" ? StartExcel() : host == "--word" ? StartWord() : StartPowerPoint();
 
             var addIn = new SyvoMex.TaldeMex();
             Array custom = new object[0];
             addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
             addIn.OnStartupComplete(ref custom);
-            XDocument ribbon = XDocument.Parse(addIn.GetCustomUI("Microsoft.PowerPoint.Presentation"));
+            string ribbonId = host == "--excel" ? "Microsoft.Excel.Workbook" : host == "--word" ? "Microsoft.Word.Document" : "Microsoft.PowerPoint.Presentation";
+            XDocument ribbon = XDocument.Parse(addIn.GetCustomUI(ribbonId));
             string onLoad = (string)ribbon.Root.Attribute("onLoad");
             if (onLoad != null)
                 Invoke(addIn, onLoad, new RibbonUI());
@@ -54,6 +52,36 @@ namespace ExampleHost
             addIn.OnBeginShutdown(ref custom);
             addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             return result;
+        }
+
+        static object StartPowerPoint()
+        {
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
+            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
+            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            presentation.Slides.Add(2, PpSlideLayout.ppLayoutBlank);
+            return app;
+        }
+
+        static object StartExcel()
+        {
+            Microsoft.Office.Interop.Excel.Application app = ExcelApplication.Start();
+            Microsoft.Office.Interop.Excel.Worksheet sheet = app.Workbooks.Add().ActiveSheet;
+            sheet["A1", "B3"].Value2 = new object[,] { { "Name", "Count" }, { "Red", 3 }, { "Blue", 5 } };
+            ExcelApplication.Select(sheet["A1", "B2"]);
+            return app;
+        }
+
+        static object StartWord()
+        {
+            Microsoft.Office.Interop.Word.Application app = WordApplication.Start();
+            Microsoft.Office.Interop.Word.Document document = WordApplication.AddDocument(app, "Document1.docx", "Title\r1. First\r2. Second\r");
+            object start = 0, end = 5;
+            WordSelection.Select(document.Range(ref start, ref end));
+            return app;
         }
 
         static void Run(object addIn, XElement button, int seconds)

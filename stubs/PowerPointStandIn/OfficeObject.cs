@@ -71,6 +71,12 @@ namespace PowerPointStandIn
             }
         }
 
+        /// <summary>Reads a plain property as it was last set, without going through the proxy.</summary>
+        public bool TryGet(string name, out object value)
+        {
+            return values.TryGetValue(name, out value);
+        }
+
         /// <summary>Sets a plain property as the add-in would, without going through the proxy.</summary>
         public void Set(string name, object value)
         {
@@ -93,7 +99,9 @@ namespace PowerPointStandIn
             {
                 try
                 {
-                    invocation.ReturnValue = own.Invoke(this, invocation.Arguments.Take(own.GetParameters().Length).ToArray());
+                    // An argument left out (Missing) reaches the member as null.
+                    invocation.ReturnValue = own.Invoke(this, invocation.Arguments.Take(own.GetParameters().Length)
+                        .Select(a => a is Missing ? null : a).ToArray());
                 }
                 catch (TargetInvocationException e)
                 {

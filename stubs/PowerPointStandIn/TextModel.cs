@@ -112,7 +112,7 @@ namespace PowerPointStandIn
 
         public object Words(int Start, int Length)
         {
-            return Piece(Split(' '), Start, Length);
+            return Piece(Split(' ', '\r'), Start, Length);
         }
 
         public object Lines(int Start, int Length)
@@ -182,14 +182,14 @@ namespace PowerPointStandIn
         }
 
         /// <summary>The pieces of this range's text that end at a separator, which stays with the piece before it.</summary>
-        List<Tuple<int, int>> Split(char separator)
+        List<Tuple<int, int>> Split(params char[] separators)
         {
             string text = Text;
             var pieces = new List<Tuple<int, int>>();
             int from = 0;
             for (int i = 0; i < text.Length; i++)
             {
-                if (text[i] == separator)
+                if (separators.Contains(text[i]))
                 {
                     pieces.Add(Tuple.Create(from, i + 1 - from));
                     from = i + 1;
