@@ -3,6 +3,7 @@
 // button whose id is given on the command line. Forms that the callback opens are listed and closed after a
 // few seconds (a second argument sets how many). With --excel or --word first, it plays Excel's or Word's part
 // instead, on their stand-ins: a workbook with a few cells selected, or a document of a few paragraphs.
+// The presentation's first slide has two shapes selected, a text box, and an effect on the rectangle and the text box.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -59,9 +60,13 @@ namespace ExampleHost
             Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
             Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
             Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
-            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
+            Shape rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            rectangle.Select(MsoTriState.msoTrue);
             slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
-            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            Shape textBox = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            textBox.TextFrame.TextRange.Text = "Text";
+            slide.TimeLine.MainSequence.AddEffect(rectangle, MsoAnimEffect.msoAnimEffectFade);
+            slide.TimeLine.MainSequence.AddEffect(textBox, MsoAnimEffect.msoAnimEffectFly);
             presentation.Slides.Add(2, PpSlideLayout.ppLayoutBlank);
             return app;
         }
