@@ -20,6 +20,14 @@ namespace PowerPointStandIn
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         readonly Dictionary<string, Delegate> handlers = new Dictionary<string, Delegate>();
 
+        Type type;
+
+        /// <summary>The interface through which the add-in sees this object.</summary>
+        internal Type Interface
+        {
+            get { return type; }
+        }
+
         /// <summary>The proxy through which the add-in sees this object.</summary>
         public object Self { get; private set; }
 
@@ -30,8 +38,43 @@ namespace PowerPointStandIn
 
         public static object Create(Type type, OfficeObject backing)
         {
+            backing.type = type;
             backing.Self = Generator.CreateInterfaceProxyWithoutTarget(type, backing);
             return backing.Self;
+        }
+
+        /// <summary>The object of the model behind a proxy that the add-in hands back.</summary>
+        public static T ModelOf<T>(object proxy) where T : OfficeObject
+        {
+            return (T)((IProxyTargetAccessor)proxy).GetInterceptors()[0];
+        }
+
+        /// <summary>
+        /// Takes over what was set on another object of the model, as a copy does: plain values as they are, the
+        /// plain child objects (fill, line, font, timing...) as copies of their own.
+        /// </summary>
+        internal void CopyValuesFrom(OfficeObject other)
+        {
+            foreach (KeyValuePair<string, object> pair in other.values)
+            {
+                var accessor = pair.Value as IProxyTargetAccessor;
+                var child = accessor == null ? null : accessor.GetInterceptors()[0] as OfficeObject;
+                if (child != null && child.GetType() == typeof(OfficeObject))
+                {
+                    var copy = new OfficeObject();
+                    Create(child.type, copy);
+                    copy.CopyValuesFrom(child);
+                    values[pair.Key] = copy.Self;
+                }
+                else
+                    values[pair.Key] = pair.Value;
+            }
+        }
+
+        /// <summary>Reads a plain property as it was last set, without going through the proxy.</summary>
+        public bool TryGet(string name, out object value)
+        {
+            return values.TryGetValue(name, out value);
         }
 
         /// <summary>Sets a plain property as the add-in would, without going through the proxy.</summary>
@@ -56,7 +99,9 @@ namespace PowerPointStandIn
             {
                 try
                 {
-                    invocation.ReturnValue = own.Invoke(this, invocation.Arguments.Take(own.GetParameters().Length).ToArray());
+                    // An argument left out (Missing) reaches the member as null.
+                    invocation.ReturnValue = own.Invoke(this, invocation.Arguments.Take(own.GetParameters().Length)
+                        .Select(a => a is Missing ? null : a).ToArray());
                 }
                 catch (TargetInvocationException e)
                 {
