@@ -14,5 +14,7 @@ namespace ConfigModels
 		public string MimeType;
 
 		public object Payload;
+
+		public string Style;
 	}
 }

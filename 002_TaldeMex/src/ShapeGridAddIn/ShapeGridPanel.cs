@@ -128,7 +128,7 @@ namespace ShapeGridAddIn
                 btn.MouseHover += Button_MouseHover;
                 btn.MouseLeave += Button_MouseLeave;
             }
-            RegisterChildEvents();
+            OnSkinReserved();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Button_MouseLeave(object sender, EventArgs e)

@@ -83,7 +83,7 @@ namespace SlideShapeAlignment
       // The panel cannot be closed by the user. The TopMost setting keeps it above the PowerPoint
       // window.
       CanClose = false;
-      FHetYia1a5O();
+      OnSkinReserved();
       TopMost = true;
       moveToComboBox.SelectedIndex = 0;
       flipComboBox.SelectedIndex = 0;
