@@ -207,6 +207,12 @@ namespace SlideOutline
 
 		private Labels.DefaultLabel label7;
 
+		public OutlineForm()
+		{
+			nodes = new List<OutlineNode>();
+			InitializeComponent();
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleSelection(Selection a)
 		{

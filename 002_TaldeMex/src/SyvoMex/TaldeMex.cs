@@ -747,6 +747,129 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the shape-sequence animation dialog for the selected shapes.</summary>
+        public void OnShapeAnimation(IRibbonControl control)
+        {
+            new ShapeAnimation.ShapeAnimationDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape effects window.</summary>
+        public void OnShapeEffects(IRibbonControl control)
+        {
+            ShowPanel(ShapeEffects.ShapeEffectForm.GetInstance());
+        }
+
+        /// <summary>Opens the gradient fill editor for the selected shapes.</summary>
+        public void OnGradientEditor(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+            {
+                shapes.Add(shape);
+            }
+            ShapeFillEditor.GradientEditorForm.ForShapes(shapes).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape grid (arrangement presets) panel.</summary>
+        public void OnShapeGrid(IRibbonControl control)
+        {
+            ShowPanel(ShapeGridAddIn.ShapeGridPanel.GetInstance());
+        }
+
+        /// <summary>Opens the shape style window.</summary>
+        public void OnShapeStyle(IRibbonControl control)
+        {
+            new ShapeStyleDialogs.ShapeStyleForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape tools window.</summary>
+        public void OnShapeTools(IRibbonControl control)
+        {
+            ShowPanel(ShapeTools.ShapeToolForm.GetInstance());
+        }
+
+        /// <summary>Opens the shortcut settings.</summary>
+        public void OnShortcutSettings(IRibbonControl control)
+        {
+            new ShortcutSettings.ShortcutSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the animation timer window.</summary>
+        public void OnAnimationTimer(IRibbonControl control)
+        {
+            new SlideAnimation3.AnimationTimerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide clipper.</summary>
+        public void OnSlideClipper(IRibbonControl control)
+        {
+            new SlideClipper.SlideClipperForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide image (preview and scale) window.</summary>
+        public void OnSlidePreview(IRibbonControl control)
+        {
+            SlideImageTools.SlidePreviewForm form = SlideImageTools.SlidePreviewForm.GetInstance();
+            form.ResetState();
+            ShowPanel(form);
+        }
+
+        /// <summary>Opens the slide layout tool.</summary>
+        public void OnSlideLayoutTool(IRibbonControl control)
+        {
+            new SlideLayoutTool.MainForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the outline window of the slides and their shapes.</summary>
+        public void OnSlideOutline(IRibbonControl control)
+        {
+            new SlideOutline.OutlineForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide overlay window.</summary>
+        public void OnSlideOverlay(IRibbonControl control)
+        {
+            new SlideOverlay.SlideOverlayForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that renames the selected shapes.</summary>
+        public void OnShapeRename(IRibbonControl control)
+        {
+            new SlideRename.ShapeRenameDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide size dialog.</summary>
+        public void OnSlideSize(IRibbonControl control)
+        {
+            new SlideResize.SlideSizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that resizes the slides with their shapes.</summary>
+        public void OnSlideResize(IRibbonControl control)
+        {
+            new SlideResizer.SlideResizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape position and size panel.</summary>
+        public void OnShapeAlignPanel(IRibbonControl control)
+        {
+            ShowPanel(SlideShapeAlignment.ShapeAlignForm.GetInstance());
+        }
+
+        /// <summary>Shows a single-instance panel, or brings it forward when it is already shown.</summary>
+        private void ShowPanel(Form form)
+        {
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
         #endregion
     }
 }
