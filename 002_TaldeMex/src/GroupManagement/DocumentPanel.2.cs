@@ -487,7 +487,7 @@ namespace GroupManagement
                 openFileDialog.Filter = StringTable.GetString2(143402);
                 if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    this.layoutSource.s8atfuUfPGD(openFileDialog.FileName);
+                    this.layoutSource.SetFillPictureData(openFileDialog.FileName);
                 }
             }
         }

@@ -95,7 +95,7 @@ namespace GroupManagement
 								}
 							}
 							filePaths.Add(filePath);
-							summaries.Add(slideSource.GetSummary());
+							summaries.Add(slideSource.SaveLayoutImageToTempFile());
 						}
 					}
 				}
@@ -163,7 +163,7 @@ namespace GroupManagement
 							}
 						}
 					}
-					PresentationArchive.GetInstance().AddFileEntry(layoutPath, source.GetSummary(), targetGroupId, source.Name, new PresentationArchive.ProgressCallback(ShowExportProgress));
+					PresentationArchive.GetInstance().AddFileEntry(layoutPath, source.SaveLayoutImageToTempFile(), targetGroupId, source.Name, new PresentationArchive.ProgressCallback(ShowExportProgress));
 					PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Groups);
 					webBrowser.InvokeScript(StringTable.GetString2(199024), new object[0]);
 					if (created)
@@ -347,7 +347,7 @@ namespace GroupManagement
 			string templatePath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
 			if (layoutSource != null)
 			{
-				saved = layoutSource.SaveToFile(templatePath);
+				saved = layoutSource.SavePptxFile(templatePath);
 			}
 			if (saved && File.Exists(templatePath))
 			{

@@ -115,7 +115,7 @@ namespace GroupManagement
                                     }
                                     statusLabel.Text = "准备上传文件...";
                                     Application.DoEvents();
-                                    string layoutInfo = smartLayoutSource.Serialize();
+                                    string layoutInfo = smartLayoutSource.SaveLayoutImageToTempFile();
                                     statusLabel.Text = "上传文件...";
                                     Application.DoEvents();
                                     PresentationArchive.GetInstance().AddFileEntry(layoutFile, layoutInfo, grpId, layoutName, new PresentationArchive.ProgressCallback(ShowExportProgress));

@@ -295,7 +295,7 @@ namespace GroupManagement
 			// Pending edits from the property controls are pushed into the layout before cloning,
 			// so the clone includes them.
 			ApplyShapeProperties();
-			var newsmart =  layoutSource.Clone();
+			var newsmart =  layoutSource.DeepCopy();
 			newsmart.Name = detailsText.Text;
 			// The fill mode is solid if that radio is checked, otherwise gradient if that one is
 			// checked. Every other state, including no checked radio, becomes picture.

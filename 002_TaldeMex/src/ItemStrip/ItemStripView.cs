@@ -27,6 +27,10 @@ namespace ItemStrip {
             }
         }
 
+        // Set by the designer of the forms that hold the strip
+        [System.ComponentModel.Category("Item")]
+        public bool AutoArrange { get; set; }
+
         // Sets the default item width and highlight colour and hooks up click handling on the canvas
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ItemStripView() {

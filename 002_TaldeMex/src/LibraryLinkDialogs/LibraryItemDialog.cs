@@ -93,7 +93,7 @@ namespace LibraryLinkDialogs
                 // Jumping to a slide replaces the combo box style with one built from the slide
                 // text. The box selection is still required above, even though its value is
                 // discarded here.
-                style = Helper.GetSlideStyle(txt_Slide.Text, false);
+                style = Helper.AddGroup(txt_Slide.Text, false);
             }
             selectedLink.Style = style;
             //设置《超级链接样式库》配置文件
@@ -141,7 +141,7 @@ namespace LibraryLinkDialogs
             bool outsider = ResourceCatalog.IsValidPath(txt_Link.Text);
             // The entry is updated in memory first, and then the catalog is updated with the same
             // values.
-            LINK.IsOutside = outsider;
+            LINK.Enabled = outsider;
             LINK.Title = txt_Name.Text;
             LINK.Description = txt_TTip.Text;
             if (File.Exists(img_Path))

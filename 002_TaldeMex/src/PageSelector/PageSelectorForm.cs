@@ -227,7 +227,7 @@ namespace PageSelector
 				try
 				{
 					// The build is prepared before the effect is created.
-					this.animationBuilder.PrepareBuild();
+					this.animationBuilder.DetachFirstFrame();
 					this.animationBuilder.BuildEffect(true);
 					base.Dispose();
 				}

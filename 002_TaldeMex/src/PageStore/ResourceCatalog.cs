@@ -439,6 +439,15 @@ namespace PageStore
         }
 
         /// <summary>
+        /// The folder under the data directory that AddFileEntry copies the entries' pictures into.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string GetImageFolder()
+        {
+            return GetDataDirectory() + Resources3.StringTable.GetString2(86890);
+        }
+
+        /// <summary>
         /// 添加新的文件
         /// </summary>
         /// <param name="sName"></param>

@@ -71,7 +71,7 @@ namespace PocketRibbonHooks
                     }
                     // The overlay is checked after the panels are notified, and it is only shown
                     // here, never hidden.
-                    if (PowerPointHelpers.GetInstance().NeedsOverlay())
+                    if (PowerPointHelpers.GetInstance().GetFloatBoxEnabled())
                     {
                         OverlayForm.Instance().ShowOverlay();
                     }

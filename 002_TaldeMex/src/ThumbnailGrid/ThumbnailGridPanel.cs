@@ -8,6 +8,10 @@ namespace ThumbnailGrid {
 
     // Grid of colour swatches laid out in rows that wrap to the panel width
     internal class ThumbnailGridPanel : SortablePanels.ItemSelectPanel {
+        // Set by the designer of the forms that hold the grid
+        [System.ComponentModel.Category("Item")]
+        public bool ShowImageCount { get; set; }
+
         // Sets the highlight colour and hooks up click handling on the canvas
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ThumbnailGridPanel() {

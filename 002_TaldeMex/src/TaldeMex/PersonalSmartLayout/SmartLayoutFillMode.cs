@@ -20,5 +20,9 @@ namespace TaldeMex.PersonalSmartLayout
         /// 使用图片填充
         /// </summary>
         FillPicture,
+        /// <summary>
+        /// 使用渐变填充
+        /// </summary>
+        FillGradient,
     }
 }
