@@ -747,6 +747,68 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the busy window with the looping animation.</summary>
+        public void OnGifPreview(IRibbonControl control)
+        {
+            new GifPreview.GifPreviewForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the notice whose OK shows the personal smart-layout pane and previews its layouts.</summary>
+        public void OnLayoutPreview(IRibbonControl control)
+        {
+            LayoutPreview.LayoutPreviewDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the text and shape styling window (colours, sizes, rotation, spacing) for the selection.</summary>
+        public void OnFontAccessor(IRibbonControl control)
+        {
+            Office.TextStyling.FontAccessor form = Office.TextStyling.FontAccessor.Instance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the frame recorder that builds a frame-by-frame animation of the selected shape.</summary>
+        public void OnPageSelector(IRibbonControl control)
+        {
+            new PageSelector.PageSelectorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that turns a picture into shapes.</summary>
+        public void OnPhotoToShape(IRibbonControl control)
+        {
+            new PhotoToShape.PhotoToShapeForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of the guide points drawn on the selected shapes.</summary>
+        public void OnLookSettings(IRibbonControl control)
+        {
+            new PointLookDialog.LookSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the point mesh designer.</summary>
+        public void OnMeshDesigner(IRibbonControl control)
+        {
+            new PointMeshDesigner.MeshDesignerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the batch animation window for the selected shapes.</summary>
+        public void OnBatchAnimation(IRibbonControl control)
+        {
+            PowerPointAnimation3.AnimationForm form = PowerPointAnimation3.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the panel listing the slide's animation effects.</summary>
+        public void OnAnimationEffectPanel(IRibbonControl control)
+        {
+            new PowerPointAnimationPanel.AnimationEffectPanel().Show(this.OwnerWindow);
+        }
+
         #endregion
     }
 }
