@@ -480,10 +480,11 @@ namespace StyledTabControls
                 gz = gz + 5;
                 tab = tab + 2;
 
+                // Marked before ItemSize is set: where setting it repaints at once (Mono), OnPaint
+                // would otherwise size again without end.
+                ItemSizeInitialized = true;
                 this.ItemSize = new Size((int)gz > ItemSize.Width ? (int)gz : ItemSize.Width,
                     (int)tab > ItemSize.Height ? (int)tab : ItemSize.Height);
-
-                ItemSizeInitialized = true;
             }
 
             a.Graphics.SmoothingMode = SmoothingMode.HighQuality;
