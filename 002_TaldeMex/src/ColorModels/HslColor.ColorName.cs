@@ -18,7 +18,9 @@ namespace ColorModels
             Green,
             Cyan,
             Blue,
-            Purple
+            Purple,
+            Yellow_green,
+            Pink
         }
     }
 }

@@ -368,7 +368,7 @@ namespace PowerPointTools3
                 {
                     foreach (var pos in dicPos)
                     {
-                        SlideAnimator.GetInstance().ApplyFromFile(pos.Value, 3, true, ShapeArranger.GetInstance().GetPageBasePath(shape), 0, 0, null, false, "", false, true, false, false);
+                        SlideAnimator.GetInstance().ApplyFromFile(pos.Value, 3, true, ShapeArranger.GetInstance().IsEligibleShape(shape), 0, 0, null, false, "", false, true, false, false);
                         // The tags are written to whatever shape is selected after the import, so
                         // this relies on ApplyFromFile leaving the new shape selected.
                         Shape shapeTemp = PowerPointHelpers.GetSelectedShapeRange()[1];

@@ -620,7 +620,7 @@ namespace PowerPointTools3
 			SyncButton.TabIndex = 60;
 			SyncButton.Text = Resources3.StringTable.GetString2(365994);
 			SyncButton.UseVisualStyleBackColor = true;
-			SyncButton.Click += new System.EventHandler(OnSyncClick);
+			SyncButton.Click += new System.EventHandler(ApplyAnimationFiles);
 			SpeedDownButton.Location = new System.Drawing.Point(129, 57);
 			SpeedDownButton.Name = Resources3.StringTable.GetString2(366010);
 			SpeedDownButton.Size = new System.Drawing.Size(110, 24);
@@ -1241,7 +1241,7 @@ namespace PowerPointTools3
 			ColorSwatchButton2.TabIndex = 54;
 			ColorSwatchButton2.Text = Resources3.StringTable.GetString2(368674);
 			ColorSwatchButton2.UseVisualStyleBackColor = true;
-			ColorSwatchButton2.Click += new System.EventHandler(OnColorSwatch2Click);
+			ColorSwatchButton2.Click += new System.EventHandler(PickAndInsertFile);
 			ColorSwatchButton1.Location = new System.Drawing.Point(6, 39);
 			ColorSwatchButton1.Name = Resources3.StringTable.GetString2(368688);
 			ColorSwatchButton1.Size = new System.Drawing.Size(110, 27);

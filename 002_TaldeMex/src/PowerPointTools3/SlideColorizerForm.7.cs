@@ -208,6 +208,15 @@ namespace PowerPointTools3
             }
         }
 
+        /// <summary>
+        /// A picture that failed to go in is tried again when the file is still there and not
+        /// empty.
+        /// </summary>
+        private static bool IsRetryableImage(string fileName)
+        {
+            return File.Exists(fileName) && new FileInfo(fileName).Length > 0;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void LaunchExport()
         {
@@ -336,7 +345,7 @@ namespace PowerPointTools3
                             }
                             string output_file_path = folder_path2 + StringTable.GetString2(64546) + text + StringTable.GetString2(64588);
                             string path = folder_path3 + StringTable.GetString2(64546) + text + StringTable.GetString2(64608);
-                            PowerPointClipboard.PowerPointHelper2.SaveShapeRangeData(shapeRange, output_file_path);
+                            PowerPointClipboard.PowerPointHelper2.SaveShapeRangeAsPackage(shapeRange, output_file_path);
                             string pic = PowerPointClipboard.PowerPointHelper2.ExportShapeRangeToTempFile(shapeRange, true);
                             PptExport.ExportSettings.SaveFramedImageFile(path, pic, 450, 270, 30);
                         }

@@ -206,6 +206,11 @@ namespace PowerPointTools3
       this.ScopeCombo.SelectedIndex = 0;
     }
 
+    private void InitializeState()
+    {
+      this.RefreshTagList();
+    }
+
     protected override void AfterShapeSelectChanged()
     {
       this.RefreshTagList();

@@ -66,7 +66,7 @@ namespace PresentationFlashExport
 			flashAnimationSource.Presentation = presentation;
 			if (readTags && PowerPointHelpers.PresentationHasTag(presentation, StringTable.GetString2(196010)))
 			{
-				flashAnimationSource.LoadSettings(PowerPointHelpers.GetPresentationTagValue(presentation, StringTable.GetString2(196010)));
+				flashAnimationSource.SetLabel(PowerPointHelpers.GetPresentationTagValue(presentation, StringTable.GetString2(196010)));
 			}
 			Dictionary<string, Dictionary<string, List<string>>> dictionary = GetSlideImageMap(presentation);
 			flashAnimationSource.SlideSize = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
@@ -116,7 +116,7 @@ namespace PresentationFlashExport
 				{
 					AssignStyleName(value);
 				}
-				value.UpdateCounts();
+				value.ApplyStyle();
 				flashAnimationSource.GetStyles().Add(value);
 				num2++;
 			}
@@ -139,7 +139,7 @@ namespace PresentationFlashExport
 					AssignPictureGroups(style, slideImages, false);
 				}
 				AssignStyleName(style);
-				style.UpdateCounts();
+				style.ApplyStyle();
 			}
 		}
 
@@ -149,12 +149,12 @@ namespace PresentationFlashExport
 			flashAnimationStyle.Id = Guid.NewGuid().ToString();
 			if (readTags && PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196054)))
 			{
-				flashAnimationStyle.LoadSettings(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196054)));
+				flashAnimationStyle.ParseTags(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196054)));
 			}
 			FlashAnimationSlide flashAnimationSlide = new FlashAnimationSlide(slide);
 			if (readTags && PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196096)))
 			{
-				flashAnimationSlide.LoadSettings(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196096)));
+				flashAnimationSlide.ParseTags(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196096)));
 			}
 			SizeF sizeF = PowerPointHelpers.GetSlideSize();
 			if (createThumbnail)
@@ -385,7 +385,7 @@ namespace PresentationFlashExport
 			bool flag = false;
 			if (readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196206)))
 			{
-				flashAnimationShape.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
+				flashAnimationShape.ApplyTags(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
 				flag = true;
 			}
 			if (!flag)
@@ -414,11 +414,11 @@ namespace PresentationFlashExport
 			}
 			if (flashAnimationShape.IsTextShape && readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196248)))
 			{
-				flashAnimationShape.TextObj.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196248)));
+				flashAnimationShape.TextObj.ApplyTags(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196248)));
 			}
 			if (flashAnimationShape.IsPictureShape && readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196158)))
 			{
-				flashAnimationShape.PictureObj.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196158)));
+				flashAnimationShape.PictureObj.ApplyTags(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196158)));
 			}
 			// Group members are walked only when Control is not held and the group has at most 50
 			// items. They are stored in reverse member order, and hidden members are left out.
@@ -582,13 +582,13 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static BaseResult ApplyAnimationTags(FlashAnimationSource source, ProgressCallback progress = null, bool save = false)
 		{
-			PowerPointHelpers.SetPresentationTag(source.Presentation, StringTable.GetString2(196010), source.SaveSettings());
+			PowerPointHelpers.SetPresentationTag(source.Presentation, StringTable.GetString2(196010), source.GetLabel());
 			foreach (FlashAnimationStyle item in source.GetStyles())
 			{
 				foreach (FlashAnimationSlide slide in item.Slides)
 				{
-					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196054), item.SaveSettings());
-					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196096), slide.SaveSettings());
+					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196054), item.ToTagsString());
+					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196096), slide.GetTagsString());
 					foreach (FlashAnimationShape item2 in slide.GetShapes())
 					{
 						ApplyShapeTags(item2);
@@ -831,16 +831,16 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static void ApplyShapeTags(FlashAnimationShape animShape)
 		{
-			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196206), animShape.SaveSettings());
+			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196206), animShape.GetTags());
 			string textSettings = "";
 			string pictureSettings = "";
 			if (animShape.IsTextShape && animShape.TextObj != null)
 			{
-				textSettings = animShape.TextObj.SaveSettings();
+				textSettings = animShape.TextObj.GetTags();
 			}
 			if (animShape.IsPictureShape && animShape.PictureObj != null)
 			{
-				pictureSettings = animShape.PictureObj.SaveSettings();
+				pictureSettings = animShape.PictureObj.GetTags();
 			}
 			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196248), textSettings);
 			PowerPointHelpers.SetShapeTag(animShape.Shape, StringTable.GetString2(196158), pictureSettings);
@@ -1176,7 +1176,7 @@ namespace PresentationFlashExport
 				FlashAnimationStyle flashAnimationStyle = source.GetStyles()[num2];
 				// A style is taken in the main loop if it is a normal or apply-once style not yet
 				// used and applicable. When only pictures remain, text-only styles are skipped.
-				if (((int)flashAnimationStyle.Type == 0 || flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce) && flashAnimationStyle.IsApplicable() && !list.Contains(flashAnimationStyle.Id) && (texts.Count != 0 || pictures.Count <= 0 || flashAnimationStyle.PictureQty != 0 || flashAnimationStyle.TextQty <= 0))
+				if (((int)flashAnimationStyle.Type == 0 || flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce) && flashAnimationStyle.SlidesWorking() && !list.Contains(flashAnimationStyle.Id) && (texts.Count != 0 || pictures.Count <= 0 || flashAnimationStyle.PictureQty != 0 || flashAnimationStyle.TextQty <= 0))
 				{
 					if (flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce)
 					{
@@ -2113,7 +2113,7 @@ namespace PresentationFlashExport
 						continue;
 					}
 					FlashAnimationShape flashAnimationShape = new FlashAnimationShape(shape);
-					flashAnimationShape.LoadSettings(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
+					flashAnimationShape.ApplyTags(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
 					if (!flashAnimationShape.IsBackMusic)
 					{
 						continue;
@@ -2127,7 +2127,7 @@ namespace PresentationFlashExport
 							shape2.Delete();
 							return;
 						}
-						PowerPointHelpers.SetShapeTag(shape2, StringTable.GetString2(196206), flashAnimationShape.SaveSettings());
+						PowerPointHelpers.SetShapeTag(shape2, StringTable.GetString2(196206), flashAnimationShape.GetTags());
 						shape2.Left = shape.Left;
 						shape2.Top = shape.Top;
 						shape2.AnimationSettings.AdvanceMode = shape.AnimationSettings.AdvanceMode;

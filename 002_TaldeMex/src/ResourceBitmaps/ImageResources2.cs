@@ -5,8 +5,8 @@ using System.Resources;
 namespace ResourceBitmaps
 {
     /// <summary>
-    /// The check-box pictures of the effect list: checked and unchecked, each in a normal and a
-    /// hover state. The images themselves are hidden resources of the add-in and are not shipped
+    /// The check-box pictures of the effect list (checked and unchecked, each in a normal and a
+    /// hover state) and the done/failed overlays of the picture preview. The images themselves are hidden resources of the add-in and are not shipped
     /// with this source: every entry, looked up by name through ResourceManager, is a blank
     /// (transparent) placeholder.
     /// </summary>
@@ -29,6 +29,22 @@ namespace ResourceBitmaps
         private static Bitmap GetBitmap(string name)
         {
             return (Bitmap)ResourceManager.GetObject(name);
+        }
+
+        /// <summary>
+        /// Overlay of the picture preview when the work is done.
+        /// </summary>
+        internal static Bitmap LoadBitmap01()
+        {
+            return GetBitmap("LoadBitmap01");
+        }
+
+        /// <summary>
+        /// Overlay of the picture preview when the work failed.
+        /// </summary>
+        internal static Bitmap LoadBitmap02()
+        {
+            return GetBitmap("LoadBitmap02");
         }
 
         /// <summary>

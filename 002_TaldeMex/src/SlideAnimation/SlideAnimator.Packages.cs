@@ -1,0 +1,133 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using App.Animation.Shared;
+using Ionic.Zip;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using SyvoMex;
+
+namespace SlideAnimation
+{
+    internal partial class SlideAnimator
+    {
+        /// <summary>
+        /// Puts the chosen file into the presentation at the current slide: the slides of a
+        /// presentation file go in after it, a picture or a media file becomes a shape on it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HRESULT InsertFile(Presentation presentation, string fileName)
+        {
+            if (presentation == null || !File.Exists(fileName))
+            {
+                return HRESULT.S_FAILED;
+            }
+            try
+            {
+                Slide slide = AnimationStore.CurrentAnimation.Application.ActiveWindow.View.Slide;
+                string extension = Path.GetExtension(fileName).ToLowerInvariant();
+                if (extension.StartsWith(".ppt") || extension.StartsWith(".pps") || extension.StartsWith(".pot") || extension == ".dps" || extension == ".dpt")
+                {
+                    presentation.Slides.InsertFromFile(fileName, slide.SlideIndex);
+                }
+                else if (extension == ".png" || extension == ".jpg" || extension == ".jpeg" || extension == ".bmp" || extension == ".gif" || extension == ".emf" || extension == ".wmf" || extension == ".svg")
+                {
+                    slide.Shapes.AddPicture(fileName, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f);
+                }
+                else
+                {
+                    slide.Shapes.AddMediaObject2(fileName, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f);
+                }
+                return HRESULT.S_OK;
+            }
+            catch
+            {
+                return HRESULT.S_FAILED;
+            }
+        }
+
+        /// <summary>
+        /// Puts the slides of a downloaded or chosen presentation file into the active
+        /// presentation after the selected slides: only its first slide when onlyCurrentPage is
+        /// set, else all of them. The new slides carry the resource id as a tag; the condition is
+        /// not read here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HRESULT ExportSlideAnimations(string filePath, bool onlyCurrentPage, string condition, string resourceId, bool keepSourceFormatting)
+        {
+            // -1 takes every slide of the file.
+            List<int> slideIndexes = new List<int>();
+            slideIndexes.Add(onlyCurrentPage ? 1 : -1);
+            List<Slide> insertedSlides = new List<Slide>();
+            HRESULT result = this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides);
+            foreach (Slide slide in insertedSlides)
+            {
+                if (!string.IsNullOrEmpty(resourceId))
+                {
+                    PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(78644), resourceId);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Saves the active presentation as an animation package: a zip holding a copy of the
+        /// presentation (only the selected slides when selectedOnly is set), the cover picture
+        /// when that file exists, and the title and description as the zip's comment.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HRESULT SaveAnimationPackage(string packagePath, string coverPicture, bool selectedOnly, string title, string description, bool overwrite)
+        {
+            Presentation presentation = PowerPointTools2.PowerPointHelpers.GetActivePresentation();
+            if (presentation == null || (File.Exists(packagePath) && !overwrite))
+            {
+                return HRESULT.S_FAILED;
+            }
+            string copyPath = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString() + ".pptx");
+            try
+            {
+                presentation.SaveCopyAs(copyPath);
+                if (selectedOnly && PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null))
+                {
+                    List<int> keep = new List<int>();
+                    foreach (Slide slide in PowerPointTools2.PowerPointHelpers.GetSelectedSlideList())
+                    {
+                        keep.Add(slide.SlideIndex);
+                    }
+                    Presentation copy = AnimationStore.CurrentAnimation.Application.Presentations.Open(copyPath, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoFalse);
+                    for (int i = copy.Slides.Count; i >= 1; i--)
+                    {
+                        if (!keep.Contains(i))
+                        {
+                            copy.Slides[i].Delete();
+                        }
+                    }
+                    copy.Save();
+                    copy.Close();
+                }
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.AddFile(copyPath, "").FileName = Path.GetFileNameWithoutExtension(packagePath) + ".pptx";
+                    if (File.Exists(coverPicture))
+                    {
+                        zip.AddFile(coverPicture, "");
+                    }
+                    zip.Comment = title + "\n" + description;
+                    zip.Save(packagePath);
+                }
+                return HRESULT.S_OK;
+            }
+            catch
+            {
+                return HRESULT.S_FAILED;
+            }
+            finally
+            {
+                if (File.Exists(copyPath))
+                {
+                    File.Delete(copyPath);
+                }
+            }
+        }
+    }
+}
