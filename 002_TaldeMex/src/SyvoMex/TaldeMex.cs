@@ -747,6 +747,69 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
+        public void OnMotionPathAlign(IRibbonControl control)
+        {
+            new PowerPointShapeAligner.AlignmentForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Places a copy of each animated selected shape at the start of its motion path.</summary>
+        public void OnCopyToPathStart(IRibbonControl control)
+        {
+            PowerPointShapeAligner.AlignmentForm.AlignSelectedShapes(false);
+        }
+
+        /// <summary>Places a copy of each animated selected shape at the end of its motion path.</summary>
+        public void OnCopyToPathEnd(IRibbonControl control)
+        {
+            PowerPointShapeAligner.AlignmentForm.AlignSelectedShapes(true);
+        }
+
+        /// <summary>Opens the editor of the segments of the motion paths on the slide.</summary>
+        public void OnMotionPathEditor(IRibbonControl control)
+        {
+            new PptAnimationTools2.AnimationEditorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Splits the motion paths of the selected shapes into one effect per segment.</summary>
+        public void OnSplitMotionPath(IRibbonControl control)
+        {
+            PptAnimationTools2.AnimationEditorForm.ApplyAnimations();
+        }
+
+        /// <summary>Opens the timing settings of the effects on the selected slides.</summary>
+        public void OnEffectTiming(IRibbonControl control)
+        {
+            new PptAnimationTools.AnimationEffectsDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Groups the effects of the selection (or the current slide) that run together.</summary>
+        public void OnGroupEffects(IRibbonControl control)
+        {
+            PptAnimationTools.AnimationEffectsDialog.ApplyAnimationGrouping(true);
+        }
+
+        /// <summary>Opens the recolor window for the selected shapes or slides.</summary>
+        public void OnRecolor(IRibbonControl control)
+        {
+            new PptColorRecolor.RecolorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the number list window.</summary>
+        public void OnNumberList(IRibbonControl control)
+        {
+            new PowerPointTextTools2.NumberListForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Shows the usage report tip once for the active presentation.</summary>
+        public void OnLogTip(IRibbonControl control)
+        {
+            if (PresentationLogTips.LogTipForm.IsPresentationUntracked())
+            {
+                new PresentationLogTips.LogTipForm().Show(this.OwnerWindow);
+            }
+        }
+
         #endregion
     }
 }
