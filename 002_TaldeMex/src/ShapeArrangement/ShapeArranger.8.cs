@@ -501,5 +501,24 @@ namespace ShapeArrangement {
             }
             return result;
         }
+        /// <summary>
+        /// Whether ApplyPictureFill can put a picture into the shape: a visible picture or texture
+        /// fill, a picture, or text with a visible picture or texture font fill.
+        /// </summary>
+        public bool IsEligibleShape(Microsoft.Office.Interop.PowerPoint.Shape shape) {
+            try {
+                if (shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && (shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture || shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured)) {
+                    return true;
+                }
+                if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture || shape.Type == Microsoft.Office.Core.MsoShapeType.msoPicture) {
+                    return true;
+                }
+                if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && shape.TextFrame2.HasText == Microsoft.Office.Core.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Font.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue) {
+                    return shape.TextFrame2.TextRange.Font.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture || shape.TextFrame2.TextRange.Font.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured;
+                }
+            } catch {
+            }
+            return false;
+        }
     }
 }

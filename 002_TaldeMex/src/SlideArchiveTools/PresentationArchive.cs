@@ -603,6 +603,15 @@ namespace SlideArchiveTools
 			return dir_localResources;
 		}
 
+		/// <summary>
+		/// The display text of a form resource entry, such as a list group header. The texts of
+		/// those entries are not shipped, so each answers its own name (the flag is not read).
+		/// </summary>
+		public string FindResourceString(string key, bool localized)
+		{
+			return key;
+		}
+
 		public void NavigateToEntry(string uid, bool isFirstPaste = false)
 		{
 			PageEntry entry = GetShapeById(uid, false);

@@ -26,7 +26,7 @@ namespace SlideTools
         private List<List<Shape>> tUGYlyu6PNG = new List<List<Shape>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void button3_Click(object a, EventArgs e)
+        private void OnGuidesClick(object a, EventArgs e)
         {
             // SystemException from the interop calls, such as no selection or no active window, is
             // swallowed so a click never raises an error to the user.
@@ -438,7 +438,7 @@ namespace SlideTools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ExportShapesAsImages(object a, EventArgs e)
+        private void OnSnapClick(object a, EventArgs e)
         {
             if (!PowerPointHelpers.HasSelectedShapes(null))
             {

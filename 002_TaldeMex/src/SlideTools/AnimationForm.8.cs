@@ -22,7 +22,7 @@ namespace SlideTools
 	internal partial class AnimationForm : TitleBarForm, IItemEditor
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void FormatTablesButton_Click(object sender, EventArgs e)
+		private void OnAlignRightClick(object sender, EventArgs e)
 		{
 			if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
 			{
@@ -118,7 +118,7 @@ namespace SlideTools
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ExportReportButton_Click(object sender, EventArgs e)
+		private void OnSelectAllClick(object sender, EventArgs e)
 		{
 			DataTable dataTable = new DataTable();
 			dataTable.Columns.Add(Resources3.StringTable.GetString2(115082), Type.GetType(Resources3.StringTable.GetString2(201986)));
@@ -393,7 +393,7 @@ namespace SlideTools
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void CopyTextButton_Click(object sender, EventArgs e)
+		private void OnMatchClick(object sender, EventArgs e)
 		{
 			if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
 			{

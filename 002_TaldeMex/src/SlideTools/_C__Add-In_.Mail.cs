@@ -21,7 +21,7 @@ namespace SlideTools
     {
         //Start BarGraph
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CreateBarChart_Click(object sender, EventArgs e)
+        private void OnBulletsClick(object sender, EventArgs e)
         {
             // The search box takes "digits,fontSize", for example "2,12". The first part sets the
             // number of decimal places on value labels (default 5). The second part sets their
@@ -366,7 +366,7 @@ namespace SlideTools
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void TagShapes_Click(object sender, EventArgs e)
+        private void OnLayerUpClick(object sender, EventArgs e)
         {
             // Holding Ctrl switches to marking mode (enabled == false). Without Ctrl, marks are
             // cleared.
@@ -483,7 +483,7 @@ namespace SlideTools
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ResetSlideLayouts_Click(object sender, EventArgs e)
+        private void OnDeleteClick(object sender, EventArgs e)
         {
             var presentation = PowerPointHelpers.GetActivePresentation();
             Microsoft.Office.Interop.PowerPoint.CustomLayout layout404 = null;

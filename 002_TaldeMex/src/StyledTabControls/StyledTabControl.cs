@@ -245,6 +245,34 @@ namespace StyledTabControls
             get { return BottomBorderRight; }
             set { BottomBorderRight = value; this.Invalidate(); }
         }
+        [Description("设置或获取选项卡高度")]
+        [Category("TabSettings")]
+        public int TabHeight
+        {
+            get { return ItemSize.Height; }
+            set { this.ItemSize = new Size(ItemSize.Width, value); }
+        }
+        [Description("设置或获取选项卡文字的下移距离")]
+        [Category("TabSettings")]
+        public int ItemTopGap
+        {
+            get { return ItemOffset; }
+            set { ItemOffset = value; this.Invalidate(); }
+        }
+        [Description("设置或获取是否留出添加按钮的位置")]
+        [Category("TabSettings")]
+        public bool IsDrawAddButton
+        {
+            get { return ReserveTabSpace; }
+            set { ReserveTabSpace = value; this.Invalidate(); }
+        }
+        // The three settings below are kept as the designer gives them; the drawing reads none.
+        [Category("TabSettings")]
+        public bool SelectedTabEnabled { get; set; }
+        [Category("TabSettings")]
+        public int TabPageBorderWidth { get; set; }
+        [Category("TabSettings")]
+        public int VerticalCenterSpace { get; set; }
         [Description("设置选中时显示字体")]
         [Category("TabSettings")]
         public Font SelectedTabFont

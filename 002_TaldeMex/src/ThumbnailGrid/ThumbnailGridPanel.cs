@@ -49,6 +49,19 @@ namespace ThumbnailGrid {
             RenderToImage();
         }
 
+        private bool autoArrange;
+
+        // Lays the swatches out again to the panel width when it is switched on
+        public bool AutoArrange {
+            get { return autoArrange; }
+            set {
+                autoArrange = value;
+                if (value) {
+                    RefreshItems();
+                }
+            }
+        }
+
         // Return the bottom edge of the item canvas
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int GetContentBottom() {

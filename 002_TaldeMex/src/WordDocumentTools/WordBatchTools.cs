@@ -123,7 +123,7 @@ namespace WordDocumentTools
                                   Missing.Value,
                                   Missing.Value);
                     // The file is saved in Word's default format, whatever its original type.
-                    doc.SaveAs2 (
+                    ((Microsoft.Office.Interop.Word._Document)doc).SaveAs2 (
                         fileName,
                         docSaveFormat,
                         Missing.Value,
@@ -142,7 +142,7 @@ namespace WordDocumentTools
                         Missing.Value);
                     // Close runs only after a successful save; if Open or SaveAs2 throws, the
                     // document stays open in Word and the loop ends.
-                    doc.Close (
+                    ((Microsoft.Office.Interop.Word._Document)doc).Close (
                         Missing.Value,
                         Missing.Value,
                         Missing.Value
@@ -363,7 +363,7 @@ namespace WordDocumentTools
                 // In single-page mode the active section number of the selection is passed as the
                 // page index, so the exported page matches the cursor position only when each
                 // section fills exactly one page.
-                int currentSectionNumber = selectionDocument.Application.Selection.Information[WdInformation.wdActiveEndSectionNumber];
+                int currentSectionNumber = selectionDocument.Application.Selection.get_Information(WdInformation.wdActiveEndSectionNumber);
                 pptFile = SavePageImages (
                     selectionDocument,
                     imgNum: isSaveOldFormat ? currentSectionNumber : -1,

@@ -182,7 +182,7 @@ namespace WordNumbering
             // Word.
             if (saveCopyCheckBox.Checked)
             {
-                document.SaveAs(copyPath);
+                ((Microsoft.Office.Interop.Word._Document)document).SaveAs(copyPath);
             }
 
             statusLabel.Visible = false;
@@ -241,7 +241,7 @@ namespace WordNumbering
                             }
                             else
                             {
-                                document.SaveAs(targetFolder + Resources3.StringTable.GetString2(64546) + entry.Name);
+                                ((Microsoft.Office.Interop.Word._Document)document).SaveAs(targetFolder + Resources3.StringTable.GetString2(64546) + entry.Name);
                             }
 
                             document.Close();

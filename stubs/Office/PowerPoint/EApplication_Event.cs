@@ -10,5 +10,12 @@ namespace Microsoft.Office.Interop.PowerPoint
     public interface EApplication_Event
     {
         event EApplication_WindowSelectionChangeEventHandler WindowSelectionChange;
+        event EApplication_SlideShowEndEventHandler SlideShowEnd;
+        event EApplication_SlideShowOnPreviousEventHandler SlideShowOnPrevious;
+        event EApplication_SlideShowOnNextEventHandler SlideShowOnNext;
+        event EApplication_SlideShowNextSlideEventHandler SlideShowNextSlide;
+        event EApplication_SlideShowNextClickEventHandler SlideShowNextClick;
+        event EApplication_SlideShowNextBuildEventHandler SlideShowNextBuild;
+        event EApplication_SlideShowBeginEventHandler SlideShowBegin;
     }
 }
