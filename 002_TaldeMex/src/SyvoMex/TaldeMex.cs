@@ -747,6 +747,90 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
+        public void OnTraceImage(IRibbonControl control)
+        {
+            new gyDwNHesemOqvix0kje.TraceForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the numbering window for the selected shapes.</summary>
+        public void OnNumberShapes(IRibbonControl control)
+        {
+            new mr1WQKeKZ8D5n3xvEi8.NumberForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the smart layout editor.</summary>
+        public void OnSmartLayoutEditor(IRibbonControl control)
+        {
+            SmartLayoutEditor.SmartLayoutForm.CreateForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the status window of the add-in.</summary>
+        public void OnStatusPanel(IRibbonControl control)
+        {
+            new StatusPanel.StatusForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the theme colour window.</summary>
+        public void OnThemeColor(IRibbonControl control)
+        {
+            new ThemeColorTool.ThemeColorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the update notice.</summary>
+        public void OnUpdateNotice(IRibbonControl control)
+        {
+            new UpdateDialogs.UpdateNoticeForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the effect preview pane (the drawing effect's, with its apply button).</summary>
+        public void OnEffectPreviewPane(IRibbonControl control)
+        {
+            TaskPaneHost.TaskPaneForm.GetOrCreatePane(TaskPaneHost.AnimationName.Draw).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the editor of the add-in's ribbon control tree.</summary>
+        public void OnRibbonDesigner(IRibbonControl control)
+        {
+            global::TaldeMex.RibbonCtrls.CtrlRibbonTree tree = new global::TaldeMex.RibbonCtrls.CtrlRibbonTree();
+            Form form = new Form();
+            form.Text = "Ribbon";
+            form.ClientSize = tree.Size;
+            tree.Dock = DockStyle.Fill;
+            form.Controls.Add(tree);
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Word: opens the batch numbering window for the active document or a folder of documents.</summary>
+        public void OnWordBatchNumbering(IRibbonControl control)
+        {
+            new WordNumbering.BatchNumberingForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Word: converts the documents the user picks to Word's default format.</summary>
+        public void OnWordConvertDocuments(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.ConvertSelectedDocuments();
+        }
+
+        /// <summary>Word: renames the files the user picks with an index.</summary>
+        public void OnWordRenameFiles(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.RenameFilesWithIndex();
+        }
+
+        /// <summary>Word: applies the selection to the attributes of the documents the user picks.</summary>
+        public void OnWordApplyToDocuments(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.ApplySelectionToDocxAttribute();
+        }
+
+        /// <summary>Word: exports the pages of the active document as pictures.</summary>
+        public void OnWordPageExport(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.RunPageExport();
+        }
+
         #endregion
     }
 }
