@@ -169,7 +169,7 @@ namespace AnimationPathEditor {
 			this.shapesList.TooltipsEnabled = true;
 			this.shapesList.Size = new System.Drawing.Size(130, 268);
 			this.shapesList.TabIndex = 42;
-			this.shapesList.TooltipTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(123)))), ((int)(((byte)(123)))));
+			this.shapesList.ItemTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(123)))), ((int)(((byte)(123)))), ((int)(((byte)(123)))));
 			this.shapesList.SelectedTextColor = System.Drawing.Color.FromArgb(((int)(((byte)(66)))), ((int)(((byte)(66)))), ((int)(((byte)(66)))));
 			this.shapesList.TextOffset = new System.Drawing.Size(0, 0);
 			this.shapesList.SelectedIndexChanged += new System.EventHandler(this.shapesList_SelectedIndexChanged);
