@@ -264,7 +264,7 @@ namespace AboutDialogs
             mainTabControl.Padding = new Point(0, 3);
             mainTabControl.SelectedIndex = 0;
             mainTabControl.SelectedTabFont = new Font("微软雅黑", 15f, FontStyle.Bold);
-            mainTabControl.ShowItemBorder = false;
+            mainTabControl.ShowBorder = false;
             mainTabControl.Size = new Size(650, 310);
             mainTabControl.SizeMode = TabSizeMode.Fixed;
             mainTabControl.BottomBorderColor = Color.FromArgb(235, 91, 47);
@@ -292,7 +292,7 @@ namespace AboutDialogs
             mainTabControl.TabPageLineRightMargin = 5;
             mainTabControl.TabPageLineColor = Color.White;
             mainTabControl.TabPageLineWidth = 1;
-            mainTabControl.ItemSpacing = 6;
+            mainTabControl.TextSpacing = 6;
             basicTabPage.BackColor = Color.White;
             basicTabPage.Controls.Add(logoTitlePictureBox);
             basicTabPage.Controls.Add(homepageLinkLabel);

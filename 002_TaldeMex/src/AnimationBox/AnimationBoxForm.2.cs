@@ -48,7 +48,7 @@ namespace AnimationBox
                     App.Animation.Shared.AnimationStore.CurrentAnimation.OnAnimBoxHeadMore(null);
                 }
             }
-            else if (tabControl.SelectedTab == RscoXqLCmig)
+            else if (tabControl.SelectedTab == advancedModeTab)
             {
                 if (PowerPointTools2.PowerPointHelpers.GetModelType() != PowerPointTools2.PowerPointHelpers.AppTag.Model_Simple)
                 {

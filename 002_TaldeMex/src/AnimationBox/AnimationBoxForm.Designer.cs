@@ -264,7 +264,7 @@ namespace AnimationBox {
             tabControl.Name = "Settings";
             tabControl.SelectedIndex = 0;
             tabControl.SelectedTabFont = new System.Drawing.Font("Segoe UI", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-            tabControl.ShowTabBorder = false;
+            tabControl.ShowBorder = false;
             tabControl.Size = new System.Drawing.Size(1420, 1030);
             tabControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             tabControl.BottomBorderColor = System.Drawing.Color.Red;
@@ -292,7 +292,7 @@ namespace AnimationBox {
             tabControl.TabPageLineRightMargin = 0;
             tabControl.TabPageLineColor = System.Drawing.Color.Red;
             tabControl.TabPageLineWidth = 0;
-            tabControl.TagCornerRadius = 6;
+            tabControl.TextSpacing = 6;
             tabControl.SelectedIndexChanged += new System.EventHandler(OnTabSelectedChanged);
             tabControl.Click += new System.EventHandler(NavigateTab);
             welcomeTab.BackColor = System.Drawing.Color.FromArgb(90, 90, 90);

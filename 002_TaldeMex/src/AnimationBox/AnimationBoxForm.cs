@@ -241,7 +241,7 @@ namespace AnimationBox
             // first answers.
             if (isFirstLayout)
             {
-                isTrialAvailable = PowerPointTools2.PowerPointHelpers.IsAddInLoaded(Resources3.StringTable.GetString2(112472));
+                isTrialAvailable = PowerPointTools2.PowerPointHelpers.IsAddInAllowed();
                 isCompact = PowerPointTools2.PowerPointHelpers.IsStartupEnabled();
             }
             // Any model type other than the simple one counts as advanced mode.

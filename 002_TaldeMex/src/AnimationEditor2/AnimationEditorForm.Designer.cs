@@ -224,7 +224,7 @@ namespace AnimationEditor2
             this.detailTabs.Size = new System.Drawing.Size(384, 271);
             this.detailTabs.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.detailTabs.BottomBorderColor = System.Drawing.Color.White;
-            this.detailTabs.TabHeight = 30;
+            this.detailTabs.BottomBorderLeftMargin = 30;
             this.detailTabs.BottomBorderWidth = 0;
             this.detailTabs.BottomBorderRightMargin = 0;
             this.detailTabs.ItemsSelectable = true;
@@ -248,7 +248,7 @@ namespace AnimationEditor2
             this.detailTabs.TabPageLineRightMargin = 4;
             this.detailTabs.TabPageLineColor = System.Drawing.Color.DarkGray;
             this.detailTabs.TabPageLineWidth = 0;
-            this.detailTabs.YPadding = 6;
+            this.detailTabs.TextSpacing = 6;
             // 
             // styleTab
             // 
@@ -297,7 +297,7 @@ namespace AnimationEditor2
             "Left to Right"});
             this.styleTypeChoice.BackColor = System.Drawing.Color.White;
             this.styleTypeChoice.SetTag(null);
-            this.styleTypeChoice.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.styleTypeChoice.HoverBorderColor = System.Drawing.Color.Red;
             this.styleTypeChoice.BorderColor = System.Drawing.Color.DarkGray;
             this.styleTypeChoice.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.styleTypeChoice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -305,7 +305,7 @@ namespace AnimationEditor2
             this.styleTypeChoice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.styleTypeChoice.ForeColor = System.Drawing.Color.Black;
             this.styleTypeChoice.FormattingEnabled = true;
-            this.styleTypeChoice.SetItemBorderColor(System.Drawing.Color.Black);
+            this.styleTypeChoice.SetArrowColor(System.Drawing.Color.Black);
             this.styleTypeChoice.SetItemHeight(15);
             this.styleTypeChoice.Location = new System.Drawing.Point(86, 68);
             this.styleTypeChoice.MaxDropDownItems = 12;
@@ -495,7 +495,7 @@ namespace AnimationEditor2
             this.advanceTimeBox.TabIndex = 59;
             this.advanceTimeBox.CenterVertically = true;
             this.advanceTimeBox.AllowNewLine = false;
-            this.advanceTimeBox.AddTextChangedHandler(new System.EventHandler(this.RenameSlideClick));
+            this.advanceTimeBox.AddEnterPressedHandler(new System.EventHandler(this.RenameSlideClick));
             // 
             // slideNameBox
             // 
@@ -511,7 +511,7 @@ namespace AnimationEditor2
             this.slideNameBox.TabIndex = 59;
             this.slideNameBox.CenterVertically = true;
             this.slideNameBox.AllowNewLine = false;
-            this.slideNameBox.AddTextChangedHandler(new System.EventHandler(this.RenameSlideClick));
+            this.slideNameBox.AddEnterPressedHandler(new System.EventHandler(this.RenameSlideClick));
             // 
             // slideNameLabel
             // 
@@ -532,7 +532,7 @@ namespace AnimationEditor2
             "Left to Right"});
             this.slideTypeChoice.BackColor = System.Drawing.Color.White;
             this.slideTypeChoice.SetTag(null);
-            this.slideTypeChoice.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.slideTypeChoice.HoverBorderColor = System.Drawing.Color.Red;
             this.slideTypeChoice.BorderColor = System.Drawing.Color.DarkGray;
             this.slideTypeChoice.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.slideTypeChoice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -540,7 +540,7 @@ namespace AnimationEditor2
             this.slideTypeChoice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.slideTypeChoice.ForeColor = System.Drawing.Color.Black;
             this.slideTypeChoice.FormattingEnabled = true;
-            this.slideTypeChoice.SetItemBorderColor(System.Drawing.Color.Black);
+            this.slideTypeChoice.SetArrowColor(System.Drawing.Color.Black);
             this.slideTypeChoice.SetItemHeight(15);
             this.slideTypeChoice.Location = new System.Drawing.Point(90, 47);
             this.slideTypeChoice.MaxDropDownItems = 12;
@@ -641,7 +641,7 @@ namespace AnimationEditor2
             "Left to Right"});
             this.moveModeCombo.BackColor = System.Drawing.Color.White;
             this.moveModeCombo.SetTag(null);
-            this.moveModeCombo.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.moveModeCombo.HoverBorderColor = System.Drawing.Color.Red;
             this.moveModeCombo.BorderColor = System.Drawing.Color.DarkGray;
             this.moveModeCombo.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.moveModeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -649,7 +649,7 @@ namespace AnimationEditor2
             this.moveModeCombo.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.moveModeCombo.ForeColor = System.Drawing.Color.Black;
             this.moveModeCombo.FormattingEnabled = true;
-            this.moveModeCombo.SetItemBorderColor(System.Drawing.Color.Black);
+            this.moveModeCombo.SetArrowColor(System.Drawing.Color.Black);
             this.moveModeCombo.SetItemHeight(15);
             this.moveModeCombo.Location = new System.Drawing.Point(86, 145);
             this.moveModeCombo.MaxDropDownItems = 12;
@@ -770,7 +770,7 @@ namespace AnimationEditor2
             this.shapeTextBox.TabIndex = 4;
             this.shapeTextBox.CenterVertically = true;
             this.shapeTextBox.AllowNewLine = false;
-            this.shapeTextBox.AddTextChangedHandler(new System.EventHandler(this.ShapeTextChanged));
+            this.shapeTextBox.AddEnterPressedHandler(new System.EventHandler(this.ShapeTextChanged));
             // 
             // textIndexBox
             // 
@@ -957,7 +957,7 @@ namespace AnimationEditor2
             // 
             this.effectChoice.BackColor = System.Drawing.Color.White;
             this.effectChoice.SetTag(null);
-            this.effectChoice.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.effectChoice.HoverBorderColor = System.Drawing.Color.Red;
             this.effectChoice.BorderColor = System.Drawing.Color.DarkGray;
             this.effectChoice.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.effectChoice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -965,7 +965,7 @@ namespace AnimationEditor2
             this.effectChoice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.effectChoice.ForeColor = System.Drawing.Color.Black;
             this.effectChoice.FormattingEnabled = true;
-            this.effectChoice.SetItemBorderColor(System.Drawing.Color.Black);
+            this.effectChoice.SetArrowColor(System.Drawing.Color.Black);
             this.effectChoice.SetItemHeight(15);
             this.effectChoice.Location = new System.Drawing.Point(85, 179);
             this.effectChoice.MaxDropDownItems = 12;
@@ -993,7 +993,7 @@ namespace AnimationEditor2
             "Left to Right"});
             this.repeatMoveChoice.BackColor = System.Drawing.Color.White;
             this.repeatMoveChoice.SetTag(null);
-            this.repeatMoveChoice.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.repeatMoveChoice.HoverBorderColor = System.Drawing.Color.Red;
             this.repeatMoveChoice.BorderColor = System.Drawing.Color.DarkGray;
             this.repeatMoveChoice.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.repeatMoveChoice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1001,7 +1001,7 @@ namespace AnimationEditor2
             this.repeatMoveChoice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.repeatMoveChoice.ForeColor = System.Drawing.Color.Black;
             this.repeatMoveChoice.FormattingEnabled = true;
-            this.repeatMoveChoice.SetItemBorderColor(System.Drawing.Color.Black);
+            this.repeatMoveChoice.SetArrowColor(System.Drawing.Color.Black);
             this.repeatMoveChoice.SetItemHeight(15);
             this.repeatMoveChoice.Location = new System.Drawing.Point(85, 145);
             this.repeatMoveChoice.MaxDropDownItems = 12;
@@ -1234,7 +1234,7 @@ namespace AnimationEditor2
             "Left to Right"});
             this.shapeTypeChoice.BackColor = System.Drawing.Color.White;
             this.shapeTypeChoice.SetTag(null);
-            this.shapeTypeChoice.ButtonHighlightColor = System.Drawing.Color.Red;
+            this.shapeTypeChoice.HoverBorderColor = System.Drawing.Color.Red;
             this.shapeTypeChoice.BorderColor = System.Drawing.Color.DarkGray;
             this.shapeTypeChoice.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.shapeTypeChoice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1242,7 +1242,7 @@ namespace AnimationEditor2
             this.shapeTypeChoice.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.shapeTypeChoice.ForeColor = System.Drawing.Color.Black;
             this.shapeTypeChoice.FormattingEnabled = true;
-            this.shapeTypeChoice.SetItemBorderColor(System.Drawing.Color.Black);
+            this.shapeTypeChoice.SetArrowColor(System.Drawing.Color.Black);
             this.shapeTypeChoice.SetItemHeight(15);
             this.shapeTypeChoice.Location = new System.Drawing.Point(86, 68);
             this.shapeTypeChoice.MaxDropDownItems = 12;

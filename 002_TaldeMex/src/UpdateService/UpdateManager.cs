@@ -450,7 +450,7 @@ namespace UpdateService
                                 this.localManifest.revision = 0;
                                 this.localManifest.updateUrl = updateUrl;
                                 this.localManifest.displayName = displayName;
-                                this.localManifest.releaseNotesUrl = StringTable.GetString2(437726);
+                                this.localManifest.versionSuffix = StringTable.GetString2(437726);
                             }
                             version = ReadSetting(versionValueName, true, fileVersion);
                             if (version != fileVersion)
@@ -980,7 +980,7 @@ namespace UpdateService
                                 this.version = new UpdateManager.UpdateManifest.VersionNumber(this.versionString);
                                 this.displayName = (xmlElement.HasAttribute("ris") ? xmlElement.GetAttribute("ris") : this.displayName);
                                 this.revision = Convert.ToInt32(xmlElement.HasAttribute("ro") ? Convert.ToInt32(xmlElement.GetAttribute("ro")) : this.revision);
-                                this.releaseNotesUrl = (xmlElement.HasAttribute("tooltip") ? xmlElement.GetAttribute("tooltip") : this.releaseNotesUrl);
+                                this.versionSuffix = (xmlElement.HasAttribute("tooltip") ? xmlElement.GetAttribute("tooltip") : this.versionSuffix);
                                 this.updateUrl = (xmlElement.HasAttribute("ur") ? xmlElement.GetAttribute("ur") : this.updateUrl);
                                 this.isMandatory = (xmlElement.HasAttribute("f") ? Convert.ToBoolean(xmlElement.GetAttribute("f")) : this.isMandatory);
                                 this.requiredDeviceId = (xmlElement.HasAttribute("g") ? xmlElement.GetAttribute("g") : this.requiredDeviceId);
@@ -1046,7 +1046,7 @@ namespace UpdateService
                             }
                             this.version = new UpdateManager.UpdateManifest.VersionNumber(this.versionString);
                             this.displayName = (xmlElement.HasAttribute("ris") ? xmlElement.GetAttribute("ris") : this.displayName);
-                            this.releaseNotesUrl = (xmlElement.HasAttribute("tooltip") ? xmlElement.GetAttribute("tooltip") : this.releaseNotesUrl);
+                            this.versionSuffix = (xmlElement.HasAttribute("tooltip") ? xmlElement.GetAttribute("tooltip") : this.versionSuffix);
                             this.revision = Convert.ToInt32(xmlElement.HasAttribute("ro") ? Convert.ToInt32(xmlElement.GetAttribute("ro")) : this.revision);
                             this.isMandatory = (xmlElement.HasAttribute("f") ? Convert.ToBoolean(xmlElement.GetAttribute("f")) : this.isMandatory);
                             this.updateUrl = (xmlElement.HasAttribute("ur") ? xmlElement.GetAttribute("ur") : this.updateUrl);
@@ -1110,7 +1110,7 @@ namespace UpdateService
 
             internal string displayName = "";
 
-            internal string releaseNotesUrl = "";
+            internal string versionSuffix = "";
 
             internal string setupMessage = "";
 
