@@ -480,10 +480,11 @@ namespace StyledTabControls
                 gz = gz + 5;
                 tab = tab + 2;
 
+                // The flag is set first: setting ItemSize can repaint at once (under Mono it does),
+                // and that paint must not size again.
+                ItemSizeInitialized = true;
                 this.ItemSize = new Size((int)gz > ItemSize.Width ? (int)gz : ItemSize.Width,
                     (int)tab > ItemSize.Height ? (int)tab : ItemSize.Height);
-
-                ItemSizeInitialized = true;
             }
 
             a.Graphics.SmoothingMode = SmoothingMode.HighQuality;

@@ -747,6 +747,20 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the about window (version, update notes, support).</summary>
+        public void OnAbout(IRibbonControl control)
+        {
+            AboutDialogs.AboutForm form = new AboutDialogs.AboutForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the motion path editor on the motion paths of the presentation.</summary>
+        public void OnPathEditor(IRibbonControl control)
+        {
+            AnimationPathEditor.PathEditorForm form = new AnimationPathEditor.PathEditorForm();
+            form.Show(this.OwnerWindow);
+        }
+
         #endregion
     }
 }

@@ -14,7 +14,7 @@ namespace PocketTable.Models
     /// image and check-box cells, row selection, a vertical scroll bar and in-place text editing
     /// of editable text columns (double-click or F2).
     /// </summary>
-    public class Table : Control
+    public class Table : Control, ISupportInitialize
     {
         private TableModel tableModel;
         private ColumnModel columnModel;
@@ -218,6 +218,17 @@ namespace PocketTable.Models
                 }
                 return rows.ToArray();
             }
+        }
+
+        /// <summary>The designer's initialization: layout and drawing wait until EndInit, as with BeginUpdate.</summary>
+        public void BeginInit()
+        {
+            this.BeginUpdate();
+        }
+
+        public void EndInit()
+        {
+            this.EndUpdate();
         }
 
         public void BeginUpdate()
