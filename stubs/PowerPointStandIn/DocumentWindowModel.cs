@@ -41,11 +41,19 @@ namespace PowerPointStandIn
                 selected.Clear();
             if (!selected.Contains(shape))
                 selected.Add(shape);
+            Changed();
         }
 
         internal void Unselect(ShapeModel shape)
         {
-            selected.Remove(shape);
+            if (selected.Remove(shape))
+                Changed();
+        }
+
+        /// <summary>Tells the add-in that the selection changed, as PowerPoint does through its application's event.</summary>
+        internal void Changed()
+        {
+            PowerPointApplication.Of(presentation.Application).Raise("WindowSelectionChange", Selection);
         }
 
         public Presentation Presentation
@@ -56,6 +64,17 @@ namespace PowerPointStandIn
         public Selection Selection
         {
             get { return Create<Selection>(new SelectionModel(this, selected.ToList())); }
+        }
+
+        // The slide pane is the active one, as in PowerPoint's normal view while a slide is edited.
+        public Pane ActivePane
+        {
+            get
+            {
+                var pane = new OfficeObject();
+                pane.Set("ViewType", PpViewType.ppViewSlide);
+                return Create<Pane>(pane);
+            }
         }
 
         public View View
@@ -152,6 +171,7 @@ namespace PowerPointStandIn
             public void Unselect()
             {
                 window.selected.Clear();
+                window.Changed();
             }
         }
     }

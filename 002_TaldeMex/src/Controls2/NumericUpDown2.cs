@@ -11,7 +11,7 @@ namespace Controls2
     /// Entry box with up/down buttons: a NumericTextBox (input type, range, unit suffix, decimal
     /// places, mixed state) framed by two step buttons that add or take StepSize. LayoutType places
     /// the buttons (stacked at the right, one on each side, or none). A TrackSlider can be bound
-    /// to it (BindControl), after which both show the same value and the slider takes the box's
+    /// to it (BindControl), after which each follows the other's changes and the slider takes the box's
     /// range.
     /// </summary>
     [DefaultEvent("TextChanged")]
@@ -413,7 +413,6 @@ namespace Controls2
                         value.LinkedInput = this;
                     }
                     this.PushRangeToSlider();
-                    this.PushToSlider();
                 }
             }
         }

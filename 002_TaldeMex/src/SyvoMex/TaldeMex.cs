@@ -143,6 +143,16 @@ namespace SyvoMex
             this.appVersion = ToAppVersion(this.AppType, version);
             this.AppHandle = ReadWindowHandle(application);
             AnimationStore.CurrentAnimation = this;
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange += this.OnWindowSelectionChange;
+            }
+        }
+
+        /// <summary>A change of PowerPoint's selection shows the float box with the buttons for the new selection.</summary>
+        private void OnWindowSelectionChange(Microsoft.Office.Interop.PowerPoint.Selection selection)
+        {
+            FloatBox.FloatBoxForm.RefreshFloatBox(selection, true);
         }
 
         public void OnDisconnection(ext_DisconnectMode removeMode, ref Array custom)
@@ -155,6 +165,10 @@ namespace SyvoMex
                 }
             }
             this.panes.Clear();
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange -= this.OnWindowSelectionChange;
+            }
             if (AnimationStore.CurrentAnimation == this)
             {
                 AnimationStore.CurrentAnimation = null;
