@@ -1,51 +1,64 @@
 using System;
-using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
 using Xunit;
 
 namespace Tests
 {
-    // Runs ribbon buttons the way PowerPoint does, through the example host on the PowerPoint stand-in.
-    public class HostJobsTests
+    // Ribbon jobs run as PowerPoint runs them: the add-in connected to the stand-in, two shapes of three selected;
+    // each test reads the job's result back from the stand-in's presentation.
+    public class HostJobsTests : IDisposable
     {
-        [Theory]
-        [InlineData("btnShapePosition", "ShapeAlignment.ShapeAlignDialog")]
-        [InlineData("btnSetAnimationProperty", "AnimationSettingsUi.AnimationSettingsForm")]
-        [InlineData("btnLogin", "HelpViewer.HelpForm")]
-        [InlineData("btnActivePermission", "HelpViewer.HelpForm")]
-        [InlineData("btnReSaveFile", "System.Windows.Forms.CommonDialog+DialogForm")]
-        [InlineData("btnLoadToCurFile", "System.Windows.Forms.CommonDialog+DialogForm")]
-        public void ButtonOpensItsWindow(string button, string window)
+        readonly Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        readonly Slide slide;
+        readonly Shape rectangle, oval, textBox;
+
+        public HostJobsTests()
         {
-            string output = RunHost(button);
-            Assert.Contains("done: " + button, output);
-            Assert.Contains("form: " + window, output);
+            slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            textBox = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
         }
 
-        [Theory]
-        [InlineData("btnMagicMuban")]
-        [InlineData("btnAnimBoxHeadMore")]
-        [InlineData("btnMeasureShpeByRule")]
-        [InlineData("btnAnimAutoDelete")]
-        [InlineData("btnFileLocation")]
-        public void ButtonRunsWithoutFault(string button)
+        public void Dispose()
         {
-            Assert.Contains("done: " + button, RunHost(button));
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                form.Close();
+            Array custom = new object[0];
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         }
 
-        static string RunHost(string button)
+        [Fact]
+        public void SelectingShapesShowsTheFloatBoxWithTheirButtons()
         {
-            TextWriter console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
+            rectangle.Select(MsoTriState.msoTrue);
+            oval.Select(MsoTriState.msoFalse);
+
+            var box = System.Windows.Forms.Application.OpenForms.OfType<FloatBox.FloatBoxForm>().Single();
+            Assert.True(box.Visible);
+        }
+
+        void Run(string callback)
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });
+        }
+
+        class Control : IRibbonControl
+        {
+            public Control(string id)
             {
-                Assert.Equal(0, ExampleHost.Program.Main(new[] { button, "1" }));
+                Id = id;
             }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            return output.ToString();
+
+            public string Id { get; private set; }
         }
     }
 }

@@ -761,6 +761,31 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the window that sets the timing, triggers and presets of the selection's effects.</summary>
+        public void OnEffectTiming(IRibbonControl control)
+        {
+            AnimationDemo.AnimationSettingsForm form = new AnimationDemo.AnimationSettingsForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that exports slides as images.</summary>
+        public void OnExportImages(IRibbonControl control)
+        {
+            App.Settings.ExportDialog dialog = new App.Settings.ExportDialog();
+            dialog.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide colour window.</summary>
+        public void OnSlideColors(IRibbonControl control)
+        {
+            SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
         #endregion
     }
 }
