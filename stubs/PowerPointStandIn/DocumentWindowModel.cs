@@ -41,6 +41,7 @@ namespace PowerPointStandIn
                 selected.Clear();
             selected.AddRange(shapes.Where(s => !selected.Contains(s)).ToList());
             Changed();
+            Changed();
         }
 
         internal void Unselect(ShapeModel shape)
@@ -63,6 +64,17 @@ namespace PowerPointStandIn
         public Selection Selection
         {
             get { return Create<Selection>(new SelectionModel(this, selected.ToList())); }
+        }
+
+        // The slide pane is the active one, as in PowerPoint's normal view while a slide is edited.
+        public Pane ActivePane
+        {
+            get
+            {
+                var pane = new OfficeObject();
+                pane.Set("ViewType", PpViewType.ppViewSlide);
+                return Create<Pane>(pane);
+            }
         }
 
         public View View
@@ -159,6 +171,7 @@ namespace PowerPointStandIn
             public void Unselect()
             {
                 window.selected.Clear();
+                window.Changed();
                 window.Changed();
             }
         }

@@ -143,6 +143,16 @@ namespace SyvoMex
             this.appVersion = ToAppVersion(this.AppType, version);
             this.AppHandle = ReadWindowHandle(application);
             AnimationStore.CurrentAnimation = this;
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange += this.OnWindowSelectionChange;
+            }
+        }
+
+        /// <summary>A change of PowerPoint's selection shows the float box with the buttons for the new selection.</summary>
+        private void OnWindowSelectionChange(Microsoft.Office.Interop.PowerPoint.Selection selection)
+        {
+            FloatBox.FloatBoxForm.RefreshFloatBox(selection, true);
         }
 
         public void OnDisconnection(ext_DisconnectMode removeMode, ref Array custom)
@@ -155,6 +165,10 @@ namespace SyvoMex
                 }
             }
             this.panes.Clear();
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange -= this.OnWindowSelectionChange;
+            }
             if (AnimationStore.CurrentAnimation == this)
             {
                 AnimationStore.CurrentAnimation = null;
@@ -1215,6 +1229,31 @@ namespace SyvoMex
         {
             AnimationPathEditor.PathEditorForm form = new AnimationPathEditor.PathEditorForm();
             form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that sets the timing, triggers and presets of the selection's effects.</summary>
+        public void OnEffectTiming(IRibbonControl control)
+        {
+            AnimationDemo.AnimationSettingsForm form = new AnimationDemo.AnimationSettingsForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that exports slides as images.</summary>
+        public void OnExportImages(IRibbonControl control)
+        {
+            App.Settings.ExportDialog dialog = new App.Settings.ExportDialog();
+            dialog.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide colour window.</summary>
+        public void OnSlideColors(IRibbonControl control)
+        {
+            SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
         }
 
         #endregion
