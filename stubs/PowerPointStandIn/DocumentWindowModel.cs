@@ -41,7 +41,6 @@ namespace PowerPointStandIn
                 selected.Clear();
             selected.AddRange(shapes.Where(s => !selected.Contains(s)).ToList());
             Changed();
-            Changed();
         }
 
         internal void Unselect(ShapeModel shape)
@@ -171,7 +170,6 @@ namespace PowerPointStandIn
             public void Unselect()
             {
                 window.selected.Clear();
-                window.Changed();
                 window.Changed();
             }
         }

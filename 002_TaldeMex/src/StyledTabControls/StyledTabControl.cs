@@ -519,9 +519,6 @@ namespace StyledTabControls
                 // Marked before ItemSize is set: where setting it repaints at once (Mono), OnPaint
                 // would otherwise size again without end.
                 ItemSizeInitialized = true;
-                // The flag is set first: setting ItemSize can repaint at once (under Mono it does),
-                // and that paint must not size again.
-                ItemSizeInitialized = true;
                 this.ItemSize = new Size((int)gz > ItemSize.Width ? (int)gz : ItemSize.Width,
                     (int)tab > ItemSize.Height ? (int)tab : ItemSize.Height);
             }

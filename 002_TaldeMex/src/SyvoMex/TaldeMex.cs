@@ -1232,7 +1232,7 @@ namespace SyvoMex
         }
 
         /// <summary>Opens the window that sets the timing, triggers and presets of the selection's effects.</summary>
-        public void OnEffectTiming(IRibbonControl control)
+        public void OnEffectSettings(IRibbonControl control)
         {
             AnimationDemo.AnimationSettingsForm form = new AnimationDemo.AnimationSettingsForm();
             form.Show(this.OwnerWindow);
