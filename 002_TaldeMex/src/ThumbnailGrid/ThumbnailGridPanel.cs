@@ -8,6 +8,10 @@ namespace ThumbnailGrid {
 
     // Grid of colour swatches laid out in rows that wrap to the panel width
     internal class ThumbnailGridPanel : SortablePanels.ItemSelectPanel {
+        // Set by the designer of the forms that hold the grid
+        [System.ComponentModel.Category("Item")]
+        public bool ShowImageCount { get; set; }
+
         // Sets the highlight colour and hooks up click handling on the canvas
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ThumbnailGridPanel() {
@@ -47,6 +51,19 @@ namespace ThumbnailGrid {
 
             // The grid is redrawn only once, after all the enabled flags have been set.
             RenderToImage();
+        }
+
+        private bool autoArrange;
+
+        // Lays the swatches out again to the panel width when it is switched on
+        public bool AutoArrange {
+            get { return autoArrange; }
+            set {
+                autoArrange = value;
+                if (value) {
+                    RefreshItems();
+                }
+            }
         }
 
         // Return the bottom edge of the item canvas
