@@ -181,6 +181,7 @@ namespace SyvoMex
 
         public void OnStartupComplete(ref Array custom)
         {
+            BackgroundStartup.StartupRunner.Start();
         }
 
         public void OnBeginShutdown(ref Array custom)
@@ -992,6 +993,23 @@ namespace SyvoMex
         public void OnFeedback(IRibbonControl control)
         {
             new FeedbackForm.FeedbackForm2().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the font checker: the fonts the presentation uses, by slide and shape.</summary>
+        public void OnFontChecker(IRibbonControl control)
+        {
+            FontChecker.FontCheckerForm form = FontChecker.FontCheckerForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the update and repair window.</summary>
+        public void OnUpdateCenter(IRibbonControl control)
+        {
+            new App.Launcher.UpdateForm().Show(this.OwnerWindow);
         }
 
         /// <summary>Downloads the files of a resource and puts them on the selected shapes.</summary>
