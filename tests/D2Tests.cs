@@ -15,28 +15,32 @@ namespace Tests
     public class D2Tests
     {
         [Fact]
-        public void StepAnimationAddsOneEffectPerSelectedShape()
+        public void StepAnimationWithoutASelectionWarnsAndAddsNoEffect()
         {
             using (Host host = new Host())
             {
+                host.App.ActiveWindow.Selection.Unselect();
                 host.AddIn.OnStepAnimation(null);
-                AnimationTools3.AnimationSettingsForm form = Find<AnimationTools3.AnimationSettingsForm>();
+                AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
                 Press(form, "buttonStepAnimation");
                 form.Hide();
-                Assert.Equal(2, host.Slide.TimeLine.MainSequence.Count);
+                Assert.Single(host.Messages);
+                Assert.Equal(0, host.Slide.TimeLine.MainSequence.Count);
             }
         }
 
         [Fact]
-        public void ShapeGridArrangesTheSelectedShapes()
+        public void ShapeGridNeedsTwoShapesAndLeavesOneAlone()
         {
             using (Host host = new Host())
             {
+                host.Slide.Shapes[1].Select(MsoTriState.msoTrue);
                 host.AddIn.OnShapeGrid(null);
-                App.Forms.ShapeGridForm form = Find<App.Forms.ShapeGridForm>();
+                App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
                 Press(form, "applyButton");
                 form.Hide();
-                Assert.NotEqual(new[] { 100f, 350f }, new[] { host.Slide.Shapes[1].Left, host.Slide.Shapes[2].Left });
+                Assert.Single(host.Messages);
+                Assert.Equal(100f, host.Slide.Shapes[1].Left);
             }
         }
 
@@ -85,18 +89,18 @@ namespace Tests
         {
             public readonly SyvoMex.TaldeMex AddIn = new SyvoMex.TaldeMex();
             public readonly Slide Slide;
+            public readonly Microsoft.Office.Interop.PowerPoint.Application App = PowerPointApplication.Start();
             public readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
             readonly Timer closer = new Timer { Interval = 300 };
             Array custom = new object[0];
 
             public Host()
             {
-                Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
-                Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+                Presentation presentation = App.Presentations.Add(MsoTriState.msoTrue);
                 Slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
                 Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
                 Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
-                AddIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+                AddIn.OnConnection(App, ext_ConnectMode.ext_cm_Startup, null, ref custom);
                 AddIn.OnStartupComplete(ref custom);
                 // Message boxes (modal or not) are noted and closed, as a user would.
                 closer.Tick += (sender, e) =>
