@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // The jobs of part D3, run through their ribbon callbacks on SyvoMex.TaldeMex on the PowerPoint stand-in.
+    public class D3Tests : IDisposable
+    {
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        readonly Slide slide;
+        readonly Shape rectangle, oval;
+        readonly Timer closer = new Timer { Interval = 200 };
+        Array custom = new object[0];
+
+        public D3Tests()
+        {
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            rectangle.Select(MsoTriState.msoTrue);
+            oval.Select(MsoTriState.msoFalse);
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            // Closes the message boxes (they are modal), as the user would.
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().Where(f => f.Visible).ToList())
+                    box.Close();
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+
+        [Fact]
+        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
+        {
+            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
+            Field<TabControl>(form, "mainTabControl").SelectedIndex = 2;
+            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
+
+            Click(form, "distributionSelector");
+
+            Assert.NotEqual(100f, rectangle.Left);
+            Assert.NotEqual(350f, oval.Left);
+            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
+            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
+        }
+
+        [Fact]
+        public void FrameRecorderBuildsAnAnimationFromTheRecordedFrames()
+        {
+            rectangle.Select(MsoTriState.msoTrue);
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
+            Click(form, "addFrameButton");
+            rectangle.Left = 300;
+            Click(form, "addFrameButton");
+
+            Click(form, "finishButton");
+
+            Assert.Contains(slide.TimeLine.MainSequence.Cast<Effect>(), e => e.Shape.Name == rectangle.Name);
+        }
+
+        [Fact]
+        public void LayoutNoticeOpensTheSmartLayoutPane()
+        {
+            var form = Open<LayoutPreview.LayoutPreviewDialog>("OnLayoutPreview");
+
+            Click(form, "buttonOk");
+
+            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void BusyWindowOpens()
+        {
+            Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
+        }
+
+        T Open<T>(string callback) where T : Form
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        static void Click(object form, string button)
+        {
+            Field<IButtonControl>(form, button).PerformClick();
+        }
+    }
+}
