@@ -188,7 +188,7 @@ namespace PowerPointTools2
             {
                 // The window is only tested for existence, so its COM reference is released right
                 // away.
-                Marshal.ReleaseComObject(documentWindow);
+                if (Marshal.IsComObject(documentWindow)) Marshal.ReleaseComObject(documentWindow);
                 return true;
             }
             return false;
