@@ -761,6 +761,12 @@ namespace SyvoMex
             form.Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the path animation tool (colour, rotation and zoom along a motion path) over the window.</summary>
+        public void OnAnimationTool(IRibbonControl control)
+        {
+            ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
+        }
+
         #endregion
     }
 }

@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+
+namespace Tests
+{
+    // The jobs of part D1, run through their ribbon callbacks on SyvoMex.TaldeMex, on the PowerPoint stand-in.
+    public class D1Tests
+    {
+        [Fact]
+        public void AboutShowsTheInstalledVersion()
+        {
+            Run(addIn =>
+            {
+                addIn.OnAbout(null);
+                var form = Open<AboutDialogs.AboutForm>();
+                var manifest = UpdateService.UpdateManager.GetInstance().GetManifest();
+                string text = Field<Label>(form, "versionInfoLabel").Text;
+                Assert.StartsWith(UpdateService.UpdateManager.GetInstance().GetManifestVersion() + "：", text);
+                Assert.EndsWith("  " + manifest.displayName, text);
+            });
+        }
+
+        [Fact]
+        public void PathEditorListsNoPathWhenNoShapeHasAMotionPath()
+        {
+            Run(addIn =>
+            {
+                addIn.OnPathEditor(null);
+                var form = Open<AnimationPathEditor.PathEditorForm>();
+                Assert.Empty(Field<ListBox>(form, "shapesList").Items);
+                Assert.Equal("", Field<RichTextBox>(form, "richTextPath").Text);
+            });
+        }
+
+        static void Run(Action<SyvoMex.TaldeMex> job)
+        {
+            var app = PowerPointApplication.Start();
+            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            var addIn = new SyvoMex.TaldeMex();
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            addIn.OnStartupComplete(ref custom);
+            try
+            {
+                job(addIn);
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Hide();
+                addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            }
+        }
+
+        static T Open<T>() where T : Form
+        {
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Single(f => f.Visible);
+        }
+
+        static T Field<T>(object owner, string name) where T : class
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+    }
+}
