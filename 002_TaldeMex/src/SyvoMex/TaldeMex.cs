@@ -1274,6 +1274,12 @@ namespace SyvoMex
             form.Activate();
         }
 
+        /// <summary>Opens the path animation tool (colour, rotation and zoom along a motion path) over the window.</summary>
+        public void OnAnimationTool(IRibbonControl control)
+        {
+            ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
+        }
+
         #endregion
     }
 }
