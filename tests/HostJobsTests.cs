@@ -1,54 +1,120 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Extensibility;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointStandIn;
+using PowerPointTools2;
 using Xunit;
 
 namespace Tests
 {
-    // Ribbon jobs run as PowerPoint runs them: the add-in connected to the stand-in, two shapes of three selected;
-    // each test reads the job's result back from the stand-in's presentation.
+    // Ribbon jobs run as PowerPoint runs them: the add-in connected to the stand-in with a slide of three shapes;
+    // each test reads the job's result back (the stand-in's shapes, the stored settings, the add-in's windows).
     public class HostJobsTests : IDisposable
     {
         readonly Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
         readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
-        readonly Slide slide;
-        readonly Shape rectangle, oval, textBox;
+        readonly Shape rectangle, oval;
 
         public HostJobsTests()
         {
-            slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
             rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
             oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
-            textBox = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
             Array custom = new object[0];
             addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
         }
 
         public void Dispose()
         {
-            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
-                form.Close();
             Array custom = new object[0];
             addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         }
 
         [Fact]
-        public void SelectingShapesShowsTheFloatBoxWithTheirButtons()
+        public void SelectingAShapeGivesTheFloatBoxTheButtonsOfTheSelection()
         {
             rectangle.Select(MsoTriState.msoTrue);
-            oval.Select(MsoTriState.msoFalse);
 
-            var box = System.Windows.Forms.Application.OpenForms.OfType<FloatBox.FloatBoxForm>().Single();
-            Assert.True(box.Visible);
+            FieldInfo instance = typeof(FloatBox.FloatBoxForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object box = instance.GetValue(null);
+            Assert.NotNull(box);
+            Assert.Equal(TaldeMex.PocketFloats.PocketFloatsType.AlignmentPageCenter | TaldeMex.PocketFloats.PocketFloatsType.Reversal | TaldeMex.PocketFloats.PocketFloatsType.FormatPanel,
+                typeof(FloatBox.FloatBoxForm).GetField("currentFloatsType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+        }
+
+        [Fact]
+        public void SimpleProSwitchesTheStoredMode()
+        {
+            PowerPointHelpers.AppTag before = PowerPointHelpers.GetModelType();
+
+            Run("OnAnmiMode");
+
+            Assert.NotEqual(before, PowerPointHelpers.GetModelType());
+            Run("OnAnmiMode");
+            Assert.Equal(before, PowerPointHelpers.GetModelType());
+        }
+
+        [Fact]
+        public void SmartLayoutShowsItsPane()
+        {
+            Run("OnMagicMuban");
+
+            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+        }
+
+        [Fact]
+        public void LogoutForgetsTheUser()
+        {
+            PowerPointHelpers.GetInstance().SetUserName("someone");
+
+            Run("OnLogout");
+
+            Assert.Equal("", PowerPointHelpers.GetInstance().GetUserName());
+        }
+
+        [Fact]
+        public void TakeReferenceWithNothingSelectedOpensTheRuleSettingsAndRenamesNothing()
+        {
+            List<string> windows = ClosingModalWindows(() => Run("OnSetShapeRule"));
+
+            Assert.Equal(new[] { "RulerSettingsUI.RulerSettingsForm" }, windows);
+            Assert.Equal(new[] { "Shape 1", "Shape 2" }, new[] { rectangle.Name, oval.Name });
         }
 
         void Run(string callback)
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });
+        }
+
+        // Runs a job that opens modal windows, closing each one it opens; answers the windows' types.
+        static List<string> ClosingModalWindows(Action job)
+        {
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    seen.Add(form.GetType().FullName);
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return seen;
         }
 
         class Control : IRibbonControl
