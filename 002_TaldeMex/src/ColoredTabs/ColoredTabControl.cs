@@ -205,9 +205,10 @@ namespace ColoredTabs
 				num += 5f;
 				num2 += 2f;
 				// The tab size only ever grows. If the current ItemSize is already larger in
-				// either dimension, it is kept.
-				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
+				// either dimension, it is kept. The flag is set first: a repaint that the new size
+				// causes at once must not measure again.
 				this.itemSizeAdjusted = true;
+				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
 			}
 			a.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 			a.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
