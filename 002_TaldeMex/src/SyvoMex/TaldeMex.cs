@@ -1012,6 +1012,90 @@ namespace SyvoMex
             new App.Launcher.UpdateForm().Show(this.OwnerWindow);
         }
 
+        /// <summary>Excel: Copies the values of the selected cells.</summary>
+        public void OnExcelCopySelectedCellValues(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.CopySelectedCellValues();
+        }
+
+        /// <summary>Excel: Inserts the pictures of the clipboard into the selected cells.</summary>
+        public void OnExcelInsertClipboardPictures(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertClipboardPictures();
+        }
+
+        /// <summary>Excel: Unmerges the selected cells and fills each with the merged value.</summary>
+        public void OnExcelUnmergeAndFillSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.UnmergeAndFillSelection();
+        }
+
+        /// <summary>Excel: Merges the selected cells of equal value.</summary>
+        public void OnExcelMergeSelectedCells(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MergeSelectedCells();
+        }
+
+        /// <summary>Excel: Opens the links of the selected cells.</summary>
+        public void OnExcelOpenLinksInSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.OpenLinksInSelection();
+        }
+
+        /// <summary>Excel: Deletes the empty rows and columns of the sheet.</summary>
+        public void OnExcelDeleteEmptyRowsAndColumns(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.DeleteEmptyRowsAndColumns();
+        }
+
+        /// <summary>Excel: Resets the font names of the sheet.</summary>
+        public void OnExcelResetFontNames(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ResetFontNames();
+        }
+
+        /// <summary>Excel: Colours the cells by their rules.</summary>
+        public void OnExcelApplyColorRules(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ApplyColorRules();
+        }
+
+        /// <summary>Excel: Writes a report of the workbook's macro components.</summary>
+        public void OnExcelWriteComponentReport(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.WriteComponentReport();
+        }
+
+        /// <summary>Excel: Matches the sizes of the selected rows or columns.</summary>
+        public void OnExcelMatchSelectionSizes(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MatchSelectionSizes();
+        }
+
+        /// <summary>Excel: Merges the selected ranges.</summary>
+        public void OnExcelMergeSelectedRanges(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MergeSelectedRanges();
+        }
+
+        /// <summary>Excel: Inserts cells around the selection.</summary>
+        public void OnExcelInsertAroundSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertAroundSelection();
+        }
+
+        /// <summary>Excel: Lists the mail files the user picks in a sheet (date, sender, subject, body).</summary>
+        public void OnExcelExportMessagesToWorkbook(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ExportMessagesToWorkbook();
+        }
+
+        /// <summary>Excel: Inserts the pictures that the selected cells (or the used range) name as thumbnails.</summary>
+        public void OnExcelInsertThumbnails(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertThumbnails();
+        }
+
         /// <summary>Downloads the files of a resource and puts them on the selected shapes.</summary>
         public void OnMultiFileDownload(IRibbonControl control)
         {
