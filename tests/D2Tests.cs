@@ -64,6 +64,30 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ExcelMergeJoinsTheSelectedValuesIntoOneMergedCell()
+        {
+            Microsoft.Office.Interop.Excel.Application excel = ExcelApplication.Start();
+            Microsoft.Office.Interop.Excel.Worksheet sheet = excel.Workbooks.Add().ActiveSheet;
+            sheet["A1", "B2"].Value2 = new object[,] { { "Name", "Count" }, { "Red", 3 } };
+            ExcelApplication.Select(sheet["A1", "B2"]);
+            SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+            Array custom = new object[0];
+            addIn.OnConnection(excel, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            try
+            {
+                addIn.OnExcelMergeSelectedCells(null);
+                string merged = Convert.ToString(sheet["A1", Type.Missing].Value2);
+                Assert.StartsWith("Name", merged);
+                Assert.EndsWith("3", merged);
+                Assert.Equal(4, sheet["A1", Type.Missing].MergeArea.Count);
+            }
+            finally
+            {
+                addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            }
+        }
+
         static T Find<T>() where T : Form
         {
             return System.Windows.Forms.Application.OpenForms.OfType<T>().Single();
