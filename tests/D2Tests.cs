@@ -67,25 +67,42 @@ namespace Tests
         [Fact]
         public void ExcelMergeJoinsTheSelectedValuesIntoOneMergedCell()
         {
+            Microsoft.Office.Interop.Excel.Worksheet sheet = RunOnExcel(addIn => addIn.OnExcelMergeSelectedCells(null), null);
+            string merged = Convert.ToString(sheet["A1", Type.Missing].Value2);
+            Assert.StartsWith("Name", merged);
+            Assert.EndsWith("3", merged);
+            Assert.Equal(4, sheet["A1", Type.Missing].MergeArea.Count);
+        }
+
+        [Fact]
+        public void ExcelUnmergeFillsEachCellOfAMergedArea()
+        {
+            Microsoft.Office.Interop.Excel.Worksheet sheet = RunOnExcel(addIn => addIn.OnExcelUnmergeAndFillSelection(null), s => s["A1", "A2"].Merge(Type.Missing));
+            Assert.Equal("Name", Convert.ToString(sheet["A2", Type.Missing].Value2));
+            Assert.False((bool)sheet["A1", Type.Missing].MergeCells);
+        }
+
+        // Runs an Excel job on the Excel stand-in: A1:B2 of the active sheet hold Name, Count / Red, 3 and are selected.
+        static Microsoft.Office.Interop.Excel.Worksheet RunOnExcel(Action<SyvoMex.TaldeMex> job, Action<Microsoft.Office.Interop.Excel.Worksheet> setup)
+        {
             Microsoft.Office.Interop.Excel.Application excel = ExcelApplication.Start();
             Microsoft.Office.Interop.Excel.Worksheet sheet = excel.Workbooks.Add().ActiveSheet;
             sheet["A1", "B2"].Value2 = new object[,] { { "Name", "Count" }, { "Red", 3 } };
+            if (setup != null)
+                setup(sheet);
             ExcelApplication.Select(sheet["A1", "B2"]);
             SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
             Array custom = new object[0];
             addIn.OnConnection(excel, ext_ConnectMode.ext_cm_Startup, null, ref custom);
             try
             {
-                addIn.OnExcelMergeSelectedCells(null);
-                string merged = Convert.ToString(sheet["A1", Type.Missing].Value2);
-                Assert.StartsWith("Name", merged);
-                Assert.EndsWith("3", merged);
-                Assert.Equal(4, sheet["A1", Type.Missing].MergeArea.Count);
+                job(addIn);
             }
             finally
             {
                 addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             }
+            return sheet;
         }
 
         static T Find<T>() where T : Form
