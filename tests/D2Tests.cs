@@ -82,6 +82,13 @@ namespace Tests
             Assert.False((bool)sheet["A1", Type.Missing].MergeCells);
         }
 
+        [Fact]
+        public void ExcelDeleteRowsRemovesTheSelectedRows()
+        {
+            Microsoft.Office.Interop.Excel.Worksheet sheet = RunOnExcel(addIn => addIn.OnExcelDeleteEmptyRowsAndColumns(null), s => s["A3", Type.Missing].Value2 = "Blue");
+            Assert.Equal("Blue", Convert.ToString(sheet["A1", Type.Missing].Value2));
+        }
+
         // Runs an Excel job on the Excel stand-in: A1:B2 of the active sheet hold Name, Count / Red, 3 and are selected.
         static Microsoft.Office.Interop.Excel.Worksheet RunOnExcel(Action<SyvoMex.TaldeMex> job, Action<Microsoft.Office.Interop.Excel.Worksheet> setup)
         {

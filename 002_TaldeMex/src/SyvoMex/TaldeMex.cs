@@ -1042,7 +1042,7 @@ namespace SyvoMex
             ExcelCellFormatting.CellColorFormatter.OpenLinksInSelection();
         }
 
-        /// <summary>Excel: Deletes the empty rows and columns of the sheet.</summary>
+        /// <summary>Excel: Deletes the whole rows of the selection (with Ctrl its columns, with Ctrl and Alt both).</summary>
         public void OnExcelDeleteEmptyRowsAndColumns(IRibbonControl control)
         {
             ExcelCellFormatting.CellColorFormatter.DeleteEmptyRowsAndColumns();
