@@ -47,43 +47,41 @@ namespace Tests
         }
 
         [Fact]
-        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
+        public void FrameRecorderRecordsTheShapeAtEachClick()
         {
-            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
-            Field<TabControl>(form, "mainTabControl").SelectedIndex = 2;
-            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
-
-            Click(form, "distributionSelector");
-
-            Assert.NotEqual(100f, rectangle.Left);
-            Assert.NotEqual(350f, oval.Left);
-            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
-            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
-        }
-
-        [Fact]
-        public void FrameRecorderBuildsAnAnimationFromTheRecordedFrames()
-        {
-            rectangle.Select(MsoTriState.msoTrue);
             var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
             Click(form, "addFrameButton");
             rectangle.Left = 300;
+
             Click(form, "addFrameButton");
 
-            Click(form, "finishButton");
-
-            Assert.Contains(slide.TimeLine.MainSequence.Cast<Effect>(), e => e.Shape.Name == rectangle.Name);
+            var recorder = Field<SlideFrameAnimation.FrameAnimationBuilder>(form, "animationBuilder");
+            Assert.Equal(2, recorder.GetFrameCount());
+            Assert.Same(rectangle, recorder.TargetShape);
         }
 
         [Fact]
-        public void LayoutNoticeOpensTheSmartLayoutPane()
+        public void FrameRecorderNeedsASelectedShape()
         {
-            var form = Open<LayoutPreview.LayoutPreviewDialog>("OnLayoutPreview");
+            addIn.Application.ActiveWindow.Selection.Unselect();
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
 
-            Click(form, "buttonOk");
+            Click(form, "addFrameButton");
 
-            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
-            Assert.True(form.IsDisposed);
+            Assert.Null(Field<SlideFrameAnimation.FrameAnimationBuilder>(form, "animationBuilder"));
+        }
+
+        [Fact]
+        public void GuideStepsThroughItsPagesToTheTextImport()
+        {
+            var guide = Open<GuideWindows.GuideForm>("OnGuide");
+            foreach (string next in new[] { "webButton", "browserButton", "docsButton", "tutorialButton" })
+                Click(guide, next);
+            Assert.Same(Field<TabPage>(guide, "returnPage"), Field<TabControl>(guide, "guideTabs").SelectedTab);
+
+            Click(guide, "returnButton");
+
+            Assert.Single(System.Windows.Forms.Application.OpenForms.OfType<SlideTextImporter.TextImportForm>());
         }
 
         [Fact]

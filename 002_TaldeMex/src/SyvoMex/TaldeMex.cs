@@ -1070,6 +1070,12 @@ namespace SyvoMex
             new PowerPointAnimationPanel.AnimationEffectPanel().Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the step-by-step guide that ends in the text import window.</summary>
+        public void OnGuide(IRibbonControl control)
+        {
+            new GuideWindows.GuideForm().Show(this.OwnerWindow);
+        }
+
         /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
         public void OnMotionPathAlign(IRibbonControl control)
         {
