@@ -47,17 +47,28 @@ namespace Tests
         }
 
         [Fact]
-        public void FrameRecorderRecordsTheShapeAtEachClick()
+        public void FrameRecorderBuildsAnAnimationFromTheRecordedFrames()
         {
             var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
             Click(form, "addFrameButton");
             rectangle.Left = 300;
-
             Click(form, "addFrameButton");
 
-            var recorder = Field<SlideFrameAnimation.FrameAnimationBuilder>(form, "animationBuilder");
-            Assert.Equal(2, recorder.GetFrameCount());
-            Assert.Same(rectangle, recorder.TargetShape);
+            Click(form, "finishButton");
+
+            Assert.Contains(slide.TimeLine.MainSequence.Cast<Effect>(), e => e.Shape.Name == rectangle.Name);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void LayoutNoticeOpensTheSmartLayoutPane()
+        {
+            var form = Open<LayoutPreview.LayoutPreviewDialog>("OnLayoutPreview");
+
+            Click(form, "buttonOk");
+
+            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]

@@ -362,8 +362,10 @@ namespace PowerPointTools2
                 finally
                 {
                     // Only the collection wrapper is released here. The presentation being
-                    // returned is a separate object and stays usable.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObj);
+                    // returned is a separate object and stays usable. A host whose objects are
+                    // not COM wrappers (the stand-in) has nothing to release.
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(presenObj))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObj);
                 }
             }
             return null;
