@@ -96,6 +96,20 @@ namespace Tests
         }
 
         [Fact]
+        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
+        {
+            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
+            Field<StyledTabControls.StyledTabControl>(form, "mainTabControl").SelectTabByIndex(2);
+            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
+
+            Click(form, "distributionSelector");
+
+            Assert.NotEqual(new[] { 100f, 350f }, new[] { rectangle.Left, oval.Left });
+            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
+            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
+        }
+
+        [Fact]
         public void BusyWindowOpens()
         {
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
