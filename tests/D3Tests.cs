@@ -110,6 +110,26 @@ namespace Tests
         }
 
         [Fact]
+        public void MeshDesignerPlacesItsTrianglesOnTheSlide()
+        {
+            // The names translator reads its dictionary from the file that this setting names.
+            string dictionary = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d3-translations.xml");
+            System.IO.File.WriteAllText(dictionary, "<root/>");
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("s111520"))
+                key.SetValue("s111618", dictionary);
+            var form = Open<PointMeshDesigner.MeshDesignerForm>("OnMeshDesigner");
+            var canvas = Field<PictureBox>(form, "canvasPictureBox");
+            foreach (var point in new[] { new System.Drawing.Point(10, 10), new System.Drawing.Point(90, 10), new System.Drawing.Point(50, 80), new System.Drawing.Point(90, 90) })
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            Field<RadioButton>(form, "noFillRadioButton").Checked = true;
+            Field<RadioButton>(form, "noLineRadioButton").Checked = true;
+
+            Click(form, "createButton");
+
+            Assert.Equal(2, slide.Shapes.Cast<Shape>().Count(s => s.Type == MsoShapeType.msoFreeform));
+        }
+
+        [Fact]
         public void BusyWindowOpens()
         {
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);

@@ -272,6 +272,11 @@ namespace PowerPointStandIn
             return shape;
         }
 
+        public FreeformBuilder BuildFreeform(MsoEditingType EditingType, float X1, float Y1)
+        {
+            return Create<FreeformBuilder>(new FreeformModel(this, X1, Y1));
+        }
+
         public Shape AddTextbox(MsoTextOrientation Orientation, float Left, float Top, float Width, float Height)
         {
             return New(MsoShapeType.msoTextBox, "TextBox", Left, Top, Width, Height);
@@ -744,6 +749,31 @@ namespace PowerPointStandIn
         public IEnumerator GetEnumerator()
         {
             return group.Items.Select(s => s.Self).ToList().GetEnumerator();
+        }
+    }
+
+    /// <summary>A freeform being drawn: its nodes, and the shape over their bounds that ConvertToShape adds.</summary>
+    public class FreeformModel : OfficeObject
+    {
+        readonly ShapeList shapes;
+        readonly List<float> xs = new List<float>(), ys = new List<float>();
+
+        public FreeformModel(ShapeList shapes, float x, float y)
+        {
+            this.shapes = shapes;
+            xs.Add(x);
+            ys.Add(y);
+        }
+
+        public void AddNodes(MsoSegmentType SegmentType, MsoEditingType EditingType, float X1, float Y1, float X2 = 0, float Y2 = 0, float X3 = 0, float Y3 = 0)
+        {
+            xs.Add(X1);
+            ys.Add(Y1);
+        }
+
+        public Shape ConvertToShape()
+        {
+            return shapes.New(MsoShapeType.msoFreeform, "Freeform", xs.Min(), ys.Min(), xs.Max() - xs.Min(), ys.Max() - ys.Min());
         }
     }
 }
