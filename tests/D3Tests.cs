@@ -47,24 +47,8 @@ namespace Tests
         }
 
         [Fact]
-        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
-        {
-            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
-            Field<TabControl>(form, "mainTabControl").SelectedIndex = 2;
-            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
-
-            Click(form, "distributionSelector");
-
-            Assert.NotEqual(100f, rectangle.Left);
-            Assert.NotEqual(350f, oval.Left);
-            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
-            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
-        }
-
-        [Fact]
         public void FrameRecorderBuildsAnAnimationFromTheRecordedFrames()
         {
-            rectangle.Select(MsoTriState.msoTrue);
             var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
             Click(form, "addFrameButton");
             rectangle.Left = 300;
@@ -73,6 +57,7 @@ namespace Tests
             Click(form, "finishButton");
 
             Assert.Contains(slide.TimeLine.MainSequence.Cast<Effect>(), e => e.Shape.Name == rectangle.Name);
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
@@ -84,6 +69,64 @@ namespace Tests
 
             Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void FrameRecorderNeedsASelectedShape()
+        {
+            addIn.Application.ActiveWindow.Selection.Unselect();
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
+
+            Click(form, "addFrameButton");
+
+            Assert.Null(Field<SlideFrameAnimation.FrameAnimationBuilder>(form, "animationBuilder"));
+        }
+
+        [Fact]
+        public void GuideStepsThroughItsPagesToTheTextImport()
+        {
+            var guide = Open<GuideWindows.GuideForm>("OnGuide");
+            foreach (string next in new[] { "webButton", "browserButton", "docsButton", "tutorialButton" })
+                Click(guide, next);
+            Assert.Same(Field<TabPage>(guide, "returnPage"), Field<TabControl>(guide, "guideTabs").SelectedTab);
+
+            Click(guide, "returnButton");
+
+            Assert.Single(System.Windows.Forms.Application.OpenForms.OfType<SlideTextImporter.TextImportForm>());
+        }
+
+        [Fact]
+        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
+        {
+            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
+            Field<StyledTabControls.StyledTabControl>(form, "mainTabControl").SelectTabByIndex(2);
+            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
+
+            Click(form, "distributionSelector");
+
+            Assert.NotEqual(new[] { 100f, 350f }, new[] { rectangle.Left, oval.Left });
+            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
+            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
+        }
+
+        [Fact]
+        public void MeshDesignerPlacesItsTrianglesOnTheSlide()
+        {
+            // The names translator reads its dictionary from the file that this setting names.
+            string dictionary = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d3-translations.xml");
+            System.IO.File.WriteAllText(dictionary, "<root/>");
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("s111520"))
+                key.SetValue("s111618", dictionary);
+            var form = Open<PointMeshDesigner.MeshDesignerForm>("OnMeshDesigner");
+            var canvas = Field<PictureBox>(form, "canvasPictureBox");
+            foreach (var point in new[] { new System.Drawing.Point(10, 10), new System.Drawing.Point(90, 10), new System.Drawing.Point(50, 80), new System.Drawing.Point(90, 90) })
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            Field<RadioButton>(form, "noFillRadioButton").Checked = true;
+            Field<RadioButton>(form, "noLineRadioButton").Checked = true;
+
+            Click(form, "createButton");
+
+            Assert.Equal(2, slide.Shapes.Cast<Shape>().Count(s => s.Type == MsoShapeType.msoFreeform));
         }
 
         [Fact]
