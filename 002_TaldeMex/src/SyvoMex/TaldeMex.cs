@@ -143,6 +143,16 @@ namespace SyvoMex
             this.appVersion = ToAppVersion(this.AppType, version);
             this.AppHandle = ReadWindowHandle(application);
             AnimationStore.CurrentAnimation = this;
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange += this.OnWindowSelectionChange;
+            }
+        }
+
+        /// <summary>A change of PowerPoint's selection shows the float box with the buttons for the new selection.</summary>
+        private void OnWindowSelectionChange(Microsoft.Office.Interop.PowerPoint.Selection selection)
+        {
+            FloatBox.FloatBoxForm.RefreshFloatBox(selection, true);
         }
 
         public void OnDisconnection(ext_DisconnectMode removeMode, ref Array custom)
@@ -155,6 +165,10 @@ namespace SyvoMex
                 }
             }
             this.panes.Clear();
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange -= this.OnWindowSelectionChange;
+            }
             if (AnimationStore.CurrentAnimation == this)
             {
                 AnimationStore.CurrentAnimation = null;
@@ -747,6 +761,315 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the shape-sequence animation dialog for the selected shapes.</summary>
+        public void OnShapeAnimation(IRibbonControl control)
+        {
+            new ShapeAnimation.ShapeAnimationDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape effects window.</summary>
+        public void OnShapeEffects(IRibbonControl control)
+        {
+            ShowPanel(ShapeEffects.ShapeEffectForm.GetInstance());
+        }
+
+        /// <summary>Opens the gradient fill editor for the selected shapes.</summary>
+        public void OnGradientEditor(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+            {
+                shapes.Add(shape);
+            }
+            ShapeFillEditor.GradientEditorForm.ForShapes(shapes).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape grid (arrangement presets) panel.</summary>
+        public void OnShapeGrid(IRibbonControl control)
+        {
+            ShowPanel(ShapeGridAddIn.ShapeGridPanel.GetInstance());
+        }
+
+        /// <summary>Opens the shape style window.</summary>
+        public void OnShapeStyle(IRibbonControl control)
+        {
+            new ShapeStyleDialogs.ShapeStyleForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape tools window.</summary>
+        public void OnShapeTools(IRibbonControl control)
+        {
+            ShowPanel(ShapeTools.ShapeToolForm.GetInstance());
+        }
+
+        /// <summary>Opens the shortcut settings.</summary>
+        public void OnShortcutSettings(IRibbonControl control)
+        {
+            new ShortcutSettings.ShortcutSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the animation timer window.</summary>
+        public void OnAnimationTimer(IRibbonControl control)
+        {
+            new SlideAnimation3.AnimationTimerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide clipper.</summary>
+        public void OnSlideClipper(IRibbonControl control)
+        {
+            new SlideClipper.SlideClipperForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide image (preview and scale) window.</summary>
+        public void OnSlidePreview(IRibbonControl control)
+        {
+            SlideImageTools.SlidePreviewForm form = SlideImageTools.SlidePreviewForm.GetInstance();
+            form.ResetState();
+            ShowPanel(form);
+        }
+
+        /// <summary>Opens the slide layout tool.</summary>
+        public void OnSlideLayoutTool(IRibbonControl control)
+        {
+            new SlideLayoutTool.MainForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the outline window of the slides and their shapes.</summary>
+        public void OnSlideOutline(IRibbonControl control)
+        {
+            new SlideOutline.OutlineForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide overlay window.</summary>
+        public void OnSlideOverlay(IRibbonControl control)
+        {
+            new SlideOverlay.SlideOverlayForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that renames the selected shapes.</summary>
+        public void OnShapeRename(IRibbonControl control)
+        {
+            new SlideRename.ShapeRenameDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide size dialog.</summary>
+        public void OnSlideSize(IRibbonControl control)
+        {
+            new SlideResize.SlideSizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that resizes the slides with their shapes.</summary>
+        public void OnSlideResize(IRibbonControl control)
+        {
+            new SlideResizer.SlideResizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape position and size panel.</summary>
+        public void OnShapeAlignPanel(IRibbonControl control)
+        {
+            ShowPanel(SlideShapeAlignment.ShapeAlignForm.GetInstance());
+        }
+
+        /// <summary>Shows a single-instance panel, or brings it forward when it is already shown.</summary>
+        private void ShowPanel(Form form)
+        {
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the step/random animation window for the selected shapes.</summary>
+        public void OnStepAnimation(IRibbonControl control)
+        {
+            AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the editor of the animation library's groups and entries.</summary>
+        public void OnAnimationLibraryEditor(IRibbonControl control)
+        {
+            AnimationTool2.AnimationForm form = AnimationTool2.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the formula calculator.</summary>
+        public void OnCalculator(IRibbonControl control)
+        {
+            new App.Calculator.CalculatorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Picks colours from an image the user chooses and keeps them as a colour swatch.</summary>
+        public void OnColorPicker(IRibbonControl control)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Images (*.png;*.jpg;*.bmp)|*.png;*.jpg;*.jpeg;*.bmp";
+                if (dialog.ShowDialog(this.OwnerWindow) != DialogResult.OK)
+                {
+                    return;
+                }
+                new App.ColorPicking.ColorPickerDialog(dialog.FileName).Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the colour settings (theme colours, colour replacement) window.</summary>
+        public void OnColorSettings(IRibbonControl control)
+        {
+            App.Components.ColorSettingsForm form = App.Components.ColorSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the mosaic grid window for the selected shapes.</summary>
+        public void OnShapeGridForm(IRibbonControl control)
+        {
+            App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Shows the tip that offers to switch between the simple and the pro mode, unless it was closed in this session.</summary>
+        public void OnModelTips(IRibbonControl control)
+        {
+            if (this.HideModelTipsCurrent)
+            {
+                return;
+            }
+            App.ModelTips.ModelTipsDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Asks whether to preview the personal smart layouts.</summary>
+        public void OnPreviewConfirm(IRibbonControl control)
+        {
+            App.Preview.PreviewConfirmDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Restores the add-in's data from a backup.</summary>
+        public void OnRestoreBackup(IRibbonControl control)
+        {
+            new BackupRestore.RestoreForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the backup settings.</summary>
+        public void OnBackupSettings(IRibbonControl control)
+        {
+            new BackupTools.BackupSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the page that lists the published versions.</summary>
+        public void OnWebData(IRibbonControl control)
+        {
+            new BrowserData.WebDataForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of "copy after" and makes the copies of the selected shapes.</summary>
+        public void OnCopyAfter(IRibbonControl control)
+        {
+            new CopyAfterSettings.CopyAfterForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the sign-in verification code window.</summary>
+        public void OnFeedback(IRibbonControl control)
+        {
+            new FeedbackForm.FeedbackForm2().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Downloads the files of a resource and puts them on the selected shapes.</summary>
+        public void OnMultiFileDownload(IRibbonControl control)
+        {
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+                {
+                    shapes.Add(shape);
+                }
+            }
+            new FileDownloadUi.MultiFileDownloadForm(new global::TaldeMex.PAHelperTool.download_helper.DownLoadInfo(), shapes).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the busy window with the looping animation.</summary>
+        public void OnGifPreview(IRibbonControl control)
+        {
+            new GifPreview.GifPreviewForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the notice whose OK shows the personal smart-layout pane and previews its layouts.</summary>
+        public void OnLayoutPreview(IRibbonControl control)
+        {
+            LayoutPreview.LayoutPreviewDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the text and shape styling window (colours, sizes, rotation, spacing) for the selection.</summary>
+        public void OnFontAccessor(IRibbonControl control)
+        {
+            Office.TextStyling.FontAccessor form = Office.TextStyling.FontAccessor.Instance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the frame recorder that builds a frame-by-frame animation of the selected shape.</summary>
+        public void OnPageSelector(IRibbonControl control)
+        {
+            new PageSelector.PageSelectorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that turns a picture into shapes.</summary>
+        public void OnPhotoToShape(IRibbonControl control)
+        {
+            new PhotoToShape.PhotoToShapeForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of the guide points drawn on the selected shapes.</summary>
+        public void OnLookSettings(IRibbonControl control)
+        {
+            new PointLookDialog.LookSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the point mesh designer.</summary>
+        public void OnMeshDesigner(IRibbonControl control)
+        {
+            new PointMeshDesigner.MeshDesignerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the batch animation window for the selected shapes.</summary>
+        public void OnBatchAnimation(IRibbonControl control)
+        {
+            PowerPointAnimation3.AnimationForm form = PowerPointAnimation3.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the panel listing the slide's animation effects.</summary>
+        public void OnAnimationEffectPanel(IRibbonControl control)
+        {
+            new PowerPointAnimationPanel.AnimationEffectPanel().Show(this.OwnerWindow);
+        }
+
         /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
         public void OnMotionPathAlign(IRibbonControl control)
         {
@@ -808,6 +1131,129 @@ namespace SyvoMex
             {
                 new PresentationLogTips.LogTipForm().Show(this.OwnerWindow);
             }
+        }
+
+        /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
+        public void OnTraceImage(IRibbonControl control)
+        {
+            new gyDwNHesemOqvix0kje.TraceForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the numbering window for the selected shapes.</summary>
+        public void OnNumberShapes(IRibbonControl control)
+        {
+            new mr1WQKeKZ8D5n3xvEi8.NumberForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the smart layout editor.</summary>
+        public void OnSmartLayoutEditor(IRibbonControl control)
+        {
+            SmartLayoutEditor.SmartLayoutForm.CreateForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the status window of the add-in.</summary>
+        public void OnStatusPanel(IRibbonControl control)
+        {
+            new StatusPanel.StatusForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the theme colour window.</summary>
+        public void OnThemeColor(IRibbonControl control)
+        {
+            new ThemeColorTool.ThemeColorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the update notice.</summary>
+        public void OnUpdateNotice(IRibbonControl control)
+        {
+            new UpdateDialogs.UpdateNoticeForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the effect preview pane (the drawing effect's, with its apply button).</summary>
+        public void OnEffectPreviewPane(IRibbonControl control)
+        {
+            TaskPaneHost.TaskPaneForm.GetOrCreatePane(TaskPaneHost.AnimationName.Draw).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the editor of the add-in's ribbon control tree.</summary>
+        public void OnRibbonDesigner(IRibbonControl control)
+        {
+            global::TaldeMex.RibbonCtrls.CtrlRibbonTree tree = new global::TaldeMex.RibbonCtrls.CtrlRibbonTree();
+            Form form = new Form();
+            form.Text = "Ribbon";
+            form.ClientSize = tree.Size;
+            tree.Dock = DockStyle.Fill;
+            form.Controls.Add(tree);
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Word: opens the batch numbering window for the active document or a folder of documents.</summary>
+        public void OnWordBatchNumbering(IRibbonControl control)
+        {
+            new WordNumbering.BatchNumberingForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Word: converts the documents the user picks to Word's default format.</summary>
+        public void OnWordConvertDocuments(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.ConvertSelectedDocuments();
+        }
+
+        /// <summary>Word: renames the files the user picks with an index.</summary>
+        public void OnWordRenameFiles(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.RenameFilesWithIndex();
+        }
+
+        /// <summary>Word: applies the selection to the attributes of the documents the user picks.</summary>
+        public void OnWordApplyToDocuments(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.ApplySelectionToDocxAttribute();
+        }
+
+        /// <summary>Word: exports the pages of the active document as pictures.</summary>
+        public void OnWordPageExport(IRibbonControl control)
+        {
+            WordDocumentTools.WordBatchTools.RunPageExport();
+        }
+
+        /// <summary>Opens the about window (version, update notes, support).</summary>
+        public void OnAbout(IRibbonControl control)
+        {
+            AboutDialogs.AboutForm form = new AboutDialogs.AboutForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the motion path editor on the motion paths of the presentation.</summary>
+        public void OnPathEditor(IRibbonControl control)
+        {
+            AnimationPathEditor.PathEditorForm form = new AnimationPathEditor.PathEditorForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that sets the timing, triggers and presets of the selection's effects.</summary>
+        public void OnEffectSettings(IRibbonControl control)
+        {
+            AnimationDemo.AnimationSettingsForm form = new AnimationDemo.AnimationSettingsForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that exports slides as images.</summary>
+        public void OnExportImages(IRibbonControl control)
+        {
+            App.Settings.ExportDialog dialog = new App.Settings.ExportDialog();
+            dialog.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide colour window.</summary>
+        public void OnSlideColors(IRibbonControl control)
+        {
+            SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
         }
 
         #endregion
