@@ -206,8 +206,9 @@ namespace ColoredTabs
 				num2 += 2f;
 				// The tab size only ever grows. If the current ItemSize is already larger in
 				// either dimension, it is kept.
-				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
+				// Marked first: setting ItemSize can repaint at once, which must not measure again.
 				this.itemSizeAdjusted = true;
+				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
 			}
 			a.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 			a.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;

@@ -1133,6 +1133,30 @@ namespace SyvoMex
             }
         }
 
+        /// <summary>Opens the tool box of slide colours, imports and exports.</summary>
+        public void OnSlideColorizer(IRibbonControl control)
+        {
+            new PowerPointTools3.SlideColorizerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Exports the selected shapes (or those of the selected slides) as shape packages.</summary>
+        public void OnExportShapeGroups(IRibbonControl control)
+        {
+            PowerPointTools3.SlideColorizerForm.LaunchExport();
+        }
+
+        /// <summary>Opens the spotlight and blur window for the selected picture.</summary>
+        public void OnImageSpotlight(IRibbonControl control)
+        {
+            PptImageSpotlight.SpotlightForm form = PptImageSpotlight.SpotlightForm.GetInstance();
+            form.LoadSelectedShape();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
         /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
         public void OnTraceImage(IRibbonControl control)
         {
