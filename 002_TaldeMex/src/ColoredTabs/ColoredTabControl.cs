@@ -205,13 +205,8 @@ namespace ColoredTabs
 				num += 5f;
 				num2 += 2f;
 				// The tab size only ever grows. If the current ItemSize is already larger in
-<<<<<<< HEAD
 				// either dimension, it is kept. The flag is set first: a repaint that the new size
 				// causes at once must not measure again.
-=======
-				// either dimension, it is kept.
-				// Marked first: setting ItemSize can repaint at once, which must not measure again.
->>>>>>> d4
 				this.itemSizeAdjusted = true;
 				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
 			}
