@@ -48,7 +48,7 @@ namespace ExampleHost
                     result = 2;
                 }
                 else
-                    Run(addIn, button, args.Length > 1 ? int.Parse(args[1]) : 3);
+                    result = Run(addIn, button, args.Length > 1 ? int.Parse(args[1]) : 3) ? 0 : 1;
             }
             addIn.OnBeginShutdown(ref custom);
             addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
@@ -89,7 +89,8 @@ namespace ExampleHost
             return app;
         }
 
-        static void Run(object addIn, XElement button, int seconds)
+        // PowerPoint reports a callback's error and goes on; so does the host (exit code 1).
+        static bool Run(object addIn, XElement button, int seconds)
         {
             var closer = new Timer { Interval = seconds * 1000 };
             closer.Tick += (sender, e) =>
@@ -104,11 +105,21 @@ namespace ExampleHost
             };
             closer.Start();
             Console.WriteLine("run: " + (string)button.Attribute("id"));
-            Invoke(addIn, (string)button.Attribute("onAction"), new RibbonControl((string)button.Attribute("id"), (string)button.Attribute("tag")));
+            try
+            {
+                Invoke(addIn, (string)button.Attribute("onAction"), new RibbonControl((string)button.Attribute("id"), (string)button.Attribute("tag")));
+            }
+            catch (TargetInvocationException e)
+            {
+                Console.WriteLine("error: " + e.InnerException);
+                closer.Stop();
+                return false;
+            }
             if (Shown().Any())
                 System.Windows.Forms.Application.Run();
             closer.Stop();
             Console.WriteLine("done: " + (string)button.Attribute("id"));
+            return true;
         }
 
         static System.Collections.Generic.List<Form> Shown()
