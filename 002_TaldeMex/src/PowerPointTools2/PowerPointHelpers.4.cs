@@ -363,7 +363,7 @@ namespace PowerPointTools2
                 {
                     // Only the collection wrapper is released here. The presentation being
                     // returned is a separate object and stays usable.
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObj);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(presenObj)) System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObj);
                 }
             }
             return null;
@@ -395,7 +395,7 @@ namespace PowerPointTools2
                 }
                 finally
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObjs);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(presenObjs)) System.Runtime.InteropServices.Marshal.ReleaseComObject(presenObjs);
                 }
                 return presenObj;
             }

@@ -407,7 +407,7 @@ namespace PowerPointTools2
                                 }
                                 finally
                                 {
-                                    Marshal.ReleaseComObject(documentWindow);
+                                    if (Marshal.IsComObject(documentWindow)) Marshal.ReleaseComObject(documentWindow);
                                 }
                             }
                         }
@@ -417,7 +417,7 @@ namespace PowerPointTools2
                 {
                     if ((windows != null))
                     {
-                        Marshal.ReleaseComObject(windows);
+                        if (Marshal.IsComObject(windows)) Marshal.ReleaseComObject(windows);
                     }
                 }
             }

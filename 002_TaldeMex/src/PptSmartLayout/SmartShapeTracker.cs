@@ -256,7 +256,7 @@ namespace PptSmartLayout
                                                     {
                                                         if (flag)
                                                         {
-                                                            Marshal.ReleaseComObject(shape);
+                                                            if (Marshal.IsComObject(shape)) Marshal.ReleaseComObject(shape);
                                                         }
                                                     }
                                                 }
@@ -266,7 +266,7 @@ namespace PptSmartLayout
                                                 // The range is released even when building a tracker
                                                 // throws. Kept shapes stay referenced through their
                                                 // trackers.
-                                                Marshal.ReleaseComObject(range);
+                                                if (Marshal.IsComObject(range)) Marshal.ReleaseComObject(range);
                                             }
                                         }
                                     }
@@ -277,7 +277,7 @@ namespace PptSmartLayout
                                     {
                                         // The presentation is released here whether or not size
                                         // tracking ran.
-                                        Marshal.ReleaseComObject(presentation);
+                                        if (Marshal.IsComObject(presentation)) Marshal.ReleaseComObject(presentation);
                                     }
                                 }
                             }

@@ -1172,6 +1172,12 @@ namespace SyvoMex
             new PowerPointAnimationPanel.AnimationEffectPanel().Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the step-by-step guide that ends in the text import window.</summary>
+        public void OnGuide(IRibbonControl control)
+        {
+            new GuideWindows.GuideForm().Show(this.OwnerWindow);
+        }
+
         /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
         public void OnMotionPathAlign(IRibbonControl control)
         {
@@ -1233,6 +1239,30 @@ namespace SyvoMex
             {
                 new PresentationLogTips.LogTipForm().Show(this.OwnerWindow);
             }
+        }
+
+        /// <summary>Opens the tool box of slide colours, imports and exports.</summary>
+        public void OnSlideColorizer(IRibbonControl control)
+        {
+            new PowerPointTools3.SlideColorizerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Exports the selected shapes (or those of the selected slides) as shape packages.</summary>
+        public void OnExportShapeGroups(IRibbonControl control)
+        {
+            PowerPointTools3.SlideColorizerForm.LaunchExport();
+        }
+
+        /// <summary>Opens the spotlight and blur window for the selected picture.</summary>
+        public void OnImageSpotlight(IRibbonControl control)
+        {
+            PptImageSpotlight.SpotlightForm form = PptImageSpotlight.SpotlightForm.GetInstance();
+            form.LoadSelectedShape();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
         }
 
         /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
@@ -1356,6 +1386,12 @@ namespace SyvoMex
                 form.Show(this.OwnerWindow);
             }
             form.Activate();
+        }
+
+        /// <summary>Opens the path animation tool (colour, rotation and zoom along a motion path) over the window.</summary>
+        public void OnAnimationTool(IRibbonControl control)
+        {
+            ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
         }
 
         #endregion

@@ -1,0 +1,154 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // The jobs of part D3, run through their ribbon callbacks on SyvoMex.TaldeMex on the PowerPoint stand-in.
+    public class D3Tests : IDisposable
+    {
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        readonly Slide slide;
+        readonly Shape rectangle, oval;
+        readonly Timer closer = new Timer { Interval = 200 };
+        Array custom = new object[0];
+
+        public D3Tests()
+        {
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Presentation presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            rectangle.Select(MsoTriState.msoTrue);
+            oval.Select(MsoTriState.msoFalse);
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            // Closes the message boxes (they are modal), as the user would.
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().Where(f => f.Visible).ToList())
+                    box.Close();
+            };
+            closer.Start();
+        }
+
+        public void Dispose()
+        {
+            closer.Dispose();
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+
+        [Fact]
+        public void FrameRecorderBuildsAnAnimationFromTheRecordedFrames()
+        {
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
+            Click(form, "addFrameButton");
+            rectangle.Left = 300;
+            Click(form, "addFrameButton");
+
+            Click(form, "finishButton");
+
+            Assert.Contains(slide.TimeLine.MainSequence.Cast<Effect>(), e => e.Shape.Name == rectangle.Name);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void LayoutNoticeOpensTheSmartLayoutPane()
+        {
+            var form = Open<LayoutPreview.LayoutPreviewDialog>("OnLayoutPreview");
+
+            Click(form, "buttonOk");
+
+            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void FrameRecorderNeedsASelectedShape()
+        {
+            addIn.Application.ActiveWindow.Selection.Unselect();
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
+
+            Click(form, "addFrameButton");
+
+            Assert.Null(Field<SlideFrameAnimation.FrameAnimationBuilder>(form, "animationBuilder"));
+        }
+
+        [Fact]
+        public void GuideStepsThroughItsPagesToTheTextImport()
+        {
+            var guide = Open<GuideWindows.GuideForm>("OnGuide");
+            foreach (string next in new[] { "webButton", "browserButton", "docsButton", "tutorialButton" })
+                Click(guide, next);
+            Assert.Same(Field<TabPage>(guide, "returnPage"), Field<TabControl>(guide, "guideTabs").SelectedTab);
+
+            Click(guide, "returnButton");
+
+            Assert.Single(System.Windows.Forms.Application.OpenForms.OfType<SlideTextImporter.TextImportForm>());
+        }
+
+        [Fact]
+        public void StyleWindowScattersTheSelectedShapesOverTheSlide()
+        {
+            var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
+            Field<StyledTabControls.StyledTabControl>(form, "mainTabControl").SelectTabByIndex(2);
+            Field<RadioButton>(form, "radioTransparencyNone").Checked = true;
+
+            Click(form, "distributionSelector");
+
+            Assert.NotEqual(new[] { 100f, 350f }, new[] { rectangle.Left, oval.Left });
+            float width = ((Presentation)slide.Parent).PageSetup.SlideWidth;
+            Assert.All(new[] { rectangle, oval }, s => Assert.InRange(s.Left + s.Width, 0f, width));
+        }
+
+        [Fact]
+        public void MeshDesignerPlacesItsTrianglesOnTheSlide()
+        {
+            // The names translator reads its dictionary from the file that this setting names.
+            string dictionary = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "d3-translations.xml");
+            System.IO.File.WriteAllText(dictionary, "<root/>");
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("s111520"))
+                key.SetValue("s111618", dictionary);
+            var form = Open<PointMeshDesigner.MeshDesignerForm>("OnMeshDesigner");
+            var canvas = Field<PictureBox>(form, "canvasPictureBox");
+            foreach (var point in new[] { new System.Drawing.Point(10, 10), new System.Drawing.Point(90, 10), new System.Drawing.Point(50, 80), new System.Drawing.Point(90, 90) })
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(canvas, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            Field<RadioButton>(form, "noFillRadioButton").Checked = true;
+            Field<RadioButton>(form, "noLineRadioButton").Checked = true;
+
+            Click(form, "createButton");
+
+            Assert.Equal(2, slide.Shapes.Cast<Shape>().Count(s => s.Type == MsoShapeType.msoFreeform));
+        }
+
+        [Fact]
+        public void BusyWindowOpens()
+        {
+            Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
+        }
+
+        T Open<T>(string callback) where T : Form
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        static void Click(object form, string button)
+        {
+            Field<IButtonControl>(form, button).PerformClick();
+        }
+    }
+}
