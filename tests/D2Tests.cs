@@ -149,7 +149,6 @@ namespace Tests
                 Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100).Select(MsoTriState.msoTrue);
                 Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120).Select(MsoTriState.msoFalse);
                 AddIn.OnConnection(App, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-                AddIn.OnStartupComplete(ref custom);
                 // Message boxes (modal or not) are noted and closed, as a user would.
                 closer.Tick += (sender, e) =>
                 {
@@ -165,7 +164,6 @@ namespace Tests
             public void Dispose()
             {
                 closer.Dispose();
-                AddIn.OnBeginShutdown(ref custom);
                 AddIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             }
         }
