@@ -130,6 +130,16 @@ namespace Tests
         }
 
         [Fact]
+        public void LayoutEditorReadsTheSlideIntoItsShapeTree()
+        {
+            GroupManagement.DocumentPanel form = Open<GroupManagement.DocumentPanel>("OnDocumentPanel");
+
+            Click(form, "addShapeButton");
+
+            Assert.Equal(2, Field<TreeView>(form, "shapeTree").Nodes.Count);
+        }
+
+        [Fact]
         public void BusyWindowOpens()
         {
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
@@ -148,7 +158,11 @@ namespace Tests
 
         static void Click(object form, string button)
         {
-            Field<IButtonControl>(form, button).PerformClick();
+            object control = Field<object>(form, button);
+            if (control is IButtonControl)
+                ((IButtonControl)control).PerformClick();
+            else
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
     }
 }

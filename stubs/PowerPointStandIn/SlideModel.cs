@@ -346,6 +346,7 @@ namespace PowerPointStandIn
             shape.Top = top;
             shape.Width = width;
             shape.Height = height;
+            shape.Visible = MsoTriState.msoTrue;
             return shape;
         }
 

@@ -1178,6 +1178,12 @@ namespace SyvoMex
             new GuideWindows.GuideForm().Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the smart-layout editor, which reads a slide into a layout, edits and saves it.</summary>
+        public void OnDocumentPanel(IRibbonControl control)
+        {
+            GroupManagement.DocumentPanel.ShowForm();
+        }
+
         /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
         public void OnMotionPathAlign(IRibbonControl control)
         {
