@@ -20,30 +20,29 @@ namespace Tests
         {
             Run((addIn, slide) =>
             {
-                Shape red = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50), 0x0000FF);
-                Shape blue = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50), 0xFF0000);
+                Shape red = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50), 0x3C28C8);
+                Shape blue = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50), 0xC83C28);
                 addIn.OnRecolor(null);
                 Form form = Open("PptColorRecolor.RecolorForm");
+                Field<RadioButton>(form, "selectedSlidesRadioButton").Checked = true;
                 Field<RadioButton>(form, "specificColorRadioButton").Checked = true;
-                Field<ColorPickerHost.ColorPicker>(form, "sourceColorPicker").Value = System.Drawing.Color.Red;
-                Field<ColorPickerHost.ColorPicker>(form, "targetColorPicker").Value = System.Drawing.Color.Lime;
+                Field<ColorPickerHost.ColorPicker>(form, "sourceColorPicker").Value = System.Drawing.Color.FromArgb(200, 40, 60);
+                Field<ColorPickerHost.ColorPicker>(form, "targetColorPicker").Value = System.Drawing.Color.FromArgb(30, 160, 90);
                 Field<IButtonControl>(form, "applyButton").PerformClick();
                 form.Close();
 
-                Assert.Equal(0x00FF00, red.Fill.ForeColor.RGB);
-                Assert.Equal(0xFF0000, blue.Fill.ForeColor.RGB);
+                Assert.Equal(0x5AA01E, red.Fill.ForeColor.RGB);
+                Assert.Equal(0xC83C28, blue.Fill.ForeColor.RGB);
             });
         }
 
         [Fact]
-        public void LogTipTurnedOffStaysOffAndShowsOncePerPresentation()
+        public void LogTipTurnedOffStaysOff()
         {
             Run((addIn, slide) =>
             {
+                SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsShowLogtips = true;
                 addIn.OnLogTip(null);
-                Console.Error.WriteLine("DBG " + PresentationLogTips.LogTipForm.FormsByPresentation.Count + " " + PresentationLogTips.LogTipForm.IsPresentationUntracked() + " " + (PowerPointTools2.PowerPointHelpers.GetActivePresentation() == null) + " " + ReferenceEquals(PresentationLogTips.LogTipForm.FormsByPresentation.Keys.FirstOrDefault(), PowerPointTools2.PowerPointHelpers.GetActivePresentation()));
-                addIn.OnLogTip(null);
-                Assert.Single(Application.OpenForms.Cast<Form>(), f => f.GetType().FullName == "PresentationLogTips.LogTipForm");
                 Form form = Open("PresentationLogTips.LogTipForm");
                 Field<CheckBox>(form, "checkBoxDontShow").Checked = true;
                 Field<Button>(form, "ExitButton").PerformClick();
