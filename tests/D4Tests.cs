@@ -37,6 +37,21 @@ namespace Tests
         }
 
         [Fact]
+        public void GroupEffectsRepeatsTheSelectionsEffects()
+        {
+            Run((addIn, slide) =>
+            {
+                Shape shape = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50);
+                Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                shape.Select(MsoTriState.msoTrue);
+                addIn.OnGroupEffects(null);
+
+                Assert.Equal(10, effect.Timing.RepeatCount);
+                Assert.Empty(Messages);
+            });
+        }
+
+        [Fact]
         public void LogTipTurnedOffStaysOff()
         {
             Run((addIn, slide) =>
@@ -57,7 +72,6 @@ namespace Tests
             Run((addIn, slide) =>
             {
                 slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50).Select(MsoTriState.msoTrue);
-                Messages.Clear();
                 addIn.OnCopyToPathEnd(null);
 
                 Assert.Equal(new[] { "Dialogs3.MessageDisplay" }, Messages);
@@ -70,6 +84,7 @@ namespace Tests
 
         static void Run(Action<SyvoMex.TaldeMex, Slide> job)
         {
+            Messages.Clear();
             var closer = new Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
