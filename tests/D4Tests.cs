@@ -52,6 +52,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SlideToolBoxNumbersTheSelectedShapes()
+        {
+            Run((addIn, slide) =>
+            {
+                Shape first = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50);
+                Shape second = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50);
+                first.Select(MsoTriState.msoTrue);
+                second.Select(MsoTriState.msoFalse);
+                addIn.OnSlideColorizer(null);
+                Form form = Open("PowerPointTools3.SlideColorizerForm");
+                Field<TabControl>(form, "TimelineView").SelectedTab = Field<TabPage>(form, "TimingTab");
+                Field<Button>(form, "RepeatCountButton").PerformClick();
+
+                string number = Resources3.StringTable.GetString2(76638);
+                Assert.Equal("1", PowerPointTools2.PowerPointHelpers.GetShapeTagValue(first, number));
+                Assert.Equal("2", PowerPointTools2.PowerPointHelpers.GetShapeTagValue(second, number));
+            });
+        }
+
+        [Fact]
         public void LogTipTurnedOffStaysOff()
         {
             Run((addIn, slide) =>
