@@ -129,7 +129,8 @@ namespace Tests
             finally
             {
                 closer.Stop();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                // The float box is the add-in's one window for the whole session: it stays.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is FloatBox.FloatBoxForm)).ToList())
                     form.Dispose();
                 addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             }
