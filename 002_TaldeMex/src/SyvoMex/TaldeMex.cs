@@ -1265,6 +1265,12 @@ namespace SyvoMex
             form.Activate();
         }
 
+        /// <summary>Opens the editor of the text and picture items that are published as pages (its publish button downloads and builds them).</summary>
+        public void OnPublishPages(IRibbonControl control)
+        {
+            new SlideTextEditor.ShapeTextEditorForm().Show(this.OwnerWindow);
+        }
+
         /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
         public void OnTraceImage(IRibbonControl control)
         {
