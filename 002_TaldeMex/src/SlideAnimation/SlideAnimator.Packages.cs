@@ -49,8 +49,7 @@ namespace SlideAnimation
         /// <summary>
         /// Puts the slides of a downloaded or chosen presentation file into the active
         /// presentation after the selected slides: only its first slide when onlyCurrentPage is
-        /// set, else all of them. The new slides carry the resource id as a tag; the condition is
-        /// not read here.
+        /// set, else all of them. The condition and the resource id are not read here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HRESULT ExportSlideAnimations(string filePath, bool onlyCurrentPage, string condition, string resourceId, bool keepSourceFormatting)
@@ -59,15 +58,7 @@ namespace SlideAnimation
             List<int> slideIndexes = new List<int>();
             slideIndexes.Add(onlyCurrentPage ? 1 : -1);
             List<Slide> insertedSlides = new List<Slide>();
-            HRESULT result = this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides);
-            foreach (Slide slide in insertedSlides)
-            {
-                if (!string.IsNullOrEmpty(resourceId))
-                {
-                    PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(78644), resourceId);
-                }
-            }
-            return result;
+            return this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides);
         }
 
         /// <summary>
