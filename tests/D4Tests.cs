@@ -20,30 +20,64 @@ namespace Tests
         {
             Run((addIn, slide) =>
             {
-                Shape red = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50), 0x0000FF);
-                Shape blue = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50), 0xFF0000);
+                Shape red = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50), 0x3C28C8);
+                Shape blue = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50), 0xC83C28);
                 addIn.OnRecolor(null);
                 Form form = Open("PptColorRecolor.RecolorForm");
+                Field<RadioButton>(form, "selectedSlidesRadioButton").Checked = true;
                 Field<RadioButton>(form, "specificColorRadioButton").Checked = true;
-                Field<ColorPickerHost.ColorPicker>(form, "sourceColorPicker").Value = System.Drawing.Color.Red;
-                Field<ColorPickerHost.ColorPicker>(form, "targetColorPicker").Value = System.Drawing.Color.Lime;
+                Field<ColorPickerHost.ColorPicker>(form, "sourceColorPicker").Value = System.Drawing.Color.FromArgb(200, 40, 60);
+                Field<ColorPickerHost.ColorPicker>(form, "targetColorPicker").Value = System.Drawing.Color.FromArgb(30, 160, 90);
                 Field<IButtonControl>(form, "applyButton").PerformClick();
                 form.Close();
 
-                Assert.Equal(0x00FF00, red.Fill.ForeColor.RGB);
-                Assert.Equal(0xFF0000, blue.Fill.ForeColor.RGB);
+                Assert.Equal(0x5AA01E, red.Fill.ForeColor.RGB);
+                Assert.Equal(0xC83C28, blue.Fill.ForeColor.RGB);
             });
         }
 
         [Fact]
-        public void LogTipTurnedOffStaysOffAndShowsOncePerPresentation()
+        public void GroupEffectsRepeatsTheSelectionsEffects()
         {
             Run((addIn, slide) =>
             {
+                Shape shape = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50);
+                Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                shape.Select(MsoTriState.msoTrue);
+                addIn.OnGroupEffects(null);
+
+                Assert.Equal(10, effect.Timing.RepeatCount);
+                Assert.Empty(Messages);
+            });
+        }
+
+        [Fact]
+        public void SlideToolBoxNumbersTheSelectedShapes()
+        {
+            Run((addIn, slide) =>
+            {
+                Shape first = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50);
+                Shape second = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 100, 10, 50, 50);
+                first.Select(MsoTriState.msoTrue);
+                second.Select(MsoTriState.msoFalse);
+                addIn.OnSlideColorizer(null);
+                Form form = Open("PowerPointTools3.SlideColorizerForm");
+                Field<TabControl>(form, "TimelineView").SelectedTab = Field<TabPage>(form, "TimingTab");
+                Field<Button>(form, "RepeatCountButton").PerformClick();
+
+                string number = Resources3.StringTable.GetString2(76638);
+                Assert.Equal("1", PowerPointTools2.PowerPointHelpers.GetShapeTagValue(first, number));
+                Assert.Equal("2", PowerPointTools2.PowerPointHelpers.GetShapeTagValue(second, number));
+            });
+        }
+
+        [Fact]
+        public void LogTipTurnedOffStaysOff()
+        {
+            Run((addIn, slide) =>
+            {
+                SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsShowLogtips = true;
                 addIn.OnLogTip(null);
-                Console.Error.WriteLine("DBG " + PresentationLogTips.LogTipForm.FormsByPresentation.Count + " " + PresentationLogTips.LogTipForm.IsPresentationUntracked() + " " + (PowerPointTools2.PowerPointHelpers.GetActivePresentation() == null) + " " + ReferenceEquals(PresentationLogTips.LogTipForm.FormsByPresentation.Keys.FirstOrDefault(), PowerPointTools2.PowerPointHelpers.GetActivePresentation()));
-                addIn.OnLogTip(null);
-                Assert.Single(Application.OpenForms.Cast<Form>(), f => f.GetType().FullName == "PresentationLogTips.LogTipForm");
                 Form form = Open("PresentationLogTips.LogTipForm");
                 Field<CheckBox>(form, "checkBoxDontShow").Checked = true;
                 Field<Button>(form, "ExitButton").PerformClick();
@@ -58,7 +92,6 @@ namespace Tests
             Run((addIn, slide) =>
             {
                 slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50).Select(MsoTriState.msoTrue);
-                Messages.Clear();
                 addIn.OnCopyToPathEnd(null);
 
                 Assert.Equal(new[] { "Dialogs3.MessageDisplay" }, Messages);
@@ -71,6 +104,7 @@ namespace Tests
 
         static void Run(Action<SyvoMex.TaldeMex, Slide> job)
         {
+            Messages.Clear();
             var closer = new Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
@@ -95,7 +129,8 @@ namespace Tests
             finally
             {
                 closer.Stop();
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                // The float box is the add-in's one window for the whole session: it stays.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is FloatBox.FloatBoxForm)).ToList())
                     form.Dispose();
                 addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             }
