@@ -8,7 +8,11 @@ using System.Windows.Forms;
 #endregion
 
 namespace SyvoMex.PocketControls.PaButton {
-    public class PaStyleButton : Control {
+    public class PaStyleButton : Control, ISupportInitialize {
+        // The designer of some forms brackets the button's set-up with BeginInit/EndInit; nothing to defer here.
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         #region 相关枚举
         /// <summary>
         /// 按钮样式

@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // The jobs of part D5, each run from its ribbon callback on SyvoMex.TaldeMex on the PowerPoint stand-in:
+    // a rectangle and an oval selected on the first slide, a text box beside them.
+    public class D5Tests : IDisposable
+    {
+        readonly Presentation presentation;
+        readonly Slide slide;
+        readonly Microsoft.Office.Interop.PowerPoint.Shape rectangle, oval;
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        Array custom = new object[0];
+
+        public D5Tests()
+        {
+            // The shape-name dictionary is read from a file named under a hidden registry value: give it one.
+            string dictionary = Path.Combine(Path.GetTempPath(), "d5-names.xml");
+            File.WriteAllText(dictionary, "<d><a/><b/></d>");
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey("s111520").SetValue("s111618", dictionary);
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            rectangle.Select(MsoTriState.msoTrue);
+            oval.Select(MsoTriState.msoFalse);
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+
+        // Runs the ribbon callback and answers the window it opened.
+        T Open<T>(string callback) where T : Form
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        // Presses a button of the window as the user does.
+        static void Click(object owner, string button)
+        {
+            Control control = Field<Control>(owner, button);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void RenameNumbersTheSelectedShapes()
+        {
+            var dialog = Open<SlideRename.ShapeRenameDialog>("OnShapeRename");
+            Field<TextBox>(dialog, "nameTextBox").Text = "Box";
+            Click(dialog, "renameButton");
+            Assert.Equal("Box1", rectangle.Name);
+            Assert.Equal("Box2", oval.Name);
+        }
+    }
+}
