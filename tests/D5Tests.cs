@@ -20,6 +20,8 @@ namespace Tests
         readonly Microsoft.Office.Interop.PowerPoint.Shape rectangle, oval;
         readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
         Array custom = new object[0];
+        readonly Timer closer = new Timer { Interval = 300 };
+        readonly System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
 
         public D5Tests()
         {
@@ -36,10 +38,21 @@ namespace Tests
             rectangle.Select(MsoTriState.msoTrue);
             oval.Select(MsoTriState.msoFalse);
             addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            // A message box the job shows is noted and closed, as the user would.
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().ToList())
+                {
+                    messages.Add(box.Text);
+                    box.Close();
+                }
+            };
+            closer.Start();
         }
 
         public void Dispose()
         {
+            closer.Dispose();
             foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);

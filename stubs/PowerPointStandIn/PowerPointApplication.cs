@@ -41,6 +41,11 @@ namespace PowerPointStandIn
             get { return Active == null ? null : (DocumentWindow)Active.Window.Self; }
         }
 
+        public DocumentWindows Windows
+        {
+            get { return Create<DocumentWindows>(new ItemList(Open.Select(p => p.Window.Self))); }
+        }
+
         public string Version
         {
             get { return "16.0"; }
