@@ -86,5 +86,14 @@ namespace Tests
             Assert.Equal("Box1", rectangle.Name);
             Assert.Equal("Box2", oval.Name);
         }
+
+        [Fact]
+        public void PositionPanelRotatesTheSelectedShapes()
+        {
+            var panel = Open<SlideShapeAlignment.ShapeAlignForm>("OnShapeAlignPanel");
+            Field<SliderControls2.TrackSlider>(panel, "rotationSlider").Value = 4500;
+            Assert.Equal(45f, rectangle.Rotation);
+            Assert.Equal(45f, oval.Rotation);
+        }
     }
 }
