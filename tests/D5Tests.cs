@@ -95,5 +95,17 @@ namespace Tests
             Assert.Equal(45f, rectangle.Rotation);
             Assert.Equal(45f, oval.Rotation);
         }
+
+        [Fact]
+        public void RenameWithABlankNameWarnsAndRenamesNothing()
+        {
+            var dialog = Open<SlideRename.ShapeRenameDialog>("OnShapeRename");
+            string name = rectangle.Name;
+            int shown = messages.Count;
+            Field<TextBox>(dialog, "nameTextBox").Text = "  ";
+            Click(dialog, "renameButton");
+            Assert.Equal(name, rectangle.Name);
+            Assert.Equal(shown + 1, messages.Count);
+        }
     }
 }
