@@ -71,11 +71,6 @@ namespace PowerPointStandIn
             ClipEffects = new List<EffectModel>();
         }
 
-        public DocumentWindows Windows
-        {
-            get { return Create<DocumentWindows>(new ItemList(Open.Select(p => p.Window.Self))); }
-        }
-
         public string Version
         {
             get { return "16.0"; }
