@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using Microsoft.Win32;
+using PowerPointStandIn;
+using Xunit;
+
+namespace Tests
+{
+    // Part D6's jobs, run through the add-in's ribbon callbacks on the PowerPoint stand-in.
+    [Collection("D6")]
+    public class D6Tests : IDisposable
+    {
+        readonly Microsoft.Office.Interop.PowerPoint.Application app;
+        readonly Presentation presentation;
+        readonly Shape first, second;
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        Array custom = new object[0];
+
+        public D6Tests()
+        {
+            app = PowerPointApplication.Start();
+            presentation = app.Presentations.Add(MsoTriState.msoTrue);
+            Slide slide = presentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            first = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 20, 100, 50);
+            second = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 200, 20, 80, 80);
+            first.Select(MsoTriState.msoTrue);
+            second.Select(MsoTriState.msoFalse);
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+            {
+                form.Dispose();
+            }
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+        }
+
+        T Run<T>(string callback) where T : Form
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });
+            return System.Windows.Forms.Application.OpenForms.OfType<T>().Last();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void ThemeColoursPaintTheSelectedShapesInTurn()
+        {
+            ThemeColorTool.ThemeColorForm form = Run<ThemeColorTool.ThemeColorForm>("OnThemeColor");
+            form.NewColorTheme(new List<Color> { Color.Red, Color.Blue });
+            var palette = Field<ThumbnailGrid.ThumbnailGridPanel>(form, "slideThemeColors");
+            palette.MultiSelect = true;
+            palette.SelectIndex(0);
+            palette.SelectIndex(1);
+            Field<CheckBox>(form, "UseShapes").Checked = true;
+
+            Field<IButtonControl>(form, "applyColorButton").PerformClick();
+
+            Assert.Equal(Conversion.ColorMatcher.ToBgrHex(Color.Red), first.Fill.ForeColor.RGB);
+            Assert.Equal(Conversion.ColorMatcher.ToBgrHex(Color.Blue), second.Fill.ForeColor.RGB);
+        }
+
+        [Fact]
+        public void NumberingSettingsAreSavedByOk()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("s102326"))
+            {
+                foreach (var value in new[] { "s102462", "s102492", "s102604" })
+                {
+                    key.SetValue(value, "0");
+                }
+                key.SetValue("s102530", "");
+                key.SetValue("s102560", "True");
+            }
+            mr1WQKeKZ8D5n3xvEi8.NumberForm form = Run<mr1WQKeKZ8D5n3xvEi8.NumberForm>("OnNumberShapes");
+            Field<ComboBox>(form, "levelComboBox").SelectedIndex = 2;
+            Field<ComboBox>(form, "limitComboBox").SelectedIndex = 5;
+            Field<RadioButton>(form, "enabledRadioButton").Checked = false;
+
+            Field<IButtonControl>(form, "okButton").PerformClick();
+
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey("s102326"))
+            {
+                Assert.Equal("2", key.GetValue("s102462"));
+                Assert.Equal("5", key.GetValue("s102604"));
+                Assert.Equal("False", key.GetValue("s102560"));
+            }
+        }
+
+        [Fact]
+        public void SlideShowEndsWithATimingReportSlide()
+        {
+            new SlideTimingExport.SlideTimingRecorder().Start();
+            OfficeObject host = PowerPointApplication.Of(app);
+            host.Raise("SlideShowBegin", new object[] { null });
+            host.Raise("SlideShowNextClick", null, null);
+            host.Raise("SlideShowNextBuild", new object[] { null });
+            host.Raise("SlideShowNextClick", null, null);
+            host.Raise("SlideShowEnd", presentation);
+
+            Assert.Equal(2, presentation.Slides.Count);
+            string report = presentation.Slides[2].Shapes[1].TextFrame.TextRange.Text;
+            Assert.Contains("Type_Start", report);
+            Assert.Contains("Type_NextBuild", report);
+            Assert.Contains("Type_End", report);
+
+            // The recorder has let go of the show: a second show adds no report.
+            host.Raise("SlideShowBegin", new object[] { null });
+            host.Raise("SlideShowEnd", presentation);
+            Assert.Equal(2, presentation.Slides.Count);
+        }
+    }
+}
