@@ -1,51 +1,130 @@
 using System;
-using System.IO;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.PowerPoint;
+using PowerPointStandIn;
+using PowerPointTools2;
 using Xunit;
 
 namespace Tests
 {
-    // Runs ribbon buttons the way PowerPoint does, through the example host on the PowerPoint stand-in.
-    public class HostJobsTests
+    // Ribbon jobs run as PowerPoint runs them: the add-in connected to the stand-in with a slide of three shapes;
+    // each test reads the job's result back (the stand-in's shapes, the stored settings, the add-in's windows).
+    public class HostJobsTests : IDisposable
     {
-        [Theory]
-        [InlineData("btnShapePosition", "ShapeAlignment.ShapeAlignDialog")]
-        [InlineData("btnSetAnimationProperty", "AnimationSettingsUi.AnimationSettingsForm")]
-        [InlineData("btnLogin", "HelpViewer.HelpForm")]
-        [InlineData("btnActivePermission", "HelpViewer.HelpForm")]
-        [InlineData("btnReSaveFile", "System.Windows.Forms.CommonDialog+DialogForm")]
-        [InlineData("btnLoadToCurFile", "System.Windows.Forms.CommonDialog+DialogForm")]
-        public void ButtonOpensItsWindow(string button, string window)
+        readonly Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+        readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        readonly Shape rectangle, oval;
+
+        public HostJobsTests()
         {
-            string output = RunHost(button);
-            Assert.Contains("done: " + button, output);
-            Assert.Contains("form: " + window, output);
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            rectangle = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            oval = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+            slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
         }
 
-        [Theory]
-        [InlineData("btnMagicMuban")]
-        [InlineData("btnAnimBoxHeadMore")]
-        [InlineData("btnMeasureShpeByRule")]
-        [InlineData("btnAnimAutoDelete")]
-        [InlineData("btnFileLocation")]
-        public void ButtonRunsWithoutFault(string button)
+        public void Dispose()
         {
-            Assert.Contains("done: " + button, RunHost(button));
+            Array custom = new object[0];
+            addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         }
 
-        static string RunHost(string button)
+        [Fact]
+        public void SelectingAShapeGivesTheFloatBoxTheButtonsOfTheSelection()
         {
-            TextWriter console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
+            rectangle.Select(MsoTriState.msoTrue);
+
+            FieldInfo instance = typeof(FloatBox.FloatBoxForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+            object box = instance.GetValue(null);
+            Assert.NotNull(box);
+            Assert.Equal(TaldeMex.PocketFloats.PocketFloatsType.AlignmentPageCenter | TaldeMex.PocketFloats.PocketFloatsType.Reversal | TaldeMex.PocketFloats.PocketFloatsType.FormatPanel,
+                typeof(FloatBox.FloatBoxForm).GetField("currentFloatsType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+        }
+
+        [Fact]
+        public void SimpleProSwitchesTheStoredMode()
+        {
+            PowerPointHelpers.AppTag before = PowerPointHelpers.GetModelType();
+
+            Run("OnAnmiMode");
+
+            Assert.NotEqual(before, PowerPointHelpers.GetModelType());
+            Run("OnAnmiMode");
+            Assert.Equal(before, PowerPointHelpers.GetModelType());
+        }
+
+        [Fact]
+        public void SmartLayoutShowsItsPane()
+        {
+            Run("OnMagicMuban");
+
+            Assert.True(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+        }
+
+        [Fact]
+        public void LogoutForgetsTheUser()
+        {
+            PowerPointHelpers.GetInstance().SetUserName("someone");
+
+            Run("OnLogout");
+
+            Assert.Equal("", PowerPointHelpers.GetInstance().GetUserName());
+        }
+
+        [Fact]
+        public void TakeReferenceWithNothingSelectedOpensTheRuleSettingsAndRenamesNothing()
+        {
+            List<string> windows = ClosingModalWindows(() => Run("OnSetShapeRule"));
+
+            Assert.Equal(new[] { "RulerSettingsUI.RulerSettingsForm" }, windows);
+            Assert.Equal(new[] { "Shape 1", "Shape 2" }, new[] { rectangle.Name, oval.Name });
+        }
+
+        void Run(string callback)
+        {
+            addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });
+        }
+
+        // Runs a job that opens modal windows, closing each one it opens; answers the windows' types.
+        static List<string> ClosingModalWindows(Action job)
+        {
+            var seen = new List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    seen.Add(form.GetType().FullName);
+                    form.Close();
+                }
+            };
+            timer.Start();
             try
             {
-                Assert.Equal(0, ExampleHost.Program.Main(new[] { button, "1" }));
+                job();
             }
             finally
             {
-                Console.SetOut(console);
+                timer.Stop();
             }
-            return output.ToString();
+            return seen;
+        }
+
+        class Control : IRibbonControl
+        {
+            public Control(string id)
+            {
+                Id = id;
+            }
+
+            public string Id { get; private set; }
         }
     }
 }

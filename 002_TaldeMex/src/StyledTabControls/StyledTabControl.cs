@@ -92,6 +92,14 @@ namespace StyledTabControls
             get { return TagSelectedText; }
             set { TagSelectedText = value; this.Invalidate(); }
         }
+        [Description("设置或获取tag圆角半径")]
+        [Category("TabSettings")]
+        public int TagCornerRadius
+        {
+            get { return TagRadius; }
+            set { TagRadius = value; this.Invalidate(); }
+        }
+        protected int TagRadius;
         [Description("设置或获取是否显示boder")]
         [Category("TabSettings")]
         public bool ShowBorder
@@ -508,10 +516,11 @@ namespace StyledTabControls
                 gz = gz + 5;
                 tab = tab + 2;
 
+                // Marked before ItemSize is set: where setting it repaints at once (Mono), OnPaint
+                // would otherwise size again without end.
+                ItemSizeInitialized = true;
                 this.ItemSize = new Size((int)gz > ItemSize.Width ? (int)gz : ItemSize.Width,
                     (int)tab > ItemSize.Height ? (int)tab : ItemSize.Height);
-
-                ItemSizeInitialized = true;
             }
 
             a.Graphics.SmoothingMode = SmoothingMode.HighQuality;

@@ -143,6 +143,16 @@ namespace SyvoMex
             this.appVersion = ToAppVersion(this.AppType, version);
             this.AppHandle = ReadWindowHandle(application);
             AnimationStore.CurrentAnimation = this;
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange += this.OnWindowSelectionChange;
+            }
+        }
+
+        /// <summary>A change of PowerPoint's selection shows the float box with the buttons for the new selection.</summary>
+        private void OnWindowSelectionChange(Microsoft.Office.Interop.PowerPoint.Selection selection)
+        {
+            FloatBox.FloatBoxForm.RefreshFloatBox(selection, true);
         }
 
         public void OnDisconnection(ext_DisconnectMode removeMode, ref Array custom)
@@ -155,6 +165,10 @@ namespace SyvoMex
                 }
             }
             this.panes.Clear();
+            if (this.Application != null)
+            {
+                this.Application.WindowSelectionChange -= this.OnWindowSelectionChange;
+            }
             if (AnimationStore.CurrentAnimation == this)
             {
                 AnimationStore.CurrentAnimation = null;
@@ -167,6 +181,7 @@ namespace SyvoMex
 
         public void OnStartupComplete(ref Array custom)
         {
+            BackgroundStartup.StartupRunner.Start();
         }
 
         public void OnBeginShutdown(ref Array custom)
@@ -747,6 +762,515 @@ namespace SyvoMex
             this.UpdateCommandAccountStatus();
         }
 
+        /// <summary>Opens the shape-sequence animation dialog for the selected shapes.</summary>
+        public void OnShapeAnimation(IRibbonControl control)
+        {
+            new ShapeAnimation.ShapeAnimationDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape effects window.</summary>
+        public void OnShapeEffects(IRibbonControl control)
+        {
+            ShowPanel(ShapeEffects.ShapeEffectForm.GetInstance());
+        }
+
+        /// <summary>Opens the gradient fill editor for the selected shapes.</summary>
+        public void OnGradientEditor(IRibbonControl control)
+        {
+            if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                return;
+            }
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+            {
+                shapes.Add(shape);
+            }
+            ShapeFillEditor.GradientEditorForm.ForShapes(shapes).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape grid (arrangement presets) panel.</summary>
+        public void OnShapeGrid(IRibbonControl control)
+        {
+            ShowPanel(ShapeGridAddIn.ShapeGridPanel.GetInstance());
+        }
+
+        /// <summary>Opens the shape style window.</summary>
+        public void OnShapeStyle(IRibbonControl control)
+        {
+            new ShapeStyleDialogs.ShapeStyleForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape tools window.</summary>
+        public void OnShapeTools(IRibbonControl control)
+        {
+            ShowPanel(ShapeTools.ShapeToolForm.GetInstance());
+        }
+
+        /// <summary>Opens the shortcut settings.</summary>
+        public void OnShortcutSettings(IRibbonControl control)
+        {
+            new ShortcutSettings.ShortcutSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the animation timer window.</summary>
+        public void OnAnimationTimer(IRibbonControl control)
+        {
+            new SlideAnimation3.AnimationTimerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide clipper.</summary>
+        public void OnSlideClipper(IRibbonControl control)
+        {
+            new SlideClipper.SlideClipperForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide image (preview and scale) window.</summary>
+        public void OnSlidePreview(IRibbonControl control)
+        {
+            SlideImageTools.SlidePreviewForm form = SlideImageTools.SlidePreviewForm.GetInstance();
+            form.ResetState();
+            ShowPanel(form);
+        }
+
+        /// <summary>Opens the slide layout tool.</summary>
+        public void OnSlideLayoutTool(IRibbonControl control)
+        {
+            new SlideLayoutTool.MainForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the outline window of the slides and their shapes.</summary>
+        public void OnSlideOutline(IRibbonControl control)
+        {
+            new SlideOutline.OutlineForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide overlay window.</summary>
+        public void OnSlideOverlay(IRibbonControl control)
+        {
+            new SlideOverlay.SlideOverlayForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that renames the selected shapes.</summary>
+        public void OnShapeRename(IRibbonControl control)
+        {
+            new SlideRename.ShapeRenameDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide size dialog.</summary>
+        public void OnSlideSize(IRibbonControl control)
+        {
+            new SlideResize.SlideSizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the dialog that resizes the slides with their shapes.</summary>
+        public void OnSlideResize(IRibbonControl control)
+        {
+            new SlideResizer.SlideResizeDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the shape position and size panel.</summary>
+        public void OnShapeAlignPanel(IRibbonControl control)
+        {
+            ShowPanel(SlideShapeAlignment.ShapeAlignForm.GetInstance());
+        }
+
+        /// <summary>Shows a single-instance panel, or brings it forward when it is already shown.</summary>
+        private void ShowPanel(Form form)
+        {
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the step/random animation window for the selected shapes.</summary>
+        public void OnStepAnimation(IRibbonControl control)
+        {
+            AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the editor of the animation library's groups and entries.</summary>
+        public void OnAnimationLibraryEditor(IRibbonControl control)
+        {
+            AnimationTool2.AnimationForm form = AnimationTool2.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the formula calculator.</summary>
+        public void OnCalculator(IRibbonControl control)
+        {
+            new App.Calculator.CalculatorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Picks colours from an image the user chooses and keeps them as a colour swatch.</summary>
+        public void OnColorPicker(IRibbonControl control)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Images (*.png;*.jpg;*.bmp)|*.png;*.jpg;*.jpeg;*.bmp";
+                if (dialog.ShowDialog(this.OwnerWindow) != DialogResult.OK)
+                {
+                    return;
+                }
+                new App.ColorPicking.ColorPickerDialog(dialog.FileName).Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the colour settings (theme colours, colour replacement) window.</summary>
+        public void OnColorSettings(IRibbonControl control)
+        {
+            App.Components.ColorSettingsForm form = App.Components.ColorSettingsForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the mosaic grid window for the selected shapes.</summary>
+        public void OnShapeGridForm(IRibbonControl control)
+        {
+            App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Shows the tip that offers to switch between the simple and the pro mode, unless it was closed in this session.</summary>
+        public void OnModelTips(IRibbonControl control)
+        {
+            if (this.HideModelTipsCurrent)
+            {
+                return;
+            }
+            App.ModelTips.ModelTipsDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Asks whether to preview the personal smart layouts.</summary>
+        public void OnPreviewConfirm(IRibbonControl control)
+        {
+            App.Preview.PreviewConfirmDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Restores the add-in's data from a backup.</summary>
+        public void OnRestoreBackup(IRibbonControl control)
+        {
+            new BackupRestore.RestoreForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the backup settings.</summary>
+        public void OnBackupSettings(IRibbonControl control)
+        {
+            new BackupTools.BackupSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the page that lists the published versions.</summary>
+        public void OnWebData(IRibbonControl control)
+        {
+            new BrowserData.WebDataForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of "copy after" and makes the copies of the selected shapes.</summary>
+        public void OnCopyAfter(IRibbonControl control)
+        {
+            new CopyAfterSettings.CopyAfterForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the sign-in verification code window.</summary>
+        public void OnFeedback(IRibbonControl control)
+        {
+            new FeedbackForm.FeedbackForm2().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the font checker: the fonts the presentation uses, by slide and shape.</summary>
+        public void OnFontChecker(IRibbonControl control)
+        {
+            FontChecker.FontCheckerForm form = FontChecker.FontCheckerForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the update and repair window.</summary>
+        public void OnUpdateCenter(IRibbonControl control)
+        {
+            new App.Launcher.UpdateForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Excel: Copies the values of the selected cells.</summary>
+        public void OnExcelCopySelectedCellValues(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.CopySelectedCellValues();
+        }
+
+        /// <summary>Excel: Inserts the pictures of the clipboard into the selected cells.</summary>
+        public void OnExcelInsertClipboardPictures(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertClipboardPictures();
+        }
+
+        /// <summary>Excel: Unmerges the selected cells and fills each with the merged value.</summary>
+        public void OnExcelUnmergeAndFillSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.UnmergeAndFillSelection();
+        }
+
+        /// <summary>Excel: Merges the selected cells of equal value.</summary>
+        public void OnExcelMergeSelectedCells(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MergeSelectedCells();
+        }
+
+        /// <summary>Excel: Opens the links of the selected cells.</summary>
+        public void OnExcelOpenLinksInSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.OpenLinksInSelection();
+        }
+
+        /// <summary>Excel: Deletes the whole rows of the selection (with Ctrl its columns, with Ctrl and Alt both).</summary>
+        public void OnExcelDeleteEmptyRowsAndColumns(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.DeleteEmptyRowsAndColumns();
+        }
+
+        /// <summary>Excel: Resets the font names of the sheet.</summary>
+        public void OnExcelResetFontNames(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ResetFontNames();
+        }
+
+        /// <summary>Excel: Colours the cells by their rules.</summary>
+        public void OnExcelApplyColorRules(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ApplyColorRules();
+        }
+
+        /// <summary>Excel: Writes a report of the workbook's macro components.</summary>
+        public void OnExcelWriteComponentReport(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.WriteComponentReport();
+        }
+
+        /// <summary>Excel: Matches the sizes of the selected rows or columns.</summary>
+        public void OnExcelMatchSelectionSizes(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MatchSelectionSizes();
+        }
+
+        /// <summary>Excel: Merges the selected ranges.</summary>
+        public void OnExcelMergeSelectedRanges(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.MergeSelectedRanges();
+        }
+
+        /// <summary>Excel: Inserts cells around the selection.</summary>
+        public void OnExcelInsertAroundSelection(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertAroundSelection();
+        }
+
+        /// <summary>Excel: Lists the mail files the user picks in a sheet (date, sender, subject, body).</summary>
+        public void OnExcelExportMessagesToWorkbook(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.ExportMessagesToWorkbook();
+        }
+
+        /// <summary>Excel: Inserts the pictures that the selected cells (or the used range) name as thumbnails.</summary>
+        public void OnExcelInsertThumbnails(IRibbonControl control)
+        {
+            ExcelCellFormatting.CellColorFormatter.InsertThumbnails();
+        }
+
+        /// <summary>Downloads the files of a resource and puts them on the selected shapes.</summary>
+        public void OnMultiFileDownload(IRibbonControl control)
+        {
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
+            {
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange())
+                {
+                    shapes.Add(shape);
+                }
+            }
+            new FileDownloadUi.MultiFileDownloadForm(new global::TaldeMex.PAHelperTool.download_helper.DownLoadInfo(), shapes).Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the busy window with the looping animation.</summary>
+        public void OnGifPreview(IRibbonControl control)
+        {
+            new GifPreview.GifPreviewForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the notice whose OK shows the personal smart-layout pane and previews its layouts.</summary>
+        public void OnLayoutPreview(IRibbonControl control)
+        {
+            LayoutPreview.LayoutPreviewDialog.GetInstance().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the text and shape styling window (colours, sizes, rotation, spacing) for the selection.</summary>
+        public void OnFontAccessor(IRibbonControl control)
+        {
+            Office.TextStyling.FontAccessor form = Office.TextStyling.FontAccessor.Instance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the frame recorder that builds a frame-by-frame animation of the selected shape.</summary>
+        public void OnPageSelector(IRibbonControl control)
+        {
+            new PageSelector.PageSelectorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that turns a picture into shapes.</summary>
+        public void OnPhotoToShape(IRibbonControl control)
+        {
+            new PhotoToShape.PhotoToShapeForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the settings of the guide points drawn on the selected shapes.</summary>
+        public void OnLookSettings(IRibbonControl control)
+        {
+            new PointLookDialog.LookSettingsForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the point mesh designer.</summary>
+        public void OnMeshDesigner(IRibbonControl control)
+        {
+            new PointMeshDesigner.MeshDesignerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the batch animation window for the selected shapes.</summary>
+        public void OnBatchAnimation(IRibbonControl control)
+        {
+            PowerPointAnimation3.AnimationForm form = PowerPointAnimation3.AnimationForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the panel listing the slide's animation effects.</summary>
+        public void OnAnimationEffectPanel(IRibbonControl control)
+        {
+            new PowerPointAnimationPanel.AnimationEffectPanel().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the step-by-step guide that ends in the text import window.</summary>
+        public void OnGuide(IRibbonControl control)
+        {
+            new GuideWindows.GuideForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the smart-layout editor, which reads a slide into a layout, edits and saves it.</summary>
+        public void OnDocumentPanel(IRibbonControl control)
+        {
+            GroupManagement.DocumentPanel.ShowForm();
+        }
+
+        /// <summary>Opens the list of the motion paths on the slide and their steps.</summary>
+        public void OnMotionPathAlign(IRibbonControl control)
+        {
+            new PowerPointShapeAligner.AlignmentForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Places a copy of each animated selected shape at the start of its motion path.</summary>
+        public void OnCopyToPathStart(IRibbonControl control)
+        {
+            PowerPointShapeAligner.AlignmentForm.AlignSelectedShapes(false);
+        }
+
+        /// <summary>Places a copy of each animated selected shape at the end of its motion path.</summary>
+        public void OnCopyToPathEnd(IRibbonControl control)
+        {
+            PowerPointShapeAligner.AlignmentForm.AlignSelectedShapes(true);
+        }
+
+        /// <summary>Opens the editor of the segments of the motion paths on the slide.</summary>
+        public void OnMotionPathEditor(IRibbonControl control)
+        {
+            new PptAnimationTools2.AnimationEditorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Splits the motion paths of the selected shapes into one effect per segment.</summary>
+        public void OnSplitMotionPath(IRibbonControl control)
+        {
+            PptAnimationTools2.AnimationEditorForm.ApplyAnimations();
+        }
+
+        /// <summary>Opens the timing settings of the effects on the selected slides.</summary>
+        public void OnEffectTiming(IRibbonControl control)
+        {
+            new PptAnimationTools.AnimationEffectsDialog().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Groups the effects of the selection (or the current slide) that run together.</summary>
+        public void OnGroupEffects(IRibbonControl control)
+        {
+            PptAnimationTools.AnimationEffectsDialog.ApplyAnimationGrouping(true);
+        }
+
+        /// <summary>Opens the recolor window for the selected shapes or slides.</summary>
+        public void OnRecolor(IRibbonControl control)
+        {
+            new PptColorRecolor.RecolorForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the number list window.</summary>
+        public void OnNumberList(IRibbonControl control)
+        {
+            new PowerPointTextTools2.NumberListForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Shows the usage report tip once for the active presentation.</summary>
+        public void OnLogTip(IRibbonControl control)
+        {
+            if (PresentationLogTips.LogTipForm.IsPresentationUntracked())
+            {
+                new PresentationLogTips.LogTipForm().Show(this.OwnerWindow);
+            }
+        }
+
+        /// <summary>Opens the tool box of slide colours, imports and exports.</summary>
+        public void OnSlideColorizer(IRibbonControl control)
+        {
+            new PowerPointTools3.SlideColorizerForm().Show(this.OwnerWindow);
+        }
+
+        /// <summary>Exports the selected shapes (or those of the selected slides) as shape packages.</summary>
+        public void OnExportShapeGroups(IRibbonControl control)
+        {
+            PowerPointTools3.SlideColorizerForm.LaunchExport();
+        }
+
+        /// <summary>Opens the spotlight and blur window for the selected picture.</summary>
+        public void OnImageSpotlight(IRibbonControl control)
+        {
+            PptImageSpotlight.SpotlightForm form = PptImageSpotlight.SpotlightForm.GetInstance();
+            form.LoadSelectedShape();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
         /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
         public void OnTraceImage(IRibbonControl control)
         {
@@ -829,6 +1353,51 @@ namespace SyvoMex
         public void OnWordPageExport(IRibbonControl control)
         {
             WordDocumentTools.WordBatchTools.RunPageExport();
+        }
+
+        /// <summary>Opens the about window (version, update notes, support).</summary>
+        public void OnAbout(IRibbonControl control)
+        {
+            AboutDialogs.AboutForm form = new AboutDialogs.AboutForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the motion path editor on the motion paths of the presentation.</summary>
+        public void OnPathEditor(IRibbonControl control)
+        {
+            AnimationPathEditor.PathEditorForm form = new AnimationPathEditor.PathEditorForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that sets the timing, triggers and presets of the selection's effects.</summary>
+        public void OnEffectSettings(IRibbonControl control)
+        {
+            AnimationDemo.AnimationSettingsForm form = new AnimationDemo.AnimationSettingsForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the window that exports slides as images.</summary>
+        public void OnExportImages(IRibbonControl control)
+        {
+            App.Settings.ExportDialog dialog = new App.Settings.ExportDialog();
+            dialog.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Opens the slide colour window.</summary>
+        public void OnSlideColors(IRibbonControl control)
+        {
+            SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
+            if (!form.Visible)
+            {
+                form.Show(this.OwnerWindow);
+            }
+            form.Activate();
+        }
+
+        /// <summary>Opens the path animation tool (colour, rotation and zoom along a motion path) over the window.</summary>
+        public void OnAnimationTool(IRibbonControl control)
+        {
+            ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
         }
 
         #endregion
