@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -53,6 +54,30 @@ namespace Tests
         static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Theory]
+        [InlineData("btnNumberShapes", "mr1WQKeKZ8D5n3xvEi8.NumberForm")]
+        [InlineData("btnSmartLayoutEditor", "SmartLayoutEditor.SmartLayoutForm")]
+        [InlineData("btnStatusPanel", "StatusPanel.StatusForm")]
+        [InlineData("btnThemeColor", "ThemeColorTool.ThemeColorForm")]
+        [InlineData("btnUpdateNotice", "UpdateDialogs.UpdateNoticeForm")]
+        [InlineData("btnRibbonDesigner", "System.Windows.Forms.Form Ribbon")]
+        public void HostButtonOpensItsWindow(string button, string window)
+        {
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(0, ExampleHost.Program.Main(new[] { button, "1" }));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("done: " + button, output.ToString());
+            Assert.Contains("form: " + window, output.ToString());
         }
 
         [Fact]
