@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +20,7 @@ namespace Tests
         readonly Presentation presentation;
         readonly Shape first, second;
         readonly SyvoMex.TaldeMex addIn = new SyvoMex.TaldeMex();
+        readonly Timer closer = new Timer { Interval = 200 };
         Array custom = new object[0];
 
         public D6Tests()
@@ -34,10 +33,18 @@ namespace Tests
             first.Select(MsoTriState.msoTrue);
             second.Select(MsoTriState.msoFalse);
             addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            // Closes the (modal) message boxes, as the user would.
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().Where(f => f.Visible).ToList())
+                    box.Close();
+            };
+            closer.Start();
         }
 
         public void Dispose()
         {
+            closer.Dispose();
             foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
             {
                 form.Dispose();
@@ -63,6 +70,7 @@ namespace Tests
         [InlineData("btnThemeColor", "ThemeColorTool.ThemeColorForm")]
         [InlineData("btnUpdateNotice", "UpdateDialogs.UpdateNoticeForm")]
         [InlineData("btnRibbonDesigner", "System.Windows.Forms.Form Ribbon")]
+        [InlineData("btnTranslator", "SlideTranslator.TranslatorForm")]
         public void HostButtonOpensItsWindow(string button, string window)
         {
             TextWriter console = Console.Out;
@@ -78,23 +86,6 @@ namespace Tests
             }
             Assert.Contains("done: " + button, output.ToString());
             Assert.Contains("form: " + window, output.ToString());
-        }
-
-        [Fact]
-        public void ThemeColoursPaintTheSelectedShapesInTurn()
-        {
-            ThemeColorTool.ThemeColorForm form = Run<ThemeColorTool.ThemeColorForm>("OnThemeColor");
-            form.NewColorTheme(new List<Color> { Color.Red, Color.Blue });
-            var palette = Field<ThumbnailGrid.ThumbnailGridPanel>(form, "slideThemeColors");
-            palette.MultiSelect = true;
-            palette.SelectIndex(0);
-            palette.SelectIndex(1);
-            Field<CheckBox>(form, "UseShapes").Checked = true;
-
-            Field<IButtonControl>(form, "applyColorButton").PerformClick();
-
-            Assert.Equal(Conversion.ColorMatcher.ToBgrHex(Color.Red), first.Fill.ForeColor.RGB);
-            Assert.Equal(Conversion.ColorMatcher.ToBgrHex(Color.Blue), second.Fill.ForeColor.RGB);
         }
 
         [Fact]

@@ -1325,6 +1325,12 @@ namespace SyvoMex
             form.Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the translator of the selected text.</summary>
+        public void OnTranslator(IRibbonControl control)
+        {
+            SlideTranslator.TranslatorForm.GetInstance().Show(this.OwnerWindow);
+        }
+
         /// <summary>Word: opens the batch numbering window for the active document or a folder of documents.</summary>
         public void OnWordBatchNumbering(IRibbonControl control)
         {
