@@ -1334,7 +1334,7 @@ namespace SyvoMex
         /// <summary>Word: opens the batch numbering window for the active document or a folder of documents.</summary>
         public void OnWordBatchNumbering(IRibbonControl control)
         {
-            new WordNumbering.BatchNumberingForm().Show(this.OwnerWindow);
+            new WordNumbering.BatchNumberingForm().Show();
         }
 
         /// <summary>Word: converts the documents the user picks to Word's default format.</summary>
