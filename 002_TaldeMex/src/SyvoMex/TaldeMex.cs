@@ -1331,10 +1331,16 @@ namespace SyvoMex
             form.Show(this.OwnerWindow);
         }
 
+        /// <summary>Opens the translator of the selected text.</summary>
+        public void OnTranslator(IRibbonControl control)
+        {
+            SlideTranslator.TranslatorForm.GetInstance().Show(this.OwnerWindow);
+        }
+
         /// <summary>Word: opens the batch numbering window for the active document or a folder of documents.</summary>
         public void OnWordBatchNumbering(IRibbonControl control)
         {
-            new WordNumbering.BatchNumberingForm().Show(this.OwnerWindow);
+            new WordNumbering.BatchNumberingForm().Show();
         }
 
         /// <summary>Word: converts the documents the user picks to Word's default format.</summary>
