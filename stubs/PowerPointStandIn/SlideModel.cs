@@ -269,6 +269,7 @@ namespace PowerPointStandIn
         {
             Shape shape = New(MsoShapeType.msoAutoShape, "Shape", Left, Top, Width, Height);
             shape.AutoShapeType = Type;
+            ModelOf<OfficeObject>(shape.Fill).Set("Type", MsoFillType.msoFillSolid);
             return shape;
         }
 
@@ -403,6 +404,14 @@ namespace PowerPointStandIn
         public TextFrame TextFrame { get; private set; }
 
         public Microsoft.Office.Interop.PowerPoint.TextFrame2 TextFrame2 { get; private set; }
+
+        // Renders nothing: the picture it writes is a blank one of the shape's size.
+        public void Export(string PathName, PpShapeFormat Filter)
+        {
+            Shape shape = (Shape)Self;
+            using (var picture = new System.Drawing.Bitmap(System.Math.Max(1, (int)shape.Width), System.Math.Max(1, (int)shape.Height)))
+                picture.Save(PathName, Filter == PpShapeFormat.ppShapeFormatJPG ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Png);
+        }
 
         // Like PowerPoint, asking a shape that is in no group for its group fails.
         public Shape ParentGroup

@@ -786,7 +786,11 @@ namespace SyvoMex
             {
                 shapes.Add(shape);
             }
-            ShapeFillEditor.GradientEditorForm.ForShapes(shapes).Show(this.OwnerWindow);
+            ShapeFillEditor.GradientEditorForm form = ShapeFillEditor.GradientEditorForm.ForShapes(shapes);
+            if (form != null)
+            {
+                form.Show(this.OwnerWindow);
+            }
         }
 
         /// <summary>Opens the shape grid (arrangement presets) panel.</summary>
