@@ -1394,6 +1394,19 @@ namespace SyvoMex
             ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
         }
 
+        /// <summary>Opens the window that scales the slides' advance times and replaces the background music.</summary>
+        public void OnAnimationTiming(IRibbonControl control)
+        {
+            ATfHar03xIFPOnRgj3Y.AnimationTimingForm.ShowToolbar();
+        }
+
+        /// <summary>Opens the flash animation editor (builds, edits and applies the flash animation of the presentation).</summary>
+        public void OnFlashAnimationEditor(IRibbonControl control)
+        {
+            AnimationEditor2.AnimationEditorForm form = AnimationEditor2.AnimationEditorForm.Create();
+            form.Show(this.OwnerWindow);
+        }
+
         #endregion
     }
 }
