@@ -52,6 +52,18 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void TimingOnASlideWithoutFlashTagsOpensTheTextEditorInstead()
+        {
+            Run(slide =>
+            {
+                AddIn.OnAnimationTiming(null);
+
+                Assert.NotNull(Open<SlideTextEditor2.AnimationTextForm>());
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ATfHar03xIFPOnRgj3Y.AnimationTimingForm && f.Visible);
+            });
+        }
+
         static SyvoMex.TaldeMex AddIn;
         static readonly List<string> Messages = new List<string>();
 
