@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -59,6 +60,46 @@ namespace SlideAnimation
             slideIndexes.Add(onlyCurrentPage ? 1 : -1);
             List<Slide> insertedSlides = new List<Slide>();
             return this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides);
+        }
+
+        /// <summary>
+        /// Applies a downloaded animation scheme (an XML file) through ApplyAnimations: to the
+        /// selected slides, else to every slide of the active presentation; its music is looked up
+        /// beside the file, and the resource id is written as the presentation's and the slides'
+        /// tag. The retry flag of the download form is not read here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HRESULT ApplyAnimationsFromFile(string filePath, bool IsUserAction, string resourceId)
+        {
+            try
+            {
+                if (!PowerPointTools2.PowerPointHelpers.HasActivePresentation() || !File.Exists(filePath))
+                {
+                    return HRESULT.S_FAILED;
+                }
+                XmlDom.EncryptedXmlDocument document = new XmlDom.EncryptedXmlDocument();
+                document.XmlResolver = null;
+                document.Load(filePath);
+                if (document.DocumentElement == null)
+                {
+                    return HRESULT.S_FAILED;
+                }
+                Presentation presentation = PowerPointTools2.PowerPointHelpers.GetActivePresentation();
+                List<Slide> slides = PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null) ? PowerPointTools2.PowerPointHelpers.GetSelectedSlideList() : null;
+                if (slides == null || slides.Count == 0)
+                {
+                    slides = new List<Slide>();
+                    foreach (Slide slide in presentation.Slides)
+                    {
+                        slides.Add(slide);
+                    }
+                }
+                return this.ApplyAnimations(presentation, slides, document.DocumentElement, Path.GetDirectoryName(Path.GetFullPath(filePath)), "", resourceId);
+            }
+            catch (SystemException)
+            {
+                return HRESULT.S_FAILED;
+            }
         }
 
         /// <summary>
