@@ -106,6 +106,9 @@ namespace SyvoMex
         /// <summary>When set, the model tips are not shown again in this session.</summary>
         public bool HideModelTipsCurrent;
 
+        /// <summary>The ribbon's message window on the host's main window, from connection to disconnection.</summary>
+        private PocketRibbonHooks.RibbonMessageWindow ribbonHooks;
+
         /// <summary>Task panes by host window.</summary>
         private readonly Dictionary<IntPtr, List<PocketCustomTaskPane>> panes = new Dictionary<IntPtr, List<PocketCustomTaskPane>>();
 
@@ -142,6 +145,7 @@ namespace SyvoMex
                 : (name.IndexOf("WPS", StringComparison.OrdinalIgnoreCase) >= 0 ? ApplicationType.APP_WPS : ApplicationType.App_MSO);
             this.appVersion = ToAppVersion(this.AppType, version);
             this.AppHandle = ReadWindowHandle(application);
+            this.ribbonHooks = new PocketRibbonHooks.RibbonMessageWindow(this.AppHandle);
             AnimationStore.CurrentAnimation = this;
             if (this.Application != null)
             {
@@ -165,6 +169,11 @@ namespace SyvoMex
                 }
             }
             this.panes.Clear();
+            if (this.ribbonHooks != null)
+            {
+                this.ribbonHooks.DetachFromHandle();
+                this.ribbonHooks = null;
+            }
             if (this.Application != null)
             {
                 this.Application.WindowSelectionChange -= this.OnWindowSelectionChange;
@@ -1404,6 +1413,48 @@ namespace SyvoMex
         public void OnAnimationTool(IRibbonControl control)
         {
             ShapeArrangement.ShapeArranger.GetInstance().ShowPanelAtCursor();
+        }
+
+        /// <summary>Locks the selected shapes: the slide is pasted again with their lock flags set (the protection level of the settings).</summary>
+        public void OnLockShapes(IRibbonControl control)
+        {
+            ShapePasteTools.ShapePastePreferences.GetInstance().PasteSlideShapes();
+        }
+
+        /// <summary>Unlocks the selected shapes, asking for their password where they carry one.</summary>
+        public void OnUnlockShapes(IRibbonControl control)
+        {
+            ShapePasteTools.ShapePastePreferences.GetInstance().ApplyToShapes(false);
+        }
+
+        /// <summary>Unlocks every shape of the selected slide, asking for their password where they carry one.</summary>
+        public void OnUnlockSlide(IRibbonControl control)
+        {
+            ShapePasteTools.ShapePastePreferences.GetInstance().ApplyToShapes(true);
+        }
+
+        /// <summary>Sets one password on the locked shapes of the selection (or of the slide).</summary>
+        public void OnShapePassword(IRibbonControl control)
+        {
+            ShapePasteTools.ShapePastePreferences.GetInstance().ApplyShapeSecurity(true);
+        }
+
+        /// <summary>Opens the settings of shape locking: which locks are set, and the password.</summary>
+        public void OnShapeLockSettings(IRibbonControl control)
+        {
+            Settings2.PasswordSettingsForm form = new Settings2.PasswordSettingsForm();
+            form.Show(this.OwnerWindow);
+        }
+
+        /// <summary>Offers the first waiting download (its preview, version and summary) over the window; its button downloads and applies it.</summary>
+        public void OnDownloadOffer(IRibbonControl control)
+        {
+            foreach (PowerPointTools2.PowerPointHelpers.DownloadTask task in PowerPointTools2.PowerPointHelpers.GetInstance().GetCachedEntries())
+            {
+                SlidePopup.PopupForm form = new SlidePopup.PopupForm(Overlay.OverlayForm.Instance(), task);
+                form.Show(this.OwnerWindow);
+                break;
+            }
         }
 
         #endregion
