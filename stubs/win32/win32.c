@@ -17,7 +17,8 @@ typedef void *HANDLE;
 
 /* user32 */
 HANDLE GetDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)1; }
-HANDLE GetWindowDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)1; }
+/* No window DC: drawing on a window frame is skipped (GDI+ under Mono crashes on a made-up DC). */
+HANDLE GetWindowDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)0; }
 int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; (void)hdc; return 1; }
 int AnimateWindow(HANDLE hwnd, int time, int flags) { (void)hwnd; (void)time; (void)flags; return 1; }
 HANDLE CallNextHookEx(HANDLE hook, int code, HANDLE wparam, HANDLE lparam) { (void)hook; (void)code; (void)wparam; (void)lparam; return 0; }

@@ -1457,6 +1457,13 @@ namespace SyvoMex
             }
         }
 
+        /// <summary>Opens the point editor on the first selected shape: its anchor points, smoothed into a copy that replaces it.</summary>
+        public void OnPointEditor(IRibbonControl control)
+        {
+            ShapePointEditor.PointEditorForm form = new ShapePointEditor.PointEditorForm();
+            form.Show(this.OwnerWindow);
+        }
+
         #endregion
     }
 }
