@@ -15,17 +15,17 @@ namespace Tests
     public class D2Tests
     {
         [Fact]
-        public void StepAnimationWithoutASelectionWarnsAndAddsNoEffect()
+        public void StepAnimationGivesEachSelectedShapeAnEffect()
         {
             using (Host host = new Host())
             {
-                host.App.ActiveWindow.Selection.Unselect();
                 host.AddIn.OnStepAnimation(null);
                 AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
                 Press(form, "buttonStepAnimation");
                 form.Hide();
-                Assert.Single(host.Messages);
-                Assert.Equal(0, host.Slide.TimeLine.MainSequence.Count);
+                Sequence sequence = host.Slide.TimeLine.MainSequence;
+                Assert.Equal(2, sequence.Count);
+                Assert.Equal(new[] { host.Slide.Shapes[1].Name, host.Slide.Shapes[2].Name }, new[] { sequence[1].Shape.Name, sequence[2].Shape.Name }.OrderBy(n => n));
             }
         }
 
@@ -35,7 +35,7 @@ namespace Tests
             using (Host host = new Host())
             {
                 host.Slide.Shapes[1].Select(MsoTriState.msoTrue);
-                host.AddIn.OnShapeGrid(null);
+                host.AddIn.OnShapeGridForm(null);
                 App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
                 Press(form, "applyButton");
                 form.Hide();

@@ -72,12 +72,14 @@ namespace Tests
         }
 
         [Fact]
-        public void LogTipTurnedOffStaysOff()
+        public void LogTipShowsOncePerPresentationAndTurnedOffStaysOff()
         {
             Run((addIn, slide) =>
             {
                 SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsShowLogtips = true;
                 addIn.OnLogTip(null);
+                addIn.OnLogTip(null);
+                // Once per presentation: the second call finds the presentation registered (Open wants a single tip).
                 Form form = Open("PresentationLogTips.LogTipForm");
                 Field<CheckBox>(form, "checkBoxDontShow").Checked = true;
                 Field<Button>(form, "ExitButton").PerformClick();

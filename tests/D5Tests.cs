@@ -97,6 +97,15 @@ namespace Tests
         }
 
         [Fact]
+        public void LayoutToolLinesTheSelectedShapesUp()
+        {
+            var form = Open<SlideLayoutTool.MainForm>("OnSlideLayoutTool");
+            Click(form, "arrangeSelectedButton");
+            Assert.Equal(new[] { 220f, 220f }, new[] { rectangle.Top, oval.Top });
+            Assert.True(oval.Left > rectangle.Left);
+        }
+
+        [Fact]
         public void RenameWithABlankNameWarnsAndRenamesNothing()
         {
             var dialog = Open<SlideRename.ShapeRenameDialog>("OnShapeRename");
