@@ -73,7 +73,11 @@ namespace Tests
         // Presses a button of the window as the user does.
         static void Click(object owner, string button)
         {
-            Control control = Field<Control>(owner, button);
+            Click(Field<Control>(owner, button));
+        }
+
+        static void Click(Control control)
+        {
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
@@ -103,6 +107,19 @@ namespace Tests
             Click(form, "arrangeSelectedButton");
             Assert.Equal(new[] { 220f, 220f }, new[] { rectangle.Top, oval.Top });
             Assert.True(oval.Left > rectangle.Left);
+        }
+
+        [Fact]
+        public void ShapeGridLinesUpTheColumnsOfASelectedGrid()
+        {
+            var panel = Open<ShapeGridAddIn.ShapeGridPanel>("OnShapeGrid");
+            // Four boxes in two rows, the lower row shifted right; selected while the panel is open.
+            Microsoft.Office.Interop.PowerPoint.Shape[] boxes = Enumerable.Range(0, 4).Select(i =>
+                slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100 + (i % 2) * 127 + (i / 2) * 14, 300 + (i / 2) * 95 + (i % 2) * 5, 100, 60)).ToArray();
+            for (int i = 0; i < 4; i++)
+                boxes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+            Click((Control)Field<System.Collections.IDictionary>(panel, "buttonsByMode")[SlideRendering.ArrangeMode.AlignLeft]);
+            Assert.Equal(new[] { 100f, 227f, 100f, 227f }, boxes.Select(b => b.Left));
         }
 
         [Fact]

@@ -270,6 +270,9 @@ namespace PowerPointStandIn
             Shape shape = New(MsoShapeType.msoAutoShape, "Shape", Left, Top, Width, Height);
             shape.AutoShapeType = Type;
             ModelOf<OfficeObject>(shape.Fill).Set("Type", MsoFillType.msoFillSolid);
+            // As in PowerPoint, a new autoshape shows its fill and its outline.
+            shape.Fill.Visible = MsoTriState.msoTrue;
+            shape.Line.Visible = MsoTriState.msoTrue;
             return shape;
         }
 

@@ -848,6 +848,16 @@ namespace App.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnVisibleChanged(EventArgs e)
 		{
+			// While the form is shown it follows PowerPoint's selection (OnSelectionChanged).
+			Microsoft.Office.Interop.PowerPoint.Application application = AnimationStore.CurrentAnimation == null ? null : AnimationStore.CurrentAnimation.Application;
+			if (application != null)
+			{
+				application.WindowSelectionChange -= OnSelectionChanged;
+				if (this.Visible)
+				{
+					application.WindowSelectionChange += OnSelectionChanged;
+				}
+			}
 			// The base handler runs first in both branches. On the visible branch this happens
 			// before the shadow is created and the fade starts.
 			if (this.Visible)
