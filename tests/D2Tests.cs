@@ -30,6 +30,24 @@ namespace Tests
         }
 
         [Fact]
+        public void MosaicGridFillsTheLastSelectedShapeWithCopiesOfTheFirst()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnShapeGridForm(null);
+                App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
+                Press(form, "applyButton");
+                form.Hide();
+                // The oval (350, 120, 120 x 120) is the template; its 10 pt cells get copies of the rectangle.
+                Shape[] copies = host.Slide.Shapes.Cast<Shape>().Skip(2).ToArray();
+                Assert.NotEmpty(copies);
+                Assert.All(copies, c => Assert.Equal(MsoAutoShapeType.msoShapeRectangle, c.AutoShapeType));
+                Assert.All(copies, c => Assert.InRange(c.Left + c.Width / 2, 340f, 480f));
+                Assert.All(copies, c => Assert.InRange(c.Top + c.Height / 2, 110f, 250f));
+            }
+        }
+
+        [Fact]
         public void ShapeGridNeedsTwoShapesAndLeavesOneAlone()
         {
             using (Host host = new Host())

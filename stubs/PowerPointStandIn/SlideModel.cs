@@ -408,12 +408,18 @@ namespace PowerPointStandIn
 
         public Microsoft.Office.Interop.PowerPoint.TextFrame2 TextFrame2 { get; private set; }
 
-        // Renders nothing: the picture it writes is a blank one of the shape's size.
+        // Renders no content: the picture it writes is one of the shape's size, blank, or filled with the fill colour
+        // (kept as BGR, as PowerPoint keeps it) where the fill is visible.
         public void Export(string PathName, PpShapeFormat Filter)
         {
             Shape shape = (Shape)Self;
             using (var picture = new System.Drawing.Bitmap(System.Math.Max(1, (int)shape.Width), System.Math.Max(1, (int)shape.Height)))
+            {
+                if (shape.Fill.Visible == MsoTriState.msoTrue)
+                    using (var graphics = System.Drawing.Graphics.FromImage(picture))
+                        graphics.Clear(System.Drawing.ColorTranslator.FromWin32(shape.Fill.ForeColor.RGB));
                 picture.Save(PathName, Filter == PpShapeFormat.ppShapeFormatJPG ? System.Drawing.Imaging.ImageFormat.Jpeg : System.Drawing.Imaging.ImageFormat.Png);
+            }
         }
 
         // Like PowerPoint, asking a shape that is in no group for its group fails.
