@@ -63,6 +63,40 @@ namespace Tests
         }
 
         [Fact]
+        public void FontCheckerListsThePresentationsFontsAndMarksTheMissingOne()
+        {
+            // The installed fonts are read from HKLM under a hidden key name: give it Arial.
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey("s65274").SetValue("Arial (TrueType)", "/tmp/arial.ttf");
+            using (Host host = new Host())
+            {
+                foreach (string font in new[] { "Arial", "NoSuchFont" })
+                {
+                    Shape box = host.Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+                    box.TextFrame.TextRange.Text = "Text";
+                    box.TextFrame2.TextRange.get_Runs(1, -1).Font.Name = font;
+                }
+                host.AddIn.OnFontChecker(null);
+                FontChecker.FontCheckerForm form = FontChecker.FontCheckerForm.GetInstance();
+                // (The two autoshapes hold no text and no font name of their own.)
+                ListItems.TagListItem[] fonts = Field<Galleries.AnimationGallery>(form, "gridFonts").Items.Cast<ListItems.TagListItem>().Where(f => f.Text != "").ToArray();
+                form.Hide();
+                Assert.Equal(new[] { "Arial", "NoSuchFont" }, fonts.Select(f => f.Text));
+                Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red }, fonts.Select(f => f.ForeColor));
+            }
+        }
+
+        [Fact]
+        public void PreviewConfirmShowsTheSmartLayoutPane()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnPreviewConfirm(null);
+                Press(Find<App.Preview.PreviewConfirmDialog>(), "buttonPreview");
+                Assert.True(host.AddIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
+            }
+        }
+
+        [Fact]
         public void ModelTipSwitchesTheModeAndStaysAwayOnceClosed()
         {
             using (Host host = new Host())

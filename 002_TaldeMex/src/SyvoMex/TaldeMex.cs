@@ -1007,6 +1007,7 @@ namespace SyvoMex
             {
                 form.Show(this.OwnerWindow);
             }
+            form.ReloadFonts();
             form.Activate();
         }
 
