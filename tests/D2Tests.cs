@@ -15,17 +15,35 @@ namespace Tests
     public class D2Tests
     {
         [Fact]
-        public void StepAnimationWithoutASelectionWarnsAndAddsNoEffect()
+        public void StepAnimationGivesEachSelectedShapeAnEffect()
         {
             using (Host host = new Host())
             {
-                host.App.ActiveWindow.Selection.Unselect();
                 host.AddIn.OnStepAnimation(null);
                 AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
                 Press(form, "buttonStepAnimation");
                 form.Hide();
-                Assert.Single(host.Messages);
-                Assert.Equal(0, host.Slide.TimeLine.MainSequence.Count);
+                Sequence sequence = host.Slide.TimeLine.MainSequence;
+                Assert.Equal(2, sequence.Count);
+                Assert.Equal(new[] { host.Slide.Shapes[1].Name, host.Slide.Shapes[2].Name }, new[] { sequence[1].Shape.Name, sequence[2].Shape.Name }.OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void MosaicGridFillsTheLastSelectedShapeWithCopiesOfTheFirst()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnShapeGridForm(null);
+                App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
+                Press(form, "applyButton");
+                form.Hide();
+                // The oval (350, 120, 120 x 120) is the template; its 10 pt cells get copies of the rectangle.
+                Shape[] copies = host.Slide.Shapes.Cast<Shape>().Skip(2).ToArray();
+                Assert.NotEmpty(copies);
+                Assert.All(copies, c => Assert.Equal(MsoAutoShapeType.msoShapeRectangle, c.AutoShapeType));
+                Assert.All(copies, c => Assert.InRange(c.Left + c.Width / 2, 340f, 480f));
+                Assert.All(copies, c => Assert.InRange(c.Top + c.Height / 2, 110f, 250f));
             }
         }
 
@@ -35,12 +53,46 @@ namespace Tests
             using (Host host = new Host())
             {
                 host.Slide.Shapes[1].Select(MsoTriState.msoTrue);
-                host.AddIn.OnShapeGrid(null);
+                host.AddIn.OnShapeGridForm(null);
                 App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
                 Press(form, "applyButton");
                 form.Hide();
                 Assert.Single(host.Messages);
                 Assert.Equal(100f, host.Slide.Shapes[1].Left);
+            }
+        }
+
+        [Fact]
+        public void FontCheckerListsThePresentationsFontsAndMarksTheMissingOne()
+        {
+            // The installed fonts are read from HKLM under a hidden key name: give it Arial.
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey("s65274").SetValue("Arial (TrueType)", "/tmp/arial.ttf");
+            using (Host host = new Host())
+            {
+                foreach (string font in new[] { "Arial", "NoSuchFont" })
+                {
+                    Shape box = host.Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+                    box.TextFrame.TextRange.Text = "Text";
+                    box.TextFrame2.TextRange.get_Runs(1, -1).Font.Name = font;
+                }
+                host.AddIn.OnFontChecker(null);
+                FontChecker.FontCheckerForm form = FontChecker.FontCheckerForm.GetInstance();
+                // (The two autoshapes hold no text and no font name of their own.)
+                ListItems.TagListItem[] fonts = Field<Galleries.AnimationGallery>(form, "gridFonts").Items.Cast<ListItems.TagListItem>().Where(f => f.Text != "").ToArray();
+                form.Hide();
+                Assert.Equal(new[] { "Arial", "NoSuchFont" }, fonts.Select(f => f.Text));
+                Assert.Equal(new[] { System.Drawing.Color.Black, System.Drawing.Color.Red }, fonts.Select(f => f.ForeColor));
+            }
+        }
+
+        [Fact]
+        public void PreviewConfirmShowsTheSmartLayoutPane()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnPreviewConfirm(null);
+                Press(Find<App.Preview.PreviewConfirmDialog>(), "buttonPreview");
+                Assert.True(host.AddIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Visible);
             }
         }
 

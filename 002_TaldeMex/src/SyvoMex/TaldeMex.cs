@@ -1016,6 +1016,7 @@ namespace SyvoMex
             {
                 form.Show(this.OwnerWindow);
             }
+            form.ReloadFonts();
             form.Activate();
         }
 
