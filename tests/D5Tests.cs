@@ -98,6 +98,8 @@ namespace Tests
             Field<SliderControls2.TrackSlider>(panel, "rotationSlider").Value = 4500;
             Assert.Equal(45f, rectangle.Rotation);
             Assert.Equal(45f, oval.Rotation);
+            // The rotation box raises its change on a thread-pool thread; let it end before the window goes.
+            System.Threading.Thread.Sleep(500);
         }
 
         [Fact]
