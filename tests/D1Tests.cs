@@ -48,8 +48,8 @@ namespace Tests
             slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
             var addIn = new SyvoMex.TaldeMex();
             Array custom = new object[0];
+            // Connected without the start-up work, whose background thread can show a message box (off the UI thread).
             addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addIn.OnStartupComplete(ref custom);
             try
             {
                 job(addIn);
