@@ -703,12 +703,7 @@ namespace SyvoMex
         /// <summary>Opens the animation settings window.</summary>
         public void OnSetAnimationProperty(IRibbonControl control)
         {
-            AnimationSettingsUi.AnimationSettingsForm form = AnimationSettingsUi.AnimationSettingsForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(AnimationSettingsUi.AnimationSettingsForm.GetInstance());
         }
 
         /// <summary>Deletes the animation effects of the selected shapes on their slide.</summary>
@@ -901,23 +896,13 @@ namespace SyvoMex
         /// <summary>Opens the step/random animation window for the selected shapes.</summary>
         public void OnStepAnimation(IRibbonControl control)
         {
-            AnimationTools3.AnimationSettingsForm form = AnimationTools3.AnimationSettingsForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(AnimationTools3.AnimationSettingsForm.GetInstance());
         }
 
         /// <summary>Opens the editor of the animation library's groups and entries.</summary>
         public void OnAnimationLibraryEditor(IRibbonControl control)
         {
-            AnimationTool2.AnimationForm form = AnimationTool2.AnimationForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(AnimationTool2.AnimationForm.GetInstance());
         }
 
         /// <summary>Opens the formula calculator.</summary>
@@ -943,23 +928,13 @@ namespace SyvoMex
         /// <summary>Opens the colour settings (theme colours, colour replacement) window.</summary>
         public void OnColorSettings(IRibbonControl control)
         {
-            App.Components.ColorSettingsForm form = App.Components.ColorSettingsForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(App.Components.ColorSettingsForm.GetInstance());
         }
 
         /// <summary>Opens the mosaic grid window for the selected shapes.</summary>
         public void OnShapeGridForm(IRibbonControl control)
         {
-            App.Forms.ShapeGridForm form = App.Forms.ShapeGridForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(App.Forms.ShapeGridForm.GetInstance());
         }
 
         /// <summary>Shows the tip that offers to switch between the simple and the pro mode, unless it was closed in this session.</summary>
@@ -1278,11 +1253,7 @@ namespace SyvoMex
         {
             PptImageSpotlight.SpotlightForm form = PptImageSpotlight.SpotlightForm.GetInstance();
             form.LoadSelectedShape();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(form);
         }
 
         /// <summary>Opens the editor of the text and picture items that are published as pages (its publish button downloads and builds them).</summary>
@@ -1412,12 +1383,7 @@ namespace SyvoMex
         /// <summary>Opens the slide colour window.</summary>
         public void OnSlideColors(IRibbonControl control)
         {
-            SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
-            if (!form.Visible)
-            {
-                form.Show(this.OwnerWindow);
-            }
-            form.Activate();
+            ShowPanel(SlideTagging.SlideColorForm.GetInstance());
         }
 
         /// <summary>Opens the path animation tool (colour, rotation and zoom along a motion path) over the window.</summary>
