@@ -124,7 +124,8 @@ namespace ExampleHost
 
         static System.Collections.Generic.List<Form> Shown()
         {
-            return System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+            // The float box follows the selection for the whole session; the user does not close it.
+            return System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is FloatBox.FloatBoxForm)).ToList();
         }
 
         // PowerPoint calls a ribbon callback by its name: (control) for a button, (control, pressed) for a toggle.

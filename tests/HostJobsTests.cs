@@ -37,15 +37,32 @@ namespace Tests
         }
 
         [Fact]
-        public void SelectingAShapeGivesTheFloatBoxTheButtonsOfTheSelection()
+        public void SelectingAShapeShowsTheFloatBoxWhoseFlipDropDownFlipsIt()
         {
-            rectangle.Select(MsoTriState.msoTrue);
+            SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = true;
+            try
+            {
+                rectangle.Select(MsoTriState.msoTrue);
+            }
+            finally
+            {
+                SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
+            }
 
             FieldInfo instance = typeof(FloatBox.FloatBoxForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
             object box = instance.GetValue(null);
             Assert.NotNull(box);
             Assert.Equal(TaldeMex.PocketFloats.PocketFloatsType.AlignmentPageCenter | TaldeMex.PocketFloats.PocketFloatsType.Reversal | TaldeMex.PocketFloats.PocketFloatsType.FormatPanel,
                 typeof(FloatBox.FloatBoxForm).GetField("currentFloatsType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            Assert.True(((Form)box).Visible);
+            var buttons = (Dictionary<TaldeMex.PocketFloats.PocketFloatsType, FloatButtons.FloatButtonPanel>)typeof(FloatBox.FloatBoxForm)
+                .GetField("floatButtons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            FloatButtons.FloatButtonPanel reversal = buttons[TaldeMex.PocketFloats.PocketFloatsType.Reversal];
+            typeof(System.Windows.Forms.Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reversal.MainButton, new object[] { EventArgs.Empty });
+            Assert.True(reversal.HasDroppedDown());
+            var flips = reversal.DropDown.Items.OfType<ButtonPanel.NavigationPanel>().Single();
+            ((Button)typeof(ButtonPanel.NavigationPanel).GetField("one_to_one_btn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(flips)).PerformClick();
+            Assert.Equal(MsoTriState.msoTrue, rectangle.HorizontalFlip);
         }
 
         [Fact]

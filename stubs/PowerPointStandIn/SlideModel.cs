@@ -408,6 +408,14 @@ namespace PowerPointStandIn
 
         public Microsoft.Office.Interop.PowerPoint.TextFrame2 TextFrame2 { get; private set; }
 
+        // A flip turns the shape's horizontal or vertical flip state over.
+        public void Flip(MsoFlipCmd FlipCmd)
+        {
+            string name = FlipCmd == MsoFlipCmd.msoFlipVertical ? "VerticalFlip" : "HorizontalFlip";
+            object state;
+            Set(name, TryGet(name, out state) && (MsoTriState)state == MsoTriState.msoTrue ? MsoTriState.msoFalse : MsoTriState.msoTrue);
+        }
+
         // Renders no content: the picture it writes is one of the shape's size, blank, or filled with the fill colour
         // (kept as BGR, as PowerPoint keeps it) where the fill is visible.
         public void Export(string PathName, PpShapeFormat Filter)
@@ -599,6 +607,11 @@ namespace PowerPointStandIn
         public void Select(MsoTriState Replace)
         {
             Shapes[0].Slide.Presentation.Window.Select(Shapes, Replace != MsoTriState.msoFalse);
+        }
+
+        public void Flip(MsoFlipCmd FlipCmd)
+        {
+            Shapes.ForEach(s => s.Flip(FlipCmd));
         }
 
         public ShapeRange Duplicate()

@@ -7,6 +7,7 @@
 #include <unistd.h>
 #include <string.h>
 #include <sys/syscall.h>
+#include <dlfcn.h>
 
 #define LOGPIXELSX 88
 #define LOGPIXELSY 90
@@ -48,7 +49,26 @@ int SetWindowPos(HANDLE hwnd, HANDLE after, int x, int y, int cx, int cy, int fl
 int SetWindowRgn(HANDLE hwnd, HANDLE region, int redraw) { (void)hwnd; (void)region; (void)redraw; return 1; }
 HANDLE SetWindowsHookEx(int id, HANDLE proc, HANDLE module, int thread) { (void)id; (void)proc; (void)module; (void)thread; return 0; }
 int UnhookWindowsHookEx(HANDLE hook) { (void)hook; return 1; }
-int ShowWindow(HANDLE hwnd, int cmd) { (void)hwnd; (void)cmd; return 1; }
+/* Mono's Windows Forms keeps its own windows: showing or hiding one is handed to its form
+   (Control.FromHandle(hwnd).Visible) through Mono's embedding API, where the process is Mono. */
+int ShowWindow(HANDLE hwnd, int cmd)
+{
+    void *(*image_loaded)(const char *) = dlsym(RTLD_DEFAULT, "mono_image_loaded");
+    void *(*class_from_name)(void *, const char *, const char *) = dlsym(RTLD_DEFAULT, "mono_class_from_name");
+    void *(*method_from_name)(void *, const char *, int) = dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+    void *(*invoke)(void *, void *, void **, void **) = dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+    void *image, *control_class, *control, *exc = 0;
+    unsigned char visible = cmd != 0;
+    void *args[1] = { &hwnd };
+    if (!image_loaded || !class_from_name || !method_from_name || !invoke) return 1;
+    if (!(image = image_loaded("System.Windows.Forms"))) return 1;
+    control_class = class_from_name(image, "System.Windows.Forms", "Control");
+    control = invoke(method_from_name(control_class, "FromHandle", 1), 0, args, &exc);
+    if (!control || exc) return 1;
+    args[0] = &visible;
+    invoke(method_from_name(control_class, "set_Visible", 1), control, args, &exc);
+    return 1;
+}
 
 /* gdi32 */
 int GetDeviceCaps(HANDLE hdc, int index) { (void)hdc; return index == LOGPIXELSX || index == LOGPIXELSY ? 96 : 0; }

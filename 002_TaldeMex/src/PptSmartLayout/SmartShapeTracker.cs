@@ -58,6 +58,9 @@ namespace PptSmartLayout
                 {
                     this.isRunning = true;
                     this.SubscribeEvents();
+                    // The passes touch the float box and the host's shapes, which belong to the
+                    // thread that starts monitoring: they are posted to it.
+                    this.syncContext = new System.Windows.Forms.WindowsFormsSynchronizationContext();
                     // Background polling loop: about every 100 ms it posts one pass over the
                     // enabled features and runs until isRunning is cleared. The isRunning check
                     // inside the lock means a second StartMonitoring call never starts a second

@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace Tests
+{
+    // The float box follows every selection for the whole session. The tests run with it turned off, as a user can
+    // turn it off, so that only its own test shows it; the user's setting is put back when the run ends.
+    static class FloatBoxSetting
+    {
+        [ModuleInitializer]
+        internal static void TurnOff()
+        {
+            bool shown = SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat;
+            SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = shown;
+        }
+    }
+}
