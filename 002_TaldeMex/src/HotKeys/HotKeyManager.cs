@@ -630,8 +630,11 @@ namespace HotKeys
             public MessageWindow(HotKeyManager owner)
             {
                 // The default CreateParams create a window with no parent, style or size. It
-                // exists only to receive hotkey messages for this manager.
+                // exists only to receive hotkey messages for this manager. Its caption is empty
+                // rather than null: Mono's X11 driver sets the window title from it and throws
+                // on null.
                 var createParams = new CreateParams();
+                createParams.Caption = string.Empty;
                 this.CreateHandle(createParams);
                 this.owner = owner;
             }
