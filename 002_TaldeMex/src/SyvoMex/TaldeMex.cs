@@ -1454,6 +1454,17 @@ namespace SyvoMex
             form.Show(this.OwnerWindow);
         }
 
+        /// <summary>Shows the shape library pane: the document library and the link library, with their groups and items.</summary>
+        public void OnShapeLibrary(IRibbonControl control)
+        {
+            PocketCustomTaskPane pane = this.EnsurePane(typeof(ShapeLibraryForms.ShapeLibraryControl));
+            if (pane == null)
+            {
+                return;
+            }
+            pane.Visible = true;
+        }
+
         #endregion
     }
 }

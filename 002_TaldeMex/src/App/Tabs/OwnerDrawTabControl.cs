@@ -417,8 +417,8 @@ namespace App.Tabs
                 }
                 maxWidth += 5;
                 maxHeight += 5;
-                SetItemSizeValue(new Size(((int)maxWidth) > GetItemSizeValue().Width ? ((int)maxWidth) : GetItemSizeValue().Width, ((int)maxHeight) > GetItemSizeValue().Height ? ((int)maxHeight) : GetItemSizeValue().Height));
                 itemSizeMeasured = true;
+                SetItemSizeValue(new Size(((int)maxWidth) > GetItemSizeValue().Width ? ((int)maxWidth) : GetItemSizeValue().Width, ((int)maxHeight) > GetItemSizeValue().Height ? ((int)maxHeight) : GetItemSizeValue().Height));
             }
             Rectangle client = ClientRectangle;
             graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
