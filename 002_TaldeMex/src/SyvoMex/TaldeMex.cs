@@ -1463,6 +1463,18 @@ namespace SyvoMex
                 return;
             }
             pane.Visible = true;
+            ((LibraryUi.LibraryPanel)pane.Control).ShowLibrary();
+        }
+
+        /// <summary>Adds to the library that the shape library pane shows: the current document to the document library, or a new link to the link library.</summary>
+        public void OnAddToShapeLibrary(IRibbonControl control)
+        {
+            this.OnShapeLibrary(control);
+            PocketCustomTaskPane pane = this.GetActivePane(typeof(ShapeLibraryForms.ShapeLibraryControl));
+            if (pane != null)
+            {
+                ((LibraryUi.LibraryPanel)pane.Control).AddShapeToLib();
+            }
         }
 
         #endregion
