@@ -1478,6 +1478,29 @@ namespace SyvoMex
             picker.Show(this.OwnerWindow);
         }
 
+        /// <summary>Shows the shape library pane: the document library and the link library, with their groups and items.</summary>
+        public void OnShapeLibrary(IRibbonControl control)
+        {
+            PocketCustomTaskPane pane = this.EnsurePane(typeof(ShapeLibraryForms.ShapeLibraryControl));
+            if (pane == null)
+            {
+                return;
+            }
+            pane.Visible = true;
+            ((LibraryUi.LibraryPanel)pane.Control).ShowLibrary();
+        }
+
+        /// <summary>Adds to the library that the shape library pane shows: the current document to the document library, or a new link to the link library.</summary>
+        public void OnAddToShapeLibrary(IRibbonControl control)
+        {
+            this.OnShapeLibrary(control);
+            PocketCustomTaskPane pane = this.GetActivePane(typeof(ShapeLibraryForms.ShapeLibraryControl));
+            if (pane != null)
+            {
+                ((LibraryUi.LibraryPanel)pane.Control).AddShapeToLib();
+            }
+        }
+
         #endregion
     }
 }
