@@ -47,6 +47,9 @@ namespace Tests
             finally
             {
                 SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
+                // The selection tracker that the box starts polls (and pumps messages on its own thread) until the
+                // session ends; the test's session ends here, so that no other test runs beside it.
+                typeof(PptSmartLayout.SmartShapeTracker).GetField("isRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PptSmartLayout.SmartShapeTracker.GetInstance(), false);
             }
 
             FieldInfo instance = typeof(FloatBox.FloatBoxForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
