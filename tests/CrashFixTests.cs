@@ -33,7 +33,7 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !(f is FloatBox.FloatBoxForm) && f.GetType().Name != "DropDownPanel`1").ToList())
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !FloatBoxSetting.StaysOpen(f)).ToList())
                 form.Dispose();
             addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
         }

@@ -131,8 +131,7 @@ namespace Tests
             finally
             {
                 closer.Stop();
-                // The float box and its drop-downs are the add-in's windows for the whole session: they stay.
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is FloatBox.FloatBoxForm) && f.GetType().Name != "DropDownPanel`1").ToList())
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !FloatBoxSetting.StaysOpen(f)).ToList())
                     form.Dispose();
                 addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
             }

@@ -45,7 +45,7 @@ namespace Tests
         public void Dispose()
         {
             closer.Dispose();
-            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !(f is FloatBox.FloatBoxForm) && f.GetType().Name != "DropDownPanel`1").ToList())
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !FloatBoxSetting.StaysOpen(f)).ToList())
             {
                 form.Dispose();
             }

@@ -22,5 +22,11 @@ namespace Tests
             SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = shown;
         }
+
+        // The float box and its drop-downs are the add-in's windows for the whole session: a test's clean-up leaves them.
+        internal static bool StaysOpen(System.Windows.Forms.Form form)
+        {
+            return form is FloatBox.FloatBoxForm || form.GetType().Name == "DropDownPanel`1";
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => !FloatBoxSetting.StaysOpen(f)).ToList())
             {
                 form.Dispose();
             }

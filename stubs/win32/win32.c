@@ -1,8 +1,8 @@
 /* Stand-in for the Windows desktop API (user32, gdi32, kernel32, uxtheme, advapi32, oleacc and the rest of
    wininet) that the add-in calls through P/Invoke and that Mono on Linux does not have. Only the functions the
    add-in declares, each doing the plain thing a desktop without those services would: the screen reports
-   96 dpi, window and region calls succeed without effect, hooks, hot keys, themes, registry notifications and
-   accessibility are not available. Built by 002_TaldeMex/TaldeMex.csproj and mapped in by TaldeMex.dll.config. */
+   96 dpi, window and region calls succeed without effect (ShowWindow shows or hides the form), hooks, hot keys,
+   themes, registry notifications and accessibility are not available. Built by 002_TaldeMex/TaldeMex.csproj and mapped in by TaldeMex.dll.config. */
 #define _GNU_SOURCE
 #include <unistd.h>
 #include <string.h>
