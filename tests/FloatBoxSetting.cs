@@ -12,7 +12,8 @@ namespace System.Runtime.CompilerServices
 namespace Tests
 {
     // The float box follows every selection for the whole session. The tests run with it turned off, as a user can
-    // turn it off, so that only its own test shows it; the user's setting is put back when the run ends.
+    // turn it off, so that only its own test shows it; the user's setting is put back when the test run's domain is
+    // unloaded (the test host ends without raising ProcessExit).
     static class FloatBoxSetting
     {
         [ModuleInitializer]
@@ -20,7 +21,7 @@ namespace Tests
         {
             bool shown = SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat;
             SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = shown;
+            AppDomain.CurrentDomain.DomainUnload += (sender, e) => SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = shown;
         }
 
         // The float box and its drop-downs are the add-in's windows for the whole session: a test's clean-up leaves them.
