@@ -1,6 +1,12 @@
 // Stand-in for PowerPoint itself (the host, which does not run here): a slide's animation timeline, in memory.
-// It keeps the effects that the add-in adds, moves and deletes, in order; it plays nothing. Timing and the
-// effects' other settings keep what the add-in sets (see OfficeObject.cs).
+// It keeps the effects that the add-in adds, moves and deletes, in order, each with its behaviours and a property
+// behaviour's points, in order; it plays nothing. A new effect brings one behaviour, as PowerPoint's presets do (a
+// motion-path preset its motion, any other a set of the shape's visibility), and its timing starts as PowerPoint's
+// (half a second, once, no restart); a new behaviour's timing starts with its effect's duration. The sequence's
+// conversions (build level, text unit, after-effect, background) change the effect in place, and its effect
+// information reports them. Timing, effect parameters and the behaviours' other settings keep what the add-in sets
+// (see OfficeObject.cs).
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,13 +118,19 @@ namespace PowerPointStandIn
             var effect = new EffectModel(this, Shape, effectId);
             Create<Effect>(effect);
             ((Effect)effect.Self).Timing.TriggerType = trigger;
+            effect.Information.Set("BuildByLevelEffect", Level);
+            // It brings the behaviour its preset starts with: a motion-path preset its motion, any other showing the shape.
+            bool path = effectId >= MsoAnimEffect.msoAnimEffectPathCircle && effectId <= MsoAnimEffect.msoAnimEffectPathRight;
+            AnimationBehavior first = effect.Behaviors.Add(path ? MsoAnimType.msoAnimTypeMotion : MsoAnimType.msoAnimTypeSet, -1);
+            if (!path)
+                first.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
             Insert(effect, Index);
             return (Effect)effect.Self;
         }
 
-        public Effect AddTriggerEffect(Shape pShape, MsoAnimEffect effectId, MsoAnimTriggerType trigger, Shape pTriggerShape)
+        public Effect AddTriggerEffect(Shape pShape, MsoAnimEffect effectId, MsoAnimTriggerType trigger, Shape pTriggerShape, string bookmark, MsoAnimateByLevel Level)
         {
-            Effect effect = AddEffect(pShape, effectId, MsoAnimateByLevel.msoAnimateLevelNone, trigger, -1);
+            Effect effect = AddEffect(pShape, effectId, Level, trigger, -1);
             effect.Timing.TriggerShape = pTriggerShape;
             return effect;
         }
@@ -137,24 +149,31 @@ namespace PowerPointStandIn
             return found == null ? null : (Effect)found.Self;
         }
 
-        // The conversions change the effect in place here; it keeps its place in the sequence.
-        public Effect ConvertToAfterEffect(Effect Effect)
+        // The conversions change the effect in place here; it keeps its place in the sequence, and its effect
+        // information reports the new setting.
+        public Effect ConvertToAfterEffect(Effect Effect, MsoAnimAfterEffect After, int DimColor)
         {
+            ModelOf<EffectModel>(Effect).Information.Set("AfterEffect", After);
+            if (After == MsoAnimAfterEffect.msoAnimAfterEffectDim)
+                Effect.EffectInformation.Dim.RGB = DimColor;
             return Effect;
         }
 
-        public Effect ConvertToAnimateBackground(Effect Effect)
+        public Effect ConvertToAnimateBackground(Effect Effect, MsoTriState AnimateBackground)
         {
+            ModelOf<EffectModel>(Effect).Information.Set("AnimateBackground", AnimateBackground);
             return Effect;
         }
 
-        public Effect ConvertToBuildLevel(Effect Effect)
+        public Effect ConvertToBuildLevel(Effect Effect, MsoAnimateByLevel Level)
         {
+            ModelOf<EffectModel>(Effect).Information.Set("BuildByLevelEffect", Level);
             return Effect;
         }
 
-        public Effect ConvertToTextUnitEffect(Effect Effect)
+        public Effect ConvertToTextUnitEffect(Effect Effect, MsoAnimTextUnitEffect unitEffect)
         {
+            ModelOf<EffectModel>(Effect).Information.Set("TextUnitEffect", unitEffect);
             return Effect;
         }
 
@@ -174,7 +193,40 @@ namespace PowerPointStandIn
             this.sequence = sequence;
             Shape = shape;
             Set("EffectType", effectType);
+            Set("Timing", NewChild<Timing>("Duration", 0.5f, "RepeatCount", 1, "Restart", MsoAnimEffectRestart.msoAnimEffectRestartNever));
+            Set("EffectInformation", NewChild<EffectInformation>());
             Behaviors = Create<AnimationBehaviors>(new BehaviorList(this));
+        }
+
+        /// <summary>A plain child object (timing, effect information) that starts with the given values (name, value...).</summary>
+        internal static object NewChild<T>(params object[] values) where T : class
+        {
+            var child = new OfficeObject();
+            Create<T>(child);
+            for (int i = 0; i < values.Length; i += 2)
+                child.Set((string)values[i], values[i + 1]);
+            return child.Self;
+        }
+
+        /// <summary>The effect information, which the add-in reads and the sequence's conversions set.</summary>
+        internal OfficeObject Information
+        {
+            get
+            {
+                object information;
+                TryGet("EffectInformation", out information);
+                return ModelOf<OfficeObject>(information);
+            }
+        }
+
+        internal float Duration
+        {
+            get
+            {
+                object timing;
+                TryGet("Timing", out timing);
+                return ((Timing)timing).Duration;
+            }
         }
 
         internal ShapeModel Target
@@ -201,22 +253,38 @@ namespace PowerPointStandIn
             sequence.Effects.Remove(this);
         }
 
+        /// <summary>Moves the effect to a 1-based place of its sequence; a place outside it is refused, and nothing moves.</summary>
         public void MoveTo(int toPos)
         {
+            if (toPos < 1 || toPos > sequence.Effects.Count)
+                throw new ArgumentOutOfRangeException("toPos");
             sequence.Effects.Remove(this);
             sequence.Effects.Insert(toPos - 1, this);
         }
 
         public void MoveAfter(Effect Effect)
         {
-            sequence.Effects.Remove(this);
-            sequence.Effects.Insert(sequence.Effects.IndexOf(ModelOf<EffectModel>(Effect)) + 1, this);
+            MoveBeside(Effect, 1);
         }
 
         public void MoveBefore(Effect Effect)
         {
+            MoveBeside(Effect, 0);
+        }
+
+        /// <summary>
+        /// Moves the effect just before (0) or after (1) another effect of its sequence; beside itself it stays, and an
+        /// effect of another sequence is refused.
+        /// </summary>
+        void MoveBeside(Effect Effect, int after)
+        {
+            EffectModel other = ModelOf<EffectModel>(Effect);
+            if (other == this)
+                return;
+            if (other.sequence != sequence)
+                throw new ArgumentException("The effect is not in this sequence.", "Effect");
             sequence.Effects.Remove(this);
-            sequence.Effects.Insert(sequence.Effects.IndexOf(ModelOf<EffectModel>(Effect)), this);
+            sequence.Effects.Insert(sequence.Effects.IndexOf(other) + after, this);
         }
 
         /// <summary>A copy of this effect, with its settings and behaviors, for a shape, at the end of a sequence.</summary>
@@ -234,7 +302,7 @@ namespace PowerPointStandIn
     public class BehaviorList : OfficeObject
     {
         readonly EffectModel effect;
-        readonly List<OfficeObject> items = new List<OfficeObject>();
+        internal readonly List<BehaviorModel> Items = new List<BehaviorModel>();
 
         public BehaviorList(EffectModel effect)
         {
@@ -248,37 +316,136 @@ namespace PowerPointStandIn
 
         public int Count
         {
-            get { return items.Count; }
+            get { return Items.Count; }
         }
 
         public AnimationBehavior get_Item(int Index)
         {
-            return (AnimationBehavior)items[Index - 1].Self;
+            return (AnimationBehavior)Items[Index - 1].Self;
         }
 
         public AnimationBehavior Add(MsoAnimType Type, int Index)
         {
-            var behavior = new OfficeObject();
+            var behavior = new BehaviorModel(this, effect.Duration);
             Create<AnimationBehavior>(behavior);
             behavior.Set("Type", Type);
-            items.Insert(Index < 1 || Index > items.Count ? items.Count : Index - 1, behavior);
+            Items.Insert(Index < 1 || Index > Items.Count ? Items.Count : Index - 1, behavior);
             return (AnimationBehavior)behavior.Self;
         }
 
         public IEnumerator GetEnumerator()
         {
-            return items.Select(b => b.Self).ToList().GetEnumerator();
+            return Items.Select(b => b.Self).ToList().GetEnumerator();
         }
 
         internal void CopyFrom(BehaviorList other)
         {
-            foreach (OfficeObject behavior in other.items)
+            foreach (BehaviorModel behavior in other.Items)
             {
-                var copy = new OfficeObject();
+                var copy = new BehaviorModel(this, 0);
                 Create<AnimationBehavior>(copy);
-                copy.CopyValuesFrom(behavior);
-                items.Add(copy);
+                copy.CopyFrom(behavior);
+                Items.Add(copy);
             }
+        }
+    }
+
+    /// <summary>A behaviour of an effect: its timing and type-specific settings, and a property behaviour's points.</summary>
+    public class BehaviorModel : OfficeObject
+    {
+        readonly BehaviorList list;
+
+        public BehaviorModel(BehaviorList list, float duration)
+        {
+            this.list = list;
+            Set("Timing", EffectModel.NewChild<Timing>("Duration", duration, "RepeatCount", 1));
+            PropertyEffect = Create<PropertyEffect>(new PropertyEffectModel());
+        }
+
+        public object Parent
+        {
+            get { return list.Parent; }
+        }
+
+        public PropertyEffect PropertyEffect { get; private set; }
+
+        public void Delete()
+        {
+            list.Items.Remove(this);
+        }
+
+        internal void CopyFrom(BehaviorModel other)
+        {
+            CopyValuesFrom(other);
+            ModelOf<PropertyEffectModel>(PropertyEffect).CopyFrom(ModelOf<PropertyEffectModel>(other.PropertyEffect));
+        }
+    }
+
+    public class PropertyEffectModel : OfficeObject
+    {
+        public PropertyEffectModel()
+        {
+            Points = Create<AnimationPoints>(new PointList());
+        }
+
+        public AnimationPoints Points { get; private set; }
+
+        internal void CopyFrom(PropertyEffectModel other)
+        {
+            CopyValuesFrom(other);
+            ModelOf<PointList>(Points).CopyFrom(ModelOf<PointList>(other.Points));
+        }
+    }
+
+    /// <summary>The points of a property behaviour, in order; each keeps its time, value and formula.</summary>
+    public class PointList : OfficeObject
+    {
+        internal readonly List<PointModel> Items = new List<PointModel>();
+
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public AnimationPoint get_Item(int Index)
+        {
+            return (AnimationPoint)Items[Index - 1].Self;
+        }
+
+        /// <summary>Adds a point at a 1-based index; -1 (or past the end) appends it.</summary>
+        public AnimationPoint Add(int Index)
+        {
+            var point = new PointModel(this);
+            Create<AnimationPoint>(point);
+            Items.Insert(Index < 1 || Index > Items.Count ? Items.Count : Index - 1, point);
+            return (AnimationPoint)point.Self;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return Items.Select(p => p.Self).ToList().GetEnumerator();
+        }
+
+        internal void CopyFrom(PointList other)
+        {
+            CopyValuesFrom(other);
+            foreach (PointModel point in other.Items)
+                ModelOf<PointModel>(Add(-1)).CopyValuesFrom(point);
+        }
+    }
+
+    public class PointModel : OfficeObject
+    {
+        readonly PointList list;
+
+        public PointModel(PointList list)
+        {
+            this.list = list;
+        }
+
+        public void Delete()
+        {
+            list.Items.Remove(this);
         }
     }
 }
