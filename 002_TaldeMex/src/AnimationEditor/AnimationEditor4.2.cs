@@ -44,7 +44,7 @@ namespace AnimationEditor {
             this.effectList.EmptyText = StringTable.GetString2(207358);
             this.TextFormatB.EmptyText = StringTable.GetString2(207380);
             this.effectList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnListContextMenu);
-            this.effectList.SubscribeSelectionChanged(new System.EventHandler(this.OnEffectSelectionChanged));
+            this.effectList.SubscribeSelectionChanged(new System.EventHandler(this.EffectList_SelectionChanged));
             this.effectList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnListUndoKeyDown);
             this.effectList.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnHelpMouseClick);
             this.TextFormatB.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnListMouseDown);
