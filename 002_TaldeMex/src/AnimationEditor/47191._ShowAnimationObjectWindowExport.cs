@@ -77,13 +77,13 @@ namespace AnimationEditor
                 this.ToggleX.Text = effect.FromX.ToString();
                 this.ToggleW.Text = effect.FromY.ToString();
                 this.ToggleV.Text = effect.ToX.ToString();
-                this.z9EYP9BYIN6.Text = effect.ToY.ToString();
+                this.ToggleU.Text = effect.ToY.ToString();
                 this.ToggleT.Text = effect.ByX.ToString();
                 this.ToggleS.Text = effect.ByY.ToString();
                 this.ToggleX.SetTagValue(effect);
                 this.ToggleW.SetTagValue(effect);
                 this.ToggleV.SetTagValue(effect);
-                this.z9EYP9BYIN6.SetTagValue(effect);
+                this.ToggleU.SetTagValue(effect);
                 this.ToggleT.SetTagValue(effect);
                 this.ToggleS.SetTagValue(effect);
                 // The scale editor always fixes this combo at index 1 and disables it, so the user
@@ -135,7 +135,7 @@ namespace AnimationEditor
                             {
                                 effect.ToX = value;
                             }
-                            else if (input == this.z9EYP9BYIN6)
+                            else if (input == this.ToggleU)
                             {
                                 effect.ToY = value;
                             }

@@ -129,7 +129,7 @@ namespace AnimationEditor
             TextBoxB.Visible = false;
             TextBoxC.Visible = false;
             TextBoxA.Visible = false;
-            choiceLabel.Visible = false;
+            ThumbnailE.Visible = false;
             ThumbnailF.Visible = false;
             ThumbnailC.Visible = false;
             fromTextBox.Visible = false;
@@ -161,7 +161,7 @@ namespace AnimationEditor
                 // and ProgressBarC are disabled for them.
                 ProgressBarD.Enabled = false;
                 ProgressBarC.Enabled = false;
-                choiceLabel.Visible = true;
+                ThumbnailE.Visible = true;
                 ThumbnailF.Visible = true;
                 ThumbnailC.Visible = true;
             }
@@ -174,7 +174,7 @@ namespace AnimationEditor
                 ProgressBarE.Visible = true;
                 ProgressBarI.Visible = true;
                 ProgressBarH.Visible = true;
-                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.Text;
+                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.UI;
             }
         }
 

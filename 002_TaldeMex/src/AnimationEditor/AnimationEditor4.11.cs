@@ -106,7 +106,7 @@ namespace AnimationEditor
 			this.SlideCounter = (this.RadioButtonG.Checked ? 1 : 0);
 			if (this.RadioButtonG.Checked)
 			{
-				this.wZEYOnjsHJE.SelectedTab = this.OptionM;
+				this.OptionsTabControl.SelectedTab = this.OptionM;
 				this.NoteBoxA.Enabled = false;
 				this.NoteBoxAA.Enabled = true;
 				if (!this.isUpdating)
@@ -127,7 +127,7 @@ namespace AnimationEditor
 			{
 				this.NoteBoxA.Enabled = true;
 				this.NoteBoxAA.Enabled = false;
-				this.wZEYOnjsHJE.SelectedTab = this.OptionL;
+				this.OptionsTabControl.SelectedTab = this.OptionL;
 				this.editorState.Value = AnimationEditor4.EditorState.EditMode.Points;
 			}
 			if (!this.isUpdating)

@@ -289,7 +289,7 @@ namespace AnimationEditor
             {
                 return;
             }
-            AnimationPoint animationPoint = ColorPickerA.Ov5DxTPrlwe(a) as AnimationPoint;
+            AnimationPoint animationPoint = ColorPickerA.GetPointTagAt(a) as AnimationPoint;
             if (this.editorState.Category == PointValueKind.ActionKind.Color)
             {
                 // For colours the slider value is the BGR integer itself. It updates the swatch
@@ -309,7 +309,7 @@ namespace AnimationEditor
                     float num2 = Convert.ToSingle(b);
                     // This turns the raw slider value into a percentage of the data range before
                     // the band lookup.
-                    int num3 = Convert.ToInt32(num2 / Convert.ToSingle(ColorPickerA.DataRange.VJvDCg3si8w) * 100f);
+                    int num3 = Convert.ToInt32(num2 / Convert.ToSingle(ColorPickerA.DataRange.Max) * 100f);
                     int num4 = 100 / ThumbnailC.Items.Count;
                     int selectedIndex = 0;
                     // This maps the slider percentage back to an item index by band width. With 4

@@ -325,7 +325,7 @@ namespace AnimationEditor
                 switch ((AnimationEditor4.EffectActionKind)b.ObjValue)
                 {
                     case AnimationEditor4.EffectActionKind.SpreadXY:
-                        AnimationSpacing.PointAnimator.SpreadAnimationPoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.SpacingMode.XY);
+                        AnimationSpacing.PointAnimator.SpreadAnimationPoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.SpacingMode.EvenChange);
                         for (int i = 0; i < pCount; i++)
                         {
                             // The PowerPoint Points collection is 1-based, while slider markers
@@ -335,7 +335,7 @@ namespace AnimationEditor
                         break;
 
                     case AnimationEditor4.EffectActionKind.SpreadTime:
-                        AnimationSpacing.PointAnimator.SpreadAnimationPoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.SpacingMode.Time);
+                        AnimationSpacing.PointAnimator.SpreadAnimationPoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.SpacingMode.RandomChange);
                         for (int i = 0; i < pCount; i++)
                         {
                             ColorPickerA.SetPointPosition(currentBehavior.PropertyEffect.Points[i + 1].Time, i);
@@ -343,7 +343,7 @@ namespace AnimationEditor
                         break;
 
                     case AnimationEditor4.EffectActionKind.Reverse:
-                        AnimationSpacing.PointAnimator.ReversePoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.PointOrder.TwoWayHorizontal);
+                        AnimationSpacing.PointAnimator.ReversePoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.PointOrder.BToT);
                         for (int i = 0; i < pCount; i++)
                         {
                             try

@@ -59,7 +59,7 @@ namespace AnimationEditor
             if (effect == null)
                 return;
 
-            object item = this.fromComboBox.SelectedItem;
+            object item = this.ThumbnailE.SelectedItem;
             ValueItem attributeItem
                 = item as ValueItem;
             if (attributeItem != null)
@@ -123,7 +123,7 @@ namespace AnimationEditor
                 List<PointValueKind> supportValueList = this.SlideInfos;
                 attribute = supportValueList.Find((PointValueKind obj)
                     => {
-                        if (obj != null && effect.Property == obj.AnimProperty )
+                        if (obj != null && effect.Property == (MsoAnimProperty)obj.PropertyId )
                             return true;
                         else
                             return false;
@@ -329,7 +329,7 @@ namespace AnimationEditor
                         = this.currentBehavior.PropertyEffect.Points.Add(startIndex++);
 
                     rDDUwMpKwVHqiJAx5xl
-                        .AnimationCopyService.GetInstance().CopyAnimationPoint(
+                        .BehaviorCopier.GetInstance().CopyAnimationPoint(
                             copy,
                             keyAnimation.Key);
                 }

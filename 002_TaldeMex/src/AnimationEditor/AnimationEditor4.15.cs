@@ -550,8 +550,8 @@ namespace AnimationEditor
 					return;
 			}
 
-			// The checked state is read from IncludeItemCheckBox, not from the sender.
-			bindItem.Accumulate = IncludeItemCheckBox.Checked == true ? MsoAnimAccumulate.msoAnimAccumulateAlways : MsoAnimAccumulate.msoAnimAccumulateNone;
+			// The checked state is read from EffectCheckBoxB, not from the sender.
+			bindItem.Accumulate = EffectCheckBoxB.Checked == true ? MsoAnimAccumulate.msoAnimAccumulateAlways : MsoAnimAccumulate.msoAnimAccumulateNone;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

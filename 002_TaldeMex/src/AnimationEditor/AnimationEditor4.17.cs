@@ -314,7 +314,7 @@ namespace AnimationEditor
                 {
                     c = this.effectList.GetItems().Count - 1;
                     this.SwapEffects(this.effectList, 0, this.effectList.GetItems().Count - 1);
-                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToLast);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Bottom);
                 }
                 else
                 {
@@ -351,7 +351,7 @@ namespace AnimationEditor
                 {
                     c = 0;
                     this.SwapEffects(this.effectList, this.effectList.GetItems().Count - 1, 0);
-                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToFirst);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Top);
                 }
                 else
                 {

@@ -12,7 +12,7 @@ using ItemStrip2;
 using PowerPointTools2;
 using Resources3;
 using Telemetry.Usage;
-using enp7WvGRxg7r3YI4o9o;
+using App.Settings;
 
 namespace AnimationEditor
 {
@@ -363,17 +363,17 @@ namespace AnimationEditor
         {
             // The tag holds the button that opened the menu, set in the ShowMenu handlers. It
             // decides whether the items are labelled for effects or for behaviours.
-            if (TimingOptionsMenu.Tag is StatefulButton)
+            if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) TimingOptionsMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
                 {
                     PreviewMenuItemB.Text = StringTable.GetString2(212282);
-                    TimingMenuItemA.Text =
+                    PreviewMenuItemA.Text =
                         StringTable.GetString2(212302);
                 }
                 else
                 {
-                    TimingMenuItemA.Text =
+                    PreviewMenuItemA.Text =
                         StringTable.GetString2(212322);
                     PreviewMenuItemB.Text = StringTable.GetString2(212342);
                 }
@@ -392,8 +392,8 @@ namespace AnimationEditor
             point.X += ProgressBarAA.Width + 2;
             // The tag must be set before Show, because the Opening handler reads it to label the
             // menu items.
-            TimingOptionsMenu.Tag = ProgressBarAA;
-            TimingOptionsMenu.Show(point);
+            PreviewContextMenu.Tag = ProgressBarAA;
+            PreviewContextMenu.Show(point);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,16 +405,16 @@ namespace AnimationEditor
             // items and the refresh handlers act on effects rather than behaviours.
             Point point = ProgressBarZ.Parent.PointToScreen(ProgressBarZ.Location);
             point.X += ProgressBarZ.Width + 2;
-            TimingOptionsMenu.Tag = ProgressBarZ;
-            TimingOptionsMenu.Show(point);
+            PreviewContextMenu.Tag = ProgressBarZ;
+            PreviewContextMenu.Show(point);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshDelayLabels(object sender, EventArgs e)
         {
-            if (TimingOptionsMenu.Tag is StatefulButton)
+            if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) TimingOptionsMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
                 {
                     // Collects the effects in the order the strip shows them. Items with no tag,
                     // such as headers, are skipped.
@@ -500,9 +500,9 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshDurationLabels(object sender, EventArgs e)
         {
-            if (TimingOptionsMenu.Tag is StatefulButton)
+            if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) TimingOptionsMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
@@ -585,9 +585,9 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshWithPreviousLabels(object sender, EventArgs e)
         {
-            if (TimingOptionsMenu.Tag is StatefulButton)
+            if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) TimingOptionsMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())

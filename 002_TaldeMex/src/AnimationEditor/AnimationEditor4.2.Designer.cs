@@ -290,8 +290,8 @@ namespace AnimationEditor
 				this.TextBoxG.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(from));
 				ColorFormat to = colorEffect.To;
 				this.TextBoxI.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(to));
-				this.colorModeComboBox.SelectedIndex = 0;
-				this.colorModeComboBox.Enabled = false;
+				this.ThumbnailS.SelectedIndex = 0;
+				this.ThumbnailS.Enabled = false;
 				this.TextBoxH.Enabled = false;
 			}
 			catch

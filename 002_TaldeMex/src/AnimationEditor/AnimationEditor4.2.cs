@@ -31,11 +31,11 @@ namespace AnimationEditor {
             InitializeComponent();
             CanClose = false;
             ImageSet.GetInstance().LoadImages();
-            this.ProgressBarF.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarE.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarI.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarH.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarY.StateImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarF.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarE.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarI.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarH.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarY.NormalImage = ImageSet.GetInstance().Image14;
             ControlCache.GetInstance().RegisterControl(this, ControlCache.ControlKey2.AnimationEditor);
             WireButtonEvents();
         }

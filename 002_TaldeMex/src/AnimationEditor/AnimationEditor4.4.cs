@@ -267,7 +267,7 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(ToggleP, Resources3.StringTable.GetString2(208038));
             HelpToolTip.SetToolTip(ToggleN, Resources3.StringTable.GetString2(208066));
             HelpToolTip.SetToolTip(ToggleQ, Resources3.StringTable.GetString2(208084));
-            HelpToolTip.SetToolTip(OptionToggle, Resources3.StringTable.GetString2(208138));
+            HelpToolTip.SetToolTip(EffectCheckBoxB, Resources3.StringTable.GetString2(208138));
             HelpToolTip.SetToolTip(EffectCheckBoxC, Resources3.StringTable.GetString2(208154));
             HelpToolTip.SetToolTip(ThumbnailI, Resources3.StringTable.GetString2(208170));
             HelpToolTip.SetToolTip(ThumbnailJ, Resources3.StringTable.GetString2(208182));
@@ -297,7 +297,7 @@ namespace AnimationEditor
 
             HelpToolTip.SetToolTip(ToggleR, Resources3.StringTable.GetString2(208470));
             HelpToolTip.SetToolTip(ToggleW, Resources3.StringTable.GetString2(208476));
-            HelpToolTip.SetToolTip(MiddleToggle, Resources3.StringTable.GetString2(208476));
+            HelpToolTip.SetToolTip(ToggleU, Resources3.StringTable.GetString2(208476));
             HelpToolTip.SetToolTip(ToggleS, Resources3.StringTable.GetString2(208476));
 
             HelpToolTip.SetToolTip(ToggleX, Resources3.StringTable.GetString2(208498));

@@ -40,7 +40,7 @@ namespace AnimationEditor
             {
                 return;
             }
-            ValueItem item = IpZYZaZZPm3.SelectedItem as ValueItem;
+            ValueItem item = ActionButton.SelectedItem as ValueItem;
             if (item == null)
             {
                 return;
@@ -173,19 +173,19 @@ namespace AnimationEditor
         private void OnBehaviorSelectionChanged(object sender, EventArgs e)
         {
             // While this flag is set, selection changes are ignored.
-            if (aStYZsVjTJy)
+            if (IsSaveEnabled)
             {
                 return;
             }
             if (TextFormatB.GetFirstSelectedItem() == null)
             {
                 currentBehavior = null;
-                QG4Y6UxV999.Enabled = false;
+                ProgressBarAA.Enabled = false;
             }
             else
             {
                 // Selecting the first item in the queue never enables this button.
-                QG4Y6UxV999.Enabled = TextFormatB.GetSelectedIndex() != 0;
+                ProgressBarAA.Enabled = TextFormatB.GetSelectedIndex() != 0;
                 currentBehavior = (AnimationBehavior)TextFormatB.GetFirstSelectedItem().Tag;
             }
             try
@@ -237,21 +237,21 @@ namespace AnimationEditor
                 && !((int)AnimationStore.CurrentAnimation.appVersion < 10);
             // Every button needs an effect. Some below also need a selection count or a behaviour
             // before the platform check applies.
-            WcnY7fpIg13.Enabled = currentEffect == null ? false : supported;
-            TbVY7CNESaS.Enabled = currentEffect == null ? false : supported;
-            SlTY7qbpMUA.Enabled = currentEffect == null ? false : supported;
+            ProgressBarK.Enabled = currentEffect == null ? false : supported;
+            ProgressBarM.Enabled = currentEffect == null ? false : supported;
+            ProgressBarN.Enabled = currentEffect == null ? false : supported;
             // This one needs more than one selected effect in the list.
-            VXoY7c5F6ma.Enabled = currentEffect == null || effectList.GetSelectedItems().Count <= 1 ? false : supported;
-            WZ4Y73DsmZq.Enabled = currentEffect == null ? false : supported;
-            RhIY7IhKGa8.Enabled = currentEffect == null ? false : supported;
+            ProgressBarO.Enabled = currentEffect == null || effectList.GetSelectedItems().Count <= 1 ? false : supported;
+            ProgressBarT.Enabled = currentEffect == null ? false : supported;
+            ProgressBarR.Enabled = currentEffect == null ? false : supported;
             // These three also need a selected behaviour.
-            MkWY7gMMT5u.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
-            sRBY70flYYb.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
-            bECY7S2wyWJ.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            ProgressBarS.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            ProgressBarQ.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            ProgressBarU.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
             // These three need more than one selected item in the queue.
-            KC2Y7T2NMNj.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
-            mEnY7KD4hov.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
-            YpYY7N6YDC5.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            ProgressBarV.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            ProgressBarW.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            ProgressBarP.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
         }
 
         private void ClearEditor()
@@ -299,83 +299,83 @@ namespace AnimationEditor
                 // The flag is true only while the controls are being filled. The normal path and
                 // the outer catch both clear it, and the inner catch swallows errors so the normal
                 // reset still runs.
-                ighYLyvvgg1 = true;
+                IsExporting = true;
                 if (currentEffect != null)
                 {
                     try
                     {
-                        BindControl(lcvYZIXaljX, currentEffect);
-                        BindControl(knRYZghPjZ2, currentEffect);
-                        BindControl(RTrYpG3luT0, currentEffect);
-                        BindControl(yrnYpAZqDyI, currentEffect);
-                        BindControl(sURY7pCf5Fd, currentEffect);
-                        BindControl(OKvY7P0h6oW, currentEffect);
-                        BindControl(X2kY7JmjWLQ, currentEffect);
-                        BindControl(bYFY7LVKEfI, currentEffect);
-                        BindControl(zHjY7Zs9oLQ, currentEffect);
-                        BindControl(rqVYpsWGtmM, currentEffect);
-                        BindControl(teyYZ6SdXeT, currentEffect);
-                        BindControl(zoZYZNsYyVh, currentEffect);
-                        BindControl(wWjYZ3aYcPP, currentEffect);
-                        BindControl(NPrYZ0B8lM7, currentEffect);
-                        BindControl(LavYZSOiEfl, currentEffect);
-                        BindControl(sS7Yp1F9JQp, currentEffect);
-                        BindControl(XeIYZTU95Hm, currentEffect);
-                        sS7Yp1F9JQp.Text = currentEffect.Timing.Duration.ToString();
-                        XeIYZTU95Hm.Text = currentEffect.Timing.TriggerDelayTime.ToString();
+                        BindControl(ToggleB, currentEffect);
+                        BindControl(ToggleC, currentEffect);
+                        BindControl(ToggleK, currentEffect);
+                        BindControl(ToggleM, currentEffect);
+                        BindControl(EffectCheckBoxL, currentEffect);
+                        BindControl(EffectCheckBoxM, currentEffect);
+                        BindControl(EffectCheckBoxI, currentEffect);
+                        BindControl(EffectCheckBoxJ, currentEffect);
+                        BindControl(EffectCheckBoxK, currentEffect);
+                        BindControl(ThumbnailG, currentEffect);
+                        BindControl(ThumbnailA, currentEffect);
+                        BindControl(ThumbnailB, currentEffect);
+                        BindControl(ToggleA, currentEffect);
+                        BindControl(ToggleD, currentEffect);
+                        BindControl(ToggleE, currentEffect);
+                        BindControl(ToggleL, currentEffect);
+                        BindControl(ToggleF, currentEffect);
+                        ToggleL.Text = currentEffect.Timing.Duration.ToString();
+                        ToggleF.Text = currentEffect.Timing.TriggerDelayTime.ToString();
                         // int.MinValue is shown as string-table text rather than a number. The box
                         // is switched to Text input while that text is set, then back to Repeat.
                         if (currentEffect.Timing.RepeatCount == int.MinValue)
                         {
-                            LavYZSOiEfl.ValueType = NumericTextBox.InputType.Text;
-                            LavYZSOiEfl.Text = StringTable.GetString2(208648);
-                            LavYZSOiEfl.ValueType = NumericTextBox.InputType.Repeat;
+                            ToggleE.ValueType = NumericTextBox.InputType.String;
+                            ToggleE.Text = StringTable.GetString2(208648);
+                            ToggleE.ValueType = NumericTextBox.InputType.Integer;
                         }
                         else
                         {
-                            LavYZSOiEfl.Text = currentEffect.Timing.RepeatCount.ToString();
+                            ToggleE.Text = currentEffect.Timing.RepeatCount.ToString();
                         }
-                        NPrYZ0B8lM7.Text = currentEffect.Timing.RepeatDuration.ToString();
-                        RTrYpG3luT0.Text = currentEffect.Timing.Speed.ToString();
-                        zoZYZNsYyVh.DisplayMember = StringTable.GetString2(141900);
-                        zoZYZNsYyVh.ValueMember = StringTable.GetString2(141918);
-                        zoZYZNsYyVh.DataSource = qI4YL5MI3Ul;
+                        ToggleD.Text = currentEffect.Timing.RepeatDuration.ToString();
+                        ToggleK.Text = currentEffect.Timing.Speed.ToString();
+                        ThumbnailB.DisplayMember = StringTable.GetString2(141900);
+                        ThumbnailB.ValueMember = StringTable.GetString2(141918);
+                        ThumbnailB.DataSource = EffectList;
                         // DataSource is set after DisplayMember and ValueMember. The item whose
                         // value equals the effect's trigger type is selected. If none does, the
                         // selection made by the binding stays.
-                        foreach (object triggerItem in zoZYZNsYyVh.Items)
+                        foreach (object triggerItem in ThumbnailB.Items)
                         {
                             MsoAnimTriggerType triggerType = (MsoAnimTriggerType)(triggerItem as ValueItem).ObjValue;
                             if (triggerType == currentEffect.Timing.TriggerType)
                             {
-                                zoZYZNsYyVh.SelectedItem = triggerItem;
+                                ThumbnailB.SelectedItem = triggerItem;
                                 break;
                             }
                         }
                         if (currentEffect.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
                         {
-                            teyYZ6SdXeT.Enabled = true;
-                            teyYZ6SdXeT.Items.Clear();
-                            foreach (object shapeItem in J5TYLKuFtJ2)
+                            ThumbnailA.Enabled = true;
+                            ThumbnailA.Items.Clear();
+                            foreach (object shapeItem in ShapeList)
                             {
-                                teyYZ6SdXeT.Items.Add(shapeItem);
+                                ThumbnailA.Items.Add(shapeItem);
                             }
-                            teyYZ6SdXeT.DisplayMember = StringTable.GetString2(141900);
-                            teyYZ6SdXeT.ValueMember = StringTable.GetString2(141918);
+                            ThumbnailA.DisplayMember = StringTable.GetString2(141900);
+                            ThumbnailA.ValueMember = StringTable.GetString2(141918);
                             if (currentEffect.Timing.TriggerShape == null)
                             {
                                 // With no trigger shape, the first item is selected.
-                                teyYZ6SdXeT.SelectedIndex = 0;
+                                ThumbnailA.SelectedIndex = 0;
                             }
                             else
                             {
-                                foreach (object candidate in teyYZ6SdXeT.Items)
+                                foreach (object candidate in ThumbnailA.Items)
                                 {
                                     // Items are matched by reference against TriggerShape. If
                                     // nothing matches, the current selection stays.
                                     if ((candidate as ValueItem).ObjValue == (object)currentEffect.Timing.TriggerShape)
                                     {
-                                        teyYZ6SdXeT.SelectedItem = candidate;
+                                        ThumbnailA.SelectedItem = candidate;
                                         break;
                                     }
                                 }
@@ -385,40 +385,40 @@ namespace AnimationEditor
                         {
                             // Other trigger types get a single placeholder item with an empty name
                             // and a null value, and the box is disabled.
-                            teyYZ6SdXeT.Items.Clear();
-                            teyYZ6SdXeT.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
-                            teyYZ6SdXeT.Enabled = false;
+                            ThumbnailA.Items.Clear();
+                            ThumbnailA.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
+                            ThumbnailA.Enabled = false;
                         }
-                        zHjY7Zs9oLQ.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
-                        bYFY7LVKEfI.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
+                        EffectCheckBoxK.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
+                        EffectCheckBoxJ.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
                         // BounceEnd and BounceEndIntensity are read only when the Office 2010
                         // feature is available. Otherwise both controls are disabled and keep
                         // their old values.
                         if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                         {
-                            X2kY7JmjWLQ.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
-                            yrnYpAZqDyI.Text = currentEffect.Timing.BounceEndIntensity.ToString();
-                            X2kY7JmjWLQ.Enabled = true;
-                            yrnYpAZqDyI.Enabled = true;
+                            EffectCheckBoxI.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
+                            ToggleM.Text = currentEffect.Timing.BounceEndIntensity.ToString();
+                            EffectCheckBoxI.Enabled = true;
+                            ToggleM.Enabled = true;
                         }
                         else
                         {
-                            X2kY7JmjWLQ.Enabled = false;
-                            yrnYpAZqDyI.Enabled = false;
+                            EffectCheckBoxI.Enabled = false;
+                            ToggleM.Enabled = false;
                         }
-                        OKvY7P0h6oW.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
-                        sURY7pCf5Fd.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
-                        lcvYZIXaljX.Text = currentEffect.Timing.Decelerate.ToString();
-                        knRYZghPjZ2.Text = currentEffect.Timing.Accelerate.ToString();
-                        rqVYpsWGtmM.DisplayMember = StringTable.GetString2(141900);
-                        rqVYpsWGtmM.ValueMember = StringTable.GetString2(141918);
-                        rqVYpsWGtmM.DataSource = b7sYLE4gKms;
-                        foreach (object restartItem in rqVYpsWGtmM.Items)
+                        EffectCheckBoxM.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
+                        EffectCheckBoxL.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
+                        ToggleB.Text = currentEffect.Timing.Decelerate.ToString();
+                        ToggleC.Text = currentEffect.Timing.Accelerate.ToString();
+                        ThumbnailG.DisplayMember = StringTable.GetString2(141900);
+                        ThumbnailG.ValueMember = StringTable.GetString2(141918);
+                        ThumbnailG.DataSource = restartItems;
+                        foreach (object restartItem in ThumbnailG.Items)
                         {
                             MsoAnimEffectRestart restart = (MsoAnimEffectRestart)(restartItem as ValueItem).ObjValue;
                             if (restart == currentEffect.Timing.Restart)
                             {
-                                rqVYpsWGtmM.SelectedItem = restartItem;
+                                ThumbnailG.SelectedItem = restartItem;
                                 break;
                             }
                         }
@@ -428,7 +428,7 @@ namespace AnimationEditor
                             // field as it was.
                             if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                             {
-                                wWjYZ3aYcPP.Text = currentEffect.Timing.TriggerBookmark;
+                                ToggleA.Text = currentEffect.Timing.TriggerBookmark;
                             }
                         }
                         catch
@@ -439,11 +439,11 @@ namespace AnimationEditor
                     {
                     }
                 }
-                ighYLyvvgg1 = false;
+                IsExporting = false;
             }
             catch (SystemException)
             {
-                ighYLyvvgg1 = false;
+                IsExporting = false;
             }
         }
 
@@ -465,9 +465,9 @@ namespace AnimationEditor
             {
                 case ParamType.Param_Color:
                     lOTYZziZS6S.Text = StringTable.GetString2(208680);
-                    riPYZuccO85.Visible = false;
-                    L7HYpmoq4u8.Visible = true;
-                    KQtYZyIUL7C.Visible = false;
+                    ThumbnailD.Visible = false;
+                    TextBoxD.Visible = true;
+                    ToggleG.Visible = false;
                     // Any failure while reading or parsing the colour is ignored, and the picker
                     // keeps its previous value.
                     try
@@ -478,7 +478,7 @@ namespace AnimationEditor
                             int.Parse(hex.Substring(1, 2), NumberStyles.AllowHexSpecifier),
                             int.Parse(hex.Substring(3, 2), NumberStyles.AllowHexSpecifier),
                             int.Parse(hex.Substring(5, 2), NumberStyles.AllowHexSpecifier));
-                        L7HYpmoq4u8.Value = color;
+                        TextBoxD.Value = color;
                     }
                     catch
                     {
@@ -486,44 +486,44 @@ namespace AnimationEditor
                     break;
                 case ParamType.Param_FontSize:
                     lOTYZziZS6S.Text = StringTable.GetString2(208688);
-                    riPYZuccO85.Visible = false;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = true;
+                    ThumbnailD.Visible = false;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Size:
                     lOTYZziZS6S.Text = StringTable.GetString2(208700);
-                    riPYZuccO85.Visible = false;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = true;
+                    ThumbnailD.Visible = false;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Angle:
                     lOTYZziZS6S.Text = StringTable.GetString2(208520);
-                    riPYZuccO85.Visible = false;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = true;
+                    ThumbnailD.Visible = false;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Percent:
                     lOTYZziZS6S.Text = StringTable.GetString2(208708);
-                    riPYZuccO85.Visible = false;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = true;
+                    ThumbnailD.Visible = false;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Path:
                     lOTYZziZS6S.Text = StringTable.GetString2(208718);
-                    riPYZuccO85.DisplayMember = StringTable.GetString2(141900);
-                    riPYZuccO85.ValueMember = StringTable.GetString2(141918);
-                    riPYZuccO85.Visible = true;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = false;
+                    ThumbnailD.DisplayMember = StringTable.GetString2(141900);
+                    ThumbnailD.ValueMember = StringTable.GetString2(141918);
+                    ThumbnailD.Visible = true;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = false;
                     // Index 0 stands for a relative path and 1 for every other state, including
                     // mixed, so the list must keep that order.
                     if (currentEffect.EffectParameters.Relative == MsoTriState.msoTrue)
                     {
-                        riPYZuccO85.SelectedIndex = 0;
+                        ThumbnailD.SelectedIndex = 0;
                     }
                     else
                     {
-                        riPYZuccO85.SelectedIndex = 1;
+                        ThumbnailD.SelectedIndex = 1;
                     }
                     break;
                 case ParamType.Param_Direction:
@@ -534,11 +534,11 @@ namespace AnimationEditor
                     // These parameter types share one label and the list editor. The list's items
                     // are not filled here.
                     lOTYZziZS6S.Text = StringTable.GetString2(208726);
-                    riPYZuccO85.DisplayMember = StringTable.GetString2(141900);
-                    riPYZuccO85.ValueMember = StringTable.GetString2(141918);
-                    riPYZuccO85.Visible = true;
-                    L7HYpmoq4u8.Visible = false;
-                    KQtYZyIUL7C.Visible = false;
+                    ThumbnailD.DisplayMember = StringTable.GetString2(141900);
+                    ThumbnailD.ValueMember = StringTable.GetString2(141918);
+                    ThumbnailD.Visible = true;
+                    TextBoxD.Visible = false;
+                    ToggleG.Visible = false;
                     break;
                 // Unlisted types enable the editor but change neither the label nor the visibility
                 // of any editor.

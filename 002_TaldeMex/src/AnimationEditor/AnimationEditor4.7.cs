@@ -43,12 +43,12 @@ namespace AnimationEditor
                     BindControl(ToggleP, currentBehavior); 
                     BindControl(ToggleN, currentBehavior); 
                     BindControl(ToggleQ, currentBehavior);
-                    BindControl(dJ8YpensOpo, currentBehavior);
+                    BindControl(EffectCheckBoxB, currentBehavior);
                     BindControl(EffectCheckBoxC, currentBehavior);
 
                     // Accumulate是一个bool来的。
                     // msoAnimAccumulateAlways, msoAnimAccumulateNone
-                    dJ8YpensOpo.Checked = currentBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
+                    EffectCheckBoxB.Checked = currentBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
                     // Additive也是bool。
                     // msoAnimAdditiveAddBase, msoAnimAdditiveAddSum
                     EffectCheckBoxC.Checked = currentBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;
@@ -61,7 +61,7 @@ namespace AnimationEditor
                     if (pTiming.RepeatCount == Int32.MinValue)
                     {
                         // 无限制播放
-                        ToggleP.ValueType = NumericTextBox.InputType.Text;
+                        ToggleP.ValueType = NumericTextBox.InputType.String;
                         // ValueType is switched to Text only for the length of this assignment, so
                         // the non-numeric label can be shown. It goes back to Integer straight
                         // away so that user input is still checked as a whole number.

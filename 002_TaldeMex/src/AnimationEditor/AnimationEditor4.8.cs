@@ -63,9 +63,9 @@ namespace AnimationEditor
                     // In the from/to path each list is filled separately. A failure on the from
                     // list shows the error and still tries the to list, so the user can see the
                     // message twice.
-                    if (PopulateChoices(fromChoiceBox, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
+                    if (PopulateChoices(ThumbnailE, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
                     {
-                        foreach (object item in fromChoiceBox.Items)
+                        foreach (object item in ThumbnailE.Items)
                         {
                             fromItem = item as ValueItem;
                             // Items are matched by comparing their value's text with the text
@@ -73,7 +73,7 @@ namespace AnimationEditor
                             // is left as it is.
                             if (fromItem.ObjValue.ToString() == InvokeStaticMember(typeof(string), Resources3.StringTable.GetString2(68754), Resources3.StringTable.GetString2(57112), (object)effect.From))
                             {
-                                fromChoiceBox.SelectedItem = item;
+                                ThumbnailE.SelectedItem = item;
                                 break;
                             }
                         }

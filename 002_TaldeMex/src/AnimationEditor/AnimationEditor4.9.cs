@@ -81,16 +81,16 @@ namespace AnimationEditor
 				}
 				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.nreYpoFtulp, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.ThumbnailE, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Boolean starts at the second entry. Choice lists start at the first.
 						if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 						{
-							this.nreYpoFtulp.SelectedIndex = 1;
+							this.ThumbnailE.SelectedIndex = 1;
 						}
 						else
 						{
-							this.nreYpoFtulp.SelectedIndex = 0;
+							this.ThumbnailE.SelectedIndex = 0;
 						}
 					}
 					else

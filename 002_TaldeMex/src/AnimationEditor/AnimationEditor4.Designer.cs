@@ -49,7 +49,7 @@ namespace AnimationEditor
                 var pt = ParamType.Param_None;
                 var parms = new List<ValueItem>();
                 AnimationHelper.FillEffectParams(effect, currentEffect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue, ref pt, ref parms);
-                UpdateParamEditor(pt);
+                ShowParameterEditor(pt);
                 if (pt == ParamType.Param_Direction || pt == ParamType.Param_Wheel || pt == ParamType.Param_HidePoint
                     || pt == ParamType.Param_FontName || pt == ParamType.Param_FontStyle || pt == ParamType.Param_Path)
                 {

@@ -142,6 +142,8 @@ namespace AnimationEditor
         private DefaultLabel CaptionN;
         private FlatComboBox ThumbnailD;
         private NumericUpDown2 ToggleG;
+        private DefaultLabel lOTYZziZS6S;
+        private DesignPanel tllYm5rGdto;
         private DefaultLabel CaptionO;
         private AnimCheckBox EffectCheckBoxB;
         private AnimCheckBox EffectCheckBoxC;
