@@ -225,7 +225,7 @@ namespace AnimationEditor
 					if (list != null && list.FindIndex(new Predicate<PresetItem>(input.MatchesFormula)) == -1)
 					{
 						PresetItem preset = new PresetItem(input.strFormula, 0f, 0f, false, false, "", Resources3.StringTable.GetString2(192422));
-						preset.Group = Resources3.StringTable.GetString2(134032);
+						preset.Category = Resources3.StringTable.GetString2(134032);
 						SettingsStore.GetInstance().SaveEntry(SettingsStore.StoreKey.Formulas, preset);
 					}
 				}

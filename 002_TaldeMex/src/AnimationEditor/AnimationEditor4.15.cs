@@ -664,7 +664,7 @@ namespace AnimationEditor
 
 					// The menu height depends on whether the preview row is shown: 152 with it and
 					// 125 without. It is then scaled for the display.
-					TextContextMenu.Size = global::Layout.GeometryHelper.ScaleSize(new Size(TextContextMenu.Size.Width, PreviewMenuItemD.Enabled == true ? 152 : 125));
+					TextContextMenu.Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(TextContextMenu.Size.Width, PreviewMenuItemD.Enabled == true ? 152 : 125));
 					this.TextContextMenu.Show(pt);
 				}
 
@@ -703,7 +703,7 @@ namespace AnimationEditor
 			// leaves the stored set unchanged.
 			if (eList.Count > 0)
 			{
-				AnimationEffectManager.GetInstance().SetEffects(eList);
+				AnimationEffectManager.GetInstance().SetStoredEffects(eList);
 			}
 		}
 

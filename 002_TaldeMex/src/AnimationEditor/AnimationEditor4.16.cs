@@ -18,6 +18,7 @@ namespace AnimationEditor
     using LnDAkWtIXX9BFP7JPXs;
     using PowerPointTools2;
     using SyvoMex;
+    using static SyvoMex.TaldeMex;
     using rDDUwMpKwVHqiJAx5xl;
     using Resources3;
     using App.Images;

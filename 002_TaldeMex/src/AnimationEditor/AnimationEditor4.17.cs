@@ -277,6 +277,13 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyEffectOrder()
+        {
+            // The strip's items were reordered in place; the list is repainted in the new order.
+            this.effectList.Refresh();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwapEffects(ItemStrip2.ItemStripPanel a, int b, int c)
         {
             // IsDirty is held true during the reorder so handlers reacting to list changes can

@@ -27,6 +27,21 @@ namespace AnimationEditor
         }
 
         /// <summary>
+        /// Holds a typed formula so the saved formula presets can be searched for it.
+        /// </summary>
+        private sealed class FormulaInput
+        {
+            public string strFormula;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public bool MatchesFormula(PresetModels.PresetItem preset)
+            {
+                // Names are compared without regard to case, so a formula is stored once.
+                return (preset.Name.ToUpper() == this.strFormula.ToUpper());
+            }
+        }
+
+        /// <summary>
         /// Groups the effects of one animated shape under a name, along with whether the group
         /// starts on click.
         /// </summary>

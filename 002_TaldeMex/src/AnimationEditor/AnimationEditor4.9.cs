@@ -254,8 +254,8 @@ namespace AnimationEditor
 				{
 					this.points[i].Delete();
 				}
-				AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(-1, Type.Missing);
-				AnimationPoint animationPoint2 = this.currentBehavior.PropertyEffect.Points.Add(-1, Type.Missing);
+				AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(-1);
+				AnimationPoint animationPoint2 = this.currentBehavior.PropertyEffect.Points.Add(-1);
 				// Times 0 and 1 make the two new points span the effect from start to end.
 				animationPoint.Time = 0f;
 				animationPoint2.Time = 1f;

@@ -1272,6 +1272,14 @@ namespace SharedModels
             if (parray != null) return parray.Value;
             else return null;
         }
+        /// <summary> Sets the value of the point at the given index, as the overload above does for the selected one. </summary>
+        public void SetSelectedDisplayValue(Object value, int index)
+        {
+            if (index >= points.Count || index < 0) return;
+            iSetPlaceAnimPointItemSelected(index, value);
+            points[index].Value = value;
+            Redraw();
+        }
         /// <summary> 设置选中帧动画数值 </summary>
         public void SetSelectedDisplayValue(Object value)
         {

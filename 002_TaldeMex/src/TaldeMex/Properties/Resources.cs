@@ -22,5 +22,13 @@ namespace TaldeMex.Properties {
             object obj = ResourceManager.GetObject(nameof(CopyCheckedIcon), null);
             return ((global::System.Drawing.Bitmap)(obj));
         }
+        
+        /// <summary>
+        /// Icon of a set behaviour in the animation editor's behaviour list.
+        /// </summary>
+        internal static global::System.Drawing.Bitmap SetBehavior() {
+            object obj = ResourceManager.GetObject(nameof(SetBehavior), null);
+            return ((global::System.Drawing.Bitmap)(obj));
+        }
     }
 }
