@@ -324,7 +324,7 @@ namespace AnimationEditor
                         ToggleL.Text = currentEffect.Timing.Duration.ToString();
                         ToggleF.Text = currentEffect.Timing.TriggerDelayTime.ToString();
                         // int.MinValue is shown as string-table text rather than a number. The box
-                        // is switched to Text input while that text is set, then back to Repeat.
+                        // is switched to String input while that text is set, then back to Integer.
                         if (currentEffect.Timing.RepeatCount == int.MinValue)
                         {
                             ToggleE.ValueType = NumericTextBox.InputType.String;
