@@ -31,11 +31,11 @@ namespace AnimationEditor {
             InitializeComponent();
             CanClose = false;
             ImageSet.GetInstance().LoadImages();
-            this.ProgressBarF.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarE.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarI.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarH.StateImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarY.StateImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarF.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarE.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarI.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarH.NormalImage = ImageSet.GetInstance().Image14;
+            this.ProgressBarY.NormalImage = ImageSet.GetInstance().Image14;
             ControlCache.GetInstance().RegisterControl(this, ControlCache.ControlKey2.AnimationEditor);
             WireButtonEvents();
         }
@@ -44,7 +44,7 @@ namespace AnimationEditor {
             this.effectList.EmptyText = StringTable.GetString2(207358);
             this.TextFormatB.EmptyText = StringTable.GetString2(207380);
             this.effectList.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnListContextMenu);
-            this.effectList.SubscribeSelectionChanged(new System.EventHandler(this.OnEffectSelectionChanged));
+            this.effectList.SubscribeSelectionChanged(new System.EventHandler(this.EffectList_SelectionChanged));
             this.effectList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnListUndoKeyDown);
             this.effectList.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.OnHelpMouseClick);
             this.TextFormatB.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnListMouseDown);
