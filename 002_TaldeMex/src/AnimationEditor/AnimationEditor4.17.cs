@@ -277,6 +277,13 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyEffectOrder()
+        {
+            // The strip's items were reordered in place; the list is repainted in the new order.
+            this.effectList.Refresh();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwapEffects(ItemStrip2.ItemStripPanel a, int b, int c)
         {
             // IsDirty is held true during the reorder so handlers reacting to list changes can
@@ -314,7 +321,7 @@ namespace AnimationEditor
                 {
                     c = this.effectList.GetItems().Count - 1;
                     this.SwapEffects(this.effectList, 0, this.effectList.GetItems().Count - 1);
-                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToLast);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Bottom);
                 }
                 else
                 {
@@ -351,7 +358,7 @@ namespace AnimationEditor
                 {
                     c = 0;
                     this.SwapEffects(this.effectList, this.effectList.GetItems().Count - 1, 0);
-                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.ToFirst);
+                    this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Top);
                 }
                 else
                 {

@@ -81,16 +81,16 @@ namespace AnimationEditor
 				}
 				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.nreYpoFtulp, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.ThumbnailE, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Boolean starts at the second entry. Choice lists start at the first.
 						if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 						{
-							this.nreYpoFtulp.SelectedIndex = 1;
+							this.ThumbnailE.SelectedIndex = 1;
 						}
 						else
 						{
-							this.nreYpoFtulp.SelectedIndex = 0;
+							this.ThumbnailE.SelectedIndex = 0;
 						}
 					}
 					else
@@ -254,8 +254,8 @@ namespace AnimationEditor
 				{
 					this.points[i].Delete();
 				}
-				AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(-1, Type.Missing);
-				AnimationPoint animationPoint2 = this.currentBehavior.PropertyEffect.Points.Add(-1, Type.Missing);
+				AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(-1);
+				AnimationPoint animationPoint2 = this.currentBehavior.PropertyEffect.Points.Add(-1);
 				// Times 0 and 1 make the two new points span the effect from start to end.
 				animationPoint.Time = 0f;
 				animationPoint2.Time = 1f;
