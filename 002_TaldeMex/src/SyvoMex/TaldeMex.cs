@@ -1454,28 +1454,10 @@ namespace SyvoMex
             form.Show(this.OwnerWindow);
         }
 
-        /// <summary>Opens the look settings of the timeline slider on the saved look; closing the window saves it.</summary>
-        public void OnSliderLook(IRibbonControl control)
+        /// <summary>Opens the animation editor on the selected shapes' effects: the one already registered, or a new one.</summary>
+        public void OnAnimationEditor(IRibbonControl control)
         {
-            SharedModels.SliderControl slider = new SharedModels.SliderControl();
-            AppearanceSettings.AppearanceStore.Instance().ExportTo(slider);
-            App.Settings.HintPopup popup = new App.Settings.HintPopup(slider);
-            popup.Show(this.OwnerWindow);
-        }
-
-        /// <summary>Opens the phrase picker on the text of the first selected shape; the text it hands back replaces that text.</summary>
-        public void OnPhrasePicker(IRibbonControl control)
-        {
-            Microsoft.Office.Interop.PowerPoint.Selection selection = this.Application.ActiveWindow.Selection;
-            if (selection.Type != Microsoft.Office.Interop.PowerPoint.PpSelectionType.ppSelectionShapes || selection.ShapeRange[1].HasTextFrame != MsoTriState.msoTrue)
-            {
-                return;
-            }
-            Microsoft.Office.Interop.PowerPoint.TextRange text = selection.ShapeRange[1].TextFrame.TextRange;
-            PhrasePicker.PhrasePickerForm picker = new PhrasePicker.PhrasePickerForm(null);
-            picker.Submitted += (context, str) => ((Microsoft.Office.Interop.PowerPoint.TextRange)context).Text = str;
-            picker.ShowPrompt(text, false, text.Text);
-            picker.Show(this.OwnerWindow);
+            ShowPanel(ControlRegistry.ControlCache.GetInstance().GetControl(ControlRegistry.ControlCache.ControlKey2.AnimationEditor) as AnimationEditor.AnimationEditor4 ?? new AnimationEditor.AnimationEditor4());
         }
 
         /// <summary>Shows the shape library pane: the document library and the link library, with their groups and items.</summary>
