@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Windows that only the left-out animation editor opened, reached through their ribbon buttons on the stand-in.
+    // Windows that the animation editor opens (the phrase picker, the slider look), reached through its ribbon button on the stand-in.
     [Collection("Reach")]
     public class ReachTests : IDisposable
     {
@@ -57,43 +57,60 @@ namespace Tests
             throw new MissingFieldException(name);
         }
 
-        [Fact]
-        public void PhrasePickerWritesThePickedPhraseIntoTheSelectedShape()
+        // The editor's buttons that open these windows stand on its effect and behaviour pages, which show once an effect
+        // is picked in its list (see AnimationEditorTests): their handlers are called as the buttons call them.
+        void Call(AnimationEditor.AnimationEditor4 editor, string handler)
         {
-            PhrasePicker.PhrasePickerForm form = Run<PhrasePicker.PhrasePickerForm>("OnPhrasePicker");
+            editor.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void PhrasePickerWritesThePickedPhraseIntoTheEditorsFormulaInput()
+        {
+            AnimationEditor.AnimationEditor4 editor = Run<AnimationEditor.AnimationEditor4>("OnAnimationEditor");
+            Control formula = Field<Control>(editor, "ToggleR");
+            string before = formula.Text;
+            Call(editor, "ShowFormulaPopup");
+            PhrasePicker.PhrasePickerForm form = System.Windows.Forms.Application.OpenForms.OfType<PhrasePicker.PhrasePickerForm>().Single();
             string phrase = Field<Control>(form, "previewInput").Text;
 
             Field<IButtonControl>(form, "insertButton").PerformClick();
             Field<IButtonControl>(form, "okButton").PerformClick();
 
             // The picker hands its text over on a pool thread.
-            for (int i = 0; i < 50 && shape.TextFrame.TextRange.Text == "Hello"; i++)
+            for (int i = 0; i < 50 && formula.Text == before; i++)
                 System.Threading.Thread.Sleep(100);
             Assert.NotEqual("", phrase);
-            Assert.Equal("Hello" + phrase, shape.TextFrame.TextRange.Text);
+            Assert.Equal("(" + before + phrase + ")", formula.Text);
         }
 
         [Fact]
         public void SliderLookIsSavedWhenItsWindowCloses()
         {
-            // The saved look, in the store's own encoding; colours whose channels all have two hex digits.
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\SyvoMex"))
+            AnimationEditor.AnimationEditor4 editor = Run<AnimationEditor.AnimationEditor4>("OnAnimationEditor");
+            // The look window is modal: while it shows, the user gives every colour one whose channels all have two hex
+            // digits (the saved colour text pads a one-digit channel with a hidden string) and closes it.
+            using (var user = new Timer { Interval = 100 })
             {
-                key.SetValue("UserData", Hashing.FileHashHelper.EncodeString("2105376|2105376|2105376|2105376|2105376|2105376|2105376|2105376|0|0|4|False|8,6|12,15|"));
+                user.Tick += (sender, e) =>
+                {
+                    foreach (App.Settings.HintPopup form in System.Windows.Forms.Application.OpenForms.OfType<App.Settings.HintPopup>().Where(f => f.Visible).ToList())
+                    {
+                        foreach (FieldInfo picker in form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(ColorPickerHost.ColorPicker)))
+                            ((ColorPickerHost.ColorPicker)picker.GetValue(form)).Value = Color.FromArgb(0x30, 0x40, 0x50);
+                        Field<IButtonControl>(form, "ExitButton").PerformClick();
+                    }
+                };
+                user.Start();
+                Field<Button>(editor, "ProgressBarX").PerformClick();
             }
-            App.Settings.HintPopup form = Run<App.Settings.HintPopup>("OnSliderLook");
-            Field<ColorPickerHost.ColorPicker>(form, "axisColorPicker").Value = Color.FromArgb(0x30, 0x40, 0x50);
-
-            Field<IButtonControl>(form, "ExitButton").PerformClick();
 
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\SyvoMex"))
             {
                 string data = Hashing.FileHashHelper.DecodeString((string)key.GetValue("UserData"));
                 Assert.Equal((0x504030).ToString(), data.Split('|')[0]);
             }
-            var slider = new SharedModels.SliderControl();
-            AppearanceSettings.AppearanceStore.Instance().ExportTo(slider);
-            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), slider.AxisColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), Field<SharedModels.SliderControl>(editor, "ColorPickerA").AxisColor.ToArgb());
         }
     }
 }
