@@ -13,6 +13,8 @@ using Application = System.Windows.Forms.Application;
 namespace Tests
 {
     // The animation editor's jobs, opened through its ribbon callback on the stand-in and read back on the slide's timeline.
+    // Its effect list stays empty here (each row's shape name goes through the shape-name dictionary, which stops at a
+    // hidden encoding name), so the jobs on a picked effect (timing, behaviours, moving, grouping...) are not reached.
     [Collection("Reach")]
     public class AnimationEditorTests : IDisposable
     {
@@ -53,7 +55,6 @@ namespace Tests
         void Open()
         {
             addIn.OnAnimationEditor(null);
-            Application.DoEvents();
             editor = Application.OpenForms.OfType<AnimationEditor.AnimationEditor4>().Single();
         }
 
@@ -72,7 +73,9 @@ namespace Tests
             return slide.TimeLine.MainSequence.Cast<Effect>().ToArray();
         }
 
-        // The effect menu's Add and its entrance, exit, emphasis and motion-path items.
+        // The effect menu's Add and its entrance, exit, emphasis and motion-path items. The last four then turn the new
+        // effect into their class through the slide's XML, which stops at hidden strings (the activity log's XML version,
+        // the clipboard format): only the added effect is checked.
         [Theory]
         [InlineData("MainMenuItemA")]
         [InlineData("OptionMenuItemD")]
