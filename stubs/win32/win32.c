@@ -18,8 +18,23 @@ typedef void *HANDLE;
 
 /* user32 */
 HANDLE GetDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)1; }
-/* No window DC: drawing on a window frame is skipped (GDI+ under Mono crashes on a made-up DC). */
-HANDLE GetWindowDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)0; }
+/* A window DC that draws nowhere: the graphics of a 1x1 picture, which Mono's Graphics.FromHdc takes as a DC
+   (GDI+ under Mono crashes on a made-up DC, and fails on none, which ends the message loop in a paint). */
+HANDLE GetWindowDC(HANDLE hwnd)
+{
+    static HANDLE graphics;
+    (void)hwnd;
+    if (!graphics)
+    {
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+        int (*create_bitmap)(int, int, int, int, void *, HANDLE *) = gdiplus ? dlsym(gdiplus, "GdipCreateBitmapFromScan0") : 0;
+        int (*image_graphics)(HANDLE, HANDLE *) = gdiplus ? dlsym(gdiplus, "GdipGetImageGraphicsContext") : 0;
+        HANDLE bitmap = 0;
+        if (create_bitmap && image_graphics && create_bitmap(1, 1, 0, 0x26200A, 0, &bitmap) == 0)
+            image_graphics(bitmap, &graphics);
+    }
+    return graphics;
+}
 int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; (void)hdc; return 1; }
 int AnimateWindow(HANDLE hwnd, int time, int flags) { (void)hwnd; (void)time; (void)flags; return 1; }
 HANDLE CallNextHookEx(HANDLE hook, int code, HANDLE wparam, HANDLE lparam) { (void)hook; (void)code; (void)wparam; (void)lparam; return 0; }
