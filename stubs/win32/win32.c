@@ -1,7 +1,8 @@
 /* Stand-in for the Windows desktop API (user32, gdi32, kernel32, uxtheme, advapi32, oleacc and the rest of
    wininet) that the add-in calls through P/Invoke and that Mono on Linux does not have. Only the functions the
    add-in declares, each doing the plain thing a desktop without those services would: the screen reports
-   96 dpi, window and region calls succeed without effect (ShowWindow shows or hides the form), hooks, hot keys,
+   96 dpi, window and region calls succeed without effect (ShowWindow shows or hides the form, a window DC is its
+   control's), hooks, hot keys,
    themes, registry notifications and accessibility are not available. Built by 002_TaldeMex/TaldeMex.csproj and mapped in by TaldeMex.dll.config. */
 #define _GNU_SOURCE
 #include <unistd.h>
@@ -18,9 +19,48 @@ typedef void *HANDLE;
 
 /* user32 */
 HANDLE GetDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)1; }
-/* No window DC: drawing on a window frame is skipped (GDI+ under Mono crashes on a made-up DC). */
-HANDLE GetWindowDC(HANDLE hwnd) { (void)hwnd; return (HANDLE)0; }
-int ReleaseDC(HANDLE hwnd, HANDLE hdc) { (void)hwnd; (void)hdc; return 1; }
+/* Mono's Windows Forms keeps its own windows and Mono's GDI+ its own device contexts: a window's DC is the
+   HDC of a Graphics that the window's control creates (Control.FromHandle(hwnd).CreateGraphics().GetHdc()),
+   kept until ReleaseDC hands it back; through Mono's embedding API, where the process is Mono. */
+static void *(*mono_fn(const char *name))() { return (void *(*)())dlsym(RTLD_DEFAULT, name); }
+static void *invoke_method(const char *image_name, const char *space, const char *cls, const char *name, int count, void *target, void **args)
+{
+    void *image = mono_fn("mono_image_loaded") ? mono_fn("mono_image_loaded")(image_name) : 0, *exc = 0, *result;
+    if (!image || !mono_fn("mono_runtime_invoke")) return 0;
+    result = mono_fn("mono_runtime_invoke")(mono_fn("mono_class_get_method_from_name")(mono_fn("mono_class_from_name")(image, space, cls), name, count), target, args, &exc);
+    return exc ? 0 : result;
+}
+static struct { HANDLE hdc; unsigned int graphics; } window_dcs[16];
+HANDLE GetWindowDC(HANDLE hwnd)
+{
+    void *args[1] = { &hwnd }, *control, *graphics, *hdc;
+    int i;
+    if (!(control = invoke_method("System.Windows.Forms", "System.Windows.Forms", "Control", "FromHandle", 1, 0, args))) return 0;
+    if (!(graphics = invoke_method("System.Windows.Forms", "System.Windows.Forms", "Control", "CreateGraphics", 0, control, 0))) return 0;
+    if (!(hdc = invoke_method("System.Drawing", "System.Drawing", "Graphics", "GetHdc", 0, graphics, 0))) return 0;
+    for (i = 0; i < 16 && window_dcs[i].hdc; i++) ;
+    if (i == 16) return 0;
+    window_dcs[i].hdc = *(HANDLE *)mono_fn("mono_object_unbox")(hdc);
+    window_dcs[i].graphics = (unsigned int)(size_t)mono_fn("mono_gchandle_new")(graphics, 0);
+    return window_dcs[i].hdc;
+}
+int ReleaseDC(HANDLE hwnd, HANDLE hdc)
+{
+    int i;
+    (void)hwnd;
+    for (i = 0; i < 16; i++)
+    {
+        if (hdc && window_dcs[i].hdc == hdc)
+        {
+            void *graphics = mono_fn("mono_gchandle_get_target")(window_dcs[i].graphics);
+            invoke_method("System.Drawing", "System.Drawing", "Graphics", "ReleaseHdc", 0, graphics, 0);
+            invoke_method("System.Drawing", "System.Drawing", "Graphics", "Dispose", 0, graphics, 0);
+            mono_fn("mono_gchandle_free")(window_dcs[i].graphics);
+            window_dcs[i].hdc = 0;
+        }
+    }
+    return 1;
+}
 int AnimateWindow(HANDLE hwnd, int time, int flags) { (void)hwnd; (void)time; (void)flags; return 1; }
 HANDLE CallNextHookEx(HANDLE hook, int code, HANDLE wparam, HANDLE lparam) { (void)hook; (void)code; (void)wparam; (void)lparam; return 0; }
 HANDLE FindWindowEx(HANDLE parent, HANDLE after, const void *cls, const void *title) { (void)parent; (void)after; (void)cls; (void)title; return 0; }
