@@ -364,7 +364,7 @@ namespace PowerPointStandIn
 
         public object Parent
         {
-            get { return list.Parent; }
+            get { return list.Self; }
         }
 
         public PropertyEffect PropertyEffect { get; private set; }
