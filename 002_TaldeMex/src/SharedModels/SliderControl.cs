@@ -1272,11 +1272,11 @@ namespace SharedModels
             if (parray != null) return parray.Value;
             else return null;
         }
-        /// <summary> Sets the value of the point at the given index, as the overload above does for the selected one. </summary>
+        /// <summary> Sets the value of the point at the given index, as the overload below does for the selected one. </summary>
         public void SetSelectedDisplayValue(Object value, int index)
         {
             if (index >= points.Count || index < 0) return;
-            iSetPlaceAnimPointItemSelected(index, value);
+            setAnimPointValue(points[index], value);
             points[index].Value = value;
             Redraw();
         }
