@@ -12,16 +12,15 @@ namespace System.Runtime.CompilerServices
 namespace Tests
 {
     // The float box follows every selection for the whole session. The tests run with it turned off, as a user can
-    // turn it off, so that only its own test shows it; the user's setting is put back when the test run's domain is
-    // unloaded (the test host ends without raising ProcessExit).
+    // turn it off, so that only its own test shows it; the user's setting is put back with the others when the test
+    // run's domain is unloaded (the test host ends without raising ProcessExit).
     static class FloatBoxSetting
     {
         [ModuleInitializer]
         internal static void TurnOff()
         {
-            bool shown = SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat;
+            SavedSettings.PutBackOnUnload();
             SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
-            AppDomain.CurrentDomain.DomainUnload += (sender, e) => SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = shown;
         }
 
         // The float box and its drop-downs are the add-in's windows for the whole session: a test's clean-up leaves them.

@@ -87,6 +87,10 @@ namespace Tests
         [Fact]
         public void SliderLookIsSavedWhenItsWindowCloses()
         {
+            // The user saved a look before, in the form the look's store reads: colours whose channels all have two hex digits
+            // (on a machine with no saved look the store's defaults hold black, whose saved text stops at a hidden string).
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\SyvoMex"))
+                key.SetValue("UserData", Hashing.FileHashHelper.EncodeString(string.Concat(Enumerable.Repeat((0x203040).ToString() + "|", 8)) + "0|0|4|False|8,6|12,15|"));
             AnimationEditor.AnimationEditor4 editor = Run<AnimationEditor.AnimationEditor4>("OnAnimationEditor");
             // The look window is modal: while it shows, the user gives every colour one whose channels all have two hex
             // digits (the saved colour text pads a one-digit channel with a hidden string) and closes it.
