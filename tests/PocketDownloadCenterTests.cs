@@ -48,6 +48,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AFileTheServerLacksFailsTheDownload()
+        {
+            string localFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+
+            Assert.Equal(HRESULT.S_FAILED, Center().DownLoadFile("/static/absent.zip", localFile));
+
+            File.Delete(localFile);
+        }
+
+        [Fact]
         public void ServerNoticeIsSavedOnceADayAndAsksForTheUpdateCheck()
         {
             string id = Guid.NewGuid().ToString("N");

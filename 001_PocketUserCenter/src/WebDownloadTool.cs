@@ -49,9 +49,14 @@ namespace PocketUserCenter
                 }
 
                 if (webClient.IsBusy)
+                {
                     webClient.CancelAsync();
+                    webClient = new WebClient();
+                }
                 if (async)
                 {
+                    webClient.DownloadProgressChanged -= new DownloadProgressChangedEventHandler(OnDownloadFileProgressChanged);
+                    webClient.DownloadFileCompleted -= new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadFileCompleted);
                     webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(OnDownloadFileProgressChanged);
                     webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(OnDownloadFileCompleted);
                     webClient.DownloadFileAsync(new Uri(strUrl), localStr);
@@ -68,6 +73,7 @@ namespace PocketUserCenter
             }
             catch (SystemException e)
             {
+                return false;
 
             }
              return true;
@@ -133,7 +139,7 @@ namespace PocketUserCenter
                             mes.Seek(0, SeekOrigin.Begin);
                     }
                 }
-                catch { }
+                catch { mes = null; }
             }
             catch { }
             return mes;
