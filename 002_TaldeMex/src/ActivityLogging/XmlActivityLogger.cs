@@ -126,9 +126,12 @@ namespace ActivityLogging
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string DescribeException(Exception ex)
         {
-            // Because these helpers are called from here, the reported file and line are those of
-            // DescribeException's own frame, not the code that raised the exception.
-            return string.Format(StringTable.GetString2(118044), GetCallerFileName(), GetCallerLineNumber(), ex.Message);
+            // The file and line are taken from the top frame of the exception's own stack trace,
+            // i.e. the code that raised the exception.
+            StackFrame frame = new StackTrace(ex, true).GetFrame(0);
+            string fileName = frame != null ? frame.GetFileName() : "";
+            int lineNumber = frame != null ? frame.GetFileLineNumber() : -1;
+            return string.Format(StringTable.GetString2(118044), fileName, lineNumber, ex.Message);
         }
         /// <summary>
         /// 写记录信息
