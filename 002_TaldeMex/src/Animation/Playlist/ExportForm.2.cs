@@ -183,9 +183,12 @@ namespace Animation.Playlist
                     this.DescriptionLabel.Items.Add(new ValueItem(pair.Key, pair.Value, null));
                 }
             }
-            // Setting SelectedIndex to 0 throws when the list is empty, which happens when the
+            // The first entry is selected only when the list is not empty, which it is when the
             // parameters are null or contain no entries.
-            this.DescriptionLabel.SelectedIndex = 0;
+            if (this.DescriptionLabel.Items.Count > 0)
+            {
+                this.DescriptionLabel.SelectedIndex = 0;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -266,10 +269,10 @@ namespace Animation.Playlist
         [MethodImpl(MethodImplOptions.NoInlining)]
         BaseResult ExecuteShapeOperation(string operation, Image image, List<PlacedText> texts, OverlayConfig config)
         {
-            // A fresh result starts as true. The image argument sits at args[2], which is the slot
-            // the completion method reads as the config.
+            // A fresh result starts as true. The config sits at args[2] and the kind at args[3],
+            // the slots the completion method reads them from.
             BaseResult result = (BaseResult)true;
-            object[] args = new object[] { result, texts, image, config, 0 };
+            object[] args = new object[] { result, texts, config, 0, image };
             return CompleteShapeOperation(args, false);
         }
 
@@ -277,7 +280,7 @@ namespace Animation.Playlist
         BaseResult ExecutePresentationOperation(string operation, Image image, List<ShapeItem> shapes, PresentationSettings.ShapeSettings settings)
         {
             BaseResult result = (BaseResult)true;
-            object[] args = new object[] { result, shapes, image, settings, 0 };
+            object[] args = new object[] { result, shapes, settings, 0, image };
             return CompletePresentationOperation(args, false);
         }
 
@@ -289,7 +292,7 @@ namespace Animation.Playlist
             OverlayConfig config = args[2] as OverlayConfig;
             int kind = (int)args[3];
             // Frames, config and kind are read from args[1], args[2] and args[3]. The caller packs
-            // its array in the order result, texts, image, config, so this position mapping must
+            // its array in the order result, texts, config, kind, so this position mapping must
             // match how callers build the array.
             if ((bool)result && frames != null)
             {
