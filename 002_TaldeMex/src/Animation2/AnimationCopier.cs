@@ -593,9 +593,10 @@ namespace Animation2
                         }
 
                         // Sorting matches the order in which the range lists its shapes, since a
-                        // range follows slide order. The recorded z-orders follow list order
-                        // instead, and the restore loop pairs by index.
+                        // range follows slide order. The recorded z-orders are sorted the same
+                        // way, so the restore loop pairs them by index.
                         triggerShapeIds.Sort();
+                        subShapesOldOrder.Sort();
                         previousTriggerSubShapeRange = slide.Shapes.Range(triggerShapeIds.ToArray());
                         // Records the current sequence indices of every effect on these shapes, so
                         // the re-pasted effects can be moved back to the same slots.
@@ -822,8 +823,8 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object CopyAnimationFromClipboard(AnimationProperty property, Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
-            // Unlike the other entry points, this method does not call EnsureWorkingPresentation.
-            // It fails when no helper presentation or slide is already open.
+            this.EnsureWorkingPresentation();
+
             AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             if (this.workingPresentation == null || this.workingSlide == null)
@@ -1417,12 +1418,21 @@ namespace Animation2
 
                     Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, String> dictionary4 = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string>();
 
+                    // Entries that are not embedded media, such as the linked paths added
+                    // earlier, are carried over as they are.
+                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> entry in mediaFiles)
+                    {
+                        if (!list2.Contains(entry.Key))
+                        {
+                            dictionary4.Add(entry.Key, entry.Value);
+                        }
+                    }
+
                     if (dictionary1.Count > 0)
                     {
-                        // Rebuilds the result with only the shapes whose stored relationship id
-                        // resolved to an existing temp file. Entries whose value matches no
-                        // extracted id, including the linked paths added earlier, are not carried
-                        // over.
+                        // Adds the embedded shapes whose stored relationship id resolved to an
+                        // existing temp file. Embedded entries whose value matches no extracted
+                        // id are not carried over.
                         foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> entry1 in mediaFiles)
                         {
                             foreach (KeyValuePair<string, string> entry2 in dictionary1)
@@ -1454,6 +1464,8 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT ConvertShapeToImage(Microsoft.Office.Interop.PowerPoint.Shape shape, out string pathData)
         {
+            this.EnsureWorkingPresentation();
+
             AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             pathData = "";
@@ -1568,8 +1580,9 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT CopyGroupedShapes(Microsoft.Office.Interop.PowerPoint.Slide targetSlide, List<Microsoft.Office.Interop.PowerPoint.Shape> shapes)
         {
-            // The helper must already be open: workingPresentation is used directly, without
-            // EnsureWorkingPresentation.
+            // The helper is ensured first, because workingPresentation is used directly below.
+            this.EnsureWorkingPresentation();
+
             AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             Microsoft.Office.Interop.PowerPoint.Application Application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
@@ -1804,7 +1817,14 @@ namespace Animation2
                         shape1.Delete();
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapes)
                         {
-                            item.Delete();
+                            try
+                            {
+                                // Animated originals were already deleted above.
+                                item.Delete();
+                            }
+                            catch (System.SystemException)
+                            {
+                            }
                         }
 
                         if (dictionary.Count > 0)
@@ -1879,6 +1899,8 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT CopyShapeWithEffects(Microsoft.Office.Interop.PowerPoint.Slide targetSlide, Microsoft.Office.Interop.PowerPoint.Shape groupShape, Microsoft.Office.Interop.PowerPoint.Shape childShape)
         {
+            this.EnsureWorkingPresentation();
+
             bool hasShapeEffect = PowerPointTools2.PowerPointHelpers.HasAnyEffect(groupShape);
 
             // Main-sequence indices of the group's effects, recorded before the group is deleted
@@ -2797,6 +2819,10 @@ namespace Animation2
             {
                 string clipType = Resources3.StringTable.GetString2(62772);
                 System.IO.MemoryStream clipData = dataObject.GetData(clipType) as System.IO.MemoryStream;
+                if (clipData == null)
+                {
+                    return null;
+                }
                 // Rewinds before the zip read, because a stream taken from the clipboard may not
                 // be at offset zero.
                 clipData.Seek(0, System.IO.SeekOrigin.Begin);
