@@ -306,8 +306,10 @@ namespace AnimationCopyTool
 					}
 					else if (pending != null && paragraphs.Contains(effect.Paragraph))
 					{
-						cache.AddEffect(pending, pending.EffectInformation.BuildByLevelEffect, shapeIndex);
+						cache.AddEffect(pending, pending.EffectInformation.BuildByLevelEffect, this.IndexOfShape(shapes, pending.Shape));
 						paragraphs.Clear();
+						paragraphs.Add(effect.Paragraph);
+						pending = effect;
 					}
 					else
 					{
@@ -360,9 +362,9 @@ namespace AnimationCopyTool
 					{
 						foreach (Shape target in otherTargets)
 						{
-							// The comparison is on the shape wrapper references. Each match is
+							// The comparison is on the underlying shapes. Each match is
 							// removed so it is neither cleared early nor counted twice.
-							if (source == target)
+							if (ShapeArranger.GetInstance().IsSameShape(source, target, false))
 							{
 								sourceTargets.Add(target);
 								otherTargets.Remove(target);
