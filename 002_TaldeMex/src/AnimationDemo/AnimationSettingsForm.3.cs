@@ -232,8 +232,10 @@ namespace AnimationDemo
             catch
             {
             }
-
-            initializing = false;
+            finally
+            {
+                initializing = false;
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -303,10 +305,8 @@ namespace AnimationDemo
                         slde.StartLevel = this.effectIndexComboBox.SelectedIndex;
                         if (this.effectIndexComboBox.SelectedTab == this.basicTabPage)
                         {
-                            // Effects are changed before the option values are read. A conversion
-                            // error below throws after this slide's effects have already been
-                            // modified, and the outer catch then skips the remaining slides.
-                            ApplyTriggerDelays(ref effs);
+                            // Effects are changed after the option values are read. A conversion
+                            // error below throws before this slide's effects are modified.
 
                             // The three radio buttons are stored as 0, 1 or 2, and the branches
                             // below depend on that encoding.
@@ -369,6 +369,7 @@ namespace AnimationDemo
                                 Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(150944),
                                     Resources3.StringTable.GetString2(262676), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(391396));
                             }
+                            ApplyTriggerDelays(ref effs);
                         }
                         else if (this.effectIndexComboBox.SelectedTab == this.previewTabPage)
                         {
@@ -431,6 +432,7 @@ namespace AnimationDemo
             }
             catch
             {
+                DialogResult = System.Windows.Forms.DialogResult.None;
             }
             // Tagging runs in its own try, after the apply loop. Shapes collected before an
             // earlier failure are still tagged.
