@@ -109,8 +109,11 @@ namespace AnimationDemo
 					}
 				}
 				// The last open timeline is only stored here, after the loop; when the list is
-				// empty this adds null.
-				timelines.Add(timeline);
+				// empty there is none to add.
+				if (timeline != null)
+				{
+					timelines.Add(timeline);
+				}
 				foreach (EffectTimeline group in timelines)
 				{
 					// Modes 0 and 1 flatten each timeline's triggers; modes 2 and 3 sequence them,
@@ -563,25 +566,49 @@ namespace AnimationDemo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MinTextToSlider(object sender, EventArgs e)
 		{
-			previewSourceSelector.Value = Convert.ToInt32(Convert.ToSingle(linkedTextBoxFour.Text) * 100f);
+			float value;
+			if (float.TryParse(linkedTextBoxFour.Text, out value))
+			{
+				float scaled = value * 100f;
+				if ((double)scaled >= Convert.ToDouble(previewSourceSelector.Minimum) && (double)scaled <= Convert.ToDouble(previewSourceSelector.Maximum))
+				{
+					previewSourceSelector.Value = Convert.ToInt32(scaled);
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MaxTextToSlider(object sender, EventArgs e)
 		{
-			previewListSelector.Value = Convert.ToInt32(Convert.ToSingle(linkedTextBoxFive.Text) * 100f);
+			float value;
+			if (float.TryParse(linkedTextBoxFive.Text, out value))
+			{
+				float scaled = value * 100f;
+				if ((double)scaled >= Convert.ToDouble(previewListSelector.Minimum) && (double)scaled <= Convert.ToDouble(previewListSelector.Maximum))
+				{
+					previewListSelector.Value = Convert.ToInt32(scaled);
+				}
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void StartValueTextToSlider(object sender, EventArgs e)
 		{
-			pauseTargetSelector.Value = Convert.ToInt32(Convert.ToSingle(linkedTextBoxTwo.Text) * 100f);
+			float value;
+			if (float.TryParse(linkedTextBoxTwo.Text, out value))
+			{
+				pauseTargetSelector.Value = Convert.ToInt32(value * 100f);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void StepTextToSlider(object sender, EventArgs e)
 		{
-			pauseListSelector.Value = Convert.ToInt32(Convert.ToSingle(linkedTextBoxThree.Text) * 100f);
+			float value;
+			if (float.TryParse(linkedTextBoxThree.Text, out value))
+			{
+				pauseListSelector.Value = Convert.ToInt32(value * 100f);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -614,7 +641,11 @@ namespace AnimationDemo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DurationTextToSlider(object sender, EventArgs e)
 		{
-			oneValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(linkedTextBoxOne.Text) * 100f);
+			float value;
+			if (float.TryParse(linkedTextBoxOne.Text, out value))
+			{
+				oneValueUpDown.Value = Convert.ToInt32(value * 100f);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
