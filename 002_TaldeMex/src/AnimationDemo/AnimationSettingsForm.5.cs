@@ -29,14 +29,24 @@ namespace AnimationDemo
         {
             // This is the reverse conversion: "2.35" gives 235. Text that is not numeric makes
             // Convert.ToSingle throw.
-            originListSelector.Value = Convert.ToInt32(Convert.ToSingle(offsetNumericBox.Text) * 100.0f);
+            try
+            {
+                originListSelector.Value = Convert.ToInt32(Convert.ToSingle(offsetNumericBox.Text) * 100.0f);
+            }
+            catch
+            { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDelaySpin(object sender, EventArgs e)
         {
             // Seconds in the text are stored as hundredths in the spin, for example "0.5" becomes
             // 50.
-            anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(delaySpinBox.Text) * 100.0f);
+            try
+            {
+                anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(delaySpinBox.Text) * 100.0f);
+            }
+            catch
+            { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDelayText(object sender, EventArgs e)
@@ -62,13 +72,23 @@ namespace AnimationDemo
         private void UpdateDurationSpin(object sender, EventArgs e)
         {
             // Duration text is converted to hundredths, for example "1.25" becomes 125.
-            absoluteValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(durationText.Text) * 100.0f);
+            try
+            {
+                absoluteValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(durationText.Text) * 100.0f);
+            }
+            catch
+            { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRepeatSpin(object sender, EventArgs e)
         {
             // Text is stored as hundredths in amountSpin.
-            amountSpin.Value = Convert.ToInt32(Convert.ToSingle(delayNumericBox.Text) * 100.0f);
+            try
+            {
+                amountSpin.Value = Convert.ToInt32(Convert.ToSingle(delayNumericBox.Text) * 100.0f);
+            }
+            catch
+            { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateRepeatText(object sender, EventArgs e)
@@ -86,7 +106,12 @@ namespace AnimationDemo
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateAmountSpin(object sender, EventArgs e)
         {
-            repeatSpin.Value = Convert.ToInt32(Convert.ToSingle(amountText.Text) * 100.0f);
+            try
+            {
+                repeatSpin.Value = Convert.ToInt32(Convert.ToSingle(amountText.Text) * 100.0f);
+            }
+            catch
+            { }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSelectedPreset(object sender, EventArgs e)
