@@ -230,7 +230,6 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCommandTypeChanged(object sender, EventArgs e)
         {
-            if (this.isUpdating)
             {
                 CommandEffect effect = this.currentBehavior.CommandEffect;
                 try
@@ -279,6 +278,10 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCommandValueSelected(object sender, EventArgs e)
         {
+            if (this.isUpdating)
+            {
+                return;
+            }
             CommandEffect effect = this.currentBehavior.CommandEffect;
             try
             {
