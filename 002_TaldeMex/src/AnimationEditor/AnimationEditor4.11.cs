@@ -40,12 +40,11 @@ namespace AnimationEditor
 				}
 				if (item.ObjValue != null)
 				{
-					// If the list still ends with a placeholder, the chosen item is removed here,
-					// as shown.
+					// If the list still ends with a placeholder, that placeholder is removed here.
 					AnimationModels.ValueItem lastItem = this.ThumbnailJ.Items[this.ThumbnailJ.Items.Count - 1] as AnimationModels.ValueItem;
 					if (lastItem.ObjValue == null)
 					{
-						this.ThumbnailJ.Items.Remove(item);
+						this.ThumbnailJ.Items.Remove(lastItem);
 					}
 					bool flag = false;
 					Microsoft.Office.Interop.PowerPoint.PropertyEffect propertyEffect = this.currentBehavior.PropertyEffect;
