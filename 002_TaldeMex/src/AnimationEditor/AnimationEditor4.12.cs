@@ -326,7 +326,7 @@ namespace AnimationEditor
                         }
                         if (i * num4 == num3)
                         {
-                            selectedIndex = i;
+                            selectedIndex = Math.Min(i, ThumbnailC.Items.Count - 1);
                             break;
                         }
                     }
