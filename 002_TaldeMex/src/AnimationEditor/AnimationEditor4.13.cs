@@ -380,7 +380,7 @@ namespace AnimationEditor
                                             // lightness scaled to 0 to 100; for example, a
                                             // lightness of 0.5 gives 50.
                                             int d = (int)(C.GetLightness() * 100d);
-                                            ColorPickerA.SetSelectedDisplayValue(d);
+                                            ColorPickerA.SetSelectedDisplayValue(d, i);
                                         }
                                         catch (SystemException a)
                                         {
@@ -397,7 +397,7 @@ namespace AnimationEditor
                                             // for example, 500 / 9.99 is about 50.05, which gives
                                             // 50, and 999 gives 100.
                                             int h = Convert.ToInt32(Convert.ToInt32(e.Value) / 9.99);
-                                            ColorPickerA.SetSelectedDisplayValue(h);
+                                            ColorPickerA.SetSelectedDisplayValue(h, i);
                                         }
                                         catch (SystemException)
                                         {
