@@ -172,10 +172,9 @@ namespace AnimationEditor
 				else if (tb == ThumbnailA)
 				{
 					// The trigger shape is only set while the trigger type is "on shape click".
-					// This test reads the current effect's timing even when a tagged effect gave
-					// the timing. If the item does not hold a Shape, the cast throws and the error
-					// is ignored.
-					if (currentEffect.Timing.TriggerType == Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
+					// This test reads the same timing that was found above. If the item does not
+					// hold a Shape, the cast throws and the error is ignored.
+					if (timing.TriggerType == Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
 					{
 						try
 						{
