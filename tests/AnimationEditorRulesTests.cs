@@ -201,6 +201,25 @@ namespace Tests
             Assert.Equal(delay, timing.TriggerDelayTime);
         }
 
+        // The picked With Previous effect's menu starts it at the end of its group, which begins at the last effect before it
+        // that is not With Previous; effects after it that start on a click are not part of it.
+        [Fact]
+        public void PickedWithPreviousEffectStartsAtTheEndOfItsGroup()
+        {
+            Effects()[0].Timing.TriggerDelayTime = 1f;
+            Effects()[0].Timing.Duration = 2f;
+            Effects()[1].Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+            Effects()[2].Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerOnPageClick;
+            Timing timing = Effects()[1].Timing;
+            Pick(1);
+
+            Press("ProgressBarZ");
+            Choose("PreviewContextMenu", "PreviewMenuItemC");
+
+            Until(() => timing.TriggerDelayTime == 3f);
+            Assert.Equal(3f, timing.TriggerDelayTime);
+        }
+
         // The behaviour menu's items, in the order the layout gives them, each add their behaviour after the picked
         // effect's own, set as the code sets it.
         [Theory]

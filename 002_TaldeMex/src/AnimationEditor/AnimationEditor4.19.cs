@@ -605,9 +605,8 @@ namespace AnimationEditor
                     {
                         // Gathers the effects grouped with the current one. The backward pass adds
                         // the earlier effects and stops at the first one not triggered With
-                        // Previous. That effect is still added, since it starts the group. The
-                        // backward walk also stops at any such effect it meets before reaching the
-                        // current one.
+                        // Previous. That effect is still added, since it starts the group. Effects
+                        // met before reaching the current one are passed over by the backward walk.
                         var list2 = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                         bool flag = false;
                         for (int i = list.Count - 1; i >= 0; i--)
@@ -620,7 +619,7 @@ namespace AnimationEditor
                             {
                                 list2.Add(list[i]);
                             }
-                            if (list[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                            if (flag && list[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                             {
                                 break;
                             }
@@ -673,14 +672,14 @@ namespace AnimationEditor
                         }
                     }
                 }
-                else
+                else if (currentEffect != null && currentBehavior != null)
                 {
                     // The search starts from this behaviour's own delay. The result is therefore
                     // never earlier than where the behaviour already starts.
                     float num = currentBehavior.Timing.TriggerDelayTime;
                     // Starts at index 1 and skips the current behaviour. It keeps the latest delay
                     // + duration among the other behaviours of the effect.
-                    for (int i = 1; i < currentEffect.Behaviors.Count; i++)
+                    for (int i = 1; i <= currentEffect.Behaviors.Count; i++)
                     {
                         if (currentBehavior != currentEffect.Behaviors[i] && currentEffect.Behaviors[i].Timing.TriggerDelayTime + currentEffect.Behaviors[i].Timing.Duration > num)
                         {
