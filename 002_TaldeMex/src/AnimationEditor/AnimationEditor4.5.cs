@@ -359,6 +359,10 @@ namespace AnimationEditor
 			catch
 			{
 			}
+			finally
+			{
+				this.effectList.ResumeLayout();
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
