@@ -473,11 +473,11 @@ namespace AnimationEditor
                     try
                     {
                         int rgb = currentEffect.EffectParameters.Color2.RGB;
-                        string hex = Convert.ToString(rgb, 16);
+                        string hex = Convert.ToString(rgb, 16).PadLeft(8, '0');
                         System.Drawing.Color color = System.Drawing.Color.FromArgb(
-                            int.Parse(hex.Substring(1, 2), NumberStyles.AllowHexSpecifier),
-                            int.Parse(hex.Substring(3, 2), NumberStyles.AllowHexSpecifier),
-                            int.Parse(hex.Substring(5, 2), NumberStyles.AllowHexSpecifier));
+                            int.Parse(hex.Substring(6, 2), NumberStyles.AllowHexSpecifier),
+                            int.Parse(hex.Substring(4, 2), NumberStyles.AllowHexSpecifier),
+                            int.Parse(hex.Substring(2, 2), NumberStyles.AllowHexSpecifier));
                         TextBoxD.Value = color;
                     }
                     catch
