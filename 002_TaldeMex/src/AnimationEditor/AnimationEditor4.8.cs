@@ -120,15 +120,23 @@ namespace AnimationEditor
                     // now being shown.
                     fromTextBox.SetTagValue(effect);
                     toTextBox.SetTagValue(effect);
-                    // With only one of From and To set, the other box is enabled but its text is
-                    // not replaced, so it keeps whatever it showed before.
+                    // With only one of From and To set, the other box is enabled and its text is
+                    // cleared.
                     if (effect.From != null)
                     {
                         fromTextBox.Text = InvokeStaticMember(typeof(string), Resources3.StringTable.GetString2(68754), Resources3.StringTable.GetString2(57112), (object)effect.From);
                     }
+                    else
+                    {
+                        fromTextBox.Text = string.Empty;
+                    }
                     if (effect.To != null)
                     {
                         toTextBox.Text = InvokeStaticMember(typeof(string), Resources3.StringTable.GetString2(68754), Resources3.StringTable.GetString2(57112), (object)effect.To);
+                    }
+                    else
+                    {
+                        toTextBox.Text = string.Empty;
                     }
                 }
             }
