@@ -189,6 +189,10 @@ namespace AnimationEditor
             catch (System.ExecutionEngineException) { }
 
             catch (System.SystemException) { }
+            finally
+            {
+                IsExporting = false;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
