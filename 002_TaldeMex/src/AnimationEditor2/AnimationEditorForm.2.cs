@@ -207,7 +207,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
             var fd = new System.Windows.Forms.OpenFileDialog();
             fd.Multiselect = false;
             fd.Title = "Open File";
-            fd.Filter = "PowerPoint Presentation|*.pptx;*.ppt";
+            fd.Filter = "Image Files|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
             if (fd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 var newShape = PresentationFlashExport.FlashExporter.ReplaceWithPicture(shapeObj.Shape, fd.FileName);
@@ -557,6 +557,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     this.dividedEquallyCheck.Checked = obj1.IsDividedEqually;
                     // Text is read from TextFrame2 only for text shapes, because other shapes may
                     // have no usable text frame.
+                    this.shapeTextBox.Tag = null;
                     this.shapeTextBox.Text = obj.IsTextShape ? obj.Shape.TextFrame2.TextRange.Text : "";
                     // The tag ties shapeTextBox to the shown shape. ShapeTextChanged and
                     // ReplaceImageClick act on the shape stored here.
