@@ -250,6 +250,10 @@ namespace AnimationEditor2
 		private void OnTreeMouseDown(object sender, MouseEventArgs e)
 		{
 			TreeNode nodeAt = animationTree.GetNodeAt(e.X, e.Y);
+			// Remembers the click count for the BeforeSelect and BeforeCollapse handlers, which
+			// cancel when it is 2 or more, so a double-click jumps to PowerPoint without changing
+			// the tree selection or collapsing the node.
+			selectedIndex = e.Clicks;
 			// Clicks left of the node's label, on the indent or expand glyph, are ignored here, so
 			// expanding a node does not also select it or open the menu.
 			if (nodeAt != null && nodeAt.Bounds.Left < e.X)
@@ -295,10 +299,6 @@ namespace AnimationEditor2
 			{
 				SaveSelectedNodeData();
 			}
-			// Remembers the click count for the BeforeSelect and BeforeCollapse handlers, which
-			// cancel when it is 2 or more, so a double-click jumps to PowerPoint without changing
-			// the tree selection or collapsing the node.
-			selectedIndex = e.Clicks;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -322,6 +322,7 @@ namespace AnimationEditor2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnTreeKeyDown(object sender, KeyEventArgs e)
 		{
+			selectedIndex = 0;
 			if (e.KeyCode == Keys.Delete)
 			{
 				TreeNode selectedNode = animationTree.SelectedNode;
@@ -440,6 +441,7 @@ namespace AnimationEditor2
 				treeNode4.Text = flashAnimationStyle5.Name;
 				treeNode4.Tag = flashAnimationStyle5;
 				animationTree.Nodes.Insert(treeNode3.Index + 1, treeNode4);
+				animationSource.GetStyles().Insert(animationSource.GetStyles().IndexOf(flashAnimationStyle4) + 1, flashAnimationStyle5);
 				// The selected slide and every slide after it move, in order, into a new group
 				// inserted right after the old one. For example, splitting at the third of five
 				// slides leaves two slides behind and moves three.
