@@ -47,7 +47,7 @@ namespace AnimationEditor3
 					global::AnimationModels.ValueItem lastItem = this.propertyComboBox.Items[this.propertyComboBox.Items.Count - 1] as global::AnimationModels.ValueItem;
 					if (lastItem.ObjValue == null)
 					{
-						this.propertyComboBox.Items.Remove(valueItem);
+						this.propertyComboBox.Items.Remove(lastItem);
 					}
 					bool flag = false;
 					global::Microsoft.Office.Interop.PowerPoint.PropertyEffect propertyEffect = this.selectedBehavior.PropertyEffect;
