@@ -222,7 +222,7 @@ namespace AnimationEditor3
 							}
 							if (((position * step) == percent))
 							{
-								selectedIndex = position;
+								selectedIndex = Math.Min(position, choiceBox.Items.Count - 1);
 								break;
 							}
 						}
