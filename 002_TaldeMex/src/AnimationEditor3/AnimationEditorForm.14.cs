@@ -260,7 +260,7 @@ return;
 
 // The colour is stored as BGR hex text. It is then read back as an integer for the hint display,
 // and a failed conversion leaves the display unchanged.
-pointA.Value = Conversion.ColorMatcher.ToBgrHex(LtWock3cahH.Value);
+pointA.Value = Conversion.ColorMatcher.ToBgrHex(c);
 
 Microsoft.Office.Interop.PowerPoint.AnimationPoint currentPoint = hintContent.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
 if (currentPoint != null && (object)currentPoint == (object)pointA)
