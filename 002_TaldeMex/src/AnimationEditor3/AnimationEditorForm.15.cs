@@ -74,13 +74,13 @@ namespace AnimationEditor3
                     {
                         try
                         {
-                            // After reversing, the slider markers are repositioned from each
-                            // point's Value rather than its Time. A point whose value cannot be
-                            // used as a position throws, and that marker is left where it was.
-                            this.hintContent.SetPointPosition(this.selectedBehavior.PropertyEffect.Points[i + 1].Value, i);
+                            // After reversing, each point's Value is pushed back to its slider
+                            // marker. A failure is logged and that marker is left as it was.
+                            this.hintContent.SetSelectedDisplayValue(this.selectedBehavior.PropertyEffect.Points[i + 1].Value, i);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            XmlActivityLogger.GetInstance().WriteEntry("ApplyEffectTiming", ex.Message, true);
                         }
                     }
                     break;
@@ -106,7 +106,7 @@ namespace AnimationEditor3
                                     // conversion throws on non-numeric text, and the catch skips
                                     // that point.
                                     int value = Convert.ToInt32(Convert.ToInt32(point.Value) / 9.99);
-                                    this.hintContent.SetSelectedDisplayValue(value);
+                                    this.hintContent.SetSelectedDisplayValue(value, i);
                                 }
                                 catch (SystemException)
                                 {
@@ -124,7 +124,7 @@ namespace AnimationEditor3
                                     // The slider shows colour points by lightness. GetLightness
                                     // returns a fraction, so it is scaled to a 0–100 whole number,
                                     // truncating (0.456 becomes 45).
-                                    this.hintContent.SetSelectedDisplayValue((int)(hsl.GetLightness() * 100d));
+                                    this.hintContent.SetSelectedDisplayValue((int)(hsl.GetLightness() * 100d), i);
                                 }
                                 catch (SystemException ex)
                                 {
