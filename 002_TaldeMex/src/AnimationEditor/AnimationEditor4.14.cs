@@ -428,6 +428,7 @@ namespace AnimationEditor
             }
             catch (System.SystemException)
             {
+                this.isUpdating = false;
             }
 
         }

@@ -114,7 +114,7 @@ namespace AnimationEditor3
         {
             // Blocks the selection handlers while the combos are filled programmatically, so
             // loading the effect never writes default To values back to it. The flag is cleared
-            // only on the success path; if a SystemException is thrown, it is left set.
+            // on the success path and also when a SystemException is thrown.
             suppressEvents = true;
             if (animationItems.Count <= 0)
             {
@@ -163,6 +163,7 @@ namespace AnimationEditor3
             }
             catch (SystemException)
             {
+                suppressEvents = false;
             }
         }
 
