@@ -544,13 +544,13 @@ namespace AnimationEditor3
 		}
 
 		/// <summary>
-		/// This runs only while suppressEvents is true, which is the reverse of the other handlers.
-		/// The lists are therefore rebuilt only from LoadCommandEffect's selection, and a user
-		/// change is ignored.
+		/// This runs both while suppressEvents is true and on a user change. The lists are
+		/// rebuilt from LoadCommandEffect's selection as well as from a user pick, which also
+		/// writes the new type to the effect.
 		/// </summary>
 		private void OnCommandTypeChanged(object sender, EventArgs e)
 		{
-			if (!suppressEvents)
+			if (selectedBehavior == null)
 			{
 				return;
 			}
@@ -583,8 +583,8 @@ namespace AnimationEditor3
 							commandCombo.Items.Add(new AnimationModels.ValueItem(1, StringTable.GetString2(209866), null));
 							break;
 					}
-					// Selecting the first entry here fires the command selection handlers, which
-					// may overwrite the effect's Command before SelectCommandItem runs.
+					// Selecting the first entry here fires the command selection handler, which
+					// writes it to the effect's Command only on a user change, not while loading.
 					commandCombo.SelectedIndex = 0;
 				}
 			}
@@ -599,6 +599,10 @@ namespace AnimationEditor3
 		/// </summary>
 		private void OnCommandNameChanged(object sender, EventArgs e)
 		{
+			if (suppressEvents)
+			{
+				return;
+			}
 			Microsoft.Office.Interop.PowerPoint.CommandEffect commandEffect = selectedBehavior.CommandEffect;
 			try
 			{
