@@ -374,6 +374,7 @@ namespace AnimationEditor
                 // Rebuild the subtype list for the stored type before searching for the stored
                 // subtype, because the list depends on the type.
                 this.PopulateSubtypes(effect.Type);
+                this.ThumbnailP.Enabled = this.ThumbnailP.Items.Count > 0;
                 foreach (object subOption in this.ThumbnailP.Items)
                 {
                     ValueItem subItem = subOption as ValueItem;

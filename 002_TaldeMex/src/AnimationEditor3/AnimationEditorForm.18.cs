@@ -53,6 +53,7 @@ namespace AnimationEditor3
                 // matched against the list. A stored subtype that the type does not offer leaves
                 // nothing selected.
                 PopulateSubtypes(filterEffect.Type);
+                subtypeComboBox.Enabled = subtypeComboBox.Items.Count > 0;
                 foreach (object obj2 in subtypeComboBox.Items)
                 {
                     ValueItem subtypeItem = obj2 as ValueItem;
