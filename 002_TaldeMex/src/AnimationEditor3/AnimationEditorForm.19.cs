@@ -389,7 +389,7 @@ namespace AnimationEditor3 {
                 }
                 else if (checkBox == smoothEndCheckBox) {
                     timing.SmoothEnd = (checkBox.Checked ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
-                    decelerateBox.Text = timing.Decelerate.ToString();
+                    decelerateBox2.Text = timing.Decelerate.ToString();
                 }
             }
 
@@ -703,6 +703,7 @@ namespace AnimationEditor3 {
                                 behaviorList.ClearSelected();
                                 if (behaviorList.Items.Count > index) {
                                     behaviorList.SelectedIndex = index;
+                                    selectionChanged = true;
                                 }
                             }
                         }
