@@ -322,13 +322,13 @@ namespace AnimationEditor3
                         }
                     }
                 }
-                else
+                else if (currentEffect != null && selectedBehavior != null)
                 {
                     // The step list is treated as one group. The result is the latest end among
                     // all other steps, but never earlier than the selected step's own delay.
                     float latestEnd = selectedBehavior.Timing.TriggerDelayTime;
 
-                    for (int h = 1; h < currentEffect.Behaviors.Count; h++)
+                    for (int h = 1; h <= currentEffect.Behaviors.Count; h++)
                     {
                         // The selected step is skipped so that its own end does not count toward
                         // the target.
