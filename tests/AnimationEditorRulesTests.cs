@@ -155,6 +155,17 @@ namespace Tests
             Assert.Equal(0.5f, Effects()[0].Timing.Duration);
         }
 
+        // A picked motion path's options show its two path choices, the stored one selected.
+        [Fact]
+        public void PickedMotionPathShowsItsPathChoice()
+        {
+            slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectPathDown);
+            Pick(3);
+
+            ComboBox choice = Control<ComboBox>("ThumbnailD");
+            Assert.Equal(new[] { 2, 1 }, new[] { choice.Items.Count, choice.SelectedIndex });
+        }
+
         // Up and down swap the picked effect with its neighbour; up on the first sends it last, down on the last sends it first.
         [Theory]
         [InlineData(1, "ProgressBarT", new[] { 1, 0, 2 })]

@@ -516,7 +516,13 @@ namespace AnimationEditor
                     TextBoxD.Visible = false;
                     ToggleG.Visible = false;
                     // Index 0 stands for a relative path and 1 for every other state, including
-                    // mixed, so the list must keep that order.
+                    // mixed, so the list must keep that order. The caller fills the list only after
+                    // this returns, so the index is set here only when the list already holds both
+                    // entries, and otherwise by the caller once they are added.
+                    if (ThumbnailD.Items.Count < 2)
+                    {
+                        break;
+                    }
                     if (currentEffect.EffectParameters.Relative == MsoTriState.msoTrue)
                     {
                         ThumbnailD.SelectedIndex = 0;

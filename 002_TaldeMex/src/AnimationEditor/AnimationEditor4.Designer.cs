@@ -58,6 +58,10 @@ namespace AnimationEditor
                     {
                         ThumbnailD.Items.Add(pp);
                     }
+                    if (pt == ParamType.Param_Path && ThumbnailD.Items.Count > 1)
+                    {
+                        ThumbnailD.SelectedIndex = currentEffect.EffectParameters.Relative == Microsoft.Office.Core.MsoTriState.msoTrue ? 0 : 1;
+                    }
                 }
 
                 var sp = currentEffect.Shape;

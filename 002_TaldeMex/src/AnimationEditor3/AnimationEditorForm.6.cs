@@ -252,7 +252,12 @@ namespace AnimationEditor3
                     ugYocltimyE.Visible = false;
                     // The selection is made by index, which assumes entry 0 means relative and
                     // entry 1 means absolute. The caller fills the items only after this method
-                    // returns, so the index is set while the box may still be empty.
+                    // returns, so the index is set here only when the box already holds both
+                    // entries, and otherwise by the caller once the items are added.
+                    if (paramComboBox.Items.Count < 2)
+                    {
+                        return;
+                    }
                     if (currentEffect.EffectParameters.Relative == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
                         paramComboBox.SelectedIndex = 0;
@@ -318,6 +323,10 @@ namespace AnimationEditor3
                         foreach (AnimationModels.ValueItem paramItem in paramItems)
                         {
                             paramComboBox.Items.Add((object)paramItem);
+                        }
+                        if (paramType == SyvoMex.ParamType.Param_Path && paramComboBox.Items.Count > 1)
+                        {
+                            paramComboBox.SelectedIndex = currentEffect.EffectParameters.Relative == Microsoft.Office.Core.MsoTriState.msoTrue ? 0 : 1;
                         }
                     }
                     Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel level;
