@@ -33,10 +33,10 @@ namespace AnimationImport
 			PowerPoint.MsoAnimEffect effectId = (PowerPoint.MsoAnimEffect)Enum.Parse(typeof(PowerPoint.MsoAnimEffect), effectNode.GetAttribute("effectID"));
 			PowerPoint.Effect effect = null;
 			PowerPoint.Sequence sequence = slide.TimeLine.MainSequence;
-			// The second test converts the result of HasAttribute, not the attribute's text, so
-			// any isInteractive attribute sends the effect to a new interactive sequence, even one
-			// whose value is "false".
-			if (effectNode.HasAttribute("isInteractive") && Convert.ToBoolean(effectNode.HasAttribute("isInteractive")))
+			// The second test converts the attribute's text, so only an isInteractive attribute
+			// whose value is true sends the effect to a new interactive sequence.
+			bool isInteractive;
+			if (effectNode.HasAttribute("isInteractive") && bool.TryParse(effectNode.GetAttribute("isInteractive"), out isInteractive) && isInteractive)
 			{
 				sequence = slide.TimeLine.InteractiveSequences.Add();
 				effectNode.SelectSingleNode("animation/parallel/cTn/stCondLst/cond");
@@ -114,16 +114,15 @@ namespace AnimationImport
 			{
 				if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.ColorBrightness))
 				{
-					// The converted value is the presence flag, not the attribute text, so num3 is
-					// always 1 or 0. An existing lum attribute therefore sets Brightness to 1. The
-					// rgb step below behaves the same way and sets RGB to 1.
-					float num3 = Convert.ToSingle(xmlElement4.HasAttribute("lum"));
+					// The attribute text is converted only when the lum attribute is present. The
+					// rgb step below behaves the same way.
+					float num3 = xmlElement4.HasAttribute("lum") ? Convert.ToSingle(xmlElement4.GetAttribute("lum")) : 0f;
 					if (xmlElement4.HasAttribute("lum") && num3 != effectParameters.Color2.Brightness)
 					{
 						effectParameters.Color2.Brightness = num3;
 					}
 				}
-				int num4 = Convert.ToInt32(xmlElement4.HasAttribute("rgb"));
+				int num4 = xmlElement4.HasAttribute("rgb") ? Convert.ToInt32(xmlElement4.GetAttribute("rgb")) : 0;
 				if (xmlElement4.HasAttribute("rgb") && num4 != effectParameters.Color2.RGB)
 				{
 					effectParameters.Color2.RGB = num4;
