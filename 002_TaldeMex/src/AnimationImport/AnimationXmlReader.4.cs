@@ -63,7 +63,7 @@ namespace AnimationImport
 				ShapeReferenceType referenceType = ShapeReferenceType.ShapeIndex;
 				int index = -1;
 				Shape sourceShape = null;
-				if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(""), out referenceType) && referenceType == ShapeReferenceType.SolutionShape)
+				if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(StringTable.GetString2(92738)), out referenceType) && referenceType == ShapeReferenceType.SolutionShape)
 				{
 					if (xmlElement.HasAttribute(StringTable.GetString2(92714)))
 					{
@@ -98,11 +98,11 @@ namespace AnimationImport
 					Shape targetShape = sourceShape;
 					int targetIndex = -1;
 					XmlElement xmlElement2 = xmlElement.SelectSingleNode(StringTable.GetString2(83588)) as XmlElement;
-					if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(""), out referenceType) && referenceType == ShapeReferenceType.SolutionShape)
+					if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(StringTable.GetString2(92738)), out referenceType) && referenceType == ShapeReferenceType.SolutionShape)
 					{
-						if (xmlElement2 != null && xmlElement2.HasAttribute(StringTable.GetString2(93136)) && xmlElement.HasAttribute(StringTable.GetString2(93136)))
+						if (xmlElement2 != null && xmlElement2.HasAttribute(StringTable.GetString2(93136)))
 						{
-							string[] targetParts = xmlElement.GetAttribute(StringTable.GetString2(93136)).Split(new char[]
+							string[] targetParts = xmlElement2.GetAttribute(StringTable.GetString2(93136)).Split(new char[]
 							{
 								','
 							});
@@ -248,7 +248,7 @@ namespace AnimationImport
 			foreach (XmlElement xmlElement in xmlNodeList)
 			{
 				ShapeReferenceType referenceType = ShapeReferenceType.SolutionShape;
-				if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(""), out referenceType) && referenceType == ShapeReferenceType.SolutionShape && xmlElement.HasAttribute(StringTable.GetString2(92714)))
+				if (xmlElement.HasAttribute(StringTable.GetString2(92738)) && Enum.TryParse<ShapeReferenceType>(xmlElement.GetAttribute(StringTable.GetString2(92738)), out referenceType) && referenceType == ShapeReferenceType.SolutionShape && xmlElement.HasAttribute(StringTable.GetString2(92714)))
 				{
 					string[] parts = xmlElement.GetAttribute(StringTable.GetString2(92714)).Split(new char[]
 					{
