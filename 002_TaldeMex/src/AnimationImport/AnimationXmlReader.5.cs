@@ -60,7 +60,7 @@ namespace AnimationImport
                 addedEffect.Exit = (MsoTriState)Enum.Parse(typeof(MsoTriState), node.GetAttribute(StringTable.GetString2(68664)));
 
             if (node.HasAttribute(StringTable.GetString2(83604)))
-                addedEffect.Paragraph = System.Convert.ToInt32(nodeID.GetAttribute(StringTable.GetString2(83604)));
+                addedEffect.Paragraph = System.Convert.ToInt32(node.GetAttribute(StringTable.GetString2(83604)));
 
             XmlElement effectNode = node.SelectSingleNode(StringTable.GetString2(83832)) as XmlElement;
             EffectParameters parameters = addedEffect.EffectParameters;
