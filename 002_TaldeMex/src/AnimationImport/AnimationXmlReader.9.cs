@@ -50,16 +50,16 @@ namespace AnimationImport
                         {
                             // The value is rewritten only when its string form differs from the
                             // attribute. A null current value goes through the else branch, which
-                            // sets 0 first so the point holds a number before the integer from the
+                            // sets 0 first so the point holds a number before the number from the
                             // attribute is assigned.
                             if (thisPoint.Value != null && InvokeStringMethod(thisPoint.Value) != me.GetAttribute(Resources3.StringTable.GetString2(71970)))
                             {
-                                thisPoint.Value = Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                                thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                             }
                             else
                             {
                                 thisPoint.Value = 0;
-                                thisPoint.Value = Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                                thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                             }
                         }
                         catch
@@ -68,7 +68,7 @@ namespace AnimationImport
                             // reset to 0 and assigned again; a parse failure here is not caught
                             // and propagates to the caller.
                             thisPoint.Value = 0;
-                            thisPoint.Value = Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                            thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                         }
                         break;
 
