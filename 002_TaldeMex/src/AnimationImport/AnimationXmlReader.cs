@@ -474,9 +474,10 @@ namespace AnimationImport
 					{
 						Shape = shape
 					}.MatchesShape);
-					if (shapes.FindIndex(match) != -1)
+					int index = shapes.FindIndex(match);
+					if (index != -1)
 					{
-						shapes.Remove(shape);
+						shapes.RemoveAt(index);
 					}
 				}
 			}
