@@ -361,13 +361,13 @@ namespace AnimationLibraryUi
 
                     string oldcategory = data.Category;
                     SettingsForm proppage = new SettingsForm(new MotionPathEditor(data.Source), data);
-                    // Only a changed category needs reloading. Both the old group and the new
-                    // group are refreshed, so the item leaves one and shows up in the other.
+                    // Only a changed category needs reloading. The item is taken out of the old
+                    // group and the new group is refreshed, so the item shows up there.
                     if (proppage.ShowModalWithHook(null) == DialogResult.OK && oldcategory != data.Category)
                     {
                         // ReloadLibData(string) picks the reload based on the selected tab. This
                         // works here only because this branch runs while the path tab is selected.
-                        ReloadLibAndRefresh(oldcategory);
+                        RemoveItemByName(oldcategory, data.Id);
                         ReloadLibAndRefresh(data.Category);
                     }
                 }

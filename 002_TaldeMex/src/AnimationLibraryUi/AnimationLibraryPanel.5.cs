@@ -201,11 +201,10 @@ namespace AnimationLibraryUi
                     PageEntry shapeInfo = fileOp.GetShapeAt(i);
 
                     #region 排除已有的自定义动画
-                    // Only entries from other categories that are already listed are skipped.
-                    // Entries of the target category are always re-added, so a second call for the
-                    // same group adds its items again.
+                    // Entries from other categories and entries already listed are skipped, so a
+                    // second call for the same group adds nothing again.
                     if (shapeInfo.Category != groupName
-                        && this.libItems.Find(s => s.Id == shapeInfo.Id && s.Category == shapeInfo.Category) != null)
+                        || this.libItems.Find(s => s.Id == shapeInfo.Id && s.Category == shapeInfo.Category) != null)
                     {
                         continue;
                     }
@@ -397,7 +396,7 @@ namespace AnimationLibraryUi
 
         /// <summary>
         /// The path version of AddAnimationGroupShapes, searching pathPanel instead. Entries of the
-        /// target group are re-added on each call.
+        /// target group that are already listed are skipped.
         /// </summary>
         private void AddPathGroupShapes(string groupName)
         {
@@ -428,7 +427,7 @@ namespace AnimationLibraryUi
 
                     #region 排除已有的自定义动画
                     if (shapeInfo.Category != groupName
-                        && this.libItems.Find(s => s.Id == current.Id && s.Category == current.Category) != null)
+                        || this.libItems.Find(s => s.Id == current.Id && s.Category == current.Category) != null)
                     {
                         continue;
                     }
