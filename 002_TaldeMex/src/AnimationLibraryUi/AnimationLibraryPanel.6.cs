@@ -106,7 +106,7 @@ namespace AnimationLibraryUi
                             bmp = ImageResources2.LoadImage05();
                             if (File.Exists(info.Subtitle))
                             {
-                                bmp = (Bitmap) Image.FromFile(info.Subtitle);
+                                using (Image src = Image.FromFile(info.Subtitle)) { bmp = new Bitmap(src); }
                                 // The preview limit is 100 wide by 70 (0x46) high. For example, a
                                 // 200x140 file is shrunk to fit and written back over the
                                 // original, so later loads read the smaller file and skip this
@@ -192,7 +192,7 @@ namespace AnimationLibraryUi
                         bmp = ImageResources2.LoadImage05();
                         if (File.Exists(temp.Subtitle))
                         {
-                            bmp = (Bitmap) Image.FromFile(temp.Subtitle);
+                            using (Image src = Image.FromFile(temp.Subtitle)) { bmp = new Bitmap(src); }
                             // The same 100x70 limit and write-back apply as in the full load.
                             if ((bmp.Width > 100) || (bmp.Height > 0x46))
                             {
