@@ -199,7 +199,7 @@ namespace AnimationPathEditor
 				foreach(PocketTable.Models.Row row in arr)
 				{
 					var cell = row.Cells[1];
-					var type = (MotionPathEditor.PathCommand)row.Tag;
+					var type = ((StrokeRecorder)row.Tag).Style;
 					
 					if(type == MotionPathEditor.PathCommand.Close)
 					{
