@@ -380,8 +380,10 @@ namespace AnimationPersistence
                 string str2 = effectFolder + settings.FileName;
                 // The selected group's value is split on '-' to give the parameter values. For
                 // example, "1-2" becomes ["1", "2"], which are consumed in order by
-                // ApplySavedEffects.
-                ApplySavedEffects(str2, settings.GroupItems.ElementAt<KeyValuePair<string, string>>(groupIndex).Value.Split('-').ToList<string>(), shape);
+                // ApplySavedEffects; an index past the stored groups gives no values.
+                ApplySavedEffects(str2, groupIndex >= 0 && groupIndex < settings.GroupItems.Count
+                    ? settings.GroupItems.ElementAt<KeyValuePair<string, string>>(groupIndex).Value.Split('-').ToList<string>()
+                    : new List<string>(), shape);
             }
             ShapeHelper.UpdateTag(shape, EncodedStrings.Get(61364));
         }
@@ -541,7 +543,7 @@ namespace AnimationPersistence
                 {
                     // An empty value keeps the stored parameters, but num is still advanced so
                     // later values stay aligned.
-                    if (parameterValues[num] != "")
+                    if (num < parameterValues.Count && parameterValues[num] != "")
                     {
                         parametersNode = EffectXmlHelper.Instance().ReplaceParameters(parametersNode, parameterValues[num]);
                         // ReplaceParameters returns a node that contains the parameters element,

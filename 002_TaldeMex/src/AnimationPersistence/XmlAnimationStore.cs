@@ -256,10 +256,9 @@ namespace AnimationPersistence
                                         {
                                             if (at == Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur)
                                             {
-                                                // This converts the enum member itself, not the
-                                                // value returned by PasteRepeatingAnimation, so the
-                                                // written numbers come from the enum definition.
-                                                int v = (int)at;
+                                                // This converts the value returned by
+                                                // PasteRepeatingAnimation for this property.
+                                                int v = Convert.ToInt32(animEffectsValue[animEffectsType.IndexOf(at)]);
                                                 if (v != (int)10)
                                                 {
                                                     defaultValues.SetAttribute("charsep", v.ToString());
@@ -267,7 +266,7 @@ namespace AnimationPersistence
                                             }
                                             else if (at == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
                                             {
-                                                defaultValues.SetAttribute("repeat", at.ToString());
+                                                defaultValues.SetAttribute("repeat", Convert.ToString(animEffectsValue[animEffectsType.IndexOf(at)]));
                                             }
                                         }
 
@@ -419,9 +418,11 @@ namespace AnimationPersistence
                 // folder path must already end with a separator.
                 string fileName = this.workFolder + animation.FileName;
                 // ParagraphIndex is used as a position in DelayMap's insertion order, not as a
-                // key, so ElementAt throws when it is at or beyond the number of entries; the
+                // key; when it is at or beyond the number of entries an empty list is used; the
                 // chosen value is split on '-' into one string per bookmarked step.
-                List<string> chars_repeat_values = new List<string>(animation.DelayMap.ElementAt(charsAndRepeatKey).Value.Split(new Char[] { '-' }));
+                List<string> chars_repeat_values = charsAndRepeatKey >= 0 && charsAndRepeatKey < animation.DelayMap.Count
+                    ? new List<string>(animation.DelayMap.ElementAt(charsAndRepeatKey).Value.Split(new Char[] { '-' }))
+                    : new List<string>();
 
                 this.ApplySequenceFromXml(fileName, chars_repeat_values, shape);
             }
@@ -502,9 +503,9 @@ namespace AnimationPersistence
                 Effect effect = null;
 
                 var sequence = slide.TimeLine.MainSequence;
-                // Only the presence of the attribute is tested, so any value, including "false",
-                // selects the interactive path.
-                if (xmlanimation.HasAttribute("interactive_sequence") && Convert.ToBoolean(xmlanimation.HasAttribute("interactive_sequence")))
+                // The attribute must be present and its value true to select the interactive path.
+                bool isInteractive;
+                if (xmlanimation.HasAttribute("interactive_sequence") && bool.TryParse(xmlanimation.GetAttribute("interactive_sequence"), out isInteractive) && isInteractive)
                 {
                 //作为交互动作添加动画
                 sequence = slide.TimeLine.InteractiveSequences.Add(-1); 
@@ -632,7 +633,7 @@ namespace AnimationPersistence
                     // charsAndRepeat is consumed positionally: each animation whose preset node
                     // has an "id" takes the next slot, and an empty string keeps the stored preset
                     // instead of jumping to a bookmark target.
-                    if (charsAndRepeat[i] != "")
+                    if (i < charsAndRepeat.Count && charsAndRepeat[i] != "")
                     {
                         presets_attr = AnimationImport.AnimationXmlReader.GetInstance().FindBookmarkTarget(presets_attr, charsAndRepeat[i]);
                         presets_attr = presets_attr.SelectSingleNode(Resources3.StringTable.GetString2(83832)) as XmlElement;
