@@ -519,9 +519,9 @@ namespace AnimationPresets
 				string filePath = GetInstance().GetWorkingDirectory() + settings.FileName;
 				Effect effect = null;
 				AnimationImport.AnimationXmlReader.GetInstance().AddEffectFromFile(filePath, shape, ref effect, null);
-				// The && binds before ||, so the block runs for any by-character preset even when
-				// the effect came back null; by-word presets never enter it.
-				if (effect != null && settings.TextUnitEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter || settings.TextUnitEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter)
+				// The block runs only when an effect was added and the preset is by-word or
+				// by-character.
+				if (effect != null && (settings.TextUnitEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord || settings.TextUnitEffect == Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter))
 				{
 					try
 					{
