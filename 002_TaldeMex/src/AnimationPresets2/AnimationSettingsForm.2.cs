@@ -348,6 +348,7 @@ namespace AnimationPresets2
                     // marker text written during a preset load is skipped only because isUpdating
                     // is set at that time.
                     settings.Duration = Convert.ToSingle(this.durationBox.Text);
+                    this.durationBox.Tag = (settings.Duration < 0f);
                     button.Tag = settings;
                 }
             }
@@ -393,7 +394,7 @@ namespace AnimationPresets2
                 {
                     text += StringTable.GetString2(122678);
                 }
-                if (this.firstPointBox.Text.Contains(StringTable.GetString2(57982)))
+                if (this.secondPointBox.Text.Contains(StringTable.GetString2(57982)))
                 {
                     text += this.secondPointBox.Text;
                 }
@@ -568,6 +569,10 @@ namespace AnimationPresets2
                 {
                     AnimationSettingsForm.PresetSettings settings2 = this.presetButton4.Tag as AnimationSettingsForm.PresetSettings;
                     settings2.Text = a;
+                    if (this.presetButton4.Checked)
+                    {
+                        this.PresetButton_CheckedChanged(this.presetButton4, EventArgs.Empty);
+                    }
                     this.presetButton4.Checked = true;
                 }
             }
