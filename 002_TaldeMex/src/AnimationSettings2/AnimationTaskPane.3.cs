@@ -61,7 +61,10 @@ namespace AnimationSettings2
                             {
                                 File.Delete(localPath);
                             }
-                            DownloadFile(localPath, downloadPath, objectId, fileVersion);
+                            if (!DownloadFile(localPath, downloadPath, objectId, fileVersion))
+                            {
+                                throw new WebException();
+                            }
                         }
                         ParseAnimationXml(localPath, objectId);
                     }
@@ -91,6 +94,7 @@ namespace AnimationSettings2
                 }
                 catch
                 {
+                    this.currentKey = String.Empty;
                     this.isDirty = false;
                     this.scrollPanel.Controls.Clear();
                     this.scrollPanel.Controls.Add(messagePanel);
@@ -257,7 +261,7 @@ namespace AnimationSettings2
                 } while (bytesSize > 0);
                 streamReader.Close();
                 streamWriter.Close();
-                if (!checkMd5.Equals(FileHashHelper.GetFileMd5(localPath)))
+                if (!checkMd5.Equals(FileHashHelper.GetFileMd5(localPath), StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(localPath);
                     return false;
