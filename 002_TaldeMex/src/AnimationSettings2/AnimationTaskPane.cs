@@ -335,7 +335,7 @@ namespace AnimationSettings2
 					for (int i = 0; i < count; i++)
 					{
 						var item = list.GetShapeAt(i);
-						var tag = (TemplateCache.PageData)item.Extra;
+						var tag = item.Extra as TemplateCache.PageData;
 						if (tag != null)
 						{
 							var pg = new ShapeItem();
