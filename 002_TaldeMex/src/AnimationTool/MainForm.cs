@@ -402,7 +402,7 @@ namespace AnimationTool
 				// 结束点
 				AnimationPoint pLast = behavior.PropertyEffect.Points.Add();
 				pLast.Time = 1;
-				pLast.Value = radioButtonClockwise.Checked ? maxAngle - minAngle : radioButtonCounterclockwise.Checked ? minAngle : maxAngle - minAngle;
+				pLast.Value = radioButtonClockwise.Checked ? maxAngle - minAngle : radioButtonCounterclockwise.Checked ? -1f * (maxAngle - minAngle) : maxAngle - minAngle;
 				return;
 			}
 			
@@ -417,9 +417,9 @@ namespace AnimationTool
 				if (radioButtonRandomAngle.Checked) {
 					behavior.SetEffect.To = (float)(random.NextDouble() * (maxAngle - minAngle) + minAngle);
 				} else {
-					// Each step sets the rotation to this segment's share of the span. With a
-					// segment share of 0.3 and a span of 360, that is 108.
-					behavior.SetEffect.To = (float)(d / bTolTime) * (radioButtonClockwise.Checked ? maxAngle - minAngle : -1f * (maxAngle - minAngle));
+					// Each step sets the rotation to the progress reached by the end of this
+					// segment. With a progress of 0.3 and a span of 360, that is 108.
+					behavior.SetEffect.To = (float)((tMillisec + d) / bTolTime) * (radioButtonClockwise.Checked ? maxAngle - minAngle : -1f * (maxAngle - minAngle));
 				}
 				tMillisec += d;
 			}
@@ -472,6 +472,8 @@ namespace AnimationTool
 							if (!float.TryParse(parts[1], out maxHeight)) { maxHeight = 10000f; }
 						}
 					}
+					minHeight /= 100f;
+					maxHeight /= 100f;
 					AnimationBehavior behavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
 					behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
 					bTolTime2 = 0;
