@@ -356,11 +356,13 @@ namespace AnimationTools
                     // effects are merged, each into its own first effect.
                     foreach (Microsoft.Office.Interop.PowerPoint.Effect effect2 in list2)
                     {
-                        if (!dictionary.ContainsKey(effect2.Shape))
+                        Microsoft.Office.Interop.PowerPoint.Shape key = dictionary.Keys.FirstOrDefault(s => ShapeArranger.GetInstance().IsSameShape(s, effect2.Shape, false));
+                        if (key == null)
                         {
-                            dictionary[effect2.Shape] = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                            key = effect2.Shape;
+                            dictionary[key] = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                         }
-                        dictionary[effect2.Shape].Add(effect2);
+                        dictionary[key].Add(effect2);
                     }
                     foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>> pair in dictionary)
                     {
@@ -468,7 +470,7 @@ namespace AnimationTools
             }
             else
             {
-                for (int j = list.Count - 1; j > (insertPos - 1); j--)
+                for (int j = list.Count - 1; j >= (insertPos - 1); j--)
                 {
                     list[j].Delete();
                 }
@@ -636,8 +638,8 @@ namespace AnimationTools
                 // start with the previous one begins at the current running end. A with-previous
                 // effect shares the last start offset. Example: lead 2s long with no delay gives
                 // an end of 2. Next effect after-previous, delay 1, length 1, starts at 3 and
-                // moves the end to 4. A following with-previous effect of length 3 starts at 3
-                // too, and the end stays at max(4, 3) = 4.
+                // moves the end to 4. A following with-previous effect of length 3 starts at 2,
+                // the same offset as the previous one, and the end moves to max(4, 2 + 3) = 5.
                 for (num = 1; num < storeEffect.Count; num++)
                 {
                     Microsoft.Office.Interop.PowerPoint.Effect effect3 = storeEffect[num];
@@ -671,9 +673,9 @@ namespace AnimationTools
                     {
                         num5 += effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
                     }
-                    else if (num5 < (effect3.Timing.Duration + effect3.Timing.TriggerDelayTime))
+                    else if (num5 < (item + effect3.Timing.Duration))
                     {
-                        num5 = effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
+                        num5 = item + effect3.Timing.Duration;
                     }
                 }
                 // The lead's behaviors are pushed later by the amount its delay will be cut below,
