@@ -367,9 +367,9 @@ namespace AnimationTools2
                         }
                         else
                         {
-                            // A with-previous effect only raises the total. The test compares
-                            // against a single play, while the value written includes all plays.
-                            if (totalTime < (effect.Timing.Duration + effect.Timing.TriggerDelayTime))
+                            // A with-previous effect only raises the total. The test and the
+                            // value written both include all plays.
+                            if (totalTime < (effect.Timing.Duration * nReatCount + effect.Timing.TriggerDelayTime))
                             {
                                 totalTime = (effect.Timing.Duration * nReatCount + effect.Timing.TriggerDelayTime);
                             }
@@ -482,7 +482,7 @@ namespace AnimationTools2
                         // time in place instead of adding an entry. If nothing was recorded yet,
                         // for example when the sequence starts with a with-previous effect, it
                         // opens the first group.
-                        if (totalTime < (effect.Timing.Duration + effect.Timing.TriggerDelayTime))
+                        if (totalTime < (effect.Timing.Duration * nReatCount + effect.Timing.TriggerDelayTime))
                         {
                             totalTime = (effect.Timing.Duration * nReatCount + effect.Timing.TriggerDelayTime);
 
