@@ -45,8 +45,15 @@ namespace App.Calculator
             // An empty formula leaves the previous result in place instead of clearing it.
             if (formulaTextBox.Text != string.Empty)
             {
-                ExpressionEngine.ExpressionEvaluator c = new ExpressionEngine.ExpressionEvaluator(formulaTextBox.Text);
-                resultUpDown.Text = c.Evaluate(System.Convert.ToDouble(inputUpDown.Text), false).ToString();
+                try
+                {
+                    ExpressionEngine.ExpressionEvaluator c = new ExpressionEngine.ExpressionEvaluator(formulaTextBox.Text);
+                    resultUpDown.Text = c.Evaluate(System.Convert.ToDouble(inputUpDown.Text), false).ToString();
+                }
+                catch
+                {
+                    // A formula or input that cannot be evaluated also leaves the previous result.
+                }
             }
         }
 
