@@ -203,7 +203,7 @@ namespace App.ColorPalette
             // both side paddings and the left border, with integer division. Example at 96 DPI and
             // a 300 px client width: (300 - 10 - 12 - 0) / 2 = 139 px per swatch, each 25 px high.
             Size size = new Size((((base.ClientSize.Width - GeometryHelper.ScaleIntToDpi(10)) - (padding * 2)) - leftBorder) / 2, GeometryHelper.ScaleIntToDpi(0x19)); //c_szItem
-            int width = base.ClientSize.Width;
+            int width = Math.Max(base.ClientSize.Width, 1);
            
             int canvasHeight = 1;
             int columns = 2;
