@@ -177,9 +177,11 @@ namespace App.ColorSwatches
             graphics.Clear(Color.Transparent);
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-            Image icon = Image.FromFile(sourcePath);
-            // The icon is scaled into the left height-by-height square, 50 by 50 here.
-            graphics.DrawImage(icon, new Rectangle(0, 0, height, height), 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel);
+            using (Image icon = Image.FromFile(sourcePath))
+            {
+                // The icon is scaled into the left height-by-height square, 50 by 50 here.
+                graphics.DrawImage(icon, new Rectangle(0, 0, height, height), 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel);
+            }
             
 
             // The strip right of the icon square is split evenly, e.g. (400 - 50) / 3 colours =
