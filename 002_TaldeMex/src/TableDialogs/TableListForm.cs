@@ -108,7 +108,7 @@ namespace TableDialogs
             {
                 System.Drawing.Rectangle clientRect = base.ClientRectangle;
                 // LParam packs the screen x and y of the click.
-                System.Drawing.Point point = base.PointToClient(new System.Drawing.Point((int)m.LParam));
+                System.Drawing.Point point = base.PointToClient(new System.Drawing.Point(unchecked((int)m.LParam.ToInt64())));
                 if (clientRect.Contains(point))
                 {
                     System.IntPtr wParam = m.WParam;

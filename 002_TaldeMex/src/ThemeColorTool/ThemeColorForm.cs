@@ -67,7 +67,7 @@ namespace ThemeColorTool
                 // Screen coordinates arrive packed in LParam: low 16 bits are X, high 16 bits are
                 // Y. Masking with 0xFFFF loses the sign, so positions left of or above the primary
                 // monitor come out as large positive numbers.
-                var loc = new Point(((int)m.LParam) & 0xFFFF, ((int)m.LParam >> 16) & 0xFFFF);
+                var loc = new Point(unchecked((int)m.LParam.ToInt64()) & 0xFFFF, (unchecked((int)m.LParam.ToInt64()) >> 16) & 0xFFFF);
                 loc = PointToClient(loc);
                 if (loc.Y >= this.ClientSize.Height - 5)
                 {

@@ -1030,7 +1030,7 @@ namespace App.Common
 				// message reaches the base handler.
 				Rectangle clientRect = this.ClientRectangle;
 				// HTCAPTION
-				if (clientRect.Contains(this.PointToClient(new Point(m.LParam.ToInt32()))) && m.WParam.ToInt32() == 2)
+				if (clientRect.Contains(this.PointToClient(new Point(unchecked((int)m.LParam.ToInt64())))) && m.WParam.ToInt32() == 2)
 				{
 					// HTCLIENT
 					m.WParam = (IntPtr)1;
@@ -1684,7 +1684,7 @@ namespace App.Common
 			// native code still holds the hook callback.
 			this.mouseHookProc = new NativeMethods.HookProc(MouseHookCallback);
 			// The hook is installed on the current thread only, before ShowDialog blocks. It is
-			// removed in BeforeClose or RaiseTerminated.
+			// removed in BeforeClose, RaiseTerminated or once ShowDialog returns.
 			mouseHookId = NativeMethods.SetWindowsHookEx(
 				7,
 				mouseHookProc,
@@ -1692,7 +1692,13 @@ namespace App.Common
 				NativeMethods.GetCurrentThreadId());
 			// This blocks until the dialog closes. Meanwhile, the hook makes the shadow blink when
 			// the host or owner window is clicked.
-			return ShowDialog(owner);
+			DialogResult result = ShowDialog(owner);
+			if (mouseHookId != 0)
+			{
+				NativeMethods.UnhookWindowsHookEx(mouseHookId);
+				mouseHookId = 0;
+			}
+			return result;
 		}
 
 		/// <summary>
@@ -1918,6 +1924,11 @@ namespace App.Common
 			// Terminated subscribers are notified on every dispose, before the components and the
 			// base form are released.
 			this.RaiseTerminated();
+			if (disposing)
+			{
+				autoHideTimer.Stop();
+				autoHideTimer.Dispose();
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();
