@@ -330,7 +330,10 @@ namespace App.Components
 						text = string.Concat(text, ((int)entry.Key).ToString(), "\t", entry.Key.ToString(), " - Slide ", owningSlide.SlideNumber.ToString(), "\tShape name is: ", Translator.GetInstance().GetShapeText(entry.Value), "\n");
 					}
 				}
-				Clipboard.SetText(text);
+				if (text.Length > 0)
+				{
+					Clipboard.SetText(text);
+				}
 			}
 		}
 
