@@ -109,7 +109,10 @@ namespace App.Components
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSlideSelectionChanged(Microsoft.Office.Interop.PowerPoint.SlideRange range)
         {
-            this.LoadCurrentSlideColors();
+            if (PowerPointHelpers.HasSelectedSlides(null))
+            {
+                this.LoadCurrentSlideColors();
+            }
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
