@@ -288,7 +288,7 @@ namespace App.Controls2
 			{
 				result = StripUnit(result, unitSuffix, true);
 			}
-			NumberFormatInfo format = new NumberFormatInfo();
+			NumberFormatInfo format = (NumberFormatInfo)NumberFormatInfo.CurrentInfo.Clone();
 			// Only Single and Double show decimal places; every other type is formatted with zero
 			// digits, and the group separator is removed so the text parses back.
 			format.NumberDecimalDigits = inputType == InputType.Single || inputType == InputType.Double ? decimalPlaces : 0;
@@ -497,9 +497,8 @@ namespace App.Controls2
 			}
 			try
 			{
-				// The unit is stripped only for these four types; other numeric types are parsed
-				// with the suffix still attached.
-				if (inputType == InputType.Integer || inputType == InputType.Single || inputType == InputType.Double || inputType == InputType.Short)
+				// The unit is stripped for every numeric type before parsing.
+				if (inputType != InputType.String)
 				{
 					if (unitSuffix != "")
 					{
