@@ -57,7 +57,7 @@ namespace App.Dialogs2
             foreach (Row row in pathTable.TableModel.Rows)
             {
                 // Rows whose second cell has no Tag are skipped. LoadPathTable sets that Tag only
-                // for MoveTo, LineTo and CurveTo rows.
+                // for MoveTo, LineTo, CurveTo, End and Close rows.
                 if (row.Cells.Count >= 2 && row.Cells[1].Tag != null)
                 {
                     PathCommand command = (PathCommand)row.Cells[1].Tag;
@@ -129,10 +129,11 @@ namespace App.Dialogs2
                 cell1.ImageSizeMode = ImageSizeMode.ScaledToFit;
                 Cell cell2 = new Cell();
 
-                // End and Close rows get a disabled text cell with no Tag and no point text.
+                // End and Close rows get a disabled text cell with their command as Tag and no point text.
                 if (element.Style == PathCommand.End || element.Style == PathCommand.Close)
                 {
                     cell2.Enabled = false;
+                    cell2.Tag = element.Style;
                     cell1.Image = ImageResources2.LoadBitmap033();
                 }
                 else
