@@ -768,7 +768,7 @@ namespace App.ItemPanels
 					{
 						if (b.Y + DisplayRectangle.Top > Height)
 						{
-							VerticalScroll.Value += 44;
+							VerticalScroll.Value = Math.Min(VerticalScroll.Value + 44, VerticalScroll.Maximum);
 						}
 						else if (b.Y + DisplayRectangle.Top < Top)
 						{
