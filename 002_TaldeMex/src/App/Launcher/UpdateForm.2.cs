@@ -53,12 +53,14 @@ namespace App.Launcher
                     break;
                 case AppVersion.MSO_2016:
                     score += 10;
+                    this.featureFlags.OptionOne = false;
                     logLabel.Text += StringTable.GetString2(429900);
                     logLabel.Text += StringTable.GetString2(429788);
                     logLabel.Text += StringTable.GetString2(429846);
                     break;
                 case AppVersion.MSO_2013:
                     score += 10;
+                    this.featureFlags.OptionOne = false;
                     logLabel.Text += StringTable.GetString2(429952);
                     logLabel.Text += StringTable.GetString2(429788);
                     logLabel.Text += StringTable.GetString2(429846);
