@@ -31,9 +31,13 @@ namespace App.Launcher
                 obj.createRegKey(Registry.CurrentUser, Resources3.StringTable.GetString2(94354));
             }
 			// p is replaced here by a value read from the key ensured just above, so every path
-			// built below rests on that stored entry rather than on the local data path fetched at
-			// the start.
-			p = obj.GetRegValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107498));
+			// built below rests on that stored entry, or on the local data path fetched at the
+			// start when no entry is stored.
+			string storedPath = obj.GetRegValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107498));
+			if (!string.IsNullOrEmpty(storedPath))
+			{
+				p = storedPath;
+			}
             // Value strings are plain concatenation of a base folder and a suffix, so each suffix
             // has to supply its own separator.
             obj.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(94354), Resources3.StringTable.GetString2(107934), p + Resources3.StringTable.GetString2(107954), RegistryValueKind.String);
