@@ -200,8 +200,14 @@ namespace App.Presentation
                         // isBusy stays set while numbering is applied, so any spinner change
                         // raised during that work returns early.
                         isBusy = true;
-                        SlideAnimator.GetInstance().ApplyNumbering(currentDocument, entry, value);
-                        isBusy = false;
+                        try
+                        {
+                            SlideAnimator.GetInstance().ApplyNumbering(currentDocument, entry, value);
+                        }
+                        finally
+                        {
+                            isBusy = false;
+                        }
                     }
                     else if (entry.Payload is SlideAnimator.GroupedShape)
                     {
