@@ -376,7 +376,7 @@ namespace App.Settings {
                     SyvoMex.PathHelper.DirectoryCreate(tempDirectory);
                     foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in pre.Slides)
                     {
-                        var pngPath = tempDirectory + @"temppng\" + System.DateTime.Now.ToFileTime().ToString() + "_" + index.ToString() + ".png";
+                        var pngPath = System.IO.Path.Combine(tempDirectory, System.DateTime.Now.ToFileTime().ToString() + "_" + index.ToString() + ".png");
                         slide.Export(pngPath, "PNG", 0, 0);
                         slideBounds.Add(new System.Drawing.Bitmap(pngPath), default(System.Drawing.Rectangle));
                         index++;
