@@ -305,7 +305,7 @@ namespace App.Settings
                         // The inner gap goes above each row, including the first grid row, so it
                         // separates that row from the header slide.
                         num9 += num4;
-                        for (int i = 0; i < num2; i++)
+                        for (int i = 0; i < Math.Max(num2, 1); i++)
                         {
                             this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(num8).Key] = new Rectangle(num12, num9, num10, num11);
                             num12 += num4 + num10;
@@ -346,6 +346,9 @@ namespace App.Settings
                     this.previewCanvas.PanelBackColor = this.chkTransparent.Checked ? Color.Transparent : this.colorPicker.Value;
                     this.previewCanvas.ResizeCanvas(new Rectangle(0, 0, (int) (this.exportWidth * this.scaleFactor), (int) (this.exportHeight * this.scaleFactor)));
                 }
+            }
+            catch (FormatException)
+            {
             }
             catch (OutOfMemoryException exception)
             {
