@@ -392,6 +392,7 @@ namespace App.TextInput
                 TextRenderer.DrawText(graphics, PlaceholderText, Font, ClientRectangle,
                     PlaceholderColor, GetTextFormatFlags(TextAlign, (RightToLeft == RightToLeft.Yes), centerVertically, Multiline));
             }
+            graphics.Dispose();
         }
 
         // 画正常状态的图形
