@@ -698,7 +698,7 @@ namespace ArtShapeEditor.Ui
             this.tlp_start.ColumnCount = 2;
             this.tlp_start.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tlp_start.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 26F));
-            this.tlp_start.Controls.Add(this.btnStart, 0, 0);
+            this.tlp_start.Controls.Add(this.btnStart, 1, 0);
             this.tlp_start.Controls.Add(this.tbxStart, 0, 0);
             this.tlp_start.Dock = DockStyle.Fill;
             this.tlp_start.Location = new Point(66, 0);
