@@ -53,13 +53,13 @@ namespace ArtShapes {
             // The second dimension has a lower bound of 1, so index 1 holds x and index 2 holds y,
             // as SetValue below expects.
             Array points = Array.CreateInstance(typeof(float), new int[] { pointCount, 2 }, new int[] { 0, 1 });
-            float angle = Convert.ToSingle(textText1.Text);
+            float angleStep = Convert.ToSingle(textText1.Text);
             float spacing = Convert.ToSingle(textText2.Text);
             for (int i = 0; i < pointCount; i++) {
-                // Each point steps one degree, and the angle read from textText1 is replaced on
-                // every pass. For example, i=90 gives about 1.571 rad, which raised to 1.3 is
+                // Each point steps by the angle read from textText1, in degrees. For example, with
+                // a one-degree step, i=90 gives about 1.571 rad, which raised to 1.3 is
                 // about 1.80.
-                angle = (float)(i * Math.PI / 180d);
+                float angle = (float)(i * angleStep * Math.PI / 180d);
                 // The radius grows linearly as i*spacing, which makes the spiral widen outward.
                 points.SetValue((float)(slideSize.Width / 2f + i * spacing * Math.Cos(Math.Pow(angle, 1.3))), i, 1);
                 points.SetValue((float)(slideSize.Width / 2f + i * spacing * Math.Sin(Math.Pow(angle, 1.3))), i, 2);
