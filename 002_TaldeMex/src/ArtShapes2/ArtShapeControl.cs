@@ -96,9 +96,10 @@ namespace ArtShapes2 {
                 float mt_angleInital = (float)(w * mt_angleDelta / 180.0 * Math.PI);
                 // Shrinks the radius so each new polygon fits inside the last one rotated by the
                 // step angle: r' = r·cos(π/n)/cos(π/n − step). Example: n=6, step 30°, r=100 gives
-                // 100·0.866/0.866 = 100; with a step of 10°, r becomes about 87.9. This runs
-                // before the first polygon as well, so even the first one drawn is already scaled.
-                fieldSize = (float)(fieldSize * Math.Cos((double)(angleDelta / 2)) / Math.Cos(angleDelta / 2 - mt_angleDelta / 180.0 * Math.PI));
+                // 100·0.866/0.866 = 100; with a step of 10°, r becomes about 87.9. This is
+                // skipped for the first polygon, so it keeps the radius that was set.
+                if (w > 0)
+                    fieldSize = (float)(fieldSize * Math.Cos((double)(angleDelta / 2)) / Math.Cos(angleDelta / 2 - mt_angleDelta / 180.0 * Math.PI));
                 List<PointF> cell = new List<PointF>();
                 for (int i = 0; i < cornercount; i++)
                     cell.Add(new PointF((float)(cpx + fieldSize * Math.Cos((double)(mt_angleInital + i * angleDelta))),
