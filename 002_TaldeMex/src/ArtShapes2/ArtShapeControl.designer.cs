@@ -421,9 +421,9 @@ namespace ArtShapes2 {
             this.numeric_field.SetMultiline(true);
             this.numeric_field.Name = "numeric_field";
             this.numeric_field.Size = new Size(80, 20);
-            this.numeric_field.UnitSuffix = "50%";
+            this.numeric_field.UnitSuffix = "{0}%";
             this.numeric_field.TabIndex = 109;
-            this.numeric_field.Text = "50%";
+            this.numeric_field.Text = "50";
             this.numeric_field.SetTextAlign(HorizontalAlignment.Left);
             this.numeric_field.TextColor = SystemColors.WindowText;
 			// 
