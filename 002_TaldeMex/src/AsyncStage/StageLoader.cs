@@ -669,11 +669,23 @@ namespace AsyncStage
         /// </summary>
         private void ProcessQueue()
         {
-            while (this._queue.Count > 0)
+            while (true)
             {
-                this._isLoading = true;
-                LoadRequest loaderObject = this._queue[this._queue.Count - 1];
-                this._queue.Remove(loaderObject);
+                LoadRequest loaderObject;
+                lock (this._queue)
+                {
+                    if (this._queue.Count == 0)
+                    {
+                        // These are cleared only when the queue is empty. A job added while the loop runs is
+                        // therefore picked up by the same thread.
+                        this._isLoading = false;
+                        this._loadThread = null;
+                        break;
+                    }
+                    this._isLoading = true;
+                    loaderObject = this._queue[this._queue.Count - 1];
+                    this._queue.Remove(loaderObject);
+                }
                 try
                 {
                     //锁定控件
@@ -714,10 +726,6 @@ namespace AsyncStage
                 catch { }
                 loaderObject = null;
             }
-            // These are cleared only when the queue is empty. A job added while the loop runs is
-            // therefore picked up by the same thread.
-            this._isLoading = false;
-            this._loadThread = null;
         }
         /// <summary>
         /// Runs on the UI thread. Any overlay still attached is removed first, so at most one is
@@ -861,17 +869,20 @@ namespace AsyncStage
             // BeforeLoad runs synchronously on the caller's thread before the request is queued.
             // The handler can therefore adjust or replace the request.
             this.RaiseBeforeLoad(ref value);
-            this._queue.Insert(0, value);
-            if (!this._isLoading)
-            {//在开始启动刚才的线程之间，把跳出线程停止所作的更改效果除去；更改panel；
-                // Any lock or overlay left over from a stopped run is cleared before the new
-                // thread starts.
-                FinishLoading(false, StopReason.None, false, true);
-                // The flag is set before Start, so a second EnqueueLoad arriving right away queues
-                // its job instead of starting another thread.
-                this._isLoading = true;
-                this._loadThread = new Thread(new ThreadStart(ProcessQueue));//开启线程加载
-                this._loadThread.Start();
+            lock (this._queue)
+            {
+                this._queue.Insert(0, value);
+                if (!this._isLoading)
+                {//在开始启动刚才的线程之间，把跳出线程停止所作的更改效果除去；更改panel；
+                    // Any lock or overlay left over from a stopped run is cleared before the new
+                    // thread starts.
+                    FinishLoading(false, StopReason.None, false, true);
+                    // The flag is set before Start, so a second EnqueueLoad arriving right away queues
+                    // its job instead of starting another thread.
+                    this._isLoading = true;
+                    this._loadThread = new Thread(new ThreadStart(ProcessQueue));//开启线程加载
+                    this._loadThread.Start();
+                }
             }
         }
         /// <summary>
