@@ -102,7 +102,10 @@ namespace BackupRestore
                     }
                 }
             }
-            catch{}
+            catch (Exception ex)
+            {
+                MessageDisplay.Show2(ex.Message, this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
+            }
             // The form is disposed before the presentation window is activated, on both the
             // success and the failure path; the early returns above skip both steps and leave the
             // dialog open.
