@@ -274,15 +274,15 @@ namespace BackupService
 		{
 			try
 			{
-				if (this.hasLastBackup)
+				if (this.backupEnabled && this.hasLastBackup)
 				{
 					// Duration makes the gap positive, so a stored time later than now still
 					// counts as elapsed.
 					System.TimeSpan now = new System.TimeSpan(DateTime.Now.Ticks);
 					System.TimeSpan start = new System.TimeSpan(this.lastBackup.Ticks);
 					System.TimeSpan elapsed = now.Subtract(start).Duration();
-					// With backupTime 1 the threshold is 1 * 60 * 10 = 600 minutes.
-					if (elapsed.TotalMinutes >= (this.backupTime * 60f * 10f))
+					// With backupTime 1 the threshold is 1 * 60 = 60 minutes.
+					if (elapsed.TotalMinutes >= (this.backupTime * 60f))
 					{
 						this.RunBackup();
 					}
@@ -297,13 +297,13 @@ namespace BackupService
 			}
 			try
 			{
-				// Afterwards the timer is restarted on the hourly interval, whether or not a
-				// backup ran.
+				// Afterwards the timer is restarted on the hourly interval when backups are
+				// enabled, whether or not a backup ran.
 				this.timer.Interval = this.backupTime * 60f * 60f * 1000f;
 				this.timer.Elapsed -= this.OnTimerElapsed;
 				this.timer.Elapsed += this.OnTimerElapsed;//到达时间的时候执行事件  
 				this.timer.AutoReset = true;//设置是执行一次（false）还是一直执行(true)  
-				this.timer.Enabled = true;//是否执行System.Timers.Timer.Elapsed事件 	
+				this.timer.Enabled = this.backupEnabled;//是否执行System.Timers.Timer.Elapsed事件 	
 			}
 			catch
 			{
@@ -400,9 +400,10 @@ namespace BackupService
 						else
 						{
 							var backup = backups[index];
+							Ionic.Zip.ZipFile zip = null;
 							try
 							{
-								var zip = new Ionic.Zip.ZipFile(backup.FullName, System.Text.Encoding.Default);
+								zip = new Ionic.Zip.ZipFile(backup.FullName, System.Text.Encoding.Default);
 								zip.Password = Resources3.StringTable.GetString2(150738);
 								// Only the newest archive that opens and has entries is compared;
 								// the break stops after it, and latestFile names it.
@@ -438,6 +439,13 @@ namespace BackupService
 							}
 							catch (System.SystemException)
 							{
+							}
+							finally
+							{
+								if (zip != null)
+								{
+									zip.Dispose();
+								}
 							}
 						}
 					}
