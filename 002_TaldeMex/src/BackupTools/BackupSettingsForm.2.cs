@@ -97,9 +97,15 @@ namespace BackupTools
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SaveButton_Click(object sender, EventArgs e)
         {
-            // Throws FormatException if the text is not a number, before any setting is written,
+            // Returns without saving if the text is not a number, before any setting is written,
             // so nothing is half-saved.
-            BackupService.BackupManager.GetInstance().BackupTime = System.Convert.ToSingle(Backuptime_TextBox.Text);
+            float backupTime;
+            if (!float.TryParse(Backuptime_TextBox.Text, out backupTime))
+            {
+                this.Backuptime_TextBox.Focus();
+                return;
+            }
+            BackupService.BackupManager.GetInstance().BackupTime = backupTime;
             // A folder that does not exist is dropped without a message and the old BackupDir
             // stays.
             if (System.IO.Directory.Exists(Dirtext_Box.Text))
