@@ -513,8 +513,8 @@ namespace BatchProcessing
 
                     if (entry == null)
                     {
-                        // Uses items[0].Effect for every item, not the item's own effect.
-                        entry = SlideExport.SlideExporter.CreateAnimationRecord(item, items[0].Effect, out errMsg);
+                        // Uses the item's own effect for its record.
+                        entry = SlideExport.SlideExporter.CreateAnimationRecord(item, item.Effect, out errMsg);
                         entry.Type = footerText;
                         entry.SetSummary(noteText);
                         item.Tag = entry;
@@ -584,6 +584,7 @@ namespace BatchProcessing
             altTagsTextBox.Text = tags;
 
             // 图片设置
+            var previousImage = previewBox.Image;
             if (CurrentEntries.Count == 1)
             {
                 var entry = CurrentEntries[0].Tag as SlideEffects2.SlideEntry;
@@ -613,6 +614,11 @@ namespace BatchProcessing
                 previewBox.SizeMode = PictureBoxSizeMode.CenterImage;
                 previewBox.Enabled = false;
                 previewBox.BackColor = System.Drawing.Color.FromArgb(246, 246, 246);
+            }
+
+            if (previousImage != null && previousImage != previewBox.Image && previousImage != App.Images.ImageResources2.GetPlaceholderImage())
+            {
+                previousImage.Dispose();
             }
 
             applyEdits = true;
