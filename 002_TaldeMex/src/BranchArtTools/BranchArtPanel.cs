@@ -185,13 +185,13 @@ namespace BranchArtTools
 
                 // Points within 0.00001 of an existing entry are not added again, so a shared
                 // point gets only one node shape.
-                if (pointList.FindIndex(p => GeometryHelper.FloatApproxEqual(p.X, startX, 0.00001f) && GeometryHelper.FloatApproxEqual(p.Y, startY, 0.00001f)) == -1)
+                if (pointList.FindIndex(p => GeometryHelper.FloatApproxEqual(p.X, centerX, 0.00001f) && GeometryHelper.FloatApproxEqual(p.Y, centerY, 0.00001f)) == -1)
                 {
-                    pointList.Add(new PointF(startX, startY));
+                    pointList.Add(new PointF(centerX, centerY));
                 }
                 if (pointList.FindIndex(p => GeometryHelper.FloatApproxEqual(p.X, branchEndX, 0.00001f) && GeometryHelper.FloatApproxEqual(p.Y, branchEndY, 0.00001f)) == -1)
                 {
-                    pointList.Add(new PointF(endPosX, endPosY));
+                    pointList.Add(new PointF(branchEndX, branchEndY));
                 }
 
 				Single newStart = radical - spin;
