@@ -45,7 +45,14 @@ namespace BrowserData
         public void NavigateAsync()
         {
             NavigateDelegate navigateDelegate = new NavigateDelegate(LoadPage);
-            navigateDelegate.BeginInvoke(new AsyncCallback(OnNavigateCompleted), Resources3.StringTable.GetString2(94696));
+            if (InvokeRequired)
+            {
+                BeginInvoke(navigateDelegate);
+            }
+            else
+            {
+                navigateDelegate();
+            }
         }
 
 
@@ -70,13 +77,17 @@ namespace BrowserData
 
                 for (int i = 0; i < listElement.Children.Count; i++)
                 {
-                    // Each entry is expected as "name (version)"; text without a space makes
-                    // parts[1] throw out of the handler. Example: "Pack (3)" gives name "Pack" and
+                    // Each entry is expected as "name (version)"; text without a space is
+                    // skipped. Example: "Pack (3)" gives name "Pack" and
                     // version "3".
                     string text = listElement.Children[i].InnerText.Trim();
-                    string[] parts = text.Split(' ');
-                    string name = parts[0];
-                    string version = parts[1];
+                    int space = text.LastIndexOf(' ');
+                    if (space < 0)
+                    {
+                        continue;
+                    }
+                    string name = text.Substring(0, space).Trim();
+                    string version = text.Substring(space + 1);
                     version = version.Replace("(", "").Replace(")", "");
 
                     // Both lists end with ';', e.g. "3;4;" and "A;B;", and keep the same order.
