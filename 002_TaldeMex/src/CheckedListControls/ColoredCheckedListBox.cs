@@ -441,6 +441,7 @@ namespace CheckedListControls
                                         this.Refresh();
                                     }
 
+                                    e.Handled = true;
                                     break;
                                 }
 
@@ -479,6 +480,7 @@ namespace CheckedListControls
 
                                         this.Refresh();
                                     }
+                                    e.Handled = true;
                                     break;
                                 }
 
@@ -542,9 +544,13 @@ namespace CheckedListControls
                Items.Count > second &&
                second >= 0)
             {
+                CheckState firstState = GetItemCheckState(first);
+                CheckState secondState = GetItemCheckState(second);
                 object temp = Items[first];
                 Items[first] = Items[second];
                 Items[second] = temp;
+                SetItemCheckState(first, secondState);
+                SetItemCheckState(second, firstState);
             }
         }
 
