@@ -311,7 +311,7 @@ namespace ColorInput
                     // only when the check passes.
                     text = String.Format("#{0}", text);
                 }
-                var regex = new System.Text.RegularExpressions.Regex("^#[A-Za-z0-9]{6}");
+                var regex = new System.Text.RegularExpressions.Regex("^#[A-Fa-f0-9]{6}$");
                 isPass = regex.IsMatch(text);
                 if (isPass)
                     colorRich.Text = text;
@@ -324,7 +324,6 @@ namespace ColorInput
             //验证文本
             if (CheckString())
             {
-                colorRich.Focus();
                 Color color;
                 if (isRGB)
                 {
