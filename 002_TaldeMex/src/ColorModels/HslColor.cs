@@ -41,8 +41,8 @@ namespace ColorModels
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         public void SetSaturation(double value)
         {
-            // Not clamped: values above 1 are stored as given.
-            saturation = value;
+            // Values above 1 are stored as 1.
+            saturation = Math.Min(1, value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -56,7 +56,7 @@ namespace ColorModels
         {
             luminance = value;
 
-            // Unlike the other setters, lightness is clamped into 0-1, so SetLuminance(1.4) stores
+            // Lightness is clamped at both ends into 0-1, so SetLuminance(1.4) stores
             // 1 and SetLuminance(-0.2) stores 0.
             if (luminance < 0)
             {
@@ -71,11 +71,11 @@ namespace ColorModels
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         public HslColor(double hue, double saturation, double luminance)
         {
-            // Only the upper bounds are clamped here, so a negative hue, saturation or lightness
-            // is stored as given.
+            // Only the upper bound of hue is clamped here, so a negative hue is stored as given;
+            // saturation and lightness are clamped into 0-1.
             this.hue = Math.Min(360, hue);
-            this.saturation = Math.Min(1, saturation);
-            this.luminance = Math.Min(1, luminance);
+            this.saturation = Math.Max(0, Math.Min(1, saturation));
+            this.luminance = Math.Max(0, Math.Min(1, luminance));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
