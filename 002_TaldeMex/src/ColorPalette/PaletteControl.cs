@@ -215,14 +215,14 @@ namespace ColorPalette
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            this._addButton.Size = this._buttonSize;
+            this._addButton.Size = GeometryHelper.ScaleSizeToDpi(this._buttonSize);
             foreach (var btn in this._pooledButtons)
             {
-                btn.Size = this._buttonSize;
+                btn.Size = GeometryHelper.ScaleSizeToDpi(this._buttonSize);
             }
             foreach (var btn in this._colorButtons)
             {
-                btn.Size = this._buttonSize;
+                btn.Size = GeometryHelper.ScaleSizeToDpi(this._buttonSize);
             }
         }
 
