@@ -160,9 +160,12 @@ namespace ColorPalette3
             }
             //Calculate the primary color
             //Fill in the primary color and quantity
-            KeyValuePair<int, int> topEntry = sortedResult.First();
-            DominantColor = Color.FromArgb(topEntry.Key);
-            DominantCount = sortedResult.First().Value;
+            if (sortedResult.Count > 0)
+            {
+                KeyValuePair<int, int> topEntry = sortedResult.First();
+                DominantColor = Conversion.ColorMatcher.FromBgrHex(topEntry.Key);
+                DominantCount = sortedResult.First().Value;
+            }
         }
 
         /// <summary>
