@@ -38,6 +38,7 @@ namespace ColorBarControls {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 maxWidth = value;
+                LayoutRegions();
                 RenderBar();
             }
         }
@@ -189,9 +190,7 @@ namespace ColorBarControls {
                 if (p.Y + dropDownHost.Height > sr.Bottom) p.Y = cr.Top - dropDownHost.Height;
                 if (p.Y < 0) p.Y = 0;
                 dropDownHost.Location = p;
-                // The picker is shared, so it is re-themed to this bar's background each time it
-                // opens.
-                colorPicker.SetBackColor(BackColor);
+                colorPicker.SetColor(activeEnd == 1 ? startColor : endColor);
                 dropDownHost.ShowDropdown(this);
             }
         }

@@ -60,6 +60,7 @@ namespace ColorRangeControls
 			set
 			{
 				this.maxWidth = value;
+				this.UpdateLayout();
 				this.RedrawBar();
 			}
 		}
@@ -267,7 +268,7 @@ namespace ColorRangeControls
 					p.Y = 0;
 				}
 				ColorRangeBar.dropDownHost.Location = p;
-				ColorRangeBar.colorPicker.SetColor(base.BackColor);
+				ColorRangeBar.colorPicker.SetColor((this.selectedEnd == 1) ? this.startColor : this.endColor);
 				ColorRangeBar.dropDownHost.ShowDropdown(this);
 			}
 		}
