@@ -15,7 +15,7 @@ namespace ConfigurationLoading {
             if (shape.Shadow.Visible == Microsoft.Office.Core.MsoTriState.msoTrue) {
                 try {
                     effects.Shadow.Blur = shape.Shadow.Blur;
-                    effects.HasGlow = true;
+                    effects.HasShadow = true;
                 }
                 catch {
                 }
@@ -127,9 +127,9 @@ namespace ConfigurationLoading {
                 catch {
                 }
             }
-            // The glow block runs only when Radius is within 0.00001 of 0f, compared through
+            // The glow block is skipped when Radius is within 0.00001 of 0f, compared through
             // GeometryHelper rather than with ==.
-            if (GeometryHelper.FloatApproxEqual(shape.Glow.Radius, 0f, 0.00001f)) {
+            if (!GeometryHelper.FloatApproxEqual(shape.Glow.Radius, 0f, 0.00001f)) {
                 try {
                     effects.Glow.Transparency = shape.Glow.Transparency;
                     effects.HasGlow = true;

@@ -237,7 +237,7 @@ namespace ConfigurationLoading
                             shadow.Style = settings.ShadowStyle;
                         }
                         shadow.RotateWithShape = settings.IsObscured;
-                        shadow.Size = settings.Size;
+                        shadow.Size = settings.Transparency;
                         shadow.Transparency = settings.Size;
                         if (settings.ShadowType != Microsoft.Office.Core.MsoShadowType.msoShadowMixed)
                         { shadow.Type = settings.ShadowType; }
@@ -274,7 +274,7 @@ namespace ConfigurationLoading
                             shadow.Style = settings.ShadowStyle;
                         }
                         shadow.RotateWithShape = settings.IsObscured;
-                        shadow.Size = settings.Size;
+                        shadow.Size = settings.Transparency;
                         shadow.Transparency = settings.Size;
                         if (settings.ShadowType != Microsoft.Office.Core.MsoShadowType.msoShadowMixed)
                         { shadow.Type = settings.ShadowType; }
