@@ -74,7 +74,7 @@ namespace ConfigurationLoading
                     else if (format.Type != MsoFillType.msoFillBackground && format.Type != MsoFillType.msoFillPicture)
                     {
                         XmlElement texture = element.OwnerDocument.CreateElement(Resources3.StringTable.GetString2(81102));
-                        texture.SetAttribute(Resources3.StringTable.GetString2(90704), format.TextureVerticalScale.ToString());
+                        texture.SetAttribute(Resources3.StringTable.GetString2(90704), format.TextureType.ToString());
                         texture.SetAttribute(Resources3.StringTable.GetString2(90736), format.TextureAlignment.ToString());
                         texture.SetAttribute(Resources3.StringTable.GetString2(90772), format.PresetTexture.ToString());
                         texture.SetAttribute(Resources3.StringTable.GetString2(90802), format.TextureName.ToString());
