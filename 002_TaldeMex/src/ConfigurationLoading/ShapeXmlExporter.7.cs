@@ -424,7 +424,7 @@ namespace ConfigurationLoading
                 fillformat.Visible = format.IsVisible;
                 if (format.FillType == MsoFillType.msoFillSolid)
                 {
-                    fillformat.Transparency = fillformat.Transparency;
+                    fillformat.Transparency = format.Transparency;
                     ApplyColor(fillformat.ForeColor, format.BackColor);
                 }
                 else if (format.FillType == MsoFillType.msoFillGradient)
@@ -556,9 +556,9 @@ namespace ConfigurationLoading
                         fillformat.TextureOffsetX = format.Texture.OffsetX;
                         fillformat.TextureOffsetY = format.Texture.OffsetY;
                         if (format.Texture.RotateWithShape != MsoTriState.msoTriStateMixed)
-                            fillformat.TextureTile = format.Texture.RotateWithShape;
+                            fillformat.RotateWithObject = format.Texture.RotateWithShape;
                         fillformat.TextureAlignment = format.Texture.Alignment;
-                        fillformat.RotateWithObject = format.Texture.Tile;
+                        fillformat.TextureTile = format.Texture.Tile;
                     }
                 }
                 else if (format.FillType == MsoFillType.msoFillBackground)
