@@ -13,9 +13,7 @@ namespace ConfigurationLoading
 
                 if (settings.FillType == Microsoft.Office.Core.MsoFillType.msoFillSolid)
                 {
-                    // This writes back the current transparency, so a solid fill keeps the value
-                    // it already had.
-                    fill.Transparency = fill.Transparency;
+                    fill.Transparency = settings.Transparency;
                     ApplyCoreColor(fill.ForeColor, settings.BackColor);
                 }
                 else if (settings.FillType == Microsoft.Office.Core.MsoFillType.msoFillGradient)
@@ -80,10 +78,9 @@ namespace ConfigurationLoading
                                     }
                                 }
 
-                                // A value of 0 skips the insert. A value of -1 is kept and
-                                // inserted when the color type is neither RGB nor scheme, or when
-                                // the scheme lookup fails.
-                                if (value != 0)
+                                // A value of -1 skips the insert. It remains when the color type
+                                // is neither RGB nor scheme, or when the scheme lookup fails.
+                                if (value != -1)
                                 {
                                     // Insert2 also carries the stop's brightness; older versions
                                     // get Insert without it.
@@ -129,12 +126,12 @@ namespace ConfigurationLoading
                         fill.TextureHorizontalScale = settings.Texture.ScaleX;
                         fill.TextureOffsetX = settings.Texture.OffsetX;
                         fill.TextureOffsetY = settings.Texture.OffsetY;
-                        // A mixed tri-state cannot be assigned, so the tile setting is left
+                        // A mixed tri-state cannot be assigned, so the rotation setting is left
                         // unchanged.
                         if (settings.Texture.RotateWithShape != Microsoft.Office.Core.MsoTriState.msoTriStateMixed)
-                        { fill.TextureTile = settings.Texture.RotateWithShape; }
+                        { fill.RotateWithObject = settings.Texture.RotateWithShape; }
                         fill.TextureAlignment = settings.Texture.Alignment;
-                        fill.RotateWithObject = settings.Texture.Tile;
+                        fill.TextureTile = settings.Texture.Tile;
                     }
                 }
                 else if (settings.FillType == Microsoft.Office.Core.MsoFillType.msoFillBackground)
@@ -434,9 +431,8 @@ namespace ConfigurationLoading
                         threeD.PresetLighting = settings.LightRig;
                         threeD.LightAngle = settings.RotationY;
                         threeD.PresetLightingDirection = settings.LightingDirection;
-                        // This checks the shape's current softness, not the setting, before
-                        // assigning it.
-                        if (threeD.PresetLightingSoftness != Microsoft.Office.Core.MsoPresetLightingSoftness.msoPresetLightingSoftnessMixed)
+                        // A mixed softness setting cannot be assigned and is skipped.
+                        if (settings.LightingSoftness != Microsoft.Office.Core.MsoPresetLightingSoftness.msoPresetLightingSoftnessMixed)
                         { threeD.PresetLightingSoftness = settings.LightingSoftness; }
                     }
                     // A color failure does not stop the contour width and depth from being
