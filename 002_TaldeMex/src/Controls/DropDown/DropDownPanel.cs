@@ -268,10 +268,9 @@ namespace Controls.DropDown
                     {
                         if (numberBox.Tag is SlideAnimator.ShapeEntry)
                         {
-                            // Convert.ToInt32 throws on text with a fractional part such as
-                            // "1.50". It lands in the catch below, which only re-enables the
-                            // panel, so that edit is dropped.
-                            int newValue = Convert.ToInt32(numberBox.Text);
+                            // The text may carry a fractional part such as "1.50", so it is
+                            // read as a number first and then rounded to an integer.
+                            int newValue = Convert.ToInt32(Convert.ToDouble(numberBox.Text));
                             SetPropertyFromUI((SlideAnimator.ShapeEntry)numberBox.Tag, newValue);
                         }
                         else if (numberBox.Tag is int)
