@@ -291,11 +291,14 @@ namespace CurveDrawing
             }
             if (path != null && segments.Count > 0)
             {
-                // The export bitmap is created once at the first paint with segments, at that
-                // control size. It is never resized or disposed here, so a later export after a
-                // resize still uses the old size.
-                if (exportBitmap == null)
+                // The export bitmap is created at the first paint with segments, at that control
+                // size, and is replaced whenever the control size has changed since.
+                if (exportBitmap == null || exportBitmap.Width != this.Width || exportBitmap.Height != this.Height)
                 {
+                    if (exportBitmap != null)
+                    {
+                        exportBitmap.Dispose();
+                    }
                     exportBitmap = new Bitmap(this.Width, this.Height);
                 }
                 Graphics bitmapGraphics = Graphics.FromImage(exportBitmap);
