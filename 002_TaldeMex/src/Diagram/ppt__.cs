@@ -457,7 +457,8 @@ namespace Packing
 		}
 		/// <summary>
 		/// The test rectangle is grown by 1 on each side so that rectangles touching within one
-		/// unit count as overlapping. Only corner containment is checked, in both directions.
+		/// unit count as overlapping. Corner containment is checked in both directions, along with
+		/// any other intersection such as two rectangles crossing.
 		/// </summary>
 		public bool Overlaps(RectangleF rect)
 		{
@@ -470,7 +471,7 @@ namespace Packing
 					rectangleF.Bottom) || item.Contains(rectangleF.Right, rectangleF.Top) || item.Contains
 					(rectangleF.Right, rectangleF.Bottom) || rectangleF.Contains(item.Left, item.Top)
 					 || rectangleF.Contains(item.Left, item.Bottom) || rectangleF.Contains(item.Right
-					, item.Top) || rectangleF.Contains(item.Right, item.Bottom))
+					, item.Top) || rectangleF.Contains(item.Right, item.Bottom) || item.IntersectsWith(rectangleF))
 				{
 					result = true;
 					break;
