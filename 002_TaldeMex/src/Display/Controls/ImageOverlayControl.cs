@@ -473,7 +473,7 @@ namespace Display.Controls
             }
             // Sets Cursor.Current, which changes the cursor until the next update, so this runs on
             // every move to keep the hand shown over active spots.
-            if (clickable && Cursor.Current != Cursors.Hand)
+            if (clickable)
             {
                 Cursor.Current = Cursors.Hand;
                 return;
