@@ -211,6 +211,15 @@ namespace DownloadForms
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnDownloadProgressChanged(object a, ProgressChangedEventArgs b)
 		{
+			if (InvokeRequired)
+			{
+				BeginInvoke(new ProgressChangedEventHandler(OnDownloadProgressChanged), new object[]
+				{
+					a,
+					b
+				});
+				return;
+			}
 			if (downloadInfo != null && downloadInfo.FileList.Count > 0)
 			{
 				int value = (int)(100.0 / (double)downloadInfo.FileList.Count * (double)(this.currentFileIndex - 1)) + (int)(1.0 / (double)downloadInfo.FileList.Count * (double)b.ProgressPercentage);
