@@ -87,10 +87,11 @@ namespace Downloads
                 }
 
                 // WebClient allows one operation at a time; an async download still running is
-                // cancelled before this one reuses the client.
+                // cancelled and this one uses a new client.
                 if (webClient.IsBusy)
                 {
                     webClient.CancelAsync();
+                    webClient = new WebClient();
                 }
 
                 sw.Reset();
@@ -199,7 +200,7 @@ namespace Downloads
                     req.Method = "GET";
 
                     //期間を指定しての取得
-                    var res = (HttpWebResponse)req.GetResponse();
+                    using (var res = (HttpWebResponse)req.GetResponse())
 
                     try
                     {
@@ -222,6 +223,7 @@ namespace Downloads
                     }
                     catch
                     {
+                        st = null;
                     }
 
                 }
