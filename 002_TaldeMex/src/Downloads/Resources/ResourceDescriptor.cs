@@ -182,7 +182,7 @@ namespace Downloads.Resources
                     descriptor.SetSource(json);
                 }
             }
-            catch (SystemException ex)
+            catch (Exception ex) when (ex is SystemException || ex is JsonException)
             {
                 XmlActivityLogger.GetInstance().WriteEntry(StringTable.GetString2(131972), ex.Message, true);
                 return new BaseResult(false, ex.Message);
