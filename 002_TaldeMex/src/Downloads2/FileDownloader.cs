@@ -144,7 +144,7 @@ namespace Downloads2
             if (url.IndexOf("http://") == 0)
             {
                 urlType = 1;
-                url = url.Substring(4, url.Length - 4);
+                url = url.Substring("http://".Length, url.Length - "http://".Length);
             }
             else if (url.IndexOf("https://") == 0)
             {
@@ -266,7 +266,14 @@ namespace Downloads2
             }
             // EndInvoke runs after the handlers, so an exception thrown by the worker surfaces
             // here rather than in the handlers.
-            client.EndInvoke(result);
+            try
+            {
+                client.EndInvoke(result);
+            }
+            catch (Exception ex)
+            {
+                strErrMsg = ex.Message;
+            }
         }
         /// <summary>
         /// 停止下载
@@ -315,9 +322,9 @@ namespace Downloads2
                             // across two reads is decoded in pieces.
                             while (rCmdSize < size)
                             {
-                                size = size - rCmdSize;
-                                nbytes = new byte[size];
-                                int readCount = ns.Read(nbytes, 0, size);
+                                int remaining = size - rCmdSize;
+                                nbytes = new byte[remaining];
+                                int readCount = ns.Read(nbytes, 0, remaining);
                                 if (readCount <= 0)
                                 {
                                     break;
@@ -340,9 +347,9 @@ namespace Downloads2
                             rCmd = rCmd + System.Text.Encoding.UTF8.GetString(nbytes);
                             while (rCmdSize < size)
                             {
-                                size = size - rCmdSize;
-                                nbytes = new byte[size];
-                                int readCount = ns.Read(nbytes, 0, size);
+                                int remaining = size - rCmdSize;
+                                nbytes = new byte[remaining];
+                                int readCount = ns.Read(nbytes, 0, remaining);
                                 if (readCount <= 0)
                                 {
                                     break;
@@ -523,6 +530,8 @@ namespace Downloads2
                             else
                             {
                                 strErrMsg = "文件大小不符合或者文件校验失败";
+                                File.Delete(tempFilePath);
+                                return false;
                             }
                             File.Delete(tempFilePath);
                         }
@@ -536,8 +545,8 @@ namespace Downloads2
                     }
                 }
 
-                // Also returns true when the response or its stream is null, and after a size or
-                // MD5 mismatch. In those cases only strErrMsg reports the outcome.
+                // Also returns true when the response or its stream is null. In that case only
+                // strErrMsg reports the outcome.
                 return true;
             }
             catch (Exception ex)
