@@ -326,7 +326,14 @@ namespace EffectPanels {
 				}
 				var removed = new List<EffectItem>();
 				foreach (EffectItem item in this.items) {
-					var key = GetEffectKey(item.Effect);
+					string key;
+					try {
+						key = GetEffectKey(item.Effect);
+					} catch {
+						removed.Add(item);
+						changed = true;
+						continue;
+					}
 					// Removing matched keys leaves in pending only the effects not yet shown,
 					// which are then added.
 					if (pending.ContainsKey(key)) {
