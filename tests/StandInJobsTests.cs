@@ -29,6 +29,23 @@ namespace Tests
             Assert.Equal(new[] { other.Name }, sequence.Cast<Effect>().Select(e => e.Shape.Name).ToArray());
         }
 
+        [Fact]
+        public void RepeatGroupingTakesAnAfterPreviousEffectBehindAZeroLengthOne()
+        {
+            // The rule the repeat jobs rest on (ShapeAnimator.GroupConsecutiveEffects): an instant effect, then one after it.
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            Shape shape = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            Effect appear = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectAppear);
+            appear.Timing.Duration = 0f;
+            Effect fade = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerAfterPrevious, -1);
+
+            var timeline = new EffectSequencing.EffectTimeline(appear);
+            timeline.AddEffect(fade);
+
+            Assert.Equal(2, timeline.EffectGroups.Values.Sum(g => g.Count));
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

@@ -66,9 +66,12 @@ namespace EffectSequencing
             if (effect.Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
             {
                 this.groupStart = this.groupStart + this.groupDuration;
-                // Two groups starting at the same time (for example when the duration is 0) make
-                // Dictionary.Add throw.
-                this.EffectGroups.Add(this.groupStart, new System.Collections.Generic.List<TimedEffect>());
+                // Two groups starting at the same time (for example when the duration is 0) share
+                // one entry, since Dictionary.Add would throw on the repeated key.
+                if (!this.EffectGroups.ContainsKey(this.groupStart))
+                {
+                    this.EffectGroups.Add(this.groupStart, new System.Collections.Generic.List<TimedEffect>());
+                }
                 this.EffectGroups[this.groupStart].Add(new TimedEffect(effect, this.groupStart));
                 this.groupDuration = effect.Timing.TriggerDelayTime + effect.Timing.Duration;
             }
@@ -155,7 +158,7 @@ namespace EffectSequencing
                 else if (effect.Timing.TriggerDelayTime < groupEnd)
                 {
                     currentGroup.Add(new TimedEffect(effect));
-                    if (effect.Timing.TriggerDelayTime + effect.Timing.Duration < groupEnd)
+                    if (effect.Timing.TriggerDelayTime + effect.Timing.Duration > groupEnd)
                     {
                         groupEnd = effect.Timing.TriggerDelayTime + effect.Timing.Duration;
                     }
@@ -325,6 +328,7 @@ namespace EffectSequencing
                                                     {
                                                         this.intervals.RemoveAt(k);
                                                     }
+                                                    break;
                                                 }
                                             }
                                             if (isLast && following == null)
@@ -391,9 +395,10 @@ namespace EffectSequencing
                                             else
                                             {
                                                 this.SetInterval(effectStart, current.End, effect);
+                                                current.End = effectStart;
                                                 if (overlapped != null)
                                                 {
-                                                    this.SetInterval(effectEnd, current.End, effect);
+                                                    this.SetInterval(effectEnd, overlapped.End, overlapped.Effect);
                                                     overlapped.End = effectEnd;
                                                     overlapped.Effect = effect;
                                                 }
@@ -570,17 +575,14 @@ namespace EffectSequencing
                             TimeInterval other = obj as TimeInterval;
                             if (this.Start > other.Start)
                             {
-                                return 0;
+                                return 1;
                             }
-                            else if ((this.Start == other.End) && (this.End > other.End))
+                            else if (this.Start < other.Start)
                             {
-                                // Sort orders the track's intervals by start; a start or end
-                                // within 0.00001 seconds counts as the same interval, so repeated
-                                // splits at one boundary update that interval instead of adding a
-                                // copy.
-                                return 0;
+                                // Intervals are ordered by start, then by end.
+                                return -1;
                             }
-                            return 1;
+                            return this.End.CompareTo(other.End);
                         }
                         catch (Exception ex)
                         {
