@@ -164,8 +164,12 @@ namespace EntryEditor
                 return;
             }
             // SelectedItem is null when the library has no groups, since SelectedIndex is then
-            // never set, so reading StrValue below throws in either branch.
+            // never set, so the dialog stays open without saving in that case.
             TextItems.TextItem selectedItem = (TextItems.TextItem)categoryComboBox.SelectedItem;
+            if (selectedItem == null)
+            {
+                return;
+            }
             if (!isEditing)
             {
                 ItemModels.PageEntry newEntry = new ItemModels.PageEntry();
