@@ -95,7 +95,7 @@ namespace ExcelCellFormatting
 						{
 							// Text that ColorTranslator.FromHtml cannot parse throws. The empty
 							// catch leaves such cells as they are, and the loop goes on.
-							cell.Interior.Color = ColorTranslator.FromHtml(text);
+							cell.Interior.Color = ColorMatcher.ToBgrHex(ColorTranslator.FromHtml(text));
 							// The fill colour is read back from the cell, so the contrast check
 							// uses the colour Excel actually stored.
 							Color color2 = ColorMatcher.FromBgrHex((int)cell.Interior.Color);
@@ -131,7 +131,7 @@ namespace ExcelCellFormatting
 							// Each channel is reduced modulo 256, so 300 becomes 44. A negative
 							// number still leaves a negative value, and Color.FromArgb throws on
 							// it, with no catch here.
-							cell.Interior.Color = Color.FromArgb(red % 256, green % 256, blue % 256);
+							cell.Interior.Color = ColorMatcher.ToBgrHex(Color.FromArgb(red % 256, green % 256, blue % 256));
 							Color color3 = ColorMatcher.FromBgrHex((int)cell.Interior.Color);
 							cell.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 							int brightness = (int)((float)color3.R * 0.3f + (float)color3.G * 0.59f + (float)color3.B * 0.11f);
