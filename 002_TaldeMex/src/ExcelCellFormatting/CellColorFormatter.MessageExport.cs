@@ -131,11 +131,13 @@ namespace ExcelCellFormatting
 						((Range)sheet.Cells[row, column - 1]).HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
 						// The sender cell holds only the text between the two delimiter strings in
-						// the From value.
+						// the From value, or the whole value when they are absent.
 						string sender = message.From;
-						((Range)sheet.Cells[row, column++]).Value2 = sender.Substring(
-							sender.IndexOf(StringTable.GetString2(64576)) + 1,
-							sender.IndexOf(StringTable.GetString2(64582)) - sender.IndexOf(StringTable.GetString2(64576)) - 1);
+						int senderOpen = sender.IndexOf(StringTable.GetString2(64576));
+						int senderClose = sender.IndexOf(StringTable.GetString2(64582));
+						((Range)sheet.Cells[row, column++]).Value2 = (senderOpen >= 0 && senderClose > senderOpen)
+							? sender.Substring(senderOpen + 1, senderClose - senderOpen - 1)
+							: sender;
 						((Range)sheet.Cells[row, column - 1]).ColumnWidth = 20;
 						((Range)sheet.Cells[row, column - 1]).HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
@@ -158,6 +160,9 @@ namespace ExcelCellFormatting
 						links.Add((Range)sheet.Cells[row, column - 1], numberedPath, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
 					}
 					catch (IOException)
+					{
+					}
+					catch (System.Runtime.InteropServices.COMException)
 					{
 					}
 				}
