@@ -696,10 +696,18 @@ namespace ExpressionEngine
                                 tSecond = tOperands.Pop();
 
                                 if (Token.IsNumeric(tFirst.Value) && Token.IsNumeric(tSecond.Value))
-                                    tOperands.Push(new Token(ValueKind.Numeric_Real, Math.Pow(double.Parse(tFirst.Value.ToString()), double.Parse(tSecond.Value.ToString()))));
+                                    tOperands.Push(new Token(ValueKind.Numeric_Real, Math.Pow(double.Parse(tSecond.Value.ToString()), double.Parse(tFirst.Value.ToString()))));
                                 else
                                     throw new Exception(StringTable.GetString2(407496));
                             }
+                            break;
+                        case SymbolKind.Tanh_Node:
+                            tFirst = tOperands.Pop();
+
+                            if (Token.IsNumeric(tFirst.Value))
+                                tOperands.Push(new Token(ValueKind.Numeric_Real, Math.Tanh(double.Parse(tFirst.Value.ToString()) * (p_deg ? 1 : (Math.PI / 180)))));
+                            else
+                                throw new Exception(StringTable.GetString2(407496));
                             break;
                         default:
                             break;
@@ -862,7 +870,7 @@ namespace ExpressionEngine
                 {
                     if (p_expression.Length >= 3 && p_expression.Substring(p_index, 3) == StringTable.GetString2(407088))
                     {
-                        p_index += 3;
+                        p_index += 2;
                         return StringTable.GetString2(407088);
                     }
                     else if (p_expression.Length >= 3 && p_expression.Substring(p_index, 3) == StringTable.GetString2(407098))
