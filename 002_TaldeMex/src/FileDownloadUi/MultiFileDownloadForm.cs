@@ -260,9 +260,8 @@ namespace FileDownloadUi
                 // not alter the shared downloadInfo.
                 var info = (DownLoadInfo) this.downloadInfo.Clone();
                 info.ResourceId = this.downloadInfo.ChildFileList[i].resourceId;
-                // The temp file name comes from clock ticks; two iterations within the same tick
-                // would produce the same path.
-                info.StrLocalFile = Path.GetTempPath() + DateTime.Now.Ticks.ToString();
+                // The temp file name comes from a new GUID, so each iteration gets its own path.
+                info.StrLocalFile = Path.GetTempPath() + Guid.NewGuid().ToString("N");
                 // Add throws if two child files share a resource id, which would end this thread
                 // before the remaining downloads start.
                 LocalFilePaths.Add(info.ResourceId.ToString(), info.StrLocalFile);
