@@ -40,7 +40,10 @@ namespace FileLinks
         public override void OnReciveParms(string a)
         {
             base.OnReciveParms(a);
-            base.OnShowLibrary(a);
+            if (IsCurrentPage() || !IsLoaded())
+            {
+                base.OnShowLibrary(a);
+            }
             if (!string.IsNullOrEmpty(a))
             {
                 pendingParameter = a;
