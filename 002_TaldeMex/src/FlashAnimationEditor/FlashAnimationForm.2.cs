@@ -483,6 +483,7 @@ namespace FlashAnimationEditor
                     nnd.Text = animSt.Name;
                     nnd.Tag = animSt;
                     animationTree.Nodes.Insert(head.Index + 1, nnd);
+                    currentSource.Styles.Insert(currentSource.Styles.IndexOf(animStHead) + 1, animSt);
 
                     int index = seln.Index;
 
