@@ -440,6 +440,7 @@ namespace FlashAnimationEditor
                                 break;
                             }
                         }
+                        slideNameBox.Tag = null;
                         slideNameBox.Text = slide.Slide.Name;
                         slideNameBox.Tag = slide.Slide;
                         advanceOnTimeCheck.Checked = slide.Slide.SlideShowTransition.AdvanceOnTime == Microsoft.Office.Core.MsoTriState.msoTrue;
@@ -493,6 +494,7 @@ namespace FlashAnimationEditor
                         repeatCheckBox.Checked = textObj.WordReverse;
                         shuffleCheckBox.Checked = textObj.WordSplit;
                         dissolveCheckBox.Checked = textObj.IsDividedEqually;
+                        shapeTextBox.Tag = null;
                         shapeTextBox.Text = shape.IsTextShape ? shape.Shape.TextFrame2.TextRange.Text : "";
                         shapeTextBox.Tag = shape;
                         colorSelector.Text = pictureObj.Index.ToString();
