@@ -69,6 +69,29 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFloatBoxShowsAgainWhenARefreshWhileSuspendedIsOver()
+        {
+            SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = true;
+            bool shown;
+            try
+            {
+                rectangle.Select(MsoTriState.msoTrue);
+                // A drop-down suspends the box; a refresh while suspended is dropped, and the next one shows it again.
+                FloatBox.FloatBoxForm.SetFloatBoxState(FloatBox.FloatBoxForm.FloatBoxState.Suspended);
+                FloatBox.FloatBoxForm.RefreshFloatBox();
+                FloatBox.FloatBoxForm.SetFloatBoxState(FloatBox.FloatBoxForm.FloatBoxState.Normal);
+                shown = FloatBox.FloatBoxForm.RefreshFloatBox();
+            }
+            finally
+            {
+                SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = false;
+                typeof(PptSmartLayout.SmartShapeTracker).GetField("isRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PptSmartLayout.SmartShapeTracker.GetInstance(), false);
+            }
+
+            Assert.True(shown);
+        }
+
+        [Fact]
         public void SimpleProSwitchesTheStoredMode()
         {
             PowerPointHelpers.AppTag before = PowerPointHelpers.GetModelType();

@@ -77,8 +77,7 @@ namespace FloatBox
 			}
 			// This is a re-entrancy guard. A refresh raised while another one is running is
 			// dropped unless forced. The flag is set before the Suspended check, and that early
-			// return does not clear it, so later unforced refreshes are skipped until a forced one
-			// runs.
+			// return clears it again.
 			if (FloatBoxForm.isRefreshing && !force)
 			{
 				return shown;
@@ -86,6 +85,7 @@ namespace FloatBox
 			FloatBoxForm.isRefreshing = true;
 			if (FloatBoxForm.currentState == FloatBoxForm.FloatBoxState.Suspended && !force)
 			{
+				FloatBoxForm.isRefreshing = false;
 				return shown;
 			}
 			// A forced refresh also lifts the Suspended state. Only Disabled survives, and it can
