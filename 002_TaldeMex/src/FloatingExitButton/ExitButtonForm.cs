@@ -81,7 +81,7 @@ internal class ExitButtonForm : Form
 		if (m.Msg == 163)
 		{
 			Rectangle clientRectangle = base.ClientRectangle;
-			Point point = PointToClient(new Point(m.LParam.ToInt32()));
+			Point point = PointToClient(new Point(unchecked((int)m.LParam.ToInt64())));
 			if (clientRectangle.Contains(point))
 			{
 				IntPtr wParam = m.WParam;
