@@ -130,7 +130,7 @@ namespace FontChecker
         }
 
         /// <summary>
-        /// The finalizer saves favourites, so changes are written when the form is collected.
+        /// Favourites are saved on every list refresh (RefreshFavoriteList); the finalizer saves them once more.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         ~FontCheckerForm()
@@ -841,6 +841,7 @@ namespace FontChecker
             // Setting the index raises SelectedIndexChanged, which calls ApplyFavoriteFont. That
             // handler does nothing at index 0, which stops the refresh it triggers from looping.
             comboFavorites.SelectedIndex = 0;
+            SaveFavorites();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -935,9 +936,9 @@ namespace FontChecker
                                     {
                                         var fontFile = ShapeArranger.FontRegistry.GetFontFile(fontName);
                                         // The target name is the folder, a separator string and
-                                        // the font name. No extension from the source file is
+                                        // the font name. The extension of the source file is
                                         // carried over.
-                                        var destPath = targetFolder + StringTable.GetString2(64546) + fontName;
+                                        var destPath = targetFolder + StringTable.GetString2(64546) + fontName + Path.GetExtension(fontFile);
                                         File.Copy(fontFile, destPath, true);
                                     }
                                     catch
