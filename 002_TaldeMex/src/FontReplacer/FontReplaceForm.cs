@@ -57,6 +57,7 @@ namespace FontReplacer
                 // Only an exact name match preselects the source font.
                 if (!string.IsNullOrWhiteSpace(str) && family.Name == str)
                 {
+                    seletedFont = str;
                     comboBox4.SelectedIndex = comboBox4.Items.Count - 1;
                 }
             }
@@ -102,7 +103,7 @@ namespace FontReplacer
                     userModel = ScopeKind.GlobalText;
                     foreach (TreeNode node in tn.Nodes)
                     {
-                        if (comboBox4.FindString((string)node.Tag) == -1)
+                        if (comboBox4.FindStringExact((string)node.Tag) == -1)
                         {
                             comboBox4.Items.Add((string)node.Tag);
                         }
@@ -378,7 +379,7 @@ namespace FontReplacer
                     {
                         foreach (KeyValuePair<string, FontCheckerForm.FontUsage> keyValue2 in keyValue.Value)
                         {
-                            if (comboBox4.FindString(keyValue2.Key) == -1)
+                            if (comboBox4.FindStringExact(keyValue2.Key) == -1)
                             {
                                 comboBox4.Items.Add(keyValue2.Key);
                             }
@@ -395,7 +396,7 @@ namespace FontReplacer
                 {
                     foreach (KeyValuePair<string, FontCheckerForm.FontUsage> keyValue2 in keyValue.Value)
                     {
-                        if (comboBox4.FindString(keyValue2.Key) == -1)
+                        if (comboBox4.FindStringExact(keyValue2.Key) == -1)
                         {
                             comboBox4.Items.Add(keyValue2.Key);
                         }
@@ -433,7 +434,7 @@ namespace FontReplacer
                 {
                     foreach (TextRange2 textRange2 in keyValue.Value)
                     {
-                        if (comboBox4.FindString(textRange2.Font.Name) == -1)
+                        if (comboBox4.FindStringExact(textRange2.Font.Name) == -1)
                         {
                             comboBox4.Items.Add(textRange2.Font.Name);
                         }
@@ -443,7 +444,7 @@ namespace FontReplacer
             if (!string.IsNullOrEmpty(seletedFont))
             {
                 // This is applied after the rebuild because Clear above drops any earlier choice.
-                comboBox4.SelectedText = seletedFont;
+                comboBox4.SelectedItem = seletedFont;
             }
         }
     }
