@@ -39,9 +39,9 @@ namespace Gauges
                 graphics.CompositingQuality = CompositingQuality.HighQuality;
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 // Fraction of the range covered, 0..1 while minimum <= Value <= maximum. If
-                // maximum equals minimum the divisor is zero and float division gives NaN rather
-                // than throwing. Example: min 0, max 200, Value 50 gives 0.25.
-                float ratio = (float)(this.Value - this.GetMinimum()) / (float)(this.GetMaximum() - this.GetMinimum());
+                // maximum equals minimum there is no range, so the ratio is taken as 0.
+                // Example: min 0, max 200, Value 50 gives 0.25.
+                float ratio = this.GetMaximum() == this.GetMinimum() ? 0f : (float)(this.Value - this.GetMinimum()) / (float)(this.GetMaximum() - this.GetMinimum());
                 // Fill length uses only the width inside the left and right padding. Example:
                 // width 215, padding left 15 and right 0, ratio 0.25 gives (int)(200 * 0.25) = 50.
                 int fillWidth = (int)((float)(clientRectangle.Width - Padding.Left - Padding.Right) * ratio);
@@ -113,7 +113,7 @@ namespace Gauges
                 SolidBrush brush2 = new SolidBrush(this.GetBarColor());
                 graphics.CompositingQuality = CompositingQuality.HighQuality;
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                float ratio = (float)(this.Value - this.GetMinimum()) / (float)(this.GetMaximum() - this.GetMinimum());
+                float ratio = this.GetMaximum() == this.GetMinimum() ? 0f : (float)(this.Value - this.GetMinimum()) / (float)(this.GetMaximum() - this.GetMinimum());
                 // Inline fill scales against the shortened track width, not the full client width.
                 int fillWidth = (int)((float)(rect.Width - Padding.Left - Padding.Right) * ratio);
                 int valueX = rect.X + Padding.Left + fillWidth;
