@@ -231,7 +231,7 @@ namespace Geometry.Delaunay
             }
             else if (distance2 >= distance1 && distance2 >= distance3)
             {
-                this.RecTriangle(lhs, new_trip[1], new_trip[0]);
+                this.RecTriangle(rhs, new_trip[1], new_trip[0]);
                 this.RecTriangle(new_point, new_trip[1], new_trip[2]);
 
                 this.ToKeepDelaunayRule(lhs, new_trip[0], new_trip[1], new_trip[2]);
@@ -728,7 +728,7 @@ namespace Geometry.Delaunay
                             PointF p1 = points[i];
                             PointF p2 = points[j];
                             PointF p3 = points[k];
-                            bool isEmpty = true;
+                            bool isEmpty = IsNotCollinear(p1, p2, p3);
                             CircumscribedTriangle triangle = new CircumscribedTriangle(p1, p2, p3);
                             for (int m = 0; m < count; m++)
                             {
