@@ -41,8 +41,8 @@ namespace GroupManagement
 			}
 			SmartLayoutSource source = BuildLayoutSource();
 			// Ctrl exports every selected slide as a separate file into one group, under the
-			// shared layout name.
-			if (PowerPointHelpers.IsControlPressed())
+			// shared layout name; without a layout source nothing is exported.
+			if (source != null && PowerPointHelpers.IsControlPressed())
 			{
 				List<Slide> slides = PowerPointHelpers.GetSelectedSlideList();
 				bool groupCreated = false;
@@ -68,8 +68,8 @@ namespace GroupManagement
 							GroupNameMatcher nameMatcher = new GroupNameMatcher();
 							nameMatcher.newGroupName = newGroupNameBox.Text;
 							// A group is created when none is selected, or when the name box is
-							// visible and filled; an empty name falls back to a default, but
-							// AddGroup still receives the raw box text.
+							// visible and filled; an empty name falls back to a default, which
+							// AddGroup then receives.
 							if (string.IsNullOrEmpty(groupId) || (newGroupNameBox.Visible && !string.IsNullOrEmpty(nameMatcher.newGroupName)))
 							{
 								nameMatcher.newGroupName = (string.IsNullOrEmpty(nameMatcher.newGroupName) ? StringTable.GetString2(199106) : nameMatcher.newGroupName);
@@ -80,11 +80,12 @@ namespace GroupManagement
 									matcher = nameMatcher.MatchesName;
 								}
 								// A new group is added only when no existing group matches the
-								// name, so repeated exports with the same name reuse nothing here
-								// but also do not duplicate the group.
-								if (list.FindIndex(matcher) == -1)
+								// name; otherwise the matching group is reused, so repeated
+								// exports with the same name do not duplicate the group.
+								int matchIndex = list.FindIndex(matcher);
+								if (matchIndex == -1)
 								{
-									string newGroupId = PresentationArchive.GetInstance().AddGroup(newGroupNameBox.Text, false);
+									string newGroupId = PresentationArchive.GetInstance().AddGroup(nameMatcher.newGroupName, false);
 									// If AddGroup returns an empty id, the previously chosen group
 									// id (possibly empty) is kept.
 									if (!string.IsNullOrEmpty(newGroupId))
@@ -92,6 +93,10 @@ namespace GroupManagement
 										groupId = newGroupId;
 										groupCreated = true;
 									}
+								}
+								else
+								{
+									groupId = list[matchIndex].Key;
 								}
 							}
 							filePaths.Add(filePath);
@@ -116,12 +121,11 @@ namespace GroupManagement
 				ShowGroupList(null, EventArgs.Empty);
 				return;
 			}
-			// These lines dereference source before the null check below, so a null source throws
-			// here.
-			nameField.Text = source.TextNum.ToString();
-			descriptionField.Text = source.PictureNum.ToString();
+			// The counts are read from source only after the null check.
 			if (source != null)
 			{
+				nameField.Text = source.TextNum.ToString();
+				descriptionField.Text = source.PictureNum.ToString();
 				if (!applyLayoutCheckBox.Checked)
 				{
 					LayoutPublisher.ValidateLayout(ref source);
@@ -153,14 +157,19 @@ namespace GroupManagement
 						{
 							groupMatcher = altMatcher.MatchesNameAlt;
 						}
-						if (groupList.FindIndex(groupMatcher) == -1)
+						int foundIndex = groupList.FindIndex(groupMatcher);
+						if (foundIndex == -1)
 						{
-							string createdGroupId = PresentationArchive.GetInstance().AddGroup(newGroupNameBox.Text, false);
+							string createdGroupId = PresentationArchive.GetInstance().AddGroup(altMatcher.newGroupName, false);
 							if (!string.IsNullOrEmpty(createdGroupId))
 							{
 								targetGroupId = createdGroupId;
 								created = true;
 							}
+						}
+						else
+						{
+							targetGroupId = groupList[foundIndex].Key;
 						}
 					}
 					PresentationArchive.GetInstance().AddFileEntry(layoutPath, source.SaveLayoutImageToTempFile(), targetGroupId, source.Name, new PresentationArchive.ProgressCallback(ShowExportProgress));
