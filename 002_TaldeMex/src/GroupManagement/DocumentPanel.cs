@@ -278,6 +278,10 @@ namespace GroupManagement
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				var item = groupComboBox.SelectedItem as ValueItem;
+				if (item == null)
+				{
+					return;
+				}
 				// Interop collections are 1-based, so index 1 is the first selected slide.
 				PresentationArchive.GetInstance().AddSlideArchive(PowerPointHelpers.GetSelectedSlides()[1], (item.ObjValue as RecordItem).Key, StringTable.GetString2(199008));
 				PresentationArchive.GetInstance().InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
