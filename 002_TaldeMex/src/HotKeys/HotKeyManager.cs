@@ -248,10 +248,14 @@ namespace HotKeys
         {
             try
             {
-                // Each record is registered again under its old id, so the ids in hotKeysById stay
-                // valid. The snapshot is then emptied, which makes HasHotKeys false until the next
-                // release.
-                this.hotKeys.ForEach((Action<HotKeyRecord>)(f => Interop.NativeMethods.RegisterHotKey(this.messageWindow.Handle, f.Id, (uint)f.Modifiers, f.Key)));
+                // Each record that is still tracked is registered again under its old id, so the ids
+                // in hotKeysById stay valid. The snapshot is then emptied, which makes HasHotKeys
+                // false until the next release.
+                this.hotKeys.ForEach((Action<HotKeyRecord>)(f =>
+                {
+                    if (this.hotKeysById.ContainsKey(f.Id) || this.get_WpsAvaliableKeys().Any(c => c.GetRegistered() && c.RegisteredId == f.Id))
+                        Interop.NativeMethods.RegisterHotKey(this.messageWindow.Handle, f.Id, (uint)f.Modifiers, f.Key);
+                }));
                 this.hotKeys.Clear();
                 this.raiseLogListChanged("清空快捷键成功");
             }
@@ -358,7 +362,8 @@ namespace HotKeys
                 if (value.Value.GetHotKeyId() == key)
                 {
                     Interop.NativeMethods.UnregisterHotKey(this.messageWindow.Handle, value.Key);
-                    return false;
+                    this.hotKeysById.Remove(value.Key);
+                    return true;
                 }
             }
             return false;
