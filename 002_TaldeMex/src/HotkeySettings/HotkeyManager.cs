@@ -86,13 +86,6 @@ namespace HotkeySettings
         /// </summary>
         private void LoadHotKey()
         {
-            // With no settings file, Bindings is left as it was, which after construction means
-            // empty, with no built-in entries either.
-            if (!File.Exists(this.strHotKeySettingFile))
-            {
-                return;
-            }
-
             // Cleared so that a second load does not append a second copy of every entry.
             this.Bindings.Clear();
 
@@ -112,8 +105,11 @@ namespace HotkeySettings
             // With no resolver, external entities and DTDs named in the file are not fetched while
             // it loads.
             document.XmlResolver = null;
-            document.Load(this.strHotKeySettingFile);
-            if (document != null)
+            if (File.Exists(this.strHotKeySettingFile))
+            {
+                document.Load(this.strHotKeySettingFile);
+            }
+            if (document.DocumentElement != null)
             {
                 foreach (XmlElement element in document.DocumentElement.ChildNodes)
                 {
@@ -522,7 +518,7 @@ namespace HotkeySettings
                         {
                             if (k == Keys.Control || k == Keys.Shift || k == Keys.Alt)
                             {
-                                mod |= (int)k;
+                                mod |= k == Keys.Control ? 2 : (k == Keys.Shift ? 4 : 1);
                             }
                             else
                             {
