@@ -205,7 +205,7 @@ namespace ImageAnnotation
                 if (value <= 0 && b.Delta > 0) { return; }
                 if(value >= maxvalue && b.Delta < 0) { return; }
 
-                value += b.Delta > 0 ? 10 : -10;
+                value += b.Delta > 0 ? -10 : 10;
                 // Values outside the scroll bar's range are dropped rather than clamped.
                 if (value > VerticalScroll.Maximum || value < VerticalScroll.Minimum) { return; }
                 this.VerticalScroll.Value = value;
@@ -385,7 +385,10 @@ namespace ImageAnnotation
             {
                 // The item's current rectangle is saved as the new base after the drag ends, so
                 // the next drag's offsets are measured from the resized frame.
-                HotItem.SaveOriginalRect();
+                if (HotItem != null)
+                {
+                    HotItem.SaveOriginalRect();
+                }
                 RenderCanvas();
                 SetCursorForHandle(CurrentHit.HitHandle);
             }
@@ -492,7 +495,12 @@ namespace ImageAnnotation
                         ActiveItem.Draw(a, 1, true);
                     }
                 }
+                Image oldImage = ImageBox.Image;
                 ImageBox.Image = bminfo;
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
                 a.Dispose();
                 ImageBox.Invalidate();
             }
