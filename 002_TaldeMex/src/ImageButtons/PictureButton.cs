@@ -20,12 +20,11 @@ namespace ImageButtons
             backgroundColor = Color.Red;
             selectedColor = Color.YellowGreen;
             FlatAppearance.BorderSize = 0;
-            // The three FlatAppearance colours copy BackColor before it is set to backgroundColor,
-            // so they hold the inherited default, not red; this keeps the flat renderer from
-            // drawing its own hover or press colour over the one set by the hover handlers.
-            FlatAppearance.CheckedBackColor = BackColor;
-            FlatAppearance.MouseDownBackColor = BackColor;
-            FlatAppearance.MouseOverBackColor = BackColor;
+            // The three FlatAppearance colours follow backgroundColor and selectedColor, so the
+            // flat renderer draws the configured colours on hover or press, not a system default.
+            FlatAppearance.CheckedBackColor = backgroundColor;
+            FlatAppearance.MouseDownBackColor = selectedColor;
+            FlatAppearance.MouseOverBackColor = selectedColor;
             FlatStyle = FlatStyle.Flat;
             BackColor = backgroundColor;
             BackgroundImageLayout = ImageLayout.Stretch;
@@ -95,11 +94,13 @@ namespace ImageButtons
             {
                 return backgroundColor;
             }
-            // Only stored; the new colour shows after the next mouse leave, not at once.
+            // Applied at once; the new colour shows immediately.
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 backgroundColor = value;
+                BackColor = value;
+                FlatAppearance.CheckedBackColor = value;
             }
         }
 
@@ -116,6 +117,8 @@ namespace ImageButtons
             set
             {
                 selectedColor = value;
+                FlatAppearance.MouseDownBackColor = value;
+                FlatAppearance.MouseOverBackColor = value;
             }
         }
 
@@ -148,8 +151,7 @@ namespace ImageButtons
         private void OnButtonMouseLeave(object sender, EventArgs e)
         {
             // Must mirror the hover test exactly; with no selected image it restores
-            // backgroundColor and leaves BackgroundImage null, so the normal image is not shown
-            // again after the first hover.
+            // backgroundColor and, in the Image style, the normal image.
             if (style == PictureButton.ButtonStyle2.Image && selectedImage != null)
             {
                 BackgroundImage = normalImage;
@@ -157,7 +159,7 @@ namespace ImageButtons
             else
             {
                 BackColor = backgroundColor;
-                BackgroundImage = null;
+                BackgroundImage = style == PictureButton.ButtonStyle2.Image ? normalImage : null;
             }
         }
 
