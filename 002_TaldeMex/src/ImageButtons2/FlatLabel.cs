@@ -711,8 +711,8 @@ namespace ImageButtons2
 		public override bool PreProcessMessage(ref Message msg)
 		{
 			// These are Win32 keyboard messages: 257 is WM_KEYUP and 256 is WM_KEYDOWN, with the
-			// virtual-key code in WParam (32 Space, 13 Enter, 27 Escape, 9 Tab). Every key-up and
-			// key-down that reaches here returns true, so base key processing never runs for them.
+			// virtual-key code in WParam (32 Space, 13 Enter, 27 Escape, 9 Tab). Space and Enter
+			// key-ups and key-downs return true, so base key processing never runs for them.
 			if (msg.Msg == 257)
 			{
 				if (isSpaceDown)
@@ -730,7 +730,10 @@ namespace ImageButtons2
 						OnMouseUp(null);
 					}
 				}
-				return true;
+				if ((int)msg.WParam == 32 || (int)msg.WParam == 13)
+				{
+					return true;
+				}
 			}
 			if (msg.Msg == 256)
 			{
@@ -744,8 +747,12 @@ namespace ImageButtons2
 				else if ((int)msg.WParam == 13)
 				{
 					PerformClick();
+					return true;
 				}
-				return true;
+				if ((int)msg.WParam == 32)
+				{
+					return true;
+				}
 			}
 			return base.PreProcessMessage(ref msg);
 		}
