@@ -71,6 +71,7 @@ namespace ImageCropping
         public void ResizeSelection(ResizeHandle a, System.Drawing.Size b)
         {
             ResizeHandle handle = a;
+            System.Drawing.Rectangle previous = this.Selection;
             switch (handle)
             {
                 case ResizeHandle.Move:
@@ -124,7 +125,9 @@ namespace ImageCropping
             // everything untouched.
             if (a != ResizeHandle.None)
             {
-                this.SetSelection(this.Selection, true);
+                System.Drawing.Rectangle next = this.Selection;
+                this.Selection = previous;
+                this.SetSelection(next, true);
             }
         }
 
@@ -164,14 +167,23 @@ namespace ImageCropping
                         {
                             // The whole source bitmap is stretched to the selection size and then
                             // clipped to the overlap offset inside the selection. A zero width or
-                            // height here makes the Bitmap constructor throw.
-                            Bitmap image = new Bitmap((int) (this.Selection.Width * b), (int) (this.Selection.Height * b));
-                            image.SetResolution(120f, 120f);
-                            System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image);
-                            graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                            graphics.DrawImage(this.SourceBitmap, new System.Drawing.RectangleF(0f, 0f, ((float) this.Selection.Width) * b, ((float) this.Selection.Height) * b), new System.Drawing.RectangleF(0f, 0f, (float) this.SourceBitmap.Width, (float) this.SourceBitmap.Height), GraphicsUnit.Pixel);
-                            System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(rectangle.X - this.Selection.X, rectangle.Y - this.Selection.Y, rectangle.Width, rectangle.Height);
-                            a.DrawImage(image, this.ScaleRect(rectangle, b), this.ScaleRect(destRect, b), GraphicsUnit.Pixel);
+                            // height is not drawn, since the Bitmap constructor would throw.
+                            int imageWidth = (int) (this.Selection.Width * b);
+                            int imageHeight = (int) (this.Selection.Height * b);
+                            if (imageWidth > 0 && imageHeight > 0)
+                            {
+                                using (Bitmap image = new Bitmap(imageWidth, imageHeight))
+                                {
+                                    image.SetResolution(120f, 120f);
+                                    using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image))
+                                    {
+                                        graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                                        graphics.DrawImage(this.SourceBitmap, new System.Drawing.RectangleF(0f, 0f, ((float) this.Selection.Width) * b, ((float) this.Selection.Height) * b), new System.Drawing.RectangleF(0f, 0f, (float) this.SourceBitmap.Width, (float) this.SourceBitmap.Height), GraphicsUnit.Pixel);
+                                        System.Drawing.Rectangle destRect = new System.Drawing.Rectangle(rectangle.X - this.Selection.X, rectangle.Y - this.Selection.Y, rectangle.Width, rectangle.Height);
+                                        a.DrawImage(image, this.ScaleRect(rectangle, b), this.ScaleRect(destRect, b), GraphicsUnit.Pixel);
+                                    }
+                                }
+                            }
                         }
                     }
                 }
