@@ -422,6 +422,7 @@ namespace ImageFilters
 					// format drops any alpha from the source.
 					Bitmap image = strIn.Clone(new Rectangle(0, 0, left, height), PixelFormat.Format24bppRgb);
 					graphics.DrawImage(image, 0, 0);
+					image.Dispose();
 					Thread.Sleep(10);
 				}
 			}
@@ -666,6 +667,7 @@ namespace ImageFilters
 				pPicB.Refresh();
 				texture.RotateTransform(num);
 				graphics.FillRectangle(texture, 0, 0, strIn.Width, strIn.Height);
+				texture.Dispose();
 				num += 0.5f;
 				Thread.Sleep(50);
 			}
@@ -845,6 +847,7 @@ namespace ImageFilters
 				{
 					Bitmap image = strIn.Clone(new Rectangle(0, 0, width, top), PixelFormat.Format24bppRgb);
 					graphics.DrawImage(image, 0, 0);
+					image.Dispose();
 					Thread.Sleep(10);
 					Application.DoEvents();
 				}
