@@ -144,6 +144,11 @@ internal class BitmapTracer : System.IDisposable {
     {
         init();
 
+        if (resultImg == null)
+        {
+            return null;
+        }
+
         string tmpPath = System.IO.Path.GetTempPath() + "_TraceVideoCreator_" +
             System.Guid.NewGuid().ToString() + ".avi";
         resultImg.Save(tmpPath);
