@@ -556,7 +556,14 @@ namespace ItemPanels2
             item.TabIndex = index;
             // The row is registered before the control is added, so RefreshPanel sees a consistent
             // set.
-            items.Add(id, item);
+            var list = new List<KeyValuePair<int, ToolbarControls2.SegmentedToolbar>>();
+            CopyItemsTo(list);
+            list.Add(new KeyValuePair<int, ToolbarControls2.SegmentedToolbar>(id, item));
+            items.Clear();
+            foreach (var kvp in list)
+            {
+                items.Add(kvp.Key, kvp.Value);
+            }
             itemPanel.Controls.Add(item);
             RefreshPanel();
         }
@@ -679,6 +686,12 @@ namespace ItemPanels2
                 {
                     selection.Remove(i);
                 }
+                List<int> remaining = selection.OrderBy(q => q.Key).Select(j => j.Value).ToList();
+                selection.Clear();
+                for (int i = 0; i < remaining.Count; i++)
+                {
+                    selection.Add(i, remaining[i]);
+                }
             }
             LayoutItems();
             RefreshPanel();
@@ -732,8 +745,8 @@ namespace ItemPanels2
                 //选中项上移
                 case NavigationAction.MoveUp:
                     {
-                        // The selection is renumbered in ascending id order before moving.
-                        var ordered = from pair in selection orderby pair.Value ascending select pair;
+                        // The selection is renumbered in ascending display order before moving.
+                        var ordered = from pair in selection orderby IndexOfId(pair.Value) ascending select pair;
                         var reordered = new Dictionary<int, int>();
                         int order = 0;
                         foreach (var itor in ordered)
@@ -758,7 +771,7 @@ namespace ItemPanels2
                 //选中项下移
                 case NavigationAction.MoveDown:
                     {
-                        var ordered = from pair in selection orderby pair.Value descending select pair;
+                        var ordered = from pair in selection orderby IndexOfId(pair.Value) descending select pair;
                         var reordered = new Dictionary<int, int>();
                         int order = 0;
                         foreach (var itor in ordered)
@@ -804,7 +817,7 @@ namespace ItemPanels2
                             if (PreviousIndexOfId(itor.Value) >= 0)
                             {
                                 canMove = true;
-                                previous.Add(order++, itor.Value);
+                                previous.Add(order++, items.ElementAt(PreviousIndexOfId(itor.Value)).Key);
                             }
                             else
                             {
@@ -817,13 +830,11 @@ namespace ItemPanels2
                         ClearSelection();
                         foreach (KeyValuePair<int, int> ann in previous)
                         {
-                            // The value passed here is a position, used as the id argument. As a
-                            // result, the ids passed in match the rows' display positions only
-                            // when those two coincide.
-                            OnItemSelected(PreviousIndexOfId(ann.Value), previous.Count > 1);
+                            // The value passed here is the id of the row above the original one.
+                            OnItemSelected(ann.Value, previous.Count > 1);
                         }
-                        // The selection built by the OnItemSelected calls is replaced by the list
-                        // of original ids.
+                        // The selection built by the OnItemSelected calls is replaced by the same
+                        // ids in this order.
                         selection = previous;
                         break;
                     }
@@ -836,12 +847,12 @@ namespace ItemPanels2
                         int order = 0;
                         foreach (var itor in ordered)
                         {
-                            // A row counts as movable only when its next position is below Count -
-                            // 1, so the last two rows block this move.
-                            if (NextIndexOfId(itor.Value) < items.Count - 1)
+                            // A row counts as movable only when its next position is below Count,
+                            // so only the last row blocks this move.
+                            if (NextIndexOfId(itor.Value) < items.Count)
                             {
                                 canMove = true;
-                                next.Add(order++, itor.Value);
+                                next.Add(order++, items.ElementAt(NextIndexOfId(itor.Value)).Key);
                             }
                             else
                             {
@@ -854,7 +865,7 @@ namespace ItemPanels2
                         ClearSelection();
                         foreach (KeyValuePair<int, int> ann in next)
                         {
-                            OnItemSelected(NextIndexOfId(ann.Value), next.Count > 1);
+                            OnItemSelected(ann.Value, next.Count > 1);
                         }
                         selection = next;
                         break;
@@ -1037,9 +1048,8 @@ namespace ItemPanels2
         /// </summary>
         private void OnItemSelected(int id, bool append)
         {
-            // The selection is cleared unless the call appends and multi-select is off. So with
-            // multi-select on, every call starts a fresh selection.
-            if (append == false || multiSelect)
+            // The selection is cleared unless the call appends and multi-select is on.
+            if (append == false || !multiSelect)
             {
                 ClearSelection();
             }
@@ -1051,10 +1061,10 @@ namespace ItemPanels2
                 items[id].Activate();
             }
             itemPanel.Focus();
-            // The handler is raised outside the ContainsKey check, so an unknown id throws here.
-            // Invoking a delegate with no subscribers throws as well, so hosts must register a
-            // select handler.
-            selected(this.items[id]);
+            // The handler is raised outside the ContainsKey check, so an unknown id throws here
+            // when a handler is registered. With no subscribers nothing is raised.
+            if (selected != null)
+                selected(this.items[id]);
         }
 
         private void ClearSelection()
@@ -1074,8 +1084,9 @@ namespace ItemPanels2
         /// </summary>
         private void OnItemAction(Object sender, int id)
         {
-            // Like every event here, this throws if no handler has been added.
-            clicked(this.items[id]);
+            // Like every event here, this is skipped if no handler has been added.
+            if (clicked != null)
+                clicked(this.items[id]);
         }
 
         /// <summary>
@@ -1083,7 +1094,8 @@ namespace ItemPanels2
         /// </summary>
         private void OnItemDoubleClick(Object sender, int id)
         {
-            doubleClicked(this.items[id]);
+            if (doubleClicked != null)
+                doubleClicked(this.items[id]);
         }
 
         /// <summary>
@@ -1172,7 +1184,8 @@ namespace ItemPanels2
         /// <param name="id"></param>
         private void OnItemDelete(int id)
         {
-            this.moveRequested(this.items[id]);
+            if (this.moveRequested != null)
+                this.moveRequested(this.items[id]);
         }
 
         /// <summary>
@@ -1180,7 +1193,8 @@ namespace ItemPanels2
         /// </summary>
         private void OnItemCheckChanged(int id)
         {
-            defaultRequested(this.items[id]);
+            if (defaultRequested != null)
+                defaultRequested(this.items[id]);
         }
 
         /// <summary>
@@ -1191,7 +1205,8 @@ namespace ItemPanels2
         {
             // The host is told before the row is removed, while items[id] still resolves; after
             // RemoveItem the lookup would throw.
-            this.deleteRequested(this.items[id]);
+            if (this.deleteRequested != null)
+                this.deleteRequested(this.items[id]);
             RemoveItem(id);
         }
         #endregion
@@ -1206,7 +1221,8 @@ namespace ItemPanels2
             Navigate((NavigationAction)mode);
             // The row is reported after the move; Navigate never removes rows, so the id still
             // resolves.
-            itemMoved(this.items[id]);
+            if (itemMoved != null)
+                itemMoved(this.items[id]);
         }
 
         #endregion
