@@ -87,10 +87,9 @@ namespace ItemStrip2
                     //只有点击在item上触发其DoubleClick
                     //不在drawingPanel上
                     this.OnMouseDoubleClick(e);
+                    return;
                 }
             }
-
-            base.OnMouseDoubleClick(e);
         }
 
         void drawingPanel_MouseWheel(object sender, MouseEventArgs e)
