@@ -174,6 +174,8 @@ namespace ItemCollections
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnClear()
         {
+            foreach (TagListItem item in List)
+                item.RemoveChangedHandler(new ItemChangedHandler(CollectionChanged));
             if (mChangedHandler != null)
                 mChangedHandler.Invoke(this, new ItemChangedEventArgs(SyvoMex.ChangedTypes.ItemCollectionChanged, null, null, null));
         }
@@ -419,6 +421,7 @@ namespace ItemCollections
         public void Remove(int index)
         {
             if (index >= Count || index < 0) return;
+            this[index].RemoveChangedHandler(new ItemChangedHandler(CollectionChanged));
             List.RemoveAt(index);
             if (mChangedHandler != null)
                 mChangedHandler.Invoke(this, new ItemChangedEventArgs(SyvoMex.ChangedTypes.ItemCollectionChanged, null, null, null));
@@ -431,6 +434,7 @@ namespace ItemCollections
         public void RemoveItem(TagListItem item)
         {
             List.Remove(item);
+            item.RemoveChangedHandler(new ItemChangedHandler(CollectionChanged));
             if (mChangedHandler != null)
                 mChangedHandler.Invoke(this, new ItemChangedEventArgs(SyvoMex.ChangedTypes.ItemCollectionChanged, null, null, null));
         }
