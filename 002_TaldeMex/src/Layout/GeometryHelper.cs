@@ -1220,14 +1220,14 @@ namespace Layout
                     result.Y = container.Y;
                     result.Height = container.Height;
                     result.Width = Convert.ToInt32(result.Height * aspect);
-                    result.X = (result.Width - container.Width) / 2 + container.X;
+                    result.X = container.X - (result.Width - container.Width) / 2;
                 }
                 else
                 {
                     result.X = container.X;
                     result.Width = container.Width;
                     result.Height = Convert.ToInt32(result.Width / aspect);
-                    result.Y = (result.Height - container.Height) / 2 + container.Y;
+                    result.Y = container.Y - (result.Height - container.Height) / 2;
                 }
             }
             else
@@ -1409,9 +1409,9 @@ namespace Layout
         {
             var path = new GraphicsPath();
             path.AddArc(rect.X, rect.Y, rect.Height, rect.Height, 90, 180); //Left half circle
-            path.AddArc(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height, 270, 180); //Right half circle
             path.AddLine(rect.X + rect.Height, rect.Y, rect.Right - rect.Height, rect.Y); //Top line
-            path.AddLine(rect.X + rect.Height, rect.Bottom, rect.Right - rect.Height, rect.Bottom); //Bottom line
+            path.AddArc(rect.Right - rect.Height, rect.Y, rect.Height, rect.Height, 270, 180); //Right half circle
+            path.AddLine(rect.Right - rect.Height, rect.Bottom, rect.X + rect.Height, rect.Bottom); //Bottom line
             path.CloseFigure();
             return path;
         }
@@ -1656,6 +1656,11 @@ namespace Layout
                 changed = true;
                 truncated = text.Substring(start, length) + StringTable.GetString2(134934);
                 size = graphics == null ? MeasureTextSize(truncated, font) : graphics.MeasureString(truncated, font);
+            }
+            if (changed && size.Width > maxWidth)
+            {
+                length--;
+                truncated = text.Substring(start, length) + StringTable.GetString2(134934);
             }
             if (!changed)
             {
