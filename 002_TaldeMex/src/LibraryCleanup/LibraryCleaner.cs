@@ -205,16 +205,14 @@ namespace LibraryCleanup
                     }
                     if (getId)
                     {
-                        // Duplicates are skipped by substring, not equality: if "ab" is already
-                        // collected, a later subtitle "x/abc.png" contains it and adds nothing, so
-                        // "abc" is not kept. Order of items in the store therefore decides which
-                        // keys land in the list.
-                        if (result.Find(delegate(string id) { return shapeInfo.Subtitle.Contains(id); }) == null)
+                        // Duplicates are skipped by exact equality of the extracted key, so the
+                        // order of items in the store does not decide which keys land in the list.
+                        // Only the file name without folder or extension is kept, because
+                        // DeleteUnusedFiles compares against GetFileNameWithoutExtension of
+                        // each cached file.
+                        string id_ = Path.GetFileNameWithoutExtension(shapeInfo.Subtitle);
+                        if (!result.Contains(id_))
                         {
-                            // Only the file name without folder or extension is kept, because
-                            // DeleteUnusedFiles compares against GetFileNameWithoutExtension of
-                            // each cached file.
-                            string id_ = Path.GetFileNameWithoutExtension(shapeInfo.Subtitle);
                             result.Add(id_);
                         }
                     }
