@@ -102,9 +102,8 @@ namespace LibraryDialogs2
                 this.qcbox_GroupName.DisplayMember = "m_strText";
                 this.qcbox_GroupName.ValueMember = "m_objValue";
             }
-            // Tests the manager's group count, not the list count, so if the only group was the
-            // filtered one, SelectedIndex 0 is set on an empty list.
-            if (num > 0)
+            // Tests the list count, so an empty list after filtering gets no selection.
+            if (this.qcbox_GroupName.Items.Count > 0)
             {
                 this.qcbox_GroupName.SelectedIndex = 0;
             }
