@@ -95,15 +95,14 @@ namespace LibraryExport.Forms
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(251868), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
 				return;
 			}
-			// This check runs even when a new group is requested. The combo box must still have a
-			// selection, or the method stops here.
+			// The combo box must have a selection unless a new group is requested.
 			TextItems.TextItem d = (TextItems.TextItem)groupComboBox.SelectedItem;
-			if (d == null)
+			if (d == null && !newGroupRadioButton.Checked)
 			{
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(251888), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
 				return;
 			}
-			c = d.StrValue;
+			c = d != null ? d.StrValue : "";
 			if (currentDocumentRadioButton.Checked)
 			{
 				string text = "";
@@ -308,8 +307,8 @@ namespace LibraryExport.Forms
 				for (int i = 0; i < num; i++)
 				{
 					RecordModels.RecordItem group = cacheSettings.GetGroupAt(i);
-					// The last matching group wins. If nothing matches, index 0 stays selected,
-					// which throws when there are no groups.
+					// The last matching group wins. If nothing matches, index 0 stays selected;
+					// with no groups, nothing is selected.
 					if (preferredGroupName != null && preferredGroupName == group.Value || preferredGroupName == null && group.Value == text)
 					{
 						num2 = i;
@@ -318,7 +317,10 @@ namespace LibraryExport.Forms
 				}
 				groupComboBox.DisplayMember = Resources3.StringTable.GetString2(141900);
 				groupComboBox.ValueMember = Resources3.StringTable.GetString2(182968);
-				groupComboBox.SelectedIndex = num2;
+				if (num > 0)
+				{
+					groupComboBox.SelectedIndex = num2;
+				}
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
