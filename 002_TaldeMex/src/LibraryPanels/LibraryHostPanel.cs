@@ -431,7 +431,7 @@ namespace LibraryPanels
 		{
 			if (!string.IsNullOrEmpty(name))
 			{
-				if (this.pages.ContainsKey(name))
+				if (this.pages.ContainsKey(name) && this.pages[name] != null)
 				{
 					this.pages[name].OnReciveParms(strParm);
 					return true;
@@ -511,6 +511,16 @@ namespace LibraryPanels
 			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
+			}
+			if (disposing && this.pages != null)
+			{
+				foreach (BrowserHostControl pageControl in this.pages.Values)
+				{
+					if (pageControl != null)
+					{
+						pageControl.Dispose();
+					}
+				}
 			}
 			base.Dispose(disposing);
 		}
