@@ -328,6 +328,8 @@ namespace ListBoxControls
                     // invisible.
                     graphics.DrawRectangle(new Pen(selected ? this.selectedBorderColor : a.BackColor), new Rectangle(0, 0, bounds.Width - 1, bounds.Height - 1));
                     a.Graphics.DrawImage(img, bounds);
+                    graphics.Dispose();
+                    img.Dispose();
                 }
             }
             catch
@@ -349,6 +351,7 @@ namespace ListBoxControls
                 {
                     return;
                 }
+                b.Handled = true;
                 switch (b.KeyCode)
                 {
                     case Keys.Up:
