@@ -20,6 +20,8 @@ namespace LnDAkWtIXX9BFP7JPXs
         static Translator instance;
         string filePath;
         Dictionary<string, string> cache;
+        // Set when an existing file could not be read; the file is then never written over.
+        bool loadFailed;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private Translator()
@@ -37,6 +39,7 @@ namespace LnDAkWtIXX9BFP7JPXs
             }
             catch (SystemException ex)
             {
+                xmlDocument.RemoveAll();
                 XmlDeclaration xmldecl = xmlDocument.CreateXmlDeclaration(StringTable.GetString2(71912), StringTable.GetString2(62422), null);
                 xmlDocument.AppendChild(xmldecl);
                 XmlElement root = xmlDocument.CreateElement(StringTable.GetString2(117644));
@@ -45,7 +48,9 @@ namespace LnDAkWtIXX9BFP7JPXs
                 root.AppendChild(book1);
                 root.AppendChild(book2);
                 xmlDocument.AppendChild(root);
-                xmlDocument.Save(filePath);
+                loadFailed = System.IO.File.Exists(filePath);
+                if (!loadFailed)
+                    xmlDocument.Save(filePath);
             }
         }
 
@@ -182,7 +187,8 @@ namespace LnDAkWtIXX9BFP7JPXs
                         newElement.InnerText = key;
                         translation = key;
                         categoryNode.AppendChild(newElement);
-                        xmlDocument.Save(filePath);
+                        if (!loadFailed)
+                            xmlDocument.Save(filePath);
                     }
                     else
                         translation = key;
@@ -211,7 +217,8 @@ namespace LnDAkWtIXX9BFP7JPXs
             if (entryNode != null)
             {
                 entryNode.InnerText = value;
-                xmlDocument.Save(filePath);
+                if (!loadFailed)
+                    xmlDocument.Save(filePath);
                 return true;
             }
             return false;
