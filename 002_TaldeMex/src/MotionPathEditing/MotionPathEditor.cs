@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using Microsoft.Office.Interop.PowerPoint;
 using Sketching;
 using LnDAkWtIXX9BFP7JPXs;
@@ -54,7 +55,7 @@ namespace MotionPathEditing
                 float yFrom = me.FromY / 100f;
                 float xTo = me.ToX / 100f;
                 float yTo = me.ToY / 100f;
-                pathData = string.Format(StringTable.GetString2(68862), xFrom, yFrom, xTo, yTo);
+                pathData = string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(68862), xFrom, yFrom, xTo, yTo);
             }
             ParsePath();
             CalculateDetails();
@@ -202,7 +203,7 @@ namespace MotionPathEditing
                 p1 = new PointF((myP1.X - oriCenter.X) / slideSize.Width, (myP1.Y - oriCenter.Y) / slideSize.Height);
                 p2 = new PointF((myP2.X - oriCenter.X) / slideSize.Width, (myP2.Y - oriCenter.Y) / slideSize.Height);
             }
-            return string.Format(StringTable.GetString2(68862), p1.X, p1.Y, p2.X, p2.Y);
+            return string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(68862), p1.X, p1.Y, p2.X, p2.Y);
         }
 
         /// <summary>
@@ -739,14 +740,14 @@ namespace MotionPathEditing
                         val += StringTable.GetString2(56878);
                         //一个起点
                         PointF p = tag.Points.ElementAt(0);
-                        val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                        val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                     }
                     else if (tag.Style == PathCommand.LineTo)
                     {
                         val += StringTable.GetString2(69100);
                         //一个终点
                         PointF p = tag.Points.ElementAt(0);
-                        val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                        val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                     }
                     else if (tag.Style == PathCommand.Curve)
                     {
@@ -754,7 +755,7 @@ namespace MotionPathEditing
                         var allPoint = tag.Points.ToList();
                         foreach (var p in allPoint)
                         {
-                            val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                            val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                         }
                     }
                     else if (tag.Style == PathCommand.Close)
@@ -1108,14 +1109,14 @@ namespace MotionPathEditing
                     val += StringTable.GetString2(56878);
                     //一个起点
                     PointF p = item.Points.ElementAt(0);
-                    val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                    val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                 }
                 else if (item.Style == PathCommand.LineTo)
                 {
                     val += StringTable.GetString2(69100);
                     //一个终点
                     PointF p = item.Points.ElementAt(0);
-                    val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                    val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                 }
                 else if (item.Style == PathCommand.Curve)
                 {
@@ -1123,7 +1124,7 @@ namespace MotionPathEditing
                     List<PointF> pfList = item.Points.ToList();
                     foreach (var p in pfList)
                     {
-                        val += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                        val += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                     }
                 }
                 else if (item.Style == PathCommand.Close)
@@ -1693,11 +1694,11 @@ namespace MotionPathEditing
                     {
                         var tags = new List<PointF>();
                         // Numbers are read in X,Y pairs. With an odd count, the final number is
-                        // ignored. Convert.ToSingle uses the current culture, so the decimal
-                        // separator must match it.
+                        // ignored. Numbers are read with the invariant culture, so the decimal
+                        // separator is always a dot.
                         for (int k = i + 1; k < j - 1; k += 2)
                         {
-                            tags.Add(new PointF(Convert.ToSingle(points[k]), Convert.ToSingle(points[k + 1])));
+                            tags.Add(new PointF(Convert.ToSingle(points[k], CultureInfo.InvariantCulture), Convert.ToSingle(points[k + 1], CultureInfo.InvariantCulture)));
                         }
                         elements.Add(new StrokeRecorder(action.Value, tags));
                     }
@@ -1759,7 +1760,7 @@ namespace MotionPathEditing
                         var pL = new List<PointF>();
                         for (int k = i + 1; k < j - 1; k += 2)
                         {
-                            pL.Add(new PointF(Convert.ToSingle(points[k]), Convert.ToSingle(points[k + 1])));
+                            pL.Add(new PointF(Convert.ToSingle(points[k], CultureInfo.InvariantCulture), Convert.ToSingle(points[k + 1], CultureInfo.InvariantCulture)));
                         }
                         tags.Add(new StrokeRecorder(action.Value, pL));
                     }
@@ -1820,7 +1821,7 @@ namespace MotionPathEditing
                         var pL = new List<PointF>();
                         for (int k = i + 1; k < j - 1; k += 2)
                         {
-                            pL.Add(new PointF(Convert.ToSingle(points[k]), Convert.ToSingle(points[k + 1])));
+                            pL.Add(new PointF(Convert.ToSingle(points[k], CultureInfo.InvariantCulture), Convert.ToSingle(points[k + 1], CultureInfo.InvariantCulture)));
                         }
                         tags.Add(new StrokeRecorder(action.Value, pL));
                     }
@@ -1867,14 +1868,14 @@ namespace MotionPathEditing
                         res += StringTable.GetString2(56878);
                         //一个起点
                         PointF p = tag.Points.ElementAt(0);
-                        res += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                        res += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                     }
                     else if (tag.Style == PathCommand.LineTo)
                     {
                         res += StringTable.GetString2(69100);
                         //一个终点
                         PointF p = tag.Points.ElementAt(0);
-                        res += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                        res += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
 
                         if (res != "")
                         {
@@ -1883,7 +1884,7 @@ namespace MotionPathEditing
                                 results.Add(res);
                                 // After a break, the next piece starts with a move to the break
                                 // point, so the pieces join end to end.
-                                res = StringTable.GetString2(56878) + p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                                res = StringTable.GetString2(56878) + p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                             }
                         }
                     }
@@ -1894,7 +1895,7 @@ namespace MotionPathEditing
 
                         foreach (var p in allPoint)
                         {
-                            res += p.X.ToString() + StringTable.GetString2(55938) + p.Y + StringTable.GetString2(55938);
+                            res += p.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + p.Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                         }
 
                         if (res != "")
@@ -1902,7 +1903,7 @@ namespace MotionPathEditing
                             if (isBreak)
                             {
                                 results.Add(res);
-                                res = StringTable.GetString2(56878) + allPoint[allPoint.Count - 1].X.ToString() + StringTable.GetString2(55938) + allPoint[allPoint.Count - 1].Y + StringTable.GetString2(55938);
+                                res = StringTable.GetString2(56878) + allPoint[allPoint.Count - 1].X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938) + allPoint[allPoint.Count - 1].Y.ToString(CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
                             }
                         }
                     }
@@ -1958,13 +1959,13 @@ namespace MotionPathEditing
                     var endPoint = tag.Points.ElementAt(0);
                     // Every line or curve becomes its own path string, starting from the previous
                     // end point. A MoveTo only sets that point.
-                    result.Add(string.Format(StringTable.GetString2(68862), new object[] { startPoint.X, startPoint.Y, endPoint.X, endPoint.Y }));
+                    result.Add(string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(68862), new object[] { startPoint.X, startPoint.Y, endPoint.X, endPoint.Y }));
                     startPoint = endPoint;
                 }
                 else if (tag.Style == PathCommand.Curve && tag.Points.Count >= 3)
                 {
                     var allPoint = tag.Points.ToArray();
-                    result.Add(string.Format(StringTable.GetString2(56800),
+                    result.Add(string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(56800),
                         new object[]
                         {
                             startPoint.X, startPoint.Y, allPoint[0].X, allPoint[0].Y, allPoint[1].X, allPoint[1].Y,
@@ -2025,7 +2026,7 @@ namespace MotionPathEditing
                 float yFrom = behavior.MotionEffect.FromY / 100f;
                 float xTo = behavior.MotionEffect.ToX / 100f;
                 float yTo = behavior.MotionEffect.ToY / 100f;
-                path_03 = string.Format(StringTable.GetString2(68862), new object[] { xFrom, yFrom, xTo, yTo });
+                path_03 = string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(68862), new object[] { xFrom, yFrom, xTo, yTo });
             }
 
             //不一样则说明path被修改了
@@ -2181,9 +2182,9 @@ namespace MotionPathEditing
             {
                 if (l.IndexOf(v) == 0 && !flag)
                 {
-                    path += string.Format(StringTable.GetString2(56886), (v.X - sCenter.X) / slideSize.Width, (v.Y - sCenter.Y) / slideSize.Height);
+                    path += string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(56886), (v.X - sCenter.X) / slideSize.Width, (v.Y - sCenter.Y) / slideSize.Height);
                 }
-                else path += string.Format(StringTable.GetString2(56906), (v.X - sCenter.X) / slideSize.Width, (v.Y - sCenter.Y) / slideSize.Height);
+                else path += string.Format(CultureInfo.InvariantCulture, StringTable.GetString2(56906), (v.X - sCenter.X) / slideSize.Width, (v.Y - sCenter.Y) / slideSize.Height);
             }
             return path + StringTable.GetString2(56930);
         }

@@ -388,7 +388,7 @@ namespace SlideAnimation
 				point2.X /= sizeF.Width;
 				point2.Y /= sizeF.Height;
 			}
-			path = string.Format(StringTable.GetString2(68862), new object[]
+			path = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), new object[]
 			{
 				point.X,
 				point.Y,

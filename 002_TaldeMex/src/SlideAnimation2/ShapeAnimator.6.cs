@@ -293,7 +293,7 @@ namespace SlideAnimation2
             // Offsets are from the shape centre and divided by slide size, since motion paths use
             // coordinates relative to the slide. Example: on a 960-wide slide, a point 240 right
             // of the centre gives 0.25.
-            string str = string.Format(StringTable.GetString2(56800), new object[]
+            string str = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56800), new object[]
             {
                 (targetVector[0].X - animatedShape.X) / orgPPTSize.Width,
                 (targetVector[0].Y - animatedShape.Y) / orgPPTSize.Height,
@@ -328,13 +328,13 @@ namespace SlideAnimation2
                 // would give the next point the opening format too.
                 if (anim_path == StringTable.GetString2(56878))
                 {
-                    anim_path += string.Format(StringTable.GetString2(56886),
+                    anim_path += string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56886),
                         (it.X - animatedShape.X) / orgPPTSize.Width,
                         (it.Y - animatedShape.Y) / orgPPTSize.Height);
                 }
                 else
                 {
-                    anim_path += string.Format(StringTable.GetString2(56906),
+                    anim_path += string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56906),
                         (it.X - animatedShape.X) / orgPPTSize.Width,
                         (it.Y - animatedShape.Y) / orgPPTSize.Height);
                 }

@@ -447,7 +447,7 @@ namespace SlideAnimationAlignment
                     float num2 = (float)motion.FromY / 100f;
                     float num3 = (float)motion.ToX / 100f;
                     float num4 = (float)motion.ToY / 100f;
-                    string item = string.Format(StringTable.GetString2(68862), num, num2, num3, num4);
+                    string item = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), num, num2, num3, num4);
                     paths.Add(item);
                 }
             }

@@ -164,7 +164,7 @@ namespace SlideTools
                 beYP.Value = destY_str;
 
                 //写入出牌结束坐标
-                k.Key.Tag += string.Format(StringTable.GetString2(56906), (nqq.FirstShape.Left + p) / slideSize.Width, destY);
+                k.Key.Tag += string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56906), (nqq.FirstShape.Left + p) / slideSize.Width, destY);
 
                 // The first behavior is deleted so the motion path added with the effect does not
                 // run alongside the property animations; a failure is ignored because the effect
