@@ -89,7 +89,7 @@ namespace Numerics {
                 if( a.lo == 0 )
                     return ( double )a.hi * 18446744073709551616.0;
                 else
-                    return -( ( double )~a.lo + ~a.hi * 18446744073709551616.0 );
+                    return -( ( double )( ~a.lo + 1 ) + ~a.hi * 18446744073709551616.0 );
             } else
                 return ( double )a.lo + a.hi * 18446744073709551616.0;
         }
