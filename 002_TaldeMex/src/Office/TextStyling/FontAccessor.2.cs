@@ -199,8 +199,8 @@ namespace Office.TextStyling
 								// Only the last two entries in selectedBounds are read, so this
 								// needs at least two of them.
 								float minXTop = Math.Min(@ref.Left, selectedBounds[selectedBounds.Count - 2].Left);
-								var rightX = selectedBounds[selection.Count - 1].Right;
-								@ref = selectedBounds[selection.Count - 2];
+								var rightX = selectedBounds[selectedBounds.Count - 1].Right;
+								@ref = selectedBounds[selectedBounds.Count - 2];
 								float maxXTop = Math.Max(rightX, @ref.Right);
 								@ref = selectedBounds[selectedBounds.Count - 1];
 								var topY = @ref.Top;
@@ -209,7 +209,7 @@ namespace Office.TextStyling
 								@ref = selectedBounds[selectedBounds.Count - 1];
 								var bottomY = @ref.Bottom;
                                 @ref = selectedBounds[selectedBounds.Count - 2];
-								float maxYTop = Math.Min(bottomY, @ref.Bottom);
+								float maxYTop = Math.Max(bottomY, @ref.Bottom);
 								foreach (Shape item in selection)
 								{
 									item.Left = (float)(random.NextDouble() * (maxXTop - minXTop) + minXTop);
