@@ -201,7 +201,7 @@ namespace Office.TextStyling
             // 高强度随机
             System.Random rand = new System.Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
             // 旋转次序
-            int order = radioRotateDescending.Checked ? 0 : (radioRotateAscending.Checked ? 1 : 2);
+            int order = radioRotateDescending.Checked ? 2 : (radioRotateAscending.Checked ? 1 : 0);
             // 相邻形状角度关系直接按构成等差数列，才顺时针逆时针
             bool evenStep = checkInvertOrder.Checked;
             // 起始角度与结束角度
@@ -358,16 +358,16 @@ namespace Office.TextStyling
                         if (keepRatio)
                         {
                             if (l.Width > l.Height)
-                                l.Width = rand.Next(System.Convert.ToInt32(minSize)) * factor;
+                                l.Width = minSize;
                             else
-                                l.Height = rand.Next(System.Convert.ToInt32(minSize)) * factor;
+                                l.Height = minSize;
                         }
                         else
                         {
                             if (adjustWidth)
-                                l.Width = rand.Next(System.Convert.ToInt32(minSize)) * factor;
+                                l.Width = minSize;
                             else
-                                l.Height = rand.Next(System.Convert.ToInt32(minSize)) * factor;
+                                l.Height = minSize;
                         }
                         l.LockAspectRatio = oldLock;
                     }
