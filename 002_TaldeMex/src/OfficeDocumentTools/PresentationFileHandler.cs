@@ -56,7 +56,14 @@ namespace OfficeDocumentTools
 
                     // Each copy must be closed before File.Copy at the next step can overwrite
                     // str2.
-                    presentation.Close();
+                    // The helper above may already have closed this presentation.
+                    try
+                    {
+                        presentation.Close();
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                    }
 
                     
                     Microsoft.Office.Interop.PowerPoint.Presentation presentation1 = PowerPointHelpers.FindPresentationByPath((string) str2);
