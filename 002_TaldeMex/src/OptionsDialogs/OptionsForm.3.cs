@@ -339,6 +339,7 @@ namespace OptionsDialogs
                             // with the images of the last file.
                             return; //HAVE TO DO A RETURN
                         }
+                        return;
                     }
                     else if (PowerPointHelpers.IsControlPressed())
                     {
