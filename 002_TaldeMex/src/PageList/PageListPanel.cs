@@ -93,13 +93,15 @@ namespace PageList
         void OnCanvasMouseDoubleClick(object sender, MouseEventArgs e)
         {
             Point point = e.Location;
-            // A double click raises the panel's double-click once for each row rectangle
-            // containing the point, and then raises it once more from base. A click on empty space
-            // still raises it once.
+            // A double click on a row raises the panel's double-click once and returns. A click on
+            // empty space raises it once from base.
             foreach (PageItem key in itemBounds.Keys)
             {
                 if (itemBounds[key].Contains(point))
+                {
                     this.OnMouseDoubleClick(e);
+                    return;
+                }
             }
 
             base.OnMouseDoubleClick(e);
