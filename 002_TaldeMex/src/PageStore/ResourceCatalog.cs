@@ -590,6 +590,7 @@ namespace PageStore
 
                 //Save Dom
                 a.Save(FilePath);
+                this.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.Shapes);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;
