@@ -98,7 +98,7 @@ namespace PaletteExtractor
                     string getPictureForColorTheme = Path.GetTempPath() + DateTime.Now.ToFileTime().ToString() + ".png";
                     // A slide holding exactly one shape is exported as that shape, which also
                     // gives CreateColorShapes a source to place the row under. Any other slide is
-                    // exported whole, and sourceShapes keeps whatever it held before.
+                    // exported whole, and sourceShapes is emptied so the row goes onto that slide.
                     if (PowerPointHelpers.HasSelectedSlides(null) && (slide.Shapes.Count == 1))
                     {
                         ShapeRange currentSelectShapes = slide.Shapes.Range();
@@ -108,6 +108,7 @@ namespace PaletteExtractor
                     }
                     else
                     {
+                        sourceShapes.Clear();
                         slide.Export(getPictureForColorTheme, "png", 0, 0);
                     }
                     if (File.Exists(getPictureForColorTheme))
@@ -287,14 +288,23 @@ namespace PaletteExtractor
         {
             SyvoMex.BaseResult res = AnimationPublisher.ExtractPalette(processingBitmap, processingSize, out Bitmap backGroundImage, out List<EllipseItemRenderer> colorItems,
                 out List<ValueItem> colorBelongItems, out Dictionary<HslColor.ColorName, int> spaceCount);
-            Invoke(new AnalysisResultHandler(OnProcessingCompleted),
-                 new object[]{
-                        res,
-                        backGroundImage,
-                        colorItems,
-                        colorBelongItems,
-                        spaceCount,
-                });
+            try
+            {
+                Invoke(new AnalysisResultHandler(OnProcessingCompleted),
+                     new object[]{
+                            res,
+                            backGroundImage,
+                            colorItems,
+                            colorBelongItems,
+                            spaceCount,
+                    });
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException) when (IsDisposed || Disposing || !IsHandleCreated)
+            {
+            }
         }
         private void OnProcessingCompleted(SyvoMex.BaseResult res, Bitmap backGroundImage, List<EllipseItemRenderer> colorItems, List<ValueItem> colorBelongItems, Dictionary<HslColor.ColorName, int> spaceCount)
         {
@@ -374,8 +384,12 @@ namespace PaletteExtractor
             {
                 var slide = slides.Add(addIndex, PpSlideLayout.ppLayoutBlank);
 
-                string savePicPath = PowerPointHelper2.GetTempSubFolder("PocketTemp") + DateTime.Now.Ticks.ToString() + ".png";
-                BackPanel.BackgroundImage.Save(savePicPath);
+                string savePicPath = sourceImagePath;
+                if (BackPanel.BackgroundImage != null)
+                {
+                    savePicPath = PowerPointHelper2.GetTempSubFolder("PocketTemp") + DateTime.Now.Ticks.ToString() + ".png";
+                    BackPanel.BackgroundImage.Save(savePicPath);
+                }
 
                 var shape1 = ShapeArranger.GetInstance().AddPictureToSlide(slide, savePicPath, 0f, 0f, -1f, -1f);
                 shape1.Width = ss.Width / 2;
