@@ -167,6 +167,11 @@ namespace PathLibraryDialogs
                 Dialogs3.MessageDisplay.Show2("Please add at least one effect of animation.", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OkOnlyButton, true, true, "", "", -1, false, "", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
                 return;
             }
+            if (libraryComboBox.SelectedItem == null)
+            {
+                Dialogs3.MessageDisplay.Show2("Please select a path library.", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OkOnlyButton, true, true, "", "", -1, false, "", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
+                return;
+            }
             bool flag = false;
             foreach (ListItems.TagListItem item in effectGallery.SelectedItems)
             {
