@@ -150,6 +150,7 @@ namespace PhotoGallery {
                         (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) 
                                 != System.Windows.Forms.Keys.Control) {
                 this.ClearSelection();
+                this.RenderItems();
             }
         }
 
@@ -422,6 +423,8 @@ namespace PhotoGallery {
             this.items.Clear();
             this.photos.Clear();
             this.RaiseItemsChanged();
+            this.RenderItems();
+            this.Invalidate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
