@@ -265,7 +265,7 @@ namespace PhotoToShape
                 // (400/300) = 265.5 high. It is then centered with offsets 1 and 15.25.
                 if (previewPictureBox.Width <= w || previewPictureBox.Height <= h)
                 {
-                    if(sourceWidth > h)
+                    if(w / h > (float)previewPictureBox.Width / previewPictureBox.Height)
                     {
                         // Two pixels are left so the scaled image does not touch the box edge.
                         fullW = previewPictureBox.Width - 2;
@@ -551,6 +551,7 @@ namespace PhotoToShape
                         Bitmap overlapBmp = new Bitmap((int)(REG.Width + 1), (int)(REG.Height + 1));
 
                         Graphics gp = Graphics.FromImage(overlapBmp);
+                        gp.TranslateTransform(-REG.X, -REG.Y);
                         gp.FillRegion(new SolidBrush(Color.Black), unionB);
 
                         for (int bi = 0; bi < overlapBmp.Width; bi++)
@@ -697,9 +698,9 @@ namespace PhotoToShape
                 groupShapes.Add(emptyRectangle);
             }
 
-            // Without a source shape, the slide's full width and height are passed as the center
+            // Without a source shape, the slide's middle is passed as the center
             // point.
-            PointF centerPnt = sourceShape == null ? new PointF(slideSize.Width, slideSize.Height) : GeometryHelper.GetShapeCenter(sourceShape);
+            PointF centerPnt = sourceShape == null ? new PointF(slideSize.Width / 2, slideSize.Height / 2) : GeometryHelper.GetShapeCenter(sourceShape);
 
             ShapeArranger.GetInstance().MoveShapesToCenter(groupShapes, centerPnt, true);
 
@@ -824,7 +825,7 @@ namespace PhotoToShape
                 statusLabel.Visible = false;
                 opaqueBitmap = LoadOnWhite(pathTextBox.Text);
                 transparentBitmap = new System.Drawing.Bitmap(pathTextBox.Text);
-                // The unpadded width feeds the fit branch in the preview.
+                // The unpadded width is kept in sourceWidth.
                 sourceWidth = opaqueBitmap.Width;
                 AddPadding(ref opaqueBitmap, false);
                 AddPadding(ref transparentBitmap, true);
