@@ -648,7 +648,9 @@ namespace PhrasePicker
 
             // The form is hidden rather than closed, so ShowPrompt can show it again with its
             // phrase lists still built.
+            this.Deactivate -= this.PhrasePickerForm_Deactivate;
             this.Hide();
+            this.Deactivate += this.PhrasePickerForm_Deactivate;
         }
 
         protected override void OnVisibleChanged(EventArgs a)
@@ -742,7 +744,7 @@ namespace PhrasePicker
         /// </summary>
         protected override void buttonExit_Click(object a, EventArgs b)
         {
-            if (textInput.Text != Resources3.StringTable.GetString2(37290))
+            if (_submitted != null && textInput.Text != Resources3.StringTable.GetString2(37290))
             {
                 _submitted.BeginInvoke(_context, textInput.Text, null, null);
             }
