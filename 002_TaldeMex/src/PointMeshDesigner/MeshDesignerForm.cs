@@ -440,13 +440,22 @@ namespace PointMeshDesigner
 
 		private void splitShapeButton_Click(object sender, EventArgs e)
 		{
+			bool canSplit = points.Count > 0 && PowerPointHelpers.GetSelectedSlides() != null && PowerPointHelpers.GetSelectedShapeRange() != null;
+			if (!canSplit)
+			{
+				return;
+			}
 			// PowerPoint collections are 1-based, so [1] is the first selected slide or shape.
 			Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
 			Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
 			// Works on a copy so that the scaling and offset below do not move the canvas points.
-			List<Vertex> meshPoints = new List<Vertex>(points.ToArray());
+			List<Vertex> meshPoints = points.ConvertAll(p => new Vertex(p.X, p.Y));
 			RectangleF bounds = default(RectangleF);
 			GetBounds(meshPoints, ref bounds);
+			if (bounds.Width <= 0f || bounds.Height <= 0f)
+			{
+				return;
+			}
 			// The four box corners are added so the triangles cover the whole bounding box.
 			// Without them, the parts of the shape outside the clicked points' hull would not be
 			// covered by any piece.
@@ -482,8 +491,8 @@ namespace PointMeshDesigner
 			}
 			// Scale factors map the clicked points' bounding box onto the selected shape's size.
 			// For example, a box 200 wide on a shape 400 wide gives scaleX = 2. If every point
-			// shares one X value (or one Y value), that box side is 0 and the factor becomes
-			// infinite.
+			// shares one X value (or one Y value), that box side is 0 and the split is skipped
+			// above.
 			double scaleX = (double)shape.Width / (double)bounds.Width;
 			double scaleY = (double)shape.Height / (double)bounds.Height;
 			// The offset moves the box's top-left corner onto the shape's top-left. It is applied
