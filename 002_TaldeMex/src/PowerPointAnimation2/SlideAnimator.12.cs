@@ -119,7 +119,7 @@ namespace PowerPointAnimation2
                                     // The strip is grouped, and a copy of the group is pasted. The
                                     // group flies in while the copy flies out, both starting
                                     // together, which gives a seamless loop.
-                                    PowerPoint.Shape group = shapes.Group();
+                                    PowerPoint.Shape group = shapes.Count > 1 ? shapes.Group() : shapes[1];
                                     PowerPoint.Shape copy;
                                     {
                                         copy = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(group, true, true, true);
@@ -307,6 +307,7 @@ namespace PowerPointAnimation2
                     // If neither an imported effect nor the zoom fallback produced an effect,
                     // lastEffect is still null here and this line throws.
                     lastEffect.Timing.TriggerType = isFirst ? PowerPoint.MsoAnimTriggerType.msoAnimTriggerAfterPrevious : PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick;
+                    isFirst = false;
                 }
                 else
                 {
@@ -427,8 +428,8 @@ namespace PowerPointAnimation2
                                 }
                             }
                         }
-                        // isFirst is never cleared in this method, so this branch and the trigger
-                        // choice above always follow the first-item case.
+                        // isFirst is cleared once an effect has been added, so only the first
+                        // effect follows the first-item case.
                         if (!isFirst)
                         {
                             shapeEffect.Timing.TriggerType = PowerPoint.MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
@@ -439,6 +440,7 @@ namespace PowerPointAnimation2
                         // Every later path starts from the hub again, so shapes fan out from the
                         // centre rather than chaining one to the next.
                         source = lastShape;
+                        isFirst = false;
                     }
                 }
             }
