@@ -162,6 +162,7 @@ namespace PowerPointAnimation2
 				Behavior.Timing.Duration = 0.75f;
 				Behavior = Effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet);
 				Behavior.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
+				Behavior.SetEffect.To = 0;
 				Behavior.Timing.Duration = 0.001f;
 				// The visibility set fires at 0.749 s and lasts 0.001 s, ending with the 0.75 s
 				// scale and fade, so each copy disappears when its expansion ends.
