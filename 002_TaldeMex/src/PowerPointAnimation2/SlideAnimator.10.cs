@@ -253,7 +253,7 @@ namespace PowerPointAnimation2
                     pp.Value = StringTable.GetString2(56346);
                     pp = beh.PropertyEffect.Points.Add();
                     pp.Time = 1;
-                    pp.Value = isRIGHTTOLEFT ? string.Format(StringTable.GetString2(56382), step) : string.Format(StringTable.GetString2(56360), step);
+                    pp.Value = isRIGHTTOLEFT ? string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56382), step) : string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56360), step);
                     if (isFirst)
                     {
                         isFirst = false;
@@ -356,7 +356,7 @@ namespace PowerPointAnimation2
                     pp.Value = StringTable.GetString2(56404);
                     pp = beh.PropertyEffect.Points.Add();
                     pp.Time = 1;
-                    pp.Value = string.Format(StringTable.GetString2(56418), isRIGHTTOLEFT ? StringTable.GetString2(56450) : StringTable.GetString2(56444), step);
+                    pp.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56418), isRIGHTTOLEFT ? StringTable.GetString2(56450) : StringTable.GetString2(56444), step);
                     if (isFirst)
                     {
                         isFirst = false;

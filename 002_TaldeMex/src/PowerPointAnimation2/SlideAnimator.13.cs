@@ -50,11 +50,11 @@ namespace PowerPointAnimation2
                 {
                     // The path offsets are fractions of the slide size, not points. For example, a
                     // 480-point move on a 960-point-wide slide gives an X offset of 0.5.
-                    Behavior.MotionEffect.Path = string.Format(Resources3.StringTable.GetString2(56094), (pos1.X - pos.X) / siz.Width, (pos1.Y - pos.Y) / siz.Height);
+                    Behavior.MotionEffect.Path = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094), (pos1.X - pos.X) / siz.Width, (pos1.Y - pos.Y) / siz.Height);
                 }
                 else
                 {
-                    Behavior.MotionEffect.Path = string.Format(Resources3.StringTable.GetString2(56132), (pos1.X - pos.X) / siz.Width, (pos1.Y - pos.Y) / siz.Height);
+                    Behavior.MotionEffect.Path = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56132), (pos1.X - pos.X) / siz.Width, (pos1.Y - pos.Y) / siz.Height);
                 }
                 Behavior.Timing.Duration = 1;
 

@@ -355,22 +355,22 @@ namespace PowerPointAnimation2
                         animationPoint.Time = 0f;
                         // Motion values are fractions of the slide size. For example, a point at x
                         // = 480 on a 960-point-wide slide gives 0.5.
-                        animationPoint.Value = System.Convert.ToString(pointF.X / sizeF.Width);
+                        animationPoint.Value = System.Convert.ToString(pointF.X / sizeF.Width, System.Globalization.CultureInfo.InvariantCulture);
                         animationPoint = animationBehavior.PropertyEffect.Points.Add(-1);
                         animationPoint.Time = 1f;
                         // The end value is built from a format string around the same fraction, so
                         // the dot moves relative to its start point.
-                        animationPoint.Value = string.Format(Resources3.StringTable.GetString2(58408), pointF.X / sizeF.Width);
+                        animationPoint.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(58408), pointF.X / sizeF.Width);
                         animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
                         animationBehavior.Timing.Duration = 0.5f;
                         animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
 
                         animationPoint = animationBehavior.PropertyEffect.Points.Add(-1);
                         animationPoint.Time = 0f;
-                        animationPoint.Value = System.Convert.ToString(pointF.Y / sizeF.Height);
+                        animationPoint.Value = System.Convert.ToString(pointF.Y / sizeF.Height, System.Globalization.CultureInfo.InvariantCulture);
                         animationPoint = animationBehavior.PropertyEffect.Points.Add(-1);
                         animationPoint.Time = 1f;
-                        animationPoint.Value = string.Format(Resources3.StringTable.GetString2(58408), pointF.Y / sizeF.Height);
+                        animationPoint.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(58408), pointF.Y / sizeF.Height);
                         // Over the same 0.5 seconds, the dot shrinks from 100% to 0% and fades
                         // out.
                         animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeScale, -1);

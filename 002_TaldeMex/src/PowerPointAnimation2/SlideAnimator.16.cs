@@ -59,7 +59,7 @@ namespace PowerPointAnimation2
                 // The end X is the target's center as a fraction of the slide width. For example,
                 // a center at 480 on a slide 960 wide gives 0.5. With no target the shape ends at
                 // the slide center.
-                pt.Value = spSecondShape == null ? "0.5" : (Layout.GeometryHelper.GetShapeCenter(spSecondShape).X / szSlideSize.Width).ToString();
+                pt.Value = spSecondShape == null ? "0.5" : (Layout.GeometryHelper.GetShapeCenter(spSecondShape).X / szSlideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             beAnim = efAdded.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1); // プロパティ
@@ -80,7 +80,7 @@ namespace PowerPointAnimation2
             }
             else // キーワード「終わり」指定
             {
-                pt.Value = spSecondShape == null ? "0.5" : (Layout.GeometryHelper.GetShapeCenter(spSecondShape).Y / szSlideSize.Height).ToString();
+                pt.Value = spSecondShape == null ? "0.5" : (Layout.GeometryHelper.GetShapeCenter(spSecondShape).Y / szSlideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // 追加オプション「サイズ」の如何
@@ -127,7 +127,7 @@ namespace PowerPointAnimation2
                 pt.Time = 1f;
                 // The end height is the target's height as a fraction of the slide height. With no
                 // target it is 0.1 of the slide.
-                pt.Value = spSecondShape == null ? "0.1" : (spSecondShape.Height / szSlideSize.Height).ToString();
+                pt.Value = spSecondShape == null ? "0.1" : (spSecondShape.Height / szSlideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                 beAnim = efAdded.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1); // プロパティ
                 beAnim.Timing.Duration = 0.5f; // 0.5秒
@@ -140,7 +140,7 @@ namespace PowerPointAnimation2
 
                 pt = beAnim.PropertyEffect.Points.Add(-1);
                 pt.Time = 1f;
-                pt.Value = spSecondShape == null ? "0.1" : (spSecondShape.Width / szSlideSize.Width).ToString();
+                pt.Value = spSecondShape == null ? "0.1" : (spSecondShape.Width / szSlideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // 追加オプション「角度」の如何
@@ -183,7 +183,7 @@ namespace PowerPointAnimation2
 
                 pt = beAnim.PropertyEffect.Points.Add(-1);
                 pt.Time = 1f;
-                pt.Value = spSecondShape == null ? "0" : spSecondShape.Rotation.ToString();
+                pt.Value = spSecondShape == null ? "0" : spSecondShape.Rotation.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

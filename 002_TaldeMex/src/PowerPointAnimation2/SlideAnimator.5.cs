@@ -127,9 +127,9 @@ namespace PowerPointAnimation2
                         motionPoint.Value = StringTable.GetString2(56556);
                         motionPoint = motionBehavior.PropertyEffect.Points.Add(-1);
                         motionPoint.Time = 0.5f;
-                        // offsetX is formatted with the current culture's ToString. The expression
-                        // string therefore depends on the culture's decimal separator.
-                        motionPoint.Value = StringTable.GetString2(69840) + offsetX.ToString() + StringTable.GetString2(59442);
+                        // offsetX is formatted with the invariant culture, so the expression
+                        // string always has a dot as decimal separator.
+                        motionPoint.Value = StringTable.GetString2(69840) + offsetX.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(59442);
                         motionPoint = motionBehavior.PropertyEffect.Points.Add(-1);
                         motionPoint.Time = 1f;
                         motionPoint.Value = StringTable.GetString2(56556);
@@ -140,7 +140,7 @@ namespace PowerPointAnimation2
                         motionPoint.Value = StringTable.GetString2(56572);
                         motionPoint = motionBehavior.PropertyEffect.Points.Add(-1);
                         motionPoint.Time = 0.5f;
-                        motionPoint.Value = StringTable.GetString2(69860) + offsetY.ToString() + StringTable.GetString2(59442);
+                        motionPoint.Value = StringTable.GetString2(69860) + offsetY.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(59442);
                         motionPoint = motionBehavior.PropertyEffect.Points.Add(-1);
                         motionPoint.Time = 1f;
                         motionPoint.Value = StringTable.GetString2(56572);

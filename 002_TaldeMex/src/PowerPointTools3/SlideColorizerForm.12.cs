@@ -42,7 +42,7 @@ namespace PowerPointTools3
 				animationPoint.Time = 1f;
 				// Width is scaled relative to the bar's current width. Example: value 50, max 100,
 				// full width 480 and current width 120 give 50/100*480/120 = 2.
-				animationPoint.Value = Resources3.StringTable.GetString2(57774) + (item.Value / maxValue * maxWidth / key.TitleShape.Width).ToString();
+				animationPoint.Value = Resources3.StringTable.GetString2(57774) + (item.Value / maxValue * maxWidth / key.TitleShape.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
 				animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
 				animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
@@ -104,7 +104,7 @@ namespace PowerPointTools3
 				animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 0f;
-				animationPoint.Value = Resources3.StringTable.GetString2(57216) + ((shape.Left + shape.Width / 2f - (shape2.Left + shape2.Width / 2f)) / slideSize.Width).ToString();
+				animationPoint.Value = Resources3.StringTable.GetString2(57216) + ((shape.Left + shape.Width / 2f - (shape2.Left + shape2.Width / 2f)) / slideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
 				animationPoint.Value = Resources3.StringTable.GetString2(56556);
@@ -114,7 +114,7 @@ namespace PowerPointTools3
 				animationPoint.Time = 0f;
 				// The new label starts at the row of the previous rank, read from ShapeCount
 				// before it is overwritten below.
-				animationPoint.Value = Resources3.StringTable.GetString2(57234) + ((rowCenters[key.ShapeCount] - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString();
+				animationPoint.Value = Resources3.StringTable.GetString2(57234) + ((rowCenters[key.ShapeCount] - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
 				animationPoint.Value = val2;
@@ -130,7 +130,7 @@ namespace PowerPointTools3
 				animationPoint.Value = Resources3.StringTable.GetString2(56346);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
-				animationPoint.Value = Resources3.StringTable.GetString2(57216) + ((shape2.Left + shape2.Width / 2f - (shape.Left + shape.Width / 2f)) / slideSize.Width).ToString();
+				animationPoint.Value = Resources3.StringTable.GetString2(57216) + ((shape2.Left + shape2.Width / 2f - (shape.Left + shape.Width / 2f)) / slideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
 				animationBehavior = effect3.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
 				animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();

@@ -144,7 +144,7 @@ namespace SlideAnimation2
                         {
                             // Points is 1-based, so index Count addresses the last point, which is
                             // the end position.
-                            xBehavior.PropertyEffect.Points[xBehavior.PropertyEffect.Points.Count].Value = ((offset.X + targetCenter.X) / slideSize.Width).ToString();
+                            xBehavior.PropertyEffect.Points[xBehavior.PropertyEffect.Points.Count].Value = ((offset.X + targetCenter.X) / slideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -179,7 +179,7 @@ namespace SlideAnimation2
                         if (!yHasFormula)
                         {
                             // This is the last point again, because Points is 1-based.
-                            yBehavior.PropertyEffect.Points[yBehavior.PropertyEffect.Points.Count].Value = ((offset.Y + targetCenter.Y) / slideSize.Height).ToString();
+                            yBehavior.PropertyEffect.Points[yBehavior.PropertyEffect.Points.Count].Value = ((offset.Y + targetCenter.Y) / slideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
