@@ -308,6 +308,8 @@ namespace PowerPointAnimation2
                         efIncoming.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                     }
 
+                    lstEffectAll.Add(efIncoming);
+
                     // When the source is another slide, its transition is turned off so the change
                     // of slide does not play over the morph.
                     if (spDestSlide != spSourceSlide) // 引き出してきたオブジェクトが割り込みなら
@@ -323,9 +325,9 @@ namespace PowerPointAnimation2
                         efAppear.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                         efAppear.Exit = Microsoft.Office.Core.MsoTriState.msoTrue;
                         lstExits.Add(efAppear);
+                        lstEffectAll.Add(efAppear);
                     }
 
-                    lstEffectAll.Add(efIncoming);
                     lstExits.Add(efIncoming);
                 }
 
@@ -389,6 +391,8 @@ namespace PowerPointAnimation2
                         efIncoming.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                     }
 
+                    lstEffectAll.Add(efIncoming);
+
                     // When the source is another slide, its transition is turned off so the change
                     // of slide does not play over the shape morph.
                     if (spDestSlide != spSourceSlide) // 引き出してきたオブジェクトが割り込みなら
@@ -404,9 +408,9 @@ namespace PowerPointAnimation2
                         efAppear.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                         efAppear.Exit = Microsoft.Office.Core.MsoTriState.msoTrue;
                         lstExits.Add(efAppear);
+                        lstEffectAll.Add(efAppear);
                     }
 
-                    lstEffectAll.Add(efIncoming);
                     lstExits.Add(efIncoming);
                 }
 
