@@ -233,6 +233,9 @@ namespace PowerPointAnimation2
                             list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
                             list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
                         }
+                        foreach (SlideAnimation.SlideAnimator.AnimationDirection current4 in list2) {
+                            list3.Add(new SlideAnimation.SlideAnimator.Dimensions { Width = 0, Height = (int)current4 });
+                        }
                     } else if (e != null && e.Count > 0) {
                         // With no usable entry after filtering, e is used unfiltered, so
                         // directions or dictionary keys that failed the checks above can still be
@@ -249,9 +252,8 @@ namespace PowerPointAnimation2
                     }
                 }
             }
-            // Reached with an empty list3 only when the shape is a picture or picture-filled and
-            // no candidate from e matched: that branch fills list2 but never copies it into list3,
-            // so the call fails without applying anything.
+            // list3 is not expected to be empty here; if it is, the call fails without applying
+            // anything.
             if (list3.Count == 0) {
                 return SyvoMex.HRESULT.S_FAILED;
             }
