@@ -233,10 +233,14 @@ namespace PowerPointAnimation2
                 }
                 if (!IsFitLine)
                 {
-                    // The band offsets both ends by 7 in X and Y at once. It therefore has width
-                    // along diagonal guides and only thin width when the guide is level or
-                    // upright.
-                    path2.AddPolygon(new PointF[] { new PointF(pair.Key.X - 7f, pair.Key.Y - 7f), new PointF(pair.Value.X - 7f, pair.Value.Y - 7f), new PointF(pair.Value.X + 7f, pair.Value.Y + 7f), new PointF(pair.Key.X + 7f, pair.Key.Y + 7f) });
+                    // The band offsets both ends by 7 at right angles to the guide, so it has the
+                    // same width whatever the slope of the guide.
+                    float bandDx = pair.Value.X - pair.Key.X;
+                    float bandDy = pair.Value.Y - pair.Key.Y;
+                    float bandLen = (float)Math.Sqrt(bandDx * bandDx + bandDy * bandDy);
+                    float offX = bandLen > 0f ? -bandDy / bandLen * 7f : 7f;
+                    float offY = bandLen > 0f ? bandDx / bandLen * 7f : 7f;
+                    path2.AddPolygon(new PointF[] { new PointF(pair.Key.X - offX, pair.Key.Y - offY), new PointF(pair.Value.X - offX, pair.Value.Y - offY), new PointF(pair.Value.X + offX, pair.Value.Y + offY), new PointF(pair.Key.X + offX, pair.Key.Y + offY) });
                 }
             }
             {

@@ -254,13 +254,16 @@ namespace SlideAnimation2 {
 					}
 				}
 				if (!hasPolygon) {
-					// Fallback region is a band offset 7 points on each axis around the base
-					// line's end points.
+					// Fallback region is a band offset 7 points at right angles to the base
+					// line on each side, so it has the same width whatever the line's slope.
+					float dx = line.Value.X - line.Key.X, dy = line.Value.Y - line.Key.Y;
+					float len = (float)Math.Sqrt(dx * dx + dy * dy);
+					float offX = len > 0 ? -dy / len * 7 : 7, offY = len > 0 ? dx / len * 7 : 7;
 					PointF[] PointF_Array = new PointF[4] {
-						new PointF(line.Key.X - 7, line.Key.Y - 7),
-						new PointF(line.Value.X - 7, line.Value.Y - 7),
-						new PointF(line.Value.X + 7, line.Value.Y + 7),
-						new PointF(line.Key.X + 7, line.Key.Y + 7),
+						new PointF(line.Key.X - offX, line.Key.Y - offY),
+						new PointF(line.Value.X - offX, line.Value.Y - offY),
+						new PointF(line.Value.X + offX, line.Value.Y + offY),
+						new PointF(line.Key.X + offX, line.Key.Y + offY),
 					};
 					_GraphicsPath.AddPolygon(PointF_Array);
 				}
