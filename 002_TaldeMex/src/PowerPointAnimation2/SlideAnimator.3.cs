@@ -67,7 +67,7 @@ namespace PowerPointAnimation2
                         // Descend and Ascend.
                         if (effectStream != null) { textEffect = AnimationImport.AnimationXmlReader.GetInstance().FindEffectInStream(effectStream, new KeyValuePair<AnimationGroup, int>(AnimationGroup.Sp_TimeText, flagged ? 1 : 0), 1, textShape); }
                         else if (effectFile != "") { textEffect = AnimationImport.AnimationXmlReader.GetInstance().FindEffectInFile(effectFile, new KeyValuePair<AnimationGroup, int>(AnimationGroup.Sp_TimeText, flagged ? 1 : 0), 1, textShape); }
-                        if (textEffect == null) { textEffect = slide.TimeLine.MainSequence.AddEffect(textShape, flagged ? MsoAnimEffect.msoAnimEffectAscend : MsoAnimEffect.msoAnimEffectDescend, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick); }
+                        if (textEffect == null) { textEffect = slide.TimeLine.MainSequence.AddEffect(textShape, flagged ? MsoAnimEffect.msoAnimEffectDescend : MsoAnimEffect.msoAnimEffectAscend, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick); }
                         if (textEffect != null)
                         {
                             // Labels start a fifth of the point's duration after the point itself.
@@ -212,9 +212,9 @@ namespace PowerPointAnimation2
                 lineEffect.EffectParameters.Direction = direction;
             }
             catch { }
-            // The direction is set a second time outside the try, so a failure to set it here is
-            // no longer swallowed.
-            lineEffect.EffectParameters.Direction = direction;
+            // The direction is set a second time, and a failure to set it here is swallowed as
+            // well.
+            try { lineEffect.EffectParameters.Direction = direction; } catch { }
             lineEffect.Timing.Duration = duration;
             lineEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerOnPageClick;
             lineEffect.Timing.TriggerDelayTime = 0f;
