@@ -46,6 +46,21 @@ namespace Tests
             Assert.Equal(2, timeline.EffectGroups.Values.Sum(g => g.Count));
         }
 
+        [Fact]
+        public void NumberCounterGoesOnPastADigitRunTooLongToCount()
+        {
+            // The counter job of a preset (Solution_Num) on a text with a room number and a phone number.
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            Shape text = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 100, 300, 50);
+            text.TextFrame.TextRange.Text = "Room 3, call 13812345678";
+
+            PowerPointAnimation2.SlideAnimator.DispatchSolution(SlideAnimation.SlideAnimator.AnimationSolution.Solution_Num, PowerPointTools2.PowerPointHelpers.ToShapeRange(new System.Collections.Generic.List<Shape> { text }));
+
+            string separator = Resources3.StringTable.GetString2(56770);
+            Assert.Equal(new[] { string.Join(separator, "0", "1", "2", "3") }, slide.TimeLine.MainSequence.Cast<Effect>().Select(e => e.Shape.TextFrame.TextRange.Text).ToArray());
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

@@ -172,11 +172,11 @@ namespace PowerPointAnimation2
             bool bShapeDeleted = false;
             foreach (var number in lstNumberPos)
             {
-                // Converts the digit run to an int. A run longer than int.MaxValue throws here,
-                // and nothing catches it. numlen is the width that every frame is zero-padded to.
+                // Converts the digit run to an int. A run larger than int.MaxValue is skipped.
+                // numlen is the width that every frame is zero-padded to.
                 // For example, 42 gives 2, so the frames run "00".."42". Values of one million or
-                // more pad to 10 digits.
-                int num = Convert.ToInt32(number.Key);  int numlen = 1; if (num < 10) numlen = 1; else if (num < 100) numlen = 2; else if (num < 1000) numlen = 3; else if (num < 10000) numlen = 4; else if (num < 100000) numlen = 5; else if (num < 1000000) numlen = 6; else numlen = 10;
+                // more pad to their own digit count.
+                int num; if (!int.TryParse(number.Key, out num)) continue;  int numlen = 1; if (num < 10) numlen = 1; else if (num < 100) numlen = 2; else if (num < 1000) numlen = 3; else if (num < 10000) numlen = 4; else if (num < 100000) numlen = 5; else if (num < 1000000) numlen = 6; else numlen = num.ToString().Length;
                 // numStart is the zero-based index of the first digit, and numEnd is one past the
                 // last. For "ab12c" these are 2 and 4.
                 int numStart = (int)(number.Value - number.Key.Length); int numEnd = number.Value;
@@ -187,9 +187,9 @@ namespace PowerPointAnimation2
                 {
                     if (numStart > 0)
                     {
-                        // Characters is one-based, so this range starts at index 0 and may not
-                        // line up with the text that comes before the digits.
-                        var numAfter = trOld.Characters(0, numStart);
+                        // Characters is one-based, so this range starts at 1 and covers the
+                        // text that comes before the digits.
+                        var numAfter = trOld.Characters(1, numStart);
                         var newShape = pptSlide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, numAfter.BoundLeft, numAfter.BoundTop, numAfter.BoundWidth, numAfter.BoundHeight);
                         newShape.TextFrame2.TextRange.Text = numAfter.Text; newShape.TextFrame2.TextRange.LanguageID = numAfter.LanguageID;
                         // Widens the new box in 5-point steps until its text fits on one line. It
@@ -217,7 +217,7 @@ namespace PowerPointAnimation2
                 else { for (int i = num; i >= 0; i--) { if (text == "") text = i.ToString().PadLeft(numlen, '0'); else text = text + Resources3.StringTable.GetString2(56770) + i.ToString().PadLeft(numlen, '0'); } }
                 // The center of the digits' bounding box is saved before any resizing. The counter
                 // box is later moved back onto this point.
-                var oRange = trOld.Characters(numStart, numEnd - numStart); var shapeCenter = new PointF(oRange.BoundLeft + oRange.BoundWidth / 2, oRange.BoundTop + oRange.BoundHeight / 2);
+                var oRange = trOld.Characters(numStart + 1, numEnd - numStart); var shapeCenter = new PointF(oRange.BoundLeft + oRange.BoundWidth / 2, oRange.BoundTop + oRange.BoundHeight / 2);
                 var newShape1 = pptSlide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, oRange.BoundLeft, oRange.BoundTop, oRange.BoundWidth, oRange.BoundHeight);
                 newShape1.TextFrame2.TextRange.Text = text;
                 // The language is fixed instead of copied from the source, because the text is
