@@ -49,6 +49,7 @@ namespace PowerPointAnimation2 {
 				// slide width and height. Example: target center X 600, shape center X 200, slide
 				// width 960 gives 400/960 = 0.4167.
 				string motionXml = string.Format(
+					System.Globalization.CultureInfo.InvariantCulture,
 					"<CAnimateMotion origin=\"layout\" path=\"M -1.66667E-6 0 L {0} {1} E\" pathEditMode=\"relative\"> <TPL><TNL> <TME tmFilter=\"0, 0; .2, .5; .8, .5; 1, 1\"/></TNL></TPL><C><SCtx objTyp=\"Shape\" spid=\"11\" grpId=\"0\"/></C></CAnimateMotion>",
 					(targetCenter.X - center.X) / slideSize.Width,
 					(targetCenter.Y - center.Y) / slideSize.Height);
