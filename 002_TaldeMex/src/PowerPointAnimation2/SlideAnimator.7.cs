@@ -86,7 +86,7 @@ internal partial class SlideAnimator
         sourceEffect.Timing.TriggerType = Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious;
         sourceEffect.Timing.TriggerDelayTime = sourceEffect.Timing.Duration / 2;
         }
-        return SyvoMex.HRESULT.S_FAILED;
+        return SyvoMex.HRESULT.S_OK;
         }
         }
         }
