@@ -282,7 +282,7 @@ SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale,SlideAnimation.Sli
                 p.Time = 1;
                 // Note that the height ratio goes into this behavior and the width ratio into the
                 // next one.
-                p.Value = String.Format("#ppt_w*{0}", height);
+                p.Value = String.Format(System.Globalization.CultureInfo.InvariantCulture, "#ppt_w*{0}", height);
                 try
                 {
                     pt[2].Delete();
@@ -302,7 +302,7 @@ SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale,SlideAnimation.Sli
 
                 p = pt.Add(-1);
                 p.Time = 1;
-                p.Value = String.Format("#ppt_w*{0}", width);
+                p.Value = String.Format(System.Globalization.CultureInfo.InvariantCulture, "#ppt_w*{0}", width);
                 try
                 {
                     pt[2].Delete();

@@ -61,7 +61,7 @@ namespace PowerPointAnimation2
                     // The motion path is written in slide-relative units. For example, on a
                     // 960-wide slide, a shape 240 points left of the target gives an X offset of
                     // 0.25.
-                    string oPath = string.Format(Resources3.StringTable.GetString2(56094),
+                    string oPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),
                         (float)(oMaxShapeCenter.X - oTmpPos.X) / (float)oMaxShapeSize.Width, (float)(oMaxShapeCenter.Y - oTmpPos.Y) / (float)oMaxShapeSize.Height);
                     Microsoft.Office.Interop.PowerPoint.Effect effect = null;
                     if (oStream != null) effect = AnimationImport.AnimationXmlReader.GetInstance().FindEffectInStream(
@@ -122,7 +122,7 @@ namespace PowerPointAnimation2
 
                     oMainAnimation.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
                     var oTmpPos = GeometryHelper.GetShapeCenter(oTmp);
-                    string oPath = string.Format(Resources3.StringTable.GetString2(56094),
+                    string oPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),
                         (float)(oMaxShapeCenter.X - oTmpPos.X) / (float)oMaxShapeSize.Width, (float)(oMaxShapeCenter.Y - oTmpPos.Y) / (float)oMaxShapeSize.Height);
 
                     Microsoft.Office.Interop.PowerPoint.Effect effect2 = null;

@@ -187,7 +187,7 @@ internal partial class SlideAnimator
         float scaleY = previous.Height / shape.Height * 100f;
         // The motion path offset is expressed as a fraction of the slide size. For example, a
         // 240-point horizontal gap on a 960-point-wide slide gives 0.25.
-        string motionPath = string.Format(Resources3.StringTable.GetString2(56094),(from.X-to.X)/slideSize.Width,(from.Y-to.Y)/slideSize.Height);
+        string motionPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),(from.X-to.X)/slideSize.Width,(from.Y-to.Y)/slideSize.Height);
         SlideAnimation2.ShapeAnimator.GetInstance().AddFadeMotionScaleEffect(slide,shape,motionPath,scaleX,scaleY,false);
         Microsoft.Office.Interop.PowerPoint.Shape line = slide.Shapes.AddLine(from.X,from.Y,to.X,to.Y);
         float angle = (float)Layout.GeometryHelper.GetAngleDegrees(from,to);
@@ -311,7 +311,7 @@ internal partial class SlideAnimator
         PointF to = Layout.GeometryHelper.GetShapeCenter(orderedShapes[index]);
         float scaleX = previous.Width / orderedShapes[index].Width * 100f;
         float scaleY = previous.Height / orderedShapes[index].Height * 100f;
-        string motionPath = string.Format(Resources3.StringTable.GetString2(56094),(from.X-to.X)/slideSize.Width,(from.Y-to.Y)/slideSize.Height);
+        string motionPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),(from.X-to.X)/slideSize.Width,(from.Y-to.Y)/slideSize.Height);
         Microsoft.Office.Interop.PowerPoint.Effect moveEffect = SlideAnimation2.ShapeAnimator.GetInstance().AddFadeMotionScaleEffect(slide,orderedShapes[index],motionPath,scaleX,scaleY,false);
         // Only the first move of the backward pass waits for a click. Each later move starts after
         // the previous one, so the return plays as one run.

@@ -87,22 +87,22 @@ namespace PowerPointAnimation2
                     behavior.PropertyEffect.From = Resources3.StringTable.GetString2(69944);
                     // Motion property values are fractions of the slide size. For example, a 192
                     // pt shift on a 960 pt wide slide gives 0.2.
-                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(69964) + ((toPoint.X - fromPoint.X) / slideSize.Width).ToString() + Resources3.StringTable.GetString2(69986);
+                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(69964) + ((toPoint.X - fromPoint.X) / slideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources3.StringTable.GetString2(69986);
 
                     behavior = addedEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty);
                     behavior.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimY;
                     behavior.PropertyEffect.From = Resources3.StringTable.GetString2(69994);
-                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70014) + ((toPoint.Y - fromPoint.Y) / slideSize.Height).ToString() + Resources3.StringTable.GetString2(69986);
+                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70014) + ((toPoint.Y - fromPoint.Y) / slideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources3.StringTable.GetString2(69986);
 
                     behavior = addedEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty);
                     behavior.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimWidth;
                     behavior.PropertyEffect.From = Resources3.StringTable.GetString2(70036);
-                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70056) + ((addedShape.Width - firstPoint.Width) / slideSize.Width).ToString() + Resources3.StringTable.GetString2(69986);
+                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70056) + ((addedShape.Width - firstPoint.Width) / slideSize.Width).ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources3.StringTable.GetString2(69986);
 
                     behavior = addedEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty);
                     behavior.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimHeight;
                     behavior.PropertyEffect.From = Resources3.StringTable.GetString2(70078);
-                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70098) + ((addedShape.Height - firstPoint.Height) / slideSize.Height).ToString() + Resources3.StringTable.GetString2(69986);
+                    behavior.PropertyEffect.To = Resources3.StringTable.GetString2(70098) + ((addedShape.Height - firstPoint.Height) / slideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture) + Resources3.StringTable.GetString2(69986);
 
                     behavior = addedEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation);
                     behavior.RotationEffect.From = 0;
@@ -287,7 +287,7 @@ namespace PowerPointAnimation2
 
                 // The key shape's motion starts at the source's center offset, given as a fraction
                 // of the slide, and ends at its own position.
-                string pathStringMain = string.Format(Resources3.StringTable.GetString2(56094),
+                string pathStringMain = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),
                     (mainPoint.X - pairPoint.X) / slideSize.Width,
                     (mainPoint.Y - pairPoint.Y) / slideSize.Height);
 
@@ -383,7 +383,7 @@ namespace PowerPointAnimation2
                     float lastScaleX = (pair.Key.Width / pair.Value[i].Width) * 100;
                     float lastScaleY = (pair.Key.Height / pair.Value[i].Height) * 100;
 
-                    string pathString = string.Format(Resources3.StringTable.GetString2(56132),
+                    string pathString = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56132),
                         (pairPoint.X - point.X) / slideSize.Width,
                         (pairPoint.Y - point.Y) / slideSize.Height);
                 
