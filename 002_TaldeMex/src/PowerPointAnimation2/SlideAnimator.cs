@@ -303,7 +303,7 @@ namespace PowerPointAnimation2
                 }
                 catch { }
             }
-            return SyvoMex.HRESULT.S_OK;
+            return result;
         }
         #endregion
 
