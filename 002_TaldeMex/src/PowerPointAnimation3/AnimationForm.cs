@@ -399,6 +399,7 @@ namespace PowerPointAnimation3
                             // Every chained wipe lasts 0.2 s. The total chain length is therefore
                             // 0.2 s times the number of shapes.
                             effect.Timing.Duration = 0.2f;
+                            effect.Exit = radioChainExit.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
                         }
                     }
                     else if (tabPageBatch == tabControlMain.SelectedTab)
@@ -583,14 +584,14 @@ namespace PowerPointAnimation3
                         {
                             // Action 2 scans every effect in the slide's main sequence, not only
                             // the selected shapes. It sets Reveal on each wipe filter behaviour
-                            // from the exit radio button.
+                            // from the entrance radio button.
                             foreach (Effect effect in slide.TimeLine.MainSequence)
                             {
                                 foreach (AnimationBehavior behavior in effect.Behaviors)
                                 {
                                     if (behavior.Type == MsoAnimType.msoAnimTypeFilter && behavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeWipe)
                                     {
-                                        behavior.FilterEffect.Reveal = radioBatchExit.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
+                                        behavior.FilterEffect.Reveal = radioBatchEntrance.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
                                     }
                                 }
                             }
@@ -711,7 +712,7 @@ namespace PowerPointAnimation3
                                 {
                                     if (behavior.Type == MsoAnimType.msoAnimTypeFilter && behavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeWipe)
                                     {
-                                        behavior.FilterEffect.Reveal = radioBatchExit.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
+                                        behavior.FilterEffect.Reveal = radioBatchEntrance.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
                                         if (comboBatchOption.SelectedIndex == 0)
                                         {
                                             behavior.FilterEffect.Subtype = MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeLeft;
