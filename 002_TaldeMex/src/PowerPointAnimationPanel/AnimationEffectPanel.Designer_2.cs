@@ -143,13 +143,17 @@ namespace PowerPointAnimationPanel
                 }
                 
                 // With no selected shapes the SelectedShape scope cannot be chosen, so the panel
-                // forces the all-slides scope. Once disabled, radioButton1 is never enabled again
-                // in this class, even after a refresh that finds a selection.
+                // forces the all-slides scope. A later refresh that finds a selection enables
+                // radioButton1 again.
                 if(selectedShapeCount == 0)
                 {
                     radioButton1.Enabled = false;
                     radioButton2.Checked = true;
                     radioButton1.Checked = false;
+                }
+                else
+                {
+                    radioButton1.Enabled = true;
                 }
                 
                 if (radioButton1.Checked == true)
@@ -474,11 +478,12 @@ namespace PowerPointAnimationPanel
             public bool IsTargetShape(Microsoft.Office.Interop.PowerPoint.Shape sp)
             {
                 // A reference match alone is not enough under WPS, so there two shapes also count
-                // as the same when their Id values are equal. Under PowerPoint only the same
-                // object reference matches.
+                // as the same when their Id values are equal and they lie on the same slide.
+                // Under PowerPoint only the same object reference matches.
                 return
                  ReferenceEquals(shape, sp)
-                 || (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && shape.Id == sp.Id);
+                 || (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && shape.Id == sp.Id
+                     && (shape.Parent as Slide)?.SlideID == (sp.Parent as Slide)?.SlideID);
             }
         }
     }
