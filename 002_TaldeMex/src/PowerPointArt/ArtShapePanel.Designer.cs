@@ -243,10 +243,10 @@ namespace PowerPointArt {
             this.paramLayout.Controls.Add(this.countSlider, 1, 6);
             this.paramLayout.Controls.Add(this.countBox, 2, 6);
             this.paramLayout.Controls.Add(this.angleBox, 2, 4);
-            this.paramLayout.Controls.Add(this.lengthLabel, 0, 0);
+            this.paramLayout.Controls.Add(this.lengthLabel, 0, 2);
             this.paramLayout.Controls.Add(this.countLabel, 0, 6);
             this.paramLayout.Controls.Add(this.angleLabel, 0, 4);
-            this.paramLayout.Controls.Add(this.modeLabel, 0, 2);
+            this.paramLayout.Controls.Add(this.modeLabel, 0, 0);
             this.paramLayout.Controls.Add(this.modePanel, 1, 0);
             this.paramLayout.Controls.Add(this.lengthLayout, 1, 2);
             this.paramLayout.Controls.Add(this.angleSlider, 1, 4);
