@@ -45,9 +45,9 @@ namespace PowerPointArt
             float length = Convert.ToSingle(lengthBox.Text);
             int count = Convert.ToInt32(countBox.Text);
             float lengthStep = Convert.ToSingle(lengthStepBox.Text);
-            float angle = 0;
-            float offsetX = length;
-            float offsetY = 0;
+            float angle = (float)(Convert.ToSingle(angleBox.Text) * Math.PI / 180);
+            float offsetX = (float)(Math.Cos(angle) * length);
+            float offsetY = (float)(Math.Sin(angle) * length);
 
             // In ray mode the chain turns with a negative angle, and in sector mode with a
             // positive one.
@@ -72,8 +72,8 @@ namespace PowerPointArt
                 points.SetValue(sizeF.Width / 2,  0, 1);
                 points.SetValue(sizeF.Height / 2, 0, 2);
 
-                // Point 1 is the previous outer point. On the first pass it lies length units to
-                // the right of centre.
+                // Point 1 is the previous outer point. On the first pass it lies length units from
+                // the centre in the direction of the chosen start angle.
                 points.SetValue((float)(sizeF.Width / 2  + offsetX), 1, 1);
                 points.SetValue((float)(sizeF.Height / 2 + offsetY), 1, 2);
 
