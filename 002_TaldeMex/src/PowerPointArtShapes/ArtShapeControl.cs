@@ -119,7 +119,7 @@ namespace PowerPointArtShapes
             // reaching zero through the spinner.
             float armStep = 360f / ((float)armCount);
             // Percent to factor: 100 becomes 1.0, so radius stays constant across arms.
-            float scaleStep = Convert.ToSingle(this.scaleStepInput.Text) / 100f;
+            float scaleStep = Convert.ToSingle(this.scaleStepInput.Text.Trim().TrimEnd('%').Trim()) / 100f;
             float stretch = Convert.ToSingle(this.stretchInput.Text);
             List<Shape> list = new List<Shape>();
             for (int i = 0; i < armCount; i++)
