@@ -70,7 +70,7 @@ namespace PowerPointCircleArt {
             // r1 is the ring radius from the base shape's centre to each copy's centre. For
             // example, r0 = 100 and spacing 50 give r1 = 100/2 + 50 = 100.
             var r1 = baseShape.Width/2+Convert.ToSingle(spacingBox.Text);
-            var count=Convert.ToInt32(countBox.Text);
+            var count=Convert.ToInt32(Convert.ToDouble(countBox.Text));
             // This is the angular step in degrees. The count box's minimum of 1 keeps the divisor
             // non-zero. For example, a count of 6 gives 60°.
             float sa=360f/count;
@@ -110,7 +110,7 @@ namespace PowerPointCircleArt {
             // Only the ring copies are passed on for alignment. The background shape is never
             // included.
             AlignShapes(out_shapes);
-            string.Format(StringTable.GetString2(160484),Convert.ToSingle(sizeBox.Text),Convert.ToSingle(spacingBox.Text),Convert.ToSingle(backgroundLineWeightBox.Text),Convert.ToSingle(lineWeightBox.Text),Convert.ToInt32(countBox.Text),shapeCombo.SelectedIndex,dashStyleCombo.SelectedIndex,ColorMatcher.ToBgrHex(lineColorPicker.Value),backgroundCheckBox.Checked);
+            string.Format(StringTable.GetString2(160484),Convert.ToSingle(sizeBox.Text),Convert.ToSingle(spacingBox.Text),Convert.ToSingle(backgroundLineWeightBox.Text),Convert.ToSingle(lineWeightBox.Text),count,shapeCombo.SelectedIndex,dashStyleCombo.SelectedIndex,ColorMatcher.ToBgrHex(lineColorPicker.Value),backgroundCheckBox.Checked);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void CreateArtShape() { 
