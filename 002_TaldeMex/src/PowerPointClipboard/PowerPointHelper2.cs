@@ -410,7 +410,11 @@ namespace PowerPointClipboard
             string tempFile = System.IO.Path.GetTempPath() + System.Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(58226);
             slide.Export(tempFile, Resources3.StringTable.GetString2(63356), 0, 0);
             RenderImageOnBackground(path, tempFile, background, width, height);
-            return SyvoMex.HRESULT.S_FAILED;
+            if (!File.Exists(path))
+            {
+                return SyvoMex.HRESULT.S_FAILED;
+            }
+            return SyvoMex.HRESULT.S_OK;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -532,7 +536,7 @@ namespace PowerPointClipboard
                 // applies them to the single pasted shape.
                 if (shapes.Count == 1)
                 {
-                    if (flags == 1 || flags == 3)
+                    if ((flags & 1) == 1)
                     {
                         for (int i = 1; i <= shape.Tags.Count; i++)
                         {
@@ -543,7 +547,7 @@ namespace PowerPointClipboard
                         }
                     }
                 }
-                if (flags == 2 || flags == 3)
+                if (flags >= 2)
                 {
                     if (shape.Type == MsoShapeType.msoGroup)
                     {
