@@ -356,11 +356,11 @@ namespace PowerPointCropping {
 				snapshot.Bounds.Height = cropBounds.Height;
 				snapshot.Preset = (CropPreset)quickBox.SelectedIndex;
 				// The shape is only changed when the centre moved or the frame differs from the
-				// shape size. Otherwise confirming leaves the shape untouched.
+				// drawn image size. Otherwise confirming leaves the shape untouched.
 				if (Math.Abs(offset.X) > 0.000001f ||
 					Math.Abs(offset.Y) > 0.000001f ||
-					!GeometryHelper.FloatApproxEqual(cropBounds.Width, shape.Width, 0.00001f) ||
-					!GeometryHelper.FloatApproxEqual(cropBounds.Height, shape.Height, 0.00001f)) {
+					!GeometryHelper.FloatApproxEqual(cropBounds.Width, imageBounds.Width, 0.00001f) ||
+					!GeometryHelper.FloatApproxEqual(cropBounds.Height, imageBounds.Height, 0.00001f)) {
 					//设置偏移量
 					ShapeArranger.TagShapeName(shape, -1, StringTable.GetString2(60354));
 					float w = Math.Abs(offset.X);
@@ -397,10 +397,10 @@ namespace PowerPointCropping {
 					} else {
 						// This branch runs only when both offsets are effectively zero, so the
 						// frame size decided the resize. The size is scaled about the centre by
-						// frame size divided by shape size. A zero shape dimension gives a factor
+						// frame size divided by drawn image size. A zero shape dimension gives a factor
 						// of 0 instead of dividing by zero.
-						w = !GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? cropBounds.Width / shape.Width : 0;
-						h = !GeometryHelper.FloatApproxEqual(shape.Height, 0, 0.00001f) ? cropBounds.Height / shape.Height : 0;
+						w = !GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? cropBounds.Width / imageBounds.Width : 0;
+						h = !GeometryHelper.FloatApproxEqual(shape.Height, 0, 0.00001f) ? cropBounds.Height / imageBounds.Height : 0;
 						ShapeArranger.GetInstance().ResizeShapeAligned(shape, w, h, ShapeArranger.AnchorPosition.Center);
 					}
 				}
@@ -436,17 +436,17 @@ namespace PowerPointCropping {
 			// offset formula in Redraw.
 			float width = (!GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? shape.Width : 1) * displayScale;
 			float height = (!GeometryHelper.FloatApproxEqual(shape.Height, 0, 0.00001f) ? shape.Height : 1) * displayScale;
-			if (picBox.Width <= width ||
-				picBox.Height <= height) {
+			if (canvasSize.Width <= width ||
+				canvasSize.Height <= height) {
 				if ((!GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? shape.Width : 1) > height) {
-					displayScale *= picBox.Width / width;
+					displayScale *= canvasSize.Width / width;
 				} else {
-					displayScale *= picBox.Height / height;
+					displayScale *= canvasSize.Height / height;
 				}
 			}
 			// Convert.ToSingle throws on text it cannot parse. No handler here catches it.
 			offset.X = Convert.ToSingle(offsetX.Text);
-			centerPoint.X = displayScale * offset.X + picBox.Width / 2f;
+			centerPoint.X = zoom * displayScale * offset.X + canvasSize.Width / 2f;
 			Redraw();
 		}
 
@@ -454,16 +454,16 @@ namespace PowerPointCropping {
 		private void OffsetY_ValueChanged(object sender, EventArgs e) {
 			float width = (!GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? shape.Width : 1) * displayScale;
 			float height = (!GeometryHelper.FloatApproxEqual(shape.Height, 0, 0.00001f) ? shape.Height : 1) * displayScale;
-			if (picBox.Width <= width ||
-				picBox.Height <= height) {
+			if (canvasSize.Width <= width ||
+				canvasSize.Height <= height) {
 				if ((!GeometryHelper.FloatApproxEqual(shape.Width, 0, 0.00001f) ? shape.Width : 1) > height) {
-					displayScale *= picBox.Width / width;
+					displayScale *= canvasSize.Width / width;
 				} else {
-					displayScale *= picBox.Height / height;
+					displayScale *= canvasSize.Height / height;
 				}
 			}
 			offset.Y = Convert.ToSingle(offsetY.Text);
-			centerPoint.Y = displayScale * offset.Y + picBox.Height / 2f;
+			centerPoint.Y = zoom * displayScale * offset.Y + canvasSize.Height / 2f;
 			Redraw();
 		}
 
@@ -801,12 +801,12 @@ namespace PowerPointCropping {
 		private void PicBox_MouseWheel(object sender, MouseEventArgs e) {
 			if (ModifierKeys == Keys.Control) {
 				// One standard wheel notch (delta 120) changes zoom by 0.1. Zoom is clamped to the
-				// range 0 to 1, so the preview can shrink but never magnify.
+				// range above 0 up to 1, so the preview can shrink but never magnify.
 				zoom += e.Delta * 1f / 1200;
 				if (zoom >= 1) {
 					zoom = 1;
-				} else if (zoom <= 0) {
-					zoom = 0;
+				} else if (zoom <= 0.000001f) {
+					zoom -= e.Delta * 1f / 1200;
 				}
 				Redraw();
 			}
