@@ -58,6 +58,11 @@ namespace PowerPointExport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if ((e.Error != null) || e.Cancelled)
+            {
+                base.BeginInvoke(new MethodInvoker(this.Close));
+                return;
+            }
             this.BuildPresentation();
         }
 
@@ -323,9 +328,9 @@ namespace PowerPointExport
                                     int start = 1;
                                     int partLength = wordShape.TextFrame2.TextRange.Length / parts;
                                     int partIndex = 1;
-                                    while ((partIndex <= parts) && (start < wordShape.TextFrame2.TextRange.Length))
+                                    while ((partIndex <= parts) && (start <= wordShape.TextFrame2.TextRange.Length))
                                     {
-                                        Microsoft.Office.Core.TextRange2 partRange = wordShape.TextFrame2.TextRange.get_Characters(start, ((start + partLength) <= wordShape.TextFrame2.TextRange.Length) ? partLength : (wordShape.TextFrame2.TextRange.Length - start + 1));
+                                        Microsoft.Office.Core.TextRange2 partRange = wordShape.TextFrame2.TextRange.get_Characters(start, ((partIndex < parts) && ((start + partLength) <= wordShape.TextFrame2.TextRange.Length)) ? partLength : (wordShape.TextFrame2.TextRange.Length - start + 1));
                                         Microsoft.Office.Interop.PowerPoint.Shape lineShape = destSlide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, (slideSize.Width / 2f) - ((partRange.BoundWidth + boundWidth) / 2f), (slideSize.Height / 2f) - ((partRange.BoundHeight + boundHeight) / 2f), partRange.BoundWidth + boundWidth, partRange.BoundHeight + boundHeight);
                                         lineShape.TextFrame2.TextRange.Text = partRange.Text;
                                         lineShape.Apply();
