@@ -299,7 +299,7 @@ namespace PowerPointLayout
                                 if (transparency < 0.0f) transparency = 1 + transparency;
                                 shape.Line.Transparency = transparency;
                                 if (colorV1 != 1)
-                                    y3rtPPvN1vR(shape.Fill.ForeColor, colorV1, h, colorV2);
+                                    y3rtPPvN1vR(shape.Line.ForeColor, colorV1, h, colorV2);
                             }
                         }
                         catch { }
