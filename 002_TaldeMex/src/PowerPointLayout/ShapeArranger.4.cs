@@ -341,7 +341,7 @@ namespace PowerPointLayout
                                                     var width34 = System.Convert.ToInt32(curTrans * wh.Width);
                                                     var height34 = System.Convert.ToInt32(curTrans * wh.Height);
 
-                                                    rec1 = new Rectangle(nowx - (wh.Width - width34) / 2, nowy - (wh.Height - height34) / 2, width34, height34);
+                                                    rec1 = new Rectangle(nowx + (wh.Width - width34) / 2, nowy + (wh.Height - height34) / 2, width34, height34);
                                                 }
 
                                                 chdt.Add(new ColoredRegion(rec1, col1));
@@ -444,7 +444,7 @@ namespace PowerPointLayout
         {
 
             // A single entry makes a one-colour gradient; list values are the OLE RGB colour and
-            // then the transparency.
+            // then the opacity.
             if (dic1.Count == 1)
             {
                 hdm1.Fill.OneColorGradient(MsoGradientStyle.msoGradientVertical, 1, 0f);
@@ -458,7 +458,7 @@ namespace PowerPointLayout
                 }
                 if (list1.Count > 1)
                 {
-                    hdm1.Fill.GradientStops[1].Transparency = (int)list1[1];
+                    hdm1.Fill.GradientStops[1].Transparency = 1f - list1[1];
                 }
                 b13 = true;
 
