@@ -231,9 +231,10 @@ namespace PowerPointLayout
 					num5 = kwJtnD4Q70n().CountLines(textBox);
 				}
 				num4 = 2000;
-				// The box is then narrowed until the text bounds fit inside the safe area. This
-				// can undo part of the widening above.
-				while (!rect.Contains(new RectangleF(textBox.TextFrame2.TextRange.BoundLeft, textBox.TextFrame2.TextRange.BoundTop, textBox.TextFrame2.TextRange.BoundWidth, textBox.TextFrame2.TextRange.BoundHeight)) && num4-- > 0)
+				// The box is then narrowed, while it stays wider than one step, until the text
+				// bounds fit horizontally inside the safe area. This can undo part of the
+				// widening above.
+				while ((textBox.TextFrame2.TextRange.BoundLeft < rect.Left || textBox.TextFrame2.TextRange.BoundLeft + textBox.TextFrame2.TextRange.BoundWidth > rect.Right) && textBox.Width > 5f && num4-- > 0)
 				{
 					textBox.Width -= 5f;
 				}

@@ -194,14 +194,13 @@ internal partial class ShapeArranger
             whileTimes = 2000;
             if (keepInSlide)
             {
-                // The bounding box of the text, not the shape, must lie inside contentRect. When
-                // it does not, the shape is narrowed again in 5-point steps, which can give back
-                // some of the widening done above.
-                while (!contentRect.Contains(new RectangleF(
-                    shape.TextFrame2.TextRange.BoundLeft,
-                    shape.TextFrame2.TextRange.BoundTop,
-                    shape.TextFrame2.TextRange.BoundWidth,
-                    shape.TextFrame2.TextRange.BoundHeight)) && whileTimes > 0)
+                // The bounding box of the text, not the shape, must lie horizontally inside
+                // contentRect. When it does not, the shape is narrowed again in 5-point steps,
+                // while it stays wider than one step, which can give back some of the widening
+                // done above.
+                while ((shape.TextFrame2.TextRange.BoundLeft < contentRect.Left ||
+                    shape.TextFrame2.TextRange.BoundLeft + shape.TextFrame2.TextRange.BoundWidth > contentRect.Right) &&
+                    shape.Width > 5 && whileTimes > 0)
                 {
                     whileTimes--;
                     shape.Width = shape.Width - 5;
