@@ -319,7 +319,7 @@ namespace PowerPointLayout
                                                 {
                                                     foreach (Shape assShape_j in shape.GroupItems)
                                                     {
-                                                        assShape_j.Fill.Transparency += t;
+                                                        assShape_j.Fill.Transparency = Math.Max(0f, Math.Min(1f, assShape_j.Fill.Transparency + t));
                                                         // Modes other than the fixed-step transparency ones
                                                         // recolour instead, through ApplyGradientColor.
                                                         if ((Options.FadeAlongPath && Options.FadeMode != 1) || (Options.FadeByLayer && Options.LayerFadeMode != 0)) ApplyGradientColor(assShape_j.Fill.ForeColor, j, i);
@@ -327,7 +327,7 @@ namespace PowerPointLayout
                                                 }
                                                 else
                                                 {
-                                                    shape.Fill.Transparency += t;
+                                                    shape.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape.Fill.Transparency + t));
                                                     if ((Options.FadeAlongPath && Options.FadeMode != 1) || (Options.FadeByLayer && Options.LayerFadeMode != 0)) ApplyGradientColor(shape.Fill.ForeColor, j, i);
                                                 }
                                             }
@@ -355,13 +355,13 @@ namespace PowerPointLayout
                                                 {
                                                     foreach (Shape assShape_j in shape.GroupItems)
                                                     {
-                                                        assShape_j.Line.Transparency += t;
+                                                        assShape_j.Line.Transparency = Math.Max(0f, Math.Min(1f, assShape_j.Line.Transparency + t));
                                                         if ((Options.FadeAlongPath && Options.FadeMode != 1) || (Options.FadeByLayer && Options.LayerFadeMode != 0)) ApplyGradientColor(assShape_j.Line.ForeColor, j, i);
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shape.Line.Transparency += t;
+                                                    shape.Line.Transparency = Math.Max(0f, Math.Min(1f, shape.Line.Transparency + t));
                                                     if ((Options.FadeAlongPath && Options.FadeMode != 1) || (Options.FadeByLayer && Options.LayerFadeMode != 0)) ApplyGradientColor(shape.Line.ForeColor, j, i);
                                                 }
                                             }

@@ -430,7 +430,7 @@ namespace ShapeArrangement
                                                     // group has no fill of its own to change.
                                                     foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
                                                     {
-                                                        shape4.Fill.Transparency += incTransparency;
+                                                        shape4.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape4.Fill.Transparency + incTransparency));
                                                         // The color shift applies only in the modes where
                                                         // the transparency step does not apply.
                                                         bool new67 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
@@ -442,7 +442,7 @@ namespace ShapeArrangement
                                                 }
                                                 else
                                                 {
-                                                    shape3.Fill.Transparency += incTransparency;
+                                                    shape3.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape3.Fill.Transparency + incTransparency));
                                                     bool new68 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
                                                     if (new68)
                                                     {
@@ -484,7 +484,7 @@ namespace ShapeArrangement
                                                 {
                                                     foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in shape3.GroupItems)
                                                     {
-                                                        shape5.Line.Transparency += incTransparency2;
+                                                        shape5.Line.Transparency = Math.Max(0f, Math.Min(1f, shape5.Line.Transparency + incTransparency2));
                                                         bool new69 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
                                                         if (new69)
                                                         {
@@ -494,7 +494,7 @@ namespace ShapeArrangement
                                                 }
                                                 else
                                                 {
-                                                    shape3.Line.Transparency += incTransparency2;
+                                                    shape3.Line.Transparency = Math.Max(0f, Math.Min(1f, shape3.Line.Transparency + incTransparency2));
                                                     bool new70 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
                                                     if (new70)
                                                     {
