@@ -21,6 +21,8 @@ namespace PowerPointShapes
 {
     internal partial class SettingsForm : BaseForm
     {
+        private int lastBGMPositionMarkerCount = 0;
+        private int lastBGMWeatherCount = 0;
         [MethodImpl(MethodImplOptions.NoInlining)]
         private bool BuildPanels(AnimationTypes.ISettingsSource scene)
         {
@@ -749,6 +751,16 @@ namespace PowerPointShapes
                     bResult = true;
                     SizeF subTitleSize = label3.CreateGraphics().MeasureString("BGM Tag Configurations", label3.Font);
                     panelTagAdicionais.Visible = true;
+                    if (positionMarkers.Count != lastBGMPositionMarkerCount || weatherEffects.Count != lastBGMWeatherCount)
+                    {
+                        foreach (Control oldTagControl in tableLayoutPanelBGMTags.Controls.Cast<Control>().ToList())
+                        {
+                            oldTagControl.Dispose();
+                        }
+                        tableLayoutPanelBGMTags.RowStyles.Clear();
+                        lastBGMPositionMarkerCount = positionMarkers.Count;
+                        lastBGMWeatherCount = weatherEffects.Count;
+                    }
 
                     // labelY starts at half of colorRowheight and grows by one row plus
                     // colorRowheight per row; it is used only for the Location of new teleport
@@ -926,6 +938,7 @@ namespace PowerPointShapes
                             if (txt != null)
                             {
                                 txt.Tag = weather.Key;
+                                txt.ValueType = weather.Key == 0 || weather.Key == 1 ? Shapes2.SurfaceStyle.Integer : Shapes2.SurfaceStyle.Float;
                                 // Keys 0 and 1 are limited to 1 to 99; other keys allow -9999 to
                                 // 9999.
                                 txt.Minimum = weather.Key == 0 || weather.Key == 1 ? 1 : -9999;
