@@ -167,7 +167,7 @@ namespace PowerPointTextTools
                 {
                     // The text is replaced only when it was edited, so an untouched box leaves the
                     // text and its formatting runs as they are.
-                    if (curShape.TextFrame.TextRange.Text != txtMainText.Text)
+                    if (curShape.TextFrame.TextRange.Text.Replace("\r", "\n") != txtMainText.Text.Replace("\r", "\n"))
                     {
                         curShape.TextFrame.TextRange.Text = txtMainText.Text;
                     }
