@@ -69,7 +69,7 @@ namespace PowerPointTools2
                     query += String.Format("&liveid={0}", installerArgs);
                 }
 
-                query += zldParam;
+                query += "&" + zldParam;
                 // The zld key goes into the signature with an empty value. The timestamp is
                 // appended only after the optional sm pair.
                 signature += "&zld=";
