@@ -135,6 +135,7 @@ namespace PowerPointTools2
             if (S == null || S.Trim() == "")
             {
                 S1 = "";
+                return S1;
             }
 
             bool B = false;
