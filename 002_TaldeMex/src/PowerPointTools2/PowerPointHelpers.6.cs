@@ -239,18 +239,17 @@ namespace PowerPointTools2
 
        
         /// <summary>
-        /// Argument a is not read: this checks the selected slides exactly like
-        /// HasAnimationsInSlides.
+        /// Checks slide a for animations in the same way HasAnimationsInSlides checks the
+        /// selected slides.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasAnimationsOnSlide(Slide a) {
 			bool result;
 			try {
 				Selection source = PowerPointHelpers.GetCurrentSelection();
-				bool slideSelected = PowerPointHelpers.HasSelectedSlides(null);
+				bool slideSelected = a != null;
 				if (slideSelected) {
-				    SlideRange objs = PowerPointHelpers.GetSelectedSlides();
-					IEnumerator enumerator = ((IEnumerable)objs).GetEnumerator();
+					IEnumerator enumerator = ((IEnumerable)new Slide[] { a }).GetEnumerator();
 					try {
 						while (enumerator.MoveNext()) {
 						    Slide slideCache = (Slide)enumerator.Current;
