@@ -731,7 +731,7 @@ namespace PowerPointTools2
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
                 {
                     Dictionary<string, string> shapeTags = GetShapeTags(shape);
-                    if (shapeTags != null && dictionary.Count > 0)
+                    if (shapeTags != null && shapeTags.Count > 0)
                     {
                         foreach (KeyValuePair<string, string> tag in shapeTags)
                         {
