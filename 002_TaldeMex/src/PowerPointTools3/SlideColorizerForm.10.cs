@@ -357,9 +357,8 @@ namespace PowerPointTools3
 						updateInfoHelper.Tags = tags;
 						AnimationPublisher.PublishAnimation(updateInfoHelper);
 					}
-					// The index advances by two, so shapes at odd positions in the selection are
-					// not processed.
-					num2 += 2;
+					// The index advances by one, so every shape in the selection is processed.
+					num2++;
 				}
 			}
 		}
