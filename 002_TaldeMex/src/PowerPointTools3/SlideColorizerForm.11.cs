@@ -135,6 +135,8 @@ namespace PowerPointTools3
                 return;
             }
             // Only the first selected slide is measured. Office collections are 1-based.
+            if (!PowerPointHelpers.HasSelectedSlides(null))
+                return;
             float duration = AnimationHelper.GetSlideDuration(PowerPointHelpers.GetSelectedSlides()[1]);
             MessageDisplay.Show2(StringTable.GetString2(60232) + duration.ToString(StringTable.GetString2(59224)) + StringTable.GetString2(53558), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
         }
