@@ -18,14 +18,14 @@ namespace PowerPointTools3
 	{
 		/// <summary>
 		/// Builds the animations for one period, one bar per pass, taking bars in the order of the
-		/// gains dictionary. The running count is the rank each bar moves to, and ShapeCount still
-		/// holds the rank from the previous period until the end of each pass.
+		/// dictionary of this period's values. The running count is the rank each bar moves to,
+		/// and ShapeCount still holds the rank from the previous period until the end of each pass.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddBarAnimations(Slide slide, SizeF slideSize, Dictionary<ChartSeries, float> gains, float maxValue, float maxWidth, int index, Dictionary<int, float> rowCenters, bool hasHeaders)
+		private void AddBarAnimations(Slide slide, SizeF slideSize, Dictionary<ChartSeries, float> values, float maxValue, float maxWidth, int index, Dictionary<int, float> rowCenters, bool hasHeaders)
 		{
 			int num = 0;
-			foreach (KeyValuePair<ChartSeries, float> item in gains)
+			foreach (KeyValuePair<ChartSeries, float> item in values)
 			{
 				ChartSeries key = item.Key;
 				Microsoft.Office.Interop.PowerPoint.Effect effect = slide.TimeLine.MainSequence.AddEffect(key.TitleShape, MsoAnimEffect.msoAnimEffectPathUp, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
@@ -250,6 +250,7 @@ namespace PowerPointTools3
 				list8.Add(27f);
 				obj3.Widths = list8;
 				list7.Add(obj3);
+				list2.Clear();
 			}
 			SizeF sizeF = PowerPointHelpers.GetSlideSize();
 			float num3 = sizeF.Width / 2f;
@@ -385,8 +386,8 @@ namespace PowerPointTools3
 				}
 				else
 				{
-					// Bars are ranked by growth since the previous period, not by the new total.
-					Dictionary<ChartSeries, float> pairs = list.ToDictionary((ChartSeries w) => w, (ChartSeries w) => w.Widths[index] - w.Widths[index - 1]);
+					// Bars are ranked by their value in this period.
+					Dictionary<ChartSeries, float> pairs = list.ToDictionary((ChartSeries w) => w, (ChartSeries w) => w.Widths[index]);
 					// ToDictionary keeps the sorted order here, and AddBarAnimations depends on
 					// that order for ranks.
 					Dictionary<ChartSeries, float> sorted = pairs.OrderByDescending((KeyValuePair<ChartSeries, float> w) => w.Value).ToDictionary((KeyValuePair<ChartSeries, float> w) => w.Key, (KeyValuePair<ChartSeries, float> w) => w.Value);
