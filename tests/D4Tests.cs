@@ -72,6 +72,27 @@ namespace Tests
         }
 
         [Fact]
+        public void PastedShapeTextGoesBackToItsOwnShapes()
+        {
+            Run((addIn, slide) =>
+            {
+                Shape first = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 100, 300, 50);
+                first.TextFrame2.TextRange.Text = "one";
+                Shape second = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 100, 300, 300, 50);
+                second.TextFrame2.TextRange.Text = "two";
+                addIn.OnSlideColorizer(null);
+                Form form = Open("PowerPointTools3.SlideColorizerForm");
+                Field<TabControl>(form, "TimelineView").SelectedTab = Field<TabPage>(form, "ShadowTab");
+                // The text as the copy button leaves it: each shape's text after a '+'.
+                Clipboard.SetText("+one+two");
+                Field<Button>(form, "ExportOpenButton").PerformClick();
+
+                Assert.Equal("one", first.TextFrame2.TextRange.Text);
+                Assert.Equal("two", second.TextFrame2.TextRange.Text);
+            });
+        }
+
+        [Fact]
         public void LogTipShowsOncePerPresentationAndTurnedOffStaysOff()
         {
             Run((addIn, slide) =>

@@ -68,10 +68,15 @@ namespace PowerPointTools3
                 ShapeLookup.Clear();
                 var items = ShapeArranger.PickFiles(StringTable.GetString2(55914), StringTable.GetString2(365066), true);
                 // Files are reused round-robin, so with 2 picked files and 5 shapes the order is
-                // 0,1,0,1,0. An empty pick leaves items.Count at zero and the modulo throws.
+                // 0,1,0,1,0. An empty pick leaves the lookup empty and nothing is filled.
+                if (items == null || items.Count <= 0)
+                {
+                    return;
+                }
                 for (int i = 0; i < shapes.Count; i++)
                 {
-                    ShapeLookup.Add(shapes[i].Id.ToString(), items[i % items.Count]);
+                    var id = shapes[i].Id.ToString();
+                    ShapeLookup.Add(ShapeLookup.ContainsKey(id) ? id + "_" + i : id, items[i % items.Count]);
                 }
             }
             else if (!PowerPointHelpers.IsControlPressed() || (PowerPointHelpers.IsControlPressed() && ShapeLookup.Count <= 0))
@@ -222,8 +227,8 @@ namespace PowerPointTools3
                             if (n is XmlElement)
                             {
                                 // An element without the name attribute falls back to the current
-                                // tick count as its file name.
-                                var tag = DateTime.Now.Ticks.ToString();
+                                // tick count and its index as its file name.
+                                var tag = DateTime.Now.Ticks.ToString() + "_" + i;
                                 if (((XmlElement)n).HasAttribute(StringTable.GetString2(201280)))
                                 {
                                     tag = ((XmlElement)n).GetAttribute(StringTable.GetString2(201280));
@@ -233,7 +238,7 @@ namespace PowerPointTools3
                                 // in a subfolder is dropped in favour of a tick-based name.
                                 if (!IsFileInFolder(savePath, file))
                                 {
-                                    file = savePath + DateTime.Now.Ticks.ToString() + StringTable.GetString2(201290);
+                                    file = savePath + DateTime.Now.Ticks.ToString() + "_" + i + StringTable.GetString2(201290);
                                 }
                                 // Each matching element is written out as its own file, and the
                                 // whole list is handed on to build slides at 320x180.
@@ -282,6 +287,10 @@ namespace PowerPointTools3
                     }
                 }
             }
+            if (string.IsNullOrEmpty(text))
+            {
+                return;
+            }
             Clipboard.SetText(text);
             MessageDisplay.Show2(StringTable.GetString2(365096), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.NotifyPopup, "", false);
         }
@@ -295,6 +304,10 @@ namespace PowerPointTools3
                 // This marker is stripped before splitting, so it never reaches a shape.
                 text = text.Replace(StringTable.GetString2(56770), "");
                 var ts = text.Split(new[] { '+' });
+                if (ts.Length > 1 && ts[0].Length == 0)
+                {
+                    ts = ts.Skip(1).ToArray();
+                }
                 var count = 0;
                 foreach (Slide sl in presentation.Slides)
                 {
@@ -304,7 +317,7 @@ namespace PowerPointTools3
                         {
                             // Texts are handed out in slide and shape order and wrap around when
                             // there are fewer pieces than shapes. Because the copied text begins
-                            // with a separator, the first piece after the split may be empty.
+                            // with a separator, an empty first piece is dropped after the split.
                             ShapeArranger.GetInstance().FitTextToShape(shape, ts[count++ % ts.Length], 0, false, true, null, false, true);
                         }
                     }
