@@ -311,6 +311,12 @@ namespace PowerPointTools3
 						try
 						{
 							shape.ConnectorFormat.BeginDisconnect();
+						}
+						catch
+						{
+						}
+						try
+						{
 							shape.ConnectorFormat.EndDisconnect();
 						}
 						catch
@@ -330,6 +336,12 @@ namespace PowerPointTools3
 								try
 								{
 									shape2.ConnectorFormat.BeginDisconnect();
+								}
+								catch
+								{
+								}
+								try
+								{
 									shape2.ConnectorFormat.EndDisconnect();
 								}
 								catch
@@ -553,7 +565,7 @@ namespace PowerPointTools3
 		{
 			try
 			{
-				using (FileStream fileStream = new FileStream(path, FileMode.Open))
+				using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					// The cast to int limits this to files under 2 GB. The single Read call is
 					// trusted to fill the whole buffer.

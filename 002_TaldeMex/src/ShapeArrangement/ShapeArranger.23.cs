@@ -146,7 +146,7 @@ namespace ShapeArrangement
 			try
 			{
 				//打开文件
-				using (FileStream sr = new FileStream(path, FileMode.Open))
+				using (FileStream sr = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					// The whole file is read into memory, so this is only suited to small files.
 					// Any error returns false.

@@ -186,7 +186,7 @@ namespace SlideAnimation
                                             // to the old anchor points.
                                             if (kept.TargetShape.Connector == MsoTriState.msoTrue)
                                             {
-                                                kept.TargetShape.ConnectorFormat.BeginDisconnect();
+                                                try { kept.TargetShape.ConnectorFormat.BeginDisconnect(); } catch { }
                                                 kept.TargetShape.ConnectorFormat.EndDisconnect();
                                             }
                                         }
@@ -497,7 +497,7 @@ namespace SlideAnimation
                                             {
                                                 if (updated.TargetShape.Connector == MsoTriState.msoTrue)
                                                 {
-                                                    updated.TargetShape.ConnectorFormat.BeginDisconnect();
+                                                    try { updated.TargetShape.ConnectorFormat.BeginDisconnect(); } catch { }
                                                     updated.TargetShape.ConnectorFormat.EndDisconnect();
                                                 }
                                             }

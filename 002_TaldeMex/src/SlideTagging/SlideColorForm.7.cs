@@ -113,6 +113,12 @@ namespace SlideTagging
                         try
                         {
                             shape.ConnectorFormat.BeginDisconnect();
+                        }
+                        catch
+                        {
+                        }
+                        try
+                        {
                             shape.ConnectorFormat.EndDisconnect();
                         }
                         catch
@@ -132,6 +138,12 @@ namespace SlideTagging
                                 try
                                 {
                                     child.ConnectorFormat.BeginDisconnect();
+                                }
+                                catch
+                                {
+                                }
+                                try
+                                {
                                     child.ConnectorFormat.EndDisconnect();
                                 }
                                 catch
