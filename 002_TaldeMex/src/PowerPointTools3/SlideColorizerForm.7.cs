@@ -108,19 +108,20 @@ namespace PowerPointTools3
                         Slide slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(num3++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                         Shape shape2 = slide2.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, -50f, 500f, 50f);
                         shape2.TextFrame2.TextRange.Text = directoryInfo.Name;
+                        int cell = 0;
                         for (int k = 0; k < files2.Length; k++)
                         {
                             if (files2[k].Extension.ToUpper() == StringTable.GetString2(362014))
                             {
-                                // A fresh slide is started whenever the running success count is a
-                                // multiple of 1000. The count is shared with the subfolder imports
-                                // above, so this depends on how many images those already placed.
-                                if (num2 % 1000 == 0)
+                                // A fresh slide is started after every 1000 pictures tried on the
+                                // current slide, and the grid index starts again on the new slide.
+                                if (cell == 1000)
                                 {
                                     slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(num3++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                                    cell = 0;
                                 }
                                 string fileName2 = files2[k].FullName;
-                                if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide2, fileName2, k, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
+                                if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide2, fileName2, cell++, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                                 {
                                     num2++;
                                 }
@@ -381,6 +382,10 @@ namespace PowerPointTools3
                             });
                             dataObject.GetFormats();
                             MemoryStream metafileStream = dataObject.GetData(StringTable.GetString2(62772)) as MemoryStream;
+                            if (metafileStream == null)
+                            {
+                                continue;
+                            }
                             // The stream is rewound so that SaveStreamToFile reads it from the
                             // start.
                             metafileStream.Seek(0L, SeekOrigin.Begin);
@@ -441,7 +446,7 @@ namespace PowerPointTools3
                     if (list3.Count > 0)
                     {
                         int retryIndex = 1;
-                        foreach (Shape shape3 in list3)
+                        foreach (Shape shape3 in list3.ToList())
                         {
                             ShapeArrangement.ShapeArranger.TagShapeName(shape3, -1, StringTable.GetString2(60354));
                             PowerPointClipboard.PowerPointHelper2.ClearClipboard();
@@ -463,6 +468,10 @@ namespace PowerPointTools3
                                 });
                                 dataObject2.GetFormats();
                                 MemoryStream metafileStream2 = dataObject2.GetData(StringTable.GetString2(62772)) as MemoryStream;
+                                if (metafileStream2 == null)
+                                {
+                                    continue;
+                                }
                                 metafileStream2.Seek(0L, SeekOrigin.Begin);
                                 metafileStream2.Flush();
                                 try
