@@ -300,6 +300,10 @@ namespace PowerPointTools3
                             {
                                 fn = fn.Replace(HexTextBox.Text, "");
                             }
+                            else
+                            {
+                                continue;
+                            }
                             fn = Path.GetDirectoryName(f) + Resources3.StringTable.GetString2(64546) + fn + Path.GetExtension(f);
                             // The copy overwrites any file that already has the target name. The
                             // original is deleted only after both files are confirmed to exist, so
