@@ -193,7 +193,7 @@ namespace PowerPointTools3
                         Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.OpenPresentation(text, false, false, false);
                         // Saving before closing matters: the presentation is opened without a
                         // window and closed right after, so the copy on disk is its only result.
-                        presentation.SaveAs(text2, PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoFalse);
+                        presentation.SaveAs(text2, PpSaveAsFileType.ppSaveAsPresentation, Microsoft.Office.Core.MsoTriState.msoFalse);
                         // A failure on Close is swallowed so one stubborn file does not stop the
                         // rest of the batch.
                         try
