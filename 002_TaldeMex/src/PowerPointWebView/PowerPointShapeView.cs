@@ -56,7 +56,8 @@ namespace PowerPointWebView
             {
                 case BrowserEventKind.PLAY: this.ShowIndex(true); break;
                 // Only the first shape of the selection range is checked.
-                case BrowserEventKind.REPR: Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
+                case BrowserEventKind.REPR: if (!PowerPointHelpers.HasSelectedShapes(null)) break;
+                    Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
                     // Only pictures or shapes tagged "embeded" pause the page; any other
                     // selection leaves it as it is.
                     if (ShapeArranger.GetInstance().IsPictureShape(shape) || PowerPointHelpers.ShapeHasTag(shape,"embeded"))
