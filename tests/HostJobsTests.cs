@@ -37,6 +37,31 @@ namespace Tests
         }
 
         [Fact]
+        public void WordCloudColorSchemesComeBackAsSaved()
+        {
+            SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsInitWordColor = true;
+            var red = System.Drawing.Color.FromArgb(255, 0, 0);
+            var blue = System.Drawing.Color.FromArgb(0, 0, 255);
+            // The user's saved schemes are put back after the test.
+            string file = (string)typeof(PowerPointWordCloud.WordCloudHelper).GetMethod("GetWordColorsFilePath", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            byte[] saved = System.IO.File.Exists(file) ? System.IO.File.ReadAllBytes(file) : null;
+            try
+            {
+                PowerPointWordCloud.WordCloudHelper.SaveColorScheme(new List<List<System.Drawing.Color>> { new List<System.Drawing.Color> { red, blue }, new List<System.Drawing.Color> { blue } });
+
+                List<List<System.Drawing.Color>> loaded = PowerPointWordCloud.WordCloudHelper.LoadColorScheme();
+
+                Assert.Equal(new[] { 2, 1 }, loaded.Select(scheme => scheme.Count).ToArray());
+                Assert.Equal(red.ToArgb(), loaded[0][0].ToArgb());
+                Assert.Equal(blue.ToArgb(), loaded[1][0].ToArgb());
+            }
+            finally
+            {
+                if (saved != null) System.IO.File.WriteAllBytes(file, saved); else System.IO.File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void SelectingAShapeShowsTheFloatBoxWhoseFlipDropDownFlipsIt()
         {
             SyvoMex.PAHelperTool.RegistryConfig.IsShowFloat = true;

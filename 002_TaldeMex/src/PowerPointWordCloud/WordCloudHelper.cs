@@ -344,8 +344,9 @@ namespace PowerPointWordCloud
                     {
                         byte[] data = Convert.FromBase64String(objContent["image"].ToString());
                         using (MemoryStream ms = new MemoryStream(data))
+                        using (Bitmap tmp = new Bitmap(ms))
                         {
-                            frames.FirstImage(new Bitmap(ms));
+                            frames.FirstImage(new Bitmap(tmp));
                         }
                     }
 
@@ -353,8 +354,9 @@ namespace PowerPointWordCloud
                     {
                         byte[] data = Convert.FromBase64String(objContent["border_image"].ToString());
                         using (MemoryStream ms = new MemoryStream(data))
+                        using (Bitmap tmp = new Bitmap(ms))
                         {
-                            frames.SecondImage(new Bitmap(ms));
+                            frames.SecondImage(new Bitmap(tmp));
                         }
                     }
 
@@ -608,8 +610,8 @@ namespace PowerPointWordCloud
             }
 
             // Check mode accepts a pre-counted "word,count;word,count" list. A count of 0 or
-            // below, or one that does not parse, becomes 1. A repeated word throws, because Add is
-            // used. An entry without a comma is dropped. If nothing is parsed, the text is counted
+            // below, or one that does not parse, becomes 1. A repeated word keeps its last count.
+            // An entry without a comma is dropped. If nothing is parsed, the text is counted
             // as plain text.
             if (checkmode && txt.Contains("?count=") && txt.Contains(";"))
             {
@@ -622,11 +624,11 @@ namespace PowerPointWordCloud
                         int count = 1;
                         if (int.TryParse(array[1], out count) && count > 0)
                         {
-                            res.Add(array[0], count);
+                            res[array[0]] = count;
                         }
                         else
                         {
-                            res.Add(array[0], 1);
+                            res[array[0]] = 1;
                         }
                     }
                 }
@@ -751,12 +753,14 @@ namespace PowerPointWordCloud
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (string.IsNullOrEmpty(line)) continue;
-                    line = FileHashHelper.DecodeText(line);
-                    // LoadColorScheme splits each line into one scheme and splits colours on ',',
-                    // while SaveColorScheme writes ';' and '&&'. Only a file whose decoded lines
-                    // match that reading shape gives back the saved schemes.
-                    string[] lstColorString = line.Split(',');
-                    backcolorString.Add(lstColorString);
+                    // A line holds encoded schemes joined by '&&', as SaveColorScheme writes them;
+                    // each decoded scheme splits its colours on ';' or ','.
+                    foreach (string part in line.Split(new string[] { "&&" }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        string decoded = FileHashHelper.DecodeText(part);
+                        string[] lstColorString = decoded.Split(';', ',');
+                        backcolorString.Add(lstColorString);
+                    }
                 }
             }
             if (backcolorString.Count <= 0)
