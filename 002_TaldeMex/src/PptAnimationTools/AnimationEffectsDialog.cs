@@ -270,14 +270,21 @@ namespace PptAnimationTools
             //開始設定動畫
             if (optionForm_Effect.Count > 0)
             {
-                // Convert.ToSingle throws on text that is not a number, because nothing here
-                // catches it.
-                float tempsTimebox = System.Convert.ToSingle(repeatDurationBox.Text); //動畫時間
-                float tempdTimebox = System.Convert.ToSingle(hideDelayBox.Text); //隱藏時間
+                // Text that is not a number leaves the dialog open without applying anything.
+                float tempsTimebox; //動畫時間
+                float tempdTimebox; //隱藏時間
+                double tempRepeatValue;
                 // The count box shows two decimal places, so its text is parsed as a double first.
                 // Convert.ToInt32 then rounds half to even. For example, "2.50" becomes 2 and
                 // "3.50" becomes 4.
-                int tempRepeat = Convert.ToInt32(Convert.ToDouble(repeatCountBox.Text));  //重複次數
+                if (!float.TryParse(repeatDurationBox.Text, out tempsTimebox) ||
+                    !float.TryParse(hideDelayBox.Text, out tempdTimebox) ||
+                    !double.TryParse(repeatCountBox.Text, out tempRepeatValue))
+                {
+                    DialogResult = System.Windows.Forms.DialogResult.None;
+                    return;
+                }
+                int tempRepeat = Convert.ToInt32(tempRepeatValue);  //重複次數
 
                 //存入設定檔
                 TuningOptions set = TuningOptions.GetInstance();
@@ -327,7 +334,7 @@ namespace PptAnimationTools
                 }
                 else
                 {
-                    optionForm_Effect = optionForm_Effect.OrderBy(a => a.Index).ToList();
+                    optionForm_Effect = optionForm_Effect.OrderBy(a => PowerPointHelpers.GetOwningSlide(a.Shape).SlideIndex).ThenBy(a => a.Index).ToList();
                     int ExIdx = -1;
                     List<EffectTimeline> optionForm_Effect_new = new List<EffectTimeline>();
                     EffectTimeline ex = null;
