@@ -399,6 +399,7 @@ namespace PptAnimationTools2
                                     PowerPoint.Shape shape1 = lstShapes[j];
                                     PowerPoint.Effect shapeNew = AnimationConfig.GetInstance().AddMotionEffect(shape1, strs[i], pointF, PathRect);
                                     shapeNew.Timing.Duration = segmentDuration;
+                                    isSuccess = true;
 
                                     // Only the first segment keeps the trigger the effect was
                                     // created with. Every later segment waits for the previous
@@ -685,10 +686,10 @@ namespace PptAnimationTools2
                             }
                         }
 
-                        // The original effect is deleted only when the checkbox is cleared. The
+                        // The original effect is deleted only when the checkbox is ticked. The
                         // new effects are already added at this point, so they stay even if the
                         // delete throws.
-                        if (!this.chkCloneShape.Checked)
+                        if (this.chkCloneShape.Checked)
                         {
                             PowerPoint.Effect shapeDel = tag.GetEffect();
                             shapeDel.Delete();
