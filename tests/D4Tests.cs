@@ -37,6 +37,24 @@ namespace Tests
         }
 
         [Fact]
+        public void RecolorWithoutSelectedShapesWorksOnTheSlide()
+        {
+            Run((addIn, slide) =>
+            {
+                Shape red = Filled(slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 10, 10, 50, 50), 0x3C28C8);
+                addIn.OnRecolor(null);
+                Form form = Open("PptColorRecolor.RecolorForm");
+                Field<RadioButton>(form, "specificColorRadioButton").Checked = true;
+                Field<ColorPickerHost.ColorPicker>(form, "sourceColorPicker").Value = System.Drawing.Color.FromArgb(200, 40, 60);
+                Field<ColorPickerHost.ColorPicker>(form, "targetColorPicker").Value = System.Drawing.Color.FromArgb(30, 160, 90);
+                Field<IButtonControl>(form, "applyButton").PerformClick();
+                form.Close();
+
+                Assert.Equal(0x5AA01E, red.Fill.ForeColor.RGB);
+            });
+        }
+
+        [Fact]
         public void GroupEffectsRepeatsTheSelectionsEffects()
         {
             Run((addIn, slide) =>

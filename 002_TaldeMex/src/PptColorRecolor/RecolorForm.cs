@@ -143,10 +143,7 @@ namespace PptColorRecolor
 			RefreshColorControls();
 			// The default scope is shapes when shapes are selected and slides otherwise.
 			// Backgrounds only make sense in slide scope.
-			if (PowerPointHelpers.HasSelectedShapes(null))
-			{
-				selectedShapesRadioButton.Checked = true;
-			}
+			selectedShapesRadioButton.Checked = PowerPointHelpers.HasSelectedShapes(null);
 			selectedSlidesRadioButton.Checked = !selectedShapesRadioButton.Checked;
 			backgroundCheckBox.Enabled = selectedSlidesRadioButton.Checked;
 			// This registers the open dialog. It is unregistered on close, and again in the
