@@ -339,9 +339,10 @@ namespace PptExport
             reg.SetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(102648), StringTable.GetString2(103128), OutBorder.ToString(), Microsoft.Win32.RegistryValueKind.String);
             reg.SetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(102648), StringTable.GetString2(103150), InBorder.ToString(), Microsoft.Win32.RegistryValueKind.String);
             reg.SetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(102648), StringTable.GetString2(103170), ShowNum.ToString(), Microsoft.Win32.RegistryValueKind.String);
-            // ExportTheme is null until a stored theme was loaded or a caller assigns it. ToString
-            // is called on it here.
-            reg.SetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(102648), StringTable.GetString2(103188), ExportTheme.ToString(), Microsoft.Win32.RegistryValueKind.String);
+            // ExportTheme is null until a stored theme was loaded or a caller assigns it, so it
+            // is written only when set.
+            if (ExportTheme != null)
+                reg.SetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(102648), StringTable.GetString2(103188), ExportTheme.ToString(), Microsoft.Win32.RegistryValueKind.String);
         }
 
         /// <summary>
@@ -373,9 +374,8 @@ namespace PptExport
                                     ExportShape(onesp, ref o, true, -1);
                                 }
                             }
-                            // S_OK is returned only from the selected-shape branch and the
-                            // selected-slide branch of slide scope. Every other path, including
-                            // the fallbacks that do export, reaches the final return.
+                            // S_OK is returned here and after the fallbacks. Only an exception
+                            // reaches the final return.
                             return SyvoMex.HRESULT.S_OK;
                         }
                         else if (application.ActiveWindow.Selection.SlideRange.Count > 0)
@@ -419,7 +419,7 @@ namespace PptExport
                                 }
                             }
                         }
-                        break;
+                        return SyvoMex.HRESULT.S_OK;
 
                     case ExportScope.Export_CurSlide:
                         // Slide scope exports the selected slides, or every slide of the active
@@ -443,7 +443,7 @@ namespace PptExport
                                 }
                             }
                         }
-                        break;
+                        return SyvoMex.HRESULT.S_OK;
                 }
             }
             catch
