@@ -144,6 +144,12 @@ namespace PptImageSpotlight
 						this.previewPictureBox.BackgroundImage = bitmap;
 						this.previewPictureBox.Image = this.sourceBitmap;
 					}
+					else
+					{
+						this.sourceBitmap = null;
+						this.isRendered = false;
+						return;
+					}
 				}
 				else
 				{
@@ -223,11 +229,23 @@ namespace PptImageSpotlight
 				{
 					this.isRendered = false;
 				}
+				else if (this.isRendered)
+				{
+					Point point;
+					int num;
+					this.GetImageCenterAndRadius(out point, out num);
+					bool flag10 = !point.Equals(this.lastCenter) || num != this.lastRadius;
+					if (flag10)
+					{
+						this.isRendered = false;
+					}
+				}
 				bool flag4 = !this.isRendered;
 				if (flag4)
 				{
 					// Without a current render, apply is deferred to OnApplyRendered, which calls
 					// ApplyRenderedImage on the UI thread.
+					this.pasteCopyOnApply = flag2;
 					this.StartRender(new AsyncCallback(this.OnApplyRendered));
 				}
 				else
@@ -529,6 +547,7 @@ namespace PptImageSpotlight
 				// The embedded original is removed before the picture is put back, so a later
 				// apply stores a fresh one.
 				SlideAnimator.GetInstance().RemoveEmbeddedBitmap(this.selectedShape);
+				this.hasEmbeddedBitmap = false;
 				this.selectedShape = SlideAnimator.GetInstance().FillShapeWithPicture(this.selectedShape, false, null, this.sourceImagePath, false, false);
 				this.selectedShape.Select(MsoTriState.msoTrue);
 			}
@@ -926,6 +945,11 @@ namespace PptImageSpotlight
 			bool flag = File.Exists(this.resultImagePath);
 			if (flag)
 			{
+				bool flag5 = this.pasteCopyOnApply;
+				if (flag5)
+				{
+					this.selectedShape = PowerPointHelper2.PasteShapeCopy(this.selectedShape, true, true, true);
+				}
 				bool flag2 = this.HasFillTag(this.selectedShape) && this.selectedShape.Type == MsoShapeType.msoGroup;
 				if (flag2)
 				{
@@ -989,6 +1013,8 @@ namespace PptImageSpotlight
 		private bool isRendering;
 
 		private bool hasText;
+
+		private bool pasteCopyOnApply;
 
 		private static SpotlightForm instance;
 
