@@ -74,7 +74,7 @@ namespace PptSmartLayout
                             }
                             if (this.syncContext != null)
                             {
-                                this.syncContext.Post(delegate (object state) {
+                                this.syncContext.Post(delegate (object state) { lock (this.syncRoot) {
                                     // Each feature is checked on every pass, so enabling or
                                     // disabling it takes effect within one tick. A failure in one
                                     // feature is swallowed and does not stop the others.
@@ -137,7 +137,7 @@ namespace PptSmartLayout
                                         {
                                         }
                                     }
-                                }, null);
+                                } }, null);
                             }
                             Thread.Sleep(100);
                             // Lets queued Windows Forms messages on this thread run between ticks.
