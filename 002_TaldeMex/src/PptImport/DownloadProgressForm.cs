@@ -432,9 +432,9 @@ namespace PptImport
                                     }
                                     wordShape.PickUp();
                                     int start = 1;
-                                    // Pieces have equal length by integer division; any remainder
-                                    // characters after the last full piece are dropped, and the
-                                    // loop stops early once start passes the text length.
+                                    // Pieces have equal length by integer division; the last piece
+                                    // also takes any remainder characters, and the loop stops
+                                    // early once start passes the text length.
                                     int pieceLength = wordShape.TextFrame2.TextRange.Length / pieceCount;
                                     for (int k = 1; k <= pieceCount; k++)
                                     {
@@ -442,9 +442,9 @@ namespace PptImport
                                         {
                                             break;
                                         }
-                                        // The last piece is shortened to what remains of the text
-                                        // so the character range stays inside it.
-                                        Microsoft.Office.Core.TextRange2 pieceRange = wordShape.TextFrame2.TextRange.get_Characters(start, (start + pieceLength <= wordShape.TextFrame2.TextRange.Length) ? pieceLength : (wordShape.TextFrame2.TextRange.Length - start + 1));
+                                        // The last piece takes what remains of the text, so no
+                                        // character is left out.
+                                        Microsoft.Office.Core.TextRange2 pieceRange = wordShape.TextFrame2.TextRange.get_Characters(start, (k < pieceCount) ? pieceLength : (wordShape.TextFrame2.TextRange.Length - start + 1));
                                         // Each piece is centred on the slide.
                                         Microsoft.Office.Interop.PowerPoint.Shape pieceShape = currentSlide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, slideSize.Width / 2f - (pieceRange.BoundWidth + boundWidth) / 2f, slideSize.Height / 2f - (pieceRange.BoundHeight + boundHeight) / 2f, pieceRange.BoundWidth + boundWidth, pieceRange.BoundHeight + boundHeight);
                                         pieceShape.TextFrame2.TextRange.Text = pieceRange.Text;

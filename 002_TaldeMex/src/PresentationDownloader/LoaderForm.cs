@@ -353,11 +353,11 @@ namespace PresentationDownloader
 									int partLength = wordShape.TextFrame2.TextRange.Length / parts;
 									for (int k = 1; k <= parts; k++)
 									{
-										if (start >= wordShape.TextFrame2.TextRange.Length)
+										if (start > wordShape.TextFrame2.TextRange.Length)
 										{
 											break;
 										}
-										Microsoft.Office.Core.TextRange2 part = wordShape.TextFrame2.TextRange.get_Characters(start, (start + partLength <= wordShape.TextFrame2.TextRange.Length) ? partLength : (wordShape.TextFrame2.TextRange.Length - start));
+										Microsoft.Office.Core.TextRange2 part = wordShape.TextFrame2.TextRange.get_Characters(start, (k < parts) ? partLength : (wordShape.TextFrame2.TextRange.Length - start + 1));
 										// Each piece is centred on the slide.
 										Shape partShape = slide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, slideSize.Width / 2f - (part.BoundWidth + boundWidth) / 2f, slideSize.Height / 2f - (part.BoundHeight + boundHeight) / 2f, part.BoundWidth + boundWidth, part.BoundHeight + boundHeight);
 										partShape.TextFrame2.TextRange.Text = part.Text;
