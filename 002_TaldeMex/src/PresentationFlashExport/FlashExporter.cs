@@ -1427,8 +1427,11 @@ namespace PresentationFlashExport
 						if (!flag2)
 						{
 							flag = false;
-							num2++;
 						}
+					}
+					if (!flag)
+					{
+						num2++;
 					}
 				}
 			}
@@ -2142,6 +2145,7 @@ namespace PresentationFlashExport
 					}
 					catch
 					{
+						list.Remove(shape);
 					}
 				}
 			}
