@@ -75,7 +75,7 @@ namespace ResourceInstaller
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnDownloadComplete(object sender, AsyncCompletedEventArgs e)
 		{
-			this.HandleDownloadResult(e.Error.Message);
+			this.HandleDownloadResult((e.Error != null) ? e.Error.Message : string.Empty);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void HandleDownloadResult(string result)
