@@ -433,7 +433,7 @@ namespace Services2
 
                         xmlNode.RemoveChild(xmlElement2);
 
-                        if (flag && xmlNode.ChildNodes.Count > 1)
+                        if (flag && xmlNode.ChildNodes.Count > 0)
                         {
                             (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).SetAttribute(Resources3.StringTable.GetString2(87832), Resources3.StringTable.GetString2(57888));
 
@@ -2023,6 +2023,7 @@ namespace Services2
                                 }
 
                                 xmlElement.SetAttribute(Resources3.StringTable.GetString2(84502), Resources3.StringTable.GetString2(73906) + System.IO.Path.GetFileName(path5));
+                                xmlDocument.Save(path4);
                             }
 
                             if (p_Stem != 1)
@@ -2055,6 +2056,7 @@ namespace Services2
             }
             catch
             {
+                return SyvoMex.HRESULT.S_FAILED;
             }
 
             return SyvoMex.HRESULT.S_OK;
