@@ -279,9 +279,9 @@ namespace Settings2
             passwordTextBox.ForeColor = System.Drawing.Color.DimGray;
             passwordTextBox.Location = new System.Drawing.Point(97, 4);
             passwordTextBox.Margin = new System.Windows.Forms.Padding(0);
-            passwordTextBox.Multiline = true;
+            passwordTextBox.Multiline = false;
             passwordTextBox.Name = Resources3.StringTable.GetString2(404988);
-            passwordTextBox.PasswordChar = '*';
+            passwordTextBox.PasswordChar = '\0';
             passwordTextBox.ShowBorder = true;
             passwordTextBox.Size = new System.Drawing.Size(123, 21);
             passwordTextBox.TabIndex = 89;
