@@ -250,10 +250,9 @@ namespace ShapeAlignment
             int itemsCount = this.listBox.Items.Count;
             int itemsIndex = this.listBox.SelectedIndex;
 
-            // Blocks the last item and no selection; −1 passes the first condition but is caught
-            // because RemoveAt would need a valid index... the second condition alone does not
-            // exclude −1, so the first must hold as well.
-            if (itemsCount > itemsIndex && itemsIndex < (itemsCount - 1))
+            // Blocks the last item and no selection; −1 passes the first two conditions, so the
+            // third excludes it.
+            if (itemsCount > itemsIndex && itemsIndex < (itemsCount - 1) && itemsIndex >= 0)
             {
                 object obj = this.listBox.SelectedItem;
 
@@ -397,6 +396,8 @@ namespace ShapeAlignment
 
                 this.checkBoxCheckAll.Checked = false;
                 this.listBox.Items.Clear();
+
+                ShapeArranger.TagShapeRangeNames(PowerPointHelpers.GetSelectedShapeRange());
 
                 foreach (MotionPathEditor info in this.infos)
                 {
