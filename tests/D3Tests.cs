@@ -61,6 +61,22 @@ namespace Tests
         }
 
         [Fact]
+        public void FrameRecorderKeepsTheFillColourOfAShapeThatStartsHidden()
+        {
+            OfficeObject.ModelOf<OfficeObject>(rectangle.Fill.ForeColor).Set("Type", MsoColorType.msoColorTypeRGB);
+            rectangle.Fill.ForeColor.RGB = 0x0000FF;
+            rectangle.Visible = MsoTriState.msoFalse;
+            var form = Open<PageSelector.PageSelectorForm>("OnPageSelector");
+            Click(form, "addFrameButton");
+            rectangle.Visible = MsoTriState.msoTrue;
+            Click(form, "addFrameButton");
+
+            Click(form, "finishButton");
+
+            Assert.Equal(0x0000FF, rectangle.Fill.ForeColor.RGB);
+        }
+
+        [Fact]
         public void LayoutNoticeOpensTheSmartLayoutPane()
         {
             var form = Open<LayoutPreview.LayoutPreviewDialog>("OnLayoutPreview");

@@ -55,7 +55,7 @@ internal class ShapeTracker
 		}
 		Snapshot.Rotation = Shape.Rotation;
 		Snapshot.FillVisible = Shape.Fill.Visible == MsoTriState.msoTrue;
-		if (Snapshot.IsVisible)
+		if (Snapshot.IsVisible || Snapshot.FillVisible)
 		{
 			Snapshot.FillColor = PowerPointHelpers.ResolveColorRgb(Shape.Fill.ForeColor);
 		}
@@ -124,8 +124,8 @@ internal class ShapeTracker
 			result &= Snapshot.IsVisible == (shape.Visible == MsoTriState.msoTrue);
 			result &= Snapshot.CenterX == shape.Left + shape.Width / 2f;
 			result &= Snapshot.CenterY == shape.Top + shape.Height / 2f;
-			result &= Snapshot.Width == shape.Width;
-			result &= Snapshot.Height == shape.Height;
+			result &= Snapshot.IsTransparentText || Snapshot.Width == shape.Width;
+			result &= Snapshot.IsTransparentText || Snapshot.Height == shape.Height;
 			result &= Snapshot.Rotation == shape.Rotation;
 			result &= Snapshot.FillVisible == (shape.Fill.Visible == MsoTriState.msoTrue);
 			if (Snapshot.IsVisible)
@@ -137,7 +137,7 @@ internal class ShapeTracker
 			{
 				result &= Snapshot.LineColor == PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
 			}
-			result &= shape.Fill.Visible == MsoTriState.msoTrue && Snapshot.FillTransparency == shape.Fill.Transparency;
+			result &= Snapshot.FillTransparency == ((shape.Fill.Visible == MsoTriState.msoTrue && shape.Fill.Type != MsoFillType.msoFillMixed) ? shape.Fill.Transparency : 1f);
 			if (shape.HasTextFrame == MsoTriState.msoTrue)
 			{
 				result &= Snapshot.FontName == shape.TextFrame.TextRange.Font.Name;
