@@ -510,7 +510,10 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                             var o1 = (float)oldObj;
                                             var o2 = (float)propValue;
                                             if(Math.Abs(o1 - o2) > 180) {
-                                                o2 -= 360;
+                                                while(o2 - o1 > 180)
+                                                    o2 -= 360;
+                                                while(o1 - o2 > 180)
+                                                    o2 += 360;
                                             }
                                             propValue = o2;
                                         }
@@ -658,7 +661,10 @@ internal class AnimationSequence : List<ShapeSnapshots2.ShapeSnapshot> {
                                                 if(oldObj != null) {
                                                     var f2 = (float)oldObj;
                                                     if(Math.Abs(f2 - f1) > 180) {
-                                                        f1 -= 360;
+                                                        while(f1 - f2 > 180)
+                                                            f1 -= 360;
+                                                        while(f2 - f1 > 180)
+                                                            f1 += 360;
                                                     }
                                                 } else if(f1 > 180) {
                                                     f1 -= 360;
