@@ -201,6 +201,10 @@ namespace ShapeArrangement
             ref List<List<PointF>> pointsList)
         {
             Shape shape = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(srcObj, true, true, true);
+            if (shape == null)
+            {
+                return;
+            }
             try
             {
                 shape.Left = srcObj.Left;
@@ -240,6 +244,7 @@ namespace ShapeArrangement
                     {
                         // curve curve
                         pointsList.Add(new List<PointF>(groupPointsList.ToArray()));
+                        groupPointsList.Clear();
                         float[,] posNew2 = shape.Nodes[i].Points;
                         if (i + 2 > nodesCount)
                         {
@@ -359,9 +364,9 @@ namespace ShapeArrangement
                         PointF p1 = new PointF(posNew[1, 1], posNew[1, 2]);
                         PointF p2 = new PointF(posNew2[1, 1], posNew2[1, 2]);
                         PointF p3 = new PointF(posNew3[1, 1], posNew3[1, 2]);
-                        // The curve closes the subpath when its first node matches the start
-                        // point. This test uses p1, not the curve's end node.
-                        if (firstPoint.X == p1.X && firstPoint.Y == p1.Y){isFirstFound = false;}
+                        // The curve closes the subpath when its end node matches the start
+                        // point.
+                        if (firstPoint.X == p3.X && firstPoint.Y == p3.Y){isFirstFound = false;}
                         List<PointF> pl = new List<PointF>();
                         // The section holds four points: the start (the previous end point), the
                         // two nodes that follow, and the end node.
