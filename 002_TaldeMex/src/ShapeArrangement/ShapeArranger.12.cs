@@ -129,7 +129,7 @@ namespace ShapeArrangement
                             {
                                 Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
                                 FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
-                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
+                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
                                 if (bAddCenter)
                                 {
                                     freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);

@@ -503,7 +503,7 @@ namespace SlideAnimation2 {
                         FreeformBuilder lol = coll4.BuildFreeform(MsoEditingType.msoEditingAuto, bCurve[0].StartPoint.X, bCurve[0].StartPoint.Y);
                         for (int o = 0; o < bCurve.Count; o++)
                         {
-                            lol.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingAuto, bCurve[o].ControlA.X, bCurve[o].ControlA.Y, bCurve[o].ControlB.X, bCurve[o].ControlB.Y, bCurve[o].EndPoint.X, bCurve[o].EndPoint.Y);
+                            lol.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, bCurve[o].ControlA.X, bCurve[o].ControlA.Y, bCurve[o].ControlB.X, bCurve[o].ControlB.Y, bCurve[o].EndPoint.X, bCurve[o].EndPoint.Y);
                         }
                         changedShapes.Add(lol.ConvertToShape());
                     }
