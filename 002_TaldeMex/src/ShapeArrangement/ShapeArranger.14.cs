@@ -70,13 +70,13 @@ namespace ShapeArrangement
                 for (int index = 1; index < curvePoints.Count; index++)
                 {
                     // Every curve section adds three points after the start point. The loop
-                    // consumes them as control, control and end, so the index advances by four in
-                    // total (the three here plus the loop step). Any trailing points that make up
+                    // consumes them as control, control and end, so the index advances by three in
+                    // total (the two here plus the loop step). Any trailing points that make up
                     // fewer than three are not drawn.
                     if (index + 2 < curvePoints.Count)
                     {
                         curveBuilder.AddNodes(Office.MsoSegmentType.msoSegmentCurve, Office.MsoEditingType.msoEditingCorner, curvePoints[index].X, curvePoints[index].Y, curvePoints[index + 1].X, curvePoints[index + 1].Y, curvePoints[index + 2].X, curvePoints[index + 2].Y);
-                        index += 3;
+                        index += 2;
                     }
                 }
                 curveBuilder.ConvertToShape().Line.Weight = 2f;
