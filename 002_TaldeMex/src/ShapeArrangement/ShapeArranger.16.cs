@@ -125,7 +125,7 @@ namespace ShapeArrangement
                                     // The smaller dot is centred on the block by shifting half the
                                     // unused size. For 5-pixel blocks and a 2-pixel dot, the shift
                                     // is (5-2)/2 = 1, so the dot starts one pixel inside.
-                                    rect = new Rectangle(curLeft - (blockSize.Width - wSqare) / 2, curTop - (blockSize.Height - hSqare) / 2, wSqare, hSqare);
+                                    rect = new Rectangle(curLeft + (blockSize.Width - wSqare) / 2, curTop + (blockSize.Height - hSqare) / 2, wSqare, hSqare);
                                 }
                                 rects.Add(new BoundsColor(rect, color));
                                 // Only the first cluster with R, G and B inside 0..255 is used, so
@@ -216,7 +216,7 @@ namespace ShapeArrangement
         public SyvoMex.HRESULT ApplyGradientFill(Shape shapee, Dictionary<float, List<float>> dictFillEffect, ref bool isBackgroundColorWhite, float gradientAngelll = -1, bool isCover = false)
         {
             // A single entry gives a one-colour gradient. The key becomes the first stop's
-            // position, the first list value its BGR colour and the second its transparency.
+            // position, the first list value its BGR colour and the second its opacity.
             if (dictFillEffect.Count == 1)
             {
                 shapee.Fill.OneColorGradient(MsoGradientStyle.msoGradientVertical, 1, 0);
@@ -228,7 +228,7 @@ namespace ShapeArrangement
                 if (listColor.Count > 0)
                     shapee.Fill.GradientStops[1].Color.RGB = ((int)listColor[0]);
                 if (listColor.Count > 1)
-                    shapee.Fill.GradientStops[1].Transparency = ((int)listColor[1]);
+                    shapee.Fill.GradientStops[1].Transparency = 1f - listColor[1];
 
                 isBackgroundColorWhite = true;
 
