@@ -380,7 +380,7 @@ namespace ShapeArrangement
                                                     // Appended only when "p:bg" is empty. The loop below
                                                     // looks only for "a:off", so this new element is not
                                                     // written to.
-                                                    var xe31 = xd.CreateElement("a:blipFill", "", "");
+                                                    var xe31 = xd.CreateElement("a:blipFill", dwItem.GetNamespaceOfPrefix("a"));
                                                     dwItem.AppendChild(xe31);
 
                                                 }
@@ -543,14 +543,14 @@ namespace ShapeArrangement
 
             System.Drawing.SizeF s2 = PowerPointHelpers.GetSlideSize();
 
-            // All filling happens inside this block. With backImg null, index stays 0 and the
-            // trimming below deletes the runs rather than filling them.
-            if (backImg != null)
+            // All filling happens inside this block. With backImg null, the runs are still filled
+            // but no color sampling takes place.
+            if (list != null)
             {
 
                 // Converts slide points to image pixels. An int divided by a float gives a float,
                 // so a 1920-pixel image on a 960-point slide gives a ratio of 2.
-                float ratio = backImg.Width / s2.Width;
+                float ratio = backImg != null ? backImg.Width / s2.Width : 1;
 
                 SizeF size = new SizeF(p.TextFrame2.TextRange.BoundWidth, p.TextFrame2.TextRange.BoundHeight);
                 foreach (Microsoft.Office.Core.TextRange2 item in list)
@@ -637,8 +637,8 @@ namespace ShapeArrangement
                     index++;
                 }
             }
-            // Runs are deleted from the end. Count is read again on each pass because the list
-            // comes from GetRunsOfShape and may not shrink when a run is deleted.
+            // Runs are deleted from the end, walking back by index, because the list comes from
+            // GetRunsOfShape and may not shrink when a run is deleted.
             if (index < list.Count)
             {
                 int del = list.Count - index;
@@ -646,7 +646,7 @@ namespace ShapeArrangement
                 {
                     while (del-- > 0 && list.Count > 0)
                     {
-                        list[list.Count - 1].Delete();
+                        list[index + del].Delete();
                     }
                 }
                 catch
@@ -665,7 +665,7 @@ namespace ShapeArrangement
                     {
                         while (del-- > 0 && list.Count > 0)
                         {
-                            list[list.Count - 1].Delete();
+                            list[index + del].Delete();
                         }
                     }
                     catch
