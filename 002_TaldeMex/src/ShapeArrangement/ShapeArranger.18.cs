@@ -85,8 +85,9 @@ internal partial class ShapeArranger
         // Each pass lowers the caption font by one point and recounts, so the caption ends up
         // wrapping into no more lines than the source shape holds. For example, with a source of 2
         // lines and a caption first laid out in 3, the size drops from 14 to 13, 12 and so on
-        // until the count reaches 2.
-        while (GetInstance().CountLines(label) > GetInstance().CountLines(shape))
+        // until the count reaches 2. The size does not go below 1 point.
+        while (GetInstance().CountLines(label) > GetInstance().CountLines(shape) &&
+                label.TextFrame.TextRange.Font.Size - 1.0f >= 1.0f)
         {
             label.TextFrame.TextRange.Font.Size -= 1.0f;
         }
@@ -770,7 +771,7 @@ internal partial class ShapeArranger
             {
                 try
                 {
-                    MSCore.TextRange2 tgText = shape.TextFrame2.TextRange.get_Runs(count++, -1);
+                    MSCore.TextRange2 tgText = shape.TextFrame2.TextRange.get_Characters(count++, 1);
                     if (tgText == null || tgText.Text == "")
                     {
                         break;
