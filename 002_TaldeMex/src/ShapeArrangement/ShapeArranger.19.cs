@@ -482,9 +482,12 @@ namespace ShapeArrangement
                 {
                     PowerPointHelpers.StartUndoEntry();
                     // A true last argument with null shapes lets the conversion choose its own
-                    // target collection. The result is selected without a null check.
+                    // target collection. The result is selected when one was made.
                     Shape txtShape = PowerPointHelper2.ConvertTextToShape(textRange, null, true);
-                    txtShape.Select(MsoTriState.msoTrue);
+                    if (txtShape != null)
+                    {
+                        txtShape.Select(MsoTriState.msoTrue);
+                    }
                 }
             }
         }
@@ -662,18 +665,18 @@ namespace ShapeArrangement
             }
 
             // Despite its name, sameShape being true means the new shape may be sized and placed
-            // from lastShape. It is set when the presentation or slide changed, when no last shape
-            // exists, or when the last creation was at least 5 ms ago.
+            // from lastShape. It is set when no last shape exists, or when the last creation was
+            // at least 5 ms ago. A presentation or slide change leaves it false.
             bool sameShape = false;
             TimeSpan ts1, ts2, ts;
             if (PowerPointHelpers.GetActivePresentation() != lastPresentation)
             {
-                sameShape = true;
+                sameShape = false;
             }
             else if (PowerPointHelpers.HasSelectedSlides(null) && 
                 PowerPointHelpers.GetSelectedSlides()[1] != lastSlide)
             {
-                sameShape = true;
+                sameShape = false;
             }
             else if (lastShape == null)
             {
