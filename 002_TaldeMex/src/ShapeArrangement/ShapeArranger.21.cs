@@ -313,7 +313,7 @@ namespace ShapeArrangement
                     // reading the width back gives how many points that 100 units removes, so half
                     // the overflow divided by that span gives the per-side value. Example:
                     // overflow 200 with a 400-point span gives 25 on each side.
-                    var crop = (sizePic.Width - sizeShape.Width) / 2 / (width0 - width1) * 100;
+                    var crop = (width0 - sizeShape.Width) / 2 / (width0 - width1) * 100;
                     pic.PictureFormat.CropLeft = crop;
                     pic.PictureFormat.CropRight = crop;
                 }
@@ -324,7 +324,7 @@ namespace ShapeArrangement
                     pic.PictureFormat.CropTop = 100;
                     var height1 = pic.Height;
 
-                    var crop = (sizePic.Height - sizeShape.Height) / 2 / (height0 - height1) * 100;
+                    var crop = (height0 - sizeShape.Height) / 2 / (height0 - height1) * 100;
                     pic.PictureFormat.CropTop = crop;
                     pic.PictureFormat.CropBottom = crop;
                 }
