@@ -242,11 +242,12 @@ namespace ShapeArrangement {
 
                     UsageTracker.GetInstance().Record(StringTable.GetString2(63860), StringTable.GetString2(63868), StringTable.GetString2(63876), StringTable.GetString2(63882));
                     // The call inside does not use the loop item. It acts on the current selection
-                    // once for each shape in the range.
+                    // once, and the loop then ends.
                     foreach (object item in shapeRange)
                     {
                         _ = (Microsoft.Office.Interop.PowerPoint.Shape)item;
                         GetInstance().GroupWithBoundingBox(PowerPointHelpers.GetSelectedShapeRange());
+                        break;
                     }
 
                     return;
@@ -559,7 +560,7 @@ namespace ShapeArrangement {
                 result.Name = name;
                 if (backReOrder)
                 {
-                    TagShapeName(shapeObj, -1, StringTable.GetString2(60354));
+                    TagShapeName(result, -1, StringTable.GetString2(60354));
                 }
             }
 
