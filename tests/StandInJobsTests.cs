@@ -61,6 +61,19 @@ namespace Tests
             Assert.Equal(new[] { string.Join(separator, "0", "1", "2", "3") }, slide.TimeLine.MainSequence.Cast<Effect>().Select(e => e.Shape.TextFrame.TextRange.Text).ToArray());
         }
 
+        [Fact]
+        public void PictureGridPutsTheFirstPictureOfTheSecondRowInTheFirstColumn()
+        {
+            // 120-point cells on a 960-point slide give 16 pictures a row, so the 17th opens row 2.
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+
+            ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide, "picture17.png", 17, new System.Drawing.SizeF(960, 540), new System.Drawing.SizeF(120, 120), true, false, false);
+
+            Shape picture = slide.Shapes[slide.Shapes.Count];
+            Assert.Equal(new[] { 60f, 180f }, new[] { picture.Left + picture.Width / 2, picture.Top + picture.Height / 2 });
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

@@ -89,7 +89,7 @@ namespace PowerPointTools3
                                     if (files[j].Extension.ToUpper() == StringTable.GetString2(362014))
                                     {
                                         string fileName = files[j].FullName;
-                                        if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide, fileName, j, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
+                                        if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide, fileName, j + 1, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                                         {
                                             num2++;
                                         }
@@ -121,7 +121,7 @@ namespace PowerPointTools3
                                     cell = 0;
                                 }
                                 string fileName2 = files2[k].FullName;
-                                if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide2, fileName2, cell++, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
+                                if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide2, fileName2, ++cell, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                                 {
                                     num2++;
                                 }
@@ -153,7 +153,7 @@ namespace PowerPointTools3
                 {
                     this.HexTextBox.Text = string.Format(StringTable.GetString2(362084), l, fileDialog.SelectedItems.Count);
                     // A new slide is added for the first file and after every 300 successful
-                    // inserts. Together with the grid index l % 300, this keeps at most 300
+                    // inserts. Together with the grid index (l - 1) % 300 + 1, this keeps at most 300
                     // pictures per slide. For example, item 301 gets grid index 1.
                     if ((num2 % 300 == 0 && num2 > 0) || l == 1)
                     {
@@ -163,7 +163,7 @@ namespace PowerPointTools3
                         slide3 = PowerPointHelpers.GetActivePresentation().Slides.Add(i++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                     }
                     string fileName3 = fileDialog.SelectedItems.Item(l);
-                    if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide3, fileName3, l % 300, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
+                    if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide3, fileName3, (l - 1) % 300 + 1, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                     {
                         num2++;
                     }

@@ -74,7 +74,7 @@ namespace ShapeArrangement
 								// The original is deleted only when the second ungroup gives more
 								// than one piece. Shape indices are 1-based, and the loop adds
 								// every shape from pos to the end of the slide to the selection.
-								int pos = slide.Shapes.Count - sr.Count - 1;
+								int pos = slide.Shapes.Count - sr.Count;
 								item.Delete();
 								slide.Shapes[pos].Select();
 								for (int i = pos; i <= slide.Shapes.Count; i++)
@@ -170,10 +170,9 @@ namespace ShapeArrangement
 			// lY is i / cPerLine rounded up, so with cPerLine 16, indices 1 to 16 give row 1 and
 			// index 17 gives row 2.
 			int lY = i / cPerLine + (i % cPerLine == 0 ? 0 : 1);
-			// lX uses cPerLine + 1 as its modulus while lY uses cPerLine, so column and row do not
-			// advance on the same index. Change both together, and keep the 0.5 cell offsets used
-			// for pos.
-			int lX = i % (cPerLine + 1);
+			// lX runs from 1 to cPerLine and advances on the same index steps as lY. Change both
+			// together, and keep the 0.5 cell offsets used for pos.
+			int lX = (i - 1) % cPerLine + 1;
 
 			Shape shp = null;
 			try
@@ -281,7 +280,7 @@ namespace ShapeArrangement
 			{
 				string path = files[i - 1];
 
-				using (FileStream sr = new FileStream(path, FileMode.Open))
+				using (FileStream sr = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					// Files of exactly 162 bytes are skipped without being inserted or counted.
 					if (sr.Length == 162) continue;
@@ -296,10 +295,10 @@ namespace ShapeArrangement
 				{
 					slide = PowerPointHelpers.GetActivePresentation().Slides.Add(idx++, PpSlideLayout.ppLayoutBlank);
 				}
-				// Only successful inserts advance cnt. The grid index is i % pagelen, so it runs
-				// from the file's position in the whole list, failures and skipped files included,
-				// and it is 0 at each multiple of pagelen.
-				if (InsertPictureAtGrid(slide, path, i % pagelen, glScreen, size, true, true, false))
+				// Only successful inserts advance cnt. The grid index is (i - 1) % pagelen + 1, so it
+				// runs from the file's position in the whole list, failures and skipped files
+				// included, and it stays between 1 and pagelen.
+				if (InsertPictureAtGrid(slide, path, (i - 1) % pagelen + 1, glScreen, size, true, true, false))
 				{ cnt++; }
 				else
 				if (FileContainsText(path))
