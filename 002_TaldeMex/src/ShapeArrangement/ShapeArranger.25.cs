@@ -210,6 +210,10 @@ namespace ShapeArrangement
                                 {
                                     mode = 0;
                                 }
+                                else
+                                {
+                                    mode = 1;
+                                }
                                 // Holding Shift forces threshold tracing even when a transparent
                                 // corner was found.
                                 if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
