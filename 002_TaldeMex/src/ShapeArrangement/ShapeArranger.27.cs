@@ -348,12 +348,12 @@ namespace ShapeArrangement
                                         {
                                             break;
                                         }
-                                        int num4 = innerXml.IndexOf("\"", (index + str9.Length) + 1);
+                                        int num4 = innerXml.IndexOf("\"", (index + str9.Length) + 2);
                                         if (num4 < 0)
                                         {
                                             break;
                                         }
-                                        string key = innerXml.Substring((index + str9.Length) + 1, ((num4 - index) - str9.Length) - 1);
+                                        string key = innerXml.Substring((index + str9.Length) + 2, ((num4 - index) - str9.Length) - 2);
                                         // Each target is added once, even when several shapes
                                         // embed the same media.
                                         if (dictionary.ContainsKey(key) && !list2.Contains(dictionary[key]))
