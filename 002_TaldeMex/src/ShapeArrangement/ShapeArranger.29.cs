@@ -42,13 +42,20 @@ namespace ShapeArrangement
             {
                 try
                 {
-                    // Only these four lists are cleared. The id lists and group lists keep what
-                    // earlier rebuilds added, and the id lists skip duplicates through FindIndex
-                    // before adding.
+                    // Every list is cleared so that each rebuild starts from an empty index, and
+                    // the id lists skip duplicates through FindIndex before adding.
                     EffectEntries.Clear();
                     Triggers.Clear();
                     EntranceParameters.Clear();
                     ExitParameters.Clear();
+                    Delays.Clear();
+                    Durations.Clear();
+                    EndTimes.Clear();
+                    TriggerTimes.Clear();
+                    Groups.Clear();
+                    ChildGroups.Clear();
+                    ReverseLinks.Clear();
+                    Groups2.Clear();
                     // Office collections are 1-based, so index 1 is the first selected slide. With
                     // no slide selected, the outer catch ends the rebuild and leaves the lists
                     // cleared.
