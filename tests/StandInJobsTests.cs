@@ -74,6 +74,17 @@ namespace Tests
             Assert.Equal(new[] { 60f, 180f }, new[] { picture.Left + picture.Width / 2, picture.Top + picture.Height / 2 });
         }
 
+        [Fact]
+        public void TemplatePathWithAShortCurveLoads()
+        {
+            // A template path whose curve holds only its two end points, as the task pane loads it (LoadPaths).
+            var curve = new ShapeArrangement.ShapeArranger.PathSection(ShapeArrangement.ShapeArranger.PathSection.SectionKind.Section_Curve,
+                new System.Collections.Generic.List<System.Drawing.PointF> { new System.Drawing.PointF(10, 20), new System.Drawing.PointF(30, 40) });
+            var paths = new System.Collections.Generic.List<System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>> { new System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection> { curve } };
+
+            Assert.Null(Record.Exception(() => ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(paths)));
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

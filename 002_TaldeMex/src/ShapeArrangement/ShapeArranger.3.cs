@@ -525,7 +525,7 @@ namespace ShapeArrangement
                         }
                         else
                         {
-                            // A curve with fewer than four points still reads Points[3] here.
+                            // A curve with fewer than four points adds only its first and last points here.
                             System.Collections.Generic.List<System.Drawing.PointF> shortStartList = points;
                             if (shortStartMatch == null)
                             {
@@ -542,7 +542,7 @@ namespace ShapeArrangement
                             }
                             if (shortEndList.FindIndex(shortEndMatch) == -1)
                             {
-                                points.Add(context.sec.Points[3]);
+                                points.Add(context.sec.Points[context.sec.Points.Count - 1]);
                             }
                         }
                         break;

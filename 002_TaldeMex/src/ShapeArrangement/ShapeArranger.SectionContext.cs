@@ -38,7 +38,7 @@ namespace ShapeArrangement
 
             public bool IsLastPointRepeat(PointF point)
             {
-                return point == sec.Points[3];
+                return point == sec.Points[sec.Points.Count - 1];
             }
         }
     }
