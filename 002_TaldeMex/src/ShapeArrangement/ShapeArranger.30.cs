@@ -176,10 +176,9 @@ namespace ShapeArrangement
             /// <returns>グループ元の図形(固定壁単一)</returns>
             public PowerPoint.Shape GetLeaderOf(PowerPoint.Shape shape)
             {
-                // Groups are matched by their first member, not by Leader. The returned shape is
-                // that same first member, so a match returns the shape that was passed in. Groups
-                // with an empty Members list throw inside the predicate.
-                var group = Groups.Find(s => s.Members[0] == shape);
+                // Groups are matched by Leader, and the first member of the matching group is
+                // returned. A group with an empty Members list yields null.
+                var group = Groups.Find(s => s.Leader == shape);
                 if (group != null)
                 {
                     if (group.Members.Count > 0)
