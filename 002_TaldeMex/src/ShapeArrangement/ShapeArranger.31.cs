@@ -488,7 +488,7 @@ namespace ShapeArrangement
 
             /// <summary>
             /// Signed turn from this line's direction to the other's. Differences above 180 are
-            /// wrapped to negative values, but differences below -180 are left as they are.
+            /// wrapped to negative values, and differences below -180 to positive values.
             /// </summary>
             public double AngleDifference(BezierFitter other)
             {
@@ -500,6 +500,10 @@ namespace ShapeArrangement
                 if (flag)
                 {
                     difference -= 360;
+                }
+                else if (difference < -180)
+                {
+                    difference += 360;
                 }
                 return difference;
             }
