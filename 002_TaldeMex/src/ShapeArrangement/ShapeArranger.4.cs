@@ -16,10 +16,9 @@ namespace ShapeArrangement
                 this.state = new ArrangeState();
             }
             this.state.NodePoints.Clear();
-            this.state.NodeSegments.Clear();
-            // NodeSegments now refers to the caller's list, so the Clear on the line above empties
-            // the previous list, and later changes by the caller show up here.
-            this.state.NodeSegments = sections;
+            // NodeSegments holds its own copy of the caller's list, so the previous list is left
+            // untouched and later changes by the caller do not show up here.
+            this.state.NodeSegments = new List<List<PathSection>>(sections);
             // NodePoints is filled in the same order as NodeSegments, so index i in NodePoints
             // holds the sampled points of section list i.
             foreach (List<PathSection> list in this.state.NodeSegments)
