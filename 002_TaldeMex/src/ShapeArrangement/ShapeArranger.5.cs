@@ -198,9 +198,9 @@ namespace ShapeArrangement
                         List<ArrangeState.PlacedShape> newList = new List<ArrangeState.PlacedShape>();
                         int i3 = 0;
                         // The source shapes are used in turn, one per point, and the cycle repeats
-                        // until every point has a copy. If list2 is empty, no copy is made and i3
-                        // never advances.
-                        while (i3 < points.Count)
+                        // until every point has a copy. If list2 is empty, no copy is made and the
+                        // loop does not run.
+                        while (i3 < points.Count && list2.Count > 0)
                         {
                             bool isEnd = false;
                             for (int i4 = 0; i4 < list2.Count; i4++)
