@@ -64,7 +64,7 @@ namespace ShapeArrangement
                         font.SetSaturation(font.GetSaturation() + c * vqMneashul.MinWidth / 100d);
                         break;
                     case 7:
-                        font.SetSaturation(font.GetSaturation() + c * vqMneashul.MinWidth / 100d);
+                        font.SetLightness(font.GetLightness() + c * vqMneashul.MinWidth / 100d);
                         break;
                 }
             }
@@ -125,7 +125,7 @@ namespace ShapeArrangement
                     font.SetSaturation(font.GetSaturation() + c * d / 100f);
                     break;
                 case 7:
-                    font.SetSaturation(font.GetSaturation() + c * d / 100f);
+                    font.SetLightness(font.GetLightness() + c * d / 100f);
                     break;
             }
             a.RGB=ToBgrHex(font.Color);
@@ -173,13 +173,13 @@ namespace ShapeArrangement
                 else if (util.IsConnectedShape(shape))
                 {
                     var shape1 = util.FindConnectorStartShape(shape);
-                    // Each of these two calls replaces the selection, so when both shapes exist
-                    // only the second stays selected.
+                    // The first of these two calls replaces the selection, and when both shapes
+                    // exist the second is added to it.
                     if (shape1 != null)
                         shape1.Select(MsoTriState.msoTrue);
                     var shape2 = util.FindConnectorShape(shape);
                     if (shape2 != null)
-                        shape2.Select(MsoTriState.msoTrue);
+                        shape2.Select(shape1 != null ? MsoTriState.msoFalse : MsoTriState.msoTrue);
                 }
                 else if (util.IsTaggedShape(shape))
                 {
@@ -418,9 +418,9 @@ namespace ShapeArrangement
                     pontPointages.Add(new FloatSegment(new PointF((float)lastPoint.X,(float)lastPoint.Y), new PointF((float)points[i].X, (float)points[i].Y)));
                 }
             }
-            // Custom dash is left out of the list, and the modulo below wraps any stored style
-            // number into it.
-            var lineStyles = Enum.GetValues(typeof(MsoLineDashStyle)).Cast<MsoLineDashStyle>().Where(b => b != MsoLineDashStyle.msoLineCustomDash).ToList();
+            // Custom dash and the mixed value are left out of the list, and the modulo below wraps
+            // any stored style number into it.
+            var lineStyles = Enum.GetValues(typeof(MsoLineDashStyle)).Cast<MsoLineDashStyle>().Where(b => b != MsoLineDashStyle.msoLineCustomDash && b != MsoLineDashStyle.msoLineDashStyleMixed).ToList();
             var lineShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             foreach (var item in pontPointages)
             {
@@ -464,7 +464,7 @@ namespace ShapeArrangement
                 }
             }
             TagShapeListNames(lineShapes);
-            if (util.LinkAfterGroup)
+            if (util.LinkAfterGroup && lineShapes.Count > 0)
             {
                 // The group is built from the selection: the first shape replaces it and the rest
                 // are added before Group is called.
