@@ -472,7 +472,7 @@ namespace ShapeArrangement
 							string item = fileDialog.SelectedItems.Item(i);
 							// Selected files are paired with selected shapes in turn by index
 							// modulo the count, with indices starting at 1.
-							Microsoft.Office.Interop.PowerPoint.Shape item2 = GetInstance().AddPictureToSlide(slide, new PointF(selectedShapes[i % selectedShapes.Count + 1].Left, selectedShapes[i % selectedShapes.Count + 1].Top), new SizeF(selectedShapes[i % selectedShapes.Count + 1].Width, selectedShapes[i % selectedShapes.Count + 1].Height), item, false, false);
+							Microsoft.Office.Interop.PowerPoint.Shape item2 = GetInstance().AddPictureToSlide(slide, new PointF(selectedShapes[(i - 1) % selectedShapes.Count + 1].Left, selectedShapes[(i - 1) % selectedShapes.Count + 1].Top), new SizeF(selectedShapes[(i - 1) % selectedShapes.Count + 1].Width, selectedShapes[(i - 1) % selectedShapes.Count + 1].Height), item, false, false);
 							if (item2 != null)
 							{
 								list.Add(item2);
