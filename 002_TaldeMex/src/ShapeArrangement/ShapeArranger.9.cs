@@ -58,12 +58,12 @@ namespace ShapeArrangement
                         for (int i = 1; i <= shapeFrom.Fill.PictureEffects.Count; i++)
                         {
                             Microsoft.Office.Core.PictureEffect pictureEffect = shapeFrom.Fill.PictureEffects[i];
-                            if (shapeTo.Fill.PictureEffects.Count > 0)
+                            if (i == 1 && shapeTo.Fill.PictureEffects.Count > 0)
                             {
                                 try
                                 {
-                                    // The target's existing effects are cleared before the insert,
-                                    // so effects already on the target are not kept.
+                                    // The target's existing effects are cleared before the first
+                                    // insert, so effects already on the target are not kept.
                                     while (shapeTo.Fill.PictureEffects.Count > 0)
                                     {
                                         shapeTo.Fill.PictureEffects[1].Delete();
