@@ -375,7 +375,7 @@ namespace ShapeArrangement
                         // loop does not run.
                         for (int i = array.Length - list2.Count; i-- > 0;)
                         {
-                            list2.Add(presentation.Slides.Add(-1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
+                            list2.Add(presentation.Slides.Add(presentation.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
                         }
                     }
                 }
@@ -408,7 +408,7 @@ namespace ShapeArrangement
                 {
                     num = 3;
                 }
-                else
+                else if (array.Length > 9)
                 {
                     num2 = 40;
                     num3 = 10;
