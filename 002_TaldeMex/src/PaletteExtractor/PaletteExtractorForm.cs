@@ -161,7 +161,7 @@ namespace PaletteExtractor
                 return;
 
             RectangleF ss2 = ShapeArranger.GetInstance().ComputeFitRectangle(ss1, new SizeF(picturebox2Bitmap.Width, picturebox2Bitmap.Height), false);
-            Bitmap bmp = new Bitmap((int)ss2.Width, (int)ss2.Height, picturebox2Bitmap.PixelFormat);
+            Bitmap bmp = new Bitmap((int)ss2.Width, (int)ss2.Height, (picturebox2Bitmap.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : picturebox2Bitmap.PixelFormat);
             bmp.SetResolution(120, 120);
 
             Graphics gg = Graphics.FromImage(bmp);

@@ -345,8 +345,8 @@ namespace ShapeColorPanel
 
             RectangleF rc = ShapeArranger.GetInstance().ComputeFitRectangle(size, new SizeF(image.Width, image.Height), false);
             // The fitted size is truncated to whole pixels; the pixel format of the source is
-            // kept.
-            Bitmap b = new Bitmap((int)rc.Width, (int)rc.Height, image.PixelFormat);
+            // kept unless it is indexed, which is drawn into a 32-bit ARGB bitmap instead.
+            Bitmap b = new Bitmap((int)rc.Width, (int)rc.Height, (image.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? System.Drawing.Imaging.PixelFormat.Format32bppArgb : image.PixelFormat);
             b.SetResolution(120, 120);
             Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
@@ -517,11 +517,29 @@ namespace ShapeColorPanel
             List<ValueItem> colorBelongItems;
             Dictionary<HslColor.ColorName, int> spaceCount;
 
+            try
+            {
             SyvoMex.BaseResult resRecommand = AnimationPublisher.ExtractPalette(analysisImage, analysisSize, out backGroundImage, out colorItems, out colorBelongItems, out spaceCount);
             
             // Invoke blocks the worker until the UI thread has applied the results, since controls
             // may only be changed on the thread that created them.
             this.Invoke(new ColorAnalysisCallback(this.OnColorAnalysisDone), new object[] { resRecommand, backGroundImage, colorItems, colorBelongItems, spaceCount });
+            }
+            catch (Exception)
+            {
+                try
+                {
+                    if (!this.IsDisposed)
+                    {
+                        this.BeginInvoke(new MethodInvoker(delegate
+                        {
+                            isAnalyzing = false;
+                            okButton.Enabled = true;
+                        }));
+                    }
+                }
+                catch (Exception) { }
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
