@@ -44,6 +44,7 @@ namespace ShapeExplosion {
         private AnimationEffect.AnimationType animationType;
         private object animationData;
         private System.Timers.Timer timer;
+        private readonly object syncRoot = new object ();
         public List<AnimationEffect.Fragment> Fragments;
         public double Duration = 0;
         public double Elapsed = 0;
@@ -75,6 +76,7 @@ namespace ShapeExplosion {
         /// milliseconds.
         /// </summary>
         public void Start( AnimationEffect.AnimationType type, object data, double duration ) {
+            lock( syncRoot ) {
             timer.Interval = duration;
             animationType = type;
             if( type == AnimationType.Disperse ) {
@@ -126,12 +128,17 @@ namespace ShapeExplosion {
             Duration = duration;
             timer.Enabled = true;
             animationData = data;
+            }
         }
         public void Stop() {
             timer.Enabled = false;
         }
 
         public void OnTimerElapsed( object sender, ElapsedEventArgs e ) {
+            if( !System.Threading.Monitor.TryEnter( syncRoot ) ) {
+                return;
+            }
+            try {
             switch( animationType ) {
                 case AnimationEffect.AnimationType.Rotate: {
                         List<Microsoft.Office.Interop.PowerPoint.Shape> shapeRemove = (List<Microsoft.Office.Interop.PowerPoint.Shape>)animationData;
@@ -163,13 +170,14 @@ namespace ShapeExplosion {
                                 foreach( Fragment o in Fragments ) {
                                     try {
                                         string s = o.TargetShape.Name;
-                                        ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo( o.TargetShape, o.Path[ FrameIndex++ ] );
-                                        Elapsed += 10;
+                                        ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo( o.TargetShape, o.Path[ FrameIndex ] );
                                     } catch {
                                     }
                                 }
                             } catch {
                             }
+                            FrameIndex++;
+                            Elapsed += 10;
                         } else {
                             if( Fragments != null && Fragments.Count > 0 ) {
                                 try {
@@ -190,6 +198,9 @@ namespace ShapeExplosion {
                         }
                     }
                     break;
+            }
+            } finally {
+                System.Threading.Monitor.Exit( syncRoot );
             }
         }
     }
