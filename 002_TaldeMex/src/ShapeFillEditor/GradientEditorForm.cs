@@ -336,6 +336,7 @@ namespace ShapeFillEditor
                     num4 = num5 * (num2 / num3);
                 }
             }
+            previewScale = num;
             float num7 = (canvasSize.Width - num4) / 2f;
             float num8 = (canvasSize.Height - num5) / 2f;
             // previewBounds is shifted down by the margin, while imageBounds is not. The handles
@@ -1469,7 +1470,7 @@ namespace ShapeFillEditor
                 try
                 {
                     applyToAll = applyToAllCheckBox.Checked;
-                    if (otherShapes.Count > 1)
+                    if (otherShapes.Count > 0)
                     {
                         // Copies the target shape's formatting to the other shapes. Exceptions are
                         // swallowed.
