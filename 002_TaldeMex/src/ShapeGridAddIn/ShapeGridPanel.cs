@@ -191,6 +191,9 @@ EventArgs e)
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RefreshLayout()
         {
+            // Any active preview is undone first, so the snapshot below holds the true positions.
+            RestoreOriginalPositions();
+
             if (!PowerPointHelpers.HasSelectedShapes(null))
             {
                 emptyPanel.Visible = true;
@@ -211,7 +214,7 @@ EventArgs e)
                     SlideLayout.LayoutEngine.AnalyzeLayout(ref psdHelper, PowerPointHelpers.GetOwningSlide(sh[1]));
                 }
 
-                if (psdHelper.HasLabelKind())
+                if ((psdHelper != null) && psdHelper.HasLabelKind())
                 {
                     SlideInspector.options = psdHelper;
                     SlideInspector.shapesById = new Dictionary<int, Shape>();
@@ -222,6 +225,13 @@ EventArgs e)
                     {
                         SlideInspector.shapesById.Add(s.Id, s);
                     }
+                }
+                else
+                {
+                    emptyPanel.Visible = true;
+                    buttonPanel.Visible = false;
+                    Height = GeometryHelper.ScaleIntToDpi(281);
+                    return;
                 }
             }
             else
