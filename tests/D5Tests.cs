@@ -125,6 +125,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ShapeGridPreviewIsUndoneAfterTheSelectionIsTakenAgain()
+        {
+            // The panel is made once a session and the clean-up disposes it: this test opens a new one and leaves none.
+            FieldInfo instance = typeof(ShapeGridAddIn.ShapeGridPanel).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            instance.SetValue(null, null);
+            var panel = Open<ShapeGridAddIn.ShapeGridPanel>("OnShapeGrid");
+            instance.SetValue(null, null);
+            Microsoft.Office.Interop.PowerPoint.Shape[] boxes = Enumerable.Range(0, 4).Select(i =>
+                slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100 + (i % 2) * 127 + (i / 2) * 14, 300 + (i / 2) * 95 + (i % 2) * 5, 100, 60)).ToArray();
+            for (int i = 0; i < 4; i++)
+                boxes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+            var button = (Control)Field<System.Collections.IDictionary>(panel, "buttonsByMode")[SlideRendering.ArrangeMode.AlignLeft];
+            // The pointer rests on the button (a preview), the same shapes are selected again, then the pointer leaves.
+            typeof(Control).GetMethod("OnMouseHover", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            for (int i = 0; i < 4; i++)
+                boxes[i].Select(i == 0 ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+            typeof(Control).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { 100f, 227f, 114f, 241f }, boxes.Select(b => b.Left));
+        }
+
+        [Fact]
         public void RenameWithABlankNameWarnsAndRenamesNothing()
         {
             var dialog = Open<SlideRename.ShapeRenameDialog>("OnShapeRename");

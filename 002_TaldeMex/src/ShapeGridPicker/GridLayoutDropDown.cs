@@ -150,10 +150,16 @@ namespace ShapeGridPicker {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnBeforeDropDown() {
             base.OnBeforeDropDown();
+            // Any preview still shown is undone first, so the positions saved below are the true
+            // ones.
+            RestorePositions();
             // If the options are missing or have no label kind, the method returns early. In that
-            // case shapes, layout and the saved positions keep their values from the previous
-            // drop-down.
+            // case shapes, layout and the saved positions are cleared, and hasShapes is false.
             if (SlideInspector.options == null || !SlideInspector.options.HasLabelKind()) {
+                hasShapes = false;
+                shapes = null;
+                layout = null;
+                originalPositions = null;
                 return;
             }
             shapes = new List<Shape>();
