@@ -280,6 +280,7 @@ namespace ShapePasteTools
                     slide.Delete();
 
                     XmlActivityLogger.GetInstance().WriteEntry(StringTable.GetString2(103808), StringTable.GetString2(72144), true);
+                    return HRESULT.S_OK;
                 }
             }
             catch
