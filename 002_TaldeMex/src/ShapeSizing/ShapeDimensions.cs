@@ -1,3 +1,4 @@
+using System.Globalization;
 using Layout;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
@@ -46,6 +47,12 @@ namespace ShapeSizing
             shCurrent = sh;
         }
 
+        // Reads a stored limit whether it was written with a decimal point or a decimal comma.
+        private static bool TryParseLimit(string s, out double value)
+        {
+            return double.TryParse(s == null ? null : s.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+        }
+
         //сеттер для включения ограничений размеров
         public void Lock(bool value = true)
         {
@@ -62,7 +69,7 @@ namespace ShapeSizing
             {
                 // A missing tag, an unparsable value or an exception from the tag helpers all
                 // yield 0, meaning no minimum.
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255750)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255750)), out w))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255750)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255750)), out w))
                     return w;
             }
             catch
@@ -92,7 +99,7 @@ namespace ShapeSizing
             double maxW = 0;		// Max Limit W
             try
             {
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255772)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255772)), out maxW))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255772)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255772)), out maxW))
                     return maxW;
             }
             catch
@@ -119,7 +126,7 @@ namespace ShapeSizing
             double h = 0;			// Min limit H
             try
             {
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255792)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255792)), out h))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255792)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255792)), out h))
                     return h;
             }
             catch
@@ -146,7 +153,7 @@ namespace ShapeSizing
             double h = 0;			// Max limit H
             try
             {
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255816)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255816)), out h))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255816)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255816)), out h))
                     return h;
             }
             catch
@@ -173,7 +180,7 @@ namespace ShapeSizing
             double fixedW = 0;		// Fixed W
             try
             {
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255838)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255838)), out fixedW))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255838)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255838)), out fixedW))
                     return fixedW;
             }
             catch
@@ -200,7 +207,7 @@ namespace ShapeSizing
             double fixedH = 0;		// Fixed H
             try
             {
-                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255860)) && double.TryParse(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255860)), out fixedH))
+                if (PowerPointHelpers.ShapeHasTag(shCurrent, StringTable.GetString2(255860)) && TryParseLimit(PowerPointHelpers.GetShapeTagValue(shCurrent, StringTable.GetString2(255860)), out fixedH))
                     return fixedH;
             }
             catch
