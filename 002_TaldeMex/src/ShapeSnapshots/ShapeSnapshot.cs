@@ -94,9 +94,9 @@ namespace ShapeSnapshots
             a.OffsetX = OffsetX;
             a.OffsetY = OffsetY;
             a.EndTime = EndTime;
-            // The clone shares the same Image and temp path as this snapshot rather than copying
-            // them.
-            a.Picture = Picture;
+            // The clone gets its own copy of the Image and shares the temp path with this
+            // snapshot.
+            a.Picture = Picture == null ? null : (Image)Picture.Clone();
             a.tempFilePath = tempFilePath;
             return a;
         }
