@@ -40,6 +40,7 @@ namespace ShapeSnapshots2
             if (image != null)
             {
                 image.Dispose();
+                image = null;
             }
         }
 
