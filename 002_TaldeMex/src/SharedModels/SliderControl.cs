@@ -883,8 +883,9 @@ namespace SharedModels
         private void iPlaceAnimPointItem(int n)
         {
             if (n >= points.Count || n < 0) return;
+            DataPoint target = points[n];
             GetSelectedPoint();
-            iPlaceAnimPoint(points[n]);
+            iPlaceAnimPoint(target);
         }
         /// <summary> 对索引的动画轴设置数值 </summary>
         private void iSetPlaceAnimPointItemSelected(int n, object val)
@@ -1105,6 +1106,7 @@ namespace SharedModels
                     float dataHeight = (float)(tmpPoint.Layout.Slider.X + tmpPoint.Layout.Slider.Width / 2 - panelOffsetX) / (float)axisSpacing;
                     DataPoint item = new DataPoint();
                     item.Tag = val;
+                    item.Position = dataHeight * unitValue;
 
                     item.Layout.Track = new Rectangle(panelOffsetX + Convert.ToInt32(dataHeight * axisSpacing) - sliderWidth / 2, arrowSize.Height, sliderWidth, axisHeight);
                     item.Layout.TrackInner = new Rectangle(panelOffsetX + Convert.ToInt32(dataHeight * axisSpacing) - (sliderWidth / 2 - 1), arrowSize.Height + 1, (sliderWidth / 2 - 1) * 2, axisHeight - 2);
@@ -1621,7 +1623,7 @@ namespace SharedModels
                 }
 
                 // 最后画选中
-                drawAnimPoint(g, points[selectedIndex]);
+                if (selectedIndex >= 0 && selectedIndex < points.Count) drawAnimPoint(g, points[selectedIndex]);
             }
             #endregion
             #endregion
