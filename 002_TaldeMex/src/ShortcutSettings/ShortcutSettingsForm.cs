@@ -205,8 +205,8 @@ namespace ShortcutSettings
                     string[] keyArray = row.Cells[3].Text.Trim().Split(new char[] { '+' });
                     List<Keys> keyList = new List<Keys>();
 
-                    // A part that is not a Keys name throws and stops the loop, so keyList keeps
-                    // only the keys parsed before it and that partial list can still be saved.
+                    // A part that is not a Keys name throws and stops the loop; keyList then takes
+                    // the stored keys, so only the check state of that row can change.
                     try
                     {
                         foreach (string key in keyArray)
@@ -222,16 +222,16 @@ namespace ShortcutSettings
 
                         }
                     }
-                    catch { }
+                    catch { keyList = new List<Keys>(binding.KeyCombination); }
 
                     // Removes from the parsed keys every key already in the binding, so order and
                     // duplicates are ignored. Example: stored [Control, F5], cell "Ctrl+F5" gives
                     // an empty result and no key change.
                     List<Keys> result = keyList.Except(binding.KeyCombination).ToList();
-                    // A key change needs at least one new key and a result count different from
-                    // the stored count. Example: stored [Control, A], parsed [Control, B] gives
-                    // result [B], one new key against two stored, so it counts as changed.
-                    bool keyChange = result.Count > 0 && (result.Count != binding.KeyCombination.Count);
+                    // A key change needs a parsed key missing from the stored keys, or a stored key
+                    // missing from the parsed keys. Example: stored [Control, A], parsed [Control, B]
+                    // gives result [B], one new key, so it counts as changed.
+                    bool keyChange = result.Count > 0 || binding.KeyCombination.Except(keyList).Any();
                     bool checkChange = binding.Enabled != row.Cells[0].Checked;
                     // ActionMode is reset on every bound row, so unchanged rows end with 0.
                     // Changed rows get bit 1 for keys and bit 2 for the check state, 3 when both
@@ -295,6 +295,7 @@ namespace ShortcutSettings
                 }
             }
 
+            int modLength = strbHotkey.Length;
             // Escape, space through '/', letters and F1 to F12 use the KeyCode name as is.
             if ((e.KeyValue == 27) || ((e.KeyValue >= 32) && (e.KeyValue <= 47) || (e.KeyValue >= 65) && (e.KeyValue <= 90)) || ((e.KeyValue >= 112) && (e.KeyValue <= 123)))
             {
@@ -302,14 +303,14 @@ namespace ShortcutSettings
             }
             else if (((e.KeyValue >= 48) && (e.KeyValue <= 57)) || ((e.KeyValue >= 96) && (e.KeyValue <= 105)))
             {
-                strbHotkey.Append(e.KeyCode.ToString().Substring(1));
+                strbHotkey.Append(e.KeyCode);
             }
 
             // Pressing Control or Shift alone never updates the cell, so the previous combination
             // stays until a full combination is pressed.
             if ((e.KeyValue != 17) && (e.KeyValue != 16))
             {
-                if (strbHotkey.ToString() != string.Empty)
+                if (strbHotkey.Length > modLength)
                 {
                     // Text with no separator gets the Control prefix added, so a plain key is
                     // stored as a Control combination.
