@@ -291,6 +291,7 @@ namespace SlideAnimation
                                     entry.Children.Add(childEntry);
                                 }
                             }
+                            entry.Text = text;
                         }
                         return SyvoMex.HRESULT.S_OK;
                     }
