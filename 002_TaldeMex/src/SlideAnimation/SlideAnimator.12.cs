@@ -146,6 +146,7 @@ namespace SlideAnimation
                     // link is turned off before the picture is set.
                     slide.FollowMasterBackground = MsoTriState.msoFalse;
                     slide.Background.Fill.UserPicture(imagePath);
+                    return HRESULT.S_OK;
                 }
                 else
                 {
@@ -252,6 +253,7 @@ namespace SlideAnimation
                 {
                     this.ApplyPictureFill(slideData, pair, imagePaths[num0++ % imagePaths.Count]);
                 }
+                return HRESULT.S_OK;
             }
             catch (SystemException ex)
             {

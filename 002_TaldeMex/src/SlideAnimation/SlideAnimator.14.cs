@@ -351,6 +351,7 @@ namespace SlideAnimation
                     }
                 }
             }
+            return SyvoMex.HRESULT.S_OK;
         } catch (System.SystemException) { }
         return SyvoMex.HRESULT.S_FAILED;
     }
