@@ -187,12 +187,13 @@ namespace SlideAnimation
         /// Repoints colorIndexSource in the scheme to colorIndexDest, then recolours the background
         /// and the listed shapes. The scheme is changed before any recolouring, so a failure
         /// partway leaves the new mapping in place. SaveSlideContext runs after the try, whether
-        /// the work ended normally or in a caught exception. Every path returns S_FAILED, including
-        /// a full run.
+        /// the work ended normally or in a caught exception. A full run returns S_OK; every other
+        /// path returns S_FAILED.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT ReplaceColorIndex(SlideContext Params, int colorIndexSource, int colorIndexDest)
         {
+            HRESULT result = HRESULT.S_OK;
             try
             {
                 PowerPoint.Slide slideDest = Params.Slide2;
@@ -292,10 +293,10 @@ namespace SlideAnimation
             }
             catch (SystemException)
             {
-
+                result = HRESULT.S_FAILED;
             }
             SaveSlideContext(Params);
-            return HRESULT.S_FAILED;
+            return result;
         }
 
         /// <summary>
