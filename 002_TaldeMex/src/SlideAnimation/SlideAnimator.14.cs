@@ -116,10 +116,10 @@ namespace SlideAnimation
                 {
                     if (colorView == ColorChoice.ColorKind.Color_Rand || colorView == ColorChoice.ColorKind.Color_RGB || (colorView == ColorChoice.ColorKind.Color_Theme && colorUsedList.FindIndex((value) => value == Convert.ToInt32(PowerPointHelpers.GetSlideTagValue(slide, "QAAniPFullAnimateSlideColorValue"))) != -1))
                     {
-                        // The slide tags decide the match, but the deletion runs against the
-                        // shape's tags, not the slide's.
-                        PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullAnimateSlideColorValue");
-                        PowerPointHelpers.DeleteShapeTag(item, "QAAniPFullAnimateSlideColorScheme");
+                        // The slide tags decide the match, and the deletion runs against the
+                        // slide's tags.
+                        slide.Tags.Delete("QAAniPFullAnimateSlideColorValue");
+                        slide.Tags.Delete("QAAniPFullAnimateSlideColorScheme");
                     }
                 }
             }
@@ -217,18 +217,31 @@ namespace SlideAnimation
         {
             // New
             colorCodeItems.Add(decorateId, NextFreeIndex(colorCodeItems));
+            var colorCodeNames = new Dictionary<int, string>();
+            if (PowerPointHelpers.SlideHasTag(slide, "QAAniPDecorateItemColorCodeIndex"))
+            {
+                foreach (var entry in (PowerPointHelpers.GetSlideTagValue(slide, "QAAniPDecorateItemColorCodeIndex") ?? "").Split('|'))
+                {
+                    var fields = entry.Split(new[] { ',' }, 3);
+                    int entryKey;
+                    if (fields.Length == 3 && int.TryParse(fields[1], out entryKey))
+                    {
+                        colorCodeNames[entryKey] = fields[2];
+                    }
+                }
+            }
+            colorCodeNames[decorateId] = decorateName;
             string colorCodeString = "";
             foreach (var item in colorCodeItems)
             {
                 if (colorCodeString == "")
                 {
-                    // decorateName, when given, is appended to every entry, not only the new one.
-                    // Names that earlier entries carried in the tag are lost, because the parse
-                    // dropped them.
-                    colorCodeString = item.Value + "," + item.Key + (decorateName != "" ? "," + decorateName : "");
+                    // decorateName, when given, is appended to the new entry only. Names that
+                    // earlier entries carried in the tag are read back and kept.
+                    colorCodeString = item.Value + "," + item.Key + (colorCodeNames.ContainsKey(item.Key) && colorCodeNames[item.Key] != "" ? "," + colorCodeNames[item.Key] : "");
                 } else
                 {
-                    colorCodeString = colorCodeString + "|" + item.Value + "," + item.Key + (decorateName != "" ? "," + decorateName : "");
+                    colorCodeString = colorCodeString + "|" + item.Value + "," + item.Key + (colorCodeNames.ContainsKey(item.Key) && colorCodeNames[item.Key] != "" ? "," + colorCodeNames[item.Key] : "");
                 }
             }
             PowerPointHelpers.SetSlideTag(slide, "QAAniPDecorateItemColorCodeIndex", colorCodeString);
