@@ -60,6 +60,7 @@ namespace SlideAnimation
                         found = false;
                     }
                 }
+                return HRESULT.S_OK;
             }
             catch (SystemException)
             { 
