@@ -255,13 +255,14 @@ namespace SlideAnimation
                                         // Each new copy takes the next FollowIndex above the
                                         // highest one already used.
                                         nextFollowIndex++;
+                                        int copyNumber = node.SpeedFactor + j + 1;
                                         Dictionary<Shape, SyvoMex.HelperTool.FollowType> copiedKinds = new Dictionary<Shape, SyvoMex.HelperTool.FollowType>();
                                         List<Shape> copiedShapes = new List<Shape>();
                                         Dictionary<Shape, SyvoMex.HelperTool.FollowType> sourceKinds = lastGroupKinds;
                                         // Delay 1 or 2 copies the copy before the last, so each
                                         // new copy alternates with the one before it, as in a
-                                        // zig-zag layout.
-                                        if (node.Delay == 1 || node.Delay == 2)
+                                        // zig-zag layout, when there is such a copy.
+                                        if ((node.Delay == 1 || node.Delay == 2) && previousGroupKinds.Count > 0)
                                         {
                                             sourceKinds = previousGroupKinds;
                                         }
@@ -304,12 +305,12 @@ namespace SlideAnimation
                                                         if (child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue && child.TextFrame2.TextRange.Text != string.Empty)
                                                         {
                                                             number = -1;
-                                                            // Only a label that reads count-1 (count-2 in the
-                                                            // alternating modes) is renumbered to count; any
-                                                            // other text stays. The Delay adjustment applies
-                                                            // only to grouped shapes; a single text shape always
-                                                            // expects count-1.
-                                                            if (int.TryParse(child.TextFrame2.TextRange.Text, out number) && count - 1 - (node.Delay == 1 || node.Delay == 2 ? 1 : 0) == number)
+                                                            // Only a label that reads one below the copy's number
+                                                            // (two below when copying the copy before the last) is
+                                                            // renumbered to the copy's number; any other text
+                                                            // stays. This adjustment applies only to grouped
+                                                            // shapes; a single text shape always expects one below.
+                                                            if (int.TryParse(child.TextFrame2.TextRange.Text, out number) && copyNumber - 1 - (sourceKinds == previousGroupKinds ? 1 : 0) == number)
                                                             {
                                                                 int length = child.TextFrame2.TextRange.Text.Length;
                                                                 // A label written with leading zeros keeps its
@@ -317,13 +318,13 @@ namespace SlideAnimation
                                                                 // becomes "5".
                                                                 if (number.ToString().Length >= length)
                                                                 {
-                                                                    child.TextFrame2.TextRange.Text = count.ToString();
+                                                                    child.TextFrame2.TextRange.Text = copyNumber.ToString();
                                                                 }
                                                                 else
                                                                 {
                                                                     if (number.ToString().Length < length)
                                                                     {
-                                                                        child.TextFrame2.TextRange.Text = count.ToString().PadLeft(length, '0');
+                                                                        child.TextFrame2.TextRange.Text = copyNumber.ToString().PadLeft(length, '0');
                                                                     }
                                                                 }
                                                             }
@@ -337,18 +338,18 @@ namespace SlideAnimation
                                                         number = -1;
                                                         if (int.TryParse(copy.TextFrame2.TextRange.Text, out number))
                                                         {
-                                                            if (count - 1 == number)
+                                                            if (copyNumber - 1 == number)
                                                             {
                                                                 int length2 = copy.TextFrame2.TextRange.Text.Length;
                                                                 if (number.ToString().Length >= length2)
                                                                 {
-                                                                    copy.TextFrame2.TextRange.Text = count.ToString();
+                                                                    copy.TextFrame2.TextRange.Text = copyNumber.ToString();
                                                                 }
                                                                 else
                                                                 {
                                                                     if (number.ToString().Length < length2)
                                                                     {
-                                                                        copy.TextFrame2.TextRange.Text = count.ToString().PadLeft(length2, '0');
+                                                                        copy.TextFrame2.TextRange.Text = copyNumber.ToString().PadLeft(length2, '0');
                                                                     }
                                                                 }
                                                             }
@@ -401,7 +402,6 @@ namespace SlideAnimation
                                             // link after the loop.
                                             lastLinkLine = copiedLinks[k];
                                         }
-                                        RectangleF copiedBounds = GeometryHelper.GetBoundsExcluding(copiedShapes, 1f, 1f, null);
                                         // With no offset settings the new copy is centered on the
                                         // last copy's top-left corner, and then shifted by
                                         // StartOffset and EndOffset.
@@ -437,6 +437,7 @@ namespace SlideAnimation
                                             }
                                         }
                                         ShapeArranger.GetInstance().MoveShapesToCenter(copiedShapes, target, false);
+                                        RectangleF copiedBounds = GeometryHelper.GetBoundsExcluding(copiedShapes, 1f, 1f, null);
                                         // The copy just made becomes the "last" copy and the old
                                         // last becomes the "previous" one, so the next pass builds
                                         // on it.
