@@ -167,9 +167,13 @@ namespace SlideAnimation
 			{
 			// クリップボードからファイルストリームを取得
 			IDataObject dataObj = new DataObject();
-			// The data object is queried without a null check, unlike in SaveAnimsetFile. ms is
+			// The data object is checked for null, as in SaveAnimsetFile. ms is
 			// null when the format is absent.
 			PowerPointHelper2.GetClipboardDataObject(ref dataObj);
+			if (dataObj == null)
+				{
+				return HRESULT.S_FAILED;
+				}
 			string dataFormat = StringTable.GetString2(62772);
 			MemoryStream ms = dataObj.GetData(dataFormat) as MemoryStream;
 			
