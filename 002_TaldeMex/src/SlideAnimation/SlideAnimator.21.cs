@@ -205,9 +205,9 @@ namespace SlideAnimation
                         text = text.Replace(".", "\r");
                         text = text.Replace("、", "\r");
                         text = text.Replace("，", "\r");
-                        // Sentence marks become line breaks first. Pieces are then cut on spaces,
-                        // commas and semicolons, and empty pieces are dropped.
-                        var arrP = text.Split(new[] { ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+                        // Sentence marks become line breaks first. Pieces are then cut on line breaks,
+                        // spaces, commas and semicolons, and empty pieces are dropped.
+                        var arrP = text.Split(new[] { '\r', ' ', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
                         if (arrP.Length > 1)
                         {
                             shape.PickUp();
