@@ -320,7 +320,7 @@ namespace SlideAnimation
                         {
                             foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
                             {
-                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == num3;
+                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != num3;
                                 if (flag10)
                                 {
                                     shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
@@ -330,7 +330,7 @@ namespace SlideAnimation
                     }
                     foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape6 in slide.CustomLayout.Shapes)
                     {
-                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == num3;
+                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != num3;
                         if (flag11)
                         {
                             shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
