@@ -97,6 +97,7 @@ namespace SlideAnimation
                             shPresentation.Save();
 
                         shPresentation.Close();
+                        shPresentation = null;
                     }
                     return SyvoMex.HRESULT.S_FAILED;
                 }
