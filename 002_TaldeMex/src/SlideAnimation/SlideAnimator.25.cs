@@ -86,6 +86,7 @@ namespace SlideAnimation
 							// empty group leaves it in place.
 							if (list.Count > 0)
 							{
+								bool flag = shape.Type != MsoShapeType.msoGroup;
 								if (shape.Type == MsoShapeType.msoGroup)
 								{
 									foreach (Shape s2 in shape.GroupItems)
@@ -94,6 +95,7 @@ namespace SlideAnimation
 										{
 											string filePath = PowerPointHelper2.CopyShapeToFile(s2);
 											ShapeArranger.GetInstance().FillShapesWithPicture(list, filePath, shape, shape2, false, false);
+											flag = true;
 											// Only the first picture or texture filled child of a
 											// group supplies the image.
 											break;
@@ -107,12 +109,15 @@ namespace SlideAnimation
 								}
 								// Deletion failures are swallowed, so a shape that cannot be
 								// removed stays beside the new one.
-								try
+								if (flag)
 								{
-									shape.Delete();
-								}
-								catch
-								{
+									try
+									{
+										shape.Delete();
+									}
+									catch
+									{
+									}
 								}
 							}
 						}
@@ -270,7 +275,7 @@ namespace SlideAnimation
 		{
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
-				Shape shape = PowerPointHelpers.CollectSelectedShapes()[1];
+				Shape shape = PowerPointHelpers.CollectSelectedShapes()[0];
 				Bitmap bitmap = null;
 				bool flag = false;
 				if (shape != null)
@@ -295,26 +300,26 @@ namespace SlideAnimation
 				{
 					Rectangle rectangle = new Rectangle(Point.Empty, bitmap2.Size);
 					ImageEffects.ApplyBlurEffect(ref bitmap2, ref rectangle, round, false);
-					string text2 = PowerPointHelpers.GetInstance().GetCommonDataPath();
-					text2 += Resources3.StringTable.GetString2(81208);
-					DirectoryInfo directoryInfo = new DirectoryInfo(text2);
-					if (!directoryInfo.Exists)
-					{
-						PathHelper.DirectoryCreate(text2);
-					}
-					string text3 = DateTime.Now.Ticks.ToString();
-					text = text2 + text3 + Resources3.StringTable.GetString2(58226);
-					bitmap2.Save(text, ImageFormat.Png);
 					break;
 				}
 				case BlurType.DIRECTIONBLUR:
-					ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, false);
+					bitmap2 = ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, false);
 					break;
 				case BlurType.ROTATIONBLUR:
-					ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, true);
+					bitmap2 = ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, true);
 					break;
 				}
-				// text is set only on the Gaussian path, so only that case changes the fill.
+				string text2 = PowerPointHelpers.GetInstance().GetCommonDataPath();
+				text2 += Resources3.StringTable.GetString2(81208);
+				DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+				if (!directoryInfo.Exists)
+				{
+					PathHelper.DirectoryCreate(text2);
+				}
+				string text3 = DateTime.Now.Ticks.ToString();
+				text = text2 + text3 + Resources3.StringTable.GetString2(58226);
+				bitmap2.Save(text, ImageFormat.Png);
+				// The fill changes only when the blurred file was written.
 				if (File.Exists(text))
 				{
 					shape.Fill.UserPicture(text);
