@@ -411,11 +411,11 @@ namespace SlideAnimation
 
                 var payloadsEqual = true;
                 // When the other payload is set, this payload's own Equals decides and a null
-                // payload here throws. When the other payload is null, the entries match only if
-                // this payload is null too.
+                // payload here makes the entries unequal. When the other payload is null, the
+                // entries match only if this payload is null too.
                 if (other.Payload != null)
                 {
-                    payloadsEqual = this.Payload.Equals(other.Payload);
+                    payloadsEqual = this.Payload != null && this.Payload.Equals(other.Payload);
                 }
                 else
                 {
