@@ -272,7 +272,7 @@ namespace SlideAnimation
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public bool ContainsNode(SlideAnimator.ShapeEntry param)
 			{
-				return param == this || (this.Children.Count <= 0 || this.Children.All((SlideAnimator.ShapeEntry p) => p.ContainsNode(param)));
+				return param == this || (this.Children.Count > 0 && this.Children.Any((SlideAnimator.ShapeEntry p) => p.ContainsNode(param)));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
