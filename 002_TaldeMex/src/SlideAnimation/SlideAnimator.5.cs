@@ -258,7 +258,7 @@ namespace SlideAnimation
                     pptzip["libpp/clipboard.pptx"].Extract(stream);
                     stream.Flush();
                     stream.Seek(0L, SeekOrigin.Begin);
-                    range = this.PasteSlideShapes(stream, PowerPointHelpers.GetActivePresentation().Slides, ppSlide.SlideIndex);
+                    range = this.PasteSlideShapes(stream, PowerPointHelpers.GetActivePresentation().Slides, (ppSlide != null) ? ppSlide.SlideIndex : (PowerPointHelpers.GetActivePresentation().Slides.Count + 1));
                     isCopyLibpp = true;
                     if (ppSlide != null)
                     {
