@@ -310,10 +310,10 @@ internal partial class SlideAnimator
 						// at once; Ungroup hands the resized shapes back to the caller through sr.
 						sr = PowerPointHelpers.GetTopLevelShapeRange(sr);
 						Shape shape = sr.Group();
-						// Half of each size change is added to Left and Top, which keeps the
+						// Half of each size change is taken from Left and Top, which keeps the
 						// group's center where it was.
-						float num6 = (num3 - shape.Width) / 2f;
-						float num7 = (num4 - shape.Height) / 2f;
+						float num6 = (shape.Width - num3) / 2f;
+						float num7 = (shape.Height - num4) / 2f;
 						shape.Width = num3;
 						shape.Height = num4;
 						shape.Left += num6;
