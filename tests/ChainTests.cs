@@ -63,6 +63,17 @@ namespace Tests
         }
 
         [Fact]
+        public void DownloadedSchemeCyclesItsSlideTimingsAndAdvancesOnThem()
+        {
+            // With -2 the timings of slides 0 and 1 (2 and 4 seconds) repeat over the three slides.
+            presentation.Slides.Add(2, PpSlideLayout.ppLayoutBlank);
+            presentation.Slides.Add(3, PpSlideLayout.ppLayoutBlank);
+            Assert.Equal(SyvoMex.HRESULT.S_OK, Dispatch("<r><s79054 s79136=\"-2,0;0,2;1,4\" /></r>"));
+            Assert.Equal(new[] { 2f, 4f, 2f }, presentation.Slides.Cast<Slide>().Select(s => s.SlideShowTransition.AdvanceTime));
+            Assert.All(presentation.Slides.Cast<Slide>(), s => Assert.Equal(MsoTriState.msoTrue, s.SlideShowTransition.AdvanceOnTime));
+        }
+
+        [Fact]
         public void UnreadableSchemeFailsAndLeavesTheSlides()
         {
             Assert.Equal(SyvoMex.HRESULT.S_FAILED, Dispatch("not xml"));

@@ -397,10 +397,9 @@ namespace SlideAnimation
                                         if (shapeSetEnd == null)
                                         {
                                             // Needs at least one classified shape. If every shape
-                                            // was deleted above, ElementAt throws and the method
-                                            // returns S_FAILED.
-                                            shapeSetEnd = shapeTypeOrder.ElementAt(0).Key;
-                                            curShapeType = shapeTypeOrder.ElementAt(0).Value;
+                                            // was deleted above, no lead shape is chosen.
+                                            shapeSetEnd = shapeTypeOrder.Count > 0 ? shapeTypeOrder.ElementAt(0).Key : null;
+                                            curShapeType = shapeTypeOrder.Count > 0 ? shapeTypeOrder.ElementAt(0).Value : curShapeType;
                                         }
                                         if (shapeSetEnd != null)
                                         {
@@ -581,8 +580,8 @@ namespace SlideAnimation
                 for (int i = 1; i <= slideSet.Count; i++)
                 {
                     Microsoft.Office.Interop.PowerPoint.Slide curPlSlide = slideSet[i];
-                    // The flag is inverted: bAdvanceTime true turns AdvanceOnTime off.
-                    curPlSlide.SlideShowTransition.AdvanceOnTime = (bAdvanceTime ? Microsoft.Office.Core.MsoTriState.msoFalse : Microsoft.Office.Core.MsoTriState.msoTrue);
+                    // bAdvanceTime true turns AdvanceOnTime on.
+                    curPlSlide.SlideShowTransition.AdvanceOnTime = (bAdvanceTime ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
                     try
                     {
                         if (slideTransitionEffect.Count > 0)
@@ -606,10 +605,10 @@ namespace SlideAnimation
                     catch
                     {
                     }
-                    // With key -2 present, indexes wrap modulo the map size, and that size
-                    // includes the -1 and -2 keys. For keys -2, -1, 0 and 1 the size is 4, so
-                    // slide 6 looks up (6-1)%4 = 1. Without -2 the plain 0-based index is used.
-                    int musicAdvancedDelay = slideTransitionTimingScales.ContainsKey(-2) ? ((i - 1) % slideTransitionTimingScales.Count) : (i - 1);
+                    // With key -2 present, indexes wrap modulo the number of non-negative keys.
+                    // For keys -2, -1, 0 and 1 that number is 2, so slide 6 looks up
+                    // (6-1)%2 = 1. Without -2 the plain 0-based index is used.
+                    int musicAdvancedDelay = slideTransitionTimingScales.ContainsKey(-2) ? ((i - 1) % System.Math.Max(1, slideTransitionTimingScales.Keys.Count((int k) => k >= 0))) : (i - 1);
                     // Slides with this tag keep their existing timing.
                     if (!PowerPointTools2.PowerPointHelpers.SlideHasTag(curPlSlide, Resources3.StringTable.GetString2(57868)))
                     {
