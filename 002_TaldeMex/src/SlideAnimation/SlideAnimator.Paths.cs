@@ -235,6 +235,7 @@ namespace SlideAnimation
 					{
 						XmlActivityLogger.GetInstance().WriteEntry(StringTable.GetString2(75298), ex2.Message, true);
 						PowerPointHelper2.ClearClipboard();
+						throw;
 					}
 					PowerPointHelper2.ClearClipboard();
 					// Flips are applied before rotation. The shape's rotation turns its
@@ -457,7 +458,7 @@ namespace SlideAnimation
 			shapeRange[1].Top = source.Top;
 			shapeRange[1].Width = source.Width;
 			shapeRange[1].Height = source.Height;
-			shapeRange[1].Ungroup();
+			shapeRange = shapeRange[1].Ungroup();
 			try
 			{
 				shapeRange.Select(MsoTriState.msoTrue);
