@@ -292,9 +292,9 @@ namespace SlideAnimation
 							if (idxWithSmtElement != "")
 								idxWithSmtElement += @",";
 							idxWithSmtElement += j;
-							// The point loop starts at 1 and stops before points.Count, so the
-							// last point of each series is never checked.
-							for (int k = 1; k < points.Count; ++k)
+							// The point loop runs from 1 through points.Count, so every point of
+							// each series is checked.
+							for (int k = 1; k <= points.Count; ++k)
 							{
 								var point = points.Item(k);
 								if (point.Format.Fill.Type == MsoFillType.msoFillPicture ||
