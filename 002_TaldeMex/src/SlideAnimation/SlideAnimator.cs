@@ -300,6 +300,7 @@ namespace SlideAnimation
                             doc.SelectSingleNode(Resources3.StringTable.GetString2(62950)).AppendChild(listNode);
                         }
                         SyvoMex.PathHelper.DirectoryCreate(tempDir);
+                        List<string> savedSources = new List<string>();
                         foreach (KeyValuePair<int, string> pair in files)
                         {
                             if (File.Exists(pair.Value) == true)
@@ -329,11 +330,11 @@ namespace SlideAnimation
                                 {
                                     if (File.Exists(pair.Value) == true)
                                     {
-                                        // The caller's source file is deleted once it has been
-                                        // queued into the package. Each key in files is stored as
+                                        // The caller's source file is deleted once the package
+                                        // has been saved. Each key in files is stored as
                                         // text on its element, so the keys link description
                                         // entries to the files added.
-                                        File.Delete(pair.Value);
+                                        savedSources.Add(pair.Value);
                                     }
                                 }
                                 catch (Exception)
@@ -352,6 +353,16 @@ namespace SlideAnimation
                         // added files are read from the temp copies at this point, so the temp
                         // folder is removed only after the using block ends.
                         zip.Save(archivePath);
+                        foreach (string source in savedSources)
+                        {
+                            try
+                            {
+                                File.Delete(source);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
                     }
                 }
             } SyvoMex.PathHelper.DirectoryDelete(tempDir, true);
