@@ -93,7 +93,7 @@ namespace SlideAnimation2
 						// split gives pieces of 2, 2 and 3, and the 2-way split gives 3 and 4. The
 						// last piece takes the remainder.
 						var splitLength = shape.TextFrame2.TextRange.Text.Length /
-							(effect == AnimationDirection.FlashScaleMove2 ? 2 : 3);
+							(effect == AnimationDirection.FlashScaleMove2 || shape.TextFrame2.TextRange.Text.Length == 2 ? 2 : 3);
 						// Picks up the source formatting. Each new textbox applies it, so the
 						// pieces keep the original look before the source is deleted.
 						shape.PickUp();
@@ -374,7 +374,7 @@ namespace SlideAnimation2
 				case AnimationDirection.FlashMShakeLongLR:
 					result = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectPathUp);
 
-					result.Behaviors[1].MotionEffect.Path = effect == AnimationDirection.FlashMShakeUD
+					result.Behaviors[1].MotionEffect.Path = effect == AnimationDirection.FlashMShakeLongLR
 						? StringTable.GetString2(57366)
 						: StringTable.GetString2(57540);
 
@@ -1037,9 +1037,10 @@ namespace SlideAnimation2
 						var strength = 60f;
 						// A bare number sets the strength. In the comma form, strength is the
 						// third part and the effect key is the second.
-						if (!string.IsNullOrEmpty(effectParameters) && float.TryParse(effectParameters, out strength))
+						var bareStrength = 0f;
+						if (!string.IsNullOrEmpty(effectParameters) && float.TryParse(effectParameters, out bareStrength))
 						{
-							strength += 0f;
+							strength = bareStrength;
 						}
 						var bitmap = (Bitmap)Image.FromFile(imagePath);
 						var rectangle = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
