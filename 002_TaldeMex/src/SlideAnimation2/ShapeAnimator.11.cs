@@ -360,7 +360,7 @@ namespace SlideAnimation2
 					var offsetX = (float)(random.NextDouble() * 0.3);
 					var offsetY = (float)(random.NextDouble() * 0.2);
 					var target = GeometryHelper.MoveTowards(new PointF(0f, 0f), new PointF(offsetX, offsetY));
-					result.Behaviors[1].MotionEffect.Path = string.Format(StringTable.GetString2(57714), offsetX, offsetY, target.X, target.Y);
+					result.Behaviors[1].MotionEffect.Path = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(57714), offsetX, offsetY, target.X, target.Y);
 					result.Timing.Duration = 0.15f;
 					result.Timing.RepeatCount = 6;
 					result.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
@@ -418,7 +418,7 @@ namespace SlideAnimation2
 						animationPoint.Value = StringTable.GetString2(56186);
 						animationPoint = points.Add();
 						animationPoint.Time = 1f;
-						animationPoint.Value = string.Format(StringTable.GetString2(56588), heightRatio);
+						animationPoint.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56588), heightRatio);
 						try
 						{
 							// Removes the zoom's original second point once the new points have
@@ -436,7 +436,7 @@ namespace SlideAnimation2
 						animationPoint.Value = StringTable.GetString2(56274);
 						animationPoint = points.Add();
 						animationPoint.Time = 1f;
-						animationPoint.Value = string.Format(StringTable.GetString2(56612), widthRatio);
+						animationPoint.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56612), widthRatio);
 						try
 						{
 							points[2].Delete();

@@ -3,6 +3,7 @@ using Microsoft.Office.Interop.PowerPoint;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using b = Microsoft.Office.Interop.PowerPoint;
@@ -44,20 +45,20 @@ namespace SlideAnimation2
                                 // only for Next(10) values 6 to 9, which is 4 chances in 10. For
                                 // example, NextDouble 0.6 with a positive sign gives "M 0 0 L 0.03
                                 // 0 E".
-                                eff.Behaviors[1].MotionEffect.Path = string.Format("M 0 0 L {0} 0 E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
+                                eff.Behaviors[1].MotionEffect.Path = string.Format(CultureInfo.InvariantCulture, "M 0 0 L {0} 0 E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
 
                             }
                             else if (type == AnimationDirection.FlashPathVRand)
                             {
                                 // This is the same rule on the vertical axis only, with up to 5%
                                 // of the slide height either way.
-                                eff.Behaviors[1].MotionEffect.Path = string.Format("M 0 0 L 0 {0} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
+                                eff.Behaviors[1].MotionEffect.Path = string.Format(CultureInfo.InvariantCulture, "M 0 0 L 0 {0} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
                             }
                             else
                             {
                                 // Both axes are drawn independently, each with its own magnitude
                                 // and sign.
-                                eff.Behaviors[1].MotionEffect.Path = string.Format("M 0 0 L {0} {1} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)),
+                                eff.Behaviors[1].MotionEffect.Path = string.Format(CultureInfo.InvariantCulture, "M 0 0 L {0} {1} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)),
                     (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
                             }
 
@@ -141,7 +142,8 @@ namespace SlideAnimation2
                             var pp = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(ss.Width*1.2f, ss.Height*1.2f), new SizeF(shape.Width, shape.Height), true);
                             // Text is shrunk to fit before resizing, so any caption follows the
                             // new size instead of growing the shape.
-                            shape.TextFrame2.AutoSize = MsoAutoSize.msoAutoSizeTextToFitShape;
+                            if (shape.HasTextFrame == MsoTriState.msoTrue)
+                                shape.TextFrame2.AutoSize = MsoAutoSize.msoAutoSizeTextToFitShape;
                             shape.Left = pp.Left;
                             shape.Top = pp.Top;
                             shape.Width = pp.Width;
@@ -154,7 +156,7 @@ namespace SlideAnimation2
                             // very end of the 0.1 s appearance.
                             eff.Behaviors[2].Timing.TriggerDelayTime = 0.09f;
                             eff.Behaviors[2].Timing.Duration = 0.01f;
-                            eff.Behaviors[2].MotionEffect.Path = string.Format("M 0 0 L {0} {1} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)),
+                            eff.Behaviors[2].MotionEffect.Path = string.Format(CultureInfo.InvariantCulture, "M 0 0 L {0} {1} E", (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)),
                             (float)(rdm.NextDouble() * 0.05f * (rdm.Next(10) > 5 ? 1f : -1f)));
                             eff.Timing.Duration = 0.1f;
                             eff.Timing.TriggerDelayTime = delay;
@@ -292,7 +294,7 @@ namespace SlideAnimation2
             heightPoint.Time = 0;
             // The shape starts at heightRatio times its size and settles to its normal size. With
             // the default 1.5, a shape 100 high starts 150 high.
-            heightPoint.Value = "#ppt_h*" + heightRatio.ToString();
+            heightPoint.Value = "#ppt_h*" + heightRatio.ToString(CultureInfo.InvariantCulture);
             heightPoint = heightAff.PropertyEffect.Points.Add();
             heightPoint.Time = 1;
             heightPoint.Value = "#ppt_h";
@@ -307,7 +309,7 @@ namespace SlideAnimation2
             widthPoint.Time = 0;
             // Width uses the same ratio as height, so the shape keeps its proportions while
             // shrinking.
-            widthPoint.Value = "#ppt_w*" + heightRatio.ToString();
+            widthPoint.Value = "#ppt_w*" + heightRatio.ToString(CultureInfo.InvariantCulture);
             widthPoint = widthAff.PropertyEffect.Points.Add();
             widthPoint.Time = 1;
             widthPoint.Value = "#ppt_w";

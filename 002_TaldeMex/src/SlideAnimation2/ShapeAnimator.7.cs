@@ -254,7 +254,7 @@ namespace SlideAnimation2
                 pb.Value = StringTable.GetString2(56556);
                 pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 1;
-                pb.Value = string.Format(StringTable.GetString2(57112), x);
+                pb.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(57112), x);
 
                 b = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
                 b.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
@@ -265,7 +265,7 @@ namespace SlideAnimation2
                 pb.Value = StringTable.GetString2(56572);
                 pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 1;
-                pb.Value = string.Format(StringTable.GetString2(57112), y);
+                pb.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(57112), y);
             }
 
             if ((type & 0x02) != 0)
@@ -284,7 +284,7 @@ namespace SlideAnimation2
                 b.Timing.Duration = effect.Timing.Duration;
                 var pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 0;
-                pb.Value = string.Format(StringTable.GetString2(57112), x);
+                pb.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(57112), x);
                 pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 1;
                 pb.Value = StringTable.GetString2(56556);
@@ -295,7 +295,7 @@ namespace SlideAnimation2
                 b.Timing.Duration = effect.Timing.Duration;
                 pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 0;
-                pb.Value = string.Format(StringTable.GetString2(57112), y);
+                pb.Value = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(57112), y);
                 pb = b.PropertyEffect.Points.Add(-1);
                 pb.Time = 1;
                 pb.Value = StringTable.GetString2(56572);

@@ -408,7 +408,7 @@ namespace SlideAnimation2
 				float height = current.Value[0].Height / current.Key.Height * 100f;
 				// Motion paths use slide-relative units, so the center offset is divided by the
 				// slide size. A 192-point horizontal gap on a 960-point-wide slide gives 0.2.
-				string text = string.Format(StringTable.GetString2(56094), (pointF.X - pointF2.X) / sizeF.Width, (pointF.Y - pointF2.Y) / sizeF.Height);
+				string text = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56094), (pointF.X - pointF2.X) / sizeF.Width, (pointF.Y - pointF2.Y) / sizeF.Height);
 				Effect effect = slide.TimeLine.MainSequence.AddEffect(current.Key, MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 				// Only the first target waits for a click. Every later effect, exits included,
 				// runs with the previous one, so the whole morph plays on one click.
@@ -440,7 +440,7 @@ namespace SlideAnimation2
 					// while it fades out along the reverse path.
 					width = current.Key.Width / current.Value[i].Width * 100f;
 					height = current.Key.Height / current.Value[i].Height * 100f;
-					text = string.Format(StringTable.GetString2(56132), (pointF2.X - pointF.X) / sizeF.Width, (pointF2.Y - pointF.Y) / sizeF.Height);
+					text = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(56132), (pointF2.X - pointF.X) / sizeF.Width, (pointF2.Y - pointF.Y) / sizeF.Height);
 					Effect effect2 = slide.TimeLine.MainSequence.AddEffect(current.Value[i], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 					effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
 					// The source effects are exits, so the sources disappear while the target
