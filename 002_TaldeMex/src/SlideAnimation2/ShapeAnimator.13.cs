@@ -429,12 +429,12 @@ namespace SlideAnimation2
 				morphEffect = AddTextMorphEffect (copy, targetText, false);
 				morphEffect.Timing.TriggerType = PowerPoint.MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
 				effects.Add (morphEffect);
-				var appearEffect = targetSlide.TimeLine.MainSequence.AddEffect (copy, PowerPoint.MsoAnimEffect.msoAnimEffectAppear, PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+				var appearEffect = sourceSlide.TimeLine.MainSequence.AddEffect (copy, PowerPoint.MsoAnimEffect.msoAnimEffectAppear, PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 				appearEffect.Timing.TriggerType = PowerPoint.MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
 				// The copy leaves after its morph, and the source shape then appears in its place.
 				appearEffect.Exit = Office.MsoTriState.msoTrue;
 				effects.Add (appearEffect);
-				appearEffect = targetSlide.TimeLine.MainSequence.AddEffect (sourceShape, PowerPoint.MsoAnimEffect.msoAnimEffectAppear, PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+				appearEffect = sourceSlide.TimeLine.MainSequence.AddEffect (sourceShape, PowerPoint.MsoAnimEffect.msoAnimEffectAppear, PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 				appearEffect.Timing.TriggerType = PowerPoint.MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
 				effects.Add (appearEffect);
 			}
