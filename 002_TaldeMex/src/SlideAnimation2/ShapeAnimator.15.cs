@@ -76,9 +76,13 @@ using AnimationImport;
                                 }
                                 effect3 = sequence.Clone(dictionary.ElementAt(i).Key, -1);
                                 effect3.Shape = shape2;
-                                // The effect returned here replaces effect3, and the trigger is
-                                // then set on that returned effect.
-                                effect3 = sequence.ConvertToAnimateBackground(effect3, Microsoft.Office.Core.MsoTriState.msoTrue);
+                                // When the source effect animates its background, the effect
+                                // returned here replaces effect3, and the trigger is then set on
+                                // that returned effect.
+                                if (dictionary.ElementAt(i).Key.EffectInformation.AnimateBackground == Microsoft.Office.Core.MsoTriState.msoTrue)
+                                {
+                                    effect3 = sequence.ConvertToAnimateBackground(effect3, Microsoft.Office.Core.MsoTriState.msoTrue);
+                                }
                                 keyValuePair = dictionary.ElementAt(i);
                                 if (!keyValuePair.Value)
                                 {
