@@ -195,6 +195,7 @@ namespace SlideAnimation2
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Up)
                                 {
                                     var to = behavior.RotationEffect.To;
+                                    behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
                                     // Only To is known, so the start point is a fixed table
                                     // string.
@@ -204,6 +205,7 @@ namespace SlideAnimation2
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Custom)
                                 {
                                     var by = behavior.RotationEffect.By;
+                                    behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
                                     GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(58448),
                                         StringTable.GetString2(58584) + by);
@@ -235,10 +237,10 @@ namespace SlideAnimation2
                             {
                                 if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Down)
                                 {
-                                    var num1 = behavior.MotionEffect.ToX / 100f;
-                                    var num2 = behavior.MotionEffect.ToY / 100f;
-                                    var num3 = behavior.MotionEffect.FromX / 100f;
-                                    var num4 = behavior.MotionEffect.FromY / 100f;
+                                    var num1 = behavior.MotionEffect.ToX;
+                                    var num2 = behavior.MotionEffect.ToY;
+                                    var num3 = behavior.MotionEffect.FromX;
+                                    var num4 = behavior.MotionEffect.FromY;
                                     // The existing behavior becomes the X animation and a new
                                     // behavior is added for Y. The Y behavior is the one returned.
                                     behavior.Type = newT;
@@ -253,8 +255,8 @@ namespace SlideAnimation2
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Up)
                                 {
-                                    var num1 = behavior.MotionEffect.ToX / 100f;
-                                    var num2 = behavior.MotionEffect.ToY / 100f;
+                                    var num1 = behavior.MotionEffect.ToX;
+                                    var num2 = behavior.MotionEffect.ToY;
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                                     GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(56346),
@@ -267,8 +269,8 @@ namespace SlideAnimation2
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Custom)
                                 {
-                                    var num1 = behavior.MotionEffect.ByX / 100f;
-                                    var num2 = behavior.MotionEffect.ByY / 100f;
+                                    var num1 = behavior.MotionEffect.ByX;
+                                    var num2 = behavior.MotionEffect.ByY;
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                                     GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(56346),
@@ -486,10 +488,10 @@ namespace SlideAnimation2
                             else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Custom)
                             {
                                 // A relative scale is replaced by its reciprocal against 100; for
-                                // example, ByX 200 becomes 0.5. In float arithmetic, a zero By
+                                // example, ByX 200 becomes 50. In float arithmetic, a zero By
                                 // gives infinity rather than throwing.
-                                animationBehavior.ScaleEffect.ByX = 100f / animationBehavior.ScaleEffect.ByX;
-                                animationBehavior.ScaleEffect.ByY = 100f / animationBehavior.ScaleEffect.ByY;
+                                animationBehavior.ScaleEffect.ByX = 100f * 100f / animationBehavior.ScaleEffect.ByX;
+                                animationBehavior.ScaleEffect.ByY = 100f * 100f / animationBehavior.ScaleEffect.ByY;
                             }
 
                             continue;
