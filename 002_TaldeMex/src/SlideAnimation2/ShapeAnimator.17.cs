@@ -173,11 +173,10 @@ namespace SlideAnimation2
                             System.Drawing.Color endColor = Conversion.ColorMatcher.FromBgrHex(PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(stop.Color));
                             colorSteps.Add(new List<float> { endColor.R, endColor.G, endColor.B, stop.Transparency, stop.Position });
 
-                            // The start row holds the stop's own colour, but the transparency step
-                            // runs from the stop toward the source fill's overall transparency,
-                            // not the target's.
+                            // The start row holds the stop's own colour, and the transparency step
+                            // runs from the stop toward the target fill's transparency.
                             List<float> colorStep = CalculateStepBetweenMixedColors(stop.Color, target.ForeColor, steps);
-                            float stepTransparency = CalculateSingleStep(stop.Transparency, source.Transparency, steps);
+                            float stepTransparency = CalculateSingleStep(stop.Transparency, target.Transparency, steps);
                             colorStep.Add(stepTransparency);
                             colorStep.Add(0);
                             colorSteps.Add(colorStep);
@@ -185,21 +184,21 @@ namespace SlideAnimation2
                     }
                     else if (target.Type == Microsoft.Office.Core.MsoFillType.msoFillGradient)
                     {
-                        // Gradient stops are indexed from 1. index % (Count + 1) equals index
+                        // Gradient stops are indexed from 1. (index - 1) % Count + 1 equals index
                         // while the target has at least as many stops; with fewer target stops it
-                        // gives 0 or wraps, and index 0 is out of range for these collections.
+                        // wraps back to 1.
                         for (int index = 1; index <= source.GradientStops.Count; index++)
                         {
                             System.Drawing.Color endColor = Conversion.ColorMatcher.FromBgrHex(PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(source.GradientStops[index].Color));
                             colorSteps.Add(new List<float> { endColor.R, endColor.G, endColor.B, source.GradientStops[index].Transparency, source.GradientStops[index].Position });
 
-                            List<float> gradientStep = CalculateStepBetweenCoreColors(source.GradientStops[index].Color, target.GradientStops[(index % (target.GradientStops.Count + 1))].Color, steps);
+                            List<float> gradientStep = CalculateStepBetweenCoreColors(source.GradientStops[index].Color, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Color, steps);
 
-                            // The arguments run target then source, so the transparency and
-                            // position deltas point from the target value back toward the source,
-                            // the opposite way from the colour delta.
-                            float transparencyDelta = CalculateSingleStep(target.GradientStops[index % (target.GradientStops.Count + 1)].Transparency, source.GradientStops[index].Transparency, steps);
-                            float positionDelta = CalculateSingleStep(target.GradientStops[index % (target.GradientStops.Count + 1)].Position, source.GradientStops[index].Position, steps);
+                            // The arguments run source then target, so the transparency and
+                            // position deltas point toward the target value, the same way as the
+                            // colour delta.
+                            float transparencyDelta = CalculateSingleStep(source.GradientStops[index].Transparency, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Transparency, steps);
+                            float positionDelta = CalculateSingleStep(source.GradientStops[index].Position, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Position, steps);
                             gradientStep.Add(transparencyDelta);
                             gradientStep.Add(positionDelta);
                             colorSteps.Add(gradientStep);
@@ -241,7 +240,7 @@ namespace SlideAnimation2
                         colorSteps.Add(new List<float> { fillColor.R, fillColor.G, fillColor.B, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? visibleFill.GradientStops[index].Transparency : 1, visibleFill.GradientStops[index].Position });
                         // The delta uses the whole fill's transparency, not each stop's, while the
                         // start row uses each stop's own transparency.
-                        colorSteps.Add(new List<float> { 0, 0, 0, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? CalculateSingleStep(visibleFill.Transparency, 1, steps) : CalculateSingleStep(1, visibleFill.Transparency, steps), visibleFill.GradientStops[index].Position });
+                        colorSteps.Add(new List<float> { 0, 0, 0, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? CalculateSingleStep(visibleFill.Transparency, 1, steps) : CalculateSingleStep(1, visibleFill.Transparency, steps), 0 });
                     }
                 }
                 else
@@ -300,7 +299,7 @@ namespace SlideAnimation2
                             // Unlike the other method, this uses the core colour step for the
                             // stop-to-solid case.
                             List<float> colorStep = CalculateStepBetweenCoreColors(stop.Color, target.ForeColor, steps);
-                            float stepTransparency = CalculateSingleStep(stop.Transparency, source.Transparency, steps);
+                            float stepTransparency = CalculateSingleStep(stop.Transparency, target.Transparency, steps);
                             colorStep.Add(stepTransparency);
                             colorStep.Add(0);
                             colorSteps.Add(colorStep);
@@ -313,10 +312,10 @@ namespace SlideAnimation2
                             System.Drawing.Color endColor = Conversion.ColorMatcher.FromBgrHex(PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(source.GradientStops[index].Color));
                             colorSteps.Add(new List<float> { endColor.R, endColor.G, endColor.B, source.GradientStops[index].Transparency, source.GradientStops[index].Position });
 
-                            List<float> gradientStep = CalculateStepBetweenCoreColors(source.GradientStops[index].Color, target.GradientStops[(index % (target.GradientStops.Count + 1))].Color, steps);
+                            List<float> gradientStep = CalculateStepBetweenCoreColors(source.GradientStops[index].Color, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Color, steps);
 
-                            float transparencyDelta = CalculateSingleStep(target.GradientStops[index % (target.GradientStops.Count + 1)].Transparency, source.GradientStops[index].Transparency, steps);
-                            float positionDelta = CalculateSingleStep(target.GradientStops[index % (target.GradientStops.Count + 1)].Position, source.GradientStops[index].Position, steps);
+                            float transparencyDelta = CalculateSingleStep(source.GradientStops[index].Transparency, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Transparency, steps);
+                            float positionDelta = CalculateSingleStep(source.GradientStops[index].Position, target.GradientStops[(index - 1) % target.GradientStops.Count + 1].Position, steps);
                             gradientStep.Add(transparencyDelta);
                             gradientStep.Add(positionDelta);
                             colorSteps.Add(gradientStep);
@@ -347,7 +346,7 @@ namespace SlideAnimation2
                     {
                         System.Drawing.Color fillColor = Conversion.ColorMatcher.FromBgrHex(PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(visibleFill.GradientStops[index].Color));
                         colorSteps.Add(new List<float> { fillColor.R, fillColor.G, fillColor.B, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? visibleFill.GradientStops[index].Transparency : 1, visibleFill.GradientStops[index].Position });
-                        colorSteps.Add(new List<float> { 0, 0, 0, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? CalculateSingleStep(visibleFill.Transparency, 1, steps) : CalculateSingleStep(1, visibleFill.Transparency, steps), visibleFill.GradientStops[index].Position });
+                        colorSteps.Add(new List<float> { 0, 0, 0, source.Visible == Microsoft.Office.Core.MsoTriState.msoTrue ? CalculateSingleStep(visibleFill.Transparency, 1, steps) : CalculateSingleStep(1, visibleFill.Transparency, steps), 0 });
                     }
                 }
                 else
@@ -378,9 +377,9 @@ namespace SlideAnimation2
                 }
                 else
                 {
-                    // Only the end is visible here, yet startColor is still passed, with true
+                    // Only the end is visible here, so endColor is passed, with true
                     // selecting the fade-in direction.
-                    return CalculateFadeStepFromCoreColor(startColor, steps, true);
+                    return CalculateFadeStepFromCoreColor(endColor, steps, true);
                 }
             }
             else
@@ -404,7 +403,7 @@ namespace SlideAnimation2
                 }
                 else
                 {
-                    return CalculateFadeStepFromPowerPointColor(startColor, steps, true);
+                    return CalculateFadeStepFromPowerPointColor(endColor, steps, true);
                 }
             }
             else
@@ -418,7 +417,7 @@ namespace SlideAnimation2
         {
             if (startVisible || endVisible)
             {
-                return startVisible && endVisible ? CalculateStepBetweenCoreColors(startColor, endColor, steps) : startVisible ? CalculateFadeStepFromCoreColor(startColor, steps, false) : CalculateFadeStepFromCoreColor(startColor, steps, true);
+                return startVisible && endVisible ? CalculateStepBetweenCoreColors(startColor, endColor, steps) : startVisible ? CalculateFadeStepFromCoreColor(startColor, steps, false) : CalculateFadeStepFromCoreColor(endColor, steps, true);
             }
             else
             {
@@ -430,7 +429,7 @@ namespace SlideAnimation2
         {
             if (startVisible || endVisible)
             {
-                return startVisible && endVisible ? ComputeColorStep(startColor, endColor, steps) : startVisible ? CalculateFadeStepFromPowerPointColor(startColor, steps, false) : CalculateFadeStepFromPowerPointColor(startColor, steps, true);
+                return startVisible && endVisible ? ComputeColorStep(startColor, endColor, steps) : startVisible ? CalculateFadeStepFromPowerPointColor(startColor, steps, false) : CalculateFadeStepFromPowerPointColor(endColor, steps, true);
             }
             else
             {
