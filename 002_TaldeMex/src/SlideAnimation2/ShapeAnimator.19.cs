@@ -140,12 +140,12 @@ namespace SlideAnimation2
             }
             float rotationStep = CalculateSingleStep(startShape.Rotation, endShape.Rotation, stepCount);
             float adjustedRotation;
-            // When the two rotations are more than 180 degrees apart, 360 is added to the end
-            // rotation before the step is computed. For example, start 350 and end 10 become a
-            // target of 370.
+            // When the two rotations are more than 180 degrees apart, the end rotation is moved
+            // by 360 towards the start before the step is computed. For example, start 350 and
+            // end 10 become a target of 370.
             if (Math.Abs(startShape.Rotation - endShape.Rotation) > 180)
             {
-                adjustedRotation = 360 + endShape.Rotation;
+                adjustedRotation = endShape.Rotation > startShape.Rotation ? endShape.Rotation - 360 : 360 + endShape.Rotation;
                 rotationStep = CalculateSingleStep(startShape.Rotation, adjustedRotation, stepCount);
             }
             List<List<float>> fillSteps = new List<List<float>>();
@@ -368,10 +368,9 @@ namespace SlideAnimation2
             // start shape.
             Microsoft.Office.Interop.PowerPoint.Shapes parentShapes = PowerPointHelpers.GetParentShapes(startShape);
             Microsoft.Office.Interop.PowerPoint.TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(startShape);
-            // The start shape is the first entry in this list. The styling loop below gives it
-            // step index 1, so it is moved and restyled by one step like the copies. The end shape
-            // is never in the list while steps are applied, so it stays as it is.
-            List<Microsoft.Office.Interop.PowerPoint.Shape> stepShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>() { startShape };
+            // This list holds only the new in-between shapes. The start shape and the end shape
+            // are never in the list while steps are applied, so they stay as they are.
+            List<Microsoft.Office.Interop.PowerPoint.Shape> stepShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             for (int step = 1; step < stepCount; step++)
             {
                 // Freeform morphing needs both outlines parsed into the same number of segments.
@@ -408,7 +407,7 @@ namespace SlideAnimation2
                         }
                         if (fromSegment.SegmentType == MsoSegmentType.msoSegmentLine)
                         {
-                            builder.AddNodes(MsoSegmentType.msoSegmentLine, fromSegment.EditingType, (toSegment.Points[1].X - fromSegment.Points[1].X) / stepCount * step + fromSegment.Points[0].X, (toSegment.Points[1].Y - fromSegment.Points[1].Y) / stepCount * step + fromSegment.Points[0].Y, 0, 0, 0, 0);
+                            builder.AddNodes(MsoSegmentType.msoSegmentLine, fromSegment.EditingType, (toSegment.Points[1].X - fromSegment.Points[1].X) / stepCount * step + fromSegment.Points[1].X, (toSegment.Points[1].Y - fromSegment.Points[1].Y) / stepCount * step + fromSegment.Points[1].Y, 0, 0, 0, 0);
                         }
                         else
                         {
@@ -430,9 +429,9 @@ namespace SlideAnimation2
                     }
                 }
             }
-            // The step index is 1-based and runs over every collected shape. With four entries and
-            // a centre step of 25 from x = 100 to x = 200, the shapes land at 125, 150, 175 and
-            // 200. A copy that could not be pasted is absent from the list, so later shapes shift
+            // The step index is 1-based and runs over every collected shape. With three entries and
+            // a centre step of 25 from x = 100 to x = 200, the shapes land at 125, 150 and
+            // 175. A copy that could not be pasted is absent from the list, so later shapes shift
             // down one index.
             for (int stepIndex = 1; stepIndex <= stepShapes.Count; stepIndex++)
             {
@@ -515,11 +514,11 @@ namespace SlideAnimation2
                                     stopPosition = stopPosition + fillSteps[stopIndex][4] * stepIndex;
                                     float newTransparency = stopTransparency + fillSteps[stopIndex][3] * stepIndex;
                                     int stopRgb = ColorMatcher.ClampToHex((int)(stopColor.R + fillSteps[stopIndex][0] * stepIndex), (int)(stopColor.G + fillSteps[stopIndex][1] * stepIndex), (int)(stopColor.B + fillSteps[stopIndex][2] * stepIndex));
-                                    if (stepIndex < stepShape.Fill.GradientStops.Count)
+                                    if (stopIndex / 2 < stepShape.Fill.GradientStops.Count)
                                     {
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Position = stopPosition;
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Color.RGB = stopRgb;
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Transparency = newTransparency;
+                                        stepShape.Fill.GradientStops[stopIndex / 2 + 1].Position = stopPosition;
+                                        stepShape.Fill.GradientStops[stopIndex / 2 + 1].Color.RGB = stopRgb;
+                                        stepShape.Fill.GradientStops[stopIndex / 2 + 1].Transparency = newTransparency;
                                     }
                                     else
                                     {
@@ -571,15 +570,15 @@ namespace SlideAnimation2
                                     textStopPosition = textStopPosition + textFillSteps[textStopIndex][4] * stepIndex;
                                     float textNewTransparency = textStopTransparency + textFillSteps[textStopIndex][3] * stepIndex;
                                     int textStopRgb = ColorMatcher.ClampToHex((int)(textStopColor.R + textFillSteps[textStopIndex][0] * stepIndex), (int)(textStopColor.G + textFillSteps[textStopIndex][1] * stepIndex), (int)(textStopColor.B + textFillSteps[textStopIndex][2] * stepIndex));
-                                    if (stepIndex < stepShape.Fill.GradientStops.Count)
+                                    if (textStopIndex / 2 < stepShape.TextFrame2.TextRange.Font.Fill.GradientStops.Count)
                                     {
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Position = textStopPosition;
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Color.RGB = textStopRgb;
-                                        stepShape.Fill.GradientStops[stepIndex + 1].Transparency = textNewTransparency;
+                                        stepShape.TextFrame2.TextRange.Font.Fill.GradientStops[textStopIndex / 2 + 1].Position = textStopPosition;
+                                        stepShape.TextFrame2.TextRange.Font.Fill.GradientStops[textStopIndex / 2 + 1].Color.RGB = textStopRgb;
+                                        stepShape.TextFrame2.TextRange.Font.Fill.GradientStops[textStopIndex / 2 + 1].Transparency = textNewTransparency;
                                     }
                                     else
                                     {
-                                        stepShape.Fill.GradientStops.Insert(textStopRgb, textStopPosition, textNewTransparency);
+                                        stepShape.TextFrame2.TextRange.Font.Fill.GradientStops.Insert(textStopRgb, textStopPosition, textNewTransparency);
                                     }
                                 }
                             }
@@ -689,7 +688,7 @@ namespace SlideAnimation2
                 }
                 try
                 {
-                    if (glowRadiusSteps.Count > 1 && !GeometryHelper.FloatApproxEqual(glowRadiusSteps[0], 0, 0.00001f) || glowTransparencySteps.Count > 1 && !GeometryHelper.FloatApproxEqual(glowTransparencySteps[0], 0, 0.00001f))
+                    if (glowRadiusSteps.Count > 1 && !GeometryHelper.FloatApproxEqual(glowRadiusSteps[0], 0, 0.00001f) || glowTransparencySteps.Count > 1 && !GeometryHelper.FloatApproxEqual(glowTransparencySteps[0], 0, 0.00001f) || glowColorSteps.Count > 0)
                     {
                         // A glow counts as present only when its radius is above zero, so the base
                         // colour comes from the shape whose radius is positive.
@@ -837,6 +836,8 @@ namespace SlideAnimation2
                     }
                 }
             }
+            // The start shape leads the list again for the stacking order and the fades below.
+            stepShapes.Insert(0, startShape);
             // The end shape's stacking order is set to match the last step shape's.
             if (stepShapes.Count > 0)
             {
