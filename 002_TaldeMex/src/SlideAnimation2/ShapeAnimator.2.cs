@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Core;
@@ -63,9 +64,9 @@ namespace SlideAnimation2
                     PointF point = GeometryHelper.GetShapeCenter(shape);
                     // Motion paths use slide-relative units: the offset from this shape's centre
                     // to the last shape's centre, divided by slide width and height. A 192-point
-                    // move on a 960-wide slide becomes 0.2. The numbers come from the current
-                    // culture, so a comma decimal separator would change the path text.
-                    string path = string.Format("M 0 0 E {0} {1}", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
+                    // move on a 960-wide slide becomes 0.2. The numbers are written with the
+                    // invariant culture, so the decimal separator is always a period.
+                    string path = string.Format(CultureInfo.InvariantCulture, "M 0 0 E {0} {1}", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
                     var efd = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectZoom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
                     if (isFirstLevelDown)
                     {
@@ -131,10 +132,10 @@ namespace SlideAnimation2
                     float width = redoShape.Width / toShape.Width * 100;
                     float height = redoShape.Height / toShape.Height * 100;
 
-                    // Path from the target's centre toward the first shape's centre. Used with
+                    // Path from the first shape's centre back to the target's centre. Used with
                     // isExit false, so the target appears out of the first shape and comes back to
                     // its own place.
-                    string path = string.Format("M 0 0 E {0} {1}", (redoPoint.X - toPoint.X) / slideSize.Width, (redoPoint.Y - toPoint.Y) / slideSize.Height);
+                    string path = string.Format(CultureInfo.InvariantCulture, "M {0} {1} L 0 0 E", (redoPoint.X - toPoint.X) / slideSize.Width, (redoPoint.Y - toPoint.Y) / slideSize.Height);
                     var effect = AddFadeMotionScaleEffect(slide, toShape, path, width, height, false);
                     var connector = slide.Shapes.AddLine(redoPoint.X, redoPoint.Y, toPoint.X, toPoint.Y);
                     var d = (float)GeometryHelper.GetAngleDegrees(redoPoint,toPoint);
@@ -230,7 +231,7 @@ namespace SlideAnimation2
                 var point = GeometryHelper.GetShapeCenter(shapes[i]);
                 float width = temShape.Width / shapes[i].Width * 100;
                 float height = temShape.Height / shapes[i].Height * 100;
-                string path = string.Format("M 0 0 E {0} {1}", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
+                string path = string.Format(CultureInfo.InvariantCulture, "M {0} {1} L 0 0 E", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
                 var effect = AddFadeMotionScaleEffect(slide, shapes[i], path, width, height, false);
                 // Only the first reversed step waits for a click; the later ones follow on
                 // automatically.
@@ -422,7 +423,7 @@ namespace SlideAnimation2
                 PointF point = GeometryHelper.GetShapeCenter(list[i]);
                 float width = endShape.Width / list[i].Width * 100;
                 float height = endShape.Height / list[i].Height * 100;
-                string path = string.Format("M 0 0 E {0} {1}", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
+                string path = string.Format(CultureInfo.InvariantCulture, "M 0 0 E {0} {1}", (toPoint.X - point.X) / slideSize.Width, (toPoint.Y - point.Y) / slideSize.Height);
                 var effect = AddFadeMotionScaleEffect(slide, list[i], path, width, height);
                 // With isFirstLevelDown, only the first source shape gets a connecting line. Any
                 // line carried in through exitShape is wiped out first, using the direction also
