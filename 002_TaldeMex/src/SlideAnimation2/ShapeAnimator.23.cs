@@ -434,15 +434,15 @@ namespace SlideAnimation2
                                 animationPoint = animationBehavior.PropertyEffect.Points.Add();
                                 animationPoint.Time = 1f;
                                 animationPoint.Value = 1;
-                                animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
+                                animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeScale);
                                 animationBehavior.Timing.Duration = 0.999f;
                                 animationBehavior.Timing.TriggerDelayTime = 0.001f;
                                 animationBehavior.ScaleEffect.FromX = 500f;
                                 animationBehavior.ScaleEffect.FromY = 500f;
-                                animationBehavior.ScaleEffect.FromX = 100f;
-                                animationBehavior.ScaleEffect.FromY = 100f;
+                                animationBehavior.ScaleEffect.ToX = 100f;
+                                animationBehavior.ScaleEffect.ToY = 100f;
                                 animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
-                                animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
+                                animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
                                 animationBehavior.Timing.Duration = 0.714f;
                                 // The delay plus the duration add up to the effect length: 0.286 +
                                 // 0.714 = 1.0 s. This movement therefore finishes with the effect.
