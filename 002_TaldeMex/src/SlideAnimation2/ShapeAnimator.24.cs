@@ -82,7 +82,7 @@ namespace SlideAnimation2
                                          Dialogs3.MessageDisplay.MessageIcon.Information,
                                          "", false);
                 }
-                else
+                else if (list.Count == 1)
                 {
                     Dialogs3.MessageDisplay.Show2("Only slide duration: " + list[0].ToString("0.0") + "s.", null,
                                          Resources3.StringTable.GetString2(55902),
