@@ -64,8 +64,12 @@ namespace SlideAnimation2
 
             foreach (KeyValuePair<string, int> kvp in numbers)
             {
-                // A digit run above int.MaxValue makes this conversion throw an OverflowException.
-                int curInt = System.Convert.ToInt32(kvp.Key);
+                // A digit run above int.MaxValue cannot be converted and is skipped.
+                int curInt;
+                if (!int.TryParse(kvp.Key, out curInt))
+                {
+                    continue;
+                }
                 int intMaxLength = 1;
 
                 // This is the pad width that keeps every entry the same length. For 42 the entries
@@ -179,7 +183,7 @@ namespace SlideAnimation2
                 
                 
                 // Copy the Current Position of the Numbers
-                TextRange curTr = tr.Characters(startIndex, endIndex - startIndex);
+                TextRange curTr = tr.Characters(startIndex + 1, endIndex - startIndex);
 
                 PointF curPt = new PointF(
                          (curTr.BoundLeft + (float)(curTr.BoundWidth / 2)),
@@ -354,13 +358,13 @@ namespace SlideAnimation2
             PointF currLocation = GeometryHelper.GetShapeCenter(s);
             
             float currDist = (float)5;
-            // Half the diagonal is used as the ring's inner diameter. A 100 x 60 shape gives about
-            // 58.3, so the oval is 58.3 + 2 * 5 = 68.3 wide. A square uses its own width instead,
+            // The full diagonal is used as the ring's inner diameter. A 100 x 60 shape gives about
+            // 116.6, so the oval is 116.6 + 2 * 5 = 126.6 wide. A square uses its own width instead,
             // so 100 x 100 gives a 110 oval.
             float radius = (float)(
                 Math.Sqrt(
                     Math.Pow(s.Width, 2) +
-                    Math.Pow(s.Height, 2)) / 2);
+                    Math.Pow(s.Height, 2)));
 
             if (s.Width == s.Height)
             {
