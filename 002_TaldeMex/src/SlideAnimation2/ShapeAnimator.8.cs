@@ -205,11 +205,12 @@ internal partial class ShapeAnimator
            float x = corect.Left;
             for (int n = 0; n < rszs.Count; n++)
             {
-                var curItem = Indexes.ElementAt(n);
+                var curItem = Indexes.First(kv => (kv.Value + 1) % stMiddle.Count == n);
                 Shape f = curItem.Key;
                 SizeF sz = rszs[f];
                 Effect ef = effs[f];
-                float fleft = lefts[f];
+                // The gap stays with slot n, so it is read from the shape that first held it.
+                float fleft = lefts[stMiddle[n].Shape];
                 x += fleft + sz.Width / 2;
 
                 // The X move is measured from the shape's current center and given as a fraction
@@ -217,7 +218,7 @@ internal partial class ShapeAnimator
                 GetInstance().AddPropertyBehavior(ef.Behaviors, MsoAnimProperty.msoAnimX, Resources3.StringTable.GetString2(56346),
             Resources3.StringTable.GetString2(57216) + ((x - f.Left - f.Width / 2) / page_size.Width).ToString(), 0.5f, 0f);
 
-                x += fleft + sz.Width / 2;
+                x += sz.Width / 2;
             }
 
             // ROTATE INDEXES
