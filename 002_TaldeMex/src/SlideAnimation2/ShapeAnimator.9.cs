@@ -315,6 +315,7 @@ public void MergeSlides (SlideRange slides)
             {
                 Slide firstSlide = comSlides[0];
                 var firstSlideShapeRange = firstSlide.Shapes.Range(Missing.Value);
+                bool[] copyFailed = new bool[comSlides.Count];
 
                 // For each later slide, the shapes that are currently the latest on the first
                 // slide are hidden first. Only then are the next slide's shapes pasted. Each
@@ -342,19 +343,21 @@ public void MergeSlides (SlideRange slides)
                         }
                     }
 
-                    // A failure to copy one slide is ignored, and merging carries on with the next
-                    // slide.
+                    // A failure to copy one slide leaves that slide in place, and merging carries on
+                    // with the next slide.
                     try
                     {
                         var shapeRange = comSlides[i].Shapes.Range(Missing.Value);
                         var geometry = GeometryHelper.GetShapeRangeBounds(shapeRange,1,1);
 
                         // Pasting can shift positions. The paste result becomes the set to hide on
-                        // the next pass. If it is null, that set keeps the shapes from before.
-                        firstSlideShapeRange = PowerPointHelper2.PasteShapeRangeToSlide(firstSlide, shapeRange);
+                        // the next pass. If it is null, that set keeps the shapes from before and
+                        // the slide counts as not copied.
+                        var pastedRange = PowerPointHelper2.PasteShapeRangeToSlide(firstSlide, shapeRange);
 
-                        if (firstSlideShapeRange != null)
+                        if (pastedRange != null)
                         {
+                            firstSlideShapeRange = pastedRange;
                             var fsGeo = GeometryHelper.GetShapeRangeBounds(firstSlideShapeRange,1,1);
 
                             // This offset is the difference between the pasted bounds and the
@@ -368,11 +371,16 @@ public void MergeSlides (SlideRange slides)
                                 item.Top -= ofse.Height;
                             }
                         }
+                        else
+                        {
+                            copyFailed[i] = true;
+                        }
 
 
                     }
                     catch (System.Exception e)
                     {
+                        copyFailed[i] = true;
                     }
 
                 }
@@ -381,7 +389,10 @@ public void MergeSlides (SlideRange slides)
                 // comSlides stay valid during the loop.
                 for (int i = 1; i < comSlides.Count; i++)
                 {
-                    comSlides[i].Delete();
+                    if (!copyFailed[i])
+                    {
+                        comSlides[i].Delete();
+                    }
                 }
             }
         }
