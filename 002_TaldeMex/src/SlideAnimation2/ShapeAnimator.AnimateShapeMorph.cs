@@ -217,7 +217,7 @@ namespace SlideAnimation2 {
             if (Math.Abs(ss.Rotation - es.Rotation) > 180)
             {
 
-                float adjustedRotation = (360 + es.Rotation);
+                float adjustedRotation = es.Rotation > ss.Rotation ? (es.Rotation - 360) : (360 + es.Rotation);
                 rotation = CalculateSingleStep(ss.Rotation, adjustedRotation, steps);
             }
 
@@ -244,7 +244,7 @@ namespace SlideAnimation2 {
             {
                 if (ss.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue || es.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue)
                 {
-                    ComputeFillBlendCore(ss.TextFrame2.TextRange.Font.Fill, es.TextFrame2.TextRange.Font.Fill, steps, ref transparency, ref gradientChange, ref textureR2, ref textureV2, ref textureX2, ref textureY2);
+                    ComputeFillBlendCore(ss.TextFrame2.TextRange.Font.Fill, es.TextFrame2.TextRange.Font.Fill, steps, ref textureTr, ref gradientChange, ref textureR2, ref textureV2, ref textureX2, ref textureY2);
                 }
             }
 
@@ -585,13 +585,13 @@ namespace SlideAnimation2 {
                                         float stopPos = colorChange[k][4];
                                         k++;
                                         float lPos = stopPos + (colorChange[k][4] * i);
-                                        float alp = stopPos + (colorChange[k][3] * i);
+                                        float alp = alpha + (colorChange[k][3] * i);
                                         int col = ColorMatcher.ClampToHex((int)(color.R + (colorChange[k][0] * i)), (int)(color.G + (colorChange[k][1] * i)), (int)(color.B + (colorChange[k][2] * i)));
-                                        if (i < shape.Fill.GradientStops.Count)
+                                        if (k / 2 < shape.Fill.GradientStops.Count)
                                         {
-                                            shape.Fill.GradientStops[i + 1].Position = lPos;
-                                            shape.Fill.GradientStops[i + 1].Color.RGB = col;
-                                            shape.Fill.GradientStops[i + 1].Transparency = alp;
+                                            shape.Fill.GradientStops[k / 2 + 1].Position = lPos;
+                                            shape.Fill.GradientStops[k / 2 + 1].Color.RGB = col;
+                                            shape.Fill.GradientStops[k / 2 + 1].Transparency = alp;
                                         }
                                         else
                                         {
@@ -634,17 +634,17 @@ namespace SlideAnimation2 {
                                         float stopPos = gradientChange[k][4];
                                         k++;
                                         float lPos = stopPos + (gradientChange[k][4] * i);
-                                        float alp = stopPos + (gradientChange[k][3] * i);
+                                        float alp = alpha + (gradientChange[k][3] * i);
                                         int col = ColorMatcher.ClampToHex((int)(color.R + (gradientChange[k][0] * i)), (int)(color.G + (gradientChange[k][1] * i)), (int)(color.B + (gradientChange[k][2] * i)));
-                                        if (i < shape.Fill.GradientStops.Count)
+                                        if (k / 2 < shape.TextFrame2.TextRange.Font.Fill.GradientStops.Count)
                                         {
-                                            shape.Fill.GradientStops[i + 1].Position = lPos;
-                                            shape.Fill.GradientStops[i + 1].Color.RGB = col;
-                                            shape.Fill.GradientStops[i + 1].Transparency = alp;
+                                            shape.TextFrame2.TextRange.Font.Fill.GradientStops[k / 2 + 1].Position = lPos;
+                                            shape.TextFrame2.TextRange.Font.Fill.GradientStops[k / 2 + 1].Color.RGB = col;
+                                            shape.TextFrame2.TextRange.Font.Fill.GradientStops[k / 2 + 1].Transparency = alp;
                                         }
                                         else
                                         {
-                                            shape.Fill.GradientStops.Insert(col, lPos, alp, -1);
+                                            shape.TextFrame2.TextRange.Font.Fill.GradientStops.Insert(col, lPos, alp, -1);
 
                                         }
 
@@ -655,7 +655,7 @@ namespace SlideAnimation2 {
                         }
                         else if (!GeometryHelper.FloatApproxEqual(textureTr, 0, 0.00001f) && shape.HasTextFrame == MsoTriState.msoTrue)
                         {
-                            shape.TextFrame2.TextRange.Font.Fill.Transparency = (ss.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue ? ss.TextFrame2.TextRange.Font.Fill.Transparency : es.TextFrame2.TextRange.Font.Fill.Transparency) + transparency * i;
+                            shape.TextFrame2.TextRange.Font.Fill.Transparency = (ss.TextFrame2.TextRange.Font.Fill.Visible == MsoTriState.msoTrue ? ss.TextFrame2.TextRange.Font.Fill.Transparency : es.TextFrame2.TextRange.Font.Fill.Transparency) + textureTr * i;
                         }
                     }
                     catch { }
@@ -732,7 +732,7 @@ namespace SlideAnimation2 {
                     catch { }
                     try
                     {
-                        if ((glowRadius.Count > 1 && !GeometryHelper.FloatApproxEqual(glowRadius[0], 0, 0.00001f)) || (glowTransparency.Count > 1 && !GeometryHelper.FloatApproxEqual(glowTransparency[0], 0, 0.00001f)))
+                        if ((glowRadius.Count > 1 && !GeometryHelper.FloatApproxEqual(glowRadius[0], 0, 0.00001f)) || (glowTransparency.Count > 1 && !GeometryHelper.FloatApproxEqual(glowTransparency[0], 0, 0.00001f)) || glowColors.Count > 0)
                         {
                             // The glow base colour is taken from the side whose radius is above 0,
                             // ss first.
