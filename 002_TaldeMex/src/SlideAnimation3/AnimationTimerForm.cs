@@ -39,6 +39,7 @@ namespace SlideAnimation3
         private SlideFrameAnimation.FrameAnimationBuilder currentItem;
 
         private bool isRunning;
+        private volatile Thread workerThread;
         private SynchronizationContext synContext;
         private readonly object thisLock = new object();
 
@@ -50,6 +51,7 @@ namespace SlideAnimation3
         public AnimationTimerForm()
         {
             InitializeComponent();
+            synContext = new WindowsFormsSynchronizationContext();
         }
 
         /// <summary>
@@ -78,6 +80,7 @@ namespace SlideAnimation3
             sw2.Start();
 
             _sectiontimer.Site = this.Site;
+            _sectiontimer.SynchronizingObject = this;
             _sectiontimer.Interval = 40;
             _sectiontimer.AutoReset = true;
             _sectiontimer.Enabled = true;
@@ -188,13 +191,14 @@ namespace SlideAnimation3
                 case 1:
                     {
                         StopWorker();
-                        // Pausing here stops the worker and folds both stopwatches into the saved
-                        // totals, but CurrentState stays 1, so OnTimerTick keeps adding the
-                        // stopped stopwatches' elapsed time on top of the totals.
+                        // Pausing here stops the worker, folds both stopwatches into the saved
+                        // totals and moves to the paused state, so OnTimerTick shows the frozen
+                        // totals.
                         TotalElapsed = TotalElapsed + sw2.Elapsed.TotalSeconds;
                         SlideElapsed = SlideElapsed + sw.Elapsed.TotalSeconds;
                         sw2.Stop();
                         sw.Stop();
+                        CurrentState = 2;
                         break;
                     }
             }
@@ -294,6 +298,7 @@ namespace SlideAnimation3
                 // A background thread does not keep the process alive if the form goes away
                 // without StopWorker being called.
                 thread.IsBackground = true;
+                workerThread = thread;
                 thread.Start();
             }
         }
@@ -328,7 +333,7 @@ namespace SlideAnimation3
             // The loop polls the PowerPoint selection about every 150 ms until StopWorker clears
             // the flag. The flag is read without the lock, so a stop takes effect only at the next
             // check.
-            while(IsWorkerRunning())
+            while(IsWorkerRunning() && Thread.CurrentThread == workerThread)
             {
                 SendOrPostCallback callback = new SendOrPostCallback(refreshSelection);
 
@@ -337,9 +342,8 @@ namespace SlideAnimation3
                     synContext = new SynchronizationContext();
                 }
 
-                // The posted callback runs on a plain SynchronizationContext, which queues it to
-                // the thread pool rather than the UI thread, so refreshSelection and the control
-                // updates it makes run off the form's thread.
+                // The posted callback runs through the context captured when the form was built,
+                // so refreshSelection and the control updates it makes run on the form's thread.
                 synContext?.Post(callback, null);
                 Thread.Sleep(150);
                 System.Windows.Forms.Application.DoEvents();
@@ -456,6 +460,11 @@ namespace SlideAnimation3
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                StopWorker();
+                _sectiontimer.Dispose();
             }
             base.Dispose(disposing);
         }
