@@ -143,6 +143,7 @@ namespace SlideClipper
                 g.DrawLine(p, p_2, p_3);
                 g.DrawLine(p, p_3, p_4);
                 g.DrawLine(p, p_1, p_4);
+                p.Dispose();
             }
 
             // The crosshair marker is hidden while a drag is in progress.
@@ -173,10 +174,18 @@ namespace SlideClipper
                 g.DrawLine(p2, p2_1, p2_2);
                 g.DrawLine(p2, p3_1, p3_2);
                 g.DrawLine(p2, p4_1, p4_2);
+                p_drawlogo.Dispose();
             }
 
             g.Dispose();
+            p2.Dispose();
+            vertextBrush.Dispose();
+            Image oldImage = pictureBox.Image;
             pictureBox.Image = img;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
         }
 
         /// <summary>
@@ -352,7 +361,7 @@ namespace SlideClipper
                 // that the strips cut the frame into.
                 if (c.U4jhz6gtL5v(SyvoMex.ClipType.ctXor, solution, SyvoMex.PolyFillType.pftNonZero, SyvoMex.PolyFillType.pftNonZero))
                 {
-                    if (Convert.ToSingle(offsetBox.Text) != 0)
+                    if (offsetCheckBox.Checked && Convert.ToSingle(offsetBox.Text) != 0)
                     {
                         float num =
                     Convert.ToSingle(offsetBox.Text);
