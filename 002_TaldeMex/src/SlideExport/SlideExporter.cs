@@ -295,35 +295,48 @@ namespace SlideExport
 
 				string url = SettingsLoader.GetStartText();
 
-				// The POST uses a 5000 ms timeout. A null response leaves baseResult true, so the
-				// method reports success without any server confirmation.
+				// The POST uses a 5000 ms timeout. A null response is reported as a failure.
 				object response = RequestHelper.PostSignedParams(url, postdata, null, 5000, "", Encoding.UTF8, null, true, true, true);
 				if (response != null)
 				{
 					Stream data = SlideExporter.ReadResponseContent(response);
-					if (data != null)
+					try
 					{
-						StreamReader myStreamReader = new StreamReader(data, Encoding.GetEncoding(StringTable.GetString2(71922)));
-						string BlogPage = myStreamReader.ReadToEnd();
-						Dictionary<string, object> jObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(BlogPage);
-						int code = 0;
-						// Both the message key and the code key must be in the reply. A missing
-						// key throws here, and this part is outside any try block.
-						string msg = jObject[StringTable.GetString2(77978)].ToString();
-						if (int.TryParse(jObject[StringTable.GetString2(112644)].ToString(), out code) && code == 200)
+						if (data != null)
 						{
-							baseResult = (BaseResult)true;
-						}
-						else
-						{
-							baseResult = new BaseResult(false, msg, code);
+							StreamReader myStreamReader = new StreamReader(data, Encoding.GetEncoding(StringTable.GetString2(71922)));
+							string BlogPage = myStreamReader.ReadToEnd();
+							Dictionary<string, object> jObject = JsonConvert.DeserializeObject<Dictionary<string, object>>(BlogPage);
+							int code = 0;
+							// Both the message key and the code key must be in the reply. A missing
+							// key throws here, and the catch below reports a failed result.
+							string msg = jObject[StringTable.GetString2(77978)].ToString();
+							if (int.TryParse(jObject[StringTable.GetString2(112644)].ToString(), out code) && code == 200)
+							{
+								baseResult = (BaseResult)true;
+							}
+							else
+							{
+								baseResult = new BaseResult(false, msg, code);
+							}
 						}
 					}
-					((IDisposable)response).Dispose();
-					if (data != null)
+					catch (Exception ex)
 					{
-						data.Close();
+						baseResult = new BaseResult(false, ex.Message, ex);
 					}
+					finally
+					{
+						((IDisposable)response).Dispose();
+						if (data != null)
+						{
+							data.Close();
+						}
+					}
+				}
+				else
+				{
+					baseResult = (BaseResult)false;
 				}
 			}
 			return baseResult;

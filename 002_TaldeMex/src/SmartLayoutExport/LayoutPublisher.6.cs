@@ -494,30 +494,40 @@ namespace SmartLayoutExport
 						progress(85);
 					}
 					Stream responseStream = response.GetResponseStream();
-					if (responseStream != null)
+					try
 					{
-						StreamReader reader = new StreamReader(responseStream, Encoding.GetEncoding(StringTable.GetString2(71922)));
-						string json = reader.ReadToEnd();
+						if (responseStream != null)
+						{
+							StreamReader reader = new StreamReader(responseStream, Encoding.GetEncoding(StringTable.GetString2(71922)));
+							string json = reader.ReadToEnd();
 
-						Dictionary<string, object> values = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
-						int code = 0;
-						string message = values[StringTable.GetString2(77978)].ToString();
-						// Only a code of 200 counts as success; otherwise the server message and
-						// code are returned. A missing key throws here and the exception is not
-						// caught.
-						if (int.TryParse(values[StringTable.GetString2(112644)].ToString(), out code) && code == 200)
-						{
-							result = true;
-						}
-						else
-						{
-							result = new SyvoMex.BaseResult(false, message, code);
+							Dictionary<string, object> values = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
+							int code = 0;
+							string message = values[StringTable.GetString2(77978)].ToString();
+							// Only a code of 200 counts as success; otherwise the server message and
+							// code are returned. A missing key throws here, and the catch below
+							// reports a failed result.
+							if (int.TryParse(values[StringTable.GetString2(112644)].ToString(), out code) && code == 200)
+							{
+								result = true;
+							}
+							else
+							{
+								result = new SyvoMex.BaseResult(false, message, code);
+							}
 						}
 					}
-					((IDisposable)response).Dispose();
-					if (responseStream != null)
+					catch (Exception ex)
 					{
-						responseStream.Close();
+						result = new SyvoMex.BaseResult(false, ex.Message, ex);
+					}
+					finally
+					{
+						((IDisposable)response).Dispose();
+						if (responseStream != null)
+						{
+							responseStream.Close();
+						}
 					}
 				}
 			}

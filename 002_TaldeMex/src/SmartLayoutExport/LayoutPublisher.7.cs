@@ -271,36 +271,46 @@ namespace SmartLayoutExport
 
                     System.IO.Stream stream = response30.GetResponseStream();
 
-                    if (stream != null)
+                    try
                     {
-                        StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
-
-                        string redata = reader.ReadToEnd();
-
-                        // The reply must be a JSON object with both returnInfo and returnCode; a
-                        // missing key throws KeyNotFoundException, which is not caught here and
-                        // leaves the method.
-                        Dictionary<string, object> resp = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(redata);
-
-                        int returncode = 0;
-                        string returnInfo = resp["returnInfo"].ToString();
-                        // Only a returnCode of exactly 200 counts as success; any other code, or
-                        // one that does not parse, becomes a failed result carrying returnInfo and
-                        // the code.
-                        if (int.TryParse(resp["returnCode"].ToString(), out returncode) && returncode == 200)
+                        if (stream != null)
                         {
-                            result = true;
-                        }
-                        else
-                        {
-                            result = new BaseResult(false, returnInfo, returncode);
+                            StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
+
+                            string redata = reader.ReadToEnd();
+
+                            // The reply must be a JSON object with both returnInfo and returnCode; a
+                            // missing key throws KeyNotFoundException, and the catch below reports a
+                            // failed result.
+                            Dictionary<string, object> resp = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(redata);
+
+                            int returncode = 0;
+                            string returnInfo = resp["returnInfo"].ToString();
+                            // Only a returnCode of exactly 200 counts as success; any other code, or
+                            // one that does not parse, becomes a failed result carrying returnInfo and
+                            // the code.
+                            if (int.TryParse(resp["returnCode"].ToString(), out returncode) && returncode == 200)
+                            {
+                                result = true;
+                            }
+                            else
+                            {
+                                result = new BaseResult(false, returnInfo, returncode);
+                            }
                         }
                     }
-                    ((IDisposable)response30).Dispose();
-
-                    if (stream != null)
+                    catch (Exception ex)
                     {
-                        stream.Close();
+                        result = new BaseResult(false, ex.Message, ex);
+                    }
+                    finally
+                    {
+                        ((IDisposable)response30).Dispose();
+
+                        if (stream != null)
+                        {
+                            stream.Close();
+                        }
                     }
                 }                
             }

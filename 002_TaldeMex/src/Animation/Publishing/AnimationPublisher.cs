@@ -556,32 +556,47 @@ namespace Animation.Publishing
                 {"desc", request.GetCategory() == "暂时没有描述" ? "" : request.GetCategory()}
                 };
                 // Only a JSON body with code 200 counts as success. Any other code is returned as
-                // a failure carrying the server's msg and the code.
+                // a failure carrying the server's msg and the code; no response, or a reply that
+                // cannot be read, is a failure too.
                 dynamic response = RequestHelper.PostSignedParams(SettingsLoader.GetPublishUrl(), parameters, null, 5000, "", Encoding.UTF8, null, true, true, true);
                 if (response != null)
                 {
                     Stream responseStream = response.GetResponseStream();
-                    if (responseStream != null)
+                    try
                     {
-                        StreamReader reader = new StreamReader(responseStream, Encoding.GetEncoding("utf-8"));
-                        string content = reader.ReadToEnd();
-                        var json = JsonConvert.DeserializeObject<Dictionary<string, object>>(content);
-                        int code = 0;
-                        string message = json["msg"].ToString();
-                        if (int.TryParse(json["code"].ToString(), out code) && code == 200)
+                        if (responseStream != null)
                         {
-                            result = true;
-                        }
-                        else
-                        {
-                            result = new SyvoMex.BaseResult(false, message, code);
+                            StreamReader reader = new StreamReader(responseStream, Encoding.GetEncoding("utf-8"));
+                            string content = reader.ReadToEnd();
+                            var json = JsonConvert.DeserializeObject<Dictionary<string, object>>(content);
+                            int code = 0;
+                            string message = json["msg"].ToString();
+                            if (int.TryParse(json["code"].ToString(), out code) && code == 200)
+                            {
+                                result = true;
+                            }
+                            else
+                            {
+                                result = new SyvoMex.BaseResult(false, message, code);
+                            }
                         }
                     }
-                    ((IDisposable)response).Dispose();
-                    if (responseStream != null)
+                    catch (Exception ex)
                     {
-                        responseStream.Close();
+                        result = new SyvoMex.BaseResult(false, ex.Message, ex);
                     }
+                    finally
+                    {
+                        ((IDisposable)response).Dispose();
+                        if (responseStream != null)
+                        {
+                            responseStream.Close();
+                        }
+                    }
+                }
+                else
+                {
+                    result = false;
                 }
             }
             // Cleanup runs on every path that reaches this point, success or failure. Deletion
