@@ -401,10 +401,10 @@ namespace SlideGallery.Controls
                 string str4 = text;
                 GeometryHelper.TruncateTextToFit(this.TitleLabel.Width, ref str, this.TitleLabel.Font, null);
                 GeometryHelper.TruncateTextToFit(this.DetailLabel.Width, ref str4, this.DetailLabel.Font, null);
-                // Drops the first character of the truncated title string, so the text shown
-                // starts one character after the prefix it was built with; truncation is measured
+                // Drops the four-character prefix from the truncated title string, so the text shown
+                // starts right after the prefix it was built with; truncation is measured
                 // on the longer string, so the label gets a little spare width.
-                str = str.Substring(1, str.Length - 1);
+                str = (str.Length > 4) ? str.Substring(4) : "";
                 this.TitleLabel.Text = $"{str}";
                 this.TitleLabel.Tag = item.PowerPointShape;
                 this.DetailLabel.Text = $"({str4})";
