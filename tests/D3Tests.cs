@@ -126,6 +126,32 @@ namespace Tests
         }
 
         [Fact]
+        public void StyleWindowGridLeavesTheShapesWhereTheyAreWhenTheOutlineHasNoFill()
+        {
+            // The window is made once a session and the clean-up disposes it: this test opens a new one and puts the
+            // session's back.
+            FieldInfo shared = typeof(Office.TextStyling.FontAccessor).GetField("SharedInstance", BindingFlags.Static | BindingFlags.NonPublic);
+            object sessions = shared.GetValue(null);
+            shared.SetValue(null, Activator.CreateInstance(typeof(Office.TextStyling.FontAccessor), true));
+            try
+            {
+                // The last selected shape is the outline whose points the grid takes; without a fill it has none.
+                oval.Fill.Visible = MsoTriState.msoFalse;
+                var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");
+                Field<StyledTabControls.StyledTabControl>(form, "mainTabControl").SelectTabByIndex(2);
+                Field<RadioButton>(form, "gridArrangeRadio").Checked = true;
+
+                Click(form, "distributionSelector");
+
+                Assert.Equal(new[] { 100f, 350f }, new[] { rectangle.Left, oval.Left });
+            }
+            finally
+            {
+                shared.SetValue(null, sessions);
+            }
+        }
+
+        [Fact]
         public void MeshDesignerPlacesItsTrianglesOnTheSlide()
         {
             // The names translator reads its dictionary from the file that this setting names.

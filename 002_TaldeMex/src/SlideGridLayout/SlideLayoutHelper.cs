@@ -360,9 +360,10 @@ namespace SlideGridLayout
             List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             // The outer loop repeats over the sources until the copy count reaches the cell count.
             // If no source produces any copy, for example when every text shape splits into zero
-            // ranges, this loop never ends.
+            // ranges, nothing is arranged.
             while (list3.Count < list.Count)
             {
+                int copiesBefore = list3.Count;
                 bool flag3 = false;
                 for (int l = 0; l < list2.Count; l++)
                 {
@@ -418,6 +419,10 @@ namespace SlideGridLayout
                 if (flag3)
                 {
                     break;
+                }
+                if (list3.Count == copiesBefore)
+                {
+                    return;
                 }
             }
             // Copies and cells pair up by index. The aspect lock is lifted so that Width and
@@ -505,9 +510,9 @@ namespace SlideGridLayout
                 list2.Add(shapes[i]);
             }
             int num = 0;
-            for (int j = 0; j < list2.Count; j++)
+            for (int j = 0; j < list2.Count && list.Count > 0; j++)
             {
-                // Throws when the template yields no cells, because Next(0) returns 0 and the list
+                // Skipped when the template yields no cells, because Next(0) returns 0 and the list
                 // is empty.
                 GridCell cell = list[random.Next(list.Count)];
                 System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
