@@ -193,15 +193,15 @@ namespace SlideHighlighter
                                     foreach (Shape item in targetShapes)
                                     {
                                         // Only the shape that supplied the path gets it shifted to
-                                        // start at the origin. Because path is reassigned here,
-                                        // every target after it in the list also gets the shifted
+                                        // start at the origin. The other targets keep the original
                                         // path.
+                                        string itemPath = path;
                                         if (item == _shape)
                                         {
                                             MotionPathEditing.MotionPathEditor editor = new MotionPathEditing.MotionPathEditor(path);
-                                            path = editor.NormalizeToOrigin();
+                                            itemPath = editor.NormalizeToOrigin();
                                         }
-                                        PowerPointAnimation.AnimationConfig.GetInstance().ApplyAlignedMotion(item, path, offset, true, false);
+                                        PowerPointAnimation.AnimationConfig.GetInstance().ApplyAlignedMotion(item, itemPath, offset, true, false);
                                     }
                                 }
                             }
