@@ -45,8 +45,12 @@ namespace SlideImageTools
             {
                 return;
             }
-            // float.Parse throws on text that is not a number in the current culture.
-            float scaleValue = float.Parse(this.scaleInput.Text);
+            // Text that is not a number in the current culture is ignored.
+            float scaleValue;
+            if (!float.TryParse(this.scaleInput.Text, out scaleValue))
+            {
+                return;
+            }
             this.sizeLabel.Text = string.Format(Resources3.StringTable.GetString2(188764), (int)(this.originalImageSize.Width * scaleValue), (int)(this.originalImageSize.Height * scaleValue));
         }
 
@@ -418,9 +422,12 @@ namespace SlideImageTools
         private void ApplyResult()
         {
             // If the dialog was hidden while processing ran, the result is dropped and
-            // isProcessing, the button and the input are left as they are.
+            // isProcessing, the button and the input are restored.
             if (!this.Visible)
             {
+                this.isProcessing = false;
+                this.applyButton.Enabled = true;
+                this.scaleInput.Enabled = true;
                 return;
             }
             if (System.IO.File.Exists(this.resultImagePath))
@@ -430,8 +437,8 @@ namespace SlideImageTools
                 bool controlPressed = PowerPointTools2.PowerPointHelpers.IsControlPressed();
                 bool shiftPressed = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
                 bool replaceSelected = false;
-                // Shift together with Control saves the result to a file and returns early, so the
-                // busy flag and the disabled controls are not restored on this path.
+                // Shift together with Control saves the result to a file and returns early, after
+                // restoring the busy flag and the disabled controls.
                 if (shiftPressed)
                 {
                     if (controlPressed)
@@ -448,6 +455,9 @@ namespace SlideImageTools
                             string fileName = saveFileDialog.FileName;
                             System.IO.File.Copy(this.resultImagePath, fileName, true);
                         }
+                        this.isProcessing = false;
+                        this.applyButton.Enabled = true;
+                        this.scaleInput.Enabled = true;
                         return;
                     }
                 }
@@ -462,11 +472,17 @@ namespace SlideImageTools
                     Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(189148), Resources3.StringTable.GetString2(189158), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(189168));
                     if (!PowerPointTools2.PowerPointHelpers.IsShapeAccessible(this.targetShape))
                     {
+                        this.isProcessing = false;
+                        this.applyButton.Enabled = true;
+                        this.scaleInput.Enabled = true;
                         return;
                     }
                     Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(this.targetShape);
                     if (slide == null)
                     {
+                        this.isProcessing = false;
+                        this.applyButton.Enabled = true;
+                        this.scaleInput.Enabled = true;
                         return;
                     }
                     PowerPointTools2.PowerPointHelpers.StartUndoEntry();
