@@ -245,8 +245,8 @@ namespace SlideLayout
 				}
 				float cursorX = left;
 				float cursorY = top;
-				bool stepDown = mode == ArrangeMode.AlignLeft || mode == ArrangeMode.AlignRight || mode == ArrangeMode.AlignCenter || mode == ArrangeMode.DistributeVertically || (mode == ArrangeMode.CenterOnSlide && !vertical);
-				bool stepRight = mode == ArrangeMode.AlignTop || mode == ArrangeMode.AlignBottom || mode == ArrangeMode.AlignMiddle || mode == ArrangeMode.DistributeHorizontally || (mode == ArrangeMode.CenterOnSlide && vertical);
+				bool stepDown = mode == ArrangeMode.AlignLeft || mode == ArrangeMode.AlignRight || mode == ArrangeMode.AlignCenter || mode == ArrangeMode.DistributeVertically || ((mode == ArrangeMode.CenterOnSlide || mode == ArrangeMode.CenterOnSelection) && !vertical);
+				bool stepRight = mode == ArrangeMode.AlignTop || mode == ArrangeMode.AlignBottom || mode == ArrangeMode.AlignMiddle || mode == ArrangeMode.DistributeHorizontally || ((mode == ArrangeMode.CenterOnSlide || mode == ArrangeMode.CenterOnSelection) && vertical);
 				for (int groupIndex = 0; groupIndex < sortedGroups.Count; groupIndex++)
 				{
 					List<Shape2> group = sortedGroups[groupIndex];
