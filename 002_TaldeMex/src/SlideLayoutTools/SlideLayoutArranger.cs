@@ -81,9 +81,9 @@ namespace SlideLayoutTools
                 // frame width.
                 float slotWidth = frameSize.Width / (float)slots * gapRatio;
                 float slotHeight = slotWidth * frameSize.Height / frameSize.Width;
-                // With one slot this divides by zero. Float division then gives ±Infinity or NaN
-                // rather than throwing.
-                float slotGap = (frameSize.Width - slotWidth * (float)slots) / (float)(slots - 1);
+                // With one slot the divisor is held at one, so the single slot keeps the leftover
+                // length as its gap.
+                float slotGap = (frameSize.Width - slotWidth * (float)slots) / (float)Math.Max(slots - 1, 1);
                 // A negative spacing selects the default: 8% of the frame edge that faces the
                 // strip.
                 float distance = (spacing >= 0f) ? spacing : (((horizontal ? frameSize.Height : frameSize.Width) * 0.08f));
@@ -94,7 +94,7 @@ namespace SlideLayoutTools
                     // exactly the frame height.
                     slotHeight = frameSize.Height / (float)slots * gapRatio;
                     slotWidth = slotHeight * frameSize.Width / frameSize.Height;
-                    slotGap = (frameSize.Height - slotHeight * (float)slots) / (float)(slots - 1);
+                    slotGap = (frameSize.Height - slotHeight * (float)slots) / (float)Math.Max(slots - 1, 1);
                 }
                 // The frame and the strip are centred together on the slide. The strip's own
                 // length plus gap is reserved on the side it sits on. The frame is shifted right
