@@ -46,7 +46,7 @@ namespace Tests
 
             Click(form, "cmdClearText");
 
-            Assert.Equal(new[] { "Abc", "X", "Y", "" }, Texts());
+            Assert.Equal(new[] { "Abc", "", "X", "Y" }, Texts());
         }
 
         [Fact]

@@ -313,12 +313,12 @@ namespace SlideOutline
 							if (!dictionary2.ContainsKey(groupItem.caption))
 							{
 								dictionary2.Add(groupItem.caption, new List<OutlineNode>());
+								dictionary2[groupItem.caption].Add(groupItem);
 							}
 							else if (dictionary2[groupItem.caption][0].title == groupItem.title)
 							{
-								dictionary2[child.caption].Add(child);
+								dictionary2[groupItem.caption].Add(groupItem);
 							}
-							dictionary2[groupItem.caption].Add(groupItem);
 						}
 					}
 				}
@@ -495,8 +495,8 @@ namespace SlideOutline
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				// This view tags tree nodes with raw Shape objects rather than OutlineNode, so
-				// tv_AfterSelect and tv_DrawNode skip them. Nodes added here carry no kind or
-				// slide.
+				// tv_AfterSelect skips them and tv_DrawNode draws their text without a kind badge.
+				// Nodes added here carry no kind or slide.
 				tv.Nodes.Clear();
 				nodes.Clear();
 				tv.AllowDrop = true;
@@ -680,16 +680,23 @@ namespace SlideOutline
 				{
 					nextLayout = layouts[(layouts.IndexOf(customLayout) + 1) % layouts.Count];
 				}
-				// Both branches resolve a colour and discard the result.
+				// The next layout's background colour is resolved. When it equals the old
+				// background, the text takes the inverted old background colour instead.
+				int nextBackColor;
 				if (nextLayout.FollowMasterBackground != Microsoft.Office.Core.MsoTriState.msoTrue)
 				{
-					PowerPointHelpers.ResolveColorRgb(nextLayout.Background.Fill.ForeColor);
+					nextBackColor = PowerPointHelpers.ResolveColorRgb(nextLayout.Background.Fill.ForeColor);
 				}
 				else
 				{
-					PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor);
+					nextBackColor = PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor);
 				}
 				int newTextColor = backColor;
+				if (nextBackColor == backColor)
+				{
+					Color inverse = Conversion.ColorMatcher.FromBgrHex(backColor);
+					newTextColor = Conversion.ColorMatcher.ToBgrHex(Color.FromArgb(255 - inverse.R, 255 - inverse.G, 255 - inverse.B));
+				}
 				slide.CustomLayout = nextLayout;
 				foreach (Shape shape2 in slide.Shapes)
 				{
@@ -728,9 +735,8 @@ namespace SlideOutline
 				{
 					if (!string.IsNullOrEmpty(part))
 					{
-						// Slides.Add at index Count inserts before the current last slide, not
-						// after it.
-						Slide slide = presentation.Slides.Add(presentation.Slides.Count, PpSlideLayout.ppLayoutBlank);
+						// Slides.Add at index Count + 1 appends after the current last slide.
+						Slide slide = presentation.Slides.Add(presentation.Slides.Count + 1, PpSlideLayout.ppLayoutBlank);
 						// The box spans the full slide width and is 100 points tall, with its top
 						// 50 points above the vertical centre.
 						Shape textbox = slide.Shapes.AddTextbox(Microsoft.Office.Core.MsoTextOrientation.msoTextOrientationHorizontal, 0f, slideSize.Height / 2f - 50f, slideSize.Width, 100f);
@@ -913,8 +919,8 @@ namespace SlideOutline
 						picShow.Image = Image.FromFile(outlineNode.imagePath);
 						picShow.SizeMode = PictureBoxSizeMode.Zoom;
 						// Setting Checked here raises chkAddText_CheckStateChanged. chkAddText.Tag
-						// is set after Checked, so that handler sees the node selected earlier,
-						// not this one.
+						// is cleared first, so that handler changes no node, and then set to this one.
+						chkAddText.Tag = null;
 						chkAddText.Checked = (outlineNode.kind == OutlineNode.NodeKind.Shape);
 						chkAddText.Tag = outlineNode;
 						if (outlineNode.kind == OutlineNode.NodeKind.Text)
@@ -989,6 +995,12 @@ namespace SlideOutline
 					StringFormat val2 = new StringFormat();
 					val2.LineAlignment = StringAlignment.Center;
 					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, val2);
+				}
+				else
+				{
+					StringFormat val3 = new StringFormat();
+					val3.LineAlignment = StringAlignment.Center;
+					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, val3);
 				}
 			}
 		}
@@ -1145,11 +1157,15 @@ namespace SlideOutline
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpdateCaption(Dictionary<string, OutlineNode> a, OutlineNode b)
 		{
-			// Only Text nodes are re-captioned. UpdateCaption does not recurse, so it reaches only
-			// the nodes in the top-level list, which are slide nodes after cmdSel_Click.
+			// Only Text nodes are re-captioned. UpdateCaption recurses into children, so it also
+			// reaches the nodes below the slide nodes built by cmdSel_Click.
 			if (b.kind == OutlineNode.NodeKind.Text)
 			{
 				b.caption = FindCaption(a, b.shape.TextFrame2.TextRange.Text);
+			}
+			foreach (OutlineNode child in b.children)
+			{
+				UpdateCaption(a, child);
 			}
 		}
 
