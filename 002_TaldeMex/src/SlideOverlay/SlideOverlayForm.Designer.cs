@@ -211,6 +211,7 @@ namespace SlideOverlay
             {
                 selectionTimer.Enabled = false;
                 ShowStep(tabPPT.SelectedIndex - 1);
+                this.Visible = true;
             }
             else
             {
