@@ -223,10 +223,10 @@ namespace SlideRendering
                         List<Color> colorlist = new List<Color>();
                         List<Pen> pencolorlist = new List<Pen>();
                         var random = new Random(Guid.NewGuid().GetHashCode());
-                        // One colour is made for each member position of the first group. A member
-                        // at position i in any group uses colour i, so a group with more members
-                        // than the first one throws ArgumentOutOfRangeException.
-                        for (int i = 0; i < Groups[0].Count; i++)
+                        // One colour is made for each member position of the largest group. A member
+                        // at position i in any group uses colour i.
+                        int memberCount = Groups.Max(grp => grp.Count);
+                        for (int i = 0; i < memberCount; i++)
                         {
                             int rColor = random.Next(256);
                             int gColor = random.Next(256);
