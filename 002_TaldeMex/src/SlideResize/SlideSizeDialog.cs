@@ -17,11 +17,15 @@ namespace SlideResize {
         }
 
         /// <summary>
-        /// Convert.ToInt32 throws on empty or non-numeric text; the inputs' 1 to 2000 bounds are
+        /// Empty or non-numeric text is ignored without applying; the inputs' 1 to 2000 bounds are
         /// enforced by the control, not here. The first value comes from the left box.
         /// </summary>
         private void ApplyButton_Click(object sender, EventArgs e) {
-            SlideAnimation2.ShapeAnimator.GetInstance().DrawGridOverlay(Convert.ToInt32(firstValueInput.Text), Convert.ToInt32(secondValueInput.Text));
+            int firstValue, secondValue;
+            if (!int.TryParse(firstValueInput.Text, out firstValue) || !int.TryParse(secondValueInput.Text, out secondValue)) {
+                return;
+            }
+            SlideAnimation2.ShapeAnimator.GetInstance().DrawGridOverlay(firstValue, secondValue);
         }
 
         protected override void Dispose(bool disposing) {
