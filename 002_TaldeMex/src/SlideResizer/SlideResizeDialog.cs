@@ -161,10 +161,10 @@ namespace SlideResizer
                         }
                         if (mxmlNode2 != null)
                         {
-                            // Every list entry is merged into the file by name. An entry whose
-                            // name matches an existing <size> element overwrites its width and
-                            // height, and any other entry is appended. Elements in the file that
-                            // are no longer in the list are left in place.
+                            // The file's entries are replaced by the list, so a deleted entry
+                            // stays deleted. List entries that share a name are merged into one
+                            // <size> element, the later one giving its width and height.
+                            mxmlNode2.RemoveAll();
                             foreach (object mobj in this.listPaper.Items)
                             {
                                 ValueItem item =
@@ -173,9 +173,6 @@ namespace SlideResizer
                                     item.ObjValue as SlideResizeDialog.SizeEntry;
 
                                 bool mbool = false;
-                                // Only the first element with a matching name is updated, so if
-                                // the file holds duplicate names, the later ones stay as they
-                                // were.
                                 foreach (XmlElement mxmlElement2 in mxmlNode2)
                                 {
                                     if (item.StrText == mxmlElement2.GetAttribute("name"))
@@ -233,6 +230,14 @@ namespace SlideResizer
             if (liveResizeCheckBox.Checked)
             {
                 PowerPointHelpers.SetSlideSize(new SizeF(sizeEntry.Width, sizeEntry.Height));
+            }
+        }
+        private void DeleteButton_Click(object sender, EventArgs e)
+        {
+            if (this.listPaper.SelectedItem != null)
+            {
+                this.listPaper.Items.Remove(this.listPaper.SelectedItem);
+                this.listPaper.Invalidate();
             }
         }
         private void AddButton_Click(object sender, EventArgs e)
@@ -486,7 +491,7 @@ namespace SlideResizer
                 mpaThemeButton1.Size = new System.Drawing.Size(83, 29);
                 mpaThemeButton1.TabIndex = 88;
                 mpaThemeButton1.Text = "删除";
-                mpaThemeButton1.Click += new System.EventHandler(this.AddButton_Click);
+                mpaThemeButton1.Click += new System.EventHandler(this.DeleteButton_Click);
             }
 
             nameBox.BoundControl = null;
@@ -703,15 +708,16 @@ namespace SlideResizer
             private Microsoft.Office.Interop.PowerPoint.Shape shape;
             private System.Drawing.RectangleF bounds;
             /// <summary>
-            /// Holds the size of the whole text range at capture time. It stays 0 when the shape
+            /// Holds the size of each text run at capture time. It stays empty when the shape
             /// has no text frame, and ApplyTo then never reads it.
             /// </summary>
-            private float fontSize;
+            private List<float> runSizes;
             public List<ShapeNode> children;
             public ShapeNode(Microsoft.Office.Interop.PowerPoint.Shape Mshape, System.Drawing.SizeF mSizeF)
             {
                 bounds = new System.Drawing.RectangleF();
                 children = new List<ShapeNode>();
+                runSizes = new List<float>();
                 shape = Mshape;
                 // Stores the shape's centre as an offset from the slide centre, not its top-left
                 // corner, so the shape can be re-centred on any later slide size. With a 720 pt
@@ -720,7 +726,11 @@ namespace SlideResizer
                 bounds = new System.Drawing.RectangleF(Mshape.Left + Mshape.Width / 2f - mSizeF.Width / 2f, Mshape.Top + Mshape.Height / 2f - mSizeF.Height / 2f, Mshape.Width, Mshape.Height);
                 if (Mshape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    fontSize = Mshape.TextFrame.TextRange.Font.Size;
+                    int runCount = Mshape.TextFrame.TextRange.Runs(-1, -1).Count;
+                    for (int i = 1; i <= runCount; i++)
+                    {
+                        runSizes.Add(Mshape.TextFrame.TextRange.Runs(i, 1).Font.Size);
+                    }
                 }
                 // Members of a group are captured as child nodes so that each one is re-centred on
                 // its own after the group itself is placed. If enumerating GroupItems fails, the
@@ -752,7 +762,10 @@ namespace SlideResizer
                 shape.Height = bounds.Height;
                 if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    shape.TextFrame.TextRange.Font.Size = fontSize;
+                    for (int i = 0; i < runSizes.Count; i++)
+                    {
+                        shape.TextFrame.TextRange.Runs(i + 1, 1).Font.Size = runSizes[i];
+                    }
                 }
                 if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                 {
