@@ -193,10 +193,10 @@ namespace SlideShapeAlignment
     void RefreshValues()
     {
       updating = true;
-      centerXBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
-      centerYBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
-      widthBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
-      heightBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      centerXBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      centerYBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      widthBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      heightBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
 
       if (selection == null) return;
       System.Drawing.SizeF slideSize = PowerPointTools2.PowerPointHelpers.GetSlideSize();
@@ -241,8 +241,8 @@ namespace SlideShapeAlignment
     {
       updating = true;
 
-      centerXBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
-      centerYBox.UnitSuffix = sizeAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      centerXBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
+      centerYBox.UnitSuffix = positionAsPercent ? Resources3.StringTable.GetString2(400306) : Resources3.StringTable.GetString2(162358);
 
       if (selection == null) return;
       System.Drawing.SizeF slideSize = PowerPointTools2.PowerPointHelpers.GetSlideSize();
@@ -352,18 +352,29 @@ namespace SlideShapeAlignment
         if (selection != null)
         {
           var range = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
-          range.Cut();
           var slides = PowerPointTools2.PowerPointHelpers.GetActivePresentation().Slides;
           // The text is parsed through double because the box can hold decimals. For example, 3.6
           // becomes slide 4.
           var slideNumber = Convert.ToInt32(Convert.ToDouble(slideNumberBox.Text));
-          if (slideNumber > slides.Count)
+          var sourceSlide = range.Parent as Microsoft.Office.Interop.PowerPoint.Slide;
+          range.Cut();
+          try
           {
-            slides[slides.Count].Shapes.Paste();
+            if (slideNumber > slides.Count)
+            {
+              slides[slides.Count].Shapes.Paste();
+            }
+            else
+            {
+              slides[slideNumber].Shapes.Paste();
+            }
           }
-          else
+          catch
           {
-            slides[slideNumber].Shapes.Paste();
+            if (sourceSlide != null)
+            {
+              sourceSlide.Shapes.Paste();
+            }
           }
         }
       }
@@ -416,7 +427,14 @@ namespace SlideShapeAlignment
               // to shapes on that slide.
               var slide = ((Microsoft.Office.Interop.PowerPoint.Slide)range.Parent);
               range.Cut();
-              slide.Master.Shapes.Paste();
+              try
+              {
+                slide.Master.Shapes.Paste();
+              }
+              catch
+              {
+                slide.Shapes.Paste();
+              }
             }
           }
           catch
@@ -432,7 +450,14 @@ namespace SlideShapeAlignment
               var range = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
               var slide = ((Microsoft.Office.Interop.PowerPoint.Slide)range.Parent);
               range.Cut();
-              slide.CustomLayout.Shapes.Paste();
+              try
+              {
+                slide.CustomLayout.Shapes.Paste();
+              }
+              catch
+              {
+                slide.Shapes.Paste();
+              }
             }
           }
           catch
@@ -1133,7 +1158,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.shapes[0].Width;
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
         widthBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         widthBox.RefreshValueBox();
         RefreshPositionValues();
@@ -1146,7 +1171,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.MaxWidth;
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
         widthBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         widthBox.RefreshValueBox();
         RefreshPositionValues();
@@ -1159,7 +1184,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.MinWidth();
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Width : value;
         widthBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         widthBox.RefreshValueBox();
         RefreshPositionValues();
@@ -1172,7 +1197,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.shapes[0].Height;
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
         heightBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         heightBox.RefreshValueBox();
         RefreshPositionValues();
@@ -1185,7 +1210,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.MaxHeight;
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
         heightBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         heightBox.RefreshValueBox();
         RefreshPositionValues();
@@ -1198,7 +1223,7 @@ namespace SlideShapeAlignment
       {
         Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
         float value = selection.MinHeight();
-        value = positionAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
+        value = sizeAsPercent ? value / PowerPointTools2.PowerPointHelpers.GetSlideSize().Height : value;
         heightBox.Text = string.Format(Resources3.StringTable.GetString2(400320), value);
         heightBox.RefreshValueBox();
         RefreshPositionValues();
