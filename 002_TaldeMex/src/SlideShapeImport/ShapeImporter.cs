@@ -43,8 +43,9 @@ namespace SlideShapeImport
 
             string fFormatName = StringTable.GetString2(62772);
             MemoryStream mStream = fObjPaste.GetData(fFormatName) as MemoryStream;
-            // Assumes the package format is present. If GetData returns no MemoryStream, this
-            // throws outside the try and the caller gets the exception, not S_FAILED.
+            // If GetData returns no MemoryStream, the package format is absent and the call fails.
+            if (mStream == null)
+                return SyvoMex.HRESULT.S_FAILED;
             mStream.Seek(0, SeekOrigin.Begin);
             mStream.Flush();
             try
