@@ -165,6 +165,10 @@ namespace SlideTables
         }
         public bool ConvertDocumentToTextbox(string filePath)
         {
+            if (HandlerType == null)
+            {
+                return false;
+            }
             byte[] array = File.ReadAllBytes(filePath);
             // Failures of this first single-argument call are swallowed; only the second call with
             // options decides the outcome.
@@ -287,7 +291,7 @@ namespace SlideTables
         }
         public bool ImportTablesFromFile(string filePath)
         {
-            if (!File.Exists(filePath))
+            if (HandlerType == null || !File.Exists(filePath))
             {
                 return false;
             }
