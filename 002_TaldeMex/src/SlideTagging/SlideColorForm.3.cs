@@ -257,11 +257,9 @@ namespace SlideTagging
 				Dictionary<int, SlideColorForm.ColorEntry> dictionary = this.ParseShapeTags(slide);
 				if (!dictionary.ContainsKey(colorScm))
 				{
-					// Here both the index and the name number are the palette size plus one.
-					// Unlike the recolour path, this does not use NextFreeOrder, so after removals
-					// the new index can match an existing one. For example, entries 1 and 3 give a
-					// new entry index 3.
-					dictionary.Add(colorScm, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + (dictionary.Count + 1).ToString(), dictionary.Count + 1, colorScm));
+					// Here the name number is the palette size plus one, while the index comes
+					// from NextFreeOrder, as in the recolour path.
+					dictionary.Add(colorScm, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + (dictionary.Count + 1).ToString(), this.NextFreeOrder(dictionary), colorScm));
 					// This test always passes, because an entry was just added.
 					if (dictionary.Count > 0)
 					{
