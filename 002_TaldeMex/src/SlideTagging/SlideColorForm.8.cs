@@ -36,6 +36,7 @@ namespace SlideTagging
 					ShapeRange shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
 					foreach (Shape shape in shapeRange)
 					{
+						if (this.PublicSettings != null)
 						foreach (KeyValuePair<string, string> keyValuePair in this.PublicSettings)
 						{
 							PowerPointHelpers.SetShapeTag(shape, keyValuePair.Key, keyValuePair.Value);
@@ -86,6 +87,7 @@ namespace SlideTagging
 							SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
 							foreach (Slide slide in slideRange)
 							{
+								if (this.PublicSettings != null)
 								foreach (KeyValuePair<string, string> keyValuePair4 in this.PublicSettings)
 								{
 									PowerPointHelpers.SetSlideTag(slide, keyValuePair4.Key, keyValuePair4.Value);
