@@ -103,6 +103,22 @@ namespace Tests
         }
 
         [Fact]
+        public void PageEditorKeepsAnEditedTextItemWhenItsInputBoxIsEmpty()
+        {
+            var form = Open<SlideTextEditor.ShapeTextEditorForm>("OnPublishPages");
+            Field<TextBox>(form, "inputText").Text = "first";
+            Click(form, "picImageAdd");
+            var items = Field<App.ItemPanels.ItemPanel>(form, "contentPanel");
+            // The item's edit button hands the item to the form; the text is changed in place.
+            form.ItemEdited(items.GetItems().Single());
+            Field<TextBox>(form, "editText").Text = "second";
+
+            Click(form, "picImageAdd");
+
+            Assert.Equal(new[] { "second" }, items.GetItems().Select(i => i.Text));
+        }
+
+        [Fact]
         public void LayoutToolLinesTheSelectedShapesUp()
         {
             var form = Open<SlideLayoutTool.MainForm>("OnSlideLayoutTool");

@@ -56,7 +56,7 @@ namespace SlideTextEditor
             if (editItem != null && bEditModel)
             {
                 if (string.IsNullOrEmpty(inputText.Text))
-                    contentPanel.RemoveItem(editItem, true);
+                    inputText.Text = editText.Text;
 
                 editItem.Text = inputText.Text;
                 if (string.IsNullOrEmpty(editItem.Text))
