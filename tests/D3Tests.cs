@@ -112,6 +112,25 @@ namespace Tests
         }
 
         [Fact]
+        public void TextImportKeepsAnEditedItemWhenItsInputBoxIsEmpty()
+        {
+            var guide = Open<GuideWindows.GuideForm>("OnGuide");
+            Field<TabControl>(guide, "guideTabs").SelectedTab = Field<TabPage>(guide, "returnPage");
+            Click(guide, "returnButton");
+            var form = System.Windows.Forms.Application.OpenForms.OfType<SlideTextImporter.TextImportForm>().Single();
+            Field<TextBox>(form, "inputTextBox").Text = "first";
+            Click(form, "addButton");
+            var items = Field<App.ItemPanels.ItemPanel>(form, "itemPanel");
+            // The item's edit button hands the item to the form; the text is changed in place.
+            form.ItemEdited(items.GetItems().Single());
+            Field<TextBox>(form, "editTextBox").Text = "second";
+
+            Click(form, "addButton");
+
+            Assert.Equal(new[] { "second" }, items.GetItems().Select(i => i.Text));
+        }
+
+        [Fact]
         public void StyleWindowScattersTheSelectedShapesOverTheSlide()
         {
             var form = Open<Office.TextStyling.FontAccessor>("OnFontAccessor");

@@ -109,16 +109,11 @@ namespace SlideTextImporter
 
         private void AddButton_Click(object sender, EventArgs e)
         {
-            // In edit mode the inline edit box holds the text, so the item is checked twice for
-            // emptiness. A second RemoveItem call can hit an item that was already removed.
+            // In edit mode the inline edit box holds the text, so it is written back to the item
+            // and an item left empty is removed once.
             if (editingItem != null && editing)
             {
-                if (string.IsNullOrEmpty(inputTextBox.Text))
-                {
-                    itemPanel.RemoveItem(editingItem, true);
-                }
-
-                editingItem.Text = inputTextBox.Text;
+                editingItem.Text = editTextBox.Text;
                 if (string.IsNullOrEmpty(editingItem.Text))
                 {
                     itemPanel.RemoveItem(editingItem, true);
