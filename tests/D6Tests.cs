@@ -137,5 +137,21 @@ namespace Tests
             host.Raise("SlideShowEnd", presentation);
             Assert.Equal(2, presentation.Slides.Count);
         }
+
+        [Fact]
+        public void TimingReportCountsTheBuildsAfterTheLastClick()
+        {
+            new SlideTimingExport.SlideTimingRecorder().Start();
+            OfficeObject host = PowerPointApplication.Of(app);
+            host.Raise("SlideShowBegin", new object[] { null });
+            host.Raise("SlideShowNextClick", null, null);
+            host.Raise("SlideShowNextBuild", new object[] { null });
+            host.Raise("SlideShowEnd", presentation);
+
+            // One group of one build (the summary's texts are hidden strings), not the no-groups line.
+            string report = presentation.Slides[2].Shapes[1].TextFrame.TextRange.Text;
+            Assert.Contains("s82556" + "1" + "s82574", report);
+            Assert.DoesNotContain("s82670", report);
+        }
     }
 }

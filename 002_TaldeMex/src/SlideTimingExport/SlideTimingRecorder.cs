@@ -86,6 +86,10 @@ namespace SlideTimingExport
                 // 1500.
                 lastTime = entry.Value;
             }
+            if (currentGroup.Count > 0)
+            {
+                clickGroups.Add(currentGroup);
+            }
             Presentation presentation = PowerPointTools2.PowerPointHelpers.GetActivePresentation();
             // Count + 1 adds the report as the new last slide.
             Slide slide = presentation.Slides.Add(presentation.Slides.Count + 1, MPP.PpSlideLayout.ppLayoutBlank);
