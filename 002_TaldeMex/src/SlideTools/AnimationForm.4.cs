@@ -50,11 +50,9 @@ namespace SlideTools
                         {
                             if (node is XmlElement)
                             {
-                                // Cards without a name attribute fall back to the current tick
-                                // count, so two unnamed cards read in the same tick get the same
-                                // path and the later write replaces the earlier file, though both
-                                // paths are still added to the list.
-                                string cardname = DateTime.Now.Ticks.ToString();
+                                // Cards without a name attribute fall back to a new unique
+                                // identifier, so each unnamed card gets its own path.
+                                string cardname = Guid.NewGuid().ToString("N");
                                 if (((XmlElement)node).HasAttribute(StringTable.GetString2(201280)))
                                 {
                                     cardname = ((XmlElement)node).GetAttribute(StringTable.GetString2(201280));
