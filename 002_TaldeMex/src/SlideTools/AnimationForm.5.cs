@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.Linq;
@@ -232,10 +233,10 @@ namespace SlideTools
 
                     AnimationPoint animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 0f;
-                    animationPoint6.Value = flag22 ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") + distance.ToString();
+                    animationPoint6.Value = (flag22 ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,")) + distance.ToString();
                     animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 1f;
-                    animationPoint6.Value = flag22 ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") + distance.ToString() : (a ? "from(" : "from(0%,");
+                    animationPoint6.Value = (flag22 ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") : (a ? "from(" : "from(0%,")) + distance.ToString();
 
                     continue;
                 }
@@ -276,7 +277,7 @@ namespace SlideTools
                 {
                     MotionPathEditor pathEditor = new MotionPathEditor(text);
                     PointF pointF = pathEditor.GetEndPoint();
-                    text2 = pointF.X + "e " + pointF.Y;
+                    text2 = "\\l compensation:yes, origin:layout, path:\"M " + pointF.X.ToString(CultureInfo.InvariantCulture) + " " + pointF.Y.ToString(CultureInfo.InvariantCulture);
                     num4 = pointF.Y;
                     num3 = pointF.X;
                 }
