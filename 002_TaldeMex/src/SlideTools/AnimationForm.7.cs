@@ -247,6 +247,7 @@ namespace SlideTools
                             }
                         }
                     }
+                    c = null;
                 }
                 else
                 {
