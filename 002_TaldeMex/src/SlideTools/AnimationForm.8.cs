@@ -130,9 +130,11 @@ namespace SlideTools
 			bool flag = !string.IsNullOrEmpty(searchBox.Text);
 			if (flag)
 			{
-				// ParseExact throws if the search box text does not match the expected format, and
-				// that exception is not caught here.
-				now = DateTime.ParseExact(searchBox.Text, Resources3.StringTable.GetString2(202076), CultureInfo.CurrentCulture);
+				// If the search box text does not match the expected format, the export is not run.
+				if (!DateTime.TryParseExact(searchBox.Text, Resources3.StringTable.GetString2(202076), CultureInfo.CurrentCulture, DateTimeStyles.None, out now))
+				{
+					return;
+				}
 			}
 			// The Unix epoch is converted to local time so the difference matches the local value
 			// in now. For example, a moment exactly one day after the local epoch gives 86,400,000
