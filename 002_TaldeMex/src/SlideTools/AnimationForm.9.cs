@@ -50,6 +50,9 @@ namespace SlideTools {
 						foreach (Microsoft.Office.Core.DocumentProperty prop in properties) {
 							proplist.Add(prop);
 						}
+						foreach (Microsoft.Office.Core.DocumentProperty prop in (DocumentProperties)presentation.CustomDocumentProperties) {
+							proplist.Add(prop);
+						}
 						if (filtProps) {
 							foreach (KeyValuePair<string, string> pair in pairlist) {
 								// Names must match exactly, including case. A key that matches no
@@ -57,14 +60,17 @@ namespace SlideTools {
 								if (proplist.FindIndex(prop => prop.Name.Equals(pair.Key)) != -1)
 									proplist[proplist.FindIndex(prop => prop.Name.Equals(pair.Key))].Value = pair.Value;
 								else
-									properties.Add(pair.Key, false, Missing.Value, pair.Value, Missing.Value);
+									((DocumentProperties)presentation.CustomDocumentProperties).Add(pair.Key, false, MsoDocProperties.msoPropertyTypeString, pair.Value, Missing.Value);
 							}
 						}
 						else {
 							// Unlike the active-presentation path, this path lists every property
 							// regardless of type.
 							foreach (Microsoft.Office.Core.DocumentProperty prop in properties) {
-								cliptext += prop.Name + Resources3.StringTable.GetString2(64540) + prop.Value + Resources3.StringTable.GetString2(56770);
+								try {
+									cliptext += prop.Name + Resources3.StringTable.GetString2(64540) + prop.Value + Resources3.StringTable.GetString2(56770);
+								}
+								catch { }
 							}
 						}
 						// Files are saved only in write mode, so export leaves them unchanged.
@@ -87,12 +93,15 @@ namespace SlideTools {
 				foreach (Microsoft.Office.Core.DocumentProperty prop in properties) {
 					proplist.Add(prop);
 				}
+				foreach (Microsoft.Office.Core.DocumentProperty prop in (DocumentProperties)presentation.CustomDocumentProperties) {
+					proplist.Add(prop);
+				}
 				if (filtProps) {
 					foreach (KeyValuePair<string, string> pair in pairlist) {
 						if (proplist.FindIndex(prop => prop.Name.Equals(pair.Key)) != -1)
 							proplist[proplist.FindIndex(prop => prop.Name.Equals(pair.Key))].Value = pair.Value;
 						else
-							properties.Add(pair.Key, false, Missing.Value, pair.Value, Missing.Value);
+							((DocumentProperties)presentation.CustomDocumentProperties).Add(pair.Key, false, MsoDocProperties.msoPropertyTypeString, pair.Value, Missing.Value);
 					}
 					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(202822), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 				}

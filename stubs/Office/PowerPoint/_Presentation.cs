@@ -11,6 +11,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     {
         Application Application { get; }
         object BuiltInDocumentProperties { get; }
+        object CustomDocumentProperties { get; }
         bool Final { get; set; }
         string FullName { get; }
         string Name { get; }
