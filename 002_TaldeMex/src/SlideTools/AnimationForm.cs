@@ -178,10 +178,9 @@ namespace SlideTools
                     {
                         for (int j = 1; j <= shape.GroupItems.Count; j++)
                         {
-                            // PowerPoint group items are 1-based, so j % (Count + 1) equals j
-                            // while j <= Count. When the target group has more items than the
-                            // source, j reaches Count + 1 of the source and the index wraps to 0.
-                            Microsoft.Office.Interop.PowerPoint.Shape shape2 = item.SourceShape.GroupItems[j % (item.SourceShape.GroupItems.Count + 1)];
+                            // PowerPoint group items are 1-based. When the target group has more
+                            // items than the source, the source index cycles back to 1.
+                            Microsoft.Office.Interop.PowerPoint.Shape shape2 = item.SourceShape.GroupItems[(j - 1) % item.SourceShape.GroupItems.Count + 1];
                             Microsoft.Office.Interop.PowerPoint.Shape shape3 = shape.GroupItems[j % (shape.GroupItems.Count + 1)];
                             // PickUp is called for each pair, before any size or position is
                             // changed. The shown loop itself never calls Apply here, so only the
@@ -202,8 +201,8 @@ namespace SlideTools
                     {
                         // The source item is paired by position: the first selected loose shape
                         // maps to source group item 1, the second to item 2. Once i + 1 exceeds
-                        // the source group's item count, the index wraps to 0.
-                        Microsoft.Office.Interop.PowerPoint.Shape shape4 = item.SourceShape.GroupItems[(i + 1) % (item.SourceShape.GroupItems.Count + 1)];
+                        // the source group's item count, the index cycles back to 1.
+                        Microsoft.Office.Interop.PowerPoint.Shape shape4 = item.SourceShape.GroupItems[i % item.SourceShape.GroupItems.Count + 1];
                         shape4.PickUp();
                         if ((num & 2) != 0)
                         {
@@ -261,6 +260,10 @@ namespace SlideTools
                 return;
             }
             List<Microsoft.Office.Interop.PowerPoint.Shape> list = PowerPointTools2.PowerPointHelpers.GetSelectedShapeList();
+            if (list == null)
+            {
+                return;
+            }
             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in list)
             {
                 if (ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape))
@@ -306,8 +309,12 @@ namespace SlideTools
                     if (flag)
                     {
                         Microsoft.Office.Interop.PowerPoint.Shape shape = null;
-                        // A one-shape range cannot be grouped, so the shape is used directly. If a
-                        // slide has no shapes, indexing [1] fails.
+                        // A one-shape range cannot be grouped, so the shape is used directly. A
+                        // slide with no shapes is skipped.
+                        if (shapeRange.Count == 0)
+                        {
+                            continue;
+                        }
                         if (shapeRange.Count > 1)
                         {
                             shape = shapeRange.Group();
