@@ -166,8 +166,7 @@ namespace PowerPointTools3
 				if (Shape.Type == MsoShapeType.msoTable)
 				{
 					// In the table, column 1 holds series names from row 2 down, and later columns
-					// hold one period each. A cell that isn't a number makes Convert.ToSingle
-					// throw.
+					// hold one period each. A cell that isn't a number counts as 0.
 					num = Shape.Table.Rows.Count;
 					num2 = Shape.Table.Columns.Count;
 					for (int i = 1; i <= num2; i++)
@@ -186,7 +185,9 @@ namespace PowerPointTools3
 						{
 							for (int k = 2; k <= num; k++)
 							{
-								list[k - 2].Widths.Add(Convert.ToSingle(Shape.Table.Cell(k, i).Shape.TextFrame2.TextRange.Text));
+								float width;
+								if (!float.TryParse(Shape.Table.Cell(k, i).Shape.TextFrame2.TextRange.Text, out width)) width = 0f;
+								list[k - 2].Widths.Add(width);
 							}
 						}
 					}

@@ -86,7 +86,8 @@ namespace SlideTools
                            for (int r = 2; r <= row; r++)
                            {
                                // the bar grpah value
-                                float value = Convert.ToSingle(tableShape.Table.Cell(r, c).Shape.TextFrame2.TextRange.Text);
+                                float value;
+                                if (!float.TryParse(tableShape.Table.Cell(r, c).Shape.TextFrame2.TextRange.Text, out value)) value = 0f;
 
 
 
