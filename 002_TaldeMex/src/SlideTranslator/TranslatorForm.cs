@@ -416,6 +416,7 @@ namespace SlideTranslator
 		private void translateText(object sender, EventArgs e)
 		{
 			this._txtResult.Text = "";
+			this._lstTo.Clear();
 			string value = this._txtSource.Text;
 			string _to2 = StringTable.GetString2(78114);
 			eLanguage eLang = (eLanguage)(this._paQuickTo.SelectedIndex + 1);
@@ -626,7 +627,7 @@ namespace SlideTranslator
 				catch
 				{
 					// The failure image and back label are shown; bSuccess stays false.
-					this.showFailed();
+					this.Invoke(new MethodInvoker(this.showFailed));
 				}
 			};
 			runTranslation.BeginInvoke(delegate(IAsyncResult ar)
