@@ -219,7 +219,7 @@ namespace SliderControls
                 // Height - ThumbSize pixels.
                 int num = this.Height - this.ThumbSize;
                 float num2 = (float)this.LargeChange / (float)num;
-                this.ThumbOffset = (int)((float)this.CurrentValue / num2);
+                this.ThumbOffset = Math.Max(0, Math.Min(num, (int)((float)this.CurrentValue / num2)));
                 this.Invalidate();
                 // Setting Value raises Scroll but not the value-changed handlers.
                 bool flag = this.scrollHandler != null;
@@ -327,7 +327,7 @@ namespace SliderControls
             int thumbTop = this.ThumbOffset;
             // The thumb is inset 4 pixels on each side. Its radius of about half its width gives
             // it rounded, pill-shaped ends.
-            using (GraphicsPath graphicsPath2 = this.CreateRoundedPath(new Rectangle(4, thumbTop, this.Width - 8, this.ThumbSize), (this.Width - 8) / 2 - 1))
+            using (GraphicsPath graphicsPath2 = this.CreateRoundedPath(new Rectangle(4, thumbTop, this.Width - 8, this.ThumbSize), Math.Max(1, (this.Width - 8) / 2 - 1)))
             {
                 pe.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 pe.Graphics.FillPath(new SolidBrush(this.ThumbColor), graphicsPath2);
