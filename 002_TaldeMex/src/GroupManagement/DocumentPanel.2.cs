@@ -288,6 +288,10 @@ namespace GroupManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSource(SmartLayoutSource source)
         {
+            if (source == null)
+            {
+                return;
+            }
             if (this.presentation != null)
             {
                 try
@@ -320,8 +324,6 @@ namespace GroupManagement
             {
                 this.layoutPreview.Image = this.layoutSource.LayoutImage;
             }
-            // layoutSource is dereferenced here even when null; only the preview image assignment
-            // above is guarded, so a null source throws at this point.
             this.nameField.Text = layoutSource.TextNum.ToString();
             this.descriptionField.Text = layoutSource.PictureNum.ToString();
             // All three fill radios are cleared first so that a FillMode outside the three handled

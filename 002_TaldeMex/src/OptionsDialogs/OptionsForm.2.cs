@@ -215,6 +215,10 @@ namespace OptionsDialogs
         [MethodImpl(MethodImplOptions.NoInlining)] 
         void LoadLayoutSource(SmartLayoutSource a)
         {
+            if (a == null)
+            {
+                return;
+            }
             if (presentation != null)
             {
                 try
@@ -441,7 +445,7 @@ namespace OptionsDialogs
             SmartLayoutSource obj = BuildLayoutSource();
             valueUpDown.Text = obj.TextNum.ToString();
             secondaryToggle.Text = obj.PictureNum.ToString();
-            if (obj != null)
+            if (obj != null && textTypeCombo.SelectedItem != null)
             {
                 if (!skipValidationCheck.Checked)
                 {

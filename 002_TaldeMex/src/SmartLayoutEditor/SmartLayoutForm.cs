@@ -590,6 +590,10 @@ namespace SmartLayoutEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadLayoutSource(SmartLayoutSource source)
 		{
+			if (source == null)
+			{
+				return;
+			}
 			highlightRect = RectangleF.Empty;
 			layoutSource = source;
 			if (layoutSource != null)
@@ -741,7 +745,7 @@ namespace SmartLayoutEditor
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143510), StringTable.GetString2(60540), StringTable.GetString2(143520));
 			SmartLayoutSource smartLayoutSource = BuildLayoutSource();
-			if (smartLayoutSource != null)
+			if (smartLayoutSource != null && exportModeComboBox.SelectedItem != null)
 			{
 				if (!skipValidationCheckBox.Checked)
 				{
