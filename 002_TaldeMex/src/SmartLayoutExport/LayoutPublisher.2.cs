@@ -355,7 +355,13 @@ namespace SmartLayoutExport
                                     PowerPointTools2.PowerPointHelpers.SetShapeTag(matcher.TargetShape, Resources3.StringTable.GetString2(60426), Resources3.StringTable.GetString2(60396));
                                 }
                             }
-                            ((_Slide)c).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
+                            try
+                            {
+                                ((_Slide)c).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
+                            }
+                            catch
+                            {
+                            }
                             foreach (object obj3 in c.Shapes)
                             {
                                 Shape shape6 = (Shape)obj3;

@@ -293,7 +293,11 @@ namespace SmartLayoutExport
                                     PowerPointHelpers.SetShapeTag(tempShape, StringTable.GetString2(60426), StringTable.GetString2(60396));
                                 }
                             }
-                            (oSlide as _Slide).Export(shapeMaskTempPic, StringTable.GetString2(71832), 480, 270);
+                            try
+                            {
+                                (oSlide as _Slide).Export(shapeMaskTempPic, StringTable.GetString2(71832), 480, 270);
+                            }
+                            catch { }
                             foreach (Shape shape in oSlide.Shapes)
                             {
                                 if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(60426)))
