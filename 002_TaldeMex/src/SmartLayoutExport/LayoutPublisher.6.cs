@@ -140,7 +140,7 @@ namespace SmartLayoutExport
 									fileStream.Dispose();
 									// Dictionary.Add throws on a duplicate id, so the
 									// relationships must have unique ids.
-									result.Add(id, target);
+									result.Add(id, tempPath);
 								}
 							}
 							else
@@ -485,7 +485,7 @@ namespace SmartLayoutExport
 					}
 				};
 				string url = SettingsLoader.GetIndexText();
-				// The call waits at most 5000 ms; a null response leaves the result as success.
+				// The call waits at most 5000 ms; a null response fails the result.
 				dynamic response = RequestHelper.PostSignedParams(url, parameters, null, 5000, "", Encoding.UTF8, null, true, true, true);
 				if (response != null)
 				{
@@ -529,6 +529,10 @@ namespace SmartLayoutExport
 							responseStream.Close();
 						}
 					}
+				}
+				else
+				{
+					result = false;
 				}
 			}
 			if (progress != null)
