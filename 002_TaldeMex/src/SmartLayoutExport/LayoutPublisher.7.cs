@@ -152,15 +152,14 @@ namespace SmartLayoutExport
                                 jsonFileHash = new FileInfo(offerPath).Length.ToString();
                                 uploadResult = ks3Tool.UploadFile(offerPath, jsonFileName, CannedAccessControlList.PRIVATE);
                             }
-                            else
+                            else if (!string.IsNullOrEmpty(offerPath))
                             {
-                                // Reaching this branch with no offerPath fails the whole upload,
-                                // so a GIF-only publish ("postgif") stops here and the GIF is not
-                                // uploaded.
+                                // Reaching this branch means the JSON file was expected but not
+                                // written, which fails the whole upload.
                                 uploadResult = new Operations.OperationResult(false, "生成Object Storage数据文件失败");
                             }
 
-                            if ((bool)uploadResult)
+                            if ((bool)uploadResult && !string.IsNullOrEmpty(offerPath))
                             {
                                 jsonFileLink = uploadResult.Detail;
                             }                            
@@ -171,8 +170,7 @@ namespace SmartLayoutExport
                             progress(40);
                         }
 
-                        // The GIF upload runs only when the JSON upload succeeded, and a missing
-                        // framePath in a JSON-only publish replaces uploadResult with a failure.
+                        // The GIF upload runs only when the JSON upload succeeded or was not needed.
                         if ((bool)uploadResult)
                         {
                             if (!string.IsNullOrEmpty(framePath) && File.Exists(framePath))
@@ -180,7 +178,7 @@ namespace SmartLayoutExport
                                 svgFileHash = new FileInfo(framePath).Length.ToString();
                                 uploadResult = ks3Tool.UploadFile(framePath, svgFileName, CannedAccessControlList.PRIVATE);
                             }
-                            else
+                            else if (!string.IsNullOrEmpty(framePath))
                             {
                                 uploadResult = new Operations.OperationResult(false, "生成Object Storage数据文件失败");
                             }
@@ -188,7 +186,7 @@ namespace SmartLayoutExport
                             
                         }
 
-                        if ((bool)uploadResult)
+                        if ((bool)uploadResult && !string.IsNullOrEmpty(framePath))
                         {
                             svgFileLink = uploadResult.Detail;
                         }
@@ -248,7 +246,7 @@ namespace SmartLayoutExport
 
                 // The response is handled through dynamic, so its members are resolved at run
                 // time; only GetResponseStream and IDisposable are relied on, and a null response
-                // leaves result true, so the method can report success without a server answer.
+                // gives a failed result.
                 dynamic response30 = ApiClient.RequestHelper.PostSignedParams(
                      postUrl,
                      postData,
@@ -261,7 +259,11 @@ namespace SmartLayoutExport
                      true,
                      true);
 
-                if (response30 != null)
+                if (response30 == null)
+                {
+                    result = new BaseResult(false, "发布服务器无响应");
+                }
+                else
                 {
 
                     if (progress != null)
