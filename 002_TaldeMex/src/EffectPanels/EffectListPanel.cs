@@ -523,7 +523,7 @@ namespace EffectPanels {
 					return;
 				}
 				// Each wheel notch moves a fixed 10 px whatever the size of Delta.
-				scrollValue += e.Delta > 0 ? 10 : -10;
+				scrollValue += e.Delta > 0 ? -10 : 10;
 				if (scrollValue > this.VerticalScroll.Maximum || scrollValue < this.VerticalScroll.Minimum) {
 					return;
 				}

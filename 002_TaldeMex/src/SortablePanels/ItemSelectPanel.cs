@@ -728,7 +728,7 @@ namespace SortablePanels
 					if (value < maxValue || e.Delta >= 0)
 					{
 						// Each wheel notch moves a fixed 10 pixels, whatever the Delta size.
-						value += ((e.Delta > 0) ? 10 : (-10));
+						value += ((e.Delta > 0) ? (-10) : 10);
 						if (value <= VerticalScroll.Maximum)
 						{
 							if (value >= VerticalScroll.Minimum)
@@ -906,7 +906,12 @@ namespace SortablePanels
 					Rectangle layoutRectangle = new Rectangle(0, 0, canvas.Width, canvas.Height);
 					graphics.DrawString(EmptyText, Colors.TextFont, new SolidBrush(Color.FromArgb(142, 142, 142)), layoutRectangle, stringFormat);
 				}
+				Image previousImage = canvas.Image;
 				canvas.Image = bitmap;
+				if (previousImage != null)
+				{
+					previousImage.Dispose();
+				}
 				graphics.Dispose();
 				canvas.Invalidate();
 			}
@@ -1173,9 +1178,12 @@ namespace SortablePanels
 						}
 						selectedItems.Clear();
 					}
-					// The item is added without a duplicate check, so with multi-select a repeated
-					// Ctrl-click can list it twice.
-					selectedItems.Add(ui);
+					// The item is added only when it is not already listed, so a repeated
+					// Ctrl-click with multi-select keeps a single entry.
+					if (!selectedItems.Contains(ui))
+					{
+						selectedItems.Add(ui);
+					}
 					ui.IsActive = true;
 					if (invoke && bEvent && itemSelected != null)
 					{

@@ -314,7 +314,7 @@ namespace App.ItemPanels
 			{
 				return;
 			}
-			value += ((b.Delta > 0) ? 10 : -10);
+			value += ((b.Delta > 0) ? -10 : 10);
 			if (value > VerticalScroll.Maximum || value < VerticalScroll.Minimum)
 			{
 				return;
