@@ -742,7 +742,6 @@ namespace SyvoMex
             if (m_cur != v)
             {
                 m_cur = v;
-                this.OnValueChanged(EventArgs.Empty);
                 if (v == m_min)
                 {
                     // Passing false only moves the thumb; the value was already set above.
@@ -892,9 +891,9 @@ namespace SyvoMex
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateImage()
         {
-            // The redraw is skipped when the thumb's bottom edge would fall at or past the
-            // control's height.
-            if (Height > (m_stackPos + m_stackPixel))//图像高度大于滚动高度
+            // The redraw is skipped before the thumb has a size, and when the thumb's bottom
+            // edge would fall past the control's height.
+            if (m_stackPixel > 0 && Height >= (m_stackPos + m_stackPixel))//图像高度大于滚动高度
             {
                 // Hovering and dragging share the second colour set.
                 Color color = (m_isDrag || m_isMouseOver) ? m_shadeColor7 : m_shadeColor;
@@ -933,6 +932,14 @@ namespace SyvoMex
             if (IsHandleCreated && Visible)
             {
                 CalculatePixelValues();
+                if (m_cur == m_max)
+                {
+                    this.goToPosition(m_trackPix, false);
+                }
+                else
+                {
+                    this.goToPosition((int)((m_cur - m_min) / m_zoom), false);
+                }
                 UpdateImage();
             }
         }
