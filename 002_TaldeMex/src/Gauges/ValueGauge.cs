@@ -20,6 +20,7 @@ namespace Gauges
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             base.Invalidate();
         }
 

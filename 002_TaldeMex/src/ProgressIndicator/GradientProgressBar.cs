@@ -233,6 +233,7 @@ namespace ProgressIndicator {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnResize(EventArgs e) {
+            base.OnResize(e);
             // The whole control is repainted on resize, because the bar width scales with the
             // client width.
             this.Invalidate();

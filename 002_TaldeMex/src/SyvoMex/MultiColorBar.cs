@@ -479,6 +479,8 @@ namespace SyvoMex {
         }
 
         protected override void OnSizeChanged(EventArgs e) {
+            base.OnSizeChanged(e);
+
             // Hit rectangles depend on the control size, so all of them are recalculated.
             ArrangeSelf();
         }
