@@ -403,12 +403,12 @@ namespace SyvoMex.PocketControls.PaButton {
             }
 
             //1. 激活+鼠标按下--按钮只含有一种图片，背景色需适配
-            if (_isDown) {
+            if (Enabled && _isDown) {
                 image = _imageDown;
             }
 
             //2. 鼠标悬浮--按钮只含有一种图片，背景色需适配
-            if (_hover) {
+            if (Enabled && !_isDown && _hover) {
                 image = _imageHover;
             }
 
