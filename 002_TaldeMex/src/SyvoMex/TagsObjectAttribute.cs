@@ -152,14 +152,14 @@ namespace SyvoMex
                         // DefaultValue 0 and a value of 0, both give "0" and the tag is skipped.
                         if (valueStr != defaultStr)
                         {
-                            tagList.Add(string.Format("{0}'{1}", attr.TagName, valueStr));
+                            tagList.Add(string.Format("{0}&{1}", attr.TagName, valueStr));
                         }
                     }
                 }
                 if (tagList.Count > 0)
                 {
-                    // The same apostrophe separates name from value and one pair from the next.
-                    // Tags A=1 and B=2 give "A'1'B'2".
+                    // An ampersand separates name from value and an apostrophe separates one pair
+                    // from the next. Tags A=1 and B=2 give "A&1'B&2".
                     tagsStr = string.Join(@"'", tagList);
                 }
             }
