@@ -91,6 +91,7 @@ namespace TPAfumuQGVYisA3PnpR
             }
             catch (SystemException)
             {
+                document.RemoveAll();
                 XmlDeclaration newDeclaration = document.CreateXmlDeclaration("1.0", "utf-8", null);
                 document.AppendChild(newDeclaration);
                 XmlElement rootEle = document.CreateElement("TPA_TEXTS");
