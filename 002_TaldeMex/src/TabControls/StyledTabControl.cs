@@ -760,6 +760,7 @@ namespace TabControls
             {
                 Graphics graphics = CreateGraphics();
                 SizeF textSize = graphics.MeasureString(TabPages[index].Text, Font);
+                graphics.Dispose();
                 Rectangle tabRect = GetTabRect(index);
                 if (index == 0)
                 {
@@ -931,7 +932,7 @@ namespace TabControls
             }
             // All positions in this block come from the first tab's bottom and the selected tab's
             // rectangle. GetItemRect clamps SelectedIndex -1 to tab 0.
-            if (ShowCenterLine)
+            if (ShowCenterLine && TabCount > 0)
             {
                 var firstRect = GetItemRect(0);
                 Rectangle selectedRect = GetItemRect(SelectedIndex);
