@@ -121,6 +121,10 @@ namespace TabSlidePreviewing
             {
                 // Keeps a copy of the current frame as the previous one, so the outgoing page can
                 // still be drawn once currentBitmap is redrawn.
+                if (previousBitmap != null)
+                {
+                    previousBitmap.Dispose();
+                }
                 previousBitmap = new Bitmap(currentBitmap);
             }
         }
