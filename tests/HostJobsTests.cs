@@ -137,6 +137,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SmartLayoutBatchWithNoSlideEndsItsLoading()
+        {
+            Run("OnMagicMuban");
+            var scripting = (TaldeMex.PersonalSmartLayout.SmartLayoutScripting)typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib).GetField("scripting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(addIn.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib)).Control);
+            app.ActivePresentation.Slides[1].Delete();
+
+            scripting.SmartLayoutApply2("");
+
+            Assert.False(scripting.IsLoading);
+        }
+
+        [Fact]
         public void LogoutForgetsTheUser()
         {
             PowerPointHelpers.GetInstance().SetUserName("someone");

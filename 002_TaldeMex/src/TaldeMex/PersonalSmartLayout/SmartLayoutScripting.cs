@@ -384,6 +384,11 @@ namespace TaldeMex.PersonalSmartLayout
                 }
             }
 
+            if (!PowerPointHelpers.HasSelectedSlides(null))
+            {
+                this.Web_hideLoading();
+                return;
+            }
             int progressIndex = 0;
             // Layouts are inserted one after another from the selected slide's position. index
             // advances only when a slide was actually inserted.
