@@ -354,7 +354,10 @@ namespace TaldeMex.PersonalSmartLayout
             Bitmap img = null;
             try
             {
-                img = new Bitmap(ms);
+                using (Bitmap src = new Bitmap(ms))
+                {
+                    img = new Bitmap(src);
+                }
             }
             catch
             {

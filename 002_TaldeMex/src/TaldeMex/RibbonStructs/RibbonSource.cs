@@ -144,7 +144,10 @@ namespace TaldeMex.RibbonStructs
             Bitmap bitmap = null;
             try
             {
-                bitmap = new Bitmap(ms);
+                using (Bitmap src = new Bitmap(ms))
+                {
+                    bitmap = new Bitmap(src);
+                }
                 bitmap.MakeTransparent(Color.Transparent);
             }
             catch
