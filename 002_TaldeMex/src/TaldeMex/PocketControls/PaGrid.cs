@@ -882,6 +882,7 @@ namespace TaldeMex.PocketControls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
 		{
+			base.OnRowPostPaint(e);
 			// Drawn over the new-row placeholder only, vertically centred and left-aligned.
 			if (!string.IsNullOrEmpty(this.newRowString))
 			{
@@ -922,7 +923,10 @@ namespace TaldeMex.PocketControls
 					}
 					foreach (DataGridViewRow row in base.Rows)
 					{
-						this.SetMulticRowSelected(row.Index, !allSelected);
+						if (!row.IsNewRow)
+						{
+							this.SetMulticRowSelected(row.Index, !allSelected);
+						}
 					}
 					base.Invalidate();
 				}
