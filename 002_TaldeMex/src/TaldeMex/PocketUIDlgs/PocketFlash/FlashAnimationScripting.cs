@@ -407,14 +407,15 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                                 }
                                                 textBox.PickUp();
                                                 var start = 1;
-                                                // Each piece takes Length / num characters, and the
+                                                // Each piece takes Length / num characters, the last
+                                                // piece takes the rest, and the
                                                 // second argument of get_Characters is a count, not
                                                 // an end index. For example, 9 characters split into
                                                 // 3 pieces gives characters 1-3, 4-6 and 7-9.
                                                 var sentences = textBox.TextFrame2.TextRange.Length / num;
-                                                for (int i = 1; i <= num && start< textBox.TextFrame2.TextRange.Length; i++)
+                                                for (int i = 1; i <= num && start <= textBox.TextFrame2.TextRange.Length; i++)
                                                 {
-                                                    Microsoft.Office.Core.TextRange2 tr = textBox.TextFrame2.TextRange.get_Characters(start, start + sentences <= textBox.TextFrame2.TextRange.Length ? sentences : textBox.TextFrame2.TextRange.Length - start);
+                                                    Microsoft.Office.Core.TextRange2 tr = textBox.TextFrame2.TextRange.get_Characters(start, i < num ? sentences : textBox.TextFrame2.TextRange.Length - start + 1);
                                                     // Each piece is centred on the slide, using its own
                                                     // size plus the padding.
                                                     Microsoft.Office.Interop.PowerPoint.Shape textNode = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, (size.Width /2f) - ((tr.BoundWidth + width)/2f), (size.Height / 2f) - ((tr.BoundHeight + height) / 2f), tr.BoundWidth + width, tr.BoundHeight + height);
