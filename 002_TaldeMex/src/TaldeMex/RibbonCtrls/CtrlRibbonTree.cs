@@ -98,6 +98,10 @@ namespace TaldeMex.RibbonCtrls
             }
             // The combo items are image keys. SetRibbon fills them from the same sorted key list
             // as imageLists.
+            if (e.Index < 0)
+            {
+                return;
+            }
             string imageKey = this.cmbImage.Items[e.Index] as string;
             //绘图
             Rectangle imageRect = new Rectangle(6, e.Bounds.Y + 3, e.Bounds.Height - 5, e.Bounds.Height - 5);
@@ -1167,12 +1171,12 @@ namespace TaldeMex.RibbonCtrls
                                     break;
                                 }
                             case RibbonStructs.ERibbonType.group:
-                            case RibbonStructs.ERibbonType.toggleButton:
                                 {
                                     //tab
                                     canPaste = selType == RibbonStructs.ERibbonType.tab;
                                     break;
                                 }
+                            case RibbonStructs.ERibbonType.toggleButton:
                             case RibbonStructs.ERibbonType.menu:
                             case RibbonStructs.ERibbonType.splitButton:
                             case RibbonStructs.ERibbonType.separator:
