@@ -167,6 +167,16 @@ namespace Tests
             Assert.Equal(new[] { "Shape 1", "Shape 2" }, new[] { rectangle.Name, oval.Name });
         }
 
+        [Fact]
+        public void EffectPreviewPaneOpensWithNothingSelected()
+        {
+            Run("OnEffectPreviewPane");
+
+            TaskPaneHost.TaskPaneForm pane = TaskPaneHost.TaskPaneForm.PaneInstances[TaskPaneHost.AnimationName.Draw];
+            Assert.True(pane.Visible);
+            pane.Hide();
+        }
+
         void Run(string callback)
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });

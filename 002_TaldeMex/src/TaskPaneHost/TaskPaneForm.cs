@@ -434,12 +434,12 @@ namespace TaskPaneHost
         /// </summary>
         private void pnlBottom_VisibleChanged(object sender, EventArgs e)
         {
-            if (GetPaneKey().Equals(AnimationName.Draw, StringComparison.OrdinalIgnoreCase))
+            if (GetPaneKey().Equals(AnimationName.Draw, StringComparison.OrdinalIgnoreCase) && PowerPointHelpers.HasSelectedShapes(null))
             {
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.CollectSelectedShapes()[0];
                 buttonfrm.Enabled = SlideAnimator.GetInstance().HasEmbeddedBitmap(shape);
             }
-            if (GetPaneKey().Equals(AnimationName.Line, StringComparison.OrdinalIgnoreCase))
+            if (GetPaneKey().Equals(AnimationName.Line, StringComparison.OrdinalIgnoreCase) && PowerPointHelpers.HasSelectedShapes(null))
             {
                 Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.CollectSelectedShapes()[0];
                 linkLabel.Enabled = PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(123948));
