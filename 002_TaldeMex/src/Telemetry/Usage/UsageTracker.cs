@@ -186,8 +186,7 @@ namespace Telemetry.Usage
                 flushTimer.Interval = flushIntervalSeconds * 1000;
                 flushTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimerElapsed);
                 // AutoReset keeps the timer firing every interval. It raises Elapsed on
-                // thread-pool threads, so flushes can overlap with Record on the entries
-                // dictionary.
+                // thread-pool threads, so every use of the entries dictionary locks it.
                 flushTimer.AutoReset = true;
                 flushTimer.Enabled = true;
             }
@@ -240,6 +239,7 @@ namespace Telemetry.Usage
         /// </summary>
         private void Flush(Boolean upload = false, Boolean async = true)
         {
+            lock (entries)
             try
             {
                 if (upload)
@@ -385,6 +385,7 @@ namespace Telemetry.Usage
                     }
                 }
                 // In-memory entries are discarded here even when nothing was uploaded.
+                lock (entries)
                 entries.Clear();
             }
             catch (SystemException)
@@ -430,6 +431,8 @@ namespace Telemetry.Usage
                 // samplingPercent. For example, 30 keeps draws 0 through 29.
                 if (random.Next(0, 100) < samplingPercent)
                 {
+                    lock (entries)
+                    {
                     // Entries are keyed by keyName alone. A repeat key keeps its first category,
                     // source and detail and only refreshes LastSeen, so differing values from
                     // later calls are dropped.
@@ -445,6 +448,7 @@ namespace Telemetry.Usage
                     // Count starts at zero in a new entry, so the first sampled call leaves it at
                     // 1.
                     entries[keyName].Count++;
+                    }
                 }
             }
             catch
@@ -477,6 +481,7 @@ namespace Telemetry.Usage
                             var count = item.GetAttribute(StringTable.GetString2(128310));
                             var lastSeen = item.GetAttribute(StringTable.GetString2(128324));
                             var detail = item.GetAttribute(StringTable.GetString2(73300));
+                            lock (entries)
                             if (random.Next(0, 100) < samplingPercent)
                             {
                                 if (!(entries.ContainsKey(keyName)))
