@@ -376,6 +376,15 @@ namespace TextEffects2
 			{
 				StretchWidth = Convert.ToSingle(registry.GetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97796)));
 			}
+			if (!registry.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97854)))
+			{
+				StretchNoWarp = false;
+				registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97854), Resources3.StringTable.GetString2(71008), RegistryValueKind.String);
+			}
+			else
+			{
+				StretchNoWarp = Convert.ToBoolean(registry.GetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97854)));
+			}
 			if (!registry.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97824)))
 			{
 				StretchHeight = 1f;
@@ -388,8 +397,7 @@ namespace TextEffects2
 		}
 
 		/// <summary>
-		/// This saves only some of what LoadSettingsFromRegistry reads. StretchNoWarp is written
-		/// under a key the loader never reads, so it starts false on every load.
+		/// This saves every setting that LoadSettingsFromRegistry reads.
 		/// </summary>
 		public void SaveSettingsToRegistry()
 		{
@@ -404,17 +412,22 @@ namespace TextEffects2
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97488), FillLoopSpace.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97518), FillStretch.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97544), FillGifSplator.ToString(), RegistryValueKind.String);
+			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97576), FillInNew.ToString(), RegistryValueKind.String);
+			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97598), FillInDefautChar.ToString(), RegistryValueKind.String);
+			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97634), FillString, RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97658), RowSpace.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97678), CharSpace.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97854), StretchNoWarp.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97700), StretchWithPath.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(84890), WarpFormat.ToString(), RegistryValueKind.String);
 			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(84914), PathFormat.ToString(), RegistryValueKind.String);
+			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97796), StretchWidth.ToString(), RegistryValueKind.String);
+			registry.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(84634), Resources3.StringTable.GetString2(97824), StretchHeight.ToString(), RegistryValueKind.String);
 		}
 
 		/// <summary>
 		/// Returns S_FAILED without a message when nothing is selected. Shapes are tagged before
-		/// formatting, and each one gets ApplyTextSettings whether it has text or not.
+		/// formatting, and each one with a text frame gets ApplyTextSettings whether it has text or not.
 		/// </summary>
 		public SyvoMex.HRESULT ApplyFormattingToSelection()
 		{
@@ -429,7 +442,10 @@ namespace TextEffects2
 			while (enumerator.MoveNext())
 			{
 				Shape shape = (Shape)enumerator.Current;
-				ApplyTextSettings(shape);
+				if (shape.HasTextFrame == MsoTriState.msoTrue)
+				{
+					ApplyTextSettings(shape);
+				}
 			}
 			return SyvoMex.HRESULT.S_OK;
 		}
@@ -915,12 +931,11 @@ namespace TextEffects2
 					{
 						if (FillOnLoop)
 						{
-							// With FillOnLoop the picture index is the character offset modulo the
-							// picture count, so it follows i rather than the block number. With 3
-							// pictures and a space of 2, the blocks at 0, 2, 4 and 6 take pictures
-							// 0, 2, 1 and 0. An empty list throws DivideByZeroException here,
-							// which the SystemException catch swallows.
-							num = i % pictures.Count;
+							// With FillOnLoop the picture index is the block number modulo the
+							// picture count. With 3 pictures and a space of 2, the blocks at 0, 2,
+							// 4 and 6 take pictures 0, 1, 2 and 0. An empty list throws
+							// DivideByZeroException here, which the SystemException catch swallows.
+							num = (i / FillLoopSpace) % pictures.Count;
 						}
 						// Without FillOnLoop the index only climbs, so once the pictures run out
 						// the later blocks get an empty path and are left unfilled.
