@@ -46,7 +46,7 @@ namespace TextEncoding
             StringBuilder stringBuilder = new StringBuilder();
             for (int i = 0; i < array.Length; i++)
             {
-                array2 = Encoding.Unicode.GetBytes(array.ElementAt(i).ToString());
+                array2 = new byte[] { (byte)array[i], (byte)(array[i] >> 8) };
                 // Indexes [1] and [0] assume exactly two bytes per char; a surrogate pair is split
                 // into two chars and each half is formatted separately.
                 stringBuilder.Append(string.Format(Resources3.StringTable.GetString2(126412), array2[1], array2[0]));
