@@ -30,6 +30,7 @@ namespace ThemeCatalog
         private string skinDescription;
         private string relativeDir;
         private string packagePath;
+        private string manifestPath;
         private Color accentColor;
         private Bitmap toolbarImage;
         private Bitmap toolbarImageActive;
@@ -256,6 +257,7 @@ namespace ThemeCatalog
                         EncryptedXmlDocument doc = new EncryptedXmlDocument();
                         doc.XmlResolver = null;
                         doc.Load(fileInfo.FullName);
+                        manifestPath = fileInfo.FullName;
                         if (doc != null)
                         {
                             // Images are resolved under a sibling folder named after the manifest
@@ -390,11 +392,15 @@ namespace ThemeCatalog
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetJNodeElement(string hotKey)
         {
-            // This loads the package file itself as an XML document and saves it back, so it
-            // assumes packagePath is a readable XML file at that point.
+            // This loads the unpacked manifest that LoadJson read and saves it back in place;
+            // nothing is changed if no manifest was loaded.
+            if (manifestPath == null)
+            {
+                return;
+            }
             EncryptedXmlDocument doc = new EncryptedXmlDocument();
             doc.XmlResolver = null;
-            doc.Load(packagePath);
+            doc.Load(manifestPath);
 
             if (doc != null)
             {
@@ -412,7 +418,7 @@ namespace ThemeCatalog
                         {
                             skinItems.Add(hotKey, new SkinItem(hotKey, "", "", null));
                         }
-                        doc.Save(packagePath);
+                        doc.Save(manifestPath);
                         // Only the first matching item list is changed and saved.
                         break;
                     }
