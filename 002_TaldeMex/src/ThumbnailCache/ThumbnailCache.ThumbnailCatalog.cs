@@ -42,6 +42,15 @@ namespace ThumbnailCache
 			loadThread.Start();
 		}
 
+		private void WaitForLoading()
+		{
+			Thread thread = loadThread;
+			if (thread != null && thread != Thread.CurrentThread && thread.IsAlive)
+			{
+				thread.Join();
+			}
+		}
+
 		private void LoadAll()
 		{
 			try
@@ -216,7 +225,20 @@ namespace ThumbnailCache
 				XmlElement xmlElement = (XmlElement)documentElement.FirstChild;
 				foreach (XmlNode xmlNode in xmlElement.ChildNodes)
 				{
-					XmlElement xmlElement2 = document.CreateElement(StringTable.GetString2(134884));
+					EncryptedXmlDocument catalogue = new EncryptedXmlDocument();
+					try
+					{
+						catalogue.Load(CacheDirectory);
+					}
+					catch
+					{
+					}
+					// With no catalogue yet, the imported document starts it, as before.
+					if (catalogue.DocumentElement == null)
+					{
+						catalogue = document;
+					}
+					XmlElement xmlElement2 = catalogue.CreateElement(StringTable.GetString2(134884));
 					// The tick count becomes both the new entry's key and its file name, so keys
 					// stay unique as long as imports do not share a tick.
 					String text = DateTime.Now.Ticks.ToString();
@@ -231,8 +253,8 @@ namespace ThumbnailCache
 					xmlElement2.SetAttribute(StringTable.GetString2(134798), StringTable.GetString2(134896) + Dns.GetHostName());
 					xmlElement2.SetAttribute(StringTable.GetString2(73300), StringTable.GetString2(134896) + DateTime.Now.ToShortDateString() + StringTable.GetString2(55938) + DateTime.Now.ToLongTimeString());
 					xmlElement2.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text2));
-					xmlElement.AppendChild(xmlElement2);
-					document.Save(CacheDirectory);
+					((XmlElement)catalogue.DocumentElement.FirstChild).AppendChild(xmlElement2);
+					catalogue.Save(CacheDirectory);
 					// Returns after the first child node, so at most one entry is registered per
 					// import. An empty list yields "".
 					return text;
@@ -243,6 +265,7 @@ namespace ThumbnailCache
 
 		public Boolean CycleEntry(Int32 index = -1)
 		{
+			WaitForLoading();
 			if (!loaded)
 			{
 				LoadAll();
@@ -316,6 +339,7 @@ namespace ThumbnailCache
 
 		public Bitmap GetEntryImage(String name, Boolean useAlternate = false)
 		{
+			WaitForLoading();
 			if (!skins.ContainsKey(AppPathsByType[AnimationStore.CurrentAnimation.AppType]))
 			{
 				LoadEntry(AppPathsByType[AnimationStore.CurrentAnimation.AppType]);
@@ -342,6 +366,7 @@ namespace ThumbnailCache
 
 		public String GetEntryLabel(String name)
 		{
+			WaitForLoading();
 			if (skins.ContainsKey(AppPathsByType[AnimationStore.CurrentAnimation.AppType]))
 			{
 				SkinPackage skin = skins[AppPathsByType[AnimationStore.CurrentAnimation.AppType]];
@@ -359,6 +384,7 @@ namespace ThumbnailCache
 
 		public SkinPackage GetCurrentEntry()
 		{
+			WaitForLoading();
 			if (!skins.ContainsKey(AppPathsByType[AnimationStore.CurrentAnimation.AppType]))
 			{
 				LoadEntry(AppPathsByType[AnimationStore.CurrentAnimation.AppType]);
@@ -372,6 +398,7 @@ namespace ThumbnailCache
 
 		public Int32 GetNextIndex()
 		{
+			WaitForLoading();
 			if (!loaded)
 			{
 				LoadAll();
@@ -387,6 +414,7 @@ namespace ThumbnailCache
 
 		public String GetEntryName(Int32 index)
 		{
+			WaitForLoading();
 			if (index == 0)
 			{
 				return StringTable.GetString2(134906);
@@ -406,6 +434,7 @@ namespace ThumbnailCache
 
 		public Bitmap GetPreview(Int32 index)
 		{
+			WaitForLoading();
 			if (index == 0)
 			{
 				return App.Images.ImageResources2.LoadImage06();
@@ -432,6 +461,7 @@ namespace ThumbnailCache
 
 		public Int32 GetCurrentIndex()
 		{
+			WaitForLoading();
 			if (!skins.ContainsKey(AppPathsByType[AnimationStore.CurrentAnimation.AppType]))
 			{
 				LoadEntry(AppPathsByType[AnimationStore.CurrentAnimation.AppType]);
