@@ -212,11 +212,11 @@ namespace ThumbnailGallery
                 return;
             }
 
-            // Columns are rounded to the nearest whole number, not truncated. With canvas 500,
+            // Columns are truncated to the whole number that fits. With canvas 500,
             // spacing 10, padding 5+5 and item width 90: (500 + 10 - 10) / 100 = 5 columns. Adding
             // one spacing to the width accounts for the last column having no gap after it.
             float tmpVal = (float)(canvas.Width + horizontalSpacing - panelPadding.Left - panelPadding.Right) / cellWidth;
-            int colCount = Convert.ToInt32(tmpVal);
+            int colCount = (int)tmpVal;
 
             if (itemStyle == LayoutMode.AlignVerticalForm || itemStyle == LayoutMode.AlignHorizonalForm)
             {
@@ -688,8 +688,13 @@ namespace ThumbnailGallery
             if (a == true)
             {
                 canvas.AllowDrop = true;
-                // Each call with true adds another set of handlers. The constructor already adds
-                // one set.
+                // Any earlier set of handlers, such as the constructor's, is removed first, so
+                // only one set stays attached.
+                canvas.MouseDown -= new MouseEventHandler(HandleMouseDown);
+                canvas.MouseUp -= new MouseEventHandler(HandleMouseUp);
+                canvas.MouseMove -= new MouseEventHandler(HandleMouseMove);
+                canvas.QueryContinueDrag -= new QueryContinueDragEventHandler(HandleQueryContinueDrag);
+                canvas.GiveFeedback -= new GiveFeedbackEventHandler(HandleGiveFeedback);
                 canvas.MouseDown += new MouseEventHandler(HandleMouseDown);
                 canvas.MouseUp += new MouseEventHandler(HandleMouseUp);
                 canvas.MouseMove += new MouseEventHandler(HandleMouseMove);
