@@ -656,7 +656,7 @@ namespace TimingXml
                                                         node.element.AppendChild((XmlNode)conditionList);
                                                     }
                                                 }
-                                                else if ((repeatCount % 1000) != 0)
+                                                else if (((repeatCount % 1000) != 0) || (repeatCount > 0))
                                                 {
                                                     node.element.SetAttribute("repeatCount", repeatCount.ToString());
                                                 }
@@ -922,7 +922,7 @@ namespace TimingXml
                                 // With -1, one dictionary keyed by effect index receives every
                                 // property. When a second property is requested, its Add for the
                                 // same effect throws. For class type and repeat count the catch
-                                // swallows that, but the duration case has no catch.
+                                // swallows that, and the duration case skips an effect already present.
                                 foreach (Animation2.AnimationCopier.AnimationProperty propertyType in types)
                                 {
                                     switch (propertyType)
@@ -1022,7 +1022,10 @@ namespace TimingXml
                                                             if (int.TryParse(durationText, out duration))
                                                             {
                                                                 if (effectIndex == -1)
-                                                                    result.Add(nodeIndex, duration / 1000f);
+                                                                {
+                                                                    if (!result.ContainsKey(nodeIndex))
+                                                                        result.Add(nodeIndex, duration / 1000f);
+                                                                }
                                                                 else
                                                                     values.Add(duration / 1000f);
                                                             }
