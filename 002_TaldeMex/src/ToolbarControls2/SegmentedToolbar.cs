@@ -130,15 +130,15 @@ namespace ToolbarControls2
             // button, menu button. For example "1,2,1" on a 26-pixel row gives 26, 52 and 26
             // pixels, and the title takes the rest.
             string[] vLayoutInfo = layoutSpec.Split(',');
-            // A spec without exactly three parts is rejected with a warning, and the previous spec
-            // and layout are kept.
-            if (vLayoutInfo.Length != 3)
+            // A spec without exactly three numeric parts is rejected with a warning, and the
+            // previous spec and layout are kept.
+            if (vLayoutInfo.Length != 3 || vLayoutInfo.Any(s => { float v; return !float.TryParse(s, out v); }))
             {
                 MessageDisplay.Show2(StringTable.GetString2(347812), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
             m_LayoutSpec = layoutSpec;
-            // Only the part count is checked here; the values are parsed in UpdateLayout.
+            // The part count and values are checked here; the values are parsed in UpdateLayout.
             UpdateLayout();
         }
 
