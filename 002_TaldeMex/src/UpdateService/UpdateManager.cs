@@ -515,9 +515,20 @@ namespace UpdateService
                         }
                         UpdateManager.UpdateManifest.VersionNumber localVersion = this.localManifest.version;
                         UpdateManager.UpdateManifest.VersionNumber serverVersion = this.serverManifest.version;
-                        int localValue = localVersion.Major * 10000 + localVersion.Minor * 100 + localVersion.Build + this.localManifest.revision;
-                        int serverValue = serverVersion.Major * 10000 + serverVersion.Minor * 100 + serverVersion.Build + this.serverManifest.revision;
-                        return localValue == serverValue ? 0 : (localValue > serverValue ? 1 : -1);
+                        int cmp = localVersion.Major.CompareTo(serverVersion.Major);
+                        if (cmp == 0)
+                        {
+                            cmp = localVersion.Minor.CompareTo(serverVersion.Minor);
+                        }
+                        if (cmp == 0)
+                        {
+                            cmp = localVersion.Build.CompareTo(serverVersion.Build);
+                        }
+                        if (cmp == 0)
+                        {
+                            cmp = this.localManifest.revision.CompareTo(this.serverManifest.revision);
+                        }
+                        return cmp == 0 ? 0 : (cmp > 0 ? 1 : -1);
                     }
                     return -2;
                 }
@@ -864,6 +875,15 @@ namespace UpdateService
                     UpdateService2.GetInstance().AddDownloadCompletedHandler(new AsyncCompletedEventHandler(this.OnDownloadCompleted));
                     UpdateService2.GetInstance().DownloadFile(this.downloadBaseUrl + StringTable.GetString2(64546) + this.serverManifest.packageFileName, packagePath, true);
                 }
+                else
+                {
+                    this.ApplyUpdatePackage(packagePath);
+                    this.SaveLocalManifest();
+                    if (this.updateCompleted != null)
+                    {
+                        this.updateCompleted(true);
+                    }
+                }
             }
             catch
             {
@@ -888,6 +908,14 @@ namespace UpdateService
                 return;
             }
             string packagePath = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(64546) + manifest.packageFileName;
+            if (e.Error != null || e.Cancelled || !File.Exists(packagePath))
+            {
+                if (this.updateCompleted != null)
+                {
+                    this.updateCompleted(false);
+                }
+                return;
+            }
             FileInfo info = new FileInfo(packagePath);
             string hash = FileHashHelper.ComputeFileHash(packagePath);
             if ((this.serverManifest.packageHash != "" && this.serverManifest.packageHash.ToUpper() != hash.ToUpper()) || info.Length == 0L)

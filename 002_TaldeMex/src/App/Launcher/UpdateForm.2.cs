@@ -138,9 +138,9 @@ namespace App.Launcher
                 UpdateManager.UpdateManifest.VersionNumber version = updateManager.GetManifest().version;
 
                 // Packs the manifest version as major*10000 + minor*100 + build, e.g. 2.3.3 gives
-                // 20303 and 3.0.0 gives 30000; a minor or build above 99 spills into the next
-                // field.
-                int wordVertrion = version.Major * 10000 + version.Minor * 100 + version.Build;
+                // 20303 and 3.0.0 gives 30000; a minor or build above 99 counts as 99, so it
+                // does not spill into the next field.
+                int wordVertrion = version.Major * 10000 + Math.Min(version.Minor, 99) * 100 + Math.Min(version.Build, 99);
 
                 if (wordVertrion >= 30000)
                 {
