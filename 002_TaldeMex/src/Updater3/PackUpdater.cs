@@ -403,6 +403,7 @@ namespace Updater3
                         {
                             entry.Kind = PackEntry.EntryKind.Lib_DeleteOldFile;
                             entry.TargetPath = child.GetAttribute(StringTable.GetString2(73248));
+                            Entries.Add(entry);
                         }
                         else
                         {
