@@ -26,9 +26,10 @@ namespace WebBrowserHost
 
         public BrowserControl()
         {
-            // scrollBarsEnabled is not set here, so it starts false even though the property
-            // declares DefaultValue(true); OnLoad pushes that false onto the new browser.
+            // scrollBarsEnabled starts true to match the DefaultValue(true) its property
+            // declares; OnLoad pushes the cached value onto the new browser.
             this.scriptErrorsSuppressed = true;
+            this.scrollBarsEnabled = true;
             this.contextMenuEnabled = true;
             this.scriptingObject = new SyvoMex.PAHelperTool.ObjectForScripting();
         }
