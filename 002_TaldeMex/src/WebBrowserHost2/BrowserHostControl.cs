@@ -31,10 +31,6 @@ namespace WebBrowserHost2
 
 			// Make sure that on load we do these functions
 			browserControl.AddDocumentCompleted(new WebBrowserDocumentCompletedEventHandler(OnDocumentCompleted));
-			// This runs after InitializeComponent, so it overrides the designer's
-			// ScriptErrorsSuppressed = true and script errors from the page are no longer
-			// suppressed.
-			browserControl.ScriptErrorsSuppressed = false;
 
 			// Navigate to the start page
 			this.NavigateToUrl(GetStartUrl());

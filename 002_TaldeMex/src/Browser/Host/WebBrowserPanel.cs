@@ -24,9 +24,6 @@ namespace Browser.Host
             // The handler is attached before the first navigation so the first completed load also
             // reports selection state.
             this.browser.AddDocumentCompleted(new WebBrowserDocumentCompletedEventHandler(this.Browser_DocumentCompleted));
-            // This overrides the designer's true, so script errors from the page are no longer
-            // suppressed.
-            this.browser.ScriptErrorsSuppressed = false;
             this.browser.SetDownloadMark(StringTable.GetString2(72446));
 
             // Navigation starts inside the constructor, before the panel is placed on any form.

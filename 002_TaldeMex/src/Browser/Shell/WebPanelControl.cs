@@ -32,10 +32,6 @@ namespace Browser.Shell
             // Hooked before the first navigation, so the first page load also reports the shape
             // selection to the page.
             webBrowser2.AddDocumentCompleted((sender, e) => { OnWebBrowserDocumentCompleted(); });
-
-            // Runs after InitializeComponent, which set this to true, so script errors are shown
-            // from here on.
-            webBrowser2.ScriptErrorsSuppressed = false;
             webBrowser2.SetDownloadMark(StringTable.GetString2(72430));
             NavigateTo(GetStartUrl());
             SetHint(btnOpenFile, StringTable.GetString2(154514));
