@@ -8,6 +8,7 @@ using System.Xml;
 using Microsoft.Office.Interop.PowerPoint;
 using PocketWordCloud = TaldeMex.PocketUIDlgs.PocketWordCloud;
 using System.Drawing;
+using System.Globalization;
 using SyvoMex;
 using WordCloudRequests;
 using PresentationSettings;
@@ -312,11 +313,11 @@ namespace PowerPointWordCloud
                             {
                                 PlacedText word = new PlacedText();
                                 word.Content = node.GetAttribute("text");
-                                word.X = (int)(float.Parse(node.GetAttribute("x")) * ratio);
-                                word.Y = (int)(float.Parse(node.GetAttribute("y")) * ratio);
-                                word.FontSize = (int)(float.Parse(node.GetAttribute("size")) * ratio);
+                                word.X = (int)(float.Parse(node.GetAttribute("x"), CultureInfo.InvariantCulture) * ratio);
+                                word.Y = (int)(float.Parse(node.GetAttribute("y"), CultureInfo.InvariantCulture) * ratio);
+                                word.FontSize = (int)(float.Parse(node.GetAttribute("size"), CultureInfo.InvariantCulture) * ratio);
                                 word.Angle = node.GetAttribute("direction") == "horizontal" ? 0 : 90;
-                                word.Size = new SizeF(float.Parse(node.GetAttribute("width")) * ratio, float.Parse(node.GetAttribute("height")) * ratio);
+                                word.Size = new SizeF(float.Parse(node.GetAttribute("width"), CultureInfo.InvariantCulture) * ratio, float.Parse(node.GetAttribute("height"), CultureInfo.InvariantCulture) * ratio);
                                 word.Note = config.FontName;
                                 word.Hint = config.Tag;
 

@@ -23,6 +23,7 @@ namespace WordCloudShapes
     using System;
     using System.Collections.Generic;
     using System.Drawing;
+    using System.Globalization;
     using System.IO;
     using System.Runtime.CompilerServices;
     using System.Xml;
@@ -123,10 +124,10 @@ namespace WordCloudShapes
                                     ShapeItem item = new ShapeItem
                                     {
                                         Text = settings.Tags[num],
-                                        Left = (int) float.Parse(firstChild.GetAttribute("ox")) * 72 / 96,
-                                        Top = (int) float.Parse(firstChild.GetAttribute("oy")) * 72 / 96,
+                                        Left = (int) float.Parse(firstChild.GetAttribute("ox"), CultureInfo.InvariantCulture) * 72 / 96,
+                                        Top = (int) float.Parse(firstChild.GetAttribute("oy"), CultureInfo.InvariantCulture) * 72 / 96,
                                         ZOrder = int.Parse(firstChild.GetAttribute("angle")),
-                                        Size = new Size((int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130042))) * 72 / 96, (int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130056))) * 72 / 96)
+                                        Size = new Size((int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130042)), CultureInfo.InvariantCulture) * 72 / 96, (int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130056)), CultureInfo.InvariantCulture) * 72 / 96)
                                     };
                                     ShapeItem item2 = item;
                                     bool flag = false;
@@ -135,7 +136,7 @@ namespace WordCloudShapes
                                     // as true.
                                     if (!bool.TryParse(firstChild.GetAttribute("iswords"), out flag))
                                     {
-                                        flag = settings.Names[num] == "words";
+                                        flag = (settings.Names != null) && (settings.Names.Count > num) && (settings.Names[num] == "words");
                                     }
                                     item2.IsSelected = flag;
                                     // Indexes may be shorter than the tag list. Entries past its
@@ -149,7 +150,7 @@ namespace WordCloudShapes
                                     // centring offset.
                                     if (firstChild.HasAttribute("w") && firstChild.HasAttribute("h"))
                                     {
-                                        item2.MaxSize = new Size((int) float.Parse(firstChild.GetAttribute("w")) * 72 / 96, (int) float.Parse(firstChild.GetAttribute("h")) * 72 / 96);
+                                        item2.MaxSize = new Size((int) float.Parse(firstChild.GetAttribute("w"), CultureInfo.InvariantCulture) * 72 / 96, (int) float.Parse(firstChild.GetAttribute("h"), CultureInfo.InvariantCulture) * 72 / 96);
                                     }
                                     else
                                     {
@@ -179,7 +180,10 @@ namespace WordCloudShapes
                             buffer3 = Convert.FromBase64String(dictionary["src_image"].ToString());
                             using (MemoryStream stream3 = new MemoryStream(buffer3))
                             {
-                                items.SetThumbnail(new Bitmap(stream3));
+                                using (Bitmap bitmap3 = new Bitmap(stream3))
+                                {
+                                    items.SetThumbnail(new Bitmap(bitmap3));
+                                }
                             }
                         }
                         // The mask picture is used only when a tint was requested, and it becomes
@@ -189,7 +193,10 @@ namespace WordCloudShapes
                             buffer3 = Convert.FromBase64String(dictionary["mask_image"].ToString());
                             using (MemoryStream stream4 = new MemoryStream(buffer3))
                             {
-                                items.SetPreview(new Bitmap(stream4));
+                                using (Bitmap bitmap4 = new Bitmap(stream4))
+                                {
+                                    items.SetPreview(new Bitmap(bitmap4));
+                                }
                             }
                         }
                         return true;
