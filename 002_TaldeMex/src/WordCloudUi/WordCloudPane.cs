@@ -275,8 +275,8 @@ namespace WordCloudUi
                         if (shapeIndexes.ContainsKey(currentTag)) { shapeIndex = shapeIndexes[currentTag]; }
                         result = PowerPointWordCloud.WordCloudHelper.InsertWordCloudShapes(frames, config, shapeIndex, currentTag);
                     }
-                    // The old shapes are deleted even when the insert failed, because the loop
-                    // does not depend on the result.
+                    // The old shapes are deleted only when the insert succeeded.
+                    if ((Boolean)result)
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape oldShape in oldShapes)
                     {
                         oldShape.Delete();
@@ -337,6 +337,7 @@ namespace WordCloudUi
                         if (shapeIndexes.ContainsKey(currentTag)) { shapeIndex = shapeIndexes[currentTag]; }
                         result = WordCloudShapes.WordCloudShapeBuilder.InsertWordCloudShapes(layout, settings, shapeIndex, currentTag);
                     }
+                    if ((Boolean)result)
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape oldShape in oldShapes)
                     {
                         oldShape.Delete();
@@ -724,7 +725,7 @@ namespace WordCloudUi
                     }
                     #endregion
                 }
-                else if(currentType == WordCloudType.IconShape)
+                else if(currentType == WordCloudType.IconShape || currentType == WordCloudType.IconPicture)
                                 {
                                         
                     #region 图标云
