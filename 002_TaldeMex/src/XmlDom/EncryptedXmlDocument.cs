@@ -160,7 +160,7 @@ internal class EncryptedXmlDocument : XmlDocument, IDisposable
 	{
 		try
 		{
-			if (_decryptedBuffer != null && _decryptedBuffer.Length > 0)
+			if (_decryptedBuffer != null)
 			{
 				_decryptedBuffer.SetLength(0L);
 				base.Save(_decryptedBuffer);
@@ -204,6 +204,7 @@ internal class EncryptedXmlDocument : XmlDocument, IDisposable
 		}
 		catch (SystemException)
 		{
+			throw;
 		}
 	}
 }
