@@ -65,8 +65,9 @@ namespace bpdyddF2JSAeDUVISTE
                 return;
             }
             if (element.HasChildNodes) {
-                foreach (XmlElement childnode in element.ChildNodes) {
-                    CollectAnimEffects(childnode);
+                foreach (XmlNode childnode in element.ChildNodes) {
+                    if (childnode.NodeType == XmlNodeType.Element)
+                        CollectAnimEffects((XmlElement)childnode);
                 }
             }
         }
@@ -314,6 +315,8 @@ namespace bpdyddF2JSAeDUVISTE
 		private HRESULT AppendNewAfterEffect(XmlNode source, int groupId, int shapeId)
 		{
             XmlElement xml=FindOrCreateAfterEffectList();
+            if(xml==null)
+                return HRESULT.S_FAILED;
             foreach(XmlNode el in xml.ChildNodes) {
                 if(el.NodeType==XmlNodeType.Element && ((XmlElement)el).HasAttribute("nodeType") && ((XmlElement)el).GetAttribute("nodeType")=="afterEffect") {
                     XmlNode xml2=null;
