@@ -116,6 +116,17 @@ namespace Tests
         }
 
         [Fact]
+        public void TracingWithNoShapeSelectedOpensAndMakesNoShapes()
+        {
+            app.ActiveWindow.Selection.Unselect();
+            var form = Run<gyDwNHesemOqvix0kje.TraceForm>("OnTraceImage");
+
+            Field<IButtonControl>(form, "createButton").PerformClick();
+
+            Assert.Equal(2, presentation.Slides[1].Shapes.Count);
+        }
+
+        [Fact]
         public void SlideShowEndsWithATimingReportSlide()
         {
             new SlideTimingExport.SlideTimingRecorder().Start();

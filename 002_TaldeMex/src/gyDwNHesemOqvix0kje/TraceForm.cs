@@ -317,6 +317,10 @@ namespace gyDwNHesemOqvix0kje
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void Trace()
 		{
+			if (this.shapeImage == null || this.transparentImage == null)
+			{
+				return;
+			}
 			int num = Convert.ToInt32(Convert.ToDouble(this.thresholdBox.Text));
 			// A new list is created on every trace, so paths from an earlier mode or threshold
 			// never mix in.
@@ -415,6 +419,7 @@ namespace gyDwNHesemOqvix0kje
 						// an overlap.
 						Region region2 = region.Clone();
 						region2.Intersect(graphicsPath);
+						region2.Translate(-empty.X, -empty.Y);
 						Bitmap image = new Bitmap((int)(empty.Width + 1f), (int)(empty.Height + 1f));
 						Graphics.FromImage(image).FillRegion(new SolidBrush(Color.Black), region2);
 						for (int l = 0; l < image.Width; l++)
@@ -501,7 +506,7 @@ namespace gyDwNHesemOqvix0kje
 					if (this.outlineOnlyCheckBox.Checked)
 					{
 						KeyValuePair<Shape, bool> keyValuePair2 = dictionary.ElementAt(0);
-						keyValuePair2.Key.Line.Visible = MsoTriState.msoFalse;
+						keyValuePair2.Key.Fill.Visible = MsoTriState.msoFalse;
 						keyValuePair2 = dictionary.ElementAt(0);
 						keyValuePair2.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
 					}
