@@ -353,10 +353,9 @@ namespace iTihCidOTt4dReHOEoC
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ArrangeParts()
 		{
-			// The content rectangle starts at Bounds.X/Y, which are offsets in the parent, not in
-			// this control, and subtracts the border only once from width and height. A tile
-			// placed at (100, 50) puts its parts 100 px right and 50 px down inside itself.
-			Rectangle rectangle = new Rectangle(base.Bounds.X + this.borderWidth, base.Bounds.Y + this.borderWidth, base.Bounds.Width - this.borderWidth, base.Bounds.Height - this.borderWidth);
+			// The content rectangle starts at the border inside this control, and subtracts the
+			// border only once from width and height.
+			Rectangle rectangle = new Rectangle(this.borderWidth, this.borderWidth, base.Bounds.Width - this.borderWidth, base.Bounds.Height - this.borderWidth);
 			// If the area is smaller than one button, a message is shown and the layout is left as
 			// it was. Because OnTileResize calls this on every non-empty resize, each resize below
 			// the limit shows the message again.
