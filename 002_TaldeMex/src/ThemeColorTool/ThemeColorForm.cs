@@ -65,9 +65,9 @@ namespace ThemeColorTool
             {
                 base.WndProc(ref m);
                 // Screen coordinates arrive packed in LParam: low 16 bits are X, high 16 bits are
-                // Y. Masking with 0xFFFF loses the sign, so positions left of or above the primary
-                // monitor come out as large positive numbers.
-                var loc = new Point(unchecked((int)m.LParam.ToInt64()) & 0xFFFF, (unchecked((int)m.LParam.ToInt64()) >> 16) & 0xFFFF);
+                // Y. Each half is read as a signed 16-bit value, so positions left of or above the
+                // primary monitor stay negative.
+                var loc = new Point((short)m.LParam.ToInt64(), (short)(m.LParam.ToInt64() >> 16));
                 loc = PointToClient(loc);
                 if (loc.Y >= this.ClientSize.Height - 5)
                 {
