@@ -226,13 +226,7 @@ namespace ThumbnailCache
 				foreach (XmlNode xmlNode in xmlElement.ChildNodes)
 				{
 					EncryptedXmlDocument catalogue = new EncryptedXmlDocument();
-					try
-					{
-						catalogue.Load(CacheDirectory);
-					}
-					catch
-					{
-					}
+					catalogue.Load(CacheDirectory);
 					// With no catalogue yet, the imported document starts it, as before.
 					if (catalogue.DocumentElement == null)
 					{
