@@ -44,7 +44,7 @@ namespace Tests
                 slide.SlideShowTransition.AdvanceTime = 2;
 
                 AddIn.OnAnimationTiming(null);
-                Form form = Open<ATfHar03xIFPOnRgj3Y.AnimationTimingForm>();
+                Form form = Open<AnimationTiming.AnimationTimingForm>();
                 Field<SliderControls2.TrackSlider>(form, "speedSlider").Value = 150;
                 Click(Field<Control>(form, "applyButton"));
 
@@ -60,7 +60,7 @@ namespace Tests
                 AddIn.OnAnimationTiming(null);
 
                 Assert.NotNull(Open<SlideTextEditor2.AnimationTextForm>());
-                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ATfHar03xIFPOnRgj3Y.AnimationTimingForm && f.Visible);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is AnimationTiming.AnimationTimingForm && f.Visible);
             });
         }
 

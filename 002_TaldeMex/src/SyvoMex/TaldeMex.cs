@@ -1395,7 +1395,7 @@ namespace SyvoMex
         /// <summary>Opens the window that scales the slides' advance times and replaces the background music.</summary>
         public void OnAnimationTiming(IRibbonControl control)
         {
-            ATfHar03xIFPOnRgj3Y.AnimationTimingForm.ShowToolbar();
+            AnimationTiming.AnimationTimingForm.ShowToolbar();
         }
 
         /// <summary>Opens the flash animation editor (builds, edits and applies the flash animation of the presentation).</summary>

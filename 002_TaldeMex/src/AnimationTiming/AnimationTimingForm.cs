@@ -20,7 +20,7 @@ using SliderControls2;
 using Telemetry.Usage;
 using Font = System.Drawing.Font;
 
-namespace ATfHar03xIFPOnRgj3Y
+namespace AnimationTiming
 {
 	internal class AnimationTimingForm : TitleBarForm
 	{
