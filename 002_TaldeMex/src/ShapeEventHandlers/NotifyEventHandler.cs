@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using CBbeO3tJpAchn4ceNjP;
+using ShapeNotifications;
 
 namespace ShapeEventHandlers
 {

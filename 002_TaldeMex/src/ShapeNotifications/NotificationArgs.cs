@@ -1,6 +1,6 @@
 using System;
 
-namespace CBbeO3tJpAchn4ceNjP
+namespace ShapeNotifications
 {
 	/// <summary>
 	/// Payload of a shape notification.
