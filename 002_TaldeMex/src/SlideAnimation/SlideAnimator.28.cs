@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using D4HmVwyHYVrR0btAKOa;
+using SlideContexts;
 using Microsoft.Office.Interop.PowerPoint;
 using SyvoMex;
 

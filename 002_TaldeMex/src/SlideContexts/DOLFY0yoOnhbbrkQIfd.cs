@@ -1,4 +1,4 @@
-namespace D4HmVwyHYVrR0btAKOa
+namespace SlideContexts
 {
     /// <summary>
     /// The source a slide context was built from (SlideAnimator.SlideContext.Source). The add-in
