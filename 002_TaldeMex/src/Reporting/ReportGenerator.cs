@@ -1,4 +1,4 @@
-namespace FwwAT1gbhFvqTamhStS
+namespace Reporting
 {
 	internal class ReportGenerator
 	{
@@ -12,7 +12,7 @@ namespace FwwAT1gbhFvqTamhStS
 
 		protected string DefaultOutputName;
 
-		private static global::FwwAT1gbhFvqTamhStS.ReportGenerator instance;
+		private static global::Reporting.ReportGenerator instance;
 
 		private bool ready;
 
@@ -43,12 +43,12 @@ namespace FwwAT1gbhFvqTamhStS
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public static global::FwwAT1gbhFvqTamhStS.ReportGenerator GetInstance()
+		public static global::Reporting.ReportGenerator GetInstance()
 		{
 			// The shared instance is created on the first call and reused by every later call.
 			if (instance == null)
 			{
-				instance = new global::FwwAT1gbhFvqTamhStS.ReportGenerator();
+				instance = new global::Reporting.ReportGenerator();
 			}
 			return instance;
 		}
