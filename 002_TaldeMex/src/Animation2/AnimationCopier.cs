@@ -339,10 +339,10 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
             // -1 for the second argument targets the whole shape. The text flag lets the editor
             // address text-level builds.
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -645,13 +645,13 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
 
             // workingShape can be null here if a paste above failed. In that case no target is
             // passed to the editor.
             if (this.workingShape != null)
             {
-                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+                customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
             }
 
             try
@@ -864,8 +864,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -965,8 +965,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -1075,8 +1075,8 @@ namespace Animation2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
-            customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
+            customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(this.workingShape.Id, -1, this.IsTextShape(this.workingShape)));
 
             try
             {
@@ -1696,7 +1696,7 @@ namespace Animation2
             // helper slide is copied again below.
             AnimationCopier.ShapeNode groupTree = this.ReadShapeTreeFromClipboard(shape2);
 
-            List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> customAnimationInfo = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+            List<AnimationXmlReading.AnimationReader.FrameSpan> customAnimationInfo = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
 
             Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
             
@@ -1707,7 +1707,7 @@ namespace Animation2
                 // order of the shapes argument, so the i-th loose copy pairs with the i-th group
                 // child.
                 dictionary1.Add(list1[i].Id.ToString(), this.FindChildIdAt(groupTree, 0, i).ToString());
-                customAnimationInfo.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(list1[i].Id, -1, false));
+                customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(list1[i].Id, -1, false));
             }
 
             // Without any effect on the helper slide there is nothing to retarget. Stopping here

@@ -32,7 +32,7 @@ namespace AnimationTools4 {
 			Slide slide = application.ActiveWindow.Selection.SlideRange[1];
 
 			ShapeRange selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
-			List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> spans = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+			List<AnimationXmlReading.AnimationReader.FrameSpan> spans = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
 			int shapeIndex;
 			// Only effects whose shape is in the current selection are recorded, each with its
 			// shape id and its index in the main sequence; a shape with several effects yields
@@ -41,7 +41,7 @@ namespace AnimationTools4 {
 				shapeIndex = ShapeArrangement.ShapeArranger.GetInstance().IndexOfShapeInRange(selectedShapes, effect.Shape, false);
 				if (shapeIndex < 0)
 					continue;
-				spans.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(effect.Shape.Id, effect.Index, this.IsTextShape(effect.Shape)));
+				spans.Add(new AnimationXmlReading.AnimationReader.FrameSpan(effect.Shape.Id, effect.Index, this.IsTextShape(effect.Shape)));
 			}
 
 			// No selected shape carries an effect, so there is nothing to copy.
@@ -92,11 +92,11 @@ namespace AnimationTools4 {
 			}
 
 			ShapeRange selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
-			List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> spans = new List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan>();
+			List<AnimationXmlReading.AnimationReader.FrameSpan> spans = new List<AnimationXmlReading.AnimationReader.FrameSpan>();
 			foreach (Shape shape in selectedShapes) {
 				// Index -1 marks paste targets; every selected shape gets a span, whether or not
 				// it has an effect yet.
-				spans.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan(shape.Id, -1, this.IsTextShape(shape)));
+				spans.Add(new AnimationXmlReading.AnimationReader.FrameSpan(shape.Id, -1, this.IsTextShape(shape)));
 			}
 
 			try {

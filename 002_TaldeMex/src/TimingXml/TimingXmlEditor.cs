@@ -10,7 +10,7 @@ namespace TimingXml
     /// meaning each "p:cTn" with both "grpId" and "presetClass". Each node's position in the
     /// inherited nodes list is the effect index that callers pass as effets or effectIndex.
     /// </summary>
-    class TimingXmlEditor : GJ8lidFJ9FCqBXUQWPB.AnimationReader
+    class TimingXmlEditor : AnimationXmlReading.AnimationReader
     {
         private Dictionary<int, int> relationEffects = new Dictionary<int, int>();
 

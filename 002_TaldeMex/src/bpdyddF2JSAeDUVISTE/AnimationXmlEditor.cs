@@ -8,7 +8,7 @@ using SyvoMex;
 
 namespace bpdyddF2JSAeDUVISTE
 {
-	internal class AnimationXmlEditor : GJ8lidFJ9FCqBXUQWPB.AnimationReader
+	internal class AnimationXmlEditor : AnimationXmlReading.AnimationReader
 	{
 		private System.Collections.Generic.Dictionary<int, int> spidMap;
 		private System.Collections.Generic.List<ShapeGroupLink> groupLinks;
@@ -61,7 +61,7 @@ namespace bpdyddF2JSAeDUVISTE
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void CollectAnimEffects(XmlElement element) {
             if (element.Name == "p:animEffect" && element.HasAttribute("filter") && element.HasAttribute("transition")) {
-                nodes.Add(new GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode(element, nodes.Count));
+                nodes.Add(new AnimationXmlReading.AnimationReader.AnimationNode(element, nodes.Count));
                 return;
             }
             if (element.HasChildNodes) {
@@ -77,7 +77,7 @@ namespace bpdyddF2JSAeDUVISTE
 		{
             if(nodes.Count>0){
                 for(int i=1;i<nodes.Count;i++) {
-                    GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode node=nodes.ElementAt(i);
+                    AnimationXmlReading.AnimationReader.AnimationNode node=nodes.ElementAt(i);
                     if(node.Repeat==-1){
                         foreach(XmlElement el in sequenceElement2.ChildNodes) {
                             if(el.GetAttribute("spid") ==node.FirstIndex.ToString() && el.GetAttribute("grpId") == "0") {
@@ -440,7 +440,7 @@ namespace bpdyddF2JSAeDUVISTE
 		}
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public HRESULT ApplyRelationChanges(List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> relations)
+		public HRESULT ApplyRelationChanges(List<AnimationXmlReading.AnimationReader.FrameSpan> relations)
 		{
             if(document2==null || rootElement2 == null || animationElement==null)
                 return HRESULT.S_FAILED;
@@ -464,13 +464,13 @@ namespace bpdyddF2JSAeDUVISTE
                     child.RemoveAll();
                 }
 
-                foreach(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan relation in relations) {
+                foreach(AnimationXmlReading.AnimationReader.FrameSpan relation in relations) {
                     RelationMatcher matcher=new RelationMatcher();
                     matcher.ralationsIndex=relation;
                     // An effect matches when its FirstIndex equals StartFrame and its Order equals
                     // EndFrame - 1. For example, the span 3..5 matches the effect with FirstIndex
                     // 3 and Order 4.
-                    GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode node=nodes.Find(matcher.MatchesEffect);
+                    AnimationXmlReading.AnimationReader.AnimationNode node=nodes.Find(matcher.MatchesEffect);
                     if(node!=null) {
                         XmlNode parent=node.element.ParentNode;
                         XmlElement wrapper=storedDoc.CreateElement("p",sEtNPwvyKAOc71L5vH6.StringTable.GetString2(445012),@"http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -542,7 +542,7 @@ namespace bpdyddF2JSAeDUVISTE
 		}
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-		public HRESULT RebuildEffectGroups(List<GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan> relations)
+		public HRESULT RebuildEffectGroups(List<AnimationXmlReading.AnimationReader.FrameSpan> relations)
 		{
         if(document2==null || rootElement2 == null || animationElement==null)
             return HRESULT.S_FAILED;
@@ -564,7 +564,7 @@ namespace bpdyddF2JSAeDUVISTE
         spidMap.Clear();
         groupLinks.Clear();
         int num=0;
-        foreach(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan el in relations) {
+        foreach(AnimationXmlReading.AnimationReader.FrameSpan el in relations) {
             spidMap.Add(num++,el.StartFrame);
         }
         foreach(XmlElement el in buildList.ChildNodes) {
@@ -674,10 +674,10 @@ namespace bpdyddF2JSAeDUVISTE
                 Bootstrap.StartupHelper.EnsureInitialized();
             }
 
-            public GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan ralationsIndex;
+            public AnimationXmlReading.AnimationReader.FrameSpan ralationsIndex;
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-            public bool MatchesEffect(GJ8lidFJ9FCqBXUQWPB.AnimationReader.AnimationNode effect)
+            public bool MatchesEffect(AnimationXmlReading.AnimationReader.AnimationNode effect)
             {
                 return effect.FirstIndex == ralationsIndex.StartFrame && effect.Order == ralationsIndex.EndFrame - 1;
             }
@@ -717,13 +717,13 @@ namespace bpdyddF2JSAeDUVISTE
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-			public bool MatchesShape(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan info)
+			public bool MatchesShape(AnimationXmlReading.AnimationReader.FrameSpan info)
 			{
 				return info.StartFrame == this.owner.spidMap[this.shapeId];
 			}
 
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
-			public bool MatchesShapeFallback(GJ8lidFJ9FCqBXUQWPB.AnimationReader.FrameSpan info)
+			public bool MatchesShapeFallback(AnimationXmlReading.AnimationReader.FrameSpan info)
 			{
 				return info.StartFrame == this.owner.spidMap[this.shapeId];
 			}

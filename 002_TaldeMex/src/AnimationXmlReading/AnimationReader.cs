@@ -1,4 +1,4 @@
-namespace GJ8lidFJ9FCqBXUQWPB {
+namespace AnimationXmlReading {
     using Bootstrap;
     using Resources3;
     using System;
