@@ -1,4 +1,4 @@
-using GjuAkeaQxFN7DWFTac0;
+using FileWatching;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;

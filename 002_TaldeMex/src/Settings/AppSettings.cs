@@ -1,4 +1,4 @@
-using GjuAkeaQxFN7DWFTac0;
+using FileWatching;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

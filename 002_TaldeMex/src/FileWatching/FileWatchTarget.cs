@@ -1,4 +1,4 @@
-namespace GjuAkeaQxFN7DWFTac0
+namespace FileWatching
 {
     /// <summary>
     /// The file a change monitor watches.
