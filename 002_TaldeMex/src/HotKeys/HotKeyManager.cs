@@ -1,7 +1,7 @@
 using App.Animation.Shared;
 using HotKeyEvents;
 using HotKeys.Chords;
-using IcGfn3Zg3C81sKMxfy9;
+using MessageForwarding;
 using Events2;
 using s4HVrqgLQiKMZnH5byB;
 using EldaNix.JsonRpc;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using App.Animation.Shared;
 using MessageHandling;
-using IcGfn3Zg3C81sKMxfy9;
+using MessageForwarding;
 using PanelModules;
 using TaldeMex.PersonalSmartLayout;
 using PowerPointTools2;

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Animation.Shared;
-using IcGfn3Zg3C81sKMxfy9;
+using MessageForwarding;
 using lO7xIIZiWOU7PKHr8l7;
 using MessageHandling;
 using Overlay;

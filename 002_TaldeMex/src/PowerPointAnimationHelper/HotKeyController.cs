@@ -17,7 +17,7 @@ using Conversion;
 using HotKeyEvents;
 using HotKeys;
 using Events2;
-using IcGfn3Zg3C81sKMxfy9;
+using MessageForwarding;
 using s4HVrqgLQiKMZnH5byB;
 using MessageHandling;
 using PictureCropping;

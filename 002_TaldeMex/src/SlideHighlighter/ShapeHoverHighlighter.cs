@@ -36,7 +36,7 @@ namespace SlideHighlighter
             mode = newMode;
             if (handleHolder == null)
             {
-                handleHolder = new IcGfn3Zg3C81sKMxfy9.HandleHolder(this);
+                handleHolder = new MessageForwarding.HandleHolder(this);
             }
             // The hook attaches to the active document window, so mouse and key messages there
             // come to this handler until ReleaseHandle. The HandleHolder is made once and reused
@@ -439,7 +439,7 @@ namespace SlideHighlighter
         private Microsoft.Office.Interop.PowerPoint.Shape sourceShape;
         private List<Shape> targetShapes = new List<Shape>();
         private object payload;
-        private IcGfn3Zg3C81sKMxfy9.HandleHolder handleHolder;
+        private MessageForwarding.HandleHolder handleHolder;
         private Microsoft.Office.Interop.PowerPoint.Shape hoveredShape;
         private SavedLineStyle savedLineStyle = new SavedLineStyle();
         private static object syncRoot = new object();

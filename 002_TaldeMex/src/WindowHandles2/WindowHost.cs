@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IcGfn3Zg3C81sKMxfy9;
+using MessageForwarding;
 using PowerPointTools2;
 using App.Animation.Shared;
 namespace WindowHandles2

@@ -7,7 +7,7 @@ using System.IO;
 using PowerPointTools2;
 using lO7xIIZiWOU7PKHr8l7;
 
-namespace IcGfn3Zg3C81sKMxfy9
+namespace MessageForwarding
 {
     /// <summary>
     /// Native window that passes the host's window messages on to a MessageHandlerBase, and can
