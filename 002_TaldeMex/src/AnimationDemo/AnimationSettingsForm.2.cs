@@ -8,7 +8,7 @@ namespace AnimationDemo {
     using SyvoMex.QuickControl;
     using PresetModels;
     using Options;
-    using LnDAkWtIXX9BFP7JPXs;
+    using ShapeNameTranslation;
     using App.Animation.Shared;
     using AnimationModels;
     using App.Common;
@@ -75,7 +75,7 @@ namespace AnimationDemo {
                     SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
                     foreach (Slide item in slideRange) {
                         foreach (Shape shape in item.Shapes) {
-                            easingOptionC.Items.Add(new ValueItem(shape, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("幻灯片", shape.Name), null));
+                            easingOptionC.Items.Add(new ValueItem(shape, ShapeNameTranslation.Translator.GetInstance().TranslateText("幻灯片", shape.Name), null));
                         }
                     }
                 }

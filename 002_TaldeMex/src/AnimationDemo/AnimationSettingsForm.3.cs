@@ -52,7 +52,7 @@ namespace AnimationDemo
                         // Only effects whose shape is in the selection are listed.
                         if (ShapeRangeContains(selectedShapes, e.Shape))
                         {
-                            string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                            string shapename = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                             string effX = "";
                             try
                             {
@@ -80,8 +80,8 @@ namespace AnimationDemo
                                 // check state below already includes this effect's class.
                                 UpdateEffectFlags();
                             }
-                            string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                            string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                            string s1 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                            string s2 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                             var dovName = string.Format(Resources3.StringTable.GetString2(383970), e.Index, shapename, s1);
                             var name = string.Format(Resources3.StringTable.GetString2(383996), e.Index, s2, shapename, s1);
                             var item = new Annotations.LabeledItem(dovName,
@@ -121,7 +121,7 @@ namespace AnimationDemo
                         Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(e.Shape);
                         if (SlideRangeContains(selectedSlides, slide))
                         {
-                            string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                            string shapename = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                             string effX = "";
                             try
                             {
@@ -141,8 +141,8 @@ namespace AnimationDemo
                                 flagBit16Box.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Custom);
                                 UpdateEffectFlags();
                             }
-                            string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                            string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                            string s1 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                            string s2 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                             var dovName = string.Format(Resources3.StringTable.GetString2(383970), e.Index, shapename, s1);
                             var name = string.Format(Resources3.StringTable.GetString2(391256), e.Index, s2, shapename, s1);
                             var item = new Annotations.LabeledItem(dovName,
@@ -177,7 +177,7 @@ namespace AnimationDemo
                         {
                             foreach (Effect e in d.TimeLine.MainSequence)
                             {
-                                string shapename = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
+                                string shapename = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), e.Shape.Name);
                                 string effX = "";
                                 try
                                 {
@@ -197,8 +197,8 @@ namespace AnimationDemo
                                     flagBit16Box.Checked |= (effTypeClass == SyvoMex.EffectTypeClassType.anim_Custom);
                                     UpdateEffectFlags();
                                 }
-                                string s1 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
-                                string s2 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
+                                string s1 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effX, true);
+                                string s2 = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effTypeClass.ToString(), true);
                                 // In this scope the display text also carries the slide number,
                                 // because effect indexes repeat across slides.
                                 var dovName = string.Format(Resources3.StringTable.GetString2(391290), d.SlideIndex, e.Index, shapename, s1);

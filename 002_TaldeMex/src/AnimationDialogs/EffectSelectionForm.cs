@@ -294,7 +294,7 @@ namespace AnimationDialogs
 
                     // The number is the effect's position within the current category, starting at
                     // 1. The third effect shows as "3、 name（类别：type )".
-                    string caption = ((this.effectsByCategory[category].IndexOf(effect) + 1)).ToString() + "、 " + effect.DisplayName + "（类别：" + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("", effectType, true) + " )";
+                    string caption = ((this.effectsByCategory[category].IndexOf(effect) + 1)).ToString() + "、 " + effect.DisplayName + "（类别：" + ShapeNameTranslation.Translator.GetInstance().LookupTranslation("", effectType, true) + " )";
                     Cell nameCell = new Cell(caption);
 
                     Cell previewCell = new Cell("");

@@ -355,7 +355,7 @@ namespace AnimationEditor
                     for (int i = 0; i <= 0x12; i++)
                     {
                         MsoAnimFilterEffectType type = (MsoAnimFilterEffectType) i;
-                        this.ThumbnailQ.Items.Add(new ValueItem(type, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(0x3304c), type.ToString(), true), null));
+                        this.ThumbnailQ.Items.Add(new ValueItem(type, ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(0x3304c), type.ToString(), true), null));
                     }
                     this.ThumbnailQ.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
                     this.ThumbnailQ.ValueMember = Resources3.StringTable.GetString2(0x22a5e);

@@ -410,7 +410,7 @@ namespace AnimationEditor
                 {
                     //add '(None)'
                     ValueItem itemNone = new ValueItem(null,
-                        LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("(None)", "⤌", true), null);
+                        ShapeNameTranslation.Translator.GetInstance().LookupTranslation("(None)", "⤌", true), null);
 
                     // With no matching attribute, the value box holds the single "(None)" entry,
                     // and the option box selects its first item.

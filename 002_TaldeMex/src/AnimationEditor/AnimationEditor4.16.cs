@@ -15,7 +15,7 @@ namespace AnimationEditor
     using Controls;
     using Dialogs3;
     using ItemStrip2;
-    using LnDAkWtIXX9BFP7JPXs;
+    using ShapeNameTranslation;
     using PowerPointTools2;
     using SyvoMex;
     using static SyvoMex.TaldeMex;
@@ -207,7 +207,7 @@ namespace AnimationEditor
                 {
                     break;
                 }
-                string newEntryText = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                string newEntryText = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                     StringTable.GetString2(69226),
                     entry.EffectType.ToString() + (exits ? StringTable.GetString2(178730) : ""),
                     true);
@@ -247,7 +247,7 @@ namespace AnimationEditor
                     {
                         break;
                     }
-                    string newEntryText = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                    string newEntryText = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                         StringTable.GetString2(69226),
                         entry.ToString() + (exits ? StringTable.GetString2(178730) : ""),
                         true);

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using AnimationModels;
 using App.Common;
 using Controls;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Nkl4W5SvthABc4pPevi;
 
 namespace AnimationEditor
@@ -182,7 +182,7 @@ namespace AnimationEditor
                 {//筛选动画属性
 
                     //只返回动画属性名称
-                    var tempProper = new ValueItem(o.PropertyId, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(207530), ((MsoAnimProperty)o.PropertyId).ToString(), true), null);
+                    var tempProper = new ValueItem(o.PropertyId, ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(207530), ((MsoAnimProperty)o.PropertyId).ToString(), true), null);
                     comboBox.Items.Add(tempProper);
 
                     // A property of 0 means no prior selection to restore, so the combo box is

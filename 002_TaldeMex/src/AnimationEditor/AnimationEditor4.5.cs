@@ -13,7 +13,7 @@ using ButtonControls2;
 using Controls;
 using ItemStrip2;
 using Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
@@ -118,7 +118,7 @@ namespace AnimationEditor
 								string text = shape.Name;
 								try
 								{
-									text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+									text = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
 								}
 								catch
 								{
@@ -290,11 +290,11 @@ namespace AnimationEditor
 						// The lookup key is the effect type with a suffix added for exit effects,
 						// so entrance and exit versions of one type can get different names.
 						// Anything that throws here falls back to a generic label.
-						text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
+						text = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
 					}
 					catch (SystemException)
 					{
-						text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
+						text = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
 					}
 					Bitmap image = null;
 					switch (effectTypeClassType)
@@ -336,8 +336,8 @@ namespace AnimationEditor
 					// Two labels are built: text5 carries the bare shape name and is passed as the
 					// item's extra text, while the displayed text4 is rebuilt with the shape's
 					// text truncated to 55% of the list width.
-					string text3 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
-					string text4 = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string text3 = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string text4 = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
 					if (ShapeArranger.GetInstance().HasTextFrameShape(effect.Shape) && !String.IsNullOrEmpty(effect.Shape.TextFrame.TextRange.Text))
 					{
 						text3 = StringTable.GetString2(71710) + text3 + StringTable.GetString2(69270) + effect.Shape.TextFrame.TextRange.Text;

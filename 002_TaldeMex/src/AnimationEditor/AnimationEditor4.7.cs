@@ -148,7 +148,7 @@ namespace AnimationEditor
                     // The caption text is always built from currentBehavior, even when a different
                     // behaviour was passed in. The passed behaviour only decides which entry
                     // receives the text.
-                    s = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("动效类型: ", currentBehavior.Type.ToString(), true);
+                    s = ShapeNameTranslation.Translator.GetInstance().LookupTranslation("动效类型: ", currentBehavior.Type.ToString(), true);
                     t = "";
                     switch (currentBehavior.Type)
                     {
@@ -164,7 +164,7 @@ namespace AnimationEditor
                                 if (currentBehavior.PropertyEffect.Property == (MsoAnimProperty)1098)
                                     t += "width 2";
                                 else
-                                    t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", currentBehavior.PropertyEffect.Property.ToString(), true);
+                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", currentBehavior.PropertyEffect.Property.ToString(), true);
                             }
                             catch 
                             {
@@ -173,11 +173,11 @@ namespace AnimationEditor
                                 if (currentBehavior.PropertyEffect.Property == (MsoAnimProperty)1098)
                                     t += "width 2";
                                 else
-                                    t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", " ", true);
+                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true);
                             }
                             break;
                         case MsoAnimType.msoAnimTypeFilter:
-                            try { t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(", type: ", currentBehavior.FilterEffect.Type.ToString(), true); }
+                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(", type: ", currentBehavior.FilterEffect.Type.ToString(), true); }
                             catch { }
                             // For these filter types the subtype is not read and a fixed "None" is
                             // shown instead. The other filter types read Subtype inside a try
@@ -199,15 +199,15 @@ namespace AnimationEditor
                                     // reading Subtype throws, the caption ends with the bare
                                     // label.
                                     t += ", subtype: ";
-                                    t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("subtype: ", currentBehavior.FilterEffect.Subtype.ToString(), true);
+                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation("subtype: ", currentBehavior.FilterEffect.Subtype.ToString(), true);
                                 }
                                 catch { }
                             }
                             break;
                         case MsoAnimType.msoAnimTypeSet:
-                            try { t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", currentBehavior.SetEffect.Property.ToString(), true); }
+                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", currentBehavior.SetEffect.Property.ToString(), true); }
                             catch {
-                                t += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", " ", true);
+                                t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true);
                             }
                             break;
                     }
@@ -287,7 +287,7 @@ namespace AnimationEditor
                 }
                 catch {}
                 // Makes the ThumbnailJ showing a "null" ComboBoxItem
-                ValueItem nullItem = new ValueItem(null, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", " ", true), null);
+                ValueItem nullItem = new ValueItem(null, ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true), null);
                 ThumbnailJ.Items.Clear();
                 ThumbnailJ.DisplayMember = "Name";
                 ThumbnailJ.ValueMember = "Value";

@@ -14,7 +14,7 @@ using AnimationModels;
 using AnimationTools2;
 using App.Images;
 using ItemStrip2;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Resources3;
 
 namespace AnimationEditor
@@ -236,7 +236,7 @@ namespace AnimationEditor
                     var img = ImageResources2.BehaviorDefault();
                     try
                     {
-                        var title = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                        var title = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                             StringTable.GetString2(208922), b.Type.ToString(), true);
                         var extra = "";
                         switch (b.Type)
@@ -267,7 +267,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                        extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), b.PropertyEffect.Property.ToString(), true);
                                     }
                                 } catch
@@ -277,7 +277,7 @@ namespace AnimationEditor
                                         extra += StringTable.GetString2(131350);
                                     } else
                                     {
-                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                        extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), StringTable.GetString2(208942), true);
                                     }
                                 }
@@ -290,7 +290,7 @@ namespace AnimationEditor
                             case MsoAnimType.msoAnimTypeFilter:
                                 try
                                 {
-                                    extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                    extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                         StringTable.GetString2(208972), b.FilterEffect.Type.ToString(), true);
                                     if (b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve
                                         || b.FilterEffect.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade
@@ -307,7 +307,7 @@ namespace AnimationEditor
                                         try
                                         {
                                             extra += StringTable.GetString2(60816);
-                                            extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                            extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                                 StringTable.GetString2(209036), b.FilterEffect.Subtype.ToString(), true);
                                         }
                                         catch { }
@@ -325,7 +325,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                        extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), b.SetEffect.Property.ToString(), true);
                                     }
                                 }
@@ -337,7 +337,7 @@ namespace AnimationEditor
                                     }
                                     else
                                     {
-                                        extra += LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(
+                                        extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
                                             StringTable.GetString2(207530), StringTable.GetString2(208942), true);
                                     }
                                 }
@@ -351,7 +351,7 @@ namespace AnimationEditor
                     {
                         if (ty != MsoAnimType.msoAnimTypeMixed)
                         {
-                            LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(208922), ty.ToString(), true);
+                            ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(208922), ty.ToString(), true);
                             ds = string.Concat(ty, StringTable.GetString2(209086));
                         }
                     }

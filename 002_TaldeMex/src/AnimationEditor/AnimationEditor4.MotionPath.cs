@@ -13,7 +13,7 @@ namespace AnimationEditor
 	using MotionPathEditing;
 	using App.Common;
 	using PowerPointTools2;
-	using LnDAkWtIXX9BFP7JPXs;
+	using ShapeNameTranslation;
 	using AnimationModels;
 	using Resources3;
 

@@ -12,7 +12,7 @@ using Controls;
 using Controls2;
 using Conversion;
 using Dialogs3;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using rDDUwMpKwVHqiJAx5xl;
 using Resources3;
 using SharedModels;

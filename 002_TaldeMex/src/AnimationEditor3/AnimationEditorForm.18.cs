@@ -6,7 +6,7 @@ using Microsoft.Office.Interop.PowerPoint;
 
 using App.Common;
 using AnimationModels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Resources3;
 
 namespace AnimationEditor3

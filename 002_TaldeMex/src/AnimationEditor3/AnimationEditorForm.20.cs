@@ -12,7 +12,7 @@ using AnimationTools;
 using AnimationTools2;
 using PowerPointTools2;
 using rDDUwMpKwVHqiJAx5xl;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using App.Images;
 using Resources3;
 using Dialogs3;

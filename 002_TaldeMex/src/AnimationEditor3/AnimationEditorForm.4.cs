@@ -154,7 +154,7 @@ namespace AnimationEditor3
                 {
                     // The display text is looked up by the enum member name, so renaming an
                     // MsoAnimProperty member changes which translation is shown.
-                    AnimationModels.ValueItem item2 = new AnimationModels.ValueItem(entry.Property, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(207530), entry.Property.ToString(), true), null);
+                    AnimationModels.ValueItem item2 = new AnimationModels.ValueItem(entry.Property, ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(207530), entry.Property.ToString(), true), null);
                     combo.Items.Add(item2);
                     // msoAnimNone means no preselection, so an entry whose property is msoAnimNone
                     // is never selected even though it is listed.

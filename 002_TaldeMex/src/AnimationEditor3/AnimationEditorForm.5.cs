@@ -79,14 +79,14 @@ namespace AnimationEditor3
                                 processTriggerStr = Resources3.StringTable.GetString2(178730);
                             }
                             effectClass = AnimationTools2.AnimationHelper.GetEffectClass(effect);
-                            effectNameTrig = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), ((object)effect.EffectType).ToString() + processTriggerStr, true);
+                            effectNameTrig = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), ((object)effect.EffectType).ToString() + processTriggerStr, true);
                         }
                         catch (System.SystemException)
                         {
                             // If the effect's type or class cannot be read, a fixed fallback name
                             // is used. effectClass then stays anim_None and the row gets the
                             // custom icon.
-                            effectNameTrig = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), Resources3.StringTable.GetString2(69198), true);
+                            effectNameTrig = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), Resources3.StringTable.GetString2(69198), true);
                         }
                         Bitmap efectImageName = (Bitmap)null;
                         switch (effectClass)
@@ -126,8 +126,8 @@ namespace AnimationEditor3
                         // The two names start the same. Only shapeNameOriginal gets the text
                         // preview, and it becomes the row text. shapeNameRange keeps the plain
                         // name for the tooltip.
-                        string shapeNameOriginal = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), effect.Shape.Name);
-                        string shapeNameRange = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), effect.Shape.Name);
+                        string shapeNameOriginal = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), effect.Shape.Name);
+                        string shapeNameRange = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), effect.Shape.Name);
                         if (ShapeArrangement.ShapeArranger.GetInstance().HasTextFrameShape(effect.Shape) && !string.IsNullOrEmpty(effect.Shape.TextFrame2.TextRange.Text))
                         {
                             shapeNameOriginal = Resources3.StringTable.GetString2(71710) + shapeNameOriginal + Resources3.StringTable.GetString2(69270) + effect.Shape.TextFrame2.TextRange.Text;

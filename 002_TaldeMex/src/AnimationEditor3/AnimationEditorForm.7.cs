@@ -7,7 +7,7 @@ using AnimationModels;
 using App.Common;
 using App.Controls2;
 using ListBoxControls;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Interop.PowerPoint;
 using OfficeFeatures;
 using TaldeMex.Properties;

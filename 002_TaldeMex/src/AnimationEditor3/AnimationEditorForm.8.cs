@@ -7,7 +7,7 @@ using SyvoMex.QuickControl;
 using SharedModels;
 using AnimationModels;
 using App.Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using App.Common;
 using Resources3;
 using ButtonControls2;

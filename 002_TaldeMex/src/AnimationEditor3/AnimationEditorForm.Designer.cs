@@ -149,7 +149,7 @@ namespace AnimationEditor3
                         var s = shape.Name;
                         try
                         {
-                            s = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+                            s = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
                         }
                         catch
                         {

@@ -18,7 +18,7 @@ using ImageResources;
 using ItemModels;
 using Layout;
 using LibraryUi;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Office.ShapeXml.Base;
 using Office.ShapeXml.Base;
 using PowerPointAnimation;

@@ -14,7 +14,7 @@ using Dialogs3;
 using Resources3;
 using ShapeActions;
 using Enums2;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 
 
 namespace AnimationLibraryUi

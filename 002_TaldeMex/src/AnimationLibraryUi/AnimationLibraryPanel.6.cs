@@ -325,8 +325,8 @@ namespace AnimationLibraryUi
                             }
                             // The class label is translated from the effect type name after the
                             // custom remapping, so custom effects show the entrance label.
-                            string className = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
-                            string animationClass = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
+                            string className = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
+                            string animationClass = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
                             string shapeClass = "";
                             if ((info != null) && (info.Icon != ""))
                             {
@@ -451,8 +451,8 @@ namespace AnimationLibraryUi
                                     break;
                                 }
                             }
-                            string className = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
-                            string animationClass = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
+                            string className = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x2ba08), classType.ToString(), true);
+                            string animationClass = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(0x10e6a), temp2.EffectId.ToString() + ((classType == SyvoMex.EffectTypeClassType.anim_Exit) ? StringTable.GetString2(0x2ba2a) : ""), true);
                             string shapeClass = "";
                             if ((temp != null) && (temp.Icon != ""))
                             {

@@ -13,7 +13,7 @@ using ControlRegistry;
 using Dialogs3;
 using Labels;
 using ListBoxControls;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using MotionPathEditing;
 using SyvoMex;
 using Resources3;

@@ -26,7 +26,7 @@ using Hosting;
 using Imaging2;
 using ItemModels;
 using Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using TaldeMex.PersonalDesignLib.DesignPages;

@@ -378,7 +378,7 @@ namespace EffectPanels {
 			} catch {
 				typeName = StringTable.GetString2(69198);
 			}
-			var itemText = effect.DisplayName + StringTable.GetString2(71710) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), typeName, true) + StringTable.GetString2(69270);
+			var itemText = effect.DisplayName + StringTable.GetString2(71710) + ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), typeName, true) + StringTable.GetString2(69270);
 			item.Text = itemText;
 			item.StateText = inactiveText;
 			this.items.Add(item);

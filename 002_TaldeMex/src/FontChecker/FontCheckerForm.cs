@@ -18,7 +18,7 @@ using ButtonControls2;
 using Dialogs3;
 using FontReplacer;
 using Galleries;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using GridColumns;
 using ListItems;
 using PowerPointTools2;

@@ -36,7 +36,7 @@ using Dialogs;
 using Office.ShapeXml.Base;
 using App.Rendering;
 using Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using AnimationLibraryUi;
 using App.Animation.Items;
 using RecordModels;

@@ -33,7 +33,7 @@ namespace LinkStyles
                 // The Mixed member is skipped so it is never offered as a choice.
                 if (dashStyle != MsoLineDashStyle.msoLineDashStyleMixed)
                 {
-                    string caption = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(168694), dashStyle.ToString(), true);
+                    string caption = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(168694), dashStyle.ToString(), true);
                     animComboBox2.Items.Add(new AnimationModels.ValueItem(dashStyle, caption, null));
                 }
             }

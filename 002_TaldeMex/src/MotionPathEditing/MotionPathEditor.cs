@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using Microsoft.Office.Interop.PowerPoint;
 using Sketching;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using ShapeArrangement;
 using SyvoMex;
 using Layout;

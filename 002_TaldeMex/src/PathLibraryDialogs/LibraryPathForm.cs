@@ -190,7 +190,7 @@ namespace PathLibraryDialogs
                     {
                         // A failed lookup is swallowed and leaves the suffix empty, so one unknown
                         // effect type never stops the other paths from being saved.
-                        effect = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("MotionLastEffect", (tag.GetEffect().EffectType).ToString(), true);
+                        effect = ShapeNameTranslation.Translator.GetInstance().LookupTranslation("MotionLastEffect", (tag.GetEffect().EffectType).ToString(), true);
                     }
                     catch
                     {

@@ -19,7 +19,7 @@ using Dialogs3;
 using App.Images;
 using Labels;
 using Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using PowerPointClipboard;
 using PowerPointTools2;
 using SyvoMex;

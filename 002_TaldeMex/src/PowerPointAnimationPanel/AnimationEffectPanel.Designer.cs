@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Controls;
 using SyvoMex.QuickControl;
 using SyvoMex.PocketControls.PaButton;

@@ -191,12 +191,12 @@ namespace PowerPointAnimationPanel
                     {
                         effectType = Resources3.StringTable.GetString2(69198);
                     }
-                    effectType = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effectType, true);
+                    effectType = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(69226), effectType, true);
 
                     string effectName = AnimationTools2.AnimationHelper.GetEffectClass(tempEffectForDisplay).ToString();
-                    effectName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effectName, true);
+                    effectName = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(178696), effectName, true);
 
-                    string shapeName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), tempEffectForDisplay.Shape.Name);
+                    string shapeName = ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), tempEffectForDisplay.Shape.Name);
                     string name = string.Format(Resources3.StringTable.GetString2(385132), effectName, shapeName, effectType);
                     ListBoxControls.ColoredListBox.TooltipItem info = new ListBoxControls.ColoredListBox.TooltipItem(null, string.Format(Resources3.StringTable.GetString2(385164), effectName, effectType, shapeName));
                     AnimationModels.ValueItem item = new AnimationModels.ValueItem(tempEffectForDisplay, name, info);

@@ -42,7 +42,7 @@ namespace PowerPointShapeAligner
             {
                 string str = string.Empty;
                 if (sw.Style != MotionPathEditing.MotionPathEditor.PathCommand.None)
-                    str = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(183328), arrName[(int)sw.Style], true);
+                    str = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(183328), arrName[(int)sw.Style], true);
 
                 Bitmap MotionImage = null;
                 string strTooltipText = string.Empty;

@@ -26,7 +26,7 @@ using Controls;
 using Controls2;
 using Dialogs3;
 using Labels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using PowerPointTools2;
 using SlideShapeImport;
 

@@ -118,7 +118,7 @@ namespace PowerPointTools2
                 S = shp.Name;
                 // The name is passed through the translator. If it throws, the raw name is
                 // returned.
-                S = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("ShapeName", S);
+                S = ShapeNameTranslation.Translator.GetInstance().TranslateText("ShapeName", S);
                 return S;
             }
             catch

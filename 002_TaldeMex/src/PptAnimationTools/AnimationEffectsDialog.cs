@@ -12,7 +12,7 @@ using Annotations;
 using PowerPointTools2;
 using Bootstrap;
 using App.Animation.Shared;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using ShapeArrangement;
 using Telemetry.Usage;
 using Dialogs3;

@@ -9,7 +9,7 @@ using CurveDrawing;
 using Dialogs3;
 using Labels;
 using ListBoxControls;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using MotionPathEditing;
 using PowerPointAnimation;
 using PowerPointTools2;
@@ -140,7 +140,7 @@ namespace PptAnimationTools2
                 // An invalid style has no array slot, so its label stays empty.
                 if (pQuickPair.Style != MotionPathEditor.PathCommand.None)
                 {
-                    icoName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation("menu/", _IconArray[(int)pQuickPair.Style], true);
+                    icoName = ShapeNameTranslation.Translator.GetInstance().LookupTranslation("menu/", _IconArray[(int)pQuickPair.Style], true);
                 }
 
                 Bitmap icon = null;

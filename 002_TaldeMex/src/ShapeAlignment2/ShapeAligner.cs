@@ -126,7 +126,7 @@ namespace ShapeAlignment2
                 info.Height = (float)current.Height;
                 info.Rotation = (float)current.Rotation;
                 info.ShapeType = current.Type.ToString();
-                info.ShapeName = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(current);
+                info.ShapeName = ShapeNameTranslation.Translator.GetInstance().GetShapeText(current);
                 info.Source = current;
                 // Font names are read only from shapes that have text. Otherwise they stay empty,
                 // and empty names are skipped when applying.
@@ -377,7 +377,7 @@ namespace ShapeAlignment2
                 {
                     foreach (KeyValuePair<Shape, bool> current3 in dictionary2)
                     {
-                        if (current2.ShapeName == LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(current3.Key))
+                        if (current2.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(current3.Key))
                         {
                             dictionary.Add(current3.Key, current2);
                             break;

@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Dialogs3;
 using Layout;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;

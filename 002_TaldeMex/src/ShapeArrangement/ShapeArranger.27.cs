@@ -137,7 +137,7 @@ namespace ShapeArrangement
                 if (shape != null)
                 {
                     UpdateShapeChecksum(shape);
-                    string str = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("###", shape.Name);
+                    string str = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
                     bool flag = false;
                     // A name that already contains the prefix followed by "]" or "-" is left
                     // unprefixed. With prefix "PA", "Rect" becomes "PARect", while "PA-Rect" stays
@@ -186,7 +186,7 @@ namespace ShapeArrangement
                 if (shape != null)
                 {
                     UpdateShapeChecksum(shape);
-                    string oldValue = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("###", shape.Name);
+                    string oldValue = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
                     // Only the text after the last "]" is kept. With prefix "A", "x]Oval" becomes
                     // "[A-Oval", and a name without "]" is kept whole.
                     int index = oldValue.LastIndexOf("]");
@@ -216,7 +216,7 @@ namespace ShapeArrangement
                 if (shape != null)
                 {
                     UpdateShapeChecksum(shape);
-                    string str = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText("###", shape.Name);
+                    string str = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
                     // Without force, "[tag-" is appended only if the tag is missing: "Oval" with
                     // tag "T" becomes "Oval[T-". The else branch is reached only when force is set
                     // and the tag is absent. It puts the tag first, giving "T[Oval-".

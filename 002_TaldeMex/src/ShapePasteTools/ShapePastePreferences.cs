@@ -10,7 +10,7 @@ using System.Xml;
 using Microsoft.Office.Core;
 using Dialogs3;
 using PowerPointTools2;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using FormatCopying;
 using ShapeArrangement;
 using Telemetry.Usage;

@@ -18,7 +18,7 @@ using Portray.Settings;
 using App.Animation.Shared;
 using AnimationModels;
 using Resources3;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 
 namespace ShapeStyleDialogs
 {

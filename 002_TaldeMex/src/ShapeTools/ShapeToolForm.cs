@@ -7,7 +7,7 @@ using AnimationModels;
 using App.Animation.Shared;
 using App.Common;
 using Conversion;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;

@@ -11,7 +11,7 @@ using ApiClient;
 using CloudTransfer;
 using EffectCatalog;
 using EffectPanels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Operations;

@@ -422,7 +422,7 @@ namespace SlideOutline
 					foreach (Shape shape in shapes)
 					{
 						TreeNode shapeTreeNode = new TreeNode();
-						shapeTreeNode.Text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+						shapeTreeNode.Text = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
 						OutlineNode shapeNode = new OutlineNode();
 						shapeNode.slide = slide;
 						shapeNode.shape = shape;
@@ -439,7 +439,7 @@ namespace SlideOutline
 							foreach (Shape groupItem in groupItems)
 							{
 								TreeNode itemTreeNode = new TreeNode();
-								itemTreeNode.Text = LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), groupItem.Name);
+								itemTreeNode.Text = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), groupItem.Name);
 								OutlineNode itemNode = new OutlineNode();
 								itemNode.slide = slide;
 								itemNode.shape = groupItem;
@@ -509,7 +509,7 @@ namespace SlideOutline
 				list.Reverse();
 				foreach (Shape shape2 in list)
 				{
-					TreeNode treeNode = new TreeNode(LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
+					TreeNode treeNode = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
 					treeNode.Tag = shape2;
 					if (shape2.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
 					{
@@ -521,7 +521,7 @@ namespace SlideOutline
 						list2.Reverse();
 						foreach (Shape item2 in list2)
 						{
-							TreeNode treeNode2 = new TreeNode(LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
+							TreeNode treeNode2 = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
 							treeNode2.Tag = item2;
 							treeNode.Nodes.Add(treeNode2);
 							OutlineNode itemNode = new OutlineNode();

@@ -184,7 +184,7 @@ namespace SlideShapeAlignment
           typeLabel.Left = shapeNameLabel.Left + Convert.ToInt32(shapeNameLabel.Width + 7);
           typeLabel.Width = 96;
         }
-        typeLabel.Text = string.Format(Resources3.StringTable.GetString2(208528), LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(400278), selection.Type.ToString(), true));
+        typeLabel.Text = string.Format(Resources3.StringTable.GetString2(208528), ShapeNameTranslation.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(400278), selection.Type.ToString(), true));
       }
       RefreshValues();
     }
@@ -2348,7 +2348,7 @@ namespace SlideShapeAlignment
             return name;
           }
         }
-        return LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), name);
+        return ShapeNameTranslation.Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), name);
       }
 
       public Microsoft.Office.Core.MsoShapeType Type

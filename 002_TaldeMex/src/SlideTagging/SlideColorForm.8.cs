@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Common;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointClipboard;
 using PowerPointTools2;

@@ -10,7 +10,7 @@ using System.IO;
 using App.Common;
 using Editing;
 using Resources3;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Dialogs3;
 using AnimationTools2;
 using Layout;

@@ -111,17 +111,17 @@ namespace SlideTools
                             string name = "";
                             if (finder.Target.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                             {
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201022) + finder.Target.GroupItems.Count.ToString() + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201022) + finder.Target.GroupItems.Count.ToString() + Resources3.StringTable.GetString2(201038) + ShapeNameTranslation.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             else if (ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(finder.Target))
                             {
                                 // Long text is cut to its first 10 characters plus a suffix so the
                                 // label stays short.
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201044) + (finder.Target.TextFrame2.TextRange.Text.Length > 10 ? (finder.Target.TextFrame2.TextRange.Text.Substring(0, 10) + Resources3.StringTable.GetString2(134934)) : finder.Target.TextFrame2.TextRange.Text) + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201044) + (finder.Target.TextFrame2.TextRange.Text.Length > 10 ? (finder.Target.TextFrame2.TextRange.Text.Substring(0, 10) + Resources3.StringTable.GetString2(134934)) : finder.Target.TextFrame2.TextRange.Text) + Resources3.StringTable.GetString2(201038) + ShapeNameTranslation.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             else
                             {
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201038) + ShapeNameTranslation.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             // A shape already held as a source is not added a second time. The
                             // label is still built first, because MatchesShape needs finder.Target

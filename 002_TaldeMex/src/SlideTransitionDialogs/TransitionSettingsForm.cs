@@ -12,7 +12,7 @@ using Controls;
 using Controls2;
 using App.Images;
 using Labels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using PresentationTransitions;
 using SyvoMex;
 using SyvoMex.QuickControl;

@@ -18,7 +18,7 @@ using DiagramShapes;
 using Enums2;
 using ImageResources;
 using Labels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using App.Animation.Shared;
 using PowerPointTools2;
 using App.Animation.Items;

@@ -11,7 +11,7 @@ using App.Common;
 using App.Layout;
 using ControlRegistry;
 using Labels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using PowerPointTools2;
 using Resources3;
 using SyvoMex;

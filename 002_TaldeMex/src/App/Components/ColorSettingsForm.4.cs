@@ -2,7 +2,7 @@ using App.Animation.Shared;
 using App.Common;
 using ColorPickerHost;
 using Conversion;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;

@@ -15,7 +15,7 @@ using CurveDrawing;
 using ImageResources;
 using ItemModels;
 using Labels;
-using LnDAkWtIXX9BFP7JPXs;
+using ShapeNameTranslation;
 using MotionPathEditing;
 using PocketTable.Models;
 using PowerPointAnimation;

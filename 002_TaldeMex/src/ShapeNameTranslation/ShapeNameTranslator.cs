@@ -11,7 +11,7 @@ using Resources3;
 using XmlDom;
 using RegistryAccess;
 
-namespace LnDAkWtIXX9BFP7JPXs
+namespace ShapeNameTranslation
 {
     class Translator
     {
