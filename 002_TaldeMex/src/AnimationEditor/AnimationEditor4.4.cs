@@ -9,7 +9,7 @@ using AnimationModels;
 using App.Common;
 using Controls;
 using ShapeNameTranslation;
-using Nkl4W5SvthABc4pPevi;
+using TitleBarButtons;
 
 namespace AnimationEditor
 {

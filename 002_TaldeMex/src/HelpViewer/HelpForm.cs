@@ -10,7 +10,7 @@ using ButtonControls2;
 using PowerPointTools2;
 using RemoteConfig;
 using Resources3;
-using Nkl4W5SvthABc4pPevi;
+using TitleBarButtons;
 using WebBrowserHost;
 using WindowHandles;
 

@@ -43,7 +43,7 @@ namespace PathLibraryDialogs
         {
             // The OK button is reused as the preview button; if the base form has none, preview is
             // not available.
-            System.Windows.Forms.Button button = GetButton(Nkl4W5SvthABc4pPevi.ButtonKind.OkButton);
+            System.Windows.Forms.Button button = GetButton(TitleBarButtons.ButtonKind.OkButton);
             if (button != null)
             {
                 button.BackColor = System.Drawing.Color.White;

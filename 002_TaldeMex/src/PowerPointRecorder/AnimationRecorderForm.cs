@@ -211,25 +211,25 @@ namespace PowerPointRecorder
             {
                 this.ClearButtons();
 
-                this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordIndex, false);
-                this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordTime, false);
+                this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordIndex, false);
+                this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordTime, false);
 
                 this.SetButtonState(this.btnExpend, false);
                 this.SetButtonState(this.btnBack, true);
 
-                this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordList, true);
+                this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordList, true);
                 this.LayoutButtons();
                 return;
             }
 
             this.ClearButtons();
-            this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordIndex, false);
-            this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordTime, false);
+            this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordIndex, false);
+            this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordTime, false);
 
             this.SetButtonState(this.btnExpend, true);
             this.SetButtonState(this.btnBack, false);
 
-            this.SetButtonVisible(Nkl4W5SvthABc4pPevi.ButtonKind.RecordList, true);
+            this.SetButtonVisible(TitleBarButtons.ButtonKind.RecordList, true);
 
             this.LayoutButtons();
         }

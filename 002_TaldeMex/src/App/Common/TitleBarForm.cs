@@ -14,7 +14,7 @@ using Imaging.Assets;
 using Labels;
 using Layout;
 using NativeAccessibility;
-using Nkl4W5SvthABc4pPevi;
+using TitleBarButtons;
 using TaldeMex.PocketUIDlgs.PocketBaseForm;
 using PowerPointTools2;
 using Resources3;

@@ -1,4 +1,4 @@
-namespace Nkl4W5SvthABc4pPevi
+namespace TitleBarButtons
 {
     /// <summary>
     /// Title-bar buttons of a TitleBarForm, as passed to SetButtonVisible, GetButton and
