@@ -231,8 +231,8 @@ namespace SlideTools
 											text7 = attribute2;
 										}
 										string str = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203208) + attribute + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203224) + text7 + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203260);
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203274), text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203274), attribute2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
+										Translations.TranslationCache.GetInstance().AddTranslation(text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203274), text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
+										Translations.TranslationCache.GetInstance().AddTranslation(text7, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203274), attribute2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
 										((XmlElement)keyValuePair.Key).RemoveAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203016));
 										((XmlElement)keyValuePair.Key).SetAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203300), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203320));
 										text = text + str + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56770);
@@ -255,8 +255,8 @@ namespace SlideTools
 											str2 = attribute3;
 										}
 										string str3 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203208) + attribute + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203224) + str2 + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203340);
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203358), str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203358), attribute3, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
+										Translations.TranslationCache.GetInstance().AddTranslation(str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203358), str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
+										Translations.TranslationCache.GetInstance().AddTranslation(str2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203358), attribute3, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
 										((XmlElement)keyValuePair.Key).RemoveAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203030));
 										((XmlElement)keyValuePair.Key).SetAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203390), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203416));
 										text2 = text2 + str3 + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56770);
@@ -279,8 +279,8 @@ namespace SlideTools
 											str4 = attribute4;
 										}
 										string str5 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203208) + attribute + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203224) + str4 + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203340);
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203442), str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
-										TPAfumuQGVYisA3PnpR.TranslationCache.GetInstance().AddTranslation(str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203442), attribute4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
+										Translations.TranslationCache.GetInstance().AddTranslation(str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203442), str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57756));
+										Translations.TranslationCache.GetInstance().AddTranslation(str4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203442), attribute4, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57762));
 										((XmlElement)keyValuePair.Key).RemoveAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(77964));
 										((XmlElement)keyValuePair.Key).SetAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203468), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203488));
 										text3 = text3 + str5 + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56770);

@@ -11,7 +11,7 @@ using PowerPointTools2;
 using RegistryAccess;
 using XmlDom;
 
-namespace TPAfumuQGVYisA3PnpR
+namespace Translations
 {
     internal class TranslationCache
     {
