@@ -352,7 +352,7 @@ namespace SlideClipper
                 }
 
                 List<List<SyvoMex.IntPoint>> solution_0 = new List<List<SyvoMex.IntPoint>>();
-                Ul8kvbt4V3bIeUjuF9Z.PolygonClipper c = new Ul8kvbt4V3bIeUjuF9Z.PolygonClipper(0);
+                PolygonClipping.PolygonClipper c = new PolygonClipping.PolygonClipper(0);
                 c.AddPaths(subject_paths, SyvoMex.PolyType.ptSubject, true);
                 c.AddPaths(clipper_lines, SyvoMex.PolyType.ptClip, true);
                 solution.Clear();

@@ -20,7 +20,7 @@ namespace d1XaoKtZqKK51ltxsTe
         /// <summary>Adds the paths to offset with the given corner joins and path ends.</summary>
         public void JXdthNg5Yvc(List<List<IntPoint>> paths, SyvoMex.JoinType joinType, SyvoMex.EndType endType)
         {
-            offset.AddPaths(Ul8kvbt4V3bIeUjuF9Z.PolygonClipper.ToPaths64(paths), ToJoinType(joinType), ToEndType(endType));
+            offset.AddPaths(PolygonClipping.PolygonClipper.ToPaths64(paths), ToJoinType(joinType), ToEndType(endType));
         }
 
         /// <summary>Offsets the added paths by delta and puts the result into solution.</summary>
@@ -28,7 +28,7 @@ namespace d1XaoKtZqKK51ltxsTe
         {
             Paths64 result = new Paths64();
             offset.Execute(delta, result);
-            solution = Ul8kvbt4V3bIeUjuF9Z.PolygonClipper.FromPaths64(result);
+            solution = PolygonClipping.PolygonClipper.FromPaths64(result);
         }
 
         private static Clipper2Lib.JoinType ToJoinType(SyvoMex.JoinType joinType)

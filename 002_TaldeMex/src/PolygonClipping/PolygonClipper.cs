@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Clipper2Lib;
 using SyvoMex;
 
-namespace Ul8kvbt4V3bIeUjuF9Z
+namespace PolygonClipping
 {
     /// <summary>
     /// Boolean operations on integer polygons (subject and clip paths), done by the Clipper2
