@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using ColorTheme;
-using Vpo7vrTitXUNEa7bO5s;
+using TextBoxBorders;
 
 namespace App.TextInput
 {

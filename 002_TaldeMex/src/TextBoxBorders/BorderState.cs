@@ -1,4 +1,4 @@
-namespace Vpo7vrTitXUNEa7bO5s
+namespace TextBoxBorders
 {
     /// <summary>
     /// The border look of a text box: normal, under the mouse (Actived), focused, or disabled.
