@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace WRhTPSbMM6scbcixWWN
+namespace SeparatorControls
 {
     partial class SeparatorLine : PictureBox
     {
