@@ -13,7 +13,7 @@ using Controls2;
 using Layout;
 using NativeAccessibility;
 using Resources3;
-using YgrJpdTz32ZVfXZ1JTH;
+using DropDownHosts;
 
 namespace PocketSplitButton
 {

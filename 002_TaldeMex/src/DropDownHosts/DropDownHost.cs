@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace YgrJpdTz32ZVfXZ1JTH
+namespace DropDownHosts
 {
     /// <summary>
     /// A control that opens a drop-down panel. The panel reads its border from the host and tells
