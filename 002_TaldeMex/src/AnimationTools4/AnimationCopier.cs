@@ -67,7 +67,7 @@ namespace AnimationTools4 {
 			entry.Extract(entryStream);
 			// Extract leaves the position at the end; the editor must read from the start.
 			entryStream.Seek(0, SeekOrigin.Begin);
-			bpdyddF2JSAeDUVISTE.AnimationXmlEditor editor = new bpdyddF2JSAeDUVISTE.AnimationXmlEditor(entryStream);
+			AnimationXmlEditing.AnimationXmlEditor editor = new AnimationXmlEditing.AnimationXmlEditor(entryStream);
 			editor.ApplyRelationChanges(spans);
 
 			ActivityLogging.XmlActivityLogger.GetInstance().WriteEntry(Resources3.StringTable.GetString2(444568), Resources3.StringTable.GetString2(72144), true);
@@ -119,7 +119,7 @@ namespace AnimationTools4 {
 				MemoryStream entryStream = new MemoryStream();
 				entry.Extract(entryStream);
 				entryStream.Seek(0, SeekOrigin.Begin);
-				bpdyddF2JSAeDUVISTE.AnimationXmlEditor editor = new bpdyddF2JSAeDUVISTE.AnimationXmlEditor(entryStream);
+				AnimationXmlEditing.AnimationXmlEditor editor = new AnimationXmlEditing.AnimationXmlEditor(entryStream);
 				// Only when the animation data was rebuilt is the package written back and pasted;
 				// otherwise the slide is left untouched and S_FAILED is returned.
 				if (editor.RebuildEffectGroups(spans) == SyvoMex.HRESULT.S_OK) {

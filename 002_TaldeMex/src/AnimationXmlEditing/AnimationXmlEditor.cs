@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using SyvoMex;
 
-namespace bpdyddF2JSAeDUVISTE
+namespace AnimationXmlEditing
 {
 	internal class AnimationXmlEditor : AnimationXmlReading.AnimationReader
 	{
