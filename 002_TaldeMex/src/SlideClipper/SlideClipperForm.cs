@@ -365,8 +365,8 @@ namespace SlideClipper
                     {
                         float num =
                     Convert.ToSingle(offsetBox.Text);
-                        d1XaoKtZqKK51ltxsTe.PolygonOffsetter clipperOffset = new
-                            d1XaoKtZqKK51ltxsTe.PolygonOffsetter(2d, 0.25);
+                        PolygonOffsetting.PolygonOffsetter clipperOffset = new
+                            PolygonOffsetting.PolygonOffsetter(2d, 0.25);
                         clipperOffset.JXdthNg5Yvc(solution,
                             SyvoMex.JoinType.jtRound,
                             SyvoMex.EndType.etClosedPolygon);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Clipper2Lib;
 using SyvoMex;
 
-namespace d1XaoKtZqKK51ltxsTe
+namespace PolygonOffsetting
 {
     /// <summary>
     /// Grows (positive delta) or shrinks (negative delta) integer polygons, done by the Clipper2
