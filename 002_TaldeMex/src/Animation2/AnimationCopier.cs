@@ -160,7 +160,7 @@ namespace Animation2
                 // Unregistering it keeps the hidden helper off the taskbar.
                 IntPtr intPtr = NativeAccessibility.NativeMethods.GetWindowLongPtr(new System.IntPtr(this.workingPresentation.Windows[1].HWND), NativeAccessibility.NativeMethods.WindowLongIndex.GWL_HWNDPARENT);
 
-                gFPwhtZeCrnf1k0s6kA.TaskbarTabManager.SetTabRegistered(intPtr, false);
+                TaskbarTabs.TaskbarTabManager.SetTabRegistered(intPtr, false);
             }
             catch (System.SystemException) 
             {

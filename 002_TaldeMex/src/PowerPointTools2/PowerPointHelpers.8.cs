@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using gFPwhtZeCrnf1k0s6kA;
+using TaskbarTabs;
 
 namespace PowerPointTools2
 {

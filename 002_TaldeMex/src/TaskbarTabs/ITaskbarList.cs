@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace gFPwhtZeCrnf1k0s6kA
+namespace TaskbarTabs
 {
     /// <summary>
     /// The shell's ITaskbarList (shobjidl.h). Only the first three methods are declared; COM calls

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using SyvoMex;
 
-namespace gFPwhtZeCrnf1k0s6kA
+namespace TaskbarTabs
 {
     internal class TaskbarTabManager
     {

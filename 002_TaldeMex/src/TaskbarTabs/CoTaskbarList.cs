@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-namespace gFPwhtZeCrnf1k0s6kA
+namespace TaskbarTabs
 {
     /// <summary>
     /// The shell's TaskbarList coclass (CLSID_TaskbarList); cast a new instance to ITaskbarList.
