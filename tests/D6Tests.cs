@@ -119,7 +119,7 @@ namespace Tests
         public void TracingWithNoShapeSelectedOpensAndMakesNoShapes()
         {
             app.ActiveWindow.Selection.Unselect();
-            var form = Run<gyDwNHesemOqvix0kje.TraceForm>("OnTraceImage");
+            var form = Run<ImageTracing.TraceForm>("OnTraceImage");
 
             Field<IButtonControl>(form, "createButton").PerformClick();
 

@@ -1265,7 +1265,7 @@ namespace SyvoMex
         /// <summary>Opens the picture tracing window (turns a picture into shapes).</summary>
         public void OnTraceImage(IRibbonControl control)
         {
-            new gyDwNHesemOqvix0kje.TraceForm().Show(this.OwnerWindow);
+            new ImageTracing.TraceForm().Show(this.OwnerWindow);
         }
 
         /// <summary>Opens the numbering window for the selected shapes.</summary>

@@ -28,7 +28,7 @@ using Dialogs3;
 using Resources3;
 using System.Linq;
 using Font = System.Drawing.Font;
-namespace gyDwNHesemOqvix0kje
+namespace ImageTracing
 {
 	internal class TraceForm : TitleBarForm
 	{
