@@ -9,7 +9,7 @@ namespace StackLayout
     using App.Animation.Items;
     using App.Layout;
     using StackEvents;
-    using h2CfHwWZKojvEI4jBf3;
+    using ItemChangeEvents;
 
     /// <summary>
     /// Stacks CollapsiblePanel children with configurable spacing. The item at the highest index

@@ -25,7 +25,7 @@ namespace App.Animation.Items
 	{
 		[Description("Raised when panel state has changed.")]
 		[Category("State")]
-		public event h2CfHwWZKojvEI4jBf3.ItemChangedHandler StateChanged
+		public event ItemChangeEvents.ItemChangedHandler StateChanged
 		{
 			// The accessor forwards to a private delegate, so OnStateChanged can check for
 			// subscribers before raising.
@@ -820,7 +820,7 @@ namespace App.Animation.Items
         }
 
         #region 控件对象的成员
-        private h2CfHwWZKojvEI4jBf3.ItemChangedHandler stateChanged;
+        private ItemChangeEvents.ItemChangedHandler stateChanged;
         private EventHandler<MouseEventArgs> rightClickHandler;
         private EventHandler<EventArgs> clickHandler;
         private EventHandler<MouseEventArgs> canvasMouseHandler;

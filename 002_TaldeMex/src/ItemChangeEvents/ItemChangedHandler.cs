@@ -1,6 +1,6 @@
 using StackEvents;
 
-namespace h2CfHwWZKojvEI4jBf3
+namespace ItemChangeEvents
 {
     /// <summary>
     /// Raised by a CollapsiblePanel when its expand state changed.
