@@ -16,7 +16,7 @@ using ControlRegistry;
 using Controls2;
 using Conversion;
 using Dialogs3;
-using iO70DFh8lE8KIKgHFD7;
+using ColorWheels;
 using Labels;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ColorModels;
 
-namespace iO70DFh8lE8KIKgHFD7
+namespace ColorWheels
 {
     /// <summary>
     /// Round hue/saturation picker: the angle around the centre is the hue (0 at the right,
