@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace iTihCidOTt4dReHOEoC
+namespace ItemTiles
 {
 	internal class ItemTile : UserControl
 	{
