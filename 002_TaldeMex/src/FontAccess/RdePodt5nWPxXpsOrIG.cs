@@ -1,4 +1,4 @@
-namespace lDuiYOtlOYxrqTNBAUV
+namespace FontAccess
 {
 	internal partial class RdePodt5nWPxXpsOrIG : global::Framework.BaseForm
 	{
