@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.IO;
 using PowerPointTools2;
-using lO7xIIZiWOU7PKHr8l7;
+using WindowMessages;
 
 namespace MessageForwarding
 {

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Animation.Shared;
 using MessageForwarding;
-using lO7xIIZiWOU7PKHr8l7;
+using WindowMessages;
 using MessageHandling;
 using Overlay;
 using PowerPointTools2;

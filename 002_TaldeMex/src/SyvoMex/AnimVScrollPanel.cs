@@ -115,7 +115,7 @@ namespace SyvoMex
                     // colour.
                     NativeAccessibility.NativeMethods.SendMessage(
                         Handle,
-                        (int)lO7xIIZiWOU7PKHr8l7.MessageId.WM_NCACTIVATE,
+                        (int)WindowMessages.MessageId.WM_NCACTIVATE,
                         IntPtr.Zero.ToInt32(),
                         IntPtr.Zero.ToInt32());
                 }
@@ -272,11 +272,11 @@ namespace SyvoMex
         {
             // The default handling runs first, so the border is drawn over the standard frame.
             base.WndProc(ref m);
-            if (m.Msg == (int)lO7xIIZiWOU7PKHr8l7.MessageId.WM_NCPAINT || m.Msg == (int)lO7xIIZiWOU7PKHr8l7.MessageId.WM_NCACTIVATE)
+            if (m.Msg == (int)WindowMessages.MessageId.WM_NCPAINT || m.Msg == (int)WindowMessages.MessageId.WM_NCACTIVATE)
             {
                 OnNcPaint(m.HWnd);
             }
-            else if (m.Msg == (int)lO7xIIZiWOU7PKHr8l7.MessageId.WM_NCCALCSIZE)
+            else if (m.Msg == (int)WindowMessages.MessageId.WM_NCCALCSIZE)
             {
                 // The inset is 1px on every side when the border is shown, and 0px otherwise.
                 int value = this._ShowBorder ? 1 : 0;

@@ -1,4 +1,4 @@
-namespace lO7xIIZiWOU7PKHr8l7
+namespace WindowMessages
 {
     /// <summary>
     /// Window messages that the host window handlers look at: the Win32 ones by their system
