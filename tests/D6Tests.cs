@@ -64,7 +64,7 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("btnNumberShapes", "mr1WQKeKZ8D5n3xvEi8.NumberForm")]
+        [InlineData("btnNumberShapes", "ShapeNumbering.NumberForm")]
         [InlineData("btnSmartLayoutEditor", "SmartLayoutEditor.SmartLayoutForm")]
         [InlineData("btnStatusPanel", "StatusPanel.StatusForm")]
         [InlineData("btnThemeColor", "ThemeColorTool.ThemeColorForm")]
@@ -100,7 +100,7 @@ namespace Tests
                 key.SetValue("s102530", "");
                 key.SetValue("s102560", "True");
             }
-            mr1WQKeKZ8D5n3xvEi8.NumberForm form = Run<mr1WQKeKZ8D5n3xvEi8.NumberForm>("OnNumberShapes");
+            ShapeNumbering.NumberForm form = Run<ShapeNumbering.NumberForm>("OnNumberShapes");
             Field<ComboBox>(form, "levelComboBox").SelectedIndex = 2;
             Field<ComboBox>(form, "limitComboBox").SelectedIndex = 5;
             Field<RadioButton>(form, "enabledRadioButton").Checked = false;

@@ -1271,7 +1271,7 @@ namespace SyvoMex
         /// <summary>Opens the numbering window for the selected shapes.</summary>
         public void OnNumberShapes(IRibbonControl control)
         {
-            new mr1WQKeKZ8D5n3xvEi8.NumberForm().Show(this.OwnerWindow);
+            new ShapeNumbering.NumberForm().Show(this.OwnerWindow);
         }
 
         /// <summary>Opens the smart layout editor.</summary>

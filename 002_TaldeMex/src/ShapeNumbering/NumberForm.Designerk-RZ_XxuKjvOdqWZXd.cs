@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 #endregion
-namespace mr1WQKeKZ8D5n3xvEi8
+namespace ShapeNumbering
 {
 internal class NumberForm:App.Common.TitleBarForm{
 private string customLabel;
