@@ -163,7 +163,7 @@ namespace AnimationEditor
 					num++;
 				}
 				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, num);
-				rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
 				this.currentBehavior.Delete();
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
@@ -190,7 +190,7 @@ namespace AnimationEditor
 				// The property is set to Visibility before the copy, so a copied property may
 				// still replace it.
 				animationBehavior2.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility;
-				rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
 				this.currentBehavior.Delete();
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);

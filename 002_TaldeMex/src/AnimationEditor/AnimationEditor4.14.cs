@@ -328,7 +328,7 @@ namespace AnimationEditor
                     AnimationPoint copy 
                         = this.currentBehavior.PropertyEffect.Points.Add(startIndex++);
 
-                    rDDUwMpKwVHqiJAx5xl
+                    BehaviorCopying
                         .BehaviorCopier.GetInstance().CopyAnimationPoint(
                             copy,
                             keyAnimation.Key);

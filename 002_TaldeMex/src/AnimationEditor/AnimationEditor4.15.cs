@@ -627,7 +627,7 @@ namespace AnimationEditor
 				TextMenuItemB.Enabled = AnimationEffectManager.GetInstance().CountValidEffects() != 0;
 				TextMenuItemC.Enabled = TextMenuItemA.Enabled;
 				// This item is enabled if behaviors or effects are available to apply.
-				TextMenuItemD.Enabled = (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0) || (TextMenuItemB.Enabled == true);
+				TextMenuItemD.Enabled = (BehaviorCopying.BehaviorCopier.GetInstance().CountValidBehaviors() != 0) || (TextMenuItemB.Enabled == true);
 
 
 
@@ -818,7 +818,7 @@ namespace AnimationEditor
 
 				if (aList.Count > 0)
 				{
-					rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(aList);
+					BehaviorCopying.BehaviorCopier.GetInstance().SetBehaviors(aList);
 				}
 			}
 		}

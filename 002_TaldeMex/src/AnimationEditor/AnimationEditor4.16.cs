@@ -19,7 +19,7 @@ namespace AnimationEditor
     using PowerPointTools2;
     using SyvoMex;
     using static SyvoMex.TaldeMex;
-    using rDDUwMpKwVHqiJAx5xl;
+    using BehaviorCopying;
     using Resources3;
     using App.Images;
 
@@ -49,11 +49,11 @@ namespace AnimationEditor
             {
                 // If the clipboard holds no behaviors but the effect manager has valid effects,
                 // behaviors are collected from those effects before pasting.
-                if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
+                if (BehaviorCopying.BehaviorCopier.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
                 {
                     AnimationEffectManager.GetInstance().CollectBehaviors();
                 }
-                if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0)
+                if (BehaviorCopying.BehaviorCopier.GetInstance().CountValidBehaviors() != 0)
                 {
                     foreach (Effect effect in effects)
                     {
@@ -63,7 +63,7 @@ namespace AnimationEditor
                         {
                             // An index of -1 is passed for every selected effect. The gallery and
                             // text selection are refreshed only after an insert that returns S_OK.
-                            if (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1) == HRESULT.S_OK)
+                            if (BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1) == HRESULT.S_OK)
                             {
                                 LoadBehaviorGallery(MsoAnimType.msoAnimTypeMixed);
                                 TextFormatB.ResetSelection();

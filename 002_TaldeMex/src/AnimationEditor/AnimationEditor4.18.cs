@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.Office.Interop.PowerPoint;
 using App.Common;
 using SlideAnimation2;
-using rDDUwMpKwVHqiJAx5xl;
+using BehaviorCopying;
 using Dialogs3;
 using PowerPointTools2;
 using ItemStrip2;
@@ -121,7 +121,7 @@ namespace AnimationEditor
                 // empty selection keeps the earlier copy.
                 if (behaviors.Count > 0)
                 {
-                    rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(behaviors);
+                    BehaviorCopying.BehaviorCopier.GetInstance().SetBehaviors(behaviors);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace AnimationEditor
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
                 {
-                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1);
+                    result = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1);
                 }
             }
             else
@@ -147,7 +147,7 @@ namespace AnimationEditor
                 int position;
                 if (currentBehavior == null)
                 {
-                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, -1);
+                    result = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, -1);
                     // 効果のNO
                     selectIndex = currentEffect.Behaviors.Count - 1;
                 }
@@ -166,7 +166,7 @@ namespace AnimationEditor
                     }
                     // The clipboard steps are inserted at the current behaviour's own 1-based
                     // slot.
-                    result = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, position);
+                    result = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(currentEffect.Behaviors, position);
                     // 効果のNO
                     selectIndex = position;
                 }

@@ -164,7 +164,7 @@ namespace AnimationEditor3
 				// copied into it and then deleted, so the replacement takes over its place in the
 				// order.
 				global::Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, num);
-				global::rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.selectedBehavior);
+				global::BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.selectedBehavior);
 				this.selectedBehavior.Delete();
 				this.selectedBehavior = animationBehavior2;
 				this.RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);
@@ -193,7 +193,7 @@ namespace AnimationEditor3
 				global::Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, num);
 				// The property is set to visibility before the copy, on the new behavior only.
 				animationBehavior2.PropertyEffect.Property = MsoAnimProperty.msoAnimVisibility;
-				global::rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.selectedBehavior);
+				global::BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.selectedBehavior);
 				this.selectedBehavior.Delete();
 				this.selectedBehavior = animationBehavior2;
 				this.RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);

@@ -13,7 +13,7 @@ using Controls2;
 using Conversion;
 using Dialogs3;
 using ShapeNameTranslation;
-using rDDUwMpKwVHqiJAx5xl;
+using BehaviorCopying;
 using Resources3;
 using SharedModels;
 

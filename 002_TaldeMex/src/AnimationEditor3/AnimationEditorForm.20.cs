@@ -11,7 +11,7 @@ using AnimationModels;
 using AnimationTools;
 using AnimationTools2;
 using PowerPointTools2;
-using rDDUwMpKwVHqiJAx5xl;
+using BehaviorCopying;
 using ShapeNameTranslation;
 using App.Images;
 using Resources3;

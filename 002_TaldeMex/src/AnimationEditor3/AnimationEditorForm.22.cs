@@ -380,7 +380,7 @@ namespace AnimationEditor3
                 // An empty or invalid selection leaves the earlier copy in place.
                 if (objList.Count > 0)
                 {
-                    rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(objList);
+                    BehaviorCopying.BehaviorCopier.GetInstance().SetBehaviors(objList);
                 }
             }
         }
@@ -410,7 +410,7 @@ namespace AnimationEditor3
                 //選択された項目を一つづつペーストしていく
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in objList)
                 {
-                    hr = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1);
+                    hr = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1);
                     if (hr == SyvoMex.HRESULT.S_FAILED)
                     {
                         return;
@@ -421,7 +421,7 @@ namespace AnimationEditor3
             // After the multi-effect loop, the current effect is always pasted into as well.
             if (this.selectedBehavior == null)
             {
-                hr = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(this.currentEffect.Behaviors, -1);
+                hr = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(this.currentEffect.Behaviors, -1);
                 // The index is read after the insert, so it points at the last row of the enlarged
                 // collection.
                 selectedIndex = this.currentEffect.Behaviors.Count - 1;
@@ -440,7 +440,7 @@ namespace AnimationEditor3
                     index++;
                 }
 
-                hr = rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().InsertBehaviors(this.currentEffect.Behaviors, index);
+                hr = BehaviorCopying.BehaviorCopier.GetInstance().InsertBehaviors(this.currentEffect.Behaviors, index);
                 // The same number is then used as a 0-based list index. With the second behavior
                 // selected, index is 2, which is the third row.
                 selectedIndex = index;

@@ -30,12 +30,12 @@ namespace AnimationImport
                 {
                     // Properties whose kind is not handled below keep their current end value
                     // unchanged.
-                    switch (((rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind)(rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property))))
+                    switch (((BehaviorCopying.BehaviorCopier.AnimPropertyKind)(BehaviorCopying.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property))))
                     {
                         // Integer and color properties share one path because both are stored as
                         // whole numbers.
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F:
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
+                        case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F:
+                        case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_End:
                             try
                             {
                                 int toValue;
@@ -76,7 +76,7 @@ namespace AnimationImport
                             break;
                         // Text properties compare and assign the raw attribute string with no
                         // conversion.
-                        case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
+                        case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_T:
                             try
                             {
                                 // This call site is cached separately from the integer path
@@ -124,10 +124,10 @@ namespace AnimationImport
             {
                 effect.Property = ((MsoAnimProperty)(System.Enum.Parse(typeof(MsoAnimProperty), element.GetAttribute(((string)(Resources3.StringTable.GetString2(94178)))))));
                 // Properties whose kind is not listed below are left with only the property set.
-                switch (((rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind)(rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property))))
+                switch (((BehaviorCopying.BehaviorCopier.AnimPropertyKind)(BehaviorCopying.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property))))
                 {
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F:
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
+                    case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F:
+                    case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_End:
                         {
                             XmlElement pointsElement;
                             // If the selected node exists but is not an element, the cast yields
@@ -137,7 +137,7 @@ namespace AnimationImport
                             {
                                 // The property kind is looked up again, so the points are read
                                 // with the same kind that chose this branch.
-                                ApplyAnimationPoints(effect.Points, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property), pointsElement);
+                                ApplyAnimationPoints(effect.Points, BehaviorCopying.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property), pointsElement);
                             }
                             else
                             {
@@ -216,13 +216,13 @@ namespace AnimationImport
 
                     // Text properties use the same precedence rule: a points element overrides
                     // both start and end attributes.
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
+                    case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_T:
                         {
                             XmlElement pointsElement;
                             pointsElement = element.SelectSingleNode(((string)(Resources3.StringTable.GetString2(73890)))) as XmlElement;
                             if (!((pointsElement == null)))
                             {
-                                ApplyAnimationPoints(effect.Points, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property), pointsElement);
+                                ApplyAnimationPoints(effect.Points, BehaviorCopying.BehaviorCopier.GetInstance().GetPropertyKind(effect.Property), pointsElement);
                             }
                             else
                             {

@@ -36,7 +36,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyPointAttributes(AnimationPoint thisPoint, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind type, XmlElement me)
+        private void ApplyPointAttributes(AnimationPoint thisPoint, BehaviorCopying.BehaviorCopier.AnimPropertyKind type, XmlElement me)
         {
             try {
                 // A time that is missing or cannot be converted to a float leaves the point's
@@ -45,7 +45,7 @@ namespace AnimationImport
             } catch { } // pass
             if (me.HasAttribute(Resources3.StringTable.GetString2(71970))) {
                 switch (type) {
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F: case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End:
+                    case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F: case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_End:
                         try
                         {
                             // The value is rewritten only when its string form differs from the
@@ -54,12 +54,12 @@ namespace AnimationImport
                             // attribute is assigned.
                             if (thisPoint.Value != null && InvokeStringMethod(thisPoint.Value) != me.GetAttribute(Resources3.StringTable.GetString2(71970)))
                             {
-                                thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                                thisPoint.Value = type == BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                             }
                             else
                             {
                                 thisPoint.Value = 0;
-                                thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                                thisPoint.Value = type == BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                             }
                         }
                         catch
@@ -68,11 +68,11 @@ namespace AnimationImport
                             // reset to 0 and assigned again; a parse failure here is not caught
                             // and propagates to the caller.
                             thisPoint.Value = 0;
-                            thisPoint.Value = type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
+                            thisPoint.Value = type == BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F ? (object)Convert.ToDouble(me.GetAttribute(Resources3.StringTable.GetString2(71970))) : Convert.ToInt32(me.GetAttribute(Resources3.StringTable.GetString2(71970)));
                         }
                         break;
 
-                    case rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_T:
+                    case BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_T:
                         try {
                             // Text values are compared as strings and assigned directly; if the
                             // comparison throws, the attribute is assigned without comparing.
@@ -89,7 +89,7 @@ namespace AnimationImport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyAnimationPoints(AnimationPoints animations, rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind type, XmlElement me)
+        private void ApplyAnimationPoints(AnimationPoints animations, BehaviorCopying.BehaviorCopier.AnimPropertyKind type, XmlElement me)
         {
             List<XmlElement> animationList = new List<XmlElement>();
             foreach (XmlElement thisNode in me.ChildNodes) {
@@ -113,7 +113,7 @@ namespace AnimationImport
                     for(int x = animations.Count + 1;x <= animationList.Count;x++) {
                         AnimationPoint point = animations.Add();
                         point.Time = Convert.ToSingle(animationList[x - 1].GetAttribute(Resources3.StringTable.GetString2(94198)));
-                        if (type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_End || type == rDDUwMpKwVHqiJAx5xl.BehaviorCopier.AnimPropertyKind.int_pt_F) point.Value = 0;
+                        if (type == BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_End || type == BehaviorCopying.BehaviorCopier.AnimPropertyKind.int_pt_F) point.Value = 0;
                         else point.Value = String.Empty;
                     }
                 }

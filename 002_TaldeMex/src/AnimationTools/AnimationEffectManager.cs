@@ -9,7 +9,7 @@ namespace AnimationTools
     using PowerPoint.AnimationCopy;
     using PowerPointTools2;
     using SyvoMex;
-    using rDDUwMpKwVHqiJAx5xl;
+    using BehaviorCopying;
     using Resources3;
     using ShapeArrangement;
     using SlideAnimation2;
@@ -263,7 +263,7 @@ namespace AnimationTools
             }
             if (list.Count > 0)
             {
-                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(list);
+                BehaviorCopying.BehaviorCopier.GetInstance().SetBehaviors(list);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;
@@ -394,7 +394,7 @@ namespace AnimationTools
                 {
                     break;
                 }
-                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(fromBehaviors[i], toBehaviors[i]);
+                BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(fromBehaviors[i], toBehaviors[i]);
                 num = i + 1;
             }
             // The source is used up, so surplus target behaviors are deleted from the end
@@ -421,7 +421,7 @@ namespace AnimationTools
                 for (int m = num; m <= toBehaviors.Count; m++)
                 {
                     AnimationBehavior behavior = fromBehaviors.Add(toBehaviors[m].Type, -1);
-                    rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior, toBehaviors[m]);
+                    BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior, toBehaviors[m]);
                 }
                 if (num == 1)
                 {
@@ -506,7 +506,7 @@ namespace AnimationTools
                     foreach (AnimationBehavior behavior in effect2.Behaviors)
                     {
                         AnimationBehavior behavior2 = effect.Behaviors.Add(behavior.Type, -1);
-                        rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior2, behavior);
+                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior2, behavior);
                     }
                     effect.Behaviors[1].Delete();
                     storeEffect.RemoveAt(0);
@@ -706,7 +706,7 @@ namespace AnimationTools
                     foreach (AnimationBehavior behavior4 in effect4.Behaviors)
                     {
                         AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
-                        rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
+                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
                         list2.Add(behavior5);
                     }
                     // Easing and auto-reverse belong to the effect's Timing, which the merged

@@ -1,4 +1,4 @@
-namespace rDDUwMpKwVHqiJAx5xl
+namespace BehaviorCopying
 {
     internal partial class BehaviorCopier
     {

@@ -1,4 +1,4 @@
-namespace rDDUwMpKwVHqiJAx5xl
+namespace BehaviorCopying
 {
     using PowerPoint.AnimationCopy;
     using Microsoft.Office.Interop.PowerPoint;
