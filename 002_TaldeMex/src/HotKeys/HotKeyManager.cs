@@ -3,7 +3,7 @@ using HotKeyEvents;
 using HotKeys.Chords;
 using MessageForwarding;
 using Events2;
-using s4HVrqgLQiKMZnH5byB;
+using HotKeyModifiers;
 using EldaNix.JsonRpc;
 using System;
 using System.Collections.Generic;

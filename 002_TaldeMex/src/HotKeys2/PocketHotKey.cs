@@ -7,7 +7,7 @@ using HotKeys.Chords;
 using Interop;
 using SyvoMex.HelperTool;
 using Resources3;
-using s4HVrqgLQiKMZnH5byB;
+using HotKeyModifiers;
 
 #endregion
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using s4HVrqgLQiKMZnH5byB;
+using HotKeyModifiers;
 
 namespace HotkeyEvents
 {

@@ -18,7 +18,7 @@ using HotKeyEvents;
 using HotKeys;
 using Events2;
 using MessageForwarding;
-using s4HVrqgLQiKMZnH5byB;
+using HotKeyModifiers;
 using MessageHandling;
 using PictureCropping;
 using PocketRecorder;

@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using Interop;
-using s4HVrqgLQiKMZnH5byB;
+using HotKeyModifiers;
 
 #endregion
 

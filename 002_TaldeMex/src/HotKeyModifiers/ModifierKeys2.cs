@@ -1,6 +1,6 @@
 using System;
 
-namespace s4HVrqgLQiKMZnH5byB
+namespace HotKeyModifiers
 {
     /// <summary>
     /// Modifier flags of a global hotkey. The values are the MOD_* flags that RegisterHotKey takes
