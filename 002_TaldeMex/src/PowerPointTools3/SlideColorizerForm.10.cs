@@ -223,7 +223,7 @@ namespace PowerPointTools3
 								Bitmap bitmap = (Bitmap)Image.FromFile(imagePath);
 								// The clone goes to the parser, so disposing the original does not
 								// touch the bitmap being analysed.
-								dictionary = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
+								dictionary = ColorParsing.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
 								bitmap.Dispose();
 							}
 							catch

@@ -1,6 +1,6 @@
 using App.Animation.Shared;
 using ApiClient;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using Conversion;
 using Downloads2;
 using FormatCopying;

@@ -7,7 +7,7 @@ using MsoFillType = Microsoft.Office.Core.MsoFillType;
 using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;
 using PowerPointClipboard;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using PowerPointTools2;
 using Conversion;
 using System.Runtime.CompilerServices;

@@ -14,7 +14,7 @@ using ActivityLogging;
 using ImageProcessing;
 using Conversion;
 using ShapeInspection;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using MsoShapeType = Microsoft.Office.Core.MsoShapeType;
 using MsoTriState = Microsoft.Office.Core.MsoTriState;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;

@@ -303,7 +303,7 @@ namespace SmartLayoutExport
                             // exists; otherwise the stored fill colour stays.
                             if (a.FillAutoColor && File.Exists(text3))
                             {
-                                Color color = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text3);
+                                Color color = ColorParsing.ColorParser.GetDominantColor(text3);
                                 num2 = Conversion.ColorMatcher.ToBgrHex(color);
                             }
                             // ForeColor.RGB expects BGR order, matching both the stored colour and
@@ -322,7 +322,7 @@ namespace SmartLayoutExport
                                 c.Background.Fill.UserPicture(text4);
                                 // The dominant colour is computed here but the result is
                                 // discarded.
-                                Conversion.ColorMatcher.ToBgrHex(tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text4));
+                                Conversion.ColorMatcher.ToBgrHex(ColorParsing.ColorParser.GetDominantColor(text4));
                             }
                             catch
                             {

@@ -21,7 +21,7 @@ using ImageProcessing;
 using Conversion;
 using EffectModels;
 using ShapeInspection;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using BackgroundModels;
 using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 

@@ -2,7 +2,7 @@
 
 using BackgroundModels;
 using Conversion;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using Ionic.Zip;
 using Layout;
 using Microsoft.Office.Core;

@@ -16,7 +16,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
-using tXYgr0Iav4tK5smW3sJ;
+using ColorParsing;
 using UpdateService;
 using ColorName = ColorModels.HslColor.ColorName;
 

@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using Quantization;
 
-namespace tXYgr0Iav4tK5smW3sJ
+namespace ColorParsing
 {
     /// <summary>
     /// Reads colour information out of pictures.
