@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using Bootstrap;
 using Resources3;
-using vXCqBKTLUBXVG7cojub;
+using LabeledListItems;
 
 namespace Annotations
 {

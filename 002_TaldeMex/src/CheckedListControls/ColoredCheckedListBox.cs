@@ -276,7 +276,7 @@ namespace CheckedListControls
                     {
                         var labeledItem =
                             Items[hoverIndex] as
-                            vXCqBKTLUBXVG7cojub.LabeledItemBase;
+                            LabeledListItems.LabeledItemBase;
 
                         // Items that are not of this type get no tooltip, and the timer keeps
                         // ticking harmlessly.

@@ -1,4 +1,4 @@
-namespace vXCqBKTLUBXVG7cojub
+namespace LabeledListItems
 {
 	/// <summary>
 	/// Base of list entries that show a short label and carry a longer text; list controls show
