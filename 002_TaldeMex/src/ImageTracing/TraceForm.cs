@@ -23,7 +23,7 @@ using Bootstrap;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.IO;
-using x2GcE1lURXsA9khqpLy;
+using BitmapTracing;
 using Dialogs3;
 using Resources3;
 using System.Linq;

@@ -193,17 +193,17 @@ internal class BitmapTracer : System.IDisposable {
         // not set.
         if ((orient == 0) && (oImg != null))
         {
-            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceAlpha(oImg, 0xff, 10, true, isCreateVideo);
+            charArray = BitmapTracing.BitmapTracer.TraceAlpha(oImg, 0xff, 10, true, isCreateVideo);
             flag = true;
         }
         else if ((orient == 1) && (copyImg != null))
         {
-            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceThreshold(copyImg, jobUnit9, true, isCreateVideo);
+            charArray = BitmapTracing.BitmapTracer.TraceThreshold(copyImg, jobUnit9, true, isCreateVideo);
             flag = true;
         }
         else if (copyImg != null)
         {
-            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceColor(copyImg,
+            charArray = BitmapTracing.BitmapTracer.TraceColor(copyImg,
                 traceColor, gridSize + 1, true, isCreateVideo);
             flag = true;
         }
@@ -211,7 +211,7 @@ internal class BitmapTracer : System.IDisposable {
         if (flag == true)
         {
             // Fills cList with contour groups taken from the black-and-white grid.
-            x2GcE1lURXsA9khqpLy.BitmapTracer.CollectRegions(charArray, cList);
+            BitmapTracing.BitmapTracer.CollectRegions(charArray, cList);
 
             draw(true);
         }
@@ -224,7 +224,7 @@ internal class BitmapTracer : System.IDisposable {
 
         // resultImg is used only for its size and surface, because drawLine clears it first.
         resultImg = null;
-        resultImg = x2GcE1lURXsA9khqpLy.BitmapTracer.ToBitmap(charArray, true);
+        resultImg = BitmapTracing.BitmapTracer.ToBitmap(charArray, true);
 
         drawLine(isClear);
     }
@@ -267,12 +267,12 @@ internal class BitmapTracer : System.IDisposable {
                         gp2 = new System.Drawing.Drawing2D.GraphicsPath();
                         gp3 = gp2;
                     }
-                    x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[] array = (x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[])ac[j];
+                    BitmapTracing.BitmapTracer.PathSegment[] array = (BitmapTracing.BitmapTracer.PathSegment[])ac[j];
                     // A scale of 1 keeps the trace coordinates at the bitmap's own pixel size.
                     float p = 1f;
                     for (int z = 0; z < array.Length; z++)
                     {
-                        if (array[z].Kind == x2GcE1lURXsA9khqpLy.BitmapTracer.PathNodeKind.BEZIER)
+                        if (array[z].Kind == BitmapTracing.BitmapTracer.PathNodeKind.BEZIER)
                         {
                             gp3.AddBezier((float)array[z].StartPoint.X * p, (float)array[z].StartPoint.Y * p,
                                             (float)array[z].ControlPoint1.X * p, (float)array[z].ControlPoint1.Y * p,

@@ -20,7 +20,7 @@ using PowerPointTools2;
 using Resources3;
 using ShapeArrangement;
 using SliderControls2;
-using x2GcE1lURXsA9khqpLy;
+using BitmapTracing;
 
 namespace PhotoToShape
 {

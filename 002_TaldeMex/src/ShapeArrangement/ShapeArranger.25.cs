@@ -239,18 +239,18 @@ namespace ShapeArrangement
                         }
                         if (mode == 0)
                         {
-                            mask = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceAlpha(bitmap, 255, 10, true, false);
+                            mask = BitmapTracing.BitmapTracer.TraceAlpha(bitmap, 255, 10, true, false);
                         }
                         else if (mode == 1)
                         {
-                            mask = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceThreshold(bitmap, threshold, true, false);
+                            mask = BitmapTracing.BitmapTracer.TraceThreshold(bitmap, threshold, true, false);
                         }
                         // Difference between the bitmap centre and the shape centre. Subtracting
                         // it from each traced shape centres the outline on the source shape. For a
                         // 200×100 bitmap and a shape at Left 50, Width 100, the X part is 100 −
                         // 100 = 0.
                         SizeF offset = new SizeF(bitmap.Width / 2 - (shape.Left + shape.Width / 2f), bitmap.Height / 2 - (shape.Top + shape.Height / 2f));
-                        x2GcE1lURXsA9khqpLy.BitmapTracer.CollectRegions(mask, regions);
+                        BitmapTracing.BitmapTracer.CollectRegions(mask, regions);
                         List<Shape> createdShapes = this.BuildShapeRegions(regions, slide);
                         if (createdShapes != null)
                         {

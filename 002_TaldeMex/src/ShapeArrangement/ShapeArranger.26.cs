@@ -17,7 +17,7 @@ namespace ShapeArrangement
     using PptExport;
     using SyvoMex;
     using Resources3;
-    using x2GcE1lURXsA9khqpLy;
+    using BitmapTracing;
 
     internal partial class ShapeArranger
     {

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
-namespace x2GcE1lURXsA9khqpLy
+namespace BitmapTracing
 {
     internal partial class BitmapTracer
     {

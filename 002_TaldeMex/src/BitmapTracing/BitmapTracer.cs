@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 
-namespace x2GcE1lURXsA9khqpLy
+namespace BitmapTracing
 {
     /// <summary>
     /// Turns a picture into outlines: first into a matrix of set and clear pixels (TraceAlpha,
