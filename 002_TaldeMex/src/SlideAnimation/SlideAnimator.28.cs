@@ -424,7 +424,7 @@ namespace SlideAnimation
 
 			public List<SlideAnimator.ShapeEntry> ShapeSet14;
 
-			public DOLFY0yoOnhbbrkQIfd Source;
+			public SlideContextSource Source;
 
 			public bool IsApplied;
 

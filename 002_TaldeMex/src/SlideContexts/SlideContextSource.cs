@@ -4,7 +4,7 @@ namespace SlideContexts
     /// The source a slide context was built from (SlideAnimator.SlideContext.Source). The add-in
     /// reads no member of it: a context only tests whether it has one.
     /// </summary>
-    internal class DOLFY0yoOnhbbrkQIfd
+    internal class SlideContextSource
     {
     }
 }
