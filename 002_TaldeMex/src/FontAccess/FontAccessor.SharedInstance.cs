@@ -1,6 +1,6 @@
 namespace FontAccess
 {
-	internal partial class RdePodt5nWPxXpsOrIG : global::Framework.BaseForm
+	internal partial class FontAccessor : global::Framework.BaseForm
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static global::Microsoft.Office.Core.Font2 GetFont(global::Microsoft.Office.Core.TextRange2 range)
@@ -9,12 +9,12 @@ namespace FontAccess
 			return range.Font;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		static RdePodt5nWPxXpsOrIG()
+		static FontAccessor()
 		{
 			// The start-up routine runs before the shared instance is built, so the form
 			// constructor can rely on its effects.
 			global::Bootstrap.StartupHelper.EnsureInitialized();
-			kHE0qHQmEbK = new RdePodt5nWPxXpsOrIG();
+			SharedInstance = new FontAccessor();
 		}
 	}
 }
