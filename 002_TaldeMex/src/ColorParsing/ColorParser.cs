@@ -15,7 +15,7 @@ namespace ColorParsing
         /// The average colour of the bitmap's pixels, each weighted by its alpha, so transparent
         /// pixels do not count. A fully transparent or empty bitmap gives Color.Empty.
         /// </summary>
-        public static Color PNYtJS99T0R(Bitmap bitmap)
+        public static Color GetAverageColor(Bitmap bitmap)
         {
             int width = bitmap.Width;
             int height = bitmap.Height;
@@ -56,14 +56,14 @@ namespace ColorParsing
         }
 
         /// <summary>
-        /// The main colour of the picture file at path, as PNYtJS99T0R gives it for the loaded
+        /// The main colour of the picture file at path, as GetAverageColor gives it for the loaded
         /// bitmap. The file is released again before returning.
         /// </summary>
         public static Color GetDominantColor(string path)
         {
             using (Bitmap bitmap = new Bitmap(path))
             {
-                return PNYtJS99T0R(bitmap);
+                return GetAverageColor(bitmap);
             }
         }
 

@@ -596,7 +596,7 @@ namespace ShapeArrangement
                             bitmap = backImg.Clone(newRect, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                             if (bitmap != null)
                             {
-                                Color colorAg = ColorParser.PNYtJS99T0R(bitmap);
+                                Color colorAg = ColorParser.GetAverageColor(bitmap);
                                 if (ColorMatcher.IsDarkBrightness(fontColor) && ColorMatcher.IsDarkBrightness(colorAg))
                                 {
                                     // When the text and the sampled background are both dark, the

@@ -344,7 +344,7 @@ namespace SlideAnimation
                     if (System.IO.File.Exists(imagePath))
                     {
                         System.Drawing.Color color;
-                        using (var bitmap = new System.Drawing.Bitmap(imagePath)) color = ColorParser.PNYtJS99T0R(bitmap);
+                        using (var bitmap = new System.Drawing.Bitmap(imagePath)) color = ColorParser.GetAverageColor(bitmap);
                         // Office RGB values are packed with red in the low byte (0x00BBGGRR),
                         // hence the BGR conversion.
                         int rgbValue = ColorMatcher.ToBgrHex(color);
