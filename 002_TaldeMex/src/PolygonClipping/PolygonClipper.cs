@@ -58,7 +58,7 @@ namespace PolygonClipping
         /// Runs the operation and puts the resulting closed paths into solution (cleared first).
         /// Returns false when the operation fails.
         /// </summary>
-        public bool U4jhz6gtL5v(SyvoMex.ClipType clipType, List<List<IntPoint>> solution, PolyFillType subjFillType, PolyFillType clipFillType)
+        public bool Execute(SyvoMex.ClipType clipType, List<List<IntPoint>> solution, PolyFillType subjFillType, PolyFillType clipFillType)
         {
             solution.Clear();
             Paths64 result = new Paths64();

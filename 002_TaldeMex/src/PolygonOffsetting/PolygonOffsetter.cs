@@ -18,13 +18,13 @@ namespace PolygonOffsetting
         }
 
         /// <summary>Adds the paths to offset with the given corner joins and path ends.</summary>
-        public void JXdthNg5Yvc(List<List<IntPoint>> paths, SyvoMex.JoinType joinType, SyvoMex.EndType endType)
+        public void AddPaths(List<List<IntPoint>> paths, SyvoMex.JoinType joinType, SyvoMex.EndType endType)
         {
             offset.AddPaths(PolygonClipping.PolygonClipper.ToPaths64(paths), ToJoinType(joinType), ToEndType(endType));
         }
 
         /// <summary>Offsets the added paths by delta and puts the result into solution.</summary>
-        public void rPyth0ljOro(ref List<List<IntPoint>> solution, double delta)
+        public void Execute(ref List<List<IntPoint>> solution, double delta)
         {
             Paths64 result = new Paths64();
             offset.Execute(delta, result);

@@ -359,7 +359,7 @@ namespace SlideClipper
                 // The frame rectangle is the subject and the strips built from the cut lines are
                 // the clip paths. Both use non-zero fill, and the XOR leaves the separate regions
                 // that the strips cut the frame into.
-                if (c.U4jhz6gtL5v(SyvoMex.ClipType.ctXor, solution, SyvoMex.PolyFillType.pftNonZero, SyvoMex.PolyFillType.pftNonZero))
+                if (c.Execute(SyvoMex.ClipType.ctXor, solution, SyvoMex.PolyFillType.pftNonZero, SyvoMex.PolyFillType.pftNonZero))
                 {
                     if (offsetCheckBox.Checked && Convert.ToSingle(offsetBox.Text) != 0)
                     {
@@ -367,12 +367,12 @@ namespace SlideClipper
                     Convert.ToSingle(offsetBox.Text);
                         PolygonOffsetting.PolygonOffsetter clipperOffset = new
                             PolygonOffsetting.PolygonOffsetter(2d, 0.25);
-                        clipperOffset.JXdthNg5Yvc(solution,
+                        clipperOffset.AddPaths(solution,
                             SyvoMex.JoinType.jtRound,
                             SyvoMex.EndType.etClosedPolygon);
                         // The offset distance is multiplied by the same precision factor as the
                         // coordinates. For example, 1.5 becomes 150 in Clipper units.
-                        clipperOffset.rPyth0ljOro(ref solution_0,
+                        clipperOffset.Execute(ref solution_0,
                             (double)num * clipper_precision);
                     }
                     else
