@@ -152,8 +152,7 @@ namespace MessageForwarding
                     // count as a press.
                     if (PowerPointHelpers.GetOfficeVersion() == PowerPointHelpers.DesktopMode.MouseHook)
                     {
-                        short hiWord = (short)(d >> 16);
-                        short mouseMessage = hiWord;
+                        short mouseMessage = (short)(d >> 16);
                         if (mouseMessage == 513 || mouseMessage == 516)
                         {
                             view.OnMouseUp(Cursor.Position);
@@ -198,11 +197,11 @@ namespace MessageForwarding
                     // Only 5120 to 5124 are passed on. Any other message gets no handler call.
                     switch (c)
                     {
-                        case (MessageId)5120:
-                        case (MessageId)5121:
-                        case (MessageId)5122:
-                        case (MessageId)5123:
-                        case (MessageId)5124:
+                        case MessageId.LoadThumbnail:
+                        case MessageId.AccountStatusChanged:
+                        case MessageId.PanelStateChanged:
+                        case MessageId.ActivateWindow:
+                        case MessageId.UpdateRibbon:
                             view.DefaultWndProc(ref a);
                             break;
                     }
