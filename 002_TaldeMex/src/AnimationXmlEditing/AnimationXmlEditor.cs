@@ -22,27 +22,27 @@ namespace AnimationXmlEditing
 			spidMap = new System.Collections.Generic.Dictionary<int, int>();
 			groupLinks = new System.Collections.Generic.List<ShapeGroupLink>();
 
-			sourceStream2 = stream;
-			document2 = new System.Xml.XmlDocument();
+			sourceStream = stream;
+			document = new System.Xml.XmlDocument();
 			// A null resolver keeps Load from fetching external DTDs or entities named in the
 			// slide XML.
-			document2.XmlResolver = null;
-            document2.Load(stream);
-            if (document2 != null) {
-                rootElement2 = document2.DocumentElement;
+			document.XmlResolver = null;
+            document.Load(stream);
+            if (document != null) {
+                rootElement = document.DocumentElement;
 
                 // Only the first p:cTn child of the root is processed. The foreach casts every
                 // child to XmlElement, so the root must hold only element children.
-                foreach (XmlElement xmlElement in rootElement2.ChildNodes) {
+                foreach (XmlElement xmlElement in rootElement.ChildNodes) {
                     if (xmlElement.Name == "p:cTn") {
                         animationElement = xmlElement;
-                        // sequenceElement2 becomes the first p:childTnLst directly under that
+                        // sequenceElement becomes the first p:childTnLst directly under that
                         // p:cTn. It stays null if there is none, and ResolveRepeats and
                         // GetMaxGroupId read it.
                         foreach(XmlElement child in animationElement.ChildNodes)
 							if(child.Name == "p:childTnLst")
 							{
-                            sequenceElement2 = child;
+                            sequenceElement = child;
                             break;
 							}
                         // The order matters. Effects are collected first so that ResolveRepeats
@@ -79,7 +79,7 @@ namespace AnimationXmlEditing
                 for(int i=1;i<nodes.Count;i++) {
                     AnimationXmlReading.AnimationReader.AnimationNode node=nodes.ElementAt(i);
                     if(node.Repeat==-1){
-                        foreach(XmlElement el in sequenceElement2.ChildNodes) {
+                        foreach(XmlElement el in sequenceElement.ChildNodes) {
                             if(el.GetAttribute("spid") ==node.FirstIndex.ToString() && el.GetAttribute("grpId") == "0") {
                                 node.SetRepeat(0);
 				                break;
@@ -130,10 +130,10 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private int GetMaxGroupId(string shapeId)
 		{
-            if(sequenceElement2==null)
+            if(sequenceElement==null)
                 return -1;
             int ret=-1;
-            foreach(XmlElement el in sequenceElement2.ChildNodes) {
+            foreach(XmlElement el in sequenceElement.ChildNodes) {
                 if(el.GetAttribute("spid") ==shapeId) {
                     int tmp=Convert.ToInt32(el.GetAttribute("grpId"));
 					if(tmp>ret)
@@ -148,7 +148,7 @@ namespace AnimationXmlEditing
 		{
             if(animationElement == null)
                 return HRESULT.S_FAILED;
-            XmlNodeList ls=document2.GetElementsByTagName("p:childTnLst");
+            XmlNodeList ls=document.GetElementsByTagName("p:childTnLst");
             if(ls != null && ls.Count>0)
                 return HRESULT.S_OK;
             else
@@ -161,7 +161,7 @@ namespace AnimationXmlEditing
 		{
             if(animationElement == null)
                 return HRESULT.S_FAILED;
-            XmlNodeList ls=document2.GetElementsByTagName("p:childTnLst");
+            XmlNodeList ls=document.GetElementsByTagName("p:childTnLst");
             if(ls != null && ls.Count>0)
                 return HRESULT.S_OK;
             else
@@ -199,7 +199,7 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private XmlElement FindOrCreateAfterEffectList()
 		{
-            XmlNodeList ls=document2.GetElementsByTagName("p:childTnLst");
+            XmlNodeList ls=document.GetElementsByTagName("p:childTnLst");
             if(ls!=null && ls.Count > 0){
                 foreach(XmlNode el in ls) {
                     foreach(XmlNode el2 in el.ChildNodes) {
@@ -213,13 +213,13 @@ namespace AnimationXmlEditing
             FindElements(ref lsLst,animationElement,"p:animEffect","nodeType","image");
             if(lsLst.Count > 0) {
                 XmlElement fstAnimeffect=lsLst.ElementAt(0);
-                XmlElement xe1=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe1=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 fstAnimeffect.AppendChild(xe1);
-                XmlElement xe2=document2.CreateElement("p","par",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe2=document.CreateElement("p","par",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe2.SetAttribute("times","clickEffect");
                 xe2.SetAttribute("delay","indefinite");
                 xe1.AppendChild(xe2);
-                XmlElement xe3=document2.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe3=document.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 // The new cTn takes the next counter value, so it cannot collide with existing
                 // presetsubtypes.
                 maxFrame++;
@@ -227,25 +227,25 @@ namespace AnimationXmlEditing
                 xe3.SetAttribute("fill","hold");
                 xe3.SetAttribute("nodeType","afterEffect");
                 xe2.AppendChild(xe3);
-                XmlElement xe4=document2.CreateElement("p","stCondLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe4=document.CreateElement("p","stCondLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe2.AppendChild(xe4);
-                XmlElement xe5=document2.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe5=document.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe5.SetAttribute("evt","onClick");
                 xe5.SetAttribute("delay","0");
                 xe4.AppendChild(xe5);
-                XmlElement xe6=document2.CreateElement("p","tgtEl",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe6=document.CreateElement("p","tgtEl",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe5.AppendChild(xe6);
-                XmlElement xe7=document2.CreateElement("p","spTgt",@"http://schemas.openxmlformats.org/presentationml/2006/main");//创建spTgt节点
+                XmlElement xe7=document.CreateElement("p","spTgt",@"http://schemas.openxmlformats.org/presentationml/2006/main");//创建spTgt节点
                 xe6.AppendChild(xe7);
-                XmlElement xe8=document2.CreateElement("p",sEtNPwvyKAOc71L5vH6.StringTable.GetString2(445542),@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe8=document.CreateElement("p",sEtNPwvyKAOc71L5vH6.StringTable.GetString2(445542),@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe2.AppendChild(xe8);
-                XmlElement xe9=document2.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe9=document.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe9.SetAttribute("evt",sEtNPwvyKAOc71L5vH6.StringTable.GetString2(445568));
                 xe9.SetAttribute("delay","0");
                 xe8.AppendChild(xe9);
-                XmlElement xe10=document2.CreateElement("p","tgtEl",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                XmlElement xe10=document.CreateElement("p","tgtEl",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 xe9.AppendChild(xe10);
-                XmlElement xe11=document2.CreateElement("p","spTgt",@"http://schemas.openxmlformats.org/presentationml/2006/main");//创建spTgt节点
+                XmlElement xe11=document.CreateElement("p","spTgt",@"http://schemas.openxmlformats.org/presentationml/2006/main");//创建spTgt节点
                 xe10.AppendChild(xe11);
                 // The par is returned rather than xe1, so callers look for the afterEffect cTn
                 // among the returned element's children in both cases.
@@ -268,7 +268,7 @@ namespace AnimationXmlEditing
                 }
             }
             if(ls==null) {
-                ls=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                ls=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                 animationElement.AppendChild(ls);
             }
             return ls;
@@ -327,14 +327,14 @@ namespace AnimationXmlEditing
                         }
                     }
                     if(xml2==null) {
-                        xml2=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                        xml2=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                         el.AppendChild(xml2);//cTn->childTnLst
                     }
                     XmlElement xml3=CreateTimedContainer((XmlElement)xml2,"hold");//cTn
-                    XmlElement xml4=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                    XmlElement xml4=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                     xml3.AppendChild(xml4);
                     XmlElement xml5=CreateTimedContainer(xml4,"0"); //cTn
-                    XmlElement xml6=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                    XmlElement xml6=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                     xml5.AppendChild(xml6);
 
                     ImportEffect(xml6,source,groupId,shapeId);
@@ -355,7 +355,7 @@ namespace AnimationXmlEditing
                     foreach(XmlNode el2 in el.ChildNodes) {
                         if(el2.Name=="p:childTnLst") {
                             XmlElement xml2=CreateTimedContainer((XmlElement)el2,"0");
-                            XmlElement xml3=document2.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+                            XmlElement xml3=document.CreateElement("p","childTnLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
                             xml2.AppendChild(xml3);
 
                             ImportEffect(xml3,source,groupId,shapeId);
@@ -392,7 +392,7 @@ namespace AnimationXmlEditing
             matcher.groupID=groupId;
             matcher.shapeId=shapeId;
             XmlNode newNode=GetOrCreateChildTimeList();
-            XmlNode newchild=newNode.AppendChild(document2.ImportNode(source,true));
+            XmlNode newchild=newNode.AppendChild(document.ImportNode(source,true));
             int spId=spidMap[matcher.shapeId];
             int grpId=GetMaxGroupId(spId.ToString())+1;
             if(groupLinks.FindIndex(matcher.MatchesGroupShape)!=-1)  
@@ -408,7 +408,7 @@ namespace AnimationXmlEditing
             LinkShapeMatcher matcher=new LinkShapeMatcher();
             matcher.groupID=groupId;
             matcher.shapeId=shapeId;
-            XmlNode cpyNode=parent.AppendChild(document2.ImportNode(source,true));
+            XmlNode cpyNode=parent.AppendChild(document.ImportNode(source,true));
             int spId=spidMap[matcher.shapeId];
             int grpId=GetMaxGroupId(spId.ToString())+1;
             if(groupLinks.FindIndex(matcher.MatchesLinkPair)!=-1) 
@@ -422,13 +422,13 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private XmlElement CreateTimedContainer(XmlElement parent, string delay)
 		{
-            XmlElement xml=document2.CreateElement("p","par",@"http://schemas.openxmlformats.org/presentationml/2006/main");
-            XmlElement xml2=document2.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+            XmlElement xml=document.CreateElement("p","par",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+            XmlElement xml2=document.CreateElement("p","cTn",@"http://schemas.openxmlformats.org/presentationml/2006/main");
             maxFrame++;
             xml2.SetAttribute("presetsubtype",maxFrame.ToString());
             xml2.SetAttribute("dur","fade");
-            XmlElement xml3=document2.CreateElement("p","stCondLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
-            XmlElement xml5=document2.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+            XmlElement xml3=document.CreateElement("p","stCondLst",@"http://schemas.openxmlformats.org/presentationml/2006/main");
+            XmlElement xml5=document.CreateElement("p","cond",@"http://schemas.openxmlformats.org/presentationml/2006/main");
             xml5.SetAttribute("delay",delay);
             xml3.AppendChild(xml5);
             xml2.AppendChild(xml3);
@@ -442,7 +442,7 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public HRESULT ApplyRelationChanges(List<AnimationXmlReading.AnimationReader.FrameSpan> relations)
 		{
-            if(document2==null || rootElement2 == null || animationElement==null)
+            if(document==null || rootElement == null || animationElement==null)
                 return HRESULT.S_FAILED;
             if(nodes.Count > 0) {
                 string path=PowerPointTools2.PowerPointHelpers.GetInstance().ReadStoredPath();
@@ -484,7 +484,7 @@ namespace AnimationXmlEditing
                     }
                     // Only the first build entry with the relation's spid and the node's grpId is
                     // copied.
-                    foreach(XmlElement build in sequenceElement2.ChildNodes) {
+                    foreach(XmlElement build in sequenceElement.ChildNodes) {
                         if(node!=null && build.GetAttribute("spid")==matcher.ralationsIndex.StartFrame.ToString() && build.GetAttribute("grpId")==node.Repeat.ToString()) {
                             buildList.AppendChild(storedDoc.ImportNode(build,true));
                             break;
@@ -544,7 +544,7 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public HRESULT RebuildEffectGroups(List<AnimationXmlReading.AnimationReader.FrameSpan> relations)
 		{
-        if(document2==null || rootElement2 == null || animationElement==null)
+        if(document==null || rootElement == null || animationElement==null)
             return HRESULT.S_FAILED;
         string path=PowerPointTools2.PowerPointHelpers.GetInstance().ReadStoredPath();
         XmlDom.EncryptedXmlDocument storedDoc=new XmlDom.EncryptedXmlDocument();
@@ -627,14 +627,14 @@ namespace AnimationXmlEditing
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public HRESULT SaveToFile(string path)
 		{
-            document2.Save(path);
+            document.Save(path);
             return HRESULT.S_OK;
 		}
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public HRESULT SaveToStream(ref MemoryStream stream)
 		{
-            document2.Save((Stream)stream);
+            document.Save((Stream)stream);
             stream.Flush();
             stream.Seek(0L, System.IO.SeekOrigin.Begin);
             return HRESULT.S_OK;

@@ -41,11 +41,11 @@ namespace AnimationXmlReading {
         }
 
         // Fields
-        protected Stream sourceStream2;
-        protected XmlDocument document2;
-        protected XmlElement rootElement2;
+        protected Stream sourceStream;
+        protected XmlDocument document;
+        protected XmlElement rootElement;
         protected XmlElement animationElement;
-        protected XmlElement sequenceElement2;
+        protected XmlElement sequenceElement;
         protected int maxFrame;
         protected List<AnimationNode> nodes;
 

@@ -65,18 +65,18 @@ namespace TimingXml
         {
             // The stream is read from its current position. Load throws on malformed XML, so a
             // failed parse never reaches the field assignments below.
-            sourceStream2 = stream;
-            document2 = new XmlDocument();
+            sourceStream = stream;
+            document = new XmlDocument();
             // With no resolver, the document never fetches external DTDs or entities while
             // loading. Keep this before Load.
-            document2.XmlResolver = null;
-            document2.Load(stream);
-            if ((document2 != null))
+            document.XmlResolver = null;
+            document.Load(stream);
+            if ((document != null))
             {
-                rootElement2 = document2.DocumentElement;
+                rootElement = document.DocumentElement;
                 // Only the first direct child of the root whose name is "Kaki Animation" is used.
                 // Later elements with that name are ignored because of the break below.
-                foreach (XmlNode childNode in rootElement2.ChildNodes)
+                foreach (XmlNode childNode in rootElement.ChildNodes)
                 {
                     if ((childNode.NodeType == XmlNodeType.Element))
                     {
@@ -84,13 +84,13 @@ namespace TimingXml
                         if ((childElement.Name == "Kaki Animation"))
                         {
                             animationElement = childElement;
-                            // sequenceElement2 takes the first child named "Parameter", compared
+                            // sequenceElement takes the first child named "Parameter", compared
                             // by its full name. If there is none, it keeps its previous value.
                             foreach (XmlNode animationChild in animationElement.ChildNodes)
                             {
                                 if ((animationChild.Name == "Parameter"))
                                 {
-                                    sequenceElement2 = (XmlElement)animationChild;
+                                    sequenceElement = (XmlElement)animationChild;
                                     break;
                                 }
                             }
@@ -193,7 +193,7 @@ namespace TimingXml
         {
             // The "p" prefix is bound to the PresentationML namespace. Nodes built here therefore
             // report names like "p:cTn", the form the lookups in this class compare against.
-            return document2.CreateElement("p",
+            return document.CreateElement("p",
                                              localName,
                                              "http://schemas.openxmlformats.org/presentationml/2006/main");
         }
@@ -210,7 +210,7 @@ namespace TimingXml
         {
             // All public editors need a loaded animation element. If the constructor found no
             // "Kaki Animation" child, they fail at once.
-            if (document2 == null || rootElement2 == null || animationElement == null)
+            if (document == null || rootElement == null || animationElement == null)
                 return SyvoMex.HRESULT.S_FAILED;
 
             // This stays empty for every other property type. For AnimTargetShape, obj must be a
@@ -229,7 +229,7 @@ namespace TimingXml
                 || ((type == Animation2.AnimationCopier.AnimationProperty.AnimS
                 || (type == Animation2.AnimationCopier.AnimationProperty.AnimL))))
             {
-                ScanMaxFrame(document2.DocumentElement);
+                ScanMaxFrame(document.DocumentElement);
             }
 
             // With no collected effects this returns S_FAILED, even when ralations is empty. With
@@ -572,7 +572,7 @@ namespace TimingXml
         /// <returns>HRESULT</returns>
         public SyvoMex.HRESULT ApplyEffectProperties(List<FrameSpan> ralations, Dictionary<Animation2.AnimationCopier.AnimationProperty, object> types, int effets = -1)
         {
-            if (document2 == null || rootElement2 == null || animationElement == null)
+            if (document == null || rootElement == null || animationElement == null)
                 return SyvoMex.HRESULT.S_FAILED;
 
             if (nodes.Count > 0)
@@ -725,7 +725,7 @@ namespace TimingXml
             // the first match. With -1, it returns a dictionary from effect index to value.
             Dictionary<int, object> result = new Dictionary<int, object>();
 
-            if (document2 == null || rootElement2 == null || animationElement == null)
+            if (document == null || rootElement == null || animationElement == null)
                 return result;
 
             if (nodes.Count > 0)
@@ -898,7 +898,7 @@ namespace TimingXml
         {
             Dictionary<int, object> result = new Dictionary<int, object>();
 
-            if (document2 == null || rootElement2 == null || animationElement == null)
+            if (document == null || rootElement == null || animationElement == null)
                 return result;
 
             // With a fixed index, the values from every property and every matching span are
@@ -1063,7 +1063,7 @@ namespace TimingXml
         {
             // An existing file at the path is overwritten. IO exceptions from Save propagate to
             // the caller.
-            document2.Save(path);
+            document.Save(path);
             return SyvoMex.HRESULT.S_OK;
         }
 
@@ -1077,7 +1077,7 @@ namespace TimingXml
             // The stream is written at its current position and left open. It is then rewound to 0
             // so the caller can read the whole result. Bytes from any earlier content past the
             // written length stay in the stream.
-            document2.Save(stream);
+            document.Save(stream);
             stream.Flush();
             stream.Seek(0, SeekOrigin.Begin);
 
