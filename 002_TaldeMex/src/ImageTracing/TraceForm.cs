@@ -233,7 +233,7 @@ namespace ImageTracing
 			// 437×280 box, taking the width branch, draws 435×217.5.
 			if ((float)this.previewBox.Width <= num3 || (float)this.previewBox.Height <= num4)
 			{
-				if ((float)this.sourceShape.Width > num4)
+				if (this.sourceShape.Width > num4)
 				{
 					num5 = (float)(this.previewBox.Width - 2);
 					num2 *= (float)this.previewBox.Width / num3;
