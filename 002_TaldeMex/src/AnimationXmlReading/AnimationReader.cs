@@ -17,22 +17,22 @@ namespace AnimationXmlReading {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void ScanMaxFrame(XmlNode a) {
+        protected void ScanMaxFrame(XmlNode node) {
             // Any exception is swallowed, so maxFrame keeps the largest value found before the
             // failure (0 if none).
             try {
                 // Text, comment and other non-element nodes are neither read nor descended into.
-                if ((a != null) && (a.NodeType == XmlNodeType.Element)) {
-                    XmlElement z = a as XmlElement;
+                if ((node != null) && (node.NodeType == XmlNodeType.Element)) {
+                    XmlElement element = node as XmlElement;
                     // A missing attribute is skipped, but a value that Convert.ToInt32 cannot
                     // parse throws and the catch below ends the whole scan for this subtree; later
                     // siblings are not visited.
-                    if (((z != null) && z.HasAttribute(StringTable.GetString2(65014))) && (this.maxFrame < Convert.ToInt32(z.GetAttribute(StringTable.GetString2(65014))))) {
-                        this.maxFrame = Convert.ToInt32(z.GetAttribute(StringTable.GetString2(65014)));
+                    if (((element != null) && element.HasAttribute(StringTable.GetString2(65014))) && (this.maxFrame < Convert.ToInt32(element.GetAttribute(StringTable.GetString2(65014))))) {
+                        this.maxFrame = Convert.ToInt32(element.GetAttribute(StringTable.GetString2(65014)));
                     }
-                    if (a.HasChildNodes) {
-                        foreach (XmlNode next in a.ChildNodes) {
-                            this.ScanMaxFrame(next);
+                    if (node.HasChildNodes) {
+                        foreach (XmlNode child in node.ChildNodes) {
+                            this.ScanMaxFrame(child);
                         }
                     }
                 }
@@ -52,9 +52,9 @@ namespace AnimationXmlReading {
         internal class FrameNode {
             // Methods
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public FrameNode(XmlElement a) {
+            public FrameNode(XmlElement element) {
                 Bootstrap.StartupHelper.EnsureInitialized();
-                this.element = a;
+                this.element = element;
             }
 
             // Fields
@@ -91,11 +91,11 @@ namespace AnimationXmlReading {
 
             // Methods
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public KeyTrack(XmlElement a, TrackType b) {
+            public KeyTrack(XmlElement element, TrackType type) {
                 Bootstrap.StartupHelper.EnsureInitialized();
                 this.frames = new List<FrameNode>();
-                this.source = a;
-                this.trackType = b;
+                this.source = element;
+                this.trackType = type;
                 // Index is read here once, from the element as it is at construction.
                 this.ReadIndex();
             }
@@ -134,16 +134,16 @@ namespace AnimationXmlReading {
         internal class AnimationNode {
             // Methods
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public AnimationNode(XmlElement a, int b) {
+            public AnimationNode(XmlElement element, int order) {
                 Bootstrap.StartupHelper.EnsureInitialized();
                 // Order, Name and Repeat get defaults before Load runs so a partial load leaves
-                // known values; Order is then replaced by b.
+                // known values; Order is then replaced by order.
                 this.Order = -1;
                 this.Name = "";
                 this.Repeat = -1;
                 this.Tracks = new List<KeyTrack>();
-                this.element = a;
-                this.Order = b;
+                this.element = element;
+                this.Order = order;
                 this.Load();
                 // Throws if Load added no recognised track element, so every AnimationNode ends up
                 // with at least one track; FirstIndex is the first track's Index.
@@ -158,8 +158,8 @@ namespace AnimationXmlReading {
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetRepeat(int a) {
-                this.Repeat = a;
+            public void SetRepeat(int repeat) {
+                this.Repeat = repeat;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -183,36 +183,36 @@ namespace AnimationXmlReading {
                     if (node.NodeType == XmlNodeType.Element) {
                         XmlElement child = node as XmlElement;
                         if (child.Name == StringTable.GetString2(444756)) {
-                            foreach (XmlNode node2 in child.ChildNodes) {
-                                if (node2.NodeType == XmlNodeType.Element) {
-                                    string modifiers;
-                                    XmlElement element2 = node2 as XmlElement;
-                                    if ((modifiers = element2.Name) != null) {
+                            foreach (XmlNode trackNode in child.ChildNodes) {
+                                if (trackNode.NodeType == XmlNodeType.Element) {
+                                    string trackName;
+                                    XmlElement trackElement = trackNode as XmlElement;
+                                    if ((trackName = trackElement.Name) != null) {
                                         // The name-to-number table is built once on first use and
                                         // shared through KeyCache; this check is not locked.
                                         if (KeyCache.LookupTable01 == null) {
-                                            Dictionary<string, int> dictionary1 = new Dictionary<string, int>(8);
-                                            dictionary1.Add(StringTable.GetString2(444784), 0);
-                                            dictionary1.Add(StringTable.GetString2(444798), 1);
-                                            dictionary1.Add(StringTable.GetString2(444814), 2);
-                                            dictionary1.Add(StringTable.GetString2(444842), 3);
-                                            dictionary1.Add(StringTable.GetString2(444864), 4);
-                                            dictionary1.Add(StringTable.GetString2(444890), 5);
-                                            dictionary1.Add(StringTable.GetString2(444912), 6);
-                                            dictionary1.Add(StringTable.GetString2(444940), 7);
-                                            KeyCache.LookupTable01 = dictionary1;
+                                            Dictionary<string, int> trackKinds = new Dictionary<string, int>(8);
+                                            trackKinds.Add(StringTable.GetString2(444784), 0);
+                                            trackKinds.Add(StringTable.GetString2(444798), 1);
+                                            trackKinds.Add(StringTable.GetString2(444814), 2);
+                                            trackKinds.Add(StringTable.GetString2(444842), 3);
+                                            trackKinds.Add(StringTable.GetString2(444864), 4);
+                                            trackKinds.Add(StringTable.GetString2(444890), 5);
+                                            trackKinds.Add(StringTable.GetString2(444912), 6);
+                                            trackKinds.Add(StringTable.GetString2(444940), 7);
+                                            KeyCache.LookupTable01 = trackKinds;
                                         }
-                                        int num2;
+                                        int trackKind;
                                         // Element names not in the table, and name casing that
                                         // differs, are skipped silently without adding a track.
-                                        if (KeyCache.LookupTable01.TryGetValue(modifiers, out num2)) {
-                                            switch (num2) {
+                                        if (KeyCache.LookupTable01.TryGetValue(trackName, out trackKind)) {
+                                            switch (trackKind) {
                                                 case 0:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.None));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.None));
                                                     break;
 
                                                 case 1:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Color));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Color));
                                                     break;
 
                                                 // The numbers from the table do not match the enum
@@ -220,27 +220,27 @@ namespace AnimationXmlReading {
                                                 // and Offset, so the mapping is by this switch, not
                                                 // by casting the number.
                                                 case 2:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Rotate));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Rotate));
                                                     break;
 
                                                 case 3:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Opacity));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Opacity));
                                                     break;
 
                                                 case 4:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Offset));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Offset));
                                                     break;
 
                                                 case 5:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Skew));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Skew));
                                                     break;
 
                                                 case 6:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Transform));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Transform));
                                                     break;
 
                                                 case 7:
-                                                    this.Tracks.Add(new KeyTrack(element2, KeyTrack.TrackType.Zoom));
+                                                    this.Tracks.Add(new KeyTrack(trackElement, KeyTrack.TrackType.Zoom));
                                                     break;
                                             }
                                         }
