@@ -29,24 +29,24 @@ namespace MessageForwarding
         {
             get { return this.handle; }
         }
-        public void SetHandle(IntPtr a)
+        public void SetHandle(IntPtr handle)
         {
-            this.handle = a;
+            this.handle = handle;
         }
         public bool IsMessageHookEnabled()
         {
             return this.messageHookEnabled;
         }
-        public void SetMessageHookEnabled(bool a)
+        public void SetMessageHookEnabled(bool enabled)
         {
-            this.messageHookEnabled = a;
+            this.messageHookEnabled = enabled;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public HandleHolder(MessageHandlerBase a)
+        public HandleHolder(MessageHandlerBase handler)
         {
             Bootstrap.StartupHelper.EnsureInitialized();
             logEnabled = default(bool?);
-            view = a;
+            view = handler;
             // Creation time, kept as text.
             createdTime = DateTime.Now.ToLongTimeString();
         }
@@ -55,42 +55,42 @@ namespace MessageForwarding
         protected override void OnHandleChange() { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetView(MessageHandlerBase a) { view = a; }
+        public void SetView(MessageHandlerBase handler) { view = handler; }
 
         /// <summary>
         /// Keeps the low 16 bits, e.g. 0x12345678 gives 0x5678.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ushort LowWord(long a) { return (ushort)(a << 48 >> 48); }
+        public ushort LowWord(long value) { return (ushort)(value << 48 >> 48); }
 
         /// <summary>
         /// Shifts away the low 16 bits and drops everything above the next 16, e.g. 0x12345678
         /// gives 0x1234.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ushort HighWord(long a) { return (ushort)(a >> 16); }
+        public ushort HighWord(long value) { return (ushort)(value >> 16); }
 
         /// <summary>
         /// Keeps the low 8 bits, e.g. 0xABCD gives 0xCD.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public byte LowByte(ushort a) { return (byte)(a << 8 >> 8); }
+        public byte LowByte(ushort value) { return (byte)(value << 8 >> 8); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public byte HighByte(ushort a) { return (byte)(a >> 8); }
+        public byte HighByte(ushort value) { return (byte)(value >> 8); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void WndProc(ref Message a)
+        protected override void WndProc(ref Message m)
         {
-            RegistryAccess.RegistryHelper b;
+            RegistryAccess.RegistryHelper registry;
             // The registry is read only on the first message. The answer is cached for the life of
             // this object, so changing the setting later has no effect until a new holder is made.
             if (!logEnabled.HasValue)
             {
-                b = RegistryAccess.RegistryHelper.GetInstance();
+                registry = RegistryAccess.RegistryHelper.GetInstance();
                 // Logging is on only if the value exists and converts to true. Convert.ToBoolean
                 // throws on text that is not a boolean.
-                if (b.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(115372)) && Convert.ToBoolean(b.GetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(115372))))
+                if (registry.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(115372)) && Convert.ToBoolean(registry.GetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(115372))))
                 {
                     logEnabled = true;
                 }
@@ -102,19 +102,19 @@ namespace MessageForwarding
 
             if (logEnabled ?? false)
             {
-                WriteLog(Resources3.StringTable.GetString2(115392), a);
+                WriteLog(Resources3.StringTable.GetString2(115392), m);
                 // The counter goes up only while logging is on, so it numbers the logged lines.
                 logCount++;
             }
-            MessageId c = (MessageId)a.Msg;
+            MessageId messageId = (MessageId)m.Msg;
             // LParam and WParam are widened to long so the bit helpers and comparisons work the
             // same on 32-bit and 64-bit processes.
-            long d = (long)a.LParam;
-            long e = (long)a.WParam;
-            switch (c)
+            long lParam = (long)m.LParam;
+            long wParam = (long)m.WParam;
+            switch (messageId)
             {
                 case MessageId.WM_KEYUP:
-                    view.OnSizeChanged(d, e);
+                    view.OnSizeChanged(lParam, wParam);
                     break;
                 case MessageId.WM_LBUTTONDOWN:
                     view.OnMouseUp(Cursor.Position);
@@ -126,14 +126,14 @@ namespace MessageForwarding
                     view.OnMouseMove(Cursor.Position);
                     break;
                 case MessageId.WM_NCACTIVATE:
-                    view.OnHandleCreated(a.HWnd);
+                    view.OnHandleCreated(m.HWnd);
                     break;
                 case MessageId.WM_CHILDACTIVATE:
-                    view.OnHandleDestroyed(a.HWnd);
+                    view.OnHandleDestroyed(m.HWnd);
                     break;
                 case MessageId.WM_SHOWWINDOW:
                     // The handler receives true when WParam is zero.
-                    view.OnFocusChanged(a.HWnd, e == 0L);
+                    view.OnFocusChanged(m.HWnd, wParam == 0L);
                     break;
                 case MessageId.WM_LBUTTONUP:
                     view.OnMouseClick(Cursor.Position);
@@ -141,7 +141,7 @@ namespace MessageForwarding
                 case MessageId.WM_SYSCOMMAND:
                     // Only this exact system command value raises OnUpdate; every other system
                     // command is ignored here.
-                    if (e == 61458L)
+                    if (wParam == 61458L)
                     {
                         view.OnUpdate();
                     }
@@ -152,7 +152,7 @@ namespace MessageForwarding
                     // count as a press.
                     if (PowerPointHelpers.GetOfficeVersion() == PowerPointHelpers.DesktopMode.MouseHook)
                     {
-                        short mouseMessage = (short)(d >> 16);
+                        short mouseMessage = (short)(lParam >> 16);
                         if (mouseMessage == 513 || mouseMessage == 516)
                         {
                             view.OnMouseUp(Cursor.Position);
@@ -161,8 +161,8 @@ namespace MessageForwarding
                     break;
                 case MessageId.WM_ACTIVATEAPP:
                     // A nonzero WParam is passed on as true.
-                    bool flag = (int)a.WParam != 0;
-                    view.OnVisibleChanged(flag);
+                    bool activated = (int)m.WParam != 0;
+                    view.OnVisibleChanged(activated);
                     break;
                 case MessageId.WM_SIZE:
                     view.OnPaint();
@@ -191,36 +191,36 @@ namespace MessageForwarding
                 case (MessageId)9238:
                 case (MessageId)9239:
                 case (MessageId)9240:
-                    view.WndProc(ref a);
+                    view.WndProc(ref m);
                     break;
                 default:
                     // Only 5120 to 5124 are passed on. Any other message gets no handler call.
-                    switch (c)
+                    switch (messageId)
                     {
                         case MessageId.LoadThumbnail:
                         case MessageId.AccountStatusChanged:
                         case MessageId.PanelStateChanged:
                         case MessageId.ActivateWindow:
                         case MessageId.UpdateRibbon:
-                            view.DefaultWndProc(ref a);
+                            view.DefaultWndProc(ref m);
                             break;
                     }
                     break;
             }
             // Every message, handled or not, still goes to default processing afterwards.
-            DefWndProc(ref a);
+            DefWndProc(ref m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteLog(string a, Message b)
+        private void WriteLog(string path, Message message)
         {
             // Opens the file for append and closes it after one line, so each logged message costs
             // one open and one close.
-            StreamWriter c = new StreamWriter(a, true);
-            DateTime d = DateTime.Now;
-            string e = string.Format(Resources3.StringTable.GetString2(115426), logCount.ToString(), d.ToLongTimeString(), d.Millisecond.ToString(), b.HWnd, b.Msg, b.ToString());
-            c.WriteLine(e);
-            c.Close();
+            StreamWriter writer = new StreamWriter(path, true);
+            DateTime now = DateTime.Now;
+            string line = string.Format(Resources3.StringTable.GetString2(115426), logCount.ToString(), now.ToLongTimeString(), now.Millisecond.ToString(), message.HWnd, message.Msg, message.ToString());
+            writer.WriteLine(line);
+            writer.Close();
         }
     }
 }
