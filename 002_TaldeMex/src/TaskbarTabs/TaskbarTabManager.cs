@@ -8,7 +8,7 @@ namespace TaskbarTabs
     {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetTabRegistered(IntPtr a, bool b)
+        internal static void SetTabRegistered(IntPtr hwnd, bool registered)
         {
             try
             {
@@ -16,15 +16,15 @@ namespace TaskbarTabs
                 // come before AddTab or DeleteTab.
                 ITaskbarList taskbarList = (ITaskbarList)new CoTaskbarList();
                 taskbarList.HrInit();
-                if (!b)
+                if (!registered)
                 {
-                    taskbarList.DeleteTab(a);
+                    taskbarList.DeleteTab(hwnd);
                 }
                 else
                 {
                     // The window is shown (5 means show) before it is added as a tab.
-                    NativeAccessibility.NativeMethods.ShowWindow(a, 5);
-                    taskbarList.AddTab(a);
+                    NativeAccessibility.NativeMethods.ShowWindow(hwnd, 5);
+                    taskbarList.AddTab(hwnd);
                 }
             }
             catch
