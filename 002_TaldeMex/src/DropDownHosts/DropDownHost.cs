@@ -18,8 +18,8 @@ namespace DropDownHosts
 
         bool HadDroped { get; set; }
 
-        void CloseDropdown(bool a);
+        void CloseDropdown(bool accept);
 
-        void SetDropDownButtonVisible(bool a);
+        void SetDropDownButtonVisible(bool visible);
     }
 }
