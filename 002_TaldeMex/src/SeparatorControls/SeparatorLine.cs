@@ -48,16 +48,16 @@ namespace SeparatorControls
             }
         }
 
-        protected override void OnPaint(PaintEventArgs a)
+        protected override void OnPaint(PaintEventArgs e)
         {
-            a.Graphics.Clear(BackColor);
+            e.Graphics.Clear(BackColor);
             Pen pen = new Pen(lineColor, lineWidth);
             // Integer division centres the line, so a Height of 5 puts it at y 2; a wider pen
             // spreads around that centre.
             if (direction == LineDirection.Horizontal)
-                a.Graphics.DrawLine(pen,0, Height/2, Width,Height/2);
+                e.Graphics.DrawLine(pen,0, Height/2, Width,Height/2);
             else
-                a.Graphics.DrawLine(pen, Width / 2, 0,Width/2, Height);
+                e.Graphics.DrawLine(pen, Width / 2, 0,Width/2, Height);
         }
 
 
