@@ -364,14 +364,14 @@ namespace ItemTiles
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(250516), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Info, "", false);
 				return;
 			}
-			// num is the height available above the button row. For example, a height of 150 with
+			// availableHeight is the height above the button row. For example, a height of 150 with
 			// button height 20 gives 150 - 20 - 2 = 128. The picture then gets 64 of it, the gap
 			// 12 and the label 38.
-			int num = rectangle.Height - this.buttonSize.Height - 2;
+			int availableHeight = rectangle.Height - this.buttonSize.Height - 2;
 			this.primaryButton.Size = new Size((int)(rectangle.Width * 0.5), this.buttonSize.Height);
 			this.secondaryButton.Size = new Size((int)(rectangle.Width * 0.5), this.buttonSize.Height);
-			this.primaryButton.Location = new Point(rectangle.X + 2, num - 2);
-			this.secondaryButton.Location = new Point(this.primaryButton.Right + 2, num - 2);
+			this.primaryButton.Location = new Point(rectangle.X + 2, availableHeight - 2);
+			this.secondaryButton.Location = new Point(this.primaryButton.Right + 2, availableHeight - 2);
 			// When not compact, each button is trimmed to buttonSize.Width - 2 and moved right by
 			// the excess width. With a 146 px area and 40 px buttons, halves of 73 become 38 px
 			// buttons starting at X + 35.
@@ -401,9 +401,9 @@ namespace ItemTiles
 			{
 				this.primaryButton.Visible = false;
 			}
-			this.pictureBox.Size = new Size(rectangle.Width, (int)(num * 0.5));
+			this.pictureBox.Size = new Size(rectangle.Width, (int)(availableHeight * 0.5));
 			// A picture wider than tall is made square and centred horizontally. Otherwise it
-			// keeps the full width and the height taken from num.
+			// keeps the full width and the height taken from availableHeight.
 			if (this.pictureBox.Height < this.pictureBox.Width)
 			{
 				this.pictureBox.Location = new Point(rectangle.X + (this.pictureBox.Width - this.pictureBox.Height) / 2, rectangle.Y);
@@ -413,8 +413,8 @@ namespace ItemTiles
 			{
 				this.pictureBox.Location = new Point(rectangle.X, rectangle.Y + 2);
 			}
-			this.nameLabel.Location = new Point(rectangle.X, this.pictureBox.Bottom + (int)(num * 0.1));
-			this.nameLabel.Size = new Size(rectangle.Width, (int)(num * 0.3));
+			this.nameLabel.Location = new Point(rectangle.X, this.pictureBox.Bottom + (int)(availableHeight * 0.1));
+			this.nameLabel.Size = new Size(rectangle.Width, (int)(availableHeight * 0.3));
 			this.nameLabel.TextAlign = ContentAlignment.MiddleCenter;
 			this.Refresh();
 		}
@@ -424,8 +424,7 @@ namespace ItemTiles
 		{
 			// Resizes to zero width or height, such as when minimised, are skipped so the layout
 			// is not worked out from an empty rectangle.
-			bool flag = base.Width > 0 && base.Height > 0;
-			if (flag)
+			if (base.Width > 0 && base.Height > 0)
 			{
 				this.ArrangeParts();
 			}
@@ -459,11 +458,9 @@ namespace ItemTiles
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OnPanelMouseDown(object sender, MouseEventArgs e)
 		{
-			bool flag = e.Button == MouseButtons.Left;
-			if (flag)
+			if (e.Button == MouseButtons.Left)
 			{
-				bool enabled = this.secondaryButton.Enabled;
-				if (enabled)
+				if (this.secondaryButton.Enabled)
 				{
 					this.secondaryButton.Visible = true;
 				}
@@ -491,12 +488,10 @@ namespace ItemTiles
 		{
 			// An active tile ignores hover and leave, so its buttons stay visible and its colour
 			// is kept.
-			bool flag = !this.isActive;
-			if (flag)
+			if (!this.isActive)
 			{
 				this.BackColor = this.hoverColor;
-				bool enabled = this.secondaryButton.Enabled;
-				if (enabled)
+				if (this.secondaryButton.Enabled)
 				{
 					this.secondaryButton.Visible = true;
 				}
@@ -512,8 +507,7 @@ namespace ItemTiles
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnItemMouseLeave(object sender, EventArgs e)
 		{
-			bool flag = !this.isActive;
-			if (flag)
+			if (!this.isActive)
 			{
 				this.BackColor = this.normalColor;
 				this.secondaryButton.Visible = false;
@@ -525,8 +519,7 @@ namespace ItemTiles
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
