@@ -97,7 +97,7 @@ namespace BehaviorCopying
             {
                 return 0;
             }
-            int num = 0;
+            int validCount = 0;
             foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior in this.behaviors)
             {
                 try
@@ -105,7 +105,7 @@ namespace BehaviorCopying
                     // Reading the owning effect's shape name throws once the behaviour, its effect
                     // or its shape is gone, so a failed read counts that behaviour as invalid.
                     string name = ((behavior.Parent as AnimationBehaviors).Parent as Effect).Shape.Name;
-                    num++;
+                    validCount++;
                 }
                 catch
                 {
@@ -113,11 +113,11 @@ namespace BehaviorCopying
             }
             // 1 means every behaviour still resolves to a shape, 0 means none does, and -1 means
             // only some do; a null or empty list also gives 0.
-            if (num == this.behaviors.Count)
+            if (validCount == this.behaviors.Count)
             {
                 return 1;
             }
-            if (num == 0)
+            if (validCount == 0)
             {
                 return 0;
             }
@@ -127,7 +127,7 @@ namespace BehaviorCopying
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT InsertBehaviors(Microsoft.Office.Interop.PowerPoint.AnimationBehaviors target, int index = -1)
         {
-            int num;
+            int position;
             // Only the all-invalid case stops the insert; a mixed result of -1 goes on, and each
             // behaviour that fails is reported on its own inside the loop.
             if (this.CountValidBehaviors() == 0)
@@ -140,12 +140,12 @@ namespace BehaviorCopying
             // never reaches Add as a position.
             if ((index == -1) || (index > target.Count))
             {
-                foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior2 in this.behaviors)
+                foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior source in this.behaviors)
                 {
                     try
                     {
-                        behavior = target.Add(behavior2.Type, -1);
-                        this.CopyBehavior(behavior, behavior2);
+                        behavior = target.Add(source.Type, -1);
+                        this.CopyBehavior(behavior, source);
                     }
                     catch
                     {
@@ -154,15 +154,15 @@ namespace BehaviorCopying
                 }
                 return SyvoMex.HRESULT.S_OK;
             }
-            num = index;
-            foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior3 in this.behaviors)
+            position = index;
+            foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior source in this.behaviors)
             {
                 try
                 {
                     // The index goes up after each insert so the copies keep their source order;
                     // from index 2, three behaviours land at 2, 3 and 4.
-                    Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior4 = target.Add(behavior3.Type, num++);
-                    this.CopyBehavior(behavior4, behavior3);
+                    Microsoft.Office.Interop.PowerPoint.AnimationBehavior copy = target.Add(source.Type, position++);
+                    this.CopyBehavior(copy, source);
                 }
                 catch
                 {
