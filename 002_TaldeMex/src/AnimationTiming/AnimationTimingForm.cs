@@ -152,12 +152,12 @@ namespace AnimationTiming
 					// alone unless another file is chosen.
 					musicFilePath = string.Empty;
 				}
-				bool flag = !scaledPresentations.Contains(presentation.Name);
+				bool notYetScaled = !scaledPresentations.Contains(presentation.Name);
 				// Skips scaling only on the first apply to this presentation name while the slider
 				// is at 100. Once a name is recorded, every apply scales again, even at 100.
-				if (!flag || speedSlider.Value != 100)
+				if (!notYetScaled || speedSlider.Value != 100)
 				{
-					if (flag)
+					if (notYetScaled)
 					{
 						scaledPresentations.Add(presentation.Name);
 					}
