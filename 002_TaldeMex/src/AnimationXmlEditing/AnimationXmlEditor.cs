@@ -563,9 +563,9 @@ namespace AnimationXmlEditing
 
         spidMap.Clear();
         groupLinks.Clear();
-        int num=0;
+        int spanIndex=0;
         foreach(AnimationXmlReading.AnimationReader.FrameSpan el in relations) {
-            spidMap.Add(num++,el.StartFrame);
+            spidMap.Add(spanIndex++,el.StartFrame);
         }
         foreach(XmlElement el in buildList.ChildNodes) {
             int groupId=Convert.ToInt32(el.GetAttribute("grpId"));
