@@ -164,39 +164,39 @@ namespace Translations
                             {
                                 if (childNode.NodeType == XmlNodeType.Element && childNode.Attributes["Name"] != null)
                                 {
-                                    Dictionary<string, string> dictionary = new Dictionary<string, string>();
-                                    string text = childNode.Attributes["Name"].InnerText;
+                                    Dictionary<string, string> entries = new Dictionary<string, string>();
+                                    string groupName = childNode.Attributes["Name"].InnerText;
                                     XmlNodeList childNodes = childNode.ChildNodes;
                                     foreach (XmlNode elementsNode in childNodes)
                                     {
                                         if (elementsNode.NodeType == XmlNodeType.Element && elementsNode.Attributes["Name"] != null)
                                         {
-                                            string innerText = elementsNode.Attributes["Name"].InnerText;
-                                            string innerText2 = elementsNode.InnerText;
-                                            if (dictionary.ContainsKey(innerText))
+                                            string entryName = elementsNode.Attributes["Name"].InnerText;
+                                            string entryText = elementsNode.InnerText;
+                                            if (entries.ContainsKey(entryName))
                                             {
-                                                dictionary[innerText] = innerText2;
+                                                entries[entryName] = entryText;
                                             }
                                             else
                                             {
-                                                dictionary.Add(innerText, innerText2);
+                                                entries.Add(entryName, entryText);
                                             }
                                         }
                                     }
-                                    if (!groups.ContainsKey(text))
+                                    if (!groups.ContainsKey(groupName))
                                     {
-                                        groups.Add(text, dictionary);
+                                        groups.Add(groupName, entries);
                                         continue;
                                     }
-                                    foreach (KeyValuePair<string, string> item in dictionary)
+                                    foreach (KeyValuePair<string, string> item in entries)
                                     {
-                                        if (!groups[text].ContainsKey(item.Key))
+                                        if (!groups[groupName].ContainsKey(item.Key))
                                         {
-                                            groups[text].Add(item.Key, item.Value);
+                                            groups[groupName].Add(item.Key, item.Value);
                                         }
                                         else
                                         {
-                                            groups[text][item.Key] = item.Value;
+                                            groups[groupName][item.Key] = item.Value;
                                         }
                                     }
                                 }
@@ -208,25 +208,25 @@ namespace Translations
                         }
                         else
                         {
-                            foreach (KeyValuePair<string, Dictionary<string, string>> keyValuePair in groups)
+                            foreach (KeyValuePair<string, Dictionary<string, string>> group in groups)
                             {
-                                if (translations[id].ContainsKey(keyValuePair.Key))
+                                if (translations[id].ContainsKey(group.Key))
                                 {
-                                    foreach (KeyValuePair<string, string> item2 in keyValuePair.Value)
+                                    foreach (KeyValuePair<string, string> entry in group.Value)
                                     {
-                                        if (!translations[id][keyValuePair.Key].ContainsKey(item2.Key))
+                                        if (!translations[id][group.Key].ContainsKey(entry.Key))
                                         {
-                                            translations[id][keyValuePair.Key].Add(item2.Key, item2.Value);
+                                            translations[id][group.Key].Add(entry.Key, entry.Value);
                                         }
                                         else
                                         {
-                                            translations[id][keyValuePair.Key][item2.Key] = item2.Value;
+                                            translations[id][group.Key][entry.Key] = entry.Value;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    translations[id].Add(keyValuePair.Key, keyValuePair.Value);
+                                    translations[id].Add(group.Key, group.Value);
                                 }
                             }
                         }
