@@ -307,7 +307,7 @@ namespace Translations
             }
             xpath = "/TPA_TEXTS/*[@ID]";
             XmlNodeList nodes = document.SelectNodes(xpath);
-            bool flag = false;
+            bool changed = false;
             if (nodes != null && nodes.Count > 0)
             {
                 foreach (XmlNode node in nodes)
@@ -323,56 +323,56 @@ namespace Translations
                             {
                                 continue;
                             }
-                            bool flag2 = false;
-                            foreach (XmlNode node2 in childNode.ChildNodes)
+                            bool entryUpdated = false;
+                            foreach (XmlNode textNode in childNode.ChildNodes)
                             {
-                                if (!(node2.NodeType != XmlNodeType.Element) && node2.Attributes["Name"] != null && node2.Attributes["Name"].InnerText == key)
+                                if (!(textNode.NodeType != XmlNodeType.Element) && textNode.Attributes["Name"] != null && textNode.Attributes["Name"].InnerText == key)
                                 {
-                                    node2.InnerText = value;
-                                    flag2 = true;
-                                    flag = true;
+                                    textNode.InnerText = value;
+                                    entryUpdated = true;
+                                    changed = true;
                                     break;
                                 }
                             }
-                            if (flag2)
+                            if (entryUpdated)
                             {
                                 break;
                             }
-                            XmlElement xmlElement2 = document.CreateElement("SubText");
-                            xmlElement2.SetAttribute("Name", key);
+                            XmlElement subText = document.CreateElement("SubText");
+                            subText.SetAttribute("Name", key);
                             // An empty or null value leaves the new SubText without inner text,
                             // and it later loads as an empty string.
                             if (!string.IsNullOrEmpty(value))
                             {
-                                xmlElement2.InnerText = value;
+                                subText.InnerText = value;
                             }
-                            childNode.AppendChild(xmlElement2);
-                            flag = true;
+                            childNode.AppendChild(subText);
+                            changed = true;
                             break;
                         }
-                        if (flag)
+                        if (changed)
                         {
                             break;
                         }
-                        if (!flag)
+                        if (!changed)
                         {
-                            XmlElement xmlElement3 = document.CreateElement("SubGroup");
-                            xmlElement3.SetAttribute("Name", group);
-                            XmlElement xmlElement4 = document.CreateElement("SubText");
-                            xmlElement4.SetAttribute("Name", key);
+                            XmlElement subGroup = document.CreateElement("SubGroup");
+                            subGroup.SetAttribute("Name", group);
+                            XmlElement subText = document.CreateElement("SubText");
+                            subText.SetAttribute("Name", key);
                             if (!string.IsNullOrEmpty(value))
                             {
-                                xmlElement4.InnerText = value;
+                                subText.InnerText = value;
                             }
-                            xmlElement3.AppendChild(xmlElement4);
-                            node.AppendChild(xmlElement3);
-                            flag = true;
+                            subGroup.AppendChild(subText);
+                            node.AppendChild(subGroup);
+                            changed = true;
                             break;
                         }
                     }
                 }
             }
-            if (flag)
+            if (changed)
             {
                 // The file is written on every successful change. The tables are then reloaded so
                 // Translate sees the new entry, and the previous selection is kept.
