@@ -272,8 +272,8 @@ namespace Translations
         {
             for (int i = 0; i < value.Length; i++)
             {
-                string text = value.Substring(i, 1);
-                byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(text);
+                string character = value.Substring(i, 1);
+                byte[] bytes = Encoding.GetEncoding("GB2312").GetBytes(character);
                 if (bytes.Length == 2)
                 {
                     return true;
@@ -467,42 +467,41 @@ namespace Translations
             // become the lookup key. Everything from the first non-matching word onward is kept as
             // a suffix. For example, "Rectangle 3" gives the key "Rectangle3" and an empty suffix.
             // "Title 1 标题" never gets this far, because of the check above.
-            string[] array = name.Split(' ');
-            string text = "";
-            string text2 = "";
-            bool flag = false;
-            string[] array2 = array;
-            foreach (string text3 in array2)
+            string[] words = name.Split(' ');
+            string key = "";
+            string suffix = "";
+            bool inSuffix = false;
+            foreach (string word in words)
             {
-                if (!flag && regex.IsMatch(text3))
+                if (!inSuffix && regex.IsMatch(word))
                 {
-                    text += text3;
+                    key += word;
                     continue;
                 }
-                flag = true;
-                if (text2 == "")
+                inSuffix = true;
+                if (suffix == "")
                 {
-                    text2 += text3;
+                    suffix += word;
                 }
                 else
                 {
-                    text2 = text2 + " " + text3;
+                    suffix = suffix + " " + word;
                 }
             }
             // If the very first word fails the pattern, no key is built and the name is returned
             // as it stands. Otherwise the suffix is always appended after a space, even when the
             // suffix is empty.
-            if (text != "")
+            if (key != "")
             {
                 // Only developer mode records missing keys into the texts file. In every other
                 // mode a missing key just falls back to the key text.
                 if (PowerPointHelpers.GetModelType() == PowerPointHelpers.AppTag.Model_Developer)
                 {
-                    bool flag2 = false;
-                    return Translate(group, text, ref flag2, addMissing: true) + " " + text2;
+                    bool foundInDeveloperMode = false;
+                    return Translate(group, key, ref foundInDeveloperMode, addMissing: true) + " " + suffix;
                 }
-                bool flag3 = false;
-                return Translate(group, text, ref flag3, addMissing: false) + " " + text2;
+                bool found = false;
+                return Translate(group, key, ref found, addMissing: false) + " " + suffix;
             }
             return name;
         }
