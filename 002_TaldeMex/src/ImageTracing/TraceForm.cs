@@ -125,12 +125,12 @@ namespace ImageTracing
 				this.sourceShape = PowerPointHelpers.GetSelectedShapeRange()[1];
 				string tempPath = Path.GetTempPath();
 				// Tick counts in the names keep temp files from different runs apart.
-				string text = tempPath + string.Format(StringTable.GetString2(96014), DateTimeOffset.Now.Ticks);
-				string text2 = tempPath + string.Format(StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
-				PowerPointHelper2.ExportShape(this.sourceShape, text, false, 0, 0);
-				PowerPointHelper2.ExportShape(this.sourceShape, text2, true, 0, 0);
-				this.shapeImage = new Bitmap(text);
-				this.transparentImage = new Bitmap(text2);
+				string shapePicturePath = tempPath + string.Format(StringTable.GetString2(96014), DateTimeOffset.Now.Ticks);
+				string transparentPicturePath = tempPath + string.Format(StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
+				PowerPointHelper2.ExportShape(this.sourceShape, shapePicturePath, false, 0, 0);
+				PowerPointHelper2.ExportShape(this.sourceShape, transparentPicturePath, true, 0, 0);
+				this.shapeImage = new Bitmap(shapePicturePath);
+				this.transparentImage = new Bitmap(transparentPicturePath);
 				// Both copies gain a 4-pixel border on every side so contours that touch the
 				// picture edge can still close. The opaque copy gets a white border; the
 				// transparency copy keeps a transparent one so transparency mode sees it as empty.
@@ -159,48 +159,48 @@ namespace ImageTracing
 			int i = 0;
 			while (i < this.pathGroups.Count)
 			{
-				ArrayList arrayList = (ArrayList)this.pathGroups[i];
-				GraphicsPath graphicsPath2 = null;
-				GraphicsPath graphicsPath3 = null;
-				GraphicsPath graphicsPath4 = null;
+				ArrayList contours = (ArrayList)this.pathGroups[i];
+				GraphicsPath groupPath = null;
+				GraphicsPath contourPath = null;
+				GraphicsPath currentPath = null;
 				int j = 0;
-				while (j < arrayList.Count)
+				while (j < contours.Count)
 				{
 					// In each group, the first contour becomes the base path and later contours
 					// are appended to it. Appending without connecting keeps them as separate
 					// figures, so the default alternate fill leaves the inner ones as holes.
 					if (j == 0)
 					{
-						graphicsPath2 = new GraphicsPath();
-						graphicsPath4 = graphicsPath2;
+						groupPath = new GraphicsPath();
+						currentPath = groupPath;
 					}
 					else
 					{
-						graphicsPath3 = new GraphicsPath();
-						graphicsPath4 = graphicsPath3;
+						contourPath = new GraphicsPath();
+						currentPath = contourPath;
 					}
-					BitmapTracer.PathSegment[] array = (BitmapTracer.PathSegment[])arrayList[j];
+					BitmapTracer.PathSegment[] segments = (BitmapTracer.PathSegment[])contours[j];
 					// The scale multiplies tracer coordinates; at 1, traced points map one-to-one
 					// onto trace-image pixels.
-					float num = (float)this.scale;
-					for (int k = 0; k < array.Length; k++)
+					float scaleFactor = (float)this.scale;
+					for (int k = 0; k < segments.Length; k++)
 					{
-						if (array[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
+						if (segments[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
 						{
-							graphicsPath4.AddBezier((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
+							currentPath.AddBezier((float)segments[k].StartPoint.X * scaleFactor, (float)segments[k].StartPoint.Y * scaleFactor, (float)segments[k].ControlPoint1.X * scaleFactor, (float)segments[k].ControlPoint1.Y * scaleFactor, (float)segments[k].ControlPoint2.X * scaleFactor, (float)segments[k].ControlPoint2.Y * scaleFactor, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor);
 						}
 						else
 						{
-							graphicsPath4.AddLine((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
+							currentPath.AddLine((float)segments[k].StartPoint.X * scaleFactor, (float)segments[k].StartPoint.Y * scaleFactor, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor);
 						}
 					}
 					if (j > 0)
 					{
-						graphicsPath2.AddPath(graphicsPath3, false);
+						groupPath.AddPath(contourPath, false);
 					}
 					j++;
 				}
-				graphicsPath.AddPath(graphicsPath2, false);
+				graphicsPath.AddPath(groupPath, false);
 				i++;
 			}
 			graphicsPath.GetBounds();
@@ -221,35 +221,35 @@ namespace ImageTracing
 			Bitmap bitmap = new Bitmap(this.previewBox.Width, this.previewBox.Height);
 			Graphics.FromImage(bitmap).Clear(Color.White);
 			this.previewBox.Image = bitmap;
-			Graphics graphics2 = Graphics.FromImage(this.previewBox.Image);
+			Graphics previewGraphics = Graphics.FromImage(this.previewBox.Image);
 			// The slider value is a percentage, so 100 gives a factor of 1.0.
-			float num2 = (float)this.zoomSlider.Value / 100f;
-			float num3 = (float)this.shapeImage.Width * num2;
-			float num4 = (float)this.shapeImage.Height * num2;
-			float num5 = num3;
-			float num6 = num4;
+			float zoom = (float)this.zoomSlider.Value / 100f;
+			float zoomedWidth = (float)this.shapeImage.Width * zoom;
+			float zoomedHeight = (float)this.shapeImage.Height * zoom;
+			float drawWidth = zoomedWidth;
+			float drawHeight = zoomedHeight;
 			// When the zoomed image does not fit, one side is pinned to the box size minus 2 and
 			// the other follows the aspect ratio. For example, a 600×300 image at 100% in a
 			// 437×280 box, taking the width branch, draws 435×217.5.
-			if ((float)this.previewBox.Width <= num3 || (float)this.previewBox.Height <= num4)
+			if ((float)this.previewBox.Width <= zoomedWidth || (float)this.previewBox.Height <= zoomedHeight)
 			{
-				if (this.sourceShape.Width > num4)
+				if (this.sourceShape.Width > zoomedHeight)
 				{
-					num5 = (float)(this.previewBox.Width - 2);
-					num2 *= (float)this.previewBox.Width / num3;
-					num6 = num5 / (num3 / num4);
+					drawWidth = (float)(this.previewBox.Width - 2);
+					zoom *= (float)this.previewBox.Width / zoomedWidth;
+					drawHeight = drawWidth / (zoomedWidth / zoomedHeight);
 				}
 				else
 				{
-					num6 = (float)(this.previewBox.Height - 2);
-					num2 *= (float)this.previewBox.Height / num4;
-					num5 = num6 * (num3 / num4);
+					drawHeight = (float)(this.previewBox.Height - 2);
+					zoom *= (float)this.previewBox.Height / zoomedHeight;
+					drawWidth = drawHeight * (zoomedWidth / zoomedHeight);
 				}
 			}
 			// Offsets centre the drawn image in the preview box.
-			float x = ((float)this.previewBox.Width - num5) / 2f;
-			float y = ((float)this.previewBox.Height - num6) / 2f;
-			graphics2.DrawImage(this.traceImage, x, y, num5, num6);
+			float x = ((float)this.previewBox.Width - drawWidth) / 2f;
+			float y = ((float)this.previewBox.Height - drawHeight) / 2f;
+			previewGraphics.DrawImage(this.traceImage, x, y, drawWidth, drawHeight);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
