@@ -279,22 +279,22 @@ namespace ImageTracing
 			Graphics graphics = Graphics.FromImage(this.traceImage);
 			for (int i = 0; i < this.pathGroups.Count; i++)
 			{
-				ArrayList arrayList = (ArrayList)this.pathGroups[i];
-				for (int j = 0; j < arrayList.Count; j++)
+				ArrayList contours = (ArrayList)this.pathGroups[i];
+				for (int j = 0; j < contours.Count; j++)
 				{
-					BitmapTracer.PathSegment[] array = (BitmapTracer.PathSegment[])arrayList[j];
+					BitmapTracer.PathSegment[] segments = (BitmapTracer.PathSegment[])contours[j];
 					// When scaleNodes is off, nodes stay at the tracer's raw coordinates, whatever
 					// the scale.
-					float num = 1f;
+					float scaleFactor = 1f;
 					if (this.scaleNodes)
 					{
-						num = (float)this.scale;
+						scaleFactor = (float)this.scale;
 					}
-					for (int k = 0; k < array.Length; k++)
+					for (int k = 0; k < segments.Length; k++)
 					{
 						// Each node is a 3×3 square centred on the point, hence the 1.5 offset on
 						// both axes.
-						graphics.FillRectangle(new SolidBrush(this.nodeColorPicker.Value), (float)(array[k].StartPoint.X * num - 1.5), (float)(array[k].StartPoint.Y * num - 1.5), 3f, 3f);
+						graphics.FillRectangle(new SolidBrush(this.nodeColorPicker.Value), (float)(segments[k].StartPoint.X * scaleFactor - 1.5), (float)(segments[k].StartPoint.Y * scaleFactor - 1.5), 3f, 3f);
 					}
 				}
 			}
@@ -321,7 +321,7 @@ namespace ImageTracing
 			{
 				return;
 			}
-			int num = Convert.ToInt32(Convert.ToDouble(this.thresholdBox.Text));
+			int threshold = Convert.ToInt32(Convert.ToDouble(this.thresholdBox.Text));
 			// A new list is created on every trace, so paths from an earlier mode or threshold
 			// never mix in.
 			this.pathGroups = new ArrayList();
@@ -333,11 +333,11 @@ namespace ImageTracing
 			}
 			else if (this.traceMode == 1)
 			{
-				this.traceMatrix = BitmapTracer.TraceThreshold(this.shapeImage, num, true, false);
+				this.traceMatrix = BitmapTracer.TraceThreshold(this.shapeImage, threshold, true, false);
 			}
 			else
 			{
-				this.traceMatrix = BitmapTracer.TraceColor(this.shapeImage, this.targetColorPicker.Value, num, true, false);
+				this.traceMatrix = BitmapTracer.TraceColor(this.shapeImage, this.targetColorPicker.Value, threshold, true, false);
 			}
 			BitmapTracer.CollectRegions(this.traceMatrix, this.pathGroups);
 			this.RenderTrace();
@@ -368,48 +368,48 @@ namespace ImageTracing
 				return;
 			}
 			Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-			List<Shape> list = new List<Shape>();
+			List<Shape> createdShapes = new List<Shape>();
 			for (int i = 0; i < this.pathGroups.Count; i++)
 			{
 				Region region = new Region();
-				RectangleF empty = RectangleF.Empty;
-				ArrayList arrayList = (ArrayList)this.pathGroups[i];
-				Dictionary<Shape, bool> dictionary = new Dictionary<Shape, bool>();
-				for (int j = 0; j < arrayList.Count; j++)
+				RectangleF outerBounds = RectangleF.Empty;
+				ArrayList contours = (ArrayList)this.pathGroups[i];
+				Dictionary<Shape, bool> contourShapes = new Dictionary<Shape, bool>();
+				for (int j = 0; j < contours.Count; j++)
 				{
 					GraphicsPath graphicsPath = new GraphicsPath();
 					FreeformBuilder freeformBuilder = null;
-					BitmapTracer.PathSegment[] array = (BitmapTracer.PathSegment[])arrayList[j];
-					float num = (float)this.scale;
-					for (int k = 0; k < array.Length; k++)
+					BitmapTracer.PathSegment[] segments = (BitmapTracer.PathSegment[])contours[j];
+					float scaleFactor = (float)this.scale;
+					for (int k = 0; k < segments.Length; k++)
 					{
 						// The freeform starts at the first segment's first point. Each later call
 						// then adds only the points that follow, so the start point is never
 						// repeated.
 						if (freeformBuilder == null)
 						{
-							freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingAuto, (float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num);
+							freeformBuilder = slide.Shapes.BuildFreeform(MsoEditingType.msoEditingAuto, (float)segments[k].StartPoint.X * scaleFactor, (float)segments[k].StartPoint.Y * scaleFactor);
 						}
-						if (array[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
+						if (segments[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
 						{
-							graphicsPath.AddBezier((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
+							graphicsPath.AddBezier((float)segments[k].StartPoint.X * scaleFactor, (float)segments[k].StartPoint.Y * scaleFactor, (float)segments[k].ControlPoint1.X * scaleFactor, (float)segments[k].ControlPoint1.Y * scaleFactor, (float)segments[k].ControlPoint2.X * scaleFactor, (float)segments[k].ControlPoint2.Y * scaleFactor, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor);
 							// A curve node takes two control points and the end point, matching
 							// the last six values of the Bezier added to the path above.
-							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, (float)array[k].ControlPoint1.X * num, (float)array[k].ControlPoint1.Y * num, (float)array[k].ControlPoint2.X * num, (float)array[k].ControlPoint2.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
+							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner, (float)segments[k].ControlPoint1.X * scaleFactor, (float)segments[k].ControlPoint1.Y * scaleFactor, (float)segments[k].ControlPoint2.X * scaleFactor, (float)segments[k].ControlPoint2.Y * scaleFactor, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor);
 						}
 						else
 						{
-							graphicsPath.AddLine((float)array[k].StartPoint.X * num, (float)array[k].StartPoint.Y * num, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num);
+							graphicsPath.AddLine((float)segments[k].StartPoint.X * scaleFactor, (float)segments[k].StartPoint.Y * scaleFactor, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor);
 							// A line node needs only its end point; the trailing zeros are unused
 							// for line segments.
-							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, (float)array[k].EndPoint.X * num, (float)array[k].EndPoint.Y * num, 0f, 0f, 0f, 0f);
+							freeformBuilder.AddNodes(MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto, (float)segments[k].EndPoint.X * scaleFactor, (float)segments[k].EndPoint.Y * scaleFactor, 0f, 0f, 0f, 0f);
 						}
 					}
-					bool flag = false;
+					bool isHole = false;
 					if (j == 0)
 					{
 						region = new Region(graphicsPath);
-						empty = graphicsPath.GetBounds();
+						outerBounds = graphicsPath.GetBounds();
 					}
 					else
 					{
@@ -417,18 +417,18 @@ namespace ImageTracing
 						// The intersection is rasterised into a bitmap sized from the first
 						// contour's bounds plus one pixel, and any pixel with non-zero alpha marks
 						// an overlap.
-						Region region2 = region.Clone();
-						region2.Intersect(graphicsPath);
-						region2.Translate(-empty.X, -empty.Y);
-						Bitmap image = new Bitmap((int)(empty.Width + 1f), (int)(empty.Height + 1f));
-						Graphics.FromImage(image).FillRegion(new SolidBrush(Color.Black), region2);
+						Region overlap = region.Clone();
+						overlap.Intersect(graphicsPath);
+						overlap.Translate(-outerBounds.X, -outerBounds.Y);
+						Bitmap image = new Bitmap((int)(outerBounds.Width + 1f), (int)(outerBounds.Height + 1f));
+						Graphics.FromImage(image).FillRegion(new SolidBrush(Color.Black), overlap);
 						for (int l = 0; l < image.Width; l++)
 						{
 							for (int m = 0; m < image.Height; m++)
 							{
 								if (image.GetPixel(l, m).A != 0)
 								{
-									flag = true;
+									isHole = true;
 									// This break leaves only the inner loop. The outer loop keeps
 									// scanning, but the flag stays true once set.
 									break;
@@ -439,85 +439,85 @@ namespace ImageTracing
 					// The key is the new freeform and the value marks it as a hole to subtract.
 					// Dictionary keeps insertion order here, so ElementAt(0) below is the outer
 					// contour.
-					dictionary.Add(freeformBuilder.ConvertToShape(), flag);
+					contourShapes.Add(freeformBuilder.ConvertToShape(), isHole);
 				}
-				if (dictionary.Count > 1)
+				if (contourShapes.Count > 1)
 				{
 					if (!this.outlineOnlyCheckBox.Checked)
 					{
-						List<Shape> list2 = new List<Shape>();
-						Shape shape = dictionary.ElementAt(0).Key;
+						List<Shape> separateShapes = new List<Shape>();
+						Shape shape = contourShapes.ElementAt(0).Key;
 						// The outer shape replaces the current selection, and each hole is added
 						// to it. The selected shapes then become the operands of the subtract
 						// merge.
 						shape.Select(MsoTriState.msoTrue);
-						int n = 1;
-						for (int num2 = 1; num2 < dictionary.Count; num2++)
+						int selectedCount = 1;
+						for (int contourIndex = 1; contourIndex < contourShapes.Count; contourIndex++)
 						{
-							shape = dictionary.ElementAt(num2).Key;
-							if (dictionary.ElementAt(num2).Value)
+							shape = contourShapes.ElementAt(contourIndex).Key;
+							if (contourShapes.ElementAt(contourIndex).Value)
 							{
 								shape.Select(MsoTriState.msoFalse);
-								n++;
+								selectedCount++;
 							}
 							else
 							{
 								// Contours that do not overlap the outer one stay as separate
 								// shapes and are coloured the same way.
-								list2.Add(shape);
+								separateShapes.Add(shape);
 							}
 						}
 						// Subtract runs only when at least one hole was selected besides the outer
 						// shape. With none, the selection is still the single outer shape.
-						if (n > 1)
+						if (selectedCount > 1)
 						{
 							ShapeArranger.GetInstance().RunCommand(ShapeArranger.MergeMode.ShapesSubtract);
 						}
 						// After the merge, the result is whatever is selected, so it is read back
 						// from the selection rather than from the dictionary.
-						Shape shape2 = PowerPointHelpers.GetSelectedShapeRange()[1];
-						shape2.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
-						shape2.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
-						list.Add(shape2);
-						foreach (Shape shape3 in list2)
+						Shape mergedShape = PowerPointHelpers.GetSelectedShapeRange()[1];
+						mergedShape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
+						mergedShape.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
+						createdShapes.Add(mergedShape);
+						foreach (Shape separateShape in separateShapes)
 						{
-							shape3.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
-							shape3.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
-							list.Add(shape3);
+							separateShape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
+							separateShape.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
+							createdShapes.Add(separateShape);
 						}
 					}
 					else
 					{
-						foreach (KeyValuePair<Shape, bool> keyValuePair in dictionary)
+						foreach (KeyValuePair<Shape, bool> entry in contourShapes)
 						{
-							keyValuePair.Key.Fill.Visible = MsoTriState.msoFalse;
-							keyValuePair.Key.Line.Visible = MsoTriState.msoTrue;
-							keyValuePair.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
+							entry.Key.Fill.Visible = MsoTriState.msoFalse;
+							entry.Key.Line.Visible = MsoTriState.msoTrue;
+							entry.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
 						}
-						foreach (KeyValuePair<Shape, bool> keyValuePair3 in dictionary)
+						foreach (KeyValuePair<Shape, bool> entry in contourShapes)
 						{
-							Shape item = keyValuePair3.Key;
-							list.Add(item);
+							Shape item = entry.Key;
+							createdShapes.Add(item);
 						}
 					}
 				}
-				else if (dictionary.Count == 1)
+				else if (contourShapes.Count == 1)
 				{
 					if (this.outlineOnlyCheckBox.Checked)
 					{
-						KeyValuePair<Shape, bool> keyValuePair2 = dictionary.ElementAt(0);
-						keyValuePair2.Key.Fill.Visible = MsoTriState.msoFalse;
-						keyValuePair2 = dictionary.ElementAt(0);
-						keyValuePair2.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
+						KeyValuePair<Shape, bool> entry = contourShapes.ElementAt(0);
+						entry.Key.Fill.Visible = MsoTriState.msoFalse;
+						entry = contourShapes.ElementAt(0);
+						entry.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
 					}
 					else
 					{
-						KeyValuePair<Shape, bool> keyValuePair2 = dictionary.ElementAt(0);
-						keyValuePair2.Key.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
-						keyValuePair2 = dictionary.ElementAt(0);
-						keyValuePair2.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
+						KeyValuePair<Shape, bool> entry = contourShapes.ElementAt(0);
+						entry.Key.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(this.fillColorPicker.Value);
+						entry = contourShapes.ElementAt(0);
+						entry.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(this.outlineColorPicker.Value);
 					}
-					list.Add(dictionary.ElementAt(0).Key);
+					createdShapes.Add(contourShapes.ElementAt(0).Key);
 				}
 			}
 		}
