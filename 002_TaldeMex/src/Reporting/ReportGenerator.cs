@@ -84,9 +84,8 @@ namespace Reporting
 			{
 				global::Resources3.StringTable.GetString2(347660)
 			};
-			global::System.Collections.Generic.List<string> keys = placeholders;
 			string report = content;
-			for (int i = 0; i < keys.Count; i++)
+			for (int i = 0; i < placeholders.Count; i++)
 			{
 				// Placeholders and replacements are paired by index; any placeholder beyond the
 				// end of the replacement list is skipped rather than throwing.
@@ -96,7 +95,7 @@ namespace Reporting
 				}
 				// Each placeholder is matched only when wrapped on both sides by the same
 				// delimiter string, so a bare occurrence of the key is left untouched.
-				string token = global::Resources3.StringTable.GetString2(347686) + keys[i] + global::Resources3.StringTable.GetString2(347686);
+				string token = global::Resources3.StringTable.GetString2(347686) + placeholders[i] + global::Resources3.StringTable.GetString2(347686);
 				report = report.Replace(token, replacements[i]);
 				// The output file is opened with append set to false, so every run overwrites the
 				// previous report.
