@@ -166,9 +166,9 @@ namespace SlideShapeAlignment
         // The line count can range from 1 up to the number of selected shapes, so a grid never
         // asks for more lines than there are shapes. With a single shape the range is 0..1 and the
         // slider is disabled.
-        lineCountSlider.XbGDhb8FLuB = selection.shapes.Count;
+        lineCountSlider.Maximum = selection.shapes.Count;
         lineCountSlider.Enabled = (selection.shapes.Count != 1);
-        lineCountSlider.gqTDh5JAngk = selection.shapes.Count == 1 ? 0 : 1;
+        lineCountSlider.Minimum = selection.shapes.Count == 1 ? 0 : 1;
         shapeNameLabel.Text = selection.GetDisplayName();
         // The type label sits 7 px after the measured name text. For example, a name 50 px wide in
         // an 81 px label puts the type 57 px from the label's left, at width 96 + 24 = 120. A name
@@ -1615,13 +1615,13 @@ namespace SlideShapeAlignment
       rotationSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
       rotationSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
       rotationSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      rotationSlider.f6xDtheRRMx = 5U;
+      rotationSlider.LargeChange = 5U;
       rotationSlider.Location = new System.Drawing.Point(75, 222);
-      rotationSlider.XbGDhb8FLuB = 36000;
+      rotationSlider.Maximum = 36000;
       rotationSlider.Name = Resources3.StringTable.GetString2(400880);
       rotationSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       rotationSlider.Size = new System.Drawing.Size(207, 17);
-      rotationSlider.gg0DhySdcRp = 1U;
+      rotationSlider.SmallChange = 1U;
       rotationSlider.TabIndex = 85;
       rotationSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
       rotationSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
@@ -1630,7 +1630,7 @@ namespace SlideShapeAlignment
       rotationSlider.CWSDh8oQL0i = 8;
       rotationSlider.CNkDhZoeRWx = 6;
       rotationSlider.Value = 100;
-      rotationSlider.somDtNKwqiH += OnRotationChanged;
+      rotationSlider.ValueChanged += OnRotationChanged;
       // 
       // lineIntervalSlider
       // 
@@ -1640,17 +1640,17 @@ namespace SlideShapeAlignment
       lineIntervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
       lineIntervalSlider.NS1DtfNwuMp = null;
       lineIntervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      lineIntervalSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
+      lineIntervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
       lineIntervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
       lineIntervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineIntervalSlider.f6xDtheRRMx = 5U;
+      lineIntervalSlider.LargeChange = 5U;
       lineIntervalSlider.Location = new System.Drawing.Point(96, 458);
-      lineIntervalSlider.XbGDhb8FLuB = 20000;
-      lineIntervalSlider.gqTDh5JAngk = -20000;
+      lineIntervalSlider.Maximum = 20000;
+      lineIntervalSlider.Minimum = -20000;
       lineIntervalSlider.Name = Resources3.StringTable.GetString2(400902);
       lineIntervalSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       lineIntervalSlider.Size = new System.Drawing.Size(170, 17);
-      lineIntervalSlider.gg0DhySdcRp = 1U;
+      lineIntervalSlider.SmallChange = 1U;
       lineIntervalSlider.TabIndex = 85;
       lineIntervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
       lineIntervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
@@ -1659,7 +1659,7 @@ namespace SlideShapeAlignment
       lineIntervalSlider.CWSDh8oQL0i = 8;
       lineIntervalSlider.CNkDhZoeRWx = 6;
       lineIntervalSlider.Value = 0;
-      lineIntervalSlider.somDtNKwqiH += OnLineIntervalChanged;
+      lineIntervalSlider.ValueChanged += OnLineIntervalChanged;
       // 
       // lineCountSlider
       // 
@@ -1669,16 +1669,16 @@ namespace SlideShapeAlignment
       lineCountSlider.MMvDtX4suhm = System.Drawing.Color.White;
       lineCountSlider.NS1DtfNwuMp = null;
       lineCountSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      lineCountSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
+      lineCountSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
       lineCountSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
       lineCountSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineCountSlider.f6xDtheRRMx = 5U;
+      lineCountSlider.LargeChange = 5U;
       lineCountSlider.Location = new System.Drawing.Point(96, 409);
-      lineCountSlider.XbGDhb8FLuB = 20;
+      lineCountSlider.Maximum = 20;
       lineCountSlider.Name = Resources3.StringTable.GetString2(400920);
       lineCountSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       lineCountSlider.Size = new System.Drawing.Size(170, 17);
-      lineCountSlider.gg0DhySdcRp = 1U;
+      lineCountSlider.SmallChange = 1U;
       lineCountSlider.TabIndex = 85;
       lineCountSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
       lineCountSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
@@ -1687,7 +1687,7 @@ namespace SlideShapeAlignment
       lineCountSlider.CWSDh8oQL0i = 8;
       lineCountSlider.CNkDhZoeRWx = 6;
       lineCountSlider.Value = 1;
-      lineCountSlider.somDtNKwqiH += OnLineCountChanged;
+      lineCountSlider.ValueChanged += OnLineCountChanged;
       // 
       // intervalSlider
       // 
@@ -1697,17 +1697,17 @@ namespace SlideShapeAlignment
       intervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
       intervalSlider.NS1DtfNwuMp = null;
       intervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      intervalSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
+      intervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
       intervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
       intervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      intervalSlider.f6xDtheRRMx = 5U;
+      intervalSlider.LargeChange = 5U;
       intervalSlider.Location = new System.Drawing.Point(96, 432);
-      intervalSlider.XbGDhb8FLuB = 20000;
-      intervalSlider.gqTDh5JAngk = -20000;
+      intervalSlider.Maximum = 20000;
+      intervalSlider.Minimum = -20000;
       intervalSlider.Name = Resources3.StringTable.GetString2(400942);
       intervalSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       intervalSlider.Size = new System.Drawing.Size(170, 17);
-      intervalSlider.gg0DhySdcRp = 1U;
+      intervalSlider.SmallChange = 1U;
       intervalSlider.TabIndex = 85;
       intervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
       intervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
@@ -1716,7 +1716,7 @@ namespace SlideShapeAlignment
       intervalSlider.CWSDh8oQL0i = 8;
       intervalSlider.CNkDhZoeRWx = 6;
       intervalSlider.Value = 0;
-      intervalSlider.somDtNKwqiH += OnIntervalChanged;
+      intervalSlider.ValueChanged += OnIntervalChanged;
       // 
       // arrangeSectionLabel
       // 

@@ -51,12 +51,6 @@ namespace SliderControls2
         /// <summary>Raised when the user moves the thumb.</summary>
         public event EventHandler Scroll;
 
-        public event EventHandler somDtNKwqiH
-        {
-            add { this.ValueChanged += value; }
-            remove { this.ValueChanged -= value; }
-        }
-
         public TrackSlider()
         {
             this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor | ControlStyles.Selectable, true);
@@ -131,21 +125,15 @@ namespace SliderControls2
         }
 
         public int MaxValue { get { return this.Maximum; } set { this.Maximum = value; } }
-        public int XbGDhb8FLuB { get { return this.Maximum; } set { this.Maximum = value; } }
-        public int gqTDh5JAngk { get { return this.Minimum; } set { this.Minimum = value; } }
-        public int mUcDts8wyjI { get { return this.Value; } set { this.Value = value; } }
         public int RangeMinimum { get { return this.Minimum; } set { this.Minimum = value; } }
         public int RangeMaximum { get { return this.Maximum; } set { this.Maximum = value; } }
 
         /// <summary>Value change per wheel notch (0: SmallChange, or the wheel partitions).</summary>
         public int WheelStep { get; set; }
         public int ThumbRadius { get; set; }
-        public uint f6xDtheRRMx { get { return this.LargeChange; } set { this.LargeChange = value; } }
-        public uint gg0DhySdcRp { get { return this.SmallChange; } set { this.SmallChange = value; } }
 
         /// <summary>Shape of the thumb.</summary>
         public SliderStyle Style { get; set; }
-        public SliderStyle tRZDtWSkGx2 { get { return this.Style; } set { this.Style = value; } }
 
         /// <summary>Thumb width and height.</summary>
         public Size ThumbSize { get; set; }
