@@ -1608,13 +1608,13 @@ namespace SlideShapeAlignment
       // rotationSlider
       // 
       rotationSlider.BackColor = System.Drawing.Color.Transparent;
-      rotationSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      rotationSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      rotationSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      rotationSlider.NS1DtfNwuMp = null;
-      rotationSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      rotationSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      rotationSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
+      rotationSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      rotationSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      rotationSlider.ThumbBackColor = System.Drawing.Color.White;
+      rotationSlider.CapPosition = null;
+      rotationSlider.CapSize = new System.Drawing.Size(8, 8);
+      rotationSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      rotationSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
       rotationSlider.LargeChange = 5U;
       rotationSlider.Location = new System.Drawing.Point(75, 222);
       rotationSlider.Maximum = 36000;
@@ -1623,26 +1623,26 @@ namespace SlideShapeAlignment
       rotationSlider.Size = new System.Drawing.Size(207, 17);
       rotationSlider.SmallChange = 1U;
       rotationSlider.TabIndex = 85;
-      rotationSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      rotationSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      rotationSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      rotationSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      rotationSlider.CWSDh8oQL0i = 8;
-      rotationSlider.CNkDhZoeRWx = 6;
+      rotationSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      rotationSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      rotationSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      rotationSlider.TriSep = new System.Drawing.Size(6, 6);
+      rotationSlider.ThumbLength = 8;
+      rotationSlider.TrackLineThickness = 6;
       rotationSlider.Value = 100;
       rotationSlider.ValueChanged += OnRotationChanged;
       // 
       // lineIntervalSlider
       // 
       lineIntervalSlider.BackColor = System.Drawing.Color.Transparent;
-      lineIntervalSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineIntervalSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineIntervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      lineIntervalSlider.NS1DtfNwuMp = null;
-      lineIntervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
+      lineIntervalSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineIntervalSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineIntervalSlider.ThumbBackColor = System.Drawing.Color.White;
+      lineIntervalSlider.CapPosition = null;
+      lineIntervalSlider.CapSize = new System.Drawing.Size(8, 8);
       lineIntervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
-      lineIntervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineIntervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineIntervalSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineIntervalSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
       lineIntervalSlider.LargeChange = 5U;
       lineIntervalSlider.Location = new System.Drawing.Point(96, 458);
       lineIntervalSlider.Maximum = 20000;
@@ -1652,26 +1652,26 @@ namespace SlideShapeAlignment
       lineIntervalSlider.Size = new System.Drawing.Size(170, 17);
       lineIntervalSlider.SmallChange = 1U;
       lineIntervalSlider.TabIndex = 85;
-      lineIntervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineIntervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineIntervalSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      lineIntervalSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      lineIntervalSlider.CWSDh8oQL0i = 8;
-      lineIntervalSlider.CNkDhZoeRWx = 6;
+      lineIntervalSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineIntervalSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineIntervalSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      lineIntervalSlider.TriSep = new System.Drawing.Size(6, 6);
+      lineIntervalSlider.ThumbLength = 8;
+      lineIntervalSlider.TrackLineThickness = 6;
       lineIntervalSlider.Value = 0;
       lineIntervalSlider.ValueChanged += OnLineIntervalChanged;
       // 
       // lineCountSlider
       // 
       lineCountSlider.BackColor = System.Drawing.Color.Transparent;
-      lineCountSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineCountSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineCountSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      lineCountSlider.NS1DtfNwuMp = null;
-      lineCountSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
+      lineCountSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineCountSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineCountSlider.ThumbBackColor = System.Drawing.Color.White;
+      lineCountSlider.CapPosition = null;
+      lineCountSlider.CapSize = new System.Drawing.Size(8, 8);
       lineCountSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
-      lineCountSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineCountSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineCountSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineCountSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
       lineCountSlider.LargeChange = 5U;
       lineCountSlider.Location = new System.Drawing.Point(96, 409);
       lineCountSlider.Maximum = 20;
@@ -1680,26 +1680,26 @@ namespace SlideShapeAlignment
       lineCountSlider.Size = new System.Drawing.Size(170, 17);
       lineCountSlider.SmallChange = 1U;
       lineCountSlider.TabIndex = 85;
-      lineCountSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineCountSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineCountSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      lineCountSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      lineCountSlider.CWSDh8oQL0i = 8;
-      lineCountSlider.CNkDhZoeRWx = 6;
+      lineCountSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineCountSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineCountSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      lineCountSlider.TriSep = new System.Drawing.Size(6, 6);
+      lineCountSlider.ThumbLength = 8;
+      lineCountSlider.TrackLineThickness = 6;
       lineCountSlider.Value = 1;
       lineCountSlider.ValueChanged += OnLineCountChanged;
       // 
       // intervalSlider
       // 
       intervalSlider.BackColor = System.Drawing.Color.Transparent;
-      intervalSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      intervalSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      intervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      intervalSlider.NS1DtfNwuMp = null;
-      intervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
+      intervalSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      intervalSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      intervalSlider.ThumbBackColor = System.Drawing.Color.White;
+      intervalSlider.CapPosition = null;
+      intervalSlider.CapSize = new System.Drawing.Size(8, 8);
       intervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
-      intervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      intervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
+      intervalSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      intervalSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
       intervalSlider.LargeChange = 5U;
       intervalSlider.Location = new System.Drawing.Point(96, 432);
       intervalSlider.Maximum = 20000;
@@ -1709,12 +1709,12 @@ namespace SlideShapeAlignment
       intervalSlider.Size = new System.Drawing.Size(170, 17);
       intervalSlider.SmallChange = 1U;
       intervalSlider.TabIndex = 85;
-      intervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      intervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      intervalSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      intervalSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      intervalSlider.CWSDh8oQL0i = 8;
-      intervalSlider.CNkDhZoeRWx = 6;
+      intervalSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      intervalSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      intervalSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      intervalSlider.TriSep = new System.Drawing.Size(6, 6);
+      intervalSlider.ThumbLength = 8;
+      intervalSlider.TrackLineThickness = 6;
       intervalSlider.Value = 0;
       intervalSlider.ValueChanged += OnIntervalChanged;
       // 

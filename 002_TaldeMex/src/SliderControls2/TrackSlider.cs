@@ -174,8 +174,6 @@ namespace SliderControls2
         public Color BackGndColor { get { return this.GetColor("BackGndColor"); } set { this.SetColor("BackGndColor", value); } }
         public Color BackRoundColor { get { return this.GetColor("BackRoundColor"); } set { this.SetColor("BackRoundColor", value); } }
         public Color BackRoundInnerColor { get { return this.GetColor("BackRoundInnerColor"); } set { this.SetColor("BackRoundInnerColor", value); } }
-        public Color KQDDtQrtl9G { get { return this.GetColor("KQDDtQrtl9G"); } set { this.SetColor("KQDDtQrtl9G", value); } }
-        public Color M8JDtFpHAFB { get { return this.GetColor("M8JDtFpHAFB"); } set { this.SetColor("M8JDtFpHAFB", value); } }
         public Color BarBorderColor { get { return this.GetColor("BarBorderColor"); } set { this.SetColor("BarBorderColor", value); } }
         public Color TrackBorderColor { get { return this.GetColor("TrackBorderColor"); } set { this.SetColor("TrackBorderColor", value); } }
         public Color BarPenColor { get { return this.GetColor("BarPenColor"); } set { this.SetColor("BarPenColor", value); } }
@@ -191,8 +189,6 @@ namespace SliderControls2
         public Color FillColor { get { return this.GetColor("FillColor"); } set { this.SetColor("FillColor", value); } }
         public Color GradientCenterColor { get { return this.GetColor("GradientCenterColor"); } set { this.SetColor("GradientCenterColor", value); } }
         public Color GradientSurroundColor { get { return this.GetColor("GradientSurroundColor"); } set { this.SetColor("GradientSurroundColor", value); } }
-        public Color SBGDtPbx2Il { get { return this.GetColor("SBGDtPbx2Il"); } set { this.SetColor("SBGDtPbx2Il", value); } }
-        public Color QypDtL4gYUM { get { return this.GetColor("QypDtL4gYUM"); } set { this.SetColor("QypDtL4gYUM", value); } }
         public Color ThreadColor { get { return this.GetColor("ThreadColor"); } set { this.SetColor("ThreadColor", value); } }
         public Color FontColorActivate { get { return this.GetColor("FontColorActivate"); } set { this.SetColor("FontColorActivate", value); } }
         public Color ElapsedBorderColor { get { return this.GetColor("ElapsedBorderColor"); } set { this.SetColor("ElapsedBorderColor", value); } }
@@ -202,7 +198,7 @@ namespace SliderControls2
         public Color ThumbFillColor { get { return this.GetColor("ThumbFillColor"); } set { this.SetColor("ThumbFillColor", value); } }
         public Color KnobColor { get { return this.GetColor("KnobColor"); } set { this.SetColor("KnobColor", value); } }
         public Color ButtonColor { get { return this.GetColor("ButtonColor"); } set { this.SetColor("ButtonColor", value); } }
-        public Color MMvDtX4suhm { get { return this.GetColor("MMvDtX4suhm"); } set { this.SetColor("MMvDtX4suhm", value); } }
+        public Color ThumbBackColor { get { return this.GetColor("ThumbBackColor"); } set { this.SetColor("ThumbBackColor", value); } }
         public Color MoveBackInnerColor { get { return this.GetColor("MoveBackInnerColor"); } set { this.SetColor("MoveBackInnerColor", value); } }
         public Color TopColor { get { return this.GetColor("TopColor"); } set { this.SetColor("TopColor", value); } }
         public Color ThumbOuterColor { get { return this.GetColor("ThumbOuterColor"); } set { this.SetColor("ThumbOuterColor", value); } }
@@ -211,12 +207,12 @@ namespace SliderControls2
         public Color PointerColor { get { return this.GetColor("PointerColor"); } set { this.SetColor("PointerColor", value); } }
         public Color MoveBackColor { get { return this.GetColor("MoveBackColor"); } set { this.SetColor("MoveBackColor", value); } }
         public Color MoveBackRingColor { get { return this.GetColor("MoveBackRingColor"); } set { this.SetColor("MoveBackRingColor", value); } }
-        public Color eBrDtAGyNpC { get { return this.GetColor("eBrDtAGyNpC"); } set { this.SetColor("eBrDtAGyNpC", value); } }
-        public Color o7LDtqMoIJx { get { return this.GetColor("o7LDtqMoIJx"); } set { this.SetColor("o7LDtqMoIJx", value); } }
+        public Color ThumbOutlineColor { get { return this.GetColor("ThumbOutlineColor"); } set { this.SetColor("ThumbOutlineColor", value); } }
+        public Color ThumbEdgeColor { get { return this.GetColor("ThumbEdgeColor"); } set { this.SetColor("ThumbEdgeColor", value); } }
         public Color ThumbHoverColor { get { return this.GetColor("ThumbHoverColor"); } set { this.SetColor("ThumbHoverColor", value); } }
         public Color KnobHighlightColor { get { return this.GetColor("KnobHighlightColor"); } set { this.SetColor("KnobHighlightColor", value); } }
         public Color BackHoverColor { get { return this.GetColor("BackHoverColor"); } set { this.SetColor("BackHoverColor", value); } }
-        public Color OaCDtkgXQ2o { get { return this.GetColor("OaCDtkgXQ2o"); } set { this.SetColor("OaCDtkgXQ2o", value); } }
+        public Color ThumbHoverFillColor { get { return this.GetColor("ThumbHoverFillColor"); } set { this.SetColor("ThumbHoverFillColor", value); } }
         public Color ThumbHoverBorderColor { get { return this.GetColor("ThumbHoverBorderColor"); } set { this.SetColor("ThumbHoverBorderColor", value); } }
         public Color PointerHighlightColor { get { return this.GetColor("PointerHighlightColor"); } set { this.SetColor("PointerHighlightColor", value); } }
         public Color ThumbPressedBorderColor { get { return this.GetColor("ThumbPressedBorderColor"); } set { this.SetColor("ThumbPressedBorderColor", value); } }
@@ -226,11 +222,11 @@ namespace SliderControls2
         public int BarThickness { get { return this.GetInt("BarThickness"); } set { this.SetInt("BarThickness", value); } }
         public int TrackHeight { get { return this.GetInt("TrackHeight"); } set { this.SetInt("TrackHeight", value); } }
         public int TrackThickness { get { return this.GetInt("TrackThickness"); } set { this.SetInt("TrackThickness", value); } }
-        public int CNkDhZoeRWx { get { return this.GetInt("CNkDhZoeRWx"); } set { this.SetInt("CNkDhZoeRWx", value); } }
+        public int TrackLineThickness { get { return this.GetInt("TrackLineThickness"); } set { this.SetInt("TrackLineThickness", value); } }
         public int BarRadius { get { return this.GetInt("BarRadius"); } set { this.SetInt("BarRadius", value); } }
         public int ThumbWidth { get { return this.GetInt("ThumbWidth"); } set { this.SetInt("ThumbWidth", value); } }
         public int ThumbRoundWidth { get { return this.GetInt("ThumbRoundWidth"); } set { this.SetInt("ThumbRoundWidth", value); } }
-        public int CWSDh8oQL0i { get { return this.GetInt("CWSDh8oQL0i"); } set { this.SetInt("CWSDh8oQL0i", value); } }
+        public int ThumbLength { get { return this.GetInt("ThumbLength"); } set { this.SetInt("ThumbLength", value); } }
         public int ThumbInnerWidth { get { return this.GetInt("ThumbInnerWidth"); } set { this.SetInt("ThumbInnerWidth", value); } }
         public int ActiveCircleDiameter { get { return this.GetInt("ActiveCircleDiameter"); } set { this.SetInt("ActiveCircleDiameter", value); } }
         public int NormalCircleDiameter { get { return this.GetInt("NormalCircleDiameter"); } set { this.SetInt("NormalCircleDiameter", value); } }
@@ -248,7 +244,6 @@ namespace SliderControls2
         public Size BorderRoundRectSize { get; set; }
         public Size CapSize { get; set; }
         public Size ChangeCircleSize { get; set; }
-        public Size I1wDh3sMc3g { get; set; }
         public Size NormalCircleSize { get; set; }
         public Size ScaleDivisions { get; set; }
         public Size ScaleSubDivisions { get; set; }
@@ -258,7 +253,6 @@ namespace SliderControls2
         public Size ThumbRoundSize { get; set; }
         public Size TrackCornerSize { get; set; }
         public Size TriSep { get; set; }
-        public Size h4HDhOd6Gyp { get; set; }
         public uint FontSize { get; set; }
         public uint KnobSize { get; set; }
         public uint SliderRadius { get; set; }
@@ -268,7 +262,6 @@ namespace SliderControls2
         public object ButtonStyle { get; set; }
         public object CanMove { get; set; }
         public object CapPosition { get; set; }
-        public object NS1DtfNwuMp { get; set; }
 
         public Color FilledTrackColor { get { return this.GetColor("FilledTrackColor"); } set { this.SetColor("FilledTrackColor", value); } }
         public Color TickColor { get { return this.GetColor("TickColor"); } set { this.SetColor("TickColor", value); } }
@@ -332,7 +325,7 @@ namespace SliderControls2
         {
             get
             {
-                int w = this.PickInt(this.ThumbSize.Width > 0 ? this.ThumbSize.Width : 12, "ThumbWidth", "ThumbRoundWidth", "CWSDh8oQL0i", "ThumbInnerWidth", "ActiveCircleDiameter", "NormalCircleDiameter");
+                int w = this.PickInt(this.ThumbSize.Width > 0 ? this.ThumbSize.Width : 12, "ThumbWidth", "ThumbRoundWidth", "ThumbLength", "ThumbInnerWidth", "ActiveCircleDiameter", "NormalCircleDiameter");
                 int h = this.PickInt(this.ThumbSize.Height > 0 ? this.ThumbSize.Height : 12, "ThumbHeight", "ThumbCornerRadius");
                 w = Math.Max(4, w);
                 h = Math.Max(4, Math.Min(Math.Max(4, this.ClientSize.Height), h));
@@ -345,7 +338,7 @@ namespace SliderControls2
             get
             {
                 Size thumb = this.EffectiveThumbSize;
-                int thickness = Math.Max(1, Math.Min(this.ClientSize.Height, this.PickInt(6, "BarSize", "BarHeight", "BarThickness", "TrackHeight", "TrackThickness", "CNkDhZoeRWx", "BarRadius")));
+                int thickness = Math.Max(1, Math.Min(this.ClientSize.Height, this.PickInt(6, "BarSize", "BarHeight", "BarThickness", "TrackHeight", "TrackThickness", "TrackLineThickness", "BarRadius")));
                 int left = thumb.Width / 2;
                 int width = Math.Max(1, this.ClientSize.Width - thumb.Width);
                 return new Rectangle(left, (this.ClientSize.Height - thickness) / 2, width, thickness);
@@ -413,14 +406,14 @@ namespace SliderControls2
             g.SmoothingMode = SmoothingMode.AntiAlias;
             bool enabled = this.Enabled;
             Rectangle track = this.TrackBounds;
-            Color trackColor = this.Pick(Color.FromArgb(209, 209, 209), "BarInnerColor", "BarColor", "TrackColor", "BarCenterColor", "BarOuterColor", "BarSurroundColor", "BackGndColor", "BackRoundColor", "BackRoundInnerColor", "KQDDtQrtl9G", "M8JDtFpHAFB");
+            Color trackColor = this.Pick(Color.FromArgb(209, 209, 209), "BarInnerColor", "BarColor", "TrackColor", "BarCenterColor", "BarOuterColor", "BarSurroundColor", "BackGndColor", "BackRoundColor", "BackRoundInnerColor");
             Color trackBorder = this.Pick(Color.Empty, "BarBorderColor", "TickColor", "TrackBorderColor", "BarPenColor", "BorderColor", "BackRoundRingColor", "ScaleColor", "BottomColor", "TrackFillColor");
-            Color elapsed = enabled ? this.Pick(Color.FromArgb(219, 92, 70), "ElapsedInnerColor", "FilledTrackColor", "ElapsedColor", "ElapsedBarColor", "ElapsedOuterColor", "FillColor", "GradientCenterColor", "GradientSurroundColor", "SBGDtPbx2Il", "QypDtL4gYUM", "ThreadColor", "FontColorActivate") : SystemColors.GrayText;
-            Color thumbFill = this.Pick(Color.White, "ThumbInnerColor", "ThumbColor", "ThumbFillColor", "KnobColor", "ButtonColor", "MMvDtX4suhm", "MoveBackInnerColor", "TopColor");
-            Color thumbBorder = this.Pick(Color.FromArgb(164, 164, 164), "ThumbOuterColor", "ThumbBorderColor", "ThumbPenColor", "PointerColor", "MoveBackColor", "MoveBackRingColor", "eBrDtAGyNpC", "o7LDtqMoIJx");
+            Color elapsed = enabled ? this.Pick(Color.FromArgb(219, 92, 70), "ElapsedInnerColor", "FilledTrackColor", "ElapsedColor", "ElapsedBarColor", "ElapsedOuterColor", "FillColor", "GradientCenterColor", "GradientSurroundColor", "ThreadColor", "FontColorActivate") : SystemColors.GrayText;
+            Color thumbFill = this.Pick(Color.White, "ThumbInnerColor", "ThumbColor", "ThumbFillColor", "KnobColor", "ButtonColor", "ThumbBackColor", "MoveBackInnerColor", "TopColor");
+            Color thumbBorder = this.Pick(Color.FromArgb(164, 164, 164), "ThumbOuterColor", "ThumbBorderColor", "ThumbPenColor", "PointerColor", "MoveBackColor", "MoveBackRingColor", "ThumbOutlineColor", "ThumbEdgeColor");
             if (this.hover || this.dragging)
             {
-                thumbFill = this.Pick(thumbFill, "ThumbHoverColor", "KnobHighlightColor", "BackHoverColor", "OaCDtkgXQ2o");
+                thumbFill = this.Pick(thumbFill, "ThumbHoverColor", "KnobHighlightColor", "BackHoverColor", "ThumbHoverFillColor");
                 thumbBorder = this.Pick(thumbBorder, "ThumbHoverBorderColor", "PointerHighlightColor", "ThumbPressedBorderColor", "ThumbPressedColor");
             }
             int radius = track.Height / 2;
