@@ -103,11 +103,7 @@ namespace ColorPickerHost
         public bool Reverse { get; set; }
         public bool NeedThinkColorPicker { get; set; }
         public bool DropDownWidth { get; set; }
-        public bool kKBUOIEqKrQ { get; set; }
-        public Color JDXUO6x5utR { get; set; }
-        public bool GEkUOSQ5kg2 { get; set; }
-        public Color CXWUObWIr1K { get; set; }
-        public bool UbEUOyo3tHK { get; set; }
+        public Color FocusOutlineColor { get; set; }
         /// <summary>Whether the hover look (ColorFondSurvol) is used.</summary>
         public bool UseEffectSurvol { get; set; } = true;
         public bool ColorFondHover { get { return this.UseEffectSurvol; } set { this.UseEffectSurvol = value; } }
@@ -125,11 +121,6 @@ namespace ColorPickerHost
         }
 
         public void AddValueChangedHandler(ColorChangedHandler handler)
-        {
-            this.ValueChanged += handler;
-        }
-
-        public void y8fU6tOcSXA(ColorChangedHandler handler)
         {
             this.ValueChanged += handler;
         }
