@@ -236,7 +236,7 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
                     pd.Category = presetComboBox.Text;
                     // The stored entry is found through pd.Description, so that value must not
                     // change between saves.
-                    XmlSettings.SettingsStore.GetInstance().A1XtotOXtfg(XmlSettings.SettingsStore.StoreKey.Presets, pd.Description, pd);
+                    XmlSettings.SettingsStore.GetInstance().ReplaceEntry(XmlSettings.SettingsStore.StoreKey.Presets, pd.Description, pd);
                     this.presetComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                 }
             }

@@ -5,12 +5,12 @@ namespace PanelModules
 {
     /// <summary>
     /// The library task pane: the LibraryHostPanel hosted in a PocketCustomTaskPane, one per
-    /// PowerPoint window. Events of the host application reach its pages through M21tZ2X90gL.
+    /// PowerPoint window. Events of the host application reach its pages through ReceiveHostEvent.
     /// </summary>
     internal class LibraryPane : LibraryHostPanel
     {
         /// <summary>Passes a host event on to the pages of this pane.</summary>
-        public void M21tZ2X90gL(BrowserHostControl.BrowserEventKind eventKind, string payload)
+        public void ReceiveHostEvent(BrowserHostControl.BrowserEventKind eventKind, string payload)
         {
             this.BroadcastEvent(eventKind, payload);
         }

@@ -135,7 +135,7 @@ namespace PowerPointTools2
 					LibraryPane libraryPane = (item.Control as LibraryPane);
 					if (libraryPane != null)
 					{
-						libraryPane.M21tZ2X90gL(eventKind, payload);
+						libraryPane.ReceiveHostEvent(eventKind, payload);
 					}
 				}
 			}

@@ -1557,7 +1557,7 @@ namespace SharedModels
             // Pixels reserved at the right end of the X axis, so the arrow and the last labels sit
             // inside the picture box. Only Redraw subtracts this reserve from axisWidth;
             // layoutAnimPoints and the constructor do not.
-            int cExlDHKOB = 30;
+            int axisEndReserve = 30;
 
             Bitmap img = new Bitmap(pictureBox.Width, pictureBox.Height);
             SolidBrush softwareFontBrush = new SolidBrush(axisTextColor);
@@ -1569,10 +1569,10 @@ namespace SharedModels
             /*****************************************【画坐标系】*****************************************/
             #region 画X轴坐标
             Pen pen = new Pen(axisColor, axisLineWidth);  // 设置画笔
-            g.DrawLine(pen, panelOffsetX, pictureBox.Height - panelOffsetY, pictureBox.Width - arrowSize.Width - cExlDHKOB, pictureBox.Height - panelOffsetY);
-            Point[] arrowPoints1 = new Point[] { new Point(pictureBox.Width - arrowSize.Width - cExlDHKOB, pictureBox.Height - panelOffsetY - arrowSize.Height),
-                new Point(pictureBox.Width - cExlDHKOB, pictureBox.Height - panelOffsetY),
-                new Point(pictureBox.Width - arrowSize.Width - cExlDHKOB, pictureBox.Height - panelOffsetY + arrowSize.Height) };    // 画箭头
+            g.DrawLine(pen, panelOffsetX, pictureBox.Height - panelOffsetY, pictureBox.Width - arrowSize.Width - axisEndReserve, pictureBox.Height - panelOffsetY);
+            Point[] arrowPoints1 = new Point[] { new Point(pictureBox.Width - arrowSize.Width - axisEndReserve, pictureBox.Height - panelOffsetY - arrowSize.Height),
+                new Point(pictureBox.Width - axisEndReserve, pictureBox.Height - panelOffsetY),
+                new Point(pictureBox.Width - arrowSize.Width - axisEndReserve, pictureBox.Height - panelOffsetY + arrowSize.Height) };    // 画箭头
             g.FillPolygon(new SolidBrush(axisColor), arrowPoints1);
             g.DrawString(string.Format("{0}", yAxisTitle), new Font("Arial", 9), softwareFontBrush, 2 * panelOffsetX, 0); // 画Y坐标标题
             #endregion
@@ -1588,23 +1588,23 @@ namespace SharedModels
             #endregion
 
             #region 计算X轴刻度
-            axisWidth = pictureBox.Width - panelOffsetX - arrowSize.Width - cExlDHKOB;
+            axisWidth = pictureBox.Width - panelOffsetX - arrowSize.Width - axisEndReserve;
             axisHeight = pictureBox.Height - panelOffsetY - arrowSize.Height;
             // Tick count from axis length. For example, a 160 px axis at spacing 10 gives ticks
             // 0..16.
-            int nHarvyHm0 = axisWidth / axisSpacing;
-            for (int i = 0; i <= nHarvyHm0; i++)    // 循环绘制
+            int tickCount = axisWidth / axisSpacing;
+            for (int i = 0; i <= tickCount; i++)    // 循环绘制
             {
-                int jKhAZsJODK8YIg = 5 * 1;
+                int tickLength = 5 * 1;
                 // Every textSpacingUnits-th tick is labelled and drawn 10 px tall instead of 5.
                 if (i % textSpacingUnits == 0)
                 {
-                    jKhAZsJODK8YIg = 5 * 2;
+                    tickLength = 5 * 2;
                     // Label text is tick number times unitValue; floating values shift left 6 px
                     // instead of 2 for the longer text.
                     g.DrawString(string.Format("{0}{1}", unitValue * i, scaleUnit), new Font("Arial", 9), softwareFontBrush, panelOffsetX + i * axisSpacing - (showFloatValues ? 6 : 2), this.Height - Convert.ToInt32(1.0 * panelOffsetY));
                 }
-                g.DrawLine(pen, panelOffsetX + i * axisSpacing, pictureBox.Height - panelOffsetY, panelOffsetX + i * axisSpacing, pictureBox.Height - panelOffsetY - jKhAZsJODK8YIg);   // 画刻度
+                g.DrawLine(pen, panelOffsetX + i * axisSpacing, pictureBox.Height - panelOffsetY, panelOffsetX + i * axisSpacing, pictureBox.Height - panelOffsetY - tickLength);   // 画刻度
             }
             #endregion
             /*****************************************【画坐标系】*****************************************/

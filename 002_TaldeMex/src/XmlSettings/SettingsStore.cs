@@ -92,7 +92,7 @@ namespace XmlSettings
 		/// item is added.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void A1XtotOXtfg(StoreKey key, string description, PresetItem item)
+		public void ReplaceEntry(StoreKey key, string description, PresetItem item)
 		{
 			List<PresetItem> list = ReadFile(key) ?? new List<PresetItem>();
 			int index = list.FindIndex(p => p.Description == description);
