@@ -234,7 +234,7 @@ namespace Spiral
         string PickWord()
         {
             RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
-            Random rand = new Random((int)rng.GetHashCode());
+            Random rand = new Random(rng.GetHashCode());
             // Next(maxRange) never returns maxRange itself, so a word whose range holds only that
             // top value is never picked.
             int pick = rand.Next(this.maxRange);
