@@ -412,8 +412,7 @@ namespace ColorModels
         [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            string str = string.Format(Resources3.StringTable.GetString2(94724), GetHue(), GetSaturation(), GetLuminance());
-            return str;
+            return string.Format(Resources3.StringTable.GetString2(94724), GetHue(), GetSaturation(), GetLuminance());
         }
 
         /// <summary>

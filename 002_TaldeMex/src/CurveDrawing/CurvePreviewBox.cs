@@ -198,8 +198,7 @@ namespace CurveDrawing
 
         private PointF ScalePoint(float scaleX, float scaleY, PointF point)
         {
-            PointF scaled = new PointF(point.X * scaleX, point.Y * scaleY);
-            return scaled;
+            return new PointF(point.X * scaleX, point.Y * scaleY);
         }
 
         public Color CanvasColor //背景色

@@ -246,8 +246,7 @@ namespace Downloads
             try
             {
                 int Description = 0;
-                bool res = InternetGetConnectedState(ref Description, 0);
-                return res;
+                return InternetGetConnectedState(ref Description, 0);
             }
             catch
             {

@@ -42,8 +42,7 @@ namespace DrawingHelpers
         public static Point ToPoint(PointF a)
         {
             // The cast truncates toward zero, so (3.7, -0.2) becomes (3, 0).
-            Point b = new Point((int)a.X, (int)a.Y);
-            return b;
+            return new Point((int)a.X, (int)a.Y);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static PointF GetCenter(RectangleF a)

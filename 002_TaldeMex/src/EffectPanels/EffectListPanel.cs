@@ -361,8 +361,7 @@ namespace EffectPanels {
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		string GetEffectKey(Effect effect) {
-			var key = String.Format(StringTable.GetString2(184090), effect.Shape.Id, effect.Index, effect.EffectType.ToString());
-			return key;
+			return String.Format(StringTable.GetString2(184090), effect.Shape.Id, effect.Index, effect.EffectType.ToString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -29,8 +29,7 @@ namespace FileLinks
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override string GetURL()
         {
-            string a = BuildUrl(startPath);
-            return a;
+            return BuildUrl(startPath);
         }
         /// <summary>
         /// A non-empty parameter replaces the pending one. It is applied at once if the page is

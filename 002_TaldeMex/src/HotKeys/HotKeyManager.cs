@@ -572,8 +572,7 @@ namespace HotKeys
         {
             // The low word of the WM_HOTKEY lParam holds the modifier flags. For example, an
             // lParam of 0x00410002 gives 2.
-            ModifierKeys2 modifiers = (ModifierKeys2)((int)(lparam) & ushort.MaxValue);
-            return modifiers;
+            return (ModifierKeys2)((int)(lparam) & ushort.MaxValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -733,8 +733,7 @@ namespace ItemStrip2
                 rePaintToolRect[item];
 
 
-                Rectangle newRect = new Rectangle(rt.X, rt.Y - ScrollPosition, rt.Width, rt.Height);
-                return newRect;
+                return new Rectangle(rt.X, rt.Y - ScrollPosition, rt.Width, rt.Height);
             }
             else
             {

@@ -97,8 +97,7 @@ namespace LibraryNavigation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsDesignModeActive()
         {
-            bool isActive = false;
-            return isActive;
+            return false;
         }
 
         /// <summary>

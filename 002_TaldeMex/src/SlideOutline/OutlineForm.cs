@@ -236,8 +236,7 @@ namespace SlideOutline
 			{
 				if (item.Value.matchKey == a)
 				{
-					string caption = item.Value.caption;
-					return caption;
+					return item.Value.caption;
 				}
 			}
 			return Guid.NewGuid().ToString("B");
@@ -259,8 +258,7 @@ namespace SlideOutline
 			{
 				if (item.Value.matchKey == b)
 				{
-					string caption = item.Value.caption;
-					return caption;
+					return item.Value.caption;
 				}
 			}
 			return Guid.NewGuid().ToString("B");
