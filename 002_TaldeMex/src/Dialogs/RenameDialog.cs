@@ -88,8 +88,8 @@ namespace Dialogs
                 }
                 shapesByGroup[entry.Category].Add(entry);
             }
-            int num = store.GetGroupCount();
-            for (int i = 0; i < num; i++)
+            int groupCount = store.GetGroupCount();
+            for (int i = 0; i < groupCount; i++)
             {
                 RecordItem group = store.GetGroupAt(i);
                 // Only groups that own at least one shape are offered as a source, which keeps
@@ -103,7 +103,7 @@ namespace Dialogs
             }
             // Every group is offered as a target, including empty ones and the source group
             // itself.
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < groupCount; j++)
             {
                 RecordItem targetGroup = store.GetGroupAt(j);
                 targetGroupComboBox.Items.Add(new TextItem(targetGroup.Key, targetGroup.Value));
@@ -133,15 +133,15 @@ namespace Dialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int FindGroupIndex(string value)
         {
-            int num = 0;
+            int index = 0;
             foreach (TextItem item in groupComboBox.Items)
             {
                 if (item.StrValue == value)
                 {
-                    return num;
+                    return index;
                 }
 
-                num++;
+                index++;
             }
 
             return 0;
@@ -150,15 +150,15 @@ namespace Dialogs
         [MethodImpl(MethodImplOptions.NoInlining)]
         private int FindShapeIndex(string value)
         {
-            int num = 0;
+            int index = 0;
             foreach (TextItem item in shapeComboBox.Items)
             {
                 if (item.StrValue == value)
                 {
-                    return num;
+                    return index;
                 }
 
-                num++;
+                index++;
             }
 
             return 0;
