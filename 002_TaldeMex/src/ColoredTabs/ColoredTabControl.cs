@@ -186,29 +186,29 @@ namespace ColoredTabs
 			{
 				// Start below any real measurement so the first tab's width and height always
 				// replace these values.
-				float num = -1f;
-				float num2 = -1f;
+				float maxWidth = -1f;
+				float maxHeight = -1f;
 				for (int i = 0; i < this.TabCount; i++)
 				{
 					SizeF sizeF = a.Graphics.MeasureString(this.TabPages[i].Text, this.Font);
-					if (sizeF.Width > num)
+					if (sizeF.Width > maxWidth)
 					{
-						num = sizeF.Width;
+						maxWidth = sizeF.Width;
 					}
-					if (sizeF.Height > num2)
+					if (sizeF.Height > maxHeight)
 					{
-						num2 = sizeF.Height;
+						maxHeight = sizeF.Height;
 					}
 				}
 				// Add 5 px of width and 2 px of height so titles don't touch the tab edges. For
 				// example, a 61.4 × 13.2 title becomes 66 × 15 after the int cast.
-				num += 5f;
-				num2 += 2f;
+				maxWidth += 5f;
+				maxHeight += 2f;
 				// The tab size only ever grows. If the current ItemSize is already larger in
 				// either dimension, it is kept. The flag is set first: a repaint that the new size
 				// causes at once must not measure again.
 				this.itemSizeAdjusted = true;
-				this.ItemSize = new Size(((int)num > this.ItemSize.Width) ? ((int)num) : this.ItemSize.Width, ((int)num2 > this.ItemSize.Height) ? ((int)num2) : this.ItemSize.Height);
+				this.ItemSize = new Size(((int)maxWidth > this.ItemSize.Width) ? ((int)maxWidth) : this.ItemSize.Width, ((int)maxHeight > this.ItemSize.Height) ? ((int)maxHeight) : this.ItemSize.Height);
 			}
 			a.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 			a.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
