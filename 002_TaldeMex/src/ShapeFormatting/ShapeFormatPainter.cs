@@ -37,20 +37,20 @@ namespace ShapeFormatting
 						// instead.
 						ShapeArranger.SetShapeRangeNamePrefix(shapes, StringTable.GetString2(75046));
 					}
-					bool flag = false;
+					bool splitFill = false;
 					// ShapeRange indexing is 1-based, so the stored format goes onto the first
-					// selected shape; the call may set flag, which picks how the rest are
+					// selected shape; the call may set splitFill, which picks how the rest are
 					// formatted.
-					ShapeXmlExporter.GetInstance().ApplyShapeFormat(shapes[1], details, ref flag);
+					ShapeXmlExporter.GetInstance().ApplyShapeFormat(shapes[1], details, ref splitFill);
 					if (shapes.Count > 1)
 					{
 						// Any failure here is swallowed, so the renaming and the first shape's
 						// format stay in place.
 						try
 						{
-							// When flag is set, every other shape gets the stored format applied
+							// When splitFill is set, every other shape gets the stored format applied
 							// itself rather than a copy from the first shape.
-							if (flag)
+							if (splitFill)
 							{
 								shapes[1].PickUp();
 								foreach (object obj in shapes)
@@ -58,7 +58,7 @@ namespace ShapeFormatting
 									Shape shape = (Shape)obj;
 									if (shape != shapes[1])
 									{
-										ShapeXmlExporter.GetInstance().ApplyShapeFormat(shape, details, ref flag);
+										ShapeXmlExporter.GetInstance().ApplyShapeFormat(shape, details, ref splitFill);
 									}
 								}
 							}
