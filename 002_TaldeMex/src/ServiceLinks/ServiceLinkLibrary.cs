@@ -81,11 +81,11 @@ namespace ServiceLinks
                 {
                     return;
                 }
-                string[] array = new string[] {
+                string[] keys = new string[] {
                     Resources3.StringTable.GetString2(77336),
                     Resources3.StringTable.GetString2(68676),
                     Resources3.StringTable.GetString2(173084)};
-                List<string> list = new List<string>(array);
+                List<string> list = new List<string>(keys);
                 string text = "";
                 Dictionary<int, int> dictionary = new Dictionary<int, int>();
                 RegistryHelper registryHelper = RegistryHelper.GetInstance();
@@ -93,12 +93,12 @@ namespace ServiceLinks
                 // non-numeric entry throws from Convert.ToInt32.
                 if (registryHelper.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175236)))
                 {
-                    string text2 = registryHelper.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175236));
-                    if (text2 != "")
+                    string storedIds = registryHelper.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175236));
+                    if (storedIds != "")
                     {
-                        string[] array2 = text2.Split(new char[] {
+                        string[] idParts = storedIds.Split(new char[] {
                             ','});
-                        foreach (string str2 in array2)
+                        foreach (string str2 in idParts)
                         {
                             dictionary.Add(dictionary.Count, Convert.ToInt32(str2));
                         }
@@ -110,16 +110,16 @@ namespace ServiceLinks
                 {
                     dictionary.Add(0, 115);
                     dictionary.Add(1, 122);
-                    string text3 = "";
+                    string idsText = "";
                     foreach (KeyValuePair<int, int> keyValuePair in dictionary)
                     {
-                        if (text3 != "")
+                        if (idsText != "")
                         {
-                            text3 += Resources3.StringTable.GetString2(57982);
+                            idsText += Resources3.StringTable.GetString2(57982);
                         }
-                        text3 = text3 + (object)keyValuePair.Value;
+                        idsText = idsText + keyValuePair.Value;
                     }
-                    registryHelper.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175236), text3, RegistryValueKind.String);
+                    registryHelper.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175236), idsText, RegistryValueKind.String);
                 }
                 if (a == Resources3.StringTable.GetString2(77336) || a == Resources3.StringTable.GetString2(68676))
                 {
