@@ -41,10 +41,10 @@ namespace RegistryLinks
                 {
                     return;
                 }
-                string[] array = new string[] {
+                string[] keys = new string[] {
                     Resources3.StringTable.GetString2(13896),
                     Resources3.StringTable.GetString2(175206)};
-                List<string> list = new List<string>(array);
+                List<string> list = new List<string>(keys);
                 string text = "";
                 Dictionary<int, int> dictionary = new Dictionary<int, int>();
                 RegistryHelper registryHelper = RegistryHelper.GetInstance();
@@ -52,12 +52,12 @@ namespace RegistryLinks
                 // entry makes Convert.ToInt32 throw.
                 if (registryHelper.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175220)))
                 {
-                    string text2 = registryHelper.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175220));
-                    if (text2 != "")
+                    string storedIds = registryHelper.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175220));
+                    if (storedIds != "")
                     {
-                        string[] array2 = text2.Split(new char[] {
+                        string[] idParts = storedIds.Split(new char[] {
                             ','});
-                        foreach (string str2 in array2)
+                        foreach (string str2 in idParts)
                         {
                             dictionary.Add(dictionary.Count, Convert.ToInt32(str2));
                         }
@@ -69,16 +69,16 @@ namespace RegistryLinks
                 {
                     dictionary.Add(0, 309);
                     dictionary.Add(1, 312);
-                    string text3 = "";
+                    string idsText = "";
                     foreach (KeyValuePair<int, int> keyValuePair in dictionary)
                     {
-                        if (text3 != "")
+                        if (idsText != "")
                         {
-                            text3 += Resources3.StringTable.GetString2(57982);
+                            idsText += Resources3.StringTable.GetString2(57982);
                         }
-                        text3 = text3 + (object)keyValuePair.Value;
+                        idsText = idsText + keyValuePair.Value;
                     }
-                    registryHelper.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175220), text3, RegistryValueKind.String);
+                    registryHelper.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(175220), idsText, RegistryValueKind.String);
                 }
                 // The category is the id stored at the key's position in the list. If there is no
                 // id at that index, the URL is built with an empty category.
