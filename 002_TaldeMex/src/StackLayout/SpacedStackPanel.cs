@@ -167,24 +167,24 @@ namespace StackLayout
         {
             // Total used height is topSpacing plus, per item, bottomSpacing and its height.
             // Example: top 6, bottom 0, items 30 and 50 give 86.
-            int num = this.topSpacing;
-            int num2 = 0;
+            int usedHeight = this.topSpacing;
+            int expandedCount = 0;
             foreach (CollapsiblePanel item in this.items)
             {
                 if (item.ExpandState == ExpandState.Expanded)
                 {
-                    num2++;
+                    expandedCount++;
                 }
-                num += this.bottomSpacing;
-                num += item.Height;
+                usedHeight += this.bottomSpacing;
+                usedHeight += item.Height;
             }
-            int num3 = 0;
-            if (num2 > 0)
+            int heightShare = 0;
+            if (expandedCount > 0)
             {
                 // Leftover height is split evenly across expanded items. Example: panel 200, used
                 // 86, two expanded gives 57 each. A negative leftover shrinks them, and integer
                 // division drops the remainder.
-                num3 = (base.Height - num) / num2;
+                heightShare = (base.Height - usedHeight) / expandedCount;
             }
             // Walks from index a down to 0 because each item is placed below the one at i + 1, so
             // that one must already have its Top set.
@@ -204,7 +204,7 @@ namespace StackLayout
                 {
                     // Height is added to rather than set, so each call grows or shrinks expanded
                     // items by the current leftover.
-                    this.items.GetItemAt(i).Height += num3;
+                    this.items.GetItemAt(i).Height += heightShare;
                 }
                 this.items.GetItemAt(i).Left = this.leftSpacing;
                 this.items.GetItemAt(i).Width = ((base.Width - this.leftSpacing) - this.rightSpacing);
@@ -250,11 +250,11 @@ namespace StackLayout
             base.OnControlRemoved(a);
             if (a.Control is CollapsiblePanel)
             {
-                int num = this.items.IndexOfItem((CollapsiblePanel) a.Control);
+                int index = this.items.IndexOfItem((CollapsiblePanel) a.Control);
                 // Controls that were never recorded as items are ignored.
-                if (-1 != num)
+                if (-1 != index)
                 {
-                    this.items.RemoveItemAt(num);
+                    this.items.RemoveItemAt(index);
                     this.ArrangeItems(this.items.Count - 1);
                 }
             }
@@ -263,8 +263,8 @@ namespace StackLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnItemStateChanged(object sender, ItemEventArgs e)
         {
-            int num = this.items.IndexOfItem(e.GetItem());
-            if (-1 != num)
+            int index = this.items.IndexOfItem(e.GetItem());
+            if (-1 != index)
             {
                 // The collapse-others rule runs only when exclusiveSelection is false, which is
                 // the reverse of the property name. The constructor sets it to true, so by default
@@ -311,8 +311,8 @@ namespace StackLayout
         public void SelectItem(CollapsiblePanel item)
         {
             // Items not in the collection are ignored and nothing is expanded.
-            int num = this.items.IndexOfItem(item);
-            if (-1 != num)
+            int index = this.items.IndexOfItem(item);
+            if (-1 != index)
             {
                 item.ExpandState = ExpandState.Expanded;
                 // Same inverted condition as the state handler: other items are collapsed only
