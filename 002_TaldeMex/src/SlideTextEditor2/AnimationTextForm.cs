@@ -234,10 +234,10 @@ namespace SlideTextEditor2
 		private void OnAddNumberClick(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(197150), StringTable.GetString2(197598), StringTable.GetString2(59078), StringTable.GetString2(197608));
-			int num = 0;
+			int number = 0;
 			// Only a whole number greater than 1 typed in the box is used, and the box is then
 			// cleared. Otherwise a default numbered item is added and the box is left unchanged.
-			if (!string.IsNullOrEmpty(this.inputTextBox.Text) && int.TryParse(this.inputTextBox.Text, out num) && num > 1)
+			if (!string.IsNullOrEmpty(this.inputTextBox.Text) && int.TryParse(this.inputTextBox.Text, out number) && number > 1)
 			{
 				ItemPanel.ShapeItem item = new ItemPanel.ShapeItem
 				{
@@ -323,15 +323,15 @@ namespace SlideTextEditor2
 				{
 					if (openFileDialog.ShowDialog() == DialogResult.OK)
 					{
-						bool flag = true;
+						bool firstFile = true;
 						foreach (string text in openFileDialog.FileNames)
 						{
 							// The first existing file replaces the edited item's image. Each
 							// further file is inserted after the previously placed one, so the
 							// selection order is kept.
-							if (File.Exists(text) && flag)
+							if (File.Exists(text) && firstFile)
 							{
-								flag = false;
+								firstFile = false;
 								item.Text = text;
 							}
 							else if (File.Exists(text))
