@@ -458,7 +458,7 @@ namespace TextEffects2
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(97932), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 				return SyvoMex.HRESULT.S_FAILED;
 			}
-			string[] array = new string[5]
+			string[] motionPaths = new string[5]
 			{
 				Resources3.StringTable.GetString2(97964),
 				Resources3.StringTable.GetString2(99498),
@@ -470,14 +470,14 @@ namespace TextEffects2
 			ShapeArrangement.ShapeArranger.TagShapeRangeNames(shapeRange);
 			// The seed is the hash code of a new provider object, not random bytes drawn from it.
 			Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
-			bool flag = false;
+			bool hasText = false;
 			IEnumerator enumerator = shapeRange.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				Shape shape = (Shape)enumerator.Current;
 				if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
 				{
-					flag = true;
+					hasText = true;
 					shape.TextEffect.PresetShape = MsoPresetTextEffectShape.msoTextEffectShapePlainText;
 					shape.TextFrame2.TextRange.LanguageID = MsoLanguageID.msoLanguageIDEnglishAUS;
 					shape.TextFrame2.TextRange.Font.NameFarEast = Resources3.StringTable.GetString2(56636);
@@ -493,7 +493,7 @@ namespace TextEffects2
 					shape.Height = shape.Width;
 					Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
 					// Shapes with no owning slide keep the formatting above but get no animation.
-					// They still count toward the flag.
+					// They still count toward hasText.
 					if (slide == null)
 					{
 						continue;
@@ -504,15 +504,15 @@ namespace TextEffects2
 					float result = 4f;
 					// A roll of 5 to 9 picks a motion path from the five strings, so half the
 					// rolls take this path. Rolls 0 to 4 each pick one case of the switch below.
-					int num = random.Next(10);
+					int roll = random.Next(10);
 					Effect effect;
 					AnimationBehavior animate;
 					AnimationBehavior animate2;
-					if (num >= 5)
+					if (roll >= 5)
 					{
 						effect = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						animate = effect.Behaviors.Add(MsoAnimType.msoAnimTypeMotion);
-						animate.MotionEffect.Path = array[random.Next(5)];
+						animate.MotionEffect.Path = motionPaths[random.Next(5)];
 						animate = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet);
 						animate.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
 						animate.SetEffect.To = 0;
@@ -534,7 +534,7 @@ namespace TextEffects2
 						animate2.SetEffect.To = 1;
 						animate2.Timing.Duration = 0.5f;
 						animate2.Timing.TriggerDelayTime = 0f;
-						switch (num)
+						switch (roll)
 						{
 						case 0:
 							animate2 = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet);
@@ -658,7 +658,7 @@ namespace TextEffects2
 			}
 			// The closing Office command runs only if at least one shape had text. Otherwise the
 			// user gets a message, yet the method still returns S_OK.
-			if (flag)
+			if (hasText)
 			{
 				PowerPointTools2.PowerPointHelpers.RunOfficeCommand();
 			}
@@ -675,7 +675,7 @@ namespace TextEffects2
 			// lock state is put back at the end and must stay the last step.
 			MsoTriState lockAspectRatio = s.LockAspectRatio;
 			s.LockAspectRatio = MsoTriState.msoFalse;
-			bool flag = false;
+			bool formatChanged = false;
 			// StretchNoWarp leaves warp and path alone. Otherwise exactly one of warp or path is
 			// applied, chosen by StretchWithPath.
 			if (!StretchNoWarp)
@@ -691,27 +691,27 @@ namespace TextEffects2
 			}
 			if (s.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin != MsoTriState.msoFalse)
 			{
-				flag = true;
+				formatChanged = true;
 				s.TextFrame2.TextRange.ParagraphFormat.LineRuleWithin = MsoTriState.msoFalse;
 			}
 			if (s.TextFrame2.TextRange.ParagraphFormat.SpaceWithin != RowSpace)
 			{
-				flag = true;
+				formatChanged = true;
 				s.TextFrame2.TextRange.ParagraphFormat.SpaceWithin = RowSpace;
 			}
 			if (s.TextFrame2.TextRange.ParagraphFormat.WordWrap != MsoTriState.msoTrue)
 			{
-				flag = true;
+				formatChanged = true;
 				s.TextFrame2.TextRange.ParagraphFormat.WordWrap = MsoTriState.msoTrue;
 			}
 			if (s.TextFrame2.TextRange.Font.Spacing != CharSpace)
 			{
-				flag = true;
+				formatChanged = true;
 				s.TextFrame2.TextRange.Font.Spacing = CharSpace;
 			}
 			// Resizing runs only when one of the paragraph or font settings actually changed, so
 			// applying it twice does not shrink the box a second time.
-			if (flag)
+			if (formatChanged)
 			{
 				// Left and Top are saved before the resize and written back after it, because
 				// changing the size and wrap can move the shape.
@@ -751,18 +751,18 @@ namespace TextEffects2
 				return SyvoMex.HRESULT.S_FAILED;
 			}
 			Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(96882), Resources3.StringTable.GetString2(101314), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(101322));
-			bool flag = false;
+			bool hasText = false;
 			IEnumerator enumerator = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange().GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				Shape shape = (Shape)enumerator.Current;
 				if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame.HasText == MsoTriState.msoTrue)
 				{
-					flag = true;
+					hasText = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!hasText)
 			{
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(101282), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 				return SyvoMex.HRESULT.S_FAILED;
@@ -911,12 +911,12 @@ namespace TextEffects2
 					}
 					s.TextFrame2.WordWrap = MsoTriState.msoTrue;
 				}
-				int num = 0;
+				int pictureIndex = 0;
 				// A space of zero fills the whole text range with the first picture only.
 				// ElementAt throws on an empty list, and the catch below hides it.
 				if (FillLoopSpace == 0)
 				{
-					string text = Enumerable.ElementAt(pictures, num);
+					string text = Enumerable.ElementAt(pictures, pictureIndex);
 					s.TextFrame2.TextRange.Font.Fill.UserPicture(text);
 					s.TextFrame2.TextRange.Font.Fill.TextureAlignment = MsoTextureAlignment.msoTextureCenter;
 					s.TextFrame2.TextRange.Font.Fill.TextureTile = MsoTriState.msoFalse;
@@ -935,11 +935,11 @@ namespace TextEffects2
 							// picture count. With 3 pictures and a space of 2, the blocks at 0, 2,
 							// 4 and 6 take pictures 0, 1, 2 and 0. An empty list throws
 							// DivideByZeroException here, which the SystemException catch swallows.
-							num = (i / FillLoopSpace) % pictures.Count;
+							pictureIndex = (i / FillLoopSpace) % pictures.Count;
 						}
 						// Without FillOnLoop the index only climbs, so once the pictures run out
 						// the later blocks get an empty path and are left unfilled.
-						string text = ((num < pictures.Count) ? Enumerable.ElementAt(pictures, num++) : "");
+						string text = ((pictureIndex < pictures.Count) ? Enumerable.ElementAt(pictures, pictureIndex++) : "");
 						// get_Characters is 1-based while i is 0-based, hence the i + 1. The last
 						// block may reach past the end of the text and is then shorter.
 						TextRange2 textRange = s.TextFrame2.TextRange.get_Characters(i + 1, FillLoopSpace);
