@@ -104,11 +104,11 @@ namespace SlideTables
             if ((int)result[Resources3.StringTable.GetString2(113378)][Resources3.StringTable.GetString2(116790)] == 3)
             {
                 JObject jObject = JObject.Parse(result[Resources3.StringTable.GetString2(113378)][Resources3.StringTable.GetString2(116810)].ToString());
-                int num = (int)jObject[Resources3.StringTable.GetString2(116836)];
+                int tableCount = (int)jObject[Resources3.StringTable.GetString2(116836)];
                 // The count field sizes the list and drives the loop, so it must not exceed the
                 // number of entries in the layout array or indexing throws.
-                tableLayouts = new List<TableLayouts.TableLayoutInfo>(num);
-                for (int i = 0; i < num; i++)
+                tableLayouts = new List<TableLayouts.TableLayoutInfo>(tableCount);
+                for (int i = 0; i < tableCount; i++)
                 {
                     TableLayouts.TableLayoutInfo tableLayoutInfo = new TableLayouts.TableLayoutInfo();
                     int maxColumn1 = -1;
@@ -169,17 +169,17 @@ namespace SlideTables
             {
                 return false;
             }
-            byte[] array = File.ReadAllBytes(filePath);
+            byte[] fileBytes = File.ReadAllBytes(filePath);
             // Failures of this first single-argument call are swallowed; only the second call with
             // options decides the outcome.
             try
             {
                 MethodInfo method = HandlerType.GetMethod(Resources3.StringTable.GetString2(116956));
-                object obj = method.Invoke(sdkInstance, new object[1]
+                object firstResult = method.Invoke(sdkInstance, new object[1]
                 {
-            array
+            fileBytes
                 });
-                Console.WriteLine(obj);
+                Console.WriteLine(firstResult);
             }
             catch
             {
@@ -200,7 +200,7 @@ namespace SlideTables
             // A non-JObject return becomes null here, and the TryGetValue below then throws.
             JObject jObject = method2.Invoke(sdkInstance, new object[2]
             {
-        array,
+        fileBytes,
         dictionary
             }) as JObject;
             Console.WriteLine(jObject);
@@ -214,8 +214,8 @@ namespace SlideTables
             if ((int)jObject[Resources3.StringTable.GetString2(117048)] > 0)
             {
                 JArray jArray = JArray.Parse(jObject[Resources3.StringTable.GetString2(117084)].ToString());
-                int num = (int)jObject[Resources3.StringTable.GetString2(117048)];
-                tableLayouts = new List<TableLayouts.TableLayoutInfo>(num);
+                int tableCount = (int)jObject[Resources3.StringTable.GetString2(117048)];
+                tableLayouts = new List<TableLayouts.TableLayoutInfo>(tableCount);
                 foreach (JToken item in jArray)
                 {
                     JObject jObject2 = JObject.Parse(item.ToString());
@@ -280,11 +280,11 @@ namespace SlideTables
             {
                 return false;
             }
-            byte[] array = File.ReadAllBytes(filePath);
+            byte[] fileBytes = File.ReadAllBytes(filePath);
             MethodInfo method = HandlerType.GetMethod(Resources3.StringTable.GetString2(117284));
             JObject jObject = method.Invoke(sdkInstance, new object[1]
             {
-        array
+        fileBytes
             }) as JObject;
             jObject[Resources3.StringTable.GetString2(117334)].ToString();
             return true;
@@ -295,18 +295,18 @@ namespace SlideTables
             {
                 return false;
             }
-            byte[] array = File.ReadAllBytes(filePath);
+            byte[] fileBytes = File.ReadAllBytes(filePath);
             MethodInfo method = HandlerType.GetMethod(Resources3.StringTable.GetString2(117354));
             JObject jObject = method.Invoke(sdkInstance, new object[1]
             {
-        array
+        fileBytes
             }) as JObject;
             // This file is read and parsed only for the side effect of throwing when it is missing
             // or malformed; its content is not used.
             string value = File.ReadAllText(Resources3.StringTable.GetString2(117402));
             JObject.Parse(value);
-            bool flag = ParseTableResult(jObject);
-            if (!flag)
+            bool imported = ParseTableResult(jObject);
+            if (!imported)
             {
                 return false;
             }
@@ -314,8 +314,8 @@ namespace SlideTables
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
             // The non-short-circuit & keeps inserting later tables after one fails, while the
             // result still turns false.
-            flag = tableLayouts.Aggregate(flag, (bool succeeded, TableLayouts.TableLayoutInfo layout) => succeeded & InsertTable(layout));
-            return flag;
+            imported = tableLayouts.Aggregate(imported, (bool succeeded, TableLayouts.TableLayoutInfo layout) => succeeded & InsertTable(layout));
+            return imported;
         }
         private bool InsertTable(TableLayouts.TableLayoutInfo layout, bool asTable = true)
         {
