@@ -22,9 +22,9 @@ namespace AccessibleTree
         {
             // The child count is read twice; if it changes between reads the array and the request
             // disagree in size.
-            Microsoft.Office.Core.IAccessible[] array = new Microsoft.Office.Core.IAccessible[parent.accChildCount];
-            NativeAccessibility.NativeMethods.AccessibleChildren(parent, 0, parent.accChildCount, array, out int _);
-            return array;
+            Microsoft.Office.Core.IAccessible[] children = new Microsoft.Office.Core.IAccessible[parent.accChildCount];
+            NativeAccessibility.NativeMethods.AccessibleChildren(parent, 0, parent.accChildCount, children, out int _);
+            return children;
         }
 
         public Microsoft.Office.Core.IAccessible GetDescendantByPath(Microsoft.Office.Core.IAccessible parent, int[] path)
@@ -34,12 +34,12 @@ namespace AccessibleTree
                 // Each path entry is a zero-based index into the current node's children; an index
                 // out of range throws.
                 Microsoft.Office.Core.IAccessible child = GetChildren(parent)[path[0]];
-                int[] array = new int[path.Length - 1];
+                int[] childPath = new int[path.Length - 1];
                 for (int i = 0; i < path.Length - 1; i++)
                 {
-                    array[i] = path[i + 1];
+                    childPath[i] = path[i + 1];
                 }
-                return GetDescendantByPath(child, array);
+                return GetDescendantByPath(child, childPath);
             }
             // An empty path returns the starting node itself.
             return parent;
@@ -47,8 +47,8 @@ namespace AccessibleTree
 
         public Microsoft.Office.Core.IAccessible FindChildByName(Microsoft.Office.Core.IAccessible parent, string name)
         {
-            Microsoft.Office.Core.IAccessible[] array = GetChildren(parent);
-            foreach (Microsoft.Office.Core.IAccessible child in array)
+            Microsoft.Office.Core.IAccessible[] children = GetChildren(parent);
+            foreach (Microsoft.Office.Core.IAccessible child in children)
             {
                 // Children that throw while being read are skipped so one failing element does not
                 // stop the search.
