@@ -32,7 +32,7 @@ namespace Rendering
 				// Five stops peak at 0.9 near the middle, so the bar shades toward ToolStripEnd
 				// mid-height and returns to ToolStripStart at both edges.
 				Blend blend = new Blend();
-				float[] array = new float[]
+				float[] positions = new float[]
 				{
 					0f,
 					0.3f,
@@ -40,7 +40,7 @@ namespace Rendering
 					0.8f,
 					1f
 				};
-				float[] array2 = new float[]
+				float[] factors = new float[]
 				{
 					0f,
 					0.5f,
@@ -48,8 +48,8 @@ namespace Rendering
 					0.5f,
 					0f
 				};
-				blend.Positions = array;
-				blend.Factors = array2;
+				blend.Positions = positions;
+				blend.Factors = factors;
 				// An angle of 90 runs the gradient top to bottom.
 				this.FillGradient(e.Graphics, e.AffectedBounds, this.colors.ToolStripStart(), this.colors.ToolStripEnd(), 90f, blend);
 				return;
@@ -79,7 +79,7 @@ namespace Rendering
                     e.Item.Pressed)
 				{
 					Blend blend = new Blend();
-					float[] array = new float[]
+					float[] positions = new float[]
 					{
 						0f,
 						0.3f,
@@ -87,7 +87,7 @@ namespace Rendering
 						0.8f,
 						1f
 					};
-					float[] array2 = new float[]
+					float[] factors = new float[]
 					{
 						0f,
 						0.5f,
@@ -95,8 +95,8 @@ namespace Rendering
 						0.5f,
 						0f
 					};
-					blend.Positions = array;
-					blend.Factors = array2;
+					blend.Positions = positions;
+					blend.Factors = factors;
 					// Item graphics are in item coordinates, so the fill starts at 0,0 and spans
 					// the item's size.
 					this.FillGradient(e.Graphics, new Rectangle(0, 0, e.Item.Size.Width, e.Item.Size.Height), this.colors.MenuItemStart(), this.colors.MenuItemEnd(), 90f, blend);
