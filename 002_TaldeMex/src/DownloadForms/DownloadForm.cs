@@ -133,18 +133,18 @@ namespace DownloadForms
 				{
 					if (System.IO.File.Exists(downloadInfo.StrLocalFile) && (string.IsNullOrEmpty(downloadInfo.StrMd5) || string.Compare(Hashing.FileHashHelper.GetFileMd5(downloadInfo.StrLocalFile), downloadInfo.StrMd5, System.StringComparison.OrdinalIgnoreCase) == 0))
 					{
-						int num = 3;
+						int retriesLeft = 3;
 						HRESULT hRESULT = HRESULT.S_FAILED;
 						do
 						{
 							tabControl.SelectTabByIndex(1);
-							hRESULT = DownloadDispatcher.ProcessDownloadRequest(!(num == 1), downloadInfo);
+							hRESULT = DownloadDispatcher.ProcessDownloadRequest(!(retriesLeft == 1), downloadInfo);
 							if (hRESULT == HRESULT.S_OK)
 							{
 								break;
 							}
 						}
-						while (num-- > 0);
+						while (retriesLeft-- > 0);
 						if (hRESULT == HRESULT.S_FAILED)
 						{
 							tabControl.SelectTabByIndex(2);
@@ -251,8 +251,8 @@ namespace DownloadForms
 			if (InvokeRequired)
 			{
 				GetTemplateTypeHandler method = new GetTemplateTypeHandler(GetTemplateType);
-				object obj = Invoke(method);
-				return obj.ToString();
+				object templateType = Invoke(method);
+				return templateType.ToString();
 			}
 			if (!PowerPointHelpers.IsWideSlide())
 			{
@@ -271,18 +271,18 @@ namespace DownloadForms
 			}
 			if (state == DownloadForm.DownloadState.ProcessFailed)
 			{
-				int num = 3;
+				int retriesLeft = 3;
 				HRESULT hRESULT = HRESULT.S_FAILED;
 				do
 				{
 					tabControl.SelectTabByIndex(1);
-					hRESULT = DownloadDispatcher.ProcessDownloadRequest(!(num == 1), downloadInfo);
+					hRESULT = DownloadDispatcher.ProcessDownloadRequest(!(retriesLeft == 1), downloadInfo);
 					if (hRESULT == HRESULT.S_OK)
 					{
 						break;
 					}
 				}
-				while (num-- > 0);
+				while (retriesLeft-- > 0);
 				if (hRESULT == HRESULT.S_FAILED)
 				{
 					tabControl.SelectTabByIndex(2);
