@@ -479,7 +479,7 @@ namespace HotKeys
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool ProcessWindowMessage(ref Message m)
         {
-            bool flag = false;
+            bool handled = false;
             // 786 is WM_HOTKEY. Its wParam carries the id passed to RegisterHotKey, and its lParam
             // packs the modifiers in the low word and the virtual key in the high word.
             if (m.Msg == 786)
@@ -487,7 +487,7 @@ namespace HotKeys
                 ModifierKeys2 modifiers = this.WindowProc(m.LParam);
                 Keys key1 = this.GetKeyFromLParam(m.LParam);
                 int wparam = m.WParam.ToInt32();
-                // This flag splits the handling into two steps. When it is false, the message is
+                // This handled splits the handling into two steps. When it is false, the message is
                 // looked up as a first chord by id. When it is true, the chord just pressed is
                 // matched as the second chord of the sequence started by currentMainHotKey.
                 if (!this.hotKeyOnce)
@@ -500,7 +500,7 @@ namespace HotKeys
                             // A nonzero Result together with a true return makes WndProc skip
                             // base.WndProc for this message.
                             m.Result = new IntPtr(1);
-                            flag = true;
+                            handled = true;
                         }
                     }
                     else
@@ -522,7 +522,7 @@ namespace HotKeys
                         if (key != null && this.HandleRunRibbonCommandHotKey(key, false))
                         {
                             m.Result = new IntPtr(1);
-                            flag = true;
+                            handled = true;
                         }
                     }
                     else
@@ -549,7 +549,7 @@ namespace HotKeys
                     this.ClearWPSHotKeys();
                 }
             }
-            return flag;
+            return handled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
