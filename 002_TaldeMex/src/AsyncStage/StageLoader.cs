@@ -327,17 +327,17 @@ namespace AsyncStage
                 Color background = Color.FromArgb(150, Color.GhostWhite);
                 Brush brush = new Pen(background).Brush;
                 g.FillRectangle(brush, this.ClientRectangle);
-                int num5, num6;
+                int ring, alpha;
                 Pen pen; Rectangle rect;
                 // Nine rings are drawn, each one inset by its index and shrunk by three times it.
                 // Alpha falls as 80 minus 8 times the index, so 72, 64 ... down to 8 for the
                 // innermost ring.
-                for (num5 = 1; num5 < 10; num5++)
+                for (ring = 1; ring < 10; ring++)
                 {
-                    num6 = 80 - (num5 * 8);
-                    pen = new Pen(Color.FromArgb(num6, color));
+                    alpha = 80 - (ring * 8);
+                    pen = new Pen(Color.FromArgb(alpha, color));
                     pen.Width = 4;
-                    rect = new Rectangle(num5, num5, width - (3 * num5), (height - (3 * num5) - subHeight));
+                    rect = new Rectangle(ring, ring, width - (3 * ring), (height - (3 * ring) - subHeight));
                     g.DrawPath(pen, CreateRoundedPath(rect, 20));
                 }
                 Rectangle rectangle2 = new Rectangle(0, 0, width - 2, (height - 2) - subHeight);
