@@ -79,20 +79,20 @@ namespace FileDownloadUi
             {
                 labelStatus.Text = StringTable.GetString2(0x25056);
                 Application.DoEvents();
-                // Every path is passed on, including those whose download failed; num counts only
-                // the files that actually exist.
+                // Every path is passed on, including those whose download failed; existingCount counts
+                // only the files that actually exist.
                 var list = LocalFilePaths.Values.ToList<string>();
-                var num = 0;
+                var existingCount = 0;
                 foreach (var path in list)
                 {
                     if (File.Exists(path))
                     {
-                        num++;
+                        existingCount++;
                     }
                 }
                 // No file arrived, so the form is closed and only the error text of the last
                 // completed download is shown.
-                if (num == 0)
+                if (existingCount == 0)
                 {
                     base.Dispose();
                     AnimationStore.CurrentAnimation.Application.Activate();
@@ -107,11 +107,11 @@ namespace FileDownloadUi
                     // both enumerating in the same insertion order so each resource id stays
                     // paired with its file.
                     SlideAnimator.GetInstance().InsertFiles(list, (downloadInfo.Type == StringTable.GetString2(0x11AE8)) ? 1 : 3, false, false, downloadInfo.backGround, downloadInfo.bSingleBorder, downloadInfo.tag, false, this.LocalFilePaths.Keys.ToList<string>(), false, true, false, false, this.Shapes, false);
-                    // Partial success: the message reports num succeeded and list.Count minus num
-                    // failed, for example 3 and 1 out of 4.
-                    if (num < list.Count)
+                    // Partial success: the message reports existingCount succeeded and list.Count minus
+                    // existingCount failed, for example 3 and 1 out of 4.
+                    if (existingCount < list.Count)
                     {
-                        MessageDisplay.Show2(string.Format(StringTable.GetString2(0x250A6), num, list.Count - num), null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.Error, "", false);
+                        MessageDisplay.Show2(string.Format(StringTable.GetString2(0x250A6), existingCount, list.Count - existingCount), null, StringTable.GetString2(0xDA5E), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(0x243FA), "", 400, false, StringTable.GetString2(0xDA6A), false, MessageDisplay.MessageIcon.Error, "", false);
                     }
                     else
                     {
