@@ -172,15 +172,15 @@ namespace PathLibraryDialogs
                 Dialogs3.MessageDisplay.Show2("Please select a path library.", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OkOnlyButton, true, true, "", "", -1, false, "", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
                 return;
             }
-            bool flag = false;
+            bool anyAdded = false;
             foreach (ListItems.TagListItem item in effectGallery.SelectedItems)
             {
                 var tag = item.Tag as MotionPathEditing.MotionPathEditor;
                 RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.ueThgJRyrah();
-                string text = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
+                string userPath = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
                 // The file name is the current tick count plus the item's position in the
                 // selection, so two paths saved in the same tick still get different names.
-                string text2 = DateTime.Now.Ticks.ToString() + effectGallery.SelectedItems.IndexOf(item).ToString() + ".cad";
+                string fileName = DateTime.Now.Ticks.ToString() + effectGallery.SelectedItems.IndexOf(item).ToString() + ".cad";
                 string effect = "";
                 // The effect-type suffix is added only when more than one path is selected; a
                 // single path gets no suffix.
@@ -196,7 +196,7 @@ namespace PathLibraryDialogs
                     {
                     }
                 }
-                string text3 = text + "\\Anim\\" + text2;
+                string imagePath = userPath + "\\Anim\\" + fileName;
                 // With several selections the preview is reloaded for each path before saving;
                 // with one, the path already shown by the selection handler is saved as is.
                 if (effectGallery.SelectedItems.Count > 1 && tag != null)
@@ -205,7 +205,7 @@ namespace PathLibraryDialogs
                 }
                 // The image has to be written before AddEntry so the entry never names a file that
                 // does not exist yet.
-                curvePreview.SaveHighlightedImage(text3);
+                curvePreview.SaveHighlightedImage(imagePath);
                 var selectedItem = (TextItems.TextItem)libraryComboBox.SelectedItem;
                 string strName = "";
                 // The slide text is never empty after the constructor sets it, so strName is
@@ -226,13 +226,13 @@ namespace PathLibraryDialogs
                 }
                 // The dialog result is OK if at least one entry returns S_OK, even when others
                 // fail.
-                SyvoMex.HRESULT hRESULT = PowerPointAnimation.AnimationConfig.GetInstance().AddEntry(selectedItem.StrValue, text2, tag.GetPathData(), strName);
+                SyvoMex.HRESULT hRESULT = PowerPointAnimation.AnimationConfig.GetInstance().AddEntry(selectedItem.StrValue, fileName, tag.GetPathData(), strName);
                 if (hRESULT == SyvoMex.HRESULT.S_OK)
                 {
-                    flag = true;
+                    anyAdded = true;
                 }
             }
-            if (flag)
+            if (anyAdded)
             {
                 DialogResult = DialogResult.OK;
             }
