@@ -38,12 +38,12 @@ namespace ImageCropping
         {
             if (b)
             {
-                float num = ((float) this.Selection.Width) / ((float) this.DisplayRect.Width);
+                float scale = ((float) this.Selection.Width) / ((float) this.DisplayRect.Width);
                 this.Selection = a;
-                this.DisplayRect.X = (this.Selection.X == 0) ? 0 : Convert.ToInt32((float) (((float) this.Selection.X) / num));
-                this.DisplayRect.Y = (this.Selection.Y == 0) ? 0 : Convert.ToInt32((float) (((float) this.Selection.Y) / num));
-                this.DisplayRect.Width = Convert.ToInt32((float) (((float) this.Selection.Width) / num));
-                this.DisplayRect.Height = Convert.ToInt32((float) (((float) this.Selection.Height) / num));
+                this.DisplayRect.X = (this.Selection.X == 0) ? 0 : Convert.ToInt32((float) (((float) this.Selection.X) / scale));
+                this.DisplayRect.Y = (this.Selection.Y == 0) ? 0 : Convert.ToInt32((float) (((float) this.Selection.Y) / scale));
+                this.DisplayRect.Width = Convert.ToInt32((float) (((float) this.Selection.Width) / scale));
+                this.DisplayRect.Height = Convert.ToInt32((float) (((float) this.Selection.Height) / scale));
             }
             // Handles go clockwise from top-left: TL, T, TR, R, BR, B, BL, L. HitTest relies on
             // these indices, so the order must not change.
