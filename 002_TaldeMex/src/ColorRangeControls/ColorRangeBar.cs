@@ -196,14 +196,14 @@ namespace ColorRangeControls
 			}
 			// Splits the gradient into count-1 steps and samples near the middle of each step.
 			// Example: width 102, count 5 gives a step of 25, so index 0 falls at X+12.
-			float num = (float)(this.gradientRect.Width - 2) / (float)(count - 1);
-			int num2 = (int)((float)this.gradientRect.X + num * (float)index + 0.5f * num);
+			float step = (float)(this.gradientRect.Width - 2) / (float)(count - 1);
+			int x = (int)((float)this.gradientRect.X + step * (float)index + 0.5f * step);
 			// Clamps points that land past the right edge back inside the gradient.
-			if (num2 > this.gradientRect.Width + this.gradientRect.Left - 1)
+			if (x > this.gradientRect.Width + this.gradientRect.Left - 1)
 			{
-				num2 = this.gradientRect.Width + this.gradientRect.Left - 2;
+				x = this.gradientRect.Width + this.gradientRect.Left - 2;
 			}
-			return bitmap.GetPixel(num2, this.gradientRect.Height / 2);
+			return bitmap.GetPixel(x, this.gradientRect.Height / 2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
