@@ -122,8 +122,8 @@ namespace HelpViewer
 			string text = this.browser.GetDocumentTitle();
 			// Disables the home button while the document title contains the same string as the
 			// window caption; otherwise it is enabled.
-			bool flag = !string.IsNullOrEmpty(text) && text.IndexOf(StringTable.GetString2(236036)) >= 0;
-			if (flag)
+			bool titleHasCaption = !string.IsNullOrEmpty(text) && text.IndexOf(StringTable.GetString2(236036)) >= 0;
+			if (titleHasCaption)
 			{
 				this.ClearButtons();
 				this.SetButtonVisible(ButtonKind.Help, false);
