@@ -41,15 +41,15 @@ namespace TextEncoding
         {
             // Converts each character to its UTF-16 code unit and formats the two bytes high byte
             // first, so the output reads big-endian even though Encoding.Unicode is little-endian.
-            char[] array = a.ToCharArray();
-            byte[] array2;
+            char[] chars = a.ToCharArray();
+            byte[] bytes;
             StringBuilder stringBuilder = new StringBuilder();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < chars.Length; i++)
             {
-                array2 = new byte[] { (byte)array[i], (byte)(array[i] >> 8) };
+                bytes = new byte[] { (byte)chars[i], (byte)(chars[i] >> 8) };
                 // Indexes [1] and [0] assume exactly two bytes per char; a surrogate pair is split
                 // into two chars and each half is formatted separately.
-                stringBuilder.Append(string.Format(Resources3.StringTable.GetString2(126412), array2[1], array2[0]));
+                stringBuilder.Append(string.Format(Resources3.StringTable.GetString2(126412), bytes[1], bytes[0]));
             }
             return stringBuilder.ToString();
         }
