@@ -101,24 +101,24 @@ namespace SlideGallery.Controls
             {
                 // Running top offset for the next panel, starting at a 9-pixel top margin scaled
                 // for DPI.
-                int num = GeometryHelper.ScaleIntToDpi(9);
-                int num5 = GeometryHelper.ScaleIntToDpi(0xfc);
-                int num2 = GeometryHelper.ScaleIntToDpi(8);
-                int num3 = GeometryHelper.ScaleIntToDpi(9);
-                int num4 = 0;
+                int top = GeometryHelper.ScaleIntToDpi(9);
+                int width = GeometryHelper.ScaleIntToDpi(0xfc);
+                int gap = GeometryHelper.ScaleIntToDpi(8);
+                int left = GeometryHelper.ScaleIntToDpi(9);
+                int index = 0;
                 foreach (SlideAnimator.ShapeEntry item in quickList)
                 {
                     // The index decides which cached panel is reused, so panel n always shows the
                     // n-th entry of quickList.
-                    ShapeItemPanel panel = this.GetOrCreatePanel(num4);
-                    this.BindPanel(panel, item, num4);
-                    this.PlacePanel(panel, ref num, num2, num3);
-                    num4++;
+                    ShapeItemPanel panel = this.GetOrCreatePanel(index);
+                    this.BindPanel(panel, item, index);
+                    this.PlacePanel(panel, ref top, gap, left);
+                    index++;
                 }
-                // num has already moved past the last panel plus one gap of num2; subtracting num2
+                // top has already moved past the last panel plus one gap; subtracting gap
                 // and adding a 9-pixel bottom margin gives a height that matches the 9-pixel top
                 // margin.
-                this.Size = new Size(num5, (num - num2) + GeometryHelper.ScaleIntToDpi(9));
+                this.Size = new Size(width, (top - gap) + GeometryHelper.ScaleIntToDpi(9));
                 this.HostContent.DropDown.Items.RecalculateSize();
                 this.HostContent.DropDown.LayoutChildren();
             }
@@ -148,12 +148,12 @@ namespace SlideGallery.Controls
             this.isBinding = false;
         }
 
-        private void PlacePanel(ShapeItemPanel panel, ref int num, int num2, int num3)
+        private void PlacePanel(ShapeItemPanel panel, ref int top, int gap, int left)
         {
-            panel.Top = num;
-            panel.Left = num3;
-            num += panel.Height;
-            num += num2;
+            panel.Top = top;
+            panel.Left = left;
+            top += panel.Height;
+            top += gap;
             this.Controls.Add(panel);
         }
 
