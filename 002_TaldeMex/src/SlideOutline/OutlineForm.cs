@@ -277,9 +277,9 @@ namespace SlideOutline
 			// Only the last three slide nodes are indexed: the loop walks back from the end and
 			// stops after three or at index zero. With five slides it visits indices 4, 3 and 2;
 			// with two slides it visits 1 and 0.
-			for (int num = nodes.Count - 1; num > nodes.Count - 4 && num >= 0; num--)
+			for (int index = nodes.Count - 1; index > nodes.Count - 4 && index >= 0; index--)
 			{
-				OutlineNode slideNode = nodes.ElementAt(num);
+				OutlineNode slideNode = nodes.ElementAt(index);
 				if (slideNode.children.Count <= 0)
 				{
 					continue;
@@ -568,18 +568,18 @@ namespace SlideOutline
 					}
 				}
 				int val5 = (val3.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val3.Background.Fill.ForeColor);
-				int num = -1;
+				int textColor = -1;
 				// The colour is taken from the last shape with editable text, because the loop
-				// does not break. If no such shape exists, num stays at -1 and the method returns
+				// does not break. If no such shape exists, textColor stays at -1 and the method returns
 				// without changes.
 				foreach (Shape val6 in val2.Shapes)
 				{
 					if (ShapeArranger.GetInstance().HasEditableText(val6))
 					{
-						num = PowerPointHelpers.ResolveCoreColorRgb(val6.TextFrame2.TextRange.Font.Fill.ForeColor);
+						textColor = PowerPointHelpers.ResolveCoreColorRgb(val6.TextFrame2.TextRange.Font.Fill.ForeColor);
 					}
 				}
-				if (num == -1)
+				if (textColor == -1)
 				{
 					return;
 				}
@@ -598,30 +598,30 @@ namespace SlideOutline
 					val4.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
 					// The new layout's background is set to the sampled text colour.
 					val4.Background.Fill.Solid();
-					val4.Background.Fill.ForeColor.RGB = num;
+					val4.Background.Fill.ForeColor.RGB = textColor;
 				}
 				int val8 = (val4.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val4.Background.Fill.ForeColor);
-				int num2 = 0;
+				int altTextColor = 0;
 				// Only when the alternative layout's background equals the text colour does the
-				// copy's text take the original background colour. Otherwise num2 stays at 0.
-				if (val8 == num)
+				// copy's text take the original background colour. Otherwise altTextColor stays at 0.
+				if (val8 == textColor)
 				{
-					num2 = val5;
+					altTextColor = val5;
 				}
-				int num3 = 2;
-				// num3 runs 1 and then 0, so the first duplicate uses val4 and num2 and the second
-				// uses val3 and num. Each duplicate is made from the previous one, so the copies
+				int copiesLeft = 2;
+				// copiesLeft runs 1 and then 0, so the first duplicate uses val4 and altTextColor and the second
+				// uses val3 and textColor. Each duplicate is made from the previous one, so the copies
 				// come out in order after the source.
-				while (num3-- > 0)
+				while (copiesLeft-- > 0)
 				{
 					Slide val9 = val2.Duplicate()[1];
-					val9.CustomLayout = ((num3 == 1) ? val4 : val3);
+					val9.CustomLayout = ((copiesLeft == 1) ? val4 : val3);
 					foreach (Shape val10 in val9.Shapes)
 					{
 						if (ShapeArranger.GetInstance().HasEditableText(val10))
 						{
 							val10.TextFrame2.TextRange.Font.Fill.Solid();
-							val10.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((num3 == 1) ? num2 : num);
+							val10.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((copiesLeft == 1) ? altTextColor : textColor);
 							// Only the first shape with editable text on each copy is recoloured.
 							break;
 						}
