@@ -17,9 +17,9 @@ namespace ShapeRotation
 					// The slider works in tenths of a degree (0..3600), so the angle is rounded to
 					// one decimal and multiplied by 10. Example: 45.25 gives 45.3 in the box and
 					// 453 on the slider. Only the first selected shape sets the displayed angle.
-					double num = Math.Round((double)PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange()[1].Rotation, 1, MidpointRounding.AwayFromZero);
-					angleInput.Text = num.ToString(Resources3.StringTable.GetString2(115906));
-					angleSlider.Value = Convert.ToInt32(num * 10.0);
+					double rotation = Math.Round((double)PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange()[1].Rotation, 1, MidpointRounding.AwayFromZero);
+					angleInput.Text = rotation.ToString(Resources3.StringTable.GetString2(115906));
+					angleSlider.Value = Convert.ToInt32(rotation * 10.0);
 				}
 				ControlRegistry.ControlCache.GetInstance().RegisterControl(this, ControlRegistry.ControlCache.ControlKey2.Rotation);
 			}
@@ -127,17 +127,17 @@ namespace ShapeRotation
 										text = shape2.TextFrame.TextRange.Text;
 									}
 									// Half the diagonal of the shape's bounding box. A square of
-									// side 2*num centred on the shape covers the shape at any
+									// side 2*halfDiagonal centred on the shape covers the shape at any
 									// rotation, so the intersect step below keeps its whole
-									// outline. Example: 300 x 400 gives num = 250 and a 500 x 500
+									// outline. Example: 300 x 400 gives halfDiagonal = 250 and a 500 x 500
 									// square.
-									double num = Math.Sqrt(Math.Pow((double)shape2.Width, 2.0) + Math.Pow((double)shape2.Height, 2.0)) / 2.0;
+									double halfDiagonal = Math.Sqrt(Math.Pow((double)shape2.Width, 2.0) + Math.Pow((double)shape2.Height, 2.0)) / 2.0;
 									PointF pointF = new PointF((float)(shape2.Left + shape2.Width / 2.0), (float)(shape2.Top + shape2.Height / 2.0));
-									Microsoft.Office.Interop.PowerPoint.FreeformBuilder freeformBuilder = shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - num), (float)(pointF.Y - num));
-									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X + num), (float)(pointF.Y - num), 0f, 0f, 0f, 0f);
-									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X + num), (float)(pointF.Y + num), 0f, 0f, 0f, 0f);
-									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - num), (float)(pointF.Y + num), 0f, 0f, 0f, 0f);
-									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - num), (float)(pointF.Y - num), 0f, 0f, 0f, 0f);
+									Microsoft.Office.Interop.PowerPoint.FreeformBuilder freeformBuilder = shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - halfDiagonal), (float)(pointF.Y - halfDiagonal));
+									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X + halfDiagonal), (float)(pointF.Y - halfDiagonal), 0f, 0f, 0f, 0f);
+									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X + halfDiagonal), (float)(pointF.Y + halfDiagonal), 0f, 0f, 0f, 0f);
+									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - halfDiagonal), (float)(pointF.Y + halfDiagonal), 0f, 0f, 0f, 0f);
+									freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)(pointF.X - halfDiagonal), (float)(pointF.Y - halfDiagonal), 0f, 0f, 0f, 0f);
 									Microsoft.Office.Interop.PowerPoint.Shape shape3 = freeformBuilder.ConvertToShape();
 									shape3.Rotation = rotation;
 									// PickUp and Apply copy the original's formatting onto the new
@@ -218,9 +218,9 @@ namespace ShapeRotation
 				Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 				if (PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange().Count > 0)
 				{
-					double num = Math.Round((double)PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange()[1].Rotation, 1, MidpointRounding.AwayFromZero);
-					angleInput.Text = num.ToString(Resources3.StringTable.GetString2(115906));
-					angleSlider.Value = Convert.ToInt32(num * 10.0);
+					double rotation = Math.Round((double)PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange()[1].Rotation, 1, MidpointRounding.AwayFromZero);
+					angleInput.Text = rotation.ToString(Resources3.StringTable.GetString2(115906));
+					angleSlider.Value = Convert.ToInt32(rotation * 10.0);
 				}
 			}
 			catch
