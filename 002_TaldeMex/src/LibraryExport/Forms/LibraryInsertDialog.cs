@@ -43,8 +43,7 @@ namespace LibraryExport.Forms
 		{
 			// Searches every subdirectory; the extension check below filters the results further.
 			string[] found = System.IO.Directory.GetFiles(folder, Resources3.StringTable.GetString2(64558), System.IO.SearchOption.AllDirectories);
-			string[] array = found;
-			foreach (string file in array)
+			foreach (string file in found)
 			{
 				if (PowerPointTools2.PowerPointHelpers.HasSupportedExtension(file))
 				{
@@ -66,8 +65,7 @@ namespace LibraryExport.Forms
 				}
 				SyvoMex.PathHelper.DirectoryCreate(target);
 				string[] entries = System.IO.Directory.GetFileSystemEntries(source);
-				string[] array = entries;
-				foreach (string text in array)
+				foreach (string text in entries)
 				{
 					if (System.IO.Directory.Exists(text))
 					{
@@ -198,14 +196,14 @@ namespace LibraryExport.Forms
 								// with cacheDirectory, as paths built by CopyDirectory do. For
 								// example, with a cache of "C:\lib" and an item "C:\lib\x\a.pptx",
 								// the result is "x\a.pptx".
-								string text2 = item.Substring(cacheDirectory.Length + 1, item.Length - cacheDirectory.Length - 1);
+								string relativePath = item.Substring(cacheDirectory.Length + 1, item.Length - cacheDirectory.Length - 1);
 								// If the relative part comes out empty, the bare file name is used
 								// instead.
-								if (text2.Length == 0)
+								if (relativePath.Length == 0)
 								{
-									text2 = System.IO.Path.GetFileName(item);
+									relativePath = System.IO.Path.GetFileName(item);
 								}
-								cacheSettings.AddEntry(System.IO.Path.GetFileNameWithoutExtension(item), c, text2, true);
+								cacheSettings.AddEntry(System.IO.Path.GetFileNameWithoutExtension(item), c, relativePath, true);
 							}
 							else
 							{
@@ -219,8 +217,8 @@ namespace LibraryExport.Forms
 					{
 						// In files mode the path box holds the chosen file paths joined by '|'.
 						// BrowseFilesButton_Click builds that joined string.
-						string[] array = i.Split('|');
-						foreach (string text in array)
+						string[] paths = i.Split('|');
+						foreach (string text in paths)
 						{
 							if (copyToLibraryCheckBox.Checked)
 							{
@@ -301,25 +299,25 @@ namespace LibraryExport.Forms
 				{
 					text = LibraryUi.LibraryPanel.LibTitles[SyvoMex.LibType.Lib_ShapeStyleLib];
 				}
-				int num = cacheSettings.GetGroupCount();
+				int groupCount = cacheSettings.GetGroupCount();
 				cacheSettings.GetShapeCount();
-				int num2 = 0;
-				for (int i = 0; i < num; i++)
+				int selectedIndex = 0;
+				for (int i = 0; i < groupCount; i++)
 				{
 					RecordModels.RecordItem group = cacheSettings.GetGroupAt(i);
 					// The last matching group wins. If nothing matches, index 0 stays selected;
 					// with no groups, nothing is selected.
 					if (preferredGroupName != null && preferredGroupName == group.Value || preferredGroupName == null && group.Value == text)
 					{
-						num2 = i;
+						selectedIndex = i;
 					}
 					groupComboBox.Items.Add(new TextItems.TextItem(group.Value, group.Value));
 				}
 				groupComboBox.DisplayMember = Resources3.StringTable.GetString2(141900);
 				groupComboBox.ValueMember = Resources3.StringTable.GetString2(182968);
-				if (num > 0)
+				if (groupCount > 0)
 				{
-					groupComboBox.SelectedIndex = num2;
+					groupComboBox.SelectedIndex = selectedIndex;
 				}
 			}
 		}
