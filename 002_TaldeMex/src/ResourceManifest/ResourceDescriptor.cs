@@ -76,41 +76,41 @@ namespace ResourceManifest
                 {
                     // A JSON null value makes ToString on its entry throw NullReferenceException,
                     // which the catch below handles as a failure.
-                    var obj = JsonConvert.DeserializeObject<Dictionary<string, object>>(jsonString);
-                    if (obj.ContainsKey(Resources3.StringTable.GetString2(75942)))
+                    var fields = JsonConvert.DeserializeObject<Dictionary<string, object>>(jsonString);
+                    if (fields.ContainsKey(Resources3.StringTable.GetString2(75942)))
                     {
-                        resourceItem.ResourceId = obj[Resources3.StringTable.GetString2(75942)].ToString();
+                        resourceItem.ResourceId = fields[Resources3.StringTable.GetString2(75942)].ToString();
                     }
-                    if (obj.ContainsKey(Resources3.StringTable.GetString2(131676)))
+                    if (fields.ContainsKey(Resources3.StringTable.GetString2(131676)))
                     {
-                        resourceItem.SetPath(obj[Resources3.StringTable.GetString2(131676)].ToString());
+                        resourceItem.SetPath(fields[Resources3.StringTable.GetString2(131676)].ToString());
                     }
-                    if (obj.ContainsKey(Resources3.StringTable.GetString2(131886)))
+                    if (fields.ContainsKey(Resources3.StringTable.GetString2(131886)))
                     {
-                        resourceItem.SetHash(obj[Resources3.StringTable.GetString2(131886)].ToString());
+                        resourceItem.SetHash(fields[Resources3.StringTable.GetString2(131886)].ToString());
                     }
-                    if (obj.ContainsKey(Resources3.StringTable.GetString2(73062)))
+                    if (fields.ContainsKey(Resources3.StringTable.GetString2(73062)))
                     {
-                        resourceItem.MD5 = obj[Resources3.StringTable.GetString2(73062)].ToString();
+                        resourceItem.MD5 = fields[Resources3.StringTable.GetString2(73062)].ToString();
                     }
                     // In backup mode a fallback field replaces the primary value only when it is
                     // present and non-empty, so an empty fallback keeps the primary value.
                     if (backupResourceMd5)
                     {
-                        if (obj.ContainsKey(Resources3.StringTable.GetString2(149064))
-                            && !string.IsNullOrEmpty(obj[Resources3.StringTable.GetString2(149064)].ToString()))
+                        if (fields.ContainsKey(Resources3.StringTable.GetString2(149064))
+                            && !string.IsNullOrEmpty(fields[Resources3.StringTable.GetString2(149064)].ToString()))
                         {
-                            resourceItem.SetPath(obj[Resources3.StringTable.GetString2(149064)].ToString());
+                            resourceItem.SetPath(fields[Resources3.StringTable.GetString2(149064)].ToString());
                         }
-                        if (obj.ContainsKey(Resources3.StringTable.GetString2(148090))
-                             && !string.IsNullOrEmpty(obj[Resources3.StringTable.GetString2(148090)].ToString()))
+                        if (fields.ContainsKey(Resources3.StringTable.GetString2(148090))
+                             && !string.IsNullOrEmpty(fields[Resources3.StringTable.GetString2(148090)].ToString()))
                         {
-                            resourceItem.SetHash(obj[Resources3.StringTable.GetString2(148090)].ToString());
+                            resourceItem.SetHash(fields[Resources3.StringTable.GetString2(148090)].ToString());
                         }
-                        if (obj.ContainsKey(Resources3.StringTable.GetString2(149088)) && 
-                            !string.IsNullOrEmpty(obj[Resources3.StringTable.GetString2(149088)].ToString()))
+                        if (fields.ContainsKey(Resources3.StringTable.GetString2(149088)) && 
+                            !string.IsNullOrEmpty(fields[Resources3.StringTable.GetString2(149088)].ToString()))
                         {
-                            resourceItem.MD5 = obj[Resources3.StringTable.GetString2(149088)].ToString();
+                            resourceItem.MD5 = fields[Resources3.StringTable.GetString2(149088)].ToString();
                         }
                     }
                 }
