@@ -221,37 +221,37 @@ namespace WordCloudRequests
 			{
 				return;
 			}
-			string[] array = a.Split(new char[] { ',' });
-			if (array.Length != 16)
+			string[] parts = a.Split(new char[] { ',' });
+			if (parts.Length != 16)
 			{
 				return;
 			}
-			bool.TryParse(array[0], out this.Enabled);
-			this.Title = array[1];
-			this.Subtitle = array[2];
-			int.TryParse(array[3], out this.RepeatCount);
-			float.TryParse(array[4], out this.Opacity);
-			int.TryParse(array[5], out this.Spacing);
-			this.FontName = array[6];
-			this.Tag = array[7];
-			int.TryParse(array[8], out this.FontSize);
-			int.TryParse(array[9], out this.bufferSize);
-			int.TryParse(array[10], out this.ShapeType);
-			int.TryParse(array[11], out this.Width);
-			int.TryParse(array[12], out this.Height);
-			float.TryParse(array[13], out this.Scale);
+			bool.TryParse(parts[0], out this.Enabled);
+			this.Title = parts[1];
+			this.Subtitle = parts[2];
+			int.TryParse(parts[3], out this.RepeatCount);
+			float.TryParse(parts[4], out this.Opacity);
+			int.TryParse(parts[5], out this.Spacing);
+			this.FontName = parts[6];
+			this.Tag = parts[7];
+			int.TryParse(parts[8], out this.FontSize);
+			int.TryParse(parts[9], out this.bufferSize);
+			int.TryParse(parts[10], out this.ShapeType);
+			int.TryParse(parts[11], out this.Width);
+			int.TryParse(parts[12], out this.Height);
+			float.TryParse(parts[13], out this.Scale);
 			this.BorderColor = Color.Empty;
-			if (!string.IsNullOrEmpty(array[14]))
+			if (!string.IsNullOrEmpty(parts[14]))
 			{
 				try
 				{
-					this.BorderColor = ColorTranslator.FromHtml(array[14]);
+					this.BorderColor = ColorTranslator.FromHtml(parts[14]);
 				}
 				catch
 				{
 				}
 			}
-			this.ParseColors(array[15]);
+			this.ParseColors(parts[15]);
 		}
 
 		/// <summary>
