@@ -6,7 +6,7 @@ namespace Imaging {
 internal class BitmapTracer : System.IDisposable {
     private bool[,] charArray;
     private System.Collections.ArrayList cList;
-    private int jobUnit9;
+    private int threshold;
     private int orient;
     private System.Drawing.Color traceColor;
     private System.Drawing.Color gridColor;
@@ -42,7 +42,7 @@ internal class BitmapTracer : System.IDisposable {
     public BitmapTracer(string filePath, bool isCreateVid = false)
     {
 
-        jobUnit9 = 220;
+        threshold = 220;
         orient = 1;
         traceColor = System.Drawing.Color.White;
         gridColor = System.Drawing.Color.LightGray;
@@ -81,10 +81,10 @@ internal class BitmapTracer : System.IDisposable {
         }catch { }
     }
 
-    public BitmapTracer(Microsoft.Office.Interop.PowerPoint.Shape obj, bool isCreateVid = false)
+    public BitmapTracer(Microsoft.Office.Interop.PowerPoint.Shape shape, bool isCreateVid = false)
     {
 
-        jobUnit9 = 220;
+        threshold = 220;
         orient = 1;
         traceColor = System.Drawing.Color.White;
         gridColor = System.Drawing.Color.LightGray;
@@ -99,8 +99,8 @@ internal class BitmapTracer : System.IDisposable {
             
             // Both exports must finish before the bitmaps are loaded. The flag chooses how each
             // copy is exported.
-            PowerPointClipboard.PowerPointHelper2.ExportShape(obj, tempPath2, false, 0, 0);
-            PowerPointClipboard.PowerPointHelper2.ExportShape(obj, tempPath3, true, 0, 0);
+            PowerPointClipboard.PowerPointHelper2.ExportShape(shape, tempPath2, false, 0, 0);
+            PowerPointClipboard.PowerPointHelper2.ExportShape(shape, tempPath3, true, 0, 0);
             copyImg = new System.Drawing.Bitmap(tempPath2);
             oImg = new System.Drawing.Bitmap(tempPath3);
             convertFillColor(ref copyImg, false);
@@ -124,7 +124,7 @@ internal class BitmapTracer : System.IDisposable {
             }
             // Pictures and picture or texture fills are traced from the white-background copy.
             // Other shapes are traced from the transparent copy.
-            if ((obj.Type == Microsoft.Office.Core.MsoShapeType.msoPicture) || (obj.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture) || ((obj.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue) && ((obj.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture) || (obj.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured))))
+            if ((shape.Type == Microsoft.Office.Core.MsoShapeType.msoPicture) || (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture) || ((shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue) && ((shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture) || (shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured))))
             {
                 orient = 1;
             }
@@ -187,28 +187,28 @@ internal class BitmapTracer : System.IDisposable {
         // The contour list is rebuilt on every run, so repeated saves do not pile up outlines.
         cList = new System.Collections.ArrayList();
 
-        bool flag = false;
+        bool traced = false;
 
         // Only one branch runs. If the bitmap it needs is null, nothing is traced and resultImg is
         // not set.
         if ((orient == 0) && (oImg != null))
         {
             charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceAlpha(oImg, 0xff, 10, true, isCreateVideo);
-            flag = true;
+            traced = true;
         }
         else if ((orient == 1) && (copyImg != null))
         {
-            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceThreshold(copyImg, jobUnit9, true, isCreateVideo);
-            flag = true;
+            charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceThreshold(copyImg, threshold, true, isCreateVideo);
+            traced = true;
         }
         else if (copyImg != null)
         {
             charArray = x2GcE1lURXsA9khqpLy.BitmapTracer.TraceColor(copyImg,
                 traceColor, gridSize + 1, true, isCreateVideo);
-            flag = true;
+            traced = true;
         }
 
-        if (flag == true)
+        if (traced == true)
         {
             // Fills cList with contour groups taken from the black-and-white grid.
             x2GcE1lURXsA9khqpLy.BitmapTracer.CollectRegions(charArray, cList);
@@ -267,22 +267,22 @@ internal class BitmapTracer : System.IDisposable {
                         gp2 = new System.Drawing.Drawing2D.GraphicsPath();
                         gp3 = gp2;
                     }
-                    x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[] array = (x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[])ac[j];
+                    x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[] segments = (x2GcE1lURXsA9khqpLy.BitmapTracer.PathSegment[])ac[j];
                     // A scale of 1 keeps the trace coordinates at the bitmap's own pixel size.
                     float p = 1f;
-                    for (int z = 0; z < array.Length; z++)
+                    for (int z = 0; z < segments.Length; z++)
                     {
-                        if (array[z].Kind == x2GcE1lURXsA9khqpLy.BitmapTracer.PathNodeKind.BEZIER)
+                        if (segments[z].Kind == x2GcE1lURXsA9khqpLy.BitmapTracer.PathNodeKind.BEZIER)
                         {
-                            gp3.AddBezier((float)array[z].StartPoint.X * p, (float)array[z].StartPoint.Y * p,
-                                            (float)array[z].ControlPoint1.X * p, (float)array[z].ControlPoint1.Y * p,
-                                            (float)array[z].ControlPoint2.X * p, (float)array[z].ControlPoint2.Y * p,
-                                            (float)array[z].EndPoint.X * p, (float)array[z].EndPoint.Y * p);
+                            gp3.AddBezier((float)segments[z].StartPoint.X * p, (float)segments[z].StartPoint.Y * p,
+                                            (float)segments[z].ControlPoint1.X * p, (float)segments[z].ControlPoint1.Y * p,
+                                            (float)segments[z].ControlPoint2.X * p, (float)segments[z].ControlPoint2.Y * p,
+                                            (float)segments[z].EndPoint.X * p, (float)segments[z].EndPoint.Y * p);
                         }
                         else
                         {
-                            gp3.AddLine((float)array[z].StartPoint.X * p, (float)array[z].StartPoint.Y * p,
-                                            (float)array[z].EndPoint.X * p, (float)array[z].EndPoint.Y * p);
+                            gp3.AddLine((float)segments[z].StartPoint.X * p, (float)segments[z].StartPoint.Y * p,
+                                            (float)segments[z].EndPoint.X * p, (float)segments[z].EndPoint.Y * p);
                         }
                     }
 
