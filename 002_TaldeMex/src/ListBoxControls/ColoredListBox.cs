@@ -133,8 +133,8 @@ namespace ListBoxControls
         {
             Point point = Cursor.Position;
             point = base.PointToClient(point);
-            int num = base.IndexFromPoint(point);
-            if (num == -1)
+            int index = base.IndexFromPoint(point);
+            if (index == -1)
             {
                 this.toolTip.Hide(this);
                 this.hoverTracking = false;
@@ -143,13 +143,13 @@ namespace ListBoxControls
             }
             else if (!this.hoverTracking)
             {
-                this.hoverIndex = num;
+                this.hoverIndex = index;
                 this.hoverTracking = true;
                 this.hoverTimer.Start();
             }
-            else if (num != this.hoverIndex)
+            else if (index != this.hoverIndex)
             {
-                this.hoverIndex = num;
+                this.hoverIndex = index;
                 // Stop then Start restarts the full hover delay for the new row instead of
                 // continuing the old countdown.
                 this.hoverTimer.Stop();
@@ -168,7 +168,7 @@ namespace ListBoxControls
 
         private void HandleMouseDown(object a, MouseEventArgs b)
         {
-            bool flag = false;
+            bool selectionChanged = false;
             if (base.Items.Count > 0)
             {
                 for (int i = 0; i < base.Items.Count; i++)
@@ -183,7 +183,7 @@ namespace ListBoxControls
                             base.SelectedIndex = i;
                             base.SelectedIndices.Clear();
                             base.SelectedIndices.Add(i);
-                            flag = true;
+                            selectionChanged = true;
                             break;
                         }
                         // In MultiExtended mode the click only adds to the selection when Control
@@ -193,13 +193,13 @@ namespace ListBoxControls
                         {
                             base.SelectedIndices.Add(i);
                             base.SelectedIndex = i;
-                            flag = true;
+                            selectionChanged = true;
                             break;
                         }
                         break;
                     }
                 }
-                if (flag)
+                if (selectionChanged)
                 {
                     base.Refresh();
                 }
@@ -258,17 +258,17 @@ namespace ListBoxControls
                     }
                     if (!this.skipItemHeightMeasure)
                     {
-                        float num;
+                        float tallest;
                         SizeF ef;
-                        num = -1f;
+                        tallest = -1f;
                         ef = a.Graphics.MeasureString(s, this.Font);
-                        if (ef.Height > num)
+                        if (ef.Height > tallest)
                         {
-                            num = ef.Height;
+                            tallest = ef.Height;
                         }
                         // ItemHeight only grows to fit the tallest measured text and never shrinks
                         // back.
-                        base.ItemHeight = (((int) num) > base.ItemHeight) ? ((int) num) : base.ItemHeight;
+                        base.ItemHeight = (((int) tallest) > base.ItemHeight) ? ((int) tallest) : base.ItemHeight;
                     }
                     Rectangle bounds = a.Bounds;
                     Rectangle rect = new Rectangle(0, 0, bounds.Width, bounds.Height);
@@ -281,7 +281,7 @@ namespace ListBoxControls
                     format.Trimming = StringTrimming.EllipsisWord;
                     format.FormatFlags = StringFormatFlags.NoClip | StringFormatFlags.NoWrap;
                     graphics.FillRectangle(new SolidBrush(a.BackColor), rect);
-                    int num2 = 0;
+                    int iconWidth = 0;
                     if (this.showNewIcon && this.complexItems)
                     {
                         item = (ValueItem) base.Items[a.Index];
@@ -292,15 +292,15 @@ namespace ListBoxControls
                             {
                                 // The icon slot is square: one row height wide plus a 2-pixel gap,
                                 // so a 20-pixel row shifts the text 22 pixels right.
-                                num2 += rect.Height + 2;
+                                iconWidth += rect.Height + 2;
                                 image = eventArgs.Icon;
                             }
                         }
                     }
-                    if (num2 != 0)
+                    if (iconWidth != 0)
                     {
-                        rect.X += num2;
-                        rect.Width -= num2;
+                        rect.X += iconWidth;
+                        rect.Width -= iconWidth;
                     }
                     Rectangle layoutRectangle = new Rectangle(rect.X + this.textOffset.Width, rect.Y + this.textOffset.Height, rect.Width, rect.Height);
                     GeometryHelper.TruncateTextToFit(layoutRectangle.Width, ref s, a.Font, graphics);
@@ -315,14 +315,14 @@ namespace ListBoxControls
                         graphics.FillRectangle(new SolidBrush(this.ItemBackFill), rect);
                         graphics.DrawString(s, a.Font, new SolidBrush(this.itemTextColor), layoutRectangle, format);
                     }
-                    if ((num2 != 0) && (image != null))
+                    if ((iconWidth != 0) && (image != null))
                     {
                         // The icon area is repainted with the item background after the row fill,
                         // so a selected row keeps the normal background behind its icon.
-                        graphics.FillRectangle(new SolidBrush(this.ItemBackFill), new Rectangle(rect.X - num2, rect.Y, rect.Height + 2, rect.Height - 1));
+                        graphics.FillRectangle(new SolidBrush(this.ItemBackFill), new Rectangle(rect.X - iconWidth, rect.Y, rect.Height + 2, rect.Height - 1));
                         // IconOffset both indents the icon and shrinks its size; with a 20-pixel
                         // row and offset 2 the icon is 18x18 placed 2 pixels in.
-                        graphics.DrawImage(image, new Rectangle((rect.X - num2) + this.iconOffset, rect.Y + 1, rect.Height - this.iconOffset, rect.Height - this.iconOffset));
+                        graphics.DrawImage(image, new Rectangle((rect.X - iconWidth) + this.iconOffset, rect.Y + 1, rect.Height - this.iconOffset, rect.Height - this.iconOffset));
                     }
                     // Unselected rows get a border in their own back colour, which makes it
                     // invisible.
@@ -434,9 +434,9 @@ namespace ListBoxControls
         {
             if ((((base.Items.Count > a) && (a >= 0)) && (base.Items.Count > b)) && (b >= 0))
             {
-                object obj2 = base.Items[a];
+                object first = base.Items[a];
                 base.Items[a] = base.Items[b];
-                base.Items[b] = obj2;
+                base.Items[b] = first;
             }
         }
 
