@@ -73,20 +73,20 @@ namespace ThumbnailCache
 								text = SlideAnimation.SlideAnimator.CombinePath(ProfileDirectory, text);
 								if (File.Exists(text))
 								{
-									String text2 = xmlElement2.HasAttribute(StringTable.GetString2(73210)) ? xmlElement2.GetAttribute(StringTable.GetString2(73210)) : StringTable.GetString2(134784);
-									String text3 = xmlElement2.HasAttribute(StringTable.GetString2(134798)) ? xmlElement2.GetAttribute(StringTable.GetString2(134798)) : StringTable.GetString2(134814);
-									String text4 = xmlElement2.HasAttribute(StringTable.GetString2(134826)) ? xmlElement2.GetAttribute(StringTable.GetString2(134826)) : StringTable.GetString2(68512);
+									String name = xmlElement2.HasAttribute(StringTable.GetString2(73210)) ? xmlElement2.GetAttribute(StringTable.GetString2(73210)) : StringTable.GetString2(134784);
+									String description = xmlElement2.HasAttribute(StringTable.GetString2(134798)) ? xmlElement2.GetAttribute(StringTable.GetString2(134798)) : StringTable.GetString2(134814);
+									String relativePath = xmlElement2.HasAttribute(StringTable.GetString2(134826)) ? xmlElement2.GetAttribute(StringTable.GetString2(134826)) : StringTable.GetString2(68512);
 									try
 									{
-										String text5 = SlideAnimation.SlideAnimator.CombinePath(ProfileDirectory, xmlElement2.HasAttribute(StringTable.GetString2(35044)) ? xmlElement2.GetAttribute(StringTable.GetString2(35044)) : "");
+										String imagePath = SlideAnimation.SlideAnimator.CombinePath(ProfileDirectory, xmlElement2.HasAttribute(StringTable.GetString2(35044)) ? xmlElement2.GetAttribute(StringTable.GetString2(35044)) : "");
 										Bitmap bitmap = App.Images.ImageResources2.LoadImage06();
 										// The built-in image is kept when the preview file is
 										// missing, so every entry has a bitmap.
-										if (File.Exists(text5))
+										if (File.Exists(imagePath))
 										{
-											bitmap = (Bitmap)Image.FromFile(text5);
+											bitmap = (Bitmap)Image.FromFile(imagePath);
 										}
-										SkinPackage skin = new SkinPackage(attribute, text2, text3, text4, text, bitmap);
+										SkinPackage skin = new SkinPackage(attribute, name, description, relativePath, text, bitmap);
 										if (!skins.ContainsKey(attribute) && skin != null)
 										{
 											skins.Add(attribute, skin);
@@ -173,18 +173,18 @@ namespace ThumbnailCache
 								{
 									break;
 								}
-								String text2 = xmlElement2.HasAttribute(StringTable.GetString2(73210)) ? xmlElement2.GetAttribute(StringTable.GetString2(73210)) : StringTable.GetString2(134784);
-								String text3 = xmlElement2.HasAttribute(StringTable.GetString2(134798)) ? xmlElement2.GetAttribute(StringTable.GetString2(134798)) : StringTable.GetString2(134814);
-								String text4 = xmlElement2.HasAttribute(StringTable.GetString2(134826)) ? xmlElement2.GetAttribute(StringTable.GetString2(134826)) : StringTable.GetString2(68512);
-								String text5 = SlideAnimation.SlideAnimator.CombinePath(ProfileDirectory, xmlElement2.HasAttribute(StringTable.GetString2(35044)) ? xmlElement2.GetAttribute(StringTable.GetString2(35044)) : "");
+								String name = xmlElement2.HasAttribute(StringTable.GetString2(73210)) ? xmlElement2.GetAttribute(StringTable.GetString2(73210)) : StringTable.GetString2(134784);
+								String description = xmlElement2.HasAttribute(StringTable.GetString2(134798)) ? xmlElement2.GetAttribute(StringTable.GetString2(134798)) : StringTable.GetString2(134814);
+								String relativePath = xmlElement2.HasAttribute(StringTable.GetString2(134826)) ? xmlElement2.GetAttribute(StringTable.GetString2(134826)) : StringTable.GetString2(68512);
+								String imagePath = SlideAnimation.SlideAnimator.CombinePath(ProfileDirectory, xmlElement2.HasAttribute(StringTable.GetString2(35044)) ? xmlElement2.GetAttribute(StringTable.GetString2(35044)) : "");
 								Bitmap bitmap = App.Images.ImageResources2.LoadImage06();
-								if (File.Exists(text5))
+								if (File.Exists(imagePath))
 								{
-									bitmap = (Bitmap)Image.FromFile(text5);
+									bitmap = (Bitmap)Image.FromFile(imagePath);
 								}
 								try
 								{
-									SkinPackage skin = new SkinPackage(attribute, text2, text3, text4, text, bitmap);
+									SkinPackage skin = new SkinPackage(attribute, name, description, relativePath, text, bitmap);
 									if (!skins.ContainsKey(attribute))
 									{
 										skins.Add(attribute, skin);
@@ -236,17 +236,17 @@ namespace ThumbnailCache
 					// The tick count becomes both the new entry's key and its file name, so keys
 					// stay unique as long as imports do not share a tick.
 					String text = DateTime.Now.Ticks.ToString();
-					String text2 = ProfileDirectory;
-					PathHelper.DirectoryCreate(text2);
-					text2 = text2 + StringTable.GetString2(64546) + text + StringTable.GetString2(60256);
+					String targetPath = ProfileDirectory;
+					PathHelper.DirectoryCreate(targetPath);
+					targetPath = targetPath + StringTable.GetString2(64546) + text + StringTable.GetString2(60256);
 					// The imported file is moved, not copied, into the profile directory, so the
 					// source path no longer exists afterwards.
-					File.Move(path, text2);
+					File.Move(path, targetPath);
 					xmlElement2.SetAttribute(StringTable.GetString2(65014), text);
 					xmlElement2.SetAttribute(StringTable.GetString2(73210), Path.GetFileNameWithoutExtension(path));
 					xmlElement2.SetAttribute(StringTable.GetString2(134798), StringTable.GetString2(134896) + Dns.GetHostName());
 					xmlElement2.SetAttribute(StringTable.GetString2(73300), StringTable.GetString2(134896) + DateTime.Now.ToShortDateString() + StringTable.GetString2(55938) + DateTime.Now.ToLongTimeString());
-					xmlElement2.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text2));
+					xmlElement2.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(targetPath));
 					((XmlElement)catalogue.DocumentElement.FirstChild).AppendChild(xmlElement2);
 					catalogue.Save(CacheDirectory);
 					// Returns after the first child node, so at most one entry is registered per
@@ -277,15 +277,15 @@ namespace ThumbnailCache
 			// wraps to 0 past the end. An unknown current key resets to entry 0.
 			if (index == -1 || index >= list.Count)
 			{
-				Int32 num = list.IndexOf(AppPathsByType[AnimationStore.CurrentAnimation.AppType]);
-				if (num != -1)
+				Int32 position = list.IndexOf(AppPathsByType[AnimationStore.CurrentAnimation.AppType]);
+				if (position != -1)
 				{
-					num++;
-					if (num >= list.Count)
+					position++;
+					if (position >= list.Count)
 					{
-						num = 0;
+						position = 0;
 					}
-					SaveAppPath(list[num]);
+					SaveAppPath(list[position]);
 				}
 				else
 				{
