@@ -106,14 +106,13 @@ namespace PresentationSettings
 			this.Colors = new List<Color>();
 			if (!string.IsNullOrEmpty(a))
 			{
-				string[] array = a.Split(new char[]
+				string[] parts = a.Split(new char[]
 				{
 					';'
 				});
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				for (int i = 0; i < parts.Length; i++)
 				{
-					string s = array2[i];
+					string s = parts[i];
 					try
 					{
 						// Entries ColorTranslator cannot read are skipped, so the list may be
@@ -148,12 +147,12 @@ namespace PresentationSettings
 			}
 			else
 			{
-				int num = Convert.ToInt32(a.Substring(1, 2), 16);
-				int num2 = Convert.ToInt32(a.Substring(3, 2), 16);
-				int num3 = Convert.ToInt32(a.Substring(5, 2), 16);
+				int red = Convert.ToInt32(a.Substring(1, 2), 16);
+				int green = Convert.ToInt32(a.Substring(3, 2), 16);
+				int blue = Convert.ToInt32(a.Substring(5, 2), 16);
 				int alpha = Convert.ToInt32(a.Substring(7, 2), 16);
 				// FromArgb takes alpha first, though the text stores it last.
-				this.Tint = Color.FromArgb(alpha, num, num2, num3);
+				this.Tint = Color.FromArgb(alpha, red, green, blue);
 			}
 		}
 
@@ -199,36 +198,36 @@ namespace PresentationSettings
 		{
 			if (!string.IsNullOrEmpty(a))
 			{
-				string[] array = a.Split(new char[]
+				string[] parts = a.Split(new char[]
 				{
 					','
 				});
 				// Input is applied only when it splits into exactly 18 comma-separated fields;
 				// otherwise every field keeps its current value.
-				if (array.Length == 18)
+				if (parts.Length == 18)
 				{
 					// A field that fails to parse is set to its type's default (false or 0), not
 					// left at its previous value.
-					bool.TryParse(array[0], out this.Visible);
-					this.Title = array[1];
-					this.Label = array[2];
-					int.TryParse(array[3], out this.Width);
-					int.TryParse(array[4], out this.Margin);
-					int.TryParse(array[5], out this.Padding);
-					float.TryParse(array[6], out this.Opacity);
-					int.TryParse(array[7], out this.Thickness);
-					int.TryParse(array[8], out this.Spacing);
-					int.TryParse(array[9], out this.Height);
-					int.TryParse(array[10], out this.Radius);
+					bool.TryParse(parts[0], out this.Visible);
+					this.Title = parts[1];
+					this.Label = parts[2];
+					int.TryParse(parts[3], out this.Width);
+					int.TryParse(parts[4], out this.Margin);
+					int.TryParse(parts[5], out this.Padding);
+					float.TryParse(parts[6], out this.Opacity);
+					int.TryParse(parts[7], out this.Thickness);
+					int.TryParse(parts[8], out this.Spacing);
+					int.TryParse(parts[9], out this.Height);
+					int.TryParse(parts[10], out this.Radius);
 					// Reads straight into the field, so a zoom read back here is not clamped to
 					// 50–400.
-					int.TryParse(array[11], out this.zoom);
-					float.TryParse(array[12], out this.Scale);
-					int.TryParse(array[13], out this.StartAngle);
-					int.TryParse(array[14], out this.SweepAngle);
-					int.TryParse(array[15], out this.FrameRate);
-					this.ParseTint(array[16]);
-					this.ParseColors(array[17]);
+					int.TryParse(parts[11], out this.zoom);
+					float.TryParse(parts[12], out this.Scale);
+					int.TryParse(parts[13], out this.StartAngle);
+					int.TryParse(parts[14], out this.SweepAngle);
+					int.TryParse(parts[15], out this.FrameRate);
+					this.ParseTint(parts[16]);
+					this.ParseColors(parts[17]);
 				}
 			}
 		}
