@@ -76,10 +76,10 @@ namespace ShapePointEditor
 		{
 			if (!isUpdating)
 			{
-				bool flag = selectAllCheckBox.Checked;
+				bool selectAll = selectAllCheckBox.Checked;
 				foreach (PageItem item in pointItems)
 				{
-					item.SetSelected(flag);
+					item.SetSelected(selectAll);
 				}
 				InvalidatePreview();
 				pointListPanel.RefreshLayout();
@@ -139,18 +139,18 @@ namespace ShapePointEditor
 				RectangleF rectangleF = new RectangleF((float)shape2.Left, (float)shape2.Top, (float)shape2.Width, (float)shape2.Height);
 				// Margin around the fitted preview image, applied on each side, so dots near the
 				// edges stay fully inside the panel.
-				int num = GeometryHelper.ScaleIntToDpi(30);
+				int margin = GeometryHelper.ScaleIntToDpi(30);
 				string text = PowerPointHelper2.ExportShapeToTempFile(shape2, false, 0, 0, "");
 				Image image = Image.FromFile(text);
 				Bitmap bitmap = new Bitmap(previewPanel.Width, previewPanel.Height);
-				SizeF size = new SizeF(previewPanel.Width - num * 2, previewPanel.Height - num * 2);
+				SizeF size = new SizeF(previewPanel.Width - margin * 2, previewPanel.Height - margin * 2);
 				RectangleF rectangleF2 = ShapeArranger.GetInstance().ComputeFitRectangle(size, image.Size, false);
 				using (Graphics graphics = Graphics.FromImage(bitmap))
 				{
-					// Centres the fitted image inside the margin box; the num offset restores the
+					// Centres the fitted image inside the margin box; the margin offset restores the
 					// margin removed from size. Anchors computed below rely on these X/Y values.
-					rectangleF2.X = (size.Width - rectangleF2.Width) / 2f + (float)num;
-					rectangleF2.Y = (size.Height - rectangleF2.Height) / 2f + (float)num;
+					rectangleF2.X = (size.Width - rectangleF2.Width) / 2f + (float)margin;
+					rectangleF2.Y = (size.Height - rectangleF2.Height) / 2f + (float)margin;
 					graphics.DrawImage(image, rectangleF2);
 				}
 				image.Dispose();
@@ -190,21 +190,21 @@ namespace ShapePointEditor
 			// so a partial selection does not reselect or clear every item.
 			isUpdating = true;
 			// With no items, "all selected" stays true and Apply stays disabled.
-			bool flag = true;
-			bool flag2 = false;
+			bool allSelected = true;
+			bool anySelected = false;
 			foreach (PageItem item in pointItems)
 			{
 				if (item.GetSelected())
 				{
-					flag2 = true;
+					anySelected = true;
 				}
 				if (!item.GetSelected())
 				{
-					flag = false;
+					allSelected = false;
 				}
 			}
-			selectAllCheckBox.Checked = flag;
-			applyButton.Enabled = flag2;
+			selectAllCheckBox.Checked = allSelected;
+			applyButton.Enabled = anySelected;
 			isUpdating = false;
 		}
 
@@ -257,12 +257,12 @@ namespace ShapePointEditor
 			Point location = e.Location;
 			// Hit radius in unscaled pixels; the first anchor within 5 px on both axes wins, so
 			// overlapping points resolve to the earlier item.
-			int num = 5;
+			int hitRadius = 5;
 			PageItem hitItem = null;
 			foreach (PageItem item in pointItems)
 			{
 				PointF pointF = item.GetAnchor();
-				if (Math.Abs(pointF.X - (float)location.X) <= (float)num && Math.Abs(item.GetAnchor().Y - (float)location.Y) <= (float)num)
+				if (Math.Abs(pointF.X - (float)location.X) <= (float)hitRadius && Math.Abs(item.GetAnchor().Y - (float)location.Y) <= (float)hitRadius)
 				{
 					hitItem = item;
 					break;
@@ -325,15 +325,15 @@ namespace ShapePointEditor
 		{
 			foreach (PageItem item in pointItems)
 			{
-				bool flag = selectedItem == item;
-				bool flag2 = hoveredItem == item;
-				bool flag3 = item.GetSelected();
+				bool isSelectedItem = selectedItem == item;
+				bool isHovered = hoveredItem == item;
+				bool isChecked = item.GetSelected();
 				PointF pointF = item.GetAnchor();
 				// Hovered or highlighted dots are drawn larger (radius 6 vs 4, DPI-scaled);
 				// selected dots are red, others white.
-				int num = GeometryHelper.ScaleIntToDpi((flag2 || flag) ? 6 : 4);
-				RectangleF rect = new RectangleF(pointF.X - (float)num, pointF.Y - (float)num, num * 2, (float)(num * 2));
-				Color color = flag3 ? Color.FromArgb(247, 76, 76) : Color.White;
+				int dotRadius = GeometryHelper.ScaleIntToDpi((isHovered || isSelectedItem) ? 6 : 4);
+				RectangleF rect = new RectangleF(pointF.X - (float)dotRadius, pointF.Y - (float)dotRadius, dotRadius * 2, (float)(dotRadius * 2));
+				Color color = isChecked ? Color.FromArgb(247, 76, 76) : Color.White;
 				using (Pen pen = new Pen(Color.FromArgb(32, 32, 32)))
 				using (Brush brush = new SolidBrush(color))
 				{
