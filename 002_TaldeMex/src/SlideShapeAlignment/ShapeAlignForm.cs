@@ -166,9 +166,9 @@ namespace SlideShapeAlignment
         // The line count can range from 1 up to the number of selected shapes, so a grid never
         // asks for more lines than there are shapes. With a single shape the range is 0..1 and the
         // slider is disabled.
-        lineCountSlider.XbGDhb8FLuB = selection.shapes.Count;
+        lineCountSlider.Maximum = selection.shapes.Count;
         lineCountSlider.Enabled = (selection.shapes.Count != 1);
-        lineCountSlider.gqTDh5JAngk = selection.shapes.Count == 1 ? 0 : 1;
+        lineCountSlider.Minimum = selection.shapes.Count == 1 ? 0 : 1;
         shapeNameLabel.Text = selection.GetDisplayName();
         // The type label sits 7 px after the measured name text. For example, a name 50 px wide in
         // an 81 px label puts the type 57 px from the label's left, at width 96 + 24 = 120. A name
@@ -1608,115 +1608,115 @@ namespace SlideShapeAlignment
       // rotationSlider
       // 
       rotationSlider.BackColor = System.Drawing.Color.Transparent;
-      rotationSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      rotationSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      rotationSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      rotationSlider.NS1DtfNwuMp = null;
-      rotationSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      rotationSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      rotationSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      rotationSlider.f6xDtheRRMx = 5U;
+      rotationSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      rotationSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      rotationSlider.ThumbBackColor = System.Drawing.Color.White;
+      rotationSlider.CapPosition = null;
+      rotationSlider.CapSize = new System.Drawing.Size(8, 8);
+      rotationSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      rotationSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      rotationSlider.LargeChange = 5U;
       rotationSlider.Location = new System.Drawing.Point(75, 222);
-      rotationSlider.XbGDhb8FLuB = 36000;
+      rotationSlider.Maximum = 36000;
       rotationSlider.Name = Resources3.StringTable.GetString2(400880);
       rotationSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       rotationSlider.Size = new System.Drawing.Size(207, 17);
-      rotationSlider.gg0DhySdcRp = 1U;
+      rotationSlider.SmallChange = 1U;
       rotationSlider.TabIndex = 85;
-      rotationSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      rotationSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      rotationSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      rotationSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      rotationSlider.CWSDh8oQL0i = 8;
-      rotationSlider.CNkDhZoeRWx = 6;
+      rotationSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      rotationSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      rotationSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      rotationSlider.TriSep = new System.Drawing.Size(6, 6);
+      rotationSlider.ThumbLength = 8;
+      rotationSlider.TrackLineThickness = 6;
       rotationSlider.Value = 100;
-      rotationSlider.somDtNKwqiH += OnRotationChanged;
+      rotationSlider.ValueChanged += OnRotationChanged;
       // 
       // lineIntervalSlider
       // 
       lineIntervalSlider.BackColor = System.Drawing.Color.Transparent;
-      lineIntervalSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineIntervalSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineIntervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      lineIntervalSlider.NS1DtfNwuMp = null;
-      lineIntervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      lineIntervalSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
-      lineIntervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineIntervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineIntervalSlider.f6xDtheRRMx = 5U;
+      lineIntervalSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineIntervalSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineIntervalSlider.ThumbBackColor = System.Drawing.Color.White;
+      lineIntervalSlider.CapPosition = null;
+      lineIntervalSlider.CapSize = new System.Drawing.Size(8, 8);
+      lineIntervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
+      lineIntervalSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineIntervalSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineIntervalSlider.LargeChange = 5U;
       lineIntervalSlider.Location = new System.Drawing.Point(96, 458);
-      lineIntervalSlider.XbGDhb8FLuB = 20000;
-      lineIntervalSlider.gqTDh5JAngk = -20000;
+      lineIntervalSlider.Maximum = 20000;
+      lineIntervalSlider.Minimum = -20000;
       lineIntervalSlider.Name = Resources3.StringTable.GetString2(400902);
       lineIntervalSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       lineIntervalSlider.Size = new System.Drawing.Size(170, 17);
-      lineIntervalSlider.gg0DhySdcRp = 1U;
+      lineIntervalSlider.SmallChange = 1U;
       lineIntervalSlider.TabIndex = 85;
-      lineIntervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineIntervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineIntervalSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      lineIntervalSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      lineIntervalSlider.CWSDh8oQL0i = 8;
-      lineIntervalSlider.CNkDhZoeRWx = 6;
+      lineIntervalSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineIntervalSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineIntervalSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      lineIntervalSlider.TriSep = new System.Drawing.Size(6, 6);
+      lineIntervalSlider.ThumbLength = 8;
+      lineIntervalSlider.TrackLineThickness = 6;
       lineIntervalSlider.Value = 0;
-      lineIntervalSlider.somDtNKwqiH += OnLineIntervalChanged;
+      lineIntervalSlider.ValueChanged += OnLineIntervalChanged;
       // 
       // lineCountSlider
       // 
       lineCountSlider.BackColor = System.Drawing.Color.Transparent;
-      lineCountSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineCountSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      lineCountSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      lineCountSlider.NS1DtfNwuMp = null;
-      lineCountSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      lineCountSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
-      lineCountSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineCountSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      lineCountSlider.f6xDtheRRMx = 5U;
+      lineCountSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineCountSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      lineCountSlider.ThumbBackColor = System.Drawing.Color.White;
+      lineCountSlider.CapPosition = null;
+      lineCountSlider.CapSize = new System.Drawing.Size(8, 8);
+      lineCountSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
+      lineCountSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineCountSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      lineCountSlider.LargeChange = 5U;
       lineCountSlider.Location = new System.Drawing.Point(96, 409);
-      lineCountSlider.XbGDhb8FLuB = 20;
+      lineCountSlider.Maximum = 20;
       lineCountSlider.Name = Resources3.StringTable.GetString2(400920);
       lineCountSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       lineCountSlider.Size = new System.Drawing.Size(170, 17);
-      lineCountSlider.gg0DhySdcRp = 1U;
+      lineCountSlider.SmallChange = 1U;
       lineCountSlider.TabIndex = 85;
-      lineCountSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineCountSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      lineCountSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      lineCountSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      lineCountSlider.CWSDh8oQL0i = 8;
-      lineCountSlider.CNkDhZoeRWx = 6;
+      lineCountSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineCountSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      lineCountSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      lineCountSlider.TriSep = new System.Drawing.Size(6, 6);
+      lineCountSlider.ThumbLength = 8;
+      lineCountSlider.TrackLineThickness = 6;
       lineCountSlider.Value = 1;
-      lineCountSlider.somDtNKwqiH += OnLineCountChanged;
+      lineCountSlider.ValueChanged += OnLineCountChanged;
       // 
       // intervalSlider
       // 
       intervalSlider.BackColor = System.Drawing.Color.Transparent;
-      intervalSlider.KQDDtQrtl9G = System.Drawing.Color.FromArgb(209, 209, 209);
-      intervalSlider.M8JDtFpHAFB = System.Drawing.Color.FromArgb(209, 209, 209);
-      intervalSlider.MMvDtX4suhm = System.Drawing.Color.White;
-      intervalSlider.NS1DtfNwuMp = null;
-      intervalSlider.I1wDh3sMc3g = new System.Drawing.Size(8, 8);
-      intervalSlider.tRZDtWSkGx2 = SliderControls2.TrackSlider.SliderStyle.Flat;
-      intervalSlider.SBGDtPbx2Il = System.Drawing.Color.FromArgb(219, 92, 70);
-      intervalSlider.QypDtL4gYUM = System.Drawing.Color.FromArgb(219, 92, 70);
-      intervalSlider.f6xDtheRRMx = 5U;
+      intervalSlider.BarCenterColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      intervalSlider.BarSurroundColor = System.Drawing.Color.FromArgb(209, 209, 209);
+      intervalSlider.ThumbBackColor = System.Drawing.Color.White;
+      intervalSlider.CapPosition = null;
+      intervalSlider.CapSize = new System.Drawing.Size(8, 8);
+      intervalSlider.Style = SliderControls2.TrackSlider.SliderStyle.Flat;
+      intervalSlider.GradientCenterColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      intervalSlider.GradientSurroundColor = System.Drawing.Color.FromArgb(219, 92, 70);
+      intervalSlider.LargeChange = 5U;
       intervalSlider.Location = new System.Drawing.Point(96, 432);
-      intervalSlider.XbGDhb8FLuB = 20000;
-      intervalSlider.gqTDh5JAngk = -20000;
+      intervalSlider.Maximum = 20000;
+      intervalSlider.Minimum = -20000;
       intervalSlider.Name = Resources3.StringTable.GetString2(400942);
       intervalSlider.RightToLeft = System.Windows.Forms.RightToLeft.No;
       intervalSlider.Size = new System.Drawing.Size(170, 17);
-      intervalSlider.gg0DhySdcRp = 1U;
+      intervalSlider.SmallChange = 1U;
       intervalSlider.TabIndex = 85;
-      intervalSlider.o7LDtqMoIJx = System.Drawing.Color.FromArgb(164, 164, 164);
-      intervalSlider.eBrDtAGyNpC = System.Drawing.Color.FromArgb(164, 164, 164);
-      intervalSlider.OaCDtkgXQ2o = System.Drawing.Color.White;
-      intervalSlider.h4HDhOd6Gyp = new System.Drawing.Size(6, 6);
-      intervalSlider.CWSDh8oQL0i = 8;
-      intervalSlider.CNkDhZoeRWx = 6;
+      intervalSlider.ThumbEdgeColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      intervalSlider.ThumbOutlineColor = System.Drawing.Color.FromArgb(164, 164, 164);
+      intervalSlider.ThumbHoverFillColor = System.Drawing.Color.White;
+      intervalSlider.TriSep = new System.Drawing.Size(6, 6);
+      intervalSlider.ThumbLength = 8;
+      intervalSlider.TrackLineThickness = 6;
       intervalSlider.Value = 0;
-      intervalSlider.somDtNKwqiH += OnIntervalChanged;
+      intervalSlider.ValueChanged += OnIntervalChanged;
       // 
       // arrangeSectionLabel
       // 
