@@ -18,7 +18,7 @@ namespace SlideAnimation
 		{
 			// Nothing happens unless the chosen image file exists. The constructor sets the path
 			// to "", so no file is found until a path has been assigned.
-			if (System.IO.File.Exists(vOthrAf8IKs))
+			if (System.IO.File.Exists(replacementPicturePath))
 			{
 				// Stop before touching the shape if it can no longer be reached, for example if it
 				// has been deleted. Every later access reads currentShape.
@@ -43,7 +43,7 @@ namespace SlideAnimation
 					// The new picture is added at its native size (-1, -1) and linked as false,
 					// saved with the document as true. ReplaceShape then places it where the old
 					// shape was.
-					Microsoft.Office.Interop.PowerPoint.Shape c = b.Shapes.AddPicture(vOthrAf8IKs, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+					Microsoft.Office.Interop.PowerPoint.Shape c = b.Shapes.AddPicture(replacementPicturePath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
 					// Read the name before ReplaceShape, since the original shape may not be
 					// usable afterwards. The name is then copied to the returned shape so lookups
 					// by name keep working.
@@ -62,7 +62,7 @@ namespace SlideAnimation
 					float i = currentShape.PictureFormat.CropTop;
 					float j = currentShape.PictureFormat.CropRight;
 					float l = currentShape.PictureFormat.CropBottom;
-					currentShape.Fill.UserPicture(vOthrAf8IKs);
+					currentShape.Fill.UserPicture(replacementPicturePath);
 					currentShape.PictureFormat.Crop.PictureOffsetX = f;
 					currentShape.PictureFormat.Crop.PictureOffsetY = g;
 					currentShape.PictureFormat.CropLeft = h;
@@ -76,7 +76,7 @@ namespace SlideAnimation
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public SlideAnimator()
 		{
-			vOthrAf8IKs = "";
+			replacementPicturePath = "";
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -613,7 +613,7 @@ namespace SlideAnimation
             {
                 // Runs off the calling thread; the result is stored on the owner before the post
                 // so the callback can read it when it runs on the captured context.
-                TempHolder.Owner.vOthrAf8IKs = ImageProcessing.ImageEffects.ProcessImageOnline(TempHolder.tempFile, TempHolder.Owner.delaySeconds, tarSizeF.ToSize());
+                TempHolder.Owner.replacementPicturePath = ImageProcessing.ImageEffects.ProcessImageOnline(TempHolder.tempFile, TempHolder.Owner.delaySeconds, tarSizeF.ToSize());
                 long a = DateTime.Now.Ticks;
                 // Post queues ReplaceShapePicture asynchronously on the captured context, so the
                 // picture swap happens on that context's thread, not this worker. The tick count

@@ -24,7 +24,7 @@ namespace SlideAnimation
     internal partial class SlideAnimator
     {
         static SlideAnimator Instance;
-        string vOthrAf8IKs;
+        string replacementPicturePath;
         Shape currentShape;
         float delaySeconds;
         static Func<Microsoft.Office.Interop.PowerPoint.Slide, int> SlideIndexCache;
