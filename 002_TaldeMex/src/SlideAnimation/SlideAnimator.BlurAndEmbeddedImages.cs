@@ -147,7 +147,7 @@ namespace SlideAnimation
 					if (customXMLNode != null)
 					{
 						string text = customXMLNode.Text;
-						bitmap = (Bitmap)(object)ImageEffects.Base64ToImage(text);
+						bitmap = (Bitmap)ImageEffects.Base64ToImage(text);
 						return true;
 					}
 				}

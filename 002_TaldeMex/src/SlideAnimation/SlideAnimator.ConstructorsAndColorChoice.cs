@@ -304,7 +304,7 @@ namespace SlideAnimation
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static void EndAsyncInvoke(System.IAsyncResult a)
 		{
-			((System.Windows.Forms.MethodInvoker)((System.Runtime.Remoting.Messaging.AsyncResult)(object)a).AsyncDelegate).EndInvoke(a);
+			((System.Windows.Forms.MethodInvoker)((System.Runtime.Remoting.Messaging.AsyncResult)a).AsyncDelegate).EndInvoke(a);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
