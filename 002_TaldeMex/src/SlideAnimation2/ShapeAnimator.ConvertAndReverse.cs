@@ -71,7 +71,7 @@ namespace SlideAnimation2
                                     var num = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.From);
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimColor;
-                                    GetInstance().SetStartAndEndPoints(behavior, (object)num, (object)o3);
+                                    GetInstance().SetStartAndEndPoints(behavior, num, o3);
                                     converted = false;
                                     return behavior;
                                 }
@@ -89,7 +89,7 @@ namespace SlideAnimation2
                                         num = PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimColor;
-                                    GetInstance().SetStartAndEndPoints(behavior, (object)num, (object)o3);
+                                    GetInstance().SetStartAndEndPoints(behavior, num, o3);
                                     converted = false;
                                     return behavior;
                                 }
@@ -187,7 +187,7 @@ namespace SlideAnimation2
                                     var from = behavior.RotationEffect.From;
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
-                                    GetInstance().SetStartAndEndPoints(behavior, (object)from, (object)to);
+                                    GetInstance().SetStartAndEndPoints(behavior, from, to);
                                     // Rotation is converted in place, and every rotation branch
                                     // returns null while converted stays true.
                                     return (AnimationBehavior)null;
@@ -199,7 +199,7 @@ namespace SlideAnimation2
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimRotation;
                                     // Only To is known, so the start point is a fixed table
                                     // string.
-                                    GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(58448), (object)to);
+                                    GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(58448), to);
                                     return (AnimationBehavior)null;
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Custom)

@@ -472,7 +472,7 @@ namespace SlideAnimation2
 			{
 				// The starting shape is skipped when the loop reaches it, so a shape is never
 				// paired with itself.
-				if ((object)shape != (object)current)
+				if (shape != current)
 				{
 					List<Shape> list = new List<Shape>();
 					list.Add(shape);
