@@ -154,7 +154,7 @@ namespace SlideAnimation3
                     {
                         item.Value.DetachFirstFrame();
                         var effect = item.Value.BuildEffect(true);
-                        effect.Timing.Duration = (float)2.0f;
+                        effect.Timing.Duration = 2.0f;
                     }
 
                     isPreviewing = false;
