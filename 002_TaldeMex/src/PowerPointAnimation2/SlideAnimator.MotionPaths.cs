@@ -104,7 +104,7 @@ internal partial class SlideAnimator
         List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
         if (range.Count == 2) 
         {
-        shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>{range[(object)1],range[(object)2]
+        shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>{range[1],range[2]
         };
         }
         else 
@@ -127,9 +127,9 @@ internal partial class SlideAnimator
         else 
         {
         // Otherwise the last shape in the range is the source, and the shapes before it fly.
-        sourceShape = range[(object)range.Count];
+        sourceShape = range[range.Count];
         for (int index = 1; index < range.Count; index++) 
-        shapes.Add(range[(object)index]);
+        shapes.Add(range[index]);
         }
         return AddMotionPathAnimations(shapes,sourceShape,effectFile,effectStream);
         }
@@ -160,7 +160,7 @@ internal partial class SlideAnimator
         Microsoft.Office.Interop.PowerPoint.Slide slide = range.Parent as Microsoft.Office.Interop.PowerPoint.Slide;
         // The first shape is the starting point and gets no effect of its own. Every later shape
         // moves in from the one before it.
-        Microsoft.Office.Interop.PowerPoint.Shape previous = range[(object)1];
+        Microsoft.Office.Interop.PowerPoint.Shape previous = range[1];
         SizeF slideSize = PowerPointTools2.PowerPointHelpers.GetSlideSize();
         foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in range)
         {
@@ -236,7 +236,7 @@ internal partial class SlideAnimator
 
         [MethodImpl(MethodImplOptions.NoInlining)]public static void AddPairedExitWipes(Microsoft.Office.Interop.PowerPoint.ShapeRange range,string effectFile = "",System.IO.Stream effectStream = null)
         {
-        Microsoft.Office.Interop.PowerPoint.Shape previous = range[(object)1];
+        Microsoft.Office.Interop.PowerPoint.Shape previous = range[1];
         // All connectors and effects created below are grouped under one undo entry.
         PowerPointTools2.PowerPointHelpers.StartUndoEntry();
         Microsoft.Office.Interop.PowerPoint.Shape lastLine = null;
@@ -267,7 +267,7 @@ internal partial class SlideAnimator
 
         [MethodImpl(MethodImplOptions.NoInlining)]public static void AddChainedExitWipes(Microsoft.Office.Interop.PowerPoint.ShapeRange range,string effectFile = "",System.IO.Stream effectStream = null)
         {
-        Microsoft.Office.Interop.PowerPoint.Shape previous = range[(object)1];
+        Microsoft.Office.Interop.PowerPoint.Shape previous = range[1];
         PowerPointTools2.PowerPointHelpers.StartUndoEntry();
         Microsoft.Office.Interop.PowerPoint.Shape lastLine = null;
         List<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape,Microsoft.Office.Interop.PowerPoint.MsoAnimDirection>> lines = new List<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape,Microsoft.Office.Interop.PowerPoint.MsoAnimDirection>>();
@@ -378,8 +378,8 @@ internal partial class SlideAnimator
         // followed by an exit, with no snapshot.
         if (range.Count == 1)
         {
-        SlideAnimation2.ShapeAnimator.GetInstance().AddShapeEntrance(range[(object)1],null,0,true);
-        SlideAnimation2.ShapeAnimator.GetInstance().AddShapeEntrance(range[(object)1],null,-1,false);
+        SlideAnimation2.ShapeAnimator.GetInstance().AddShapeEntrance(range[1],null,0,true);
+        SlideAnimation2.ShapeAnimator.GetInstance().AddShapeEntrance(range[1],null,-1,false);
         }
         else 
         {
