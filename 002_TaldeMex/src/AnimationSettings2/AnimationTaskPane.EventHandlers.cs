@@ -279,7 +279,7 @@ namespace AnimationSettings2
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 // wilnI1SH1k (template mode) is decided by the list selection before validation, so it is set
@@ -312,7 +312,7 @@ namespace AnimationSettings2
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
@@ -407,14 +407,14 @@ namespace AnimationSettings2
                 else {
                     List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                     if (selected != null && selected.Count > 0) {
-                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                         sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                     }
                     if (sel != null) {
                         ReadSettingsFromForm(ref sel.Settings);
                         // The settings are edited through sel, and then sel is assigned back onto
                         // the first selected item's Data.
-                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                         gm.UserData = sel;
                     }
                 }
@@ -450,7 +450,7 @@ namespace AnimationSettings2
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
