@@ -2815,7 +2815,7 @@ namespace Animation2
         {
             IDataObject dataObject = new System.Windows.Forms.DataObject();
             PowerPointClipboard.PowerPointHelper2.GetClipboardDataObject(ref dataObject);
-            if ((object)dataObject != null)
+            if (dataObject != null)
             {
                 string clipType = Resources3.StringTable.GetString2(62772);
                 System.IO.MemoryStream clipData = dataObject.GetData(clipType) as System.IO.MemoryStream;
@@ -2830,12 +2830,12 @@ namespace Animation2
                 try
                 {
                     ZipFile clipFiles = ZipFile.Read(clipData);
-                    if ((object)clipFiles != null)
+                    if (clipFiles != null)
                     {
                         // Returns null when the package has no shape entry or that entry is a
                         // directory. Any read or parse error also ends in null.
                         ZipEntry clipFileEntry = clipFiles[Services2.ShapeLibrary.GetInstance().DataShapePath];
-                        if ((object)clipFileEntry != null && !clipFileEntry.IsDirectory)
+                        if (clipFileEntry != null && !clipFileEntry.IsDirectory)
                         {
                             System.IO.MemoryStream stream = new System.IO.MemoryStream();
                             clipFileEntry.Extract(stream);
