@@ -120,7 +120,7 @@ internal class ShapeTracker
 		{
 			// Every check is ANDed in. If any COM call throws, the result gathered up to that
 			// point is returned.
-			result &= (object)Shape == (object)shape;
+			result &= Shape == shape;
 			result &= Snapshot.IsVisible == (shape.Visible == MsoTriState.msoTrue);
 			result &= Snapshot.CenterX == shape.Left + shape.Width / 2f;
 			result &= Snapshot.CenterY == shape.Top + shape.Height / 2f;
