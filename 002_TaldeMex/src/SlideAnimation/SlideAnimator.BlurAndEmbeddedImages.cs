@@ -453,7 +453,7 @@ namespace SlideAnimation
 				int width = image.Width;
 				// Converts points to pixels at 96 DPI. A shape 144 pt wide is 192 px, so a 96 px
 				// image gets a factor of 2.0.
-				float num = (float)((double)((float)shape.Width * 96f / 72f));
+				float num = (float)((double)(shape.Width * 96f / 72f));
 				// The factor defaults to 2 and is replaced only when the shape is wider than the
 				// image by more than one pixel.
 				delaySeconds = 2f;

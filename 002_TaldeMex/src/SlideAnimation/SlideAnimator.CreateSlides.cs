@@ -172,15 +172,15 @@ namespace SlideAnimation
             Dictionary<int, int> colorBindings = new Dictionary<int, int>();
             int whiteColor = Conversion.ColorMatcher.ToBgrHex(System.Drawing.Color.White);
 
-            colorBindings.Add(0, (int)whitecolor);
+            colorBindings.Add(0, whitecolor);
             // colorBindings maps a background colour to the colour painted: key 0 (black) paints
             // whitecolor, key white paints blackcolor. Insertion order matters because
             // ElementAt(0) and ElementAt(1) below pick the key by position.
-            colorBindings.Add(whiteColor, (int)blackcolor);
+            colorBindings.Add(whiteColor, blackcolor);
             // bgcolor selects the key: -1 keeps the slide's current fill colour, 0 picks the first
             // key (black), anything else the second (white). So bgcolor 0 paints the slide with
             // whitecolor and 1 paints it with blackcolor.
-            int bgColor = bgcolor == -1 ? s.Background.Fill.ForeColor.RGB : (int)(bgcolor == 0 ? colorBindings.ElementAt(0).Key : colorBindings.ElementAt(1).Key);
+            int bgColor = bgcolor == -1 ? s.Background.Fill.ForeColor.RGB : (bgcolor == 0 ? colorBindings.ElementAt(0).Key : colorBindings.ElementAt(1).Key);
 
 
             int key;
@@ -188,12 +188,12 @@ namespace SlideAnimation
             // A current background colour that is neither black nor white (only reachable with
             // bgcolor -1) leaves the slide untouched.
             if (colorBindings.ContainsKey(bgColor))
-                key = (int)bgColor;
+                key = bgColor;
             else
                 return;
             s.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
             s.Background.Fill.Solid();
-            s.Background.Fill.ForeColor.RGB = (int)colorBindings[key];
+            s.Background.Fill.ForeColor.RGB = colorBindings[key];
 
 
             foreach (PowerPoint.Shape oldShape in s.Shapes)
@@ -205,8 +205,8 @@ namespace SlideAnimation
                     // shape is read against that fill, not the slide. Black text on a black slide
                     // becomes white and white on white becomes black.
                     if (oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == 0 && s.Background.Fill.ForeColor.RGB == blackcolor)
-                        oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = (int)whiteColor;
-                    else if (oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == (int)whiteColor && s.Background.Fill.ForeColor.RGB == whitecolor)
+                        oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteColor;
+                    else if (oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB == whiteColor && s.Background.Fill.ForeColor.RGB == whitecolor)
                         oldShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = 0;
 
                     // Any remaining text whose colour equals the background gets the inverted
