@@ -443,10 +443,10 @@ namespace SlideAnimationAlignment
                     }
                     // From/To values are divided by 100 before they are formatted into path text.
                     // Example: FromX 50 becomes 0.5.
-                    float num = (float)motion.FromX / 100f;
-                    float num2 = (float)motion.FromY / 100f;
-                    float num3 = (float)motion.ToX / 100f;
-                    float num4 = (float)motion.ToY / 100f;
+                    float num = motion.FromX / 100f;
+                    float num2 = motion.FromY / 100f;
+                    float num3 = motion.ToX / 100f;
+                    float num4 = motion.ToY / 100f;
                     string item = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), num, num2, num3, num4);
                     paths.Add(item);
                 }
