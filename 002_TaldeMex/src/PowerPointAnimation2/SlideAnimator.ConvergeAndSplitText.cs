@@ -62,7 +62,7 @@ namespace PowerPointAnimation2
                     // 960-wide slide, a shape 240 points left of the target gives an X offset of
                     // 0.25.
                     string oPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),
-                        (float)(oMaxShapeCenter.X - oTmpPos.X) / (float)oMaxShapeSize.Width, (float)(oMaxShapeCenter.Y - oTmpPos.Y) / (float)oMaxShapeSize.Height);
+                        (oMaxShapeCenter.X - oTmpPos.X) / oMaxShapeSize.Width, (oMaxShapeCenter.Y - oTmpPos.Y) / oMaxShapeSize.Height);
                     Microsoft.Office.Interop.PowerPoint.Effect effect = null;
                     if (oStream != null) effect = AnimationImport.AnimationXmlReader.GetInstance().FindEffectInStream(
                        oStream,
@@ -123,7 +123,7 @@ namespace PowerPointAnimation2
                     oMainAnimation.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
                     var oTmpPos = GeometryHelper.GetShapeCenter(oTmp);
                     string oPath = string.Format(System.Globalization.CultureInfo.InvariantCulture, Resources3.StringTable.GetString2(56094),
-                        (float)(oMaxShapeCenter.X - oTmpPos.X) / (float)oMaxShapeSize.Width, (float)(oMaxShapeCenter.Y - oTmpPos.Y) / (float)oMaxShapeSize.Height);
+                        (oMaxShapeCenter.X - oTmpPos.X) / oMaxShapeSize.Width, (oMaxShapeCenter.Y - oTmpPos.Y) / oMaxShapeSize.Height);
 
                     Microsoft.Office.Interop.PowerPoint.Effect effect2 = null;
                     if (oStream != null) effect2 = AnimationImport.AnimationXmlReader.GetInstance().FindEffectInStream(

@@ -419,7 +419,7 @@ namespace PowerPointAnimation2
                                     // from the shape's own colour. The hue is rotated 120 degrees,
                                     // and saturation and lightness are each lowered by 0.5, for
                                     // example from 0.8 to 0.3.
-                                    var hsl = new Conversion.ColorMatcher.HslColor(Conversion.ColorMatcher.FromBgrHex((int)shape.Fill.ForeColor.RGB));
+                                    var hsl = new Conversion.ColorMatcher.HslColor(Conversion.ColorMatcher.FromBgrHex(shape.Fill.ForeColor.RGB));
                                     hsl.SetHue(hsl.GetHue() - 120);
                                     hsl.SetSaturation(hsl.GetSaturation() - 0.5);
                                     hsl.SetLightness(hsl.GetLightness() - 0.5);
