@@ -364,8 +364,8 @@ namespace PptAnimationTools2
                     RectangleF PathRect = animation.GetBounds();
 
                     PowerPoint.PageSetup slideSetup = PowerPointHelpers.GetActivePresentation().PageSetup;
-                    float slideHeight = (float)slideSetup.SlideHeight;
-                    float slideWidth = (float)slideSetup.SlideWidth;
+                    float slideHeight = slideSetup.SlideHeight;
+                    float slideWidth = slideSetup.SlideWidth;
 
                     // PathRect is scaled by the slide size, so its values are treated as fractions
                     // of the slide. The path's centre is added to the shape's centre. For example,
@@ -540,8 +540,8 @@ namespace PptAnimationTools2
                     RectangleF PathRect = tag.GetBounds();
 
                     PowerPoint.PageSetup slideSetup = PowerPointHelpers.GetActivePresentation().PageSetup;
-                    float slideHeight = (float)slideSetup.SlideHeight;
-                    float slideWidth = (float)slideSetup.SlideWidth;
+                    float slideHeight = slideSetup.SlideHeight;
+                    float slideWidth = slideSetup.SlideWidth;
                     FloatPos = new PointF(FloatPos.X + (PathRect.Left + PathRect.Width / 2f) * slideWidth, FloatPos.Y + (PathRect.Top + PathRect.Height / 2f) * slideHeight);
 
                     List<PowerPoint.Shape> lstShapes = new List<PowerPoint.Shape>
