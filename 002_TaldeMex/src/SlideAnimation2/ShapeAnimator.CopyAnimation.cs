@@ -184,8 +184,7 @@ using AnimationImport;
                     shape = effect.Shape;
                 }
                 Sequence sequence = effect.Parent as Sequence;
-                Effect effect2 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, effect, shape, -1, false);
-                return effect2;
+                return AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, effect, shape, -1, false);
             }
             catch
             {
