@@ -2495,8 +2495,7 @@ namespace Animation2
 
                 shape.Cut();
 
-                Microsoft.Office.Interop.PowerPoint.Shape item = slide.Shapes.Paste()[1];
-                return item;
+                return slide.Shapes.Paste()[1];
             }
             catch
             {
@@ -2560,8 +2559,7 @@ namespace Animation2
 
                 shape.Cut();
 
-                Microsoft.Office.Interop.PowerPoint.Shape item = targetShapes.Paste()[1];
-                return item;
+                return targetShapes.Paste()[1];
             }
             catch
             {
