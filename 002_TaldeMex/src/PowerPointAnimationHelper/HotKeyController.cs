@@ -872,10 +872,9 @@ namespace PowerPointAnimationHelper
                             UsageTracker.GetInstance().Record(StringTable.GetString2(157184), StringTable.GetString2(158078),
                                 StringTable.GetString2(72612), StringTable.GetString2(158088));
                         }
-                        // The value passed on is the id's underlying number minus 119. Renumbering
-                        // PocketHotKeyId therefore changes which auto shape each of the ten keys
-                        // adds.
-                        ShapeArranger.GetInstance().AddAutoShapeAtSelection((int)hotKeyId - 119);
+                        // The value passed on is the id's offset from Hot_RandShape0, so the ten keys
+                        // pass 0 to 9.
+                        ShapeArranger.GetInstance().AddAutoShapeAtSelection((int)hotKeyId - (int)SyvoMex.HelperTool.PocketHotKeyId.Hot_RandShape0);
                         break;
                     case SyvoMex.HelperTool.PocketHotKeyId.Hot_ShapePosition:
                         {
