@@ -28,8 +28,8 @@ namespace SlideAnimation
 				}
 				// A shape that belongs to no slide cannot take a replacement picture, since
 				// AddPicture needs the slide's Shapes collection.
-				Microsoft.Office.Interop.PowerPoint.Slide b = PowerPointTools2.PowerPointHelpers.GetOwningSlide(currentShape);
-				if (b == null)
+				Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(currentShape);
+				if (slide == null)
 				{
 					return;
 				}
@@ -43,32 +43,32 @@ namespace SlideAnimation
 					// The new picture is added at its native size (-1, -1) and linked as false,
 					// saved with the document as true. ReplaceShape then places it where the old
 					// shape was.
-					Microsoft.Office.Interop.PowerPoint.Shape c = b.Shapes.AddPicture(replacementPicturePath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+					Microsoft.Office.Interop.PowerPoint.Shape picture = slide.Shapes.AddPicture(replacementPicturePath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
 					// Read the name before ReplaceShape, since the original shape may not be
 					// usable afterwards. The name is then copied to the returned shape so lookups
 					// by name keep working.
-					string d = currentShape.Name;
-					Microsoft.Office.Interop.PowerPoint.Shape e = ShapeArrangement.ShapeArranger.GetInstance().ReplaceShape(currentShape, c, false, true, true, false, true, false, true, false);
-					e.Name = d;
+					string shapeName = currentShape.Name;
+					Microsoft.Office.Interop.PowerPoint.Shape placedShape = ShapeArrangement.ShapeArranger.GetInstance().ReplaceShape(currentShape, picture, false, true, true, false, true, false, true, false);
+					placedShape.Name = shapeName;
 					return;
 				}
 				if (currentShape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && currentShape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture || currentShape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured)
 				{
 					// Capture the crop and offsets first, because assigning a new picture fill can
 					// reset them. They are restored right after UserPicture.
-					float f = currentShape.PictureFormat.Crop.PictureOffsetX;
-					float g = currentShape.PictureFormat.Crop.PictureOffsetY;
-					float h = currentShape.PictureFormat.CropLeft;
-					float i = currentShape.PictureFormat.CropTop;
-					float j = currentShape.PictureFormat.CropRight;
-					float l = currentShape.PictureFormat.CropBottom;
+					float pictureOffsetX = currentShape.PictureFormat.Crop.PictureOffsetX;
+					float pictureOffsetY = currentShape.PictureFormat.Crop.PictureOffsetY;
+					float cropLeft = currentShape.PictureFormat.CropLeft;
+					float cropTop = currentShape.PictureFormat.CropTop;
+					float cropRight = currentShape.PictureFormat.CropRight;
+					float cropBottom = currentShape.PictureFormat.CropBottom;
 					currentShape.Fill.UserPicture(replacementPicturePath);
-					currentShape.PictureFormat.Crop.PictureOffsetX = f;
-					currentShape.PictureFormat.Crop.PictureOffsetY = g;
-					currentShape.PictureFormat.CropLeft = h;
-					currentShape.PictureFormat.CropTop = i;
-					currentShape.PictureFormat.CropRight = j;
-					currentShape.PictureFormat.CropBottom = l;
+					currentShape.PictureFormat.Crop.PictureOffsetX = pictureOffsetX;
+					currentShape.PictureFormat.Crop.PictureOffsetY = pictureOffsetY;
+					currentShape.PictureFormat.CropLeft = cropLeft;
+					currentShape.PictureFormat.CropTop = cropTop;
+					currentShape.PictureFormat.CropRight = cropRight;
+					currentShape.PictureFormat.CropBottom = cropBottom;
 				}
 			}
 		}
