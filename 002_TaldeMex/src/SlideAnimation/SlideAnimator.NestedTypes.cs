@@ -194,14 +194,14 @@ namespace SlideAnimation
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override bool Equals(object a)
             {
-                ChartShape b = a as ChartShape;
-                if (b == null)
+                ChartShape other = a as ChartShape;
+                if (other == null)
                 {
                     return false;
                 }
                 // Equality needs all four fields to match. GetHashCode is not overridden here, so
                 // hash-based collections may not treat equal instances as the same key.
-                return ShapeId2.Equals(b.ShapeId2) && ParagraphIndex.Equals(b.ParagraphIndex) && IsFirstEnabled.Equals(b.IsFirstEnabled) && IsLastEnabled.Equals(b.IsLastEnabled);
+                return ShapeId2.Equals(other.ShapeId2) && ParagraphIndex.Equals(other.ParagraphIndex) && IsFirstEnabled.Equals(other.IsFirstEnabled) && IsLastEnabled.Equals(other.IsLastEnabled);
             }
         }
         /// <summary>
@@ -227,14 +227,14 @@ namespace SlideAnimation
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override bool Equals(object a)
             {
-                GroupedShape b = a as GroupedShape;
-                if (b == null)
+                GroupedShape other = a as GroupedShape;
+                if (other == null)
                 {
                     return false;
                 }
                 // Equality needs both Index and IsValid to match, so the same index with different
                 // validity is not equal.
-                return Index.Equals(b.Index) && IsValid.Equals(b.IsValid);
+                return Index.Equals(other.Index) && IsValid.Equals(other.IsValid);
             }
         }
         /// <summary>
@@ -257,13 +257,13 @@ namespace SlideAnimation
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override bool Equals(object a)
             {
-                GridPosition b = a as GridPosition;
-                if (b == null)
+                GridPosition other = a as GridPosition;
+                if (other == null)
                 {
                     return false;
                 }
                 // Equality compares row and column only.
-                return Row.Equals(b.Row) && Column.Equals(b.Column);
+                return Row.Equals(other.Row) && Column.Equals(other.Column);
             }
         }
         public class ShapeNode : ShapeEntry
@@ -306,8 +306,8 @@ namespace SlideAnimation
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override bool Equals(object a)
             {
-                ShapeNode b = a as ShapeNode;
-                if (b == null)
+                ShapeNode other = a as ShapeNode;
+                if (other == null)
                 {
                     return false;
                 }
@@ -315,7 +315,7 @@ namespace SlideAnimation
                 // StepCount, Opacity, Order, AutoResize, ExtraLength, GroupIndex and Follow are ignored,
                 // so two nodes for different shapes can compare equal. StartOffset and EndOffset
                 // are compared exactly as floats.
-                return Direction.Equals(b.Direction) && Alignment.Equals(b.Alignment) && Position.Equals(b.Position) && IsEnabled2.Equals(b.IsEnabled2) && StartOffset.Equals(b.StartOffset) && EndOffset.Equals(b.EndOffset) && SpeedFactor.Equals(b.SpeedFactor) && Delay.Equals(b.Delay) && IsReversed.Equals(b.IsReversed);
+                return Direction.Equals(other.Direction) && Alignment.Equals(other.Alignment) && Position.Equals(other.Position) && IsEnabled2.Equals(other.IsEnabled2) && StartOffset.Equals(other.StartOffset) && EndOffset.Equals(other.EndOffset) && SpeedFactor.Equals(other.SpeedFactor) && Delay.Equals(other.Delay) && IsReversed.Equals(other.IsReversed);
             }
         }
         public class FollowOptions
@@ -614,11 +614,11 @@ namespace SlideAnimation
                 // Runs off the calling thread; the result is stored on the owner before the post
                 // so the callback can read it when it runs on the captured context.
                 TempHolder.Owner.replacementPicturePath = ImageProcessing.ImageEffects.ProcessImageOnline(TempHolder.tempFile, TempHolder.Owner.delaySeconds, tarSizeF.ToSize());
-                long a = DateTime.Now.Ticks;
+                long ticks = DateTime.Now.Ticks;
                 // Post queues ReplaceShapePicture asynchronously on the captured context, so the
                 // picture swap happens on that context's thread, not this worker. The tick count
                 // at completion is passed as the callback state.
-                context.Post(new SendOrPostCallback(TempHolder.Owner.ReplaceShapePicture), a);
+                context.Post(new SendOrPostCallback(TempHolder.Owner.ReplaceShapePicture), ticks);
             }
         }
     }
