@@ -273,9 +273,9 @@ namespace AnimationSettings2
             // This is skipped once an arrange has run, until a control handler clears the flag
             // again.
             if (!isRefreshing) {
-                ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
-                ReadSettingsFromForm(ref d);
+                ShapeArrangement.ShapeArranger arranger = ShapeArrangement.ShapeArranger.GetInstance();
+                ShapeArrangement.ShapeArranger.LayoutSettings settings = arranger.vqMneashul;
+                ReadSettingsFromForm(ref settings);
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
@@ -284,7 +284,7 @@ namespace AnimationSettings2
                 }
                 // wilnI1SH1k (template mode) is decided by the list selection before validation, so it is set
                 // even when validation fails.
-                c.vqMneashul.wilnI1SH1k = sel != null;
+                arranger.vqMneashul.wilnI1SH1k = sel != null;
                 if (!ValidateSelectedShapes()) {
                     Dialogs3.MessageDisplay.Show2(
                         Resources3.StringTable.GetString2(169624), null,
@@ -384,9 +384,9 @@ namespace AnimationSettings2
             // through to the template path instead of re-entering here.
             if (hasPendingChanges && !isRefreshing) {
                 isRefreshing = true;
-                ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
-                ReadSettingsFromForm(ref d);
+                ShapeArrangement.ShapeArranger arranger = ShapeArrangement.ShapeArranger.GetInstance();
+                ShapeArrangement.ShapeArranger.LayoutSettings settings = arranger.vqMneashul;
+                ReadSettingsFromForm(ref settings);
                 if (!ValidateSelectedShapes()) {
                     return;
                 }
