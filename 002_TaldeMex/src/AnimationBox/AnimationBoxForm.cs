@@ -205,11 +205,11 @@ namespace AnimationBox
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                CreateParams a = base.CreateParams;
+                CreateParams createParams = base.CreateParams;
                 // Adds class style 0x20000, the drop-shadow bit; the constructor clears that same
                 // bit on the class once the handle exists.
-                a.ClassStyle |= 0x00020000;
-                return a;
+                createParams.ClassStyle |= 0x00020000;
+                return createParams;
             }
         }
 
@@ -328,21 +328,21 @@ namespace AnimationBox
             if (isFirstLayout)
             {
                 frames.Clear();
-                frames.Add((Image)App.Images.ImageResources2.LoadImage30());
-                frames.Add((Image)App.Images.ImageResources2.LoadImage31());
-                frames.Add((Image)App.Images.ImageResources2.LoadImage32());
-                frames.Add((Image)App.Images.ImageResources2.LoadImage33());
-                frames.Add((Image)App.Images.ImageResources2.LoadImage34());
+                frames.Add(App.Images.ImageResources2.LoadImage30());
+                frames.Add(App.Images.ImageResources2.LoadImage31());
+                frames.Add(App.Images.ImageResources2.LoadImage32());
+                frames.Add(App.Images.ImageResources2.LoadImage33());
+                frames.Add(App.Images.ImageResources2.LoadImage34());
                 var 
-                    s = PowerPointTools2.PowerPointHelpers.GetInstance().GetCachedEntries();
+                    cachedEntries = PowerPointTools2.PowerPointHelpers.GetInstance().GetCachedEntries();
                 // Only the first cached entry is used; the break leaves the loop after one
                 // navigation, and an empty cache leaves the browser on its start address.
-                foreach (var j in s)
+                foreach (var entry in cachedEntries)
                 {
                     // The preview size is the browser size less 6 pixels on each axis, scaled for
                     // DPI.
-                    var c = RemoteConfig.SettingsLoader.BuildRangeText(j.Tag, global::Layout.GeometryHelper.ScaleIntToDpi(anchorControl.Width - 6), global::Layout.GeometryHelper.ScaleIntToDpi(anchorControl.Height - 6));
-                    anchorControl.NavigateTo(c);
+                    var previewAddress = RemoteConfig.SettingsLoader.BuildRangeText(entry.Tag, global::Layout.GeometryHelper.ScaleIntToDpi(anchorControl.Width - 6), global::Layout.GeometryHelper.ScaleIntToDpi(anchorControl.Height - 6));
+                    anchorControl.NavigateTo(previewAddress);
                     break;
                 }
             }
@@ -419,11 +419,11 @@ namespace AnimationBox
         {
             // Converts the anchor's position to screen coordinates through its parent, since
             // Location is relative to the parent.
-            var a = anchorPanel.Parent.PointToScreen(anchorPanel.Location);
+            var anchorLocation = anchorPanel.Parent.PointToScreen(anchorPanel.Location);
             // Only the main form's vertical position follows the anchor; its horizontal position
             // stays where it is.
             App.Presentation.MainForm.GetInstance().Location = new System.Drawing.Point(App.Presentation.MainForm.GetInstance().Location.X,
-    a.Y
+    anchorLocation.Y
     );
         }
 
