@@ -31,16 +31,16 @@ namespace SlideAnimation
                     global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
                     foreach (global::Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout in presentation.SlideMaster.CustomLayouts)
                     {
-                        bool flag2 = false;
+                        bool isNearWhite = false;
                         // The angle restarts from angleMode for each layout, so every layout gets
                         // the same sequence.
-                        float num = angleMode;
-                        List<float> list = new List<float>();
+                        float angle = angleMode;
+                        List<float> explicitAngles = new List<float>();
                         if (gradientStops.ContainsKey(-2f))
                         {
-                            list = gradientStops[-2f];
+                            explicitAngles = gradientStops[-2f];
                         }
-                        int num2 = 0;
+                        int angleIndex = 0;
                         foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape in customLayout.Shapes)
                         {
                             bool flag3 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape, global::Resources3.StringTable.GetString2(62742));
@@ -58,14 +58,14 @@ namespace SlideAnimation
                                         bool flag6 = keyValuePair.Value.Count > 0;
                                         if (flag6)
                                         {
-                                            int num3 = -1;
+                                            int keptColor = -1;
                                             bool flag7 = keepOriginalColors;
                                             if (flag7)
                                             {
                                                 bool flag8 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
                                                 if (flag8)
                                                 {
-                                                    num3 = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+                                                    keptColor = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                                 }
                                                 else
                                                 {
@@ -74,7 +74,7 @@ namespace SlideAnimation
                                                     {
                                                         // For gradient fills only the first stop's colour is
                                                         // kept.
-                                                        num3 = global::PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape.Fill.GradientStops[1].Color);
+                                                        keptColor = global::PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape.Fill.GradientStops[1].Color);
                                                     }
                                                 }
                                             }
@@ -82,12 +82,12 @@ namespace SlideAnimation
                                             // Office RGB values are BGR-packed ints. The first
                                             // stop's colour is stored as a float and truncated
                                             // back to int here. A colour kept from the shape
-                                            // (num3) overrides it.
-                                            shape.Fill.ForeColor.RGB = (num3 == -1) ? (int)gradientStops.ElementAt(0).Value[0] : num3;
+                                            // (keptColor) overrides it.
+                                            shape.Fill.ForeColor.RGB = (keptColor == -1) ? (int)gradientStops.ElementAt(0).Value[0] : keptColor;
                                             Color color = global::Conversion.ColorMatcher.FromBgrHex(shape.Fill.ForeColor.RGB);
                                             // A fill with every channel above 245 counts as near
                                             // white. 250,250,250 qualifies; 240,255,255 does not.
-                                            flag2 = (color.R > 245 && color.G > 245 && color.B > 245);
+                                            isNearWhite = (color.R > 245 && color.G > 245 && color.B > 245);
                                             bool flag10 = !useSolidFill && global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
                                             if (flag10)
                                             {
@@ -115,14 +115,14 @@ namespace SlideAnimation
                                 }
                                 else
                                 {
-                                    float num4 = num;
-                                    // A list stored under key -2 supplies explicit angles; num2
+                                    float nextAngle = angle;
+                                    // A list stored under key -2 supplies explicit angles; angleIndex
                                     // stays 0 in this loop, so only its first entry is read.
                                     // Without that list, angleMode picks the angle.
-                                    bool flag12 = list.Count > num2;
+                                    bool flag12 = explicitAngles.Count > angleIndex;
                                     if (flag12)
                                     {
-                                        num4 = list[num2];
+                                        nextAngle = explicitAngles[angleIndex];
                                     }
                                     else
                                     {
@@ -131,7 +131,7 @@ namespace SlideAnimation
                                         {
                                             // Mode 1 passes -2 as the angle, the same number used
                                             // as the explicit-angle key.
-                                            num4 = -2f;
+                                            nextAngle = -2f;
                                         }
                                         else
                                         {
@@ -143,41 +143,41 @@ namespace SlideAnimation
                                                 // 120, 165 and so on. Mode 3 steps 90 degrees, and
                                                 // mode 4 alternates between 0 and 180 when starting
                                                 // from 0.
-                                                num4 = (num + 45f) % 360f;
+                                                nextAngle = (angle + 45f) % 360f;
                                             }
                                             else
                                             {
                                                 bool flag15 = angleMode == 3;
                                                 if (flag15)
                                                 {
-                                                    num4 = (num + 90f) % 360f;
+                                                    nextAngle = (angle + 90f) % 360f;
                                                 }
                                                 else
                                                 {
                                                     bool flag16 = angleMode == 4;
                                                     if (flag16)
                                                     {
-                                                        num4 = (num + 180f) % 360f;
+                                                        nextAngle = (angle + 180f) % 360f;
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    num = num4;
-                                    int num5 = -1;
+                                    angle = nextAngle;
+                                    int keptColor = -1;
                                     bool flag17 = keepOriginalColors;
                                     if (flag17)
                                     {
                                         bool flag18 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
                                         if (flag18)
                                         {
-                                            num5 = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+                                            keptColor = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                             foreach (KeyValuePair<float, List<float>> keyValuePair3 in gradientStops)
                                             {
                                                 // This writes the shape's own colour into every stop
                                                 // of the caller's dictionary. The change persists
                                                 // for later shapes, later layouts and the caller.
-                                                gradientStops[keyValuePair3.Key][0] = (float)num5;
+                                                gradientStops[keyValuePair3.Key][0] = (float)keptColor;
                                             }
                                         }
                                         else
@@ -199,10 +199,10 @@ namespace SlideAnimation
                                             }
                                         }
                                     }
-                                    // flag2 is passed by ref, so the arranger can read and update
+                                    // isNearWhite is passed by ref, so the arranger can read and update
                                     // the near-white state. An angle of exactly 360 is signalled
                                     // separately.
-                                    global::ShapeArrangement.ShapeArranger.GetInstance().ApplyGradientFill(shape, gradientStops, ref flag2, num, num == 360f);
+                                    global::ShapeArrangement.ShapeArranger.GetInstance().ApplyGradientFill(shape, gradientStops, ref isNearWhite, angle, angle == 360f);
                                 }
                             }
                         }
@@ -234,28 +234,28 @@ namespace SlideAnimation
                 global::Microsoft.Office.Interop.PowerPoint.Shape shape = null;
                 // The shapes are copied into a list first, so deleting old pictures below does not
                 // disturb enumeration of the live collection.
-                List<global::Microsoft.Office.Interop.PowerPoint.Shape> list = new List<global::Microsoft.Office.Interop.PowerPoint.Shape>();
+                List<global::Microsoft.Office.Interop.PowerPoint.Shape> layoutShapes = new List<global::Microsoft.Office.Interop.PowerPoint.Shape>();
                 foreach (global::Microsoft.Office.Interop.PowerPoint.Shape item in slide.CustomLayout.Shapes)
                 {
-                    list.Add(item);
+                    layoutShapes.Add(item);
                 }
-                int num = 1;
-                int num2 = 1;
+                int pictureZOrder = 1;
+                int shapePosition = 1;
                 SizeF sizeF = global::PowerPointTools2.PowerPointHelpers.GetSlideSize();
                 foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape2 in slide.CustomLayout.Shapes)
                 {
                     // Shapes within 10 points of the slide's width and height count as full-slide.
-                    // num ends one past the 1-based position of the last such shape. Full-slide
-                    // shapes at positions 1 and 3 give num = 4.
+                    // pictureZOrder ends one past the 1-based position of the last such shape. Full-slide
+                    // shapes at positions 1 and 3 give pictureZOrder = 4.
                     bool flag2 = shape2.Width > sizeF.Width - 10f && shape2.Height > sizeF.Height - 10f;
                     if (flag2)
                     {
-                        num = num2 + 1;
+                        pictureZOrder = shapePosition + 1;
                     }
-                    num2++;
+                    shapePosition++;
                 }
-                bool flag3 = false;
-                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape3 in list)
+                bool createdCover = false;
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape3 in layoutShapes)
                 {
                     bool flag4 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape3, global::Resources3.StringTable.GetString2(62742));
                     if (flag4)
@@ -285,31 +285,31 @@ namespace SlideAnimation
                     shape.Fill.ForeColor.RGB = 0;
                     shape.Fill.Transparency = 0.5f;
                     global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
-                    flag3 = true;
+                    createdCover = true;
                 }
                 RectangleF rectangleF = global::ShapeArrangement.ShapeArranger.GetInstance().GetCroppedImageRect(sizeF, picturePath, true);
-                global::Microsoft.Office.Interop.PowerPoint.Shape shape4 = slide.CustomLayout.Shapes.AddPicture(picturePath, global::Microsoft.Office.Core.MsoTriState.msoFalse, global::Microsoft.Office.Core.MsoTriState.msoTrue, rectangleF.Left, rectangleF.Top, rectangleF.Width, rectangleF.Height);
+                global::Microsoft.Office.Interop.PowerPoint.Shape layoutPicture = slide.CustomLayout.Shapes.AddPicture(picturePath, global::Microsoft.Office.Core.MsoTriState.msoFalse, global::Microsoft.Office.Core.MsoTriState.msoTrue, rectangleF.Left, rectangleF.Top, rectangleF.Width, rectangleF.Height);
                 int appVersion = (int)global::App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion;
                 // Cropping and fitting to the slide run only when appVersion is 2 or higher.
                 // Otherwise the picture keeps the rectangle computed above.
                 bool flag7 = appVersion >= 2;
                 if (flag7)
                 {
-                    global::ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(shape4, false);
-                    global::ShapeArrangement.ShapeArranger.GetInstance().FitShapeToSlide(shape4, false);
+                    global::ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(layoutPicture, false);
+                    global::ShapeArrangement.ShapeArranger.GetInstance().FitShapeToSlide(layoutPicture, false);
                 }
                 // The picture goes just above the last full-slide shape, and the cover goes
                 // directly above the picture, so the picture is darkened.
-                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape4, num);
-                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape, num + 1);
-                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
-                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, global::Resources3.StringTable.GetString2(80604), global::Resources3.StringTable.GetString2(57888));
+                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(layoutPicture, pictureZOrder);
+                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape, pictureZOrder + 1);
+                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(layoutPicture, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
+                global::PowerPointTools2.PowerPointHelpers.SetShapeTag(layoutPicture, global::Resources3.StringTable.GetString2(80604), global::Resources3.StringTable.GetString2(57888));
                 // Text recolouring runs only when a new cover was created, not when an existing
                 // one was reused.
-                bool flag8 = flag3;
+                bool flag8 = createdCover;
                 if (flag8)
                 {
-                    int num3 = global::Conversion.ColorMatcher.ToBgrHex(Color.White);
+                    int whiteRgb = global::Conversion.ColorMatcher.ToBgrHex(Color.White);
                     global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
                     foreach (global::Microsoft.Office.Interop.PowerPoint.Slide slide2 in presentation.Slides)
                     {
@@ -320,20 +320,20 @@ namespace SlideAnimation
                         {
                             foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
                             {
-                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != num3;
+                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb;
                                 if (flag10)
                                 {
-                                    shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
+                                    shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                                 }
                             }
                         }
                     }
                     foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape6 in slide.CustomLayout.Shapes)
                     {
-                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != num3;
+                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb;
                         if (flag11)
                         {
-                            shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num3;
+                            shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                         }
                     }
                 }
