@@ -153,8 +153,8 @@ namespace PowerPointAnimation2 {
 			}
 			// The originals are removed only after every export has been read into a character
 			// fill.
-			foreach (Shape shape2 in originalShapes) {
-				shape2.Delete();
+			foreach (Shape originalShape in originalShapes) {
+				originalShape.Delete();
 			}
 			// Tagging failures are swallowed, so the method still returns S_OK without tags.
 			try {
