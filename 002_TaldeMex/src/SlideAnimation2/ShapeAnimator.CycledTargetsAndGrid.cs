@@ -18,65 +18,65 @@ namespace SlideAnimation2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RandomizeTriggerDelays(List<Effect> queue)
         {
-            int num = queue.Count;
+            int index = queue.Count;
             // The seed comes from the provider object's hash code, not from random bytes it
             // produces. It only serves to make calls in quick succession unlikely to share a seed.
             Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
-            float num2 = 0f;
-            float num3 = 1f;
+            float minDelay = 0f;
+            float maxDelay = 1f;
             // Walks the list from the last index down to 0, giving every effect one delay; an
             // empty list leaves nothing changed.
-            while (num-- > 0)
+            while (index-- > 0)
             {
-                int num4 = random.Next(0, 1000);
+                int milliseconds = random.Next(0, 1000);
                 // The integer part is 0..999 and NextDouble adds a fraction below 1, so dividing
                 // by 1000 gives a delay in seconds in [0, 1). For example, 437 + 0.25 gives
                 // 0.43725 s.
-                float num5 = System.Convert.ToSingle(num4 + random.NextDouble()) / 1000f;
-                // Clamps the delay to [num2, num3], that is 0 to 1 second. With the range above
+                float delay = System.Convert.ToSingle(milliseconds + random.NextDouble()) / 1000f;
+                // Clamps the delay to [minDelay, maxDelay], that is 0 to 1 second. With the range above
                 // this only guards against float rounding at the upper end.
-                num5 = ((num5 > num3) ? num3 : ((num5 < num2) ? num2 : num5));
-                queue[num].Timing.TriggerDelayTime = num5;
+                delay = ((delay > maxDelay) ? maxDelay : ((delay < minDelay) ? minDelay : delay));
+                queue[index].Timing.TriggerDelayTime = delay;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AnimateShapesOnSlide(Slide slide0, List<Shape> sdList, Slide currentSlide, TextRange text)
         {
-            bool flag = true;
-            List<Effect> list = new List<Effect>();
+            bool isFirst = true;
+            List<Effect> morphEffects = new List<Effect>();
             foreach (Shape item in sdList)
             {
                 // The first pass adds the forward morph for every shape. Only the first effect
                 // waits for the previous animation, and the rest start with it, so all shapes move
                 // as one step.
                 Effect effect = AddTextMorphEffect(item, text, true);
-                if (flag)
+                if (isFirst)
                 {
                     effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
-                    flag = false;
+                    isFirst = false;
                 }
                 else
                 {
                     effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                 }
-                list.Add(effect);
+                morphEffects.Add(effect);
             }
-            List<Effect> list2 = new List<Effect>();
-            flag = true;
+            List<Effect> reverseEffects = new List<Effect>();
+            isFirst = true;
             foreach (Shape shape in sdList)
             {
                 // The second pass adds the reverse morph for each shape. The first of these keeps
                 // the trigger set by AddTextMorphEffect, so it forms a new step after the forward
                 // group.
-                Effect effect2 = AddTextMorphEffect(shape, text, false);
-                if (flag)
+                Effect reverseEffect = AddTextMorphEffect(shape, text, false);
+                if (isFirst)
                 {
-                    flag = false;
+                    isFirst = false;
                 }
                 else
                 {
-                    effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    reverseEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                 }
                 // On a slide other than slide0, the entry transition is only cleared. On slide0
                 // itself, an exit "Appear" for the text's shape is queued with each reverse
@@ -87,62 +87,62 @@ namespace SlideAnimation2
                 }
                 else
                 {
-                    Shape shape2 = ShapeArranger.GetInstance().GetShapeFromTextRange(text);
-                    Effect effect3 = currentSlide.TimeLine.MainSequence.AddEffect(shape2, MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
-                    effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    effect3.Exit = MsoTriState.msoTrue;
-                    list2.Add(effect3);
+                    Shape textShape = ShapeArranger.GetInstance().GetShapeFromTextRange(text);
+                    Effect exitEffect = currentSlide.TimeLine.MainSequence.AddEffect(textShape, MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    exitEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    exitEffect.Exit = MsoTriState.msoTrue;
+                    reverseEffects.Add(exitEffect);
                 }
-                list.Add(effect2);
-                list2.Add(effect2);
+                morphEffects.Add(reverseEffect);
+                reverseEffects.Add(reverseEffect);
             }
             // Only the reverse-pass effects and the exit effects get random delays; the forward
             // group keeps its delays.
-            RandomizeTriggerDelays(list2);
-            // Only list, the forward and reverse morphs, is moved to position 1 of slide0's
+            RandomizeTriggerDelays(reverseEffects);
+            // Only morphEffects, the forward and reverse morphs, is moved to position 1 of slide0's
             // sequence. The exit effects stay where AddEffect put them.
-            GetInstance().PlaceEffectsAtIndex(slide0, list, 1);
+            GetInstance().PlaceEffectsAtIndex(slide0, morphEffects, 1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AnimateShapesWithCycledTargets(Slide slide0, List<Shape> souShapes, Slide currentSlide, List<Shape> tarShapes)
         {
-            int num = tarShapes.Count;
-            bool flag = true;
-            List<Effect> list = new List<Effect>();
+            int targetCount = tarShapes.Count;
+            bool isFirst = true;
+            List<Effect> morphEffects = new List<Effect>();
             int i;
             for (i = 0; i < souShapes.Count; i++)
             {
                 // Targets are cycled. Source i pairs with target i mod the target count, so 5
                 // sources and 2 targets use targets 0,1,0,1,0. An empty target list throws
                 // DivideByZeroException here.
-                int num2 = i % num;
-                Effect effect = AddShapeMorphEffect(souShapes[i], tarShapes[num2], true);
-                if (flag)
+                int targetIndex = i % targetCount;
+                Effect effect = AddShapeMorphEffect(souShapes[i], tarShapes[targetIndex], true);
+                if (isFirst)
                 {
                     effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerAfterPrevious;
-                    flag = false;
+                    isFirst = false;
                 }
                 else
                 {
                     effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                 }
-                list.Add(effect);
+                morphEffects.Add(effect);
             }
-            List<Effect> list2 = new List<Effect>();
-            flag = true;
+            List<Effect> reverseEffects = new List<Effect>();
+            isFirst = true;
             int j;
             for (j = 0; j < souShapes.Count; j++)
             {
-                int num3 = j % num;
-                Effect effect2 = AddShapeMorphEffect(souShapes[j], tarShapes[num3], false);
-                if (flag)
+                int targetIndex = j % targetCount;
+                Effect reverseEffect = AddShapeMorphEffect(souShapes[j], tarShapes[targetIndex], false);
+                if (isFirst)
                 {
-                    flag = false;
+                    isFirst = false;
                 }
                 else
                 {
-                    effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    reverseEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                 }
                 if (currentSlide != slide0)
                 {
@@ -152,16 +152,16 @@ namespace SlideAnimation2
                 {
                     // The exit effect is on the paired target shape, so a target shared by several
                     // sources gets one exit effect per source.
-                    Effect effect3 = currentSlide.TimeLine.MainSequence.AddEffect(tarShapes[num3], MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
-                    effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                    effect3.Exit = MsoTriState.msoTrue;
-                    list2.Add(effect3);
+                    Effect exitEffect = currentSlide.TimeLine.MainSequence.AddEffect(tarShapes[targetIndex], MsoAnimEffect.msoAnimEffectAppear, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    exitEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                    exitEffect.Exit = MsoTriState.msoTrue;
+                    reverseEffects.Add(exitEffect);
                 }
-                list.Add(effect2);
-                list2.Add(effect2);
+                morphEffects.Add(reverseEffect);
+                reverseEffects.Add(reverseEffect);
             }
-            RandomizeTriggerDelays(list2);
-            GetInstance().PlaceEffectsAtIndex(slide0, list, 1);
+            RandomizeTriggerDelays(reverseEffects);
+            GetInstance().PlaceEffectsAtIndex(slide0, morphEffects, 1);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -170,12 +170,12 @@ namespace SlideAnimation2
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-                bool flag = false;
-                int num = 1;
-                Shape shape4 = null;
+                bool foundGrid = false;
+                int gridNumber = 1;
+                Shape existingGrid = null;
                 foreach (Shape shape in slide.Shapes)
                 {
-                    // Only groups carrying the grid tag count as earlier grids. num ends as one
+                    // Only groups carrying the grid tag count as earlier grids. gridNumber ends as one
                     // more than the number found and becomes the suffix of the new grid's name.
                     if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58462)) && shape.Type == MsoShapeType.msoGroup)
                     {
@@ -185,19 +185,19 @@ namespace SlideAnimation2
                         if (PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58484)) && PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(58484)) == col.ToString() && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(58510)) && PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(58510)) == row.ToString())
                         {
                             shape.Visible = MsoTriState.msoTrue;
-                            flag = true;
-                            shape4 = shape;
+                            foundGrid = true;
+                            existingGrid = shape;
                         }
                         else
                         {
                             shape.Visible = MsoTriState.msoFalse;
                         }
-                        num++;
+                        gridNumber++;
                     }
                 }
-                if (flag)
+                if (foundGrid)
                 {
-                    ShapeArranger.GetInstance().SetShapeZOrder(shape4, 1);
+                    ShapeArranger.GetInstance().SetShapeZOrder(existingGrid, 1);
                     return;
                 }
                 SizeF sizeF = PowerPointHelpers.GetSlideSize();
@@ -215,55 +215,55 @@ namespace SlideAnimation2
                 }
                 // This is the cell size in points. A 960-wide slide with 20 columns gives lines
                 // every 48 points.
-                float num2 = sizeF.Width / (float)col;
-                float num3 = sizeF.Height / (float)row;
-                List<Shape> list = new List<Shape>();
+                float cellWidth = sizeF.Width / (float)col;
+                float cellHeight = sizeF.Height / (float)row;
+                List<Shape> gridShapes = new List<Shape>();
                 // Range(0, col + 1) draws col + 1 lines so both slide edges are included. The
                 // lines run 20 points past the top and bottom edges.
                 IEnumerator<int> enumerator = Enumerable.Range(0, col + 1).GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    int num4 = enumerator.Current;
-                    Shape shape2 = slide.Shapes.AddLine((float)num4 * num2, -20f, (float)num4 * num2, sizeF.Height + 40f);
-                    shape2.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
-                    Shape shape3 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, (float)num4 * num2, 0f, 50f, 20f);
+                    int lineIndex = enumerator.Current;
+                    Shape verticalLine = slide.Shapes.AddLine((float)lineIndex * cellWidth, -20f, (float)lineIndex * cellWidth, sizeF.Height + 40f);
+                    verticalLine.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
+                    Shape columnLabel = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, (float)lineIndex * cellWidth, 0f, 50f, 20f);
                     // Each label shows the line's fraction of the slide width, from 0 to 1, for
                     // example 5/20 = 0.25, in the format taken from the string table.
-                    shape3.TextFrame2.TextRange.Text = ((float)num4 / (float)col).ToString(StringTable.GetString2(56786));
-                    shape3.TextFrame2.TextRange.Font.Size = 12f;
-                    list.Add(shape2);
-                    list.Add(shape3);
+                    columnLabel.TextFrame2.TextRange.Text = ((float)lineIndex / (float)col).ToString(StringTable.GetString2(56786));
+                    columnLabel.TextFrame2.TextRange.Font.Size = 12f;
+                    gridShapes.Add(verticalLine);
+                    gridShapes.Add(columnLabel);
                 }
                 IEnumerator<int> enumerator2 = Enumerable.Range(0, row + 1).GetEnumerator();
                 while (enumerator2.MoveNext())
                 {
-                    int num5 = enumerator2.Current;
-                    Shape shape5 = slide.Shapes.AddLine(-20f, (float)num5 * num3, sizeF.Width + 40f, (float)num5 * num3);
-                    shape5.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
-                    Shape shape6 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, (float)num5 * num3, 50f, 20f);
-                    shape6.TextFrame2.TextRange.Text = ((float)num5 / (float)row).ToString(StringTable.GetString2(56786));
-                    shape6.TextFrame2.TextRange.Font.Size = 12f;
-                    list.Add(shape5);
-                    list.Add(shape6);
+                    int lineIndex = enumerator2.Current;
+                    Shape horizontalLine = slide.Shapes.AddLine(-20f, (float)lineIndex * cellHeight, sizeF.Width + 40f, (float)lineIndex * cellHeight);
+                    horizontalLine.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(105, 253, 91, 72));
+                    Shape rowLabel = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, (float)lineIndex * cellHeight, 50f, 20f);
+                    rowLabel.TextFrame2.TextRange.Text = ((float)lineIndex / (float)row).ToString(StringTable.GetString2(56786));
+                    rowLabel.TextFrame2.TextRange.Font.Size = 12f;
+                    gridShapes.Add(horizontalLine);
+                    gridShapes.Add(rowLabel);
                 }
                 // The heavier and more opaque lines mark the slide's centre on both axes.
-                Shape shape7 = slide.Shapes.AddLine(sizeF.Width / 2f, -20f, sizeF.Width / 2f, sizeF.Height + 40f);
-                shape7.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
-                shape7.Line.Weight = 3f;
-                list.Add(shape7);
-                shape7 = slide.Shapes.AddLine(-20f, sizeF.Height / 2f, sizeF.Width + 40f, sizeF.Height / 2f);
-                shape7.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
-                shape7.Line.Weight = 3f;
-                list.Add(shape7);
+                Shape centerLine = slide.Shapes.AddLine(sizeF.Width / 2f, -20f, sizeF.Width / 2f, sizeF.Height + 40f);
+                centerLine.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
+                centerLine.Line.Weight = 3f;
+                gridShapes.Add(centerLine);
+                centerLine = slide.Shapes.AddLine(-20f, sizeF.Height / 2f, sizeF.Width + 40f, sizeF.Height / 2f);
+                centerLine.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.FromArgb(175, 253, 91, 72));
+                centerLine.Line.Weight = 3f;
+                gridShapes.Add(centerLine);
                 // Everything is grouped and tagged with the grid marker and its column and row
                 // counts, so a later call with the same counts finds this group and does not draw
                 // it again.
-                Shape shape8 = PowerPointHelpers.ToShapeRange(list).Group();
-                shape8.Name = StringTable.GetString2(58536) + num.ToString();
-                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58462), StringTable.GetString2(57888));
-                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58484), col.ToString());
-                PowerPointHelpers.SetShapeTag(shape8, StringTable.GetString2(58510), row.ToString());
-                ShapeArranger.GetInstance().SetShapeZOrder(shape8, 1);
+                Shape grid = PowerPointHelpers.ToShapeRange(gridShapes).Group();
+                grid.Name = StringTable.GetString2(58536) + gridNumber.ToString();
+                PowerPointHelpers.SetShapeTag(grid, StringTable.GetString2(58462), StringTable.GetString2(57888));
+                PowerPointHelpers.SetShapeTag(grid, StringTable.GetString2(58484), col.ToString());
+                PowerPointHelpers.SetShapeTag(grid, StringTable.GetString2(58510), row.ToString());
+                ShapeArranger.GetInstance().SetShapeZOrder(grid, 1);
             }
         }
 
