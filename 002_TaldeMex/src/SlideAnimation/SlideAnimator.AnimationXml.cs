@@ -103,84 +103,81 @@ internal partial class SlideAnimator
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static Dictionary<string, string> ParseKeyValueMap(string str, char firstSplit, char secondSplit)
 	{
-		Dictionary<string, string> dictionary = new Dictionary<string, string>();
-		string[] array = str.Split(new char[1] { firstSplit });
-		if (array.Length > 0)
+		Dictionary<string, string> map = new Dictionary<string, string>();
+		string[] entries = str.Split(new char[1] { firstSplit });
+		if (entries.Length > 0)
 		{
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string entry in entries)
 			{
-				string[] array3 = text.Split(new char[1] { secondSplit });
+				string[] parts = entry.Split(new char[1] { secondSplit });
 				// On duplicate keys the first value wins, e.g. "a=1;b=2;a=3" gives a=1 and b=2;
 				// pieces after the second are dropped and pieces with no inner separator are
 				// skipped.
-				if (array3.Length >= 2 && !dictionary.ContainsKey(array3[0]))
+				if (parts.Length >= 2 && !map.ContainsKey(parts[0]))
 				{
-					dictionary.Add(array3[0], array3[1]);
+					map.Add(parts[0], parts[1]);
 				}
 			}
 		}
-		return dictionary;
+		return map;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static List<KeyValuePair<string, string>> ParseKeyValueList(string str, char firstSplit, char secondSplit)
 	{
-		List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
-		string[] array = str.Split(new char[1] { firstSplit });
-		if (array.Length > 0)
+		List<KeyValuePair<string, string>> pairs = new List<KeyValuePair<string, string>>();
+		string[] entries = str.Split(new char[1] { firstSplit });
+		if (entries.Length > 0)
 		{
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string entry in entries)
 			{
-				string[] array3 = text.Split(new char[1] { secondSplit });
+				string[] parts = entry.Split(new char[1] { secondSplit });
 				// Unlike the map version, duplicates and input order are kept.
-				if (array3.Length >= 2)
+				if (parts.Length >= 2)
 				{
-					list.Add(new KeyValuePair<string, string>(array3[0], array3[1]));
+					pairs.Add(new KeyValuePair<string, string>(parts[0], parts[1]));
 				}
 			}
 		}
-		return list;
+		return pairs;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static Dictionary<int, List<string>> ParseGroupedRows(string str, char firstSplit, char secondSplit)
 	{
-		Dictionary<int, List<string>> dictionary = new Dictionary<int, List<string>>();
-		string[] array = str.Split(new char[1] { firstSplit });
-		if (array.Length > 0)
+		Dictionary<int, List<string>> rows = new Dictionary<int, List<string>>();
+		string[] entries = str.Split(new char[1] { firstSplit });
+		if (entries.Length > 0)
 		{
-			string[] array2 = array;
-			foreach (string text in array2)
+			foreach (string entry in entries)
 			{
-				string[] array3 = text.Split(new char[1] { secondSplit });
-				if (array3.Length < 2)
+				string[] parts = entry.Split(new char[1] { secondSplit });
+				if (parts.Length < 2)
 				{
 					continue;
 				}
 				try
 				{
-					int result = -1;
+					int key = -1;
 					// A row with three or more parts and an integer first part is keyed by that
 					// integer and stored whole, key included, e.g. "5,x,y" gives 5 -> [5, x, y].
-					if (array3.Length >= 3 && int.TryParse(array3[0], out result))
+					if (parts.Length >= 3 && int.TryParse(parts[0], out key))
 					{
-						List<string> list = new List<string>();
-						for (int j = 0; j < array3.Length; j++)
+						List<string> row = new List<string>();
+						for (int j = 0; j < parts.Length; j++)
 						{
-							list.Add(array3[j]);
+							row.Add(parts[j]);
 						}
-						dictionary.Add(result, list);
+						rows.Add(key, row);
 					}
 					else
 					{
 						// Other rows get the next sequential key, Count + 1; if that key or a
 						// parsed key is already taken, Add throws and the row is silently dropped.
-						dictionary.Add(dictionary.Count + 1, new List<string>
+						rows.Add(rows.Count + 1, new List<string>
 						{
-							array3[0],
-							array3[1]
+							parts[0],
+							parts[1]
 						});
 					}
 				}
@@ -189,7 +186,7 @@ internal partial class SlideAnimator
 				}
 			}
 		}
-		return dictionary;
+		return rows;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
