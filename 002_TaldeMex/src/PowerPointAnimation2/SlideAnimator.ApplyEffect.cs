@@ -107,11 +107,11 @@ namespace PowerPointAnimation2
             // A new Random is seeded from the hash code of a fresh RNGCryptoServiceProvider
             // object, not from random bytes it generates, so the seed depends on that object's
             // identity hash.
-            Random num = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
+            Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
             // Next(100) returns 0 to 99, so values 6 to 99 clear the clipboard and 0 to 5 leave
             // it; the clipboard is cleared on about 94 of every 100 calls, after every branch
             // including FlashRand and unmatched directions.
-            if (num.Next(100) > 5) {
+            if (random.Next(100) > 5) {
                 PowerPointClipboard.PowerPointHelper2.ClearClipboard();
             }
             
@@ -121,154 +121,154 @@ namespace PowerPointAnimation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static SyvoMex.HRESULT ApplyRandomEffect(Microsoft.Office.Interop.PowerPoint.Shape a, bool b, bool c = false, Dictionary<string, System.Xml.XmlNode> d = null, List<SlideAnimation.SlideAnimator.Dimensions> e = null) {
             Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
-            List<SlideAnimation.SlideAnimator.AnimationDirection> list = new List<SlideAnimation.SlideAnimator.AnimationDirection>();
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashSimplex);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScale);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteHide);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBig);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBigHide);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleMove2);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleMove3);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeUD);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLR);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLongUD);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLongLR);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashBlackWhiteScren);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeBig);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeSmall);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScalePage);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleShadow);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleRotateShadow);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashFloatDown);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashFlaotUp);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.SizeShow);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.ColorShow);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.ScaleColorShow);
-            list.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashBreakShake);
-            List<SlideAnimation.SlideAnimator.AnimationDirection> list2 = list;
-            List<SlideAnimation.SlideAnimator.Dimensions> list3 = new List<SlideAnimation.SlideAnimator.Dimensions>();
+            List<SlideAnimation.SlideAnimator.AnimationDirection> allDirections = new List<SlideAnimation.SlideAnimator.AnimationDirection>();
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashSimplex);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScale);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteHide);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBig);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBigHide);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleMove2);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleMove3);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeUD);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLR);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLongUD);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeLongLR);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashBlackWhiteScren);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeBig);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashShapeSmall);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScalePage);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleShadow);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleRotateShadow);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashFloatDown);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashFlaotUp);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.SizeShow);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.ColorShow);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.ScaleColorShow);
+            allDirections.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashBreakShake);
+            List<SlideAnimation.SlideAnimator.AnimationDirection> candidates = allDirections;
+            List<SlideAnimation.SlideAnimator.Dimensions> choices = new List<SlideAnimation.SlideAnimator.Dimensions>();
             // A shape carrying this tag ignores e and d and the picture rules; it only ever draws
             // from the fixed scale-style list rebuilt below.
             if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(a, Resources3.StringTable.GetString2(71558))) {
-                list2.Clear();
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashSimplex);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScale);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteHide);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBigHide);
+                candidates.Clear();
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashSimplex);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScale);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteHide);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLiteBigHide);
                 // FlashScaleLite is added twice, so it is twice as likely to be picked as the
                 // other entries in this tagged list.
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScalePage);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleShadow);
-                list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleRotateShadow);
-                foreach (SlideAnimation.SlideAnimator.AnimationDirection current in list2) {
-                    List<SlideAnimation.SlideAnimator.Dimensions> targetList = list3;
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleLite);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScalePage);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleShadow);
+                candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashScaleRotateShadow);
+                foreach (SlideAnimation.SlideAnimator.AnimationDirection candidate in candidates) {
+                    List<SlideAnimation.SlideAnimator.Dimensions> targetList = choices;
                     SlideAnimation.SlideAnimator.Dimensions dimensions = new SlideAnimation.SlideAnimator.Dimensions();
                     dimensions.Width = 0;
                     // Each candidate is stored as a Dimensions with Width 0 and Height holding the
                     // enum value as an int; Width 0 marks a built-in direction and Width 1 marks a
                     // key into the imported effect dictionary.
-                    dimensions.Height = (int)current;
+                    dimensions.Height = (int)candidate;
                     targetList.Add(dimensions);
                 }
             } else {
                 // Picture and linked-picture shapes, and shapes whose visible fill is a texture or
                 // picture, also allow the picture-only effects when filtering the entries of e.
                 if (a.Type == Microsoft.Office.Core.MsoShapeType.msoPicture || a.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture || a.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && (a.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured || a.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)) {
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale);
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicSmall);
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate1);
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate2);
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate3);
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale);
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicSmall);
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate1);
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate2);
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate3);
                 }
                 // Entries of e are kept only if usable: a Width 0 entry needs its direction in
-                // list2, and a Width 1 entry needs its Height, as a string, to be a key in d.
+                // candidates, and a Width 1 entry needs its Height, as a string, to be a key in d.
                 // Entries with any other Width are dropped.
                 if (e != null && e.Count > 0) {
                     // FlashMShakeRand is allowed only when filtering e; the default list built
                     // when e is empty never contains it.
-                    list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeRand);
-                    foreach (SlideAnimation.SlideAnimator.Dimensions current2 in e) {
+                    candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeRand);
+                    foreach (SlideAnimation.SlideAnimator.Dimensions entry in e) {
                         AnimationState state = new AnimationState();
-                        state.anim = current2;
-                        // A Width 0 entry that is not found in list2 falls through to the Width 1
+                        state.anim = entry;
+                        // A Width 0 entry that is not found in candidates falls through to the Width 1
                         // test, which then fails, so it is dropped.
                         if (state.anim.Width == 0) {
-                            List<SlideAnimation.SlideAnimator.AnimationDirection> directions = list2;
+                            List<SlideAnimation.SlideAnimator.AnimationDirection> directions = candidates;
                             Predicate<SlideAnimation.SlideAnimator.AnimationDirection> matches = new Predicate<SlideAnimation.SlideAnimator.AnimationDirection>(state.MatchesType);
                             if (directions.FindIndex(matches) != -1) {
-                                list3.Add(state.anim);
+                                choices.Add(state.anim);
                                 continue;
                             }
                         }
                         if (state.anim.Width == 1 && d != null && d.ContainsKey(state.anim.Height.ToString())) {
-                            list3.Add(state.anim);
+                            choices.Add(state.anim);
                         }
                     }
                 }
-                if (list3.Count <= 0) {
+                if (choices.Count <= 0) {
                     if (a.Type == Microsoft.Office.Core.MsoShapeType.msoPicture || a.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture || a.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && (a.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured || a.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)) {
                         // For pictures with no usable entry from e, about 60 of every 100 calls,
                         // or every call when b is true, replace the general list with only picture
                         // effects; the others append picture effects to it.
-                        bool flag = random.Next(100) < 60;
-                        if (flag || b) {
-                            list2.Clear();
+                        bool preferPictureEffects = random.Next(100) < 60;
+                        if (preferPictureEffects || b) {
+                            candidates.Clear();
                         }
-                        list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale);
-                        list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicSmall);
-                        list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate1);
-                        list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate2);
-                        list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate3);
-                        // The fade-scale and shake-scale entries are appended only when flag is
+                        candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicScale);
+                        candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicSmall);
+                        candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate1);
+                        candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate2);
+                        candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashPicCircleRotate3);
+                        // The fade-scale and shake-scale entries are appended only when preferPictureEffects is
                         // true and b is false, so with b set the list holds exactly the five
                         // picture effects.
-                        if (flag && !b) {
-                            list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
-                            list2.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
+                        if (preferPictureEffects && !b) {
+                            candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMFadeScale);
+                            candidates.Add(SlideAnimation.SlideAnimator.AnimationDirection.FlashMShakeScale);
                         }
-                        foreach (SlideAnimation.SlideAnimator.AnimationDirection current4 in list2) {
-                            list3.Add(new SlideAnimation.SlideAnimator.Dimensions { Width = 0, Height = (int)current4 });
+                        foreach (SlideAnimation.SlideAnimator.AnimationDirection candidate in candidates) {
+                            choices.Add(new SlideAnimation.SlideAnimator.Dimensions { Width = 0, Height = (int)candidate });
                         }
                     } else if (e != null && e.Count > 0) {
                         // With no usable entry after filtering, e is used unfiltered, so
                         // directions or dictionary keys that failed the checks above can still be
                         // chosen.
-                        list3 = e;
+                        choices = e;
                     } else {
-                        foreach (SlideAnimation.SlideAnimator.AnimationDirection current3 in list2) {
-                            List<SlideAnimation.SlideAnimator.Dimensions> targetList2 = list3;
+                        foreach (SlideAnimation.SlideAnimator.AnimationDirection candidate in candidates) {
+                            List<SlideAnimation.SlideAnimator.Dimensions> targetList2 = choices;
                             SlideAnimation.SlideAnimator.Dimensions dimensions2 = new SlideAnimation.SlideAnimator.Dimensions();
                             dimensions2.Width = 0;
-                            dimensions2.Height = (int)current3;
+                            dimensions2.Height = (int)candidate;
                             targetList2.Add(dimensions2);
                         }
                     }
                 }
             }
-            // list3 is not expected to be empty here; if it is, the call fails without applying
+            // choices is not expected to be empty here; if it is, the call fails without applying
             // anything.
-            if (list3.Count == 0) {
+            if (choices.Count == 0) {
                 return SyvoMex.HRESULT.S_FAILED;
             }
-            int index = random.Next(list3.Count);
-            // index is already below list3.Count, so the modulo never changes it; list3 is
+            int index = random.Next(choices.Count);
+            // index is already below choices.Count, so the modulo never changes it; choices is
             // non-empty here because of the check above.
-            SlideAnimation.SlideAnimator.Dimensions chosen = list3[index % list3.Count];
+            SlideAnimation.SlideAnimator.Dimensions chosen = choices[index % choices.Count];
             try {
                 // A Width 0 choice re-enters ApplyEffect with a one-shape range, so the clipboard
                 // step at the end of ApplyEffect also runs for it.
                 if (chosen.Width == 0) {
-                    int num = chosen.Height;
-                    List<Microsoft.Office.Interop.PowerPoint.Shape> list4 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                    list4.Add(a);
-                    ApplyEffect((SlideAnimation.SlideAnimator.AnimationDirection)num, PowerPointTools2.PowerPointHelpers.ToShapeRange(list4), c, "");
+                    int directionValue = chosen.Height;
+                    List<Microsoft.Office.Interop.PowerPoint.Shape> singleShape = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                    singleShape.Add(a);
+                    ApplyEffect((SlideAnimation.SlideAnimator.AnimationDirection)directionValue, PowerPointTools2.PowerPointHelpers.ToShapeRange(singleShape), c, "");
                 } else if (d.ContainsKey(chosen.Height.ToString()) && d[chosen.Height.ToString()].NodeType == System.Xml.XmlNodeType.Element) {
                     Microsoft.Office.Interop.PowerPoint.Effect effect = null;
                     // The imported definition is applied to the shape through ReadEffect; the
