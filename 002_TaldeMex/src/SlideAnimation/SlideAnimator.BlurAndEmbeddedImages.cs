@@ -146,8 +146,8 @@ namespace SlideAnimation
 					CustomXMLNode customXMLNode = customXMLPart.SelectSingleNode(Resources3.StringTable.GetString2(81192));
 					if (customXMLNode != null)
 					{
-						string text = customXMLNode.Text;
-						bitmap = (Bitmap)ImageEffects.Base64ToImage(text);
+						string base64 = customXMLNode.Text;
+						bitmap = (Bitmap)ImageEffects.Base64ToImage(base64);
 						return true;
 					}
 				}
@@ -165,14 +165,14 @@ namespace SlideAnimation
 			}
 			Bitmap bitmap;
 			// The bitmap is saved only when it was found, so tempFile stays empty on false.
-			bool flag2 = this.TryGetEmbeddedBitmap(shape, out bitmap);
-			if (flag2)
+			bool found = this.TryGetEmbeddedBitmap(shape, out bitmap);
+			if (found)
 			{
 				// The tick count makes each temp file name distinct between calls.
 				tempFile = Path.GetTempPath() + string.Format(Resources3.StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
 				bitmap.Save(tempFile);
 			}
-			return flag2;
+			return found;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -214,28 +214,27 @@ namespace SlideAnimation
 		public HRESULT BlurImageToFile(string filePath, out string newFilePath, BlurType blurType, int round, double offestX = 0.0, double offestY = 0.0, int angle = 0)
 		{
 			newFilePath = "";
-			HRESULT result;
 			try
 			{
 				// The angle argument is overwritten here, so the radial blurs always receive 0.
 				angle = 0;
 				Bitmap bitmap = new Bitmap(filePath);
-				int num = bitmap.Width / 2;
-				int num2 = bitmap.Height / 2;
-				bitmap = ImageEffects.FitBitmapToSize(bitmap, num, num2);
-				int num3 = (int)((double)bitmap.Width * offestX);
-				int num4 = (int)((double)bitmap.Height * offestY);
-				string text = PowerPointHelpers.GetInstance().GetCommonDataPath();
-				text += Resources3.StringTable.GetString2(81208);
-				DirectoryInfo directoryInfo = new DirectoryInfo(text);
+				int halfWidth = bitmap.Width / 2;
+				int halfHeight = bitmap.Height / 2;
+				bitmap = ImageEffects.FitBitmapToSize(bitmap, halfWidth, halfHeight);
+				int centerX = (int)((double)bitmap.Width * offestX);
+				int centerY = (int)((double)bitmap.Height * offestY);
+				string folder = PowerPointHelpers.GetInstance().GetCommonDataPath();
+				folder += Resources3.StringTable.GetString2(81208);
+				DirectoryInfo directoryInfo = new DirectoryInfo(folder);
 				if (!directoryInfo.Exists)
 				{
-					PathHelper.DirectoryCreate(text);
+					PathHelper.DirectoryCreate(folder);
 				}
-				string text2 = DateTime.Now.Ticks.ToString();
+				string fileName = DateTime.Now.Ticks.ToString();
 				// The file name comes from the tick count, and the output is always written as
 				// PNG.
-				newFilePath = text + text2 + Resources3.StringTable.GetString2(58226);
+				newFilePath = folder + fileName + Resources3.StringTable.GetString2(58226);
 				switch (blurType)
 				{
 				case BlurType.GAUSSIANBLUR:
@@ -247,14 +246,14 @@ namespace SlideAnimation
 				}
 				case BlurType.DIRECTIONBLUR:
 				{
-					Bitmap bitmap2 = ImageEffects.ApplyRadialBlur(bitmap, new Point(num3, num4), angle, round, false);
-					bitmap2.Save(newFilePath, ImageFormat.Png);
+					Bitmap blurred = ImageEffects.ApplyRadialBlur(bitmap, new Point(centerX, centerY), angle, round, false);
+					blurred.Save(newFilePath, ImageFormat.Png);
 					break;
 				}
 				case BlurType.ROTATIONBLUR:
 				{
-					Bitmap bitmap3 = ImageEffects.ApplyRadialBlur(bitmap, new Point(num3, num4), angle, round, true);
-					bitmap3.Save(newFilePath, ImageFormat.Png);
+					Bitmap blurred = ImageEffects.ApplyRadialBlur(bitmap, new Point(centerX, centerY), angle, round, true);
+					blurred.Save(newFilePath, ImageFormat.Png);
 					break;
 				}
 				}
@@ -263,11 +262,9 @@ namespace SlideAnimation
 			{
 				// Any exception gives S_FAILED. newFilePath may already be set even though no file
 				// was written.
-				result = HRESULT.S_FAILED;
-				return result;
+				return HRESULT.S_FAILED;
 			}
-			result = HRESULT.S_OK;
-			return result;
+			return HRESULT.S_OK;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -277,56 +274,56 @@ namespace SlideAnimation
 			{
 				Shape shape = PowerPointHelpers.CollectSelectedShapes()[0];
 				Bitmap bitmap = null;
-				bool flag = false;
+				bool hasStoredOriginal = false;
 				if (shape != null)
 				{
 					// When the original is stored, the blur starts from it rather than from the
 					// already blurred fill, so repeated blurs do not stack.
-					flag = this.TryGetEmbeddedBitmap(shape, out bitmap);
+					hasStoredOriginal = this.TryGetEmbeddedBitmap(shape, out bitmap);
 				}
-				if (!flag)
+				if (!hasStoredOriginal)
 				{
 					string filePath = PowerPointHelper2.ExportShapeToTempFile(shape, true, 0, 0, "");
 					bitmap = new Bitmap(filePath);
 				}
 				// Works on a clone so that bitmap stays the unblurred original for storage below.
-				Bitmap bitmap2 = (Bitmap)bitmap.Clone();
-				int num = (int)((double)bitmap2.Width * offestX);
-				int num2 = (int)((double)bitmap2.Height * offestY);
-				string text = "";
+				Bitmap blurred = (Bitmap)bitmap.Clone();
+				int centerX = (int)((double)blurred.Width * offestX);
+				int centerY = (int)((double)blurred.Height * offestY);
+				string blurredPath = "";
 				switch (blurType)
 				{
 				case BlurType.GAUSSIANBLUR:
 				{
-					Rectangle rectangle = new Rectangle(Point.Empty, bitmap2.Size);
-					ImageEffects.ApplyBlurEffect(ref bitmap2, ref rectangle, round, false);
+					Rectangle rectangle = new Rectangle(Point.Empty, blurred.Size);
+					ImageEffects.ApplyBlurEffect(ref blurred, ref rectangle, round, false);
 					break;
 				}
 				case BlurType.DIRECTIONBLUR:
-					bitmap2 = ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, false);
+					blurred = ImageEffects.ApplyRadialBlur(blurred, new Point(centerX, centerY), angle, round, false);
 					break;
 				case BlurType.ROTATIONBLUR:
-					bitmap2 = ImageEffects.ApplyRadialBlur(bitmap2, new Point(num, num2), angle, round, true);
+					blurred = ImageEffects.ApplyRadialBlur(blurred, new Point(centerX, centerY), angle, round, true);
 					break;
 				}
-				string text2 = PowerPointHelpers.GetInstance().GetCommonDataPath();
-				text2 += Resources3.StringTable.GetString2(81208);
-				DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+				string folder = PowerPointHelpers.GetInstance().GetCommonDataPath();
+				folder += Resources3.StringTable.GetString2(81208);
+				DirectoryInfo directoryInfo = new DirectoryInfo(folder);
 				if (!directoryInfo.Exists)
 				{
-					PathHelper.DirectoryCreate(text2);
+					PathHelper.DirectoryCreate(folder);
 				}
-				string text3 = DateTime.Now.Ticks.ToString();
-				text = text2 + text3 + Resources3.StringTable.GetString2(58226);
-				bitmap2.Save(text, ImageFormat.Png);
+				string fileName = DateTime.Now.Ticks.ToString();
+				blurredPath = folder + fileName + Resources3.StringTable.GetString2(58226);
+				blurred.Save(blurredPath, ImageFormat.Png);
 				// The fill changes only when the blurred file was written.
-				if (File.Exists(text))
+				if (File.Exists(blurredPath))
 				{
-					shape.Fill.UserPicture(text);
+					shape.Fill.UserPicture(blurredPath);
 				}
 				// The original is stored only the first time. Later blurs reuse it and add no
 				// second part.
-				if (!flag)
+				if (!hasStoredOriginal)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(81180), Resources3.StringTable.GetString2(57888));
 					CustomXMLPart customXMLPart = shape.CustomerData.Add();
