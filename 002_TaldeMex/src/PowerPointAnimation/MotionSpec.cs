@@ -298,7 +298,6 @@ namespace PowerPointAnimation {
 		{ 
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
 			Interop.Application app = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
-			Interop.Effect effect_return = null;
 			if(shape != null && aPathValue != null) {
 				Interop.Slide slide = app.ActiveWindow.Selection.SlideRange[1];
 				Interop.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape, (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2 ? Interop.MsoAnimEffect.msoAnimEffectCustom : (Interop.MsoAnimEffect)136, Interop.MsoAnimateByLevel.msoAnimateLevelNone, Interop.MsoAnimTriggerType.msoAnimTriggerOnPageClick);
@@ -312,8 +311,7 @@ namespace PowerPointAnimation {
 				// Here the first behavior is always removed, so the returned effect holds only the
 				// motion behavior.
 				effect.Behaviors[1].Delete();
-				effect_return = effect;
-				return effect_return;
+				return effect;
 			}
 			// Null is returned when the shape or the path is null, and then no effect is created.
 			return null;
