@@ -109,57 +109,57 @@ namespace SlideAnimation2
 				}
 				if (MessageDisplay.Show2(StringTable.GetString2(56016), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false) == DialogResult.OK)
 				{
-					List<Slide> list = PowerPointHelpers.GetSelectedSlideList();
-					foreach (Slide current in list)
+					List<Slide> selectedSlides = PowerPointHelpers.GetSelectedSlideList();
+					foreach (Slide selectedSlide in selectedSlides)
 					{
-						List<Effect> list2 = new List<Effect>();
-						foreach (Effect current2 in current.TimeLine.MainSequence)
+						List<Effect> slideEffects = new List<Effect>();
+						foreach (Effect effect in selectedSlide.TimeLine.MainSequence)
 						{
-							list2.Add(current2);
+							slideEffects.Add(effect);
 						}
-						if (list2.Count > 0)
+						if (slideEffects.Count > 0)
 						{
-							this.ReverseEffectOrder(current, list2);
+							this.ReverseEffectOrder(selectedSlide, slideEffects);
 						}
 					}
 				}
 				return;
 			}
-			List<Effect> list3 = new List<Effect>();
-			List<Shape> list4 = new List<Shape>();
-			PowerPointHelpers.CollectSelectedShapesOut(out list4);
+			List<Effect> selectedEffects = new List<Effect>();
+			List<Shape> selectedShapes = new List<Shape>();
+			PowerPointHelpers.CollectSelectedShapesOut(out selectedShapes);
 			// Only the slide of the first selected shape is used. Effects are kept only when their
 			// shape is in the selection.
-			Slide slide = PowerPointHelpers.GetOwningSlide(list4[0]);
-			bool flag = false;
-			using (List<Shape>.Enumerator enumerator3 = list4.GetEnumerator())
+			Slide slide = PowerPointHelpers.GetOwningSlide(selectedShapes[0]);
+			bool hasAnimations = false;
+			using (List<Shape>.Enumerator enumerator3 = selectedShapes.GetEnumerator())
 			{
 				while (enumerator3.MoveNext())
 				{
-					Shape current3 = enumerator3.Current;
+					Shape selectedShape = enumerator3.Current;
 					if (PowerPointHelpers.HasAnimationsOnSlide(slide))
 					{
-						flag = true;
+						hasAnimations = true;
 						break;
 					}
 				}
 			}
-			if (!flag)
+			if (!hasAnimations)
 			{
 				MessageDisplay.Show2(StringTable.GetString2(55990), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
 				return;
 			}
-			foreach (Effect current4 in slide.TimeLine.MainSequence)
+			foreach (Effect effect in slide.TimeLine.MainSequence)
 			{
-				Shape shape = current4.Shape;
-				if (ShapeArranger.GetInstance().IndexOfShapeInList(list4, shape, false) != -1)
+				Shape shape = effect.Shape;
+				if (ShapeArranger.GetInstance().IndexOfShapeInList(selectedShapes, shape, false) != -1)
 				{
-					list3.Add(current4);
+					selectedEffects.Add(effect);
 				}
 			}
-			if (list3.Count > 0)
+			if (selectedEffects.Count > 0)
 			{
-				this.ReverseEffectOrder(slide, list3);
+				this.ReverseEffectOrder(slide, selectedEffects);
 			}
 		}
 
@@ -170,37 +170,37 @@ namespace SlideAnimation2
 			{
 				return;
 			}
-			List<Effect> list = new List<Effect>();
+			List<Effect> shapeEffects = new List<Effect>();
 			Slide slide = PowerPointHelpers.GetOwningSlide(shapes[0]);
-			bool flag = false;
+			bool hasAnimations = false;
 			using (List<Shape>.Enumerator enumerator = shapes.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					Shape current = enumerator.Current;
+					Shape selectedShape = enumerator.Current;
 					if (PowerPointHelpers.HasAnimationsOnSlide(slide))
 					{
-						flag = true;
+						hasAnimations = true;
 						break;
 					}
 				}
 			}
-			if (!flag && showMessage)
+			if (!hasAnimations && showMessage)
 			{
 				MessageDisplay.Show2(StringTable.GetString2(55990), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
 				return;
 			}
-			foreach (Effect current2 in slide.TimeLine.MainSequence)
+			foreach (Effect effect in slide.TimeLine.MainSequence)
 			{
-				Shape shape = current2.Shape;
+				Shape shape = effect.Shape;
 				if (ShapeArranger.GetInstance().IndexOfShapeInList(shapes, shape, false) != -1)
 				{
-					list.Add(current2);
+					shapeEffects.Add(effect);
 				}
 			}
-			if (list.Count > 0)
+			if (shapeEffects.Count > 0)
 			{
-				this.PlaceEffectsAtIndex(slide, list, position);
+				this.PlaceEffectsAtIndex(slide, shapeEffects, position);
 			}
 		}
 
@@ -223,25 +223,25 @@ namespace SlideAnimation2
 			if (effects.Count > 0 && positions.Count > 0)
 			{
 				Sequence sequence = effects[0].Parent as Sequence;
-				Effect effect = null;
+				Effect previous = null;
 				for (int i = 0; i < effects.Count; i++)
 				{
-					Effect effect2 = effects[i];
+					Effect effect = effects[i];
 					if (i < positions.Count)
 					{
-						int num = positions[i];
+						int targetIndex = positions[i];
 						// Positions past the end of the sequence are clamped to its last index.
-						if (sequence.Count < num)
+						if (sequence.Count < targetIndex)
 						{
-							num = sequence.Count;
+							targetIndex = sequence.Count;
 						}
-						effect2.MoveTo(num);
+						effect.MoveTo(targetIndex);
 					}
-					else if (effect != null)
+					else if (previous != null)
 					{
-						effect2.MoveAfter(effect);
+						effect.MoveAfter(previous);
 					}
-					effect = effect2;
+					previous = effect;
 				}
 			}
 		}
@@ -257,12 +257,12 @@ namespace SlideAnimation2
 					Effect effect = effects[i];
 					// Every effect is moved to the same index, so each one pushes the earlier ones
 					// back. The group ends up in the reverse of list order.
-					int num = position;
-					if (sequence.Count < num)
+					int targetIndex = position;
+					if (sequence.Count < targetIndex)
 					{
-						num = sequence.Count;
+						targetIndex = sequence.Count;
 					}
-					effect.MoveTo(num);
+					effect.MoveTo(targetIndex);
 				}
 			}
 		}
