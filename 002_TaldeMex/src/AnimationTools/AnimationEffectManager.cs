@@ -99,7 +99,7 @@ namespace AnimationTools
         {
             // Mirror of the start check. It uses the behaviors ending latest (delay plus
             // duration), and defaults to visible when none sets visibility.
-            bool flag = true;
+            bool isVisible = true;
             float triggerDelayTime = -1f;
             foreach (AnimationBehavior behavior in that.Behaviors)
             {
@@ -117,11 +117,11 @@ namespace AnimationTools
                         {
                             if (behavior.PropertyEffect.Points.Count > 0)
                             {
-                                flag = MatchesVisibleText(behavior.PropertyEffect.Points[behavior.PropertyEffect.Points.Count].Value);
+                                isVisible = MatchesVisibleText(behavior.PropertyEffect.Points[behavior.PropertyEffect.Points.Count].Value);
                             }
                             else
                             {
-                                flag = MatchesVisibleText(behavior.PropertyEffect.To);
+                                isVisible = MatchesVisibleText(behavior.PropertyEffect.To);
                             }
                             continue;
                         }
@@ -134,7 +134,7 @@ namespace AnimationTools
                     {
                         try
                         {
-                            flag = MatchesVisibleText(behavior.SetEffect.To);
+                            isVisible = MatchesVisibleText(behavior.SetEffect.To);
                         }
                         catch
                         {
@@ -145,7 +145,7 @@ namespace AnimationTools
                 {
                 }
             }
-            return flag;
+            return isVisible;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -246,7 +246,7 @@ namespace AnimationTools
             {
                 return HRESULT.S_FAILED;
             }
-            List<AnimationBehavior> list = new List<AnimationBehavior>();
+            List<AnimationBehavior> behaviors = new List<AnimationBehavior>();
             foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in this.storedEffects)
             {
                 try
@@ -254,16 +254,16 @@ namespace AnimationTools
                     string name = effect.Shape.Name;
                     foreach (AnimationBehavior behavior in effect.Behaviors)
                     {
-                        list.Add(behavior);
+                        behaviors.Add(behavior);
                     }
                 }
                 catch
                 {
                 }
             }
-            if (list.Count > 0)
+            if (behaviors.Count > 0)
             {
-                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(list);
+                rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().SetBehaviors(behaviors);
                 return HRESULT.S_OK;
             }
             return HRESULT.S_FAILED;
@@ -294,20 +294,20 @@ namespace AnimationTools
                 ShapeArranger.TagShapeRangeNames(shapeRange);
                 Microsoft.Office.Interop.PowerPoint.Shape shp = shapeRange[1];
                 Slide parent = PowerPointHelpers.GetOwningSlide(shp);
-                List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                List<Microsoft.Office.Interop.PowerPoint.Effect> effects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                 // For several selected shapes, the main effects go to the hover highlighter for
                 // the user to pick from. For a single shape, all of its main-sequence effects are
                 // merged directly, and at least two are needed.
                 if (shapeRange.Count > 1)
                 {
-                    list = PowerPointHelpers.GetMainEffectsForRange(shapeRange);
-                    if (list.Count == 0)
+                    effects = PowerPointHelpers.GetMainEffectsForRange(shapeRange);
+                    if (effects.Count == 0)
                     {
                         MessageDisplay.Show2(StringTable.GetString2(68720), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                     }
                     else
                     {
-                        new ShapeHoverHighlighter(list).StartHighlighting(ShapeHoverHighlighter.HighlightMode.ReplaceLeadEffect);
+                        new ShapeHoverHighlighter(effects).StartHighlighting(ShapeHoverHighlighter.HighlightMode.ReplaceLeadEffect);
                     }
                 }
                 else
@@ -316,12 +316,12 @@ namespace AnimationTools
                     {
                         if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, shp, false))
                         {
-                            list.Add(effect);
+                            effects.Add(effect);
                         }
                     }
-                    if (list.Count > 1)
+                    if (effects.Count > 1)
                     {
-                        this.MergeEffects(list, true, true);
+                        this.MergeEffects(effects, true, true);
                     }
                     else
                     {
@@ -344,9 +344,9 @@ namespace AnimationTools
                 ShapeArranger.TagShapeRangeNames(shapeRange);
                 Microsoft.Office.Interop.PowerPoint.Shape shape = shapeRange[1];
                 Slide parent = PowerPointHelpers.GetOwningSlide(shape);
-                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>>();
-                List<Microsoft.Office.Interop.PowerPoint.Effect> list2 = PowerPointHelpers.GetMainEffectsForRange(shapeRange);
-                if (list2.Count == 0)
+                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>> effectsByShape = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>>();
+                List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointHelpers.GetMainEffectsForRange(shapeRange);
+                if (effects.Count == 0)
                 {
                     MessageDisplay.Show2(StringTable.GetString2(68720), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 }
@@ -354,17 +354,17 @@ namespace AnimationTools
                 {
                     // Effects are grouped per shape in list order. Only shapes with two or more
                     // effects are merged, each into its own first effect.
-                    foreach (Microsoft.Office.Interop.PowerPoint.Effect effect2 in list2)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
                     {
-                        Microsoft.Office.Interop.PowerPoint.Shape key = dictionary.Keys.FirstOrDefault(s => ShapeArranger.GetInstance().IsSameShape(s, effect2.Shape, false));
+                        Microsoft.Office.Interop.PowerPoint.Shape key = effectsByShape.Keys.FirstOrDefault(s => ShapeArranger.GetInstance().IsSameShape(s, effect.Shape, false));
                         if (key == null)
                         {
-                            key = effect2.Shape;
-                            dictionary[key] = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                            key = effect.Shape;
+                            effectsByShape[key] = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                         }
-                        dictionary[key].Add(effect2);
+                        effectsByShape[key].Add(effect);
                     }
-                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>> pair in dictionary)
+                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, List<Microsoft.Office.Interop.PowerPoint.Effect>> pair in effectsByShape)
                     {
                         if (pair.Value.Count > 1)
                         {
@@ -386,8 +386,8 @@ namespace AnimationTools
         {
             // The first argument is the collection written to; the second is read from. Interop
             // collections are 1-based. Behaviors are copied in place while the types match at the
-            // same index, and num ends as the first index that was not copied.
-            int num = 1;
+            // same index, and nextIndex ends as the first index that was not copied.
+            int nextIndex = 1;
             for (int i = 1; i <= fromBehaviors.Count; i++)
             {
                 if ((i > toBehaviors.Count) || (fromBehaviors[i].Type != toBehaviors[i].Type))
@@ -395,37 +395,37 @@ namespace AnimationTools
                     break;
                 }
                 rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(fromBehaviors[i], toBehaviors[i]);
-                num = i + 1;
+                nextIndex = i + 1;
             }
             // The source is used up, so surplus target behaviors are deleted from the end
             // backwards to keep indexes stable.
-            if (num > toBehaviors.Count)
+            if (nextIndex > toBehaviors.Count)
             {
-                for (int j = fromBehaviors.Count; j >= num; j--)
+                for (int j = fromBehaviors.Count; j >= nextIndex; j--)
                 {
                     fromBehaviors[j].Delete();
                 }
             }
             else
             {
-                if (num <= fromBehaviors.Count)
+                if (nextIndex <= fromBehaviors.Count)
                 {
                     // When nothing matched, behavior 1 is kept so the effect never becomes empty
                     // while new behaviors are appended. It is deleted at the end.
-                    int num5 = (num == 1) ? 2 : num;
-                    for (int k = fromBehaviors.Count; k >= num5; k--)
+                    int firstToDelete = (nextIndex == 1) ? 2 : nextIndex;
+                    for (int k = fromBehaviors.Count; k >= firstToDelete; k--)
                     {
                         fromBehaviors[k].Delete();
                     }
                 }
-                for (int m = num; m <= toBehaviors.Count; m++)
+                for (int m = nextIndex; m <= toBehaviors.Count; m++)
                 {
                     AnimationBehavior behavior = fromBehaviors.Add(toBehaviors[m].Type, -1);
                     rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CopyBehavior(behavior, toBehaviors[m]);
                 }
-                if (num == 1)
+                if (nextIndex == 1)
                 {
-                    fromBehaviors[num].Delete();
+                    fromBehaviors[nextIndex].Delete();
                 }
             }
         }
