@@ -64,12 +64,12 @@ namespace AnimationPresets
 		{
 			// A missing file attribute gives an empty name, so the combined path points at the
 			// working directory and File.Exists is false.
-			string text = SlideAnimation.SlideAnimator.CombinePath(workingDirectory, element.HasAttribute(Resources3.StringTable.GetString2(38350)) ? element.GetAttribute(Resources3.StringTable.GetString2(38350)) : "");
+			string filePath = SlideAnimation.SlideAnimator.CombinePath(workingDirectory, element.HasAttribute(Resources3.StringTable.GetString2(38350)) ? element.GetAttribute(Resources3.StringTable.GetString2(38350)) : "");
 			try
 			{
-				if (File.Exists(text))
+				if (File.Exists(filePath))
 				{
-					File.Delete(text);
+					File.Delete(filePath);
 				}
 			}
 			catch (Exception)
@@ -77,9 +77,9 @@ namespace AnimationPresets
 			}
 			// A file that survived the delete attempt is logged to the temp log instead of being
 			// left untracked.
-			if (File.Exists(text))
+			if (File.Exists(filePath))
 			{
-				AnimationTempFiles.AnimationTempLog.GetInstance().AddEntry(text);
+				AnimationTempFiles.AnimationTempLog.GetInstance().AddEntry(filePath);
 			}
 		}
 
@@ -250,9 +250,9 @@ namespace AnimationPresets
 			{
 				XmlNode xmlNode = xmlDocument.SelectSingleNode(ShapesXPath);
 
-				Dictionary<Shape, Dictionary<int, object>> dictionary = new Dictionary<Shape, Dictionary<int, object>>();
+				Dictionary<Shape, Dictionary<int, object>> charDelaysByShape = new Dictionary<Shape, Dictionary<int, object>>();
 
-				Dictionary<Shape, List<Effect>> dictionary2 = new Dictionary<Shape, List<Effect>>();
+				Dictionary<Shape, List<Effect>> effectsByShape = new Dictionary<Shape, List<Effect>>();
 
 				foreach (KeyValuePair<Effect, Animation.Effects.AnimationEffectInfo> item in effects)
 				{
@@ -262,9 +262,9 @@ namespace AnimationPresets
 
 						// The tick count is both the entry id and the base of the exported file
 						// name; two effects saved within one tick would share an id and a file.
-						string text = DateTime.Now.Ticks.ToString();
+						string entryId = DateTime.Now.Ticks.ToString();
 
-						xmlElement.SetAttribute(Resources3.StringTable.GetString2(65014), text);
+						xmlElement.SetAttribute(Resources3.StringTable.GetString2(65014), entryId);
 
 						xmlElement.SetAttribute(Resources3.StringTable.GetString2(73210), item.Value.Caption);
 
@@ -276,7 +276,7 @@ namespace AnimationPresets
 
 						xmlElement.SetAttribute(Resources3.StringTable.GetString2(73248), category);
 
-						string filePath = workingDirectory + text + Resources3.StringTable.GetString2(60256);
+						string filePath = workingDirectory + entryId + Resources3.StringTable.GetString2(60256);
 
 						try
 						{
@@ -292,7 +292,7 @@ namespace AnimationPresets
 						// loading later treats an entry without it as having no file.
 						if (File.Exists(filePath))
 						{
-							xmlElement.SetAttribute(Resources3.StringTable.GetString2(38350), text + Resources3.StringTable.GetString2(60256));
+							xmlElement.SetAttribute(Resources3.StringTable.GetString2(38350), entryId + Resources3.StringTable.GetString2(60256));
 						}
 
 						XmlElement xmlElement2 = xmlDocument.CreateElement(Resources3.StringTable.GetString2(84982));
@@ -317,39 +317,39 @@ namespace AnimationPresets
 
 									float SpaceWithin = shape.TextFrame2.TextRange.ParagraphFormat.SpaceWithin;
 
-									string text2 = SpaceWithin.ToString();
+									string spaceWithinText = SpaceWithin.ToString();
 
-									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84938), text2);
+									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84938), spaceWithinText);
 
-									string text3 = shape.TextFrame2.TextRange.Font.Spacing.ToString();
+									string spacingText = shape.TextFrame2.TextRange.Font.Spacing.ToString();
 
-									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84964), text3);
+									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84964), spacingText);
 
-									string text4 = shape.TextFrame2.WarpFormat.ToString();
+									string warpText = shape.TextFrame2.WarpFormat.ToString();
 
-									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84890), text4);
+									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84890), warpText);
 
-									string text5 = shape.TextFrame2.PathFormat.ToString();
+									string pathText = shape.TextFrame2.PathFormat.ToString();
 
-									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84914), text5);
+									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(84914), pathText);
 
 									// The clipboard copy and the effect list are fetched once per
 									// shape and cached, since several effects in the set can share
 									// one shape.
-									if (!dictionary.ContainsKey(shape))
+									if (!charDelaysByShape.ContainsKey(shape))
 									{
 
-										Dictionary<int, object> dictionary3 = new Dictionary<int, object>();
+										Dictionary<int, object> charDelays = new Dictionary<int, object>();
 
-										dictionary3 = (Dictionary<int, object>)Animation2.AnimationCopier.GetInstance().CopyAnimationFromClipboard(Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur, shape);
+										charDelays = (Dictionary<int, object>)Animation2.AnimationCopier.GetInstance().CopyAnimationFromClipboard(Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur, shape);
 
-										dictionary.Add(shape, dictionary3);
+										charDelaysByShape.Add(shape, charDelays);
 									}
 
-									if (!dictionary2.ContainsKey(shape))
+									if (!effectsByShape.ContainsKey(shape))
 									{
 
-										dictionary2.Add(shape, PowerPointTools2.PowerPointHelpers.GetAllEffects(shape));
+										effectsByShape.Add(shape, PowerPointTools2.PowerPointHelpers.GetAllEffects(shape));
 									}
 
 
@@ -359,10 +359,10 @@ namespace AnimationPresets
 									// The delay is looked up by the effect's position in the
 									// shape's own effect list, which is the key space of the
 									// copied property map.
-									if (dictionary2[shape].Count != 0 && dictionary2[shape].IndexOf(item.Key) != -1 && dictionary[shape].Values.Count != 0 && dictionary[shape].ContainsKey(dictionary2[shape].IndexOf(key)))
+									if (effectsByShape[shape].Count != 0 && effectsByShape[shape].IndexOf(item.Key) != -1 && charDelaysByShape[shape].Values.Count != 0 && charDelaysByShape[shape].ContainsKey(effectsByShape[shape].IndexOf(key)))
 									{
 
-										float value = System.Convert.ToSingle(dictionary[shape][dictionary2[shape].IndexOf(key)]);
+										float value = System.Convert.ToSingle(charDelaysByShape[shape][effectsByShape[shape].IndexOf(key)]);
 
 										xmlElement2.SetAttribute(Resources3.StringTable.GetString2(83050), value.ToString());
 									}
