@@ -158,7 +158,7 @@ namespace AnimationPresets2
             this.isUpdating = true;
             // The button and label lists must stay in the same order. A button's index picks its
             // caption label.
-            List<StatefulButton> list = new List<StatefulButton> {
+            List<StatefulButton> buttons = new List<StatefulButton> {
                 this.presetButton1,
                 this.presetButton2,
                 this.presetButton3,
@@ -166,7 +166,7 @@ namespace AnimationPresets2
                 this.presetButton5,
                 this.presetButton6
             };
-            List<DefaultLabel> list2 = new List<DefaultLabel> {
+            List<DefaultLabel> labels = new List<DefaultLabel> {
                 this.presetLabel1,
                 this.presetLabel2,
                 this.presetLabel3,
@@ -175,14 +175,14 @@ namespace AnimationPresets2
                 this.presetLabel6
             };
             StatefulButton checkedButton = null;
-            foreach (StatefulButton button in list)
+            foreach (StatefulButton button in buttons)
             {
                 if (button == sender)
                 {
                     checkedButton = button;
                     // The label of the chosen preset takes the button's highlight colour, and the
                     // labels of the others go back to silver.
-                    list2[list.IndexOf(button)].ForeColor = checkedButton.HoverBorderColor;
+                    labels[buttons.IndexOf(button)].ForeColor = checkedButton.HoverBorderColor;
                 }
                 else
                 {
@@ -191,7 +191,7 @@ namespace AnimationPresets2
                     if (button.Checked)
                     {
                         button.Checked = false;
-                        list2[list.IndexOf(button)].ForeColor = Color.Silver;
+                        labels[buttons.IndexOf(button)].ForeColor = Color.Silver;
                     }
                 }
             }
@@ -204,12 +204,12 @@ namespace AnimationPresets2
                 // it instead of parsing the marker text.
                 this.durationBox.Tag = (settings.Duration < 0f);
                 this.noteBox.Text = settings.Note;
-                List<KeyValuePair<float, string>> list3 = this.ParsePoints(settings.Text);
-                if (list3.Count > 0)
+                List<KeyValuePair<float, string>> points = this.ParsePoints(settings.Text);
+                if (points.Count > 0)
                 {
                     // More than two keyframes cannot be split across the two rows. The whole text
                     // goes into the first box, and the second row is hidden.
-                    if (list3.Count > 2)
+                    if (points.Count > 2)
                     {
                         this.secondCaptionLabel.Visible = false;
                         this.secondPointPanel.Visible = false;
@@ -223,24 +223,24 @@ namespace AnimationPresets2
                         this.customCaptionLabel.Text = StringTable.GetString2(185042);
                         this.secondCaptionLabel.Visible = true;
                         this.secondPointPanel.Visible = true;
-                        for (; i < list3.Count; i++)
+                        for (; i < points.Count; i++)
                         {
                             if (i == 0)
                             {
                                 // A point whose value, lowercased, equals the default token
                                 // selects the default radio button. Any other value is treated as
                                 // custom.
-                                this.firstDefaultRadio.Checked = (list3[i].Value.ToLower() == StringTable.GetString2(60290));
+                                this.firstDefaultRadio.Checked = (points[i].Value.ToLower() == StringTable.GetString2(60290));
                                 this.firstCustomRadio.Checked = !this.firstDefaultRadio.Checked;
-                                this.firstPointBox.Text = list3[i].Value;
+                                this.firstPointBox.Text = points[i].Value;
                             }
                             else
                             {
                                 if (i == 1)
                                 {
-                                    this.secondDefaultRadio.Checked = (list3[i].Value.ToLower() == StringTable.GetString2(60290));
+                                    this.secondDefaultRadio.Checked = (points[i].Value.ToLower() == StringTable.GetString2(60290));
                                     this.secondCustomRadio.Checked = !this.secondDefaultRadio.Checked;
-                                    this.secondPointBox.Text = list3[i].Value;
+                                    this.secondPointBox.Text = points[i].Value;
                                 }
                             }
                         }
@@ -258,24 +258,23 @@ namespace AnimationPresets2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private List<KeyValuePair<float, string>> ParsePoints(string content)
         {
-            List<KeyValuePair<float, string>> list = new List<KeyValuePair<float, string>>();
-            string[] array = content.Split(new char[] { ';' });
-            if (array.Length > 1)
+            List<KeyValuePair<float, string>> points = new List<KeyValuePair<float, string>>();
+            string[] pairs = content.Split(new char[] { ';' });
+            if (pairs.Length > 1)
             {
-                string[] array2 = array;
-                for (int i = 0; i < array2.Length; i++)
+                for (int i = 0; i < pairs.Length; i++)
                 {
-                    string[] array3 = array2[i].Split(new char[] { ',' });
+                    string[] parts = pairs[i].Split(new char[] { ',' });
                     float time = 0f;
                     // Times within 1e-5 of an earlier entry are duplicates, and the first one
                     // wins. Example: "0,a;1,b;1.000001,c" gives (0,a) and (1,b).
-                    if (array3.Length > 1 && float.TryParse(array3[0], out time) && list.FindIndex((KeyValuePair<float, string> pp) => GeometryHelper.FloatApproxEqual(pp.Key, time, 1E-05f)) == -1)
+                    if (parts.Length > 1 && float.TryParse(parts[0], out time) && points.FindIndex((KeyValuePair<float, string> pp) => GeometryHelper.FloatApproxEqual(pp.Key, time, 1E-05f)) == -1)
                     {
-                        list.Add(new KeyValuePair<float, string>(time, array3[1]));
+                        points.Add(new KeyValuePair<float, string>(time, parts[1]));
                     }
                 }
             }
-            return list;
+            return points;
         }
 
         /// <summary>
@@ -284,7 +283,7 @@ namespace AnimationPresets2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private StatefulButton GetCheckedPresetButton()
         {
-            List<StatefulButton> list = new List<StatefulButton> {
+            List<StatefulButton> buttons = new List<StatefulButton> {
                 this.presetButton1,
                 this.presetButton2,
                 this.presetButton3,
@@ -292,7 +291,7 @@ namespace AnimationPresets2
                 this.presetButton5,
                 this.presetButton6
             };
-            foreach (StatefulButton button in list)
+            foreach (StatefulButton button in buttons)
             {
                 if (button.Checked)
                 {
