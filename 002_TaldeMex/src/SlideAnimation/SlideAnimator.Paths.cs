@@ -79,8 +79,8 @@ namespace SlideAnimation
 							string xpath2 = StringTable.GetString2(75122);
 							XmlNode xmlNode2;
 							ShapeLibrary.FindNodeByName(xmlDocument, xpath2, out xmlNode2);
-							int num2 = 0;
-							int num3 = 0;
+							int extentX = 0;
+							int extentY = 0;
 							if (xmlNode != null)
 							{
 								foreach (XmlNode xmlNode3 in xmlNode.ChildNodes)
@@ -88,8 +88,8 @@ namespace SlideAnimation
 									if (xmlNode3.Name == StringTable.GetString2(75146))
 									{
 										XmlElement xmlElement = xmlNode3 as XmlElement;
-										num2 = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(75160)));
-										num3 = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(75168)));
+										extentX = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(75160)));
+										extentY = Convert.ToInt32(xmlElement.GetAttribute(StringTable.GetString2(75168)));
 									}
 								}
 							}
@@ -103,21 +103,21 @@ namespace SlideAnimation
 									}
 									foreach (XmlNode pathNode in xmlNode4.ChildNodes)
 									{
-										float num4 = 1f;
-										float num5 = 1f;
-										if (num2 != 0 && num3 != 0)
+										float scaleX = 1f;
+										float scaleY = 1f;
+										if (extentX != 0 && extentY != 0)
 										{
 											// The scale is left at 1 when either extent from the
 											// first element is zero, which avoids dividing by
 											// zero. A path with an empty or non-numeric extent
 											// attribute makes Convert throw, and that is handled
 											// by the outer retry loop.
-											num4 = (float)((double)num2 / Convert.ToDouble(((XmlElement)pathNode).GetAttribute(StringTable.GetString2(75198))));
-											num5 = (float)((double)num3 / Convert.ToDouble(((XmlElement)pathNode).GetAttribute(StringTable.GetString2(53528))));
+											scaleX = (float)((double)extentX / Convert.ToDouble(((XmlElement)pathNode).GetAttribute(StringTable.GetString2(75198))));
+											scaleY = (float)((double)extentY / Convert.ToDouble(((XmlElement)pathNode).GetAttribute(StringTable.GetString2(53528))));
 										}
 										XmlNodeList childNodes = pathNode.ChildNodes;
-										string text = "";
-										List<KeyValuePair<float, float>> list = new System.Collections.Generic.List<KeyValuePair<float, float>>();
+										string command = "";
+										List<KeyValuePair<float, float>> points = new System.Collections.Generic.List<KeyValuePair<float, float>>();
 										XmlNode xmlNode5 = null;
 										XmlNode xmlNode6 = null;
 										foreach (XmlNode xmlNode7 in childNodes)
@@ -138,8 +138,8 @@ namespace SlideAnimation
 														path = path + StringTable.GetString2(69100);
 														XmlElement xmlElement2 = xmlNode5 as XmlElement;
 														SizeF sizeF = PowerPointHelpers.GetSlideSize();
-														float key = relativeToSlide ? sizeF.Width : 1f;
-														float num6 = relativeToSlide ? sizeF.Height : 1f;
+														float divisorX = relativeToSlide ? sizeF.Width : 1f;
+														float divisorY = relativeToSlide ? sizeF.Height : 1f;
 														// Drawing coordinates are EMUs, 12700 to a point. A
 														// point is first scaled by the ratio of the drawing
 														// extent to the path's own extent, then divided by
@@ -147,8 +147,8 @@ namespace SlideAnimation
 														// example, x = 1270000 with scale 1 gives 100
 														// points, and on a 960-point-wide slide that is
 														// about 0.104.
-														KeyValuePair<float, float> keyValuePair = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75286))) * num4 / 12700f / key, Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75292))) * num5 / 12700f / num6);
-														list.Add(keyValuePair);
+														KeyValuePair<float, float> keyValuePair = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
+														points.Add(keyValuePair);
 														path = path + keyValuePair.Key.ToString() + StringTable.GetString2(55938);
 														path = path + keyValuePair.Value.ToString() + StringTable.GetString2(55938);
 														path = path + StringTable.GetString2(69124);
@@ -158,35 +158,35 @@ namespace SlideAnimation
 												{
 													xmlNode5 = xmlNode7.ChildNodes[0];
 												}
-												text = StringTable.GetString2(56878);
+												command = StringTable.GetString2(56878);
 											}
 											else if (name == StringTable.GetString2(75224))
 											{
-												text = StringTable.GetString2(69100);
+												command = StringTable.GetString2(69100);
 											}
 											else if (name == StringTable.GetString2(75240))
 											{
-												text = StringTable.GetString2(69108);
+												command = StringTable.GetString2(69108);
 											}
 											else if (name == StringTable.GetString2(75268))
 											{
 												// This closing element repeats the start point only
 												// when both the last written point and the segment
 												// start are known and differ. Otherwise the point
-												// list is cleared and only the close token is
+												// points is cleared and only the close token is
 												// written.
 												if (xmlNode6 != null && xmlNode5 != null && (((XmlElement)xmlNode6).GetAttribute(StringTable.GetString2(75286)) != ((XmlElement)xmlNode5).GetAttribute(StringTable.GetString2(75286)) || ((XmlElement)xmlNode6).GetAttribute(StringTable.GetString2(75286)) != ((XmlElement)xmlNode5).GetAttribute(StringTable.GetString2(75292))))
 												{
 													path = path + StringTable.GetString2(69100);
 													XmlElement xmlElement3 = xmlNode5 as XmlElement;
 													SizeF sizeF2 = PowerPointHelpers.GetSlideSize();
-													float key2 = relativeToSlide ? sizeF2.Width : 1f;
-													float num7 = relativeToSlide ? sizeF2.Height : 1f;
-													KeyValuePair<float, float> keyValuePair2 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75286))) * num4 / 12700f / key2, Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75292))) * num5 / 12700f / num7);
-													list.Add(keyValuePair2);
+													float divisorX = relativeToSlide ? sizeF2.Width : 1f;
+													float divisorY = relativeToSlide ? sizeF2.Height : 1f;
+													KeyValuePair<float, float> keyValuePair2 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
+													points.Add(keyValuePair2);
 													path = path + keyValuePair2.Key.ToString() + StringTable.GetString2(55938);
 													path = path + keyValuePair2.Value.ToString() + StringTable.GetString2(55938);
-													text = StringTable.GetString2(69124);
+													command = StringTable.GetString2(69124);
 													// Both markers are reset after a close so that a
 													// later segment never compares against a point from
 													// the outline already closed.
@@ -195,23 +195,23 @@ namespace SlideAnimation
 												}
 												else
 												{
-													text = StringTable.GetString2(69124);
+													command = StringTable.GetString2(69124);
 													xmlNode5 = null;
 													xmlNode6 = null;
-													list.Clear();
+													points.Clear();
 												}
 											}
 											// The command token is added before the point loop, so
 											// each element's points follow its own command.
-											path = path + text;
+											path = path + command;
 											foreach (XmlNode pointNode in xmlNode7.ChildNodes)
 											{
 												XmlElement xmlElement4 = pointNode as XmlElement;
 												SizeF sizeF3 = PowerPointHelpers.GetSlideSize();
-												float num8 = relativeToSlide ? sizeF3.Width : 1f;
-												float num9 = relativeToSlide ? sizeF3.Height : 1f;
-												KeyValuePair<float, float> keyValuePair3 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75286))) * num4 / 12700f / num8, Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75292))) * num5 / 12700f / num9);
-												list.Add(keyValuePair3);
+												float divisorX = relativeToSlide ? sizeF3.Width : 1f;
+												float divisorY = relativeToSlide ? sizeF3.Height : 1f;
+												KeyValuePair<float, float> keyValuePair3 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
+												points.Add(keyValuePair3);
 												path = path + keyValuePair3.Key.ToString() + StringTable.GetString2(55938);
 												path = path + keyValuePair3.Value.ToString() + StringTable.GetString2(55938);
 												// This keeps the last point written, which the
@@ -290,23 +290,23 @@ namespace SlideAnimation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public HRESULT GetLineEndpoints(Microsoft.Office.Interop.PowerPoint.Shape shape, out PointF startPoint, out PointF endPoint, out float angle)
 		{
-			float num = shape.Left;
-			float num2 = shape.Top;
-			float num3 = num + shape.Width;
-			float num4 = num2 + shape.Height;
-			PointF leftTop = new PointF(num, num2);
-			PointF rightTop = new PointF(num3, num2);
-			PointF leftBottom = new PointF(num, num4);
-			PointF rightBottom = new PointF(num3, num4);
-			PointF point = new PointF(num + shape.Width / 2f, num2 + shape.Height / 2f);
+			float left = shape.Left;
+			float top = shape.Top;
+			float right = left + shape.Width;
+			float bottom = top + shape.Height;
+			PointF leftTop = new PointF(left, top);
+			PointF rightTop = new PointF(right, top);
+			PointF leftBottom = new PointF(left, bottom);
+			PointF rightBottom = new PointF(right, bottom);
+			PointF center = new PointF(left + shape.Width / 2f, top + shape.Height / 2f);
 			// The corners are rotated about the shape's centre, so the endpoints are the line's
 			// true slide positions.
-			leftTop = GeometryHelper.RotatePoint(point, leftTop, shape.Rotation);
-			rightTop = GeometryHelper.RotatePoint(point, rightTop, shape.Rotation);
-			leftBottom = GeometryHelper.RotatePoint(point, leftBottom, shape.Rotation);
-			rightBottom = GeometryHelper.RotatePoint(point, rightBottom, shape.Rotation);
-			PointF pointF;
-			PointF pointF2;
+			leftTop = GeometryHelper.RotatePoint(center, leftTop, shape.Rotation);
+			rightTop = GeometryHelper.RotatePoint(center, rightTop, shape.Rotation);
+			leftBottom = GeometryHelper.RotatePoint(center, leftBottom, shape.Rotation);
+			rightBottom = GeometryHelper.RotatePoint(center, rightBottom, shape.Rotation);
+			PointF start;
+			PointF end;
 			// A line runs along a diagonal of its bounding box. The flips choose which diagonal is
 			// used and which end is the start: with no flip, top-left goes to bottom-right, and
 			// with both flips, bottom-right goes to top-left.
@@ -314,27 +314,27 @@ namespace SlideAnimation
 			{
 				if (shape.VerticalFlip == MsoTriState.msoTrue)
 				{
-					pointF = rightBottom;
-					pointF2 = leftTop;
+					start = rightBottom;
+					end = leftTop;
 				}
 				else
 				{
-					pointF = rightTop;
-					pointF2 = leftBottom;
+					start = rightTop;
+					end = leftBottom;
 				}
 			}
 			else if (shape.VerticalFlip == MsoTriState.msoTrue)
 			{
-				pointF = leftBottom;
-				pointF2 = rightTop;
+				start = leftBottom;
+				end = rightTop;
 			}
 			else
 			{
-				pointF = leftTop;
-				pointF2 = rightBottom;
+				start = leftTop;
+				end = rightBottom;
 			}
-			startPoint = pointF;
-			endPoint = pointF2;
+			startPoint = start;
+			endPoint = end;
 			angle = (float)GeometryHelper.GetAngleDegrees(startPoint, endPoint);
 			return HRESULT.S_OK;
 		}
@@ -351,50 +351,50 @@ namespace SlideAnimation
 				}
 				return HRESULT.S_FAILED;
 			}
-			PointF point;
-			PointF point2;
-			float num;
-			this.GetLineEndpoints(shape, out point, out point2, out num);
+			PointF start;
+			PointF end;
+			float angle;
+			this.GetLineEndpoints(shape, out start, out end, out angle);
 			// In slide-relative mode the path starts at 0,0. The end point is the signed width and
 			// height in the line's direction, divided by the slide size. For example, a 96×54 line
 			// on a 960×540 slide that runs up and right gives 0.1, -0.1.
 			if (relativeToSlide)
 			{
-				if (point.Y < point2.Y)
+				if (start.Y < end.Y)
 				{
-					if (point.X > point2.X)
+					if (start.X > end.X)
 					{
-						point2.X = -shape.Width;
-						point2.Y = shape.Height;
+						end.X = -shape.Width;
+						end.Y = shape.Height;
 					}
 					else
 					{
-						point2.X = shape.Width;
-						point2.Y = shape.Height;
+						end.X = shape.Width;
+						end.Y = shape.Height;
 					}
 				}
-				else if (point.X > point2.X)
+				else if (start.X > end.X)
 				{
-					point2.X = -shape.Width;
-					point2.Y = -shape.Height;
+					end.X = -shape.Width;
+					end.Y = -shape.Height;
 				}
 				else
 				{
-					point2.X = shape.Width;
-					point2.Y = -shape.Height;
+					end.X = shape.Width;
+					end.Y = -shape.Height;
 				}
-				point.X = 0f;
-				point.Y = 0f;
+				start.X = 0f;
+				start.Y = 0f;
 				SizeF sizeF = PowerPointHelpers.GetSlideSize();
-				point2.X /= sizeF.Width;
-				point2.Y /= sizeF.Height;
+				end.X /= sizeF.Width;
+				end.Y /= sizeF.Height;
 			}
 			path = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), new object[]
 			{
-				point.X,
-				point.Y,
-				point2.X,
-				point2.Y
+				start.X,
+				start.Y,
+				end.X,
+				end.Y
 			});
 			// The inset moves the shape's left and top by the amount and shrinks its width and
 			// height by the same amount. The aspect lock is restored afterwards so the shape keeps
