@@ -67,29 +67,29 @@ namespace SlideAnimation2
                                 // start and end points unchanged.
                                 if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Down)
                                 {
-                                    var o3 = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.To);
-                                    var num = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.From);
+                                    var toRgb = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.To);
+                                    var fromRgb = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.From);
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimColor;
-                                    GetInstance().SetStartAndEndPoints(behavior, num, o3);
+                                    GetInstance().SetStartAndEndPoints(behavior, fromRgb, toRgb);
                                     converted = false;
                                     return behavior;
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Up)
                                 {
-                                    var o3 = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.To);
-                                    int num;
+                                    var toRgb = PowerPointHelpers.ResolveColorRgb(behavior.ColorEffect.To);
+                                    int fromRgb;
                                     // Only To is known here. The start colour is the shape's
                                     // current line colour for a line-colour effect, and its fill
                                     // colour otherwise.
                                     if (effect.EffectType ==
                                         MsoAnimEffect.msoAnimEffectChangeLineColor)
-                                        num = PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
+                                        fromRgb = PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
                                     else
-                                        num = PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+                                        fromRgb = PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimColor;
-                                    GetInstance().SetStartAndEndPoints(behavior, num, o3);
+                                    GetInstance().SetStartAndEndPoints(behavior, fromRgb, toRgb);
                                     converted = false;
                                     return behavior;
                                 }
@@ -237,47 +237,47 @@ namespace SlideAnimation2
                             {
                                 if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Down)
                                 {
-                                    var num1 = behavior.MotionEffect.ToX;
-                                    var num2 = behavior.MotionEffect.ToY;
-                                    var num3 = behavior.MotionEffect.FromX;
-                                    var num4 = behavior.MotionEffect.FromY;
+                                    var toX = behavior.MotionEffect.ToX;
+                                    var toY = behavior.MotionEffect.ToY;
+                                    var fromX = behavior.MotionEffect.FromX;
+                                    var fromY = behavior.MotionEffect.FromY;
                                     // The existing behavior becomes the X animation and a new
                                     // behavior is added for Y. The Y behavior is the one returned.
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
-                                    GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(57216) + num3 / 100f,
-                                        StringTable.GetString2(57216) + num1 / 100f);
+                                    GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(57216) + fromX / 100f,
+                                        StringTable.GetString2(57216) + toX / 100f);
                                     behavior = GetInstance().AddPropertyBehavior(effect.Behaviors,
-                                        MsoAnimProperty.msoAnimY, StringTable.GetString2(57234) + num4 / 100f,
-                                        StringTable.GetString2(57234) + num2 / 100f, -1f, -1f);
+                                        MsoAnimProperty.msoAnimY, StringTable.GetString2(57234) + fromY / 100f,
+                                        StringTable.GetString2(57234) + toY / 100f, -1f, -1f);
                                     converted = false;
                                     return behavior;
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Up)
                                 {
-                                    var num1 = behavior.MotionEffect.ToX;
-                                    var num2 = behavior.MotionEffect.ToY;
+                                    var toX = behavior.MotionEffect.ToX;
+                                    var toY = behavior.MotionEffect.ToY;
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                                     GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(56346),
-                                        StringTable.GetString2(57216) + num1 / 100f);
+                                        StringTable.GetString2(57216) + toX / 100f);
                                     behavior = GetInstance().AddPropertyBehavior(effect.Behaviors,
                                         MsoAnimProperty.msoAnimY, StringTable.GetString2(56404),
-                                        StringTable.GetString2(57234) + num2 / 100f, -1f, -1f);
+                                        StringTable.GetString2(57234) + toY / 100f, -1f, -1f);
                                     converted = false;
                                     return behavior;
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Custom)
                                 {
-                                    var num1 = behavior.MotionEffect.ByX;
-                                    var num2 = behavior.MotionEffect.ByY;
+                                    var byX = behavior.MotionEffect.ByX;
+                                    var byY = behavior.MotionEffect.ByY;
                                     behavior.Type = newT;
                                     behavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                                     GetInstance().SetStartAndEndPoints(behavior, StringTable.GetString2(56346),
-                                        StringTable.GetString2(58600) + num1 / 100f);
+                                        StringTable.GetString2(58600) + byX / 100f);
                                     behavior = GetInstance().AddPropertyBehavior(effect.Behaviors,
                                         MsoAnimProperty.msoAnimY, StringTable.GetString2(56404),
-                                        StringTable.GetString2(58616) + num2 / 100f, -1f, -1f);
+                                        StringTable.GetString2(58616) + byY / 100f, -1f, -1f);
                                     converted = false;
                                     return behavior;
                                 }
@@ -406,8 +406,8 @@ namespace SlideAnimation2
                                     // Both RGB values are read before either is written, because
                                     // writing To first would lose the original end colour.
                                     var toRgb = PowerPointHelpers.ResolveColorRgb(animationBehavior.ColorEffect.To);
-                                    var num = PowerPointHelpers.ResolveColorRgb(animationBehavior.ColorEffect.From);
-                                    animationBehavior.ColorEffect.To.RGB = num;
+                                    var fromRgb = PowerPointHelpers.ResolveColorRgb(animationBehavior.ColorEffect.From);
+                                    animationBehavior.ColorEffect.To.RGB = fromRgb;
                                     animationBehavior.ColorEffect.From.RGB = toRgb;
                                 }
                                 else if (keyIndexSet[index] == AnimationXmlReader.BehaviorValues.Up)
