@@ -23,51 +23,51 @@ namespace PowerPointAnimation2
             effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
             effect.Timing.RepeatCount = repeatCount;
             effect.Timing.Duration = 0.5f;
-            List<PowerPoint.Effect> list = new List<PowerPoint.Effect>
+            List<PowerPoint.Effect> effects = new List<PowerPoint.Effect>
             {
                 effect
             };
-            List<PowerPoint.Shape> list2 = new List<PowerPoint.Shape>
+            List<PowerPoint.Shape> groupShapes = new List<PowerPoint.Shape>
             {
                 shape
             };
             int i = 0;
-            Dictionary<Color, string> dictionary = new Dictionary<Color, string>();
-            dictionary.Add(Color.FromArgb(251, 43, 82), Resources3.StringTable.GetString2(71158));
-            dictionary.Add(Color.FromArgb(36, 244, 237), Resources3.StringTable.GetString2(71296));
+            Dictionary<Color, string> tintColors = new Dictionary<Color, string>();
+            tintColors.Add(Color.FromArgb(251, 43, 82), Resources3.StringTable.GetString2(71158));
+            tintColors.Add(Color.FromArgb(36, 244, 237), Resources3.StringTable.GetString2(71296));
             while (i < 3)
             {
-                PowerPoint.Shape shape2 = null;
+                PowerPoint.Shape copy = null;
                 // A picture's fill cannot simply be recoloured, so the first two passes replace it
                 // with a tinted picture. Every other shape, and a picture on the third pass, gets
                 // a pasted copy. Pass 2 never reaches a dictionary lookup, which matters because
                 // the dictionary holds only two colours (indices 0 and 1).
                 if (shape.Type != MsoShapeType.msoPicture || i >= 2)
                 {
-                    shape2 = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shape, false, true, true);
-                    shape2.Width = shape.Width;
-                    shape2.Rotation = shape.Rotation;
-                    shape2.Height = shape.Height;
-                    ShapeArrangement.ShapeArranger.GetInstance().CenterOnShape(shape2, shape);
+                    copy = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shape, false, true, true);
+                    copy.Width = shape.Width;
+                    copy.Rotation = shape.Rotation;
+                    copy.Height = shape.Height;
+                    ShapeArrangement.ShapeArranger.GetInstance().CenterOnShape(copy, shape);
                     // Only the two tinted copies carry the colour tag. The third copy keeps the
                     // original's colours.
                     if (i < 2)
                     {
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(62098), Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key).ToString());
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(copy, Resources3.StringTable.GetString2(62098), Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key).ToString());
                     }
                 }
                 else
                 {
                     // The tint comes from the same colour index as the recolouring branch, so
                     // picture and non-picture copies line up (red on pass 0, cyan on pass 1).
-                    shape2 = ImageProcessing.ImageEffects.AddTintedPictureToSlide(slide, shape, dictionary.ElementAt(i).Key);
+                    copy = ImageProcessing.ImageEffects.AddTintedPictureToSlide(slide, shape, tintColors.ElementAt(i).Key);
                 }
 
                 // The copy's custom effect pulses height, width and opacity over 0.5 seconds. Each
                 // keyframe time is a fraction of that duration, so 0.65 falls at about 0.325
                 // seconds.
-                PowerPoint.Effect effect2 = slide.TimeLine.MainSequence.AddEffect(shape2, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
-                PowerPoint.AnimationBehavior animationBehavior = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
+                PowerPoint.Effect copyEffect = slide.TimeLine.MainSequence.AddEffect(copy, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                PowerPoint.AnimationBehavior animationBehavior = copyEffect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
                 animationBehavior.Timing.Duration = 0.5f;
                 animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimHeight;
 
@@ -86,7 +86,7 @@ namespace PowerPointAnimation2
                 animationPoint = animationBehavior.PropertyEffect.Points.Add(-1);
                 animationPoint.Time = 1f;
                 animationPoint.Value = Resources3.StringTable.GetString2(56258);
-                animationBehavior = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
+                animationBehavior = copyEffect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
                 animationBehavior.Timing.Duration = 0.5f;
                 animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
 
@@ -105,7 +105,7 @@ namespace PowerPointAnimation2
                 animationPoint = animationBehavior.PropertyEffect.Points.Add(-1);
                 animationPoint.Time = 1f;
                 animationPoint.Value = Resources3.StringTable.GetString2(56170);
-                animationBehavior = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
+                animationBehavior = copyEffect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
                 animationBehavior.Timing.Duration = 0.5f;
                 animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimOpacity;
 
@@ -123,22 +123,22 @@ namespace PowerPointAnimation2
                     {
                         for (int j = 1; j <= shape.GroupItems.Count; j++)
                         {
-                            PowerPoint.Shape shape3 = ((dynamic)shape2.GroupItems)[j];
+                            PowerPoint.Shape member = ((dynamic)copy.GroupItems)[j];
                             // Fill visibility is read from the original group member, not from the
                             // copy. Each member of the copy is matched to the original by its
                             // position in GroupItems.
                             if (((dynamic)shape.GroupItems)[j].Fill.Visible == MsoTriState.msoTrue)
                             {
-                                shape3.Fill.Solid();
-                                shape3.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                                member.Fill.Solid();
+                                member.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                             }
-                            if (shape3.Line.Visible == MsoTriState.msoTrue)
+                            if (member.Line.Visible == MsoTriState.msoTrue)
                             {
-                                shape3.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                                member.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                             }
-                            if (shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame2.HasText == MsoTriState.msoTrue)
+                            if (member.HasTextFrame == MsoTriState.msoTrue && member.TextFrame2.HasText == MsoTriState.msoTrue)
                             {
-                                shape3.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                                member.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                             }
                         }
                     }
@@ -146,49 +146,49 @@ namespace PowerPointAnimation2
                     // so the copy still gets its timing and z-order.
                     try
                     {
-                        if (shape2.Fill.Visible == MsoTriState.msoTrue)
+                        if (copy.Fill.Visible == MsoTriState.msoTrue)
                         {
-                            shape2.Fill.Solid();
-                            shape2.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                            copy.Fill.Solid();
+                            copy.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                         }
-                        if (shape2.Line.Visible == MsoTriState.msoTrue)
+                        if (copy.Line.Visible == MsoTriState.msoTrue)
                         {
-                            shape2.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                            copy.Line.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                         }
-                        if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue)
+                        if (copy.HasTextFrame == MsoTriState.msoTrue && copy.TextFrame2.HasText == MsoTriState.msoTrue)
                         {
-                            shape2.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(dictionary.ElementAt(i).Key);
+                            copy.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = Conversion.ColorMatcher.ToBgrHex(tintColors.ElementAt(i).Key);
                         }
                     }
                     catch
                     {
                     }
                 }
-                effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
-                effect2.Timing.RepeatCount = repeatCount;
-                effect2.Timing.Duration = 0.5f;
+                copyEffect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                copyEffect.Timing.RepeatCount = repeatCount;
+                copyEffect.Timing.Duration = 0.5f;
                 // The copies are staggered by 0.05 seconds each, so they start at 0, 0.05 and 0.1
                 // seconds after the previous effect.
-                effect2.Timing.TriggerDelayTime = i * 0.05f;
-                list2.Add(shape2);
-                list.Add(effect2);
+                copyEffect.Timing.TriggerDelayTime = i * 0.05f;
+                groupShapes.Add(copy);
+                effects.Add(copyEffect);
                 // Each copy is moved to one below the original's current index, so it sits behind
                 // the original. The index is read again on every pass because each copy shifts it.
-                ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape2, PowerPointTools2.PowerPointHelpers.FindShapeIndex(shape) - 1);
+                ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(copy, PowerPointTools2.PowerPointHelpers.FindShapeIndex(shape) - 1);
                 i++;
             }
             // The list now holds four effects in creation order: the original's effect, then the
             // copies from passes 0, 1 and 2.
-            SlideAnimation2.ShapeAnimator.GetInstance().GroupConsecutiveEffects(list, repeatCount);
+            SlideAnimation2.ShapeAnimator.GetInstance().GroupConsecutiveEffects(effects, repeatCount);
             try
             {
                 // The durations are set again after grouping, using the same indices: 0.5 seconds
                 // for the original and 1.25 seconds for each copy. If the list has fewer than four
                 // entries, the exception is swallowed.
-                list[0].Timing.Duration = 0.5f;
-                list[1].Timing.Duration = 1.25f;
-                list[2].Timing.Duration = 1.25f;
-                list[3].Timing.Duration = 1.25f;
+                effects[0].Timing.Duration = 0.5f;
+                effects[1].Timing.Duration = 1.25f;
+                effects[2].Timing.Duration = 1.25f;
+                effects[3].Timing.Duration = 1.25f;
             }
             catch
             {
@@ -197,7 +197,7 @@ namespace PowerPointAnimation2
             {
 
                 PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(70942), Resources3.StringTable.GetString2(57888));
-                PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.ToShapeRange(list2);
+                PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.ToShapeRange(groupShapes);
                 // A single tick value is shared by every shape tagged in this call, which marks
                 // the shapes as one set.
                 string val = System.DateTime.Now.Ticks.ToString();
@@ -236,33 +236,33 @@ namespace PowerPointAnimation2
                     // picture fills are left untagged.
                     if (shape4.Fill.Type == MsoFillType.msoFillSolid && shape4.Fill.Visible == MsoTriState.msoTrue)
                     {
-                        int num = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Fill.ForeColor), "");
-                        if (num != -1)
+                        int fillColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Fill.ForeColor), "");
+                        if (fillColorId != -1)
                         {
                             PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69714), num.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69714), fillColorId.ToString());
                         }
                     }
                     if (shape4.Line.Visible == MsoTriState.msoTrue)
                     {
-                        int num2 = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Line.ForeColor), "");
-                        if (num2 != -1)
+                        int lineColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Line.ForeColor), "");
+                        if (lineColorId != -1)
                         {
                             PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69794), num2.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69794), lineColorId.ToString());
                         }
                     }
                 }
                 // Both tint colours are registered for the slide, converted to BGR like every
                 // other colour passed to RegisterShapeId.
-                foreach (KeyValuePair<Color, string> keyValuePair in dictionary)
+                foreach (KeyValuePair<Color, string> keyValuePair in tintColors)
                 {
                     SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, Conversion.ColorMatcher.ToBgrHex(keyValuePair.Key), Resources3.StringTable.GetString2(71478));
                 }
                 PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(70534), Resources3.StringTable.GetString2(70562));
                 // list2[0] is always the original shape, so this tag is written to the original
                 // last.
-                PowerPointTools2.PowerPointHelpers.SetShapeTag(list2[0], Resources3.StringTable.GetString2(70964), Resources3.StringTable.GetString2(71008));
+                PowerPointTools2.PowerPointHelpers.SetShapeTag(groupShapes[0], Resources3.StringTable.GetString2(70964), Resources3.StringTable.GetString2(71008));
                 SlideAnimation.SlideAnimator.GetInstance().TagShapes(shapeRange, "");
             }
             catch
