@@ -87,31 +87,31 @@ namespace SlideAnimation
                     PowerPointHelpers.SetShapeTag(shape, "uid", str3);
                     PowerPointHelpers.SetShapeTag(shape, "groupid", str);
                     PowerPointHelpers.SetShapeTag(shape, "refid", str2);
-                    List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                    List<Microsoft.Office.Interop.PowerPoint.Shape> shapesToColor = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                     if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                     {
-                        foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
+                        foreach (Microsoft.Office.Interop.PowerPoint.Shape member in shape.GroupItems)
                         {
-                            list2.Add(shape2);
+                            shapesToColor.Add(member);
                         }
                     }
                     else
                     {
-                        list2.Add(shape);
+                        shapesToColor.Add(shape);
                     }
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape3 in list2)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape target in shapesToColor)
                     {
-                        if (PowerPointHelpers.ShapeHasTag(shape3, "noLightSweep") && PowerPointHelpers.ShapeHasTag(shape3, "noShadowBlur"))
+                        if (PowerPointHelpers.ShapeHasTag(target, "noLightSweep") && PowerPointHelpers.ShapeHasTag(target, "noShadowBlur"))
                         {
-                            this.ApplyShapeColor(shape3, 0, attrIndexs, PowerPointHelpers.GetShapeTagValue(shape3, "noLightSweep"), PowerPointHelpers.GetShapeTagValue(shape3, "noShadowBlur"));
+                            this.ApplyShapeColor(target, 0, attrIndexs, PowerPointHelpers.GetShapeTagValue(target, "noLightSweep"), PowerPointHelpers.GetShapeTagValue(target, "noShadowBlur"));
                         }
-                        if (PowerPointHelpers.ShapeHasTag(shape3, "noLightSweep2") && PowerPointHelpers.ShapeHasTag(shape3, "noShadowBlur2"))
+                        if (PowerPointHelpers.ShapeHasTag(target, "noLightSweep2") && PowerPointHelpers.ShapeHasTag(target, "noShadowBlur2"))
                         {
-                            this.ApplyShapeColor(shape3, 1, attrIndexs, PowerPointHelpers.GetShapeTagValue(shape3, "noLightSweep2"), PowerPointHelpers.GetShapeTagValue(shape3, "noShadowBlur2"));
+                            this.ApplyShapeColor(target, 1, attrIndexs, PowerPointHelpers.GetShapeTagValue(target, "noLightSweep2"), PowerPointHelpers.GetShapeTagValue(target, "noShadowBlur2"));
                         }
-                        if (PowerPointHelpers.ShapeHasTag(shape3, "noLightSweep3") && PowerPointHelpers.ShapeHasTag(shape3, "noShadowBlur3"))
+                        if (PowerPointHelpers.ShapeHasTag(target, "noLightSweep3") && PowerPointHelpers.ShapeHasTag(target, "noShadowBlur3"))
                         {
-                            this.ApplyShapeColor(shape3, 2, attrIndexs, PowerPointHelpers.GetShapeTagValue(shape3, "noLightSweep3"), PowerPointHelpers.GetShapeTagValue(shape3, "noShadowBlur3"));
+                            this.ApplyShapeColor(target, 2, attrIndexs, PowerPointHelpers.GetShapeTagValue(target, "noLightSweep3"), PowerPointHelpers.GetShapeTagValue(target, "noShadowBlur3"));
                         }
                     }
                 }
@@ -191,16 +191,16 @@ namespace SlideAnimation
                     string str5 = CombinePath(str, path);
                     if (File.Exists(str5))
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Slide> list = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
-                        HRESULT hresult = this.ProcessSlidesWithFallback(str5, new List<int> { -1 }, true, ref list, false, "", "");
+                        List<Microsoft.Office.Interop.PowerPoint.Slide> importedSlides = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
+                        HRESULT hresult = this.ProcessSlidesWithFallback(str5, new List<int> { -1 }, true, ref importedSlides, false, "", "");
                         if (hresult == HRESULT.S_OK)
                         {
-                            foreach (Microsoft.Office.Interop.PowerPoint.Slide current in list)
+                            foreach (Microsoft.Office.Interop.PowerPoint.Slide importedSlide in importedSlides)
                             {
-                                this.TagSlideShapes(current, Data);
+                                this.TagSlideShapes(importedSlide, Data);
                                 if (!string.IsNullOrEmpty(FileName))
                                 {
-                                    PowerPointHelpers.SetSlideTag(current, "powertoy", FileName);
+                                    PowerPointHelpers.SetSlideTag(importedSlide, "powertoy", FileName);
                                 }
                             }
                             PathHelper.DirectoryDelete(str, true);
@@ -214,7 +214,7 @@ namespace SlideAnimation
                     Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.GetActivePresentation();
                     try
                     {
-                        int num = presentation.Slides.Count + 1;
+                        int insertIndex = presentation.Slides.Count + 1;
                         if (PowerPointHelpers.HasSelectedSlides(null))
                         {
                             PowerPointHelpers.ActivatePaneOfViewType(Microsoft.Office.Interop.PowerPoint.PpViewType.ppViewSlide);
@@ -228,12 +228,12 @@ namespace SlideAnimation
                             {
                                 ppSlide = slides[slides.Count - 1];
                             }
-                            num = slides[slides.Count - 1].SlideIndex + 1;
+                            insertIndex = slides[slides.Count - 1].SlideIndex + 1;
                         }
                         if (ppSlide == null)
                         {
                             PowerPointHelpers.GetActiveDocumentWindow().Activate();
-                            ppSlide = presentation.Slides.Add(num, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                            ppSlide = presentation.Slides.Add(insertIndex, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                         }
                         ppSlide.Select();
                     }
@@ -285,14 +285,14 @@ namespace SlideAnimation
                 }
                 else
                 {
-                    bool flag2;
-                    flag2 = new DirectoryInfo(str + @"\flash").Exists && (new DirectoryInfo(str + @"\flash").GetFiles().Length > 0);
-                    bool flag1;
-                    flag1 = new DirectoryInfo(str + @"\media").Exists && (new DirectoryInfo(str + @"\media").GetFiles().Length > 0);
+                    bool hasFlashFiles;
+                    hasFlashFiles = new DirectoryInfo(str + @"\flash").Exists && (new DirectoryInfo(str + @"\flash").GetFiles().Length > 0);
+                    bool hasMediaFiles;
+                    hasMediaFiles = new DirectoryInfo(str + @"\media").Exists && (new DirectoryInfo(str + @"\media").GetFiles().Length > 0);
                     range = this.PasteFromClipboard(file.FullName, point, new PageEntry
                     {
-                        IsPinned = flag2,
-                        IsLocked = flag1
+                        IsPinned = hasFlashFiles,
+                        IsLocked = hasMediaFiles
                     }, false, true, true, ppSlide);
                     if (range == null)
                     {
@@ -341,16 +341,16 @@ namespace SlideAnimation
                     if (options.KeepFormat)
                     {
                         Microsoft.Office.Interop.PowerPoint.Slide textSlide = PowerPointHelpers.GetOwningSlide(attrShapes[0]);
-                        List<Microsoft.Office.Interop.PowerPoint.Effect> list2 = PowerPointHelpers.GetSlideEffects(textSlide);
+                        List<Microsoft.Office.Interop.PowerPoint.Effect> slideEffects = PowerPointHelpers.GetSlideEffects(textSlide);
                         Application.DoEvents();
-                        if (list2.Count > 0)
+                        if (slideEffects.Count > 0)
                         {
                             if (EffectIndexCache == null)
                             {
                                 EffectIndexCache = new Func<Microsoft.Office.Interop.PowerPoint.Effect, int>(GetEffectIndex);
                             }
-                            list2 = list2.OrderBy<Microsoft.Office.Interop.PowerPoint.Effect, int>(EffectIndexCache).ToList<Microsoft.Office.Interop.PowerPoint.Effect>();
-                            list2[0].Timing.TriggerType = Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious;
+                            slideEffects = slideEffects.OrderBy<Microsoft.Office.Interop.PowerPoint.Effect, int>(EffectIndexCache).ToList<Microsoft.Office.Interop.PowerPoint.Effect>();
+                            slideEffects[0].Timing.TriggerType = Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                         }
                     }
                     if (PowerPointHelpers.HasSelectedShapes(null))
