@@ -94,12 +94,12 @@ namespace SlideAnimationAlignment
                     return HRESULT.S_FAILED;
                 }
                 Slide slide = documentWindow.Selection.SlideRange[1];
-                List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointHelpers.GetSlideEffects(slide);
-                if (list.Count <= 0)
+                List<Microsoft.Office.Interop.PowerPoint.Effect> slideEffects = PowerPointHelpers.GetSlideEffects(slide);
+                if (slideEffects.Count <= 0)
                 {
                     return HRESULT.S_FAILED;
                 }
-                using (List<Microsoft.Office.Interop.PowerPoint.Effect>.Enumerator enumerator = list.GetEnumerator())
+                using (List<Microsoft.Office.Interop.PowerPoint.Effect>.Enumerator enumerator = slideEffects.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
@@ -107,10 +107,10 @@ namespace SlideAnimationAlignment
                         // Only effects whose shape is in the given list are kept.
                         if (ShapeArranger.GetInstance().ListContainsShape(shapes, effect.Shape, false))
                         {
-                            List<AnimationBehavior> list2 = effect.Behaviors.Cast<AnimationBehavior>().Where((AnimationBehavior a) => a.Type == MsoAnimType.msoAnimTypeMotion).ToList<AnimationBehavior>();
-                            if (list2.Count > 0)
+                            List<AnimationBehavior> motionBehaviors = effect.Behaviors.Cast<AnimationBehavior>().Where((AnimationBehavior a) => a.Type == MsoAnimType.msoAnimTypeMotion).ToList<AnimationBehavior>();
+                            if (motionBehaviors.Count > 0)
                             {
-                                editors.AddRange(list2.Select<AnimationBehavior, MotionPathEditor>((AnimationBehavior behavior) => new MotionPathEditor(effect, behavior)));
+                                editors.AddRange(motionBehaviors.Select<AnimationBehavior, MotionPathEditor>((AnimationBehavior behavior) => new MotionPathEditor(effect, behavior)));
                             }
                         }
                     }
@@ -443,11 +443,11 @@ namespace SlideAnimationAlignment
                     }
                     // From/To values are divided by 100 before they are formatted into path text.
                     // Example: FromX 50 becomes 0.5.
-                    float num = motion.FromX / 100f;
-                    float num2 = motion.FromY / 100f;
-                    float num3 = motion.ToX / 100f;
-                    float num4 = motion.ToY / 100f;
-                    string item = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), num, num2, num3, num4);
+                    float fromX = motion.FromX / 100f;
+                    float fromY = motion.FromY / 100f;
+                    float toX = motion.ToX / 100f;
+                    float toY = motion.ToY / 100f;
+                    string item = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(68862), fromX, fromY, toX, toY);
                     paths.Add(item);
                 }
             }
@@ -472,19 +472,19 @@ namespace SlideAnimationAlignment
         }
         public string JoinPaths(List<string> paths)
         {
-            string text = "";
+            string joined = "";
             foreach (string item in paths)
             {
                 // The first non-empty item starts the result. Each later item is rebased onto the
                 // text joined so far, so the work grows with each path added.
-                if (text == "")
+                if (joined == "")
                 {
-                    text += item;
+                    joined += item;
                     continue;
                 }
-                text = JoinTwoPaths(text, item);
+                joined = JoinTwoPaths(joined, item);
             }
-            return text;
+            return joined;
         }
         public string JoinTwoPaths(string firstPath, string secondPath)
         {
@@ -639,17 +639,17 @@ namespace SlideAnimationAlignment
         {
             // The if/else chains mean one point can't update both the min and the max on the same
             // axis. This is fine because every extreme starts at the first point.
-            List<PointF> list = path.PathPoints.ToList<PointF>();
-            if (list.Count <= 0)
+            List<PointF> points = path.PathPoints.ToList<PointF>();
+            if (points.Count <= 0)
             {
                 return HRESULT.S_FAILED;
             }
-            PointF first = list[0];
-            PointF left = new PointF(first.X, list[0].Y);
-            PointF top = new PointF(first.X, list[0].Y);
-            PointF right = new PointF(first.X, list[0].Y);
-            PointF bottom = new PointF(first.X, list[0].Y);
-            foreach (PointF item in list)
+            PointF first = points[0];
+            PointF left = new PointF(first.X, points[0].Y);
+            PointF top = new PointF(first.X, points[0].Y);
+            PointF right = new PointF(first.X, points[0].Y);
+            PointF bottom = new PointF(first.X, points[0].Y);
+            foreach (PointF item in points)
             {
                 if (item.X < left.X)
                 {
