@@ -273,18 +273,18 @@ namespace AnimationSettings2
             // This is skipped once an arrange has run, until a control handler clears the flag
             // again.
             if (!isRefreshing) {
-                ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
-                ReadSettingsFromForm(ref d);
+                ShapeArrangement.ShapeArranger arranger = ShapeArrangement.ShapeArranger.GetInstance();
+                ShapeArrangement.ShapeArranger.LayoutSettings settings = arranger.vqMneashul;
+                ReadSettingsFromForm(ref settings);
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 // wilnI1SH1k (template mode) is decided by the list selection before validation, so it is set
                 // even when validation fails.
-                c.vqMneashul.wilnI1SH1k = sel != null;
+                arranger.vqMneashul.wilnI1SH1k = sel != null;
                 if (!ValidateSelectedShapes()) {
                     Dialogs3.MessageDisplay.Show2(
                         Resources3.StringTable.GetString2(169624), null,
@@ -312,7 +312,7 @@ namespace AnimationSettings2
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
@@ -384,9 +384,9 @@ namespace AnimationSettings2
             // through to the template path instead of re-entering here.
             if (hasPendingChanges && !isRefreshing) {
                 isRefreshing = true;
-                ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
-                ReadSettingsFromForm(ref d);
+                ShapeArrangement.ShapeArranger arranger = ShapeArrangement.ShapeArranger.GetInstance();
+                ShapeArrangement.ShapeArranger.LayoutSettings settings = arranger.vqMneashul;
+                ReadSettingsFromForm(ref settings);
                 if (!ValidateSelectedShapes()) {
                     return;
                 }
@@ -407,14 +407,14 @@ namespace AnimationSettings2
                 else {
                     List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                     if (selected != null && selected.Count > 0) {
-                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                         sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                     }
                     if (sel != null) {
                         ReadSettingsFromForm(ref sel.Settings);
                         // The settings are edited through sel, and then sel is assigned back onto
                         // the first selected item's Data.
-                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                        DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                         gm.UserData = sel;
                     }
                 }
@@ -450,7 +450,7 @@ namespace AnimationSettings2
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
                 if (selected != null && selected.Count > 0) {
-                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
+                    DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
                 if (sel != null) {
