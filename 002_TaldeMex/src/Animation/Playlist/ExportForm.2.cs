@@ -58,16 +58,16 @@ namespace Animation.Playlist
             this.ClearButton.Click += ApplyAnimationsWithNotice;
             this.PreviewBox.LoadCompleted += OnAsyncLoadCompleted;
 
-            this.lLBomr2mmp0.DataError += OnDataError;
-            this.lLBomr2mmp0.CellClick += OnCellClick;
-            this.lLBomr2mmp0.BlankMouseClick += OnGridMouseUp;
-            this.lLBomr2mmp0.CellPainting += OnCellPainting;
-            this.lLBomr2mmp0.CellBeginEdit += OnCellBeginEdit;
-            this.lLBomr2mmp0.CellEndEdit += OnCellValueInvalidate;
-            this.lLBomr2mmp0.UserAddedRow += OnFrameRowAction;
+            this.WordGrid.DataError += OnDataError;
+            this.WordGrid.CellClick += OnCellClick;
+            this.WordGrid.BlankMouseClick += OnGridMouseUp;
+            this.WordGrid.CellPainting += OnCellPainting;
+            this.WordGrid.CellBeginEdit += OnCellBeginEdit;
+            this.WordGrid.CellEndEdit += OnCellValueInvalidate;
+            this.WordGrid.UserAddedRow += OnFrameRowAction;
             // The row height is scaled for the current DPI so rows keep their size on high-DPI
             // displays.
-            this.lLBomr2mmp0.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
+            this.WordGrid.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
 
             this.ActionGrid.DataError += OnDataError;
             this.ActionGrid.CellClick += OnCellClick;
@@ -158,9 +158,9 @@ namespace Animation.Playlist
         [MethodImpl(MethodImplOptions.NoInlining)]
         void InitializeBindings()
         {
-            this.lLBomr2mmp0.NewRowString = StringTable.GetString2(423442);
+            this.WordGrid.NewRowString = StringTable.GetString2(423442);
             entranceItems = new BindingList<EntranceAnimationItem>();
-            this.lLBomr2mmp0.DataSource = entranceItems;
+            this.WordGrid.DataSource = entranceItems;
             // ListChanged is attached after the grid is bound, so binding the empty list does not
             // fire the handler.
             entranceItems.ListChanged += OnFramesChanged;
@@ -256,7 +256,7 @@ namespace Animation.Playlist
             int newRow = 0;
             // The trailing new-row placeholder counts as selected in the grid, so the limit is
             // raised by one. Otherwise the Add button would lock one row early.
-            if (lLBomr2mmp0.SelectedRows.Count > 0 && lLBomr2mmp0.SelectedRows[lLBomr2mmp0.SelectedRows.Count - 1].IsNewRow)
+            if (WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow)
             {
                 newRow = 1;
             }

@@ -191,30 +191,30 @@ namespace Animation.Playlist
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423954), StringTable.GetString2(60540), StringTable.GetString2(423964));
 			// Removes every selected row and falls back to the current cell's row when nothing is
 			// selected; the grid's placeholder new row can never be removed.
-			bool flag = lLBomr2mmp0.SelectedRows != null && lLBomr2mmp0.SelectedRows.Count > 0;
+			bool flag = WordGrid.SelectedRows != null && WordGrid.SelectedRows.Count > 0;
 			if (flag)
 			{
-				DataGridViewSelectedRowCollection selectedRows = lLBomr2mmp0.SelectedRows;
+				DataGridViewSelectedRowCollection selectedRows = WordGrid.SelectedRows;
 				foreach (DataGridViewRow data in selectedRows)
 				{
 					bool flag2 = !data.IsNewRow;
 					if (flag2)
 					{
-						lLBomr2mmp0.Rows.Remove(data);
+						WordGrid.Rows.Remove(data);
 					}
 				}
 				TrackUsage(2);
 			}
 			else
 			{
-				bool flag3 = lLBomr2mmp0.CurrentCell != null;
+				bool flag3 = WordGrid.CurrentCell != null;
 				if (flag3)
 				{
-					DataGridViewRow row = lLBomr2mmp0.Rows[lLBomr2mmp0.CurrentCell.RowIndex];
+					DataGridViewRow row = WordGrid.Rows[WordGrid.CurrentCell.RowIndex];
 					bool flag4 = !row.IsNewRow;
 					if (flag4)
 					{
-						lLBomr2mmp0.Rows.Remove(row);
+						WordGrid.Rows.Remove(row);
 						TrackUsage(2);
 					}
 				}
@@ -229,22 +229,22 @@ namespace Animation.Playlist
 			// so the click then does nothing.
 			try
 			{
-				bool flag = lLBomr2mmp0.NewRowIndex >= 0 && lLBomr2mmp0.AllowUserToAddRows;
+				bool flag = WordGrid.NewRowIndex >= 0 && WordGrid.AllowUserToAddRows;
 				if (flag)
 				{
 					int data = entranceItems.Count;
 					// The limit YBEoPUlANUS is raised by one while the placeholder new row is the
 					// last selected row, so editing can start on it when the count is exactly at
 					// the limit.
-					int data2 = YBEoPUlANUS + ((lLBomr2mmp0.SelectedRows.Count > 0 && lLBomr2mmp0.SelectedRows[lLBomr2mmp0.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
+					int data2 = YBEoPUlANUS + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
 					// Editing begins on the new row only while entranceItems holds fewer items than
 					// that limit.
 					bool flag2 = data < data2;
 					if (flag2)
 					{
-						lLBomr2mmp0.CurrentCell = lLBomr2mmp0[NameColumn.Index, lLBomr2mmp0.NewRowIndex];
-						lLBomr2mmp0.Rows[lLBomr2mmp0.NewRowIndex].Selected = true;
-						lLBomr2mmp0.BeginEdit(true);
+						WordGrid.CurrentCell = WordGrid[NameColumn.Index, WordGrid.NewRowIndex];
+						WordGrid.Rows[WordGrid.NewRowIndex].Selected = true;
+						WordGrid.BeginEdit(true);
 					}
 				}
 			}

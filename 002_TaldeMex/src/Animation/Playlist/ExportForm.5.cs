@@ -204,7 +204,7 @@ namespace Animation.Playlist
             int total = 0;
             // Commits a cell still being edited, so its value is in entranceItems before they are
             // read.
-            this.lLBomr2mmp0.EndEdit();
+            this.WordGrid.EndEdit();
             options.Weights = new Dictionary<string, int>();
             foreach (ExportForm.EntranceAnimationItem wordItem in this.entranceItems)
             {
@@ -587,7 +587,7 @@ namespace Animation.Playlist
         {
             // The grid is detached while the list changes so it doesn't redraw for every added
             // row.
-            this.lLBomr2mmp0.DataSource = null;
+            this.WordGrid.DataSource = null;
             if (clear)
             {
                 this.entranceItems.Clear();
@@ -608,7 +608,7 @@ namespace Animation.Playlist
                     this.entranceItems.Add(wordItem);
                 }
             }
-            this.lLBomr2mmp0.DataSource = this.entranceItems;
+            this.WordGrid.DataSource = this.entranceItems;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

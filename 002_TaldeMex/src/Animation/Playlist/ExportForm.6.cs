@@ -224,8 +224,8 @@ namespace Animation.Playlist
                 SortModeCombo.SelectedIndex = 2;
                 ActionGrid.Update();
                 ActionGrid.Refresh();
-                lLBomr2mmp0.Update();
-                lLBomr2mmp0.Refresh();
+                WordGrid.Update();
+                WordGrid.Refresh();
             }
 
             foreach (string item in TempFiles)

@@ -68,13 +68,13 @@ namespace Animation.Playlist {
             // When the selected row is the grid's uncommitted new row, it may already be counted
             // in the list, so the limit is raised by one. With a limit of 50, this keeps adding
             // enabled at 50 items while that new row is selected.
-            if (lLBomr2mmp0.SelectedRows.Count > 0 && lLBomr2mmp0.SelectedRows[lLBomr2mmp0.SelectedRows.Count - 1].IsNewRow) {
+            if (WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) {
                 pendingNewRow = 1;
             }
             // Adding turns off once the list is full. The grid's add row, FormatButton and
             // ScaleBox are switched together so no control can add past the limit.
             bool canAdd = count < limit + pendingNewRow;
-            lLBomr2mmp0.AllowUserToAddRows = canAdd;
+            WordGrid.AllowUserToAddRows = canAdd;
             FormatButton.Enabled = canAdd;
             ScaleBox.Enabled = canAdd;
             bool hasSelection = PowerPointHelpers.HasSelectedShapes(null);

@@ -187,7 +187,7 @@ namespace Animation.Playlist
             this.CommandStage = new StageLoader(this.Components);
             this.ShadowPanel = new ColorPalettePanel();
             this.ShadowOffsetBox = new PaletteControl();
-            this.lLBomr2mmp0 = new PaGrid();
+            this.WordGrid = new PaGrid();
             this.DescriptionLabel = new FlatComboBox();
             this.SpacingBox = new DefaultLabel();
             this.ExtraLayout = new TableLayoutPanel();
@@ -284,14 +284,14 @@ namespace Animation.Playlist
             this.FormatColumn.DataPropertyName = "Time";
             this.FormatColumn.HeaderText = "权重";
             this.FormatColumn.Width = 60;
-            this.lLBomr2mmp0.AutoGenerateColumns = false;
-            this.lLBomr2mmp0.Columns.AddRange(new DataGridViewColumn[] { this.NameColumn, this.FormatColumn });
-            this.lLBomr2mmp0.Dock = DockStyle.Fill;
-            this.lLBomr2mmp0.AllowUserToAddRows = true;
+            this.WordGrid.AutoGenerateColumns = false;
+            this.WordGrid.Columns.AddRange(new DataGridViewColumn[] { this.NameColumn, this.FormatColumn });
+            this.WordGrid.Dock = DockStyle.Fill;
+            this.WordGrid.AllowUserToAddRows = true;
             this.EmptyLabel.Dock = DockStyle.Bottom;
             this.EmptyLabel.Height = 0;
             this.GridPanel.Dock = DockStyle.Fill;
-            this.GridPanel.Controls.Add(this.lLBomr2mmp0);
+            this.GridPanel.Controls.Add(this.WordGrid);
             this.GridPanel.Controls.Add(this.EmptyLabel);
             this.FormatPanelLayout.ColumnCount = 1;
             this.FormatPanelLayout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));

@@ -118,7 +118,7 @@ namespace Animation.Playlist
         private StageLoader CommandStage;
         private ColorPalettePanel ShadowPanel;
         private PaletteControl ShadowOffsetBox;
-        private PaGrid lLBomr2mmp0;
+        private PaGrid WordGrid;
         private FlatComboBox DescriptionLabel;
         private DefaultLabel SpacingBox;
         private TabPage ExtraTab;
