@@ -262,7 +262,7 @@ namespace Animation.Playlist
             }
             // Each Add button is disabled once its list reaches its maximum. Below the limit, the
             // button follows the enabled value passed in.
-            RotationBox.Enabled = itemCount >= YBEoPUlANUS + newRow ? false : enabled;
+            RotationBox.Enabled = itemCount >= MaxWords + newRow ? false : enabled;
             ColumnHeightBox.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
         }
 

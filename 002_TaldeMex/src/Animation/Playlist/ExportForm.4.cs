@@ -233,10 +233,10 @@ namespace Animation.Playlist
 				if (flag)
 				{
 					int data = entranceItems.Count;
-					// The limit YBEoPUlANUS is raised by one while the placeholder new row is the
+					// The limit MaxWords is raised by one while the placeholder new row is the
 					// last selected row, so editing can start on it when the count is exactly at
 					// the limit.
-					int data2 = YBEoPUlANUS + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
+					int data2 = MaxWords + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
 					// Editing begins on the new row only while entranceItems holds fewer items than
 					// that limit.
 					bool flag2 = data < data2;

@@ -596,9 +596,9 @@ namespace Animation.Playlist
             {
                 foreach (string key in words.Keys)
                 {
-                    // Words past YBEoPUlANUS are dropped, counting items kept from an earlier
+                    // Words past MaxWords are dropped, counting items kept from an earlier
                     // fill when clear is false.
-                    if (this.entranceItems.Count >= YBEoPUlANUS)
+                    if (this.entranceItems.Count >= MaxWords)
                     {
                         break;
                     }

@@ -23,7 +23,7 @@ namespace Animation.Playlist {
             ExitKeyPrefix = StringTable.GetString2(426706);
             MaxEffects = 20;
             MaxTextLength = 100;
-            YBEoPUlANUS = 50;
+            MaxWords = 50;
             ActiveWindowsByHandle = new Dictionary<IntPtr, ExportForm>();
             WindowsByHandle = new Dictionary<IntPtr, ExportForm>();
             SyncLock = new object();
@@ -63,7 +63,7 @@ namespace Animation.Playlist {
 
         private void OnFramesChanged(object sender, ListChangedEventArgs e) {
             int count = entranceItems.Count;
-            int limit = YBEoPUlANUS;
+            int limit = MaxWords;
             int pendingNewRow = 0;
             // When the selected row is the grid's uncommitted new row, it may already be counted
             // in the list, so the limit is raised by one. With a limit of 50, this keeps adding

@@ -42,7 +42,7 @@ namespace Animation.Playlist
         internal static readonly string ExitKeyPrefix;
         internal static readonly int MaxEffects;
         internal static readonly int MaxTextLength;
-        internal static readonly int YBEoPUlANUS;
+        internal static readonly int MaxWords;
         /// <summary>
         /// Forms are keyed by the host application window handle, so each running instance gets its
         /// own tool window; ProcessDroppedFiles picks this map for mode 1 and WindowsByHandle for
