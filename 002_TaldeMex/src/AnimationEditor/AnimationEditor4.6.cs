@@ -456,7 +456,7 @@ namespace AnimationEditor
             // was shown last.
             if (currentEffect == null || paramType == ParamType.Param_None)
             {
-                lOTYZziZS6S.Text = StringTable.GetString2(208666);
+                ParameterLabel.Text = StringTable.GetString2(208666);
                 tllYm5rGdto.Enabled = false;
                 return;
             }
@@ -464,7 +464,7 @@ namespace AnimationEditor
             switch (paramType)
             {
                 case ParamType.Param_Color:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208680);
+                    ParameterLabel.Text = StringTable.GetString2(208680);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = true;
                     ToggleG.Visible = false;
@@ -485,31 +485,31 @@ namespace AnimationEditor
                     }
                     break;
                 case ParamType.Param_FontSize:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208688);
+                    ParameterLabel.Text = StringTable.GetString2(208688);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
                     ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Size:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208700);
+                    ParameterLabel.Text = StringTable.GetString2(208700);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
                     ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Angle:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208520);
+                    ParameterLabel.Text = StringTable.GetString2(208520);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
                     ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Percent:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208708);
+                    ParameterLabel.Text = StringTable.GetString2(208708);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
                     ToggleG.Visible = true;
                     break;
                 case ParamType.Param_Path:
-                    lOTYZziZS6S.Text = StringTable.GetString2(208718);
+                    ParameterLabel.Text = StringTable.GetString2(208718);
                     ThumbnailD.DisplayMember = StringTable.GetString2(141900);
                     ThumbnailD.ValueMember = StringTable.GetString2(141918);
                     ThumbnailD.Visible = true;
@@ -539,7 +539,7 @@ namespace AnimationEditor
                 case ParamType.Param_FontStyle:
                     // These parameter types share one label and the list editor. The list's items
                     // are not filled here.
-                    lOTYZziZS6S.Text = StringTable.GetString2(208726);
+                    ParameterLabel.Text = StringTable.GetString2(208726);
                     ThumbnailD.DisplayMember = StringTable.GetString2(141900);
                     ThumbnailD.ValueMember = StringTable.GetString2(141918);
                     ThumbnailD.Visible = true;

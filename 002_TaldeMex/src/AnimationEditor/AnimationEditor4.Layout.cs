@@ -67,7 +67,7 @@ namespace AnimationEditor
             this.CaptionN = new DefaultLabel();
             this.ThumbnailD = new FlatComboBox();
             this.ToggleG = new NumericUpDown2();
-            this.lOTYZziZS6S = new DefaultLabel();
+            this.ParameterLabel = new DefaultLabel();
             this.tllYm5rGdto = new DesignPanel();
             this.CaptionO = new DefaultLabel();
             this.EffectCheckBoxB = new AnimCheckBox();
@@ -711,15 +711,15 @@ namespace AnimationEditor
             this.ToggleG.Location = new System.Drawing.Point(4, 32);
             this.ToggleG.Size = new System.Drawing.Size(200, 24);
             this.ToggleG.Name = "ToggleG";
-            this.lOTYZziZS6S.Location = new System.Drawing.Point(4, 60);
-            this.lOTYZziZS6S.Size = new System.Drawing.Size(200, 20);
-            this.lOTYZziZS6S.Name = "lOTYZziZS6S";
+            this.ParameterLabel.Location = new System.Drawing.Point(4, 60);
+            this.ParameterLabel.Size = new System.Drawing.Size(200, 20);
+            this.ParameterLabel.Name = "ParameterLabel";
             this.TextBoxD.Location = new System.Drawing.Point(4, 84);
             this.TextBoxD.Size = new System.Drawing.Size(200, 24);
             this.TextBoxD.Name = "TextBoxD";
             this.tllYm5rGdto.Controls.Add(this.ThumbnailD);
             this.tllYm5rGdto.Controls.Add(this.ToggleG);
-            this.tllYm5rGdto.Controls.Add(this.lOTYZziZS6S);
+            this.tllYm5rGdto.Controls.Add(this.ParameterLabel);
             this.tllYm5rGdto.Controls.Add(this.TextBoxD);
             //
             // OptionI

@@ -142,7 +142,7 @@ namespace AnimationEditor
         private DefaultLabel CaptionN;
         private FlatComboBox ThumbnailD;
         private NumericUpDown2 ToggleG;
-        private DefaultLabel lOTYZziZS6S;
+        private DefaultLabel ParameterLabel;
         private DesignPanel tllYm5rGdto;
         private DefaultLabel CaptionO;
         private AnimCheckBox EffectCheckBoxB;
