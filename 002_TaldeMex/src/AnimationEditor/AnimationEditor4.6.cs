@@ -457,10 +457,10 @@ namespace AnimationEditor
             if (currentEffect == null || paramType == ParamType.Param_None)
             {
                 ParameterLabel.Text = StringTable.GetString2(208666);
-                tllYm5rGdto.Enabled = false;
+                ParameterPanel.Enabled = false;
                 return;
             }
-            tllYm5rGdto.Enabled = true;
+            ParameterPanel.Enabled = true;
             switch (paramType)
             {
                 case ParamType.Param_Color:

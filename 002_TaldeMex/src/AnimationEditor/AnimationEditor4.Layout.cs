@@ -68,7 +68,7 @@ namespace AnimationEditor
             this.ThumbnailD = new FlatComboBox();
             this.ToggleG = new NumericUpDown2();
             this.ParameterLabel = new DefaultLabel();
-            this.tllYm5rGdto = new DesignPanel();
+            this.ParameterPanel = new DesignPanel();
             this.CaptionO = new DefaultLabel();
             this.EffectCheckBoxB = new AnimCheckBox();
             this.EffectCheckBoxC = new AnimCheckBox();
@@ -460,7 +460,7 @@ namespace AnimationEditor
             this.NoteBoxAB.SuspendLayout();
             this.NoteBoxA.SuspendLayout();
             this.OptionH.SuspendLayout();
-            this.tllYm5rGdto.SuspendLayout();
+            this.ParameterPanel.SuspendLayout();
             this.OptionI.SuspendLayout();
             this.OptionJ.SuspendLayout();
             this.OptionL.SuspendLayout();
@@ -703,7 +703,7 @@ namespace AnimationEditor
             this.OptionH.Controls.Add(this.EffectCheckBoxL);
             this.OptionH.Controls.Add(this.EffectCheckBoxM);
             //
-            // tllYm5rGdto
+            // ParameterPanel
             //
             this.ThumbnailD.Location = new System.Drawing.Point(4, 4);
             this.ThumbnailD.Size = new System.Drawing.Size(200, 24);
@@ -717,16 +717,16 @@ namespace AnimationEditor
             this.TextBoxD.Location = new System.Drawing.Point(4, 84);
             this.TextBoxD.Size = new System.Drawing.Size(200, 24);
             this.TextBoxD.Name = "TextBoxD";
-            this.tllYm5rGdto.Controls.Add(this.ThumbnailD);
-            this.tllYm5rGdto.Controls.Add(this.ToggleG);
-            this.tllYm5rGdto.Controls.Add(this.ParameterLabel);
-            this.tllYm5rGdto.Controls.Add(this.TextBoxD);
+            this.ParameterPanel.Controls.Add(this.ThumbnailD);
+            this.ParameterPanel.Controls.Add(this.ToggleG);
+            this.ParameterPanel.Controls.Add(this.ParameterLabel);
+            this.ParameterPanel.Controls.Add(this.TextBoxD);
             //
             // OptionI
             //
-            this.tllYm5rGdto.Location = new System.Drawing.Point(4, 4);
-            this.tllYm5rGdto.Size = new System.Drawing.Size(200, 60);
-            this.tllYm5rGdto.Name = "tllYm5rGdto";
+            this.ParameterPanel.Location = new System.Drawing.Point(4, 4);
+            this.ParameterPanel.Size = new System.Drawing.Size(200, 60);
+            this.ParameterPanel.Name = "ParameterPanel";
             this.CaptionO.Location = new System.Drawing.Point(4, 68);
             this.CaptionO.Size = new System.Drawing.Size(200, 20);
             this.CaptionO.Name = "CaptionO";
@@ -778,7 +778,7 @@ namespace AnimationEditor
             this.CaptionAD.Location = new System.Drawing.Point(4, 430);
             this.CaptionAD.Size = new System.Drawing.Size(200, 20);
             this.CaptionAD.Name = "CaptionAD";
-            this.OptionI.Controls.Add(this.tllYm5rGdto);
+            this.OptionI.Controls.Add(this.ParameterPanel);
             this.OptionI.Controls.Add(this.CaptionO);
             this.OptionI.Controls.Add(this.ThumbnailH);
             this.OptionI.Controls.Add(this.PreviewPictureA);
@@ -2287,7 +2287,7 @@ namespace AnimationEditor
             this.OptionL.ResumeLayout(false);
             this.OptionJ.ResumeLayout(false);
             this.OptionI.ResumeLayout(false);
-            this.tllYm5rGdto.ResumeLayout(false);
+            this.ParameterPanel.ResumeLayout(false);
             this.OptionH.ResumeLayout(false);
             this.NoteBoxA.ResumeLayout(false);
             this.NoteBoxAB.ResumeLayout(false);

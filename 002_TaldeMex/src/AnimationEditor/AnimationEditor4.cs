@@ -143,7 +143,7 @@ namespace AnimationEditor
         private FlatComboBox ThumbnailD;
         private NumericUpDown2 ToggleG;
         private DefaultLabel ParameterLabel;
-        private DesignPanel tllYm5rGdto;
+        private DesignPanel ParameterPanel;
         private DefaultLabel CaptionO;
         private AnimCheckBox EffectCheckBoxB;
         private AnimCheckBox EffectCheckBoxC;
