@@ -173,7 +173,7 @@ namespace AnimationEditor3
             pasteMenuItem.Enabled = !(AnimationEffectManager.GetInstance().CountValidEffects() == 0);
             // Paste behaviour is enabled when behaviours are held, or when effects are held,
             // because behaviours can be collected from held effects.
-            pasteBehaviorMenuItem.Enabled = kjKhs9pyatiNcAmpot2.GetInstance().CountValidBehaviors() != 0 || pasteMenuItem.Enabled;
+            pasteBehaviorMenuItem.Enabled = BehaviorCopier.GetInstance().CountValidBehaviors() != 0 || pasteMenuItem.Enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -275,7 +275,7 @@ namespace AnimationEditor3
                 {
                     // Behaviours are stored only when at least one was found, so an empty
                     // selection leaves the held set unchanged.
-                    kjKhs9pyatiNcAmpot2.GetInstance().SetBehaviors(list2);
+                    BehaviorCopier.GetInstance().SetBehaviors(list2);
                 }
             }
         }
@@ -301,11 +301,11 @@ namespace AnimationEditor3
             {
                 // When no behaviours are held but effects are, behaviours are gathered from those
                 // effects first so there is something to insert.
-                if (kjKhs9pyatiNcAmpot2.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
+                if (BehaviorCopier.GetInstance().CountValidBehaviors() == 0 && AnimationEffectManager.GetInstance().CountValidEffects() != 0)
                 {
                     AnimationEffectManager.GetInstance().CollectBehaviors();
                 }
-                if (kjKhs9pyatiNcAmpot2.GetInstance().CountValidBehaviors() != 0)
+                if (BehaviorCopier.GetInstance().CountValidBehaviors() != 0)
                 {
                     foreach (Effect effect in list)
                     {
@@ -314,7 +314,7 @@ namespace AnimationEditor3
                             // The index -1 is passed straight to InsertBehaviors. An exception for
                             // one effect is swallowed so the remaining effects are still
                             // processed.
-                            if (kjKhs9pyatiNcAmpot2.GetInstance().InsertBehaviors(effect.Behaviors, -1) == SyvoMex.HRESULT.S_OK)
+                            if (BehaviorCopier.GetInstance().InsertBehaviors(effect.Behaviors, -1) == SyvoMex.HRESULT.S_OK)
                             {
                                 RefreshBehaviorList(MsoAnimType.msoAnimTypeMixed);
                                 behaviorList.SelectedIndices.Clear();
