@@ -32,7 +32,7 @@ namespace AnimationEditor3
                         BindControlData(rewindCheckBox, currentEffect);
                         BindControlData(autoReverseCheckBox, currentEffect);
                         BindControlData(restartBox, currentEffect);
-                        BindControlData(FWCoc1bBowx, currentEffect);
+                        BindControlData(triggerShapeBox, currentEffect);
                         BindControlData(triggerTypeBox, currentEffect);
                         BindControlData(eventTriggerBox, currentEffect);
                         BindControlData(repeatDurationBox2, currentEffect);
@@ -82,24 +82,24 @@ namespace AnimationEditor3
                         // disabled.
                         if (currentEffect.Timing.TriggerType == Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
                         {
-                            FWCoc1bBowx.Enabled = true;
-                            FWCoc1bBowx.Items.Clear();
+                            triggerShapeBox.Enabled = true;
+                            triggerShapeBox.Items.Clear();
                             foreach (object shapeItem in effectList)
                             {
-                                FWCoc1bBowx.Items.Add(shapeItem);
+                                triggerShapeBox.Items.Add(shapeItem);
                             }
-                            FWCoc1bBowx.DisplayMember = Resources3.StringTable.GetString2(141900);
-                            FWCoc1bBowx.ValueMember = Resources3.StringTable.GetString2(141918);
+                            triggerShapeBox.DisplayMember = Resources3.StringTable.GetString2(141900);
+                            triggerShapeBox.ValueMember = Resources3.StringTable.GetString2(141918);
                             if (currentEffect.Timing.TriggerShape == null)
                             {
                                 // With no TriggerShape set, the first entry is selected. This
                                 // throws if effectList is empty, and the outer catch then ends the
                                 // load.
-                                FWCoc1bBowx.SelectedIndex = 0;
+                                triggerShapeBox.SelectedIndex = 0;
                             }
                             else
                             {
-                                foreach (object item in FWCoc1bBowx.Items)
+                                foreach (object item in triggerShapeBox.Items)
                                 {
                                     // This is a reference comparison between the stored object and
                                     // the COM shape wrapper. If no entry is the same object,
@@ -107,7 +107,7 @@ namespace AnimationEditor3
                                     // already cleared by Items.Clear.
                                     if ((item as AnimationModels.ValueItem).ObjValue == (object)currentEffect.Timing.TriggerShape)
                                     {
-                                        FWCoc1bBowx.SelectedItem = item;
+                                        triggerShapeBox.SelectedItem = item;
                                         break;
                                     }
                                 }
@@ -115,9 +115,9 @@ namespace AnimationEditor3
                         }
                         else
                         {
-                            FWCoc1bBowx.Items.Clear();
-                            FWCoc1bBowx.Items.Add((object)new AnimationModels.ValueItem("", Resources3.StringTable.GetString2(68512), null));
-                            FWCoc1bBowx.Enabled = false;
+                            triggerShapeBox.Items.Clear();
+                            triggerShapeBox.Items.Add((object)new AnimationModels.ValueItem("", Resources3.StringTable.GetString2(68512), null));
+                            triggerShapeBox.Enabled = false;
                         }
                         autoReverseCheckBox.Checked = currentEffect.Timing.AutoReverse == Microsoft.Office.Core.MsoTriState.msoTrue;
                         rewindCheckBox.Checked = currentEffect.Timing.RewindAtEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
