@@ -109,8 +109,8 @@ namespace AnimationEditor3
                                 behaviorGapBox.RefreshValueBox();
                             }
 
-                            FZ9o2romqHK.Text = currentEffect.Behaviors[h].Timing.TriggerDelayTime.ToString();
-                            FZ9o2romqHK.RefreshValueBox();
+                            behaviorDelayBox.Text = currentEffect.Behaviors[h].Timing.TriggerDelayTime.ToString();
+                            behaviorDelayBox.RefreshValueBox();
 
                             return;
                         }
@@ -202,8 +202,8 @@ namespace AnimationEditor3
                                 behaviorGapBox.RefreshValueBox();
                             }
 
-                            FZ9o2romqHK.Text = previousEnd.ToString();
-                            FZ9o2romqHK.RefreshValueBox();
+                            behaviorDelayBox.Text = previousEnd.ToString();
+                            behaviorDelayBox.RefreshValueBox();
                             return;
                         }
                     }
@@ -348,8 +348,8 @@ namespace AnimationEditor3
                         behaviorGapBox.RefreshValueBox();
                     }
 
-                    FZ9o2romqHK.Text = latestEnd.ToString();
-                    FZ9o2romqHK.RefreshValueBox();
+                    behaviorDelayBox.Text = latestEnd.ToString();
+                    behaviorDelayBox.RefreshValueBox();
                 }
             }
         }

@@ -436,14 +436,14 @@ namespace AnimationEditor3
                     BindControlData(repeatDurationBox, selectedBehavior);
                     BindControlData(repeatCountBox, selectedBehavior);
                     BindControlData(behaviorGapBox, selectedBehavior);
-                    BindControlData(FZ9o2romqHK, selectedBehavior);
+                    BindControlData(behaviorDelayBox, selectedBehavior);
                     BindControlData(accumulateCheck, selectedBehavior);
                     BindControlData(additiveCheck, selectedBehavior);
                     accumulateCheck.Checked =
                         selectedBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
                     additiveCheck.Checked = selectedBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;
                     behaviorGapBox.Text = timing.Duration.ToString();
-                    FZ9o2romqHK.Text = timing.TriggerDelayTime.ToString();
+                    behaviorDelayBox.Text = timing.TriggerDelayTime.ToString();
                     // int.MinValue is handled as a special repeat count that is shown as text
                     // rather than as a number. The box is switched to text input so that it
                     // accepts the string, then switched back to numeric input for user edits.
