@@ -36,7 +36,7 @@ namespace AnimationEditor3
                         BindControlData(triggerTypeBox, currentEffect);
                         BindControlData(eventTriggerBox, currentEffect);
                         BindControlData(repeatDurationBox2, currentEffect);
-                        BindControlData(YfrocHactxb, currentEffect);
+                        BindControlData(effectRepeatCountBox, currentEffect);
                         BindControlData(durationBox, currentEffect);
                         BindControlData(effectDelayBox, currentEffect);
                         durationBox.Text = currentEffect.Timing.Duration.ToString();
@@ -47,13 +47,13 @@ namespace AnimationEditor3
                             // is switched to text input long enough to take a non-numeric label,
                             // then switched back to integer input so later user entry is still
                             // validated as a whole number.
-                            YfrocHactxb.ValueType = App.Controls2.NumericTextBox.InputType.Text;
-                            YfrocHactxb.Text = Resources3.StringTable.GetString2(208648);
-                            YfrocHactxb.ValueType = App.Controls2.NumericTextBox.InputType.Integer;
+                            effectRepeatCountBox.ValueType = App.Controls2.NumericTextBox.InputType.Text;
+                            effectRepeatCountBox.Text = Resources3.StringTable.GetString2(208648);
+                            effectRepeatCountBox.ValueType = App.Controls2.NumericTextBox.InputType.Integer;
                         }
                         else
                         {
-                            YfrocHactxb.Text = currentEffect.Timing.RepeatCount.ToString();
+                            effectRepeatCountBox.Text = currentEffect.Timing.RepeatCount.ToString();
                         }
                         repeatDurationBox2.Text = currentEffect.Timing.RepeatDuration.ToString();
                         speedBox.Text = currentEffect.Timing.Speed.ToString();
