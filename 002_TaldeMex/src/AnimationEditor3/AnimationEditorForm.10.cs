@@ -259,7 +259,7 @@ namespace AnimationEditor3
 				this.settings.Point = animationPoint;
 				if (this.settings.Interpolation == AnimationEditorForm.AnimationEntry.EffectKind.Color)
 				{
-					this.LtWock3cahH.Value = Conversion.ColorMatcher.FromBgrHex(255);
+					this.toColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(255);
 					animationPoint.Value = 255;
 					animationPoint2.Value = 0;
 				}

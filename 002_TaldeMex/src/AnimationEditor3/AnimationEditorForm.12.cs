@@ -141,7 +141,7 @@ namespace AnimationEditor3
 		{
 			this.fromColorPicker.IsReversed = this.reverseCheckBox.Checked;
 			this.endReverseFlag.IsReversed = this.reverseCheckBox.Checked;
-			this.LtWock3cahH.IsReversed = this.reverseCheckBox.Checked;
+			this.toColorPicker.IsReversed = this.reverseCheckBox.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -196,7 +196,7 @@ namespace AnimationEditor3
 				case AnimationEditor3.AnimationEditorForm.AnimationEntry.EffectKind.Color:
 				{
 						int color = Convert.ToInt32(value);
-						LtWock3cahH.Value = Conversion.ColorMatcher.FromBgrHex(color);
+						toColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(color);
 						if ((point != null))
 						{
 							point.Value = color;
