@@ -251,7 +251,7 @@ namespace AnimationEditor3
 
             // The menu opens just below the button, in screen coordinates. The height added here
             // is taken from a different control than the one whose location is used.
-            System.Drawing.Point location = this.UJRoBA5JRMA.Parent.PointToScreen(this.UJRoBA5JRMA.Location);
+            System.Drawing.Point location = this.firstMenuButton.Parent.PointToScreen(this.firstMenuButton.Location);
             location.Y += this.h97o9gRHamb.Height;
             // Both add buttons share modeMenu. Tag 0 marks that it was opened from the start-side
             // button, and 1 marks the end-side one.

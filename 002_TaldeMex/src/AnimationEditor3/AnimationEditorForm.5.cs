@@ -486,7 +486,7 @@ namespace AnimationEditor3
             this.duplicateButton.Enabled = this.currentEffect != null && flag;
             // Align needs at least two effect rows selected.
             this.alignButton.Enabled = this.currentEffect != null && this.effectList3.SelectedItems.Count > 1 && flag;
-            this.UJRoBA5JRMA.Enabled = this.currentEffect != null && flag;
+            this.firstMenuButton.Enabled = this.currentEffect != null && flag;
             this.moveDownButton.Enabled = this.currentEffect != null && flag;
             this.startTriggerButton.Enabled = this.currentEffect != null && this.selectedBehavior != null && flag;
             this.VceoBfteGbT.Enabled = this.currentEffect != null && this.selectedBehavior != null && flag;
