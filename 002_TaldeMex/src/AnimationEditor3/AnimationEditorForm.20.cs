@@ -430,7 +430,7 @@ namespace AnimationEditor3
             }
             else if (effectClass == SyvoMex.EffectTypeClassType.anim_Emphasize)
             {
-                effect_menu = RHBoltB9Crk;
+                effect_menu = emphasisMenuItem;
                 image = ImageResources2.zBFPVgdBm0();//强调效果
             }
             else if (effectClass == SyvoMex.EffectTypeClassType.anim_Path)
