@@ -107,7 +107,7 @@ namespace AnimationEditor3
 			this.lastIndex = (this.noPathRadio.Checked ? 1 : 0);
 			if (this.noPathRadio.Checked)
 			{
-				this.Mmbolka4Aqb.SelectedTab = this.pointsTab;
+				this.modeTabs.SelectedTab = this.pointsTab;
 				this.propertyPanel.Enabled = false;
 				this.pathPointsButton.Enabled = true;
 				if (!this.suppressEvents)
@@ -127,7 +127,7 @@ namespace AnimationEditor3
 			{
 				this.propertyPanel.Enabled = true;
 				this.pathPointsButton.Enabled = false;
-				this.Mmbolka4Aqb.SelectedTab = this.effectTab;
+				this.modeTabs.SelectedTab = this.effectTab;
 				this.settings.Timing = AnimationEditorForm.AnimationPointHolder.AnimationMode.Effect;
 			}
 			if (!this.suppressEvents)
