@@ -205,7 +205,7 @@ namespace AnimationEditor3
                     paramLabel.Text = Resources3.StringTable.GetString2(208680);
                     paramComboBox.Visible = false;
                     colorPicker.Visible = true;
-                    ugYocltimyE.Visible = false;
+                    paramValueBox.Visible = false;
                     // Reading the Color2 parameter can fail for effects without a colour. The
                     // empty catch keeps the picker's previous colour, and the method still ends
                     // normally.
@@ -223,25 +223,25 @@ namespace AnimationEditor3
                     paramLabel.Text = Resources3.StringTable.GetString2(208688);
                     paramComboBox.Visible = false;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = true;
+                    paramValueBox.Visible = true;
                     return;
                 case SyvoMex.ParamType.Param_Size:
                     paramLabel.Text = Resources3.StringTable.GetString2(208700);
                     paramComboBox.Visible = false;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = true;
+                    paramValueBox.Visible = true;
                     return;
                 case SyvoMex.ParamType.Param_Angle:
                     paramLabel.Text = Resources3.StringTable.GetString2(208520);
                     paramComboBox.Visible = false;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = true;
+                    paramValueBox.Visible = true;
                     return;
                 case SyvoMex.ParamType.Param_Percent:
                     paramLabel.Text = Resources3.StringTable.GetString2(208708);
                     paramComboBox.Visible = false;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = true;
+                    paramValueBox.Visible = true;
                     return;
                 case SyvoMex.ParamType.Param_Path:
                     paramLabel.Text = Resources3.StringTable.GetString2(208718);
@@ -249,7 +249,7 @@ namespace AnimationEditor3
                     paramComboBox.ValueMember = Resources3.StringTable.GetString2(141918);
                     paramComboBox.Visible = true;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = false;
+                    paramValueBox.Visible = false;
                     // The selection is made by index, which assumes entry 0 means relative and
                     // entry 1 means absolute. The caller fills the items only after this method
                     // returns, so the index is set here only when the box already holds both
@@ -277,7 +277,7 @@ namespace AnimationEditor3
                     paramComboBox.ValueMember = Resources3.StringTable.GetString2(141918);
                     paramComboBox.Visible = true;
                     colorPicker.Visible = false;
-                    ugYocltimyE.Visible = false;
+                    paramValueBox.Visible = false;
                     break;
             }
         }
@@ -288,7 +288,7 @@ namespace AnimationEditor3
             {
                 isPlaying = true;
                 paramComboBox.Items.Clear();
-                ugYocltimyE.Text = "";
+                paramValueBox.Text = "";
                 if (currentEffect != null)
                 {
                     // Effects whose EffectType cannot be read are treated as custom. That way the
@@ -306,7 +306,7 @@ namespace AnimationEditor3
                     // know which effect the value belongs to without reading it from PowerPoint
                     // again.
                     paramComboBox.Tag = (object)effectType;
-                    ugYocltimyE.Tag = (object)effectType;
+                    paramValueBox.Tag = (object)effectType;
                     colorPicker.Tag = (object)effectType;
                     SyvoMex.ParamType paramType = SyvoMex.ParamType.Param_None;
                     System.Collections.Generic.List<AnimationModels.ValueItem> paramItems = new System.Collections.Generic.List<AnimationModels.ValueItem>();
