@@ -62,7 +62,7 @@ namespace AnimationEditor3
                         // Setting DataSource rebuilds Items, so the selection loop below must run
                         // after this line. If no item's value matches the effect's TriggerType,
                         // the selection is left at whatever binding picked.
-                        triggerTypeBox.DataSource = (object)behaviorList2;
+                        triggerTypeBox.DataSource = behaviorList2;
                         Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType triggerType;
                         foreach (object triggerItem in triggerTypeBox.Items)
                         {
@@ -116,7 +116,7 @@ namespace AnimationEditor3
                         else
                         {
                             triggerShapeBox.Items.Clear();
-                            triggerShapeBox.Items.Add((object)new AnimationModels.ValueItem("", Resources3.StringTable.GetString2(68512), null));
+                            triggerShapeBox.Items.Add(new AnimationModels.ValueItem("", Resources3.StringTable.GetString2(68512), null));
                             triggerShapeBox.Enabled = false;
                         }
                         autoReverseCheckBox.Checked = currentEffect.Timing.AutoReverse == Microsoft.Office.Core.MsoTriState.msoTrue;
@@ -144,7 +144,7 @@ namespace AnimationEditor3
                         restartBox.ValueMember = Resources3.StringTable.GetString2(141918);
                         // As with the trigger box, the restart items are bound first and only then
                         // searched, and ObjValue must unbox to MsoAnimEffectRestart.
-                        restartBox.DataSource = (object)restartItems;
+                        restartBox.DataSource = restartItems;
                         Microsoft.Office.Interop.PowerPoint.MsoAnimEffectRestart restart;
                         foreach (object restartItem in restartBox.Items)
                         {
@@ -305,9 +305,9 @@ namespace AnimationEditor3
                     // The effect type is stored on all three editors, which lets their handlers
                     // know which effect the value belongs to without reading it from PowerPoint
                     // again.
-                    paramComboBox.Tag = (object)effectType;
-                    paramValueBox.Tag = (object)effectType;
-                    colorPicker.Tag = (object)effectType;
+                    paramComboBox.Tag = effectType;
+                    paramValueBox.Tag = effectType;
+                    colorPicker.Tag = effectType;
                     SyvoMex.ParamType paramType = SyvoMex.ParamType.Param_None;
                     System.Collections.Generic.List<AnimationModels.ValueItem> paramItems = new System.Collections.Generic.List<AnimationModels.ValueItem>();
                     // The helper chooses the parameter type and items from the effect type and
@@ -322,7 +322,7 @@ namespace AnimationEditor3
                         paramComboBox.Items.Clear();
                         foreach (AnimationModels.ValueItem paramItem in paramItems)
                         {
-                            paramComboBox.Items.Add((object)paramItem);
+                            paramComboBox.Items.Add(paramItem);
                         }
                         if (paramType == SyvoMex.ParamType.Param_Path && paramComboBox.Items.Count > 1)
                         {
@@ -346,9 +346,9 @@ namespace AnimationEditor3
                     {
                         textUnitBox.Enabled = true;
                         textUnitBox.Items.Clear();
-                        textUnitBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph, Resources3.StringTable.GetString2(208734), null));
-                        textUnitBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter, Resources3.StringTable.GetString2(208744), null));
-                        textUnitBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord, Resources3.StringTable.GetString2(208754), null));
+                        textUnitBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph, Resources3.StringTable.GetString2(208734), null));
+                        textUnitBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter, Resources3.StringTable.GetString2(208744), null));
+                        textUnitBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord, Resources3.StringTable.GetString2(208754), null));
                         textUnitBox.DisplayMember = Resources3.StringTable.GetString2(141900);
                         textUnitBox.ValueMember = Resources3.StringTable.GetString2(141918);
                         textUnit = currentEffect.EffectInformation.TextUnitEffect;
@@ -368,13 +368,13 @@ namespace AnimationEditor3
                         }
                         buildLevelBox.Enabled = true;
                         buildLevelBox.Items.Clear();
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, Resources3.StringTable.GetString2(208764), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByAllLevels, Resources3.StringTable.GetString2(208780), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFirstLevel, Resources3.StringTable.GetString2(208796), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextBySecondLevel, Resources3.StringTable.GetString2(208812), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByThirdLevel, Resources3.StringTable.GetString2(208828), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFourthLevel, Resources3.StringTable.GetString2(208844), null));
-                        buildLevelBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFifthLevel, Resources3.StringTable.GetString2(208860), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateLevelNone, Resources3.StringTable.GetString2(208764), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByAllLevels, Resources3.StringTable.GetString2(208780), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFirstLevel, Resources3.StringTable.GetString2(208796), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextBySecondLevel, Resources3.StringTable.GetString2(208812), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByThirdLevel, Resources3.StringTable.GetString2(208828), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFourthLevel, Resources3.StringTable.GetString2(208844), null));
+                        buildLevelBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimateByLevel.msoAnimateTextByFifthLevel, Resources3.StringTable.GetString2(208860), null));
                         buildLevelBox.DisplayMember = Resources3.StringTable.GetString2(141900);
                         buildLevelBox.ValueMember = Resources3.StringTable.GetString2(141918);
                         buildLevel = currentEffect.EffectInformation.BuildByLevelEffect;
@@ -402,10 +402,10 @@ namespace AnimationEditor3
                     dimPanel.Visible = false;
                     Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect afterEffect = currentEffect.EffectInformation.AfterEffect;
                     afterEffectBox.Items.Clear();
-                    afterEffectBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectNone, Resources3.StringTable.GetString2(68512), null));
-                    afterEffectBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, Resources3.StringTable.GetString2(208876), null));
-                    afterEffectBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHide, Resources3.StringTable.GetString2(208890), null));
-                    afterEffectBox.Items.Add((object)new AnimationModels.ValueItem((object)Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick, Resources3.StringTable.GetString2(208904), null));
+                    afterEffectBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectNone, Resources3.StringTable.GetString2(68512), null));
+                    afterEffectBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, Resources3.StringTable.GetString2(208876), null));
+                    afterEffectBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHide, Resources3.StringTable.GetString2(208890), null));
+                    afterEffectBox.Items.Add(new AnimationModels.ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick, Resources3.StringTable.GetString2(208904), null));
                     afterEffectBox.DisplayMember = Resources3.StringTable.GetString2(141900);
                     afterEffectBox.ValueMember = Resources3.StringTable.GetString2(141918);
                     foreach (object afterItem in afterEffectBox.Items)
