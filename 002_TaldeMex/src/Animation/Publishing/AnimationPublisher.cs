@@ -382,8 +382,7 @@ namespace Animation.Publishing
             if (image.Size.Width > 3000 || image.Size.Height > 3000)
             {
                 Image.GetThumbnailImageAbort abort = new Image.GetThumbnailImageAbort(ThumbnailAbort);
-                Image thumbnail = image.GetThumbnailImage(width, height, abort, IntPtr.Zero);
-                return thumbnail;
+                return image.GetThumbnailImage(width, height, abort, IntPtr.Zero);
             }
             else
             {
