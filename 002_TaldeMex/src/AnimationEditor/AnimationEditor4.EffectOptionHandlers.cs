@@ -676,7 +676,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnPreviewClicked(object sender, EventArgs e)
+		private void OnCopyEffectsClicked(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211456));
 			// An undo entry is started first, so the change made here can be undone as one step.

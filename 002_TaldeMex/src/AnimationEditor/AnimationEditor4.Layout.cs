@@ -2077,7 +2077,7 @@ namespace AnimationEditor
             this.SlideMenuItemF.Click += new System.EventHandler(this.ApplyFilterAnimation);
             this.SlideMenuItemG.Click += new System.EventHandler(this.ApplyMotionAnimation);
             this.SlideMenuItemH.Click += new System.EventHandler(this.ApplyCommandAnimation);
-            this.TextMenuItemA.Click += new System.EventHandler(this.OnPreviewClicked);
+            this.TextMenuItemA.Click += new System.EventHandler(this.OnCopyEffectsClicked);
             this.TextMenuItemB.Click += new System.EventHandler(this.OnPickShapeClicked);
             this.TextMenuItemC.Click += new System.EventHandler(this.OnSelectBehaviorsClicked);
             this.TextMenuItemD.Click += new System.EventHandler(this.RemoveSelectedEffects2);
