@@ -725,7 +725,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnPickShapeClicked(object sender, EventArgs e)
+		private void OnPasteEffectsClicked(object sender, EventArgs e)
 		{
 			// There is nothing to apply unless copied effects are waiting.
 			if (AnimationEffectManager.GetInstance().CountValidEffects() == 0)

@@ -2078,7 +2078,7 @@ namespace AnimationEditor
             this.SlideMenuItemG.Click += new System.EventHandler(this.ApplyMotionAnimation);
             this.SlideMenuItemH.Click += new System.EventHandler(this.ApplyCommandAnimation);
             this.TextMenuItemA.Click += new System.EventHandler(this.OnCopyEffectsClicked);
-            this.TextMenuItemB.Click += new System.EventHandler(this.OnPickShapeClicked);
+            this.TextMenuItemB.Click += new System.EventHandler(this.OnPasteEffectsClicked);
             this.TextMenuItemC.Click += new System.EventHandler(this.OnSelectBehaviorsClicked);
             this.TextMenuItemD.Click += new System.EventHandler(this.RemoveSelectedEffects2);
             this.PreviewMenuItemE.Click += new System.EventHandler(this.DeleteEffectsForShape);
