@@ -746,7 +746,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnRestoreEffectsClicked(object sender, EventArgs e)
+		private void OnDuplicateEffectsClicked(object sender, EventArgs e)
 		{
 			List<Effect> eList = new List<Effect>();
 			Effect oitem;

@@ -1937,7 +1937,7 @@ namespace AnimationEditor
             this.ProgressBarK.Click += new System.EventHandler(this.MoveAnimation);
             this.ProgressBarL.Click += new System.EventHandler(this.CopyAnimations);
             this.ProgressBarM.Click += new System.EventHandler(this.RemoveSelectedEffects);
-            this.ProgressBarN.Click += new System.EventHandler(this.OnRestoreEffectsClicked);
+            this.ProgressBarN.Click += new System.EventHandler(this.OnDuplicateEffectsClicked);
             this.ProgressBarO.Click += new System.EventHandler(this.GroupSelectedEffects);
             this.ProgressBarT.Click += new System.EventHandler(this.MoveEffectUp);
             this.ProgressBarR.Click += new System.EventHandler(this.MoveEffectDown);
