@@ -785,7 +785,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectBehaviorsClicked(object sender, EventArgs e)
+		private void OnCopyBehaviorsClicked(object sender, EventArgs e)
 		{
 			List<Effect> eList = new List<Effect>();
 			Effect oitem;

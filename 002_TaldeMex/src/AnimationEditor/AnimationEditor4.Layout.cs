@@ -2079,7 +2079,7 @@ namespace AnimationEditor
             this.SlideMenuItemH.Click += new System.EventHandler(this.ApplyCommandAnimation);
             this.TextMenuItemA.Click += new System.EventHandler(this.OnCopyEffectsClicked);
             this.TextMenuItemB.Click += new System.EventHandler(this.OnPasteEffectsClicked);
-            this.TextMenuItemC.Click += new System.EventHandler(this.OnSelectBehaviorsClicked);
+            this.TextMenuItemC.Click += new System.EventHandler(this.OnCopyBehaviorsClicked);
             this.TextMenuItemD.Click += new System.EventHandler(this.RemoveSelectedEffects2);
             this.PreviewMenuItemE.Click += new System.EventHandler(this.DeleteEffectsForShape);
             this.PreviewMenuItemD.Click += new System.EventHandler(this.OnDeleteEffectsClicked);
