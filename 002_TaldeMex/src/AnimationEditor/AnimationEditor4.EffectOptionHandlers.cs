@@ -824,7 +824,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnDeleteEffectsClicked(object sender, EventArgs e)
+		private void OnReverseEffectsClicked(object sender, EventArgs e)
 		{
 			List<Effect> eList = new List<Effect>();
 			Effect oitem;

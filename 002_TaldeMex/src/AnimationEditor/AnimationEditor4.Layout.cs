@@ -2082,7 +2082,7 @@ namespace AnimationEditor
             this.TextMenuItemC.Click += new System.EventHandler(this.OnCopyBehaviorsClicked);
             this.TextMenuItemD.Click += new System.EventHandler(this.RemoveSelectedEffects2);
             this.PreviewMenuItemE.Click += new System.EventHandler(this.DeleteEffectsForShape);
-            this.PreviewMenuItemD.Click += new System.EventHandler(this.OnDeleteEffectsClicked);
+            this.PreviewMenuItemD.Click += new System.EventHandler(this.OnReverseEffectsClicked);
             this.PreviewContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.OnTimingMenuOpening);
             this.PreviewMenuItemA.Click += new System.EventHandler(this.RefreshDelayLabels);
             this.PreviewMenuItemB.Click += new System.EventHandler(this.RefreshDurationLabels);
