@@ -199,7 +199,7 @@ namespace AnimationEditor3
 
             if (list.Count > 0)
             {
-                AnimationEffectManager.GetInstance().EvOhel07mMM(list);
+                AnimationEffectManager.GetInstance().SetStoredEffects(list);
             }
         }
 
