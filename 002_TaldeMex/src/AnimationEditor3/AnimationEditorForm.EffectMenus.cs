@@ -177,7 +177,7 @@ namespace AnimationEditor3
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeleteSelectedEffects(object sender, EventArgs e)
+        private void CopySelectedEffects(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(211456));
 
