@@ -384,7 +384,7 @@ namespace AnimationEditor3
 
             // For the pptX app type a custom effect is added, while other app types get Appear
             // instead; both are triggered on page click.
-            if (AnimationStore.CurrentAnimation.AppType == k5b7dhvDZP9RdbGcx9j.pptX)
+            if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.PowerPoint)
             {
                 Effect item = timeline.MainSequence.AddEffect(selectedShape, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
                 currentEffect = item;
