@@ -134,7 +134,7 @@ namespace Tests
         void AddBehavior(string item)
         {
             Step(0);
-            Press("ProgressBarQ");
+            Press("AddBehaviorButton");
             Choose("SlideContextMenu", item);
         }
 
@@ -168,10 +168,10 @@ namespace Tests
 
         // Up and down swap the picked effect with its neighbour; up on the first sends it last, down on the last sends it first.
         [Theory]
-        [InlineData(1, "ProgressBarT", new[] { 1, 0, 2 })]
-        [InlineData(0, "ProgressBarT", new[] { 1, 2, 0 })]
-        [InlineData(1, "ProgressBarR", new[] { 0, 2, 1 })]
-        [InlineData(2, "ProgressBarR", new[] { 2, 0, 1 })]
+        [InlineData(1, "MoveUpButton", new[] { 1, 0, 2 })]
+        [InlineData(0, "MoveUpButton", new[] { 1, 2, 0 })]
+        [InlineData(1, "MoveDownButton", new[] { 0, 2, 1 })]
+        [InlineData(2, "MoveDownButton", new[] { 2, 0, 1 })]
         public void MovingThePickedEffectReordersTheSequence(int row, string button, int[] order)
         {
             Effect[] before = Effects();
@@ -188,7 +188,7 @@ namespace Tests
             Effect[] before = Effects();
             Pick(0, 1);
 
-            Press("ProgressBarT");
+            Press("MoveUpButton");
 
             Assert.Equal(new[] { "s211852" }, messages);
             Assert.Equal(before, Effects());
@@ -205,7 +205,7 @@ namespace Tests
             Timing timing = Effects()[1].Timing;
             Pick(1);
 
-            Press("ProgressBarZ");
+            Press("EffectTimingButton");
             Choose("PreviewContextMenu", item);
 
             Until(() => timing.TriggerDelayTime == delay);
@@ -224,7 +224,7 @@ namespace Tests
             Timing timing = Effects()[1].Timing;
             Pick(1);
 
-            Press("ProgressBarZ");
+            Press("EffectTimingButton");
             Choose("PreviewContextMenu", "PreviewMenuItemC");
 
             Until(() => timing.TriggerDelayTime == 3f);
@@ -290,9 +290,9 @@ namespace Tests
 
         // Chaining starts each selected behaviour where the one before ends; matching gives them the first one's delay or duration.
         [Theory]
-        [InlineData("ProgressBarP", new[] { 1f, 3f, 3.5f }, new[] { 2f, 0.5f, 1f })]
-        [InlineData("ProgressBarW", new[] { 1f, 1f, 1f }, new[] { 2f, 0.5f, 1f })]
-        [InlineData("ProgressBarV", new[] { 1f, 0f, 0f }, new[] { 2f, 2f, 2f })]
+        [InlineData("ChainDelaysButton", new[] { 1f, 3f, 3.5f }, new[] { 2f, 0.5f, 1f })]
+        [InlineData("MatchDelayButton", new[] { 1f, 1f, 1f }, new[] { 2f, 0.5f, 1f })]
+        [InlineData("MatchDurationButton", new[] { 1f, 0f, 0f }, new[] { 2f, 2f, 2f })]
         public void SelectedBehavioursDelaysAreChainedOrMatched(string button, float[] delays, float[] durations)
         {
             AnimationBehavior[] steps = { Effects()[0].Behaviors[1], Behavior(MsoAnimType.msoAnimTypeRotation), Behavior(MsoAnimType.msoAnimTypeScale) };
@@ -316,10 +316,10 @@ namespace Tests
             slide.TimeLine.MainSequence.AddEffect(other, MsoAnimEffect.msoAnimEffectFade);
             Pick(0);
             Step(1);
-            Press("ProgressBarL");
+            Press("CopyBehaviorsButton");
 
             Select(Control<ItemStripPanel>("effectList"), true, 3);
-            Press("ProgressBarK");
+            Press("PasteBehaviorsButton");
 
             Assert.Equal(new[] { 0f, 270f }, Steps(Effects()[3]).Select(b => b.RotationEffect.To).ToArray());
         }

@@ -106,7 +106,7 @@ namespace Tests
                     }
                 };
                 user.Start();
-                Field<Button>(editor, "ProgressBarX").PerformClick();
+                Field<Button>(editor, "HintPopupButton").PerformClick();
             }
 
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\SyvoMex"))

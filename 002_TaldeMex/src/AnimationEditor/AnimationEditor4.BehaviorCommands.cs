@@ -21,8 +21,8 @@ namespace AnimationEditor
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(211980));
             PowerPointHelpers.StartUndoEntry();
             // The menu opens just below the control, in screen coordinates.
-            Point menuLocation = this.ProgressBarU.Parent.PointToScreen(this.ProgressBarU.Location);
-            menuLocation.Y += ProgressBarU.Height;
+            Point menuLocation = this.ChangeBehaviorTypeButton.Parent.PointToScreen(this.ChangeBehaviorTypeButton.Location);
+            menuLocation.Y += ChangeBehaviorTypeButton.Height;
             // The tag 1 makes the menu's actions retype the current behaviour instead of adding
             // one.
             SlideContextMenu.Tag = 1;

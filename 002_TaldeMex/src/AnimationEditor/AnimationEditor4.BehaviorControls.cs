@@ -248,8 +248,8 @@ namespace AnimationEditor
             // single placeholder item is shown.
             if (info == null)
             {
-                ProgressBarC.Enabled = false;
-                ProgressBarD.Enabled = false;
+                ReplaceBehaviorButton.Enabled = false;
+                ReplaceWithVisibilityButton.Enabled = false;
                 ThumbnailJ.Enabled = false;
                 RadioButtonH.Enabled = false;
                 RadioButtonG.Enabled = false;

@@ -124,7 +124,7 @@ namespace AnimationEditor
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211716));
             // Control held with both an effect and a shape copies the current effect onto the
-            // shape; otherwise the add-effect menu opens just below ProgressBarJ.
+            // shape; otherwise the add-effect menu opens just below AddEffectButton.
             if ((PowerPointTools2.PowerPointHelpers.IsControlPressed() && (this.currentEffect != null)) && (this.selectedShape != null))
             {
                 PowerPointTools2.PowerPointHelpers.StartUndoEntry();
@@ -140,8 +140,8 @@ namespace AnimationEditor
             }
             else
             {
-                System.Drawing.Point point = this.ProgressBarJ.Parent.PointToScreen(this.ProgressBarJ.Location);
-                point.Y += this.ProgressBarJ.Height;
+                System.Drawing.Point point = this.AddEffectButton.Parent.PointToScreen(this.AddEffectButton.Location);
+                point.Y += this.AddEffectButton.Height;
                 this.MainContextMenu.Show(point);
             }
         }
@@ -471,9 +471,9 @@ namespace AnimationEditor
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211958));
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-            System.Drawing.Point point = this.ProgressBarQ.Parent.PointToScreen(this.ProgressBarQ.Location);
-            // The menu is placed under ProgressBarQ, offset by the height of ProgressBarJ.
-            point.Y += this.ProgressBarJ.Height;
+            System.Drawing.Point point = this.AddBehaviorButton.Parent.PointToScreen(this.AddBehaviorButton.Location);
+            // The menu is placed under AddBehaviorButton, offset by the height of AddEffectButton.
+            point.Y += this.AddEffectButton.Height;
             // Tag 0 marks for the menu's handlers which action opened it.
             this.SlideContextMenu.Tag = 0;
             this.SlideContextMenu.Show(point);

@@ -519,7 +519,7 @@ namespace AnimationEditor
             this.TextBoxF.Visible = false;
             this.ToggleR.Visible = false;
             this.ThumbnailM.Visible = false;
-            this.ProgressBarY.Visible = false;
+            this.FormulaPhraseButton.Visible = false;
 
             if (aType == PointValueKind.ActionKind.Color)
             {
@@ -566,7 +566,7 @@ namespace AnimationEditor
             else {
                 // Any other kind uses the text editor with the default "Test".
                 this.ToggleR.Visible = true;
-                this.ProgressBarY.Visible = true;
+                this.FormulaPhraseButton.Visible = true;
 
                 if (!this.isUpdating)
                 {

@@ -31,11 +31,11 @@ namespace AnimationEditor {
             InitializeComponent();
             CanClose = false;
             ImageSet.GetInstance().LoadImages();
-            this.ProgressBarF.NormalImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarE.NormalImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarI.NormalImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarH.NormalImage = ImageSet.GetInstance().Image14;
-            this.ProgressBarY.NormalImage = ImageSet.GetInstance().Image14;
+            this.DelayPhraseButton.NormalImage = ImageSet.GetInstance().Image14;
+            this.StartPhraseButton.NormalImage = ImageSet.GetInstance().Image14;
+            this.ToPhraseButton.NormalImage = ImageSet.GetInstance().Image14;
+            this.FromPhraseButton.NormalImage = ImageSet.GetInstance().Image14;
+            this.FormulaPhraseButton.NormalImage = ImageSet.GetInstance().Image14;
             ControlCache.GetInstance().RegisterControl(this, ControlCache.ControlKey2.AnimationEditor);
             WireButtonEvents();
         }

@@ -272,7 +272,7 @@ namespace AnimationEditor
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212224));
             HintPopup popup = new HintPopup(ColorPickerA);
-            Point point = ProgressBarX.Location;
+            Point point = HintPopupButton.Location;
             point = this.PointToScreen(point);
             // The popup is placed 5 pixels to the right of the anchor control and centred on it
             // vertically. For example, a popup 200 high opens 100 pixels above the anchor's top.
@@ -365,7 +365,7 @@ namespace AnimationEditor
             // decides whether the items are labelled for effects or for behaviours.
             if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
                 {
                     PreviewMenuItemB.Text = StringTable.GetString2(212282);
                     PreviewMenuItemA.Text =
@@ -388,11 +388,11 @@ namespace AnimationEditor
             // The menu opens 2 pixels to the right of the button. The position is converted to
             // screen coordinates through the button's parent, because Location is relative to that
             // parent.
-            Point point = ProgressBarAA.Parent.PointToScreen(ProgressBarAA.Location);
-            point.X += ProgressBarAA.Width + 2;
+            Point point = BehaviorTimingButton.Parent.PointToScreen(BehaviorTimingButton.Location);
+            point.X += BehaviorTimingButton.Width + 2;
             // The tag must be set before Show, because the Opening handler reads it to label the
             // menu items.
-            PreviewContextMenu.Tag = ProgressBarAA;
+            PreviewContextMenu.Tag = BehaviorTimingButton;
             PreviewContextMenu.Show(point);
         }
 
@@ -403,9 +403,9 @@ namespace AnimationEditor
             PowerPointHelpers.StartUndoEntry();
             // Same placement as the other timing button. The tag records this button so the menu
             // items and the refresh handlers act on effects rather than behaviours.
-            Point point = ProgressBarZ.Parent.PointToScreen(ProgressBarZ.Location);
-            point.X += ProgressBarZ.Width + 2;
-            PreviewContextMenu.Tag = ProgressBarZ;
+            Point point = EffectTimingButton.Parent.PointToScreen(EffectTimingButton.Location);
+            point.X += EffectTimingButton.Width + 2;
+            PreviewContextMenu.Tag = EffectTimingButton;
             PreviewContextMenu.Show(point);
         }
 
@@ -414,7 +414,7 @@ namespace AnimationEditor
         {
             if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
                 {
                     // Collects the effects in the order the strip shows them. Items with no tag,
                     // such as headers, are skipped.
@@ -502,7 +502,7 @@ namespace AnimationEditor
         {
             if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
@@ -587,7 +587,7 @@ namespace AnimationEditor
         {
             if (PreviewContextMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == ProgressBarZ)
+                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())

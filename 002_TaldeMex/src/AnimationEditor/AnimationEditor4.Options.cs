@@ -213,20 +213,20 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetControlToolTips()
         {
-            HelpToolTip.SetToolTip(ProgressBarJ, Resources3.StringTable.GetString2(207558));
-            HelpToolTip.SetToolTip(ProgressBarK, Resources3.StringTable.GetString2(158684));
-            HelpToolTip.SetToolTip(ProgressBarL, Resources3.StringTable.GetString2(207570));
-            HelpToolTip.SetToolTip(ProgressBarM, Resources3.StringTable.GetString2(207582));
-            HelpToolTip.SetToolTip(ProgressBarN, Resources3.StringTable.GetString2(207594));
-            HelpToolTip.SetToolTip(ProgressBarO, Resources3.StringTable.GetString2(178420));
-            HelpToolTip.SetToolTip(ProgressBarQ, Resources3.StringTable.GetString2(207606));
-            HelpToolTip.SetToolTip(ProgressBarU, Resources3.StringTable.GetString2(207618));
-            HelpToolTip.SetToolTip(ProgressBarS, Resources3.StringTable.GetString2(207630));
-            HelpToolTip.SetToolTip(ProgressBarT, Resources3.StringTable.GetString2(207642));
-            HelpToolTip.SetToolTip(ProgressBarR, Resources3.StringTable.GetString2(207654));
-            HelpToolTip.SetToolTip(ProgressBarP, Resources3.StringTable.GetString2(207666));
-            HelpToolTip.SetToolTip(ProgressBarW, Resources3.StringTable.GetString2(207678));
-            HelpToolTip.SetToolTip(ProgressBarV, Resources3.StringTable.GetString2(207690));
+            HelpToolTip.SetToolTip(AddEffectButton, Resources3.StringTable.GetString2(207558));
+            HelpToolTip.SetToolTip(PasteBehaviorsButton, Resources3.StringTable.GetString2(158684));
+            HelpToolTip.SetToolTip(CopyBehaviorsButton, Resources3.StringTable.GetString2(207570));
+            HelpToolTip.SetToolTip(RemoveEffectsButton, Resources3.StringTable.GetString2(207582));
+            HelpToolTip.SetToolTip(DuplicateEffectsButton, Resources3.StringTable.GetString2(207594));
+            HelpToolTip.SetToolTip(GroupEffectsButton, Resources3.StringTable.GetString2(178420));
+            HelpToolTip.SetToolTip(AddBehaviorButton, Resources3.StringTable.GetString2(207606));
+            HelpToolTip.SetToolTip(ChangeBehaviorTypeButton, Resources3.StringTable.GetString2(207618));
+            HelpToolTip.SetToolTip(DeleteBehaviorsButton, Resources3.StringTable.GetString2(207630));
+            HelpToolTip.SetToolTip(MoveUpButton, Resources3.StringTable.GetString2(207642));
+            HelpToolTip.SetToolTip(MoveDownButton, Resources3.StringTable.GetString2(207654));
+            HelpToolTip.SetToolTip(ChainDelaysButton, Resources3.StringTable.GetString2(207666));
+            HelpToolTip.SetToolTip(MatchDelayButton, Resources3.StringTable.GetString2(207678));
+            HelpToolTip.SetToolTip(MatchDurationButton, Resources3.StringTable.GetString2(207690));
             // The help button is a title bar button rather than a control, so its tooltip goes
             // through SetButtonTooltip instead of HelpToolTip.
             SetButtonTooltip(ButtonKind.Help, Resources3.StringTable.GetString2(207702));
@@ -278,19 +278,19 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(ToggleJ, Resources3.StringTable.GetString2(208296));
 
             HelpToolTip.SetToolTip(StatusToggleB, Resources3.StringTable.GetString2(208334));
-            HelpToolTip.SetToolTip(ProgressBarF, Resources3.StringTable.GetString2(208348));
+            HelpToolTip.SetToolTip(DelayPhraseButton, Resources3.StringTable.GetString2(208348));
             HelpToolTip.SetToolTip(StatusToggleA, Resources3.StringTable.GetString2(208366));
             HelpToolTip.SetToolTip(ThumbnailC, Resources3.StringTable.GetString2(208378));
-            HelpToolTip.SetToolTip(ProgressBarB, Resources3.StringTable.GetString2(208388));
-            HelpToolTip.SetToolTip(ProgressBarA, Resources3.StringTable.GetString2(208400));
-            HelpToolTip.SetToolTip(ProgressBarG, Resources3.StringTable.GetString2(208418));
-            HelpToolTip.SetToolTip(ProgressBarX, Resources3.StringTable.GetString2(208434));
+            HelpToolTip.SetToolTip(DeletePointButton, Resources3.StringTable.GetString2(208388));
+            HelpToolTip.SetToolTip(AddPointButton, Resources3.StringTable.GetString2(208400));
+            HelpToolTip.SetToolTip(ConfirmInputButton, Resources3.StringTable.GetString2(208418));
+            HelpToolTip.SetToolTip(HintPopupButton, Resources3.StringTable.GetString2(208434));
             HelpToolTip.SetToolTip(fromTextBox, Resources3.StringTable.GetString2(208450));
             HelpToolTip.SetToolTip(toTextBox, Resources3.StringTable.GetString2(208460));
 
-            HelpToolTip.SetToolTip(ProgressBarI, Resources3.StringTable.GetString2(208348));
-            HelpToolTip.SetToolTip(ProgressBarE, Resources3.StringTable.GetString2(208348));
-            HelpToolTip.SetToolTip(ProgressBarH, Resources3.StringTable.GetString2(208348));
+            HelpToolTip.SetToolTip(ToPhraseButton, Resources3.StringTable.GetString2(208348));
+            HelpToolTip.SetToolTip(StartPhraseButton, Resources3.StringTable.GetString2(208348));
+            HelpToolTip.SetToolTip(FromPhraseButton, Resources3.StringTable.GetString2(208348));
             HelpToolTip.SetToolTip(ThumbnailO, Resources3.StringTable.GetString2(208170));
             HelpToolTip.SetToolTip(ThumbnailN, Resources3.StringTable.GetString2(208182));
             HelpToolTip.SetToolTip(ThumbnailM, Resources3.StringTable.GetString2(208378));

@@ -136,12 +136,12 @@ namespace AnimationEditor
             toTextBox.Visible = false;
             StatusToggleA.Visible = false;
             EffectCheckBoxG.Visible = false;
-            ProgressBarD.Enabled = true;
-            ProgressBarC.Enabled = true;
-            ProgressBarF.Visible = false;
-            ProgressBarE.Visible = false;
-            ProgressBarI.Visible = false;
-            ProgressBarH.Visible = false;
+            ReplaceWithVisibilityButton.Enabled = true;
+            ReplaceBehaviorButton.Enabled = true;
+            DelayPhraseButton.Visible = false;
+            StartPhraseButton.Visible = false;
+            ToPhraseButton.Visible = false;
+            FromPhraseButton.Visible = false;
             if (a == PointValueKind.ActionKind.Color)
             {
                 TextBoxB.Visible = true;
@@ -157,10 +157,10 @@ namespace AnimationEditor
             }
             else if (a == PointValueKind.ActionKind.Switch || a == PointValueKind.ActionKind.Choice)
             {
-                // Choice and switch points take a discrete value from the list, so ProgressBarD
-                // and ProgressBarC are disabled for them.
-                ProgressBarD.Enabled = false;
-                ProgressBarC.Enabled = false;
+                // Choice and switch points take a discrete value from the list, so ReplaceWithVisibilityButton
+                // and ReplaceBehaviorButton are disabled for them.
+                ReplaceWithVisibilityButton.Enabled = false;
+                ReplaceBehaviorButton.Enabled = false;
                 ThumbnailE.Visible = true;
                 ThumbnailF.Visible = true;
                 ThumbnailC.Visible = true;
@@ -170,10 +170,10 @@ namespace AnimationEditor
                 fromTextBox.Visible = true;
                 toTextBox.Visible = true;
                 StatusToggleA.Visible = true;
-                ProgressBarF.Visible = true;
-                ProgressBarE.Visible = true;
-                ProgressBarI.Visible = true;
-                ProgressBarH.Visible = true;
+                DelayPhraseButton.Visible = true;
+                StartPhraseButton.Visible = true;
+                ToPhraseButton.Visible = true;
+                FromPhraseButton.Visible = true;
                 ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.UI;
             }
         }

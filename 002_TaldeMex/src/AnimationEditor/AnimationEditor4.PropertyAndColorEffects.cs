@@ -42,7 +42,7 @@ namespace AnimationEditor
 			this.TextBoxF.Visible = false;
 			this.ToggleR.Visible = false;
 			this.ThumbnailM.Visible = false;
-			this.ProgressBarY.Visible = false;
+			this.FormulaPhraseButton.Visible = false;
 			SetEffect setEffect = this.currentBehavior.SetEffect;
 			if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeColor)
 			{
@@ -109,7 +109,7 @@ namespace AnimationEditor
 				return;
 			}
 			this.ToggleR.Visible = true;
-			this.ProgressBarY.Visible = true;
+			this.FormulaPhraseButton.Visible = true;
 			this.ToggleR.Text = string.Format("{0}", setEffect.To);
 			this.ToggleR.SetTagValue(setEffect);
 		}

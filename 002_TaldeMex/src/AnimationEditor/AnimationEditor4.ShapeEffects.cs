@@ -461,7 +461,7 @@ namespace AnimationEditor
 				Microsoft.Office.Interop.PowerPoint.Effect effect = selectedItem.Tag as Microsoft.Office.Interop.PowerPoint.Effect;
 				// This control is disabled for the first effect, Index 1, and whenever the item
 				// carries no effect.
-				this.ProgressBarZ.Enabled = (effect != null && effect.Index != 1);
+				this.EffectTimingButton.Enabled = (effect != null && effect.Index != 1);
 				// Selecting the current effect again returns early and skips UpdateActionButtons as
 				// well.
 				if (effect == this.currentEffect)

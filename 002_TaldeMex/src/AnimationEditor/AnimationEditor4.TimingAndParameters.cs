@@ -180,12 +180,12 @@ namespace AnimationEditor
             if (TextFormatB.GetFirstSelectedItem() == null)
             {
                 currentBehavior = null;
-                ProgressBarAA.Enabled = false;
+                BehaviorTimingButton.Enabled = false;
             }
             else
             {
                 // Selecting the first item in the queue never enables this button.
-                ProgressBarAA.Enabled = TextFormatB.GetSelectedIndex() != 0;
+                BehaviorTimingButton.Enabled = TextFormatB.GetSelectedIndex() != 0;
                 currentBehavior = (AnimationBehavior)TextFormatB.GetFirstSelectedItem().Tag;
             }
             try
@@ -237,21 +237,21 @@ namespace AnimationEditor
                 && !((int)AnimationStore.CurrentAnimation.appVersion < 10);
             // Every button needs an effect. Some below also need a selection count or a behaviour
             // before the platform check applies.
-            ProgressBarK.Enabled = currentEffect == null ? false : supported;
-            ProgressBarM.Enabled = currentEffect == null ? false : supported;
-            ProgressBarN.Enabled = currentEffect == null ? false : supported;
+            PasteBehaviorsButton.Enabled = currentEffect == null ? false : supported;
+            RemoveEffectsButton.Enabled = currentEffect == null ? false : supported;
+            DuplicateEffectsButton.Enabled = currentEffect == null ? false : supported;
             // This one needs more than one selected effect in the list.
-            ProgressBarO.Enabled = currentEffect == null || effectList.GetSelectedItems().Count <= 1 ? false : supported;
-            ProgressBarT.Enabled = currentEffect == null ? false : supported;
-            ProgressBarR.Enabled = currentEffect == null ? false : supported;
+            GroupEffectsButton.Enabled = currentEffect == null || effectList.GetSelectedItems().Count <= 1 ? false : supported;
+            MoveUpButton.Enabled = currentEffect == null ? false : supported;
+            MoveDownButton.Enabled = currentEffect == null ? false : supported;
             // These three also need a selected behaviour.
-            ProgressBarS.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
-            ProgressBarQ.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
-            ProgressBarU.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            DeleteBehaviorsButton.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            AddBehaviorButton.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
+            ChangeBehaviorTypeButton.Enabled = currentEffect == null || currentBehavior == null ? false : supported;
             // These three need more than one selected item in the queue.
-            ProgressBarV.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
-            ProgressBarW.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
-            ProgressBarP.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            MatchDurationButton.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            MatchDelayButton.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
+            ChainDelaysButton.Enabled = currentEffect == null || TextFormatB.GetSelectedItems().Count <= 1 ? false : supported;
         }
 
         private void ClearEditor()
