@@ -144,9 +144,9 @@ namespace Tests
             Pick(1);
             Timing timing = Effects()[1].Timing;
 
-            Type("ToggleL", "2.5", () => timing.Duration == 2.5f);
-            Type("ToggleF", "1.5", () => timing.TriggerDelayTime == 1.5f);
-            Type("ToggleE", "3", () => timing.RepeatCount == 3);
+            Type("EffectDurationBox", "2.5", () => timing.Duration == 2.5f);
+            Type("EffectDelayBox", "1.5", () => timing.TriggerDelayTime == 1.5f);
+            Type("EffectRepeatCountBox", "3", () => timing.RepeatCount == 3);
             ComboBox trigger = Control<ComboBox>("ThumbnailB");
             trigger.SelectedItem = trigger.Items.Cast<ValueItem>().First(i => Equals(i.ObjValue, MsoAnimTriggerType.msoAnimTriggerAfterPrevious));
 
@@ -283,7 +283,7 @@ namespace Tests
             Pick(0);
             Step(1);
 
-            Type("ToggleY", "90", () => rotation.By == 90f);
+            Type("RotationByBox", "90", () => rotation.By == 90f);
 
             Assert.Equal(90f, rotation.By);
         }

@@ -68,7 +68,7 @@ namespace Tests
         public void PhrasePickerWritesThePickedPhraseIntoTheEditorsFormulaInput()
         {
             AnimationEditor.AnimationEditor4 editor = Run<AnimationEditor.AnimationEditor4>("OnAnimationEditor");
-            Control formula = Field<Control>(editor, "ToggleR");
+            Control formula = Field<Control>(editor, "SetValueBox");
             string before = formula.Text;
             Call(editor, "ShowFormulaPopup");
             PhrasePicker.PhrasePickerForm form = System.Windows.Forms.Application.OpenForms.OfType<PhrasePicker.PhrasePickerForm>().Single();

@@ -28,21 +28,21 @@ namespace AnimationEditor
                 {
                     Timing pTiming = currentBehavior.Timing;
 
-                    BindControl(ToggleAN, currentBehavior); // 减速
-                    BindControl(ToggleAO, currentBehavior); // 加速
-                    BindControl(ToggleAP, currentBehavior); // 速度
-                    BindControl(ToggleAM, currentBehavior); // 反弹效果强度
+                    BindControl(BehaviorDecelerateBox, currentBehavior); // 减速
+                    BindControl(BehaviorAccelerateBox, currentBehavior); // 加速
+                    BindControl(BehaviorSpeedBox, currentBehavior); // 速度
+                    BindControl(BehaviorBounceIntensityBox, currentBehavior); // 反弹效果强度
                     BindControl(EffectCheckBoxO, currentBehavior);  // 平滑结束
                     BindControl(EffectCheckBoxP, currentBehavior);  // 平滑开始
                     BindControl(EffectCheckBoxN, currentBehavior);  // 反弹结束
                     BindControl(EffectCheckBoxR, currentBehavior);
                     BindControl(EffectCheckBoxQ, currentBehavior);  // 自动翻转
                     BindControl(restartCombo, currentBehavior);
-                    BindControl(ToggleA, currentBehavior);
-                    BindControl(ToggleO, currentBehavior); 
-                    BindControl(ToggleP, currentBehavior); 
-                    BindControl(ToggleN, currentBehavior); 
-                    BindControl(ToggleQ, currentBehavior);
+                    BindControl(BookmarkBox, currentBehavior);
+                    BindControl(BehaviorRepeatDurationBox, currentBehavior); 
+                    BindControl(BehaviorRepeatCountBox, currentBehavior); 
+                    BindControl(BehaviorDurationBox, currentBehavior); 
+                    BindControl(BehaviorDelayBox, currentBehavior);
                     BindControl(EffectCheckBoxB, currentBehavior);
                     BindControl(EffectCheckBoxC, currentBehavior);
 
@@ -54,33 +54,33 @@ namespace AnimationEditor
                     EffectCheckBoxC.Checked = currentBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;
 
                     // 设置动画播放时间
-                    ToggleN.Text = pTiming.Duration.ToString();
+                    BehaviorDurationBox.Text = pTiming.Duration.ToString();
                     // 设置触发延迟时间
-                    ToggleQ.Text = pTiming.TriggerDelayTime.ToString();
+                    BehaviorDelayBox.Text = pTiming.TriggerDelayTime.ToString();
                     // 设置播放次数
                     if (pTiming.RepeatCount == Int32.MinValue)
                     {
                         // 无限制播放
-                        ToggleP.ValueType = NumericTextBox.InputType.String;
+                        BehaviorRepeatCountBox.ValueType = NumericTextBox.InputType.String;
                         // ValueType is switched to Text only for the length of this assignment, so
                         // the non-numeric label can be shown. It goes back to Integer straight
                         // away so that user input is still checked as a whole number.
-                        ToggleP.Text = "无限制播放";
-                        ToggleP.ValueType = NumericTextBox.InputType.Integer;
+                        BehaviorRepeatCountBox.Text = "无限制播放";
+                        BehaviorRepeatCountBox.ValueType = NumericTextBox.InputType.Integer;
                     }
                     else
                     {
-                        ToggleP.Text = pTiming.RepeatCount.ToString();
+                        BehaviorRepeatCountBox.Text = pTiming.RepeatCount.ToString();
                     }
                    
                     // 设置重复播放动画的总共持续时间
-                    ToggleO.Text = pTiming.RepeatDuration.ToString();
+                    BehaviorRepeatDurationBox.Text = pTiming.RepeatDuration.ToString();
                     // 设置动画效果开始时的加速时间
-                    ToggleAO.Text = pTiming.Accelerate.ToString();
+                    BehaviorAccelerateBox.Text = pTiming.Accelerate.ToString();
                     // 设置动画效果结束时的减速时间
-                    ToggleAN.Text = pTiming.Decelerate.ToString();
+                    BehaviorDecelerateBox.Text = pTiming.Decelerate.ToString();
                     // 设置动画效果的速度
-                    ToggleAP.Text = pTiming.Speed.ToString();
+                    BehaviorSpeedBox.Text = pTiming.Speed.ToString();
                     // 设置动画效果启动部分是否平滑开始
                     // msoTrue, msoFalse
                     EffectCheckBoxP.Checked = pTiming.SmoothStart == Microsoft.Office.Core.MsoTriState.msoTrue;
@@ -116,14 +116,14 @@ namespace AnimationEditor
                         // feature is available. Otherwise both controls are disabled and keep
                         // their previous values.
                         EffectCheckBoxN.Checked = pTiming.BounceEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
-                        ToggleAM.Text = pTiming.BounceEndIntensity.ToString();
+                        BehaviorBounceIntensityBox.Text = pTiming.BounceEndIntensity.ToString();
                         EffectCheckBoxN.Enabled = true;
-                        ToggleAM.Enabled = true;
+                        BehaviorBounceIntensityBox.Enabled = true;
                     }
                     else
                     {
                         EffectCheckBoxN.Enabled = false;
-                        ToggleAM.Enabled = false;
+                        BehaviorBounceIntensityBox.Enabled = false;
                     }
                 }
                 catch (SystemException) { }

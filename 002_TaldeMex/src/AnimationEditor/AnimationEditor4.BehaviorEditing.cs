@@ -327,18 +327,18 @@ namespace AnimationEditor
 				this.ContextHolder = new PhrasePickerForm(this);
 				this.ContextHolder.Submitted += new PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
-			this.ContextHolder.ShowPrompt(this.StatusToggleA, false, this.StatusToggleA.Text);
-			Point point = this.NoteBoxA.PointToScreen(this.StatusToggleA.Location);
-			Point point2 = new Point(point.X + this.StatusToggleA.Width, point.Y);
+			this.ContextHolder.ShowPrompt(this.PointValueBox, false, this.PointValueBox.Text);
+			Point point = this.NoteBoxA.PointToScreen(this.PointValueBox.Location);
+			Point point2 = new Point(point.X + this.PointValueBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
-			this.ContextHolder.Location = new Point(point.X, point.Y + this.StatusToggleA.Height);
+			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointValueBox.Height);
 			this.ContextHolder.Show();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RouteEditorText(object a, string b)
 		{
-			if (a == this.StatusToggleA)
+			if (a == this.PointValueBox)
 			{
 				this.SetStartText(a, b);
 				return;
@@ -353,12 +353,12 @@ namespace AnimationEditor
 				this.SetSecondText(a, b);
 				return;
 			}
-			if (a == this.StatusToggleB)
+			if (a == this.PointFormulaBox)
 			{
 				this.SetDelayText(a, b);
 				return;
 			}
-			if (a == this.ToggleR)
+			if (a == this.SetValueBox)
 			{
 				this.SetFormula(a, b);
 			}
@@ -377,8 +377,8 @@ namespace AnimationEditor
 			{
 				b = Resources3.StringTable.GetString2(57762);
 			}
-			this.StatusToggleA.Text = b;
-			this.OnValueChanged(this.StatusToggleA, EventArgs.Empty);
+			this.PointValueBox.Text = b;
+			this.OnValueChanged(this.PointValueBox, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -391,11 +391,11 @@ namespace AnimationEditor
 				this.ContextHolder.Submitted += new PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
 			// Only the delay box opens the picker with the second argument set to true.
-			this.ContextHolder.ShowPrompt(this.StatusToggleB, true, this.StatusToggleB.Text);
-			Point point = this.NoteBoxA.PointToScreen(this.StatusToggleB.Location);
-			Point point2 = new Point(point.X + this.StatusToggleB.Width, point.Y);
+			this.ContextHolder.ShowPrompt(this.PointFormulaBox, true, this.PointFormulaBox.Text);
+			Point point = this.NoteBoxA.PointToScreen(this.PointFormulaBox.Location);
+			Point point2 = new Point(point.X + this.PointFormulaBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
-			this.ContextHolder.Location = new Point(point.X, point.Y + this.StatusToggleB.Height);
+			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointFormulaBox.Height);
 			this.ContextHolder.Show();
 		}
 
@@ -406,8 +406,8 @@ namespace AnimationEditor
 			{
 				this.ValidateFormula(b);
 			}
-			this.StatusToggleB.Text = b;
-			this.OnFormulaChanged(this.StatusToggleB, EventArgs.Empty);
+			this.PointFormulaBox.Text = b;
+			this.OnFormulaChanged(this.PointFormulaBox, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

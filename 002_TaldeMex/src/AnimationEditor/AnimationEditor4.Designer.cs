@@ -30,7 +30,7 @@ namespace AnimationEditor
             {
                 IsExporting = true;
                 ThumbnailD.Items.Clear();
-                ToggleG.Text = "";
+                ParameterValueBox.Text = "";
 
                 if (currentEffect == null)
                 {
@@ -43,7 +43,7 @@ namespace AnimationEditor
                 catch { effect = MsoAnimEffect.msoAnimEffectCustom; }
 
                 ThumbnailD.Tag = effect;
-                ToggleG.Tag = effect;
+                ParameterValueBox.Tag = effect;
                 TextBoxD.Tag = effect;
 
                 var pt = ParamType.Param_None;

@@ -256,12 +256,12 @@ namespace AnimationEditor
 					timing.SmoothStart = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 					// After smooth start is toggled, the Accelerate value that PowerPoint now
 					// reports is read back, so the box shows it.
-					ToggleC.Text = timing.Accelerate.ToString();
+					EffectAccelerateBox.Text = timing.Accelerate.ToString();
 				}
 				else if (tb == EffectCheckBoxL)//平滑结束
 				{
 					timing.SmoothEnd = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
-					ToggleB.Text = timing.Decelerate.ToString();
+					EffectDecelerateBox.Text = timing.Decelerate.ToString();
 				}
 
 
@@ -313,52 +313,52 @@ namespace AnimationEditor
 					tb.Text = Resources3.StringTable.GetString2(57768);
 
 				float fv = 0f;
-				// ToggleA holds a bookmark name, not a number, so it is not parsed. fv stays 0 for
+				// BookmarkBox holds a bookmark name, not a number, so it is not parsed. fv stays 0 for
 				// it.
-				if (tb != ToggleA)
+				if (tb != BookmarkBox)
 					fv = Convert.ToSingle(tb.Text);
 
-				if (tb == ToggleL)//持续时间
+				if (tb == EffectDurationBox)//持续时间
 				{
 					timing.Duration = fv;
 				}
-				else if (tb == ToggleF)//延时
+				else if (tb == EffectDelayBox)//延时
 				{
 					timing.TriggerDelayTime = fv;
 				}
-				else if (tb == ToggleE)//重复
+				else if (tb == EffectRepeatCountBox)//重复
 				{
 					// The float is rounded to a whole number by Convert. For example, 2.5 gives 2
 					// (banker's rounding).
 					timing.RepeatCount = Convert.ToInt32(fv);
 				}
-				else if (tb == ToggleD)//重复期限
+				else if (tb == EffectRepeatDurationBox)//重复期限
 				{
 					timing.RepeatDuration = fv;
 					// The auto-reverse checkbox is written again after RepeatDuration changes, so
 					// the flag stays the same as the box.
 					timing.AutoReverse = EffectCheckBoxK.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 				}
-				else if (tb == ToggleK)//速度
+				else if (tb == EffectSpeedBox)//速度
 				{
 					timing.Speed = fv;
 				}
-				else if (tb == ToggleC)//平滑开始时间
+				else if (tb == EffectAccelerateBox)//平滑开始时间
 				{
 					timing.Accelerate = fv;
 				}
-				else if (tb == ToggleB)//平滑结束时间
+				else if (tb == EffectDecelerateBox)//平滑结束时间
 				{
 					timing.Decelerate = fv;
 				}
-				else if (tb == ToggleA)//书签
+				else if (tb == BookmarkBox)//书签
 				{
 					if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Pptver14))
 					{
 						timing.TriggerBookmark = tb.Text;
 					}
 				}
-				else if (tb == ToggleM)//弹跳幅度
+				else if (tb == EffectBounceIntensityBox)//弹跳幅度
 				{
 					timing.BounceEndIntensity = fv;
 				}
@@ -410,42 +410,42 @@ namespace AnimationEditor
 
 				try
 				{
-					if (tb == ToggleN)//持续时间
+					if (tb == BehaviorDurationBox)//持续时间
 					{
 						timing.Duration = fv;
 						// Changing a behavior's duration can change its effect's duration, so the
 						// effect's duration box is refreshed from PowerPoint.
 						if (currentEffect != null)
-							ToggleL.Text = currentEffect.Timing.Duration.ToString();
+							EffectDurationBox.Text = currentEffect.Timing.Duration.ToString();
 					}
-					else if (tb == ToggleQ)//延时
+					else if (tb == BehaviorDelayBox)//延时
 					{
 						timing.TriggerDelayTime = fv;
 					}
-					else if (tb == ToggleP)//重复
+					else if (tb == BehaviorRepeatCountBox)//重复
 					{
 						timing.RepeatCount = Convert.ToInt32(Convert.ToSingle(fv));
 					}
-					else if (tb == ToggleO)//重复期限
+					else if (tb == BehaviorRepeatDurationBox)//重复期限
 					{
 						timing.RepeatDuration = fv;
 						// The rewind checkbox is written again after RepeatDuration changes, in
 						// the same way as auto-reverse is on the effect side.
 						timing.RewindAtEnd = (EffectCheckBoxR.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse);
 					}
-					else if (tb == ToggleAP)//速度
+					else if (tb == BehaviorSpeedBox)//速度
 					{
 						timing.Speed = fv;
 					}
-					else if (tb == ToggleAO)//平滑开始时间
+					else if (tb == BehaviorAccelerateBox)//平滑开始时间
 					{
 						timing.Accelerate = fv;
 					}
-					else if (tb == ToggleAN)//平滑结束时间
+					else if (tb == BehaviorDecelerateBox)//平滑结束时间
 					{
 						timing.Decelerate = fv;
 					}
-					else if (tb == ToggleAM)//弹跳幅度
+					else if (tb == BehaviorBounceIntensityBox)//弹跳幅度
 					{
 						timing.BounceEndIntensity = fv;
 					}

@@ -29,9 +29,9 @@ namespace AnimationEditor
             {
                 // These refresh the handlers under syncLock before the picker is moved to match
                 // the list selection.
-                OnFormulaChanged(this.StatusToggleA, EventArgs.Empty);
+                OnFormulaChanged(this.PointValueBox, EventArgs.Empty);
                 
-                OnValueChanged(this.StatusToggleA, EventArgs.Empty);
+                OnValueChanged(this.PointValueBox, EventArgs.Empty);
                 object item = this.pointList.SelectedItem;
                 ValueItem keyPointItem
                     = item as ValueItem;
@@ -247,7 +247,7 @@ namespace AnimationEditor
             timevalue
                 = timevalue > 1 ? 1 : timevalue < 0 ? 0 : timevalue;
             
-            this.ToggleJ.Text 
+            this.PointTimeBox.Text 
                 = timevalue.ToString();
 
             Object ap 
@@ -496,7 +496,7 @@ namespace AnimationEditor
             if (attrib == null)
             {
                 this.TextBoxF.Enabled = false;
-                this.ToggleR.Enabled = false;
+                this.SetValueBox.Enabled = false;
                 this.ThumbnailM.Enabled = false;
                 return;
             }
@@ -504,20 +504,20 @@ namespace AnimationEditor
             if ((int)valueType == 0)
             {
                 this.TextBoxF.Enabled = false;
-                this.ToggleR.Enabled = false;
+                this.SetValueBox.Enabled = false;
                 this.ThumbnailM.Enabled = false;
                 return;
             }
             else
             {
                 this.TextBoxF.Enabled = true;
-                this.ToggleR.Enabled = true;
+                this.SetValueBox.Enabled = true;
                 this.ThumbnailM.Enabled = true;
             }
 
             //hide all
             this.TextBoxF.Visible = false;
-            this.ToggleR.Visible = false;
+            this.SetValueBox.Visible = false;
             this.ThumbnailM.Visible = false;
             this.FormulaPhraseButton.Visible = false;
 
@@ -565,12 +565,12 @@ namespace AnimationEditor
             }
             else {
                 // Any other kind uses the text editor with the default "Test".
-                this.ToggleR.Visible = true;
+                this.SetValueBox.Visible = true;
                 this.FormulaPhraseButton.Visible = true;
 
                 if (!this.isUpdating)
                 {
-                    this.ToggleR.Text = "Test";
+                    this.SetValueBox.Text = "Test";
                     effect.To = "Test";
                 }
             }

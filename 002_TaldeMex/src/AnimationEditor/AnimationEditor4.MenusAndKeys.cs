@@ -461,11 +461,11 @@ namespace AnimationEditor
                             // would be positive.
                             if (PowerPointHelpers.IsControlPressed() && num > effect.Timing.TriggerDelayTime)
                             {
-                                ToggleL.Text = (num - effect.Timing.TriggerDelayTime).ToString();
-                                ToggleL.CommitText();
+                                EffectDurationBox.Text = (num - effect.Timing.TriggerDelayTime).ToString();
+                                EffectDurationBox.CommitText();
                             }
-                            ToggleF.Text = (effect.Timing.TriggerDelayTime).ToString();
-                            ToggleF.CommitText();
+                            EffectDelayBox.Text = (effect.Timing.TriggerDelayTime).ToString();
+                            EffectDelayBox.CommitText();
                             return;
                         }
                     }
@@ -485,11 +485,11 @@ namespace AnimationEditor
                             float num2 = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
                             if (PowerPointHelpers.IsControlPressed() && num2 > currentEffect.Behaviors[i].Timing.TriggerDelayTime)
                             {
-                                ToggleN.Text = (num2 - currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
-                                ToggleN.CommitText();
+                                BehaviorDurationBox.Text = (num2 - currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
+                                BehaviorDurationBox.CommitText();
                             }
-                            ToggleQ.Text = (currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
-                            ToggleQ.CommitText();
+                            BehaviorDelayBox.Text = (currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
+                            BehaviorDelayBox.CommitText();
                             return;
                         }
                     }
@@ -546,11 +546,11 @@ namespace AnimationEditor
                             // that leaves a positive duration.
                             if (PowerPointHelpers.IsControlPressed() && num2 > num)
                             {
-                                ToggleL.Text = (num2 - num).ToString();
-                                ToggleL.CommitText();
+                                EffectDurationBox.Text = (num2 - num).ToString();
+                                EffectDurationBox.CommitText();
                             }
-                            ToggleF.Text = (num).ToString();
-                            ToggleF.CommitText();
+                            EffectDelayBox.Text = (num).ToString();
+                            EffectDelayBox.CommitText();
                             return;
                         }
                     }
@@ -570,11 +570,11 @@ namespace AnimationEditor
                             float num2 = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
                             if (PowerPointHelpers.IsControlPressed() && num2 > num)
                             {
-                                ToggleN.Text = (num2 - num).ToString();
-                                ToggleN.CommitText();
+                                BehaviorDurationBox.Text = (num2 - num).ToString();
+                                BehaviorDurationBox.CommitText();
                             }
-                            ToggleQ.Text = (num).ToString();
-                            ToggleQ.CommitText();
+                            BehaviorDelayBox.Text = (num).ToString();
+                            BehaviorDelayBox.CommitText();
                             return;
                         }
                     }
@@ -663,11 +663,11 @@ namespace AnimationEditor
                             // at 4 and the current effect ending at 6 give 2.
                             if (PowerPointHelpers.IsControlPressed() && num2 > num)
                             {
-                                ToggleL.Text = (num2 - num).ToString();
-                                ToggleL.CommitText();
+                                EffectDurationBox.Text = (num2 - num).ToString();
+                                EffectDurationBox.CommitText();
                             }
-                            ToggleF.Text = (num).ToString();
-                            ToggleF.CommitText();
+                            EffectDelayBox.Text = (num).ToString();
+                            EffectDelayBox.CommitText();
                             return;
                         }
                     }
@@ -691,11 +691,11 @@ namespace AnimationEditor
                     // shortened to keep its own end. This only happens when the gap is positive.
                     if (PowerPointHelpers.IsControlPressed() && num3 > num)
                     {
-                        ToggleN.Text = (num3 - num).ToString();
-                        ToggleN.CommitText();
+                        BehaviorDurationBox.Text = (num3 - num).ToString();
+                        BehaviorDurationBox.CommitText();
                     }
-                    ToggleQ.Text = (num).ToString();
-                    ToggleQ.CommitText();
+                    BehaviorDelayBox.Text = (num).ToString();
+                    BehaviorDelayBox.CommitText();
                 }
             }
         }

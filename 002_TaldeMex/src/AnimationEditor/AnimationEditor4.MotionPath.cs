@@ -116,27 +116,27 @@ namespace AnimationEditor
 				float byX = motionEffect.ByX;
 				float byY = motionEffect.ByY;
 				string path = motionEffect.Path;
-				ToggleAF.Text = fromX.ToString();
-				ToggleAE.Text = fromY.ToString();
-				ToggleAD.Text = toX.ToString();
-				ToggleAC.Text = toY.ToString();
-				ToggleAB.Text = byX.ToString();
-				ToggleAJ.Text = byY.ToString();
+				MotionFromXBox.Text = fromX.ToString();
+				MotionFromYBox.Text = fromY.ToString();
+				MotionToXBox.Text = toX.ToString();
+				MotionToYBox.Text = toY.ToString();
+				MotionByXBox.Text = byX.ToString();
+				MotionByYBox.Text = byY.ToString();
 				NotesBoxB.Text = path;
 				// Each coordinate field keeps the effect it was loaded from, so OnValueChanged2
 				// writes to that effect even if currentBehavior changes later.
-				ToggleAF.SetTagValue(motionEffect);
-				ToggleAE.SetTagValue(motionEffect);
-				ToggleAD.SetTagValue(motionEffect);
-				ToggleAC.SetTagValue(motionEffect);
-				ToggleAB.SetTagValue(motionEffect);
-				ToggleAJ.SetTagValue(motionEffect);
-				ToggleAF.Enabled = false;
-				ToggleAE.Enabled = false;
-				ToggleAD.Enabled = false;
-				ToggleAC.Enabled = false;
-				ToggleAB.Enabled = false;
-				ToggleAJ.Enabled = false;
+				MotionFromXBox.SetTagValue(motionEffect);
+				MotionFromYBox.SetTagValue(motionEffect);
+				MotionToXBox.SetTagValue(motionEffect);
+				MotionToYBox.SetTagValue(motionEffect);
+				MotionByXBox.SetTagValue(motionEffect);
+				MotionByYBox.SetTagValue(motionEffect);
+				MotionFromXBox.Enabled = false;
+				MotionFromYBox.Enabled = false;
+				MotionToXBox.Enabled = false;
+				MotionToYBox.Enabled = false;
+				MotionByXBox.Enabled = false;
+				MotionByYBox.Enabled = false;
 				NotesBoxB.Enabled = false;
 				// A non-empty path string decides the mode. The path field stays editable and the
 				// mode list moves to index 1, while the coordinate fields stay disabled. With an
@@ -156,10 +156,10 @@ namespace AnimationEditor
 					motionEffect.FromY = fromY;
 					motionEffect.ToX = toX;
 					motionEffect.ToY = toY;
-					ToggleAE.Enabled = true;
-					ToggleAF.Enabled = true;
-					ToggleAD.Enabled = true;
-					ToggleAC.Enabled = true;
+					MotionFromYBox.Enabled = true;
+					MotionFromXBox.Enabled = true;
+					MotionToXBox.Enabled = true;
+					MotionToYBox.Enabled = true;
 					ThumbnailV.SelectedIndex = 0;
 				}
 				MotionPathEditor pathEditor = new MotionPathEditor(currentEffect, currentBehavior);
@@ -181,10 +181,10 @@ namespace AnimationEditor
 		/// </summary>
 		private void OnPathModeChanged(object sender, System.EventArgs e)
 		{
-			ToggleAE.Enabled = false;
-			ToggleAF.Enabled = false;
-			ToggleAD.Enabled = false;
-			ToggleAC.Enabled = false;
+			MotionFromYBox.Enabled = false;
+			MotionFromXBox.Enabled = false;
+			MotionToXBox.Enabled = false;
+			MotionToYBox.Enabled = false;
 			NotesBoxB.Enabled = false;
 			if (ThumbnailV.SelectedIndex == 1)
 			{
@@ -193,10 +193,10 @@ namespace AnimationEditor
 			else
 			{
 				NotesBoxB.Text = "";
-				ToggleAE.Enabled = true;
-				ToggleAF.Enabled = true;
-				ToggleAD.Enabled = true;
-				ToggleAC.Enabled = true;
+				MotionFromYBox.Enabled = true;
+				MotionFromXBox.Enabled = true;
+				MotionToXBox.Enabled = true;
+				MotionToYBox.Enabled = true;
 			}
 			MotionPathEditor pathEditor = new MotionPathEditor(currentEffect, currentBehavior);
 			if (pathEditor != null)
@@ -237,27 +237,27 @@ namespace AnimationEditor
 				try
 				{
 					float single = System.Convert.ToSingle(numeric.Text);
-					if (numeric == ToggleAF)
+					if (numeric == MotionFromXBox)
 					{
 						motionEffect.FromX = single;
 					}
-					else if (numeric == ToggleAE)
+					else if (numeric == MotionFromYBox)
 					{
 						motionEffect.FromY = single;
 					}
-					else if (numeric == ToggleAD)
+					else if (numeric == MotionToXBox)
 					{
 						motionEffect.ToX = single;
 					}
-					else if (numeric == ToggleAC)
+					else if (numeric == MotionToYBox)
 					{
 						motionEffect.ToY = single;
 					}
-					else if (numeric == ToggleAB)
+					else if (numeric == MotionByXBox)
 					{
 						motionEffect.ByX = single;
 					}
-					else if (numeric == ToggleAJ)
+					else if (numeric == MotionByYBox)
 					{
 						motionEffect.ByY = single;
 					}

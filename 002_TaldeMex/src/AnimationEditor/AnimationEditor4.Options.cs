@@ -232,10 +232,10 @@ namespace AnimationEditor
             SetButtonTooltip(ButtonKind.Help, Resources3.StringTable.GetString2(207702));
 
             HelpToolTip.SetToolTip(ActionButton, Resources3.StringTable.GetString2(207718));
-            HelpToolTip.SetToolTip(ToggleB, Resources3.StringTable.GetString2(207730));
-            HelpToolTip.SetToolTip(ToggleC, Resources3.StringTable.GetString2(207758));
-            HelpToolTip.SetToolTip(ToggleK, Resources3.StringTable.GetString2(207786));
-            HelpToolTip.SetToolTip(ToggleM, Resources3.StringTable.GetString2(207814));
+            HelpToolTip.SetToolTip(EffectDecelerateBox, Resources3.StringTable.GetString2(207730));
+            HelpToolTip.SetToolTip(EffectAccelerateBox, Resources3.StringTable.GetString2(207758));
+            HelpToolTip.SetToolTip(EffectSpeedBox, Resources3.StringTable.GetString2(207786));
+            HelpToolTip.SetToolTip(EffectBounceIntensityBox, Resources3.StringTable.GetString2(207814));
             HelpToolTip.SetToolTip(EffectCheckBoxL, Resources3.StringTable.GetString2(207844));
             HelpToolTip.SetToolTip(EffectCheckBoxM, Resources3.StringTable.GetString2(207876));
             HelpToolTip.SetToolTip(EffectCheckBoxI, Resources3.StringTable.GetString2(207906));
@@ -244,29 +244,29 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(ThumbnailG, Resources3.StringTable.GetString2(207970));
             HelpToolTip.SetToolTip(ThumbnailA, Resources3.StringTable.GetString2(207990));
             HelpToolTip.SetToolTip(ThumbnailB, Resources3.StringTable.GetString2(208002));
-            HelpToolTip.SetToolTip(ToggleA, Resources3.StringTable.GetString2(208014));
-            HelpToolTip.SetToolTip(ToggleD, Resources3.StringTable.GetString2(208026));
-            HelpToolTip.SetToolTip(ToggleE, Resources3.StringTable.GetString2(208038));
-            HelpToolTip.SetToolTip(ToggleL, Resources3.StringTable.GetString2(208066));
-            HelpToolTip.SetToolTip(ToggleF, Resources3.StringTable.GetString2(208084));
+            HelpToolTip.SetToolTip(BookmarkBox, Resources3.StringTable.GetString2(208014));
+            HelpToolTip.SetToolTip(EffectRepeatDurationBox, Resources3.StringTable.GetString2(208026));
+            HelpToolTip.SetToolTip(EffectRepeatCountBox, Resources3.StringTable.GetString2(208038));
+            HelpToolTip.SetToolTip(EffectDurationBox, Resources3.StringTable.GetString2(208066));
+            HelpToolTip.SetToolTip(EffectDelayBox, Resources3.StringTable.GetString2(208084));
 
-            HelpToolTip.SetToolTip(ToggleAN, Resources3.StringTable.GetString2(207730));
-            HelpToolTip.SetToolTip(ToggleAO, Resources3.StringTable.GetString2(207758));
-            HelpToolTip.SetToolTip(ToggleAP, Resources3.StringTable.GetString2(207786));
-            HelpToolTip.SetToolTip(ToggleAM, Resources3.StringTable.GetString2(207814));
+            HelpToolTip.SetToolTip(BehaviorDecelerateBox, Resources3.StringTable.GetString2(207730));
+            HelpToolTip.SetToolTip(BehaviorAccelerateBox, Resources3.StringTable.GetString2(207758));
+            HelpToolTip.SetToolTip(BehaviorSpeedBox, Resources3.StringTable.GetString2(207786));
+            HelpToolTip.SetToolTip(BehaviorBounceIntensityBox, Resources3.StringTable.GetString2(207814));
             HelpToolTip.SetToolTip(EffectCheckBoxO, Resources3.StringTable.GetString2(208106));
             HelpToolTip.SetToolTip(EffectCheckBoxP, Resources3.StringTable.GetString2(207876));
             HelpToolTip.SetToolTip(EffectCheckBoxN, Resources3.StringTable.GetString2(207906));
             HelpToolTip.SetToolTip(EffectCheckBoxR, Resources3.StringTable.GetString2(207940));
             HelpToolTip.SetToolTip(EffectCheckBoxQ, Resources3.StringTable.GetString2(207958));
             HelpToolTip.SetToolTip(restartCombo, Resources3.StringTable.GetString2(207970));
-            // ToggleA is assigned again with the same text as earlier; the second call just
+            // BookmarkBox is assigned again with the same text as earlier; the second call just
             // replaces the first and has no further effect.
-            HelpToolTip.SetToolTip(ToggleA, Resources3.StringTable.GetString2(208014));
-            HelpToolTip.SetToolTip(ToggleO, Resources3.StringTable.GetString2(208026));
-            HelpToolTip.SetToolTip(ToggleP, Resources3.StringTable.GetString2(208038));
-            HelpToolTip.SetToolTip(ToggleN, Resources3.StringTable.GetString2(208066));
-            HelpToolTip.SetToolTip(ToggleQ, Resources3.StringTable.GetString2(208084));
+            HelpToolTip.SetToolTip(BookmarkBox, Resources3.StringTable.GetString2(208014));
+            HelpToolTip.SetToolTip(BehaviorRepeatDurationBox, Resources3.StringTable.GetString2(208026));
+            HelpToolTip.SetToolTip(BehaviorRepeatCountBox, Resources3.StringTable.GetString2(208038));
+            HelpToolTip.SetToolTip(BehaviorDurationBox, Resources3.StringTable.GetString2(208066));
+            HelpToolTip.SetToolTip(BehaviorDelayBox, Resources3.StringTable.GetString2(208084));
             HelpToolTip.SetToolTip(EffectCheckBoxB, Resources3.StringTable.GetString2(208138));
             HelpToolTip.SetToolTip(EffectCheckBoxC, Resources3.StringTable.GetString2(208154));
             HelpToolTip.SetToolTip(ThumbnailI, Resources3.StringTable.GetString2(208170));
@@ -275,11 +275,11 @@ namespace AnimationEditor
 
             HelpToolTip.SetToolTip(pointList, Resources3.StringTable.GetString2(208264));
             HelpToolTip.SetToolTip(ThumbnailZ, Resources3.StringTable.GetString2(208276));
-            HelpToolTip.SetToolTip(ToggleJ, Resources3.StringTable.GetString2(208296));
+            HelpToolTip.SetToolTip(PointTimeBox, Resources3.StringTable.GetString2(208296));
 
-            HelpToolTip.SetToolTip(StatusToggleB, Resources3.StringTable.GetString2(208334));
+            HelpToolTip.SetToolTip(PointFormulaBox, Resources3.StringTable.GetString2(208334));
             HelpToolTip.SetToolTip(DelayPhraseButton, Resources3.StringTable.GetString2(208348));
-            HelpToolTip.SetToolTip(StatusToggleA, Resources3.StringTable.GetString2(208366));
+            HelpToolTip.SetToolTip(PointValueBox, Resources3.StringTable.GetString2(208366));
             HelpToolTip.SetToolTip(ThumbnailC, Resources3.StringTable.GetString2(208378));
             HelpToolTip.SetToolTip(DeletePointButton, Resources3.StringTable.GetString2(208388));
             HelpToolTip.SetToolTip(AddPointButton, Resources3.StringTable.GetString2(208400));
@@ -295,18 +295,18 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(ThumbnailN, Resources3.StringTable.GetString2(208182));
             HelpToolTip.SetToolTip(ThumbnailM, Resources3.StringTable.GetString2(208378));
 
-            HelpToolTip.SetToolTip(ToggleR, Resources3.StringTable.GetString2(208470));
-            HelpToolTip.SetToolTip(ToggleW, Resources3.StringTable.GetString2(208476));
-            HelpToolTip.SetToolTip(ToggleU, Resources3.StringTable.GetString2(208476));
-            HelpToolTip.SetToolTip(ToggleS, Resources3.StringTable.GetString2(208476));
+            HelpToolTip.SetToolTip(SetValueBox, Resources3.StringTable.GetString2(208470));
+            HelpToolTip.SetToolTip(ScaleFromYBox, Resources3.StringTable.GetString2(208476));
+            HelpToolTip.SetToolTip(ScaleToYBox, Resources3.StringTable.GetString2(208476));
+            HelpToolTip.SetToolTip(ScaleByYBox, Resources3.StringTable.GetString2(208476));
 
-            HelpToolTip.SetToolTip(ToggleX, Resources3.StringTable.GetString2(208498));
-            HelpToolTip.SetToolTip(ToggleV, Resources3.StringTable.GetString2(208498));
-            HelpToolTip.SetToolTip(ToggleT, Resources3.StringTable.GetString2(208498));
+            HelpToolTip.SetToolTip(ScaleFromXBox, Resources3.StringTable.GetString2(208498));
+            HelpToolTip.SetToolTip(ScaleToXBox, Resources3.StringTable.GetString2(208498));
+            HelpToolTip.SetToolTip(ScaleByXBox, Resources3.StringTable.GetString2(208498));
 
-            HelpToolTip.SetToolTip(ToggleAA, Resources3.StringTable.GetString2(208520));
-            HelpToolTip.SetToolTip(ToggleZ, Resources3.StringTable.GetString2(208520));
-            HelpToolTip.SetToolTip(ToggleY, Resources3.StringTable.GetString2(208520));
+            HelpToolTip.SetToolTip(RotationFromBox, Resources3.StringTable.GetString2(208520));
+            HelpToolTip.SetToolTip(RotationToBox, Resources3.StringTable.GetString2(208520));
+            HelpToolTip.SetToolTip(RotationByBox, Resources3.StringTable.GetString2(208520));
         }
     }
 }

@@ -59,8 +59,8 @@ namespace AnimationEditor
                                 }
                                 break;
                             case PointValueKind.ActionKind.Text:
-                                StatusToggleA.Text = string.Format(Resources3.StringTable.GetString2(57112), a.Value == null ? "" : a.Value);
-                                StatusToggleA.SetTagValue(a);
+                                PointValueBox.Text = string.Format(Resources3.StringTable.GetString2(57112), a.Value == null ? "" : a.Value);
+                                PointValueBox.SetTagValue(a);
                                 break;
                         }
 
@@ -68,18 +68,18 @@ namespace AnimationEditor
                         // showing the previous point's time.
                         try
                         {
-                            ToggleJ.Text = a.Time.ToString();
-                            ToggleJ.SetTagValue(a);
+                            PointTimeBox.Text = a.Time.ToString();
+                            PointTimeBox.SetTagValue(a);
                         }
                         catch
                         {
-                            ToggleJ.Text = "";
+                            PointTimeBox.Text = "";
                         }
 
                         if (a.Formula != null)
                         {
-                            StatusToggleB.Text = a.Formula == string.Empty ? "" : a.Formula;
-                            StatusToggleB.SetTagValue(a);
+                            PointFormulaBox.Text = a.Formula == string.Empty ? "" : a.Formula;
+                            PointFormulaBox.SetTagValue(a);
                             if (a.Formula != string.Empty)
                             {
                                 // A point with a non-empty formula locks the selected marker in
@@ -89,7 +89,7 @@ namespace AnimationEditor
                         }
                         else
                         {
-                            StatusToggleB.Text = "";
+                            PointFormulaBox.Text = "";
                         }
 
                         try
@@ -134,7 +134,7 @@ namespace AnimationEditor
             ThumbnailC.Visible = false;
             fromTextBox.Visible = false;
             toTextBox.Visible = false;
-            StatusToggleA.Visible = false;
+            PointValueBox.Visible = false;
             EffectCheckBoxG.Visible = false;
             ReplaceWithVisibilityButton.Enabled = true;
             ReplaceBehaviorButton.Enabled = true;
@@ -169,7 +169,7 @@ namespace AnimationEditor
             {
                 fromTextBox.Visible = true;
                 toTextBox.Visible = true;
-                StatusToggleA.Visible = true;
+                PointValueBox.Visible = true;
                 DelayPhraseButton.Visible = true;
                 StartPhraseButton.Visible = true;
                 ToPhraseButton.Visible = true;

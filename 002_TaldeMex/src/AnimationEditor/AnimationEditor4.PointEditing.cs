@@ -333,7 +333,7 @@ namespace AnimationEditor
                     ThumbnailC.SelectedIndex = selectedIndex;
                     return;
                 }
-                this.StatusToggleA.Text = (Convert.ToDouble(ColorPickerA.GetSelectedDisplayValue()) * 9.99).ToString();
+                this.PointValueBox.Text = (Convert.ToDouble(ColorPickerA.GetSelectedDisplayValue()) * 9.99).ToString();
             }
         }
     }

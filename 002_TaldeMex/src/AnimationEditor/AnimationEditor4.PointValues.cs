@@ -295,7 +295,7 @@ namespace AnimationEditor
 				else
 				{
 					this.SetPointValues(animationPoint, animationPoint2, this.currentBehavior.PropertyEffect.Property);
-					this.StatusToggleA.Text = global::Resources3.StringTable.GetString2(57768);
+					this.PointValueBox.Text = global::Resources3.StringTable.GetString2(57768);
 				}
 				// Runs only when the effect had points before the rebuild.
 				if (flag)

@@ -25,22 +25,22 @@ namespace AnimationEditor
 			if (entry == null)
 			{
 				this.TextBoxF.Enabled = false;
-				this.ToggleR.Enabled = false;
+				this.SetValueBox.Enabled = false;
 				this.ThumbnailM.Enabled = false;
 				return;
 			}
 			if (this.currentBehavior.SetEffect.Property == MsoAnimProperty.msoAnimNone)
 			{
 				this.TextBoxF.Enabled = false;
-				this.ToggleR.Enabled = false;
+				this.SetValueBox.Enabled = false;
 				this.ThumbnailM.Enabled = false;
 				return;
 			}
 			this.TextBoxF.Enabled = true;
-			this.ToggleR.Enabled = true;
+			this.SetValueBox.Enabled = true;
 			this.ThumbnailM.Enabled = true;
 			this.TextBoxF.Visible = false;
-			this.ToggleR.Visible = false;
+			this.SetValueBox.Visible = false;
 			this.ThumbnailM.Visible = false;
 			this.FormulaPhraseButton.Visible = false;
 			SetEffect setEffect = this.currentBehavior.SetEffect;
@@ -108,10 +108,10 @@ namespace AnimationEditor
 				Dialogs3.MessageDisplay.Show2("Sequence_33", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "OK", "Cancel", -1, false, "OK", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
 				return;
 			}
-			this.ToggleR.Visible = true;
+			this.SetValueBox.Visible = true;
 			this.FormulaPhraseButton.Visible = true;
-			this.ToggleR.Text = string.Format("{0}", setEffect.To);
-			this.ToggleR.SetTagValue(setEffect);
+			this.SetValueBox.Text = string.Format("{0}", setEffect.To);
+			this.SetValueBox.SetTagValue(setEffect);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,9 +163,9 @@ namespace AnimationEditor
 		private void OnFormulaChanged2(object obj, EventArgs ea)
 		{
 			SetEffect setEffect = null;
-			if (this.ToggleR.GetTagValue() != null && this.ToggleR.GetTagValue() is SetEffect)
+			if (this.SetValueBox.GetTagValue() != null && this.SetValueBox.GetTagValue() is SetEffect)
 			{
-				setEffect = (SetEffect)this.ToggleR.GetTagValue();
+				setEffect = (SetEffect)this.SetValueBox.GetTagValue();
 			}
 			if (setEffect == null && this.currentBehavior != null)
 			{
@@ -181,7 +181,7 @@ namespace AnimationEditor
 			{
 				try
 				{
-					setEffect.To = this.ToggleR.Text;
+					setEffect.To = this.SetValueBox.Text;
 				}
 				catch
 				{
@@ -250,11 +250,11 @@ namespace AnimationEditor
 				this.ContextHolder = new PhrasePicker.PhrasePickerForm(this);
 				this.ContextHolder.Submitted += new PhrasePicker.PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
-			this.ContextHolder.ShowPrompt(this.ToggleR, false, this.ToggleR.Text);
-			Point point = this.NoteBoxB.PointToScreen(this.ToggleR.Location);
-			Point point2 = new Point(point.X + this.ToggleR.Width, point.Y);
+			this.ContextHolder.ShowPrompt(this.SetValueBox, false, this.SetValueBox.Text);
+			Point point = this.NoteBoxB.PointToScreen(this.SetValueBox.Location);
+			Point point2 = new Point(point.X + this.SetValueBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
-			this.ContextHolder.Location = new Point(point.X, point.Y + this.ToggleR.Height);
+			this.ContextHolder.Location = new Point(point.X, point.Y + this.SetValueBox.Height);
 			this.ContextHolder.Show();
 		}
 
@@ -269,12 +269,12 @@ namespace AnimationEditor
 			{
 				value += ")";
 			}
-			this.ToggleR.Text = value;
+			this.SetValueBox.Text = value;
 			if (value != "")
 			{
 				this.ValidateFormula(value);
 			}
-			this.OnFormulaChanged2(this.ToggleR, EventArgs.Empty);
+			this.OnFormulaChanged2(this.SetValueBox, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,12 +381,12 @@ namespace AnimationEditor
 			RotationEffect rotationEffect = this.currentBehavior.RotationEffect;
 			try
 			{
-				this.ToggleY.Text = rotationEffect.By.ToString();
-				this.ToggleAA.Text = rotationEffect.From.ToString();
-				this.ToggleZ.Text = rotationEffect.To.ToString();
-				this.ToggleY.SetTagValue(rotationEffect);
-				this.ToggleAA.SetTagValue(rotationEffect);
-				this.ToggleZ.SetTagValue(rotationEffect);
+				this.RotationByBox.Text = rotationEffect.By.ToString();
+				this.RotationFromBox.Text = rotationEffect.From.ToString();
+				this.RotationToBox.Text = rotationEffect.To.ToString();
+				this.RotationByBox.SetTagValue(rotationEffect);
+				this.RotationFromBox.SetTagValue(rotationEffect);
+				this.RotationToBox.SetTagValue(rotationEffect);
 				this.rotationModeComboBox.SelectedIndex = 1;
 				this.rotationModeComboBox.Enabled = false;
 			}

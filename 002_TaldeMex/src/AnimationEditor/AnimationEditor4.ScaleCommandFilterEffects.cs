@@ -37,7 +37,7 @@ namespace AnimationEditor
                 {
                     try
                     {
-                        if (input == this.ToggleY)
+                        if (input == this.RotationByBox)
                         {
                             // Convert.ToSingle throws on text that does not parse as a number. The
                             // empty catch swallows that, so the effect keeps its previous value.
@@ -48,13 +48,13 @@ namespace AnimationEditor
                             // Editing From or To forces the rotation mode combo back to its first
                             // entry. Editing By leaves the mode alone.
                             this.rotationModeComboBox.SelectedIndex = 0;
-                            if (input == this.ToggleAA)
+                            if (input == this.RotationFromBox)
                             {
-                                effect.From = Convert.ToSingle(this.ToggleAA.Text);
+                                effect.From = Convert.ToSingle(this.RotationFromBox.Text);
                             }
-                            else if (input == this.ToggleZ)
+                            else if (input == this.RotationToBox)
                             {
-                                effect.To = Convert.ToSingle(this.ToggleZ.Text);
+                                effect.To = Convert.ToSingle(this.RotationToBox.Text);
                             }
                         }
                     }
@@ -74,18 +74,18 @@ namespace AnimationEditor
             ScaleEffect effect = this.currentBehavior.ScaleEffect;
             try
             {
-                this.ToggleX.Text = effect.FromX.ToString();
-                this.ToggleW.Text = effect.FromY.ToString();
-                this.ToggleV.Text = effect.ToX.ToString();
-                this.ToggleU.Text = effect.ToY.ToString();
-                this.ToggleT.Text = effect.ByX.ToString();
-                this.ToggleS.Text = effect.ByY.ToString();
-                this.ToggleX.SetTagValue(effect);
-                this.ToggleW.SetTagValue(effect);
-                this.ToggleV.SetTagValue(effect);
-                this.ToggleU.SetTagValue(effect);
-                this.ToggleT.SetTagValue(effect);
-                this.ToggleS.SetTagValue(effect);
+                this.ScaleFromXBox.Text = effect.FromX.ToString();
+                this.ScaleFromYBox.Text = effect.FromY.ToString();
+                this.ScaleToXBox.Text = effect.ToX.ToString();
+                this.ScaleToYBox.Text = effect.ToY.ToString();
+                this.ScaleByXBox.Text = effect.ByX.ToString();
+                this.ScaleByYBox.Text = effect.ByY.ToString();
+                this.ScaleFromXBox.SetTagValue(effect);
+                this.ScaleFromYBox.SetTagValue(effect);
+                this.ScaleToXBox.SetTagValue(effect);
+                this.ScaleToYBox.SetTagValue(effect);
+                this.ScaleByXBox.SetTagValue(effect);
+                this.ScaleByYBox.SetTagValue(effect);
                 // The scale editor always fixes this combo at index 1 and disables it, so the user
                 // cannot change it for scale effects.
                 this.ThumbnailU.SelectedIndex = 1;
@@ -123,27 +123,27 @@ namespace AnimationEditor
                             // One parsed value is shared by every branch. Text that fails to parse
                             // exits before any field is touched.
                             float value = Convert.ToSingle(input.Text);
-                            if (input == this.ToggleX)
+                            if (input == this.ScaleFromXBox)
                             {
                                 effect.FromX = value;
                             }
-                            else if (input == this.ToggleW)
+                            else if (input == this.ScaleFromYBox)
                             {
                                 effect.FromY = value;
                             }
-                            else if (input == this.ToggleV)
+                            else if (input == this.ScaleToXBox)
                             {
                                 effect.ToX = value;
                             }
-                            else if (input == this.ToggleU)
+                            else if (input == this.ScaleToYBox)
                             {
                                 effect.ToY = value;
                             }
-                            else if (input == this.ToggleT)
+                            else if (input == this.ScaleByXBox)
                             {
                                 effect.ByX = value;
                             }
-                            else if (input == this.ToggleS)
+                            else if (input == this.ScaleByYBox)
                             {
                                 effect.ByY = value;
                             }
@@ -218,8 +218,8 @@ namespace AnimationEditor
                 // hidden.
                 if ((effect.Type == MsoAnimCommandType.msoAnimCommandTypeCall) && effect.Command.Contains(Resources3.StringTable.GetString2(0x16f9a)))
                 {
-                    this.ToggleAK.Visible = true;
-                    this.ToggleAK.Text = Resources3.StringTable.GetString2(0x1e972);
+                    this.CommandValueBox.Visible = true;
+                    this.CommandValueBox.Text = Resources3.StringTable.GetString2(0x1e972);
                 }
             }
             catch
@@ -293,14 +293,14 @@ namespace AnimationEditor
                     // through a format string with the text shown in the extra field.
                     if (str == Resources3.StringTable.GetString2(0x33308))
                     {
-                        this.ToggleAK.Visible = true;
-                        this.ToggleAK.Text = Resources3.StringTable.GetString2(0x1e972);
+                        this.CommandValueBox.Visible = true;
+                        this.CommandValueBox.Text = Resources3.StringTable.GetString2(0x1e972);
                         str = string.Format(Resources3.StringTable.GetString2(0x291fe), str, Resources3.StringTable.GetString2(0x1e972));
                     }
                     else
                     {
                         // Any other value hides the extra field and is stored as its plain text.
-                        this.ToggleAK.Visible = false;
+                        this.CommandValueBox.Visible = false;
                     }
                     effect.Command = str;
                 }
@@ -327,8 +327,8 @@ namespace AnimationEditor
                     string str = item.ObjValue.ToString();
                     if (str == Resources3.StringTable.GetString2(0x33308))
                     {
-                        this.ToggleAK.Visible = true;
-                        this.ToggleAK.Text = Resources3.StringTable.GetString2(0x1e972);
+                        this.CommandValueBox.Visible = true;
+                        this.CommandValueBox.Text = Resources3.StringTable.GetString2(0x1e972);
                         // The selection handler and this commit handler build the same combined
                         // string. Only this entry is written back on commit.
                         str = string.Format(Resources3.StringTable.GetString2(0x291fe), str, Resources3.StringTable.GetString2(0x1e972));

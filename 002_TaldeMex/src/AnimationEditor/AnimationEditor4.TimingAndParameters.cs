@@ -304,10 +304,10 @@ namespace AnimationEditor
                 {
                     try
                     {
-                        BindControl(ToggleB, currentEffect);
-                        BindControl(ToggleC, currentEffect);
-                        BindControl(ToggleK, currentEffect);
-                        BindControl(ToggleM, currentEffect);
+                        BindControl(EffectDecelerateBox, currentEffect);
+                        BindControl(EffectAccelerateBox, currentEffect);
+                        BindControl(EffectSpeedBox, currentEffect);
+                        BindControl(EffectBounceIntensityBox, currentEffect);
                         BindControl(EffectCheckBoxL, currentEffect);
                         BindControl(EffectCheckBoxM, currentEffect);
                         BindControl(EffectCheckBoxI, currentEffect);
@@ -316,27 +316,27 @@ namespace AnimationEditor
                         BindControl(ThumbnailG, currentEffect);
                         BindControl(ThumbnailA, currentEffect);
                         BindControl(ThumbnailB, currentEffect);
-                        BindControl(ToggleA, currentEffect);
-                        BindControl(ToggleD, currentEffect);
-                        BindControl(ToggleE, currentEffect);
-                        BindControl(ToggleL, currentEffect);
-                        BindControl(ToggleF, currentEffect);
-                        ToggleL.Text = currentEffect.Timing.Duration.ToString();
-                        ToggleF.Text = currentEffect.Timing.TriggerDelayTime.ToString();
+                        BindControl(BookmarkBox, currentEffect);
+                        BindControl(EffectRepeatDurationBox, currentEffect);
+                        BindControl(EffectRepeatCountBox, currentEffect);
+                        BindControl(EffectDurationBox, currentEffect);
+                        BindControl(EffectDelayBox, currentEffect);
+                        EffectDurationBox.Text = currentEffect.Timing.Duration.ToString();
+                        EffectDelayBox.Text = currentEffect.Timing.TriggerDelayTime.ToString();
                         // int.MinValue is shown as string-table text rather than a number. The box
                         // is switched to String input while that text is set, then back to Integer.
                         if (currentEffect.Timing.RepeatCount == int.MinValue)
                         {
-                            ToggleE.ValueType = NumericTextBox.InputType.String;
-                            ToggleE.Text = StringTable.GetString2(208648);
-                            ToggleE.ValueType = NumericTextBox.InputType.Integer;
+                            EffectRepeatCountBox.ValueType = NumericTextBox.InputType.String;
+                            EffectRepeatCountBox.Text = StringTable.GetString2(208648);
+                            EffectRepeatCountBox.ValueType = NumericTextBox.InputType.Integer;
                         }
                         else
                         {
-                            ToggleE.Text = currentEffect.Timing.RepeatCount.ToString();
+                            EffectRepeatCountBox.Text = currentEffect.Timing.RepeatCount.ToString();
                         }
-                        ToggleD.Text = currentEffect.Timing.RepeatDuration.ToString();
-                        ToggleK.Text = currentEffect.Timing.Speed.ToString();
+                        EffectRepeatDurationBox.Text = currentEffect.Timing.RepeatDuration.ToString();
+                        EffectSpeedBox.Text = currentEffect.Timing.Speed.ToString();
                         ThumbnailB.DisplayMember = StringTable.GetString2(141900);
                         ThumbnailB.ValueMember = StringTable.GetString2(141918);
                         ThumbnailB.DataSource = EffectList;
@@ -397,19 +397,19 @@ namespace AnimationEditor
                         if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                         {
                             EffectCheckBoxI.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
-                            ToggleM.Text = currentEffect.Timing.BounceEndIntensity.ToString();
+                            EffectBounceIntensityBox.Text = currentEffect.Timing.BounceEndIntensity.ToString();
                             EffectCheckBoxI.Enabled = true;
-                            ToggleM.Enabled = true;
+                            EffectBounceIntensityBox.Enabled = true;
                         }
                         else
                         {
                             EffectCheckBoxI.Enabled = false;
-                            ToggleM.Enabled = false;
+                            EffectBounceIntensityBox.Enabled = false;
                         }
                         EffectCheckBoxM.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
                         EffectCheckBoxL.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
-                        ToggleB.Text = currentEffect.Timing.Decelerate.ToString();
-                        ToggleC.Text = currentEffect.Timing.Accelerate.ToString();
+                        EffectDecelerateBox.Text = currentEffect.Timing.Decelerate.ToString();
+                        EffectAccelerateBox.Text = currentEffect.Timing.Accelerate.ToString();
                         ThumbnailG.DisplayMember = StringTable.GetString2(141900);
                         ThumbnailG.ValueMember = StringTable.GetString2(141918);
                         ThumbnailG.DataSource = restartItems;
@@ -428,7 +428,7 @@ namespace AnimationEditor
                             // field as it was.
                             if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                             {
-                                ToggleA.Text = currentEffect.Timing.TriggerBookmark;
+                                BookmarkBox.Text = currentEffect.Timing.TriggerBookmark;
                             }
                         }
                         catch
@@ -467,7 +467,7 @@ namespace AnimationEditor
                     ParameterLabel.Text = StringTable.GetString2(208680);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = true;
-                    ToggleG.Visible = false;
+                    ParameterValueBox.Visible = false;
                     // Any failure while reading or parsing the colour is ignored, and the picker
                     // keeps its previous value.
                     try
@@ -488,25 +488,25 @@ namespace AnimationEditor
                     ParameterLabel.Text = StringTable.GetString2(208688);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = true;
+                    ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Size:
                     ParameterLabel.Text = StringTable.GetString2(208700);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = true;
+                    ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Angle:
                     ParameterLabel.Text = StringTable.GetString2(208520);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = true;
+                    ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Percent:
                     ParameterLabel.Text = StringTable.GetString2(208708);
                     ThumbnailD.Visible = false;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = true;
+                    ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Path:
                     ParameterLabel.Text = StringTable.GetString2(208718);
@@ -514,7 +514,7 @@ namespace AnimationEditor
                     ThumbnailD.ValueMember = StringTable.GetString2(141918);
                     ThumbnailD.Visible = true;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = false;
+                    ParameterValueBox.Visible = false;
                     // Index 0 stands for a relative path and 1 for every other state, including
                     // mixed, so the list must keep that order. The caller fills the list only after
                     // this returns, so the index is set here only when the list already holds both
@@ -544,7 +544,7 @@ namespace AnimationEditor
                     ThumbnailD.ValueMember = StringTable.GetString2(141918);
                     ThumbnailD.Visible = true;
                     TextBoxD.Visible = false;
-                    ToggleG.Visible = false;
+                    ParameterValueBox.Visible = false;
                     break;
                 // Unlisted types enable the editor but change neither the label nor the visibility
                 // of any editor.

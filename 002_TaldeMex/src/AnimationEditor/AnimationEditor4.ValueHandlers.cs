@@ -38,7 +38,7 @@ namespace AnimationEditor
             try
             {
                 float f;
-                if (float.TryParse(ToggleJ.Text, out f))
+                if (float.TryParse(PointTimeBox.Text, out f))
                 {
                     // Point times are fractions of the effect's duration, so the parsed number is
                     // clamped into 0 to 1 before it is stored; for example 1.5 becomes 1 and -0.2
@@ -60,7 +60,7 @@ namespace AnimationEditor
                     // point stay in step.
                     Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(209410), this, "Animate", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "Cancel", "", -1, false, "Cancel", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
                     c.Time = 0;
-                    ToggleJ.Text = string.Format("{0}", c.Time);
+                    PointTimeBox.Text = string.Format("{0}", c.Time);
                 }
             }
             catch
@@ -97,10 +97,10 @@ namespace AnimationEditor
                 // An empty formula is stored directly without validation; any other text goes
                 // through ValidateFormula first, so an exception thrown there skips the assignment
                 // and the catch below swallows it.
-                if (StatusToggleB.Text != "")
+                if (PointFormulaBox.Text != "")
                 {
-                    ValidateFormula(StatusToggleB.Text);
-                    c.Formula = StatusToggleB.Text;
+                    ValidateFormula(PointFormulaBox.Text);
+                    c.Formula = PointFormulaBox.Text;
                 }
                 else
                 {
@@ -150,7 +150,7 @@ namespace AnimationEditor
                 }
                 try
                 {
-                    c.Value = StatusToggleA.Text;
+                    c.Value = PointValueBox.Text;
                     Microsoft.Office.Interop.PowerPoint.AnimationPoint e = ColorPickerA.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
                     // The selected slider marker stays editable only when it is this point and the
                     // behavior animates a color; in every other case it is locked.
