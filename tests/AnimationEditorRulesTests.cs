@@ -147,7 +147,7 @@ namespace Tests
             Type("EffectDurationBox", "2.5", () => timing.Duration == 2.5f);
             Type("EffectDelayBox", "1.5", () => timing.TriggerDelayTime == 1.5f);
             Type("EffectRepeatCountBox", "3", () => timing.RepeatCount == 3);
-            ComboBox trigger = Control<ComboBox>("ThumbnailB");
+            ComboBox trigger = Control<ComboBox>("TriggerTypeBox");
             trigger.SelectedItem = trigger.Items.Cast<ValueItem>().First(i => Equals(i.ObjValue, MsoAnimTriggerType.msoAnimTriggerAfterPrevious));
 
             Assert.Equal(new object[] { 2.5f, 1.5f, 3, MsoAnimTriggerType.msoAnimTriggerAfterPrevious },
@@ -162,7 +162,7 @@ namespace Tests
             slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectPathDown);
             Pick(3);
 
-            ComboBox choice = Control<ComboBox>("ThumbnailD");
+            ComboBox choice = Control<ComboBox>("ParameterChoiceBox");
             Assert.Equal(new[] { 2, 1 }, new[] { choice.Items.Count, choice.SelectedIndex });
         }
 

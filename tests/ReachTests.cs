@@ -114,7 +114,7 @@ namespace Tests
                 string data = Hashing.FileHashHelper.DecodeString((string)key.GetValue("UserData"));
                 Assert.Equal((0x504030).ToString(), data.Split('|')[0]);
             }
-            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), Field<SharedModels.SliderControl>(editor, "ColorPickerA").AxisColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), Field<SharedModels.SliderControl>(editor, "PointSlider").AxisColor.ToArgb());
         }
     }
 }

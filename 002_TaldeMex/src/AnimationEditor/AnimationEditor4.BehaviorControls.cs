@@ -237,10 +237,10 @@ namespace AnimationEditor
 
             isUpdating = true;
 
-            if (ThumbnailI.Items.Count <= 0)
+            if (PropertyCategoryBox.Items.Count <= 0)
             {
                 // The property category combo is filled only once. Later calls reuse its items.
-                FillEffectOptions(ThumbnailI); // Fills the ComboBox of Property ThumbnailI
+                FillEffectOptions(PropertyCategoryBox); // Fills the ComboBox of Property PropertyCategoryBox
             }
 
             PointValueKind info = FindEntryByEffect(currentBehavior.PropertyEffect);
@@ -250,7 +250,7 @@ namespace AnimationEditor
             {
                 ReplaceBehaviorButton.Enabled = false;
                 ReplaceWithVisibilityButton.Enabled = false;
-                ThumbnailJ.Enabled = false;
+                PropertyBox.Enabled = false;
                 RadioButtonH.Enabled = false;
                 RadioButtonG.Enabled = false;
                 NoteBoxAA.Enabled = false;
@@ -269,7 +269,7 @@ namespace AnimationEditor
                         RadioButtonG.Checked = true;
                         NoteBoxA.Enabled = false;
                         NoteBoxAA.Enabled = true;
-                        ColorPickerA.ClearPoints(true);
+                        PointSlider.ClearPoints(true);
                     }
                     else
                     {
@@ -286,37 +286,37 @@ namespace AnimationEditor
                     RefreshEffectControls();
                 }
                 catch {}
-                // Makes the ThumbnailJ showing a "null" ComboBoxItem
+                // Makes the PropertyBox showing a "null" ComboBoxItem
                 ValueItem nullItem = new ValueItem(null, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(" ", " ", true), null);
-                ThumbnailJ.Items.Clear();
-                ThumbnailJ.DisplayMember = "Name";
-                ThumbnailJ.ValueMember = "Value";
-                ThumbnailJ.Items.Add(nullItem);
-                ThumbnailJ.SelectedIndex = 0;
-                // Selecting index 0 assumes ThumbnailI holds at least one item after
+                PropertyBox.Items.Clear();
+                PropertyBox.DisplayMember = "Name";
+                PropertyBox.ValueMember = "Value";
+                PropertyBox.Items.Add(nullItem);
+                PropertyBox.SelectedIndex = 0;
+                // Selecting index 0 assumes PropertyCategoryBox holds at least one item after
                 // FillEffectOptions. isUpdating is reset here because this path returns early.
-                ThumbnailI.SelectedIndex = 0;
+                PropertyCategoryBox.SelectedIndex = 0;
                 isUpdating = false;
                 return;
             }
-            ThumbnailJ.Enabled = true;
+            PropertyBox.Enabled = true;
             RadioButtonH.Enabled = true;
             RadioButtonG.Enabled = true;
             NoteBoxA.Enabled = true;
             NoteBoxAA.Enabled = false;
-            foreach (object o in ThumbnailI.Items)
+            foreach (object o in PropertyCategoryBox.Items)
             {
                 // Selects the category whose value equals the entry's trigger. If no category
                 // matches, the previous selection stays.
                 if (info.Trigger == (PointValueKind.ChoiceValue)(o as ValueItem).ObjValue)
                 {
-                    ThumbnailI.SelectedItem = o;
+                    PropertyCategoryBox.SelectedItem = o;
                     break;
                 }
             }
             // The property item list is rebuilt for the matched trigger and property before the
             // edit mode is chosen.
-            PopulateEffectItems(ThumbnailJ, info.Trigger, info.PropertyId);
+            PopulateEffectItems(PropertyBox, info.Trigger, info.PropertyId);
             if (currentBehavior.PropertyEffect.Points.Count <= 0)
             {
                 editorState.Value = EditorState.EditMode.FromTo;
@@ -324,7 +324,7 @@ namespace AnimationEditor
                 RadioButtonG.Checked = true;
                 NoteBoxA.Enabled = false;
                 NoteBoxAA.Enabled = true;
-                ColorPickerA.ClearPoints(true);
+                PointSlider.ClearPoints(true);
             }
             else
             {

@@ -20,14 +20,14 @@ namespace AnimationEditor
 		{
 			// Re-selecting the same index, or a change while the list is disabled, does nothing;
 			// this also keeps the removals below from re-entering the handler's work.
-			if (this.TotalSlides == this.ThumbnailJ.SelectedIndex || !this.ThumbnailJ.Enabled)
+			if (this.TotalSlides == this.PropertyBox.SelectedIndex || !this.PropertyBox.Enabled)
 			{
 				return;
 			}
 			// The index is stored before the item is inspected, so the removal of a null-valued
 			// item below will not re-run this branch for that index.
-			this.TotalSlides = this.ThumbnailJ.SelectedIndex;
-			AnimationModels.ValueItem item = this.ThumbnailJ.SelectedItem as AnimationModels.ValueItem;
+			this.TotalSlides = this.PropertyBox.SelectedIndex;
+			AnimationModels.ValueItem item = this.PropertyBox.SelectedItem as AnimationModels.ValueItem;
 			if (item != null)
 			{
 				// An item with no property value is only a placeholder; outside a bulk update the
@@ -35,16 +35,16 @@ namespace AnimationEditor
 				if (item.ObjValue == null && !this.isUpdating)
 				{
 					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(209296), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
-					this.ThumbnailJ.Items.Remove(item);
+					this.PropertyBox.Items.Remove(item);
 					return;
 				}
 				if (item.ObjValue != null)
 				{
 					// If the list still ends with a placeholder, that placeholder is removed here.
-					AnimationModels.ValueItem lastItem = this.ThumbnailJ.Items[this.ThumbnailJ.Items.Count - 1] as AnimationModels.ValueItem;
+					AnimationModels.ValueItem lastItem = this.PropertyBox.Items[this.PropertyBox.Items.Count - 1] as AnimationModels.ValueItem;
 					if (lastItem.ObjValue == null)
 					{
-						this.ThumbnailJ.Items.Remove(lastItem);
+						this.PropertyBox.Items.Remove(lastItem);
 					}
 					bool flag = false;
 					Microsoft.Office.Interop.PowerPoint.PropertyEffect propertyEffect = this.currentBehavior.PropertyEffect;
@@ -118,7 +118,7 @@ namespace AnimationEditor
 					{
 						this.points[i].Delete();
 					}
-					this.ColorPickerA.ClearPoints(true);
+					this.PointSlider.ClearPoints(true);
 					this.editorState.Value = AnimationEditor4.EditorState.EditMode.FromTo;
 				}
 			}
@@ -138,9 +138,9 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnEffectCheckChanged(object a, EventArgs b)
 		{
-			this.TextBoxB.Linked = this.EffectCheckBoxG.Checked;
-			this.TextBoxC.Linked = this.EffectCheckBoxG.Checked;
-			this.TextBoxA.Linked = this.EffectCheckBoxG.Checked;
+			this.FromColorPicker.Linked = this.EffectCheckBoxG.Checked;
+			this.ToColorPicker.Linked = this.EffectCheckBoxG.Checked;
+			this.PointColorPicker.Linked = this.EffectCheckBoxG.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -434,8 +434,8 @@ namespace AnimationEditor
 			}
 			// SortPointsByPosition returns a zero-based index, so num is a one-based slot; for
 			// example, a return of 2 gives num 3.
-			int num = this.ColorPickerA.SortPointsByPosition(true) + 1;
-			float num2 = this.ColorPickerA.GetSelectedValue();
+			int num = this.PointSlider.SortPointsByPosition(true) + 1;
+			float num2 = this.PointSlider.GetSelectedValue();
 			// When the slot already equals the point count and the selected value is at or past 1,
 			// the slot steps back one so the new point lands before the last point.
 			if (this.currentBehavior.PropertyEffect.Points.Count == num && num2 >= 1f)

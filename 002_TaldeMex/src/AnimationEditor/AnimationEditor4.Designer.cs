@@ -29,7 +29,7 @@ namespace AnimationEditor
             try
             {
                 IsExporting = true;
-                ThumbnailD.Items.Clear();
+                ParameterChoiceBox.Items.Clear();
                 ParameterValueBox.Text = "";
 
                 if (currentEffect == null)
@@ -42,9 +42,9 @@ namespace AnimationEditor
                 try { effect = currentEffect.EffectType; }
                 catch { effect = MsoAnimEffect.msoAnimEffectCustom; }
 
-                ThumbnailD.Tag = effect;
+                ParameterChoiceBox.Tag = effect;
                 ParameterValueBox.Tag = effect;
-                TextBoxD.Tag = effect;
+                ParameterColorPicker.Tag = effect;
 
                 var pt = ParamType.Param_None;
                 var parms = new List<ValueItem>();
@@ -53,14 +53,14 @@ namespace AnimationEditor
                 if (pt == ParamType.Param_Direction || pt == ParamType.Param_Wheel || pt == ParamType.Param_HidePoint
                     || pt == ParamType.Param_FontName || pt == ParamType.Param_FontStyle || pt == ParamType.Param_Path)
                 {
-                    ThumbnailD.Items.Clear();
+                    ParameterChoiceBox.Items.Clear();
                     foreach(var pp in parms)
                     {
-                        ThumbnailD.Items.Add(pp);
+                        ParameterChoiceBox.Items.Add(pp);
                     }
-                    if (pt == ParamType.Param_Path && ThumbnailD.Items.Count > 1)
+                    if (pt == ParamType.Param_Path && ParameterChoiceBox.Items.Count > 1)
                     {
-                        ThumbnailD.SelectedIndex = currentEffect.EffectParameters.Relative == Microsoft.Office.Core.MsoTriState.msoTrue ? 0 : 1;
+                        ParameterChoiceBox.SelectedIndex = currentEffect.EffectParameters.Relative == Microsoft.Office.Core.MsoTriState.msoTrue ? 0 : 1;
                     }
                 }
 
@@ -73,93 +73,93 @@ namespace AnimationEditor
 
                 if (sp.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    ThumbnailL.Enabled = true;
-                    ThumbnailL.Items.Clear();
-                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph, 
+                    TextUnitBox.Enabled = true;
+                    TextUnitBox.Items.Clear();
+                    TextUnitBox.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph, 
                         StringTable.GetString2(208734), null));
-                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter, 
+                    TextUnitBox.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter, 
                         StringTable.GetString2(208744), null));
-                    ThumbnailL.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord, 
+                    TextUnitBox.Items.Add(new ValueItem(MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord, 
                         StringTable.GetString2(208754), null));
 
-                    ThumbnailL.DisplayMember = "DisplayValue";
-                    ThumbnailL.ValueMember = "ObjValue";
+                    TextUnitBox.DisplayMember = "DisplayValue";
+                    TextUnitBox.ValueMember = "ObjValue";
 
                     var tue = currentEffect.EffectInformation.TextUnitEffect;
                     if (tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed ||
                         tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph)
-                        ThumbnailL.SelectedIndex = 0;
+                        TextUnitBox.SelectedIndex = 0;
                     else if (tue == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter)
-                        ThumbnailL.SelectedIndex = 1;
+                        TextUnitBox.SelectedIndex = 1;
                     else
-                        ThumbnailL.SelectedIndex = 2;
+                        TextUnitBox.SelectedIndex = 2;
 
-                    ThumbnailK.Enabled = true;
-                    ThumbnailK.Items.Clear();
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateLevelNone, 
+                    BuildLevelBox.Enabled = true;
+                    BuildLevelBox.Items.Clear();
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateLevelNone, 
                         StringTable.GetString2(208764), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByAllLevels, 
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByAllLevels, 
                         StringTable.GetString2(208780), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFirstLevel, 
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFirstLevel, 
                         StringTable.GetString2(208796), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextBySecondLevel, 
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextBySecondLevel, 
                         StringTable.GetString2(208812), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByThirdLevel, 
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByThirdLevel, 
                         StringTable.GetString2(208828), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFourthLevel, 
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFourthLevel, 
                         StringTable.GetString2(208844), null));
-                    ThumbnailK.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFifthLevel,
+                    BuildLevelBox.Items.Add(new ValueItem(MsoAnimateByLevel.msoAnimateTextByFifthLevel,
                         StringTable.GetString2(208860), null));
 
-                    ThumbnailK.DisplayMember = "DisplayValue";
-                    ThumbnailK.ValueMember = "ObjValue";
+                    BuildLevelBox.DisplayMember = "DisplayValue";
+                    BuildLevelBox.ValueMember = "ObjValue";
 
                     var bble = currentEffect.EffectInformation.BuildByLevelEffect;
-                    foreach(var o in ThumbnailK.Items)
+                    foreach(var o in BuildLevelBox.Items)
                     {
                         var li = (MsoAnimateByLevel)((ValueItem)o).ObjValue;
                         if (li == bble)
                         {
-                            ThumbnailK.SelectedItem = o;
+                            BuildLevelBox.SelectedItem = o;
                             break;
                         }
                     }
                 }
                 else
                 {
-                    ThumbnailK.Enabled = false;
-                    ThumbnailL.Enabled = true;
+                    BuildLevelBox.Enabled = false;
+                    TextUnitBox.Enabled = true;
                 }
 
-                TextBoxE.Visible = false;
+                DimColorPicker.Visible = false;
 
                 var aty = currentEffect.EffectInformation.AfterEffect;
-                ThumbnailH.Items.Clear();
-                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectNone, 
+                AfterEffectBox.Items.Clear();
+                AfterEffectBox.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectNone, 
                     StringTable.GetString2(68512), null));
-                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectDim, 
+                AfterEffectBox.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectDim, 
                     StringTable.GetString2(208876), null));
-                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHide, 
+                AfterEffectBox.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHide, 
                     StringTable.GetString2(208890), null));
-                ThumbnailH.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick, 
+                AfterEffectBox.Items.Add(new ValueItem(MsoAnimAfterEffect.msoAnimAfterEffectHideOnNextClick, 
                     StringTable.GetString2(208904), null));
 
-                ThumbnailH.DisplayMember = "DisplayValue";
-                ThumbnailH.ValueMember = "ObjValue";
+                AfterEffectBox.DisplayMember = "DisplayValue";
+                AfterEffectBox.ValueMember = "ObjValue";
 
-                foreach(var o in ThumbnailH.Items)
+                foreach(var o in AfterEffectBox.Items)
                 {
                     var ty2 = (MsoAnimAfterEffect)((ValueItem)o).ObjValue;
                     if (ty2 == aty)
                     {
-                        ThumbnailH.SelectedItem = o;
+                        AfterEffectBox.SelectedItem = o;
                         break;
                     }
                 }
 
                 if (aty == MsoAnimAfterEffect.msoAnimAfterEffectDim)
                 {
-                    TextBoxE.Visible = true;
+                    DimColorPicker.Visible = true;
                     var cdd = currentEffect.EffectInformation.Dim;
                 }
 

@@ -38,7 +38,7 @@ namespace AnimationEditor
                 {
                     // For the keyframe editor, a failed choice load shows the error and returns
                     // before RebuildEditor, so the editor is not rebuilt.
-                    if (PopulateChoices(ThumbnailC, editorState.Category, editorState.Timing) != SyvoMex.HRESULT.S_OK)
+                    if (PopulateChoices(PointChoiceBox, editorState.Category, editorState.Timing) != SyvoMex.HRESULT.S_OK)
                     {
                         Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(209148), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
                         return;
@@ -52,8 +52,8 @@ namespace AnimationEditor
                 NoteBoxAA.Enabled = true;
                 if (editorState.Category == PointValueKind.ActionKind.Color)
                 {
-                    TextBoxB.Value = InvokeStaticMember(typeof(SyvoMex.ColorFormater), Resources3.StringTable.GetString2(209174), (object)effect.From);
-                    TextBoxC.Value = InvokeStaticMember(typeof(SyvoMex.ColorFormater), Resources3.StringTable.GetString2(209174), (object)effect.To);
+                    FromColorPicker.Value = InvokeStaticMember(typeof(SyvoMex.ColorFormater), Resources3.StringTable.GetString2(209174), (object)effect.From);
+                    ToColorPicker.Value = InvokeStaticMember(typeof(SyvoMex.ColorFormater), Resources3.StringTable.GetString2(209174), (object)effect.To);
                     return;
                 }
                 else if (editorState.Category == PointValueKind.ActionKind.Enumeration || editorState.Category == PointValueKind.ActionKind.Choice)
@@ -63,9 +63,9 @@ namespace AnimationEditor
                     // In the from/to path each list is filled separately. A failure on the from
                     // list shows the error and still tries the to list, so the user can see the
                     // message twice.
-                    if (PopulateChoices(ThumbnailE, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
+                    if (PopulateChoices(FromChoiceBox, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
                     {
-                        foreach (object item in ThumbnailE.Items)
+                        foreach (object item in FromChoiceBox.Items)
                         {
                             fromItem = item as ValueItem;
                             // Items are matched by comparing their value's text with the text
@@ -73,7 +73,7 @@ namespace AnimationEditor
                             // is left as it is.
                             if (fromItem.ObjValue.ToString() == InvokeStaticMember(typeof(string), Resources3.StringTable.GetString2(68754), Resources3.StringTable.GetString2(57112), (object)effect.From))
                             {
-                                ThumbnailE.SelectedItem = item;
+                                FromChoiceBox.SelectedItem = item;
                                 break;
                             }
                         }
@@ -84,14 +84,14 @@ namespace AnimationEditor
                     }
                     ValueItem toItem;
 
-                    if (PopulateChoices(ThumbnailF, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
+                    if (PopulateChoices(ToChoiceBox, editorState.Category, editorState.Timing) == SyvoMex.HRESULT.S_OK)
                     {
-                        foreach (object item in ThumbnailF.Items)
+                        foreach (object item in ToChoiceBox.Items)
                         {
                             toItem = item as ValueItem;
                             if (toItem.ObjValue.ToString() == InvokeStaticMember(typeof(string), Resources3.StringTable.GetString2(68754), Resources3.StringTable.GetString2(57112), (object)effect.To))
                             {
-                                ThumbnailF.SelectedItem = item;
+                                ToChoiceBox.SelectedItem = item;
                                 break;
                             }
                         }

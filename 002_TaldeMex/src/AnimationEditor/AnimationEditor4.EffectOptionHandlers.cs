@@ -38,7 +38,7 @@ namespace AnimationEditor
 			Sequence sequence = GetOwningSequence(currentEffect);
 			// The sequence replaces the effect with a converted one and returns it. The field is
 			// reassigned so that later edits go to the new effect and not the old one.
-			currentEffect = sequence.ConvertToTextUnitEffect(currentEffect, (MsoAnimTextUnitEffect)ThumbnailL.SelectedIndex);
+			currentEffect = sequence.ConvertToTextUnitEffect(currentEffect, (MsoAnimTextUnitEffect)TextUnitBox.SelectedIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -53,7 +53,7 @@ namespace AnimationEditor
 			Sequence sequence = GetOwningSequence(currentEffect);
 			// Same as the text-unit case: the converted effect comes back from the sequence, and
 			// the field must be made to point at it.
-			currentEffect = sequence.ConvertToBuildLevel(currentEffect, (MsoAnimateByLevel)ThumbnailK.SelectedIndex);
+			currentEffect = sequence.ConvertToBuildLevel(currentEffect, (MsoAnimateByLevel)BuildLevelBox.SelectedIndex);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -69,20 +69,20 @@ namespace AnimationEditor
 			// Index 1 of this list means the dim after-effect. Only that choice uses the colour
 			// box, so the box is shown here and its colour is passed as a BGR hex value. Any other
 			// index is cast straight to MsoAnimAfterEffect and gets colour 0.
-			if (ThumbnailH.SelectedIndex == 1)  //更改动画颜色
+			if (AfterEffectBox.SelectedIndex == 1)  //更改动画颜色
 			{
-				TextBoxE.Visible = true;
-				currentEffect = sequence.ConvertToAfterEffect(currentEffect, Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, ColorMatcher.ToBgrHex(TextBoxE.Value), Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
+				DimColorPicker.Visible = true;
+				currentEffect = sequence.ConvertToAfterEffect(currentEffect, Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, ColorMatcher.ToBgrHex(DimColorPicker.Value), Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
 			}
 			else
 			{
-				TextBoxE.Visible = false;
-				currentEffect = sequence.ConvertToAfterEffect(currentEffect, (MsoAnimAfterEffect)ThumbnailH.SelectedIndex, 0, Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
+				DimColorPicker.Visible = false;
+				currentEffect = sequence.ConvertToAfterEffect(currentEffect, (MsoAnimAfterEffect)AfterEffectBox.SelectedIndex, 0, Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
 			}
 		}
 
 		/// <summary>
-		/// The color argument is not read. The dim colour always comes from TextBoxE, so that box
+		/// The color argument is not read. The dim colour always comes from DimColorPicker, so that box
 		/// must hold the wanted value before this is called.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -96,7 +96,7 @@ namespace AnimationEditor
 
 			Sequence sequence = GetOwningSequence(currentEffect);
 
-			currentEffect = sequence.ConvertToAfterEffect(currentEffect, Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, ColorMatcher.ToBgrHex(TextBoxE.Value), Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
+			currentEffect = sequence.ConvertToAfterEffect(currentEffect, Microsoft.Office.Interop.PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, ColorMatcher.ToBgrHex(DimColorPicker.Value), Microsoft.Office.Interop.PowerPoint.PpColorSchemeIndex.ppNotSchemeColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -163,13 +163,13 @@ namespace AnimationEditor
 			{
 				item = tb.SelectedItem as ValueItem;
 
-				if (tb == ThumbnailB)
+				if (tb == TriggerTypeBox)
 				{
 					// The selected item's ObjValue must hold an MsoAnimTriggerType. If nothing is
 					// selected, item is null and this line throws.
 					timing.TriggerType = (MsoAnimTriggerType)item.ObjValue;
 				}
-				else if (tb == ThumbnailA)
+				else if (tb == TriggerShapeBox)
 				{
 					// The trigger shape is only set while the trigger type is "on shape click".
 					// This test reads the same timing that was found above. If the item does not
@@ -709,7 +709,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private Shape GetSelectedShape()
 		{
-			ValueItem item = ActionButton.SelectedItem as ValueItem;
+			ValueItem item = ShapeCombo.SelectedItem as ValueItem;
 			if (item != null)
 			{
 				AnimationTarget target = item.ObjValue as AnimationTarget;

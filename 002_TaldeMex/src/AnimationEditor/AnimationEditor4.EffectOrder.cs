@@ -382,7 +382,7 @@ namespace AnimationEditor
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
             // Grouping needs at least two selected effects; when the chosen target has a shape
             // they are merged directly, otherwise every selected effect must belong to one shape.
-            AnimationModels.ValueItem selectedItem = this.ActionButton.SelectedItem as AnimationModels.ValueItem;
+            AnimationModels.ValueItem selectedItem = this.ShapeCombo.SelectedItem as AnimationModels.ValueItem;
             if (selectedItem != null)
             {
                 AnimationEditor4.AnimationTarget objValue = selectedItem.ObjValue as AnimationEditor4.AnimationTarget;

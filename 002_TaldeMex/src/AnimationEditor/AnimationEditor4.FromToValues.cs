@@ -41,8 +41,8 @@ namespace AnimationEditor
                         = keyPointItem.ObjValue as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
                     // The picker is moved only when its selected tag is a different point. This
                     // avoids reselecting the one already shown.
-                    if (key != null && key != this.ColorPickerA.GetSelectedTag())
-                        this.ColorPickerA.SelectPoint(this.pointList.SelectedIndex, true);
+                    if (key != null && key != this.PointSlider.GetSelectedTag())
+                        this.PointSlider.SelectPoint(this.pointList.SelectedIndex, true);
                 }
             }
         }
@@ -59,7 +59,7 @@ namespace AnimationEditor
             if (effect == null)
                 return;
 
-            object item = this.ThumbnailE.SelectedItem;
+            object item = this.FromChoiceBox.SelectedItem;
             ValueItem attributeItem
                 = item as ValueItem;
             if (attributeItem != null)
@@ -113,7 +113,7 @@ namespace AnimationEditor
                 return;
 
 
-            object item = this.ThumbnailF.SelectedItem;
+            object item = this.ToChoiceBox.SelectedItem;
             ValueItem attributeItem
                 = item as ValueItem;
            
@@ -219,9 +219,9 @@ namespace AnimationEditor
 
 
 
-            // The From value is taken from TextBoxB, not from the colour passed in, and is written
+            // The From value is taken from FromColorPicker, not from the colour passed in, and is written
             // as a BGR hex value.
-            effect.From = ColorMatcher.ToBgrHex(this.TextBoxB.Value); 
+            effect.From = ColorMatcher.ToBgrHex(this.FromColorPicker.Value); 
         }
 
         private void OnToColorChanged(Color obj)
@@ -236,8 +236,8 @@ namespace AnimationEditor
             if (effect == null)
                 return;
 
-            // The To value is taken from TextBoxC and written as a BGR hex value.
-            effect.To = ColorMatcher.ToBgrHex(this.TextBoxC.Value);
+            // The To value is taken from ToColorPicker and written as a BGR hex value.
+            effect.To = ColorMatcher.ToBgrHex(this.ToColorPicker.Value);
         }
 
         void OnPointTimeChanged(int index, float timevalue)
@@ -251,7 +251,7 @@ namespace AnimationEditor
                 = timevalue.ToString();
 
             Object ap 
-                = this.ColorPickerA.GetPointTagAt(index) ;
+                = this.PointSlider.GetPointTagAt(index) ;
 
             AnimationPoint point
                 = ap as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
@@ -288,21 +288,21 @@ namespace AnimationEditor
 
             // The picker handles are sorted by horizontal position before they are compared by
             // index with the time order.
-            this.ColorPickerA.SortPointsByHandleX();
+            this.PointSlider.SortPointsByHandleX();
 
             int itemCount = dicAnimation.Count;
 
             // The loop stops at the shorter of the effect's point count and the picker's point
             // count. Any first position where the picker tag or the list item differs from the
             // time order triggers a rebuild.
-            for (int i = 0; i < itemCount && i < this.ColorPickerA.GetPointCount(); i++)
+            for (int i = 0; i < itemCount && i < this.PointSlider.GetPointCount(); i++)
             {
                 ValueItem it =
                     (ValueItem)this.pointList.Items[i];
 
                 var keypair = orderAnimationDic.ElementAt(i);
 
-                if (keypair.Key != ColorPickerA.GetPointTagAt(i)
+                if (keypair.Key != PointSlider.GetPointTagAt(i)
                     || it.ObjValue != orderAnimationDic.ElementAt(i).Key)
                 {
                     bItemAttributeValueChanged = true;
@@ -351,7 +351,7 @@ namespace AnimationEditor
                 startIndex = 0;
                 foreach (Microsoft.Office.Interop.PowerPoint.AnimationPoint ap in this.currentBehavior.PropertyEffect.Points)
                 {
-                    this.ColorPickerA.SetPointTagAt(ap, startIndex++);
+                    this.PointSlider.SetPointTagAt(ap, startIndex++);
                 }
 
                 RefreshPointList();
@@ -361,7 +361,7 @@ namespace AnimationEditor
 
             // The picker is sorted again so that its handle order matches the rebuilt or unchanged
             // points.
-            this.ColorPickerA.SortPointsByHandleX();
+            this.PointSlider.SortPointsByHandleX();
 
 
 
@@ -381,27 +381,27 @@ namespace AnimationEditor
             if (this.SlideInfos.Count <= 0)
                 this.BuildRules();
 
-            if (this.ThumbnailO.Items.Count <= 0)
-                this.FillEffectOptions(ThumbnailO);
+            if (this.SetCategoryBox.Items.Count <= 0)
+                this.FillEffectOptions(SetCategoryBox);
 
             try
             {
                 PointValueKind attributeObj = this.FindEntryBySet(currentBehavior.SetEffect);
                 if (attributeObj != null)
                 {
-                    foreach (object item in ThumbnailO.Items)
+                    foreach (object item in SetCategoryBox.Items)
                     {
                         // The option whose ChoiceValue equals the attribute's Trigger is selected.
                         // If none matches, the selection is left as it was.
                         if (attributeObj.Trigger
                             == (PointValueKind.ChoiceValue)((ValueItem)item).ObjValue)
                         {
-                            ThumbnailO.SelectedItem = item;
+                            SetCategoryBox.SelectedItem = item;
                             break;
                         }
                     }
 
-                    this.PopulateEffectItems(this.ThumbnailN,
+                    this.PopulateEffectItems(this.SetPropertyBox,
                         attributeObj.Trigger,
                         attributeObj.PropertyId);
 
@@ -414,12 +414,12 @@ namespace AnimationEditor
 
                     // With no matching attribute, the value box holds the single "(None)" entry,
                     // and the option box selects its first item.
-                    this.ThumbnailN.Items.Clear();
-                    this.ThumbnailN.DisplayMember = "Cptn";
-                    this.ThumbnailN.ValueMember = "ObjValue";
-                    this.ThumbnailN.Items.Add(itemNone);
-                    this.ThumbnailN.SelectedIndex = 0;
-                    this.ThumbnailO.SelectedIndex = 0;
+                    this.SetPropertyBox.Items.Clear();
+                    this.SetPropertyBox.DisplayMember = "Cptn";
+                    this.SetPropertyBox.ValueMember = "ObjValue";
+                    this.SetPropertyBox.Items.Add(itemNone);
+                    this.SetPropertyBox.SelectedIndex = 0;
+                    this.SetCategoryBox.SelectedIndex = 0;
                 }
 
                 this.RefreshEffectControls2();
@@ -495,35 +495,35 @@ namespace AnimationEditor
             // stay disabled and nothing else changes.
             if (attrib == null)
             {
-                this.TextBoxF.Enabled = false;
+                this.SetColorPicker.Enabled = false;
                 this.SetValueBox.Enabled = false;
-                this.ThumbnailM.Enabled = false;
+                this.SetChoiceBox.Enabled = false;
                 return;
             }
 
             if ((int)valueType == 0)
             {
-                this.TextBoxF.Enabled = false;
+                this.SetColorPicker.Enabled = false;
                 this.SetValueBox.Enabled = false;
-                this.ThumbnailM.Enabled = false;
+                this.SetChoiceBox.Enabled = false;
                 return;
             }
             else
             {
-                this.TextBoxF.Enabled = true;
+                this.SetColorPicker.Enabled = true;
                 this.SetValueBox.Enabled = true;
-                this.ThumbnailM.Enabled = true;
+                this.SetChoiceBox.Enabled = true;
             }
 
             //hide all
-            this.TextBoxF.Visible = false;
+            this.SetColorPicker.Visible = false;
             this.SetValueBox.Visible = false;
-            this.ThumbnailM.Visible = false;
+            this.SetChoiceBox.Visible = false;
             this.FormulaPhraseButton.Visible = false;
 
             if (aType == PointValueKind.ActionKind.Color)
             {
-                this.TextBoxF.Visible = true;
+                this.SetColorPicker.Visible = true;
 
                 // Defaults are written to the effect only on a user-driven change, never while
                 // loading.
@@ -531,27 +531,27 @@ namespace AnimationEditor
                 {
                     // Colour attributes start from the BGR value 255 in both the control and the
                     // effect.
-                    this.TextBoxF.Value = ColorMatcher.FromBgrHex(255);
+                    this.SetColorPicker.Value = ColorMatcher.FromBgrHex(255);
                     effect.To = 255;
                 }
             }
             else if (aType == PointValueKind.ActionKind.List
                 || aType == PointValueKind.ActionKind.Boolean)
             {
-                this.ThumbnailM.Visible = true;
+                this.SetChoiceBox.Visible = true;
 
                 if (!this.isUpdating)
                 {
                     // List and Boolean kinds select the first choice and apply it through
                     // OnChoiceChanged. If the choices cannot be filled, the user is warned and
                     // nothing is applied.
-                    if (this.PopulateChoices(this.ThumbnailM,
+                    if (this.PopulateChoices(this.SetChoiceBox,
                         attrib.Kind,
                         attrib.Pacing)
                         == HRESULT.S_OK)
                     {
-                        this.ThumbnailM.SelectedIndex = 0;
-                        this.OnChoiceChanged(this.ThumbnailM, new EventArgs());
+                        this.SetChoiceBox.SelectedIndex = 0;
+                        this.OnChoiceChanged(this.SetChoiceBox, new EventArgs());
                     }
                     else
                     {

@@ -271,7 +271,7 @@ namespace AnimationEditor
         private void ShowAnimationPopup(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212224));
-            HintPopup popup = new HintPopup(ColorPickerA);
+            HintPopup popup = new HintPopup(PointSlider);
             Point point = HintPopupButton.Location;
             point = this.PointToScreen(point);
             // The popup is placed 5 pixels to the right of the anchor control and centred on it

@@ -26,7 +26,7 @@ namespace AnimationEditor
 		/// </summary>
 		private void PopulateSubtypes(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType effectType)
 		{
-			ThumbnailP.Items.Clear();
+			FilterSubtypeBox.Items.Clear();
 			// These types return before DisplayMember and ValueMember are set, so the list keeps
 			// its earlier bindings but has no items.
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeImage || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypePixelate || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeWedge || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeStretch)
@@ -35,56 +35,56 @@ namespace AnimationEditor
 			}
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeNone)
 			{
-				ThumbnailP.DisplayMember = StringTable.GetString2(141900);
-				ThumbnailP.ValueMember = StringTable.GetString2(141918);
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeNone, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209878), true), null));
+				FilterSubtypeBox.DisplayMember = StringTable.GetString2(141900);
+				FilterSubtypeBox.ValueMember = StringTable.GetString2(141918);
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeNone, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209878), true), null));
 				return;
 			}
-			ThumbnailP.DisplayMember = StringTable.GetString2(141900);
-			ThumbnailP.ValueMember = StringTable.GetString2(141918);
+			FilterSubtypeBox.DisplayMember = StringTable.GetString2(141900);
+			FilterSubtypeBox.ValueMember = StringTable.GetString2(141918);
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBarn)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210096), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210176), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210096), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210176), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBlinds || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeRandomBar)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBox || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeCircle || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDiamond || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypePlus)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeIn, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOut, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeIn, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOut, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeCheckerboard)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeAcross, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeAcross, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeSlide)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210258), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210330), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromTop, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210404), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromBottom, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210474), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210258), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210330), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromTop, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210404), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromBottom, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210474), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeStrips)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210550), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210622), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210690), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210764), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210550), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210622), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210690), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210764), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeWheel)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes1, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210834), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes2, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210904), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes3, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210974), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes4, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211044), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes8, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211114), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes1, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210834), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes2, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210904), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes3, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210974), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes4, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211044), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes8, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211114), true), null));
 			}
 			else
 			{
@@ -92,10 +92,10 @@ namespace AnimationEditor
 				{
 					return;
 				}
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211184), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211248), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211314), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUp, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211378), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211184), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211248), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211314), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUp, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211378), true), null));
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace AnimationEditor
 				if (NotesBoxB.Text != "")
 				{
 					NotesBoxB.Enabled = true;
-					ThumbnailV.SelectedIndex = 1;
+					PathModeBox.SelectedIndex = 1;
 				}
 				else
 				{
@@ -160,7 +160,7 @@ namespace AnimationEditor
 					MotionFromXBox.Enabled = true;
 					MotionToXBox.Enabled = true;
 					MotionToYBox.Enabled = true;
-					ThumbnailV.SelectedIndex = 0;
+					PathModeBox.SelectedIndex = 0;
 				}
 				MotionPathEditor pathEditor = new MotionPathEditor(currentEffect, currentBehavior);
 				if (pathEditor != null)
@@ -186,7 +186,7 @@ namespace AnimationEditor
 			MotionToXBox.Enabled = false;
 			MotionToYBox.Enabled = false;
 			NotesBoxB.Enabled = false;
-			if (ThumbnailV.SelectedIndex == 1)
+			if (PathModeBox.SelectedIndex == 1)
 			{
 				NotesBoxB.Enabled = true;
 			}

@@ -231,7 +231,7 @@ namespace AnimationEditor
             // through SetButtonTooltip instead of HelpToolTip.
             SetButtonTooltip(ButtonKind.Help, Resources3.StringTable.GetString2(207702));
 
-            HelpToolTip.SetToolTip(ActionButton, Resources3.StringTable.GetString2(207718));
+            HelpToolTip.SetToolTip(ShapeCombo, Resources3.StringTable.GetString2(207718));
             HelpToolTip.SetToolTip(EffectDecelerateBox, Resources3.StringTable.GetString2(207730));
             HelpToolTip.SetToolTip(EffectAccelerateBox, Resources3.StringTable.GetString2(207758));
             HelpToolTip.SetToolTip(EffectSpeedBox, Resources3.StringTable.GetString2(207786));
@@ -241,9 +241,9 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(EffectCheckBoxI, Resources3.StringTable.GetString2(207906));
             HelpToolTip.SetToolTip(EffectCheckBoxJ, Resources3.StringTable.GetString2(207940));
             HelpToolTip.SetToolTip(EffectCheckBoxK, Resources3.StringTable.GetString2(207958));
-            HelpToolTip.SetToolTip(ThumbnailG, Resources3.StringTable.GetString2(207970));
-            HelpToolTip.SetToolTip(ThumbnailA, Resources3.StringTable.GetString2(207990));
-            HelpToolTip.SetToolTip(ThumbnailB, Resources3.StringTable.GetString2(208002));
+            HelpToolTip.SetToolTip(RestartBox, Resources3.StringTable.GetString2(207970));
+            HelpToolTip.SetToolTip(TriggerShapeBox, Resources3.StringTable.GetString2(207990));
+            HelpToolTip.SetToolTip(TriggerTypeBox, Resources3.StringTable.GetString2(208002));
             HelpToolTip.SetToolTip(BookmarkBox, Resources3.StringTable.GetString2(208014));
             HelpToolTip.SetToolTip(EffectRepeatDurationBox, Resources3.StringTable.GetString2(208026));
             HelpToolTip.SetToolTip(EffectRepeatCountBox, Resources3.StringTable.GetString2(208038));
@@ -269,18 +269,18 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(BehaviorDelayBox, Resources3.StringTable.GetString2(208084));
             HelpToolTip.SetToolTip(EffectCheckBoxB, Resources3.StringTable.GetString2(208138));
             HelpToolTip.SetToolTip(EffectCheckBoxC, Resources3.StringTable.GetString2(208154));
-            HelpToolTip.SetToolTip(ThumbnailI, Resources3.StringTable.GetString2(208170));
-            HelpToolTip.SetToolTip(ThumbnailJ, Resources3.StringTable.GetString2(208182));
+            HelpToolTip.SetToolTip(PropertyCategoryBox, Resources3.StringTable.GetString2(208170));
+            HelpToolTip.SetToolTip(PropertyBox, Resources3.StringTable.GetString2(208182));
             HelpToolTip.SetToolTip(EffectCheckBoxG, Resources3.StringTable.GetString2(208194));
 
             HelpToolTip.SetToolTip(pointList, Resources3.StringTable.GetString2(208264));
-            HelpToolTip.SetToolTip(ThumbnailZ, Resources3.StringTable.GetString2(208276));
+            HelpToolTip.SetToolTip(PointOperationBox, Resources3.StringTable.GetString2(208276));
             HelpToolTip.SetToolTip(PointTimeBox, Resources3.StringTable.GetString2(208296));
 
             HelpToolTip.SetToolTip(PointFormulaBox, Resources3.StringTable.GetString2(208334));
             HelpToolTip.SetToolTip(DelayPhraseButton, Resources3.StringTable.GetString2(208348));
             HelpToolTip.SetToolTip(PointValueBox, Resources3.StringTable.GetString2(208366));
-            HelpToolTip.SetToolTip(ThumbnailC, Resources3.StringTable.GetString2(208378));
+            HelpToolTip.SetToolTip(PointChoiceBox, Resources3.StringTable.GetString2(208378));
             HelpToolTip.SetToolTip(DeletePointButton, Resources3.StringTable.GetString2(208388));
             HelpToolTip.SetToolTip(AddPointButton, Resources3.StringTable.GetString2(208400));
             HelpToolTip.SetToolTip(ConfirmInputButton, Resources3.StringTable.GetString2(208418));
@@ -291,9 +291,9 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(ToPhraseButton, Resources3.StringTable.GetString2(208348));
             HelpToolTip.SetToolTip(StartPhraseButton, Resources3.StringTable.GetString2(208348));
             HelpToolTip.SetToolTip(FromPhraseButton, Resources3.StringTable.GetString2(208348));
-            HelpToolTip.SetToolTip(ThumbnailO, Resources3.StringTable.GetString2(208170));
-            HelpToolTip.SetToolTip(ThumbnailN, Resources3.StringTable.GetString2(208182));
-            HelpToolTip.SetToolTip(ThumbnailM, Resources3.StringTable.GetString2(208378));
+            HelpToolTip.SetToolTip(SetCategoryBox, Resources3.StringTable.GetString2(208170));
+            HelpToolTip.SetToolTip(SetPropertyBox, Resources3.StringTable.GetString2(208182));
+            HelpToolTip.SetToolTip(SetChoiceBox, Resources3.StringTable.GetString2(208378));
 
             HelpToolTip.SetToolTip(SetValueBox, Resources3.StringTable.GetString2(208470));
             HelpToolTip.SetToolTip(ScaleFromYBox, Resources3.StringTable.GetString2(208476));

@@ -20,11 +20,11 @@ namespace AnimationEditor
             // Holds syncLock so the editor fields are filled from one point at a time.
             lock (syncLock)
             {
-                // With no points in ColorPickerA, editorState.Point is left as it was and no field
+                // With no points in PointSlider, editorState.Point is left as it was and no field
                 // is touched.
-                if (ColorPickerA.GetPoints().Count > 0)
+                if (PointSlider.GetPoints().Count > 0)
                 {
-                    AnimationPoint a = ColorPickerA.GetSelectedTag() as AnimationPoint;
+                    AnimationPoint a = PointSlider.GetSelectedTag() as AnimationPoint;
                     editorState.Point = a;
                     if (a != null)
                     {
@@ -32,7 +32,7 @@ namespace AnimationEditor
                         {
                             case PointValueKind.ActionKind.Choice:
                             case PointValueKind.ActionKind.Switch:
-                                foreach (object b in ThumbnailC.Items)
+                                foreach (object b in PointChoiceBox.Items)
                                 {
                                     AnimationModels.ValueItem c = b as AnimationModels.ValueItem;
                                     // Items are matched by comparing their formatted value with
@@ -40,7 +40,7 @@ namespace AnimationEditor
                                     // value is compared as an empty string.
                                     if (c != null && c.ObjValue.ToString() == string.Format(Resources3.StringTable.GetString2(57112), a.Value != null ? a.Value : ""))
                                     {
-                                        ThumbnailC.SelectedItem = b;
+                                        PointChoiceBox.SelectedItem = b;
                                         break;
                                     }
                                 }
@@ -52,7 +52,7 @@ namespace AnimationEditor
                                     // rejects; the catch then leaves the colour input showing its
                                     // previous colour.
                                     int i = Convert.ToInt32(a.Value == null ? "" : a.Value);
-                                    TextBoxA.Value = Conversion.ColorMatcher.FromBgrHex(i);
+                                    PointColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(i);
                                 }
                                 catch (Exception)
                                 {
@@ -83,8 +83,8 @@ namespace AnimationEditor
                             if (a.Formula != string.Empty)
                             {
                                 // A point with a non-empty formula locks the selected marker in
-                                // ColorPickerA; an empty formula leaves the lock unchanged.
-                                ColorPickerA.SetSelectedLocked(true);
+                                // PointSlider; an empty formula leaves the lock unchanged.
+                                PointSlider.SetSelectedLocked(true);
                             }
                         }
                         else
@@ -126,12 +126,12 @@ namespace AnimationEditor
         {
             // Every optional input is hidden first and each branch then shows only its own, so
             // switching kinds never leaves controls from the previous kind visible.
-            TextBoxB.Visible = false;
-            TextBoxC.Visible = false;
-            TextBoxA.Visible = false;
-            ThumbnailE.Visible = false;
-            ThumbnailF.Visible = false;
-            ThumbnailC.Visible = false;
+            FromColorPicker.Visible = false;
+            ToColorPicker.Visible = false;
+            PointColorPicker.Visible = false;
+            FromChoiceBox.Visible = false;
+            ToChoiceBox.Visible = false;
+            PointChoiceBox.Visible = false;
             fromTextBox.Visible = false;
             toTextBox.Visible = false;
             PointValueBox.Visible = false;
@@ -144,16 +144,16 @@ namespace AnimationEditor
             FromPhraseButton.Visible = false;
             if (a == PointValueKind.ActionKind.Color)
             {
-                TextBoxB.Visible = true;
-                TextBoxC.Visible = true;
-                TextBoxA.Visible = true;
+                FromColorPicker.Visible = true;
+                ToColorPicker.Visible = true;
+                PointColorPicker.Visible = true;
                 // The three colour inputs copy the link state from EffectCheckBoxG each time the
                 // colour mode is entered.
-                TextBoxB.Linked = EffectCheckBoxG.Checked;
-                TextBoxC.Linked = EffectCheckBoxG.Checked;
-                TextBoxA.Linked = EffectCheckBoxG.Checked;
+                FromColorPicker.Linked = EffectCheckBoxG.Checked;
+                ToColorPicker.Linked = EffectCheckBoxG.Checked;
+                PointColorPicker.Linked = EffectCheckBoxG.Checked;
                 EffectCheckBoxG.Visible = true;
-                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.Color;
+                PointSlider.DataType = SharedModels.SliderControl.SliderDataType.Color;
             }
             else if (a == PointValueKind.ActionKind.Switch || a == PointValueKind.ActionKind.Choice)
             {
@@ -161,9 +161,9 @@ namespace AnimationEditor
                 // and ReplaceBehaviorButton are disabled for them.
                 ReplaceWithVisibilityButton.Enabled = false;
                 ReplaceBehaviorButton.Enabled = false;
-                ThumbnailE.Visible = true;
-                ThumbnailF.Visible = true;
-                ThumbnailC.Visible = true;
+                FromChoiceBox.Visible = true;
+                ToChoiceBox.Visible = true;
+                PointChoiceBox.Visible = true;
             }
             else
             {
@@ -174,25 +174,25 @@ namespace AnimationEditor
                 StartPhraseButton.Visible = true;
                 ToPhraseButton.Visible = true;
                 FromPhraseButton.Visible = true;
-                ColorPickerA.DataType = SharedModels.SliderControl.SliderDataType.UI;
+                PointSlider.DataType = SharedModels.SliderControl.SliderDataType.UI;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnEffectSelectionChanged(object a, EventArgs b)
         {
-            AnimationModels.ValueItem c = ThumbnailI.SelectedItem as AnimationModels.ValueItem;
+            AnimationModels.ValueItem c = PropertyCategoryBox.SelectedItem as AnimationModels.ValueItem;
             // isUpdating suppresses the reload while the list is being filled in code.
             if (c != null && !isUpdating)
             {
                 AnimationEditor4.PointValueKind.ChoiceValue d = (AnimationEditor4.PointValueKind.ChoiceValue)c.ObjValue;
-                PopulateEffectItems(ThumbnailJ, d, 0);
+                PopulateEffectItems(PropertyBox, d, 0);
                 // TotalSlides is reset to -1 before the selection is set, ahead of any handler on
-                // ThumbnailJ.
+                // PropertyBox.
                 TotalSlides = -1;
                 // This selects the second item, which assumes PopulateEffectItems added at least
                 // two entries.
-                ThumbnailJ.SelectedIndex = 1;
+                PropertyBox.SelectedIndex = 1;
             }
         }
 

@@ -30,22 +30,22 @@ namespace AnimationEditor
                 {
                     // The tag is read before InsertDataPoint, because inserting may change the
                     // selection. A failure here just leaves no source point to copy from.
-                    animationPoint = ColorPickerA.GetSelectedTag() as AnimationPoint;
+                    animationPoint = PointSlider.GetSelectedTag() as AnimationPoint;
                 }
                 catch
                 {
                 }
             }
-            ColorPickerA.InsertDataPoint(a);
+            PointSlider.InsertDataPoint(a);
             if (!c)
             {
-                ColorPickerA.SetSelectedValue(a.Time);
+                PointSlider.SetSelectedValue(a.Time);
             }
             else
             {
-                float num = ColorPickerA.GetSelectedValue();
+                float num = PointSlider.GetSelectedValue();
 
-                ColorPickerA.GetSelectedTag();
+                PointSlider.GetSelectedTag();
 
                 // This keeps an inserted point inside the timeline at [0, 0.9]: 1.0 or more
                 // becomes 0.9 and a negative value becomes 0. The 0.9 cap leaves room after it
@@ -53,7 +53,7 @@ namespace AnimationEditor
                 num = (num >= 1f) ? 0.9f : ((num < 0f) ? 0f : num);
 
                 a.Time = num;
-                ColorPickerA.SetSelectedValue(a.Time);
+                PointSlider.SetSelectedValue(a.Time);
             }
             // The point is assigned before the switch, so the category-specific display below
             // works on this point.
@@ -78,9 +78,9 @@ namespace AnimationEditor
                             a.Value = 0;
                         }
                     }
-                    int count = ThumbnailC.Items.Count;
+                    int count = PointChoiceBox.Items.Count;
                     int num2 = 0;
-                    foreach (object obj in ThumbnailC.Items)
+                    foreach (object obj in PointChoiceBox.Items)
                     {
                         ValueItem valueItem = obj as ValueItem;
                         if (valueItem != null && valueItem.ObjValue.ToString() == InvokeStringMethod(
@@ -96,8 +96,8 @@ namespace AnimationEditor
                     // 5 into the band of the matching item. With 4 items, matching index 2 gives
                     // 25 * 2 + 5 = 55. If nothing matches, num2 ends equal to count and the marker
                     // lands past the last band.
-                    ColorPickerA.SetSelectedDisplayValue(100 / count * num2 + 5);
-                    ColorPickerA.SetSelectedLocked(true);
+                    PointSlider.SetSelectedDisplayValue(100 / count * num2 + 5);
+                    PointSlider.SetSelectedLocked(true);
                     break;
                 case PointValueKind.ActionKind.Color:
                     if (c)
@@ -120,7 +120,7 @@ namespace AnimationEditor
                     {
                         int x = InvokeConvert(Resources3.StringTable.GetString2(209278), a.Value);
 
-                        ColorPickerA.SetSelectedDisplayValue(x);
+                        PointSlider.SetSelectedDisplayValue(x);
                     }
                     catch
                     {
@@ -156,8 +156,8 @@ namespace AnimationEditor
                             Resources3.StringTable.GetString2(209278),
                             InvokeConvert(Resources3.StringTable.GetString2(209278), a.Value) / 9.99);
 
-                        ColorPickerA.SetSelectedDisplayValue(x2);
-                        ColorPickerA.SetSelectedLocked(true);
+                        PointSlider.SetSelectedDisplayValue(x2);
+                        PointSlider.SetSelectedLocked(true);
                     }
                     catch (SystemException)
                     {
@@ -222,12 +222,12 @@ namespace AnimationEditor
             {
                 return;
             }
-            AnimationPoint animationPoint = ColorPickerA.GetSelectedTag() as AnimationPoint;
+            AnimationPoint animationPoint = PointSlider.GetSelectedTag() as AnimationPoint;
             if (animationPoint != null)
             {
                 // If the slider refuses the removal, the keyframe is kept and nothing is
                 // refreshed.
-                if (!ColorPickerA.RemoveSelectedPoint(false))
+                if (!PointSlider.RemoveSelectedPoint(false))
                 {
                     return;
                 }
@@ -237,7 +237,7 @@ namespace AnimationEditor
                 int num = 0;
                 foreach (AnimationPoint ap in this.currentBehavior.PropertyEffect.Points)
                 {
-                    ColorPickerA.SetPointTagAt(ap, num++);
+                    PointSlider.SetPointTagAt(ap, num++);
                 }
             }
             else
@@ -289,13 +289,13 @@ namespace AnimationEditor
             {
                 return;
             }
-            AnimationPoint animationPoint = ColorPickerA.GetPointTagAt(a) as AnimationPoint;
+            AnimationPoint animationPoint = PointSlider.GetPointTagAt(a) as AnimationPoint;
             if (this.editorState.Category == PointValueKind.ActionKind.Color)
             {
                 // For colours the slider value is the BGR integer itself. It updates the swatch
                 // and, when a point is found, the stored value.
                 int num = Convert.ToInt32(b);
-                this.TextBoxA.Value = Conversion.ColorMatcher.FromBgrHex(num);
+                this.PointColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(num);
                 if (animationPoint != null)
                 {
                     animationPoint.Value = num;
@@ -309,15 +309,15 @@ namespace AnimationEditor
                     float num2 = Convert.ToSingle(b);
                     // This turns the raw slider value into a percentage of the data range before
                     // the band lookup.
-                    int num3 = Convert.ToInt32(num2 / Convert.ToSingle(ColorPickerA.DataRange.Max) * 100f);
-                    int num4 = 100 / ThumbnailC.Items.Count;
+                    int num3 = Convert.ToInt32(num2 / Convert.ToSingle(PointSlider.DataRange.Max) * 100f);
+                    int num4 = 100 / PointChoiceBox.Items.Count;
                     int selectedIndex = 0;
                     // This maps the slider percentage back to an item index by band width. With 4
                     // items the band is 25: a percentage of 60 first exceeds 75 at i = 3, giving
                     // index 2. A percentage of exactly 50 equals the boundary at i = 2, which also
                     // gives index 2. A percentage at or beyond the last boundary leaves the index
                     // at 0 unless an exact match is hit.
-                    for (int i = 1; i <= ThumbnailC.Items.Count; i++)
+                    for (int i = 1; i <= PointChoiceBox.Items.Count; i++)
                     {
                         if (i * num4 > num3)
                         {
@@ -326,14 +326,14 @@ namespace AnimationEditor
                         }
                         if (i * num4 == num3)
                         {
-                            selectedIndex = Math.Min(i, ThumbnailC.Items.Count - 1);
+                            selectedIndex = Math.Min(i, PointChoiceBox.Items.Count - 1);
                             break;
                         }
                     }
-                    ThumbnailC.SelectedIndex = selectedIndex;
+                    PointChoiceBox.SelectedIndex = selectedIndex;
                     return;
                 }
-                this.PointValueBox.Text = (Convert.ToDouble(ColorPickerA.GetSelectedDisplayValue()) * 9.99).ToString();
+                this.PointValueBox.Text = (Convert.ToDouble(PointSlider.GetSelectedDisplayValue()) * 9.99).ToString();
             }
         }
     }

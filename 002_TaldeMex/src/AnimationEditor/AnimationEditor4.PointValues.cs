@@ -75,22 +75,22 @@ namespace AnimationEditor
 					int value2 = 0;
 					propertyEffect.From = value;
 					propertyEffect.To = value2;
-					this.TextBoxB.Value = global::Conversion.ColorMatcher.FromBgrHex(value);
-					this.TextBoxC.Value = global::Conversion.ColorMatcher.FromBgrHex(value2);
+					this.FromColorPicker.Value = global::Conversion.ColorMatcher.FromBgrHex(value);
+					this.ToColorPicker.Value = global::Conversion.ColorMatcher.FromBgrHex(value2);
 					return;
 				}
 				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.ThumbnailE, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.FromChoiceBox, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Boolean starts at the second entry. Choice lists start at the first.
 						if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 						{
-							this.ThumbnailE.SelectedIndex = 1;
+							this.FromChoiceBox.SelectedIndex = 1;
 						}
 						else
 						{
-							this.ThumbnailE.SelectedIndex = 0;
+							this.FromChoiceBox.SelectedIndex = 0;
 						}
 					}
 					else
@@ -99,9 +99,9 @@ namespace AnimationEditor
 						// is still tried.
 						global::Dialogs3.MessageDisplay.Show2(global::Resources3.StringTable.GetString2(209148), this, global::Resources3.StringTable.GetString2(55902), global::Dialogs3.MessageDisplay.MessageButtons.OK, true, true, global::Resources3.StringTable.GetString2(55914), global::Resources3.StringTable.GetString2(55922), -1, false, global::Resources3.StringTable.GetString2(55914), false, global::Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
 					}
-					if (this.PopulateChoices(this.ThumbnailF, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.ToChoiceBox, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
-						this.ThumbnailF.SelectedIndex = 0;
+						this.ToChoiceBox.SelectedIndex = 0;
 						return;
 					}
 					else
@@ -262,18 +262,18 @@ namespace AnimationEditor
 				this.editorState.Point = animationPoint;
 				if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
 				{
-					this.TextBoxA.Value = global::Conversion.ColorMatcher.FromBgrHex(255);
+					this.PointColorPicker.Value = global::Conversion.ColorMatcher.FromBgrHex(255);
 					animationPoint.Value = 255;
 					animationPoint2.Value = 0;
 				}
 				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
-					if (this.PopulateChoices(this.ThumbnailC, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
+					if (this.PopulateChoices(this.PointChoiceBox, this.editorState.Category, this.editorState.Timing) == SyvoMex.HRESULT.S_OK)
 					{
 						// Both reads assume PopulateChoices left at least two items. The first
 						// item becomes the start value and the second the end value.
-						global::AnimationModels.ValueItem item = this.ThumbnailC.Items[0] as global::AnimationModels.ValueItem;
-						global::AnimationModels.ValueItem item2 = this.ThumbnailC.Items[1] as global::AnimationModels.ValueItem;
+						global::AnimationModels.ValueItem item = this.PointChoiceBox.Items[0] as global::AnimationModels.ValueItem;
+						global::AnimationModels.ValueItem item2 = this.PointChoiceBox.Items[1] as global::AnimationModels.ValueItem;
 						// Number, Enumeration and any Boolean store integer point values. Text
 						// stores strings. Any other timing leaves both points without a value.
 						if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Number || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean || this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Enumeration)
@@ -328,7 +328,7 @@ namespace AnimationEditor
 			// are refreshed.
 			this.IsBusy = true;
 			this.LoadPoints(this.currentBehavior.PropertyEffect);
-			this.ColorPickerA.ClearPoints(true);
+			this.PointSlider.ClearPoints(true);
 			// If a point cannot be applied or the first point cannot be selected, the points panel
 			// is disabled and the rest of the rebuild still runs.
 			try
@@ -337,7 +337,7 @@ namespace AnimationEditor
 				{
 					this.ApplyPointValue(point, this.editorState.Category, false);
 				}
-				this.ColorPickerA.SelectPoint(0, true);
+				this.PointSlider.SelectPoint(0, true);
 			}
 			catch
 			{
@@ -347,17 +347,17 @@ namespace AnimationEditor
 			{
 				// The action list is filled only once. Later rebuilds just reset the selection to
 				// the first entry.
-				if (this.ThumbnailZ.Items.Count <= 0)
+				if (this.PointOperationBox.Items.Count <= 0)
 				{
-					this.ThumbnailZ.DisplayMember = global::Resources3.StringTable.GetString2(141900);
-					this.ThumbnailZ.ValueMember = global::Resources3.StringTable.GetString2(141918);
-					this.ThumbnailZ.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.None, global::Resources3.StringTable.GetString2(68512), null));
-					this.ThumbnailZ.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Add, global::Resources3.StringTable.GetString2(209230), null));
-					this.ThumbnailZ.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Insert, global::Resources3.StringTable.GetString2(209242), null));
-					this.ThumbnailZ.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Delete, global::Resources3.StringTable.GetString2(209254), null));
-					this.ThumbnailZ.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Reverse, global::Resources3.StringTable.GetString2(209266), null));
+					this.PointOperationBox.DisplayMember = global::Resources3.StringTable.GetString2(141900);
+					this.PointOperationBox.ValueMember = global::Resources3.StringTable.GetString2(141918);
+					this.PointOperationBox.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.None, global::Resources3.StringTable.GetString2(68512), null));
+					this.PointOperationBox.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Add, global::Resources3.StringTable.GetString2(209230), null));
+					this.PointOperationBox.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Insert, global::Resources3.StringTable.GetString2(209242), null));
+					this.PointOperationBox.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Delete, global::Resources3.StringTable.GetString2(209254), null));
+					this.PointOperationBox.Items.Add(new global::AnimationModels.ValueItem(AnimationEditor4.EffectActionKind.Reverse, global::Resources3.StringTable.GetString2(209266), null));
 				}
-				this.ThumbnailZ.SelectedIndex = 0;
+				this.PointOperationBox.SelectedIndex = 0;
 			}
 			catch
 			{

@@ -24,35 +24,35 @@ namespace AnimationEditor
 			AnimationEditor4.PointValueKind entry = this.FindEntryBySet(this.currentBehavior.SetEffect);
 			if (entry == null)
 			{
-				this.TextBoxF.Enabled = false;
+				this.SetColorPicker.Enabled = false;
 				this.SetValueBox.Enabled = false;
-				this.ThumbnailM.Enabled = false;
+				this.SetChoiceBox.Enabled = false;
 				return;
 			}
 			if (this.currentBehavior.SetEffect.Property == MsoAnimProperty.msoAnimNone)
 			{
-				this.TextBoxF.Enabled = false;
+				this.SetColorPicker.Enabled = false;
 				this.SetValueBox.Enabled = false;
-				this.ThumbnailM.Enabled = false;
+				this.SetChoiceBox.Enabled = false;
 				return;
 			}
-			this.TextBoxF.Enabled = true;
+			this.SetColorPicker.Enabled = true;
 			this.SetValueBox.Enabled = true;
-			this.ThumbnailM.Enabled = true;
-			this.TextBoxF.Visible = false;
+			this.SetChoiceBox.Enabled = true;
+			this.SetColorPicker.Visible = false;
 			this.SetValueBox.Visible = false;
-			this.ThumbnailM.Visible = false;
+			this.SetChoiceBox.Visible = false;
 			this.FormulaPhraseButton.Visible = false;
 			SetEffect setEffect = this.currentBehavior.SetEffect;
 			if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeColor)
 			{
-				this.TextBoxF.Visible = true;
-				this.TextBoxF.Value = ColorMatcher.FromBgrHex(setEffect.To);
+				this.SetColorPicker.Visible = true;
+				this.SetColorPicker.Value = ColorMatcher.FromBgrHex(setEffect.To);
 				return;
 			}
 			if (entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeProperty || entry.Kind == AnimationEditor4.PointValueKind.ActionKind.MsoAnimTypeMotion)
 			{
-				this.ThumbnailM.Visible = true;
+				this.SetChoiceBox.Visible = true;
 				if (this.ShapeKeyLists.Count <= 0)
 				{
 					this.LoadAnimationGroups();
@@ -69,19 +69,19 @@ namespace AnimationEditor
 				if (this.ShapeKeyLists.ContainsKey(valueKind))
 				{
 					ArrayList items = this.ShapeKeyLists[valueKind];
-					this.ThumbnailM.Items.Clear();
-					this.ThumbnailM.DisplayMember = "Key";
-					this.ThumbnailM.ValueMember = "Value";
+					this.SetChoiceBox.Items.Clear();
+					this.SetChoiceBox.DisplayMember = "Key";
+					this.SetChoiceBox.ValueMember = "Value";
 					foreach (object current in items)
 					{
 						AnimationModels.ValueItem item = current as AnimationModels.ValueItem;
 						try
 						{
-							this.ThumbnailM.Items.Add(current);
+							this.SetChoiceBox.Items.Add(current);
 							string target = string.Format("{0}", setEffect.To);
 							if (item.ObjValue.ToString() == target)
 							{
-								this.ThumbnailM.SelectedItem = current;
+								this.SetChoiceBox.SelectedItem = current;
 							}
 							else
 							{
@@ -95,7 +95,7 @@ namespace AnimationEditor
 								}
 								if (item.ObjValue.ToString() == target)
 								{
-									this.ThumbnailM.SelectedItem = current;
+									this.SetChoiceBox.SelectedItem = current;
 								}
 							}
 						}
@@ -117,25 +117,25 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCategoryChanged(object obj, EventArgs ea)
 		{
-			AnimationModels.ValueItem item = this.ThumbnailO.SelectedItem as AnimationModels.ValueItem;
+			AnimationModels.ValueItem item = this.SetCategoryBox.SelectedItem as AnimationModels.ValueItem;
 			if (item != null && !this.isUpdating)
 			{
 				AnimationEditor4.PointValueKind.ChoiceValue choice = (AnimationEditor4.PointValueKind.ChoiceValue)item.ObjValue;
-				this.PopulateEffectItems(this.ThumbnailN, choice, 0);
-				this.ThumbnailN.SelectedIndex = 0;
+				this.PopulateEffectItems(this.SetPropertyBox, choice, 0);
+				this.SetPropertyBox.SelectedIndex = 0;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnPropertyChanged(object obj, EventArgs ea)
 		{
-			AnimationModels.ValueItem item = this.ThumbnailN.SelectedItem as AnimationModels.ValueItem;
+			AnimationModels.ValueItem item = this.SetPropertyBox.SelectedItem as AnimationModels.ValueItem;
 			if (item != null)
 			{
 				if (item.ObjValue == null && !this.isUpdating)
 				{
 					Dialogs3.MessageDisplay.Show2("Sequence_29", this, "Error", Dialogs3.MessageDisplay.MessageButtons.OK, true, true, "OK", "Cancel", -1, false, "OK", false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
-					this.ThumbnailJ.Items.Remove(item);
+					this.PropertyBox.Items.Remove(item);
 					return;
 				}
 				if (item.ObjValue != null)
@@ -201,7 +201,7 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			AnimationModels.ValueItem item = this.ThumbnailM.SelectedItem as AnimationModels.ValueItem;
+			AnimationModels.ValueItem item = this.SetChoiceBox.SelectedItem as AnimationModels.ValueItem;
 			if (item != null)
 			{
 				AnimationEditor4.PointValueKind entry = null;
@@ -239,7 +239,7 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			setEffect.To = ColorMatcher.ToBgrHex(this.TextBoxF.Value);
+			setEffect.To = ColorMatcher.ToBgrHex(this.SetColorPicker.Value);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -285,14 +285,14 @@ namespace AnimationEditor
 			try
 			{
 				ColorFormat by = colorEffect.By;
-				this.TextBoxH.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(by));
+				this.ColorEffectByPicker.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(by));
 				ColorFormat from = colorEffect.From;
-				this.TextBoxG.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(from));
+				this.ColorEffectFromPicker.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(from));
 				ColorFormat to = colorEffect.To;
-				this.TextBoxI.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(to));
+				this.ColorEffectToPicker.Value = ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(to));
 				this.ThumbnailS.SelectedIndex = 0;
 				this.ThumbnailS.Enabled = false;
-				this.TextBoxH.Enabled = false;
+				this.ColorEffectByPicker.Enabled = false;
 			}
 			catch
 			{
@@ -357,9 +357,9 @@ namespace AnimationEditor
 			ColorEffect colorEffect = this.currentBehavior.ColorEffect;
 			try
 			{
-				colorEffect.From.RGB = ColorMatcher.ToBgrHex(this.TextBoxG.Value);
-				colorEffect.To.RGB = ColorMatcher.ToBgrHex(this.TextBoxI.Value);
-				colorEffect.By.RGB = ColorMatcher.ToBgrHex(this.TextBoxH.Value);
+				colorEffect.From.RGB = ColorMatcher.ToBgrHex(this.ColorEffectFromPicker.Value);
+				colorEffect.To.RGB = ColorMatcher.ToBgrHex(this.ColorEffectToPicker.Value);
+				colorEffect.By.RGB = ColorMatcher.ToBgrHex(this.ColorEffectByPicker.Value);
 			}
 			catch
 			{
@@ -369,9 +369,9 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SyncColorLinks(object obj, EventArgs ea)
 		{
-			this.TextBoxG.Linked = this.EffectCheckBoxE.Checked;
-			this.TextBoxI.Linked = this.EffectCheckBoxE.Checked;
-			this.TextBoxH.Linked = this.EffectCheckBoxE.Checked;
+			this.ColorEffectFromPicker.Linked = this.EffectCheckBoxE.Checked;
+			this.ColorEffectToPicker.Linked = this.EffectCheckBoxE.Checked;
+			this.ColorEffectByPicker.Linked = this.EffectCheckBoxE.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

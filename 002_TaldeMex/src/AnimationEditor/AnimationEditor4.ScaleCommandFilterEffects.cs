@@ -166,27 +166,27 @@ namespace AnimationEditor
                 // Entries are added only on the first load, so reloading the same window does not
                 // duplicate them. Their order (Event, Call, Verb) is the order the index mapping
                 // below relies on.
-                if (this.ThumbnailR.Items.Count <= 0)
+                if (this.CommandTypeBox.Items.Count <= 0)
                 {
-                    this.ThumbnailR.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeEvent, Resources3.StringTable.GetString2(0x332cc), null));
-                    this.ThumbnailR.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeCall, Resources3.StringTable.GetString2(0x332d8), null));
-                    this.ThumbnailR.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeVerb, Resources3.StringTable.GetString2(0x332e4), null));
+                    this.CommandTypeBox.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeEvent, Resources3.StringTable.GetString2(0x332cc), null));
+                    this.CommandTypeBox.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeCall, Resources3.StringTable.GetString2(0x332d8), null));
+                    this.CommandTypeBox.Items.Add(new ValueItem(MsoAnimCommandType.msoAnimCommandTypeVerb, Resources3.StringTable.GetString2(0x332e4), null));
                 }
-                this.ThumbnailR.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
-                this.ThumbnailR.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
+                this.CommandTypeBox.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
+                this.CommandTypeBox.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
                 // Call selects index 1 and a Type value of 0 selects index 0. Any other value,
                 // Verb included, selects index 2.
                 if (effect.Type == MsoAnimCommandType.msoAnimCommandTypeCall)
                 {
-                    this.ThumbnailR.SelectedIndex = 1;
+                    this.CommandTypeBox.SelectedIndex = 1;
                 }
                 else if (effect.Type == 0)
                 {
-                    this.ThumbnailR.SelectedIndex = 0;
+                    this.CommandTypeBox.SelectedIndex = 0;
                 }
                 else
                 {
-                    this.ThumbnailR.SelectedIndex = 2;
+                    this.CommandTypeBox.SelectedIndex = 2;
                 }
                 // Run this while isUpdating is still true so that selecting the stored command
                 // does not write it back.
@@ -204,13 +204,13 @@ namespace AnimationEditor
             CommandEffect effect = this.currentBehavior.CommandEffect;
             try
             {
-                foreach (ValueItem item in this.ThumbnailX.Items)
+                foreach (ValueItem item in this.CommandChoiceBox.Items)
                 {
                     // Items are matched on the text form of their value against the stored
                     // command. When nothing matches, the current selection is left unchanged.
                     if (item.ObjValue.ToString() == effect.Command)
                     {
-                        this.ThumbnailX.SelectedItem = item;
+                        this.CommandChoiceBox.SelectedItem = item;
                         break;
                     }
                 }
@@ -234,39 +234,39 @@ namespace AnimationEditor
                 CommandEffect effect = this.currentBehavior.CommandEffect;
                 try
                 {
-                    ValueItem item = this.ThumbnailR.SelectedItem as ValueItem;
+                    ValueItem item = this.CommandTypeBox.SelectedItem as ValueItem;
                     if (item != null)
                     {
-                        this.ThumbnailX.Items.Clear();
-                        this.ThumbnailX.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
-                        this.ThumbnailX.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
+                        this.CommandChoiceBox.Items.Clear();
+                        this.CommandChoiceBox.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
+                        this.CommandChoiceBox.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
                         // Setting effect.Type here changes the presentation immediately, before
                         // any command value is chosen.
                         switch (((MsoAnimCommandType)item.ObjValue))
                         {
                             case MsoAnimCommandType.msoAnimCommandTypeCall:
                                 effect.Type = MsoAnimCommandType.msoAnimCommandTypeCall;
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x332f0), Resources3.StringTable.GetString2(0x332fc), null));
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33308), Resources3.StringTable.GetString2(0x3331c), null));
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33334), Resources3.StringTable.GetString2(0x33342), null));
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x3334e), Resources3.StringTable.GetString2(0x3335e), null));
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x3336a), Resources3.StringTable.GetString2(0x33384), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x332f0), Resources3.StringTable.GetString2(0x332fc), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33308), Resources3.StringTable.GetString2(0x3331c), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33334), Resources3.StringTable.GetString2(0x33342), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x3334e), Resources3.StringTable.GetString2(0x3335e), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x3336a), Resources3.StringTable.GetString2(0x33384), null));
                                 break;
 
                             case MsoAnimCommandType.msoAnimCommandTypeEvent:
                                 effect.Type = MsoAnimCommandType.msoAnimCommandTypeEvent;
-                                this.ThumbnailX.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33394), Resources3.StringTable.GetString2(0x333ae), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(Resources3.StringTable.GetString2(0x33394), Resources3.StringTable.GetString2(0x333ae), null));
                                 break;
 
                             case MsoAnimCommandType.msoAnimCommandTypeVerb:
                                 effect.Type = MsoAnimCommandType.msoAnimCommandTypeVerb;
-                                this.ThumbnailX.Items.Add(new ValueItem(0, Resources3.StringTable.GetString2(0x333be), null));
-                                this.ThumbnailX.Items.Add(new ValueItem(1, Resources3.StringTable.GetString2(0x333ca), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(0, Resources3.StringTable.GetString2(0x333be), null));
+                                this.CommandChoiceBox.Items.Add(new ValueItem(1, Resources3.StringTable.GetString2(0x333ca), null));
                                 break;
                         }
                         // Select the first entry of the rebuilt list so the value list never shows
                         // an empty selection after the type changes.
-                        this.ThumbnailX.SelectedIndex = 0;
+                        this.CommandChoiceBox.SelectedIndex = 0;
                     }
                 }
                 catch
@@ -285,7 +285,7 @@ namespace AnimationEditor
             CommandEffect effect = this.currentBehavior.CommandEffect;
             try
             {
-                ValueItem item = this.ThumbnailX.SelectedItem as ValueItem;
+                ValueItem item = this.CommandChoiceBox.SelectedItem as ValueItem;
                 if (item != null)
                 {
                     string str = item.ObjValue.ToString();
@@ -321,7 +321,7 @@ namespace AnimationEditor
             CommandEffect effect = this.currentBehavior.CommandEffect;
             try
             {
-                ValueItem item = this.ThumbnailX.SelectedItem as ValueItem;
+                ValueItem item = this.CommandChoiceBox.SelectedItem as ValueItem;
                 if (item != null)
                 {
                     string str = item.ObjValue.ToString();
@@ -348,39 +348,39 @@ namespace AnimationEditor
             FilterEffect effect = this.currentBehavior.FilterEffect;
             try
             {
-                if (this.ThumbnailQ.Items.Count <= 0)
+                if (this.FilterTypeBox.Items.Count <= 0)
                 {
                     // Nineteen entries, values 0 through 18, each cast directly to the filter type
                     // enum. Their position in the list therefore equals the enum value.
                     for (int i = 0; i <= 0x12; i++)
                     {
                         MsoAnimFilterEffectType type = (MsoAnimFilterEffectType) i;
-                        this.ThumbnailQ.Items.Add(new ValueItem(type, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(0x3304c), type.ToString(), true), null));
+                        this.FilterTypeBox.Items.Add(new ValueItem(type, LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().LookupTranslation(Resources3.StringTable.GetString2(0x3304c), type.ToString(), true), null));
                     }
-                    this.ThumbnailQ.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
-                    this.ThumbnailQ.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
+                    this.FilterTypeBox.DisplayMember = Resources3.StringTable.GetString2(0x22a4c);
+                    this.FilterTypeBox.ValueMember = Resources3.StringTable.GetString2(0x22a5e);
                 }
-                foreach (object option in this.ThumbnailQ.Items)
+                foreach (object option in this.FilterTypeBox.Items)
                 {
                     ValueItem item = option as ValueItem;
                     // The cast assumes every entry is a ValueItem. Any other entry throws, the
                     // remaining lookups are skipped, and the selection stays as it was.
                     if (((MsoAnimFilterEffectType) item.ObjValue) == effect.Type)
                     {
-                        this.ThumbnailQ.SelectedItem = option;
+                        this.FilterTypeBox.SelectedItem = option;
                         break;
                     }
                 }
                 // Rebuild the subtype list for the stored type before searching for the stored
                 // subtype, because the list depends on the type.
                 this.PopulateSubtypes(effect.Type);
-                this.ThumbnailP.Enabled = this.ThumbnailP.Items.Count > 0;
-                foreach (object subOption in this.ThumbnailP.Items)
+                this.FilterSubtypeBox.Enabled = this.FilterSubtypeBox.Items.Count > 0;
+                foreach (object subOption in this.FilterSubtypeBox.Items)
                 {
                     ValueItem subItem = subOption as ValueItem;
                     if (((MsoAnimFilterEffectSubtype) subItem.ObjValue) == effect.Subtype)
                     {
-                        this.ThumbnailP.SelectedItem = subOption;
+                        this.FilterSubtypeBox.SelectedItem = subOption;
                         break;
                     }
                 }
@@ -408,7 +408,7 @@ namespace AnimationEditor
                 FilterEffect effect = this.currentBehavior.FilterEffect;
                 try
                 {
-                    ValueItem item = this.ThumbnailQ.SelectedItem as ValueItem;
+                    ValueItem item = this.FilterTypeBox.SelectedItem as ValueItem;
                     if (item == null)
                     {
                         return;
@@ -432,12 +432,12 @@ namespace AnimationEditor
                     // The subtype list is rebuilt before the type is written. That way its item
                     // count can decide whether the old subtype is reset.
                     this.PopulateSubtypes(newType);
-                    this.ThumbnailP.Enabled = true;
+                    this.FilterSubtypeBox.Enabled = true;
                     // Clear the old subtype before the type changes, but only when the old type is
                     // nonzero and the new type has subtypes to choose from. SystemException is
                     // caught here so that a subtype the interop layer refuses to reset does not
                     // stop the type change that follows.
-                    if (((int) effect.Type != 0) && (this.ThumbnailP.Items.Count > 0))
+                    if (((int) effect.Type != 0) && (this.FilterSubtypeBox.Items.Count > 0))
                     {
                         try
                         {
@@ -449,22 +449,22 @@ namespace AnimationEditor
                         }
                     }
                     effect.Type = newType;
-                    if (this.ThumbnailP.Items.Count > 0)
+                    if (this.FilterSubtypeBox.Items.Count > 0)
                     {
                         // Write a subtype back only when there is a real choice (more than one
                         // entry) or when the new type is 0. A type with exactly one subtype and a
                         // nonzero value keeps whatever the presentation assigned.
-                        if ((this.ThumbnailP.Items.Count > 1) || (((int) effect.Type) == 0))
+                        if ((this.FilterSubtypeBox.Items.Count > 1) || (((int) effect.Type) == 0))
                         {
-                            this.ThumbnailP.SelectedIndex = 0;
-                            ValueItem subItem = this.ThumbnailP.SelectedItem as ValueItem;
+                            this.FilterSubtypeBox.SelectedIndex = 0;
+                            ValueItem subItem = this.FilterSubtypeBox.SelectedItem as ValueItem;
                             effect.Subtype = (MsoAnimFilterEffectSubtype) subItem.ObjValue;
                         }
                     }
                     else
                     {
                         // The new type has no subtypes, so the subtype combo is disabled.
-                        this.ThumbnailP.Enabled = false;
+                        this.FilterSubtypeBox.Enabled = false;
                     }
                     // The caption is refreshed after both type and subtype are settled, so it
                     // reflects the final pair.
@@ -486,7 +486,7 @@ namespace AnimationEditor
                 {
                     // A null selection throws here and is swallowed, so the stored subtype stays
                     // unchanged.
-                    effect.Subtype = (MsoAnimFilterEffectSubtype) (this.ThumbnailP.SelectedItem as ValueItem).ObjValue;
+                    effect.Subtype = (MsoAnimFilterEffectSubtype) (this.FilterSubtypeBox.SelectedItem as ValueItem).ObjValue;
                     this.UpdateBehaviorCaption(null);
                 }
                 catch

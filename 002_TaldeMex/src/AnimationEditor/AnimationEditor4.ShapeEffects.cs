@@ -132,7 +132,7 @@ namespace AnimationEditor
 									if (list.IndexOf(text) != -1 && ShapeArranger.GetInstance().HasTextFrameShape(shape) && !string.IsNullOrEmpty(shape.TextFrame.TextRange.Text))
 									{
 										text = StringTable.GetString2(71710) + text + StringTable.GetString2(69270) + shape.TextFrame.TextRange.Text;
-										GeometryHelper.TruncateTextToFit((float)this.ActionButton.Width * 0.8f, ref text, this.ActionButton.Font, null);
+										GeometryHelper.TruncateTextToFit((float)this.ShapeCombo.Width * 0.8f, ref text, this.ShapeCombo.Font, null);
 									}
 									list.Add(text);
 									ValueItem item2 = new ValueItem(new AnimationEditor4.AnimationTarget(text, false, shape), text, null);
@@ -208,12 +208,12 @@ namespace AnimationEditor
 				// SelectedIndexChanged events fired here are ignored by
 				// ShapeCombo_SelectedIndexChanged. The refresh is then run once by hand below.
 				this.IsCancelled = true;
-				this.ActionButton.DataSource = null;
-				this.ActionButton.DataSource = this.AnimationGroups;
+				this.ShapeCombo.DataSource = null;
+				this.ShapeCombo.DataSource = this.AnimationGroups;
 				if (this.AnimationGroups.Count > 0)
 				{
-					this.ActionButton.DisplayMember = StringTable.GetString2(141900);
-					this.ActionButton.ValueMember = StringTable.GetString2(141918);
+					this.ShapeCombo.DisplayMember = StringTable.GetString2(141900);
+					this.ShapeCombo.ValueMember = StringTable.GetString2(141918);
 				}
 				shape = ((shape != null && PowerPointHelpers.IsShapeAccessible(shape)) ? shape : null);
 				if (shape != null)
@@ -227,7 +227,7 @@ namespace AnimationEditor
 					{
 						if (key.Equals(shapeKey))
 						{
-							this.ActionButton.SelectedIndex = num;
+							this.ShapeCombo.SelectedIndex = num;
 							break;
 						}
 						num++;
@@ -235,11 +235,11 @@ namespace AnimationEditor
 				}
 				else
 				{
-					this.ActionButton.SelectedIndex = 0;
+					this.ShapeCombo.SelectedIndex = 0;
 				}
 				this.UpdateActionButtons();
 				this.ApplyRefresh(AnimationEditor4.RefreshMode.SelShapeChange);
-				this.ActionButton.Invalidate();
+				this.ShapeCombo.Invalidate();
 				this.IsCancelled = false;
 			}
 			catch
@@ -388,7 +388,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnSelectedShapeChanged()
 		{
-			ValueItem item = this.ActionButton.SelectedItem as ValueItem;
+			ValueItem item = this.ShapeCombo.SelectedItem as ValueItem;
 			if (item == null)
 			{
 				return;

@@ -40,7 +40,7 @@ namespace AnimationEditor
             {
                 return;
             }
-            ValueItem item = ActionButton.SelectedItem as ValueItem;
+            ValueItem item = ShapeCombo.SelectedItem as ValueItem;
             if (item == null)
             {
                 return;
@@ -313,9 +313,9 @@ namespace AnimationEditor
                         BindControl(EffectCheckBoxI, currentEffect);
                         BindControl(EffectCheckBoxJ, currentEffect);
                         BindControl(EffectCheckBoxK, currentEffect);
-                        BindControl(ThumbnailG, currentEffect);
-                        BindControl(ThumbnailA, currentEffect);
-                        BindControl(ThumbnailB, currentEffect);
+                        BindControl(RestartBox, currentEffect);
+                        BindControl(TriggerShapeBox, currentEffect);
+                        BindControl(TriggerTypeBox, currentEffect);
                         BindControl(BookmarkBox, currentEffect);
                         BindControl(EffectRepeatDurationBox, currentEffect);
                         BindControl(EffectRepeatCountBox, currentEffect);
@@ -337,45 +337,45 @@ namespace AnimationEditor
                         }
                         EffectRepeatDurationBox.Text = currentEffect.Timing.RepeatDuration.ToString();
                         EffectSpeedBox.Text = currentEffect.Timing.Speed.ToString();
-                        ThumbnailB.DisplayMember = StringTable.GetString2(141900);
-                        ThumbnailB.ValueMember = StringTable.GetString2(141918);
-                        ThumbnailB.DataSource = EffectList;
+                        TriggerTypeBox.DisplayMember = StringTable.GetString2(141900);
+                        TriggerTypeBox.ValueMember = StringTable.GetString2(141918);
+                        TriggerTypeBox.DataSource = EffectList;
                         // DataSource is set after DisplayMember and ValueMember. The item whose
                         // value equals the effect's trigger type is selected. If none does, the
                         // selection made by the binding stays.
-                        foreach (object triggerItem in ThumbnailB.Items)
+                        foreach (object triggerItem in TriggerTypeBox.Items)
                         {
                             MsoAnimTriggerType triggerType = (MsoAnimTriggerType)(triggerItem as ValueItem).ObjValue;
                             if (triggerType == currentEffect.Timing.TriggerType)
                             {
-                                ThumbnailB.SelectedItem = triggerItem;
+                                TriggerTypeBox.SelectedItem = triggerItem;
                                 break;
                             }
                         }
                         if (currentEffect.Timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick)
                         {
-                            ThumbnailA.Enabled = true;
-                            ThumbnailA.Items.Clear();
+                            TriggerShapeBox.Enabled = true;
+                            TriggerShapeBox.Items.Clear();
                             foreach (object shapeItem in ShapeList)
                             {
-                                ThumbnailA.Items.Add(shapeItem);
+                                TriggerShapeBox.Items.Add(shapeItem);
                             }
-                            ThumbnailA.DisplayMember = StringTable.GetString2(141900);
-                            ThumbnailA.ValueMember = StringTable.GetString2(141918);
+                            TriggerShapeBox.DisplayMember = StringTable.GetString2(141900);
+                            TriggerShapeBox.ValueMember = StringTable.GetString2(141918);
                             if (currentEffect.Timing.TriggerShape == null)
                             {
                                 // With no trigger shape, the first item is selected.
-                                ThumbnailA.SelectedIndex = 0;
+                                TriggerShapeBox.SelectedIndex = 0;
                             }
                             else
                             {
-                                foreach (object candidate in ThumbnailA.Items)
+                                foreach (object candidate in TriggerShapeBox.Items)
                                 {
                                     // Items are matched by reference against TriggerShape. If
                                     // nothing matches, the current selection stays.
                                     if ((candidate as ValueItem).ObjValue == (object)currentEffect.Timing.TriggerShape)
                                     {
-                                        ThumbnailA.SelectedItem = candidate;
+                                        TriggerShapeBox.SelectedItem = candidate;
                                         break;
                                     }
                                 }
@@ -385,9 +385,9 @@ namespace AnimationEditor
                         {
                             // Other trigger types get a single placeholder item with an empty name
                             // and a null value, and the box is disabled.
-                            ThumbnailA.Items.Clear();
-                            ThumbnailA.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
-                            ThumbnailA.Enabled = false;
+                            TriggerShapeBox.Items.Clear();
+                            TriggerShapeBox.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
+                            TriggerShapeBox.Enabled = false;
                         }
                         EffectCheckBoxK.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
                         EffectCheckBoxJ.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
@@ -410,15 +410,15 @@ namespace AnimationEditor
                         EffectCheckBoxL.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
                         EffectDecelerateBox.Text = currentEffect.Timing.Decelerate.ToString();
                         EffectAccelerateBox.Text = currentEffect.Timing.Accelerate.ToString();
-                        ThumbnailG.DisplayMember = StringTable.GetString2(141900);
-                        ThumbnailG.ValueMember = StringTable.GetString2(141918);
-                        ThumbnailG.DataSource = restartItems;
-                        foreach (object restartItem in ThumbnailG.Items)
+                        RestartBox.DisplayMember = StringTable.GetString2(141900);
+                        RestartBox.ValueMember = StringTable.GetString2(141918);
+                        RestartBox.DataSource = restartItems;
+                        foreach (object restartItem in RestartBox.Items)
                         {
                             MsoAnimEffectRestart restart = (MsoAnimEffectRestart)(restartItem as ValueItem).ObjValue;
                             if (restart == currentEffect.Timing.Restart)
                             {
-                                ThumbnailG.SelectedItem = restartItem;
+                                RestartBox.SelectedItem = restartItem;
                                 break;
                             }
                         }
@@ -465,8 +465,8 @@ namespace AnimationEditor
             {
                 case ParamType.Param_Color:
                     ParameterLabel.Text = StringTable.GetString2(208680);
-                    ThumbnailD.Visible = false;
-                    TextBoxD.Visible = true;
+                    ParameterChoiceBox.Visible = false;
+                    ParameterColorPicker.Visible = true;
                     ParameterValueBox.Visible = false;
                     // Any failure while reading or parsing the colour is ignored, and the picker
                     // keeps its previous value.
@@ -478,7 +478,7 @@ namespace AnimationEditor
                             int.Parse(hex.Substring(6, 2), NumberStyles.AllowHexSpecifier),
                             int.Parse(hex.Substring(4, 2), NumberStyles.AllowHexSpecifier),
                             int.Parse(hex.Substring(2, 2), NumberStyles.AllowHexSpecifier));
-                        TextBoxD.Value = color;
+                        ParameterColorPicker.Value = color;
                     }
                     catch
                     {
@@ -486,50 +486,50 @@ namespace AnimationEditor
                     break;
                 case ParamType.Param_FontSize:
                     ParameterLabel.Text = StringTable.GetString2(208688);
-                    ThumbnailD.Visible = false;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.Visible = false;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Size:
                     ParameterLabel.Text = StringTable.GetString2(208700);
-                    ThumbnailD.Visible = false;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.Visible = false;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Angle:
                     ParameterLabel.Text = StringTable.GetString2(208520);
-                    ThumbnailD.Visible = false;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.Visible = false;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Percent:
                     ParameterLabel.Text = StringTable.GetString2(208708);
-                    ThumbnailD.Visible = false;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.Visible = false;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = true;
                     break;
                 case ParamType.Param_Path:
                     ParameterLabel.Text = StringTable.GetString2(208718);
-                    ThumbnailD.DisplayMember = StringTable.GetString2(141900);
-                    ThumbnailD.ValueMember = StringTable.GetString2(141918);
-                    ThumbnailD.Visible = true;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.DisplayMember = StringTable.GetString2(141900);
+                    ParameterChoiceBox.ValueMember = StringTable.GetString2(141918);
+                    ParameterChoiceBox.Visible = true;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = false;
                     // Index 0 stands for a relative path and 1 for every other state, including
                     // mixed, so the list must keep that order. The caller fills the list only after
                     // this returns, so the index is set here only when the list already holds both
                     // entries, and otherwise by the caller once they are added.
-                    if (ThumbnailD.Items.Count < 2)
+                    if (ParameterChoiceBox.Items.Count < 2)
                     {
                         break;
                     }
                     if (currentEffect.EffectParameters.Relative == MsoTriState.msoTrue)
                     {
-                        ThumbnailD.SelectedIndex = 0;
+                        ParameterChoiceBox.SelectedIndex = 0;
                     }
                     else
                     {
-                        ThumbnailD.SelectedIndex = 1;
+                        ParameterChoiceBox.SelectedIndex = 1;
                     }
                     break;
                 case ParamType.Param_Direction:
@@ -540,10 +540,10 @@ namespace AnimationEditor
                     // These parameter types share one label and the list editor. The list's items
                     // are not filled here.
                     ParameterLabel.Text = StringTable.GetString2(208726);
-                    ThumbnailD.DisplayMember = StringTable.GetString2(141900);
-                    ThumbnailD.ValueMember = StringTable.GetString2(141918);
-                    ThumbnailD.Visible = true;
-                    TextBoxD.Visible = false;
+                    ParameterChoiceBox.DisplayMember = StringTable.GetString2(141900);
+                    ParameterChoiceBox.ValueMember = StringTable.GetString2(141918);
+                    ParameterChoiceBox.Visible = true;
+                    ParameterColorPicker.Visible = false;
                     ParameterValueBox.Visible = false;
                     break;
                 // Unlisted types enable the editor but change neither the label nor the visibility

@@ -47,10 +47,10 @@ namespace AnimationEditor
                     c.Time = f;
                     // The slider is moved only when its selected marker is this same point object,
                     // so editing a point that is not selected leaves the slider view alone.
-                    Microsoft.Office.Interop.PowerPoint.AnimationPoint e = ColorPickerA.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
+                    Microsoft.Office.Interop.PowerPoint.AnimationPoint e = PointSlider.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
                     if (e != null && (object)e == (object)c)
                     {
-                        ColorPickerA.SetSelectedValue(c.Time);
+                        PointSlider.SetSelectedValue(c.Time);
                     }
                 }
                 else
@@ -151,16 +151,16 @@ namespace AnimationEditor
                 try
                 {
                     c.Value = PointValueBox.Text;
-                    Microsoft.Office.Interop.PowerPoint.AnimationPoint e = ColorPickerA.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
+                    Microsoft.Office.Interop.PowerPoint.AnimationPoint e = PointSlider.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
                     // The selected slider marker stays editable only when it is this point and the
                     // behavior animates a color; in every other case it is locked.
                     if (e != null && (object)e == (object)c && currentBehavior != null && currentBehavior.Type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeColor)
                     {
-                        ColorPickerA.SetSelectedLocked(false);
+                        PointSlider.SetSelectedLocked(false);
                     }
                     else
                     {
-                        ColorPickerA.SetSelectedLocked(true);
+                        PointSlider.SetSelectedLocked(true);
                     }
                 }
                 catch
@@ -184,22 +184,22 @@ namespace AnimationEditor
             {
                 return;
             }
-            // Nothing happens unless an item is selected in ThumbnailC, so clearing the selection
+            // Nothing happens unless an item is selected in PointChoiceBox, so clearing the selection
             // does not change the point.
-            AnimationModels.ValueItem d = ThumbnailC.SelectedItem as AnimationModels.ValueItem;
+            AnimationModels.ValueItem d = PointChoiceBox.SelectedItem as AnimationModels.ValueItem;
             if (d != null)
             {
-                int e = ThumbnailC.Items.Count;
+                int e = PointChoiceBox.Items.Count;
                 // IsBusy is raised around the slider update so that code checking the flag can
                 // tell this change came from here and not from the user.
                 IsBusy = true;
-                Microsoft.Office.Interop.PowerPoint.AnimationPoint f = ColorPickerA.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
+                Microsoft.Office.Interop.PowerPoint.AnimationPoint f = PointSlider.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
                 if (f != null && (object)f == (object)c)
                 {
                     // Integer division runs first: with 4 items and index 2 this gives 100 / 4 * 2
                     // + 5 = 55. With more than 100 items, 100 / Count becomes 0 and the result is
                     // always 5.
-                    ColorPickerA.SetSelectedDisplayValue(100 / ThumbnailC.Items.Count * ThumbnailC.SelectedIndex + 5);
+                    PointSlider.SetSelectedDisplayValue(100 / PointChoiceBox.Items.Count * PointChoiceBox.SelectedIndex + 5);
                 }
                 IsBusy = false;
                 AnimationEditor4.PointValueKind g = null;
@@ -245,10 +245,10 @@ namespace AnimationEditor
             {
                 return;
             }
-            // The stored value comes from TextBoxA, not from the color passed in. It is converted
+            // The stored value comes from PointColorPicker, not from the color passed in. It is converted
             // to the BGR hex form that the point value uses.
-            pt.Value = Conversion.ColorMatcher.ToBgrHex(TextBoxA.Value);
-            Microsoft.Office.Interop.PowerPoint.AnimationPoint b = ColorPickerA.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
+            pt.Value = Conversion.ColorMatcher.ToBgrHex(PointColorPicker.Value);
+            Microsoft.Office.Interop.PowerPoint.AnimationPoint b = PointSlider.GetSelectedTag() as Microsoft.Office.Interop.PowerPoint.AnimationPoint;
             if (b != null && (object)b == (object)pt)
             {
                 // The value is read back and converted, so a value that does not convert leaves
@@ -256,7 +256,7 @@ namespace AnimationEditor
                 try
                 {
                     int c = Convert.ToInt32(pt.Value);
-                    ColorPickerA.SetSelectedDisplayValue(c);
+                    PointSlider.SetSelectedDisplayValue(c);
                 }
                 catch
                 {
@@ -308,7 +308,7 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ApplyPathOperation()
         {
-            AnimationModels.ValueItem b = ThumbnailZ.SelectedItem as AnimationModels.ValueItem;
+            AnimationModels.ValueItem b = PointOperationBox.SelectedItem as AnimationModels.ValueItem;
             if (b != null && currentBehavior != null)
             {
                 // The count is taken before any operation, and every loop below is bounded by it.
@@ -330,7 +330,7 @@ namespace AnimationEditor
                         {
                             // The PowerPoint Points collection is 1-based, while slider markers
                             // are 0-based, which is why the loop reads i + 1 and writes to i.
-                            ColorPickerA.SetPointPosition(currentBehavior.PropertyEffect.Points[i + 1].Time, i);
+                            PointSlider.SetPointPosition(currentBehavior.PropertyEffect.Points[i + 1].Time, i);
                         }
                         break;
 
@@ -338,7 +338,7 @@ namespace AnimationEditor
                         AnimationSpacing.PointAnimator.SpreadAnimationPoints(currentBehavior.PropertyEffect.Points, AnimationSpacing.PointAnimator.SpacingMode.RandomChange);
                         for (int i = 0; i < pCount; i++)
                         {
-                            ColorPickerA.SetPointPosition(currentBehavior.PropertyEffect.Points[i + 1].Time, i);
+                            PointSlider.SetPointPosition(currentBehavior.PropertyEffect.Points[i + 1].Time, i);
                         }
                         break;
 
@@ -351,7 +351,7 @@ namespace AnimationEditor
                                 // Each value is pushed back to its marker after the reversal. A
                                 // value the slider rejects is skipped, so one bad point does not
                                 // stop the rest.
-                                ColorPickerA.SetSelectedDisplayValue(currentBehavior.PropertyEffect.Points[i + 1].Value, i);
+                                PointSlider.SetSelectedDisplayValue(currentBehavior.PropertyEffect.Points[i + 1].Value, i);
                             }
                             catch
                             {
@@ -368,7 +368,7 @@ namespace AnimationEditor
                             for (int i = 0; i < pCount; i++)
                             {
                                 Microsoft.Office.Interop.PowerPoint.AnimationPoint e = currentBehavior.PropertyEffect.Points[i + 1];
-                                ColorPickerA.SetPointPosition(e.Time, i);
+                                PointSlider.SetPointPosition(e.Time, i);
                                 switch (editorState.Category)
                                 {
                                     case AnimationEditor4.PointValueKind.ActionKind.Color:
@@ -380,7 +380,7 @@ namespace AnimationEditor
                                             // lightness scaled to 0 to 100; for example, a
                                             // lightness of 0.5 gives 50.
                                             int d = (int)(C.GetLightness() * 100d);
-                                            ColorPickerA.SetSelectedDisplayValue(d, i);
+                                            PointSlider.SetSelectedDisplayValue(d, i);
                                         }
                                         catch (SystemException a)
                                         {
@@ -397,7 +397,7 @@ namespace AnimationEditor
                                             // for example, 500 / 9.99 is about 50.05, which gives
                                             // 50, and 999 gives 100.
                                             int h = Convert.ToInt32(Convert.ToInt32(e.Value) / 9.99);
-                                            ColorPickerA.SetSelectedDisplayValue(h, i);
+                                            PointSlider.SetSelectedDisplayValue(h, i);
                                         }
                                         catch (SystemException)
                                         {
