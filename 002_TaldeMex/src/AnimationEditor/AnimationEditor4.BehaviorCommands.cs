@@ -16,7 +16,7 @@ namespace AnimationEditor
     internal partial class AnimationEditor4 : TitleBarForm
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowTriggerMenu(object sender, System.EventArgs e)
+        private void ShowChangeBehaviorTypeMenu(object sender, System.EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(211980));
             PowerPointHelpers.StartUndoEntry();
@@ -30,7 +30,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeleteAnimation(object sender, System.EventArgs e)
+        private void DeleteBehaviors(object sender, System.EventArgs e)
         {
             // 現在のアニメーションを削除
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212002));
@@ -101,7 +101,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CopyAnimations(object sender, System.EventArgs e)
+        private void CopyBehaviors(object sender, System.EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212024));
             if (TextFormatB.GetSelectedItems().Count > 0)
@@ -127,7 +127,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MoveAnimation(object sender, System.EventArgs e)
+        private void PasteBehaviors(object sender, System.EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212046));
             PowerPointHelpers.StartUndoEntry();
@@ -449,7 +449,7 @@ namespace AnimationEditor
             PowerPointHelpers.StartUndoEntry();
             List<Microsoft.Office.Interop.PowerPoint.Effect> list = GetSelectedEffects();
             // The menu tag is unboxed as an int and picks the action. 0 adds a new behaviour, and
-            // any other value retypes the current behaviour. ShowTriggerMenu sets it to 1 before
+            // any other value retypes the current behaviour. ShowChangeBehaviorTypeMenu sets it to 1 before
             // showing the menu.
             int mode = (int)SlideContextMenu.Tag;
             // The per-effect loop runs only in add mode with more than one effect selected.

@@ -467,7 +467,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowTriggerMenu2(object a, EventArgs b)
+        private void ShowAddBehaviorMenu(object a, EventArgs b)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211958));
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();

@@ -381,7 +381,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowMenuForPrimary(object sender, EventArgs e)
+        private void ShowBehaviorTimingMenu(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212362));
             PowerPointHelpers.StartUndoEntry();
@@ -397,7 +397,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowMenuForSecondary(object sender, EventArgs e)
+        private void ShowEffectTimingMenu(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(72318), StringTable.GetString2(169572), StringTable.GetString2(63876), StringTable.GetString2(212362));
             PowerPointHelpers.StartUndoEntry();
