@@ -251,11 +251,11 @@ namespace AnimationEditor
                 ReplaceBehaviorButton.Enabled = false;
                 ReplaceWithVisibilityButton.Enabled = false;
                 PropertyBox.Enabled = false;
-                RadioButtonH.Enabled = false;
-                RadioButtonG.Enabled = false;
-                NoteBoxAA.Enabled = false;
+                PointsRadio.Enabled = false;
+                FromToRadio.Enabled = false;
+                FromToPanel.Enabled = false;
 
-                NoteBoxA.Enabled = false;
+                PointsPanel.Enabled = false;
 
                 try
                 {
@@ -265,19 +265,19 @@ namespace AnimationEditor
                         // radio is checked, its note box is enabled and the point editor is
                         // cleared.
                         editorState.Value = EditorState.EditMode.FromTo;
-                        RadioButtonH.Checked = false;
-                        RadioButtonG.Checked = true;
-                        NoteBoxA.Enabled = false;
-                        NoteBoxAA.Enabled = true;
+                        PointsRadio.Checked = false;
+                        FromToRadio.Checked = true;
+                        PointsPanel.Enabled = false;
+                        FromToPanel.Enabled = true;
                         PointSlider.ClearPoints(true);
                     }
                     else
                     {
                         editorState.Value = EditorState.EditMode.Points;
-                        RadioButtonH.Checked = true;
-                        RadioButtonG.Checked = false;
-                        NoteBoxA.Enabled = true;
-                        NoteBoxAA.Enabled = false;
+                        PointsRadio.Checked = true;
+                        FromToRadio.Checked = false;
+                        PointsPanel.Enabled = true;
+                        FromToPanel.Enabled = false;
                     }
                     // An unmatched effect uses the Default kind for both the panel layout and the
                     // stored category.
@@ -300,10 +300,10 @@ namespace AnimationEditor
                 return;
             }
             PropertyBox.Enabled = true;
-            RadioButtonH.Enabled = true;
-            RadioButtonG.Enabled = true;
-            NoteBoxA.Enabled = true;
-            NoteBoxAA.Enabled = false;
+            PointsRadio.Enabled = true;
+            FromToRadio.Enabled = true;
+            PointsPanel.Enabled = true;
+            FromToPanel.Enabled = false;
             foreach (object o in PropertyCategoryBox.Items)
             {
                 // Selects the category whose value equals the entry's trigger. If no category
@@ -320,19 +320,19 @@ namespace AnimationEditor
             if (currentBehavior.PropertyEffect.Points.Count <= 0)
             {
                 editorState.Value = EditorState.EditMode.FromTo;
-                RadioButtonH.Checked = false;
-                RadioButtonG.Checked = true;
-                NoteBoxA.Enabled = false;
-                NoteBoxAA.Enabled = true;
+                PointsRadio.Checked = false;
+                FromToRadio.Checked = true;
+                PointsPanel.Enabled = false;
+                FromToPanel.Enabled = true;
                 PointSlider.ClearPoints(true);
             }
             else
             {
                 editorState.Value = EditorState.EditMode.Points;
-                RadioButtonH.Checked = true;
-                RadioButtonG.Checked = false;
-                NoteBoxA.Enabled = true;
-                NoteBoxAA.Enabled = false;
+                PointsRadio.Checked = true;
+                FromToRadio.Checked = false;
+                PointsPanel.Enabled = true;
+                FromToPanel.Enabled = false;
             }
             // The panel layout and the stored category both follow the entry's kind.
             // RefreshEffectControls runs afterwards, once the mode and category have been set.

@@ -94,20 +94,20 @@ namespace AnimationEditor
 		{
 			// Each radio change fires for both buttons; SlideCounter (1 for G, 0 for H) makes the
 			// repeat call return early.
-			if (this.SlideCounter == 0 && this.RadioButtonH.Checked)
+			if (this.SlideCounter == 0 && this.PointsRadio.Checked)
 			{
 				return;
 			}
-			if (this.SlideCounter == 1 && this.RadioButtonG.Checked)
+			if (this.SlideCounter == 1 && this.FromToRadio.Checked)
 			{
 				return;
 			}
-			this.SlideCounter = (this.RadioButtonG.Checked ? 1 : 0);
-			if (this.RadioButtonG.Checked)
+			this.SlideCounter = (this.FromToRadio.Checked ? 1 : 0);
+			if (this.FromToRadio.Checked)
 			{
-				this.OptionsTabControl.SelectedTab = this.OptionM;
-				this.NoteBoxA.Enabled = false;
-				this.NoteBoxAA.Enabled = true;
+				this.OptionsTabControl.SelectedTab = this.FromToTab;
+				this.PointsPanel.Enabled = false;
+				this.FromToPanel.Enabled = true;
 				if (!this.isUpdating)
 				{
 					// Switching to start/end values loads the current keyframes and deletes them
@@ -122,11 +122,11 @@ namespace AnimationEditor
 					this.editorState.Value = AnimationEditor4.EditorState.EditMode.FromTo;
 				}
 			}
-			else if (this.RadioButtonH.Checked)
+			else if (this.PointsRadio.Checked)
 			{
-				this.NoteBoxA.Enabled = true;
-				this.NoteBoxAA.Enabled = false;
-				this.OptionsTabControl.SelectedTab = this.OptionL;
+				this.PointsPanel.Enabled = true;
+				this.FromToPanel.Enabled = false;
+				this.OptionsTabControl.SelectedTab = this.PointsTab;
 				this.editorState.Value = AnimationEditor4.EditorState.EditMode.Points;
 			}
 			if (!this.isUpdating)
@@ -243,7 +243,7 @@ namespace AnimationEditor
 				this.ContextHolder.Submitted += new PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
 			this.ContextHolder.ShowPrompt(this.fromTextBox, false, this.fromTextBox.Text);
-			Point point = this.NoteBoxAA.PointToScreen(this.fromTextBox.Location);
+			Point point = this.FromToPanel.PointToScreen(this.fromTextBox.Location);
 			Point point2 = new Point(point.X + this.fromTextBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.fromTextBox.Height);
@@ -288,7 +288,7 @@ namespace AnimationEditor
 				this.ContextHolder.Submitted += new PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
 			this.ContextHolder.ShowPrompt(this.toTextBox, false, this.toTextBox.Text);
-			Point point = this.NoteBoxAA.PointToScreen(this.toTextBox.Location);
+			Point point = this.FromToPanel.PointToScreen(this.toTextBox.Location);
 			Point point2 = new Point(point.X + this.toTextBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.toTextBox.Height);
@@ -328,7 +328,7 @@ namespace AnimationEditor
 				this.ContextHolder.Submitted += new PhrasePickerForm.TextSubmittedHandler(this.RouteEditorText);
 			}
 			this.ContextHolder.ShowPrompt(this.PointValueBox, false, this.PointValueBox.Text);
-			Point point = this.NoteBoxA.PointToScreen(this.PointValueBox.Location);
+			Point point = this.PointsPanel.PointToScreen(this.PointValueBox.Location);
 			Point point2 = new Point(point.X + this.PointValueBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointValueBox.Height);
@@ -392,7 +392,7 @@ namespace AnimationEditor
 			}
 			// Only the delay box opens the picker with the second argument set to true.
 			this.ContextHolder.ShowPrompt(this.PointFormulaBox, true, this.PointFormulaBox.Text);
-			Point point = this.NoteBoxA.PointToScreen(this.PointFormulaBox.Location);
+			Point point = this.PointsPanel.PointToScreen(this.PointFormulaBox.Location);
 			Point point2 = new Point(point.X + this.PointFormulaBox.Width, point.Y);
 			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointFormulaBox.Height);

@@ -388,24 +388,24 @@ namespace AnimationEditor
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowTab(TabPage c, bool selected = true)
         {
-            var ind = PreviewHandler.SelectedIndex;
+            var ind = EditorTabs.SelectedIndex;
 
             var lst = new List<TabPage>();
-            lst.Add(StartButton);
-            lst.Add(OptionA);
-            lst.Add(OptionB);
-            lst.Add(OptionC);
-            lst.Add(OptionD);
-            lst.Add(OptionE);
-            lst.Add(OptionF);
-            lst.Add(OptionG);
+            lst.Add(PropertyTab);
+            lst.Add(ColorTab);
+            lst.Add(ScaleTab);
+            lst.Add(RotationTab);
+            lst.Add(FilterTab);
+            lst.Add(MotionTab);
+            lst.Add(SetTab);
+            lst.Add(CommandTab);
             var tgs = lst;
 
             foreach (var tab in tgs)
             {
-                if (tab == c && tab.Parent != PreviewHandler)
+                if (tab == c && tab.Parent != EditorTabs)
                 {
-                    tab.Parent = PreviewHandler;
+                    tab.Parent = EditorTabs;
                     break;
                 }
             }
@@ -420,8 +420,8 @@ namespace AnimationEditor
 
             if (selected && ind != -1)
             {
-                if (ind < PreviewHandler.TabCount)
-                    PreviewHandler.SelectedIndex = ind;
+                if (ind < EditorTabs.TabCount)
+                    EditorTabs.SelectedIndex = ind;
             }
         }
 
@@ -429,47 +429,47 @@ namespace AnimationEditor
         private void UpdateTabVisibility()
         {
             NoteBoxAB.SuspendLayout();
-            PreviewHandler.SuspendLayout();
+            EditorTabs.SuspendLayout();
 
             try
             {
-                var org = PreviewHandler.SelectedIndex;
+                var org = EditorTabs.SelectedIndex;
 
-                if (OptionI.Parent != null)
+                if (EffectOptionsTab.Parent != null)
                 {
                     if (currentBehavior != null || currentEffect == null)
                     {
-                        OptionI.Parent = null;
+                        EffectOptionsTab.Parent = null;
                     }
                 }
 
-                if (OptionH.Parent != null)
+                if (EffectTimingTab.Parent != null)
                 {
                     if (currentBehavior != null || currentEffect == null)
                     {
-                        OptionH.Parent = null;
+                        EffectTimingTab.Parent = null;
                     }
                 }
 
-                if (OptionK.Parent != null)
+                if (NoEffectTab.Parent != null)
                 {
                     if (currentBehavior != null || currentEffect != null)
                     {
-                        OptionK.Parent = null;
+                        NoEffectTab.Parent = null;
                     }
                 }
 
                 if (currentEffect == null)
                 {
-                    if (OptionJ.Parent != null)
+                    if (BehaviorTimingTab.Parent != null)
                     {
-                        OptionJ.Parent = null;
+                        BehaviorTimingTab.Parent = null;
                     }
 
                     ShowTab(null, false);
-                    if (OptionK.Parent != PreviewHandler)
+                    if (NoEffectTab.Parent != EditorTabs)
                     {
-                        OptionK.Parent = PreviewHandler;
+                        NoEffectTab.Parent = EditorTabs;
                     }
                 }
                 else
@@ -478,59 +478,59 @@ namespace AnimationEditor
                     {
                         ShowTab(null, false);
 
-                        if (OptionJ.Parent != null)
+                        if (BehaviorTimingTab.Parent != null)
                         {
-                            OptionJ.Parent = null;
+                            BehaviorTimingTab.Parent = null;
                         }
 
-                        if (OptionH.Parent != PreviewHandler)
+                        if (EffectTimingTab.Parent != EditorTabs)
                         {
-                            OptionH.Parent = PreviewHandler;
+                            EffectTimingTab.Parent = EditorTabs;
                         }
 
-                        if (OptionI.Parent != PreviewHandler)
+                        if (EffectOptionsTab.Parent != EditorTabs)
                         {
-                            OptionI.Parent = PreviewHandler;
+                            EffectOptionsTab.Parent = EditorTabs;
                         }
                     }
                     else
                     {
-                        if (OptionJ.Parent != PreviewHandler)
+                        if (BehaviorTimingTab.Parent != EditorTabs)
                         {
-                            OptionJ.Parent = PreviewHandler;
+                            BehaviorTimingTab.Parent = EditorTabs;
                         }
                         switch (currentBehavior.Type)
                         {
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMotion:
-                                ShowTab(OptionE);
+                                ShowTab(MotionTab);
                                 LoadMotionEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeColor:
-                                ShowTab(OptionA);
+                                ShowTab(ColorTab);
                                 LoadColorEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale:
-                                ShowTab(OptionB);
+                                ShowTab(ScaleTab);
                                 LoadScaleEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation:
-                                ShowTab(OptionC);
+                                ShowTab(RotationTab);
                                 LoadRotationEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty:
-                                ShowTab(StartButton);
+                                ShowTab(PropertyTab);
                                 RefreshPropertyEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeCommand:
-                                ShowTab(OptionG);
+                                ShowTab(CommandTab);
                                 LoadCommandEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter:
-                                ShowTab(OptionD);
+                                ShowTab(FilterTab);
                                 LoadFilterEffect();
                                 break;
                             case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet:
-                                ShowTab(OptionF);
+                                ShowTab(SetTab);
                                 LoadEffect();
                                 break;
                         }
@@ -539,16 +539,16 @@ namespace AnimationEditor
 
                 if (org != -1)
                 {
-                    if (org < PreviewHandler.TabCount)
-                        PreviewHandler.SelectedIndex = org;
+                    if (org < EditorTabs.TabCount)
+                        EditorTabs.SelectedIndex = org;
                 }
             }
             catch (System.SystemException)
             {
-                PreviewHandler.ResumeLayout();
+                EditorTabs.ResumeLayout();
             }
 
-            PreviewHandler.ResumeLayout();
+            EditorTabs.ResumeLayout();
             NoteBoxAB.ResumeLayout();
         }
     }

@@ -17,8 +17,8 @@ namespace AnimationEditor
 
             // Both editor groups start disabled, so on every early return below, including a null
             // behavior or effect, neither group stays enabled from an earlier selection.
-            NoteBoxA.Enabled = false;
-            NoteBoxAA.Enabled = false;
+            PointsPanel.Enabled = false;
+            FromToPanel.Enabled = false;
             if (currentBehavior == null)
             {
                 return;
@@ -32,7 +32,7 @@ namespace AnimationEditor
             // through to the from/to check instead of opening the keyframe editor.
             if (editorState.Value == EditorState.EditMode.Keyframes && effect.Points.Count > 0)
             {
-                NoteBoxA.Enabled = true;
+                PointsPanel.Enabled = true;
                 if (editorState.Category == PointValueKind.ActionKind.Enumeration ||
                     editorState.Category == PointValueKind.ActionKind.Choice)
                 {
@@ -49,7 +49,7 @@ namespace AnimationEditor
             }
             if (editorState.Value == EditorState.EditMode.FromTo)
             {
-                NoteBoxAA.Enabled = true;
+                FromToPanel.Enabled = true;
                 if (editorState.Category == PointValueKind.ActionKind.Color)
                 {
                     FromColorPicker.Value = InvokeStaticMember(typeof(SyvoMex.ColorFormater), Resources3.StringTable.GetString2(209174), (object)effect.From);

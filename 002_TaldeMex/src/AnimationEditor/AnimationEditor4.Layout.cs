@@ -24,16 +24,16 @@ namespace AnimationEditor
             this.Components = new System.ComponentModel.Container();
             this.effectList = new ItemStripPanel();
             this.ShapeCombo = new FlatComboBox();
-            this.StartButton = new DoubleBufferedTabPage();
-            this.PreviewHandler = new StyledTabControl();
-            this.OptionA = new DoubleBufferedTabPage();
-            this.OptionB = new DoubleBufferedTabPage();
-            this.OptionC = new DoubleBufferedTabPage();
-            this.OptionD = new DoubleBufferedTabPage();
-            this.OptionE = new DoubleBufferedTabPage();
-            this.OptionF = new DoubleBufferedTabPage();
-            this.OptionG = new DoubleBufferedTabPage();
-            this.OptionH = new DoubleBufferedTabPage();
+            this.PropertyTab = new DoubleBufferedTabPage();
+            this.EditorTabs = new StyledTabControl();
+            this.ColorTab = new DoubleBufferedTabPage();
+            this.ScaleTab = new DoubleBufferedTabPage();
+            this.RotationTab = new DoubleBufferedTabPage();
+            this.FilterTab = new DoubleBufferedTabPage();
+            this.MotionTab = new DoubleBufferedTabPage();
+            this.SetTab = new DoubleBufferedTabPage();
+            this.CommandTab = new DoubleBufferedTabPage();
+            this.EffectTimingTab = new DoubleBufferedTabPage();
             this.AddPointButton = new StatefulButton();
             this.DeletePointButton = new StatefulButton();
             this.EffectCheckBox = new AnimCheckBox();
@@ -61,7 +61,7 @@ namespace AnimationEditor
             this.EffectDelayBox = new NumericUpDown2();
             this.CaptionM = new DefaultLabel();
             this.PointSlider = new SliderControl();
-            this.OptionI = new DoubleBufferedTabPage();
+            this.EffectOptionsTab = new DoubleBufferedTabPage();
             this.PointColorPicker = new ColorPicker();
             this.PointChoiceBox = new FlatComboBox();
             this.CaptionN = new DefaultLabel();
@@ -72,7 +72,7 @@ namespace AnimationEditor
             this.CaptionO = new DefaultLabel();
             this.EffectCheckBoxB = new AnimCheckBox();
             this.EffectCheckBoxC = new AnimCheckBox();
-            this.NoteBoxA = new DesignPanel();
+            this.PointsPanel = new DesignPanel();
             this.CaptionP = new DefaultLabel();
             this.FromColorPicker = new ColorPicker();
             this.CaptionQ = new DefaultLabel();
@@ -253,7 +253,7 @@ namespace AnimationEditor
             this.RadioButtonE = new AnimRadioButton();
             this.RadioButtonF = new AnimRadioButton();
             this.CaptionCI = new DefaultLabel();
-            this.NoteBoxAA = new DesignPanel();
+            this.FromToPanel = new DesignPanel();
             this.EffectCheckBoxG = new AnimCheckBox();
             this.ReplaceBehaviorButton = new StatefulButton();
             this.ReplaceWithVisibilityButton = new StatefulButton();
@@ -273,7 +273,7 @@ namespace AnimationEditor
             this.ConfirmInputButton = new StatefulButton();
             this.FromPhraseButton = new StatefulButton();
             this.ToPhraseButton = new StatefulButton();
-            this.OptionJ = new DoubleBufferedTabPage();
+            this.BehaviorTimingTab = new DoubleBufferedTabPage();
             this.AddEffectButton = new StatefulButton();
             this.PasteBehaviorsButton = new StatefulButton();
             this.CopyBehaviorsButton = new StatefulButton();
@@ -329,7 +329,7 @@ namespace AnimationEditor
             this.PreviewPictureU = new PictureBox();
             this.PreviewPictureV = new PictureBox();
             this.PreviewPictureW = new PictureBox();
-            this.OptionK = new DoubleBufferedTabPage();
+            this.NoEffectTab = new DoubleBufferedTabPage();
             this.CaptionCS = new DefaultLabel();
             this.CaptionCT = new DefaultLabel();
             this.PreviewPictureX = new PictureBox();
@@ -364,8 +364,8 @@ namespace AnimationEditor
             this.PreviewPictureBA = new PictureBox();
             this.PreviewPictureBB = new PictureBox();
             this.NoteBoxAC = new DesignPanel();
-            this.RadioButtonG = new AnimRadioButton();
-            this.RadioButtonH = new AnimRadioButton();
+            this.FromToRadio = new AnimRadioButton();
+            this.PointsRadio = new AnimRadioButton();
             this.PreviewPictureBC = new PictureBox();
             this.PreviewPictureBD = new PictureBox();
             this.CaptionCU = new DefaultLabel();
@@ -444,8 +444,8 @@ namespace AnimationEditor
             this.PanelB = new Panel();
             this.MenuItemX = new ToolStripMenuItem();
             this.EffectTimingButton = new StatefulButton();
-            this.OptionL = new DoubleBufferedTabPage();
-            this.OptionM = new DoubleBufferedTabPage();
+            this.PointsTab = new DoubleBufferedTabPage();
+            this.FromToTab = new DoubleBufferedTabPage();
             this.BehaviorTimingButton = new StatefulButton();
             this.PreviewContextMenu = new ContextMenuStrip(this.Components);
             this.PreviewMenuItemA = new ToolStripMenuItem();
@@ -456,26 +456,26 @@ namespace AnimationEditor
             this.PreviewSeparatorB = new ToolStripSeparator();
             this.PreviewMenuItemD = new ToolStripMenuItem();
             this.PreviewMenuItemE = new ToolStripMenuItem();
-            this.PreviewHandler.SuspendLayout();
+            this.EditorTabs.SuspendLayout();
             this.NoteBoxAB.SuspendLayout();
-            this.NoteBoxA.SuspendLayout();
-            this.OptionH.SuspendLayout();
+            this.PointsPanel.SuspendLayout();
+            this.EffectTimingTab.SuspendLayout();
             this.ParameterPanel.SuspendLayout();
-            this.OptionI.SuspendLayout();
-            this.OptionJ.SuspendLayout();
-            this.OptionL.SuspendLayout();
-            this.NoteBoxAA.SuspendLayout();
-            this.StartButton.SuspendLayout();
-            this.OptionF.SuspendLayout();
+            this.EffectOptionsTab.SuspendLayout();
+            this.BehaviorTimingTab.SuspendLayout();
+            this.PointsTab.SuspendLayout();
+            this.FromToPanel.SuspendLayout();
+            this.PropertyTab.SuspendLayout();
+            this.SetTab.SuspendLayout();
             this.NoteBoxB.SuspendLayout();
-            this.OptionA.SuspendLayout();
-            this.OptionB.SuspendLayout();
-            this.OptionC.SuspendLayout();
-            this.OptionD.SuspendLayout();
-            this.OptionE.SuspendLayout();
-            this.OptionG.SuspendLayout();
-            this.OptionM.SuspendLayout();
-            this.OptionK.SuspendLayout();
+            this.ColorTab.SuspendLayout();
+            this.ScaleTab.SuspendLayout();
+            this.RotationTab.SuspendLayout();
+            this.FilterTab.SuspendLayout();
+            this.MotionTab.SuspendLayout();
+            this.CommandTab.SuspendLayout();
+            this.FromToTab.SuspendLayout();
+            this.NoEffectTab.SuspendLayout();
             this.OptionsTabControl.SuspendLayout();
             this.MainContextMenu.SuspendLayout();
             this.SlideContextMenu.SuspendLayout();
@@ -483,29 +483,29 @@ namespace AnimationEditor
             this.PreviewContextMenu.SuspendLayout();
             this.SuspendLayout();
             //
-            // PreviewHandler
+            // EditorTabs
             //
-            this.PreviewHandler.TabPages.Add(this.StartButton);
-            this.PreviewHandler.TabPages.Add(this.OptionA);
-            this.PreviewHandler.TabPages.Add(this.OptionB);
-            this.PreviewHandler.TabPages.Add(this.OptionC);
-            this.PreviewHandler.TabPages.Add(this.OptionD);
-            this.PreviewHandler.TabPages.Add(this.OptionE);
-            this.PreviewHandler.TabPages.Add(this.OptionF);
-            this.PreviewHandler.TabPages.Add(this.OptionG);
-            this.PreviewHandler.TabPages.Add(this.OptionH);
-            this.PreviewHandler.TabPages.Add(this.OptionI);
-            this.PreviewHandler.TabPages.Add(this.OptionJ);
-            this.PreviewHandler.TabPages.Add(this.OptionK);
+            this.EditorTabs.TabPages.Add(this.PropertyTab);
+            this.EditorTabs.TabPages.Add(this.ColorTab);
+            this.EditorTabs.TabPages.Add(this.ScaleTab);
+            this.EditorTabs.TabPages.Add(this.RotationTab);
+            this.EditorTabs.TabPages.Add(this.FilterTab);
+            this.EditorTabs.TabPages.Add(this.MotionTab);
+            this.EditorTabs.TabPages.Add(this.SetTab);
+            this.EditorTabs.TabPages.Add(this.CommandTab);
+            this.EditorTabs.TabPages.Add(this.EffectTimingTab);
+            this.EditorTabs.TabPages.Add(this.EffectOptionsTab);
+            this.EditorTabs.TabPages.Add(this.BehaviorTimingTab);
+            this.EditorTabs.TabPages.Add(this.NoEffectTab);
             //
             // NoteBoxAB
             //
-            this.PreviewHandler.Location = new System.Drawing.Point(4, 4);
-            this.PreviewHandler.Size = new System.Drawing.Size(292, 432);
-            this.PreviewHandler.Name = "PreviewHandler";
-            this.NoteBoxAB.Controls.Add(this.PreviewHandler);
+            this.EditorTabs.Location = new System.Drawing.Point(4, 4);
+            this.EditorTabs.Size = new System.Drawing.Size(292, 432);
+            this.EditorTabs.Name = "EditorTabs";
+            this.NoteBoxAB.Controls.Add(this.EditorTabs);
             //
-            // NoteBoxA
+            // PointsPanel
             //
             this.AddPointButton.Location = new System.Drawing.Point(4, 4);
             this.AddPointButton.Size = new System.Drawing.Size(24, 24);
@@ -594,37 +594,37 @@ namespace AnimationEditor
             this.DelayPhraseButton.Location = new System.Drawing.Point(540, 214);
             this.DelayPhraseButton.Size = new System.Drawing.Size(24, 24);
             this.DelayPhraseButton.Name = "DelayPhraseButton";
-            this.NoteBoxA.Controls.Add(this.AddPointButton);
-            this.NoteBoxA.Controls.Add(this.DeletePointButton);
-            this.NoteBoxA.Controls.Add(this.EffectCheckBox);
-            this.NoteBoxA.Controls.Add(this.PointValueBox);
-            this.NoteBoxA.Controls.Add(this.PointFormulaBox);
-            this.NoteBoxA.Controls.Add(this.CaptionA);
-            this.NoteBoxA.Controls.Add(this.CaptionB);
-            this.NoteBoxA.Controls.Add(this.CaptionC);
-            this.NoteBoxA.Controls.Add(this.CaptionD);
-            this.NoteBoxA.Controls.Add(this.CaptionE);
-            this.NoteBoxA.Controls.Add(this.CaptionF);
-            this.NoteBoxA.Controls.Add(this.CaptionG);
-            this.NoteBoxA.Controls.Add(this.CaptionH);
-            this.NoteBoxA.Controls.Add(this.CaptionI);
-            this.NoteBoxA.Controls.Add(this.CaptionJ);
-            this.NoteBoxA.Controls.Add(this.CaptionK);
-            this.NoteBoxA.Controls.Add(this.CaptionL);
-            this.NoteBoxA.Controls.Add(this.PointSlider);
-            this.NoteBoxA.Controls.Add(this.PointColorPicker);
-            this.NoteBoxA.Controls.Add(this.PointChoiceBox);
-            this.NoteBoxA.Controls.Add(this.CaptionN);
-            this.NoteBoxA.Controls.Add(this.PointTimeBox);
-            this.NoteBoxA.Controls.Add(this.EffectCheckBoxH);
-            this.NoteBoxA.Controls.Add(this.CaptionCK);
-            this.NoteBoxA.Controls.Add(this.pointList);
-            this.NoteBoxA.Controls.Add(this.StartPhraseButton);
-            this.NoteBoxA.Controls.Add(this.CaptionCL);
-            this.NoteBoxA.Controls.Add(this.PointOperationBox);
-            this.NoteBoxA.Controls.Add(this.DelayPhraseButton);
+            this.PointsPanel.Controls.Add(this.AddPointButton);
+            this.PointsPanel.Controls.Add(this.DeletePointButton);
+            this.PointsPanel.Controls.Add(this.EffectCheckBox);
+            this.PointsPanel.Controls.Add(this.PointValueBox);
+            this.PointsPanel.Controls.Add(this.PointFormulaBox);
+            this.PointsPanel.Controls.Add(this.CaptionA);
+            this.PointsPanel.Controls.Add(this.CaptionB);
+            this.PointsPanel.Controls.Add(this.CaptionC);
+            this.PointsPanel.Controls.Add(this.CaptionD);
+            this.PointsPanel.Controls.Add(this.CaptionE);
+            this.PointsPanel.Controls.Add(this.CaptionF);
+            this.PointsPanel.Controls.Add(this.CaptionG);
+            this.PointsPanel.Controls.Add(this.CaptionH);
+            this.PointsPanel.Controls.Add(this.CaptionI);
+            this.PointsPanel.Controls.Add(this.CaptionJ);
+            this.PointsPanel.Controls.Add(this.CaptionK);
+            this.PointsPanel.Controls.Add(this.CaptionL);
+            this.PointsPanel.Controls.Add(this.PointSlider);
+            this.PointsPanel.Controls.Add(this.PointColorPicker);
+            this.PointsPanel.Controls.Add(this.PointChoiceBox);
+            this.PointsPanel.Controls.Add(this.CaptionN);
+            this.PointsPanel.Controls.Add(this.PointTimeBox);
+            this.PointsPanel.Controls.Add(this.EffectCheckBoxH);
+            this.PointsPanel.Controls.Add(this.CaptionCK);
+            this.PointsPanel.Controls.Add(this.pointList);
+            this.PointsPanel.Controls.Add(this.StartPhraseButton);
+            this.PointsPanel.Controls.Add(this.CaptionCL);
+            this.PointsPanel.Controls.Add(this.PointOperationBox);
+            this.PointsPanel.Controls.Add(this.DelayPhraseButton);
             //
-            // OptionH
+            // EffectTimingTab
             //
             this.TriggerShapeBox.Location = new System.Drawing.Point(4, 4);
             this.TriggerShapeBox.Size = new System.Drawing.Size(200, 24);
@@ -683,25 +683,25 @@ namespace AnimationEditor
             this.EffectCheckBoxM.Location = new System.Drawing.Point(4, 492);
             this.EffectCheckBoxM.Size = new System.Drawing.Size(200, 22);
             this.EffectCheckBoxM.Name = "EffectCheckBoxM";
-            this.OptionH.Controls.Add(this.TriggerShapeBox);
-            this.OptionH.Controls.Add(this.TriggerTypeBox);
-            this.OptionH.Controls.Add(this.BookmarkBox);
-            this.OptionH.Controls.Add(this.EffectDecelerateBox);
-            this.OptionH.Controls.Add(this.EffectAccelerateBox);
-            this.OptionH.Controls.Add(this.EffectRepeatDurationBox);
-            this.OptionH.Controls.Add(this.EffectRepeatCountBox);
-            this.OptionH.Controls.Add(this.EffectDelayBox);
-            this.OptionH.Controls.Add(this.CaptionM);
-            this.OptionH.Controls.Add(this.EffectSpeedBox);
-            this.OptionH.Controls.Add(this.RestartBox);
-            this.OptionH.Controls.Add(this.EffectDurationBox);
-            this.OptionH.Controls.Add(this.CaptionR);
-            this.OptionH.Controls.Add(this.EffectBounceIntensityBox);
-            this.OptionH.Controls.Add(this.EffectCheckBoxI);
-            this.OptionH.Controls.Add(this.EffectCheckBoxJ);
-            this.OptionH.Controls.Add(this.EffectCheckBoxK);
-            this.OptionH.Controls.Add(this.EffectCheckBoxL);
-            this.OptionH.Controls.Add(this.EffectCheckBoxM);
+            this.EffectTimingTab.Controls.Add(this.TriggerShapeBox);
+            this.EffectTimingTab.Controls.Add(this.TriggerTypeBox);
+            this.EffectTimingTab.Controls.Add(this.BookmarkBox);
+            this.EffectTimingTab.Controls.Add(this.EffectDecelerateBox);
+            this.EffectTimingTab.Controls.Add(this.EffectAccelerateBox);
+            this.EffectTimingTab.Controls.Add(this.EffectRepeatDurationBox);
+            this.EffectTimingTab.Controls.Add(this.EffectRepeatCountBox);
+            this.EffectTimingTab.Controls.Add(this.EffectDelayBox);
+            this.EffectTimingTab.Controls.Add(this.CaptionM);
+            this.EffectTimingTab.Controls.Add(this.EffectSpeedBox);
+            this.EffectTimingTab.Controls.Add(this.RestartBox);
+            this.EffectTimingTab.Controls.Add(this.EffectDurationBox);
+            this.EffectTimingTab.Controls.Add(this.CaptionR);
+            this.EffectTimingTab.Controls.Add(this.EffectBounceIntensityBox);
+            this.EffectTimingTab.Controls.Add(this.EffectCheckBoxI);
+            this.EffectTimingTab.Controls.Add(this.EffectCheckBoxJ);
+            this.EffectTimingTab.Controls.Add(this.EffectCheckBoxK);
+            this.EffectTimingTab.Controls.Add(this.EffectCheckBoxL);
+            this.EffectTimingTab.Controls.Add(this.EffectCheckBoxM);
             //
             // ParameterPanel
             //
@@ -722,7 +722,7 @@ namespace AnimationEditor
             this.ParameterPanel.Controls.Add(this.ParameterLabel);
             this.ParameterPanel.Controls.Add(this.ParameterColorPicker);
             //
-            // OptionI
+            // EffectOptionsTab
             //
             this.ParameterPanel.Location = new System.Drawing.Point(4, 4);
             this.ParameterPanel.Size = new System.Drawing.Size(200, 60);
@@ -778,26 +778,26 @@ namespace AnimationEditor
             this.CaptionAD.Location = new System.Drawing.Point(4, 430);
             this.CaptionAD.Size = new System.Drawing.Size(200, 20);
             this.CaptionAD.Name = "CaptionAD";
-            this.OptionI.Controls.Add(this.ParameterPanel);
-            this.OptionI.Controls.Add(this.CaptionO);
-            this.OptionI.Controls.Add(this.AfterEffectBox);
-            this.OptionI.Controls.Add(this.PreviewPictureA);
-            this.OptionI.Controls.Add(this.PreviewPictureB);
-            this.OptionI.Controls.Add(this.PreviewPictureC);
-            this.OptionI.Controls.Add(this.DimColorPicker);
-            this.OptionI.Controls.Add(this.RadioButtonA);
-            this.OptionI.Controls.Add(this.RadioButtonB);
-            this.OptionI.Controls.Add(this.EffectCheckBoxD);
-            this.OptionI.Controls.Add(this.BuildLevelBox);
-            this.OptionI.Controls.Add(this.TextUnitBox);
-            this.OptionI.Controls.Add(this.CaptionY);
-            this.OptionI.Controls.Add(this.CaptionZ);
-            this.OptionI.Controls.Add(this.CaptionAA);
-            this.OptionI.Controls.Add(this.CaptionAB);
-            this.OptionI.Controls.Add(this.CaptionAC);
-            this.OptionI.Controls.Add(this.CaptionAD);
+            this.EffectOptionsTab.Controls.Add(this.ParameterPanel);
+            this.EffectOptionsTab.Controls.Add(this.CaptionO);
+            this.EffectOptionsTab.Controls.Add(this.AfterEffectBox);
+            this.EffectOptionsTab.Controls.Add(this.PreviewPictureA);
+            this.EffectOptionsTab.Controls.Add(this.PreviewPictureB);
+            this.EffectOptionsTab.Controls.Add(this.PreviewPictureC);
+            this.EffectOptionsTab.Controls.Add(this.DimColorPicker);
+            this.EffectOptionsTab.Controls.Add(this.RadioButtonA);
+            this.EffectOptionsTab.Controls.Add(this.RadioButtonB);
+            this.EffectOptionsTab.Controls.Add(this.EffectCheckBoxD);
+            this.EffectOptionsTab.Controls.Add(this.BuildLevelBox);
+            this.EffectOptionsTab.Controls.Add(this.TextUnitBox);
+            this.EffectOptionsTab.Controls.Add(this.CaptionY);
+            this.EffectOptionsTab.Controls.Add(this.CaptionZ);
+            this.EffectOptionsTab.Controls.Add(this.CaptionAA);
+            this.EffectOptionsTab.Controls.Add(this.CaptionAB);
+            this.EffectOptionsTab.Controls.Add(this.CaptionAC);
+            this.EffectOptionsTab.Controls.Add(this.CaptionAD);
             //
-            // OptionJ
+            // BehaviorTimingTab
             //
             this.EffectCheckBoxB.Location = new System.Drawing.Point(4, 4);
             this.EffectCheckBoxB.Size = new System.Drawing.Size(200, 22);
@@ -871,43 +871,43 @@ namespace AnimationEditor
             this.EffectCheckBoxR.Location = new System.Drawing.Point(212, 30);
             this.EffectCheckBoxR.Size = new System.Drawing.Size(200, 22);
             this.EffectCheckBoxR.Name = "EffectCheckBoxR";
-            this.OptionJ.Controls.Add(this.EffectCheckBoxB);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxC);
-            this.OptionJ.Controls.Add(this.BehaviorDurationBox);
-            this.OptionJ.Controls.Add(this.CaptionU);
-            this.OptionJ.Controls.Add(this.CaptionV);
-            this.OptionJ.Controls.Add(this.CaptionW);
-            this.OptionJ.Controls.Add(this.CaptionX);
-            this.OptionJ.Controls.Add(this.BehaviorRepeatDurationBox);
-            this.OptionJ.Controls.Add(this.BehaviorRepeatCountBox);
-            this.OptionJ.Controls.Add(this.BehaviorDelayBox);
-            this.OptionJ.Controls.Add(this.restartCombo);
-            this.OptionJ.Controls.Add(this.CaptionCO);
-            this.OptionJ.Controls.Add(this.BehaviorBounceIntensityBox);
-            this.OptionJ.Controls.Add(this.CaptionCP);
-            this.OptionJ.Controls.Add(this.BehaviorDecelerateBox);
-            this.OptionJ.Controls.Add(this.BehaviorAccelerateBox);
-            this.OptionJ.Controls.Add(this.BehaviorSpeedBox);
-            this.OptionJ.Controls.Add(this.CaptionCQ);
-            this.OptionJ.Controls.Add(this.CaptionCR);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxN);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxO);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxP);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxQ);
-            this.OptionJ.Controls.Add(this.EffectCheckBoxR);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxB);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxC);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorDurationBox);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionU);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionV);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionW);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionX);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorRepeatDurationBox);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorRepeatCountBox);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorDelayBox);
+            this.BehaviorTimingTab.Controls.Add(this.restartCombo);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionCO);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorBounceIntensityBox);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionCP);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorDecelerateBox);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorAccelerateBox);
+            this.BehaviorTimingTab.Controls.Add(this.BehaviorSpeedBox);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionCQ);
+            this.BehaviorTimingTab.Controls.Add(this.CaptionCR);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxN);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxO);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxP);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxQ);
+            this.BehaviorTimingTab.Controls.Add(this.EffectCheckBoxR);
             //
-            // OptionL
+            // PointsTab
             //
-            this.NoteBoxA.Location = new System.Drawing.Point(4, 4);
-            this.NoteBoxA.Size = new System.Drawing.Size(270, 270);
-            this.NoteBoxA.Name = "NoteBoxA";
+            this.PointsPanel.Location = new System.Drawing.Point(4, 4);
+            this.PointsPanel.Size = new System.Drawing.Size(270, 270);
+            this.PointsPanel.Name = "PointsPanel";
             this.CaptionP.Location = new System.Drawing.Point(4, 278);
             this.CaptionP.Size = new System.Drawing.Size(200, 20);
             this.CaptionP.Name = "CaptionP";
-            this.OptionL.Controls.Add(this.NoteBoxA);
-            this.OptionL.Controls.Add(this.CaptionP);
+            this.PointsTab.Controls.Add(this.PointsPanel);
+            this.PointsTab.Controls.Add(this.CaptionP);
             //
-            // NoteBoxAA
+            // FromToPanel
             //
             this.FromColorPicker.Location = new System.Drawing.Point(4, 4);
             this.FromColorPicker.Size = new System.Drawing.Size(260, 24);
@@ -936,17 +936,17 @@ namespace AnimationEditor
             this.ToPhraseButton.Location = new System.Drawing.Point(32, 196);
             this.ToPhraseButton.Size = new System.Drawing.Size(24, 24);
             this.ToPhraseButton.Name = "ToPhraseButton";
-            this.NoteBoxAA.Controls.Add(this.FromColorPicker);
-            this.NoteBoxAA.Controls.Add(this.CaptionQ);
-            this.NoteBoxAA.Controls.Add(this.FromChoiceBox);
-            this.NoteBoxAA.Controls.Add(this.fromTextBox);
-            this.NoteBoxAA.Controls.Add(this.ToColorPicker);
-            this.NoteBoxAA.Controls.Add(this.ToChoiceBox);
-            this.NoteBoxAA.Controls.Add(this.toTextBox);
-            this.NoteBoxAA.Controls.Add(this.FromPhraseButton);
-            this.NoteBoxAA.Controls.Add(this.ToPhraseButton);
+            this.FromToPanel.Controls.Add(this.FromColorPicker);
+            this.FromToPanel.Controls.Add(this.CaptionQ);
+            this.FromToPanel.Controls.Add(this.FromChoiceBox);
+            this.FromToPanel.Controls.Add(this.fromTextBox);
+            this.FromToPanel.Controls.Add(this.ToColorPicker);
+            this.FromToPanel.Controls.Add(this.ToChoiceBox);
+            this.FromToPanel.Controls.Add(this.toTextBox);
+            this.FromToPanel.Controls.Add(this.FromPhraseButton);
+            this.FromToPanel.Controls.Add(this.ToPhraseButton);
             //
-            // StartButton
+            // PropertyTab
             //
             this.PropertyCategoryBox.Location = new System.Drawing.Point(4, 4);
             this.PropertyCategoryBox.Size = new System.Drawing.Size(200, 24);
@@ -969,12 +969,12 @@ namespace AnimationEditor
             this.ReplaceWithVisibilityButton.Location = new System.Drawing.Point(32, 134);
             this.ReplaceWithVisibilityButton.Size = new System.Drawing.Size(24, 24);
             this.ReplaceWithVisibilityButton.Name = "ReplaceWithVisibilityButton";
-            this.RadioButtonG.Location = new System.Drawing.Point(4, 162);
-            this.RadioButtonG.Size = new System.Drawing.Size(200, 22);
-            this.RadioButtonG.Name = "RadioButtonG";
-            this.RadioButtonH.Location = new System.Drawing.Point(4, 188);
-            this.RadioButtonH.Size = new System.Drawing.Size(200, 22);
-            this.RadioButtonH.Name = "RadioButtonH";
+            this.FromToRadio.Location = new System.Drawing.Point(4, 162);
+            this.FromToRadio.Size = new System.Drawing.Size(200, 22);
+            this.FromToRadio.Name = "FromToRadio";
+            this.PointsRadio.Location = new System.Drawing.Point(4, 188);
+            this.PointsRadio.Size = new System.Drawing.Size(200, 22);
+            this.PointsRadio.Name = "PointsRadio";
             this.PreviewPictureBC.Location = new System.Drawing.Point(4, 214);
             this.PreviewPictureBC.Size = new System.Drawing.Size(24, 24);
             this.PreviewPictureBC.Name = "PreviewPictureBC";
@@ -1032,36 +1032,36 @@ namespace AnimationEditor
             this.CaptionCY.Location = new System.Drawing.Point(212, 76);
             this.CaptionCY.Size = new System.Drawing.Size(200, 20);
             this.CaptionCY.Name = "CaptionCY";
-            this.StartButton.Controls.Add(this.PropertyCategoryBox);
-            this.StartButton.Controls.Add(this.PropertyBox);
-            this.StartButton.Controls.Add(this.CaptionS);
-            this.StartButton.Controls.Add(this.CaptionT);
-            this.StartButton.Controls.Add(this.EffectCheckBoxG);
-            this.StartButton.Controls.Add(this.ReplaceBehaviorButton);
-            this.StartButton.Controls.Add(this.ReplaceWithVisibilityButton);
-            this.StartButton.Controls.Add(this.RadioButtonG);
-            this.StartButton.Controls.Add(this.RadioButtonH);
-            this.StartButton.Controls.Add(this.PreviewPictureBC);
-            this.StartButton.Controls.Add(this.PreviewPictureBD);
-            this.StartButton.Controls.Add(this.CaptionCU);
-            this.StartButton.Controls.Add(this.PreviewPictureBE);
-            this.StartButton.Controls.Add(this.PreviewPictureBF);
-            this.StartButton.Controls.Add(this.PreviewPictureBG);
-            this.StartButton.Controls.Add(this.PreviewPictureBH);
-            this.StartButton.Controls.Add(this.PreviewPictureBI);
-            this.StartButton.Controls.Add(this.PreviewPictureBJ);
-            this.StartButton.Controls.Add(this.PreviewPictureBK);
-            this.StartButton.Controls.Add(this.PreviewPictureBL);
-            this.StartButton.Controls.Add(this.PreviewPictureBM);
-            this.StartButton.Controls.Add(this.PreviewPictureBN);
-            this.StartButton.Controls.Add(this.NoteBoxAD);
-            this.StartButton.Controls.Add(this.OptionsTabControl);
-            this.StartButton.Controls.Add(this.CaptionCV);
-            this.StartButton.Controls.Add(this.CaptionCW);
-            this.StartButton.Controls.Add(this.CaptionCX);
-            this.StartButton.Controls.Add(this.CaptionCY);
+            this.PropertyTab.Controls.Add(this.PropertyCategoryBox);
+            this.PropertyTab.Controls.Add(this.PropertyBox);
+            this.PropertyTab.Controls.Add(this.CaptionS);
+            this.PropertyTab.Controls.Add(this.CaptionT);
+            this.PropertyTab.Controls.Add(this.EffectCheckBoxG);
+            this.PropertyTab.Controls.Add(this.ReplaceBehaviorButton);
+            this.PropertyTab.Controls.Add(this.ReplaceWithVisibilityButton);
+            this.PropertyTab.Controls.Add(this.FromToRadio);
+            this.PropertyTab.Controls.Add(this.PointsRadio);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBC);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBD);
+            this.PropertyTab.Controls.Add(this.CaptionCU);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBE);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBF);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBG);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBH);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBI);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBJ);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBK);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBL);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBM);
+            this.PropertyTab.Controls.Add(this.PreviewPictureBN);
+            this.PropertyTab.Controls.Add(this.NoteBoxAD);
+            this.PropertyTab.Controls.Add(this.OptionsTabControl);
+            this.PropertyTab.Controls.Add(this.CaptionCV);
+            this.PropertyTab.Controls.Add(this.CaptionCW);
+            this.PropertyTab.Controls.Add(this.CaptionCX);
+            this.PropertyTab.Controls.Add(this.CaptionCY);
             //
-            // OptionF
+            // SetTab
             //
             this.NoteBoxB.Location = new System.Drawing.Point(4, 4);
             this.NoteBoxB.Size = new System.Drawing.Size(280, 380);
@@ -1072,9 +1072,9 @@ namespace AnimationEditor
             this.CaptionAF.Location = new System.Drawing.Point(4, 412);
             this.CaptionAF.Size = new System.Drawing.Size(200, 20);
             this.CaptionAF.Name = "CaptionAF";
-            this.OptionF.Controls.Add(this.NoteBoxB);
-            this.OptionF.Controls.Add(this.CaptionAE);
-            this.OptionF.Controls.Add(this.CaptionAF);
+            this.SetTab.Controls.Add(this.NoteBoxB);
+            this.SetTab.Controls.Add(this.CaptionAE);
+            this.SetTab.Controls.Add(this.CaptionAF);
             //
             // NoteBoxB
             //
@@ -1139,7 +1139,7 @@ namespace AnimationEditor
             this.NoteBoxB.Controls.Add(this.CaptionAL);
             this.NoteBoxB.Controls.Add(this.FormulaPhraseButton);
             //
-            // OptionA
+            // ColorTab
             //
             this.ColorEffectFromPicker.Location = new System.Drawing.Point(4, 4);
             this.ColorEffectFromPicker.Size = new System.Drawing.Size(200, 24);
@@ -1198,27 +1198,27 @@ namespace AnimationEditor
             this.CaptionBY.Location = new System.Drawing.Point(4, 494);
             this.CaptionBY.Size = new System.Drawing.Size(200, 20);
             this.CaptionBY.Name = "CaptionBY";
-            this.OptionA.Controls.Add(this.ColorEffectFromPicker);
-            this.OptionA.Controls.Add(this.ColorEffectByPicker);
-            this.OptionA.Controls.Add(this.ColorEffectToPicker);
-            this.OptionA.Controls.Add(this.CaptionAM);
-            this.OptionA.Controls.Add(this.NoteBoxE);
-            this.OptionA.Controls.Add(this.CaptionAN);
-            this.OptionA.Controls.Add(this.CaptionAO);
-            this.OptionA.Controls.Add(this.CaptionAP);
-            this.OptionA.Controls.Add(this.CaptionAQ);
-            this.OptionA.Controls.Add(this.CaptionAR);
-            this.OptionA.Controls.Add(this.CaptionAS);
-            this.OptionA.Controls.Add(this.CaptionAT);
-            this.OptionA.Controls.Add(this.CaptionAU);
-            this.OptionA.Controls.Add(this.CaptionAV);
-            this.OptionA.Controls.Add(this.CaptionAW);
-            this.OptionA.Controls.Add(this.EffectCheckBoxE);
-            this.OptionA.Controls.Add(this.ThumbnailS);
-            this.OptionA.Controls.Add(this.CaptionBX);
-            this.OptionA.Controls.Add(this.CaptionBY);
+            this.ColorTab.Controls.Add(this.ColorEffectFromPicker);
+            this.ColorTab.Controls.Add(this.ColorEffectByPicker);
+            this.ColorTab.Controls.Add(this.ColorEffectToPicker);
+            this.ColorTab.Controls.Add(this.CaptionAM);
+            this.ColorTab.Controls.Add(this.NoteBoxE);
+            this.ColorTab.Controls.Add(this.CaptionAN);
+            this.ColorTab.Controls.Add(this.CaptionAO);
+            this.ColorTab.Controls.Add(this.CaptionAP);
+            this.ColorTab.Controls.Add(this.CaptionAQ);
+            this.ColorTab.Controls.Add(this.CaptionAR);
+            this.ColorTab.Controls.Add(this.CaptionAS);
+            this.ColorTab.Controls.Add(this.CaptionAT);
+            this.ColorTab.Controls.Add(this.CaptionAU);
+            this.ColorTab.Controls.Add(this.CaptionAV);
+            this.ColorTab.Controls.Add(this.CaptionAW);
+            this.ColorTab.Controls.Add(this.EffectCheckBoxE);
+            this.ColorTab.Controls.Add(this.ThumbnailS);
+            this.ColorTab.Controls.Add(this.CaptionBX);
+            this.ColorTab.Controls.Add(this.CaptionBY);
             //
-            // OptionB
+            // ScaleTab
             //
             this.ScaleByYBox.Location = new System.Drawing.Point(4, 4);
             this.ScaleByYBox.Size = new System.Drawing.Size(200, 24);
@@ -1265,23 +1265,23 @@ namespace AnimationEditor
             this.EffectCheckBoxF.Location = new System.Drawing.Point(4, 408);
             this.EffectCheckBoxF.Size = new System.Drawing.Size(200, 22);
             this.EffectCheckBoxF.Name = "EffectCheckBoxF";
-            this.OptionB.Controls.Add(this.ScaleByYBox);
-            this.OptionB.Controls.Add(this.ScaleByXBox);
-            this.OptionB.Controls.Add(this.ScaleToYBox);
-            this.OptionB.Controls.Add(this.ScaleToXBox);
-            this.OptionB.Controls.Add(this.ScaleFromYBox);
-            this.OptionB.Controls.Add(this.ScaleFromXBox);
-            this.OptionB.Controls.Add(this.NoteBoxF);
-            this.OptionB.Controls.Add(this.CaptionAX);
-            this.OptionB.Controls.Add(this.CaptionAY);
-            this.OptionB.Controls.Add(this.CaptionAZ);
-            this.OptionB.Controls.Add(this.CaptionBA);
-            this.OptionB.Controls.Add(this.ThumbnailU);
-            this.OptionB.Controls.Add(this.CaptionCE);
-            this.OptionB.Controls.Add(this.CaptionCF);
-            this.OptionB.Controls.Add(this.EffectCheckBoxF);
+            this.ScaleTab.Controls.Add(this.ScaleByYBox);
+            this.ScaleTab.Controls.Add(this.ScaleByXBox);
+            this.ScaleTab.Controls.Add(this.ScaleToYBox);
+            this.ScaleTab.Controls.Add(this.ScaleToXBox);
+            this.ScaleTab.Controls.Add(this.ScaleFromYBox);
+            this.ScaleTab.Controls.Add(this.ScaleFromXBox);
+            this.ScaleTab.Controls.Add(this.NoteBoxF);
+            this.ScaleTab.Controls.Add(this.CaptionAX);
+            this.ScaleTab.Controls.Add(this.CaptionAY);
+            this.ScaleTab.Controls.Add(this.CaptionAZ);
+            this.ScaleTab.Controls.Add(this.CaptionBA);
+            this.ScaleTab.Controls.Add(this.ThumbnailU);
+            this.ScaleTab.Controls.Add(this.CaptionCE);
+            this.ScaleTab.Controls.Add(this.CaptionCF);
+            this.ScaleTab.Controls.Add(this.EffectCheckBoxF);
             //
-            // OptionC
+            // RotationTab
             //
             this.RotationByBox.Location = new System.Drawing.Point(4, 4);
             this.RotationByBox.Size = new System.Drawing.Size(200, 24);
@@ -1355,32 +1355,32 @@ namespace AnimationEditor
             this.CaptionCD.Location = new System.Drawing.Point(212, 220);
             this.CaptionCD.Size = new System.Drawing.Size(200, 20);
             this.CaptionCD.Name = "CaptionCD";
-            this.OptionC.Controls.Add(this.RotationByBox);
-            this.OptionC.Controls.Add(this.RotationToBox);
-            this.OptionC.Controls.Add(this.RotationFromBox);
-            this.OptionC.Controls.Add(this.NoteBoxG);
-            this.OptionC.Controls.Add(this.CaptionBB);
-            this.OptionC.Controls.Add(this.CaptionBC);
-            this.OptionC.Controls.Add(this.CaptionBD);
-            this.OptionC.Controls.Add(this.rotationModeComboBox);
-            this.OptionC.Controls.Add(this.CaptionBZ);
-            this.OptionC.Controls.Add(this.CaptionCA);
-            this.OptionC.Controls.Add(this.RadioButtonC);
-            this.OptionC.Controls.Add(this.RadioButtonD);
-            this.OptionC.Controls.Add(this.NoteBoxO);
-            this.OptionC.Controls.Add(this.PreviewPictureD);
-            this.OptionC.Controls.Add(this.ToggleAG);
-            this.OptionC.Controls.Add(this.ToggleAH);
-            this.OptionC.Controls.Add(this.ToggleAI);
-            this.OptionC.Controls.Add(this.NoteBoxP);
-            this.OptionC.Controls.Add(this.CaptionCB);
-            this.OptionC.Controls.Add(this.NotesBoxC);
-            this.OptionC.Controls.Add(this.NoteBoxQ);
-            this.OptionC.Controls.Add(this.CaptionCC);
-            this.OptionC.Controls.Add(this.NotesBoxD);
-            this.OptionC.Controls.Add(this.CaptionCD);
+            this.RotationTab.Controls.Add(this.RotationByBox);
+            this.RotationTab.Controls.Add(this.RotationToBox);
+            this.RotationTab.Controls.Add(this.RotationFromBox);
+            this.RotationTab.Controls.Add(this.NoteBoxG);
+            this.RotationTab.Controls.Add(this.CaptionBB);
+            this.RotationTab.Controls.Add(this.CaptionBC);
+            this.RotationTab.Controls.Add(this.CaptionBD);
+            this.RotationTab.Controls.Add(this.rotationModeComboBox);
+            this.RotationTab.Controls.Add(this.CaptionBZ);
+            this.RotationTab.Controls.Add(this.CaptionCA);
+            this.RotationTab.Controls.Add(this.RadioButtonC);
+            this.RotationTab.Controls.Add(this.RadioButtonD);
+            this.RotationTab.Controls.Add(this.NoteBoxO);
+            this.RotationTab.Controls.Add(this.PreviewPictureD);
+            this.RotationTab.Controls.Add(this.ToggleAG);
+            this.RotationTab.Controls.Add(this.ToggleAH);
+            this.RotationTab.Controls.Add(this.ToggleAI);
+            this.RotationTab.Controls.Add(this.NoteBoxP);
+            this.RotationTab.Controls.Add(this.CaptionCB);
+            this.RotationTab.Controls.Add(this.NotesBoxC);
+            this.RotationTab.Controls.Add(this.NoteBoxQ);
+            this.RotationTab.Controls.Add(this.CaptionCC);
+            this.RotationTab.Controls.Add(this.NotesBoxD);
+            this.RotationTab.Controls.Add(this.CaptionCD);
             //
-            // OptionD
+            // FilterTab
             //
             this.FilterSubtypeBox.Location = new System.Drawing.Point(4, 4);
             this.FilterSubtypeBox.Size = new System.Drawing.Size(200, 24);
@@ -1436,26 +1436,26 @@ namespace AnimationEditor
             this.CaptionCI.Location = new System.Drawing.Point(4, 504);
             this.CaptionCI.Size = new System.Drawing.Size(200, 20);
             this.CaptionCI.Name = "CaptionCI";
-            this.OptionD.Controls.Add(this.FilterSubtypeBox);
-            this.OptionD.Controls.Add(this.FilterTypeBox);
-            this.OptionD.Controls.Add(this.NoteBoxH);
-            this.OptionD.Controls.Add(this.CaptionBE);
-            this.OptionD.Controls.Add(this.NoteBoxI);
-            this.OptionD.Controls.Add(this.CaptionBF);
-            this.OptionD.Controls.Add(this.CaptionBG);
-            this.OptionD.Controls.Add(this.CaptionBH);
-            this.OptionD.Controls.Add(this.CaptionBI);
-            this.OptionD.Controls.Add(this.CaptionBJ);
-            this.OptionD.Controls.Add(this.CaptionBK);
-            this.OptionD.Controls.Add(this.CaptionBL);
-            this.OptionD.Controls.Add(this.CaptionBM);
-            this.OptionD.Controls.Add(this.CaptionBN);
-            this.OptionD.Controls.Add(this.CaptionBO);
-            this.OptionD.Controls.Add(this.RadioButtonE);
-            this.OptionD.Controls.Add(this.RadioButtonF);
-            this.OptionD.Controls.Add(this.CaptionCI);
+            this.FilterTab.Controls.Add(this.FilterSubtypeBox);
+            this.FilterTab.Controls.Add(this.FilterTypeBox);
+            this.FilterTab.Controls.Add(this.NoteBoxH);
+            this.FilterTab.Controls.Add(this.CaptionBE);
+            this.FilterTab.Controls.Add(this.NoteBoxI);
+            this.FilterTab.Controls.Add(this.CaptionBF);
+            this.FilterTab.Controls.Add(this.CaptionBG);
+            this.FilterTab.Controls.Add(this.CaptionBH);
+            this.FilterTab.Controls.Add(this.CaptionBI);
+            this.FilterTab.Controls.Add(this.CaptionBJ);
+            this.FilterTab.Controls.Add(this.CaptionBK);
+            this.FilterTab.Controls.Add(this.CaptionBL);
+            this.FilterTab.Controls.Add(this.CaptionBM);
+            this.FilterTab.Controls.Add(this.CaptionBN);
+            this.FilterTab.Controls.Add(this.CaptionBO);
+            this.FilterTab.Controls.Add(this.RadioButtonE);
+            this.FilterTab.Controls.Add(this.RadioButtonF);
+            this.FilterTab.Controls.Add(this.CaptionCI);
             //
-            // OptionE
+            // MotionTab
             //
             this.MotionByXBox.Location = new System.Drawing.Point(4, 4);
             this.MotionByXBox.Size = new System.Drawing.Size(200, 24);
@@ -1541,36 +1541,36 @@ namespace AnimationEditor
             this.NotesBoxJ.Location = new System.Drawing.Point(420, 56);
             this.NotesBoxJ.Size = new System.Drawing.Size(200, 48);
             this.NotesBoxJ.Name = "NotesBoxJ";
-            this.OptionE.Controls.Add(this.MotionByXBox);
-            this.OptionE.Controls.Add(this.MotionToYBox);
-            this.OptionE.Controls.Add(this.MotionToXBox);
-            this.OptionE.Controls.Add(this.MotionFromYBox);
-            this.OptionE.Controls.Add(this.MotionFromXBox);
-            this.OptionE.Controls.Add(this.NoteBoxJ);
-            this.OptionE.Controls.Add(this.CaptionBP);
-            this.OptionE.Controls.Add(this.NoteBoxK);
-            this.OptionE.Controls.Add(this.CaptionBQ);
-            this.OptionE.Controls.Add(this.NoteBoxL);
-            this.OptionE.Controls.Add(this.CaptionBR);
-            this.OptionE.Controls.Add(this.CaptionBS);
-            this.OptionE.Controls.Add(this.CaptionBT);
-            this.OptionE.Controls.Add(this.NotesBoxB);
-            this.OptionE.Controls.Add(this.MotionByYBox);
-            this.OptionE.Controls.Add(this.PathModeBox);
-            this.OptionE.Controls.Add(this.CaptionCG);
-            this.OptionE.Controls.Add(this.NoteBoxR);
-            this.OptionE.Controls.Add(this.NoteBoxS);
-            this.OptionE.Controls.Add(this.NoteBoxT);
-            this.OptionE.Controls.Add(this.NoteBoxU);
-            this.OptionE.Controls.Add(this.NoteBoxV);
-            this.OptionE.Controls.Add(this.NoteBoxW);
-            this.OptionE.Controls.Add(this.NoteBoxX);
-            this.OptionE.Controls.Add(this.ConfirmInputButton);
-            this.OptionE.Controls.Add(this.SlideExporter);
-            this.OptionE.Controls.Add(this.NotesBoxI);
-            this.OptionE.Controls.Add(this.NotesBoxJ);
+            this.MotionTab.Controls.Add(this.MotionByXBox);
+            this.MotionTab.Controls.Add(this.MotionToYBox);
+            this.MotionTab.Controls.Add(this.MotionToXBox);
+            this.MotionTab.Controls.Add(this.MotionFromYBox);
+            this.MotionTab.Controls.Add(this.MotionFromXBox);
+            this.MotionTab.Controls.Add(this.NoteBoxJ);
+            this.MotionTab.Controls.Add(this.CaptionBP);
+            this.MotionTab.Controls.Add(this.NoteBoxK);
+            this.MotionTab.Controls.Add(this.CaptionBQ);
+            this.MotionTab.Controls.Add(this.NoteBoxL);
+            this.MotionTab.Controls.Add(this.CaptionBR);
+            this.MotionTab.Controls.Add(this.CaptionBS);
+            this.MotionTab.Controls.Add(this.CaptionBT);
+            this.MotionTab.Controls.Add(this.NotesBoxB);
+            this.MotionTab.Controls.Add(this.MotionByYBox);
+            this.MotionTab.Controls.Add(this.PathModeBox);
+            this.MotionTab.Controls.Add(this.CaptionCG);
+            this.MotionTab.Controls.Add(this.NoteBoxR);
+            this.MotionTab.Controls.Add(this.NoteBoxS);
+            this.MotionTab.Controls.Add(this.NoteBoxT);
+            this.MotionTab.Controls.Add(this.NoteBoxU);
+            this.MotionTab.Controls.Add(this.NoteBoxV);
+            this.MotionTab.Controls.Add(this.NoteBoxW);
+            this.MotionTab.Controls.Add(this.NoteBoxX);
+            this.MotionTab.Controls.Add(this.ConfirmInputButton);
+            this.MotionTab.Controls.Add(this.SlideExporter);
+            this.MotionTab.Controls.Add(this.NotesBoxI);
+            this.MotionTab.Controls.Add(this.NotesBoxJ);
             //
-            // OptionG
+            // CommandTab
             //
             this.CommandTypeBox.Location = new System.Drawing.Point(4, 4);
             this.CommandTypeBox.Size = new System.Drawing.Size(200, 24);
@@ -1626,33 +1626,33 @@ namespace AnimationEditor
             this.NotesBoxH.Location = new System.Drawing.Point(212, 108);
             this.NotesBoxH.Size = new System.Drawing.Size(200, 48);
             this.NotesBoxH.Name = "NotesBoxH";
-            this.OptionG.Controls.Add(this.CommandTypeBox);
-            this.OptionG.Controls.Add(this.NoteBoxM);
-            this.OptionG.Controls.Add(this.CaptionBU);
-            this.OptionG.Controls.Add(this.NoteBoxN);
-            this.OptionG.Controls.Add(this.CaptionBV);
-            this.OptionG.Controls.Add(this.CaptionBW);
-            this.OptionG.Controls.Add(this.CommandValueBox);
-            this.OptionG.Controls.Add(this.NotesBoxE);
-            this.OptionG.Controls.Add(this.ThumbnailW);
-            this.OptionG.Controls.Add(this.CaptionCH);
-            this.OptionG.Controls.Add(this.NoteBoxY);
-            this.OptionG.Controls.Add(this.NoteBoxZ);
-            this.OptionG.Controls.Add(this.CommandChoiceBox);
-            this.OptionG.Controls.Add(this.ToggleAL);
-            this.OptionG.Controls.Add(this.CaptionCJ);
-            this.OptionG.Controls.Add(this.NotesBoxF);
-            this.OptionG.Controls.Add(this.NotesBoxG);
-            this.OptionG.Controls.Add(this.NotesBoxH);
+            this.CommandTab.Controls.Add(this.CommandTypeBox);
+            this.CommandTab.Controls.Add(this.NoteBoxM);
+            this.CommandTab.Controls.Add(this.CaptionBU);
+            this.CommandTab.Controls.Add(this.NoteBoxN);
+            this.CommandTab.Controls.Add(this.CaptionBV);
+            this.CommandTab.Controls.Add(this.CaptionBW);
+            this.CommandTab.Controls.Add(this.CommandValueBox);
+            this.CommandTab.Controls.Add(this.NotesBoxE);
+            this.CommandTab.Controls.Add(this.ThumbnailW);
+            this.CommandTab.Controls.Add(this.CaptionCH);
+            this.CommandTab.Controls.Add(this.NoteBoxY);
+            this.CommandTab.Controls.Add(this.NoteBoxZ);
+            this.CommandTab.Controls.Add(this.CommandChoiceBox);
+            this.CommandTab.Controls.Add(this.ToggleAL);
+            this.CommandTab.Controls.Add(this.CaptionCJ);
+            this.CommandTab.Controls.Add(this.NotesBoxF);
+            this.CommandTab.Controls.Add(this.NotesBoxG);
+            this.CommandTab.Controls.Add(this.NotesBoxH);
             //
-            // OptionM
+            // FromToTab
             //
-            this.NoteBoxAA.Location = new System.Drawing.Point(4, 4);
-            this.NoteBoxAA.Size = new System.Drawing.Size(270, 270);
-            this.NoteBoxAA.Name = "NoteBoxAA";
-            this.OptionM.Controls.Add(this.NoteBoxAA);
+            this.FromToPanel.Location = new System.Drawing.Point(4, 4);
+            this.FromToPanel.Size = new System.Drawing.Size(270, 270);
+            this.FromToPanel.Name = "FromToPanel";
+            this.FromToTab.Controls.Add(this.FromToPanel);
             //
-            // OptionK
+            // NoEffectTab
             //
             this.CaptionCS.Location = new System.Drawing.Point(4, 4);
             this.CaptionCS.Size = new System.Drawing.Size(200, 20);
@@ -1756,45 +1756,45 @@ namespace AnimationEditor
             this.NoteBoxAC.Location = new System.Drawing.Point(4, 192);
             this.NoteBoxAC.Size = new System.Drawing.Size(200, 60);
             this.NoteBoxAC.Name = "NoteBoxAC";
-            this.OptionK.Controls.Add(this.CaptionCS);
-            this.OptionK.Controls.Add(this.CaptionCT);
-            this.OptionK.Controls.Add(this.PreviewPictureX);
-            this.OptionK.Controls.Add(this.PreviewPictureY);
-            this.OptionK.Controls.Add(this.PreviewPictureZ);
-            this.OptionK.Controls.Add(this.PreviewPictureAA);
-            this.OptionK.Controls.Add(this.PreviewPictureAB);
-            this.OptionK.Controls.Add(this.PreviewPictureAC);
-            this.OptionK.Controls.Add(this.PreviewPictureAD);
-            this.OptionK.Controls.Add(this.PreviewPictureAE);
-            this.OptionK.Controls.Add(this.PreviewPictureAF);
-            this.OptionK.Controls.Add(this.PreviewPictureAG);
-            this.OptionK.Controls.Add(this.PreviewPictureAH);
-            this.OptionK.Controls.Add(this.PreviewPictureAI);
-            this.OptionK.Controls.Add(this.PreviewPictureAJ);
-            this.OptionK.Controls.Add(this.PreviewPictureAK);
-            this.OptionK.Controls.Add(this.PreviewPictureAL);
-            this.OptionK.Controls.Add(this.PreviewPictureAM);
-            this.OptionK.Controls.Add(this.PreviewPictureAN);
-            this.OptionK.Controls.Add(this.PreviewPictureAO);
-            this.OptionK.Controls.Add(this.PreviewPictureAP);
-            this.OptionK.Controls.Add(this.PreviewPictureAQ);
-            this.OptionK.Controls.Add(this.PreviewPictureAR);
-            this.OptionK.Controls.Add(this.PreviewPictureAS);
-            this.OptionK.Controls.Add(this.PreviewPictureAT);
-            this.OptionK.Controls.Add(this.PreviewPictureAU);
-            this.OptionK.Controls.Add(this.PreviewPictureAV);
-            this.OptionK.Controls.Add(this.PreviewPictureAW);
-            this.OptionK.Controls.Add(this.PreviewPictureAX);
-            this.OptionK.Controls.Add(this.PreviewPictureAY);
-            this.OptionK.Controls.Add(this.PreviewPictureAZ);
-            this.OptionK.Controls.Add(this.PreviewPictureBA);
-            this.OptionK.Controls.Add(this.PreviewPictureBB);
-            this.OptionK.Controls.Add(this.NoteBoxAC);
+            this.NoEffectTab.Controls.Add(this.CaptionCS);
+            this.NoEffectTab.Controls.Add(this.CaptionCT);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureX);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureY);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureZ);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAA);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAB);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAC);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAD);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAE);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAF);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAG);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAH);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAI);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAJ);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAK);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAL);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAM);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAN);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAO);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAP);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAQ);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAR);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAS);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAT);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAU);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAV);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAW);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAX);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAY);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureAZ);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureBA);
+            this.NoEffectTab.Controls.Add(this.PreviewPictureBB);
+            this.NoEffectTab.Controls.Add(this.NoteBoxAC);
             //
             // OptionsTabControl
             //
-            this.OptionsTabControl.TabPages.Add(this.OptionL);
-            this.OptionsTabControl.TabPages.Add(this.OptionM);
+            this.OptionsTabControl.TabPages.Add(this.PointsTab);
+            this.OptionsTabControl.TabPages.Add(this.FromToTab);
             //
             // MainContextMenu
             //
@@ -1925,7 +1925,7 @@ namespace AnimationEditor
             this.OptionMenuItemJ.DropDownItems.Add(this.OptionTextBoxA);
             this.OptionMenuItemK.DropDownItems.Add(this.OptionTextBoxB);
             this.OptionMenuItemL.DropDownItems.Add(this.OptionTextBoxC);
-            this.PreviewHandler.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.EditorTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             //
             // events
             //
@@ -1952,8 +1952,8 @@ namespace AnimationEditor
             this.HintPopupButton.Click += new System.EventHandler(this.ShowAnimationPopup);
             this.PropertyCategoryBox.SelectedIndexChanged += new System.EventHandler(this.OnEffectSelectionChanged);
             this.PropertyBox.SelectedIndexChanged += new System.EventHandler(this.OnPropertySelected);
-            this.RadioButtonG.CheckedChanged += new System.EventHandler(this.OnEditModeChanged);
-            this.RadioButtonH.CheckedChanged += new System.EventHandler(this.OnEditModeChanged);
+            this.FromToRadio.CheckedChanged += new System.EventHandler(this.OnEditModeChanged);
+            this.PointsRadio.CheckedChanged += new System.EventHandler(this.OnEditModeChanged);
             this.EffectCheckBoxG.CheckedChanged += new System.EventHandler(this.OnEffectCheckChanged);
             this.ReplaceBehaviorButton.Click += new System.EventHandler(this.ReplaceBehavior);
             this.ReplaceWithVisibilityButton.Click += new System.EventHandler(this.ReplaceBehaviorWithVisibility);
@@ -2272,26 +2272,26 @@ namespace AnimationEditor
             this.Controls.Add(this.BehaviorTimingButton);
             this.Controls.Add(this.TextFormatB);
             this.OptionsTabControl.ResumeLayout(false);
-            this.OptionK.ResumeLayout(false);
-            this.OptionM.ResumeLayout(false);
-            this.OptionG.ResumeLayout(false);
-            this.OptionE.ResumeLayout(false);
-            this.OptionD.ResumeLayout(false);
-            this.OptionC.ResumeLayout(false);
-            this.OptionB.ResumeLayout(false);
-            this.OptionA.ResumeLayout(false);
+            this.NoEffectTab.ResumeLayout(false);
+            this.FromToTab.ResumeLayout(false);
+            this.CommandTab.ResumeLayout(false);
+            this.MotionTab.ResumeLayout(false);
+            this.FilterTab.ResumeLayout(false);
+            this.RotationTab.ResumeLayout(false);
+            this.ScaleTab.ResumeLayout(false);
+            this.ColorTab.ResumeLayout(false);
             this.NoteBoxB.ResumeLayout(false);
-            this.OptionF.ResumeLayout(false);
-            this.StartButton.ResumeLayout(false);
-            this.NoteBoxAA.ResumeLayout(false);
-            this.OptionL.ResumeLayout(false);
-            this.OptionJ.ResumeLayout(false);
-            this.OptionI.ResumeLayout(false);
+            this.SetTab.ResumeLayout(false);
+            this.PropertyTab.ResumeLayout(false);
+            this.FromToPanel.ResumeLayout(false);
+            this.PointsTab.ResumeLayout(false);
+            this.BehaviorTimingTab.ResumeLayout(false);
+            this.EffectOptionsTab.ResumeLayout(false);
             this.ParameterPanel.ResumeLayout(false);
-            this.OptionH.ResumeLayout(false);
-            this.NoteBoxA.ResumeLayout(false);
+            this.EffectTimingTab.ResumeLayout(false);
+            this.PointsPanel.ResumeLayout(false);
             this.NoteBoxAB.ResumeLayout(false);
-            this.PreviewHandler.ResumeLayout(false);
+            this.EditorTabs.ResumeLayout(false);
             this.MainContextMenu.ResumeLayout(false);
             this.SlideContextMenu.ResumeLayout(false);
             this.TextContextMenu.ResumeLayout(false);

@@ -53,8 +53,8 @@ namespace AnimationEditor
 		{
 			// Both panels are disabled first, so every early return below leaves them disabled.
 			// Only the branch for the current mode turns its own panel back on.
-			this.NoteBoxA.Enabled = false;
-			this.NoteBoxAA.Enabled = false;
+			this.PointsPanel.Enabled = false;
+			this.FromToPanel.Enabled = false;
 			if (this.currentBehavior == null)
 			{
 				return;
@@ -66,7 +66,7 @@ namespace AnimationEditor
 			}
 			if (this.editorState.Value == AnimationEditor4.EditorState.EditMode.FromTo)
 			{
-				this.NoteBoxAA.Enabled = true;
+				this.FromToPanel.Enabled = true;
 				if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
 				{
 					// Colours are BGR integers: 255 is the start value and 0 the end value, and
@@ -162,7 +162,7 @@ namespace AnimationEditor
 			}
 			if (this.editorState.Value == AnimationEditor4.EditorState.EditMode.Points)
 			{
-				this.NoteBoxA.Enabled = true;
+				this.PointsPanel.Enabled = true;
 				this.LoadPoints(this.currentBehavior.PropertyEffect);
 				if (swapProperties && this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Numeric)
 				{
@@ -341,7 +341,7 @@ namespace AnimationEditor
 			}
 			catch
 			{
-				this.NoteBoxA.Enabled = false;
+				this.PointsPanel.Enabled = false;
 			}
 			try
 			{
