@@ -20,13 +20,13 @@ namespace AnimationEditor
 		{
 			// Re-selecting the same index, or a change while the list is disabled, does nothing;
 			// this also keeps the removals below from re-entering the handler's work.
-			if (this.TotalSlides == this.PropertyBox.SelectedIndex || !this.PropertyBox.Enabled)
+			if (this.LastPropertyIndex == this.PropertyBox.SelectedIndex || !this.PropertyBox.Enabled)
 			{
 				return;
 			}
 			// The index is stored before the item is inspected, so the removal of a null-valued
 			// item below will not re-run this branch for that index.
-			this.TotalSlides = this.PropertyBox.SelectedIndex;
+			this.LastPropertyIndex = this.PropertyBox.SelectedIndex;
 			AnimationModels.ValueItem item = this.PropertyBox.SelectedItem as AnimationModels.ValueItem;
 			if (item != null)
 			{
@@ -92,17 +92,17 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnEditModeChanged(object a, EventArgs b)
 		{
-			// Each radio change fires for both buttons; SlideCounter (1 for G, 0 for H) makes the
+			// Each radio change fires for both buttons; LastEditMode (1 for FromToRadio, 0 for PointsRadio) makes the
 			// repeat call return early.
-			if (this.SlideCounter == 0 && this.PointsRadio.Checked)
+			if (this.LastEditMode == 0 && this.PointsRadio.Checked)
 			{
 				return;
 			}
-			if (this.SlideCounter == 1 && this.FromToRadio.Checked)
+			if (this.LastEditMode == 1 && this.FromToRadio.Checked)
 			{
 				return;
 			}
-			this.SlideCounter = (this.FromToRadio.Checked ? 1 : 0);
+			this.LastEditMode = (this.FromToRadio.Checked ? 1 : 0);
 			if (this.FromToRadio.Checked)
 			{
 				this.OptionsTabControl.SelectedTab = this.FromToTab;

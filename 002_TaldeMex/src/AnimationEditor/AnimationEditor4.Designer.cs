@@ -28,13 +28,13 @@ namespace AnimationEditor
         {
             try
             {
-                IsExporting = true;
+                IsLoadingOptions = true;
                 ParameterChoiceBox.Items.Clear();
                 ParameterValueBox.Text = "";
 
                 if (currentEffect == null)
                 {
-                    IsExporting = false;
+                    IsLoadingOptions = false;
                     return;
                 }
 
@@ -174,7 +174,7 @@ namespace AnimationEditor
                     EffectCheckBoxD.Enabled = false;
                 }
 
-                IsExporting = false;
+                IsLoadingOptions = false;
             }
             catch (System.Runtime.InteropServices.SEHException) { }
 
@@ -195,7 +195,7 @@ namespace AnimationEditor
             catch (System.SystemException) { }
             finally
             {
-                IsExporting = false;
+                IsLoadingOptions = false;
             }
         }
 

@@ -32,7 +32,7 @@ namespace AnimationEditor
 			if (currentEffect == null)
 				return;
 
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Sequence sequence = GetOwningSequence(currentEffect);
@@ -47,7 +47,7 @@ namespace AnimationEditor
 			if (currentEffect == null)
 				return;
 
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Sequence sequence = GetOwningSequence(currentEffect);
@@ -62,7 +62,7 @@ namespace AnimationEditor
 			if (currentEffect == null)
 				return;
 
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Sequence sequence = GetOwningSequence(currentEffect);
@@ -91,7 +91,7 @@ namespace AnimationEditor
 			if (currentEffect == null)
 				return;
 
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Sequence sequence = GetOwningSequence(currentEffect);
@@ -102,7 +102,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnExitChanged(object sender, EventArgs e)
 		{
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			if (currentEffect == null)
@@ -125,7 +125,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnTriggerChanged(object sender, EventArgs e)
 		{
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			FlatComboBox tb = sender as FlatComboBox;
@@ -199,7 +199,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnEffectFlagChanged(object sender, EventArgs e)
 		{
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Timing timing = null;
@@ -277,7 +277,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnEffectValueChanged(object sender, EventArgs e)
 		{
-			if (IsExporting)
+			if (IsLoadingOptions)
 				return;
 
 			Timing timing = null;
@@ -367,7 +367,7 @@ namespace AnimationEditor
 		}
 
 		/// <summary>
-		/// The behavior-level boxes use the isUpdating guard instead of IsExporting. Any exception
+		/// The behavior-level boxes use the isUpdating guard instead of IsLoadingOptions. Any exception
 		/// thrown while setting the values is swallowed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]

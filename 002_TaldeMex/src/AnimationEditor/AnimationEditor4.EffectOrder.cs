@@ -173,10 +173,10 @@ namespace AnimationEditor
                 this.currentEffect = null;
                 this.currentBehavior = null;
                 this.RefreshAnimationGroups();
-                // IsSaveEnabled is raised around the reload and reselection and lowered again
+                // IsReloadingEffects is raised around the reload and reselection and lowered again
                 // before EffectSelectionChanged runs by hand, so that handler sees the final
                 // selection once instead of every intermediate change.
-                this.IsSaveEnabled = true;
+                this.IsReloadingEffects = true;
                 if (this.selectedShape != null)
                 {
                     this.LoadShapeEffects(this.selectedShape, false);
@@ -202,7 +202,7 @@ namespace AnimationEditor
                         this.effectList.RequestRedraw();
                     }
                 }
-                this.IsSaveEnabled = false;
+                this.IsReloadingEffects = false;
                 this.OnEffectSelectionChanged(null, EventArgs.Empty);
             }
         }
@@ -331,10 +331,10 @@ namespace AnimationEditor
                 }
                 // Suppresses selection handling while the moved item is reselected at its new
                 // index.
-                this.IsSaveEnabled = true;
+                this.IsReloadingEffects = true;
                 this.effectList.ResetSelection();
                 this.effectList.SetSelectedIndex(c);
-                this.IsSaveEnabled = false;
+                this.IsReloadingEffects = false;
                 this.effectList.Refresh();
                 this.effectList.Focus();
                 this.effectList.RequestRedraw();
@@ -366,10 +366,10 @@ namespace AnimationEditor
                     this.SwapEffects(this.effectList, this.effectList.GetSelectedIndex(), this.effectList.GetSelectedIndex() + 1);
                     this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Down);
                 }
-                this.IsSaveEnabled = true;
+                this.IsReloadingEffects = true;
                 this.effectList.ResetSelection();
                 this.effectList.SetSelectedIndex(c);
-                this.IsSaveEnabled = false;
+                this.IsReloadingEffects = false;
                 this.effectList.Refresh();
                 this.effectList.Focus();
                 this.effectList.RequestRedraw();

@@ -20,12 +20,12 @@ namespace AnimationEditor {
             restartItems = new ArrayList();
             SlideInfos = new List<PointValueKind>();
             ShapeKeyLists = new Dictionary<PointValueKind.ValueKind, ArrayList>();
-            IsLooping = true;
+            IsFirstActivation = true;
             AnimationGroups = new List<ValueItem>();
             AnimationGroupsByName = new Dictionary<string, ValueItem>();
             editorState = new EditorState();
-            TotalSlides = -1;
-            SlideCounter = -1;
+            LastPropertyIndex = -1;
+            LastEditMode = -1;
             points = new List<AnimationPoint>();
             syncLock = new object();
             InitializeComponent();
@@ -104,12 +104,12 @@ namespace AnimationEditor {
         }
 
         private void OnVisibleActivated(object a, System.EventArgs b) {
-            // IsLooping starts true, so the first activation skips the rebuild and only later
+            // IsFirstActivation starts true, so the first activation skips the rebuild and only later
             // activations refresh the selection.
-            if (this.Visible && !IsLooping) {
+            if (this.Visible && !IsFirstActivation) {
                 RebuildSelection(false);
             }
-            IsLooping = false;
+            IsFirstActivation = false;
         }
 
         /// <summary>
@@ -160,10 +160,10 @@ namespace AnimationEditor {
         }
 
         public void ActivateIfPending() {
-            // Each call steps CurrentSlideIndex down by one and activates the window, so it
+            // Each call steps PendingActivations down by one and activates the window, so it
             // activates only while the counter is non-zero.
-            if (CurrentSlideIndex != 0) {
-                CurrentSlideIndex--;
+            if (PendingActivations != 0) {
+                PendingActivations--;
                 Activate();
             }
         }

@@ -320,7 +320,7 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			if (IsExporting)
+			if (IsLoadingOptions)
 			{
 				return;
 			}

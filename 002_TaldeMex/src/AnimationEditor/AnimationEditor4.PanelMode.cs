@@ -187,9 +187,9 @@ namespace AnimationEditor
             {
                 AnimationEditor4.PointValueKind.ChoiceValue d = (AnimationEditor4.PointValueKind.ChoiceValue)c.ObjValue;
                 PopulateEffectItems(PropertyBox, d, 0);
-                // TotalSlides is reset to -1 before the selection is set, ahead of any handler on
+                // LastPropertyIndex is reset to -1 before the selection is set, ahead of any handler on
                 // PropertyBox.
-                TotalSlides = -1;
+                LastPropertyIndex = -1;
                 // This selects the second item, which assumes PopulateEffectItems added at least
                 // two entries.
                 PropertyBox.SelectedIndex = 1;

@@ -350,8 +350,8 @@ namespace AnimationEditor
 				}
 				effectList.AddItems(list);
 				// The first row is selected automatically only when saving is off, which matches
-				// EffectList_SelectionChanged ignoring changes while IsSaveEnabled is set.
-				if (!IsSaveEnabled && effectList.GetItems().Count > 0)
+				// EffectList_SelectionChanged ignoring changes while IsReloadingEffects is set.
+				if (!IsReloadingEffects && effectList.GetItems().Count > 0)
 				{
 					effectList.SetSelectedIndex(0);
 				}
@@ -400,12 +400,12 @@ namespace AnimationEditor
 			}
 			this.selectedShape = target.GetShape();
 			// The effect's shape is selected in the presentation only when the panel is TopMost
-			// and the shape is not already selected. CurrentSlideIndex is bumped whenever this
+			// and the shape is not already selected. PendingActivations is bumped whenever this
 			// panel caused a selection change itself.
 			if (this.TopMost && this.selectedShape != null && !PowerPointHelpers.ContainsShape(this.selectedShape))
 			{
 				this.selectedShape.Select(MsoTriState.msoTrue);
-				this.CurrentSlideIndex++;
+				this.PendingActivations++;
 			}
 			this.PopulateEffectList(target.GetEffects());
 			this.ApplyRefresh(AnimationEditor4.RefreshMode.EffectChange);
@@ -427,7 +427,7 @@ namespace AnimationEditor
 				if (this.TopMost && this.currentEffect != null && !PowerPointHelpers.ContainsShape(this.currentEffect.Shape))
 				{
 					this.currentEffect.Shape.Select(MsoTriState.msoTrue);
-					this.CurrentSlideIndex++;
+					this.PendingActivations++;
 				}
 			}
 			else
@@ -451,7 +451,7 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void EffectList_SelectionChanged(object sender, EventArgs e)
 		{
-			if (this.IsSaveEnabled)
+			if (this.IsReloadingEffects)
 			{
 				return;
 			}

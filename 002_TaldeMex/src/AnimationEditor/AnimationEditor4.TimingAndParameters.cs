@@ -173,7 +173,7 @@ namespace AnimationEditor
         private void OnBehaviorSelectionChanged(object sender, EventArgs e)
         {
             // While this flag is set, selection changes are ignored.
-            if (IsSaveEnabled)
+            if (IsReloadingEffects)
             {
                 return;
             }
@@ -299,7 +299,7 @@ namespace AnimationEditor
                 // The flag is true only while the controls are being filled. The normal path and
                 // the outer catch both clear it, and the inner catch swallows errors so the normal
                 // reset still runs.
-                IsExporting = true;
+                IsLoadingOptions = true;
                 if (currentEffect != null)
                 {
                     try
@@ -439,11 +439,11 @@ namespace AnimationEditor
                     {
                     }
                 }
-                IsExporting = false;
+                IsLoadingOptions = false;
             }
             catch (SystemException)
             {
-                IsExporting = false;
+                IsLoadingOptions = false;
             }
         }
 

@@ -62,10 +62,10 @@ namespace AnimationEditor
         /// kind is known to be present.
         /// </summary>
         private Dictionary<PointValueKind.ValueKind, ArrayList> ShapeKeyLists;
-        private bool IsExporting;
+        private bool IsLoadingOptions;
         private bool isUpdating;
-        private bool IsLooping;
-        private int CurrentSlideIndex;
+        private bool IsFirstActivation;
+        private int PendingActivations;
         /// <summary>
         /// AnimationGroups and AnimationGroupsByName hold the same kind of item in two shapes. The
         /// list keeps order and allows repeats, while Dictionary.Add throws ArgumentException on a
@@ -76,8 +76,8 @@ namespace AnimationEditor
         private bool IsCancelled;
         private bool IsBusy;
         private EditorState editorState;
-        private int TotalSlides;
-        private int SlideCounter;
+        private int LastPropertyIndex;
+        private int LastEditMode;
         /// <summary>
         /// Holds PowerPoint AnimationPoint COM objects. They stay tied to the behaviour they came
         /// from and are not standalone copies of the point data.
@@ -94,7 +94,7 @@ namespace AnimationEditor
         /// either one means replacing the whole pair.
         /// </summary>
         private KeyValuePair<Microsoft.Office.Interop.PowerPoint.MsoAnimProperty, Microsoft.Office.Interop.PowerPoint.MsoAnimProperty> PropertyPair;
-        private bool IsSaveEnabled;
+        private bool IsReloadingEffects;
         private bool IsDirty;
         private IContainer Components;
         private ItemStripPanel effectList;
