@@ -32,26 +32,26 @@ namespace AnimationEditor
                     BindControl(BehaviorAccelerateBox, currentBehavior); // 加速
                     BindControl(BehaviorSpeedBox, currentBehavior); // 速度
                     BindControl(BehaviorBounceIntensityBox, currentBehavior); // 反弹效果强度
-                    BindControl(EffectCheckBoxO, currentBehavior);  // 平滑结束
-                    BindControl(EffectCheckBoxP, currentBehavior);  // 平滑开始
-                    BindControl(EffectCheckBoxN, currentBehavior);  // 反弹结束
-                    BindControl(EffectCheckBoxR, currentBehavior);
-                    BindControl(EffectCheckBoxQ, currentBehavior);  // 自动翻转
+                    BindControl(BehaviorSmoothEndCheck, currentBehavior);  // 平滑结束
+                    BindControl(BehaviorSmoothStartCheck, currentBehavior);  // 平滑开始
+                    BindControl(BehaviorBounceEndCheck, currentBehavior);  // 反弹结束
+                    BindControl(BehaviorRewindCheck, currentBehavior);
+                    BindControl(BehaviorAutoReverseCheck, currentBehavior);  // 自动翻转
                     BindControl(restartCombo, currentBehavior);
                     BindControl(BookmarkBox, currentBehavior);
                     BindControl(BehaviorRepeatDurationBox, currentBehavior); 
                     BindControl(BehaviorRepeatCountBox, currentBehavior); 
                     BindControl(BehaviorDurationBox, currentBehavior); 
                     BindControl(BehaviorDelayBox, currentBehavior);
-                    BindControl(EffectCheckBoxB, currentBehavior);
-                    BindControl(EffectCheckBoxC, currentBehavior);
+                    BindControl(AccumulateCheck, currentBehavior);
+                    BindControl(AdditiveCheck, currentBehavior);
 
                     // Accumulate是一个bool来的。
                     // msoAnimAccumulateAlways, msoAnimAccumulateNone
-                    EffectCheckBoxB.Checked = currentBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
+                    AccumulateCheck.Checked = currentBehavior.Accumulate == MsoAnimAccumulate.msoAnimAccumulateAlways;
                     // Additive也是bool。
                     // msoAnimAdditiveAddBase, msoAnimAdditiveAddSum
-                    EffectCheckBoxC.Checked = currentBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;
+                    AdditiveCheck.Checked = currentBehavior.Additive == MsoAnimAdditive.msoAnimAdditiveAddSum;
 
                     // 设置动画播放时间
                     BehaviorDurationBox.Text = pTiming.Duration.ToString();
@@ -83,9 +83,9 @@ namespace AnimationEditor
                     BehaviorSpeedBox.Text = pTiming.Speed.ToString();
                     // 设置动画效果启动部分是否平滑开始
                     // msoTrue, msoFalse
-                    EffectCheckBoxP.Checked = pTiming.SmoothStart == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    BehaviorSmoothStartCheck.Checked = pTiming.SmoothStart == Microsoft.Office.Core.MsoTriState.msoTrue;
                     // 设置动画效果结束部分是否平滑结束
-                    EffectCheckBoxO.Checked = pTiming.SmoothEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    BehaviorSmoothEndCheck.Checked = pTiming.SmoothEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
 
                     restartCombo.DisplayMember = "Name";
                     restartCombo.ValueMember = "Value";
@@ -105,9 +105,9 @@ namespace AnimationEditor
                     }
 
                     // 设置是否自动翻转
-                    EffectCheckBoxQ.Checked = pTiming.AutoReverse == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    BehaviorAutoReverseCheck.Checked = pTiming.AutoReverse == Microsoft.Office.Core.MsoTriState.msoTrue;
                     // 设置播放结束后是否倒回起始状态
-                    EffectCheckBoxR.Checked = pTiming.RewindAtEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    BehaviorRewindCheck.Checked = pTiming.RewindAtEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
 
                     // 2010版及以后的版本支持的属性
                     if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
@@ -115,14 +115,14 @@ namespace AnimationEditor
                         // BounceEnd and BounceEndIntensity are read only when the Office2010
                         // feature is available. Otherwise both controls are disabled and keep
                         // their previous values.
-                        EffectCheckBoxN.Checked = pTiming.BounceEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
+                        BehaviorBounceEndCheck.Checked = pTiming.BounceEnd == Microsoft.Office.Core.MsoTriState.msoTrue;
                         BehaviorBounceIntensityBox.Text = pTiming.BounceEndIntensity.ToString();
-                        EffectCheckBoxN.Enabled = true;
+                        BehaviorBounceEndCheck.Enabled = true;
                         BehaviorBounceIntensityBox.Enabled = true;
                     }
                     else
                     {
-                        EffectCheckBoxN.Enabled = false;
+                        BehaviorBounceEndCheck.Enabled = false;
                         BehaviorBounceIntensityBox.Enabled = false;
                     }
                 }

@@ -138,9 +138,9 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnEffectCheckChanged(object a, EventArgs b)
 		{
-			this.FromColorPicker.Linked = this.EffectCheckBoxG.Checked;
-			this.ToColorPicker.Linked = this.EffectCheckBoxG.Checked;
-			this.PointColorPicker.Linked = this.EffectCheckBoxG.Checked;
+			this.FromColorPicker.Linked = this.PropertyColorLinkCheck.Checked;
+			this.ToColorPicker.Linked = this.PropertyColorLinkCheck.Checked;
+			this.PointColorPicker.Linked = this.PropertyColorLinkCheck.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -112,7 +112,7 @@ namespace AnimationEditor
 			// is.
 			if (AnimationHelper.IsSupportedEffect(currentEffect))
 			{
-				currentEffect.Exit = EffectCheckBoxD.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
+				currentEffect.Exit = ExitCheck.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 			}
 
 		}
@@ -234,15 +234,15 @@ namespace AnimationEditor
 			if (tb != null)
 			{
 
-				if (tb == EffectCheckBoxK)//自动反转
+				if (tb == EffectAutoReverseCheck)//自动反转
 				{
 					timing.AutoReverse = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 				}
-				else if (tb == EffectCheckBoxJ)//返回开始播放
+				else if (tb == EffectRewindCheck)//返回开始播放
 				{
 					timing.RewindAtEnd = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 				}
-				else if (tb == EffectCheckBoxI)//弹跳结束
+				else if (tb == EffectBounceEndCheck)//弹跳结束
 				{
 					// BounceEnd is only written when the Pptver14 feature is available. On other
 					// hosts the checkbox has no effect.
@@ -251,14 +251,14 @@ namespace AnimationEditor
 						timing.BounceEnd = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 					}
 				}
-				else if (tb == EffectCheckBoxM)//平滑开始
+				else if (tb == EffectSmoothStartCheck)//平滑开始
 				{
 					timing.SmoothStart = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 					// After smooth start is toggled, the Accelerate value that PowerPoint now
 					// reports is read back, so the box shows it.
 					EffectAccelerateBox.Text = timing.Accelerate.ToString();
 				}
-				else if (tb == EffectCheckBoxL)//平滑结束
+				else if (tb == EffectSmoothEndCheck)//平滑结束
 				{
 					timing.SmoothEnd = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 					EffectDecelerateBox.Text = timing.Decelerate.ToString();
@@ -337,7 +337,7 @@ namespace AnimationEditor
 					timing.RepeatDuration = fv;
 					// The auto-reverse checkbox is written again after RepeatDuration changes, so
 					// the flag stays the same as the box.
-					timing.AutoReverse = EffectCheckBoxK.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
+					timing.AutoReverse = EffectAutoReverseCheck.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
 				}
 				else if (tb == EffectSpeedBox)//速度
 				{
@@ -431,7 +431,7 @@ namespace AnimationEditor
 						timing.RepeatDuration = fv;
 						// The rewind checkbox is written again after RepeatDuration changes, in
 						// the same way as auto-reverse is on the effect side.
-						timing.RewindAtEnd = (EffectCheckBoxR.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+						timing.RewindAtEnd = (BehaviorRewindCheck.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse);
 					}
 					else if (tb == BehaviorSpeedBox)//速度
 					{
@@ -492,23 +492,23 @@ namespace AnimationEditor
 			if (tb != null)
 			{
 				MsoTriState v = tb.Checked ? MsoTriState.msoTrue : MsoTriState.msoFalse;
-				if (tb == EffectCheckBoxP)//平滑开始
+				if (tb == BehaviorSmoothStartCheck)//平滑开始
 				{
 					timing.SmoothStart = v;
 				}
-				else if (tb == EffectCheckBoxO)//平滑结束
+				else if (tb == BehaviorSmoothEndCheck)//平滑结束
 				{
 					timing.SmoothEnd = v;
 				}
-				else if (tb == EffectCheckBoxQ)//自动反转
+				else if (tb == BehaviorAutoReverseCheck)//自动反转
 				{
 					timing.AutoReverse = v;
 				}
-				else if (tb == EffectCheckBoxR)//返回开始播放
+				else if (tb == BehaviorRewindCheck)//返回开始播放
 				{
 					timing.RewindAtEnd = v;
 				}
-				else if (tb == EffectCheckBoxN)//弹跳结束
+				else if (tb == BehaviorBounceEndCheck)//弹跳结束
 				{
 					if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Pptver14))
 					{
@@ -549,8 +549,8 @@ namespace AnimationEditor
 					return;
 			}
 
-			// The checked state is read from EffectCheckBoxB, not from the sender.
-			bindItem.Accumulate = EffectCheckBoxB.Checked == true ? MsoAnimAccumulate.msoAnimAccumulateAlways : MsoAnimAccumulate.msoAnimAccumulateNone;
+			// The checked state is read from AccumulateCheck, not from the sender.
+			bindItem.Accumulate = AccumulateCheck.Checked == true ? MsoAnimAccumulate.msoAnimAccumulateAlways : MsoAnimAccumulate.msoAnimAccumulateNone;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -584,8 +584,8 @@ namespace AnimationEditor
 					return;
 			}
 
-			// The checked state is read from EffectCheckBoxC, not from the sender.
-			bindItem.Additive = EffectCheckBoxC.Checked == true ? MsoAnimAdditive.msoAnimAdditiveAddSum : MsoAnimAdditive.msoAnimAdditiveAddBase;
+			// The checked state is read from AdditiveCheck, not from the sender.
+			bindItem.Additive = AdditiveCheck.Checked == true ? MsoAnimAdditive.msoAnimAdditiveAddSum : MsoAnimAdditive.msoAnimAdditiveAddBase;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -165,13 +165,13 @@ namespace AnimationEditor
 
                 if (AnimationHelper.IsSupportedEffect(currentEffect))
                 {
-                    EffectCheckBoxD.Checked = currentEffect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue;
-                    EffectCheckBoxD.Enabled = true;
+                    ExitCheck.Checked = currentEffect.Exit == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    ExitCheck.Enabled = true;
                 }
                 else
                 {
-                    EffectCheckBoxD.Checked = false;
-                    EffectCheckBoxD.Enabled = false;
+                    ExitCheck.Checked = false;
+                    ExitCheck.Enabled = false;
                 }
 
                 IsLoadingOptions = false;

@@ -236,11 +236,11 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(EffectAccelerateBox, Resources3.StringTable.GetString2(207758));
             HelpToolTip.SetToolTip(EffectSpeedBox, Resources3.StringTable.GetString2(207786));
             HelpToolTip.SetToolTip(EffectBounceIntensityBox, Resources3.StringTable.GetString2(207814));
-            HelpToolTip.SetToolTip(EffectCheckBoxL, Resources3.StringTable.GetString2(207844));
-            HelpToolTip.SetToolTip(EffectCheckBoxM, Resources3.StringTable.GetString2(207876));
-            HelpToolTip.SetToolTip(EffectCheckBoxI, Resources3.StringTable.GetString2(207906));
-            HelpToolTip.SetToolTip(EffectCheckBoxJ, Resources3.StringTable.GetString2(207940));
-            HelpToolTip.SetToolTip(EffectCheckBoxK, Resources3.StringTable.GetString2(207958));
+            HelpToolTip.SetToolTip(EffectSmoothEndCheck, Resources3.StringTable.GetString2(207844));
+            HelpToolTip.SetToolTip(EffectSmoothStartCheck, Resources3.StringTable.GetString2(207876));
+            HelpToolTip.SetToolTip(EffectBounceEndCheck, Resources3.StringTable.GetString2(207906));
+            HelpToolTip.SetToolTip(EffectRewindCheck, Resources3.StringTable.GetString2(207940));
+            HelpToolTip.SetToolTip(EffectAutoReverseCheck, Resources3.StringTable.GetString2(207958));
             HelpToolTip.SetToolTip(RestartBox, Resources3.StringTable.GetString2(207970));
             HelpToolTip.SetToolTip(TriggerShapeBox, Resources3.StringTable.GetString2(207990));
             HelpToolTip.SetToolTip(TriggerTypeBox, Resources3.StringTable.GetString2(208002));
@@ -254,11 +254,11 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(BehaviorAccelerateBox, Resources3.StringTable.GetString2(207758));
             HelpToolTip.SetToolTip(BehaviorSpeedBox, Resources3.StringTable.GetString2(207786));
             HelpToolTip.SetToolTip(BehaviorBounceIntensityBox, Resources3.StringTable.GetString2(207814));
-            HelpToolTip.SetToolTip(EffectCheckBoxO, Resources3.StringTable.GetString2(208106));
-            HelpToolTip.SetToolTip(EffectCheckBoxP, Resources3.StringTable.GetString2(207876));
-            HelpToolTip.SetToolTip(EffectCheckBoxN, Resources3.StringTable.GetString2(207906));
-            HelpToolTip.SetToolTip(EffectCheckBoxR, Resources3.StringTable.GetString2(207940));
-            HelpToolTip.SetToolTip(EffectCheckBoxQ, Resources3.StringTable.GetString2(207958));
+            HelpToolTip.SetToolTip(BehaviorSmoothEndCheck, Resources3.StringTable.GetString2(208106));
+            HelpToolTip.SetToolTip(BehaviorSmoothStartCheck, Resources3.StringTable.GetString2(207876));
+            HelpToolTip.SetToolTip(BehaviorBounceEndCheck, Resources3.StringTable.GetString2(207906));
+            HelpToolTip.SetToolTip(BehaviorRewindCheck, Resources3.StringTable.GetString2(207940));
+            HelpToolTip.SetToolTip(BehaviorAutoReverseCheck, Resources3.StringTable.GetString2(207958));
             HelpToolTip.SetToolTip(restartCombo, Resources3.StringTable.GetString2(207970));
             // BookmarkBox is assigned again with the same text as earlier; the second call just
             // replaces the first and has no further effect.
@@ -267,11 +267,11 @@ namespace AnimationEditor
             HelpToolTip.SetToolTip(BehaviorRepeatCountBox, Resources3.StringTable.GetString2(208038));
             HelpToolTip.SetToolTip(BehaviorDurationBox, Resources3.StringTable.GetString2(208066));
             HelpToolTip.SetToolTip(BehaviorDelayBox, Resources3.StringTable.GetString2(208084));
-            HelpToolTip.SetToolTip(EffectCheckBoxB, Resources3.StringTable.GetString2(208138));
-            HelpToolTip.SetToolTip(EffectCheckBoxC, Resources3.StringTable.GetString2(208154));
+            HelpToolTip.SetToolTip(AccumulateCheck, Resources3.StringTable.GetString2(208138));
+            HelpToolTip.SetToolTip(AdditiveCheck, Resources3.StringTable.GetString2(208154));
             HelpToolTip.SetToolTip(PropertyCategoryBox, Resources3.StringTable.GetString2(208170));
             HelpToolTip.SetToolTip(PropertyBox, Resources3.StringTable.GetString2(208182));
-            HelpToolTip.SetToolTip(EffectCheckBoxG, Resources3.StringTable.GetString2(208194));
+            HelpToolTip.SetToolTip(PropertyColorLinkCheck, Resources3.StringTable.GetString2(208194));
 
             HelpToolTip.SetToolTip(pointList, Resources3.StringTable.GetString2(208264));
             HelpToolTip.SetToolTip(PointOperationBox, Resources3.StringTable.GetString2(208276));

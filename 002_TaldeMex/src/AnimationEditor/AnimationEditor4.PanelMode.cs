@@ -98,7 +98,7 @@ namespace AnimationEditor
                             // collection, not from the selected point, so every point shows the
                             // same checkbox state.
                             MsoTriState mso = (MsoTriState)currentBehavior.PropertyEffect.Points.Smooth;
-                            EffectCheckBoxH.Checked = mso == MsoTriState.msoTrue;
+                            SmoothPointsCheck.Checked = mso == MsoTriState.msoTrue;
                         }
                         catch
                         {
@@ -135,7 +135,7 @@ namespace AnimationEditor
             fromTextBox.Visible = false;
             toTextBox.Visible = false;
             PointValueBox.Visible = false;
-            EffectCheckBoxG.Visible = false;
+            PropertyColorLinkCheck.Visible = false;
             ReplaceWithVisibilityButton.Enabled = true;
             ReplaceBehaviorButton.Enabled = true;
             DelayPhraseButton.Visible = false;
@@ -147,12 +147,12 @@ namespace AnimationEditor
                 FromColorPicker.Visible = true;
                 ToColorPicker.Visible = true;
                 PointColorPicker.Visible = true;
-                // The three colour inputs copy the link state from EffectCheckBoxG each time the
+                // The three colour inputs copy the link state from PropertyColorLinkCheck each time the
                 // colour mode is entered.
-                FromColorPicker.Linked = EffectCheckBoxG.Checked;
-                ToColorPicker.Linked = EffectCheckBoxG.Checked;
-                PointColorPicker.Linked = EffectCheckBoxG.Checked;
-                EffectCheckBoxG.Visible = true;
+                FromColorPicker.Linked = PropertyColorLinkCheck.Checked;
+                ToColorPicker.Linked = PropertyColorLinkCheck.Checked;
+                PointColorPicker.Linked = PropertyColorLinkCheck.Checked;
+                PropertyColorLinkCheck.Visible = true;
                 PointSlider.DataType = SharedModels.SliderControl.SliderDataType.Color;
             }
             else if (a == PointValueKind.ActionKind.Switch || a == PointValueKind.ActionKind.Choice)

@@ -369,9 +369,9 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SyncColorLinks(object obj, EventArgs ea)
 		{
-			this.ColorEffectFromPicker.Linked = this.EffectCheckBoxE.Checked;
-			this.ColorEffectToPicker.Linked = this.EffectCheckBoxE.Checked;
-			this.ColorEffectByPicker.Linked = this.EffectCheckBoxE.Checked;
+			this.ColorEffectFromPicker.Linked = this.ColorEffectLinkCheck.Checked;
+			this.ColorEffectToPicker.Linked = this.ColorEffectLinkCheck.Checked;
+			this.ColorEffectByPicker.Linked = this.ColorEffectLinkCheck.Checked;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

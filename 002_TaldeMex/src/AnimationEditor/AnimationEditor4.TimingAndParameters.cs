@@ -308,11 +308,11 @@ namespace AnimationEditor
                         BindControl(EffectAccelerateBox, currentEffect);
                         BindControl(EffectSpeedBox, currentEffect);
                         BindControl(EffectBounceIntensityBox, currentEffect);
-                        BindControl(EffectCheckBoxL, currentEffect);
-                        BindControl(EffectCheckBoxM, currentEffect);
-                        BindControl(EffectCheckBoxI, currentEffect);
-                        BindControl(EffectCheckBoxJ, currentEffect);
-                        BindControl(EffectCheckBoxK, currentEffect);
+                        BindControl(EffectSmoothEndCheck, currentEffect);
+                        BindControl(EffectSmoothStartCheck, currentEffect);
+                        BindControl(EffectBounceEndCheck, currentEffect);
+                        BindControl(EffectRewindCheck, currentEffect);
+                        BindControl(EffectAutoReverseCheck, currentEffect);
                         BindControl(RestartBox, currentEffect);
                         BindControl(TriggerShapeBox, currentEffect);
                         BindControl(TriggerTypeBox, currentEffect);
@@ -389,25 +389,25 @@ namespace AnimationEditor
                             TriggerShapeBox.Items.Add(new ValueItem("", StringTable.GetString2(68512), null));
                             TriggerShapeBox.Enabled = false;
                         }
-                        EffectCheckBoxK.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
-                        EffectCheckBoxJ.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
+                        EffectAutoReverseCheck.Checked = currentEffect.Timing.AutoReverse == MsoTriState.msoTrue;
+                        EffectRewindCheck.Checked = currentEffect.Timing.RewindAtEnd == MsoTriState.msoTrue;
                         // BounceEnd and BounceEndIntensity are read only when the Office 2010
                         // feature is available. Otherwise both controls are disabled and keep
                         // their old values.
                         if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.Office2010))
                         {
-                            EffectCheckBoxI.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
+                            EffectBounceEndCheck.Checked = currentEffect.Timing.BounceEnd == MsoTriState.msoTrue;
                             EffectBounceIntensityBox.Text = currentEffect.Timing.BounceEndIntensity.ToString();
-                            EffectCheckBoxI.Enabled = true;
+                            EffectBounceEndCheck.Enabled = true;
                             EffectBounceIntensityBox.Enabled = true;
                         }
                         else
                         {
-                            EffectCheckBoxI.Enabled = false;
+                            EffectBounceEndCheck.Enabled = false;
                             EffectBounceIntensityBox.Enabled = false;
                         }
-                        EffectCheckBoxM.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
-                        EffectCheckBoxL.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
+                        EffectSmoothStartCheck.Checked = currentEffect.Timing.SmoothStart == MsoTriState.msoTrue;
+                        EffectSmoothEndCheck.Checked = currentEffect.Timing.SmoothEnd == MsoTriState.msoTrue;
                         EffectDecelerateBox.Text = currentEffect.Timing.Decelerate.ToString();
                         EffectAccelerateBox.Text = currentEffect.Timing.Accelerate.ToString();
                         RestartBox.DisplayMember = StringTable.GetString2(141900);

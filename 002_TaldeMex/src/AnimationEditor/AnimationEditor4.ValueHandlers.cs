@@ -281,7 +281,7 @@ namespace AnimationEditor
             }
             // Smoothing applies to the whole points collection of the effect, not just to the
             // current point.
-            c.Points.Smooth = (EffectCheckBoxH.Checked ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
+            c.Points.Smooth = (SmoothPointsCheck.Checked ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
         }
 
         /// <summary>
