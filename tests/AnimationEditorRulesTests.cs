@@ -135,7 +135,7 @@ namespace Tests
         {
             Step(0);
             Press("AddBehaviorButton");
-            Choose("SlideContextMenu", item);
+            Choose("BehaviorTypeMenu", item);
         }
 
         [Fact]
@@ -196,8 +196,8 @@ namespace Tests
 
         // The picked effect's menu sets its delay, through its delay box, to the previous effect's delay or end.
         [Theory]
-        [InlineData("PreviewMenuItemA", 1f)]
-        [InlineData("PreviewMenuItemB", 3f)]
+        [InlineData("WithPreviousMenuItem", 1f)]
+        [InlineData("AfterPreviousMenuItem", 3f)]
         public void PickedEffectStartsWithOrAfterThePreviousOne(string item, float delay)
         {
             Effects()[0].Timing.TriggerDelayTime = 1f;
@@ -206,7 +206,7 @@ namespace Tests
             Pick(1);
 
             Press("EffectTimingButton");
-            Choose("PreviewContextMenu", item);
+            Choose("TimingMenu", item);
 
             Until(() => timing.TriggerDelayTime == delay);
             Assert.Equal(delay, timing.TriggerDelayTime);
@@ -225,7 +225,7 @@ namespace Tests
             Pick(1);
 
             Press("EffectTimingButton");
-            Choose("PreviewContextMenu", "PreviewMenuItemC");
+            Choose("TimingMenu", "GroupEndMenuItem");
 
             Until(() => timing.TriggerDelayTime == 3f);
             Assert.Equal(3f, timing.TriggerDelayTime);
@@ -234,14 +234,14 @@ namespace Tests
         // The behaviour menu's items, in the order the layout gives them, each add their behaviour after the picked
         // effect's own, set as the code sets it.
         [Theory]
-        [InlineData("SlideMenuItemA", MsoAnimType.msoAnimTypeProperty)]
-        [InlineData("SlideMenuItemB", MsoAnimType.msoAnimTypeSet)]
-        [InlineData("SlideMenuItemC", MsoAnimType.msoAnimTypeColor)]
-        [InlineData("SlideMenuItemD", MsoAnimType.msoAnimTypeScale)]
-        [InlineData("SlideMenuItemE", MsoAnimType.msoAnimTypeRotation)]
-        [InlineData("SlideMenuItemF", MsoAnimType.msoAnimTypeFilter)]
-        [InlineData("SlideMenuItemG", MsoAnimType.msoAnimTypeMotion)]
-        [InlineData("SlideMenuItemH", MsoAnimType.msoAnimTypeCommand)]
+        [InlineData("PropertyBehaviorMenuItem", MsoAnimType.msoAnimTypeProperty)]
+        [InlineData("SetBehaviorMenuItem", MsoAnimType.msoAnimTypeSet)]
+        [InlineData("ColorBehaviorMenuItem", MsoAnimType.msoAnimTypeColor)]
+        [InlineData("ScaleBehaviorMenuItem", MsoAnimType.msoAnimTypeScale)]
+        [InlineData("RotationBehaviorMenuItem", MsoAnimType.msoAnimTypeRotation)]
+        [InlineData("FilterBehaviorMenuItem", MsoAnimType.msoAnimTypeFilter)]
+        [InlineData("MotionBehaviorMenuItem", MsoAnimType.msoAnimTypeMotion)]
+        [InlineData("CommandBehaviorMenuItem", MsoAnimType.msoAnimTypeCommand)]
         public void BehaviourMenuAddsItsBehaviourToThePickedEffect(string item, MsoAnimType type)
         {
             Pick(0);
@@ -271,7 +271,7 @@ namespace Tests
         public void RotationMenuItemAddsARotationToEachPickedEffect()
         {
             Pick(0, 1);
-            AddBehavior("SlideMenuItemE");
+            AddBehavior("RotationBehaviorMenuItem");
 
             Assert.Equal(new[] { 1, 1, 0 }, Effects().Select(e => Steps(e).Count(b => b.RotationEffect.To == 360f)).ToArray());
         }

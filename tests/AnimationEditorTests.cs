@@ -77,11 +77,11 @@ namespace Tests
         // effect into their class through the slide's XML, which stops at hidden strings (the activity log's XML version,
         // the clipboard format): only the added effect is checked.
         [Theory]
-        [InlineData("MainMenuItemA")]
-        [InlineData("OptionMenuItemD")]
-        [InlineData("OptionMenuItemE")]
-        [InlineData("OptionMenuItemF")]
-        [InlineData("OptionMenuItemG")]
+        [InlineData("CustomEffectMenuItem")]
+        [InlineData("EntranceMenuItem")]
+        [InlineData("ExitMenuItem")]
+        [InlineData("EmphasisMenuItem")]
+        [InlineData("MotionPathMenuItem")]
         public void AddingAnEffectAnimatesTheSelectedShape(string item)
         {
             shape.Select(MsoTriState.msoTrue);
@@ -97,7 +97,7 @@ namespace Tests
         {
             Open();
 
-            Click("MainMenuItemA");
+            Click("CustomEffectMenuItem");
 
             Assert.Equal(new[] { "s211528" }, messages);
             Assert.Empty(Effects());
@@ -113,7 +113,7 @@ namespace Tests
             shape.Select(MsoTriState.msoTrue);
             Open();
 
-            Click("PreviewMenuItemE");
+            Click("DeleteShapeEffectsMenuItem");
 
             Assert.Equal(new[] { "s211818" }, messages);
             Assert.Equal(new[] { other.Name }, Effects().Select(e => e.Shape.Name).ToArray());

@@ -25,8 +25,8 @@ namespace AnimationEditor
             menuLocation.Y += ChangeBehaviorTypeButton.Height;
             // The tag 1 makes the menu's actions retype the current behaviour instead of adding
             // one.
-            SlideContextMenu.Tag = 1;
-            SlideContextMenu.Show(menuLocation); 
+            BehaviorTypeMenu.Tag = 1;
+            BehaviorTypeMenu.Show(menuLocation); 
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -451,7 +451,7 @@ namespace AnimationEditor
             // The menu tag is unboxed as an int and picks the action. 0 adds a new behaviour, and
             // any other value retypes the current behaviour. ShowChangeBehaviorTypeMenu sets it to 1 before
             // showing the menu.
-            int mode = (int)SlideContextMenu.Tag;
+            int mode = (int)BehaviorTypeMenu.Tag;
             // The per-effect loop runs only in add mode with more than one effect selected.
             // Otherwise only the current effect is affected.
             if (list.Count > 1 && mode == 0)
@@ -512,7 +512,7 @@ namespace AnimationEditor
             // 表示にする
             PowerPointHelpers.StartUndoEntry();
             // Same mode rule as AddHorizontalMove. 0 adds, and any other value retypes.
-            int mode = (int)SlideContextMenu.Tag;
+            int mode = (int)BehaviorTypeMenu.Tag;
             int index = 0;
             if (mode == 0)
             {
@@ -561,7 +561,7 @@ namespace AnimationEditor
         {
             // 色の変更
             PowerPointHelpers.StartUndoEntry();
-            int mode = (int)SlideContextMenu.Tag;
+            int mode = (int)BehaviorTypeMenu.Tag;
             if (mode == 0)
             {
                 // In add mode a second undo entry is started before the effects are read.

@@ -122,7 +122,7 @@ namespace AnimationEditor
                 MessageDisplay.Show2(StringTable.GetString2(211528), this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
-            MainContextMenu.Hide();
+            AddEffectMenu.Hide();
             // The undo entry is opened before the timeline is changed, so adding the effect undoes
             // as one step.
             PowerPointHelpers.StartUndoEntry();
@@ -163,20 +163,20 @@ namespace AnimationEditor
             switch (effectTypeClassType)
             {
                 case EffectTypeClassType.anim_Enter:
-                    animateClass = OptionMenuItemD;
+                    animateClass = EntranceMenuItem;
                     s = ImageResources2.GetEnterImage();
                     break;
                 case EffectTypeClassType.anim_Exit:
-                    animateClass = OptionMenuItemE;
+                    animateClass = ExitMenuItem;
                     exits = true;
                     s = ImageResources2.GetExitImage();
                     break;
                 case EffectTypeClassType.anim_Emphasize:
-                    animateClass = OptionMenuItemF;
+                    animateClass = EmphasisMenuItem;
                     s = ImageResources2.GetEmphasizeImage();
                     break;
                 case EffectTypeClassType.anim_Path:
-                    animateClass = OptionMenuItemG;
+                    animateClass = MotionPathMenuItem;
                     s = ImageResources2.GetPathImage();
                     break;
                 default:

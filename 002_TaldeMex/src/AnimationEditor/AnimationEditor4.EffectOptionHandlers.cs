@@ -623,11 +623,11 @@ namespace AnimationEditor
 			{
 				UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211438));
 
-				TextMenuItemA.Enabled = effectList.GetItems().Count > 0;
-				TextMenuItemB.Enabled = AnimationEffectManager.GetInstance().CountValidEffects() != 0;
-				TextMenuItemC.Enabled = TextMenuItemA.Enabled;
+				CopyEffectsMenuItem.Enabled = effectList.GetItems().Count > 0;
+				PasteEffectsMenuItem.Enabled = AnimationEffectManager.GetInstance().CountValidEffects() != 0;
+				CopyBehaviorsMenuItem.Enabled = CopyEffectsMenuItem.Enabled;
 				// This item is enabled if behaviors or effects are available to apply.
-				TextMenuItemD.Enabled = (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0) || (TextMenuItemB.Enabled == true);
+				RemoveEffectsMenuItem.Enabled = (rDDUwMpKwVHqiJAx5xl.BehaviorCopier.GetInstance().CountValidBehaviors() != 0) || (PasteEffectsMenuItem.Enabled == true);
 
 
 
@@ -635,11 +635,11 @@ namespace AnimationEditor
 
 				// The preview entry is only shown when an effect is current and the click landed
 				// on an item.
-				PreviewMenuItemD.Visible = (currentEffect != null) && (!(itemindex2 == -1));
-				PreviewMenuItemD.Enabled = (currentEffect != null) && (!(itemindex2 == -1));
+				ReverseEffectsMenuItem.Visible = (currentEffect != null) && (!(itemindex2 == -1));
+				ReverseEffectsMenuItem.Enabled = (currentEffect != null) && (!(itemindex2 == -1));
 				PreviewSeparatorB.Visible = (currentEffect != null) && (!(itemindex2 == -1));
 
-				bool havesub = TextMenuItemA.Enabled | TextMenuItemB.Enabled | TextMenuItemC.Enabled | TextMenuItemD.Enabled;
+				bool havesub = CopyEffectsMenuItem.Enabled | PasteEffectsMenuItem.Enabled | CopyBehaviorsMenuItem.Enabled | RemoveEffectsMenuItem.Enabled;
 
 				if (havesub)
 				{
@@ -663,8 +663,8 @@ namespace AnimationEditor
 
 					// The menu height depends on whether the preview row is shown: 152 with it and
 					// 125 without. It is then scaled for the display.
-					TextContextMenu.Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(TextContextMenu.Size.Width, PreviewMenuItemD.Enabled == true ? 152 : 125));
-					this.TextContextMenu.Show(pt);
+					EffectListMenu.Size = global::Layout.GeometryHelper.ScaleSizeToDpi(new Size(EffectListMenu.Size.Width, ReverseEffectsMenuItem.Enabled == true ? 152 : 125));
+					this.EffectListMenu.Show(pt);
 				}
 
 			}

@@ -142,7 +142,7 @@ namespace AnimationEditor
             {
                 System.Drawing.Point point = this.AddEffectButton.Parent.PointToScreen(this.AddEffectButton.Location);
                 point.Y += this.AddEffectButton.Height;
-                this.MainContextMenu.Show(point);
+                this.AddEffectMenu.Show(point);
             }
         }
 
@@ -475,8 +475,8 @@ namespace AnimationEditor
             // The menu is placed under AddBehaviorButton, offset by the height of AddEffectButton.
             point.Y += this.AddEffectButton.Height;
             // Tag 0 marks for the menu's handlers which action opened it.
-            this.SlideContextMenu.Tag = 0;
-            this.SlideContextMenu.Show(point);
+            this.BehaviorTypeMenu.Tag = 0;
+            this.BehaviorTypeMenu.Show(point);
         }
     }
 }

@@ -379,19 +379,19 @@ namespace AnimationEditor
             this.PreviewPictureBL = new PictureBox();
             this.PreviewPictureBM = new PictureBox();
             this.PreviewPictureBN = new PictureBox();
-            this.MainContextMenu = new ContextMenuStrip(this.Components);
-            this.MainMenuItemA = new ToolStripMenuItem();
+            this.AddEffectMenu = new ContextMenuStrip(this.Components);
+            this.CustomEffectMenuItem = new ToolStripMenuItem();
             this.MainSeparatorA = new ToolStripSeparator();
             this.MainSeparatorB = new ToolStripSeparator();
-            this.SlideContextMenu = new ContextMenuStrip(this.Components);
-            this.SlideMenuItemA = new ToolStripMenuItem();
-            this.SlideMenuItemB = new ToolStripMenuItem();
-            this.SlideMenuItemC = new ToolStripMenuItem();
-            this.SlideMenuItemD = new ToolStripMenuItem();
-            this.SlideMenuItemE = new ToolStripMenuItem();
-            this.SlideMenuItemF = new ToolStripMenuItem();
-            this.SlideMenuItemG = new ToolStripMenuItem();
-            this.SlideMenuItemH = new ToolStripMenuItem();
+            this.BehaviorTypeMenu = new ContextMenuStrip(this.Components);
+            this.PropertyBehaviorMenuItem = new ToolStripMenuItem();
+            this.SetBehaviorMenuItem = new ToolStripMenuItem();
+            this.ColorBehaviorMenuItem = new ToolStripMenuItem();
+            this.ScaleBehaviorMenuItem = new ToolStripMenuItem();
+            this.RotationBehaviorMenuItem = new ToolStripMenuItem();
+            this.FilterBehaviorMenuItem = new ToolStripMenuItem();
+            this.MotionBehaviorMenuItem = new ToolStripMenuItem();
+            this.CommandBehaviorMenuItem = new ToolStripMenuItem();
             this.SlideMenuItemI = new ToolStripMenuItem();
             this.SlideMenuItemJ = new ToolStripMenuItem();
             this.SlideSeparatorA = new ToolStripSeparator();
@@ -410,10 +410,10 @@ namespace AnimationEditor
             this.OptionMenuItemA = new ToolStripMenuItem();
             this.OptionMenuItemB = new ToolStripMenuItem();
             this.OptionMenuItemC = new ToolStripMenuItem();
-            this.OptionMenuItemD = new ToolStripMenuItem();
-            this.OptionMenuItemE = new ToolStripMenuItem();
-            this.OptionMenuItemF = new ToolStripMenuItem();
-            this.OptionMenuItemG = new ToolStripMenuItem();
+            this.EntranceMenuItem = new ToolStripMenuItem();
+            this.ExitMenuItem = new ToolStripMenuItem();
+            this.EmphasisMenuItem = new ToolStripMenuItem();
+            this.MotionPathMenuItem = new ToolStripMenuItem();
             this.OptionSeparatorA = new ToolStripSeparator();
             this.OptionMenuItemH = new ToolStripMenuItem();
             this.OptionMenuItemI = new ToolStripMenuItem();
@@ -429,12 +429,12 @@ namespace AnimationEditor
             this.OptionMenuItemN = new ToolStripMenuItem();
             this.OptionMenuItemO = new ToolStripMenuItem();
             this.OptionSeparatorC = new ToolStripSeparator();
-            this.TextContextMenu = new ContextMenuStrip(this.Components);
-            this.TextMenuItemA = new ToolStripMenuItem();
-            this.TextMenuItemB = new ToolStripMenuItem();
+            this.EffectListMenu = new ContextMenuStrip(this.Components);
+            this.CopyEffectsMenuItem = new ToolStripMenuItem();
+            this.PasteEffectsMenuItem = new ToolStripMenuItem();
             this.TextSeparatorA = new ToolStripSeparator();
-            this.TextMenuItemC = new ToolStripMenuItem();
-            this.TextMenuItemD = new ToolStripMenuItem();
+            this.CopyBehaviorsMenuItem = new ToolStripMenuItem();
+            this.RemoveEffectsMenuItem = new ToolStripMenuItem();
             this.OptionsTabControl = new StyledTabControl();
             this.CaptionCV = new DefaultLabel();
             this.CaptionCW = new DefaultLabel();
@@ -447,15 +447,15 @@ namespace AnimationEditor
             this.PointsTab = new DoubleBufferedTabPage();
             this.FromToTab = new DoubleBufferedTabPage();
             this.BehaviorTimingButton = new StatefulButton();
-            this.PreviewContextMenu = new ContextMenuStrip(this.Components);
-            this.PreviewMenuItemA = new ToolStripMenuItem();
-            this.PreviewMenuItemB = new ToolStripMenuItem();
+            this.TimingMenu = new ContextMenuStrip(this.Components);
+            this.WithPreviousMenuItem = new ToolStripMenuItem();
+            this.AfterPreviousMenuItem = new ToolStripMenuItem();
             this.PreviewSeparatorA = new ToolStripSeparator();
-            this.PreviewMenuItemC = new ToolStripMenuItem();
+            this.GroupEndMenuItem = new ToolStripMenuItem();
             this.TextFormatB = new ItemStripPanel();
             this.PreviewSeparatorB = new ToolStripSeparator();
-            this.PreviewMenuItemD = new ToolStripMenuItem();
-            this.PreviewMenuItemE = new ToolStripMenuItem();
+            this.ReverseEffectsMenuItem = new ToolStripMenuItem();
+            this.DeleteShapeEffectsMenuItem = new ToolStripMenuItem();
             this.EditorTabs.SuspendLayout();
             this.NoteBoxAB.SuspendLayout();
             this.PointsPanel.SuspendLayout();
@@ -477,10 +477,10 @@ namespace AnimationEditor
             this.FromToTab.SuspendLayout();
             this.NoEffectTab.SuspendLayout();
             this.OptionsTabControl.SuspendLayout();
-            this.MainContextMenu.SuspendLayout();
-            this.SlideContextMenu.SuspendLayout();
-            this.TextContextMenu.SuspendLayout();
-            this.PreviewContextMenu.SuspendLayout();
+            this.AddEffectMenu.SuspendLayout();
+            this.BehaviorTypeMenu.SuspendLayout();
+            this.EffectListMenu.SuspendLayout();
+            this.TimingMenu.SuspendLayout();
             this.SuspendLayout();
             //
             // EditorTabs
@@ -1796,15 +1796,15 @@ namespace AnimationEditor
             this.OptionsTabControl.TabPages.Add(this.PointsTab);
             this.OptionsTabControl.TabPages.Add(this.FromToTab);
             //
-            // MainContextMenu
+            // AddEffectMenu
             //
-            this.MainContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.MainMenuItemA,
+            this.AddEffectMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.CustomEffectMenuItem,
                 this.MainSeparatorA,
-                this.OptionMenuItemD,
-                this.OptionMenuItemE,
-                this.OptionMenuItemF,
-                this.OptionMenuItemG,
+                this.EntranceMenuItem,
+                this.ExitMenuItem,
+                this.EmphasisMenuItem,
+                this.MotionPathMenuItem,
                 this.MainSeparatorB,
                 this.MenuItemX,
                 this.OptionMenuItemA,
@@ -1821,13 +1821,13 @@ namespace AnimationEditor
                 this.OptionMenuItemN,
                 this.OptionMenuItemO,
                 this.OptionSeparatorC});
-            this.MainContextMenu.Name = "MainContextMenu";
-            this.MainMenuItemA.Name = "MainMenuItemA";
+            this.AddEffectMenu.Name = "AddEffectMenu";
+            this.CustomEffectMenuItem.Name = "CustomEffectMenuItem";
             this.MainSeparatorA.Name = "MainSeparatorA";
-            this.OptionMenuItemD.Name = "OptionMenuItemD";
-            this.OptionMenuItemE.Name = "OptionMenuItemE";
-            this.OptionMenuItemF.Name = "OptionMenuItemF";
-            this.OptionMenuItemG.Name = "OptionMenuItemG";
+            this.EntranceMenuItem.Name = "EntranceMenuItem";
+            this.ExitMenuItem.Name = "ExitMenuItem";
+            this.EmphasisMenuItem.Name = "EmphasisMenuItem";
+            this.MotionPathMenuItem.Name = "MotionPathMenuItem";
             this.MainSeparatorB.Name = "MainSeparatorB";
             this.MenuItemX.Name = "MenuItemX";
             this.OptionMenuItemA.Name = "OptionMenuItemA";
@@ -1848,17 +1848,17 @@ namespace AnimationEditor
             this.OptionMenuItemO.Name = "OptionMenuItemO";
             this.OptionSeparatorC.Name = "OptionSeparatorC";
             //
-            // SlideContextMenu
+            // BehaviorTypeMenu
             //
-            this.SlideContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.SlideMenuItemA,
-                this.SlideMenuItemB,
-                this.SlideMenuItemC,
-                this.SlideMenuItemD,
-                this.SlideMenuItemE,
-                this.SlideMenuItemF,
-                this.SlideMenuItemG,
-                this.SlideMenuItemH,
+            this.BehaviorTypeMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.PropertyBehaviorMenuItem,
+                this.SetBehaviorMenuItem,
+                this.ColorBehaviorMenuItem,
+                this.ScaleBehaviorMenuItem,
+                this.RotationBehaviorMenuItem,
+                this.FilterBehaviorMenuItem,
+                this.MotionBehaviorMenuItem,
+                this.CommandBehaviorMenuItem,
                 this.SlideMenuItemI,
                 this.SlideMenuItemJ,
                 this.SlideSeparatorA,
@@ -1869,15 +1869,15 @@ namespace AnimationEditor
                 this.SlideMenuItemN,
                 this.SlideMenuItemO,
                 this.SlideMenuItemP});
-            this.SlideContextMenu.Name = "SlideContextMenu";
-            this.SlideMenuItemA.Name = "SlideMenuItemA";
-            this.SlideMenuItemB.Name = "SlideMenuItemB";
-            this.SlideMenuItemC.Name = "SlideMenuItemC";
-            this.SlideMenuItemD.Name = "SlideMenuItemD";
-            this.SlideMenuItemE.Name = "SlideMenuItemE";
-            this.SlideMenuItemF.Name = "SlideMenuItemF";
-            this.SlideMenuItemG.Name = "SlideMenuItemG";
-            this.SlideMenuItemH.Name = "SlideMenuItemH";
+            this.BehaviorTypeMenu.Name = "BehaviorTypeMenu";
+            this.PropertyBehaviorMenuItem.Name = "PropertyBehaviorMenuItem";
+            this.SetBehaviorMenuItem.Name = "SetBehaviorMenuItem";
+            this.ColorBehaviorMenuItem.Name = "ColorBehaviorMenuItem";
+            this.ScaleBehaviorMenuItem.Name = "ScaleBehaviorMenuItem";
+            this.RotationBehaviorMenuItem.Name = "RotationBehaviorMenuItem";
+            this.FilterBehaviorMenuItem.Name = "FilterBehaviorMenuItem";
+            this.MotionBehaviorMenuItem.Name = "MotionBehaviorMenuItem";
+            this.CommandBehaviorMenuItem.Name = "CommandBehaviorMenuItem";
             this.SlideMenuItemI.Name = "SlideMenuItemI";
             this.SlideMenuItemJ.Name = "SlideMenuItemJ";
             this.SlideSeparatorA.Name = "SlideSeparatorA";
@@ -1889,39 +1889,39 @@ namespace AnimationEditor
             this.SlideMenuItemO.Name = "SlideMenuItemO";
             this.SlideMenuItemP.Name = "SlideMenuItemP";
             //
-            // TextContextMenu
+            // EffectListMenu
             //
-            this.TextContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.TextMenuItemA,
-                this.TextMenuItemB,
+            this.EffectListMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.CopyEffectsMenuItem,
+                this.PasteEffectsMenuItem,
                 this.TextSeparatorA,
-                this.TextMenuItemC,
-                this.TextMenuItemD,
-                this.PreviewMenuItemE,
+                this.CopyBehaviorsMenuItem,
+                this.RemoveEffectsMenuItem,
+                this.DeleteShapeEffectsMenuItem,
                 this.PreviewSeparatorB,
-                this.PreviewMenuItemD});
-            this.TextContextMenu.Name = "TextContextMenu";
-            this.TextMenuItemA.Name = "TextMenuItemA";
-            this.TextMenuItemB.Name = "TextMenuItemB";
+                this.ReverseEffectsMenuItem});
+            this.EffectListMenu.Name = "EffectListMenu";
+            this.CopyEffectsMenuItem.Name = "CopyEffectsMenuItem";
+            this.PasteEffectsMenuItem.Name = "PasteEffectsMenuItem";
             this.TextSeparatorA.Name = "TextSeparatorA";
-            this.TextMenuItemC.Name = "TextMenuItemC";
-            this.TextMenuItemD.Name = "TextMenuItemD";
-            this.PreviewMenuItemE.Name = "PreviewMenuItemE";
+            this.CopyBehaviorsMenuItem.Name = "CopyBehaviorsMenuItem";
+            this.RemoveEffectsMenuItem.Name = "RemoveEffectsMenuItem";
+            this.DeleteShapeEffectsMenuItem.Name = "DeleteShapeEffectsMenuItem";
             this.PreviewSeparatorB.Name = "PreviewSeparatorB";
-            this.PreviewMenuItemD.Name = "PreviewMenuItemD";
+            this.ReverseEffectsMenuItem.Name = "ReverseEffectsMenuItem";
             //
-            // PreviewContextMenu
+            // TimingMenu
             //
-            this.PreviewContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.PreviewMenuItemA,
-                this.PreviewMenuItemB,
+            this.TimingMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.WithPreviousMenuItem,
+                this.AfterPreviousMenuItem,
                 this.PreviewSeparatorA,
-                this.PreviewMenuItemC});
-            this.PreviewContextMenu.Name = "PreviewContextMenu";
-            this.PreviewMenuItemA.Name = "PreviewMenuItemA";
-            this.PreviewMenuItemB.Name = "PreviewMenuItemB";
+                this.GroupEndMenuItem});
+            this.TimingMenu.Name = "TimingMenu";
+            this.WithPreviousMenuItem.Name = "WithPreviousMenuItem";
+            this.AfterPreviousMenuItem.Name = "AfterPreviousMenuItem";
             this.PreviewSeparatorA.Name = "PreviewSeparatorA";
-            this.PreviewMenuItemC.Name = "PreviewMenuItemC";
+            this.GroupEndMenuItem.Name = "GroupEndMenuItem";
             this.OptionMenuItemJ.DropDownItems.Add(this.OptionTextBoxA);
             this.OptionMenuItemK.DropDownItems.Add(this.OptionTextBoxB);
             this.OptionMenuItemL.DropDownItems.Add(this.OptionTextBoxC);
@@ -2054,12 +2054,12 @@ namespace AnimationEditor
             this.AdditiveCheck.CheckedChanged += new System.EventHandler(this.OnAdditiveChanged);
             this.AccumulateCheck.CheckedChanged += new System.EventHandler(this.OnAccumulateChanged);
             this.restartCombo.SelectedIndexChanged += new System.EventHandler(this.ApplyRestartOption);
-            this.MainContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.RefreshMenus);
-            this.MainMenuItemA.Click += new System.EventHandler(this.AddShapeEffect);
-            this.OptionMenuItemD.Click += new System.EventHandler(this.AddEnterEffect);
-            this.OptionMenuItemE.Click += new System.EventHandler(this.AddExitEffect);
-            this.OptionMenuItemF.Click += new System.EventHandler(this.AddEmphasizeEffect);
-            this.OptionMenuItemG.Click += new System.EventHandler(this.AddPathEffect);
+            this.AddEffectMenu.Opening += new System.ComponentModel.CancelEventHandler(this.RefreshMenus);
+            this.CustomEffectMenuItem.Click += new System.EventHandler(this.AddShapeEffect);
+            this.EntranceMenuItem.Click += new System.EventHandler(this.AddEnterEffect);
+            this.ExitMenuItem.Click += new System.EventHandler(this.AddExitEffect);
+            this.EmphasisMenuItem.Click += new System.EventHandler(this.AddEmphasizeEffect);
+            this.MotionPathMenuItem.Click += new System.EventHandler(this.AddPathEffect);
             this.MenuItemX.Click += new System.EventHandler(this.ApplyXShare);
             this.OptionMenuItemA.Click += new System.EventHandler(this.ApplyYShare);
             this.OptionMenuItemB.Click += new System.EventHandler(this.ApplyXShareVariant);
@@ -2069,24 +2069,24 @@ namespace AnimationEditor
             this.OptionMenuItemJ.Click += new System.EventHandler(this.ApplyRotation);
             this.OptionMenuItemK.Click += new System.EventHandler(this.ApplyOffset);
             this.OptionMenuItemL.Click += new System.EventHandler(this.ApplyDelayFromText);
-            this.SlideMenuItemA.Click += new System.EventHandler(this.AddHorizontalMove);
-            this.SlideMenuItemB.Click += new System.EventHandler(this.AddShowEffect);
-            this.SlideMenuItemC.Click += new System.EventHandler(this.AddColorEffect);
-            this.SlideMenuItemD.Click += new System.EventHandler(this.ApplyScaleAnimation);
-            this.SlideMenuItemE.Click += new System.EventHandler(this.ApplyRotationAnimation);
-            this.SlideMenuItemF.Click += new System.EventHandler(this.ApplyFilterAnimation);
-            this.SlideMenuItemG.Click += new System.EventHandler(this.ApplyMotionAnimation);
-            this.SlideMenuItemH.Click += new System.EventHandler(this.ApplyCommandAnimation);
-            this.TextMenuItemA.Click += new System.EventHandler(this.OnCopyEffectsClicked);
-            this.TextMenuItemB.Click += new System.EventHandler(this.OnPasteEffectsClicked);
-            this.TextMenuItemC.Click += new System.EventHandler(this.OnCopyBehaviorsClicked);
-            this.TextMenuItemD.Click += new System.EventHandler(this.RemoveSelectedEffects2);
-            this.PreviewMenuItemE.Click += new System.EventHandler(this.DeleteEffectsForShape);
-            this.PreviewMenuItemD.Click += new System.EventHandler(this.OnReverseEffectsClicked);
-            this.PreviewContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.OnTimingMenuOpening);
-            this.PreviewMenuItemA.Click += new System.EventHandler(this.RefreshDelayLabels);
-            this.PreviewMenuItemB.Click += new System.EventHandler(this.RefreshDurationLabels);
-            this.PreviewMenuItemC.Click += new System.EventHandler(this.RefreshWithPreviousLabels);
+            this.PropertyBehaviorMenuItem.Click += new System.EventHandler(this.AddHorizontalMove);
+            this.SetBehaviorMenuItem.Click += new System.EventHandler(this.AddShowEffect);
+            this.ColorBehaviorMenuItem.Click += new System.EventHandler(this.AddColorEffect);
+            this.ScaleBehaviorMenuItem.Click += new System.EventHandler(this.ApplyScaleAnimation);
+            this.RotationBehaviorMenuItem.Click += new System.EventHandler(this.ApplyRotationAnimation);
+            this.FilterBehaviorMenuItem.Click += new System.EventHandler(this.ApplyFilterAnimation);
+            this.MotionBehaviorMenuItem.Click += new System.EventHandler(this.ApplyMotionAnimation);
+            this.CommandBehaviorMenuItem.Click += new System.EventHandler(this.ApplyCommandAnimation);
+            this.CopyEffectsMenuItem.Click += new System.EventHandler(this.OnCopyEffectsClicked);
+            this.PasteEffectsMenuItem.Click += new System.EventHandler(this.OnPasteEffectsClicked);
+            this.CopyBehaviorsMenuItem.Click += new System.EventHandler(this.OnCopyBehaviorsClicked);
+            this.RemoveEffectsMenuItem.Click += new System.EventHandler(this.RemoveSelectedEffects2);
+            this.DeleteShapeEffectsMenuItem.Click += new System.EventHandler(this.DeleteEffectsForShape);
+            this.ReverseEffectsMenuItem.Click += new System.EventHandler(this.OnReverseEffectsClicked);
+            this.TimingMenu.Opening += new System.ComponentModel.CancelEventHandler(this.OnTimingMenuOpening);
+            this.WithPreviousMenuItem.Click += new System.EventHandler(this.StartWithPrevious);
+            this.AfterPreviousMenuItem.Click += new System.EventHandler(this.StartAfterPrevious);
+            this.GroupEndMenuItem.Click += new System.EventHandler(this.StartAtGroupEnd);
             //
             // AnimationEditor4
             //
@@ -2292,10 +2292,10 @@ namespace AnimationEditor
             this.PointsPanel.ResumeLayout(false);
             this.NoteBoxAB.ResumeLayout(false);
             this.EditorTabs.ResumeLayout(false);
-            this.MainContextMenu.ResumeLayout(false);
-            this.SlideContextMenu.ResumeLayout(false);
-            this.TextContextMenu.ResumeLayout(false);
-            this.PreviewContextMenu.ResumeLayout(false);
+            this.AddEffectMenu.ResumeLayout(false);
+            this.BehaviorTypeMenu.ResumeLayout(false);
+            this.EffectListMenu.ResumeLayout(false);
+            this.TimingMenu.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

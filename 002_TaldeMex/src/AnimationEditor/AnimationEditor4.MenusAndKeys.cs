@@ -26,7 +26,7 @@ namespace AnimationEditor
             PowerPointHelpers.StartUndoEntry();
             // A menu tag of 0 means the menu was opened on an effect, so a new behaviour is added.
             // Any other value means the chosen behaviour is changed to the new type.
-            int target = (int)SlideContextMenu.Tag;
+            int target = (int)BehaviorTypeMenu.Tag;
             if (target == 0)
             {
                 var selectedEffects = GetSelectedEffects();
@@ -72,7 +72,7 @@ namespace AnimationEditor
         {
             // Opened first so that every behaviour added below is undone as one step.
             PowerPointHelpers.StartUndoEntry();
-            int target = (int)SlideContextMenu.Tag;
+            int target = (int)BehaviorTypeMenu.Tag;
             if (target == 0)
             {
                 var selectedEffects = GetSelectedEffects();
@@ -108,7 +108,7 @@ namespace AnimationEditor
         private void ApplyFilterAnimation(object sender, EventArgs e)
         {
             PowerPointHelpers.StartUndoEntry();
-            int target = (int)SlideContextMenu.Tag;
+            int target = (int)BehaviorTypeMenu.Tag;
             if (target == 0)
             {
                 // Filter behaviours are added to each effect with no settings, so each one keeps
@@ -146,7 +146,7 @@ namespace AnimationEditor
         private void ApplyMotionAnimation(object sender, EventArgs e)
         {
             PowerPointHelpers.StartUndoEntry();
-            int target = (int)SlideContextMenu.Tag;
+            int target = (int)BehaviorTypeMenu.Tag;
             if (target == 0)
             {
                 // Several selected effects each get a motion behaviour with its default path. The
@@ -183,7 +183,7 @@ namespace AnimationEditor
         private void ApplyCommandAnimation(object sender, EventArgs e)
         {
             PowerPointHelpers.StartUndoEntry();
-            int target = (int)SlideContextMenu.Tag;
+            int target = (int)BehaviorTypeMenu.Tag;
             if (target == 0)
             {
                 // The same rule as for the other behaviour types: one command behaviour for each
@@ -363,19 +363,19 @@ namespace AnimationEditor
         {
             // The tag holds the button that opened the menu, set in the ShowMenu handlers. It
             // decides whether the items are labelled for effects or for behaviours.
-            if (PreviewContextMenu.Tag is StatefulButton)
+            if (TimingMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
+                if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
-                    PreviewMenuItemB.Text = StringTable.GetString2(212282);
-                    PreviewMenuItemA.Text =
+                    AfterPreviousMenuItem.Text = StringTable.GetString2(212282);
+                    WithPreviousMenuItem.Text =
                         StringTable.GetString2(212302);
                 }
                 else
                 {
-                    PreviewMenuItemA.Text =
+                    WithPreviousMenuItem.Text =
                         StringTable.GetString2(212322);
-                    PreviewMenuItemB.Text = StringTable.GetString2(212342);
+                    AfterPreviousMenuItem.Text = StringTable.GetString2(212342);
                 }
             }
         }
@@ -392,8 +392,8 @@ namespace AnimationEditor
             point.X += BehaviorTimingButton.Width + 2;
             // The tag must be set before Show, because the Opening handler reads it to label the
             // menu items.
-            PreviewContextMenu.Tag = BehaviorTimingButton;
-            PreviewContextMenu.Show(point);
+            TimingMenu.Tag = BehaviorTimingButton;
+            TimingMenu.Show(point);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,16 +405,16 @@ namespace AnimationEditor
             // items and the refresh handlers act on effects rather than behaviours.
             Point point = EffectTimingButton.Parent.PointToScreen(EffectTimingButton.Location);
             point.X += EffectTimingButton.Width + 2;
-            PreviewContextMenu.Tag = EffectTimingButton;
-            PreviewContextMenu.Show(point);
+            TimingMenu.Tag = EffectTimingButton;
+            TimingMenu.Show(point);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RefreshDelayLabels(object sender, EventArgs e)
+        private void StartWithPrevious(object sender, EventArgs e)
         {
-            if (PreviewContextMenu.Tag is StatefulButton)
+            if (TimingMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
+                if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
                     // Collects the effects in the order the strip shows them. Items with no tag,
                     // such as headers, are skipped.
@@ -498,11 +498,11 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RefreshDurationLabels(object sender, EventArgs e)
+        private void StartAfterPrevious(object sender, EventArgs e)
         {
-            if (PreviewContextMenu.Tag is StatefulButton)
+            if (TimingMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
+                if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
@@ -583,11 +583,11 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RefreshWithPreviousLabels(object sender, EventArgs e)
+        private void StartAtGroupEnd(object sender, EventArgs e)
         {
-            if (PreviewContextMenu.Tag is StatefulButton)
+            if (TimingMenu.Tag is StatefulButton)
             {
-                if ((StatefulButton) PreviewContextMenu.Tag == EffectTimingButton)
+                if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
