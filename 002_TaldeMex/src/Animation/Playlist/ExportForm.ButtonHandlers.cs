@@ -73,7 +73,7 @@ namespace Animation.Playlist
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423748), StringTable.GetString2(60540), StringTable.GetString2(423758));
 			HotkeyListener.SetDownloadMark(CaptionText + StringTable.GetString2(55952) + ViewMode.ToString());
-			PositionPopupBelow(TextMarginBox);
+			PositionPopupBelow(OnlineWordsButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -304,14 +304,14 @@ namespace Animation.Playlist
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424152), StringTable.GetString2(60540), StringTable.GetString2(424162));
 			HotkeyListener.SetDownloadMark(ExitKeyPrefix + StringTable.GetString2(55952) + ViewMode.ToString());
-			PositionPopupBelow(ColumnWidthBox);
+			PositionPopupBelow(OnlineIconsButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyPaletteColors(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424194), StringTable.GetString2(60540), StringTable.GetString2(424204));
-			List<System.Drawing.Color> preSetColor = ShadowOffsetBox.GetColors();
+			List<System.Drawing.Color> preSetColor = PaletteSelector.GetColors();
 			bool flag = preSetColor.Count > 0;
 			if (flag)
 			{
@@ -320,15 +320,15 @@ namespace Animation.Playlist
 				bool flag2 = PowerPointHelpers.IsControlPressed();
 				if (flag2)
 				{
-					ShadowPanel.AddColors(preSetColor);
+					SwatchPanel.AddColors(preSetColor);
 				}
 				else
 				{
-					ShadowPanel.UpdateSelectedColors(preSetColor);
+					SwatchPanel.UpdateSelectedColors(preSetColor);
 				}
 			}
 			// The whole palette is saved after every click, even when no colours were picked.
-			List<ColorPalettePanel.ColorSwatch> listElementColor = ShadowPanel.CopySwatches();
+			List<ColorPalettePanel.ColorSwatch> listElementColor = SwatchPanel.CopySwatches();
 			List<List<System.Drawing.Color>> noticeColor = new List<List<System.Drawing.Color>>();
 			foreach (ColorPalettePanel.ColorSwatch item in listElementColor)
 			{

@@ -274,11 +274,11 @@ namespace Animation.Playlist
         private void OnLoadRefreshColors(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423578), StringTable.GetString2(60540), StringTable.GetString2(423588));
-            List<ColorPalettePanel.ColorSwatch> swatches = ShadowPanel.GetSelectedSwatches();
+            List<ColorPalettePanel.ColorSwatch> swatches = SwatchPanel.GetSelectedSwatches();
             if (swatches != null && swatches.Count > 0)
             {
                 List<Color> colors = swatches[0].GetColors();
-                ShadowOffsetBox.LoadColors(colors);
+                PaletteSelector.LoadColors(colors);
             }
             TrackUsage(1);
         }

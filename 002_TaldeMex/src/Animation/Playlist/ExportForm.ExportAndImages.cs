@@ -287,9 +287,9 @@ namespace Animation.Playlist
             int scaled = (int)((float)total * factor);
             options.BufferSize2(Math.Max(scaled, minSize));
             options.RepeatCount = repeat;
-            options.Opacity = (this.AlignRightRadio.Checked ? 0.9f : 1f);
-            options.Spacing = ((this.GroupByRadio.Checked ? 1 : 0));
-            ValueItem fontItem = this.DescriptionLabel.SelectedItem as ValueItem;
+            options.Opacity = (this.TranslucentRadio.Checked ? 0.9f : 1f);
+            options.Spacing = ((this.SparseRadio.Checked ? 1 : 0));
+            ValueItem fontItem = this.FontCombo.SelectedItem as ValueItem;
             if (fontItem != null)
             {
                 options.FontName = (fontItem.ObjValue as string);
@@ -319,7 +319,7 @@ namespace Animation.Playlist
             }
             if (!this.AutoApplyCheck.Checked)
             {
-                List<ColorPalettePanel.ColorSwatch> list = this.ShadowPanel.GetSelectedSwatches();
+                List<ColorPalettePanel.ColorSwatch> list = this.SwatchPanel.GetSelectedSwatches();
                 // An empty swatch selection is rejected with Mark 1002, which sends the user to
                 // the options tab.
                 if (list.Count == 0)
@@ -350,14 +350,14 @@ namespace Animation.Playlist
                 // With automatic colouring an empty colour list is passed on purpose.
                 options.Colors = new List<Color>();
             }
-            if (!this.SelectAllCheck.Checked)
+            if (!this.NoOutlineCheck.Checked)
             {
                 options.BorderColor = this.BorderColorPicker.Value;
             }
             else
             {
                 // Color.Empty marks "no border colour"; ApplyWordOptions reads that same value
-                // back to tick SelectAllCheck.
+                // back to tick NoOutlineCheck.
                 options.BorderColor = Color.Empty;
             }
             return true;
@@ -450,15 +450,15 @@ namespace Animation.Playlist
             {
                 settings.SetZoom(50);
             }
-            settings.Opacity = (this.AlignRightRadio.Checked ? 0.9f : 1f);
-            settings.Thickness = ((this.GroupByRadio.Checked ? 1 : 0));
+            settings.Opacity = (this.TranslucentRadio.Checked ? 0.9f : 1f);
+            settings.Thickness = ((this.SparseRadio.Checked ? 1 : 0));
             if (PowerPointHelpers.HasSelectedShapes(null) && this.imageSize != Size.Empty)
             {
                 GeometryHelper.GetShapeRangeBounds(PowerPointHelpers.GetSelectedShapeRange(), 1f, 1f);
             }
             if (!this.AutoApplyCheck.Checked)
             {
-                List<ColorPalettePanel.ColorSwatch> list2 = this.ShadowPanel.GetSelectedSwatches();
+                List<ColorPalettePanel.ColorSwatch> list2 = this.SwatchPanel.GetSelectedSwatches();
                 if (list2.Count == 0)
                 {
                     BaseResult qaResult4 = new BaseResult(false, StringTable.GetString2(424382));
@@ -484,7 +484,7 @@ namespace Animation.Playlist
             {
                 settings.Colors = new List<Color>();
             }
-            if (!this.SelectAllCheck.Checked)
+            if (!this.NoOutlineCheck.Checked)
             {
                 settings.Tint = this.BorderColorPicker.Value;
             }
@@ -500,15 +500,15 @@ namespace Animation.Playlist
         {
             if (settings != null)
             {
-                this.SelectAllCheck.Checked = (settings.Tint == Color.Empty);
-                if (!this.SelectAllCheck.Checked)
+                this.NoOutlineCheck.Checked = (settings.Tint == Color.Empty);
+                if (!this.NoOutlineCheck.Checked)
                 {
                     this.BorderColorPicker.Value = settings.Tint;
                 }
-                // Opacity 0.9 is what BuildSlideOptions writes for AlignRightRadio, so exact float
+                // Opacity 0.9 is what BuildSlideOptions writes for TranslucentRadio, so exact float
                 // equality matches values saved by this form.
-                this.AlignRightRadio.Checked = (settings.Opacity == 0.9f);
-                this.GroupByRadio.Checked = (settings.Thickness == 1);
+                this.TranslucentRadio.Checked = (settings.Opacity == 0.9f);
+                this.SparseRadio.Checked = (settings.Thickness == 1);
                 if (settings.Tags != null)
                 {
                     // Pictures are rebuilt from their package files; a missing file is skipped, so
@@ -560,24 +560,24 @@ namespace Animation.Playlist
                         this.entranceItems.Add(wordItem);
                     }
                 }
-                this.SelectAllCheck.Checked = (config.BorderColor == Color.Empty);
-                if (!this.SelectAllCheck.Checked)
+                this.NoOutlineCheck.Checked = (config.BorderColor == Color.Empty);
+                if (!this.NoOutlineCheck.Checked)
                 {
                     this.BorderColorPicker.Value = config.BorderColor;
                 }
-                foreach (object obj in this.DescriptionLabel.Items)
+                foreach (object obj in this.FontCombo.Items)
                 {
                     ValueItem fontItem = obj as ValueItem;
                     // Only an exact font name match changes the selection; if none matches, the
                     // current font stays selected.
                     if (fontItem != null && (string)fontItem.ObjValue == config.FontName)
                     {
-                        this.DescriptionLabel.SelectedItem = obj;
+                        this.FontCombo.SelectedItem = obj;
                         break;
                     }
                 }
-                this.AlignRightRadio.Checked = (config.Opacity == 0.9f);
-                this.GroupByRadio.Checked = (config.Spacing == 1);
+                this.TranslucentRadio.Checked = (config.Opacity == 0.9f);
+                this.SparseRadio.Checked = (config.Spacing == 1);
                 this.PreviewHost.Text = (config.FontSize * 72 / 96).ToString();
             }
         }

@@ -56,9 +56,9 @@ namespace Animation.Playlist {
             UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(426608), StringTable.GetString2(60540), StringTable.GetString2(426650));
         }
 
-        private void OnSelectAllCheckedChanged(object sender, EventArgs e) {
-            // BorderColorPicker is enabled only while SelectAllCheck is unchecked.
-            BorderColorPicker.Enabled = !SelectAllCheck.Checked;
+        private void OnNoOutlineCheckedChanged(object sender, EventArgs e) {
+            // BorderColorPicker is enabled only while NoOutlineCheck is unchecked.
+            BorderColorPicker.Enabled = !NoOutlineCheck.Checked;
         }
 
         private void OnFramesChanged(object sender, ListChangedEventArgs e) {
@@ -72,11 +72,11 @@ namespace Animation.Playlist {
                 pendingNewRow = 1;
             }
             // Adding turns off once the list is full. The grid's add row, FormatButton and
-            // ScaleBox are switched together so no control can add past the limit.
+            // ImportTextButton are switched together so no control can add past the limit.
             bool canAdd = count < limit + pendingNewRow;
             WordGrid.AllowUserToAddRows = canAdd;
             FormatButton.Enabled = canAdd;
-            ScaleBox.Enabled = canAdd;
+            ImportTextButton.Enabled = canAdd;
             bool hasSelection = PowerPointHelpers.HasSelectedShapes(null);
             UpdateAddButtons(hasSelection);
         }
@@ -85,8 +85,8 @@ namespace Animation.Playlist {
             // The effects list is capped at MaxEffects (20). Both add controls turn off once it
             // holds 20 items.
             bool canAdd = exitItems.Count < MaxEffects;
-            ColumnWidthBox.Enabled = canAdd;
-            ColumnButton.Enabled = canAdd;
+            OnlineIconsButton.Enabled = canAdd;
+            LocalPictureButton.Enabled = canAdd;
             bool hasSelection = PowerPointHelpers.HasSelectedShapes(null);
             UpdateAddButtons(hasSelection);
         }

@@ -41,17 +41,17 @@ namespace Animation.Playlist
             this.CommandStage.AddLoadFinished(new StageLoader.LoadRequestHandler(HandleCommand));
             this.CommandStage.AddBeforeLoad(new StageLoader.LoadRequestHandler(PrepareCommandWork));
 
-            this.LeftValueBox.Click += BrowseImageFile;
-            this.TopValueBox.Click += CaptureSlidePreview;
-            this.TextMarginBox.Click += AddEntranceAnimation;
-            this.ScaleBox.Click += ImportPresets;
-            this.RotationBox.Click += AddSelectedShapes;
+            this.ChoosePictureButton.Click += BrowseImageFile;
+            this.CurrentSlideButton.Click += CaptureSlidePreview;
+            this.OnlineWordsButton.Click += AddEntranceAnimation;
+            this.ImportTextButton.Click += ImportPresets;
+            this.SelectedTextButton.Click += AddSelectedShapes;
             this.FormatButton.Click += BeginNewEntranceRow;
             this.ResetButton.Click += RemoveSelectedEntranceRows;
-            this.ColumnWidthBox.Click += AddExitAnimation;
-            this.ColumnButton.Click += PlayPreview;
+            this.OnlineIconsButton.Click += AddExitAnimation;
+            this.LocalPictureButton.Click += PlayPreview;
             this.DeleteButton.Click += RemoveSelectedExitRows;
-            this.ColumnHeightBox.Click += ApplyAllShapes;
+            this.SelectedObjectsButton.Click += ApplyAllShapes;
             this.ApplyButton.Click += ApplyPaletteColors;
             this.InsertButton.Click += OnExportClicked;
             this.RemoveButton.Click += ApplyAnimations;
@@ -76,8 +76,8 @@ namespace Animation.Playlist
             this.ActionGrid.CellBeginEdit += OnCellBeginEdit;
             this.ActionGrid.CellEndEdit += OnCellValueInvalidate;
 
-            this.ShadowPanel.AddSelectionChangedHandler(OnLoadRefreshColors);
-            this.DescriptionLabel.SelectedIndexChanged += OnAddFrameClicked;
+            this.SwatchPanel.AddSelectionChangedHandler(OnLoadRefreshColors);
+            this.FontCombo.SelectedIndexChanged += OnAddFrameClicked;
             // The handlers are created once and stored so the same delegate instance can be
             // detached later. A new delegate built at detach time would not match the one that was
             // attached.
@@ -92,7 +92,7 @@ namespace Animation.Playlist
             }
             this.SortModeCombo.SelectedIndexChanged += SelectionChangedHandler;
             this.AutoApplyCheck.CheckedChanged += OnManualModeChanged;
-            this.SelectAllCheck.CheckedChanged += OnSelectAllCheckedChanged;
+            this.NoOutlineCheck.CheckedChanged += OnNoOutlineCheckedChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,8 +100,8 @@ namespace Animation.Playlist
         {
             TrackUsage(1);
             // Manual colour and offset controls are usable only when auto-apply is off.
-            ShadowPanel.Enabled = !AutoApplyCheck.Checked;
-            ShadowOffsetBox.Enabled = !AutoApplyCheck.Checked;
+            SwatchPanel.Enabled = !AutoApplyCheck.Checked;
+            PaletteSelector.Enabled = !AutoApplyCheck.Checked;
             ApplyButton.Enabled = !AutoApplyCheck.Checked;
         }
 
@@ -148,10 +148,10 @@ namespace Animation.Playlist
                 // a later duplicate of the first palette would also be marked selected.
                 tempData.IsSelected = (palette.IndexOf(g) == 0);
                 tempData.SetColors(g);
-                this.ShadowPanel.AddSwatch(tempData);
+                this.SwatchPanel.AddSwatch(tempData);
                 // Refreshes the colours after each swatch is added, so the preview reflects the
                 // selection even when only one palette is loaded.
-                OnLoadRefreshColors(ShadowPanel, EventArgs.Empty);
+                OnLoadRefreshColors(SwatchPanel, EventArgs.Empty);
             }
         }
 
@@ -175,19 +175,19 @@ namespace Animation.Playlist
         void LoadFileItems()
         {
             Dictionary<string, string> parameters = WordCloudHelper.BuildServerParameters();
-            this.DescriptionLabel.Items.Clear();
+            this.FontCombo.Items.Clear();
             if (parameters != null)
             {
                 foreach (KeyValuePair<string, string> pair in parameters)
                 {
-                    this.DescriptionLabel.Items.Add(new ValueItem(pair.Key, pair.Value, null));
+                    this.FontCombo.Items.Add(new ValueItem(pair.Key, pair.Value, null));
                 }
             }
             // The first entry is selected only when the list is not empty, which it is when the
             // parameters are null or contain no entries.
-            if (this.DescriptionLabel.Items.Count > 0)
+            if (this.FontCombo.Items.Count > 0)
             {
-                this.DescriptionLabel.SelectedIndex = 0;
+                this.FontCombo.SelectedIndex = 0;
             }
         }
 
@@ -262,8 +262,8 @@ namespace Animation.Playlist
             }
             // Each Add button is disabled once its list reaches its maximum. Below the limit, the
             // button follows the enabled value passed in.
-            RotationBox.Enabled = itemCount >= MaxWords + newRow ? false : enabled;
-            ColumnHeightBox.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
+            SelectedTextButton.Enabled = itemCount >= MaxWords + newRow ? false : enabled;
+            SelectedObjectsButton.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
