@@ -58,7 +58,7 @@ namespace Animation.Playlist
 				}
 				// Re-exports only when the list for the current view mode has items and an image
 				// is usable: type 0 needs an existing file, type 1 only a non-empty path.
-				if ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0))
+				if ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0))
 				{
 					if ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)))
 					{
@@ -69,7 +69,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddEntranceAnimation(object sender, EventArgs e)
+		private void ShowOnlineWords(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423748), StringTable.GetString2(60540), StringTable.GetString2(423758));
 			HotkeyListener.SetDownloadMark(CaptionText + StringTable.GetString2(55952) + ViewMode.ToString());
@@ -128,7 +128,7 @@ namespace Animation.Playlist
 				ShowImageFromFile(CurrentImagePath);
 				imageSize = PreviewBox.Image.Size;
 				TempFiles.Add(pathName);
-				bool flag3 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && File.Exists(CurrentImagePath);
+				bool flag3 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && File.Exists(CurrentImagePath);
 				if (flag3)
 				{
 					OnExportClicked(sender, e);
@@ -141,7 +141,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ImportPresets(object sender, EventArgs e)
+		private void ImportText(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423870), StringTable.GetString2(60540), StringTable.GetString2(423880));
 			// Control is read before the modal dialog opens and decides whether FillWordList
@@ -159,7 +159,7 @@ namespace Animation.Playlist
 				if (!flag3)
 				{
 					FillWordList(data, !flag);
-					bool flag4 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
+					bool flag4 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
 					if (flag4)
 					{
 						OnExportClicked(sender, e);
@@ -169,7 +169,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddSelectedShapes(object sender, EventArgs e)
+		private void AddSelectedText(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423912), StringTable.GetString2(60540), StringTable.GetString2(423922));
 			bool flag = PowerPointHelpers.HasSelectedShapes(null);
@@ -177,7 +177,7 @@ namespace Animation.Playlist
 			{
 				Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 				CountTextOccurrences(shapeRange);
-				bool flag2 = ((ViewMode == 0 && entranceItems.Count > 0) || (ViewMode == 1 && exitItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
+				bool flag2 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
 				if (flag2)
 				{
 					OnExportClicked(sender, e);
@@ -186,7 +186,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void RemoveSelectedEntranceRows(object sender, EventArgs e)
+		private void RemoveSelectedWordRows(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423954), StringTable.GetString2(60540), StringTable.GetString2(423964));
 			// Removes every selected row and falls back to the current cell's row when nothing is
@@ -222,7 +222,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void BeginNewEntranceRow(object sender, EventArgs e)
+		private void BeginNewWordRow(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423992), StringTable.GetString2(60540), StringTable.GetString2(424002));
 			// Grid state errors while moving the current cell or beginning an edit are swallowed,
@@ -232,12 +232,12 @@ namespace Animation.Playlist
 				bool flag = WordGrid.NewRowIndex >= 0 && WordGrid.AllowUserToAddRows;
 				if (flag)
 				{
-					int data = entranceItems.Count;
+					int data = wordItems.Count;
 					// The limit MaxWords is raised by one while the placeholder new row is the
 					// last selected row, so editing can start on it when the count is exactly at
 					// the limit.
 					int data2 = MaxWords + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
-					// Editing begins on the new row only while entranceItems holds fewer items than
+					// Editing begins on the new row only while wordItems holds fewer items than
 					// that limit.
 					bool flag2 = data < data2;
 					if (flag2)
@@ -254,7 +254,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ApplyAllShapes(object sender, EventArgs e)
+		private void AddSelectedObjects(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424030), StringTable.GetString2(60540), StringTable.GetString2(424040));
 			bool flag = PowerPointHelpers.HasSelectedShapes(null);
@@ -271,28 +271,28 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void PlayPreview(object sender, EventArgs e)
+		private void AddLocalPictures(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424072), StringTable.GetString2(60540), StringTable.GetString2(424082));
 			AddImagesFromDialog(true, null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void RemoveSelectedExitRows(object sender, EventArgs e)
+		private void RemoveSelectedPictureRows(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424114), StringTable.GetString2(60540), StringTable.GetString2(424124));
 			// Unlike the entrance grid, this handler has no current-cell fallback and records
 			// usage even when the selection is empty.
-			bool flag = ActionGrid.SelectedRows != null;
+			bool flag = PictureGrid.SelectedRows != null;
 			if (flag)
 			{
-				DataGridViewSelectedRowCollection selectedRows = ActionGrid.SelectedRows;
+				DataGridViewSelectedRowCollection selectedRows = PictureGrid.SelectedRows;
 				foreach (DataGridViewRow data in selectedRows)
 				{
 					bool flag2 = !data.IsNewRow;
 					if (flag2)
 					{
-						ActionGrid.Rows.Remove(data);
+						PictureGrid.Rows.Remove(data);
 					}
 				}
 				TrackUsage(2);
@@ -300,7 +300,7 @@ namespace Animation.Playlist
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddExitAnimation(object sender, EventArgs e)
+		private void ShowOnlineIcons(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424152), StringTable.GetString2(60540), StringTable.GetString2(424162));
 			HotkeyListener.SetDownloadMark(ExitKeyPrefix + StringTable.GetString2(55952) + ViewMode.ToString());

@@ -514,16 +514,16 @@ namespace Animation.Playlist
             // With zero or one item nothing can stand out as the latest, so false is returned.
             // maxTime is 0 for an empty list, or the single item's time. The Count - 2 index below
             // therefore always has two entries.
-            if (entranceItems.Count <= 1)
+            if (wordItems.Count <= 1)
             {
-                if (entranceItems.Count == 1)
+                if (wordItems.Count == 1)
                 {
-                    maxTime = entranceItems[0].Time;
+                    maxTime = wordItems[0].Time;
                 }
                 return false;
             }
             List<int> times = new List<int>();
-            foreach (EntranceAnimationItem a in entranceItems)
+            foreach (EntranceAnimationItem a in wordItems)
             {
                 times.Add(a.Time);
             }
@@ -546,16 +546,16 @@ namespace Animation.Playlist
         {
             maxTime = 0;
             // Same rule as IsTopWordTime, applied to the exit list.
-            if (exitItems.Count <= 1)
+            if (pictureItems.Count <= 1)
             {
-                if (exitItems.Count == 1)
+                if (pictureItems.Count == 1)
                 {
-                    maxTime = exitItems[0].Time;
+                    maxTime = pictureItems[0].Time;
                 }
                 return false;
             }
             List<int> times = new List<int>();
-            foreach (ExitAnimationItem a in exitItems)
+            foreach (ExitAnimationItem a in pictureItems)
             {
                 times.Add(a.Time);
             }

@@ -202,11 +202,11 @@ namespace Animation.Playlist
                 }
             }
             int total = 0;
-            // Commits a cell still being edited, so its value is in entranceItems before they are
+            // Commits a cell still being edited, so its value is in wordItems before they are
             // read.
             this.WordGrid.EndEdit();
             options.Weights = new Dictionary<string, int>();
-            foreach (ExportForm.EntranceAnimationItem wordItem in this.entranceItems)
+            foreach (ExportForm.EntranceAnimationItem wordItem in this.wordItems)
             {
                 string text = wordItem.Text;
                 int time = wordItem.Time;
@@ -390,9 +390,9 @@ namespace Animation.Playlist
                 }
             }
             // Commits an open grid edit so the latest picture rows are counted and read below.
-            this.ActionGrid.EndEdit();
+            this.PictureGrid.EndEdit();
             // An export needs at least one picture; Mark 1001 selects the second tab.
-            if (this.exitItems.Count <= 0)
+            if (this.pictureItems.Count <= 0)
             {
                 BaseResult qaResult3 = new BaseResult(false, StringTable.GetString2(424406));
                 qaResult3.Mark = 1001;
@@ -400,8 +400,8 @@ namespace Animation.Playlist
             }
             settings.Tags = new List<string>();
             settings.Names = new List<string>();
-            List<ExportForm.ExitAnimationItem> list = new List<ExportForm.ExitAnimationItem>(this.exitItems);
-            // Sorts a copy so the order of exitItems, which the grid shows, is left as it was;
+            List<ExportForm.ExitAnimationItem> list = new List<ExportForm.ExitAnimationItem>(this.pictureItems);
+            // Sorts a copy so the order of pictureItems, which the grid shows, is left as it was;
             // Tags, Names and Indexes are filled in the same order and stay index-aligned.
             list.Sort(new Comparison<ExportForm.ExitAnimationItem>(ExportForm.ExitAnimationItem.CompareByTimeDescending));
             using (List<ExportForm.ExitAnimationItem>.Enumerator enumerator = list.GetEnumerator())
@@ -514,7 +514,7 @@ namespace Animation.Playlist
                     // Pictures are rebuilt from their package files; a missing file is skipped, so
                     // later Names and Indexes entries pair with the wrong item only when an
                     // earlier one was skipped.
-                    this.exitItems.Clear();
+                    this.pictureItems.Clear();
                     for (int i = 0; i < settings.Tags.Count; i++)
                     {
                         string path = WordCloudHelper.GetPngPath(settings.Tags[i]);
@@ -523,10 +523,10 @@ namespace Animation.Playlist
                             List<string> list = new List<string>();
                             list.Add(path);
                             this.InsertPicturesIntoSlides(list);
-                            // The picture just added is taken as the last item in exitItems.
-                            if (this.exitItems.Count > 0)
+                            // The picture just added is taken as the last item in pictureItems.
+                            if (this.pictureItems.Count > 0)
                             {
-                                ExportForm.ExitAnimationItem pictureItem = this.exitItems[this.exitItems.Count - 1];
+                                ExportForm.ExitAnimationItem pictureItem = this.pictureItems[this.pictureItems.Count - 1];
                                 // Names and Indexes may be shorter than Tags; missing entries keep
                                 // the item's defaults.
                                 if (settings.Names.Count > i)
@@ -549,7 +549,7 @@ namespace Animation.Playlist
         {
             if (config != null)
             {
-                this.entranceItems.Clear();
+                this.wordItems.Clear();
                 if (config.Weights != null)
                 {
                     foreach (KeyValuePair<string, int> keyValuePair in config.Weights)
@@ -557,7 +557,7 @@ namespace Animation.Playlist
                         ExportForm.EntranceAnimationItem wordItem = new ExportForm.EntranceAnimationItem();
                         wordItem.Text = keyValuePair.Key;
                         wordItem.Time = keyValuePair.Value;
-                        this.entranceItems.Add(wordItem);
+                        this.wordItems.Add(wordItem);
                     }
                 }
                 this.NoOutlineCheck.Checked = (config.BorderColor == Color.Empty);
@@ -590,7 +590,7 @@ namespace Animation.Playlist
             this.WordGrid.DataSource = null;
             if (clear)
             {
-                this.entranceItems.Clear();
+                this.wordItems.Clear();
             }
             if (words.Count > 0)
             {
@@ -598,17 +598,17 @@ namespace Animation.Playlist
                 {
                     // Words past MaxWords are dropped, counting items kept from an earlier
                     // fill when clear is false.
-                    if (this.entranceItems.Count >= MaxWords)
+                    if (this.wordItems.Count >= MaxWords)
                     {
                         break;
                     }
                     ExportForm.EntranceAnimationItem wordItem = new ExportForm.EntranceAnimationItem();
                     wordItem.Text = key;
                     wordItem.Time = words[key];
-                    this.entranceItems.Add(wordItem);
+                    this.wordItems.Add(wordItem);
                 }
             }
-            this.WordGrid.DataSource = this.entranceItems;
+            this.WordGrid.DataSource = this.wordItems;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -62,7 +62,7 @@ namespace Animation.Playlist {
         }
 
         private void OnFramesChanged(object sender, ListChangedEventArgs e) {
-            int count = entranceItems.Count;
+            int count = wordItems.Count;
             int limit = MaxWords;
             int pendingNewRow = 0;
             // When the selected row is the grid's uncommitted new row, it may already be counted
@@ -84,7 +84,7 @@ namespace Animation.Playlist {
         private void OnEffectsChanged(object sender, ListChangedEventArgs e) {
             // The effects list is capped at MaxEffects (20). Both add controls turn off once it
             // holds 20 items.
-            bool canAdd = exitItems.Count < MaxEffects;
+            bool canAdd = pictureItems.Count < MaxEffects;
             OnlineIconsButton.Enabled = canAdd;
             LocalPictureButton.Enabled = canAdd;
             bool hasSelection = PowerPointHelpers.HasSelectedShapes(null);

@@ -23,7 +23,7 @@ namespace Animation.Playlist
         {
             // Once MaxEffects exit items exist, new paths are silently ignored; an existing item
             // passed in is not updated either.
-            if (exitItems.Count >= MaxEffects)
+            if (pictureItems.Count >= MaxEffects)
             {
                 return;
             }
@@ -47,11 +47,11 @@ namespace Animation.Playlist
                     // only the grid needs repainting.
                     if (item == null)
                     {
-                        exitItems.Add(target);
+                        pictureItems.Add(target);
                     }
                     else
                     {
-                        ActionGrid.Update();
+                        PictureGrid.Update();
                     }
                 }
 
@@ -217,13 +217,13 @@ namespace Animation.Playlist
                 ImageSourceKind = 0;
                 ImageOffset = PointF.Empty;
                 imageSize = Size.Empty;
-                entranceItems.Clear();
-                exitItems.Clear();
+                wordItems.Clear();
+                pictureItems.Clear();
                 MainTabs.SelectTabByIndex(0);
                 // Index 2 is the sort mode selected after a reset.
                 SortModeCombo.SelectedIndex = 2;
-                ActionGrid.Update();
-                ActionGrid.Refresh();
+                PictureGrid.Update();
+                PictureGrid.Refresh();
                 WordGrid.Update();
                 WordGrid.Refresh();
             }

@@ -43,15 +43,15 @@ namespace Animation.Playlist
 
             this.ChoosePictureButton.Click += BrowseImageFile;
             this.CurrentSlideButton.Click += CaptureSlidePreview;
-            this.OnlineWordsButton.Click += AddEntranceAnimation;
-            this.ImportTextButton.Click += ImportPresets;
-            this.SelectedTextButton.Click += AddSelectedShapes;
-            this.FormatButton.Click += BeginNewEntranceRow;
-            this.ResetButton.Click += RemoveSelectedEntranceRows;
-            this.OnlineIconsButton.Click += AddExitAnimation;
-            this.LocalPictureButton.Click += PlayPreview;
-            this.DeleteButton.Click += RemoveSelectedExitRows;
-            this.SelectedObjectsButton.Click += ApplyAllShapes;
+            this.OnlineWordsButton.Click += ShowOnlineWords;
+            this.ImportTextButton.Click += ImportText;
+            this.SelectedTextButton.Click += AddSelectedText;
+            this.FormatButton.Click += BeginNewWordRow;
+            this.ResetButton.Click += RemoveSelectedWordRows;
+            this.OnlineIconsButton.Click += ShowOnlineIcons;
+            this.LocalPictureButton.Click += AddLocalPictures;
+            this.DeleteButton.Click += RemoveSelectedPictureRows;
+            this.SelectedObjectsButton.Click += AddSelectedObjects;
             this.ApplyButton.Click += ApplyPaletteColors;
             this.InsertButton.Click += OnExportClicked;
             this.RemoveButton.Click += ApplyAnimations;
@@ -69,12 +69,12 @@ namespace Animation.Playlist
             // displays.
             this.WordGrid.RowTemplate.Height = GeometryHelper.ScaleIntToDpi(23);
 
-            this.ActionGrid.DataError += OnDataError;
-            this.ActionGrid.CellClick += OnCellClick;
-            this.ActionGrid.BlankMouseClick += OnGridMouseUp;
-            this.ActionGrid.CellPainting += OnCellPainting;
-            this.ActionGrid.CellBeginEdit += OnCellBeginEdit;
-            this.ActionGrid.CellEndEdit += OnCellValueInvalidate;
+            this.PictureGrid.DataError += OnDataError;
+            this.PictureGrid.CellClick += OnCellClick;
+            this.PictureGrid.BlankMouseClick += OnGridMouseUp;
+            this.PictureGrid.CellPainting += OnCellPainting;
+            this.PictureGrid.CellBeginEdit += OnCellBeginEdit;
+            this.PictureGrid.CellEndEdit += OnCellValueInvalidate;
 
             this.SwatchPanel.AddSelectionChangedHandler(OnLoadRefreshColors);
             this.FontCombo.SelectedIndexChanged += OnAddFrameClicked;
@@ -159,16 +159,16 @@ namespace Animation.Playlist
         void InitializeBindings()
         {
             this.WordGrid.NewRowString = StringTable.GetString2(423442);
-            entranceItems = new BindingList<EntranceAnimationItem>();
-            this.WordGrid.DataSource = entranceItems;
+            wordItems = new BindingList<EntranceAnimationItem>();
+            this.WordGrid.DataSource = wordItems;
             // ListChanged is attached after the grid is bound, so binding the empty list does not
             // fire the handler.
-            entranceItems.ListChanged += OnFramesChanged;
+            wordItems.ListChanged += OnFramesChanged;
 
-            this.ActionGrid.EmtpyString = StringTable.GetString2(423472);
-            exitItems = new BindingList<ExitAnimationItem>();
-            this.ActionGrid.DataSource = exitItems;
-            exitItems.ListChanged += OnEffectsChanged;
+            this.PictureGrid.EmtpyString = StringTable.GetString2(423472);
+            pictureItems = new BindingList<ExitAnimationItem>();
+            this.PictureGrid.DataSource = pictureItems;
+            pictureItems.ListChanged += OnEffectsChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -252,7 +252,7 @@ namespace Animation.Playlist
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateAddButtons(bool enabled)
         {
-            int itemCount = entranceItems.Count;
+            int itemCount = wordItems.Count;
             int newRow = 0;
             // The trailing new-row placeholder counts as selected in the grid, so the limit is
             // raised by one. Otherwise the Add button would lock one row early.
@@ -263,7 +263,7 @@ namespace Animation.Playlist
             // Each Add button is disabled once its list reaches its maximum. Below the limit, the
             // button follows the enabled value passed in.
             SelectedTextButton.Enabled = itemCount >= MaxWords + newRow ? false : enabled;
-            SelectedObjectsButton.Enabled = exitItems.Count >= MaxEffects ? false : enabled;
+            SelectedObjectsButton.Enabled = pictureItems.Count >= MaxEffects ? false : enabled;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

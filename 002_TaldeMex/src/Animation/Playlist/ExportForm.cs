@@ -64,8 +64,8 @@ namespace Animation.Playlist
         private string CurrentImagePath;
         private int CurrentImageType;
         private Size imageSize;
-        private BindingList<EntranceAnimationItem> entranceItems;
-        private BindingList<ExitAnimationItem> exitItems;
+        private BindingList<EntranceAnimationItem> wordItems;
+        private BindingList<ExitAnimationItem> pictureItems;
         private int ViewMode;
         private List<string> TempFiles;
         private BrowserHostControl HotkeyListener;
@@ -134,7 +134,7 @@ namespace Animation.Playlist
         private PaStyleButton ResetButton;
         private TableLayoutPanel ActionLayout;
         private DesignPanel ActionLabel;
-        private PaGrid ActionGrid;
+        private PaGrid PictureGrid;
         private TableLayoutPanel NoteLayout;
         private DesignPanel NoteLabel;
         private TableLayoutPanel ColumnLayout;
@@ -544,7 +544,7 @@ namespace Animation.Playlist
                 // The export only fires on its own when the list for the current view already has
                 // items and the image source is still valid: a type 0 file must exist, and a type
                 // 1 path must be non-empty.
-                if (ViewMode == 0 && entranceItems.Count > 0 || ViewMode == 1 && exitItems.Count > 0)
+                if (ViewMode == 0 && wordItems.Count > 0 || ViewMode == 1 && pictureItems.Count > 0)
                 {
                     if ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !String.IsNullOrEmpty(CurrentImagePath)))
                     {
