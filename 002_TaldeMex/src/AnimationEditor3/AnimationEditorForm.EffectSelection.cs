@@ -204,7 +204,7 @@ namespace AnimationEditor3
             if (this.TopMost && this.selectedShape != null && !PowerPointTools2.PowerPointHelpers.ContainsShape(this.selectedShape))
             {
                 this.selectedShape.Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-                ++this.currentSlideIndex;
+                ++this.pendingActivations;
             }
             this.PopulateEffectList(effectItem.GetEffects());
             this.DispatchRefresh(RefreshAction.SelectEffect);
@@ -226,7 +226,7 @@ namespace AnimationEditor3
                 if (this.TopMost && this.currentEffect != null && !PowerPointTools2.PowerPointHelpers.ContainsShape(this.currentEffect.Shape))
                 {
                     this.currentEffect.Shape.Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-                    ++this.currentSlideIndex;
+                    ++this.pendingActivations;
                 }
             }
             else

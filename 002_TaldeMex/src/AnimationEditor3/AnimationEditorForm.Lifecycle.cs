@@ -160,9 +160,9 @@ namespace AnimationEditor3
 		public void ReleaseActivationHold()
 		{
 			// The counter never drops below zero; activation happens only when it was positive.
-			if (currentSlideIndex != 0)
+			if (pendingActivations != 0)
 			{
-				currentSlideIndex--;
+				pendingActivations--;
 				Activate();
 			}
 		}
