@@ -24,7 +24,7 @@ namespace AnimationDemo
                     UpdateEffectFlags();
                 }
 
-                delaySelector.Enabled = true;
+                effectChecklist.Enabled = true;
                 rotationDirectionOption.Enabled = true;
                 axisDirectionOption.Enabled = true;
                 // Stays set while items are added and checked, so handlers can ignore the check
@@ -33,8 +33,8 @@ namespace AnimationDemo
                 bounceCheckBox.Checked = false;
                 bounceCheckBox.Enabled = false;
                 // Every call rebuilds the list from scratch. Item checks are not carried over;
-                // they come only from the mask in currentSlideIndex.
-                delaySelector.Items.Clear();
+                // they come only from the mask in effectClassMask.
+                effectChecklist.Items.Clear();
 
                 // Selected-shapes scope. Without a shape selection the list stays empty and the
                 // select-all box stays disabled.
@@ -93,11 +93,11 @@ namespace AnimationDemo
                             item.SetPayload(e);
                             var slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(e.Shape);
                             item.Tag = slide;
-                            delaySelector.Items.Add(item);
+                            effectChecklist.Items.Add(item);
                             // An item starts checked when its class value shares a set bit with
                             // the mask. For example, a mask of 6 checks classes that convert to 2
                             // or 4, and leaves a class of 1 unchecked.
-                            delaySelector.SetItemChecked(delaySelector.Items.Count - 1, ((currentSlideIndex & (int)effTypeClass) > 0));
+                            effectChecklist.SetItemChecked(effectChecklist.Items.Count - 1, ((effectClassMask & (int)effTypeClass) > 0));
                         }
                     }
 
@@ -150,8 +150,8 @@ namespace AnimationDemo
                                 );
                             item.SetPayload(e);
                             item.Tag = slide;
-                            delaySelector.Items.Add(item);
-                            delaySelector.SetItemChecked(delaySelector.Items.Count - 1, ((currentSlideIndex & (int)effTypeClass) > 0));
+                            effectChecklist.Items.Add(item);
+                            effectChecklist.SetItemChecked(effectChecklist.Items.Count - 1, ((effectClassMask & (int)effTypeClass) > 0));
                         }
                     }
 
@@ -210,8 +210,8 @@ namespace AnimationDemo
                                     );
                                 added.SetPayload(e);
                                 added.Tag = d;
-                                delaySelector.Items.Add(added);
-                                delaySelector.SetItemChecked(delaySelector.Items.Count - 1, ((currentSlideIndex & (int)effTypeClass) > 0));
+                                effectChecklist.Items.Add(added);
+                                effectChecklist.SetItemChecked(effectChecklist.Items.Count - 1, ((effectClassMask & (int)effTypeClass) > 0));
                             }
                         }
 
@@ -222,8 +222,8 @@ namespace AnimationDemo
                         bounceCheckBox.Checked = false;
                         // This entry is a plain string, not a LabeledItem, so
                         // CollectCheckedEffects skips it.
-                        delaySelector.Items.Add(Resources3.StringTable.GetString2(391330));
-                        delaySelector.Enabled = false;
+                        effectChecklist.Items.Add(Resources3.StringTable.GetString2(391330));
+                        effectChecklist.Enabled = false;
                         rotationDirectionOption.Enabled = false;
                         axisDirectionOption.Enabled = false;
                     }
@@ -265,7 +265,7 @@ namespace AnimationDemo
             {
                 // With nothing checked the result is No and the dictionary stays empty, so no
                 // effects are changed and no shapes are tagged.
-                if (delaySelector.Items.Count > 0 && delaySelector.CheckedItems.Count > 0)
+                if (effectChecklist.Items.Count > 0 && effectChecklist.CheckedItems.Count > 0)
                 {
                     CollectCheckedEffects(ref effsDic);
                     DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -302,8 +302,8 @@ namespace AnimationDemo
                         // with the same values each time.
                         var slde = Options.GameOptions.GetInstance();
 
-                        slde.StartLevel = this.effectIndexComboBox.SelectedIndex;
-                        if (this.effectIndexComboBox.SelectedTab == this.basicTabPage)
+                        slde.StartLevel = this.settingsTabs.SelectedIndex;
+                        if (this.settingsTabs.SelectedTab == this.basicTabPage)
                         {
                             // Effects are changed after the option values are read. A conversion
                             // error below throws before this slide's effects are modified.
@@ -316,7 +316,7 @@ namespace AnimationDemo
                             {
                                 // Selector values are percentages stored as fractions, so 150 is
                                 // saved as 1.5.
-                                slde.MusicScale = System.Convert.ToSingle(this.originListSelector.Value) / 100f;
+                                slde.MusicScale = System.Convert.ToSingle(this.musicScaleSlider.Value) / 100f;
                                 slde.SfxScale = System.Convert.ToSingle(this.anchorListSelector.Value) / 100f;
                                 slde.Difficulty = centerRadioButton.Checked ? 0 : (optionOneRadio.Checked ? 1 : 2);
                             }
@@ -356,7 +356,7 @@ namespace AnimationDemo
                                 // This runs after the branch above, so for the first radio button
                                 // it replaces the MusicScale and SfxScale stored from the
                                 // percentage selectors with the offset and step values.
-                                slde.MusicScale = System.Convert.ToSingle(this.offsetNumericBox.Text);
+                                slde.MusicScale = System.Convert.ToSingle(this.musicScaleBox.Text);
                                 slde.SfxScale = System.Convert.ToSingle(this.delaySpinBox.Text);
                             }
                             else if (effectsSelectedRadioButton.Checked)
@@ -371,7 +371,7 @@ namespace AnimationDemo
                             }
                             ApplyTriggerDelays(ref effs);
                         }
-                        else if (this.effectIndexComboBox.SelectedTab == this.previewTabPage)
+                        else if (this.settingsTabs.SelectedTab == this.previewTabPage)
                         {
                             // The preview tab uses the same 0/1/2 radio encoding, stored in
                             // GameSpeed.
@@ -410,7 +410,7 @@ namespace AnimationDemo
                                     Resources3.StringTable.GetString2(262676), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(391444));
                             }
                         }
-                        else if (this.effectIndexComboBox.SelectedTab == this.advancedTabPage)
+                        else if (this.settingsTabs.SelectedTab == this.advancedTabPage)
                         {
                             ApplyTriggerChanges(ref effs);
                             slde.Players = this.advancedRadioButton.Checked ? 0 : 1;
@@ -459,9 +459,9 @@ namespace AnimationDemo
             // The dictionary passed in is cleared first, so the result holds only this call's
             // effects.
             result.Clear();
-            if (delaySelector.Items.Count > 0 && delaySelector.CheckedItems.Count > 0)
+            if (effectChecklist.Items.Count > 0 && effectChecklist.CheckedItems.Count > 0)
             {
-                foreach (var i in delaySelector.CheckedItems)
+                foreach (var i in effectChecklist.CheckedItems)
                 {
                     // The `as` casts skip entries that are not LabeledItems, such as the
                     // placeholder text line.
@@ -491,7 +491,7 @@ namespace AnimationDemo
         private bool AllItemsChecked()
         {
             // An empty list counts as not all checked.
-            return delaySelector.Items.Count > 0 && delaySelector.CheckedItems.Count > 0 && delaySelector.Items.Count == delaySelector.CheckedItems.Count;
+            return effectChecklist.Items.Count > 0 && effectChecklist.CheckedItems.Count > 0 && effectChecklist.Items.Count == effectChecklist.CheckedItems.Count;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -507,7 +507,7 @@ namespace AnimationDemo
                     {
                         // Selection is driven by the type mask, not by the list, so this works
                         // even when the list was replaced by the placeholder line.
-                        if (AnimationTools2.AnimationHelper.MatchesEffectMask(currentSlideIndex, e))
+                        if (AnimationTools2.AnimationHelper.MatchesEffectMask(effectClassMask, e))
                         {
                             if (!result.ContainsKey(d))
                             {

@@ -21,8 +21,8 @@ namespace AnimationDemo
         {
             // The spin holds hundredths of a second and the text shows seconds. Example: 150 is
             // shown as 1.5, formatted with the shared format string.
-            var text = Convert.ToSingle(originListSelector.Value / 100.0f).ToString(Resources3.StringTable.GetString2(56786));
-            offsetNumericBox.Text = text;
+            var text = Convert.ToSingle(musicScaleSlider.Value / 100.0f).ToString(Resources3.StringTable.GetString2(56786));
+            musicScaleBox.Text = text;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void UpdateSpeedSpin(object sender, EventArgs e)
@@ -31,7 +31,7 @@ namespace AnimationDemo
             // Convert.ToSingle throw.
             try
             {
-                originListSelector.Value = Convert.ToInt32(Convert.ToSingle(offsetNumericBox.Text) * 100.0f);
+                musicScaleSlider.Value = Convert.ToInt32(Convert.ToSingle(musicScaleBox.Text) * 100.0f);
             }
             catch
             { }
@@ -269,8 +269,8 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
 
             // Every row follows the state of the check box, checking all rows or clearing all of
             // them.
-            for (int i = 0; i < this.delaySelector.Items.Count; i++)
-                this.delaySelector.SetItemChecked(i, this.bounceCheckBox.Checked);
+            for (int i = 0; i < this.effectChecklist.Items.Count; i++)
+                this.effectChecklist.SetItemChecked(i, this.bounceCheckBox.Checked);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwapEffects(int sourceIndex, int targetIndex)
@@ -280,18 +280,18 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
                 object tempItem;
                 // Out-of-range indices leave the list order unchanged. The reads below still index
                 // the list, and any resulting exception ends in the catch.
-                if (delaySelector.Items.Count > sourceIndex && sourceIndex >= 0 && delaySelector.Items.Count > targetIndex && targetIndex >= 0)
+                if (effectChecklist.Items.Count > sourceIndex && sourceIndex >= 0 && effectChecklist.Items.Count > targetIndex && targetIndex >= 0)
                 {
-                    tempItem = delaySelector.Items[sourceIndex];
-                    delaySelector.Items[sourceIndex] = delaySelector.Items[targetIndex];
-                    delaySelector.Items[targetIndex] = tempItem;
+                    tempItem = effectChecklist.Items[sourceIndex];
+                    effectChecklist.Items[sourceIndex] = effectChecklist.Items[targetIndex];
+                    effectChecklist.Items[targetIndex] = tempItem;
                 }
 
                 // These reads happen after the list swap, so item1 is the entry that was at
                 // targetIndex. The same pair gets swapped on the slide, which keeps the list and
                 // the slide order in step.
-                Annotations.LabeledItem item1 = delaySelector.Items[sourceIndex] as Annotations.LabeledItem;
-                Annotations.LabeledItem item2 = delaySelector.Items[targetIndex] as Annotations.LabeledItem;
+                Annotations.LabeledItem item1 = effectChecklist.Items[sourceIndex] as Annotations.LabeledItem;
+                Annotations.LabeledItem item2 = effectChecklist.Items[targetIndex] as Annotations.LabeledItem;
 
                 if (item1 != null && item2 != null)
                 {
@@ -301,8 +301,8 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
                     if (effect1 != null && effect2 != null && effect2 != effect1)
                         SwapEffectPositions(effect1, effect2);
                 }
-                delaySelector.Refresh();
-                delaySelector.Focus();
+                effectChecklist.Refresh();
+                effectChecklist.Focus();
             }
             catch (Exception exc)
             { }
@@ -332,18 +332,18 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
             {
                 // From the first row, "up" wraps around by swapping the first and last entries. It
                 // does not rotate the whole list.
-                if (delaySelector.SelectedIndex == 0)
+                if (effectChecklist.SelectedIndex == 0)
                 {
-                    SwapEffects(0, delaySelector.Items.Count - 1);
-                    delaySelector.SelectedItem = delaySelector.Items[delaySelector.Items.Count - 1];
+                    SwapEffects(0, effectChecklist.Items.Count - 1);
+                    effectChecklist.SelectedItem = effectChecklist.Items[effectChecklist.Items.Count - 1];
                 }
                 else
                 {
-                    SwapEffects(delaySelector.SelectedIndex, delaySelector.SelectedIndex - 1);
-                    delaySelector.SelectedItem = delaySelector.Items[delaySelector.SelectedIndex - 1];
+                    SwapEffects(effectChecklist.SelectedIndex, effectChecklist.SelectedIndex - 1);
+                    effectChecklist.SelectedItem = effectChecklist.Items[effectChecklist.SelectedIndex - 1];
                 }
-                delaySelector.Refresh();
-                delaySelector.Focus();
+                effectChecklist.Refresh();
+                effectChecklist.Focus();
             }
             catch { }
         }
@@ -353,18 +353,18 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
             try
             {
                 // From the last row, "down" wraps around by swapping the last and first entries.
-                if (delaySelector.SelectedIndex == delaySelector.Items.Count - 1)
+                if (effectChecklist.SelectedIndex == effectChecklist.Items.Count - 1)
                 {
-                    SwapEffects(delaySelector.Items.Count - 1, 0);
-                    delaySelector.SelectedItem = delaySelector.Items[0];
+                    SwapEffects(effectChecklist.Items.Count - 1, 0);
+                    effectChecklist.SelectedItem = effectChecklist.Items[0];
                 }
                 else
                 {
-                    SwapEffects(delaySelector.SelectedIndex, delaySelector.SelectedIndex + 1);
-                    delaySelector.SelectedItem = delaySelector.Items[delaySelector.SelectedIndex + 1];
+                    SwapEffects(effectChecklist.SelectedIndex, effectChecklist.SelectedIndex + 1);
+                    effectChecklist.SelectedItem = effectChecklist.Items[effectChecklist.SelectedIndex + 1];
                 }
-                delaySelector.Refresh();
-                delaySelector.Focus();
+                effectChecklist.Refresh();
+                effectChecklist.Focus();
             }
             catch { }
         }
@@ -373,14 +373,14 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
         {
             try
             {
-                if (delaySelector.SelectedIndex != 0)
+                if (effectChecklist.SelectedIndex != 0)
                 {
                     // This swaps the selected entry with the first one, so the former first entry
                     // takes the selected slot rather than shifting down.
-                    SwapEffects(delaySelector.SelectedIndex, 0);
-                    delaySelector.SelectedItem = delaySelector.Items[0];
-                    delaySelector.Refresh();
-                    delaySelector.Focus();
+                    SwapEffects(effectChecklist.SelectedIndex, 0);
+                    effectChecklist.SelectedItem = effectChecklist.Items[0];
+                    effectChecklist.Refresh();
+                    effectChecklist.Focus();
                 }
             }
             catch { }
@@ -390,14 +390,14 @@ Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(5592
         {
             try
             {
-                if (delaySelector.SelectedIndex != delaySelector.Items.Count - 1)
+                if (effectChecklist.SelectedIndex != effectChecklist.Items.Count - 1)
                 {
                     // This swaps the selected entry with the last one, so the entries in between
                     // keep their positions.
-                    SwapEffects(delaySelector.SelectedIndex, delaySelector.Items.Count - 1);
-                    delaySelector.SelectedItem = delaySelector.Items[delaySelector.Items.Count - 1];
-                    delaySelector.Refresh();
-                    delaySelector.Focus();
+                    SwapEffects(effectChecklist.SelectedIndex, effectChecklist.Items.Count - 1);
+                    effectChecklist.SelectedItem = effectChecklist.Items[effectChecklist.Items.Count - 1];
+                    effectChecklist.Refresh();
+                    effectChecklist.Focus();
                 }
             }
             catch { }

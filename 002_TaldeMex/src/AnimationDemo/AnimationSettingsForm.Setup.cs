@@ -103,7 +103,7 @@ namespace AnimationDemo {
 
             // The saved index is applied without a range check, so it must fit the items already
             // in the combo box.
-            effectIndexComboBox.SelectedIndex = entry.StartLevel;
+            settingsTabs.SelectedIndex = entry.StartLevel;
 
             // Brightness picks which of three option pages is shown and whose radio is checked;
             // any value outside 0 to 2 hides all three pages while the restore code below still
@@ -141,7 +141,7 @@ namespace AnimationDemo {
             if (entry.Brightness == 0) {
                 // Saved values are in seconds or ratios; the spin controls hold hundredths, so 0.5
                 // becomes 50. A result outside a control's Minimum or Maximum throws.
-                originListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
+                musicScaleSlider.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                 anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.SfxScale) * 100f);
                 int num7 = entry.Difficulty;
                 centerRadioButton.Checked = (num7 == 0);
@@ -237,21 +237,21 @@ namespace AnimationDemo {
         private void UpdateEffectFlags() {
             // Rebuilt from zero each call, so an unchecked box always clears its bit; with all
             // five checked the value is 1+2+4+8+16 = 31.
-            currentSlideIndex = 0;
+            effectClassMask = 0;
             if (fadeCheckBox.Checked) {
-                currentSlideIndex |= 1;
+                effectClassMask |= 1;
             }
             if (flagBit8Box.Checked) {
-                currentSlideIndex |= 8;
+                effectClassMask |= 8;
             }
             if (flagBit2Box.Checked) {
-                currentSlideIndex |= 2;
+                effectClassMask |= 2;
             }
             if (flagBit4Box.Checked) {
-                currentSlideIndex |= 4;
+                effectClassMask |= 4;
             }
             if (flagBit16Box.Checked) {
-                currentSlideIndex |= 16;
+                effectClassMask |= 16;
             }
         }
     }

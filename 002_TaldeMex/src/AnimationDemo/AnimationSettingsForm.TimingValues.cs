@@ -719,8 +719,8 @@ namespace AnimationDemo
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void FillRandomRangeValues(ref List<float> values, int count)
 		{
-			float min = Math.Min(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(delaySpinBox.Text));
-			float max = Math.Max(Convert.ToSingle(offsetNumericBox.Text), Convert.ToSingle(delaySpinBox.Text));
+			float min = Math.Min(Convert.ToSingle(musicScaleBox.Text), Convert.ToSingle(delaySpinBox.Text));
+			float max = Math.Max(Convert.ToSingle(musicScaleBox.Text), Convert.ToSingle(delaySpinBox.Text));
 			AnimationSettingsForm.FillRandomValues(ref values, max, min, count);
 			// Ascending or descending sorts the random values; with neither option they keep the
 			// order in which they were drawn.

@@ -25,7 +25,7 @@ namespace AnimationDemo
         /// PowerPoint slide indexes start at 1, so the initial value of 0 points at no slide until
         /// an index is assigned.
         /// </summary>
-        private int currentSlideIndex = 0;
+        private int effectClassMask = 0;
         private Microsoft.Office.Interop.PowerPoint.ShapeRange selectedShapes;
         /// <summary>
         /// Holds the slides the dialog works on, kept apart from the shape selection so that each
@@ -58,14 +58,14 @@ namespace AnimationDemo
         private AnimRadioButton onClickRadioButton;
         private AnimRadioButton afterPreviousRadioButton;
         private AnimRadioButton noSourceRadio;
-        private ColoredCheckedListBox delaySelector;
+        private ColoredCheckedListBox effectChecklist;
         private AnimCheckBox bounceCheckBox;
         private DesignPanel durationOptionControl;
         private DefaultLabel startValueBox;
         private DefaultLabel endValueBox;
         private DefaultLabel stepValueBox;
-        private TrackSlider originListSelector;
-        private NumericUpDown2 offsetNumericBox;
+        private TrackSlider musicScaleSlider;
+        private NumericUpDown2 musicScaleBox;
         private DesignPanel panelOne;
         private DefaultLabel pathValueBox;
         private NumericUpDown2 nameBox;
@@ -109,7 +109,7 @@ namespace AnimationDemo
         private NumericUpDown2 linkedTextBoxOne;
         private DefaultLabel resumeValueBox;
         private TrackSlider oneValueUpDown;
-        private ColoredTabControl effectIndexComboBox;
+        private ColoredTabControl settingsTabs;
         private TabPage basicTabPage;
         private AnimRadioButton effectsAllRadioButton;
         private AnimRadioButton effectsSelectedRadioButton;
