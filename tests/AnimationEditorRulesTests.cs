@@ -134,8 +134,8 @@ namespace Tests
         void AddBehavior(string item)
         {
             Step(0);
-            Press("ProgressBarQ");
-            Choose("SlideContextMenu", item);
+            Press("AddBehaviorButton");
+            Choose("BehaviorTypeMenu", item);
         }
 
         [Fact]
@@ -144,10 +144,10 @@ namespace Tests
             Pick(1);
             Timing timing = Effects()[1].Timing;
 
-            Type("ToggleL", "2.5", () => timing.Duration == 2.5f);
-            Type("ToggleF", "1.5", () => timing.TriggerDelayTime == 1.5f);
-            Type("ToggleE", "3", () => timing.RepeatCount == 3);
-            ComboBox trigger = Control<ComboBox>("ThumbnailB");
+            Type("EffectDurationBox", "2.5", () => timing.Duration == 2.5f);
+            Type("EffectDelayBox", "1.5", () => timing.TriggerDelayTime == 1.5f);
+            Type("EffectRepeatCountBox", "3", () => timing.RepeatCount == 3);
+            ComboBox trigger = Control<ComboBox>("TriggerTypeBox");
             trigger.SelectedItem = trigger.Items.Cast<ValueItem>().First(i => Equals(i.ObjValue, MsoAnimTriggerType.msoAnimTriggerAfterPrevious));
 
             Assert.Equal(new object[] { 2.5f, 1.5f, 3, MsoAnimTriggerType.msoAnimTriggerAfterPrevious },
@@ -162,16 +162,16 @@ namespace Tests
             slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectPathDown);
             Pick(3);
 
-            ComboBox choice = Control<ComboBox>("ThumbnailD");
+            ComboBox choice = Control<ComboBox>("ParameterChoiceBox");
             Assert.Equal(new[] { 2, 1 }, new[] { choice.Items.Count, choice.SelectedIndex });
         }
 
         // Up and down swap the picked effect with its neighbour; up on the first sends it last, down on the last sends it first.
         [Theory]
-        [InlineData(1, "ProgressBarT", new[] { 1, 0, 2 })]
-        [InlineData(0, "ProgressBarT", new[] { 1, 2, 0 })]
-        [InlineData(1, "ProgressBarR", new[] { 0, 2, 1 })]
-        [InlineData(2, "ProgressBarR", new[] { 2, 0, 1 })]
+        [InlineData(1, "MoveUpButton", new[] { 1, 0, 2 })]
+        [InlineData(0, "MoveUpButton", new[] { 1, 2, 0 })]
+        [InlineData(1, "MoveDownButton", new[] { 0, 2, 1 })]
+        [InlineData(2, "MoveDownButton", new[] { 2, 0, 1 })]
         public void MovingThePickedEffectReordersTheSequence(int row, string button, int[] order)
         {
             Effect[] before = Effects();
@@ -188,7 +188,7 @@ namespace Tests
             Effect[] before = Effects();
             Pick(0, 1);
 
-            Press("ProgressBarT");
+            Press("MoveUpButton");
 
             Assert.Equal(new[] { "s211852" }, messages);
             Assert.Equal(before, Effects());
@@ -196,8 +196,8 @@ namespace Tests
 
         // The picked effect's menu sets its delay, through its delay box, to the previous effect's delay or end.
         [Theory]
-        [InlineData("PreviewMenuItemA", 1f)]
-        [InlineData("PreviewMenuItemB", 3f)]
+        [InlineData("WithPreviousMenuItem", 1f)]
+        [InlineData("AfterPreviousMenuItem", 3f)]
         public void PickedEffectStartsWithOrAfterThePreviousOne(string item, float delay)
         {
             Effects()[0].Timing.TriggerDelayTime = 1f;
@@ -205,8 +205,8 @@ namespace Tests
             Timing timing = Effects()[1].Timing;
             Pick(1);
 
-            Press("ProgressBarZ");
-            Choose("PreviewContextMenu", item);
+            Press("EffectTimingButton");
+            Choose("TimingMenu", item);
 
             Until(() => timing.TriggerDelayTime == delay);
             Assert.Equal(delay, timing.TriggerDelayTime);
@@ -224,8 +224,8 @@ namespace Tests
             Timing timing = Effects()[1].Timing;
             Pick(1);
 
-            Press("ProgressBarZ");
-            Choose("PreviewContextMenu", "PreviewMenuItemC");
+            Press("EffectTimingButton");
+            Choose("TimingMenu", "GroupEndMenuItem");
 
             Until(() => timing.TriggerDelayTime == 3f);
             Assert.Equal(3f, timing.TriggerDelayTime);
@@ -234,14 +234,14 @@ namespace Tests
         // The behaviour menu's items, in the order the layout gives them, each add their behaviour after the picked
         // effect's own, set as the code sets it.
         [Theory]
-        [InlineData("SlideMenuItemA", MsoAnimType.msoAnimTypeProperty)]
-        [InlineData("SlideMenuItemB", MsoAnimType.msoAnimTypeSet)]
-        [InlineData("SlideMenuItemC", MsoAnimType.msoAnimTypeColor)]
-        [InlineData("SlideMenuItemD", MsoAnimType.msoAnimTypeScale)]
-        [InlineData("SlideMenuItemE", MsoAnimType.msoAnimTypeRotation)]
-        [InlineData("SlideMenuItemF", MsoAnimType.msoAnimTypeFilter)]
-        [InlineData("SlideMenuItemG", MsoAnimType.msoAnimTypeMotion)]
-        [InlineData("SlideMenuItemH", MsoAnimType.msoAnimTypeCommand)]
+        [InlineData("PropertyBehaviorMenuItem", MsoAnimType.msoAnimTypeProperty)]
+        [InlineData("SetBehaviorMenuItem", MsoAnimType.msoAnimTypeSet)]
+        [InlineData("ColorBehaviorMenuItem", MsoAnimType.msoAnimTypeColor)]
+        [InlineData("ScaleBehaviorMenuItem", MsoAnimType.msoAnimTypeScale)]
+        [InlineData("RotationBehaviorMenuItem", MsoAnimType.msoAnimTypeRotation)]
+        [InlineData("FilterBehaviorMenuItem", MsoAnimType.msoAnimTypeFilter)]
+        [InlineData("MotionBehaviorMenuItem", MsoAnimType.msoAnimTypeMotion)]
+        [InlineData("CommandBehaviorMenuItem", MsoAnimType.msoAnimTypeCommand)]
         public void BehaviourMenuAddsItsBehaviourToThePickedEffect(string item, MsoAnimType type)
         {
             Pick(0);
@@ -271,7 +271,7 @@ namespace Tests
         public void RotationMenuItemAddsARotationToEachPickedEffect()
         {
             Pick(0, 1);
-            AddBehavior("SlideMenuItemE");
+            AddBehavior("RotationBehaviorMenuItem");
 
             Assert.Equal(new[] { 1, 1, 0 }, Effects().Select(e => Steps(e).Count(b => b.RotationEffect.To == 360f)).ToArray());
         }
@@ -283,16 +283,16 @@ namespace Tests
             Pick(0);
             Step(1);
 
-            Type("ToggleY", "90", () => rotation.By == 90f);
+            Type("RotationByBox", "90", () => rotation.By == 90f);
 
             Assert.Equal(90f, rotation.By);
         }
 
         // Chaining starts each selected behaviour where the one before ends; matching gives them the first one's delay or duration.
         [Theory]
-        [InlineData("ProgressBarP", new[] { 1f, 3f, 3.5f }, new[] { 2f, 0.5f, 1f })]
-        [InlineData("ProgressBarW", new[] { 1f, 1f, 1f }, new[] { 2f, 0.5f, 1f })]
-        [InlineData("ProgressBarV", new[] { 1f, 0f, 0f }, new[] { 2f, 2f, 2f })]
+        [InlineData("ChainDelaysButton", new[] { 1f, 3f, 3.5f }, new[] { 2f, 0.5f, 1f })]
+        [InlineData("MatchDelayButton", new[] { 1f, 1f, 1f }, new[] { 2f, 0.5f, 1f })]
+        [InlineData("MatchDurationButton", new[] { 1f, 0f, 0f }, new[] { 2f, 2f, 2f })]
         public void SelectedBehavioursDelaysAreChainedOrMatched(string button, float[] delays, float[] durations)
         {
             AnimationBehavior[] steps = { Effects()[0].Behaviors[1], Behavior(MsoAnimType.msoAnimTypeRotation), Behavior(MsoAnimType.msoAnimTypeScale) };
@@ -316,10 +316,10 @@ namespace Tests
             slide.TimeLine.MainSequence.AddEffect(other, MsoAnimEffect.msoAnimEffectFade);
             Pick(0);
             Step(1);
-            Press("ProgressBarL");
+            Press("CopyBehaviorsButton");
 
             Select(Control<ItemStripPanel>("effectList"), true, 3);
-            Press("ProgressBarK");
+            Press("PasteBehaviorsButton");
 
             Assert.Equal(new[] { 0f, 270f }, Steps(Effects()[3]).Select(b => b.RotationEffect.To).ToArray());
         }

@@ -68,7 +68,7 @@ namespace Tests
         public void PhrasePickerWritesThePickedPhraseIntoTheEditorsFormulaInput()
         {
             AnimationEditor.AnimationEditor4 editor = Run<AnimationEditor.AnimationEditor4>("OnAnimationEditor");
-            Control formula = Field<Control>(editor, "ToggleR");
+            Control formula = Field<Control>(editor, "SetValueBox");
             string before = formula.Text;
             Call(editor, "ShowFormulaPopup");
             PhrasePicker.PhrasePickerForm form = System.Windows.Forms.Application.OpenForms.OfType<PhrasePicker.PhrasePickerForm>().Single();
@@ -106,7 +106,7 @@ namespace Tests
                     }
                 };
                 user.Start();
-                Field<Button>(editor, "ProgressBarX").PerformClick();
+                Field<Button>(editor, "HintPopupButton").PerformClick();
             }
 
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\SyvoMex"))
@@ -114,7 +114,7 @@ namespace Tests
                 string data = Hashing.FileHashHelper.DecodeString((string)key.GetValue("UserData"));
                 Assert.Equal((0x504030).ToString(), data.Split('|')[0]);
             }
-            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), Field<SharedModels.SliderControl>(editor, "ColorPickerA").AxisColor.ToArgb());
+            Assert.Equal(Color.FromArgb(0x30, 0x40, 0x50).ToArgb(), Field<SharedModels.SliderControl>(editor, "PointSlider").AxisColor.ToArgb());
         }
     }
 }

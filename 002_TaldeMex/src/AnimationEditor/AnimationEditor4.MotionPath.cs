@@ -26,7 +26,7 @@ namespace AnimationEditor
 		/// </summary>
 		private void PopulateSubtypes(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType effectType)
 		{
-			ThumbnailP.Items.Clear();
+			FilterSubtypeBox.Items.Clear();
 			// These types return before DisplayMember and ValueMember are set, so the list keeps
 			// its earlier bindings but has no items.
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeImage || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypePixelate || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeWedge || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeStretch)
@@ -35,56 +35,56 @@ namespace AnimationEditor
 			}
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeNone)
 			{
-				ThumbnailP.DisplayMember = StringTable.GetString2(141900);
-				ThumbnailP.ValueMember = StringTable.GetString2(141918);
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeNone, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209878), true), null));
+				FilterSubtypeBox.DisplayMember = StringTable.GetString2(141900);
+				FilterSubtypeBox.ValueMember = StringTable.GetString2(141918);
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeNone, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209878), true), null));
 				return;
 			}
-			ThumbnailP.DisplayMember = StringTable.GetString2(141900);
-			ThumbnailP.ValueMember = StringTable.GetString2(141918);
+			FilterSubtypeBox.DisplayMember = StringTable.GetString2(141900);
+			FilterSubtypeBox.ValueMember = StringTable.GetString2(141918);
 			if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBarn)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210096), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210176), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeInHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210096), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOutHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210176), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBlinds || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeRandomBar)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeHorizontal, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeVertical, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeBox || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeCircle || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeDiamond || effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypePlus)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeIn, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOut, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeIn, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeOut, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeCheckerboard)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeAcross, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeAcross, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(209942), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210018), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeSlide)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210258), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210330), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromTop, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210404), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromBottom, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210474), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210258), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210330), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromTop, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210404), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeFromBottom, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210474), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeStrips)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210550), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210622), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210690), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210764), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210550), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210622), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDownRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210690), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUpRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210764), true), null));
 			}
 			else if (effectType == Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType.msoAnimFilterEffectTypeWheel)
 			{
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes1, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210834), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes2, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210904), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes3, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210974), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes4, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211044), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes8, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211114), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes1, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210834), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes2, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210904), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes3, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(210974), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes4, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211044), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeSpokes8, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211114), true), null));
 			}
 			else
 			{
@@ -92,10 +92,10 @@ namespace AnimationEditor
 				{
 					return;
 				}
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211184), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211248), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211314), true), null));
-				ThumbnailP.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUp, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211378), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeLeft, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211184), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeRight, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211248), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeDown, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211314), true), null));
+				FilterSubtypeBox.Items.Add(new ValueItem(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype.msoAnimFilterEffectSubtypeUp, Translator.GetInstance().LookupTranslation(StringTable.GetString2(209036), StringTable.GetString2(211378), true), null));
 			}
 		}
 
@@ -116,27 +116,27 @@ namespace AnimationEditor
 				float byX = motionEffect.ByX;
 				float byY = motionEffect.ByY;
 				string path = motionEffect.Path;
-				ToggleAF.Text = fromX.ToString();
-				ToggleAE.Text = fromY.ToString();
-				ToggleAD.Text = toX.ToString();
-				ToggleAC.Text = toY.ToString();
-				ToggleAB.Text = byX.ToString();
-				ToggleAJ.Text = byY.ToString();
+				MotionFromXBox.Text = fromX.ToString();
+				MotionFromYBox.Text = fromY.ToString();
+				MotionToXBox.Text = toX.ToString();
+				MotionToYBox.Text = toY.ToString();
+				MotionByXBox.Text = byX.ToString();
+				MotionByYBox.Text = byY.ToString();
 				NotesBoxB.Text = path;
 				// Each coordinate field keeps the effect it was loaded from, so OnValueChanged2
 				// writes to that effect even if currentBehavior changes later.
-				ToggleAF.SetTagValue(motionEffect);
-				ToggleAE.SetTagValue(motionEffect);
-				ToggleAD.SetTagValue(motionEffect);
-				ToggleAC.SetTagValue(motionEffect);
-				ToggleAB.SetTagValue(motionEffect);
-				ToggleAJ.SetTagValue(motionEffect);
-				ToggleAF.Enabled = false;
-				ToggleAE.Enabled = false;
-				ToggleAD.Enabled = false;
-				ToggleAC.Enabled = false;
-				ToggleAB.Enabled = false;
-				ToggleAJ.Enabled = false;
+				MotionFromXBox.SetTagValue(motionEffect);
+				MotionFromYBox.SetTagValue(motionEffect);
+				MotionToXBox.SetTagValue(motionEffect);
+				MotionToYBox.SetTagValue(motionEffect);
+				MotionByXBox.SetTagValue(motionEffect);
+				MotionByYBox.SetTagValue(motionEffect);
+				MotionFromXBox.Enabled = false;
+				MotionFromYBox.Enabled = false;
+				MotionToXBox.Enabled = false;
+				MotionToYBox.Enabled = false;
+				MotionByXBox.Enabled = false;
+				MotionByYBox.Enabled = false;
 				NotesBoxB.Enabled = false;
 				// A non-empty path string decides the mode. The path field stays editable and the
 				// mode list moves to index 1, while the coordinate fields stay disabled. With an
@@ -145,7 +145,7 @@ namespace AnimationEditor
 				if (NotesBoxB.Text != "")
 				{
 					NotesBoxB.Enabled = true;
-					ThumbnailV.SelectedIndex = 1;
+					PathModeBox.SelectedIndex = 1;
 				}
 				else
 				{
@@ -156,11 +156,11 @@ namespace AnimationEditor
 					motionEffect.FromY = fromY;
 					motionEffect.ToX = toX;
 					motionEffect.ToY = toY;
-					ToggleAE.Enabled = true;
-					ToggleAF.Enabled = true;
-					ToggleAD.Enabled = true;
-					ToggleAC.Enabled = true;
-					ThumbnailV.SelectedIndex = 0;
+					MotionFromYBox.Enabled = true;
+					MotionFromXBox.Enabled = true;
+					MotionToXBox.Enabled = true;
+					MotionToYBox.Enabled = true;
+					PathModeBox.SelectedIndex = 0;
 				}
 				MotionPathEditor pathEditor = new MotionPathEditor(currentEffect, currentBehavior);
 				if (pathEditor != null)
@@ -181,22 +181,22 @@ namespace AnimationEditor
 		/// </summary>
 		private void OnPathModeChanged(object sender, System.EventArgs e)
 		{
-			ToggleAE.Enabled = false;
-			ToggleAF.Enabled = false;
-			ToggleAD.Enabled = false;
-			ToggleAC.Enabled = false;
+			MotionFromYBox.Enabled = false;
+			MotionFromXBox.Enabled = false;
+			MotionToXBox.Enabled = false;
+			MotionToYBox.Enabled = false;
 			NotesBoxB.Enabled = false;
-			if (ThumbnailV.SelectedIndex == 1)
+			if (PathModeBox.SelectedIndex == 1)
 			{
 				NotesBoxB.Enabled = true;
 			}
 			else
 			{
 				NotesBoxB.Text = "";
-				ToggleAE.Enabled = true;
-				ToggleAF.Enabled = true;
-				ToggleAD.Enabled = true;
-				ToggleAC.Enabled = true;
+				MotionFromYBox.Enabled = true;
+				MotionFromXBox.Enabled = true;
+				MotionToXBox.Enabled = true;
+				MotionToYBox.Enabled = true;
 			}
 			MotionPathEditor pathEditor = new MotionPathEditor(currentEffect, currentBehavior);
 			if (pathEditor != null)
@@ -237,27 +237,27 @@ namespace AnimationEditor
 				try
 				{
 					float single = System.Convert.ToSingle(numeric.Text);
-					if (numeric == ToggleAF)
+					if (numeric == MotionFromXBox)
 					{
 						motionEffect.FromX = single;
 					}
-					else if (numeric == ToggleAE)
+					else if (numeric == MotionFromYBox)
 					{
 						motionEffect.FromY = single;
 					}
-					else if (numeric == ToggleAD)
+					else if (numeric == MotionToXBox)
 					{
 						motionEffect.ToX = single;
 					}
-					else if (numeric == ToggleAC)
+					else if (numeric == MotionToYBox)
 					{
 						motionEffect.ToY = single;
 					}
-					else if (numeric == ToggleAB)
+					else if (numeric == MotionByXBox)
 					{
 						motionEffect.ByX = single;
 					}
-					else if (numeric == ToggleAJ)
+					else if (numeric == MotionByYBox)
 					{
 						motionEffect.ByY = single;
 					}
@@ -320,7 +320,7 @@ namespace AnimationEditor
 			{
 				return;
 			}
-			if (IsExporting)
+			if (IsLoadingOptions)
 			{
 				return;
 			}

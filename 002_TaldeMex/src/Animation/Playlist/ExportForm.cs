@@ -42,7 +42,7 @@ namespace Animation.Playlist
         internal static readonly string ExitKeyPrefix;
         internal static readonly int MaxEffects;
         internal static readonly int MaxTextLength;
-        internal static readonly int YBEoPUlANUS;
+        internal static readonly int MaxWords;
         /// <summary>
         /// Forms are keyed by the host application window handle, so each running instance gets its
         /// own tool window; ProcessDroppedFiles picks this map for mode 1 and WindowsByHandle for
@@ -64,8 +64,8 @@ namespace Animation.Playlist
         private string CurrentImagePath;
         private int CurrentImageType;
         private Size imageSize;
-        private BindingList<EntranceAnimationItem> entranceItems;
-        private BindingList<ExitAnimationItem> exitItems;
+        private BindingList<EntranceAnimationItem> wordItems;
+        private BindingList<ExitAnimationItem> pictureItems;
         private int ViewMode;
         private List<string> TempFiles;
         private BrowserHostControl HotkeyListener;
@@ -97,33 +97,33 @@ namespace Animation.Playlist
         private PaStyleButton InsertButton;
         private PaStyleButton RemoveButton;
         private TableLayoutPanel SettingsLayout;
-        private StatefulButton LeftValueBox;
-        private StatefulButton TopValueBox;
+        private StatefulButton ChoosePictureButton;
+        private StatefulButton CurrentSlideButton;
         private DesignPanel WidthLabel;
         private DesignPanel HeightLabel;
         private BrowserControl Browser;
         private DesignPanel OpacityLabel;
         private TableLayoutPanel OpacityLayout;
-        private StatefulButton RotationBox;
-        private StatefulButton ScaleBox;
+        private StatefulButton SelectedTextButton;
+        private StatefulButton ImportTextButton;
         private DesignPanel ScaleLabel;
         private TableLayoutPanel EffectLayout;
-        private DefaultLabel FontSizeBox;
-        private DefaultLabel FontNameBox;
-        private DefaultLabel FontStyleBox;
-        private AnimRadioButton AlignLeftRadio;
-        private AnimRadioButton AlignRightRadio;
+        private DefaultLabel FontSizeLabel;
+        private DefaultLabel FontLabel;
+        private DefaultLabel AnimationLabel;
+        private AnimRadioButton OpaqueRadio;
+        private AnimRadioButton TranslucentRadio;
         private FlatComboBox CaptionLabel;
         private PaStyleButton ApplyButton;
         private StageLoader CommandStage;
-        private ColorPalettePanel ShadowPanel;
-        private PaletteControl ShadowOffsetBox;
-        private PaGrid lLBomr2mmp0;
-        private FlatComboBox DescriptionLabel;
-        private DefaultLabel SpacingBox;
+        private ColorPalettePanel SwatchPanel;
+        private PaletteControl PaletteSelector;
+        private PaGrid WordGrid;
+        private FlatComboBox FontCombo;
+        private DefaultLabel TransparencyLabel;
         private TabPage ExtraTab;
         private TableLayoutPanel ExtraLayout;
-        private StatefulButton TextMarginBox;
+        private StatefulButton OnlineWordsButton;
         private TableLayoutPanel MarginLayout;
         private DesignPanel MarginLabel;
         private TableLayoutPanel FormatPanelLayout;
@@ -134,25 +134,25 @@ namespace Animation.Playlist
         private PaStyleButton ResetButton;
         private TableLayoutPanel ActionLayout;
         private DesignPanel ActionLabel;
-        private PaGrid ActionGrid;
+        private PaGrid PictureGrid;
         private TableLayoutPanel NoteLayout;
         private DesignPanel NoteLabel;
         private TableLayoutPanel ColumnLayout;
-        private StatefulButton ColumnWidthBox;
-        private StatefulButton ColumnHeightBox;
+        private StatefulButton OnlineIconsButton;
+        private StatefulButton SelectedObjectsButton;
         private DesignPanel ColumnLabel;
-        private PaStyleButton ColumnButton;
+        private PaStyleButton LocalPictureButton;
         private DesignPanel ColumnNameLabel;
         private PaStyleButton DeleteButton;
         private PaStyleButton ClearButton;
         private DesignPanel StatusLabel;
         private AnimCheckBox AutoApplyCheck;
         private FlatComboBox SortModeCombo;
-        private DefaultLabel SortOrderBox;
-        private DefaultLabel SortKeyBox;
+        private DefaultLabel SpacingLabel;
+        private DefaultLabel ShapeLabel;
         private DesignPanel SortLabel;
-        private AnimRadioButton GroupByRadio;
-        private AnimRadioButton GroupNoneRadio;
+        private AnimRadioButton SparseRadio;
+        private AnimRadioButton DenseRadio;
         private DesignPanel GroupLabel;
         private Panel GridPanel;
         private Label EmptyLabel;
@@ -161,8 +161,8 @@ namespace Animation.Playlist
         private DataGridViewImageColumn ThumbnailColumn;
         private PaDataGridViewFormatTextBoxColumn ValueColumn;
         private DataGridViewCheckBoxColumn SelectColumn;
-        private AnimCheckBox SelectAllCheck;
-        private DefaultLabel ColorLabel;
+        private AnimCheckBox NoOutlineCheck;
+        private DefaultLabel OutlineLabel;
         private ColorPicker BorderColorPicker;
         private DefaultLabel WidthBox;
         private NumericUpDown2 PreviewHost;
@@ -544,7 +544,7 @@ namespace Animation.Playlist
                 // The export only fires on its own when the list for the current view already has
                 // items and the image source is still valid: a type 0 file must exist, and a type
                 // 1 path must be non-empty.
-                if (ViewMode == 0 && entranceItems.Count > 0 || ViewMode == 1 && exitItems.Count > 0)
+                if (ViewMode == 0 && wordItems.Count > 0 || ViewMode == 1 && pictureItems.Count > 0)
                 {
                     if ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !String.IsNullOrEmpty(CurrentImagePath)))
                     {
