@@ -31,7 +31,7 @@ namespace GroupManagement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OpenDocument(object sender, EventArgs e)
 		{
-			RegistryHelper registryHelper = RegistryHelper.ueThgJRyrah();
+			RegistryHelper registryHelper = RegistryHelper.GetInstance();
 			// Modifier keys choose the action: Alt opens the saved document next to the raw
 			// source, Ctrl+Shift merges duplicate groups, Ctrl alone imports a library, and no
 			// modifier exports all groups.
@@ -98,8 +98,8 @@ namespace GroupManagement
 				}
 				else
 				{
-					string exePath = registryHelper.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(73550));
-					string dataFolder = registryHelper.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(199502));
+					string exePath = registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(73550));
+					string dataFolder = registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(199502));
 					// Export needs both registry values to point at an existing file and folder;
 					// otherwise the user only gets a message box.
 					if (File.Exists(exePath) && Directory.Exists(dataFolder))

@@ -176,8 +176,8 @@ namespace PathLibraryDialogs
             foreach (ListItems.TagListItem item in effectGallery.SelectedItems)
             {
                 var tag = item.Tag as MotionPathEditing.MotionPathEditor;
-                RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.ueThgJRyrah();
-                string text = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
+                RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.GetInstance();
+                string text = registryHelper.GetValue(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
                 // The file name is the current tick count plus the item's position in the
                 // selection, so two paths saved in the same tick still get different names.
                 string text2 = DateTime.Now.Ticks.ToString() + effectGallery.SelectedItems.IndexOf(item).ToString() + ".cad";

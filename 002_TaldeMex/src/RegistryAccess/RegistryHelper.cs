@@ -27,11 +27,6 @@ namespace RegistryAccess
             return instance;
         }
 
-        public static RegistryHelper ueThgJRyrah()
-        {
-            return instance;
-        }
-
         public static RegistryHelper Instance
         {
             get { return instance; }
@@ -147,7 +142,6 @@ namespace RegistryAccess
         }
 
         // Key exists.
-        public bool pZEhgPJBOcg(RegistryKey root, string subKey) { return KeyExists(root, subKey); }
         public bool CheckKey(RegistryKey root, string subKey) { return KeyExists(root, subKey); }
         public bool IsKeyExist(RegistryKey root, string subKey) { return KeyExists(root, subKey); }
         public bool IsSubKeyExist(RegistryKey root, string subKey) { return KeyExists(root, subKey); }
@@ -164,7 +158,6 @@ namespace RegistryAccess
         }
 
         // Create key.
-        public bool vHyhgLv2ift(RegistryKey root, string subKey) { return CreateKey(root, subKey); }
         public bool CreateSubKey(RegistryKey root, string subKey) { return CreateKey(root, subKey); }
         public bool PrepareKey(RegistryKey root, string subKey) { return CreateKey(root, subKey); }
         public bool RegCreate(RegistryKey root, string subKey) { return CreateKey(root, subKey); }
@@ -172,7 +165,6 @@ namespace RegistryAccess
         public bool createRegKey(RegistryKey root, string subKey) { return CreateKey(root, subKey); }
 
         // Value exists.
-        public bool dWKhgOwlu8E(RegistryKey root, string subKey, string name) { return ValueExists(root, subKey, name); }
         public bool CheckValue(RegistryKey root, string subKey, string name) { return ValueExists(root, subKey, name); }
         public bool GetItemExist(RegistryKey root, string subKey, string name) { return ValueExists(root, subKey, name); }
         public bool IsRegeditExit(RegistryKey root, string subKey, string name) { return ValueExists(root, subKey, name); }
@@ -181,7 +173,6 @@ namespace RegistryAccess
         public bool isRegValueExists(RegistryKey root, string subKey, string name) { return ValueExists(root, subKey, name); }
 
         // Read value.
-        public string xA1hg7EDL5I(RegistryKey root, string subKey, string name) { return GetValue(root, subKey, name); }
         public string GetItemStringValue(RegistryKey root, string subKey, string name) { return GetValue(root, subKey, name); }
         public string GetKeyValue(RegistryKey root, string subKey, string name) { return GetValue(root, subKey, name); }
         public string GetRegValue(RegistryKey root, string subKey, string name) { return GetValue(root, subKey, name); }
@@ -195,7 +186,6 @@ namespace RegistryAccess
         public string RegRead(RegistryKey root, string subKey, string name) { return GetValue(root, subKey, name); }
 
         // Write value.
-        public bool Bj1hgmwHg9x(RegistryKey root, string subKey, string name, object value, RegistryValueKind kind) { return SetValue(root, subKey, name, value, kind); }
         public bool RegWrite(RegistryKey root, string subKey, string name, object value, RegistryValueKind kind) { return SetValue(root, subKey, name, value, kind); }
         public bool Save(RegistryKey root, string subKey, string name, object value, RegistryValueKind kind) { return SetValue(root, subKey, name, value, kind); }
         public bool SetRegValue(RegistryKey root, string subKey, string name, object value, RegistryValueKind kind) { return SetValue(root, subKey, name, value, kind); }

@@ -48,65 +48,65 @@ namespace ShapeAlignment2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadSettings()
         {
-            RegistryAccess.RegistryHelper registry = RegistryAccess.RegistryHelper.ueThgJRyrah();
-            if (!registry.pZEhgPJBOcg(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI"))
+            RegistryAccess.RegistryHelper registry = RegistryAccess.RegistryHelper.GetInstance();
+            if (!registry.KeyExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI"))
             {
-                registry.vHyhgLv2ift(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI");
+                registry.CreateKey(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI");
             }
-            if (registry.dWKhgOwlu8E(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex"))
+            if (registry.ValueExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex"))
             {
                 // The values are written with ToString. These enums have no Flags attribute, so a
                 // combined value is stored as a number. Example: the default size option 2 | 4 is
                 // stored as "6", and Enum.Parse reads it back as 6.
-                this.Scope = (ShapeAligner.RulerTarget)Enum.Parse(typeof(ShapeAligner.RulerTarget), registry.xA1hg7EDL5I(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex"));
+                this.Scope = (ShapeAligner.RulerTarget)Enum.Parse(typeof(ShapeAligner.RulerTarget), registry.GetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex"));
             }
             else
             {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex", this.Scope.ToString(), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex", this.Scope.ToString(), RegistryValueKind.String);
             }
-            if (registry.dWKhgOwlu8E(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex"))
+            if (registry.ValueExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex"))
             {
-                this.SizeOption = (ShapeAligner.SizeMode2)Enum.Parse(typeof(ShapeAligner.SizeMode2), registry.xA1hg7EDL5I(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex"));
-            }
-            else
-            {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex", this.SizeOption.ToString(), RegistryValueKind.String);
-            }
-            if (registry.dWKhgOwlu8E(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex"))
-            {
-                this.PositionOption = (ShapeAligner.PositionMode)Enum.Parse(typeof(ShapeAligner.PositionMode), registry.xA1hg7EDL5I(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex"));
+                this.SizeOption = (ShapeAligner.SizeMode2)Enum.Parse(typeof(ShapeAligner.SizeMode2), registry.GetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex"));
             }
             else
             {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex", this.PositionOption.ToString(), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex", this.SizeOption.ToString(), RegistryValueKind.String);
             }
-            if (registry.dWKhgOwlu8E(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName"))
+            if (registry.ValueExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex"))
             {
-                this.ApplyContent = bool.Parse(registry.xA1hg7EDL5I(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName"));
+                this.PositionOption = (ShapeAligner.PositionMode)Enum.Parse(typeof(ShapeAligner.PositionMode), registry.GetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex"));
             }
             else
             {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName", this.ApplyContent.ToString(), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex", this.PositionOption.ToString(), RegistryValueKind.String);
             }
-            if (registry.dWKhgOwlu8E(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster"))
+            if (registry.ValueExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName"))
             {
-                this.KeepLayout = Convert.ToBoolean(registry.xA1hg7EDL5I(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster"));
+                this.ApplyContent = bool.Parse(registry.GetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName"));
+            }
+            else
+            {
+                registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName", this.ApplyContent.ToString(), RegistryValueKind.String);
+            }
+            if (registry.ValueExists(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster"))
+            {
+                this.KeepLayout = Convert.ToBoolean(registry.GetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster"));
                 // WithMaster is the last setting, so returning here only skips writing its
                 // default.
                 return;
             }
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster", this.KeepLayout.ToString(), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster", this.KeepLayout.ToString(), RegistryValueKind.String);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveSettings()
         {
-            RegistryAccess.RegistryHelper registry = RegistryAccess.RegistryHelper.ueThgJRyrah();
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex", this.Scope.ToString(), RegistryValueKind.String);
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex", this.SizeOption.ToString(), RegistryValueKind.String);
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex", this.PositionOption.ToString(), RegistryValueKind.String);
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName", this.ApplyContent.ToString(), RegistryValueKind.String);
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster", this.KeepLayout.ToString(), RegistryValueKind.String);
+            RegistryAccess.RegistryHelper registry = RegistryAccess.RegistryHelper.GetInstance();
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "PositionIndex", this.Scope.ToString(), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "SizeIndex", this.SizeOption.ToString(), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "RelativePositionIndex", this.PositionOption.ToString(), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "ShapeName", this.ApplyContent.ToString(), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, "Software\\TaldeNex\\QuickPPT\\UI", "WithMaster", this.KeepLayout.ToString(), RegistryValueKind.String);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

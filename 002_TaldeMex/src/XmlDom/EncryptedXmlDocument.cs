@@ -22,14 +22,14 @@ internal class EncryptedXmlDocument : XmlDocument, IDisposable
 	public EncryptedXmlDocument()
 	{
 		XmlResolver = null;
-		RegistryHelper registryHelper = RegistryHelper.ueThgJRyrah();
-		if (registryHelper.pZEhgPJBOcg(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338)))
+		RegistryHelper registryHelper = RegistryHelper.GetInstance();
+		if (registryHelper.KeyExists(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338)))
 		{
-			registryHelper.vHyhgLv2ift(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338));
+			registryHelper.CreateKey(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338));
 		}
-		if (registryHelper.dWKhgOwlu8E(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(124400)))
+		if (registryHelper.ValueExists(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(124400)))
 		{
-			_encryptionEnabled = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(124400)) == StringTable.GetString2(57888);
+			_encryptionEnabled = registryHelper.GetValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(124338), StringTable.GetString2(124400)) == StringTable.GetString2(57888);
 		}
 	}
 

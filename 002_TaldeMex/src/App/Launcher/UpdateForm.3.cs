@@ -18,21 +18,21 @@ namespace App.Launcher
     {
         private bool CheckCurrentUserFlag()
         {
-            RegistryHelper registry = RegistryHelper.ueThgJRyrah();
+            RegistryHelper registry = RegistryHelper.GetInstance();
             bool enabled = false;
-            if (registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(433076)))
+            if (registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(433076)))
             {
-                if (registry.dWKhgOwlu8E(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222)))
+                if (registry.ValueExists(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222)))
                 {
-                    string value = registry.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222));
+                    string value = registry.GetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222));
                     enabled = value == StringTable.GetString2(72384);
                 }
             }
-            else if (registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(433250)))
+            else if (registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(433250)))
             {
-                if (registry.dWKhgOwlu8E(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222)))
+                if (registry.ValueExists(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222)))
                 {
-                    string value = registry.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222));
+                    string value = registry.GetValue(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222));
                     enabled = value == StringTable.GetString2(72384);
                 }
             }
@@ -44,16 +44,16 @@ namespace App.Launcher
             int failures = 0;
             try
             {
-                RegistryHelper registry = RegistryHelper.ueThgJRyrah();
-                if (registry.pZEhgPJBOcg(Registry.LocalMachine, StringTable.GetString2(433372)))
+                RegistryHelper registry = RegistryHelper.GetInstance();
+                if (registry.KeyExists(Registry.LocalMachine, StringTable.GetString2(433372)))
                 {
-                    if (!registry.dWKhgOwlu8E(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
+                    if (!registry.ValueExists(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
                     {
                         failures++;
                     }
                     else
                     {
-                        string value = registry.xA1hg7EDL5I(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
+                        string value = registry.GetValue(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
                         if (value != StringTable.GetString2(57768))
                         {
                             failures++;
@@ -144,8 +144,8 @@ namespace App.Launcher
                 UpdateUserRegistryEntries();
                 logLabel.Text += StringTable.GetString2(433932);
             }
-            RegistryHelper registry = RegistryHelper.ueThgJRyrah();
-            string installPath = registry.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(107498));
+            RegistryHelper registry = RegistryHelper.GetInstance();
+            string installPath = registry.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(107498));
             progressTarget = 40;
             if (featureFlags.OptionTwelve)
             {

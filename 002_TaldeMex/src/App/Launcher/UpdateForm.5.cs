@@ -20,49 +20,49 @@ namespace App.Launcher
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CopyUserRegistryValues()
         {
-            RegistryHelper registry = RegistryHelper.ueThgJRyrah();
-            string storedValue = registry.xA1hg7EDL5I(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(107498));
+            RegistryHelper registry = RegistryHelper.GetInstance();
+            string storedValue = registry.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(107498));
             // Each target key is created first if it is absent, because the values are written
             // into it straight afterwards.
-            if (!registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(85008)))
+            if (!registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(85008)))
             {
-                registry.vHyhgLv2ift(Registry.CurrentUser, StringTable.GetString2(85008));
+                registry.CreateKey(Registry.CurrentUser, StringTable.GetString2(85008));
             }
 
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(85008), StringTable.GetString2(73550), storedValue + StringTable.GetString2(111188), RegistryValueKind.String);
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(85008), StringTable.GetString2(85136), storedValue + StringTable.GetString2(111308), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, StringTable.GetString2(85008), StringTable.GetString2(73550), storedValue + StringTable.GetString2(111188), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, StringTable.GetString2(85008), StringTable.GetString2(85136), storedValue + StringTable.GetString2(111308), RegistryValueKind.String);
 
-            if (!registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(85336)))
+            if (!registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(85336)))
             {
-                registry.vHyhgLv2ift(Registry.CurrentUser, StringTable.GetString2(85336));
+                registry.CreateKey(Registry.CurrentUser, StringTable.GetString2(85336));
             }
 
-            registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(85336), StringTable.GetString2(73550), storedValue + StringTable.GetString2(111394), RegistryValueKind.String);
+            registry.SetValue(Registry.CurrentUser, StringTable.GetString2(85336), StringTable.GetString2(73550), storedValue + StringTable.GetString2(111394), RegistryValueKind.String);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateUserRegistryEntries()
         {
-            RegistryHelper registry = RegistryHelper.ueThgJRyrah();
-            if (registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(433076)))
+            RegistryHelper registry = RegistryHelper.GetInstance();
+            if (registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(433076)))
             {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
             }
             else
-            if (registry.pZEhgPJBOcg(Registry.CurrentUser, StringTable.GetString2(433250)))
+            if (registry.KeyExists(Registry.CurrentUser, StringTable.GetString2(433250)))
             {
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433250), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
             }
             else
             {
-                registry.vHyhgLv2ift(Registry.CurrentUser, StringTable.GetString2(433076));
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
-                registry.Bj1hgmwHg9x(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
+                registry.CreateKey(Registry.CurrentUser, StringTable.GetString2(433076));
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(433222), StringTable.GetString2(72384), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434816), StringTable.GetString2(434842), RegistryValueKind.String);
+                registry.SetValue(Registry.CurrentUser, StringTable.GetString2(433076), StringTable.GetString2(434916), StringTable.GetString2(433042), RegistryValueKind.String);
             }
         }
 
@@ -75,14 +75,14 @@ namespace App.Launcher
         {
             try
             {
-                RegistryHelper registry = RegistryHelper.ueThgJRyrah();
+                RegistryHelper registry = RegistryHelper.GetInstance();
                 // Creating the key under LocalMachine needs write access to the machine hive. The
                 // existence check is repeated after creation so that a creation that silently
                 // failed is reported and returns false.
-                if (!registry.pZEhgPJBOcg(Registry.LocalMachine, StringTable.GetString2(433372)))
+                if (!registry.KeyExists(Registry.LocalMachine, StringTable.GetString2(433372)))
                 {
-                    registry.vHyhgLv2ift(Registry.LocalMachine, StringTable.GetString2(433372));
-                    if (!registry.pZEhgPJBOcg(Registry.LocalMachine, StringTable.GetString2(433372)))
+                    registry.CreateKey(Registry.LocalMachine, StringTable.GetString2(433372));
+                    if (!registry.KeyExists(Registry.LocalMachine, StringTable.GetString2(433372)))
                     {
                         this.logLabel.Text += StringTable.GetString2(434944);
                         return false;
@@ -96,26 +96,26 @@ namespace App.Launcher
                 // Writes the value as DWord 0 when it is missing or when its string form differs
                 // from the expected text. It is then read back, because a write can fail without
                 // throwing, and only the re-read decides success.
-                if (!registry.dWKhgOwlu8E(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
+                if (!registry.ValueExists(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
                 {
-                    registry.Bj1hgmwHg9x(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488), 0, RegistryValueKind.DWord);
+                    registry.SetValue(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488), 0, RegistryValueKind.DWord);
                 }
                 else
                 {
-                    string val = registry.xA1hg7EDL5I(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
+                    string val = registry.GetValue(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
                     if (val != StringTable.GetString2(57768))
                     {
-                        registry.Bj1hgmwHg9x(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488), 0, RegistryValueKind.DWord);
+                        registry.SetValue(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488), 0, RegistryValueKind.DWord);
                     }
                 }
 
-                if (!registry.dWKhgOwlu8E(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
+                if (!registry.ValueExists(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488)))
                 {
                     this.logLabel.Text += StringTable.GetString2(435008);
                     return false;
                 }
 
-                string newVal = registry.xA1hg7EDL5I(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
+                string newVal = registry.GetValue(Registry.LocalMachine, StringTable.GetString2(433372), StringTable.GetString2(433488));
                 if (newVal != StringTable.GetString2(57768))
                 {
                     this.logLabel.Text += StringTable.GetString2(435048);
