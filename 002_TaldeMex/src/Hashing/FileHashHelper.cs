@@ -73,7 +73,6 @@ namespace Hashing
         public static string GetMD5HashFromFile(string path) { return HashFile(path); }
         public static string MD5File(string path) { return HashFile(path); }
         public static string GetChecksum(string path) { return HashFile(path); }
-        public static string j7AhDsEH5GE(string path) { return HashFile(path); }
 
         /// <summary>True while another process holds the file open for writing.</summary>
         public static bool IsFileLocked(string path)
@@ -156,6 +155,5 @@ namespace Hashing
         public static string Decode(string text) { return Decrypt(text); }
         public static string DecodeString(string text) { return Decrypt(text); }
         public static string DecodeText(string text) { return Decrypt(text); }
-        public static string NOohDrYpM0a(string text) { return Decrypt(text); }
     }
 }

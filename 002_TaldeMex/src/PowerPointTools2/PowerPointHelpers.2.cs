@@ -114,7 +114,7 @@ namespace PowerPointTools2
 				}
 				if (registry.ValueExists(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107758)))
 				{
-					DisplayLabel = Hashing.FileHashHelper.NOohDrYpM0a(registry.GetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107758)));
+					DisplayLabel = Hashing.FileHashHelper.Decrypt(registry.GetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107758)));
 				}
 				if (registry.ValueExists(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(107734)))
 				{
@@ -124,7 +124,7 @@ namespace PowerPointTools2
 				}
 				if (registry.ValueExists(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(108122)))
 				{
-					ReferenceCode = Hashing.FileHashHelper.NOohDrYpM0a(registry.GetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(108122)));
+					ReferenceCode = Hashing.FileHashHelper.Decrypt(registry.GetValue(Microsoft.Win32.Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(108122)));
 				}
 			}
 			catch

@@ -287,7 +287,7 @@ namespace App.Launcher
                     bool ready = false;
                     if (File.Exists(localPath))
                     {
-                        hash = FileHashHelper.j7AhDsEH5GE(localPath);
+                        hash = FileHashHelper.HashFile(localPath);
                         info = new FileInfo(localPath);
                         if (manifest.packageHash != "" && manifest.packageHash.ToUpper() == hash.ToUpper() && info.Length != 0L)
                         {
@@ -302,7 +302,7 @@ namespace App.Launcher
                     {
                         return false;
                     }
-                    hash = FileHashHelper.j7AhDsEH5GE(localPath);
+                    hash = FileHashHelper.HashFile(localPath);
                     info = new FileInfo(localPath);
                     if (!File.Exists(localPath) || (manifest.packageHash != "" && manifest.packageHash.ToUpper() != hash.ToUpper()) || info.Length == 0L)
                     {

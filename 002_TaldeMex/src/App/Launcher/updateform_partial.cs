@@ -133,7 +133,7 @@ namespace App.Launcher
 								bool downloaded = false;
 								if ( System.IO.File.Exists( packagePath ) )
 								{
-									string fileHash = Hashing.FileHashHelper.j7AhDsEH5GE( packagePath );
+									string fileHash = Hashing.FileHashHelper.HashFile( packagePath );
 									System.IO.FileInfo packageInfo = new System.IO.FileInfo( packagePath );
 									if ( manifest.packageHash != "" && string.Equals( manifest.packageHash.ToUpper(), fileHash.ToUpper() ) && packageInfo.Length != 0 )
 									{
@@ -386,7 +386,7 @@ namespace App.Launcher
 				UpdateService.UpdateManager.UpdateManifest manifest = updater.GetServerManifest();
 				string packagePath = PowerPointTools2.PowerPointHelpers.GetInstance().GetCommonDataPath() + Resources3.StringTable.GetString2( 0xFC22 ) + manifest.packageFileName;
 				bool insideFolder = IsWithinDataFolder( packagePath );
-				string fileHash = insideFolder ? Hashing.FileHashHelper.j7AhDsEH5GE( packagePath ) : "";
+				string fileHash = insideFolder ? Hashing.FileHashHelper.HashFile( packagePath ) : "";
 				System.IO.FileInfo packageInfo = new System.IO.FileInfo( packagePath );
 				if ( !insideFolder || !System.IO.File.Exists( packagePath ) || ( manifest.packageHash != "" && manifest.packageHash.ToUpper() != fileHash.ToUpper() || packageInfo.Length == 0 || e.Error != null ) )
 				{
