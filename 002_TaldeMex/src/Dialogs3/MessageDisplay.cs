@@ -12,7 +12,7 @@ namespace Dialogs3
     /// button, an optional extra button and an optional "do not ask again" box; Create/CreateDialog
     /// build the same window for use as a non-modal progress tip (ShowTip/ShowNonModal, SetMessage,
     /// CloseDialog). The prompt kind (MessageButtons) is the key under which a "do not ask again"
-    /// choice is kept in Qa7oGDC8qIy and saved to the registry.
+    /// choice is kept in TipStates and saved to the registry.
     /// </summary>
     public class MessageDisplay : Form
     {
@@ -103,7 +103,7 @@ namespace Dialogs3
         /// "Do not ask again" states by prompt kind: true means the prompt is no longer shown.
         /// Filled at start-up from the registry ("kind,bool|kind,bool").
         /// </summary>
-        public static Dictionary<MessageButtons, bool> Qa7oGDC8qIy = new Dictionary<MessageButtons, bool>();
+        public static Dictionary<MessageButtons, bool> TipStates = new Dictionary<MessageButtons, bool>();
 
         private static readonly Dictionary<MessageButtons, DialogResult> rememberedResults = new Dictionary<MessageButtons, DialogResult>();
 
@@ -328,7 +328,7 @@ namespace Dialogs3
         /// </summary>
         public static DialogResult Show2(string text, IWin32Window owner = null, string caption = "", MessageButtons buttons = MessageButtons.OK, bool bVisibleFormButtons = true, bool bChangeFormMinSize = true, string okText = "", string cancelText = "", int width = -1, bool showno = false, string noText = "", bool showtip = false, MessageIcon icon = MessageIcon.Information, string tipText = "", bool topMost = false)
         {
-            if (showno && Qa7oGDC8qIy.TryGetValue(buttons, out bool suppressed) && suppressed)
+            if (showno && TipStates.TryGetValue(buttons, out bool suppressed) && suppressed)
             {
                 return rememberedResults.TryGetValue(buttons, out DialogResult remembered) ? remembered : DialogResult.OK;
             }
@@ -352,7 +352,7 @@ namespace Dialogs3
         /// <summary>Sets the "do not show again" state of a prompt kind and saves all states.</summary>
         public static void UpdateTipState(MessageButtons buttons, bool state)
         {
-            Qa7oGDC8qIy[buttons] = state;
+            TipStates[buttons] = state;
             SaveTipStates();
         }
 
@@ -367,7 +367,7 @@ namespace Dialogs3
             try
             {
                 StringBuilder sb = new StringBuilder();
-                foreach (KeyValuePair<MessageButtons, bool> pair in Qa7oGDC8qIy)
+                foreach (KeyValuePair<MessageButtons, bool> pair in TipStates)
                 {
                     if (sb.Length > 0)
                     {

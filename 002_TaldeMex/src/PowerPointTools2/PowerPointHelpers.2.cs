@@ -165,7 +165,7 @@ namespace PowerPointTools2
 								// A bad number or boolean, or a key already present in the
 								// collection, throws here and drops only that entry, so the rest
 								// still load.
-								Dialogs3.MessageDisplay.Qa7oGDC8qIy.Add((Dialogs3.MessageDisplay.MessageButtons)Convert.ToInt32(parts[0]), Convert.ToBoolean(parts[1]));
+								Dialogs3.MessageDisplay.TipStates.Add((Dialogs3.MessageDisplay.MessageButtons)Convert.ToInt32(parts[0]), Convert.ToBoolean(parts[1]));
 							}
 							catch
 							{
