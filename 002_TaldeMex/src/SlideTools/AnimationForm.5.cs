@@ -24,7 +24,7 @@ namespace SlideTools
     internal partial class AnimationForm : TitleBarForm, IItemEditor
     {
         // Shape groups collected by AnimateGroupsToCenter, one list per selection.
-        private List<List<Shape>> tUGYlyu6PNG = new List<List<Shape>>();
+        private List<List<Shape>> shapeGroups = new List<List<Shape>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnGuidesClick(object a, EventArgs e)
@@ -312,15 +312,15 @@ namespace SlideTools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnimateGroupsToCenter(object a, EventArgs e)
         {
-            if (PowerPointHelpers.IsControlPressed() || tUGYlyu6PNG.Count == 0)
+            if (PowerPointHelpers.IsControlPressed() || shapeGroups.Count == 0)
             {
                 if (!PowerPointHelpers.IsShiftPressed())
                 {
-                    tUGYlyu6PNG.Clear();
+                    shapeGroups.Clear();
                 }
                 List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list2 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
+                List<Shape> list2 = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
                 // A new selection whose size differs from the last stored group is rejected when
                 // none of its shapes overlap that group, so only overlapping or equally sized
                 // selections are stored.
@@ -341,14 +341,14 @@ namespace SlideTools
                     }
                 }
 
-                tUGYlyu6PNG.Add(list);
+                shapeGroups.Add(list);
                 return;
             }
-            else if (tUGYlyu6PNG.Count == 1)
+            else if (shapeGroups.Count == 1)
             {
                 List<Shape> list3 = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list4 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
+                List<Shape> list4 = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
                 if (list4 != null && list4.Count != list3.Count)
                 {
                     bool flag2 = true;
@@ -366,11 +366,11 @@ namespace SlideTools
                     }
                 }
 
-                tUGYlyu6PNG.Add(list3);
+                shapeGroups.Add(list3);
             }
             List<KeyValuePair<float, RectangleF>> list5 = new List<KeyValuePair<float, RectangleF>>();
 
-            foreach (List<Shape> item in tUGYlyu6PNG)
+            foreach (List<Shape> item in shapeGroups)
             {
                 RectangleF rectangleF = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
                 list5.Add(new KeyValuePair<float, RectangleF>(rectangleF.Width * rectangleF.Height, rectangleF));
@@ -382,17 +382,17 @@ namespace SlideTools
 
             PointF p = new PointF(list5[list5.Count - 1].Value.Left + list5[list5.Count - 1].Value.Width / 2f, list5[list5.Count - 1].Value.Top + list5[list5.Count - 1].Value.Height / 2f);
 
-            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(tUGYlyu6PNG[0][0]);
+            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeGroups[0][0]);
 
-            for (int j = 0; j < tUGYlyu6PNG.Count; j++)
+            for (int j = 0; j < shapeGroups.Count; j++)
             {
-                RectangleF rectangleF2 = GeometryHelper.GetBoundsExcluding(tUGYlyu6PNG[j], 1f, 1f, null);
+                RectangleF rectangleF2 = GeometryHelper.GetBoundsExcluding(shapeGroups[j], 1f, 1f, null);
                 PointF pointF = new PointF(rectangleF2.Left + rectangleF2.Width / 2f, rectangleF2.Top + rectangleF2.Height / 2f);
                 Dictionary<Shape, PointF> dictionary = new Dictionary<Shape, PointF>();
 
                 int k = 0;
 
-                foreach (Shape item2 in tUGYlyu6PNG[j])
+                foreach (Shape item2 in shapeGroups[j])
                 {
                     PointF pointF2 = GeometryHelper.GetShapeCenter(item2);
                     // Each shape keeps its offset from its own group's centre, so a whole group
