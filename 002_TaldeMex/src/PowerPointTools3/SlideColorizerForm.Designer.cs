@@ -165,10 +165,10 @@ namespace PowerPointTools3
       this.selectedShapes = new List<Shape>();
       this.ShapeLookup = new Dictionary<string, string>();
       this.InitializeComponent();
-      this.ColorModeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.ColorChoice.ColorKind.Color_Mixed, StringTable.GetString2(68512), (Image) null));
-      this.ColorModeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.ColorChoice.ColorKind.Color_Theme, StringTable.GetString2(358844), (Image) null));
-      this.ColorModeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.ColorChoice.ColorKind.Color_Rand, StringTable.GetString2(153514), (Image) null));
-      this.ColorModeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.ColorChoice.ColorKind.Color_RGB, StringTable.GetString2(361038), (Image) null));
+      this.ColorModeCombo.Items.Add(new ValueItem(SlideAnimator.ColorChoice.ColorKind.Color_Mixed, StringTable.GetString2(68512), null));
+      this.ColorModeCombo.Items.Add(new ValueItem(SlideAnimator.ColorChoice.ColorKind.Color_Theme, StringTable.GetString2(358844), null));
+      this.ColorModeCombo.Items.Add(new ValueItem(SlideAnimator.ColorChoice.ColorKind.Color_Rand, StringTable.GetString2(153514), null));
+      this.ColorModeCombo.Items.Add(new ValueItem(SlideAnimator.ColorChoice.ColorKind.Color_RGB, StringTable.GetString2(361038), null));
       if (this.PresetCombo != null)
         this.PresetCombo.PutStrings(new List<string>
         {
@@ -194,15 +194,15 @@ namespace PowerPointTools3
 
     private void PopulateScopeCombo(object sender, EventArgs e)
     {
-      this.ScopeCombo.Items.Add((object) new ValueItem((object) null, StringTable.GetString2(361080), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.FillScope.SceneText, StringTable.GetString2(361094), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.FillScope.SceneNumber, StringTable.GetString2(361106), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem((object) SlideAnimator.FillScope.SceneShape, StringTable.GetString2(361118), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem(StringTable.GetString2(361130), StringTable.GetString2(361142), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem(StringTable.GetString2(361154), StringTable.GetString2(361166), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem(StringTable.GetString2(361178), StringTable.GetString2(361178), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem(StringTable.GetString2(361190), StringTable.GetString2(361190), (Image) null));
-      this.ScopeCombo.Items.Add((object) new ValueItem(StringTable.GetString2(361202), StringTable.GetString2(361202), (Image) null));
+      this.ScopeCombo.Items.Add(new ValueItem(null, StringTable.GetString2(361080), null));
+      this.ScopeCombo.Items.Add(new ValueItem(SlideAnimator.FillScope.SceneText, StringTable.GetString2(361094), null));
+      this.ScopeCombo.Items.Add(new ValueItem(SlideAnimator.FillScope.SceneNumber, StringTable.GetString2(361106), null));
+      this.ScopeCombo.Items.Add(new ValueItem(SlideAnimator.FillScope.SceneShape, StringTable.GetString2(361118), null));
+      this.ScopeCombo.Items.Add(new ValueItem(StringTable.GetString2(361130), StringTable.GetString2(361142), null));
+      this.ScopeCombo.Items.Add(new ValueItem(StringTable.GetString2(361154), StringTable.GetString2(361166), null));
+      this.ScopeCombo.Items.Add(new ValueItem(StringTable.GetString2(361178), StringTable.GetString2(361178), null));
+      this.ScopeCombo.Items.Add(new ValueItem(StringTable.GetString2(361190), StringTable.GetString2(361190), null));
+      this.ScopeCombo.Items.Add(new ValueItem(StringTable.GetString2(361202), StringTable.GetString2(361202), null));
       this.ScopeCombo.SelectedIndex = 0;
     }
 
