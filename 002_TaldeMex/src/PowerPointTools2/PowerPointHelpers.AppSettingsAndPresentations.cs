@@ -407,8 +407,7 @@ namespace PowerPointTools2
         {
             // The "as" cast returns null when the object found is not a Presentation, and this
             // method passes that null on.
-            Microsoft.Office.Interop.PowerPoint.Presentation presenObj = GetOwningSlide(shape) as Microsoft.Office.Interop.PowerPoint.Presentation;
-            return presenObj;
+            return GetOwningSlide(shape) as Microsoft.Office.Interop.PowerPoint.Presentation;
         }
 
 

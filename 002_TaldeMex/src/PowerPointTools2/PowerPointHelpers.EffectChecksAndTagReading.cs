@@ -674,8 +674,7 @@ namespace PowerPointTools2
                     // when it equals tagName.ToUpper() exactly, and the first such index wins.
                     if (text == tagName.ToUpper())
                     {
-                        string result = tags.Value(i);
-                        return result;
+                        return tags.Value(i);
                     }
                 }
             }

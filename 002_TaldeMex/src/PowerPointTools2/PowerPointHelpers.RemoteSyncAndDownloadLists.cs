@@ -192,8 +192,7 @@ namespace PowerPointTools2
 					{
 						// Only the first pane whose control implements ILibraryContainer answers.
 						// Later panes are never asked.
-						string result = container.WebRequire(command, argument);
-						return result;
+						return container.WebRequire(command, argument);
 					}
 				}
 			}

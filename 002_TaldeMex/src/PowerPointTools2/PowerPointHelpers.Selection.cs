@@ -190,8 +190,7 @@ namespace PowerPointTools2
                             {
 
                                 Microsoft.Office.Core.TextRange2 textRange = textFrame2.TextRange;
-                                String S = textRange.Text;
-                                return S;
+                                return textRange.Text;
                             }
                         }
                     }
@@ -383,8 +382,7 @@ namespace PowerPointTools2
             Slide Sde = GetOwningSlide(SSh);
             Shapes Shps = Sde.Shapes;
             // 添加形状
-            Shape shp = Shps.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 0f, 0f, 0f, 0f);
-            return shp;
+            return Shps.AddShape(Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 0f, 0f, 0f, 0f);
         }
 
         // 功能:通过id找到形状句柄

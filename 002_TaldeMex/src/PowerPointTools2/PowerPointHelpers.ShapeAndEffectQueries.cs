@@ -641,11 +641,9 @@ namespace PowerPointTools2
 					// group is reached, so the result is the outermost group.
 					return PowerPointHelpers.GetTopLevelShape(a.ParentGroup);
 				}
-				Shape result = a;
-				return result;
+				return a;
 			} catch {
-				Shape result = a;
-				return result;
+				return a;
 			}
 		}
 

@@ -19,8 +19,7 @@ namespace SlideTools
 			{
 				propertyName
 			});
-			object result = value.GetType().InvokeMember(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(71970), BindingFlags.GetProperty, null, value, new object[0]);
-			return result;
+			return value.GetType().InvokeMember(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(71970), BindingFlags.GetProperty, null, value, new object[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void SetNestedProperty(object target, string propertyName, object newValue)

@@ -164,8 +164,7 @@ namespace SlideTools
             }
 
             // The returned group contains the header, the grid, any leftovers and the backdrop.
-            Microsoft.Office.Interop.PowerPoint.Shape s = GroupWithBackdrop(a, 5f);
-            return s;
+            return GroupWithBackdrop(a, 5f);
         }
 
         
