@@ -26,7 +26,7 @@ namespace ImageResources {
         internal static global::System.Resources.ResourceManager Resources {
             get {
                 if (object.ReferenceEquals(resourceManager, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PK4HZ1CJf7xHZQQaBX.aK7kP3IBxBOlCfXixc", typeof(ImageResources2).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("ImageResources.ImageResources2", typeof(ImageResources2).Assembly);
                     resourceManager = temp;
                 }
                 return resourceManager;
