@@ -109,16 +109,16 @@ namespace PowerPointWordCloud
                 int itemIndex = 1;
                 float width = 100f;
                 float height = 100f;
-                string[] array = info.Split(',');
+                string[] parts = info.Split(',');
                 // iconinfo is "key,isNew,index[,width,height]". Only the first shape per key is
                 // used. The size defaults to 100x100 points when no size is given.
-                if (array.Length >= 3 && !handled.Contains(array[0]) && bool.TryParse(array[1], out isNew) && int.TryParse(array[2], out itemIndex))
+                if (parts.Length >= 3 && !handled.Contains(parts[0]) && bool.TryParse(parts[1], out isNew) && int.TryParse(parts[2], out itemIndex))
                 {
-                    handled.Add(array[0]);
-                    if (array.Length >= 5)
+                    handled.Add(parts[0]);
+                    if (parts.Length >= 5)
                     {
-                        float.TryParse(array[3], out width);
-                        float.TryParse(array[4], out height);
+                        float.TryParse(parts[3], out width);
+                        float.TryParse(parts[4], out height);
                     }
 
                     float oldRotation = item.Rotation;
@@ -169,25 +169,25 @@ namespace PowerPointWordCloud
             string temp = PowerPointHelpers.GetShapeTagValue(shape, TagList.wordcloud_pos);
             if (!string.IsNullOrEmpty(temp))
             {
-                string[] array = temp.Split(',');
-                if (array.Length >= 3)
+                string[] parts = temp.Split(',');
+                if (parts.Length >= 3)
                 {
-                    int temp_2;
-                    if (int.TryParse(array[0], out temp_2))
+                    int parsedOrder;
+                    if (int.TryParse(parts[0], out parsedOrder))
                     {
-                        order = temp_2;
+                        order = parsedOrder;
                     }
 
-                    int temp_4;
-                    if (int.TryParse(array[1], out temp_4))
+                    int parsedX;
+                    if (int.TryParse(parts[1], out parsedX))
                     {
-                        position.X = temp_4;
+                        position.X = parsedX;
                     }
 
-                    int temp_5;
-                    if (int.TryParse(array[2], out temp_5))
+                    int parsedY;
+                    if (int.TryParse(parts[2], out parsedY))
                     {
-                        position.Y = temp_5;
+                        position.Y = parsedY;
                     }
                 }
             }
@@ -594,11 +594,11 @@ namespace PowerPointWordCloud
 
         static internal bool IsStopWord(string word)
         {
-            string[] array = { "我", "你", "他", "她", "它", "是", "在", "这", "走", "上",
+            string[] stopWords = { "我", "你", "他", "她", "它", "是", "在", "这", "走", "上",
                                "下", "那", "的", "了", "一", "啊", "哦", "个", "哈", "型",
                                "地", "发", "不", "小", "和", "么", "大", "就", "动", "装",
                                "也"};
-            return array.Contains(word);
+            return stopWords.Contains(word);
         }
 
         static internal Dictionary<string, int> CountWords(string txt, bool onlytxt = false, bool checkmode = false)
@@ -619,17 +619,17 @@ namespace PowerPointWordCloud
                 string[] arrayWords = txt.Split(';');
                 foreach (string strWord in arrayWords)
                 {
-                    string[] array = strWord.Split(',');
-                    if (array.Length > 1)
+                    string[] parts = strWord.Split(',');
+                    if (parts.Length > 1)
                     {
                         int count = 1;
-                        if (int.TryParse(array[1], out count) && count > 0)
+                        if (int.TryParse(parts[1], out count) && count > 0)
                         {
-                            res[array[0]] = count;
+                            res[parts[0]] = count;
                         }
                         else
                         {
-                            res[array[0]] = 1;
+                            res[parts[0]] = 1;
                         }
                     }
                 }
@@ -799,13 +799,13 @@ namespace PowerPointWordCloud
                 };
             }
             List<List<Color>> res = new List<List<Color>>();
-            foreach (var array in backcolorString)
+            foreach (var scheme in backcolorString)
             {
                 // A scheme holding any colour that FromHtml rejects is dropped whole rather than
                 // partly kept.
                 try
                 {
-                    List<Color> colors = (from a in array
+                    List<Color> colors = (from a in scheme
                                           select ColorTranslator.FromHtml(a)).ToList();
                     res.Add(colors);
                 }
@@ -1218,36 +1218,36 @@ namespace PowerPointWordCloud
         /// </summary>
         static private void FindEdges(int a, Bitmap b, out int c, out int d)
         {
-            bool flag = false;
+            bool walkingBack = false;
             d = -1;
             c = -1;
             int temp = -1;
             if (a == 1 || a == 2)
             {
-                bool flag2 = a == 1;
-                int num = flag2 ? 0 : (b.Width - 1);
+                bool fromLeft = a == 1;
+                int column = fromLeft ? 0 : (b.Width - 1);
                 while (true)
                 {
                     // Phase one walks inward until a line whose centre pixel is opaque has both a
                     // red and a blue pixel. If blue already lies further in than red, the scan
                     // stops. If not, phase two begins.
-                    if (!flag)
+                    if (!walkingBack)
                     {
-                        Color pixel = b.GetPixel(num, b.Height / 2);
+                        Color pixel = b.GetPixel(column, b.Height / 2);
                         if (pixel.A != 0)
                         {
                             for (int i = 0; i < b.Height; i++)
                             {
-                                Color pixel2 = b.GetPixel(num, i);
+                                Color pixel2 = b.GetPixel(column, i);
                                 if (pixel2.A != 0)
                                 {
                                     if (c == -1 && pixel2.R == 255)
                                     {
-                                        c = num;
+                                        c = column;
                                     }
                                     if (d == -1 && pixel2.B > 50)
                                     {
-                                        d = num;
+                                        d = column;
                                     }
                                     if (c >= 0 && d >= 0)
                                     {
@@ -1259,14 +1259,14 @@ namespace PowerPointWordCloud
                             {
                                 // For a left scan, c < d means the box edge is reached before the
                                 // glyph, which is the expected case, so the scan ends here.
-                                if ((flag2 && c < d) || (!flag2 && c > d))
+                                if ((fromLeft && c < d) || (!fromLeft && c > d))
                                 {
                                     break;
                                 }
                                 // Blue was found at or before the box edge, so the glyph
                                 // overhangs. From here the scan turns back outward, and d follows
                                 // the last line that still has blue.
-                                flag = true;
+                                walkingBack = true;
                             }
                         }
                     }
@@ -1275,10 +1275,10 @@ namespace PowerPointWordCloud
                         temp = -1;
                         for (int j = 0; j < b.Height; j++)
                         {
-                            Color pixel3 = b.GetPixel(num, j);
+                            Color pixel3 = b.GetPixel(column, j);
                             if (pixel3.A != 0 && pixel3.B > 50)
                             {
-                                temp = num;
+                                temp = column;
                                 break;
                             }
                         }
@@ -1289,16 +1289,16 @@ namespace PowerPointWordCloud
                         d = temp;
                     }
                     // Step direction: +1 moving inward from the left, -1 moving inward from the
-                    // right. After flag is set, both directions are reversed so the scan walks
+                    // right. After walkingBack is set, both directions are reversed so the scan walks
                     // back outward.
-                    num += flag2 ? (flag ? (-1) : 1) : (-(flag ? (-1) : 1));
-                    if (num < 0)
+                    column += fromLeft ? (walkingBack ? (-1) : 1) : (-(walkingBack ? (-1) : 1));
+                    if (column < 0)
                     {
                         break;
                     }
                     // Walking past the far edge returns at once; c and d keep whatever they hold
                     // at that point.
-                    if (num >= b.Width)
+                    if (column >= b.Width)
                     {
                         return;
                     }
@@ -1306,11 +1306,11 @@ namespace PowerPointWordCloud
             }
             else if (a == 3 || a == 4)
             {
-                bool flag3 = a == 3;
-                int i = flag3 ? 0 : (b.Height - 1);
+                bool fromTop = a == 3;
+                int i = fromTop ? 0 : (b.Height - 1);
                 while (true)
                 {
-                    if (!flag)
+                    if (!walkingBack)
                     {
                         // Same scan as the horizontal branch, turned onto rows: the centre column
                         // is tested first, then the whole row is searched.
@@ -1338,11 +1338,11 @@ namespace PowerPointWordCloud
                             }
                             if (c >= 0 && d >= 0)
                             {
-                                if ((flag3 && c < d) || (!flag3 && c > d))
+                                if ((fromTop && c < d) || (!fromTop && c > d))
                                 {
                                     break;
                                 }
-                                flag = true;
+                                walkingBack = true;
                             }
                         }
                     }
@@ -1364,7 +1364,7 @@ namespace PowerPointWordCloud
                         }
                         d = temp;
                     }
-                    i += flag3 ? (flag ? (-1) : 1) : (-(flag ? (-1) : 1));
+                    i += fromTop ? (walkingBack ? (-1) : 1) : (-(walkingBack ? (-1) : 1));
                     if (i < 0)
                     {
                         break;
