@@ -489,7 +489,7 @@ namespace PowerPointClipboard
             // Only shapes with tags on themselves or on their group items get an entry. The value
             // is 1 for the shape's own tags, plus 2 for each tagged group item. For example, a
             // tagged group with two tagged items gives 5.
-            Dictionary<Shape, int> dictionary = new Dictionary<Shape, int>();
+            Dictionary<Shape, int> taggedShapes = new Dictionary<Shape, int>();
             foreach (Shape shape in shapes)
             {
                 int flags = 0;
@@ -509,26 +509,26 @@ namespace PowerPointClipboard
                 }
                 // The ContainsKey check guards against the same shape appearing twice in the input
                 // list.
-                if (flags != 0 && !dictionary.ContainsKey(shape))
+                if (flags != 0 && !taggedShapes.ContainsKey(shape))
                 {
-                    dictionary.Add(shape, flags);
+                    taggedShapes.Add(shape, flags);
                 }
             }
-            return dictionary;
+            return taggedShapes;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string WriteTagsXml(List<Shape> shapes)
         {
-            Dictionary<Shape, int> dictionary = GetTaggedShapes(shapes);
-            if (dictionary.Count == 0)
+            Dictionary<Shape, int> taggedShapes = GetTaggedShapes(shapes);
+            if (taggedShapes.Count == 0)
             {
                 return "";
             }
             XmlDom.EncryptedXmlDocument document = new XmlDom.EncryptedXmlDocument();
             document.CreateXmlDeclaration(Resources3.StringTable.GetString2(71912), Resources3.StringTable.GetString2(71922), null);
             XmlElement rootElement = document.CreateElement(Resources3.StringTable.GetString2(71936));
-            foreach (KeyValuePair<Shape, int> keyValuePair in dictionary)
+            foreach (KeyValuePair<Shape, int> keyValuePair in taggedShapes)
             {
                 int flags = keyValuePair.Value;
                 Shape shape = keyValuePair.Key;
@@ -612,11 +612,11 @@ namespace PowerPointClipboard
                 {
                     shape
                 };
-                Dictionary<Shape, int> dictionary = GetTaggedShapes(shapes);
+                Dictionary<Shape, int> taggedShapes = GetTaggedShapes(shapes);
                 // Untagged shapes are saved as the raw clipboard stream. Tagged shapes are wrapped
                 // in a zip together with the tags XML, and LoadPackageIntoSlide tells the two
                 // apart by looking for the zip entry.
-                bool hasTags = dictionary.Count > 0;
+                bool hasTags = taggedShapes.Count > 0;
                 if (!hasTags)
                 {
                     SlideAnimation.SlideAnimator.SaveStreamToFile(memoryStream, path);
@@ -684,8 +684,8 @@ namespace PowerPointClipboard
                 // The range is flattened into a list so tags can be gathered per shape. With more
                 // than one shape, only group-item tags are kept, as WriteTagsXml shows.
                 List<Shape> shapes = ShapeArrangement.ShapeArranger.GetInstance().ListShapes(shapeRange);
-                Dictionary<Shape, int> dictionary = GetTaggedShapes(shapes);
-                bool hasTags = dictionary.Count > 0;
+                Dictionary<Shape, int> taggedShapes = GetTaggedShapes(shapes);
+                bool hasTags = taggedShapes.Count > 0;
                 if (!hasTags)
                 {
                     SlideAnimation.SlideAnimator.SaveStreamToFile(memoryStream, path);
