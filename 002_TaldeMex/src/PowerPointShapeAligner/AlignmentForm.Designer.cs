@@ -270,13 +270,13 @@ partial class AlignmentForm
                 {
                     foreach (object item in listBox1.SelectedItems)
                     {
-                        AnimationModels.ValueItem item2 = item as AnimationModels.ValueItem;
-                        if (item2 != null)
+                        AnimationModels.ValueItem valueItem = item as AnimationModels.ValueItem;
+                        if (valueItem != null)
                         {
-                            Sketching.StrokeRecorder motion = item2.ObjValue as Sketching.StrokeRecorder;
+                            Sketching.StrokeRecorder motion = valueItem.ObjValue as Sketching.StrokeRecorder;
                             if (motion != null && (motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.End || motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Close))
                             {
-                                int selectItemsIndex = listBox1.Items.IndexOf(item2);
+                                int selectItemsIndex = listBox1.Items.IndexOf(valueItem);
                                 bool bFindEndPath = false;
                                 PointF lastPoint = PointF.Empty;
                                 for (int i = selectItemsIndex - 1; i >= 0; i--)
@@ -324,7 +324,7 @@ partial class AlignmentForm
                                 motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.Curve ||
                                 motion.Style == MotionPathEditing.MotionPathEditor.PathCommand.MoveTo))
                             {
-                                Sketching.StrokeRecorder pm = item2.ObjValue as Sketching.StrokeRecorder;
+                                Sketching.StrokeRecorder pm = valueItem.ObjValue as Sketching.StrokeRecorder;
                                 if (pm != null && pm.Points != null && pm.Points.Count > 0)
                                 {
                                     PointF lastPoint = pm.Points[pm.Points.Count - 1];

@@ -108,10 +108,10 @@ namespace PowerPointShapeAligner
             // Each cast is checked, so an entry that is not an editor item changes nothing.
             if (m_cmbSlides.SelectedItem != null)
             {
-                AnimationModels.ValueItem obj = m_cmbSlides.SelectedItem as AnimationModels.ValueItem;
-                if (obj != null)
+                AnimationModels.ValueItem selectedItem = m_cmbSlides.SelectedItem as AnimationModels.ValueItem;
+                if (selectedItem != null)
                 {
-                    MotionPathEditing.MotionPathEditor mp = obj.ObjValue as MotionPathEditing.MotionPathEditor;
+                    MotionPathEditing.MotionPathEditor mp = selectedItem.ObjValue as MotionPathEditing.MotionPathEditor;
                     if (mp != null)
                     {
                         m_pictureBox.LoadPath(mp);
@@ -150,10 +150,10 @@ namespace PowerPointShapeAligner
                         if (pt != null)
                             pt.IsComplete = false;
                     }
-                    AnimationModels.ValueItem item2 = listBox1.SelectedItem as AnimationModels.ValueItem;
-                    if (item2 != null)
+                    AnimationModels.ValueItem selectedItem = listBox1.SelectedItem as AnimationModels.ValueItem;
+                    if (selectedItem != null)
                     {
-                        Sketching.StrokeRecorder motion = item2.ObjValue as Sketching.StrokeRecorder;
+                        Sketching.StrokeRecorder motion = selectedItem.ObjValue as Sketching.StrokeRecorder;
                         // Only a step that has points is marked, because a step with no points has
                         // nothing to highlight.
                         if (motion != null && motion.Points != null && motion.Points.Count > 0)
