@@ -140,9 +140,7 @@ namespace ExcelCellFormatting
             {
                 // Row reports the first row of a multi-row range, so only the top row of r takes
                 // part in the match.
-                int num = r.Row;
-                Microsoft.Office.Interop.Excel.Range range = this.cell;
-                return num == range.Row;
+                return r.Row == this.cell.Row;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public RowFilter()
@@ -160,9 +158,7 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool IsSameColumn(Microsoft.Office.Interop.Excel.Range r)
             {
-                int num = r.Column;
-                Microsoft.Office.Interop.Excel.Range range = this.cell;
-                return num == range.Column;
+                return r.Column == this.cell.Column;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ColumnFilter()
@@ -179,9 +175,7 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool IsSameColumn(Microsoft.Office.Interop.Excel.Range r)
             {
-                int num = r.Column;
-                Microsoft.Office.Interop.Excel.Range range = this.Cell2;
-                return num == range.Column;
+                return r.Column == this.Cell2.Column;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public CellColumnFilter()
@@ -198,9 +192,7 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool IsSameRow(Microsoft.Office.Interop.Excel.Range r)
             {
-                int num = r.Row;
-                Microsoft.Office.Interop.Excel.Range range = this.Cell2;
-                return num == range.Row;
+                return r.Row == this.Cell2.Row;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public CellRowFilter()
@@ -216,9 +208,7 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool IsSameRow(Microsoft.Office.Interop.Excel.Range r)
             {
-                int num = r.Row;
-                Microsoft.Office.Interop.Excel.Range range = this.Cell2;
-                return num == range.Row;
+                return r.Row == this.Cell2.Row;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public MixedRowFilter()
@@ -234,9 +224,7 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool IsSameColumn(Microsoft.Office.Interop.Excel.Range r)
             {
-                int num = r.Column;
-                Microsoft.Office.Interop.Excel.Range range = this.Cell2;
-                return num == range.Column;
+                return r.Column == this.Cell2.Column;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ColumnCellMatcher()
@@ -254,13 +242,9 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool MatchesOriginalSelection(Microsoft.Office.Interop.Excel.Range f)
             {
-                int num = f.Column;
-                Microsoft.Office.Interop.Excel.Range range = this.OriginalSelection;
-                if (num == range.Column)
+                if (f.Column == this.OriginalSelection.Column)
                 {
-                    int num2 = f.Row;
-                    Microsoft.Office.Interop.Excel.Range range2 = this.OriginalSelection;
-                    return num2 == range2.Row;
+                    return f.Row == this.OriginalSelection.Row;
                 }
                 return false;
             }
@@ -279,13 +263,9 @@ namespace ExcelCellFormatting
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public bool MatchesOriginalSelection(Microsoft.Office.Interop.Excel.Range f)
             {
-                int num = f.Column;
-                Microsoft.Office.Interop.Excel.Range range = this.OriginalSelection;
-                if (num == range.Column)
+                if (f.Column == this.OriginalSelection.Column)
                 {
-                    int num2 = f.Row;
-                    Microsoft.Office.Interop.Excel.Range range2 = this.OriginalSelection;
-                    return num2 == range2.Row;
+                    return f.Row == this.OriginalSelection.Row;
                 }
                 return false;
             }
