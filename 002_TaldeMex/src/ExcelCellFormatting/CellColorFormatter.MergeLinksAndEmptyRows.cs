@@ -22,16 +22,16 @@ namespace ExcelCellFormatting
                 // before any cell is changed.
                 bool newLine2Colon = PowerPointHelpers.IsControlPressed();
                 range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
-                Dictionary<string, Microsoft.Office.Interop.Excel.Range> dictionary = new Dictionary<string, Microsoft.Office.Interop.Excel.Range>();
-                List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>> list = new List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>>();
-                bool flag = false;
+                Dictionary<string, Microsoft.Office.Interop.Excel.Range> visitedCells = new Dictionary<string, Microsoft.Office.Interop.Excel.Range>();
+                List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>> cellGroups = new List<Dictionary<string, Microsoft.Office.Interop.Excel.Range>>();
+                bool foundMerged = false;
                 foreach (Microsoft.Office.Interop.Excel.Range item in range.Cells)
                 {
                     var cellStr = string.Concat(item.Row.ToString(), StringTable.GetString2(56450), item.Column.ToString());
                     // Each merge area is added in full the first time any of its cells is met, so
                     // its later cells are skipped here; without this skip, the Add calls below
                     // would throw on a duplicate key.
-                    if (dictionary.ContainsKey(cellStr))
+                    if (visitedCells.ContainsKey(cellStr))
                     {
                         continue;
                     }
@@ -41,48 +41,48 @@ namespace ExcelCellFormatting
                         // Holds one merge area. Its cells are also recorded in the shared
                         // dictionary so that they are not visited again.
                         Dictionary<string, Microsoft.Office.Interop.Excel.Range> diccells = new Dictionary<string, Microsoft.Office.Interop.Excel.Range>();
-                        foreach (Microsoft.Office.Interop.Excel.Range item2 in item.MergeArea)
+                        foreach (Microsoft.Office.Interop.Excel.Range mergedCell in item.MergeArea)
                         {
-                            var cellStr2 = string.Concat(item2.Row.ToString(), StringTable.GetString2(56450), item2.Column.ToString());
-                            dictionary.Add(cellStr2, item2);
-                            diccells.Add(cellStr2, item2);
+                            var cellStr2 = string.Concat(mergedCell.Row.ToString(), StringTable.GetString2(56450), mergedCell.Column.ToString());
+                            visitedCells.Add(cellStr2, mergedCell);
+                            diccells.Add(cellStr2, mergedCell);
                         }
 
-                        list.Add(diccells);
-                        flag = true;
+                        cellGroups.Add(diccells);
+                        foundMerged = true;
                     }
                     else
                     {
                         Dictionary<string, Microsoft.Office.Interop.Excel.Range> dicCell = new Dictionary<string, Microsoft.Office.Interop.Excel.Range>();
                         dicCell.Add(cellStr, item);
-                        dictionary.Add(cellStr, item);
-                        list.Add(dicCell);
+                        visitedCells.Add(cellStr, item);
+                        cellGroups.Add(dicCell);
                     }
                 }
 
                 // The selection held no merged cell, so an error is shown and nothing changes.
-                if (!flag)
+                if (!foundMerged)
                 {
                     MessageDisplay.Show2(StringTable.GetString2(458970), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Error, "", false);
 
                     return;
                 }
 
-                foreach (Dictionary<string, Microsoft.Office.Interop.Excel.Range> dictionary2 in list)
+                foreach (Dictionary<string, Microsoft.Office.Interop.Excel.Range> cellGroup in cellGroups)
                 {
                     // Groups with one entry are plain cells that were never merged, so there is
                     // nothing to unmerge.
-                    if (dictionary2.Count <= 1)
+                    if (cellGroup.Count <= 1)
                     {
                         continue;
                     }
 
                     // The first entry is the first cell enumerated from MergeArea, which is its
                     // top-left cell. That cell is where Excel keeps the merged value.
-                    Microsoft.Office.Interop.Excel.Range value = dictionary2.ElementAt(0).Value;
-                    string text2 = Convert.ToString(value.Value);
+                    Microsoft.Office.Interop.Excel.Range value = cellGroup.ElementAt(0).Value;
+                    string mergedText = Convert.ToString(value.Value);
                     // A merge area with no value is left merged and untouched.
-                    if (string.IsNullOrEmpty(text2))
+                    if (string.IsNullOrEmpty(mergedText))
                     {
                         continue;
                     }
@@ -90,21 +90,21 @@ namespace ExcelCellFormatting
                     // Unmerge before writing, so that each former member cell can take its own
                     // value.
                     value.UnMerge();
-                    if (newLine2Colon && text2.Contains('\n'))
+                    if (newLine2Colon && mergedText.Contains('\n'))
                     {
-                        text2 = text2.Replace(StringTable.GetString2(56770), StringTable.GetString2(58632));
+                        mergedText = mergedText.Replace(StringTable.GetString2(56770), StringTable.GetString2(58632));
                         // Pieces go to the cells in enumeration order, row by row. For example,
                         // three lines in a two-cell area fill both cells, and the third line is
                         // dropped. One line in a three-cell area fills only the first cell, and
                         // the rest stay empty.
-                        var array = text2.Split('\n');
-                        if (array.Length > 1)
+                        var lines = mergedText.Split('\n');
+                        if (lines.Length > 1)
                         {
-                            int num = 0;
-                            foreach (KeyValuePair<string, Microsoft.Office.Interop.Excel.Range> item3 in dictionary2)
+                            int lineIndex = 0;
+                            foreach (KeyValuePair<string, Microsoft.Office.Interop.Excel.Range> entry in cellGroup)
                             {
-                                item3.Value.Value = array[num++];
-                                if (num >= array.Length)
+                                entry.Value.Value = lines[lineIndex++];
+                                if (lineIndex >= lines.Length)
                                 {
                                     break;
                                 }
@@ -113,9 +113,9 @@ namespace ExcelCellFormatting
                     }
                     else
                     {
-                        foreach (KeyValuePair<string, Microsoft.Office.Interop.Excel.Range> item4 in dictionary2)
+                        foreach (KeyValuePair<string, Microsoft.Office.Interop.Excel.Range> entry in cellGroup)
                         {
-                            item4.Value.Value = text2;
+                            entry.Value.Value = mergedText;
                         }
                     }
                 }
@@ -148,15 +148,15 @@ namespace ExcelCellFormatting
             // only between them. Holding Alt chooses the other separator.
             foreach (Microsoft.Office.Interop.Excel.Range item in range.Cells)
             {
-                var text2 = Convert.ToString(item.Value);
-                if (!string.IsNullOrEmpty(text2))
+                var cellText = Convert.ToString(item.Value);
+                if (!string.IsNullOrEmpty(cellText))
                 {
                     if (!string.IsNullOrEmpty(text))
                     {
                         text += newLine2Colon ? StringTable.GetString2(57982) : StringTable.GetString2(56770);
                     }
 
-                    text += text2;
+                    text += cellText;
                 }
             }
 
@@ -246,23 +246,23 @@ namespace ExcelCellFormatting
             range = AnimationStore.CurrentAnimation.ExcelApplication.ActiveWindow.RangeSelection;
             bool displayAlerts = AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts;
             AnimationStore.CurrentAnimation.ExcelApplication.DisplayAlerts = false;
-            List<Microsoft.Office.Interop.Excel.Range> list = new List<Microsoft.Office.Interop.Excel.Range>();
-            List<Microsoft.Office.Interop.Excel.Range> list2 = new List<Microsoft.Office.Interop.Excel.Range>();
+            List<Microsoft.Office.Interop.Excel.Range> rows = new List<Microsoft.Office.Interop.Excel.Range>();
+            List<Microsoft.Office.Interop.Excel.Range> columns = new List<Microsoft.Office.Interop.Excel.Range>();
             // Each selected row is widened to its entire row, and each selected column below to
             // its entire column.
             foreach (Microsoft.Office.Interop.Excel.Range cell in range.Rows)
             {
-                if (list.Find(x => cell.Address == x.Address) == null)
+                if (rows.Find(x => cell.Address == x.Address) == null)
                 {
-                    list.Add(cell.EntireRow);
+                    rows.Add(cell.EntireRow);
                 }
             }
 
             foreach (Microsoft.Office.Interop.Excel.Range cell2 in range.Columns)
             {
-                if (list2.Find(x => cell2.Address == x.Address) == null)
+                if (columns.Find(x => cell2.Address == x.Address) == null)
                 {
-                    list2.Add(cell2.EntireColumn);
+                    columns.Add(cell2.EntireColumn);
                 }
             }
 
@@ -270,13 +270,13 @@ namespace ExcelCellFormatting
             // Ctrl, only the whole rows are deleted.
             if (PowerPointHelpers.IsControlPressed())
             {
-                for (int i = 0; i < list2.Count; i++)
+                for (int i = 0; i < columns.Count; i++)
                 {
                     try
                     {
                         // A failure on one item is swallowed so that the remaining deletions still
                         // run.
-                        list2[i].Delete(Type.Missing);
+                        columns[i].Delete(Type.Missing);
                     }
                     catch
                     {
@@ -285,11 +285,11 @@ namespace ExcelCellFormatting
 
                 if (PowerPointHelpers.IsAltPressed())
                 {
-                    for (int j = 0; j < list.Count; j++)
+                    for (int j = 0; j < rows.Count; j++)
                     {
                         try
                         {
-                            list[j].Delete(Type.Missing);
+                            rows[j].Delete(Type.Missing);
                         }
                         catch
                         {
@@ -299,11 +299,11 @@ namespace ExcelCellFormatting
             }
             else
             {
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < rows.Count; k++)
                 {
                     try
                     {
-                        list[k].Delete(Type.Missing);
+                        rows[k].Delete(Type.Missing);
                     }
                     catch
                     {
