@@ -722,10 +722,10 @@ namespace PowerPointTools2
             {
                 // The range's own tags seed the result. ReadTagsDictionary returns null for zero
                 // tags, so a fresh dictionary replaces it to keep the later Add calls valid.
-                Dictionary<string, string> dictionary = ReadTagsDictionary(shapeRange.Tags);
-                if (dictionary == null)
+                Dictionary<string, string> tagValues = ReadTagsDictionary(shapeRange.Tags);
+                if (tagValues == null)
                 {
-                    dictionary = new Dictionary<string, string>();
+                    tagValues = new Dictionary<string, string>();
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
                 {
@@ -737,11 +737,11 @@ namespace PowerPointTools2
                             // Add throws on a duplicate key; that exception lands in the catch
                             // below and the whole method returns null rather than a partial
                             // dictionary.
-                            dictionary.Add(tag.Key, tag.Value);
+                            tagValues.Add(tag.Key, tag.Value);
                         }
                     }
                 }
-                return dictionary;
+                return tagValues;
             }
             catch
             {
@@ -758,7 +758,7 @@ namespace PowerPointTools2
         {
             try
             {
-                Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                Dictionary<string, string> tagValues = new Dictionary<string, string>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapes)
                 {
                     Dictionary<string, string> shapeTags = GetShapeTags(shape);
@@ -771,11 +771,11 @@ namespace PowerPointTools2
                             // The indexer overwrites instead of throwing, so when several shapes
                             // carry the same tag name the value from the last shape in the list
                             // wins.
-                            dictionary[tag.Key] = tag.Value;
+                            tagValues[tag.Key] = tag.Value;
                         }
                     }
                 }
-                return dictionary;
+                return tagValues;
             }
             catch
             {
@@ -794,14 +794,14 @@ namespace PowerPointTools2
                 {
                     return null;
                 }
-                Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                Dictionary<string, string> tagValues = new Dictionary<string, string>();
                 for (int i = 1; i <= tags.Count; i++)
                 {
                     // Add throws on a repeated name; the catch then makes the whole read return
                     // null.
-                    dictionary.Add(tags.Name(i), tags.Value(i));
+                    tagValues.Add(tags.Name(i), tags.Value(i));
                 }
-                return dictionary;
+                return tagValues;
             }
             catch
             {
