@@ -135,15 +135,15 @@ namespace PowerPointTools2
         {
             Microsoft.Office.Interop.PowerPoint.Selection selection;
             Microsoft.Office.Interop.PowerPoint.SlideRange slideRange;
-            int num;
+            int slideCount;
             try
             {
                 selection = PowerPointHelpers.GetCurrentSelection();
                 if (selection != null)
                 {
                     slideRange = selection.SlideRange;
-                    num = slideRange.Count;
-                    if (num > 0)
+                    slideCount = slideRange.Count;
+                    if (slideCount > 0)
                     {
                         foreach (Slide slideR in slideRange)
                         {
@@ -580,8 +580,8 @@ namespace PowerPointTools2
 				}
 				// Matching uses the looser comparison here (third argument true), unlike the other
 				// index lookups, which pass false.
-				List<int> list2 = PowerPointHelpers.GetShapeIndices(list, true);
-				if (list2.Count == 0) {
+				List<int> shapeIndices = PowerPointHelpers.GetShapeIndices(list, true);
+				if (shapeIndices.Count == 0) {
 					return a;
 				}
 			    // The parent collection is taken from the first item of the range, so all items
@@ -590,7 +590,7 @@ namespace PowerPointTools2
 				if (sss == null) {
 					return a;
 				}
-				return sss.Range(list2.ToArray());
+				return sss.Range(shapeIndices.ToArray());
 			} catch (SystemException) {
 			}
 			return a;
