@@ -544,9 +544,9 @@ namespace PowerPointTools2
                                 // group is added as a single item.
                                 if (item.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                                 {
-                                    foreach (Shape item2 in item.GroupItems)
+                                    foreach (Shape groupItem in item.GroupItems)
                                     {
-                                        Shps.Add(item2);
+                                        Shps.Add(groupItem);
                                     }
                                 }
                                 else
@@ -571,9 +571,9 @@ namespace PowerPointTools2
                     {
                         if (item.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                         {
-                            foreach (Shape item2 in item.GroupItems)
+                            foreach (Shape groupItem in item.GroupItems)
                             {
-                                Shps.Add(item2);
+                                Shps.Add(groupItem);
                             }
                         }
                         else
