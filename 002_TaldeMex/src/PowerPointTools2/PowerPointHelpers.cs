@@ -226,35 +226,35 @@ namespace PowerPointTools2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool SaveVersionToRegistry()
 		{
-			int num = 0;
-			// Only majors 7 to 11 map to a registry value. Any other major leaves num at 0, and
+			int versionValue = 0;
+			// Only majors 7 to 11 map to a registry value. Any other major leaves versionValue at 0, and
 			// the method returns false without touching the registry.
 			switch (GetOfficeMajorVersion())
 			{
 			case 7:
-				num = 7000;
+				versionValue = 7000;
 				break;
 			case 8:
-				num = 8888;
+				versionValue = 8888;
 				break;
 			case 9:
-				num = 9999;
+				versionValue = 9999;
 				break;
 			case 10:
-				num = 10001;
+				versionValue = 10001;
 				break;
 			case 11:
-				num = 11001;
+				versionValue = 11001;
 				break;
 			}
-			if (num == 0)
+			if (versionValue == 0)
 			{
 				return false;
 			}
 			string fileName = Path.GetFileName(Application.ExecutablePath);
 			// The value name is the running executable's file name, so each host process gets its
 			// own DWORD under HKCU.
-			RegistryHelper.GetInstance().SetValue(Registry.CurrentUser, StringTable.GetString2(107022), fileName, num, RegistryValueKind.DWord);
+			RegistryHelper.GetInstance().SetValue(Registry.CurrentUser, StringTable.GetString2(107022), fileName, versionValue, RegistryValueKind.DWord);
 			return true;
 		}
 
@@ -268,14 +268,14 @@ namespace PowerPointTools2
 			try
 			{
 				FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(StringTable.GetString2(107190));
-				string text = versionInfo.FileVersion;
-				int num = text.IndexOf(StringTable.GetString2(107254));
-				if (num != -1)
+				string fileVersion = versionInfo.FileVersion;
+				int separatorIndex = fileVersion.IndexOf(StringTable.GetString2(107254));
+				if (separatorIndex != -1)
 				{
-					string text2 = text.Substring(0, num);
+					string majorText = fileVersion.Substring(0, separatorIndex);
 					// The prefix before the first separator is the major version, e.g. "11.0.8324"
 					// gives 11.
-					int.TryParse(text2, out result);
+					int.TryParse(majorText, out result);
 				}
 			}
 			catch
@@ -290,21 +290,21 @@ namespace PowerPointTools2
 			try
 			{
 				string path = GetConfigPath();
-				string text = SlideAnimator.CombinePath(path, StringTable.GetString2(107260));
+				string installerPath = SlideAnimator.CombinePath(path, StringTable.GetString2(107260));
 				// The installer is started only if it exists in the configured install folder. A
 				// missing file and a failed start both return silently.
-				if (File.Exists(text))
+				if (File.Exists(installerPath))
 				{
 					try
 					{
-						string text2 = StringTable.GetString2(107292);
+						string arguments = StringTable.GetString2(107292);
 						if (withOption)
 						{
 							// The extra argument is appended to the base arguments, never sent on
 							// its own.
-							text2 += StringTable.GetString2(107300);
+							arguments += StringTable.GetString2(107300);
 						}
-						Process.Start(text, text2);
+						Process.Start(installerPath, arguments);
 					}
 					catch
 					{
