@@ -41,30 +41,30 @@ namespace SlideTools
 
         private void CaptureSourceShapes(object sender, EventArgs e)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-            int num = 0;
-            string text = Resources3.StringTable.GetString2(200964);
+            List<Microsoft.Office.Interop.PowerPoint.Shape> capturedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            int modifierFlags = 0;
+            string extrasLabel = Resources3.StringTable.GetString2(200964);
             // Modifier keys are read when the capture is made, not when the item is applied. Each
             // bit is appended to the item label so the user can see which extras are stored.
             if (PowerPointTools2.PowerPointHelpers.IsControlPressed())
             {
-                num++;
-                text += Resources3.StringTable.GetString2(200972);
+                modifierFlags++;
+                extrasLabel += Resources3.StringTable.GetString2(200972);
             }
             if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
             {
-                num += 2;
-                text += Resources3.StringTable.GetString2(200982);
+                modifierFlags += 2;
+                extrasLabel += Resources3.StringTable.GetString2(200982);
             }
             if (PowerPointTools2.PowerPointHelpers.SelectionHasChildShapes())
             {
-                PowerPointTools2.PowerPointHelpers.CollectSelectedShapesOut(out list);
+                PowerPointTools2.PowerPointHelpers.CollectSelectedShapesOut(out capturedShapes);
             }
             else
             {
                 if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
                 {
-                    list = PowerPointTools2.PowerPointHelpers.CollectSelectedShapes();
+                    capturedShapes = PowerPointTools2.PowerPointHelpers.CollectSelectedShapes();
                 }
                 else
                 {
@@ -76,31 +76,31 @@ namespace SlideTools
             // Every captured shape is labelled with this slide, whichever slide it actually sits
             // on.
             Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetSelectedSlides()[1];
-            string text2 = PowerPointTools2.PowerPointHelpers.NormalizeSlideName(slide.SlideIndex, slide.Name);
-            this.copiedShapes.AddRange(list.ToArray());
-            List<ItemPanel.ShapeItem> list2 = this.itemList.GetItems();
+            string slideName = PowerPointTools2.PowerPointHelpers.NormalizeSlideName(slide.SlideIndex, slide.Name);
+            this.copiedShapes.AddRange(capturedShapes.ToArray());
+            List<ItemPanel.ShapeItem> existingItems = this.itemList.GetItems();
             // Sources whose shapes can no longer be reached are dropped before numbering. That
             // keeps the "Count + 1" in new labels close to the visible list length.
-            if (list2 != null && list2.Count > 0)
+            if (existingItems != null && existingItems.Count > 0)
             {
-                List<ItemPanel.ShapeItem> list3 = new List<ItemPanel.ShapeItem>();
-                foreach (ItemPanel.ShapeItem shapeItem in list2)
+                List<ItemPanel.ShapeItem> staleItems = new List<ItemPanel.ShapeItem>();
+                foreach (ItemPanel.ShapeItem shapeItem in existingItems)
                 {
                     if (shapeItem.SourceShape != null && !PowerPointTools2.PowerPointHelpers.IsShapeAccessible(shapeItem.SourceShape))
                     {
-                        list3.Add(shapeItem);
+                        staleItems.Add(shapeItem);
                     }
                 }
-                // Removal runs over a separate list, because removing from list2 while iterating
+                // Removal runs over a separate list, because removing from existingItems while iterating
                 // it would throw.
-                Enumerable.ToList<ItemPanel.ShapeItem>(list3).ForEach(delegate (ItemPanel.ShapeItem item)
+                Enumerable.ToList<ItemPanel.ShapeItem>(staleItems).ForEach(delegate (ItemPanel.ShapeItem item)
                 {
-                    list2.Remove(item);
+                    existingItems.Remove(item);
                 });
             }
-            if (list.Count > 0)
+            if (capturedShapes.Count > 0)
             {
-                using (List<Microsoft.Office.Interop.PowerPoint.Shape>.Enumerator enumerator = list.GetEnumerator())
+                using (List<Microsoft.Office.Interop.PowerPoint.Shape>.Enumerator enumerator = capturedShapes.GetEnumerator())
                 {
                     for (; ; )
                     {
@@ -111,17 +111,17 @@ namespace SlideTools
                             string name = "";
                             if (finder.Target.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                             {
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201022) + finder.Target.GroupItems.Count.ToString() + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (existingItems == null ? Resources3.StringTable.GetString2(57762) : (existingItems.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + slideName + Resources3.StringTable.GetString2(69270) + extrasLabel + Resources3.StringTable.GetString2(201022) + finder.Target.GroupItems.Count.ToString() + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             else if (ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(finder.Target))
                             {
                                 // Long text is cut to its first 10 characters plus a suffix so the
                                 // label stays short.
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201044) + (finder.Target.TextFrame2.TextRange.Text.Length > 10 ? (finder.Target.TextFrame2.TextRange.Text.Substring(0, 10) + Resources3.StringTable.GetString2(134934)) : finder.Target.TextFrame2.TextRange.Text) + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (existingItems == null ? Resources3.StringTable.GetString2(57762) : (existingItems.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + slideName + Resources3.StringTable.GetString2(69270) + extrasLabel + Resources3.StringTable.GetString2(201044) + (finder.Target.TextFrame2.TextRange.Text.Length > 10 ? (finder.Target.TextFrame2.TextRange.Text.Substring(0, 10) + Resources3.StringTable.GetString2(134934)) : finder.Target.TextFrame2.TextRange.Text) + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             else
                             {
-                                name = Resources3.StringTable.GetString2(200964) + (list2 == null ? Resources3.StringTable.GetString2(57762) : (list2.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + text2 + Resources3.StringTable.GetString2(69270) + text + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
+                                name = Resources3.StringTable.GetString2(200964) + (existingItems == null ? Resources3.StringTable.GetString2(57762) : (existingItems.Count + 1).ToString()) + Resources3.StringTable.GetString2(201014) + slideName + Resources3.StringTable.GetString2(69270) + extrasLabel + Resources3.StringTable.GetString2(201038) + LnDAkWtIXX9BFP7JPXs.Translator.GetInstance().GetShapeText(finder.Target) + Resources3.StringTable.GetString2(69276);
                             }
                             // A shape already held as a source is not added a second time. The
                             // label is still built first, because MatchesShape needs finder.Target
@@ -131,7 +131,7 @@ namespace SlideTools
                                 this.itemList.AddItem(new ItemPanel.ShapeItem
                                 {
                                     Text = name,
-                                    Tag = num,
+                                    Tag = modifierFlags,
                                     SourceShape = finder.Target
                                 });
                             }
@@ -159,8 +159,8 @@ namespace SlideTools
                 Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(201056), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = PowerPointTools2.PowerPointHelpers.GetSelectedShapeList();
-            if (list == null || list.Count <= 0)
+            List<Microsoft.Office.Interop.PowerPoint.Shape> selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedShapeList();
+            if (selectedShapes == null || selectedShapes.Count <= 0)
             {
                 Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(201080), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
                 return;
@@ -168,12 +168,12 @@ namespace SlideTools
             // The Tag bitmask is fixed at capture time. Bit 1 (Ctrl) centres each target on its
             // source and bit 2 (Shift) copies width and height. For example, 3 applies both and 0
             // applies neither.
-            int num = (item.Tag == null) ? 0 : ((int)item.Tag);
+            int modifierFlags = (item.Tag == null) ? 0 : ((int)item.Tag);
             if (item.SourceShape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
             {
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < selectedShapes.Count; i++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
+                    Microsoft.Office.Interop.PowerPoint.Shape shape = selectedShapes[i];
                     if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
                     {
                         for (int j = 1; j <= shape.GroupItems.Count; j++)
@@ -186,12 +186,12 @@ namespace SlideTools
                             // changed. The shown loop itself never calls Apply here, so only the
                             // size and position bits take effect for group sources.
                             shape2.PickUp();
-                            if ((num & 2) != 0)
+                            if ((modifierFlags & 2) != 0)
                             {
                                 shape3.Width = shape2.Width;
                                 shape3.Height = shape2.Height;
                             }
-                            if ((num & 1) != 0)
+                            if ((modifierFlags & 1) != 0)
                             {
                                 ShapeArrangement.ShapeArranger.GetInstance().CenterOnShape(shape3, shape2);
                             }
@@ -204,12 +204,12 @@ namespace SlideTools
                         // the source group's item count, the index cycles back to 1.
                         Microsoft.Office.Interop.PowerPoint.Shape shape4 = item.SourceShape.GroupItems[i % item.SourceShape.GroupItems.Count + 1];
                         shape4.PickUp();
-                        if ((num & 2) != 0)
+                        if ((modifierFlags & 2) != 0)
                         {
                             shape.Width = shape4.Width;
                             shape.Height = shape4.Height;
                         }
-                        if ((num & 1) != 0)
+                        if ((modifierFlags & 1) != 0)
                         {
                             ShapeArrangement.ShapeArranger.GetInstance().CenterOnShape(shape, shape4);
                         }
@@ -220,15 +220,15 @@ namespace SlideTools
             // For a non-group source, formatting is picked up once and then applied to every
             // selected shape. Size and centring follow Apply, so they are not overwritten by it.
             item.SourceShape.PickUp();
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in list)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in selectedShapes)
             {
                 shape5.Apply();
-                if ((num & 2) != 0)
+                if ((modifierFlags & 2) != 0)
                 {
                     shape5.Width = item.SourceShape.Width;
                     shape5.Height = item.SourceShape.Height;
                 }
-                if ((num & 1) != 0)
+                if ((modifierFlags & 1) != 0)
                 {
                     ShapeArrangement.ShapeArranger.GetInstance().CenterOnShape(shape5, item.SourceShape);
                 }
@@ -251,28 +251,28 @@ namespace SlideTools
         {
             // Office colour RGB values are BGR-ordered integers, so the picker colour is converted
             // before it is assigned.
-            int num = Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value);
+            int bgrColor = Conversion.ColorMatcher.ToBgrHex(this.colorPicker.Value);
             // A text selection takes priority. Only that range is recoloured and the shape fills
             // are left alone.
             if (PowerPointTools2.PowerPointHelpers.HasSelectedText())
             {
-                PowerPointTools2.PowerPointHelpers.GetSelectedTextRange().Font.Color.RGB = num;
+                PowerPointTools2.PowerPointHelpers.GetSelectedTextRange().Font.Color.RGB = bgrColor;
                 return;
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = PowerPointTools2.PowerPointHelpers.GetSelectedShapeList();
-            if (list == null)
+            List<Microsoft.Office.Interop.PowerPoint.Shape> selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedShapeList();
+            if (selectedShapes == null)
             {
                 return;
             }
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in list)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in selectedShapes)
             {
                 if (ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape))
                 {
-                    shape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num;
+                    shape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = bgrColor;
                 }
                 else if (shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid)
                 {
-                    shape.Fill.ForeColor.RGB = num;
+                    shape.Fill.ForeColor.RGB = bgrColor;
                 }
             }
         }
@@ -297,7 +297,7 @@ namespace SlideTools
                     slideRange = PowerPointTools2.PowerPointHelpers.GetActivePresentation().Slides.Range(Type.Missing);
                 }
             }
-            bool flag = PowerPointTools2.PowerPointHelpers.IsControlPressed();
+            bool fitToSlide = PowerPointTools2.PowerPointHelpers.IsControlPressed();
             if (slideRange != null && slideRange.Count > 0)
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in slideRange)
@@ -306,7 +306,7 @@ namespace SlideTools
                     // With Ctrl held, all shapes on a slide are grouped, or the single shape is
                     // taken, and scaled to fit 90% of the slide before centring. For example, on a
                     // 960×540 slide the box is 864×486.
-                    if (flag)
+                    if (fitToSlide)
                     {
                         Microsoft.Office.Interop.PowerPoint.Shape shape = null;
                         // A one-shape range cannot be grouped, so the shape is used directly. A
