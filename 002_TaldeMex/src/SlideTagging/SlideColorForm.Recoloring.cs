@@ -25,29 +25,29 @@ namespace SlideTagging
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
-				foreach (Slide item in slideRange)
+				foreach (Slide slide in slideRange)
 				{
 					// Starts from the palette already stored on the slide, so colors tagged in an
 					// earlier run keep their index and new colors are added after them.
-					Dictionary<int, ColorEntry> dictionary = ParseShapeTags(item);
-					int num = -1;
+					Dictionary<int, ColorEntry> palette = ParseShapeTags(slide);
+					int rgb = -1;
 					// A solid background is recorded only when its checkbox is ticked, but a
 					// gradient background is recorded regardless of that checkbox.
-					if (item.Background.Fill.Type == MsoFillType.msoFillSolid && backgroundCheckBox.Checked)
+					if (slide.Background.Fill.Type == MsoFillType.msoFillSolid && backgroundCheckBox.Checked)
 					{
-						num = PowerPointHelpers.ResolveColorRgb(item.Background.Fill.ForeColor);
-						if (!dictionary.ContainsKey(num))
+						rgb = PowerPointHelpers.ResolveColorRgb(slide.Background.Fill.ForeColor);
+						if (!palette.ContainsKey(rgb))
 						{
 							// The entry name is a fixed prefix plus the palette size before
 							// insertion, so the third color added is named with suffix 2. The
 							// order comes from NextFreeOrder so it does not clash with indexes
 							// already in the palette.
-							dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+							palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 						}
-						PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(75550), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-						PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(75528), dictionary[num].SlideIndex.ToString());
+						PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(75550), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+						PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(75528), palette[rgb].SlideIndex.ToString());
 					}
-					else if (item.Background.Fill.Type == MsoFillType.msoFillGradient)
+					else if (slide.Background.Fill.Type == MsoFillType.msoFillGradient)
 					{
 						// Any failure while reading gradient stops or properties is swallowed, so
 						// a background that cannot be read is simply left untagged while shapes
@@ -55,51 +55,51 @@ namespace SlideTagging
 						// the palette.
 						try
 						{
-							string text = "";
-							foreach (GradientStop gradientStop in item.Background.Fill.GradientStops)
+							string stopsText = "";
+							foreach (GradientStop gradientStop in slide.Background.Fill.GradientStops)
 							{
 								// Stops are joined with a separator only between entries, giving
 								// one record per stop in stop order.
-								if (text != "")
+								if (stopsText != "")
 								{
-									text += StringTable.GetString2(60816);
+									stopsText += StringTable.GetString2(60816);
 								}
-								num = PowerPointHelpers.ResolveCoreColorRgb(gradientStop.Color);
-								if (!dictionary.ContainsKey(num))
+								rgb = PowerPointHelpers.ResolveCoreColorRgb(gradientStop.Color);
+								if (!palette.ContainsKey(rgb))
 								{
-									dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+									palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 								}
-								text += string.Format(StringTable.GetString2(81252), gradientStop.Position, dictionary[num].SlideIndex, gradientStop.Transparency, 1.ToString());
+								stopsText += string.Format(StringTable.GetString2(81252), gradientStop.Position, palette[rgb].SlideIndex, gradientStop.Transparency, 1.ToString());
 							}
 							// The gradient tags are written only when at least one stop was read,
 							// so an empty stop list leaves earlier background tags as they were.
-							if (text != "")
+							if (stopsText != "")
 							{
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(75550), SlideAnimator.ColorChoice.ColorKind.Color_Gradient.ToString());
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(75528), text);
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90344), item.Background.Fill.GradientColorType.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(75550), SlideAnimator.ColorChoice.ColorKind.Color_Gradient.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(75528), stopsText);
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90344), slide.Background.Fill.GradientColorType.ToString());
 								// The degree is stored only for one-color gradients.
-								if (item.Background.Fill.GradientColorType == MsoGradientColorType.msoGradientOneColor)
+								if (slide.Background.Fill.GradientColorType == MsoGradientColorType.msoGradientOneColor)
 								{
-									PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90470), item.Background.Fill.GradientDegree.ToString());
+									PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90470), slide.Background.Fill.GradientDegree.ToString());
 								}
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90382), item.Background.Fill.PresetGradientType.ToString());
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90410), item.Background.Fill.GradientStyle.ToString());
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90440), item.Background.Fill.GradientAngle.ToString());
-								PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(90502), item.Background.Fill.GradientVariant.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90382), slide.Background.Fill.PresetGradientType.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90410), slide.Background.Fill.GradientStyle.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90440), slide.Background.Fill.GradientAngle.ToString());
+								PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(90502), slide.Background.Fill.GradientVariant.ToString());
 							}
 						}
 						catch
 						{
 						}
 					}
-					if (item.Shapes.Count > 0)
+					if (slide.Shapes.Count > 0)
 					{
 						// Shapes are walked only if at least one of the fill, line or text options
 						// is on.
 						if (fillCheckBox.Checked || lineCheckBox.Checked || textCheckBox.Checked)
 						{
-							foreach (Shape shape in item.Shapes)
+							foreach (Shape shape in slide.Shapes)
 							{
 								// A group is not colored as a whole: each child is tagged with its
 								// own colors, and the group itself gets fixed tag values under the
@@ -112,36 +112,36 @@ namespace SlideTagging
 										// to be visible; their fill type is not checked.
 										if (fillCheckBox.Checked && groupItem.Fill.Type == MsoFillType.msoFillSolid && groupItem.Fill.Visible == MsoTriState.msoTrue)
 										{
-											num = PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor);
-											if (!dictionary.ContainsKey(num))
+											rgb = PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor);
+											if (!palette.ContainsKey(rgb))
 											{
-												dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+												palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 											}
 											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69680), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69714), dictionary[num].SlideIndex.ToString());
+											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69714), palette[rgb].SlideIndex.ToString());
 										}
 										if (lineCheckBox.Checked && groupItem.Line.Visible == MsoTriState.msoTrue)
 										{
-											num = PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor);
-											if (!dictionary.ContainsKey(num))
+											rgb = PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor);
+											if (!palette.ContainsKey(rgb))
 											{
-												dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+												palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 											}
 											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69760), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69794), dictionary[num].SlideIndex.ToString());
+											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69794), palette[rgb].SlideIndex.ToString());
 										}
 										// Inside a group, text needs a solid font fill; outside a
 										// group, text needs only to be present. Both read the
 										// color from the first TextFrame font.
 										if (textCheckBox.Checked && groupItem.HasTextFrame == MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
 										{
-											num = PowerPointHelpers.ResolveColorRgb(groupItem.TextFrame.TextRange.Font.Color);
-											if (!dictionary.ContainsKey(num))
+											rgb = PowerPointHelpers.ResolveColorRgb(groupItem.TextFrame.TextRange.Font.Color);
+											if (!palette.ContainsKey(rgb))
 											{
-												dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+												palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 											}
 											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69600), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69634), dictionary[num].SlideIndex.ToString());
+											PowerPointHelpers.SetShapeTag(groupItem, StringTable.GetString2(69634), palette[rgb].SlideIndex.ToString());
 										}
 									}
 									PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69680), StringTable.GetString2(77288));
@@ -155,33 +155,33 @@ namespace SlideTagging
 								{
 									if (fillCheckBox.Checked && shape.Fill.Type == MsoFillType.msoFillSolid && shape.Fill.Visible == MsoTriState.msoTrue)
 									{
-										num = PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 										}
 										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69680), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69714), dictionary[num].SlideIndex.ToString());
+										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69714), palette[rgb].SlideIndex.ToString());
 									}
 									if (lineCheckBox.Checked && shape.Line.Visible == MsoTriState.msoTrue)
 									{
-										num = PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 										}
 										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69760), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69794), dictionary[num].SlideIndex.ToString());
+										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69794), palette[rgb].SlideIndex.ToString());
 									}
 									if (textCheckBox.Checked && shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
 									{
-										num = PowerPointHelpers.ResolveColorRgb(shape.TextFrame.TextRange.Font.Color);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointHelpers.ResolveColorRgb(shape.TextFrame.TextRange.Font.Color);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new ColorEntry(StringTable.GetString2(78314) + dictionary.Count, NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new ColorEntry(StringTable.GetString2(78314) + palette.Count, NextFreeOrder(palette), rgb));
 										}
 										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69600), SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69634), dictionary[num].SlideIndex.ToString());
+										PowerPointHelpers.SetShapeTag(shape, StringTable.GetString2(69634), palette[rgb].SlideIndex.ToString());
 									}
 								}
 								// Scene tags are set only when neither is present yet, so values
@@ -195,27 +195,26 @@ namespace SlideTagging
 						}
 					}
 					// A slide that yields no colors gets no palette tag and no tag refresh.
-					if (dictionary.Count <= 0)
+					if (palette.Count <= 0)
 					{
 						continue;
 					}
-					string text2 = "";
+					string paletteText = "";
 					// Each entry is written as index, RGB key and name joined by one separator,
 					// and entries are joined by another. Entries follow the dictionary's
 					// enumeration order.
-					foreach (KeyValuePair<int, ColorEntry> item2 in dictionary)
+					foreach (KeyValuePair<int, ColorEntry> entry in palette)
 					{
-						if (text2 == "")
+						if (paletteText == "")
 						{
-							text2 = item2.Value.SlideIndex.ToString() + StringTable.GetString2(57982) + item2.Key + StringTable.GetString2(57982) + item2.Value.Name;
+							paletteText = entry.Value.SlideIndex.ToString() + StringTable.GetString2(57982) + entry.Key + StringTable.GetString2(57982) + entry.Value.Name;
 						}
 						else
 						{
-							string text3 = text2;
-							text2 = text3 + StringTable.GetString2(60816) + item2.Value.SlideIndex + StringTable.GetString2(57982) + item2.Key + StringTable.GetString2(57982) + item2.Value.Name;
+							paletteText = paletteText + StringTable.GetString2(60816) + entry.Value.SlideIndex + StringTable.GetString2(57982) + entry.Key + StringTable.GetString2(57982) + entry.Value.Name;
 						}
 					}
-					PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(74254), text2);
+					PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(74254), paletteText);
 					// The tag view is refreshed once per slide, after that slide's palette has
 					// been saved.
 					RefreshTags(true);
