@@ -21,24 +21,24 @@ namespace SlideTagging
 				{
 					// The palette starts from the entries already stored on the slide, so colours
 					// recorded earlier keep their indices and only new colours are appended.
-					Dictionary<int, SlideColorForm.ColorEntry> dictionary = this.ParseShapeTags(slide);
-					int num = -1;
+					Dictionary<int, SlideColorForm.ColorEntry> palette = this.ParseShapeTags(slide);
+					int rgb = -1;
 					// A solid background is recorded only when the background box is checked. A
 					// gradient background below is recorded whatever that box says.
 					if (slide.Background.Fill.Type == O12.MsoFillType.msoFillSolid && this.backgroundCheckBox.Checked)
 					{
-						num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide.Background.Fill.ForeColor);
-						if (!dictionary.ContainsKey(num))
+						rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide.Background.Fill.ForeColor);
+						if (!palette.ContainsKey(rgb))
 						{
 							// New entries are named from the current palette size, while their
 							// index comes from NextFreeOrder. After entries have been removed, the
 							// name number and the index can therefore differ.
-							dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+							palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 						}
 						// Two tags are written: one holding the colour kind and one holding the
 						// palette index that a recolour reads back.
 						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75550), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75528), dictionary[num].SlideIndex.ToString());
+						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75528), palette[rgb].SlideIndex.ToString());
 					}
 					else if (slide.Background.Fill.Type == O12.MsoFillType.msoFillGradient)
 					{
@@ -47,34 +47,34 @@ namespace SlideTagging
 						// colours added before the failure.
 						try
 						{
-							string text = "";
+							string stopsText = "";
 							foreach (O12.GradientStop gradientStop in slide.Background.Fill.GradientStops)
 							{
 								// The separator goes before every stop except the first, so the
 								// list has no leading or trailing separator.
-								if (text != "")
+								if (stopsText != "")
 								{
-									text += Resources3.StringTable.GetString2(60816);
+									stopsText += Resources3.StringTable.GetString2(60816);
 								}
-								num = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(gradientStop.Color);
-								if (!dictionary.ContainsKey(num))
+								rgb = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(gradientStop.Color);
+								if (!palette.ContainsKey(rgb))
 								{
-									dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+									palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 								}
 								// Each stop stores its position, palette index and transparency,
 								// so the gradient can be rebuilt from palette colours.
-								text += string.Format(Resources3.StringTable.GetString2(81252), new object[]
+								stopsText += string.Format(Resources3.StringTable.GetString2(81252), new object[]
 								{
 									gradientStop.Position,
-									dictionary[num].SlideIndex,
+									palette[rgb].SlideIndex,
 									gradientStop.Transparency,
 									1.ToString()
 								});
 							}
-							if (text != "")
+							if (stopsText != "")
 							{
 								PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75550), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Gradient.ToString());
-								PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75528), text);
+								PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(75528), stopsText);
 								PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(90344), slide.Background.Fill.GradientColorType.ToString());
 								// The degree tag is written only for one-colour gradients, since
 								// only those use a degree.
@@ -104,40 +104,40 @@ namespace SlideTagging
 							// tag names.
 							if (shape.Type == O12.MsoShapeType.msoGroup)
 							{
-								foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shape.GroupItems)
+								foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in shape.GroupItems)
 								{
-									if (this.fillCheckBox.Checked && shape2.Fill.Type == O12.MsoFillType.msoFillSolid && shape2.Fill.Visible == O12.MsoTriState.msoTrue)
+									if (this.fillCheckBox.Checked && groupItem.Fill.Type == O12.MsoFillType.msoFillSolid && groupItem.Fill.Visible == O12.MsoTriState.msoTrue)
 									{
-										num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape2.Fill.ForeColor);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 										}
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69714), dictionary[num].SlideIndex.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69714), palette[rgb].SlideIndex.ToString());
 									}
-									if (this.lineCheckBox.Checked && shape2.Line.Visible == O12.MsoTriState.msoTrue)
+									if (this.lineCheckBox.Checked && groupItem.Line.Visible == O12.MsoTriState.msoTrue)
 									{
-										num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape2.Line.ForeColor);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 										}
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69794), dictionary[num].SlideIndex.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69794), palette[rgb].SlideIndex.ToString());
 									}
 									// In groups, text colour is read only when the first run's
 									// fill is solid; single shapes below check for text instead.
 									// Both then read the colour through the older TextFrame font.
-									if (this.textCheckBox.Checked && shape2.HasTextFrame == O12.MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Font.Fill.Type == O12.MsoFillType.msoFillSolid)
+									if (this.textCheckBox.Checked && groupItem.HasTextFrame == O12.MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Font.Fill.Type == O12.MsoFillType.msoFillSolid)
 									{
-										num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape2.TextFrame.TextRange.Font.Color);
-										if (!dictionary.ContainsKey(num))
+										rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.TextFrame.TextRange.Font.Color);
+										if (!palette.ContainsKey(rgb))
 										{
-											dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+											palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 										}
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69600), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-										PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(69634), dictionary[num].SlideIndex.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69600), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+										PowerPointTools2.PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(69634), palette[rgb].SlideIndex.ToString());
 									}
 								}
 								PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69680), Resources3.StringTable.GetString2(77288));
@@ -151,33 +151,33 @@ namespace SlideTagging
 							{
 								if (this.fillCheckBox.Checked && shape.Fill.Type == O12.MsoFillType.msoFillSolid && shape.Fill.Visible == O12.MsoTriState.msoTrue)
 								{
-									num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
-									if (!dictionary.ContainsKey(num))
+									rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
+									if (!palette.ContainsKey(rgb))
 									{
-										dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+										palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 									}
 									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69714), dictionary[num].SlideIndex.ToString());
+									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69714), palette[rgb].SlideIndex.ToString());
 								}
 								if (this.lineCheckBox.Checked && shape.Line.Visible == O12.MsoTriState.msoTrue)
 								{
-									num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
-									if (!dictionary.ContainsKey(num))
+									rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
+									if (!palette.ContainsKey(rgb))
 									{
-										dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+										palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 									}
 									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69794), dictionary[num].SlideIndex.ToString());
+									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69794), palette[rgb].SlideIndex.ToString());
 								}
 								if (this.textCheckBox.Checked && shape.HasTextFrame == O12.MsoTriState.msoTrue && shape.TextFrame2.HasText == O12.MsoTriState.msoTrue)
 								{
-									num = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.TextFrame.TextRange.Font.Color);
-									if (!dictionary.ContainsKey(num))
+									rgb = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.TextFrame.TextRange.Font.Color);
+									if (!palette.ContainsKey(rgb))
 									{
-										dictionary.Add(num, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + dictionary.Count.ToString(), this.NextFreeOrder(dictionary), num));
+										palette.Add(rgb, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + palette.Count.ToString(), this.NextFreeOrder(palette), rgb));
 									}
 									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69600), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69634), dictionary[num].SlideIndex.ToString());
+									PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(69634), palette[rgb].SlideIndex.ToString());
 								}
 							}
 							// The scope and kind tags are set only when both are missing, so
@@ -190,22 +190,22 @@ namespace SlideTagging
 						}
 					}
 					// When no colour was found, the stored palette tag is left as it was.
-					if (dictionary.Count > 0)
+					if (palette.Count > 0)
 					{
-						string text2 = "";
-						foreach (KeyValuePair<int, SlideColorForm.ColorEntry> keyValuePair in dictionary)
+						string paletteText = "";
+						foreach (KeyValuePair<int, SlideColorForm.ColorEntry> keyValuePair in palette)
 						{
-							if (text2 == "")
+							if (paletteText == "")
 							{
 								// Each entry is stored as index, colour value and name joined by
 								// one separator, with entries joined by a second separator.
-								text2 = keyValuePair.Value.SlideIndex.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Key.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Value.Name;
+								paletteText = keyValuePair.Value.SlideIndex.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Key.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Value.Name;
 							}
 							else
 							{
-								text2 = string.Concat(new string[]
+								paletteText = string.Concat(new string[]
 								{
-									text2,
+									paletteText,
 									Resources3.StringTable.GetString2(60816),
 									keyValuePair.Value.SlideIndex.ToString(),
 									Resources3.StringTable.GetString2(57982),
@@ -215,7 +215,7 @@ namespace SlideTagging
 								});
 							}
 						}
-						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(74254), text2);
+						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(74254), paletteText);
 						// The tag view is refreshed once per slide whose palette is written.
 						this.RefreshTags(true);
 					}
@@ -254,27 +254,27 @@ namespace SlideTagging
 					this.RefreshTags(true);
 					return;
 				}
-				Dictionary<int, SlideColorForm.ColorEntry> dictionary = this.ParseShapeTags(slide);
-				if (!dictionary.ContainsKey(colorScm))
+				Dictionary<int, SlideColorForm.ColorEntry> palette = this.ParseShapeTags(slide);
+				if (!palette.ContainsKey(colorScm))
 				{
 					// Here the name number is the palette size plus one, while the index comes
 					// from NextFreeOrder, as in the recolour path.
-					dictionary.Add(colorScm, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + (dictionary.Count + 1).ToString(), this.NextFreeOrder(dictionary), colorScm));
+					palette.Add(colorScm, new SlideColorForm.ColorEntry(Resources3.StringTable.GetString2(78314) + (palette.Count + 1).ToString(), this.NextFreeOrder(palette), colorScm));
 					// This test always passes, because an entry was just added.
-					if (dictionary.Count > 0)
+					if (palette.Count > 0)
 					{
-						string text = "";
-						foreach (KeyValuePair<int, SlideColorForm.ColorEntry> keyValuePair in dictionary)
+						string paletteText = "";
+						foreach (KeyValuePair<int, SlideColorForm.ColorEntry> keyValuePair in palette)
 						{
-							if (text == "")
+							if (paletteText == "")
 							{
-								text = keyValuePair.Value.SlideIndex.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Key.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Value.Name.ToString();
+								paletteText = keyValuePair.Value.SlideIndex.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Key.ToString() + Resources3.StringTable.GetString2(57982) + keyValuePair.Value.Name.ToString();
 							}
 							else
 							{
-								text = string.Concat(new string[]
+								paletteText = string.Concat(new string[]
 								{
-									text,
+									paletteText,
 									Resources3.StringTable.GetString2(60816),
 									keyValuePair.Value.SlideIndex.ToString(),
 									Resources3.StringTable.GetString2(57982),
@@ -284,14 +284,14 @@ namespace SlideTagging
 								});
 							}
 						}
-						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(74254), text);
+						PowerPointTools2.PowerPointHelpers.SetSlideTag(slide, Resources3.StringTable.GetString2(74254), paletteText);
 						this.RefreshTags(true);
 						return;
 					}
 				}
 				else
 				{
-					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(237806) + dictionary[colorScm].Name, this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
+					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(237806) + palette[colorScm].Name, this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
 				}
 			}
 		}
