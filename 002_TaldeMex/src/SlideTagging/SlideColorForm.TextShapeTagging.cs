@@ -24,11 +24,9 @@ namespace SlideTagging
 		{
 			// Work only starts if there is at least one public setting or one per-shape tag set.
 			// The tags are still refreshed afterwards either way.
-			bool flag = this.PublicSettings != null && this.PublicSettings.Count > 0 || this.ShapeTagList.Count > 0;
-			if (flag)
+			if (this.PublicSettings != null && this.PublicSettings.Count > 0 || this.ShapeTagList.Count > 0)
 			{
-				bool flag2 = PowerPointHelpers.SelectionHasChildShapes();
-				if (flag2)
+				if (PowerPointHelpers.SelectionHasChildShapes())
 				{
 					// Shapes inside a group are selected, so tags go on those leaf shapes and not
 					// on the group. Only the public settings are applied here; per-shape tag sets
@@ -45,8 +43,7 @@ namespace SlideTagging
 				}
 				else
 				{
-					bool flag3 = PowerPointHelpers.HasSelectedShapes(null);
-					if (flag3)
+					if (PowerPointHelpers.HasSelectedShapes(null))
 					{
 						// Per-shape tag sets take precedence over the public settings when whole
 						// shapes are selected. In that case the public settings are not applied at
@@ -79,8 +76,7 @@ namespace SlideTagging
 					}
 					else
 					{
-						bool flag4 = PowerPointHelpers.HasSelectedSlides(null);
-						if (flag4)
+						if (PowerPointHelpers.HasSelectedSlides(null))
 						{
 							// With slides selected and no shapes, only the public settings are
 							// written, as slide tags.
@@ -103,8 +99,7 @@ namespace SlideTagging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddTitleTextbox_Click(object sender, EventArgs e)
 		{
-			bool flag = PowerPointHelpers.HasSelectedSlides(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
 				foreach (Slide slide in slideRange)
@@ -123,23 +118,20 @@ namespace SlideTagging
 		private void TagTextShapes_Click(object sender, EventArgs e)
 		{
 			ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					// Only the first selected slide is used; its shapes are tagged and any other
 					// selected slides are skipped.
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Type.Missing);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				this.TagTextShapes(shapeRange, this.checkBox1.Checked);
 				this.RefreshTags(false);
@@ -158,13 +150,11 @@ namespace SlideTagging
 			{
 				// Groups are searched one level deep only. A group nested inside a group is
 				// neither tagged nor searched.
-				bool flag = shape.Type == MsoShapeType.msoGroup;
-				if (flag)
+				if (shape.Type == MsoShapeType.msoGroup)
 				{
 					foreach (Shape shape2 in shape.GroupItems)
 					{
-						bool flag2 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "";
-						if (flag2)
+						if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "")
 						{
 							string text = shape2.TextFrame2.TextRange.Text;
 							char c = text[0];
@@ -176,20 +166,17 @@ namespace SlideTagging
 							{
 								foreach (char c2 in text)
 								{
-									bool flag4 = c2 != c;
-									if (flag4)
+									if (c2 != c)
 									{
 										flag3 = true;
 										break;
 									}
 								}
 							}
-							bool flag5 = flag3;
-							if (flag5)
+							if (flag3)
 							{
 								list.Add(shape2);
-								bool flag6 = !dictionary.ContainsKey(text);
-								if (flag6)
+								if (!dictionary.ContainsKey(text))
 								{
 									dictionary.Add(text, num++);
 								}
@@ -206,8 +193,7 @@ namespace SlideTagging
 				}
 				else
 				{
-					bool flag7 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "";
-					if (flag7)
+					if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "")
 					{
 						string text2 = shape.TextFrame2.TextRange.Text;
 						char c3 = text2[0];
@@ -216,20 +202,17 @@ namespace SlideTagging
 						{
 							foreach (char c4 in text2)
 							{
-								bool flag9 = c4 != c3;
-								if (flag9)
+								if (c4 != c3)
 								{
 									flag8 = true;
 									break;
 								}
 							}
 						}
-						bool flag10 = flag8;
-						if (flag10)
+						if (flag8)
 						{
 							list.Add(shape);
-							bool flag11 = !dictionary.ContainsKey(text2);
-							if (flag11)
+							if (!dictionary.ContainsKey(text2))
 							{
 								dictionary.Add(text2, num++);
 							}
@@ -247,13 +230,11 @@ namespace SlideTagging
 			// Numbering waits until every shape has been scanned so the whole dictionary exists.
 			// It looks the text up again, so a shape whose text has changed since the scan gets no
 			// number.
-			bool flag12 = addToRenameArray;
-			if (flag12)
+			if (addToRenameArray)
 			{
 				foreach (Shape shape3 in list)
 				{
-					bool flag13 = dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text);
-					if (flag13)
+					if (dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text))
 					{
 						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
 					}
@@ -267,31 +248,26 @@ namespace SlideTagging
 			// Clearing works on leaf shapes when shapes inside a group are selected. Slide-only
 			// selections do nothing, unlike tagging.
 			ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.SelectionHasChildShapes();
-			if (flag)
+			if (PowerPointHelpers.SelectionHasChildShapes())
 			{
 				shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedShapes(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedShapes(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				foreach (Shape shape in shapeRange)
 				{
-					bool flag4 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(57988));
-					if (flag4)
+					if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(57988)))
 					{
 						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(57988));
 					}
-					bool flag5 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(58044));
-					if (flag5)
+					if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(58044)))
 					{
 						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(58044));
 					}
@@ -306,8 +282,7 @@ namespace SlideTagging
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			folderBrowserDialog.Description = Resources3.StringTable.GetString2(64384);
-			bool flag = folderBrowserDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				string selectedPath = folderBrowserDialog.SelectedPath;
 				// Two subfolders under the chosen folder are created up front, even if no slides
@@ -318,28 +293,24 @@ namespace SlideTagging
 				PathHelper.DirectoryCreate(text2);
 				List<Slide> list = new List<Slide>();
 				SlideRange slideRange = null;
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					slideRange = PowerPointHelpers.GetSelectedSlides();
 					list = PowerPointHelpers.GetSelectedSlideList();
 				}
 				else
 				{
-					bool flag3 = PowerPointHelpers.HasActivePresentation();
-					if (flag3)
+					if (PowerPointHelpers.HasActivePresentation())
 					{
 						slideRange = PowerPointHelpers.GetActivePresentation().Slides.Range(Type.Missing);
 						list = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
 					}
 				}
-				bool flag4 = slideRange == null;
-				if (!flag4)
+				if (!(slideRange == null))
 				{
 					PowerPointHelpers.GetActivePresentation();
 					string text3 = PowerPointHelpers.GetActivePresentation().Name;
-					bool flag5 = text3 == null;
-					if (flag5)
+					if (text3 == null)
 					{
 						// If the presentation has no name, a tick count is used as the file name
 						// prefix.
@@ -349,8 +320,7 @@ namespace SlideTagging
 					{
 						text3 = Path.GetFileNameWithoutExtension(text3);
 					}
-					bool flag6 = slideSort;
-					if (flag6)
+					if (slideSort)
 					{
 						// Sort mode writes one combined export straight into the chosen folder. A
 						// tick count in the name keeps repeated exports from sharing a name.
@@ -361,8 +331,7 @@ namespace SlideTagging
 					{
 						// Slides are exported in deck order, whatever order they were selected in.
 						list = list.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
-						bool flag7 = list.Count > 0;
-						if (flag7)
+						if (list.Count > 0)
 						{
 							int num = 1;
 							foreach (Slide slide in list)
