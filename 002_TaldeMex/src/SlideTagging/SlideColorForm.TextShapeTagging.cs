@@ -143,49 +143,48 @@ namespace SlideTagging
 		{
 			// Numbers each distinct shape text in order of first appearance, from 0. Shapes with
 			// the same text share a number, e.g. texts "A", "B", "A" give 0, 1, 0.
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
-			int num = 0;
-			List<Shape> list = new List<Shape>();
+			Dictionary<string, int> textNumbers = new Dictionary<string, int>();
+			int nextNumber = 0;
+			List<Shape> taggedShapes = new List<Shape>();
 			foreach (Shape shape in slideShapes)
 			{
 				// Groups are searched one level deep only. A group nested inside a group is
 				// neither tagged nor searched.
 				if (shape.Type == MsoShapeType.msoGroup)
 				{
-					foreach (Shape shape2 in shape.GroupItems)
+					foreach (Shape groupItem in shape.GroupItems)
 					{
-						if (shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "")
+						if (groupItem.HasTextFrame == MsoTriState.msoTrue && groupItem.TextFrame2.HasText == MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Text != "")
 						{
-							string text = shape2.TextFrame2.TextRange.Text;
-							char c = text[0];
+							string shapeText = groupItem.TextFrame2.TextRange.Text;
+							char firstChar = shapeText[0];
 							// A shape is skipped when its text is two or more copies of the same
 							// character, e.g. "---". A single character, or text with at least two
 							// different characters, is tagged.
-							bool flag3 = text.Length <= 1;
-							if (!flag3)
+							bool worthTagging = shapeText.Length <= 1;
+							if (!worthTagging)
 							{
-								foreach (char c2 in text)
+								foreach (char ch in shapeText)
 								{
-									if (c2 != c)
+									if (ch != firstChar)
 									{
-										flag3 = true;
+										worthTagging = true;
 										break;
 									}
 								}
 							}
-							if (flag3)
+							if (worthTagging)
 							{
-								list.Add(shape2);
-								if (!dictionary.ContainsKey(text))
+								taggedShapes.Add(groupItem);
+								if (!textNumbers.ContainsKey(shapeText))
 								{
-									dictionary.Add(text, num++);
+									textNumbers.Add(shapeText, nextNumber++);
 								}
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-								bool @checked = this.checkBox2.Checked;
-								if (@checked)
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+								if (this.checkBox2.Checked)
 								{
-									PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape2.Name));
+									PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), groupItem.Name));
 								}
 							}
 						}
@@ -195,31 +194,30 @@ namespace SlideTagging
 				{
 					if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "")
 					{
-						string text2 = shape.TextFrame2.TextRange.Text;
-						char c3 = text2[0];
-						bool flag8 = text2.Length <= 1;
-						if (!flag8)
+						string shapeText = shape.TextFrame2.TextRange.Text;
+						char firstChar = shapeText[0];
+						bool worthTagging = shapeText.Length <= 1;
+						if (!worthTagging)
 						{
-							foreach (char c4 in text2)
+							foreach (char ch in shapeText)
 							{
-								if (c4 != c3)
+								if (ch != firstChar)
 								{
-									flag8 = true;
+									worthTagging = true;
 									break;
 								}
 							}
 						}
-						if (flag8)
+						if (worthTagging)
 						{
-							list.Add(shape);
-							if (!dictionary.ContainsKey(text2))
+							taggedShapes.Add(shape);
+							if (!textNumbers.ContainsKey(shapeText))
 							{
-								dictionary.Add(text2, num++);
+								textNumbers.Add(shapeText, nextNumber++);
 							}
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-							bool @checked = this.checkBox2.Checked;
-							if (@checked)
+							if (this.checkBox2.Checked)
 							{
 								PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape.Name));
 							}
@@ -232,11 +230,11 @@ namespace SlideTagging
 			// number.
 			if (addToRenameArray)
 			{
-				foreach (Shape shape3 in list)
+				foreach (Shape taggedShape in taggedShapes)
 				{
-					if (dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text))
+					if (textNumbers.ContainsKey(taggedShape.TextFrame2.TextRange.Text))
 					{
-						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
+						PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(71450), textNumbers[taggedShape.TextFrame2.TextRange.Text].ToString());
 					}
 				}
 			}
