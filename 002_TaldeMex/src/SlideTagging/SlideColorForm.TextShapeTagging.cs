@@ -289,50 +289,50 @@ namespace SlideTagging
 				string text2 = selectedPath + Resources3.StringTable.GetString2(238556);
 				PathHelper.DirectoryCreate(text);
 				PathHelper.DirectoryCreate(text2);
-				List<Slide> list = new List<Slide>();
+				List<Slide> slides = new List<Slide>();
 				SlideRange slideRange = null;
 				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					slideRange = PowerPointHelpers.GetSelectedSlides();
-					list = PowerPointHelpers.GetSelectedSlideList();
+					slides = PowerPointHelpers.GetSelectedSlideList();
 				}
 				else
 				{
 					if (PowerPointHelpers.HasActivePresentation())
 					{
 						slideRange = PowerPointHelpers.GetActivePresentation().Slides.Range(Type.Missing);
-						list = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
+						slides = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
 					}
 				}
-				if (!(slideRange == null))
+				if (slideRange != null)
 				{
 					PowerPointHelpers.GetActivePresentation();
-					string text3 = PowerPointHelpers.GetActivePresentation().Name;
-					if (text3 == null)
+					string baseName = PowerPointHelpers.GetActivePresentation().Name;
+					if (baseName == null)
 					{
 						// If the presentation has no name, a tick count is used as the file name
 						// prefix.
-						text3 = DateTime.Now.Ticks.ToString();
+						baseName = DateTime.Now.Ticks.ToString();
 					}
 					else
 					{
-						text3 = Path.GetFileNameWithoutExtension(text3);
+						baseName = Path.GetFileNameWithoutExtension(baseName);
 					}
 					if (slideSort)
 					{
 						// Sort mode writes one combined export straight into the chosen folder. A
 						// tick count in the name keeps repeated exports from sharing a name.
-						text3 = SlideAnimator.CombinePath(selectedPath, text3 + Resources3.StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(60256));
-						SlideAnimator.GetInstance().ExportSlides(slideRange, text3, true);
+						baseName = SlideAnimator.CombinePath(selectedPath, baseName + Resources3.StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(60256));
+						SlideAnimator.GetInstance().ExportSlides(slideRange, baseName, true);
 					}
 					else
 					{
 						// Slides are exported in deck order, whatever order they were selected in.
-						list = list.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
-						if (list.Count > 0)
+						slides = slides.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
+						if (slides.Count > 0)
 						{
-							int num = 1;
-							foreach (Slide slide in list)
+							int exportCount = 1;
+							foreach (Slide slide in slides)
 							{
 								// Each slide is selected and pending window messages are pumped
 								// before export, so the window shows that slide first.
@@ -340,14 +340,14 @@ namespace SlideTagging
 								System.Windows.Forms.Application.DoEvents();
 								// Both files for a slide go in the first subfolder, named by
 								// presentation name plus slide index. Exporting again overwrites
-								// the same names, and the counter num is never read.
-								string text4 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
-								string text5 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
-								PowerPointHelper2.ExportSlideToFile(slide, text5, 0, 0);
-								List<Slide> list2 = new List<Slide>();
-								list2.Add(slide);
-								SlideAnimator.GetInstance().ExportSlides(PowerPointHelpers.ToSlideRange(list2), text4, true);
-								num++;
+								// the same names, and the counter exportCount is never read.
+								string exportPath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
+								string imagePath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
+								PowerPointHelper2.ExportSlideToFile(slide, imagePath, 0, 0);
+								List<Slide> singleSlide = new List<Slide>();
+								singleSlide.Add(slide);
+								SlideAnimator.GetInstance().ExportSlides(PowerPointHelpers.ToSlideRange(singleSlide), exportPath, true);
+								exportCount++;
 							}
 							// The done message is only shown on this path, and only when there was
 							// at least one slide.
