@@ -28,13 +28,11 @@ namespace PowerPointTools3
 			foreach (OfficePointly.Shape shape in _shapeRange)
 			{
 				bool flag = shape.Type == OfficeCore.MsoShapeType.msoGroup;
-				bool flag2 = flag;
-				if (flag2)
+				if (flag)
 				{
 					foreach (OfficePointly.Shape shape2 in shape.GroupItems)
 					{
-						bool flag3 = shape2.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "";
-						if (flag3)
+						if (shape2.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "")
 						{
 							string text = shape2.TextFrame2.TextRange.Text;
 							char c = text[0];
@@ -49,8 +47,7 @@ namespace PowerPointTools3
 								string text2 = text;
 								foreach (char c2 in text2)
 								{
-									bool flag6 = c2 != c;
-									if (flag6)
+									if (c2 != c)
 									{
 										flag4 = true;
 										break;
@@ -58,14 +55,12 @@ namespace PowerPointTools3
 								}
 							}
 							// A shape that fails this test gets no tags at all, not just no index.
-							bool flag7 = flag4;
-							if (flag7)
+							if (flag4)
 							{
 								// Collected here so the index pass below sees only shapes that
 								// passed the filter.
 								list.Add(shape2);
-								bool flag8 = !dictionary.ContainsKey(text);
-								if (flag8)
+								if (!dictionary.ContainsKey(text))
 								{
 									dictionary.Add(text, num++);
 								}
@@ -79,32 +74,27 @@ namespace PowerPointTools3
 				{
 					// Same filter and tagging as for group members, applied to a shape that is not
 					// a group.
-					bool flag9 = shape.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "";
-					if (flag9)
+					if (shape.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "")
 					{
 						string text3 = shape.TextFrame2.TextRange.Text;
 						char c3 = text3[0];
 						bool flag10 = text3.Length <= 1;
-						bool flag11 = !flag10;
-						if (flag11)
+						if (!flag10)
 						{
 							string text4 = text3;
 							foreach (char c4 in text4)
 							{
-								bool flag12 = c4 != c3;
-								if (flag12)
+								if (c4 != c3)
 								{
 									flag10 = true;
 									break;
 								}
 							}
 						}
-						bool flag13 = flag10;
-						if (flag13)
+						if (flag10)
 						{
 							list.Add(shape);
-							bool flag14 = !dictionary.ContainsKey(text3);
-							if (flag14)
+							if (!dictionary.ContainsKey(text3))
 							{
 								dictionary.Add(text3, num++);
 							}
@@ -116,15 +106,13 @@ namespace PowerPointTools3
 			}
 			// Index tags are written only when the caller asks for them; the scene tags above are
 			// written every time.
-			bool flag15 = _bInit;
-			if (flag15)
+			if (_bInit)
 			{
 				foreach (OfficePointly.Shape shape3 in list)
 				{
 					// Text is read again from the shape, so it has to still match a key built in
 					// the first pass.
-					bool flag16 = dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text);
-					if (flag16)
+					if (dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text))
 					{
 						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
 					}
@@ -142,14 +130,12 @@ namespace PowerPointTools3
 		{
 			// Nothing is done when no shape or child shape is selected, or when the path box is
 			// empty.
-			bool flag = (!PowerPointHelpers.HasSelectedShapes(null) && !PowerPointHelpers.SelectionHasChildShapes()) || this.PathTextBox.Text == "";
-			if (!flag)
+			if (!((!PowerPointHelpers.HasSelectedShapes(null) && !PowerPointHelpers.SelectionHasChildShapes()) || this.PathTextBox.Text == ""))
 			{
 				// A selected child shape inside a group takes precedence over the top-level
 				// selection.
 				OfficePointly.Shape shape = PowerPointHelpers.SelectionHasChildShapes() ? PowerPointHelpers.GetSelectedLeafShapeRange()[1] : PowerPointHelpers.GetSelectedShapeRange()[1];
-				bool flag2 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(71450));
-				if (flag2)
+				if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(71450)))
 				{
 					// The search covers only the first selected slide, not every slide in the
 					// presentation.
@@ -157,19 +143,16 @@ namespace PowerPointTools3
 					string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(71450));
 					foreach (OfficePointly.Shape shape2 in shapeRange)
 					{
-						bool flag3 = PowerPointHelpers.ShapeHasTag(shape2, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape2, Resources3.StringTable.GetString2(71450));
-						if (flag3)
+						if (PowerPointHelpers.ShapeHasTag(shape2, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape2, Resources3.StringTable.GetString2(71450)))
 						{
 							PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
 						}
 						bool flag4 = shape2.Type == OfficeCore.MsoShapeType.msoGroup;
-						bool flag5 = flag4;
-						if (flag5)
+						if (flag4)
 						{
 							foreach (OfficePointly.Shape shape3 in shape2.GroupItems)
 							{
-								bool flag6 = PowerPointHelpers.ShapeHasTag(shape3, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape3, Resources3.StringTable.GetString2(71450));
-								if (flag6)
+								if (PowerPointHelpers.ShapeHasTag(shape3, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape3, Resources3.StringTable.GetString2(71450)))
 								{
 									PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
 								}
@@ -196,8 +179,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ResetShapeTags_Click(object sender, EventArgs e)
 		{
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				SlideAnimator.GetInstance().TagShapes(PowerPointHelpers.GetSelectedShapeRange(), "");
 			}
@@ -211,34 +193,29 @@ namespace PowerPointTools3
 		private void RemoveTag_Click(object sender, EventArgs e)
 		{
 			// With no tag name given, only a message is shown.
-			bool flag = this.DelayTextBox.Text == string.Empty;
-			if (flag)
+			if (this.DelayTextBox.Text == string.Empty)
 			{
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(361950), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Open, "", false);
 			}
 			else
 			{
 				OfficePointly.ShapeRange enumerable = null;
-				bool flag2 = PowerPointHelpers.SelectionHasChildShapes();
-				if (flag2)
+				if (PowerPointHelpers.SelectionHasChildShapes())
 				{
 					enumerable = PowerPointHelpers.GetSelectedLeafShapeRange();
 				}
 				else
 				{
-					bool flag3 = PowerPointHelpers.HasSelectedShapes(null);
-					if (flag3)
+					if (PowerPointHelpers.HasSelectedShapes(null))
 					{
 						enumerable = PowerPointHelpers.GetSelectedShapeRange();
 					}
 				}
-				bool flag4 = enumerable != null;
-				if (flag4)
+				if (enumerable != null)
 				{
 					foreach (OfficePointly.Shape shape in enumerable)
 					{
-						bool flag5 = PowerPointHelpers.ShapeHasTag(shape, this.DelayTextBox.Text);
-						if (flag5)
+						if (PowerPointHelpers.ShapeHasTag(shape, this.DelayTextBox.Text))
 						{
 							PowerPointHelpers.DeleteShapeTag(shape, this.DelayTextBox.Text);
 						}
@@ -246,14 +223,12 @@ namespace PowerPointTools3
 				}
 				else
 				{
-					bool flag6 = PowerPointHelpers.HasSelectedSlides(null);
-					if (flag6)
+					if (PowerPointHelpers.HasSelectedSlides(null))
 					{
 						OfficePointly.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
 						foreach (OfficePointly.Slide slide in slideRange)
 						{
-							bool flag7 = PowerPointHelpers.SlideHasTag(slide, this.DelayTextBox.Text);
-							if (flag7)
+							if (PowerPointHelpers.SlideHasTag(slide, this.DelayTextBox.Text))
 							{
 								PowerPointHelpers.DeleteSlideTag(slide, this.DelayTextBox.Text);
 							}
@@ -270,21 +245,18 @@ namespace PowerPointTools3
 		private void ApplyListSettings_Click(object sender, EventArgs e)
 		{
 			OfficePointly.ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				// Colors are applied before text tagging, so both act on the same selection.
 				this.ApplyColorsToSlides(sender, e);
@@ -298,15 +270,13 @@ namespace PowerPointTools3
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76390), this.EndValueTextBox.Text);
 					// This tag is written only when its box is non-empty, so an earlier value
 					// stays when the box is blank.
-					bool flag4 = this.HueTextBox.Text != string.Empty;
-					if (flag4)
+					if (this.HueTextBox.Text != string.Empty)
 					{
 						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76468), this.HueTextBox.Text);
 					}
 					// Connectors are detached from both ends. Errors are ignored because a
 					// connector with a free end can throw.
-					bool flag5 = shape.Connector == OfficeCore.MsoTriState.msoTrue;
-					if (flag5)
+					if (shape.Connector == OfficeCore.MsoTriState.msoTrue)
 					{
 						try
 						{
@@ -325,13 +295,11 @@ namespace PowerPointTools3
 					}
 					// Connectors inside groups are detached one level deep only.
 					bool flag8 = shape.Type == OfficeCore.MsoShapeType.msoGroup;
-					bool flag9 = flag8;
-					if (flag9)
+					if (flag8)
 					{
 						foreach (OfficePointly.Shape shape2 in shape.GroupItems)
 						{
-							bool flag10 = shape2.Connector == OfficeCore.MsoTriState.msoTrue;
-							if (flag10)
+							if (shape2.Connector == OfficeCore.MsoTriState.msoTrue)
 							{
 								try
 								{
@@ -362,21 +330,18 @@ namespace PowerPointTools3
 		private void NumberShapes_Click(object sender, EventArgs e)
 		{
 			OfficePointly.ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				// Numbering restarts at 1 on every click and does not continue from tags already
 				// on the shapes.
@@ -401,27 +366,23 @@ namespace PowerPointTools3
 		private void ApplySegmentSettings_Click(object sender, EventArgs e)
 		{
 			OfficePointly.ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				foreach (OfficePointly.Shape shape in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76614), this.DurationTextBox.Text);
-					bool @checked = this.SmoothCheck.Checked;
-					if (@checked)
+					if (this.SmoothCheck.Checked)
 					{
 						PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76542), (!PowerPointHelpers.IsControlPressed()) ? Resources3.StringTable.GetString2(57762) : Resources3.StringTable.GetString2(57756));
 					}
@@ -437,47 +398,40 @@ namespace PowerPointTools3
 		private void GenerateOffset_Click(object sender, EventArgs e)
 		{
 			OfficePointly.ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				Dictionary<string, List<OfficePointly.Shape>> dictionary = new Dictionary<string, List<OfficePointly.Shape>>();
 				// Stays -1 unless some shape has the start tag; without one, the offset text stays
 				// empty.
 				int num = -1;
 				string text = "";
-				bool @checked = this.PatternFillRadio.Checked;
-				if (@checked)
+				if (this.PatternFillRadio.Checked)
 				{
 					foreach (OfficePointly.Shape shape in shapeRange)
 					{
 						// Shapes are grouped by their repeat-count tag value. Shapes whose segment
 						// tag holds either of two excluded values are left out.
-						bool flag4 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76682)) && PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76614)) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238478) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238458);
-						if (flag4)
+						if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76682)) && PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76614)) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238478) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238458))
 						{
 							string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76682));
-							bool flag5 = !dictionary.ContainsKey(str);
-							if (flag5)
+							if (!dictionary.ContainsKey(str))
 							{
 								dictionary.Add(str, new List<OfficePointly.Shape>());
 							}
 							dictionary[str].Add(shape);
 						}
-						bool flag6 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76306));
-						if (flag6)
+						if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76306)))
 						{
 							// The last shape in range order that carries the tag decides the
 							// value.
@@ -486,8 +440,7 @@ namespace PowerPointTools3
 					}
 					// Only the first two groups, in insertion order, are compared, so the order of
 					// shapes in the range matters.
-					bool flag7 = num >= 0 && dictionary.Count > 1;
-					if (flag7)
+					if (num >= 0 && dictionary.Count > 1)
 					{
 						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 0);
 						RectangleF rectangleF = global::Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
@@ -498,8 +451,7 @@ namespace PowerPointTools3
 						// centers at (100,50) and (160,50) give 60 and 0.
 						num2 = rectangleF2.X + rectangleF2.Width / 2f - (rectangleF.X + rectangleF.Width / 2f);
 						num3 = rectangleF2.Y + rectangleF2.Height / 2f - (rectangleF.Y + rectangleF.Height / 2f);
-						bool flag8 = num2 == 0f && num3 == 0f;
-						if (flag8)
+						if (num2 == 0f && num3 == 0f)
 						{
 							text = Resources3.StringTable.GetString2(57768);
 						}
@@ -507,8 +459,7 @@ namespace PowerPointTools3
 						{
 							// When one axis is zero, only the other is written, as in the 60 of
 							// the example.
-							bool flag9 = num2 == 0f || num3 == 0f;
-							if (flag9)
+							if (num2 == 0f || num3 == 0f)
 							{
 								text = ((num2 == 0f) ? num3.ToString() : num2.ToString());
 							}
@@ -516,11 +467,9 @@ namespace PowerPointTools3
 							{
 								// When both axes change, Ctrl selects one axis from the start tag;
 								// without Ctrl both values are joined.
-								bool flag10 = PowerPointHelpers.IsControlPressed();
-								if (flag10)
+								if (PowerPointHelpers.IsControlPressed())
 								{
-									bool flag11 = num == 0;
-									if (flag11)
+									if (num == 0)
 									{
 										text = num2.ToString();
 									}
