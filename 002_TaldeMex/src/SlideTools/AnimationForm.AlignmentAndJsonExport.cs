@@ -38,8 +38,7 @@ namespace SlideTools
 				while (enumerator.MoveNext())
 				{
 					Microsoft.Office.Interop.PowerPoint.Shape item = enumerator.Current;
-					bool flag2 = item.Type == Microsoft.Office.Core.MsoShapeType.msoTable;
-					if (flag2)
+					if (item.Type == Microsoft.Office.Core.MsoShapeType.msoTable)
 					{
 						// The first-row and first-column emphasis is turned off so that the table
 						// style does not override the borders set below.
@@ -62,8 +61,7 @@ namespace SlideTools
 									// without Ctrl the fill is hidden, so the slide shows through
 									// the cells.
 									shape.Fill.Visible = (flag ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
-									bool flag3 = shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue;
-									if (flag3)
+									if (shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
 									{
 										shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
 									}
@@ -127,8 +125,7 @@ namespace SlideTools
 			dataTable.Columns.Add(Resources3.StringTable.GetString2(202052), Type.GetType(Resources3.StringTable.GetString2(201986)));
 			dataTable.Columns.Add(Resources3.StringTable.GetString2(202064), Type.GetType(Resources3.StringTable.GetString2(201986)));
 			DateTime now = DateTime.Now;
-			bool flag = !string.IsNullOrEmpty(searchBox.Text);
-			if (flag)
+			if (!string.IsNullOrEmpty(searchBox.Text))
 			{
 				// If the search box text does not match the expected format, the export is not run.
 				if (!DateTime.TryParseExact(searchBox.Text, Resources3.StringTable.GetString2(202076), CultureInfo.CurrentCulture, DateTimeStyles.None, out now))
@@ -145,8 +142,7 @@ namespace SlideTools
 			string cloudAnimationDestinationPath = Path.GetTempFileName();
 			// The download writes into a fresh temporary file. If it fails, the table keeps its
 			// header only, and an empty CSV is still written and opened.
-			bool flag2 = Updater2.UpdateService2.GetInstance().DownloadFile(memberName, cloudAnimationDestinationPath, false) == HRESULT.S_OK;
-			if (flag2)
+			if (Updater2.UpdateService2.GetInstance().DownloadFile(memberName, cloudAnimationDestinationPath, false) == HRESULT.S_OK)
 			{
 				string text = File.ReadAllText(cloudAnimationDestinationPath, Encoding.UTF8);
 				text = text.Trim();
@@ -169,8 +165,7 @@ namespace SlideTools
 						while (enumerator.MoveNext())
 						{
 							KeyValuePair<string, object> keyValuePair = enumerator.Current;
-							bool flag3 = keyValuePair.Key == Resources3.StringTable.GetString2(202294);
-							if (flag3)
+							if (keyValuePair.Key == Resources3.StringTable.GetString2(202294))
 							{
 								DataRow dataRow = dataTable.NewRow();
 								dataRow[Resources3.StringTable.GetString2(115082)] = now.ToString();
@@ -192,12 +187,10 @@ namespace SlideTools
 							}
 							else
 							{
-								bool flag4 = keyValuePair.Key == Resources3.StringTable.GetString2(202318);
-								if (flag4)
+								if (keyValuePair.Key == Resources3.StringTable.GetString2(202318))
 								{
 									ArrayList arrayList = JsonConvert.DeserializeObject<ArrayList>(keyValuePair.Value.ToString());
-									bool flag5 = arrayList != null;
-									if (flag5)
+									if (arrayList != null)
 									{
 										foreach (object obj in arrayList)
 										{
@@ -212,8 +205,7 @@ namespace SlideTools
 													// In list entries, the date key fills column 0 by
 													// name. All other keys fill the remaining columns in
 													// order, so they are not shifted by the date key.
-													bool flag6 = keyValuePair3.Key == Resources3.StringTable.GetString2(115082);
-													if (flag6)
+													if (keyValuePair3.Key == Resources3.StringTable.GetString2(115082))
 													{
 														dataRow2[Resources3.StringTable.GetString2(115082)] = keyValuePair3.Value.ToString();
 													}
@@ -239,8 +231,7 @@ namespace SlideTools
 			// overwrites the earlier file.
 			string cloudAnimationDestinationPath2 = Path.GetTempPath() + now.Ticks.ToString() + Resources3.StringTable.GetString2(202346);
 			this.SaveDataTableToCsv(dataTable, cloudAnimationDestinationPath2);
-			bool flag7 = File.Exists(cloudAnimationDestinationPath2);
-			if (flag7)
+			if (File.Exists(cloudAnimationDestinationPath2))
 			{
 				MessageBox.Show(Resources3.StringTable.GetString2(149528));
 				Process.Start(Resources3.StringTable.GetString2(63376), cloudAnimationDestinationPath2);
@@ -259,8 +250,7 @@ namespace SlideTools
 				string extension = Path.GetExtension(text);
 				// The extension check is an ordinal, case-sensitive comparison, so files whose
 				// extension differs only in case are skipped.
-				bool flag = extension.Equals(Resources3.StringTable.GetString2(202418));
-				if (flag)
+				if (extension.Equals(Resources3.StringTable.GetString2(202418)))
 				{
 					text2 = File.ReadAllText(text, Encoding.UTF8);
 					text2 = text2.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "");
@@ -296,8 +286,7 @@ namespace SlideTools
 				{
 					'*'
 				});
-				bool flag = dataTable == null;
-				if (flag)
+				if (dataTable == null)
 				{
 					// Columns are built only from the first element. Later elements are assumed to
 					// have the same fields in the same order; a longer element will throw when it
@@ -314,8 +303,7 @@ namespace SlideTools
 						// A quoted name has its first and last characters removed. For example, a
 						// 6-character "name" becomes the 4 characters name. An empty field would
 						// throw on Substring.
-						bool flag2 = array3[0].Substring(0, 1) == Resources3.StringTable.GetString2(64570);
-						if (flag2)
+						if (array3[0].Substring(0, 1) == Resources3.StringTable.GetString2(64570))
 						{
 							int length = array3[0].Length;
 							dataColumn.ColumnName = array3[0].Substring(1, length - 2);
@@ -333,8 +321,7 @@ namespace SlideTools
 				{
 					// Fields of length 0 or 1 are left as null in the row. A longer field that has
 					// no '#' will throw on the [1] index.
-					bool flag3 = array[k].Length > 1;
-					if (flag3)
+					if (array[k].Length > 1)
 					{
 						dataRow[k] = array[k].Split(new char[]
 						{
@@ -352,8 +339,7 @@ namespace SlideTools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SaveDataTableToCsv(DataTable table, string path)
 		{
-			bool flag = table == null;
-			if (flag)
+			if (table == null)
 			{
 				Console.WriteLine(Resources3.StringTable.GetString2(202488) + path);
 			}
@@ -406,29 +392,25 @@ namespace SlideTools
 			string text2 = Resources3.StringTable.GetString2(202582);
 			// Modifier keys pick the match mode. Ctrl+Shift is tested before the single keys
 			// because it would otherwise be caught by the Ctrl branch.
-			bool flag = PowerPointTools2.PowerPointHelpers.IsControlPressed() && PowerPointTools2.PowerPointHelpers.IsShiftPressed();
-			if (flag)
+			if (PowerPointTools2.PowerPointHelpers.IsControlPressed() && PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 			{
 				text2 = Resources3.StringTable.GetString2(112994);
 			}
 			else
 			{
-				bool flag2 = PowerPointTools2.PowerPointHelpers.IsControlPressed();
-				if (flag2)
+				if (PowerPointTools2.PowerPointHelpers.IsControlPressed())
 				{
 					text2 = Resources3.StringTable.GetString2(202590);
 				}
 				else
 				{
-					bool flag3 = PowerPointTools2.PowerPointHelpers.IsAltPressed();
-					if (flag3)
+					if (PowerPointTools2.PowerPointHelpers.IsAltPressed())
 					{
 						text2 = Resources3.StringTable.GetString2(202598);
 					}
 					else
 					{
-						bool flag4 = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
-						if (flag4)
+						if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 						{
 							text2 = Resources3.StringTable.GetString2(202606);
 						}
@@ -438,8 +420,7 @@ namespace SlideTools
 			// racesetter is passed by reference and shared across all shapes, so a value set by
 			// one call carries into the next.
 			string racesetter = Resources3.StringTable.GetString2(112994);
-			bool flag5 = PowerPointTools2.PowerPointHelpers.HasSelectedText();
-			if (flag5)
+			if (PowerPointTools2.PowerPointHelpers.HasSelectedText())
 			{
 				// Selected characters take priority over whole shapes. Only when no text is
 				// selected is each shape's full text used.
@@ -447,18 +428,15 @@ namespace SlideTools
 			}
 			else
 			{
-				bool flag6 = PowerPointTools2.PowerPointHelpers.HasSelectedTextContent();
-				if (flag6)
+				if (PowerPointTools2.PowerPointHelpers.HasSelectedTextContent())
 				{
 					Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
 					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
 					{
-						bool flag7 = ShapeArrangement.ShapeArranger.GetInstance().HasNonBlankText(shape);
-						if (flag7)
+						if (ShapeArrangement.ShapeArranger.GetInstance().HasNonBlankText(shape))
 						{
 							string value = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(shape.TextFrame2.TextRange.Text, ref racesetter, text2);
-							bool flag8 = !string.IsNullOrEmpty(text);
-							if (flag8)
+							if (!string.IsNullOrEmpty(text))
 							{
 								// Results from separate shapes are joined with a separator, which
 								// is added only between non-empty accumulations.
@@ -471,8 +449,7 @@ namespace SlideTools
 			}
 			// The clipboard is set only when some text matched, because SetText throws on an empty
 			// string. The message is shown either way.
-			bool flag9 = !string.IsNullOrEmpty(text);
-			if (flag9)
+			if (!string.IsNullOrEmpty(text))
 			{
 				System.Windows.Forms.Clipboard.SetText(text);
 			}
