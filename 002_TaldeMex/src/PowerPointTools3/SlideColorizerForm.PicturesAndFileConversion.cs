@@ -29,8 +29,7 @@ namespace PowerPointTools3
             fileDialog.Title = "Create catalog with previews";
             // Show returns -1 when the user confirms; any other value means the dialog was
             // cancelled and nothing is built.
-            bool flag = fileDialog.Show() == -1;
-            if (flag)
+            if (fileDialog.Show() == -1)
             {
                 List<string> list = new List<string>();
                 // SelectedItems is a one-based Office collection, so the loop runs from 1 to Count
@@ -49,22 +48,19 @@ namespace PowerPointTools3
             int num = 0;
             // Precedence is child shapes inside a group, then plain selected shapes, then every
             // shape on selected slides; with nothing selected the count stays 0.
-            bool flag = PowerPointHelpers.SelectionHasChildShapes();
-            if (flag)
+            if (PowerPointHelpers.SelectionHasChildShapes())
             {
                 num = PowerPointHelpers.GetSelectedLeafShapeRange().Count;
             }
             else
             {
-                bool flag2 = PowerPointHelpers.HasSelectedShapes(null);
-                if (flag2)
+                if (PowerPointHelpers.HasSelectedShapes(null))
                 {
                     num = PowerPointHelpers.GetSelectedShapeRange().Count;
                 }
                 else
                 {
-                    bool flag3 = PowerPointHelpers.HasSelectedSlides(null);
-                    if (flag3)
+                    if (PowerPointHelpers.HasSelectedSlides(null))
                     {
                         SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
                         foreach (Slide slide in slideRange)
@@ -82,14 +78,12 @@ namespace PowerPointTools3
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCenterShapeClick(object a, EventArgs b)
         {
-            bool flag = PowerPointHelpers.HasSelectedShapes(null);
-            if (flag)
+            if (PowerPointHelpers.HasSelectedShapes(null))
             {
                 ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
                 // Only the first shape of the selection is used; ranges are one-based.
                 GradientEditorForm gradientEditorForm = GradientEditorForm.ForShape(shapeRange[1]);
-                bool flag2 = gradientEditorForm != null;
-                if (flag2)
+                if (gradientEditorForm != null)
                 {
                     Point center = PowerPointHelpers.GetActiveWindowCenter();
                     // Offsetting by half the form's size puts the form's middle on the window
@@ -119,14 +113,12 @@ namespace PowerPointTools3
                     int item = 0;
                     // Entries that fail to parse or repeat an earlier number are dropped, so
                     // "2,x,2,5" yields [2,5].
-                    bool flag2 = int.TryParse(text, out item) && list.IndexOf(item) == -1;
-                    if (flag2)
+                    if (int.TryParse(text, out item) && list.IndexOf(item) == -1)
                     {
                         list.Add(item);
                     }
                 }
-                bool flag3 = list.Count == 0;
-                if (flag3)
+                if (list.Count == 0)
                 {
                     // With no valid page numbers, the first page is used.
                     list.Add(1);
@@ -142,13 +134,11 @@ namespace PowerPointTools3
         {
             List<string> list = new List<string>();
             // Holding Ctrl switches from a whole-folder scan to picking individual files.
-            bool flag = !PowerPointHelpers.IsControlPressed();
-            if (flag)
+            if (!PowerPointHelpers.IsControlPressed())
             {
                 Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFolderPicker);
                 fileDialog.Title = "Select folder with pptx files";
-                bool flag2 = fileDialog.Show() == -1;
-                if (flag2)
+                if (fileDialog.Show() == -1)
                 {
                     // The collector appends into this list and recurses, so every subfolder is
                     // included.
@@ -160,8 +150,7 @@ namespace PowerPointTools3
                 Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker);
                 fileDialog.Title = "Select prseentations to save previews";
                 fileDialog.AllowMultiSelect = true;
-                bool flag3 = fileDialog.Show() == -1;
-                if (flag3)
+                if (fileDialog.Show() == -1)
                 {
                     for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
                     {
@@ -169,8 +158,7 @@ namespace PowerPointTools3
                     }
                 }
             }
-            bool flag4 = list.Count > 0;
-            if (flag4)
+            if (list.Count > 0)
             {
                 foreach (string text in list)
                 {
@@ -181,8 +169,7 @@ namespace PowerPointTools3
                     // A ".pptx" whose ".ppt" sibling already exists is not reopened; only the
                     // progress text changes. The extension test is case-sensitive, so ".PPTX" is
                     // always converted.
-                    bool flag5 = Path.GetExtension(text) == ".pptx" && File.Exists(text2);
-                    if (flag5)
+                    if (Path.GetExtension(text) == ".pptx" && File.Exists(text2))
                     {
                         // IndexOf gives the first match and is zero-based, so the counter shows 0
                         // for the first file and repeats an index when a path appears twice.
@@ -219,15 +206,13 @@ namespace PowerPointTools3
         {
             DirectoryInfo directoryInfo = new DirectoryInfo(folder);
             FileInfo[] files = directoryInfo.GetFiles();
-            bool flag = files.Length != 0;
-            if (flag)
+            if (files.Length != 0)
             {
                 FileInfo[] array = files;
                 foreach (FileInfo fileInfo in array)
                 {
                     // Extension match here ignores case and accepts both ".ppt" and ".pptx".
-                    bool flag2 = Path.GetExtension(fileInfo.FullName).ToLower() == ".pptx" || Path.GetExtension(fileInfo.FullName).ToLower() == ".ppt";
-                    if (flag2)
+                    if (Path.GetExtension(fileInfo.FullName).ToLower() == ".pptx" || Path.GetExtension(fileInfo.FullName).ToLower() == ".ppt")
                     {
                         filenames.Add(fileInfo.FullName);
                     }
