@@ -20,52 +20,49 @@ namespace PowerPointTools3
 		{
 			// Maps each distinct text to a 0-based index in first-seen order, so shapes with
 			// identical text share one index.
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
-			int num = 0;
-			List<OfficePointly.Shape> list = new List<OfficePointly.Shape>();
+			Dictionary<string, int> textIndices = new Dictionary<string, int>();
+			int nextIndex = 0;
+			List<OfficePointly.Shape> taggedShapes = new List<OfficePointly.Shape>();
 			// Group shapes are opened one level only; a group nested inside a group is never
 			// visited.
 			foreach (OfficePointly.Shape shape in _shapeRange)
 			{
-				bool flag = shape.Type == OfficeCore.MsoShapeType.msoGroup;
-				if (flag)
+				if (shape.Type == OfficeCore.MsoShapeType.msoGroup)
 				{
-					foreach (OfficePointly.Shape shape2 in shape.GroupItems)
+					foreach (OfficePointly.Shape groupItem in shape.GroupItems)
 					{
-						if (shape2.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "")
+						if (groupItem.HasTextFrame == OfficeCore.MsoTriState.msoTrue && groupItem.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Text != "")
 						{
-							string text = shape2.TextFrame2.TextRange.Text;
-							char c = text[0];
+							string shapeText = groupItem.TextFrame2.TextRange.Text;
+							char firstChar = shapeText[0];
 							// Text of one character counts as varied, so a single-character shape
 							// is always tagged.
-							bool flag4 = text.Length <= 1;
-							bool flag5 = !flag4;
+							bool worthTagging = shapeText.Length <= 1;
 							// Text of two or more characters is kept only if some character
 							// differs from the first, so runs like "aaa" are skipped.
-							if (flag5)
+							if (!worthTagging)
 							{
-								string text2 = text;
-								foreach (char c2 in text2)
+								foreach (char ch in shapeText)
 								{
-									if (c2 != c)
+									if (ch != firstChar)
 									{
-										flag4 = true;
+										worthTagging = true;
 										break;
 									}
 								}
 							}
 							// A shape that fails this test gets no tags at all, not just no index.
-							if (flag4)
+							if (worthTagging)
 							{
 								// Collected here so the index pass below sees only shapes that
 								// passed the filter.
-								list.Add(shape2);
-								if (!dictionary.ContainsKey(text))
+								taggedShapes.Add(groupItem);
+								if (!textIndices.ContainsKey(shapeText))
 								{
-									dictionary.Add(text, num++);
+									textIndices.Add(shapeText, nextIndex++);
 								}
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
 							}
 						}
 					}
@@ -76,27 +73,26 @@ namespace PowerPointTools3
 					// a group.
 					if (shape.HasTextFrame == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "")
 					{
-						string text3 = shape.TextFrame2.TextRange.Text;
-						char c3 = text3[0];
-						bool flag10 = text3.Length <= 1;
-						if (!flag10)
+						string shapeText = shape.TextFrame2.TextRange.Text;
+						char firstChar = shapeText[0];
+						bool worthTagging = shapeText.Length <= 1;
+						if (!worthTagging)
 						{
-							string text4 = text3;
-							foreach (char c4 in text4)
+							foreach (char ch in shapeText)
 							{
-								if (c4 != c3)
+								if (ch != firstChar)
 								{
-									flag10 = true;
+									worthTagging = true;
 									break;
 								}
 							}
 						}
-						if (flag10)
+						if (worthTagging)
 						{
-							list.Add(shape);
-							if (!dictionary.ContainsKey(text3))
+							taggedShapes.Add(shape);
+							if (!textIndices.ContainsKey(shapeText))
 							{
-								dictionary.Add(text3, num++);
+								textIndices.Add(shapeText, nextIndex++);
 							}
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
@@ -108,13 +104,13 @@ namespace PowerPointTools3
 			// written every time.
 			if (_bInit)
 			{
-				foreach (OfficePointly.Shape shape3 in list)
+				foreach (OfficePointly.Shape taggedShape in taggedShapes)
 				{
 					// Text is read again from the shape, so it has to still match a key built in
 					// the first pass.
-					if (dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text))
+					if (textIndices.ContainsKey(taggedShape.TextFrame2.TextRange.Text))
 					{
-						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
+						PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(71450), textIndices[taggedShape.TextFrame2.TextRange.Text].ToString());
 					}
 				}
 			}
@@ -411,11 +407,11 @@ namespace PowerPointTools3
 			}
 			if (shapeRange != null)
 			{
-				Dictionary<string, List<OfficePointly.Shape>> dictionary = new Dictionary<string, List<OfficePointly.Shape>>();
+				Dictionary<string, List<OfficePointly.Shape>> groupsByCount = new Dictionary<string, List<OfficePointly.Shape>>();
 				// Stays -1 unless some shape has the start tag; without one, the offset text stays
 				// empty.
-				int num = -1;
-				string text = "";
+				int startAxis = -1;
+				string offsetText = "";
 				if (this.PatternFillRadio.Checked)
 				{
 					foreach (OfficePointly.Shape shape in shapeRange)
@@ -425,43 +421,43 @@ namespace PowerPointTools3
 						if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76682)) && PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76614)) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238478) && PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76614)) != Resources3.StringTable.GetString2(238458))
 						{
 							string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76682));
-							if (!dictionary.ContainsKey(str))
+							if (!groupsByCount.ContainsKey(str))
 							{
-								dictionary.Add(str, new List<OfficePointly.Shape>());
+								groupsByCount.Add(str, new List<OfficePointly.Shape>());
 							}
-							dictionary[str].Add(shape);
+							groupsByCount[str].Add(shape);
 						}
 						if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(76306)))
 						{
 							// The last shape in range order that carries the tag decides the
 							// value.
-							num = ((PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76306)) != Resources3.StringTable.GetString2(60396)) ? 1 : 0);
+							startAxis = ((PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76306)) != Resources3.StringTable.GetString2(60396)) ? 1 : 0);
 						}
 					}
 					// Only the first two groups, in insertion order, are compared, so the order of
 					// shapes in the range matters.
-					if (num >= 0 && dictionary.Count > 1)
+					if (startAxis >= 0 && groupsByCount.Count > 1)
 					{
-						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 0);
-						RectangleF rectangleF = global::Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
-						RectangleF rectangleF2 = global::Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(dictionary, 1).Value, 1f, 1f, null);
-						float num2 = 0f;
-						float num3 = 0f;
+						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(groupsByCount, 0);
+						RectangleF firstBounds = global::Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
+						RectangleF secondBounds = global::Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(groupsByCount, 1).Value, 1f, 1f, null);
+						float dx = 0f;
+						float dy = 0f;
 						// Difference between the centers of the two groups' bounds. Example:
 						// centers at (100,50) and (160,50) give 60 and 0.
-						num2 = rectangleF2.X + rectangleF2.Width / 2f - (rectangleF.X + rectangleF.Width / 2f);
-						num3 = rectangleF2.Y + rectangleF2.Height / 2f - (rectangleF.Y + rectangleF.Height / 2f);
-						if (num2 == 0f && num3 == 0f)
+						dx = secondBounds.X + secondBounds.Width / 2f - (firstBounds.X + firstBounds.Width / 2f);
+						dy = secondBounds.Y + secondBounds.Height / 2f - (firstBounds.Y + firstBounds.Height / 2f);
+						if (dx == 0f && dy == 0f)
 						{
-							text = Resources3.StringTable.GetString2(57768);
+							offsetText = Resources3.StringTable.GetString2(57768);
 						}
 						else
 						{
 							// When one axis is zero, only the other is written, as in the 60 of
 							// the example.
-							if (num2 == 0f || num3 == 0f)
+							if (dx == 0f || dy == 0f)
 							{
-								text = ((num2 == 0f) ? num3.ToString() : num2.ToString());
+								offsetText = ((dx == 0f) ? dy.ToString() : dx.ToString());
 							}
 							else
 							{
@@ -469,18 +465,18 @@ namespace PowerPointTools3
 								// without Ctrl both values are joined.
 								if (PowerPointHelpers.IsControlPressed())
 								{
-									if (num == 0)
+									if (startAxis == 0)
 									{
-										text = num2.ToString();
+										offsetText = dx.ToString();
 									}
 									else
 									{
-										text = num3.ToString();
+										offsetText = dy.ToString();
 									}
 								}
 								else
 								{
-									text = num2.ToString() + Resources3.StringTable.GetString2(57982) + num3.ToString();
+									offsetText = dx.ToString() + Resources3.StringTable.GetString2(57982) + dy.ToString();
 								}
 							}
 						}
@@ -488,21 +484,20 @@ namespace PowerPointTools3
 				}
 				else
 				{
-					bool @checked2 = this.SolidFillRadio.Checked;
-					if (@checked2)
+					if (this.SolidFillRadio.Checked)
 					{
-						text = Resources3.StringTable.GetString2(78114);
+						offsetText = Resources3.StringTable.GetString2(78114);
 					}
 					else
 					{
-						text = this.AlphaTextBox.Text + Resources3.StringTable.GetString2(57982) + this.BlueTextBox.Text;
+						offsetText = this.AlphaTextBox.Text + Resources3.StringTable.GetString2(57982) + this.BlueTextBox.Text;
 					}
 				}
 				foreach (OfficePointly.Shape shape2 in shapeRange)
 				{
-					PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(76442), text);
+					PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(76442), offsetText);
 				}
-				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(238498) + text, null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Open, "", false);
+				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(238498) + offsetText, null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Open, "", false);
 			}
 		}
 
