@@ -143,8 +143,7 @@ namespace PowerPointTools3
 						{
 							PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
 						}
-						bool flag4 = shape2.Type == OfficeCore.MsoShapeType.msoGroup;
-						if (flag4)
+						if (shape2.Type == OfficeCore.MsoShapeType.msoGroup)
 						{
 							foreach (OfficePointly.Shape shape3 in shape2.GroupItems)
 							{
@@ -290,8 +289,7 @@ namespace PowerPointTools3
 						}
 					}
 					// Connectors inside groups are detached one level deep only.
-					bool flag8 = shape.Type == OfficeCore.MsoShapeType.msoGroup;
-					if (flag8)
+					if (shape.Type == OfficeCore.MsoShapeType.msoGroup)
 					{
 						foreach (OfficePointly.Shape shape2 in shape.GroupItems)
 						{
