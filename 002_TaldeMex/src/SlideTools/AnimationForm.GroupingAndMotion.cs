@@ -35,9 +35,9 @@ namespace SlideTools
             {
                 if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.GuideAlignment))
                 {
-                    List<PointF> list = new List<PointF>();
+                    List<PointF> horizontalPoints = new List<PointF>();
 
-                    List<PointF> list2 = new List<PointF>();
+                    List<PointF> verticalPoints = new List<PointF>();
 
                     Presentation activePresentation = PowerPointHelpers.GetActivePresentation();
 
@@ -51,45 +51,45 @@ namespace SlideTools
                     {
                         if (guide.Orientation == PpGuideOrientation.ppHorizontalGuide)
                         {
-                            list.Add(new PointF(0f, guide.Position));
-                            list.Add(new PointF(sizeF.Width, guide.Position));
+                            horizontalPoints.Add(new PointF(0f, guide.Position));
+                            horizontalPoints.Add(new PointF(sizeF.Width, guide.Position));
                         }
                         else
                         {
-                            list2.Add(new PointF(guide.Position, 0f));
-                            list2.Add(new PointF(guide.Position, sizeF.Height));
+                            verticalPoints.Add(new PointF(guide.Position, 0f));
+                            verticalPoints.Add(new PointF(guide.Position, sizeF.Height));
                         }
                     }
 
-                    List<Shape> list3 = PowerPointHelpers.GetSelectedShapeList();
+                    List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeList();
                     // The returned bounds are discarded here.
-                    GeometryHelper.GetBoundsExcluding(list3, 1f, 1f, null);
+                    GeometryHelper.GetBoundsExcluding(selectedShapes, 1f, 1f, null);
 
                     // One guide of each orientation gives a single crossing point, and the shapes
                     // are centred on it.
-                    if (list.Count == 2 && list2.Count == 2)
+                    if (horizontalPoints.Count == 2 && verticalPoints.Count == 2)
                     {
-                        PointF pointF3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
-                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, pointF3, true);
+                        PointF crossing = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[0], verticalPoints[1]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(selectedShapes, crossing, true);
                     }
-                    else if (list.Count == 4 && list2.Count == 4)
+                    else if (horizontalPoints.Count == 4 && verticalPoints.Count == 4)
                     {
-                        PointF value = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
+                        PointF value = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[0], verticalPoints[1]);
 
-                        PointF value2 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[0], list2[1]);
+                        PointF value2 = GeometryHelper.GetWeightedPoint(horizontalPoints[2], horizontalPoints[3], verticalPoints[0], verticalPoints[1]);
 
-                        PointF value3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[2], list2[3]);
+                        PointF value3 = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[2], verticalPoints[3]);
 
-                        PointF value4 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[2], list2[3]);
+                        PointF value4 = GeometryHelper.GetWeightedPoint(horizontalPoints[2], horizontalPoints[3], verticalPoints[2], verticalPoints[3]);
 
-                        List<float> list4 = new List<float>
+                        List<float> cornerXs = new List<float>
                         {
                             value.X,
                             value2.X,
                             value3.X,
                             value4.X
                         };
-                        List<float> list5 = new List<float>
+                        List<float> cornerYs = new List<float>
                         {
                             value.Y,
                             value2.Y,
@@ -98,12 +98,12 @@ namespace SlideTools
                         };
                         // Sorting each axis puts the minimum first and the maximum last, which
                         // gives the enclosing rectangle whatever order the guides were listed in.
-                        list4.Sort();
+                        cornerXs.Sort();
 
-                        list5.Sort();
+                        cornerYs.Sort();
 
-                        RectangleF rectangleF = new RectangleF(list4[0], list5[0], list4[list4.Count - 1] - list4[0], list5[list5.Count - 1] - list5[0]);
-                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, new PointF(rectangleF.Left + rectangleF.Width / 2f, rectangleF.Top + rectangleF.Height / 2f), true);
+                        RectangleF bounds = new RectangleF(cornerXs[0], cornerYs[0], cornerXs[cornerXs.Count - 1] - cornerXs[0], cornerYs[cornerYs.Count - 1] - cornerYs[0]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(selectedShapes, new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f), true);
                     }
                 }
             }
@@ -124,11 +124,11 @@ namespace SlideTools
                 }
                 else
                 {
-                    List<Shape> list = new List<Shape>();
+                    List<Shape> ungroupedShapes = new List<Shape>();
 
                     foreach (Shape item in shapeRange)
                     {
-                        CollectUngroupedShapes(item, ref list);
+                        CollectUngroupedShapes(item, ref ungroupedShapes);
                     }
                 }
             }
@@ -156,7 +156,7 @@ namespace SlideTools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RenameDuplicateShapes(object a, EventArgs b)
         {
-            Dictionary<string, int> dictionary = new Dictionary<string, int>();
+            Dictionary<string, int> nameCounts = new Dictionary<string, int>();
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
@@ -165,19 +165,15 @@ namespace SlideTools
                 {
                     // Comparison and renaming both use the translated name, not the raw shape
                     // name.
-                    string text = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
-                    if (!dictionary.ContainsKey(text))
+                    string translatedName = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
+                    if (!nameCounts.ContainsKey(translatedName))
                     {
-                        dictionary.Add(text, 0);
+                        nameCounts.Add(translatedName, 0);
                     }
                     else
                     {
-                        item.Name = text + "_" + (dictionary[text] + 1).ToString();
-                        Dictionary<string, int> dictionary2 = dictionary;
-                        string key;
-                        string key2 = (key = text);
-                        int num = dictionary[key];
-                        dictionary2[key2] = num + 1;
+                        item.Name = translatedName + "_" + (nameCounts[translatedName] + 1).ToString();
+                        nameCounts[translatedName]++;
                     }
                 }
             }
