@@ -210,18 +210,18 @@ namespace SlideTools
             // With no modifiers, each shape gets a new on-click property animation. Holding Ctrl
             // switches to appending a motion path that continues from where the shape's last
             // existing path ended.
-            bool flag21 = !PowerPointHelpers.IsControlPressed();
+            bool usePropertyAnimation = !PowerPointHelpers.IsControlPressed();
 
             // Shift reverses the direction: the from and to values of the property points swap,
             // and motion paths gain a trailing N segment.
-            bool flag22 = !PowerPointHelpers.IsShiftPressed();
+            bool forward = !PowerPointHelpers.IsShiftPressed();
 
             // All effects go into the timeline of the first selected shape. Interop collections
             // are 1-based.
             TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeRange[1]);
             foreach (Shape item in shapeRange)
             {
-                if (flag21)
+                if (usePropertyAnimation)
                 {
                     Effect effect2 = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
                     AnimationBehavior animationBehavior2 = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
@@ -229,35 +229,35 @@ namespace SlideTools
 
                     AnimationPoint animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 0f;
-                    animationPoint6.Value = (flag22 ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,")) + distance.ToString();
+                    animationPoint6.Value = (forward ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,")) + distance.ToString();
                     animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 1f;
-                    animationPoint6.Value = (flag22 ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") : (a ? "from(" : "from(0%,")) + distance.ToString();
+                    animationPoint6.Value = (forward ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") : (a ? "from(" : "from(0%,")) + distance.ToString();
 
                     continue;
                 }
 
-                List<Effect> list = PowerPointHelpers.GetMainEffects(item);
+                List<Effect> effects = PowerPointHelpers.GetMainEffects(item);
 
                 Effect effect = null;
-                string text = "";
+                string motionPath = "";
 
                 // Searches effects from newest to oldest, and behaviours from last to first, so
                 // the most recent non-empty motion path wins.
-                for (int num = list.Count - 1; num >= 0; num--)
+                for (int effectIndex = effects.Count - 1; effectIndex >= 0; effectIndex--)
                 {
-                    for (int num2 = list[num].Behaviors.Count; num2 >= 1; num2--)
+                    for (int behaviorIndex = effects[effectIndex].Behaviors.Count; behaviorIndex >= 1; behaviorIndex--)
                     {
-                        AnimationBehavior animationBehavior = list[num].Behaviors[num2];
+                        AnimationBehavior animationBehavior = effects[effectIndex].Behaviors[behaviorIndex];
                         if (animationBehavior.Type == MsoAnimType.msoAnimTypeMotion && !string.IsNullOrEmpty(animationBehavior.MotionEffect.Path))
                         {
-                            effect = list[num];
-                            text = animationBehavior.MotionEffect.Path;
+                            effect = effects[effectIndex];
+                            motionPath = animationBehavior.MotionEffect.Path;
                             break;
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(motionPath))
                     {
                         break;
                     }
@@ -266,42 +266,42 @@ namespace SlideTools
                 // If no earlier path exists, the new path starts at the origin. Otherwise it
                 // starts at the previous path's end point, and that end point becomes the offset
                 // for the distance added below.
-                string text2 = "\\l compensation:yes, origin:layout, path:\"M 0 0";
-                float num3 = 0f;
-                float num4 = 0f;
-                if (effect != null && text != "")
+                string pathStart = "\\l compensation:yes, origin:layout, path:\"M 0 0";
+                float offsetX = 0f;
+                float offsetY = 0f;
+                if (effect != null && motionPath != "")
                 {
-                    MotionPathEditor pathEditor = new MotionPathEditor(text);
+                    MotionPathEditor pathEditor = new MotionPathEditor(motionPath);
                     PointF pointF = pathEditor.GetEndPoint();
-                    text2 = "\\l compensation:yes, origin:layout, path:\"M " + pointF.X.ToString(CultureInfo.InvariantCulture) + " " + pointF.Y.ToString(CultureInfo.InvariantCulture);
-                    num4 = pointF.Y;
-                    num3 = pointF.X;
+                    pathStart = "\\l compensation:yes, origin:layout, path:\"M " + pointF.X.ToString(CultureInfo.InvariantCulture) + " " + pointF.Y.ToString(CultureInfo.InvariantCulture);
+                    offsetY = pointF.Y;
+                    offsetX = pointF.X;
                 }
 
                 // The preset path effect is created only so that its first behaviour's path can be
                 // overwritten.
                 Effect effect3 = timeLine.MainSequence.AddEffect(item, a ? MsoAnimEffect.msoAnimEffectPathLeft : MsoAnimEffect.msoAnimEffectPathUp);
-                if (flag22)
+                if (forward)
                 {
                     if (a)
                     {
-                        text = string.Format("{0}E {1}E {2}", text2, distance + num3, num4);
+                        motionPath = string.Format("{0}E {1}E {2}", pathStart, distance + offsetX, offsetY);
                     }
                     else
                     {
-                        text = string.Format("{0}E {1}E {2}", text2, num3, num4 + distance);
+                        motionPath = string.Format("{0}E {1}E {2}", pathStart, offsetX, offsetY + distance);
                     }
                 }
                 else if (a)
                 {
-                    text = string.Format("{0}E {1}E {2} N", text2, distance + num3, num4);
+                    motionPath = string.Format("{0}E {1}E {2} N", pathStart, distance + offsetX, offsetY);
                 }
                 else
                 {
-                    text = string.Format("{0}E {1}E {2} N", text2, num3, num4 + distance);
+                    motionPath = string.Format("{0}E {1}E {2} N", pathStart, offsetX, offsetY + distance);
                 }
 
-                effect3.Behaviors[1].MotionEffect.Path = text;
+                effect3.Behaviors[1].MotionEffect.Path = motionPath;
             }
         }
 
