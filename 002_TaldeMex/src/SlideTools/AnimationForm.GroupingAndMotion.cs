@@ -314,89 +314,89 @@ namespace SlideTools
                 {
                     shapeGroups.Clear();
                 }
-                List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+                List<Shape> selection = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list2 = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
+                List<Shape> lastGroup = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
                 // A new selection whose size differs from the last stored group is rejected when
                 // none of its shapes overlap that group, so only overlapping or equally sized
                 // selections are stored.
-                if (list2 != null && list2.Count != list.Count)
+                if (lastGroup != null && lastGroup.Count != selection.Count)
                 {
-                    bool flag = true;
-                    for (int i = 0; i < list2.Count; i++)
+                    bool noOverlap = true;
+                    for (int i = 0; i < lastGroup.Count; i++)
                     {
-                        if (list.IndexOf(list2[i]) != -1)
+                        if (selection.IndexOf(lastGroup[i]) != -1)
                         {
-                            flag = false;
+                            noOverlap = false;
                         }
                     }
 
-                    if (flag)
+                    if (noOverlap)
                     {
                         return;
                     }
                 }
 
-                shapeGroups.Add(list);
+                shapeGroups.Add(selection);
                 return;
             }
             else if (shapeGroups.Count == 1)
             {
-                List<Shape> list3 = PowerPointHelpers.CollectSelectedShapes();
+                List<Shape> selection = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list4 = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
-                if (list4 != null && list4.Count != list3.Count)
+                List<Shape> lastGroup = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
+                if (lastGroup != null && lastGroup.Count != selection.Count)
                 {
-                    bool flag2 = true;
-                    for (int i = 0; i < list4.Count; i++)
+                    bool noOverlap = true;
+                    for (int i = 0; i < lastGroup.Count; i++)
                     {
-                        if (list3.IndexOf(list4[i]) != -1)
+                        if (selection.IndexOf(lastGroup[i]) != -1)
                         {
-                            flag2 = false;
+                            noOverlap = false;
                         }
                     }
 
-                    if (flag2)
+                    if (noOverlap)
                     {
                         return;
                     }
                 }
 
-                shapeGroups.Add(list3);
+                shapeGroups.Add(selection);
             }
-            List<KeyValuePair<float, RectangleF>> list5 = new List<KeyValuePair<float, RectangleF>>();
+            List<KeyValuePair<float, RectangleF>> groupAreas = new List<KeyValuePair<float, RectangleF>>();
 
             foreach (List<Shape> item in shapeGroups)
             {
-                RectangleF rectangleF = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
-                list5.Add(new KeyValuePair<float, RectangleF>(rectangleF.Width * rectangleF.Height, rectangleF));
+                RectangleF bounds = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
+                groupAreas.Add(new KeyValuePair<float, RectangleF>(bounds.Width * bounds.Height, bounds));
             }
 
             // Ordering by area puts the largest group last, and its centre becomes the common
             // starting point p.
-            list5 = list5.OrderBy(GetKeyPosition).ToList();
+            groupAreas = groupAreas.OrderBy(GetKeyPosition).ToList();
 
-            PointF p = new PointF(list5[list5.Count - 1].Value.Left + list5[list5.Count - 1].Value.Width / 2f, list5[list5.Count - 1].Value.Top + list5[list5.Count - 1].Value.Height / 2f);
+            PointF p = new PointF(groupAreas[groupAreas.Count - 1].Value.Left + groupAreas[groupAreas.Count - 1].Value.Width / 2f, groupAreas[groupAreas.Count - 1].Value.Top + groupAreas[groupAreas.Count - 1].Value.Height / 2f);
 
             TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeGroups[0][0]);
 
             for (int j = 0; j < shapeGroups.Count; j++)
             {
-                RectangleF rectangleF2 = GeometryHelper.GetBoundsExcluding(shapeGroups[j], 1f, 1f, null);
-                PointF pointF = new PointF(rectangleF2.Left + rectangleF2.Width / 2f, rectangleF2.Top + rectangleF2.Height / 2f);
-                Dictionary<Shape, PointF> dictionary = new Dictionary<Shape, PointF>();
+                RectangleF groupRect = GeometryHelper.GetBoundsExcluding(shapeGroups[j], 1f, 1f, null);
+                PointF groupCenter = new PointF(groupRect.Left + groupRect.Width / 2f, groupRect.Top + groupRect.Height / 2f);
+                Dictionary<Shape, PointF> offsets = new Dictionary<Shape, PointF>();
 
                 int k = 0;
 
-                foreach (Shape item2 in shapeGroups[j])
+                foreach (Shape shape in shapeGroups[j])
                 {
-                    PointF pointF2 = GeometryHelper.GetShapeCenter(item2);
+                    PointF shapeCenter = GeometryHelper.GetShapeCenter(shape);
                     // Each shape keeps its offset from its own group's centre, so a whole group
                     // starts centred on p with its layout unchanged. For example, with p =
                     // (400,300) and an offset of (-50,20), the shape starts at x 350 and y 320.
-                    dictionary.Add(item2, new PointF(pointF2.X - pointF.X, pointF2.Y - pointF.Y));
+                    offsets.Add(shape, new PointF(shapeCenter.X - groupCenter.X, shapeCenter.Y - groupCenter.Y));
 
-                    Effect effect = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item2, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    Effect effect = AnimationHelper.AddShapeEffect(timeLine.MainSequence, shape, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 
                     AnimationBehavior animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
                     animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
@@ -405,7 +405,7 @@ namespace SlideTools
                     animationPoint.Value = (j == 0 ? "0" : "from(");
                     animationPoint = animationBehavior.PropertyEffect.Points.Add();
                     animationPoint.Time = 1f;
-                    animationPoint.Value = "from(#ppt_x#" + $"{p.X + dictionary[item2].X}" + ") to(#ppt_x#)";
+                    animationPoint.Value = "from(#ppt_x#" + $"{p.X + offsets[shape].X}" + ") to(#ppt_x#)";
 
                     AnimationBehavior animationBehavior2 = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
                     animationBehavior2.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
@@ -414,7 +414,7 @@ namespace SlideTools
                     animationPoint2.Value = (j == 0 ? "1" : "from(0%,");
                     animationPoint2 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint2.Time = 1f;
-                    animationPoint2.Value = "from(#ppt_y#" + $"{p.Y + dictionary[item2].Y}" + ") to(#ppt_y#)";
+                    animationPoint2.Value = "from(#ppt_y#" + $"{p.Y + offsets[shape].Y}" + ") to(#ppt_y#)";
 
                     try
                     {
