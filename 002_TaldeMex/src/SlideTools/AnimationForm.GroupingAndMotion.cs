@@ -442,34 +442,34 @@ namespace SlideTools
                 MessageDisplay.Show2("请选择图片", this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
-            List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+            List<Shape> selectedShapes = PowerPointHelpers.CollectSelectedShapes();
 
-            foreach (Shape item in list)
+            foreach (Shape item in selectedShapes)
             {
                 if (ShapeArranger.GetInstance().IsPictureShape(item))
                 {
-                    string text = PowerPointHelper2.CopyShapeToFile(item);
-                    if (File.Exists(text))
+                    string imagePath = PowerPointHelper2.CopyShapeToFile(item);
+                    if (File.Exists(imagePath))
                     {
-                        Bitmap bitmap = new Bitmap(text);
+                        Bitmap bitmap = new Bitmap(imagePath);
 
-                        Bitmap bitmap2 = new Bitmap(bitmap.Width + 10, bitmap.Height + 10);
+                        Bitmap canvas = new Bitmap(bitmap.Width + 10, bitmap.Height + 10);
 
-                        Graphics graphics = Graphics.FromImage(bitmap2);
+                        Graphics graphics = Graphics.FromImage(canvas);
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                         graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
                         graphics.Clear(Color.Transparent);
                         // The source is stretched over the whole enlarged canvas, not offset
                         // inside it.
-                        graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
+                        graphics.DrawImage(bitmap, new Rectangle(0, 0, canvas.Width, canvas.Height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
                         // The tick count makes the file name unique for each run.
-                        string text2 = PowerPointHelper2.GetTempSubFolder("temp") + DateTime.Now.Ticks.ToString() + ".png";
-                        bitmap2.Save(text2);
-                        ShapeArranger.GetInstance().ApplyPictureFill(item, text2);
+                        string pngPath = PowerPointHelper2.GetTempSubFolder("temp") + DateTime.Now.Ticks.ToString() + ".png";
+                        canvas.Save(pngPath);
+                        ShapeArranger.GetInstance().ApplyPictureFill(item, pngPath);
                         try
                         {
-                            File.Delete(text2);
+                            File.Delete(pngPath);
                         }
                         catch
                         {
