@@ -31,9 +31,9 @@ namespace SlideTools
 			}
 			// Starting an undo entry first lets the whole restyle be undone as a single step.
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			List<Microsoft.Office.Interop.PowerPoint.Shape> list = ShapeArrangement.ShapeArranger.GetInstance().ListShapes(PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange());
-			bool flag = PowerPointTools2.PowerPointHelpers.IsControlPressed();
-			using (List<Microsoft.Office.Interop.PowerPoint.Shape>.Enumerator enumerator = list.GetEnumerator())
+			List<Microsoft.Office.Interop.PowerPoint.Shape> tableShapes = ShapeArrangement.ShapeArranger.GetInstance().ListShapes(PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange());
+			bool ctrlPressed = PowerPointTools2.PowerPointHelpers.IsControlPressed();
+			using (List<Microsoft.Office.Interop.PowerPoint.Shape>.Enumerator enumerator = tableShapes.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -60,7 +60,7 @@ namespace SlideTools
 									// Holding Ctrl keeps the cell fill visible and makes it white;
 									// without Ctrl the fill is hidden, so the slide shows through
 									// the cells.
-									shape.Fill.Visible = (flag ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
+									shape.Fill.Visible = (ctrlPressed ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse);
 									if (shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
 									{
 										shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
@@ -137,30 +137,30 @@ namespace SlideTools
 			// in now. For example, a moment exactly one day after the local epoch gives 86,400,000
 			// ms.
 			DateTime d = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-			long num = (long)(now - d).TotalMilliseconds;
-			string memberName = string.Format(Resources3.StringTable.GetString2(202096), num);
+			long unixMillis = (long)(now - d).TotalMilliseconds;
+			string memberName = string.Format(Resources3.StringTable.GetString2(202096), unixMillis);
 			string cloudAnimationDestinationPath = Path.GetTempFileName();
 			// The download writes into a fresh temporary file. If it fails, the table keeps its
 			// header only, and an empty CSV is still written and opened.
 			if (Updater2.UpdateService2.GetInstance().DownloadFile(memberName, cloudAnimationDestinationPath, false) == HRESULT.S_OK)
 			{
-				string text = File.ReadAllText(cloudAnimationDestinationPath, Encoding.UTF8);
-				text = text.Trim();
-				text = text.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "").Replace(Resources3.StringTable.GetString2(64546), "");
-				text = text.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
+				string json = File.ReadAllText(cloudAnimationDestinationPath, Encoding.UTF8);
+				json = json.Trim();
+				json = json.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "").Replace(Resources3.StringTable.GetString2(64546), "");
+				json = json.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
 				// The text is cut at the first and second occurrences of the same marker, then
 				// everything after the last closing marker is dropped, leaving only the JSON
 				// object. If either marker is missing, IndexOf returns -1 and Substring behaves
 				// differently or throws.
-				int num2 = text.IndexOf(Resources3.StringTable.GetString2(147730));
-				text = text.Substring(num2 + 1);
-				num2 = text.IndexOf(Resources3.StringTable.GetString2(147730));
-				text = text.Substring(num2);
-				text = text.Substring(0, text.LastIndexOf(Resources3.StringTable.GetString2(64570)));
+				int markerIndex = json.IndexOf(Resources3.StringTable.GetString2(147730));
+				json = json.Substring(markerIndex + 1);
+				markerIndex = json.IndexOf(Resources3.StringTable.GetString2(147730));
+				json = json.Substring(markerIndex);
+				json = json.Substring(0, json.LastIndexOf(Resources3.StringTable.GetString2(64570)));
 				try
 				{
-					Dictionary<string, object> dictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(text);
-					using (Dictionary<string, object>.Enumerator enumerator = dictionary.GetEnumerator())
+					Dictionary<string, object> root = JsonConvert.DeserializeObject<Dictionary<string, object>>(json);
+					using (Dictionary<string, object>.Enumerator enumerator = root.GetEnumerator())
 					{
 						while (enumerator.MoveNext())
 						{
@@ -173,14 +173,14 @@ namespace SlideTools
 								// 0 reserved for the date. This relies on the nested object's key
 								// order matching the table columns, and more than four values will
 								// throw.
-								Dictionary<string, object> dictionary2 = JsonConvert.DeserializeObject<Dictionary<string, object>>(keyValuePair.Value.ToString());
-								int num3 = 1;
-								using (Dictionary<string, object>.Enumerator enumerator2 = dictionary2.GetEnumerator())
+								Dictionary<string, object> values = JsonConvert.DeserializeObject<Dictionary<string, object>>(keyValuePair.Value.ToString());
+								int column = 1;
+								using (Dictionary<string, object>.Enumerator enumerator2 = values.GetEnumerator())
 								{
 									while (enumerator2.MoveNext())
 									{
 										KeyValuePair<string, object> keyValuePair2 = enumerator2.Current;
-										dataRow[num3++] = keyValuePair2.Value.ToString();
+										dataRow[column++] = keyValuePair2.Value.ToString();
 									}
 								}
 								dataTable.Rows.Add(dataRow);
@@ -195,9 +195,9 @@ namespace SlideTools
 										foreach (object obj in arrayList)
 										{
 											DataRow dataRow2 = dataTable.NewRow();
-											Dictionary<string, object> dictionary3 = JsonConvert.DeserializeObject<Dictionary<string, object>>(obj.ToString());
-											int num4 = 1;
-											using (Dictionary<string, object>.Enumerator enumerator2 = dictionary3.GetEnumerator())
+											Dictionary<string, object> entryValues = JsonConvert.DeserializeObject<Dictionary<string, object>>(obj.ToString());
+											int column = 1;
+											using (Dictionary<string, object>.Enumerator enumerator2 = entryValues.GetEnumerator())
 											{
 												while (enumerator2.MoveNext())
 												{
@@ -211,7 +211,7 @@ namespace SlideTools
 													}
 													else
 													{
-														dataRow2[num4++] = keyValuePair3.Value.ToString();
+														dataRow2[column++] = keyValuePair3.Value.ToString();
 													}
 												}
 											}
@@ -244,19 +244,19 @@ namespace SlideTools
 			string name = Environment.CurrentDirectory + Resources3.StringTable.GetString2(202366);
 			string path = Environment.CurrentDirectory + Resources3.StringTable.GetString2(202386);
 			string[] files = Directory.GetFiles(name);
-			foreach (string text in files)
+			foreach (string filePath in files)
 			{
-				string text2 = string.Empty;
-				string extension = Path.GetExtension(text);
+				string json = string.Empty;
+				string extension = Path.GetExtension(filePath);
 				// The extension check is an ordinal, case-sensitive comparison, so files whose
 				// extension differs only in case are skipped.
 				if (extension.Equals(Resources3.StringTable.GetString2(202418)))
 				{
-					text2 = File.ReadAllText(text, Encoding.UTF8);
-					text2 = text2.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "");
-					text2 = text2.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
-					string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text);
-					DataTable dataTable = this.JsonToDataTable(text2, fileNameWithoutExtension);
+					json = File.ReadAllText(filePath, Encoding.UTF8);
+					json = json.Replace(Resources3.StringTable.GetString2(58632), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(129748), "").Replace(Resources3.StringTable.GetString2(62736), "");
+					json = json.Replace(Resources3.StringTable.GetString2(64558), Resources3.StringTable.GetString2(202288));
+					string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(filePath);
+					DataTable dataTable = this.JsonToDataTable(json, fileNameWithoutExtension);
 					string path2 = path + fileNameWithoutExtension + Resources3.StringTable.GetString2(202432);
 					this.SaveDataTableToCsv(dataTable, path2);
 				}
@@ -275,14 +275,14 @@ namespace SlideTools
 			int i = 0;
 			while (i < jarray.Count)
 			{
-				string text = jarray[i].ToString();
-				text = text.Replace(Resources3.StringTable.GetString2(55944), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(56770), "").Replace(Resources3.StringTable.GetString2(202450), Resources3.StringTable.GetString2(202458)).Replace(Resources3.StringTable.GetString2(202466), Resources3.StringTable.GetString2(202474)).ToString();
+				string rowText = jarray[i].ToString();
+				rowText = rowText.Replace(Resources3.StringTable.GetString2(55944), "").Replace(Resources3.StringTable.GetString2(55938), "").Replace(Resources3.StringTable.GetString2(56770), "").Replace(Resources3.StringTable.GetString2(202450), Resources3.StringTable.GetString2(202458)).Replace(Resources3.StringTable.GetString2(202466), Resources3.StringTable.GetString2(202474)).ToString();
 				// The first and last characters of each element, normally its braces, are removed
 				// before splitting. The later replacements turn the separators into '*' between
 				// fields and '#' between key and value.
-				text = text.Remove(0, 1);
-				text = text.Remove(text.Length - 1);
-				string[] array = text.Split(new char[]
+				rowText = rowText.Remove(0, 1);
+				rowText = rowText.Remove(rowText.Length - 1);
+				string[] fields = rowText.Split(new char[]
 				{
 					'*'
 				});
@@ -293,37 +293,37 @@ namespace SlideTools
 					// is indexed.
 					dataTable = new DataTable();
 					dataTable.TableName = tableName;
-					foreach (string text2 in array)
+					foreach (string field in fields)
 					{
 						DataColumn dataColumn = new DataColumn();
-						string[] array3 = text2.Split(new char[]
+						string[] parts = field.Split(new char[]
 						{
 							'#'
 						});
 						// A quoted name has its first and last characters removed. For example, a
 						// 6-character "name" becomes the 4 characters name. An empty field would
 						// throw on Substring.
-						if (array3[0].Substring(0, 1) == Resources3.StringTable.GetString2(64570))
+						if (parts[0].Substring(0, 1) == Resources3.StringTable.GetString2(64570))
 						{
-							int length = array3[0].Length;
-							dataColumn.ColumnName = array3[0].Substring(1, length - 2);
+							int length = parts[0].Length;
+							dataColumn.ColumnName = parts[0].Substring(1, length - 2);
 						}
 						else
 						{
-							dataColumn.ColumnName = array3[0];
+							dataColumn.ColumnName = parts[0];
 						}
 						dataTable.Columns.Add(dataColumn);
 					}
 					dataTable.AcceptChanges();
 				}
 				DataRow dataRow = dataTable.NewRow();
-				for (int k = 0; k < array.Length; k++)
+				for (int k = 0; k < fields.Length; k++)
 				{
 					// Fields of length 0 or 1 are left as null in the row. A longer field that has
 					// no '#' will throw on the [1] index.
-					if (array[k].Length > 1)
+					if (fields[k].Length > 1)
 					{
-						dataRow[k] = array[k].Split(new char[]
+						dataRow[k] = fields[k].Split(new char[]
 						{
 							'#'
 						})[1].Trim().Replace(Resources3.StringTable.GetString2(80434), Resources3.StringTable.GetString2(57982)).Replace(Resources3.StringTable.GetString2(202482), Resources3.StringTable.GetString2(64540)).Replace(Resources3.StringTable.GetString2(64570), "");
@@ -346,31 +346,31 @@ namespace SlideTools
 			else
 			{
 				Console.WriteLine(Resources3.StringTable.GetString2(202510));
-				string text = "";
+				string headerLine = "";
 				FileStream stream = new FileStream(path, FileMode.Create);
 				// The file uses the system ANSI code page rather than UTF-8, so characters outside
 				// that page are lost.
 				StreamWriter streamWriter = new StreamWriter(new BufferedStream(stream), Encoding.Default);
 				for (int i = 0; i < table.Columns.Count; i++)
 				{
-					text = text + table.Columns[i].ColumnName + Resources3.StringTable.GetString2(129748);
+					headerLine = headerLine + table.Columns[i].ColumnName + Resources3.StringTable.GetString2(129748);
 				}
 				// The trailing separator is removed from each line. A table with no columns makes
 				// the length -1 and throws.
-				text = text.Substring(0, text.Length - 1) + Resources3.StringTable.GetString2(58632);
-				streamWriter.Write(text);
+				headerLine = headerLine.Substring(0, headerLine.Length - 1) + Resources3.StringTable.GetString2(58632);
+				streamWriter.Write(headerLine);
 				foreach (object obj in table.Rows)
 				{
 					DataRow dataRow = (DataRow)obj;
-					string text2 = "";
+					string line = "";
 					for (int j = 0; j < table.Columns.Count; j++)
 					{
 						// Values are written without quoting or escaping, so a value containing
 						// the separator or a line break shifts the columns.
-						text2 = text2 + dataRow[j].ToString().Trim() + Resources3.StringTable.GetString2(129748);
+						line = line + dataRow[j].ToString().Trim() + Resources3.StringTable.GetString2(129748);
 					}
-					text2 = text2.Substring(0, text2.Length - 1) + Resources3.StringTable.GetString2(58632);
-					streamWriter.Write(text2);
+					line = line.Substring(0, line.Length - 1) + Resources3.StringTable.GetString2(58632);
+					streamWriter.Write(line);
 				}
 				// The writers are closed only on success. If an exception is thrown while writing,
 				// the file handle stays open.
@@ -388,31 +388,31 @@ namespace SlideTools
 				Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(202558), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 				return;
 			}
-			string text = "";
-			string text2 = Resources3.StringTable.GetString2(202582);
+			string matches = "";
+			string target = Resources3.StringTable.GetString2(202582);
 			// Modifier keys pick the match mode. Ctrl+Shift is tested before the single keys
 			// because it would otherwise be caught by the Ctrl branch.
 			if (PowerPointTools2.PowerPointHelpers.IsControlPressed() && PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 			{
-				text2 = Resources3.StringTable.GetString2(112994);
+				target = Resources3.StringTable.GetString2(112994);
 			}
 			else
 			{
 				if (PowerPointTools2.PowerPointHelpers.IsControlPressed())
 				{
-					text2 = Resources3.StringTable.GetString2(202590);
+					target = Resources3.StringTable.GetString2(202590);
 				}
 				else
 				{
 					if (PowerPointTools2.PowerPointHelpers.IsAltPressed())
 					{
-						text2 = Resources3.StringTable.GetString2(202598);
+						target = Resources3.StringTable.GetString2(202598);
 					}
 					else
 					{
 						if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 						{
-							text2 = Resources3.StringTable.GetString2(202606);
+							target = Resources3.StringTable.GetString2(202606);
 						}
 					}
 				}
@@ -424,7 +424,7 @@ namespace SlideTools
 			{
 				// Selected characters take priority over whole shapes. Only when no text is
 				// selected is each shape's full text used.
-				text = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(PowerPointTools2.PowerPointHelpers.GetSelectedCharacters().Text, ref racesetter, text2);
+				matches = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(PowerPointTools2.PowerPointHelpers.GetSelectedCharacters().Text, ref racesetter, target);
 			}
 			else
 			{
@@ -435,23 +435,23 @@ namespace SlideTools
 					{
 						if (ShapeArrangement.ShapeArranger.GetInstance().HasNonBlankText(shape))
 						{
-							string value = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(shape.TextFrame2.TextRange.Text, ref racesetter, text2);
-							if (!string.IsNullOrEmpty(text))
+							string value = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(shape.TextFrame2.TextRange.Text, ref racesetter, target);
+							if (!string.IsNullOrEmpty(matches))
 							{
 								// Results from separate shapes are joined with a separator, which
 								// is added only between non-empty accumulations.
-								text += Resources3.StringTable.GetString2(56770);
+								matches += Resources3.StringTable.GetString2(56770);
 							}
-							text += value;
+							matches += value;
 						}
 					}
 				}
 			}
 			// The clipboard is set only when some text matched, because SetText throws on an empty
 			// string. The message is shown either way.
-			if (!string.IsNullOrEmpty(text))
+			if (!string.IsNullOrEmpty(matches))
 			{
-				System.Windows.Forms.Clipboard.SetText(text);
+				System.Windows.Forms.Clipboard.SetText(matches);
 			}
 			Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(202614), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 		}
