@@ -156,10 +156,10 @@ namespace PowerPointTools3
 			// Needs at least one selected slide, because the collection index is 1-based.
 			Slide Slide = PowerPointHelpers.GetSelectedSlides()[1];
 			Slide = PowerPointHelpers.GetActivePresentation().Slides.Add(Slide.SlideIndex + 1, PpSlideLayout.ppLayoutBlank);
-			List<ChartSeries> list = new List<ChartSeries>();
-			int num = 0;
-			int num2 = 0;
-			List<string> list2 = new List<string>();
+			List<ChartSeries> series = new List<ChartSeries>();
+			int rowCount = 0;
+			int columnCount = 0;
+			List<string> headers = new List<string>();
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				Microsoft.Office.Interop.PowerPoint.Shape Shape = PowerPointHelpers.GetSelectedShapeRange()[1];
@@ -167,15 +167,15 @@ namespace PowerPointTools3
 				{
 					// In the table, column 1 holds series names from row 2 down, and later columns
 					// hold one period each. A cell that isn't a number counts as 0.
-					num = Shape.Table.Rows.Count;
-					num2 = Shape.Table.Columns.Count;
-					for (int i = 1; i <= num2; i++)
+					rowCount = Shape.Table.Rows.Count;
+					columnCount = Shape.Table.Columns.Count;
+					for (int i = 1; i <= columnCount; i++)
 					{
 						if (i == 1)
 						{
-							for (int j = 2; j <= num; j++)
+							for (int j = 2; j <= rowCount; j++)
 							{
-								list.Add(new ChartSeries
+								series.Add(new ChartSeries
 								{
 									Name = Shape.Table.Cell(j, i).Shape.TextFrame2.TextRange.Text
 								});
@@ -183,27 +183,26 @@ namespace PowerPointTools3
 						}
 						else
 						{
-							for (int k = 2; k <= num; k++)
+							for (int k = 2; k <= rowCount; k++)
 							{
 								float width;
 								if (!float.TryParse(Shape.Table.Cell(k, i).Shape.TextFrame2.TextRange.Text, out width)) width = 0f;
-								list[k - 2].Widths.Add(width);
+								series[k - 2].Widths.Add(width);
 							}
 						}
 					}
 					// Row 1, from column 2 on, gives one header per period. A table with a single
 					// row yields no series, so the sample data is used.
-					for (int l = 2; l <= num2; l++)
+					for (int l = 2; l <= columnCount; l++)
 					{
-						list2.Add(Shape.Table.Cell(1, l).Shape.TextFrame2.TextRange.Text);
+						headers.Add(Shape.Table.Cell(1, l).Shape.TextFrame2.TextRange.Text);
 					}
 				}
 			}
 			// With no usable table, three sample series of eight periods each are used, and no
 			// headers are shown.
-			if (list.Count == 0)
+			if (series.Count == 0)
 			{
-				List<ChartSeries> list3 = list;
 				ChartSeries obj = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201356)
@@ -218,8 +217,7 @@ namespace PowerPointTools3
 				list4.Add(78f);
 				list4.Add(43f);
 				obj.Widths = list4;
-				list3.Add(obj);
-				List<ChartSeries> list5 = list;
+				series.Add(obj);
 				ChartSeries obj2 = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201366)
@@ -234,8 +232,7 @@ namespace PowerPointTools3
 				list6.Add(88f);
 				list6.Add(93f);
 				obj2.Widths = list6;
-				list5.Add(obj2);
-				List<ChartSeries> list7 = list;
+				series.Add(obj2);
 				ChartSeries obj3 = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201376)
@@ -250,68 +247,68 @@ namespace PowerPointTools3
 				list8.Add(66f);
 				list8.Add(27f);
 				obj3.Widths = list8;
-				list7.Add(obj3);
-				list2.Clear();
+				series.Add(obj3);
+				headers.Clear();
 			}
 			SizeF sizeF = PowerPointHelpers.GetSlideSize();
-			float num3 = sizeF.Width / 2f;
-			float num4 = sizeF.Width / 4f;
-			float num5 = 20f;
-			float num6 = num5;
+			float maxWidth = sizeF.Width / 2f;
+			float barLeft = sizeF.Width / 4f;
+			float gap = 20f;
+			float margin = gap;
 			// Bar height is what remains after the gaps and the top and bottom margins. Example:
 			// height 540, three series, gap 20 and margin 20 give (540-40-40)/3 ≈ 153.3, which is
 			// capped at 40. The margin then becomes (540-120-40)/2 = 190, so the bars stay
 			// vertically centered.
-			float num7 = (sizeF.Height - num5 * (float)(list.Count - 1) - 2f * num6) / (float)list.Count;
-			float num8 = 40f;
+			float barHeight = (sizeF.Height - gap * (float)(series.Count - 1) - 2f * margin) / (float)series.Count;
+			float maxBarHeight = 40f;
 			// When bars come out negative, the gap shrinks eightfold and the margin becomes 60
 			// before retrying. The loop exits once the height is between 0 and 40, or once the
 			// margin goes negative.
-			while (num6 >= 0f && (num7 < 0f || num7 > num8))
+			while (margin >= 0f && (barHeight < 0f || barHeight > maxBarHeight))
 			{
-				if (num7 > num8)
+				if (barHeight > maxBarHeight)
 				{
-					num7 = num8;
-					num6 = (sizeF.Height - num7 * (float)list.Count - num5 * (float)(list.Count - 1)) / 2f;
+					barHeight = maxBarHeight;
+					margin = (sizeF.Height - barHeight * (float)series.Count - gap * (float)(series.Count - 1)) / 2f;
 					break;
 				}
 				// After this branch the margin is 60, so the loop guard is kept only by the height
 				// check.
-				num5 /= 8f;
-				num6 = 60f;
-				num7 = (sizeF.Height - num5 * (float)(list.Count - 1) - 2f * num6) / (float)list.Count;
+				gap /= 8f;
+				margin = 60f;
+				barHeight = (sizeF.Height - gap * (float)(series.Count - 1) - 2f * margin) / (float)series.Count;
 			}
-			float num9 = 0f;
-			foreach (ChartSeries item in list)
+			float maxValue = 0f;
+			foreach (ChartSeries item in series)
 			{
-				float num10 = item.Widths.Max();
-				if (num9 < num10)
+				float seriesMax = item.Widths.Max();
+				if (maxValue < seriesMax)
 				{
-					num9 = num10;
+					maxValue = seriesMax;
 				}
 			}
 			// The global maximum above scales every bar and label. The initial order follows the
 			// first period's values, largest on top.
-			list = list.OrderByDescending((ChartSeries w) => w.Widths.First()).ToList();
-			int num11 = 0;
-			foreach (ChartSeries item2 in list)
+			series = series.OrderByDescending((ChartSeries w) => w.Widths.First()).ToList();
+			int rank = 0;
+			foreach (ChartSeries item2 in series)
 			{
 				// ShapeCount starts as the row rank used by the first reorder.
-				item2.ShapeCount = num11++;
+				item2.ShapeCount = rank++;
 			}
-			num11 = 0;
-			Dictionary<int, float> dictionary = new Dictionary<int, float>();
-			foreach (ChartSeries item3 in list)
+			rank = 0;
+			Dictionary<int, float> rowCenters = new Dictionary<int, float>();
+			foreach (ChartSeries item3 in series)
 			{
 				Stopwatch stopwatch = new Stopwatch();
 				stopwatch.Start();
-				Microsoft.Office.Interop.PowerPoint.Shape Shape2 = Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, num4, num6 + (float)num11 * (num7 + num5), item3.Widths[0] / num9 * num3, num7);
+				Microsoft.Office.Interop.PowerPoint.Shape Shape2 = Slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, barLeft, margin + (float)rank * (barHeight + gap), item3.Widths[0] / maxValue * maxWidth, barHeight);
 				Shape2.Fill.Visible = MsoTriState.msoTrue;
 				Shape2.Fill.Solid();
 				Shape2.Fill.ForeColor.RGB = ColorMatcher.RandomBgrHex();
 				Shape2.Line.Visible = MsoTriState.msoFalse;
 				item3.TitleShape = Shape2;
-				Microsoft.Office.Interop.PowerPoint.Shape Shape3 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, num4 - 130f, num6 + (float)num11 * (num7 + num5), 100f, num7);
+				Microsoft.Office.Interop.PowerPoint.Shape Shape3 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, barLeft - 130f, margin + (float)rank * (barHeight + gap), 100f, barHeight);
 				Shape3.TextFrame2.TextRange.Text = item3.Name;
 				Shape3.TextFrame2.TextRange.ParagraphFormat.Alignment = MsoParagraphAlignment.msoAlignRight;
 				Shape3.TextFrame2.MarginTop = 0f;
@@ -322,7 +319,7 @@ namespace PowerPointTools3
 				foreach (float item4 in item3.Widths)
 				{
 					float singles = item4;
-					Microsoft.Office.Interop.PowerPoint.Shape Shape4 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, Shape2.Left + singles / num9 * num3, Shape2.Top, 100f, num7);
+					Microsoft.Office.Interop.PowerPoint.Shape Shape4 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, Shape2.Left + singles / maxValue * maxWidth, Shape2.Top, 100f, barHeight);
 					Shape4.TextFrame2.TextRange.Text = singles.ToString(Resources3.StringTable.GetString2(365058));
 					Shape4.TextFrame2.TextRange.ParagraphFormat.Alignment = MsoParagraphAlignment.msoAlignLeft;
 					Shape4.TextFrame2.MarginTop = 0f;
@@ -333,43 +330,43 @@ namespace PowerPointTools3
 				}
 				// Row centers are keyed by rank 0..n-1. AddBarAnimations looks up both old and new
 				// ranks here.
-				dictionary.Add(num11, Shape2.Top + Shape2.Height / 2f);
-				num11++;
+				rowCenters.Add(rank, Shape2.Top + Shape2.Height / 2f);
+				rank++;
 			}
-			List<Microsoft.Office.Interop.PowerPoint.Shape> list9 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-			foreach (string item5 in list2)
+			List<Microsoft.Office.Interop.PowerPoint.Shape> headerShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			foreach (string header in headers)
 			{
-				Microsoft.Office.Interop.PowerPoint.Shape Shape5 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, sizeF.Width / 2f - 200f, num6 / 2f, 400f, num6);
-				Shape5.TextFrame2.TextRange.Text = item5;
+				Microsoft.Office.Interop.PowerPoint.Shape Shape5 = Slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, sizeF.Width / 2f - 200f, margin / 2f, 400f, margin);
+				Shape5.TextFrame2.TextRange.Text = header;
 				Shape5.TextFrame2.TextRange.ParagraphFormat.Alignment = MsoParagraphAlignment.msoAlignCenter;
 				Shape5.TextFrame2.MarginTop = 0f;
 				Shape5.TextFrame2.MarginBottom = 0f;
 				Shape5.TextFrame2.TextRange.Font.Size = 16f;
 				Shape5.TextFrame2.AutoSize = MsoAutoSize.msoAutoSizeShapeToFitText;
-				list9.Add(Shape5);
+				headerShapes.Add(Shape5);
 			}
 			// The period count comes from the first series. Every series is indexed up to it, so
 			// all need at least this many values.
-			int count = list[0].Widths.Count;
+			int count = series[0].Widths.Count;
 			for (int index = 0; index < count; index++)
 			{
-				if (list9.Count > 0)
+				if (headerShapes.Count > 0)
 				{
 					// The first header fades in with the opening labels. Each later header needs a
 					// click, and the previous header exits with it. There must be at least as many
 					// headers as periods.
 					if (index == 0)
 					{
-						Microsoft.Office.Interop.PowerPoint.Effect effect = Slide.TimeLine.MainSequence.AddEffect(list9[index], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+						Microsoft.Office.Interop.PowerPoint.Effect effect = Slide.TimeLine.MainSequence.AddEffect(headerShapes[index], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
 						effect.Timing.Duration = 1f;
 					}
 					else
 					{
-						Microsoft.Office.Interop.PowerPoint.Effect effect2 = Slide.TimeLine.MainSequence.AddEffect(list9[index], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+						Microsoft.Office.Interop.PowerPoint.Effect effect2 = Slide.TimeLine.MainSequence.AddEffect(headerShapes[index], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						effect2.Timing.Duration = 1f;
 						effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerOnPageClick;
-						effect2 = Slide.TimeLine.MainSequence.AddEffect(list9[index - 1], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+						effect2 = Slide.TimeLine.MainSequence.AddEffect(headerShapes[index - 1], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						effect2.Exit = MsoTriState.msoTrue;
 						effect2.Timing.Duration = 1f;
 						effect2.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
@@ -377,7 +374,7 @@ namespace PowerPointTools3
 				}
 				if (index == 0)
 				{
-					foreach (ChartSeries item6 in list)
+					foreach (ChartSeries item6 in series)
 					{
 						Microsoft.Office.Interop.PowerPoint.Effect effect3 = Slide.TimeLine.MainSequence.AddEffect(item6.Shapes[index], MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 						effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
@@ -388,11 +385,11 @@ namespace PowerPointTools3
 				else
 				{
 					// Bars are ranked by their value in this period.
-					Dictionary<ChartSeries, float> pairs = list.ToDictionary((ChartSeries w) => w, (ChartSeries w) => w.Widths[index]);
+					Dictionary<ChartSeries, float> pairs = series.ToDictionary((ChartSeries w) => w, (ChartSeries w) => w.Widths[index]);
 					// ToDictionary keeps the sorted order here, and AddBarAnimations depends on
 					// that order for ranks.
 					Dictionary<ChartSeries, float> sorted = pairs.OrderByDescending((KeyValuePair<ChartSeries, float> w) => w.Value).ToDictionary((KeyValuePair<ChartSeries, float> w) => w.Key, (KeyValuePair<ChartSeries, float> w) => w.Value);
-					AddBarAnimations(Slide, sizeF, sorted, num9, num3, index, dictionary, list9.Count > 0);
+					AddBarAnimations(Slide, sizeF, sorted, maxValue, maxWidth, index, rowCenters, headerShapes.Count > 0);
 				}
 			}
 		}
