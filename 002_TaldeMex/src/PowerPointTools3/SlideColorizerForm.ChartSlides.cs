@@ -24,7 +24,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddBarAnimations(Slide slide, SizeF slideSize, Dictionary<ChartSeries, float> values, float maxValue, float maxWidth, int index, Dictionary<int, float> rowCenters, bool hasHeaders)
 		{
-			int num = 0;
+			int rank = 0;
 			foreach (KeyValuePair<ChartSeries, float> item in values)
 			{
 				ChartSeries key = item.Key;
@@ -32,7 +32,7 @@ namespace PowerPointTools3
 				effect.Timing.Duration = 1f;
 				// Only the first bar of a period waits for a click, and only when there are no
 				// headers. With headers, the header fade for the period already takes the click.
-				effect.Timing.TriggerType = ((hasHeaders || num > 0) ? MsoAnimTriggerType.msoAnimTriggerWithPrevious : MsoAnimTriggerType.msoAnimTriggerOnPageClick);
+				effect.Timing.TriggerType = ((hasHeaders || rank > 0) ? MsoAnimTriggerType.msoAnimTriggerWithPrevious : MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 				AnimationBehavior animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
 				animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimWidth;
 				AnimationPoint animationPoint = animationBehavior.PropertyEffect.Points.Add();
@@ -52,7 +52,7 @@ namespace PowerPointTools3
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
 				animationPoint.Value = Resources3.StringTable.GetString2(57762);
-				float val = rowCenters[num];
+				float val = rowCenters[rank];
 				// Y offsets are fractions of slide height. Example: target center 200, bar center
 				// 140 and slide height 540 give (200-140)/540 ≈ 0.111.
 				string val2 = Resources3.StringTable.GetString2(57234) + ((val - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString();
@@ -140,8 +140,8 @@ namespace PowerPointTools3
 				animationPoint.Time = 1f;
 				animationPoint.Value = val2;
 				// This must come after every use of the old rank in this pass.
-				key.ShapeCount = num;
-				num++;
+				key.ShapeCount = rank;
+				rank++;
 			}
 		}
 
