@@ -29,15 +29,15 @@ namespace PowerPointTools3
                 return;
             }
             SizeF imageSize = PowerPointHelpers.GetSlideSize();
-            int num = 0;
-            int num2 = 0;
+            int failedCount = 0;
+            int insertedCount = 0;
             // Ctrl picks a whole folder tree, while a plain click opens a multi-select file
             // picker.
             if (PowerPointHelpers.IsControlPressed())
             {
                 // Holding Shift together with Ctrl turns off the per-subfolder message shown
                 // below.
-                bool flag = !PowerPointHelpers.IsShiftPressed();
+                bool showFolderMessages = !PowerPointHelpers.IsShiftPressed();
                 FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                 folderBrowserDialog.Description = StringTable.GetString2(361978);
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
@@ -47,19 +47,19 @@ namespace PowerPointTools3
                     Presentation activePresentation = PowerPointHelpers.GetActivePresentation();
                     // Without a slide selection at this point, new slides are appended after the
                     // last slide of the presentation.
-                    int num3 = activePresentation.Slides.Count + 1;
+                    int nextSlideIndex = activePresentation.Slides.Count + 1;
                     if (PowerPointHelpers.HasSelectedSlides(null))
                     {
-                        List<Slide> list = PowerPointHelpers.GetSelectedSlideList();
+                        List<Slide> selectedSlides = PowerPointHelpers.GetSelectedSlideList();
                         if (SlideColorizerForm.SlideNumberSelector == null)
                         {
                             SlideColorizerForm.SlideNumberSelector = new Func<Slide, int>(SlideColorizerForm.ReadSlideIndex);
                         }
-                        list = list.OrderBy(SlideColorizerForm.SlideNumberSelector).ToList();
+                        selectedSlides = selectedSlides.OrderBy(SlideColorizerForm.SlideNumberSelector).ToList();
                         // Selected slides are sorted by SlideIndex because selection order need
                         // not match slide order; new slides then go right after the last selected
                         // slide.
-                        num3 = list[list.Count - 1].SlideIndex + 1;
+                        nextSlideIndex = selectedSlides[selectedSlides.Count - 1].SlideIndex + 1;
                     }
                     // Only the direct subfolders are read, one slide per subfolder with files,
                     // followed by one slide for the files in the chosen folder itself.
@@ -68,7 +68,7 @@ namespace PowerPointTools3
                     {
                         foreach (DirectoryInfo directoryInfo2 in directories)
                         {
-                            if (flag)
+                            if (showFolderMessages)
                             {
                                 Dialogs3.MessageDisplay.Show2(StringTable.GetString2(361996) + directoryInfo2.Name, this, StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.None, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
                             }
@@ -77,7 +77,7 @@ namespace PowerPointTools3
                             // them pass the extension check.
                             if (files.Length > 0)
                             {
-                                Slide slide = PowerPointHelpers.GetActivePresentation().Slides.Add(num3++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                                Slide slide = PowerPointHelpers.GetActivePresentation().Slides.Add(nextSlideIndex++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                                 // The caption box sits 50 points above the slide's top edge, so it
                                 // names the slide's source folder without covering the grid.
                                 Shape shape = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, -50f, 500f, 50f);
@@ -91,11 +91,11 @@ namespace PowerPointTools3
                                         string fileName = files[j].FullName;
                                         if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide, fileName, j + 1, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                                         {
-                                            num2++;
+                                            insertedCount++;
                                         }
                                         else
                                         {
-                                            num++;
+                                            failedCount++;
                                         }
                                     }
                                 }
@@ -105,7 +105,7 @@ namespace PowerPointTools3
                     FileInfo[] files2 = directoryInfo.GetFiles();
                     if (files2.Length > 0)
                     {
-                        Slide slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(num3++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                        Slide slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(nextSlideIndex++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                         Shape shape2 = slide2.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, -50f, 500f, 50f);
                         shape2.TextFrame2.TextRange.Text = directoryInfo.Name;
                         int cell = 0;
@@ -117,17 +117,17 @@ namespace PowerPointTools3
                                 // current slide, and the grid index starts again on the new slide.
                                 if (cell == 1000)
                                 {
-                                    slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(num3++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
+                                    slide2 = PowerPointHelpers.GetActivePresentation().Slides.Add(nextSlideIndex++, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                                     cell = 0;
                                 }
                                 string fileName2 = files2[k].FullName;
                                 if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide2, fileName2, ++cell, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                                 {
-                                    num2++;
+                                    insertedCount++;
                                 }
                                 else
                                 {
-                                    num++;
+                                    failedCount++;
                                 }
                             }
                         }
@@ -147,7 +147,7 @@ namespace PowerPointTools3
             // The Office file dialog's Show returns -1 when the user confirms.
             if (fileDialog.Show() == -1)
             {
-                List<string> list2 = new List<string>();
+                List<string> retryFiles = new List<string>();
                 int l;
                 for (l = 1; l <= fileDialog.SelectedItems.Count; l++)
                 {
@@ -155,7 +155,7 @@ namespace PowerPointTools3
                     // A new slide is added for the first file and after every 300 successful
                     // inserts. Together with the grid index (l - 1) % 300 + 1, this keeps at most 300
                     // pictures per slide. For example, item 301 gets grid index 1.
-                    if ((num2 % 300 == 0 && num2 > 0) || l == 1)
+                    if ((insertedCount % 300 == 0 && insertedCount > 0) || l == 1)
                     {
                         // Slides.Add inserts at position i, where the selected slide sits, so that
                         // slide moves down. The post-increment puts any later new slide after this
@@ -165,13 +165,13 @@ namespace PowerPointTools3
                     string fileName3 = fileDialog.SelectedItems.Item(l);
                     if (ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide3, fileName3, (l - 1) % 300 + 1, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                     {
-                        num2++;
+                        insertedCount++;
                     }
                     else if (SlideColorizerForm.IsRetryableImage(fileName3))
                     {
                         // Only files that IsRetryableImage accepts are kept for the retry passes.
                         // Other failures are dropped without being counted.
-                        list2.Add(fileName3);
+                        retryFiles.Add(fileName3);
                     }
                     // The clipboard is cleared after every insert, and any failure while clearing
                     // is ignored so the import keeps going.
@@ -183,27 +183,27 @@ namespace PowerPointTools3
                     {
                     }
                 }
-                if (list2.Count > 0)
+                if (retryFiles.Count > 0)
                 {
                     int j = 3;
                     // j starts at 3 and the test decrements after comparing, so the check passes
                     // for 3, 2, 1 and 0. That gives at most four retry passes, and it stops early
                     // once nothing is left to retry.
-                    while (j-- >= 0 && list2.Count > 0)
+                    while (j-- >= 0 && retryFiles.Count > 0)
                     {
-                        List<string> list3 = new List<string>();
-                        foreach (string source_path in list2)
+                        List<string> stillFailing = new List<string>();
+                        foreach (string source_path in retryFiles)
                         {
                             // l carries on from past the last selected item, so retried pictures
                             // take grid positions after the first pass, on the last slide created.
                             if (!ShapeArrangement.ShapeArranger.GetInstance().InsertPictureAtGrid(slide3, source_path, l++, imageSize, new SizeF(120f, 120f), true, this.InvertCheck.Checked, true, 300))
                             {
-                                list3.Add(source_path);
+                                stillFailing.Add(source_path);
                             }
                         }
                         // Each pass keeps only the files that failed again, so a file that
                         // succeeds is never inserted twice.
-                        list2 = list3;
+                        retryFiles = stillFailing;
                     }
                 }
             }
