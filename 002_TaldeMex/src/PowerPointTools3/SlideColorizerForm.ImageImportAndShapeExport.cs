@@ -230,11 +230,11 @@ namespace PowerPointTools3
         public void ExportSelectedShapes(object sender, EventArgs e)
         {
             bool selected = PowerPointHelpers.IsControlPressed();
-            List<Shape> list = new List<Shape>();
-            List<ShapeRange> list2 = new List<ShapeRange>();
+            List<Shape> shapes = new List<Shape>();
+            List<ShapeRange> shapeRanges = new List<ShapeRange>();
             if (PowerPointHelpers.HasSelectedShapes(null))
             {
-                list = PowerPointHelpers.CollectSelectedShapes();
+                shapes = PowerPointHelpers.CollectSelectedShapes();
             }
             else
             {
@@ -258,7 +258,7 @@ namespace PowerPointTools3
                         foreach (object obj in rangeSlides)
                         {
                             Slide slide = (Slide)obj;
-                            list2.Add(slide.Shapes.Range(Type.Missing));
+                            shapeRanges.Add(slide.Shapes.Range(Type.Missing));
                         }
                     }
                     else
@@ -275,7 +275,7 @@ namespace PowerPointTools3
                                 {
                                     if (shape.Visible == MsoTriState.msoTrue && (shape.Fill.Visible == MsoTriState.msoTrue || shape.Line.Visible == MsoTriState.msoTrue))
                                     {
-                                        list.Add(shape);
+                                        shapes.Add(shape);
                                     }
                                 }
                             }
@@ -292,7 +292,7 @@ namespace PowerPointTools3
                 }
             }
             // If there is nothing to export, no folder dialog is shown and no folders are created.
-            if (list.Count <= 0 && list2.Count <= 0)
+            if (shapes.Count <= 0 && shapeRanges.Count <= 0)
             {
                 return;
             }
@@ -320,32 +320,32 @@ namespace PowerPointTools3
                 SyvoMex.PathHelper.DirectoryCreate(folder_path3);
                 if (selected)
                 {
-                    if (list.Count > 0)
+                    if (shapes.Count > 0)
                     {
                         // In Ctrl mode the individually selected shapes are merged into one range
                         // and exported as a single item, alongside any per-slide ranges.
-                        list2.Add(PowerPointHelpers.ToShapeRange(list));
+                        shapeRanges.Add(PowerPointHelpers.ToShapeRange(shapes));
                     }
-                    using (List<ShapeRange>.Enumerator enumerator4 = list2.GetEnumerator())
+                    using (List<ShapeRange>.Enumerator enumerator4 = shapeRanges.GetEnumerator())
                     {
                         while (enumerator4.MoveNext())
                         {
                             ShapeRange shapeRange = enumerator4.Current;
                             ShapeArrangement.ShapeArranger.TagShapeRangeNames(shapeRange);
-                            string text = DateTime.Now.Ticks.ToString();
+                            string baseName = DateTime.Now.Ticks.ToString();
                             // The first three digits of the tick count are dropped to shorten the
                             // name. If either target file already exists, a new tick count with a
                             // growing counter suffix is tried until both names are free.
-                            text = text.Substring(3, text.Length - 3);
+                            baseName = baseName.Substring(3, baseName.Length - 3);
                             int ii = 0;
                             // Both the data file and the framed image must be free under the same
                             // base name, so the pair always shares one name.
-                            while (File.Exists(folder_path2 + StringTable.GetString2(64546) + text + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + text + StringTable.GetString2(64608)))
+                            while (File.Exists(folder_path2 + StringTable.GetString2(64546) + baseName + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + baseName + StringTable.GetString2(64608)))
                             {
-                                text = DateTime.Now.Ticks.ToString() + StringTable.GetString2(55952) + ii++;
+                                baseName = DateTime.Now.Ticks.ToString() + StringTable.GetString2(55952) + ii++;
                             }
-                            string output_file_path = folder_path2 + StringTable.GetString2(64546) + text + StringTable.GetString2(64588);
-                            string path = folder_path3 + StringTable.GetString2(64546) + text + StringTable.GetString2(64608);
+                            string output_file_path = folder_path2 + StringTable.GetString2(64546) + baseName + StringTable.GetString2(64588);
+                            string path = folder_path3 + StringTable.GetString2(64546) + baseName + StringTable.GetString2(64608);
                             PowerPointClipboard.PowerPointHelper2.SaveShapeRangeAsPackage(shapeRange, output_file_path);
                             string pic = PowerPointClipboard.PowerPointHelper2.ExportShapeRangeToTempFile(shapeRange, true);
                             PptExport.ExportSettings.SaveFramedImageFile(path, pic, 450, 270, 30);
@@ -354,9 +354,9 @@ namespace PowerPointTools3
                 }
                 else
                 {
-                    List<Shape> list3 = new List<Shape>();
+                    List<Shape> failedShapes = new List<Shape>();
                     int processedIndex = 1;
-                    foreach (Shape shape2 in list)
+                    foreach (Shape shape2 in shapes)
                     {
                         // Each shape is tagged before it is copied, so the name read below
                         // reflects the tag.
@@ -369,15 +369,15 @@ namespace PowerPointTools3
                         PowerPointClipboard.PowerPointHelper2.GetClipboardDataObject(ref dataObject);
                         if (dataObject == null)
                         {
-                            list3.Add(shape2);
+                            failedShapes.Add(shape2);
                         }
                         else
                         {
                             this.ContrastTextBox.Text = string.Format(StringTable.GetString2(362142), new object[]
                             {
                                 processedIndex++,
-                                list.Count,
-                                list3.Count,
+                                shapes.Count,
+                                failedShapes.Count,
                                 shape2.Name
                             });
                             dataObject.GetFormats();
@@ -394,9 +394,9 @@ namespace PowerPointTools3
                             // not stop the rest of the export.
                             try
                             {
-                                float num = shape2.Width;
-                                float num2 = shape2.Height;
-                                bool flag = false;
+                                float originalWidth = shape2.Width;
+                                float originalHeight = shape2.Height;
+                                bool resized = false;
                                 // Shapes smaller than 200 points on either side are scaled up
                                 // while keeping their aspect ratio. The longer side becomes 200.
                                 // For example, 100 x 50 has a ratio of 2 and becomes 200 x 100,
@@ -404,36 +404,36 @@ namespace PowerPointTools3
                                 // after export.
                                 if (shape2.Width < 200f || shape2.Height < 200f)
                                 {
-                                    flag = true;
-                                    float num3 = shape2.Width / shape2.Height;
+                                    resized = true;
+                                    float aspect = shape2.Width / shape2.Height;
                                     if (shape2.Width > shape2.Height)
                                     {
                                         shape2.Width = 200f;
-                                        shape2.Height = 200f / num3;
+                                        shape2.Height = 200f / aspect;
                                     }
                                     else
                                     {
                                         shape2.Height = 200f;
-                                        shape2.Width = num3 * 200f;
+                                        shape2.Width = aspect * 200f;
                                     }
                                 }
-                                string text2 = shape2.Name;
+                                string fileBase = shape2.Name;
                                 // The first three characters of the shape name are dropped to form
                                 // the file base name. On a collision, the full name plus a tick
                                 // count is used instead.
-                                text2 = text2.Substring(3, text2.Length - 3);
-                                while (File.Exists(folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608)))
+                                fileBase = fileBase.Substring(3, fileBase.Length - 3);
+                                while (File.Exists(folder_path2 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64608)))
                                 {
-                                    text2 = shape2.Name + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString();
+                                    fileBase = shape2.Name + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString();
                                 }
-                                string text3 = folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588);
-                                string text4 = folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608);
-                                SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream, text3);
-                                PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape2, text4, 200, 200, 50);
-                                if (flag)
+                                string metafilePath = folder_path2 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64588);
+                                string imagePath = folder_path3 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64608);
+                                SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream, metafilePath);
+                                PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape2, imagePath, 200, 200, 50);
+                                if (resized)
                                 {
-                                    shape2.Width = num;
-                                    shape2.Height = num2;
+                                    shape2.Width = originalWidth;
+                                    shape2.Height = originalHeight;
                                 }
                             }
                             catch
@@ -443,10 +443,10 @@ namespace PowerPointTools3
                     }
                     // This is a second pass over shapes whose first copy gave no clipboard data,
                     // using the same scaling and naming rules.
-                    if (list3.Count > 0)
+                    if (failedShapes.Count > 0)
                     {
                         int retryIndex = 1;
-                        foreach (Shape shape3 in list3.ToList())
+                        foreach (Shape shape3 in failedShapes.ToList())
                         {
                             ShapeArrangement.ShapeArranger.TagShapeName(shape3, -1, StringTable.GetString2(60354));
                             PowerPointClipboard.PowerPointHelper2.ClearClipboard();
@@ -455,15 +455,15 @@ namespace PowerPointTools3
                             PowerPointClipboard.PowerPointHelper2.GetClipboardDataObject(ref dataObject2);
                             if (dataObject2 == null)
                             {
-                                list3.Add(shape3);
+                                failedShapes.Add(shape3);
                             }
                             else
                             {
                                 this.ContrastTextBox.Text = string.Format(StringTable.GetString2(362212), new object[]
                                 {
                                     retryIndex++,
-                                    list3.Count,
-                                    list3.Count,
+                                    failedShapes.Count,
+                                    failedShapes.Count,
                                     shape3.Name
                                 });
                                 dataObject2.GetFormats();
@@ -476,38 +476,38 @@ namespace PowerPointTools3
                                 metafileStream2.Flush();
                                 try
                                 {
-                                    float num = shape3.Width;
-                                    float num2 = shape3.Height;
-                                    bool flag = false;
+                                    float originalWidth = shape3.Width;
+                                    float originalHeight = shape3.Height;
+                                    bool resized = false;
                                     if (shape3.Width < 200f || shape3.Height < 200f)
                                     {
-                                        flag = true;
-                                        float num3 = shape3.Width / shape3.Height;
+                                        resized = true;
+                                        float aspect = shape3.Width / shape3.Height;
                                         if (shape3.Width > shape3.Height)
                                         {
                                             shape3.Width = 200f;
-                                            shape3.Height = 200f / num3;
+                                            shape3.Height = 200f / aspect;
                                         }
                                         else
                                         {
                                             shape3.Height = 200f;
-                                            shape3.Width = num3 * 200f;
+                                            shape3.Width = aspect * 200f;
                                         }
                                     }
-                                    string text2 = shape3.Name;
-                                    text2 = text2.Substring(3, text2.Length - 3);
-                                    while (File.Exists(folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608)))
+                                    string fileBase = shape3.Name;
+                                    fileBase = fileBase.Substring(3, fileBase.Length - 3);
+                                    while (File.Exists(folder_path2 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64588)) || File.Exists(folder_path3 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64608)))
                                     {
-                                        text2 = shape3.Name + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString();
+                                        fileBase = shape3.Name + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString();
                                     }
-                                    string text5 = folder_path2 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64588);
-                                    string text6 = folder_path3 + StringTable.GetString2(64546) + text2 + StringTable.GetString2(64608);
-                                    SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream2, text5);
-                                    PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape3, text6, 200, 200, 50);
-                                    if (flag)
+                                    string metafilePath = folder_path2 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64588);
+                                    string imagePath = folder_path3 + StringTable.GetString2(64546) + fileBase + StringTable.GetString2(64608);
+                                    SlideAnimation.SlideAnimator.SaveStreamToFile(metafileStream2, metafilePath);
+                                    PptExport.ExportSettings.GetInstance().ExportShapeFramed(shape3, imagePath, 200, 200, 50);
+                                    if (resized)
                                     {
-                                        shape3.Width = num;
-                                        shape3.Height = num2;
+                                        shape3.Width = originalWidth;
+                                        shape3.Height = originalHeight;
                                     }
                                 }
                                 catch
