@@ -23,7 +23,7 @@ namespace PowerPointTools3
 		{
 			// Read before the loop because the same box is overwritten with progress text below;
 			// reading it later would turn a progress message into the title.
-			string text = this.ShadowAngleTextBox.Text;
+			string customTitle = this.ShadowAngleTextBox.Text;
 			// The stock title list is built only once and kept on the form, so later runs reuse
 			// it.
 			if (this.shapeNames.Count == 0)
@@ -189,25 +189,25 @@ namespace PowerPointTools3
 			// The start index is random, and later titles step on from it, so shapes in one run
 			// get different stock titles.
 			Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-			int num = random.Next(this.shapeNames.Count);
-			List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			int titleIndex = random.Next(this.shapeNames.Count);
+			List<Microsoft.Office.Interop.PowerPoint.Shape> shapesToPublish = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 			// With nothing selected the list stays empty and the handler does nothing.
-			PowerPointHelpers.CollectSelectedShapesOut(out list);
-			if (list.Count > 0)
+			PowerPointHelpers.CollectSelectedShapesOut(out shapesToPublish);
+			if (shapesToPublish.Count > 0)
 			{
-				int num2 = 0;
-				while (num2 < list.Count)
+				int shapeIndex = 0;
+				while (shapeIndex < shapesToPublish.Count)
 				{
 					// The progress messages show the zero-based index of the current shape against
 					// the total.
-					this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364730), num2, list.Count);
-					string imagePath = PowerPointHelper2.ExportShapeToTempFile(list[num2], true, 0, 0, "");
+					this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364730), shapeIndex, shapesToPublish.Count);
+					string imagePath = PowerPointHelper2.ExportShapeToTempFile(shapesToPublish[shapeIndex], true, 0, 0, "");
 					// If the export leaves no file, this shape is skipped with no tags, title or
 					// publish.
 					if (File.Exists(imagePath))
 					{
-						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364760), num2, list.Count);
-						Dictionary<Color, int> dictionary = new Dictionary<Color, int>();
+						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364760), shapeIndex, shapesToPublish.Count);
+						Dictionary<Color, int> dominantColors = new Dictionary<Color, int>();
 						// Passed to GetDominantColors together with 24.
 						int num17 = 40;
 						// Each attempt that throws is swallowed, so a failing image leaves the
@@ -223,39 +223,39 @@ namespace PowerPointTools3
 								Bitmap bitmap = (Bitmap)Image.FromFile(imagePath);
 								// The clone goes to the parser, so disposing the original does not
 								// touch the bitmap being analysed.
-								dictionary = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
+								dominantColors = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
 								bitmap.Dispose();
 							}
 							catch
 							{
 							}
 						}
-						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364806), num2, list.Count);
+						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364806), shapeIndex, shapesToPublish.Count);
 						// Sums the counts of all dominant colours that map to the same colour
 						// name; the number of distinct names picks the description.
-						Dictionary<HslColor.ColorName, int> dictionary2 = new Dictionary<HslColor.ColorName, int>();
-						foreach (KeyValuePair<Color, int> keyValuePair in dictionary)
+						Dictionary<HslColor.ColorName, int> countsByName = new Dictionary<HslColor.ColorName, int>();
+						foreach (KeyValuePair<Color, int> keyValuePair in dominantColors)
 						{
 							HslColor.ColorName colorName = new HslColor(keyValuePair.Key).GetColorName();
-							if (!dictionary2.ContainsKey(colorName))
+							if (!countsByName.ContainsKey(colorName))
 							{
-								dictionary2.Add(colorName, keyValuePair.Value);
+								countsByName.Add(colorName, keyValuePair.Value);
 							}
 							else
 							{
-								dictionary2[colorName] = dictionary2[colorName] + keyValuePair.Value;
+								countsByName[colorName] = countsByName[colorName] + keyValuePair.Value;
 							}
 						}
 						// Re-sorting by count sets the dictionary's enumeration order; only its
 						// Count is read afterwards.
-						dictionary2 = dictionary2.OrderBy(GetShapeCount).ToDictionary(GetShapeKey, ReadShapeCount);
+						countsByName = countsByName.OrderBy(GetShapeCount).ToDictionary(GetShapeKey, ReadShapeCount);
 						// This order decides which colours fill the twelve slots and the order in
 						// which tags are added.
-						dictionary = dictionary.OrderBy(GetColorCount).ToDictionary(GetColorKey, ReadColorCount);
-						List<Color> list2 = new List<Color>();
+						dominantColors = dominantColors.OrderBy(GetColorCount).ToDictionary(GetColorKey, ReadColorCount);
+						List<Color> colors = new List<Color>();
 						string tags = "";
-						List<string> list3 = new List<string>();
-						foreach (KeyValuePair<Color, int> keyValuePair2 in dictionary)
+						List<string> colorTags = new List<string>();
+						foreach (KeyValuePair<Color, int> keyValuePair2 in dominantColors)
 						{
 							// Near-white colours, within a tolerance of 5 of white, are left out
 							// of both the colour list and the tags.
@@ -268,70 +268,70 @@ namespace PowerPointTools3
 								{
 								case HslColor.ColorName.Red:
 									// Each tag is added once however many colours share its name.
-									if (!list3.Contains(StringTable.GetString2(364852)))
+									if (!colorTags.Contains(StringTable.GetString2(364852)))
 									{
-										list3.Add(StringTable.GetString2(364852));
+										colorTags.Add(StringTable.GetString2(364852));
 									}
 									break;
 								case HslColor.ColorName.Yellow:
-									if (!list3.Contains(StringTable.GetString2(364860)))
+									if (!colorTags.Contains(StringTable.GetString2(364860)))
 									{
-										list3.Add(StringTable.GetString2(364860));
+										colorTags.Add(StringTable.GetString2(364860));
 									}
 									break;
 								case HslColor.ColorName.Green:
-									if (!list3.Contains(StringTable.GetString2(364868)))
+									if (!colorTags.Contains(StringTable.GetString2(364868)))
 									{
-										list3.Add(StringTable.GetString2(364868));
+										colorTags.Add(StringTable.GetString2(364868));
 									}
 									break;
 								case HslColor.ColorName.Blue:
-									if (!list3.Contains(StringTable.GetString2(364876)))
+									if (!colorTags.Contains(StringTable.GetString2(364876)))
 									{
-										list3.Add(StringTable.GetString2(364876));
+										colorTags.Add(StringTable.GetString2(364876));
 									}
 									break;
 								case HslColor.ColorName.Purple:
-									if (!list3.Contains(StringTable.GetString2(364884)))
+									if (!colorTags.Contains(StringTable.GetString2(364884)))
 									{
-										list3.Add(StringTable.GetString2(364884));
+										colorTags.Add(StringTable.GetString2(364884));
 									}
 									break;
 								case HslColor.ColorName.Yellow_green:
-									if (!list3.Contains(StringTable.GetString2(364892)))
+									if (!colorTags.Contains(StringTable.GetString2(364892)))
 									{
-										list3.Add(StringTable.GetString2(364892));
+										colorTags.Add(StringTable.GetString2(364892));
 									}
 									break;
 								case HslColor.ColorName.Orange:
-									if (!list3.Contains(StringTable.GetString2(364900)))
+									if (!colorTags.Contains(StringTable.GetString2(364900)))
 									{
-										list3.Add(StringTable.GetString2(364900));
+										colorTags.Add(StringTable.GetString2(364900));
 									}
 									break;
 								case HslColor.ColorName.Gray:
-									if (!list3.Contains(StringTable.GetString2(364908)))
+									if (!colorTags.Contains(StringTable.GetString2(364908)))
 									{
-										list3.Add(StringTable.GetString2(364908));
+										colorTags.Add(StringTable.GetString2(364908));
 									}
 									break;
 								case HslColor.ColorName.Cyan:
-									if (!list3.Contains(StringTable.GetString2(364916)))
+									if (!colorTags.Contains(StringTable.GetString2(364916)))
 									{
-										list3.Add(StringTable.GetString2(364916));
+										colorTags.Add(StringTable.GetString2(364916));
 									}
 									break;
 								case HslColor.ColorName.Pink:
-									if (!list3.Contains(StringTable.GetString2(364924)))
+									if (!colorTags.Contains(StringTable.GetString2(364924)))
 									{
-										list3.Add(StringTable.GetString2(364924));
+										colorTags.Add(StringTable.GetString2(364924));
 									}
 									break;
 								}
 								// Only colours that passed the white filter are kept.
-								list2.Add(keyValuePair2.Key);
+								colors.Add(keyValuePair2.Key);
 								// At most 12 colours are published; the rest are dropped.
-								if (list2.Count >= 12)
+								if (colors.Count >= 12)
 								{
 									break;
 								}
@@ -339,26 +339,26 @@ namespace PowerPointTools3
 						}
 						// With no named colours the tags stay an empty string, not a joined empty
 						// list.
-						if (list3.Count > 0)
+						if (colorTags.Count > 0)
 						{
-							tags = string.Join(StringTable.GetString2(57982), list3);
+							tags = string.Join(StringTable.GetString2(57982), colorTags);
 						}
-						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364932), num2, list.Count);
+						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364932), shapeIndex, shapesToPublish.Count);
 						AnimationPublisher.AnimationRequest updateInfoHelper = new AnimationPublisher.AnimationRequest();
-						updateInfoHelper.SetColors(list2);
+						updateInfoHelper.SetColors(colors);
 						updateInfoHelper.SetFilePath(imagePath);
 						// One colour name gives the first description, two the second, and any
 						// other count, including zero, the third.
-						updateInfoHelper.SetDescription((dictionary2.Count == 1) ? StringTable.GetString2(175692) : ((dictionary2.Count == 2) ? StringTable.GetString2(364974) : StringTable.GetString2(175702)));
+						updateInfoHelper.SetDescription((countsByName.Count == 1) ? StringTable.GetString2(175692) : ((countsByName.Count == 2) ? StringTable.GetString2(364974) : StringTable.GetString2(175702)));
 						// A non-empty text box gives every shape the same title. Otherwise titles
 						// cycle through the stock list, wrapping to the start after the last
 						// entry.
-						updateInfoHelper.Title = ((text == "") ? this.shapeNames[num++ % this.shapeNames.Count] : text);
+						updateInfoHelper.Title = ((customTitle == "") ? this.shapeNames[titleIndex++ % this.shapeNames.Count] : customTitle);
 						updateInfoHelper.Tags = tags;
 						AnimationPublisher.PublishAnimation(updateInfoHelper);
 					}
 					// The index advances by one, so every shape in the selection is processed.
-					num2++;
+					shapeIndex++;
 				}
 			}
 		}
