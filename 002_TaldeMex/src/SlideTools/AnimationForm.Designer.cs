@@ -36,39 +36,39 @@ namespace SlideTools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnTagSlidesClick(object sender, EventArgs e)
 		{
-			bool flag = PowerPointTools2.PowerPointHelpers.IsAltPressed();
+			bool appendToNotes = PowerPointTools2.PowerPointHelpers.IsAltPressed();
 			Presentation presentation = PowerPointTools2.PowerPointHelpers.GetActivePresentation();
-			string text = RemoteConfig.SettingsLoader.GetHeaderLabel();
-			string str = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202880);
+			string headerLabel = RemoteConfig.SettingsLoader.GetHeaderLabel();
+			string nameAffix = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202880);
 			if ((String.IsNullOrEmpty(searchBox.Text) ? 1 : 0) == 0 && PowerPointTools2.PowerPointHelpers.IsControlPressed())
 			{
-				str = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(71710) + searchBox.Text + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(69270);
+				nameAffix = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(71710) + searchBox.Text + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(69270);
 			}
 			if ((presentation != null ? 1 : 0) != 0)
 			{
 				foreach (Slide slide in presentation.Slides)
 				{
-					string text2 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202906) + text + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202960);
-					if (flag)
+					string notesText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202906) + headerLabel + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202960);
+					if (appendToNotes)
 					{
-						text2 = slide.NotesPage.Shapes.Placeholders[2].TextFrame2.TextRange.Text + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56770) + text2;
+						notesText = slide.NotesPage.Shapes.Placeholders[2].TextFrame2.TextRange.Text + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56770) + notesText;
 					}
-					slide.NotesPage.Shapes.Placeholders[2].TextFrame2.TextRange.Text = text2;
+					slide.NotesPage.Shapes.Placeholders[2].TextFrame2.TextRange.Text = notesText;
 					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
 					{
-						PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel);
 						ShapeArrangement.ShapeArranger.TagShapeName(shape, -1, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(60354));
 						if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 						{
-							shape.Name = str + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape.Name;
+							shape.Name = nameAffix + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape.Name;
 						}
 						else
 						{
-							shape.Name = shape.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + str;
+							shape.Name = shape.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + nameAffix;
 						}
 						try
 						{
-							shape.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text;
+							shape.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel;
 						}
 						catch
 						{
@@ -77,19 +77,19 @@ namespace SlideTools
 				}
 				foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in presentation.SlideMaster.Shapes)
 				{
-					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text);
+					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape2, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel);
 					ShapeArrangement.ShapeArranger.TagShapeName(shape2, -1, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(60354));
 					if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 					{
-						shape2.Name = str + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape2.Name;
+						shape2.Name = nameAffix + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape2.Name;
 					}
 					else
 					{
-						shape2.Name = shape2.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + str;
+						shape2.Name = shape2.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + nameAffix;
 					}
 					try
 					{
-						shape2.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text;
+						shape2.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel;
 					}
 					catch
 					{
@@ -99,19 +99,19 @@ namespace SlideTools
 				{
 					foreach (Microsoft.Office.Interop.PowerPoint.Shape shape3 in customLayout.Shapes)
 					{
-						PowerPointTools2.PowerPointHelpers.SetShapeTag(shape3, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(shape3, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201506), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel);
 						ShapeArrangement.ShapeArranger.TagShapeName(shape3, -1, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(60354));
 						if (PowerPointTools2.PowerPointHelpers.IsShiftPressed())
 						{
-							shape3.Name = str + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape3.Name;
+							shape3.Name = nameAffix + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + shape3.Name;
 						}
 						else
 						{
-							shape3.Name = shape3.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + str;
+							shape3.Name = shape3.Name + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(56450) + nameAffix;
 						}
 						try
 						{
-							shape3.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + text;
+							shape3.AlternativeText = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(201398) + headerLabel;
 						}
 						catch
 						{
@@ -127,7 +127,7 @@ namespace SlideTools
 			{
 				if (((XmlElement)node).HasAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203016)) || ((XmlElement)node).HasAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203030)) || ((XmlElement)node).HasAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(77964)))
 				{
-					int num = 0;
+					int matchMask = 0;
 					if (((XmlElement)node).HasAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203016)))
 					{
 						string attribute = ((XmlElement)node).GetAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203016));
@@ -136,7 +136,7 @@ namespace SlideTools
 							char c = attribute[i];
 							if (Regex.IsMatch(c.ToString(), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203050)))
 							{
-								num++;
+								matchMask++;
 								break;
 							}
 						}
@@ -149,7 +149,7 @@ namespace SlideTools
 							char c2 = attribute2[j];
 							if (Regex.IsMatch(c2.ToString(), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203050)))
 							{
-								num += 2;
+								matchMask += 2;
 								break;
 							}
 						}
@@ -162,12 +162,12 @@ namespace SlideTools
 							char c3 = attribute3[k];
 							if (Regex.IsMatch(c3.ToString(), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203050)))
 							{
-								num += 4;
+								matchMask += 4;
 								break;
 							}
 						}
 					}
-					result.Add(node, num);
+					result.Add(node, matchMask);
 				}
 			}
 			if (node.HasChildNodes)
@@ -193,21 +193,21 @@ namespace SlideTools
 					string text = "";
 					string text2 = "";
 					string text3 = "";
-					string text4 = Path.GetDirectoryName(fileName) + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(64546) + DateTime.Now.Ticks.ToString() + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55952) + Path.GetFileName(fileName);
+					string outputPath = Path.GetDirectoryName(fileName) + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(64546) + DateTime.Now.Ticks.ToString() + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55952) + Path.GetFileName(fileName);
 					string path = Path.GetDirectoryName(fileName) + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(fileName) + sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203184);
 					XmlDocument xmlDocument = new XmlDocument();
 					xmlDocument.XmlResolver = null;
 					xmlDocument.Load(fileName);
 					if (xmlDocument != null)
 					{
-						Dictionary<XmlNode, int> dictionary = new Dictionary<XmlNode, int>();
+						Dictionary<XmlNode, int> taggedElements = new Dictionary<XmlNode, int>();
 						if (xmlDocument.HasChildNodes)
 						{
-							CollectTaggedElements(xmlDocument.DocumentElement, ref dictionary);
+							CollectTaggedElements(xmlDocument.DocumentElement, ref taggedElements);
 						}
-						if (dictionary.Count > 0)
+						if (taggedElements.Count > 0)
 						{
-							foreach (KeyValuePair<XmlNode, int> keyValuePair in dictionary)
+							foreach (KeyValuePair<XmlNode, int> keyValuePair in taggedElements)
 							{
 								if (((XmlElement)keyValuePair.Key).HasAttribute(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(65014)))
 								{
@@ -218,8 +218,8 @@ namespace SlideTools
 										string text5 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(112994);
 										string text6 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute2, ref text5, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
 										string text7 = text6.Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55938), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(57982), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(80434), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(122678), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(107254), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(203202), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(80440), "").Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(64570), "");
-										int num = 30;
-										while (String.IsNullOrEmpty(text6) && num-- > 0)
+										int retriesLeft = 30;
+										while (String.IsNullOrEmpty(text6) && retriesLeft-- > 0)
 										{
 											Thread.Sleep(150);
 											text6 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute2, ref text5, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
@@ -242,8 +242,8 @@ namespace SlideTools
 										string text8 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(112994);
 										string text9 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute3, ref text8, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
 										string str2 = text9.Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55944), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55938));
-										int num2 = 30;
-										while (String.IsNullOrEmpty(text9) && num2-- > 0)
+										int retriesLeft = 30;
+										while (String.IsNullOrEmpty(text9) && retriesLeft-- > 0)
 										{
 											Thread.Sleep(150);
 											text9 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute3, ref text8, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
@@ -266,8 +266,8 @@ namespace SlideTools
 										string text10 = sEtNPwvyKAOc71L5vH6.StringTable.GetString2(112994);
 										string text11 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute4, ref text10, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
 										string str4 = text11.Replace(sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55944), sEtNPwvyKAOc71L5vH6.StringTable.GetString2(55938));
-										int num3 = 30;
-										while (String.IsNullOrEmpty(text11) && num3-- > 0)
+										int retriesLeft = 30;
+										while (String.IsNullOrEmpty(text11) && retriesLeft-- > 0)
 										{
 											Thread.Sleep(150);
 											text11 = PowerPointTools2.PowerPointHelpers.FindMatchingEntry(attribute4, ref text10, sEtNPwvyKAOc71L5vH6.StringTable.GetString2(202582));
@@ -286,7 +286,7 @@ namespace SlideTools
 									}
 								}
 							}
-							xmlDocument.Save(text4);
+							xmlDocument.Save(outputPath);
 							StreamWriter streamWriter = new StreamWriter(path, true);
 							try
 							{
