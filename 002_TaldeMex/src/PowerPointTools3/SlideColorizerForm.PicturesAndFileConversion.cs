@@ -31,32 +31,32 @@ namespace PowerPointTools3
             // cancelled and nothing is built.
             if (fileDialog.Show() == -1)
             {
-                List<string> list = new List<string>();
+                List<string> fileNames = new List<string>();
                 // SelectedItems is a one-based Office collection, so the loop runs from 1 to Count
                 // inclusive.
                 for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
                 {
-                    list.Add(fileDialog.SelectedItems.Item(i));
+                    fileNames.Add(fileDialog.SelectedItems.Item(i));
                 }
-                ShapeArranger.GetInstance().BuildPictureSlides(list, new SizeF(120f, 120f), 300);
+                ShapeArranger.GetInstance().BuildPictureSlides(fileNames, new SizeF(120f, 120f), 300);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCountShapesClick(object a, EventArgs b)
         {
-            int num = 0;
+            int shapeCount = 0;
             // Precedence is child shapes inside a group, then plain selected shapes, then every
             // shape on selected slides; with nothing selected the count stays 0.
             if (PowerPointHelpers.SelectionHasChildShapes())
             {
-                num = PowerPointHelpers.GetSelectedLeafShapeRange().Count;
+                shapeCount = PowerPointHelpers.GetSelectedLeafShapeRange().Count;
             }
             else
             {
                 if (PowerPointHelpers.HasSelectedShapes(null))
                 {
-                    num = PowerPointHelpers.GetSelectedShapeRange().Count;
+                    shapeCount = PowerPointHelpers.GetSelectedShapeRange().Count;
                 }
                 else
                 {
@@ -67,12 +67,12 @@ namespace PowerPointTools3
                         {
                             // Slide totals add up Shapes.Count per slide, so grouped children are
                             // not counted separately in this branch.
-                            num += slide.Shapes.Count;
+                            shapeCount += slide.Shapes.Count;
                         }
                     }
                 }
             }
-            MessageDisplay.Show2("We will process " + num.ToString() + " shape(s). Continue?", null, "Continue", MessageDisplay.MessageButtons.OkCancel, true, true, "OK", "Cancel", -1, false, "OK", false, MessageDisplay.MessageIcon.Question, "", false);
+            MessageDisplay.Show2("We will process " + shapeCount.ToString() + " shape(s). Continue?", null, "Continue", MessageDisplay.MessageButtons.OkCancel, true, true, "OK", "Cancel", -1, false, "OK", false, MessageDisplay.MessageIcon.Question, "", false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -100,39 +100,38 @@ namespace PowerPointTools3
         {
             Microsoft.Office.Core.FileDialog fileDialog = AnimationStore.CurrentAnimation.Application.get_FileDialog(Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen);
             fileDialog.Title = "Create video preview file (mpg2 format)";
-            bool flag = fileDialog.Show() == -1;
-            if (flag)
+            if (fileDialog.Show() == -1)
             {
-                List<int> list = new List<int>();
-                string[] array = HexTextBox.Text.Split(new char[]
+                List<int> pageNumbers = new List<int>();
+                string[] parts = HexTextBox.Text.Split(new char[]
 				{
 					','
 				});
-                foreach (string text in array)
+                foreach (string part in parts)
                 {
                     int item = 0;
                     // Entries that fail to parse or repeat an earlier number are dropped, so
                     // "2,x,2,5" yields [2,5].
-                    if (int.TryParse(text, out item) && list.IndexOf(item) == -1)
+                    if (int.TryParse(part, out item) && pageNumbers.IndexOf(item) == -1)
                     {
-                        list.Add(item);
+                        pageNumbers.Add(item);
                     }
                 }
-                if (list.Count == 0)
+                if (pageNumbers.Count == 0)
                 {
                     // With no valid page numbers, the first page is used.
-                    list.Add(1);
+                    pageNumbers.Add(1);
                 }
                 // Only the first selected file is processed; the Ctrl state is passed along as a
                 // flag.
-                SlideAnimator.GetInstance().ProcessSlides(fileDialog.SelectedItems.Item(1), list, PowerPointHelpers.IsControlPressed(), false, "", "");
+                SlideAnimator.GetInstance().ProcessSlides(fileDialog.SelectedItems.Item(1), pageNumbers, PowerPointHelpers.IsControlPressed(), false, "", "");
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnConvertFilesClick(object sender, EventArgs e)
         {
-            List<string> list = new List<string>();
+            List<string> fileNames = new List<string>();
             // Holding Ctrl switches from a whole-folder scan to picking individual files.
             if (!PowerPointHelpers.IsControlPressed())
             {
@@ -142,7 +141,7 @@ namespace PowerPointTools3
                 {
                     // The collector appends into this list and recurses, so every subfolder is
                     // included.
-                    CollectPresentationFiles(fileDialog.SelectedItems.Item(1), ref list);
+                    CollectPresentationFiles(fileDialog.SelectedItems.Item(1), ref fileNames);
                 }
             }
             else
@@ -154,33 +153,33 @@ namespace PowerPointTools3
                 {
                     for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
                     {
-                        list.Add(fileDialog.SelectedItems.Item(i));
+                        fileNames.Add(fileDialog.SelectedItems.Item(i));
                     }
                 }
             }
-            if (list.Count > 0)
+            if (fileNames.Count > 0)
             {
-                foreach (string text in list)
+                foreach (string filePath in fileNames)
                 {
                     // The target is the same folder and base name with ".ppt"; for "a\b.pptx" that
                     // is "a\b.ppt", and a ".ppt" input maps to itself, so it is saved over its own
                     // path.
-                    string text2 = Path.GetDirectoryName(text) + "\\" + Path.GetFileNameWithoutExtension(text) + ".ppt";
+                    string pptPath = Path.GetDirectoryName(filePath) + "\\" + Path.GetFileNameWithoutExtension(filePath) + ".ppt";
                     // A ".pptx" whose ".ppt" sibling already exists is not reopened; only the
                     // progress text changes. The extension test is case-sensitive, so ".PPTX" is
                     // always converted.
-                    if (Path.GetExtension(text) == ".pptx" && File.Exists(text2))
+                    if (Path.GetExtension(filePath) == ".pptx" && File.Exists(pptPath))
                     {
                         // IndexOf gives the first match and is zero-based, so the counter shows 0
                         // for the first file and repeats an index when a path appears twice.
-                        HexTextBox.Text = string.Format("saving {0}/{1}", list.IndexOf(text), list.Count);
+                        HexTextBox.Text = string.Format("saving {0}/{1}", fileNames.IndexOf(filePath), fileNames.Count);
                     }
                     else
                     {
-                        Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.OpenPresentation(text, false, false, false);
+                        Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.OpenPresentation(filePath, false, false, false);
                         // Saving before closing matters: the presentation is opened without a
                         // window and closed right after, so the copy on disk is its only result.
-                        presentation.SaveAs(text2, PpSaveAsFileType.ppSaveAsPresentation, Microsoft.Office.Core.MsoTriState.msoFalse);
+                        presentation.SaveAs(pptPath, PpSaveAsFileType.ppSaveAsPresentation, Microsoft.Office.Core.MsoTriState.msoFalse);
                         // A failure on Close is swallowed so one stubborn file does not stop the
                         // rest of the batch.
                         try
@@ -190,7 +189,7 @@ namespace PowerPointTools3
                         catch
                         {
                         }
-                        HexTextBox.Text = string.Format("saving {0}/{1}", list.IndexOf(text), list.Count);
+                        HexTextBox.Text = string.Format("saving {0}/{1}", fileNames.IndexOf(filePath), fileNames.Count);
                         // Pumping messages around the pause lets the progress text repaint and
                         // keeps the window responsive during the loop.
                         System.Windows.Forms.Application.DoEvents();
@@ -208,8 +207,7 @@ namespace PowerPointTools3
             FileInfo[] files = directoryInfo.GetFiles();
             if (files.Length != 0)
             {
-                FileInfo[] array = files;
-                foreach (FileInfo fileInfo in array)
+                foreach (FileInfo fileInfo in files)
                 {
                     // Extension match here ignores case and accepts both ".ppt" and ".pptx".
                     if (Path.GetExtension(fileInfo.FullName).ToLower() == ".pptx" || Path.GetExtension(fileInfo.FullName).ToLower() == ".ppt")
@@ -220,8 +218,7 @@ namespace PowerPointTools3
             }
             // Subfolders are walked even when the current folder holds no files.
             DirectoryInfo[] directories = directoryInfo.GetDirectories();
-            DirectoryInfo[] array2 = directories;
-            foreach (DirectoryInfo directoryInfo2 in array2)
+            foreach (DirectoryInfo directoryInfo2 in directories)
             {
                 CollectPresentationFiles(directoryInfo2.FullName, ref filenames);
             }
