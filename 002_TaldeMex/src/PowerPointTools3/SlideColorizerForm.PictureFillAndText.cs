@@ -107,9 +107,9 @@ namespace PowerPointTools3
                     if (sr.Fill.Visible == MsoTriState.msoTrue && (sr.Fill.Type == MsoFillType.msoFillPicture || sr.Fill.Type == MsoFillType.msoFillTextured))
                     {
                         var db = ShapeArranger.GetInstance();
-                        var list = new List<Shape>();
-                        list.Add(sr);
-                        db.FillShapesWithPicture(list, ShapeLookup.ElementAt(i).Value, null, null, false, false);
+                        var targets = new List<Shape>();
+                        targets.Add(sr);
+                        db.FillShapesWithPicture(targets, ShapeLookup.ElementAt(i).Value, null, null, false, false);
                         imgShape = sr;
                     }
                     else if (sr.Type == MsoShapeType.msoLinkedPicture || sr.Type == MsoShapeType.msoPicture)
@@ -274,7 +274,7 @@ namespace PowerPointTools3
         private void CopyShapeText(object sender, EventArgs e)
         {
             var presentation = PowerPointHelpers.GetActivePresentation();
-            var text = "";
+            var collectedText = "";
             foreach (Slide sl in presentation.Slides)
             {
                 foreach (Shape shape in sl.Shapes)
@@ -283,27 +283,27 @@ namespace PowerPointTools3
                     {
                         // Every text gets a separator placed before it, so the clipboard text
                         // starts with one. PasteShapeText splits on '+'.
-                        text += StringTable.GetString2(365086) + shape.TextFrame2.TextRange.Text;
+                        collectedText += StringTable.GetString2(365086) + shape.TextFrame2.TextRange.Text;
                     }
                 }
             }
-            if (string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(collectedText))
             {
                 return;
             }
-            Clipboard.SetText(text);
+            Clipboard.SetText(collectedText);
             MessageDisplay.Show2(StringTable.GetString2(365096), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.NotifyPopup, "", false);
         }
 
         private void PasteShapeText(object sender, EventArgs e)
         {
             var presentation = PowerPointHelpers.GetActivePresentation();
-            var text = Clipboard.GetText();
-            if (!string.IsNullOrEmpty(text))
+            var clipboardText = Clipboard.GetText();
+            if (!string.IsNullOrEmpty(clipboardText))
             {
                 // This marker is stripped before splitting, so it never reaches a shape.
-                text = text.Replace(StringTable.GetString2(56770), "");
-                var ts = text.Split(new[] { '+' });
+                clipboardText = clipboardText.Replace(StringTable.GetString2(56770), "");
+                var ts = clipboardText.Split(new[] { '+' });
                 if (ts.Length > 1 && ts[0].Length == 0)
                 {
                     ts = ts.Skip(1).ToArray();
