@@ -275,10 +275,10 @@ namespace PowerPointTools3
                     return;
                 }
 
-                string text = "";
+                string customTitle = "";
                 if (PowerPointHelpers.IsAltPressed())
                 {
-                    text = PathTextBox.Text;
+                    customTitle = PathTextBox.Text;
                 }
 
                 if (slides.Count > 0)
@@ -298,11 +298,11 @@ namespace PowerPointTools3
                             if (PowerPointHelpers.ShapeHasTag(perShape, StringTable.GetString2(58118)) && PowerPointHelpers.GetShapeTagValue(perShape, StringTable.GetString2(58118)) == StringTable.GetString2(78056) && perShape.HasTextFrame == MsoTriState.msoTrue && perShape.TextFrame2.HasText == MsoTriState.msoTrue)
                             {
                                 titleShape = perShape;
-                                if (text != "")
+                                if (customTitle != "")
                                 {
                                     // With Alt held, the path box text goes into the title text,
                                     // which names the exported package and its effect files.
-                                    coverNewText = StringTable.GetString2(201038) + text + StringTable.GetString2(69276) + perShape.TextFrame2.TextRange.Text;
+                                    coverNewText = StringTable.GetString2(201038) + customTitle + StringTable.GetString2(69276) + perShape.TextFrame2.TextRange.Text;
                                 }
                                 else
                                 {
