@@ -272,14 +272,14 @@ namespace PowerPointTools3
 
         void CreateShapeRing(object a, EventArgs b)
         {
-            int num = 1;
+            int ringCount = 1;
             // A value that is not a number, or is less than 1, leaves the slide untouched.
-            if (int.TryParse(PathTextBox.Text, out num) && num >= 1)
+            if (int.TryParse(PathTextBox.Text, out ringCount) && ringCount >= 1)
             {
                 Dictionary<int, List<Microsoft.Office.Interop.PowerPoint.Shape>> output = new Dictionary<int, List<Microsoft.Office.Interop.PowerPoint.Shape>>();
                 // The ring is built on the first selected slide. Shapes come back grouped by key:
                 // 0 is the centre shape, 1 the ring pieces, 2 the text shapes.
-                ShapeArranger.GetInstance().BuildShapeRing(PowerPointHelpers.GetSelectedSlides()[1], num, 360f, 360f, 480f, 270f, true, false, true, ref output);
+                ShapeArranger.GetInstance().BuildShapeRing(PowerPointHelpers.GetSelectedSlides()[1], ringCount, 360f, 360f, 480f, 270f, true, false, true, ref output);
                 Microsoft.Office.Interop.PowerPoint.Shape shape = null;
                 if (output.Count > 0)
                 {
