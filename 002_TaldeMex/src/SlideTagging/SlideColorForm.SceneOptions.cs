@@ -107,16 +107,16 @@ namespace SlideTagging
 		{
 			// Default tag name, replaced below when the first selected shape carries a given fill
 			// scope value.
-			string text = StringTable.GetString2(76100);
-			bool flag = PowerPointHelpers.IsControlPressed();
+			string tagName = StringTable.GetString2(76100);
+			bool allSlides = PowerPointHelpers.IsControlPressed();
 			// With Control held and slides selected, every shape on each selected slide is handled
 			// and the method returns without refreshing the tag display.
-			if (flag && PowerPointHelpers.HasSelectedSlides(null))
+			if (allSlides && PowerPointHelpers.HasSelectedSlides(null))
 			{
 				SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
 				foreach (Slide slide in slideRange)
 				{
-					this.ApplyToShapes(slide.Shapes.Range(Missing.Value), true, text, this.nameTextBox.Text);
+					this.ApplyToShapes(slide.Shapes.Range(Missing.Value), true, tagName, this.nameTextBox.Text);
 				}
 				return;
 			}
@@ -132,10 +132,10 @@ namespace SlideTagging
 				// in all Office collections.
 				if (PowerPointHelpers.ShapeHasTag(shapeRange[1], StringTable.GetString2(57988)) && PowerPointHelpers.GetShapeTagValue(shapeRange[1], StringTable.GetString2(57988)) == StringTable.GetString2(70410))
 				{
-					text = StringTable.GetString2(71450);
+					tagName = StringTable.GetString2(71450);
 				}
 			}
-			this.SetTagValue(true, text, this.nameTextBox.Text, flag);
+			this.SetTagValue(true, tagName, this.nameTextBox.Text, allSlides);
 			this.RefreshTags(false);
 		}
 
@@ -294,13 +294,13 @@ namespace SlideTagging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GroupShapesByKey(object a, EventArgs b)
 		{
-			int num = 1;
-			if (int.TryParse(this.countTextBox.Text, out num) && num >= 1)
+			int ringCount = 1;
+			if (int.TryParse(this.countTextBox.Text, out ringCount) && ringCount >= 1)
 			{
 				Dictionary<int, List<Shape>> couponCardInfo = new Dictionary<int, List<Shape>>();
 				// The fixed numbers are passed to BuildShapeRing unchanged. The result is a
 				// dictionary keyed by group number.
-				ShapeArranger.GetInstance().BuildShapeRing(PowerPointHelpers.GetSelectedSlides()[1], num, 360f, 360f, 480f, 270f, true, false, true, ref couponCardInfo);
+				ShapeArranger.GetInstance().BuildShapeRing(PowerPointHelpers.GetSelectedSlides()[1], ringCount, 360f, 360f, 480f, 270f, true, false, true, ref couponCardInfo);
 				Shape shape = null;
 				if (couponCardInfo.Count > 0)
 				{
