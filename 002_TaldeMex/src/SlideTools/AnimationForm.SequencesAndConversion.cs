@@ -189,8 +189,8 @@ namespace SlideTools
                     {
                         int.TryParse(searchBox.Text, out count);
                     }
-                    List<string> list = ShapeArrangement.ShapeArranger.GetInstance().PickFileNames(true, Resources3.StringTable.GetString2(60798), Resources3.StringTable.GetString2(154186));
-                    if (list.Count <= 0)
+                    List<string> fileNames = ShapeArrangement.ShapeArranger.GetInstance().PickFileNames(true, Resources3.StringTable.GetString2(60798), Resources3.StringTable.GetString2(154186));
+                    if (fileNames.Count <= 0)
                     {
                         return;
                     }
@@ -204,7 +204,7 @@ namespace SlideTools
                     {
                         insertIndex = PowerPointTools2.PowerPointHelpers.GetSelectedSlides()[1].SlideIndex + 1;
                     }
-                    using (List<string>.Enumerator enumerator = list.GetEnumerator())
+                    using (List<string>.Enumerator enumerator = fileNames.GetEnumerator())
                     {
                         while (enumerator.MoveNext())
                         {
@@ -213,7 +213,7 @@ namespace SlideTools
                             // slides keep the order in which the files were picked. If the same
                             // path is listed twice, IndexOf returns the first index for both, so
                             // both copies are inserted at that one position.
-                            Slide slide = slides.Add(insertIndex + list.IndexOf(current), PpSlideLayout.ppLayoutBlank);
+                            Slide slide = slides.Add(insertIndex + fileNames.IndexOf(current), PpSlideLayout.ppLayoutBlank);
                             // Passing -1 for width and height inserts the picture at its own size.
                             // That size is then needed to compute the fit rectangle.
                             Microsoft.Office.Interop.PowerPoint.Shape shape = ShapeArrangement.ShapeArranger.GetInstance().AddPictureToSlide(slide, current, 0f, 0f, -1f, -1f);
@@ -338,11 +338,11 @@ namespace SlideTools
     [MethodImpl(MethodImplOptions.NoInlining)]
             private void ArrangeShapes(object sender, EventArgs e)
             {
-                List<Microsoft.Office.Interop.PowerPoint.Shape> list = PowerPointTools2.PowerPointHelpers.GetShapesOfSelection();
-                if (list.Count > 1)
+                List<Microsoft.Office.Interop.PowerPoint.Shape> selectionShapes = PowerPointTools2.PowerPointHelpers.GetShapesOfSelection();
+                if (selectionShapes.Count > 1)
                 {
                     List<ShapeBounds> boundsList = new List<ShapeBounds>();
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape item in list)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape item in selectionShapes)
                     {
                         // Each shape's bounds and rotation are captured before anything moves.
                         // This way the shuffled targets still refer to the original layout.
@@ -353,7 +353,7 @@ namespace SlideTools
                     {
                         // Shapes are read in their original order and paired with shuffled bounds.
                         // Each shape therefore takes another shape's slot.
-                        Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
+                        Microsoft.Office.Interop.PowerPoint.Shape shape = selectionShapes[i];
                         // Without Ctrl, only the centres are swapped and each shape keeps its own
                         // size and rotation.
                         if (!PowerPointTools2.PowerPointHelpers.IsControlPressed())
