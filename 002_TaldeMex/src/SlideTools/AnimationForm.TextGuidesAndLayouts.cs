@@ -42,17 +42,17 @@ namespace SlideTools {
 				foreach (Shape shape in shapeRange) {
 					if (ShapeArranger.GetInstance().HasEditableText(shape)) {
 						string[] words = shape.TextFrame2.TextRange.Text.Split(' ');
-						string text = "";
+						string capitalized = "";
 						foreach (string word in words) {
-							if (text != "") {
-								text += StringTable.GetString2(55938);
+							if (capitalized != "") {
+								capitalized += StringTable.GetString2(55938);
 							}
 							// Only the first character of each word is upper-cased and the rest is
 							// kept. Empty words from repeated spaces add nothing, but their
 							// separators are kept.
-							text += word.Length > 0 ? word[0].ToString().ToUpper() + (word.Length > 1 ? word.Substring(1, word.Length - 1) : "") : "";
+							capitalized += word.Length > 0 ? word[0].ToString().ToUpper() + (word.Length > 1 ? word.Substring(1, word.Length - 1) : "") : "";
 						}
-						shape.TextFrame2.TextRange.Text = text;
+						shape.TextFrame2.TextRange.Text = capitalized;
 					}
 				}
 			}
