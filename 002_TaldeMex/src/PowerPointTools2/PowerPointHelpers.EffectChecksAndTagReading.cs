@@ -14,27 +14,27 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<Microsoft.Office.Interop.PowerPoint.Effect> GetSlideEffects(Microsoft.Office.Interop.PowerPoint.Slide slide)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
             try
             {
                 // Main-sequence effects go in first, so callers see them ahead of interactive
                 // ones.
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect mainEffect in slide.TimeLine.MainSequence)
                 {
-                    list.Add(mainEffect);
+                    effects.Add(mainEffect);
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Sequence interactiveSequence in slide.TimeLine.InteractiveSequences)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Effect interactiveEffect in interactiveSequence)
                     {
-                        list.Add(interactiveEffect);
+                        effects.Add(interactiveEffect);
                     }
                 }
             }
             catch
             {
             }
-            return list;
+            return effects;
         }
 
         /// <summary>
@@ -44,20 +44,20 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<Microsoft.Office.Interop.PowerPoint.Effect> GetSlideRangeEffects(Microsoft.Office.Interop.PowerPoint.SlideRange slideRange)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
             try
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in slideRange)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Effect mainEffect in slide.TimeLine.MainSequence)
                     {
-                        list.Add(mainEffect);
+                        effects.Add(mainEffect);
                     }
                     foreach (Microsoft.Office.Interop.PowerPoint.Sequence interactiveSequence in slide.TimeLine.InteractiveSequences)
                     {
                         foreach (Microsoft.Office.Interop.PowerPoint.Effect interactiveEffect in interactiveSequence)
                         {
-                            list.Add(interactiveEffect);
+                            effects.Add(interactiveEffect);
                         }
                     }
                 }
@@ -65,7 +65,7 @@ namespace PowerPointTools2
             catch
             {
             }
-            return list;
+            return effects;
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<Microsoft.Office.Interop.PowerPoint.Effect> GetShapeRangeEffects(Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
             try
             {
                 // Only the first shape's timeline is read, so every shape in the range is expected
@@ -84,7 +84,7 @@ namespace PowerPointTools2
                 Microsoft.Office.Interop.PowerPoint.TimeLine timeLine = GetShapeTimeLine(shapeRange[1]);
                 if (timeLine == null)
                 {
-                    return list;
+                    return effects;
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect mainEffect in timeLine.MainSequence)
                 {
@@ -92,7 +92,7 @@ namespace PowerPointTools2
                     // because COM wrappers for the same shape need not be the same object.
                     if (ShapeArrangement.ShapeArranger.GetInstance().RangeContainsShape(shapeRange, mainEffect.Shape, false))
                     {
-                        list.Add(mainEffect);
+                        effects.Add(mainEffect);
                     }
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Sequence interactiveSequence in timeLine.InteractiveSequences)
@@ -101,7 +101,7 @@ namespace PowerPointTools2
                     {
                         if (ShapeArrangement.ShapeArranger.GetInstance().RangeContainsShape(shapeRange, interactiveEffect.Shape, false))
                         {
-                            list.Add(interactiveEffect);
+                            effects.Add(interactiveEffect);
                         }
                     }
                 }
@@ -109,7 +109,7 @@ namespace PowerPointTools2
             catch
             {
             }
-            return list;
+            return effects;
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace PowerPointTools2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static List<Microsoft.Office.Interop.PowerPoint.Effect> GetShapeListEffects(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
             try
             {
                 // List indexing is 0-based, unlike ShapeRange. Only the first shape's timeline is
@@ -127,13 +127,13 @@ namespace PowerPointTools2
                 Microsoft.Office.Interop.PowerPoint.TimeLine timeLine = GetShapeTimeLine(shapes[0]);
                 if (timeLine == null)
                 {
-                    return list;
+                    return effects;
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect mainEffect in timeLine.MainSequence)
                 {
                     if (ShapeArrangement.ShapeArranger.GetInstance().ListContainsShape(shapes, mainEffect.Shape, false))
                     {
-                        list.Add(mainEffect);
+                        effects.Add(mainEffect);
                     }
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Sequence interactiveSequence in timeLine.InteractiveSequences)
@@ -142,7 +142,7 @@ namespace PowerPointTools2
                     {
                         if (ShapeArrangement.ShapeArranger.GetInstance().ListContainsShape(shapes, interactiveEffect.Shape, false))
                         {
-                            list.Add(interactiveEffect);
+                            effects.Add(interactiveEffect);
                         }
                     }
                 }
@@ -150,7 +150,7 @@ namespace PowerPointTools2
             catch
             {
             }
-            return list;
+            return effects;
         }
 
         /// <summary>

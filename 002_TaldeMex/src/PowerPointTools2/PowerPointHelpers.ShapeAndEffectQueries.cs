@@ -330,45 +330,45 @@ namespace PowerPointTools2
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetMainEffects(Shape a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 			    TimeLine seqs = PowerPointHelpers.GetShapeTimeLine(a);
 				if (seqs == null) {
-					return list;
+					return effects;
 				}
 				foreach (Effect effect in seqs.MainSequence) {
 					if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, a, false)) {
-						list.Add(effect);
+						effects.Add(effect);
 					}
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetAllEffects(Shape a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 			    TimeLine seqs = PowerPointHelpers.GetShapeTimeLine(a);
 				if (seqs == null) {
-					return list;
+					return effects;
 				}
 				foreach (Effect effect in seqs.MainSequence) {
 					if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, a, false)) {
-						list.Add(effect);
+						effects.Add(effect);
 					}
 				}
 				foreach (Sequence item in seqs.InteractiveSequences) {
 					foreach (Effect effect2 in item) {
 						if (ShapeArranger.GetInstance().IsSameShape(effect2.Shape, a, false)) {
-							list.Add(effect2);
+							effects.Add(effect2);
 						}
 					}
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
 
@@ -444,28 +444,28 @@ namespace PowerPointTools2
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<int> GetShapeIndices(List<Shape> a, bool b = false) {
-			List<int> list = new List<int>();
+			List<int> indices = new List<int>();
 			try {
 			    // All shapes are located in the parent collection of the first shape; a shape from
 			    // another parent gets no index. An empty list throws on a[0] and yields an empty
 			    // result.
 			    Shapes sss = PowerPointHelpers.GetParentShapes(a[0]);
 				if (sss == null) {
-					return list;
+					return indices;
 				}
 				foreach (Shape ss in a) {
 					for (int i = 1; i <= sss.Count; i++) {
 						if (ShapeArranger.GetInstance().IsSameShape(sss[i], ss, b)) {
 							// A shape with no match adds nothing, so the result can be shorter
 							// than the input and positions no longer line up with it.
-							list.Add(i);
+							indices.Add(i);
 							break;
 						}
 					}
 				}
 			} catch {
 			}
-			return list;
+			return indices;
 		}
 
 
@@ -474,13 +474,13 @@ namespace PowerPointTools2
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<int> GetShapeIndicesOnSlide(Slide a, List<Shape> b) {
-			List<int> list = new List<int>();
+			List<int> indices = new List<int>();
 			try {
 				if (a != null) {
 					foreach (Shape ss in b) {
 						for (int i = 1; i <= a.Shapes.Count; i++) {
 							if (ShapeArranger.GetInstance().IsSameShape(a.Shapes[i], ss, false)) {
-								list.Add(i);
+								indices.Add(i);
 								break;
 							}
 						}
@@ -488,12 +488,12 @@ namespace PowerPointTools2
 				}
 			} catch {
 			}
-			return list;
+			return indices;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<int> GetSlideIndices(List<Slide> a) {
-			List<int> list = new List<int>();
+			List<int> indices = new List<int>();
 			try {
 				// All slides are looked up in the presentation of the first slide; an empty list
 				// throws and gives an empty result.
@@ -503,52 +503,52 @@ namespace PowerPointTools2
 						// Slides are matched by SlideID, which stays the same when slides are
 						// reordered, and the index comes from the current position.
 						if (slide.SlideID == p.Slides[i].SlideID) {
-							list.Add(i);
+							indices.Add(i);
 							break;
 						}
 					}
 				}
 			} catch {
 			}
-			return list;
+			return indices;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ShapeRange ToShapeRange(List<Shape> a) {
-			List<int> list = PowerPointHelpers.GetShapeIndices(a, false);
-			if (list.Count > 0) {
+			List<int> indices = PowerPointHelpers.GetShapeIndices(a, false);
+			if (indices.Count > 0) {
 			    Shapes sss = PowerPointHelpers.GetParentShapes(a[0]);
 				if (sss == null) {
 					return null;
 				}
 				// Range takes the 1-based indices found above; for example indices {2, 5} select
 				// the second and fifth shapes of that collection.
-				return sss.Range(list.ToArray());
+				return sss.Range(indices.ToArray());
 			}
 			return null;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ShapeRange ToSlideShapeRange(Slide a, List<Shape> b) {
-			List<int> list = PowerPointHelpers.GetShapeIndicesOnSlide(a, b);
+			List<int> indices = PowerPointHelpers.GetShapeIndicesOnSlide(a, b);
 		    // This collection is replaced whenever a slide is given, and no range is built without
 		    // a slide, so b[0] only needs to exist for the call not to throw.
 		    Shapes sss = PowerPointHelpers.GetParentShapes(b[0]);
 		    if (a != null) {
 				sss = a.Shapes;
 			}
-			if (list.Count > 0 && a != null) {
-				return sss.Range(list.ToArray());
+			if (indices.Count > 0 && a != null) {
+				return sss.Range(indices.ToArray());
 			}
 			return null;
 			}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static SlideRange ToSlideRange(List<Slide> a) {
-			List<int> list = PowerPointHelpers.GetSlideIndices(a);
-			if (list.Count > 0) {
+			List<int> indices = PowerPointHelpers.GetSlideIndices(a);
+			if (indices.Count > 0) {
 			    Microsoft.Office.Interop.PowerPoint.Presentation p = a[0].Parent as Microsoft.Office.Interop.PowerPoint.Presentation;
-				return p.Slides.Range(list.ToArray());
+				return p.Slides.Range(indices.ToArray());
 			}
 			return null;
 		}
@@ -556,31 +556,31 @@ namespace PowerPointTools2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ShapeRange GetTopLevelShapeRange(ShapeRange a) {
 			try {
-				List<Shape> list = new List<Shape>();
+				List<Shape> topLevelShapes = new List<Shape>();
 				for (int i = 1; i <= a.Count; i++) {
 					try {
 					    Shape s = a[i];
 						try {
 						    Shape pg = s.ParentGroup;
 							if (pg == null) {
-								list.Add(s);
+								topLevelShapes.Add(s);
 							} else {
 								string text = pg.Name;
 							}
 						} catch {
-							list.Add(s);
+							topLevelShapes.Add(s);
 						}
 					} catch {
 					}
 				}
 				// When nothing usable was found, or any lookup fails, the input range is returned
 				// unchanged rather than null or an empty range.
-				if (list.Count == 0) {
+				if (topLevelShapes.Count == 0) {
 					return a;
 				}
 				// Matching uses the looser comparison here (third argument true), unlike the other
 				// index lookups, which pass false.
-				List<int> shapeIndices = PowerPointHelpers.GetShapeIndices(list, true);
+				List<int> shapeIndices = PowerPointHelpers.GetShapeIndices(topLevelShapes, true);
 				if (shapeIndices.Count == 0) {
 					return a;
 				}
@@ -649,74 +649,74 @@ namespace PowerPointTools2
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetInteractiveEffects(Shape a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 			    TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(a);
 				if (timeLine == null) {
-					return list;
+					return effects;
 				}
 				foreach (Sequence item in timeLine.InteractiveSequences) {
 					foreach (Effect effect in item) {
 						if (ShapeArranger.GetInstance().IsSameShape(effect.Shape, a, false)) {
-							list.Add(effect);
+							effects.Add(effect);
 						}
 					}
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetMainEffectsForRange(ShapeRange a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 				// The timeline is taken from the first shape, so only effects on that shape's
 				// slide are gathered; ranges are 1-based, hence a[1].
 				TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(a[1]);
 				if (timeLine == null) {
-					return list;
+					return effects;
 				}
 				foreach (Effect effect in timeLine.MainSequence) {
 					if (ShapeArranger.GetInstance().RangeContainsShape(a, effect.Shape, false)) {
-						list.Add(effect);
+						effects.Add(effect);
 					}
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetMainEffectsForShapes(List<Shape> a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 				// Uses the first shape's timeline; an empty list throws on a[0] and returns an
 				// empty list.
 				TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(a[0]);
 				if (timeLine == null) {
-					return list;
+					return effects;
 				}
 				foreach (Effect effect in timeLine.MainSequence) {
 					if (ShapeArranger.GetInstance().ListContainsShape(a, effect.Shape, false)) {
-						list.Add(effect);
+						effects.Add(effect);
 					}
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static List<Effect> GetSlideMainEffects(Slide a) {
-			List<Effect> list = new List<Effect>();
+			List<Effect> effects = new List<Effect>();
 			try {
 				foreach (Effect effect in a.TimeLine.MainSequence) {
-					list.Add(effect);
+					effects.Add(effect);
 				}
 			} catch {
 			}
-			return list;
+			return effects;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
