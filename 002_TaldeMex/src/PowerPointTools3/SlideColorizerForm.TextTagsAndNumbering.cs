@@ -339,14 +339,11 @@ namespace PowerPointTools3
 			{
 				// Numbering restarts at 1 on every click and does not continue from tags already
 				// on the shapes.
-				int num = 1;
+				int nextNumber = 1;
 				foreach (OfficePointly.Shape shape in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76682), this.RepeatCountTextBox.Text);
-					OfficePointly.Shape shape2 = shape;
-					string text = Resources3.StringTable.GetString2(76638);
-					int num2 = num++;
-					PowerPointHelpers.SetShapeTag(shape2, text, num2.ToString());
+					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76638), (nextNumber++).ToString());
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76614), Resources3.StringTable.GetString2(238420));
 				}
 			}
@@ -511,12 +508,12 @@ namespace PowerPointTools3
 				{
 					// The cast to int limits this to files under 2 GB. The single Read call is
 					// trusted to fill the whole buffer.
-					int num = (int)fileStream.Length;
-					byte[] array = new byte[num];
-					fileStream.Read(array, 0, array.Length);
-					string @string = Encoding.UTF8.GetString(array);
+					int length = (int)fileStream.Length;
+					byte[] bytes = new byte[length];
+					fileStream.Read(bytes, 0, bytes.Length);
+					string content = Encoding.UTF8.GetString(bytes);
 					// Matching is case-insensitive only when the looked-up string is lowercase.
-					return @string.ToLower().Contains(Resources3.StringTable.GetString2(64226));
+					return content.ToLower().Contains(Resources3.StringTable.GetString2(64226));
 				}
 			}
 			catch
