@@ -219,14 +219,14 @@ namespace PowerPointTools2
                 // With no presentation, or one not found in the collection, the recorded index is
                 // Count + 1. That is the 1-based slot the next opened presentation is expected to
                 // take, which is why this runs before the open call.
-                int num = presentations.Count + 1;
+                int presentationIndex = presentations.Count + 1;
                 if (presentation != null)
                 {
                     for (int i = 1; i <= count; i++)
                     {
                         if (presentation == presentations[i])
                         {
-                            num = i;
+                            presentationIndex = i;
                             break;
                         }
                     }
@@ -237,12 +237,12 @@ namespace PowerPointTools2
                     // Each call appends to an existing value with a separator, so the registry
                     // value grows into a list of indexes, one per hidden open, rather than being
                     // replaced.
-                    string text = registry.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(113272)) + Resources3.StringTable.GetString2(57982) + num.ToString();
+                    string text = registry.ReadValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(113272)) + Resources3.StringTable.GetString2(57982) + presentationIndex.ToString();
                     registry.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(113272), text, RegistryValueKind.String);
                 }
                 else
                 {
-                    registry.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(113272), num.ToString(), RegistryValueKind.String);
+                    registry.WriteValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(113272), presentationIndex.ToString(), RegistryValueKind.String);
                 }
             }
             catch {}
@@ -359,12 +359,12 @@ namespace PowerPointTools2
             try
             {
                 Tags tags = shape.Tags;
-                List<string> list = new List<string>();
+                List<string> tagNames = new List<string>();
                 for (int i = 1; i <= tags.Count; i++)
                 {
-                    list.Add(tags.Name(i));
+                    tagNames.Add(tags.Name(i));
                 }
-                foreach (string name in list)
+                foreach (string name in tagNames)
                 {
                     tags.Delete(name);
                 }
@@ -385,7 +385,7 @@ namespace PowerPointTools2
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int[] GetDocumentWindowHandles()
         {
-            List<int> list = new List<int>();
+            List<int> handles = new List<int>();
             // Each window and the collection are released as soon as each handle is read, so no
             // COM references are held afterwards. Any failure returns the handles collected so
             // far.
@@ -403,7 +403,7 @@ namespace PowerPointTools2
                             {
                                 try
                                 {
-                                    list.Add(documentWindow.HWND);
+                                    handles.Add(documentWindow.HWND);
                                 }
                                 finally
                                 {
@@ -422,7 +422,7 @@ namespace PowerPointTools2
                 }
             }
             catch {}
-            return list.ToArray();
+            return handles.ToArray();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
