@@ -176,8 +176,8 @@ namespace PathLibraryDialogs
             foreach (ListItems.TagListItem item in effectGallery.SelectedItems)
             {
                 var tag = item.Tag as MotionPathEditing.MotionPathEditor;
-                RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.ueThgJRyrah();
-                string userPath = registryHelper.xA1hg7EDL5I(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
+                RegistryAccess.RegistryHelper registryHelper = RegistryAccess.RegistryHelper.GetInstance();
+                string userPath = registryHelper.GetValue(Microsoft.Win32.Registry.CurrentUser, "Software\\KingsoftOffice\\PowerPoint", "UserPath");
                 // The file name is the current tick count plus the item's position in the
                 // selection, so two paths saved in the same tick still get different names.
                 string fileName = DateTime.Now.Ticks.ToString() + effectGallery.SelectedItems.IndexOf(item).ToString() + ".cad";

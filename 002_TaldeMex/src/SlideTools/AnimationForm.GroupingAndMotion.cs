@@ -24,7 +24,7 @@ namespace SlideTools
     internal partial class AnimationForm : TitleBarForm, IItemEditor
     {
         // Shape groups collected by AnimateGroupsToCenter, one list per selection.
-        private List<List<Shape>> tUGYlyu6PNG = new List<List<Shape>>();
+        private List<List<Shape>> shapeGroups = new List<List<Shape>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnGuidesClick(object a, EventArgs e)
@@ -35,9 +35,9 @@ namespace SlideTools
             {
                 if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.GuideAlignment))
                 {
-                    List<PointF> list = new List<PointF>();
+                    List<PointF> horizontalPoints = new List<PointF>();
 
-                    List<PointF> list2 = new List<PointF>();
+                    List<PointF> verticalPoints = new List<PointF>();
 
                     Presentation activePresentation = PowerPointHelpers.GetActivePresentation();
 
@@ -51,45 +51,45 @@ namespace SlideTools
                     {
                         if (guide.Orientation == PpGuideOrientation.ppHorizontalGuide)
                         {
-                            list.Add(new PointF(0f, guide.Position));
-                            list.Add(new PointF(sizeF.Width, guide.Position));
+                            horizontalPoints.Add(new PointF(0f, guide.Position));
+                            horizontalPoints.Add(new PointF(sizeF.Width, guide.Position));
                         }
                         else
                         {
-                            list2.Add(new PointF(guide.Position, 0f));
-                            list2.Add(new PointF(guide.Position, sizeF.Height));
+                            verticalPoints.Add(new PointF(guide.Position, 0f));
+                            verticalPoints.Add(new PointF(guide.Position, sizeF.Height));
                         }
                     }
 
-                    List<Shape> list3 = PowerPointHelpers.GetSelectedShapeList();
+                    List<Shape> selectedShapes = PowerPointHelpers.GetSelectedShapeList();
                     // The returned bounds are discarded here.
-                    GeometryHelper.GetBoundsExcluding(list3, 1f, 1f, null);
+                    GeometryHelper.GetBoundsExcluding(selectedShapes, 1f, 1f, null);
 
                     // One guide of each orientation gives a single crossing point, and the shapes
                     // are centred on it.
-                    if (list.Count == 2 && list2.Count == 2)
+                    if (horizontalPoints.Count == 2 && verticalPoints.Count == 2)
                     {
-                        PointF pointF3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
-                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, pointF3, true);
+                        PointF crossing = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[0], verticalPoints[1]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(selectedShapes, crossing, true);
                     }
-                    else if (list.Count == 4 && list2.Count == 4)
+                    else if (horizontalPoints.Count == 4 && verticalPoints.Count == 4)
                     {
-                        PointF value = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[0], list2[1]);
+                        PointF value = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[0], verticalPoints[1]);
 
-                        PointF value2 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[0], list2[1]);
+                        PointF value2 = GeometryHelper.GetWeightedPoint(horizontalPoints[2], horizontalPoints[3], verticalPoints[0], verticalPoints[1]);
 
-                        PointF value3 = GeometryHelper.GetWeightedPoint(list[0], list[1], list2[2], list2[3]);
+                        PointF value3 = GeometryHelper.GetWeightedPoint(horizontalPoints[0], horizontalPoints[1], verticalPoints[2], verticalPoints[3]);
 
-                        PointF value4 = GeometryHelper.GetWeightedPoint(list[2], list[3], list2[2], list2[3]);
+                        PointF value4 = GeometryHelper.GetWeightedPoint(horizontalPoints[2], horizontalPoints[3], verticalPoints[2], verticalPoints[3]);
 
-                        List<float> list4 = new List<float>
+                        List<float> cornerXs = new List<float>
                         {
                             value.X,
                             value2.X,
                             value3.X,
                             value4.X
                         };
-                        List<float> list5 = new List<float>
+                        List<float> cornerYs = new List<float>
                         {
                             value.Y,
                             value2.Y,
@@ -98,12 +98,12 @@ namespace SlideTools
                         };
                         // Sorting each axis puts the minimum first and the maximum last, which
                         // gives the enclosing rectangle whatever order the guides were listed in.
-                        list4.Sort();
+                        cornerXs.Sort();
 
-                        list5.Sort();
+                        cornerYs.Sort();
 
-                        RectangleF rectangleF = new RectangleF(list4[0], list5[0], list4[list4.Count - 1] - list4[0], list5[list5.Count - 1] - list5[0]);
-                        ShapeArranger.GetInstance().MoveShapesToCenter(list3, new PointF(rectangleF.Left + rectangleF.Width / 2f, rectangleF.Top + rectangleF.Height / 2f), true);
+                        RectangleF bounds = new RectangleF(cornerXs[0], cornerYs[0], cornerXs[cornerXs.Count - 1] - cornerXs[0], cornerYs[cornerYs.Count - 1] - cornerYs[0]);
+                        ShapeArranger.GetInstance().MoveShapesToCenter(selectedShapes, new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f), true);
                     }
                 }
             }
@@ -124,11 +124,11 @@ namespace SlideTools
                 }
                 else
                 {
-                    List<Shape> list = new List<Shape>();
+                    List<Shape> ungroupedShapes = new List<Shape>();
 
                     foreach (Shape item in shapeRange)
                     {
-                        CollectUngroupedShapes(item, ref list);
+                        CollectUngroupedShapes(item, ref ungroupedShapes);
                     }
                 }
             }
@@ -156,7 +156,7 @@ namespace SlideTools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RenameDuplicateShapes(object a, EventArgs b)
         {
-            Dictionary<string, int> dictionary = new Dictionary<string, int>();
+            Dictionary<string, int> nameCounts = new Dictionary<string, int>();
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
@@ -165,19 +165,15 @@ namespace SlideTools
                 {
                     // Comparison and renaming both use the translated name, not the raw shape
                     // name.
-                    string text = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
-                    if (!dictionary.ContainsKey(text))
+                    string translatedName = Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item.Name);
+                    if (!nameCounts.ContainsKey(translatedName))
                     {
-                        dictionary.Add(text, 0);
+                        nameCounts.Add(translatedName, 0);
                     }
                     else
                     {
-                        item.Name = text + "_" + (dictionary[text] + 1).ToString();
-                        Dictionary<string, int> dictionary2 = dictionary;
-                        string key;
-                        string key2 = (key = text);
-                        int num = dictionary[key];
-                        dictionary2[key2] = num + 1;
+                        item.Name = translatedName + "_" + (nameCounts[translatedName] + 1).ToString();
+                        nameCounts[translatedName]++;
                     }
                 }
             }
@@ -214,18 +210,18 @@ namespace SlideTools
             // With no modifiers, each shape gets a new on-click property animation. Holding Ctrl
             // switches to appending a motion path that continues from where the shape's last
             // existing path ended.
-            bool flag21 = !PowerPointHelpers.IsControlPressed();
+            bool usePropertyAnimation = !PowerPointHelpers.IsControlPressed();
 
             // Shift reverses the direction: the from and to values of the property points swap,
             // and motion paths gain a trailing N segment.
-            bool flag22 = !PowerPointHelpers.IsShiftPressed();
+            bool forward = !PowerPointHelpers.IsShiftPressed();
 
             // All effects go into the timeline of the first selected shape. Interop collections
             // are 1-based.
             TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeRange[1]);
             foreach (Shape item in shapeRange)
             {
-                if (flag21)
+                if (usePropertyAnimation)
                 {
                     Effect effect2 = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
                     AnimationBehavior animationBehavior2 = effect2.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
@@ -233,35 +229,35 @@ namespace SlideTools
 
                     AnimationPoint animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 0f;
-                    animationPoint6.Value = (flag22 ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,")) + distance.ToString();
+                    animationPoint6.Value = (forward ? (a ? "from(" : "from(0%,") : (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,")) + distance.ToString();
                     animationPoint6 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint6.Time = 1f;
-                    animationPoint6.Value = (flag22 ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") : (a ? "from(" : "from(0%,")) + distance.ToString();
+                    animationPoint6.Value = (forward ? (a ? "from(0%,0%) to(" : "from(0%,0%) to(0%,") : (a ? "from(" : "from(0%,")) + distance.ToString();
 
                     continue;
                 }
 
-                List<Effect> list = PowerPointHelpers.GetMainEffects(item);
+                List<Effect> effects = PowerPointHelpers.GetMainEffects(item);
 
                 Effect effect = null;
-                string text = "";
+                string motionPath = "";
 
                 // Searches effects from newest to oldest, and behaviours from last to first, so
                 // the most recent non-empty motion path wins.
-                for (int num = list.Count - 1; num >= 0; num--)
+                for (int effectIndex = effects.Count - 1; effectIndex >= 0; effectIndex--)
                 {
-                    for (int num2 = list[num].Behaviors.Count; num2 >= 1; num2--)
+                    for (int behaviorIndex = effects[effectIndex].Behaviors.Count; behaviorIndex >= 1; behaviorIndex--)
                     {
-                        AnimationBehavior animationBehavior = list[num].Behaviors[num2];
+                        AnimationBehavior animationBehavior = effects[effectIndex].Behaviors[behaviorIndex];
                         if (animationBehavior.Type == MsoAnimType.msoAnimTypeMotion && !string.IsNullOrEmpty(animationBehavior.MotionEffect.Path))
                         {
-                            effect = list[num];
-                            text = animationBehavior.MotionEffect.Path;
+                            effect = effects[effectIndex];
+                            motionPath = animationBehavior.MotionEffect.Path;
                             break;
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(motionPath))
                     {
                         break;
                     }
@@ -270,137 +266,137 @@ namespace SlideTools
                 // If no earlier path exists, the new path starts at the origin. Otherwise it
                 // starts at the previous path's end point, and that end point becomes the offset
                 // for the distance added below.
-                string text2 = "\\l compensation:yes, origin:layout, path:\"M 0 0";
-                float num3 = 0f;
-                float num4 = 0f;
-                if (effect != null && text != "")
+                string pathStart = "\\l compensation:yes, origin:layout, path:\"M 0 0";
+                float offsetX = 0f;
+                float offsetY = 0f;
+                if (effect != null && motionPath != "")
                 {
-                    MotionPathEditor pathEditor = new MotionPathEditor(text);
+                    MotionPathEditor pathEditor = new MotionPathEditor(motionPath);
                     PointF pointF = pathEditor.GetEndPoint();
-                    text2 = "\\l compensation:yes, origin:layout, path:\"M " + pointF.X.ToString(CultureInfo.InvariantCulture) + " " + pointF.Y.ToString(CultureInfo.InvariantCulture);
-                    num4 = pointF.Y;
-                    num3 = pointF.X;
+                    pathStart = "\\l compensation:yes, origin:layout, path:\"M " + pointF.X.ToString(CultureInfo.InvariantCulture) + " " + pointF.Y.ToString(CultureInfo.InvariantCulture);
+                    offsetY = pointF.Y;
+                    offsetX = pointF.X;
                 }
 
                 // The preset path effect is created only so that its first behaviour's path can be
                 // overwritten.
                 Effect effect3 = timeLine.MainSequence.AddEffect(item, a ? MsoAnimEffect.msoAnimEffectPathLeft : MsoAnimEffect.msoAnimEffectPathUp);
-                if (flag22)
+                if (forward)
                 {
                     if (a)
                     {
-                        text = string.Format("{0}E {1}E {2}", text2, distance + num3, num4);
+                        motionPath = string.Format("{0}E {1}E {2}", pathStart, distance + offsetX, offsetY);
                     }
                     else
                     {
-                        text = string.Format("{0}E {1}E {2}", text2, num3, num4 + distance);
+                        motionPath = string.Format("{0}E {1}E {2}", pathStart, offsetX, offsetY + distance);
                     }
                 }
                 else if (a)
                 {
-                    text = string.Format("{0}E {1}E {2} N", text2, distance + num3, num4);
+                    motionPath = string.Format("{0}E {1}E {2} N", pathStart, distance + offsetX, offsetY);
                 }
                 else
                 {
-                    text = string.Format("{0}E {1}E {2} N", text2, num3, num4 + distance);
+                    motionPath = string.Format("{0}E {1}E {2} N", pathStart, offsetX, offsetY + distance);
                 }
 
-                effect3.Behaviors[1].MotionEffect.Path = text;
+                effect3.Behaviors[1].MotionEffect.Path = motionPath;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AnimateGroupsToCenter(object a, EventArgs e)
         {
-            if (PowerPointHelpers.IsControlPressed() || tUGYlyu6PNG.Count == 0)
+            if (PowerPointHelpers.IsControlPressed() || shapeGroups.Count == 0)
             {
                 if (!PowerPointHelpers.IsShiftPressed())
                 {
-                    tUGYlyu6PNG.Clear();
+                    shapeGroups.Clear();
                 }
-                List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+                List<Shape> selection = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list2 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
+                List<Shape> lastGroup = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
                 // A new selection whose size differs from the last stored group is rejected when
                 // none of its shapes overlap that group, so only overlapping or equally sized
                 // selections are stored.
-                if (list2 != null && list2.Count != list.Count)
+                if (lastGroup != null && lastGroup.Count != selection.Count)
                 {
-                    bool flag = true;
-                    for (int i = 0; i < list2.Count; i++)
+                    bool noOverlap = true;
+                    for (int i = 0; i < lastGroup.Count; i++)
                     {
-                        if (list.IndexOf(list2[i]) != -1)
+                        if (selection.IndexOf(lastGroup[i]) != -1)
                         {
-                            flag = false;
+                            noOverlap = false;
                         }
                     }
 
-                    if (flag)
+                    if (noOverlap)
                     {
                         return;
                     }
                 }
 
-                tUGYlyu6PNG.Add(list);
+                shapeGroups.Add(selection);
                 return;
             }
-            else if (tUGYlyu6PNG.Count == 1)
+            else if (shapeGroups.Count == 1)
             {
-                List<Shape> list3 = PowerPointHelpers.CollectSelectedShapes();
+                List<Shape> selection = PowerPointHelpers.CollectSelectedShapes();
 
-                List<Shape> list4 = ((tUGYlyu6PNG.Count > 0) ? tUGYlyu6PNG[tUGYlyu6PNG.Count - 1] : null);
-                if (list4 != null && list4.Count != list3.Count)
+                List<Shape> lastGroup = ((shapeGroups.Count > 0) ? shapeGroups[shapeGroups.Count - 1] : null);
+                if (lastGroup != null && lastGroup.Count != selection.Count)
                 {
-                    bool flag2 = true;
-                    for (int i = 0; i < list4.Count; i++)
+                    bool noOverlap = true;
+                    for (int i = 0; i < lastGroup.Count; i++)
                     {
-                        if (list3.IndexOf(list4[i]) != -1)
+                        if (selection.IndexOf(lastGroup[i]) != -1)
                         {
-                            flag2 = false;
+                            noOverlap = false;
                         }
                     }
 
-                    if (flag2)
+                    if (noOverlap)
                     {
                         return;
                     }
                 }
 
-                tUGYlyu6PNG.Add(list3);
+                shapeGroups.Add(selection);
             }
-            List<KeyValuePair<float, RectangleF>> list5 = new List<KeyValuePair<float, RectangleF>>();
+            List<KeyValuePair<float, RectangleF>> groupAreas = new List<KeyValuePair<float, RectangleF>>();
 
-            foreach (List<Shape> item in tUGYlyu6PNG)
+            foreach (List<Shape> item in shapeGroups)
             {
-                RectangleF rectangleF = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
-                list5.Add(new KeyValuePair<float, RectangleF>(rectangleF.Width * rectangleF.Height, rectangleF));
+                RectangleF bounds = GeometryHelper.GetBoundsExcluding(item, 1f, 1f, null);
+                groupAreas.Add(new KeyValuePair<float, RectangleF>(bounds.Width * bounds.Height, bounds));
             }
 
             // Ordering by area puts the largest group last, and its centre becomes the common
             // starting point p.
-            list5 = list5.OrderBy(GetKeyPosition).ToList();
+            groupAreas = groupAreas.OrderBy(GetKeyPosition).ToList();
 
-            PointF p = new PointF(list5[list5.Count - 1].Value.Left + list5[list5.Count - 1].Value.Width / 2f, list5[list5.Count - 1].Value.Top + list5[list5.Count - 1].Value.Height / 2f);
+            PointF p = new PointF(groupAreas[groupAreas.Count - 1].Value.Left + groupAreas[groupAreas.Count - 1].Value.Width / 2f, groupAreas[groupAreas.Count - 1].Value.Top + groupAreas[groupAreas.Count - 1].Value.Height / 2f);
 
-            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(tUGYlyu6PNG[0][0]);
+            TimeLine timeLine = PowerPointHelpers.GetShapeTimeLine(shapeGroups[0][0]);
 
-            for (int j = 0; j < tUGYlyu6PNG.Count; j++)
+            for (int j = 0; j < shapeGroups.Count; j++)
             {
-                RectangleF rectangleF2 = GeometryHelper.GetBoundsExcluding(tUGYlyu6PNG[j], 1f, 1f, null);
-                PointF pointF = new PointF(rectangleF2.Left + rectangleF2.Width / 2f, rectangleF2.Top + rectangleF2.Height / 2f);
-                Dictionary<Shape, PointF> dictionary = new Dictionary<Shape, PointF>();
+                RectangleF groupRect = GeometryHelper.GetBoundsExcluding(shapeGroups[j], 1f, 1f, null);
+                PointF groupCenter = new PointF(groupRect.Left + groupRect.Width / 2f, groupRect.Top + groupRect.Height / 2f);
+                Dictionary<Shape, PointF> offsets = new Dictionary<Shape, PointF>();
 
                 int k = 0;
 
-                foreach (Shape item2 in tUGYlyu6PNG[j])
+                foreach (Shape shape in shapeGroups[j])
                 {
-                    PointF pointF2 = GeometryHelper.GetShapeCenter(item2);
+                    PointF shapeCenter = GeometryHelper.GetShapeCenter(shape);
                     // Each shape keeps its offset from its own group's centre, so a whole group
                     // starts centred on p with its layout unchanged. For example, with p =
                     // (400,300) and an offset of (-50,20), the shape starts at x 350 and y 320.
-                    dictionary.Add(item2, new PointF(pointF2.X - pointF.X, pointF2.Y - pointF.Y));
+                    offsets.Add(shape, new PointF(shapeCenter.X - groupCenter.X, shapeCenter.Y - groupCenter.Y));
 
-                    Effect effect = AnimationHelper.AddShapeEffect(timeLine.MainSequence, item2, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                    Effect effect = AnimationHelper.AddShapeEffect(timeLine.MainSequence, shape, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
 
                     AnimationBehavior animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
                     animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
@@ -409,7 +405,7 @@ namespace SlideTools
                     animationPoint.Value = (j == 0 ? "0" : "from(");
                     animationPoint = animationBehavior.PropertyEffect.Points.Add();
                     animationPoint.Time = 1f;
-                    animationPoint.Value = "from(#ppt_x#" + $"{p.X + dictionary[item2].X}" + ") to(#ppt_x#)";
+                    animationPoint.Value = "from(#ppt_x#" + $"{p.X + offsets[shape].X}" + ") to(#ppt_x#)";
 
                     AnimationBehavior animationBehavior2 = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
                     animationBehavior2.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
@@ -418,7 +414,7 @@ namespace SlideTools
                     animationPoint2.Value = (j == 0 ? "1" : "from(0%,");
                     animationPoint2 = animationBehavior2.PropertyEffect.Points.Add();
                     animationPoint2.Time = 1f;
-                    animationPoint2.Value = "from(#ppt_y#" + $"{p.Y + dictionary[item2].Y}" + ") to(#ppt_y#)";
+                    animationPoint2.Value = "from(#ppt_y#" + $"{p.Y + offsets[shape].Y}" + ") to(#ppt_y#)";
 
                     try
                     {
@@ -446,34 +442,34 @@ namespace SlideTools
                 MessageDisplay.Show2("请选择图片", this, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
                 return;
             }
-            List<Shape> list = PowerPointHelpers.CollectSelectedShapes();
+            List<Shape> selectedShapes = PowerPointHelpers.CollectSelectedShapes();
 
-            foreach (Shape item in list)
+            foreach (Shape item in selectedShapes)
             {
                 if (ShapeArranger.GetInstance().IsPictureShape(item))
                 {
-                    string text = PowerPointHelper2.CopyShapeToFile(item);
-                    if (File.Exists(text))
+                    string imagePath = PowerPointHelper2.CopyShapeToFile(item);
+                    if (File.Exists(imagePath))
                     {
-                        Bitmap bitmap = new Bitmap(text);
+                        Bitmap bitmap = new Bitmap(imagePath);
 
-                        Bitmap bitmap2 = new Bitmap(bitmap.Width + 10, bitmap.Height + 10);
+                        Bitmap canvas = new Bitmap(bitmap.Width + 10, bitmap.Height + 10);
 
-                        Graphics graphics = Graphics.FromImage(bitmap2);
+                        Graphics graphics = Graphics.FromImage(canvas);
                         graphics.SmoothingMode = SmoothingMode.HighQuality;
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                         graphics.InterpolationMode = InterpolationMode.HighQualityBilinear;
                         graphics.Clear(Color.Transparent);
                         // The source is stretched over the whole enlarged canvas, not offset
                         // inside it.
-                        graphics.DrawImage(bitmap, new Rectangle(0, 0, bitmap2.Width, bitmap2.Height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
+                        graphics.DrawImage(bitmap, new Rectangle(0, 0, canvas.Width, canvas.Height), new Rectangle(0, 0, bitmap.Width, bitmap.Height), GraphicsUnit.Pixel);
                         // The tick count makes the file name unique for each run.
-                        string text2 = PowerPointHelper2.GetTempSubFolder("temp") + DateTime.Now.Ticks.ToString() + ".png";
-                        bitmap2.Save(text2);
-                        ShapeArranger.GetInstance().ApplyPictureFill(item, text2);
+                        string pngPath = PowerPointHelper2.GetTempSubFolder("temp") + DateTime.Now.Ticks.ToString() + ".png";
+                        canvas.Save(pngPath);
+                        ShapeArranger.GetInstance().ApplyPictureFill(item, pngPath);
                         try
                         {
-                            File.Delete(text2);
+                            File.Delete(pngPath);
                         }
                         catch
                         {

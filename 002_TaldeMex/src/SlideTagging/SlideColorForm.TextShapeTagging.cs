@@ -24,11 +24,9 @@ namespace SlideTagging
 		{
 			// Work only starts if there is at least one public setting or one per-shape tag set.
 			// The tags are still refreshed afterwards either way.
-			bool flag = this.PublicSettings != null && this.PublicSettings.Count > 0 || this.ShapeTagList.Count > 0;
-			if (flag)
+			if (this.PublicSettings != null && this.PublicSettings.Count > 0 || this.ShapeTagList.Count > 0)
 			{
-				bool flag2 = PowerPointHelpers.SelectionHasChildShapes();
-				if (flag2)
+				if (PowerPointHelpers.SelectionHasChildShapes())
 				{
 					// Shapes inside a group are selected, so tags go on those leaf shapes and not
 					// on the group. Only the public settings are applied here; per-shape tag sets
@@ -45,8 +43,7 @@ namespace SlideTagging
 				}
 				else
 				{
-					bool flag3 = PowerPointHelpers.HasSelectedShapes(null);
-					if (flag3)
+					if (PowerPointHelpers.HasSelectedShapes(null))
 					{
 						// Per-shape tag sets take precedence over the public settings when whole
 						// shapes are selected. In that case the public settings are not applied at
@@ -79,8 +76,7 @@ namespace SlideTagging
 					}
 					else
 					{
-						bool flag4 = PowerPointHelpers.HasSelectedSlides(null);
-						if (flag4)
+						if (PowerPointHelpers.HasSelectedSlides(null))
 						{
 							// With slides selected and no shapes, only the public settings are
 							// written, as slide tags.
@@ -103,8 +99,7 @@ namespace SlideTagging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void AddTitleTextbox_Click(object sender, EventArgs e)
 		{
-			bool flag = PowerPointHelpers.HasSelectedSlides(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
 				foreach (Slide slide in slideRange)
@@ -123,23 +118,20 @@ namespace SlideTagging
 		private void TagTextShapes_Click(object sender, EventArgs e)
 		{
 			ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					// Only the first selected slide is used; its shapes are tagged and any other
 					// selected slides are skipped.
 					shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Type.Missing);
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				this.TagTextShapes(shapeRange, this.checkBox1.Checked);
 				this.RefreshTags(false);
@@ -151,54 +143,48 @@ namespace SlideTagging
 		{
 			// Numbers each distinct shape text in order of first appearance, from 0. Shapes with
 			// the same text share a number, e.g. texts "A", "B", "A" give 0, 1, 0.
-			Dictionary<string, int> dictionary = new Dictionary<string, int>();
-			int num = 0;
-			List<Shape> list = new List<Shape>();
+			Dictionary<string, int> textNumbers = new Dictionary<string, int>();
+			int nextNumber = 0;
+			List<Shape> taggedShapes = new List<Shape>();
 			foreach (Shape shape in slideShapes)
 			{
 				// Groups are searched one level deep only. A group nested inside a group is
 				// neither tagged nor searched.
-				bool flag = shape.Type == MsoShapeType.msoGroup;
-				if (flag)
+				if (shape.Type == MsoShapeType.msoGroup)
 				{
-					foreach (Shape shape2 in shape.GroupItems)
+					foreach (Shape groupItem in shape.GroupItems)
 					{
-						bool flag2 = shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue && shape2.TextFrame2.TextRange.Text != "";
-						if (flag2)
+						if (groupItem.HasTextFrame == MsoTriState.msoTrue && groupItem.TextFrame2.HasText == MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Text != "")
 						{
-							string text = shape2.TextFrame2.TextRange.Text;
-							char c = text[0];
+							string shapeText = groupItem.TextFrame2.TextRange.Text;
+							char firstChar = shapeText[0];
 							// A shape is skipped when its text is two or more copies of the same
 							// character, e.g. "---". A single character, or text with at least two
 							// different characters, is tagged.
-							bool flag3 = text.Length <= 1;
-							if (!flag3)
+							bool worthTagging = shapeText.Length <= 1;
+							if (!worthTagging)
 							{
-								foreach (char c2 in text)
+								foreach (char ch in shapeText)
 								{
-									bool flag4 = c2 != c;
-									if (flag4)
+									if (ch != firstChar)
 									{
-										flag3 = true;
+										worthTagging = true;
 										break;
 									}
 								}
 							}
-							bool flag5 = flag3;
-							if (flag5)
+							if (worthTagging)
 							{
-								list.Add(shape2);
-								bool flag6 = !dictionary.ContainsKey(text);
-								if (flag6)
+								taggedShapes.Add(groupItem);
+								if (!textNumbers.ContainsKey(shapeText))
 								{
-									dictionary.Add(text, num++);
+									textNumbers.Add(shapeText, nextNumber++);
 								}
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
-								PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-								bool @checked = this.checkBox2.Checked;
-								if (@checked)
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
+								PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
+								if (this.checkBox2.Checked)
 								{
-									PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape2.Name));
+									PowerPointHelpers.SetShapeTag(groupItem, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), groupItem.Name));
 								}
 							}
 						}
@@ -206,37 +192,32 @@ namespace SlideTagging
 				}
 				else
 				{
-					bool flag7 = shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "";
-					if (flag7)
+					if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Text != "")
 					{
-						string text2 = shape.TextFrame2.TextRange.Text;
-						char c3 = text2[0];
-						bool flag8 = text2.Length <= 1;
-						if (!flag8)
+						string shapeText = shape.TextFrame2.TextRange.Text;
+						char firstChar = shapeText[0];
+						bool worthTagging = shapeText.Length <= 1;
+						if (!worthTagging)
 						{
-							foreach (char c4 in text2)
+							foreach (char ch in shapeText)
 							{
-								bool flag9 = c4 != c3;
-								if (flag9)
+								if (ch != firstChar)
 								{
-									flag8 = true;
+									worthTagging = true;
 									break;
 								}
 							}
 						}
-						bool flag10 = flag8;
-						if (flag10)
+						if (worthTagging)
 						{
-							list.Add(shape);
-							bool flag11 = !dictionary.ContainsKey(text2);
-							if (flag11)
+							taggedShapes.Add(shape);
+							if (!textNumbers.ContainsKey(shapeText))
 							{
-								dictionary.Add(text2, num++);
+								textNumbers.Add(shapeText, nextNumber++);
 							}
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(57988), SlideAnimator.FillScope.SceneText.ToString());
 							PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58044), SlideAnimator.SceneKind.SceneTitleText.ToString());
-							bool @checked = this.checkBox2.Checked;
-							if (@checked)
+							if (this.checkBox2.Checked)
 							{
 								PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(58118), Translator.GetInstance().TranslateText(Resources3.StringTable.GetString2(64452), shape.Name));
 							}
@@ -247,15 +228,13 @@ namespace SlideTagging
 			// Numbering waits until every shape has been scanned so the whole dictionary exists.
 			// It looks the text up again, so a shape whose text has changed since the scan gets no
 			// number.
-			bool flag12 = addToRenameArray;
-			if (flag12)
+			if (addToRenameArray)
 			{
-				foreach (Shape shape3 in list)
+				foreach (Shape taggedShape in taggedShapes)
 				{
-					bool flag13 = dictionary.ContainsKey(shape3.TextFrame2.TextRange.Text);
-					if (flag13)
+					if (textNumbers.ContainsKey(taggedShape.TextFrame2.TextRange.Text))
 					{
-						PowerPointHelpers.SetShapeTag(shape3, Resources3.StringTable.GetString2(71450), dictionary[shape3.TextFrame2.TextRange.Text].ToString());
+						PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(71450), textNumbers[taggedShape.TextFrame2.TextRange.Text].ToString());
 					}
 				}
 			}
@@ -267,31 +246,26 @@ namespace SlideTagging
 			// Clearing works on leaf shapes when shapes inside a group are selected. Slide-only
 			// selections do nothing, unlike tagging.
 			ShapeRange shapeRange = null;
-			bool flag = PowerPointHelpers.SelectionHasChildShapes();
-			if (flag)
+			if (PowerPointHelpers.SelectionHasChildShapes())
 			{
 				shapeRange = PowerPointHelpers.GetSelectedLeafShapeRange();
 			}
 			else
 			{
-				bool flag2 = PowerPointHelpers.HasSelectedShapes(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedShapes(null))
 				{
 					shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 				}
 			}
-			bool flag3 = shapeRange != null;
-			if (flag3)
+			if (shapeRange != null)
 			{
 				foreach (Shape shape in shapeRange)
 				{
-					bool flag4 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(57988));
-					if (flag4)
+					if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(57988)))
 					{
 						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(57988));
 					}
-					bool flag5 = PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(58044));
-					if (flag5)
+					if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(58044)))
 					{
 						PowerPointHelpers.DeleteShapeTag(shape, Resources3.StringTable.GetString2(58044));
 					}
@@ -306,8 +280,7 @@ namespace SlideTagging
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			folderBrowserDialog.Description = Resources3.StringTable.GetString2(64384);
-			bool flag = folderBrowserDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				string selectedPath = folderBrowserDialog.SelectedPath;
 				// Two subfolders under the chosen folder are created up front, even if no slides
@@ -316,56 +289,50 @@ namespace SlideTagging
 				string text2 = selectedPath + Resources3.StringTable.GetString2(238556);
 				PathHelper.DirectoryCreate(text);
 				PathHelper.DirectoryCreate(text2);
-				List<Slide> list = new List<Slide>();
+				List<Slide> slides = new List<Slide>();
 				SlideRange slideRange = null;
-				bool flag2 = PowerPointHelpers.HasSelectedSlides(null);
-				if (flag2)
+				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
 					slideRange = PowerPointHelpers.GetSelectedSlides();
-					list = PowerPointHelpers.GetSelectedSlideList();
+					slides = PowerPointHelpers.GetSelectedSlideList();
 				}
 				else
 				{
-					bool flag3 = PowerPointHelpers.HasActivePresentation();
-					if (flag3)
+					if (PowerPointHelpers.HasActivePresentation())
 					{
 						slideRange = PowerPointHelpers.GetActivePresentation().Slides.Range(Type.Missing);
-						list = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
+						slides = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
 					}
 				}
-				bool flag4 = slideRange == null;
-				if (!flag4)
+				if (slideRange != null)
 				{
 					PowerPointHelpers.GetActivePresentation();
-					string text3 = PowerPointHelpers.GetActivePresentation().Name;
-					bool flag5 = text3 == null;
-					if (flag5)
+					string baseName = PowerPointHelpers.GetActivePresentation().Name;
+					if (baseName == null)
 					{
 						// If the presentation has no name, a tick count is used as the file name
 						// prefix.
-						text3 = DateTime.Now.Ticks.ToString();
+						baseName = DateTime.Now.Ticks.ToString();
 					}
 					else
 					{
-						text3 = Path.GetFileNameWithoutExtension(text3);
+						baseName = Path.GetFileNameWithoutExtension(baseName);
 					}
-					bool flag6 = slideSort;
-					if (flag6)
+					if (slideSort)
 					{
 						// Sort mode writes one combined export straight into the chosen folder. A
 						// tick count in the name keeps repeated exports from sharing a name.
-						text3 = SlideAnimator.CombinePath(selectedPath, text3 + Resources3.StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(60256));
-						SlideAnimator.GetInstance().ExportSlides(slideRange, text3, true);
+						baseName = SlideAnimator.CombinePath(selectedPath, baseName + Resources3.StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(60256));
+						SlideAnimator.GetInstance().ExportSlides(slideRange, baseName, true);
 					}
 					else
 					{
 						// Slides are exported in deck order, whatever order they were selected in.
-						list = list.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
-						bool flag7 = list.Count > 0;
-						if (flag7)
+						slides = slides.OrderBy<Slide, int>(GetSlideIndex).ToList<Slide>();
+						if (slides.Count > 0)
 						{
-							int num = 1;
-							foreach (Slide slide in list)
+							int exportCount = 1;
+							foreach (Slide slide in slides)
 							{
 								// Each slide is selected and pending window messages are pumped
 								// before export, so the window shows that slide first.
@@ -373,14 +340,14 @@ namespace SlideTagging
 								System.Windows.Forms.Application.DoEvents();
 								// Both files for a slide go in the first subfolder, named by
 								// presentation name plus slide index. Exporting again overwrites
-								// the same names, and the counter num is never read.
-								string text4 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
-								string text5 = SlideAnimator.CombinePath(text, text3 + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
-								PowerPointHelper2.ExportSlideToFile(slide, text5, 0, 0);
-								List<Slide> list2 = new List<Slide>();
-								list2.Add(slide);
-								SlideAnimator.GetInstance().ExportSlides(PowerPointHelpers.ToSlideRange(list2), text4, true);
-								num++;
+								// the same names, and the counter exportCount is never read.
+								string exportPath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
+								string imagePath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
+								PowerPointHelper2.ExportSlideToFile(slide, imagePath, 0, 0);
+								List<Slide> singleSlide = new List<Slide>();
+								singleSlide.Add(slide);
+								SlideAnimator.GetInstance().ExportSlides(PowerPointHelpers.ToSlideRange(singleSlide), exportPath, true);
+								exportCount++;
 							}
 							// The done message is only shown on this path, and only when there was
 							// at least one slide.
