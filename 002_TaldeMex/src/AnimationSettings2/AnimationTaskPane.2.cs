@@ -259,7 +259,7 @@ namespace AnimationSettings2
                 Resources3.StringTable.GetString2(169572),
                 Resources3.StringTable.GetString2(169580),
                 Resources3.StringTable.GetString2(60540),
-                ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.LineWidth <= 1 ?
+                ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions.LineWidth <= 1 ?
                 Resources3.StringTable.GetString2(169606) :
                 Resources3.StringTable.GetString2(169588)
             );
@@ -274,7 +274,7 @@ namespace AnimationSettings2
             // again.
             if (!isRefreshing) {
                 ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
+                ShapeArrangement.ShapeArranger.LayoutSettings d = c.LayoutOptions;
                 ReadSettingsFromForm(ref d);
                 App.Templates.TemplateCache.PageData sel = null;
                 List<App.Rendering.GridCell> selected = effectListView.GetSelectedItems();
@@ -282,9 +282,9 @@ namespace AnimationSettings2
                     DiagramShapes.ShapeItem gm = (DiagramShapes.ShapeItem)(object)selected[0];
                     sel = (App.Templates.TemplateCache.PageData)gm.UserData;
                 }
-                // wilnI1SH1k (template mode) is decided by the list selection before validation, so it is set
+                // UseStoredPaths (template mode) is decided by the list selection before validation, so it is set
                 // even when validation fails.
-                c.vqMneashul.wilnI1SH1k = sel != null;
+                c.LayoutOptions.UseStoredPaths = sel != null;
                 if (!ValidateSelectedShapes()) {
                     Dialogs3.MessageDisplay.Show2(
                         Resources3.StringTable.GetString2(169624), null,
@@ -317,18 +317,18 @@ namespace AnimationSettings2
                 }
                 if (sel != null) {
                     List<List<ShapeArrangement.ShapeArranger.PathSection>> seElss = new List<List<ShapeArrangement.ShapeArranger.PathSection>>();
-                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().vqMneashul, ref seElss);
+                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions, ref seElss);
                     // A template that carries paths loads them and forces template mode.
                     if (seElss.Count > 0) {
                         ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(seElss);
-                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = true;
+                        ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = true;
                     }
                     else {
                         if (currentEntry != null)
                             ShapeArrangement.ShapeArranger.GetInstance().ResetShapeList();
                         // A template without paths uses template mode only for fewer than two
                         // shapes, and a null shape list counts as fewer.
-                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes == null || selectedShapes.Count < 2;
+                        ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = selectedShapes == null || selectedShapes.Count < 2;
                     }
                     PopulateControls(sel.Settings);
                 }
@@ -336,14 +336,14 @@ namespace AnimationSettings2
                     if (currentEntry != null)
                         ShapeArrangement.ShapeArranger.GetInstance().ResetShapeList();
                     if (selected != null && selected.Count > 0) {
-                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes == null || selectedShapes.Count < 2;
+                        ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = selectedShapes == null || selectedShapes.Count < 2;
                     }
                     else {
                         // With nothing chosen in the list, a null shape list means no template
                         // mode, unlike the branches above. The controls then show the arranger's
                         // current settings.
-                        ShapeArrangement.ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = selectedShapes != null && selectedShapes.Count < 2;
-                        PopulateControls(ShapeArrangement.ShapeArranger.GetInstance().vqMneashul);
+                        ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = selectedShapes != null && selectedShapes.Count < 2;
+                        PopulateControls(ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions);
                     }
                 }
                 // currentEntry records the previous template, so the shape list is reset only when
@@ -385,7 +385,7 @@ namespace AnimationSettings2
             if (hasPendingChanges && !isRefreshing) {
                 isRefreshing = true;
                 ShapeArrangement.ShapeArranger c = ShapeArrangement.ShapeArranger.GetInstance();
-                ShapeArrangement.ShapeArranger.LayoutSettings d = c.vqMneashul;
+                ShapeArrangement.ShapeArranger.LayoutSettings d = c.LayoutOptions;
                 ReadSettingsFromForm(ref d);
                 if (!ValidateSelectedShapes()) {
                     return;
@@ -455,7 +455,7 @@ namespace AnimationSettings2
                 }
                 if (sel != null) {
                     List<List<ShapeArrangement.ShapeArranger.PathSection>> seElss = new List<List<ShapeArrangement.ShapeArranger.PathSection>>();
-                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().vqMneashul, ref seElss);
+                    sel.CopyTo(ref ShapeArrangement.ShapeArranger.GetInstance().LayoutOptions, ref seElss);
                     ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(seElss);
                 }
                 else {

@@ -74,11 +74,11 @@ namespace AnimationSettings2
                     if (item != null)
                     {
                         List<List<ShapeArranger.PathSection>> animPrimitiveGroup = new List<List<ShapeArranger.PathSection>>();
-                        item.CopyTo(ref ShapeArranger.GetInstance().vqMneashul, ref animPrimitiveGroup);
+                        item.CopyTo(ref ShapeArranger.GetInstance().LayoutOptions, ref animPrimitiveGroup);
                         if (animPrimitiveGroup.Count > 0)
                         {
                             ShapeArranger.GetInstance().LoadPaths(animPrimitiveGroup);
-                            ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = true;
+                            ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = true;
                         }
                         else
                         {
@@ -86,7 +86,7 @@ namespace AnimationSettings2
                             {
                                 ShapeArranger.GetInstance().ResetShapeList();
                             }
-                            ShapeArranger.GetInstance().vqMneashul.wilnI1SH1k = this.selectedShapes != null && this.selectedShapes.Count >= 2 ? false : true;
+                            ShapeArranger.GetInstance().LayoutOptions.UseStoredPaths = this.selectedShapes != null && this.selectedShapes.Count >= 2 ? false : true;
                         }
                         PopulateControls(item.Settings);
                     }
@@ -171,7 +171,7 @@ namespace AnimationSettings2
                             }
                         }
                     }
-                    item.Settings.wilnI1SH1k = true;
+                    item.Settings.UseStoredPaths = true;
                 }
             }
             XmlElement documentElementEntities = document.SelectSingleNode(StringTable.GetString2(169702)) as XmlElement;

@@ -303,7 +303,7 @@ namespace AnimationSettings2
 
 					// Saved layout options are pushed into the controls before the list is built.
 					var config = ShapeArranger.GetInstance();
-					PopulateControls(config.vqMneashul);
+					PopulateControls(config.LayoutOptions);
 
 					contentPanel2.Controls.Add( effectListView);
 					

@@ -59,7 +59,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ShapeArranger()
         {
-            this.vqMneashul = new LayoutSettings();
+            this.LayoutOptions = new LayoutSettings();
             this.CreatedAt = DateTime.Now;
         }
 
@@ -231,7 +231,7 @@ namespace ShapeArrangement
 
             public SizeF MaxCellSize;
 
-            public bool wilnI1SH1k;
+            public bool UseStoredPaths;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public LayoutSettings()

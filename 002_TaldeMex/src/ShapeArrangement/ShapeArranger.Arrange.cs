@@ -53,23 +53,23 @@ namespace ShapeArrangement
             {
                 // RecordShapeSelection is called only when the selection has changed. An unchanged
                 // selection keeps its stored paths and groups between calls.
-                this.RecordShapeSelection(list, !this.vqMneashul.wilnI1SH1k);
+                this.RecordShapeSelection(list, !this.LayoutOptions.UseStoredPaths);
             }
             // With fewer than two shapes there is nothing left to serve as a reference once a
-            // shape is copied, so wilnI1SH1k is forced on. In that mode every shape in list is
+            // shape is copied, so UseStoredPaths is forced on. In that mode every shape in list is
             // copied.
-            if (!this.vqMneashul.wilnI1SH1k && list.Count < 2)
+            if (!this.LayoutOptions.UseStoredPaths && list.Count < 2)
             {
-                this.vqMneashul.wilnI1SH1k = true;
+                this.LayoutOptions.UseStoredPaths = true;
             }
             SizeF size = PowerPointHelpers.GetSlideSize();
             // By default the area is a MaxCellSize box centered on the slide. For example, a
             // 960x540 slide with a 200x100 cell gives the box (380, 220, 200, 100).
-            RectangleF area = new RectangleF(size.Width / 2f - this.vqMneashul.MaxCellSize.Width / 2f, size.Height / 2f - this.vqMneashul.MaxCellSize.Height / 2f, this.vqMneashul.MaxCellSize.Width, this.vqMneashul.MaxCellSize.Height);
+            RectangleF area = new RectangleF(size.Width / 2f - this.LayoutOptions.MaxCellSize.Width / 2f, size.Height / 2f - this.LayoutOptions.MaxCellSize.Height / 2f, this.LayoutOptions.MaxCellSize.Width, this.LayoutOptions.MaxCellSize.Height);
             // Without a reference shape, the tick count keeps the template tags of this run apart
             // from the tags of other runs.
             string itemId = DateTime.Now.Ticks.ToString();
-            bool flag4 = !this.vqMneashul.wilnI1SH1k;
+            bool flag4 = !this.LayoutOptions.UseStoredPaths;
             // In reference mode, the last shape in list is the reference. Its Id goes into the
             // tags, and its bounds replace the area.
             if (flag4)
@@ -83,7 +83,7 @@ namespace ShapeArrangement
             PowerPointHelpers.StartUndoEntry();
             List<Shape> list2 = new List<Shape>();
             // In reference mode the last shape is excluded, so it is never copied.
-            int num = this.vqMneashul.wilnI1SH1k ? list.Count : (list.Count - 1);
+            int num = this.LayoutOptions.UseStoredPaths ? list.Count : (list.Count - 1);
             for (int i = 0; i < num; i++)
             {
                 list2.Add(list[i]);
@@ -109,10 +109,10 @@ namespace ShapeArrangement
                     List<List<ArrangeState.PlacedShape>> objs = new List<List<ArrangeState.PlacedShape>>();
                     // Each curve gets LineWidth rings. Ring i2 samples more densely as i2 grows,
                     // in steps of MaxRows.
-                    for (int i2 = 0; i2 < this.vqMneashul.LineWidth; i2++)
+                    for (int i2 = 0; i2 < this.LayoutOptions.LineWidth; i2++)
                     {
                         List<PointF> points = null;
-                        bool flag6 = this.vqMneashul.UseSmoothCorners || this.vqMneashul.ShowBorder;
+                        bool flag6 = this.LayoutOptions.UseSmoothCorners || this.LayoutOptions.ShowBorder;
                         if (flag6)
                         {
                             points = new List<PointF>();
@@ -136,16 +136,16 @@ namespace ShapeArrangement
                                 }
                             }
                             int splitInto = 1;
-                            bool showBorder = this.vqMneashul.ShowBorder;
+                            bool showBorder = this.LayoutOptions.ShowBorder;
                             if (showBorder)
                             {
-                                bool flag9 = this.vqMneashul.ZoomFactor > 0;
+                                bool flag9 = this.LayoutOptions.ZoomFactor > 0;
                                 if (flag9)
                                 {
                                     // With a border, the path is split into i2*MaxRows+ZoomFactor
                                     // pieces in total. When ZoomFactor is 0 or less, it stays at
                                     // one piece whatever the ring.
-                                    splitInto = i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor;
+                                    splitInto = i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor;
                                 }
                             }
                             else
@@ -153,7 +153,7 @@ namespace ShapeArrangement
                                 // Without a border, the split count is multiplied by the number of
                                 // path points. For example, 4 points with i2=1, MaxRows=2 and
                                 // ZoomFactor=3 gives 4*5=20 pieces.
-                                splitInto = path.Count * (i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor);
+                                splitInto = path.Count * (i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor);
                             }
                             this.SampleSegments(splitInto, beziers, ref points);
                         }
@@ -168,24 +168,24 @@ namespace ShapeArrangement
                             }
                             else
                             {
-                                bool flag11 = this.vqMneashul.ZoomFactor > 1 || (this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0);
+                                bool flag11 = this.LayoutOptions.ZoomFactor > 1 || (this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0);
                                 if (flag11)
                                 {
                                     points = new List<PointF>();
-                                    bool flag12 = this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0;
+                                    bool flag12 = this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0;
                                     if (flag12)
                                     {
                                         // Each section is subdivided with one point fewer than the
                                         // ring's split count. For example, i2=1, MaxRows=2 and
                                         // ZoomFactor=3 gives 4.
-                                        this.SampleSectionPoints(curve, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, ref points);
+                                        this.SampleSectionPoints(curve, i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor - 1, i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor - 1, ref points);
                                     }
                                     else
                                     {
-                                        bool flag13 = this.vqMneashul.ZoomFactor > 1;
+                                        bool flag13 = this.LayoutOptions.ZoomFactor > 1;
                                         if (flag13)
                                         {
-                                            this.SampleSectionPoints(curve, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref points);
+                                            this.SampleSectionPoints(curve, this.LayoutOptions.ZoomFactor - 1, this.LayoutOptions.ZoomFactor - 1, ref points);
                                         }
                                     }
                                 }
@@ -265,8 +265,8 @@ namespace ShapeArrangement
                 }
                 // The cell width and height are read as percentages. For example, a 50x150 cell
                 // gives a scale range of 0.5 to 1.5.
-                float min = Math.Min(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
-                float max = Math.Max(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
+                float min = Math.Min(this.LayoutOptions.DefaultCellSize.Height, this.LayoutOptions.DefaultCellSize.Width) / 100f;
+                float max = Math.Max(this.LayoutOptions.DefaultCellSize.Height, this.LayoutOptions.DefaultCellSize.Width) / 100f;
                 // Only curves that have a copy group are processed. That is the case after a
                 // rebuild, or when groups remain from an earlier run.
                 bool flag17 = num3 < this.state.ConnectionGroups.Count;
@@ -274,7 +274,7 @@ namespace ShapeArrangement
                 {
                     List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[num3];
                     List<List<PointF>> lstPath = new List<List<PointF>>();
-                    for (int i5 = 0; i5 < this.vqMneashul.LineWidth; i5++)
+                    for (int i5 = 0; i5 < this.LayoutOptions.LineWidth; i5++)
                     {
                         List<PointF> points2 = new List<PointF>();
                         foreach (ArrangeState.PlacedShape obj in objs2[i5])
@@ -283,7 +283,7 @@ namespace ShapeArrangement
                         }
                         // The shadow deviation grows with the ring index and is added to the width
                         // and the height after scaling.
-                        float deviation = this.vqMneashul.ShowShadows ? ((float)i5 * this.vqMneashul.MinHeight) : 0f;
+                        float deviation = this.LayoutOptions.ShowShadows ? ((float)i5 * this.LayoutOptions.MinHeight) : 0f;
                         // One generator is made per ring. Its seed is the hash code of a new
                         // provider object, not random bytes.
                         Random rand = new Random(new RNGCryptoServiceProvider().GetHashCode());
@@ -297,10 +297,10 @@ namespace ShapeArrangement
                                 // separately. It is restored at the end of the try block. If an
                                 // exception is thrown first, the lock is left off.
                                 shape3.LockAspectRatio = MsoTriState.msoFalse;
-                                bool flag18 = (generationModeFlags & 2) != 0 && this.vqMneashul.AllowResize;
+                                bool flag18 = (generationModeFlags & 2) != 0 && this.LayoutOptions.AllowResize;
                                 if (flag18)
                                 {
-                                    bool flag19 = this.vqMneashul.MinColumns == 1;
+                                    bool flag19 = this.LayoutOptions.MinColumns == 1;
                                     if (flag19)
                                     {
                                         // Mode 1 spreads the copies evenly around the circle. Mode
@@ -310,14 +310,14 @@ namespace ShapeArrangement
                                     }
                                     else
                                     {
-                                        bool flag20 = this.vqMneashul.MinColumns == 2;
+                                        bool flag20 = this.LayoutOptions.MinColumns == 2;
                                         if (flag20)
                                         {
                                             shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
                                         }
                                         else
                                         {
-                                            bool flag21 = this.vqMneashul.MinColumns == 3;
+                                            bool flag21 = this.LayoutOptions.MinColumns == 3;
                                             if (flag21)
                                             {
                                                 shape3.Rotation += (float)(rand.NextDouble() * 360.0);
@@ -329,7 +329,7 @@ namespace ShapeArrangement
                                                 // the previous step. With only one point, the index
                                                 // -1 throws, and the catch below skips that copy.
                                                 shape3.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
-                                                bool flag22 = this.vqMneashul.MinColumns == 4;
+                                                bool flag22 = this.LayoutOptions.MinColumns == 4;
                                                 if (flag22)
                                                 {
                                                     // Mode 4 turns wide shapes so they stand across the
@@ -357,17 +357,17 @@ namespace ShapeArrangement
                                 if (flag25)
                                 {
                                     float scale = 1f;
-                                    bool showGrid = this.vqMneashul.ShowGrid;
+                                    bool showGrid = this.LayoutOptions.ShowGrid;
                                     if (showGrid)
                                     {
-                                        bool flag26 = this.vqMneashul.MinRows == 1;
+                                        bool flag26 = this.LayoutOptions.MinRows == 1;
                                         if (flag26)
                                         {
                                             scale = (float)((double)min + (double)(max - min) * rand.NextDouble());
                                         }
                                         else
                                         {
-                                            bool flag27 = this.vqMneashul.MinRows == 2;
+                                            bool flag27 = this.LayoutOptions.MinRows == 2;
                                             if (flag27)
                                             {
                                                 // Scale grows linearly from min toward max, but
@@ -398,23 +398,23 @@ namespace ShapeArrangement
                                         bool flag29 = this.HasVisibleLineOrFill(shape3, false);
                                         if (flag29)
                                         {
-                                            bool flag30 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            bool flag30 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag30)
                                             {
                                                 float incTransparency = 0f;
-                                                bool flag31 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                bool flag31 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
                                                 if (flag31)
                                                 {
                                                     // The transparency increase grows with the position
                                                     // along the ring. MinWidth is read as a percentage
                                                     // per copy. For example, 10 gives 0, 0.1, 0.2 and so
                                                     // on.
-                                                    incTransparency += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                    incTransparency += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag32 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                bool flag32 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
                                                 if (flag32)
                                                 {
-                                                    incTransparency += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                    incTransparency += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
                                                 bool flag33 = incTransparency < 0f;
                                                 if (flag33)
@@ -433,7 +433,7 @@ namespace ShapeArrangement
                                                         shape4.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape4.Fill.Transparency + incTransparency));
                                                         // The color shift applies only in the modes where
                                                         // the transparency step does not apply.
-                                                        bool new67 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        bool new67 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new67)
                                                         {
                                                             this.AdjustColorByOffsets(shape4.Fill.ForeColor, i5, i6);
@@ -443,7 +443,7 @@ namespace ShapeArrangement
                                                 else
                                                 {
                                                     shape3.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape3.Fill.Transparency + incTransparency));
-                                                    bool new68 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    bool new68 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new68)
                                                     {
                                                         this.AdjustColorByOffsets(shape3.Fill.ForeColor, i5, i6);
@@ -460,19 +460,19 @@ namespace ShapeArrangement
                                         bool flag35 = this.HasVisibleLineOrFill(shape3, true);
                                         if (flag35)
                                         {
-                                            bool flag36 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            bool flag36 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag36)
                                             {
                                                 float incTransparency2 = 0f;
-                                                bool flag37 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                bool flag37 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
                                                 if (flag37)
                                                 {
-                                                    incTransparency2 += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                    incTransparency2 += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag38 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                bool flag38 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
                                                 if (flag38)
                                                 {
-                                                    incTransparency2 += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                    incTransparency2 += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
                                                 bool flag39 = incTransparency2 < 0f;
                                                 if (flag39)
@@ -485,7 +485,7 @@ namespace ShapeArrangement
                                                     foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in shape3.GroupItems)
                                                     {
                                                         shape5.Line.Transparency = Math.Max(0f, Math.Min(1f, shape5.Line.Transparency + incTransparency2));
-                                                        bool new69 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        bool new69 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new69)
                                                         {
                                                             this.AdjustColorByOffsets(shape5.Line.ForeColor, i5, i6);
@@ -495,7 +495,7 @@ namespace ShapeArrangement
                                                 else
                                                 {
                                                     shape3.Line.Transparency = Math.Max(0f, Math.Min(1f, shape3.Line.Transparency + incTransparency2));
-                                                    bool new70 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    bool new70 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new70)
                                                     {
                                                         this.AdjustColorByOffsets(shape3.Line.ForeColor, i5, i6);
@@ -516,7 +516,7 @@ namespace ShapeArrangement
                         }
                         // The first ring with no padding keeps its shape and is only moved so its
                         // bounds are centered on the area.
-                        bool flag41 = i5 == 0 && this.vqMneashul.PaddingTop == 0f;
+                        bool flag41 = i5 == 0 && this.LayoutOptions.PaddingTop == 0f;
                         if (flag41)
                         {
                             GraphicsPath path3 = this.BuildPolylinePath(points2);
@@ -531,9 +531,9 @@ namespace ShapeArrangement
                             // The outward offset grows by MaxWidth for each ring, starting from
                             // PaddingTop. When ShowNotes is set, the rings are turned by MaxHeight
                             // degrees per ring.
-                            float expand = (float)i5 * this.vqMneashul.MaxWidth + this.vqMneashul.PaddingTop;
-                            float scale2 = this.vqMneashul.ShowNotes ? ((float)i5 * this.vqMneashul.MaxHeight) : 0f;
-                            bool showTitles = this.vqMneashul.ShowTitles;
+                            float expand = (float)i5 * this.LayoutOptions.MaxWidth + this.LayoutOptions.PaddingTop;
+                            float scale2 = this.LayoutOptions.ShowNotes ? ((float)i5 * this.LayoutOptions.MaxHeight) : 0f;
+                            bool showTitles = this.LayoutOptions.ShowTitles;
                             if (showTitles)
                             {
                                 List<PointF> tmp = new List<PointF>();
@@ -615,7 +615,7 @@ namespace ShapeArrangement
             catch (Exception)
             {
             }
-            bool flag45 = !this.vqMneashul.wilnI1SH1k;
+            bool flag45 = !this.LayoutOptions.UseStoredPaths;
             if (flag45)
             {
                 try
@@ -623,7 +623,7 @@ namespace ShapeArrangement
                     list[list.Count - 1].Select(MsoTriState.msoFalse);
                     // The reference shape's current size is saved as MaxCellSize, so later runs
                     // can center on that size when there is no reference.
-                    this.vqMneashul.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
+                    this.LayoutOptions.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
                 }
                 catch (Exception)
                 {

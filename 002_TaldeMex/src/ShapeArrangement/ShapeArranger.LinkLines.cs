@@ -35,9 +35,9 @@ namespace ShapeArrangement
             var font = new HslColor(FromBgrHex(ResolveColorRgb(a)));
             // The c offset is applied first and the b offset second, so when both are enabled the
             // second change starts from the already shifted colour.
-            if (this.vqMneashul.ShowLabels)
+            if (this.LayoutOptions.ShowLabels)
             {
-                switch (vqMneashul.SpacingRows)
+                switch (LayoutOptions.SpacingRows)
                 {
                     case 0:
                         // Case 0 replaces the colour outright, so the offset c has no effect in
@@ -47,52 +47,52 @@ namespace ShapeArrangement
                     case 2:
                         // RGB channel steps are whole numbers, so MinWidth is converted to an
                         // integer before multiplying.
-                        font.SetRed(font.GetRed() + c * Convert.ToInt32(vqMneashul.MinWidth));
+                        font.SetRed(font.GetRed() + c * Convert.ToInt32(LayoutOptions.MinWidth));
                         break;
                     case 3:
-                        font.SetGreen(font.GetGreen() + c * Convert.ToInt32(vqMneashul.MinWidth));
+                        font.SetGreen(font.GetGreen() + c * Convert.ToInt32(LayoutOptions.MinWidth));
                         break;
                     case 4:
-                        font.SetBlue(font.GetBlue() + c * Convert.ToInt32(vqMneashul.MinWidth));
+                        font.SetBlue(font.GetBlue() + c * Convert.ToInt32(LayoutOptions.MinWidth));
                         break;
                     case 5:
-                        font.SetHue(font.GetHue() + c * vqMneashul.MinWidth);
+                        font.SetHue(font.GetHue() + c * LayoutOptions.MinWidth);
                         break;
                     case 6:
                         // Saturation is a fraction here, so the setting is divided by 100 and read
                         // as a percentage. For example, c = 2 and MinWidth = 5 adds 0.10.
-                        font.SetSaturation(font.GetSaturation() + c * vqMneashul.MinWidth / 100d);
+                        font.SetSaturation(font.GetSaturation() + c * LayoutOptions.MinWidth / 100d);
                         break;
                     case 7:
-                        font.SetLightness(font.GetLightness() + c * vqMneashul.MinWidth / 100d);
+                        font.SetLightness(font.GetLightness() + c * LayoutOptions.MinWidth / 100d);
                         break;
                 }
             }
-            if (this.vqMneashul.ShowHiddenShapes)
+            if (this.LayoutOptions.ShowHiddenShapes)
             {
-                switch (vqMneashul.MaxColumns)
+                switch (LayoutOptions.MaxColumns)
                 {
                     case 1:
-                        font.SetRed(font.GetRed() + b * Convert.ToInt32(vqMneashul.PaddingLeft));
+                        font.SetRed(font.GetRed() + b * Convert.ToInt32(LayoutOptions.PaddingLeft));
                         break;
                     case 2:
-                        font.SetGreen(font.GetGreen() + b * Convert.ToInt32(vqMneashul.PaddingLeft));
+                        font.SetGreen(font.GetGreen() + b * Convert.ToInt32(LayoutOptions.PaddingLeft));
                         break;
                     case 3:
-                        font.SetBlue(font.GetBlue() + b * Convert.ToInt32(vqMneashul.PaddingLeft));
+                        font.SetBlue(font.GetBlue() + b * Convert.ToInt32(LayoutOptions.PaddingLeft));
                         break;
                     case 4:
                         // Hue is shifted by the raw setting, with no scaling, unlike lightness and
                         // saturation below.
-                        font.SetHue(font.GetHue() + b*vqMneashul.PaddingLeft);
+                        font.SetHue(font.GetHue() + b*LayoutOptions.PaddingLeft);
                         break;
                     case 5:
                         // The setting is a percentage. For example, b = -3 and PaddingLeft = 10
                         // lowers lightness by 0.30.
-                        font.SetLightness(font.GetLightness() + b * vqMneashul.PaddingLeft / 100d);
+                        font.SetLightness(font.GetLightness() + b * LayoutOptions.PaddingLeft / 100d);
                         break;
                     case 6:
-                        font.SetSaturation(font.GetSaturation() + b * vqMneashul.PaddingLeft / 100d);
+                        font.SetSaturation(font.GetSaturation() + b * LayoutOptions.PaddingLeft / 100d);
                         break;
                 }
             }
@@ -134,7 +134,7 @@ namespace ShapeArrangement
         private void CollectOutlinePoints(Microsoft.Office.Interop.PowerPoint.Shape a, ref List<PointF> b)
         {
             // The same value, ZoomFactor minus one, is passed for both sampling parameters.
-            Get_Points_StraightAndCurve(a, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref b, false);
+            Get_Points_StraightAndCurve(a, this.LayoutOptions.ZoomFactor - 1, this.LayoutOptions.ZoomFactor - 1, ref b, false);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SelectLinkedShapes()

@@ -216,7 +216,7 @@ namespace ShapeArrangement
 							{
 								shape2.Rotation = (float)(360.0 / list.Count * l + num10);
 							}
-							else if (vqMneashul.MinColumns == 1)
+							else if (LayoutOptions.MinColumns == 1)
 							{
 								shape2.Rotation = (float)(360.0 / list.Count * (list.Count - l) + num10);
 							}

@@ -21,7 +21,7 @@ namespace ShapeArrangement
     {
         private static ShapeArranger SharedInstance;
         private bool expandNestedGroups;
-        public LayoutSettings vqMneashul;
+        public LayoutSettings LayoutOptions;
         private ArrangeState state;
         private DateTime CreatedAt;
         private Presentation lastPresentation;

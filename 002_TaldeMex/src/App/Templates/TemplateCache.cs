@@ -95,7 +95,7 @@ namespace App.Templates
                 settings.MaxColumns = this.Settings.MaxColumns;
                 settings.PaddingLeft = this.Settings.PaddingLeft;
                 settings.MaxCellSize = this.Settings.MaxCellSize;
-                settings.wilnI1SH1k = this.Settings.wilnI1SH1k;
+                settings.UseStoredPaths = this.Settings.UseStoredPaths;
                 // shapes is cleared before it is filled, so anything the caller had in it is lost.
                 shapes.Clear();
                 foreach (var group in this.Shapes )
@@ -267,7 +267,7 @@ namespace App.Templates
                                 // The custom-template flag is set once for every group in the settings text, even
                                 // for an empty or unrecognised group, so any settings child marks
                                 // the template custom even when no value is parsed.
-                                pageData.Settings.wilnI1SH1k = true;
+                                pageData.Settings.UseStoredPaths = true;
                             }
                         }
                         else
