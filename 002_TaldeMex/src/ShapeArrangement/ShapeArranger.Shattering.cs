@@ -6,7 +6,7 @@ namespace ShapeArrangement
     using System.Runtime.CompilerServices;
     using Office = Microsoft.Office.Core;
     using PowerPoint = Microsoft.Office.Interop.PowerPoint;
-    using oaLyVbDzaTYp24I8159 = Geometry.Delaunay;
+    using Delaunay = Geometry.Delaunay;
 
     internal partial class ShapeArranger
     {
@@ -91,7 +91,7 @@ namespace ShapeArrangement
             foreach (PowerPoint.Shape shape in PowerPointTools2.PowerPointHelpers.GetSelectedShapeList())
             {
                 Random random = new Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
-                List<oaLyVbDzaTYp24I8159.PointGeometry.Vertex> vertices = new List<oaLyVbDzaTYp24I8159.PointGeometry.Vertex>();
+                List<Delaunay.PointGeometry.Vertex> vertices = new List<Delaunay.PointGeometry.Vertex>();
                 while (vertices.Count < pointCount)
                 {
                     // Rejection sampling: draws until pointCount distinct interior points exist,
@@ -102,16 +102,16 @@ namespace ShapeArrangement
                     filter.Y2 = (float)(random.NextDouble() * shape.Height) + shape.Top;
                     if (vertices.FindIndex(filter.MatchesCoordinates) == -1)
                     {
-                        vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(filter.X2, filter.Y2));
+                        vertices.Add(new Delaunay.PointGeometry.Vertex(filter.X2, filter.Y2));
                     }
                 }
                 var bounds = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
                 // The four corners, plus the edge points added below, make the triangulation cover
                 // the whole bounding box, so the fragments fill the shape out to its edges.
-                vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(bounds.Left, bounds.Top));
-                vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(bounds.Right, bounds.Top));
-                vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(bounds.Right, bounds.Bottom));
-                vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(bounds.Left, bounds.Bottom));
+                vertices.Add(new Delaunay.PointGeometry.Vertex(bounds.Left, bounds.Top));
+                vertices.Add(new Delaunay.PointGeometry.Vertex(bounds.Right, bounds.Top));
+                vertices.Add(new Delaunay.PointGeometry.Vertex(bounds.Right, bounds.Bottom));
+                vertices.Add(new Delaunay.PointGeometry.Vertex(bounds.Left, bounds.Bottom));
                 int edgeDivisions = 2;
                 if (edgeDivisions > 0)
                 {
@@ -128,15 +128,15 @@ namespace ShapeArrangement
                         PointF q = Layout.GeometryHelper.GetPointAlongLine(n * (o + 1), i, l);
                         PointF r = Layout.GeometryHelper.GetPointAlongLine(n * (o + 1), l, m);
                         PointF s = Layout.GeometryHelper.GetPointAlongLine(n * (o + 1), j, m);
-                        vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(p.X, p.Y));
-                        vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(q.X, q.Y));
-                        vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(r.X, r.Y));
-                        vertices.Add(new oaLyVbDzaTYp24I8159.PointGeometry.Vertex(s.X, s.Y));
+                        vertices.Add(new Delaunay.PointGeometry.Vertex(p.X, p.Y));
+                        vertices.Add(new Delaunay.PointGeometry.Vertex(q.X, q.Y));
+                        vertices.Add(new Delaunay.PointGeometry.Vertex(r.X, r.Y));
+                        vertices.Add(new Delaunay.PointGeometry.Vertex(s.X, s.Y));
                     }
                 }
-                List<oaLyVbDzaTYp24I8159.PointGeometry.TriangleIndices> triangles = oaLyVbDzaTYp24I8159.PointGeometry.TriangulatePoints(vertices);
+                List<Delaunay.PointGeometry.TriangleIndices> triangles = Delaunay.PointGeometry.TriangulatePoints(vertices);
                 PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
-                foreach (oaLyVbDzaTYp24I8159.PointGeometry.TriangleIndices triangle in triangles)
+                foreach (Delaunay.PointGeometry.TriangleIndices triangle in triangles)
                 {
                     PointF first = new PointF((float)vertices[triangle.FirstIndex].X, (float)vertices[triangle.FirstIndex].Y);
                     PointF second = new PointF((float)vertices[triangle.SecondIndex].X, (float)vertices[triangle.SecondIndex].Y);
