@@ -6,7 +6,7 @@ namespace ShapeArrangement {
         private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectDelayKey;
         private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectDurationKey;
         private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> effectIndexKey;
-        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> Bobn1TA2Wb;
+        private static System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int> movedEffectIndexKey;
         /// <summary>
         /// Copies a single solid fill colour from source to target. It only acts when both sides
         /// resolve to one uniform colour: a solid fill, or group items whose visible fills are all
@@ -447,13 +447,13 @@ namespace ShapeArrangement {
                 }
                 shapeEffects = PowerPointTools2.PowerPointHelpers.GetAllEffects(newShape);
                 System.Collections.Generic.List<Microsoft.Office.Interop.PowerPoint.Effect> movedEffects = shapeEffects;
-                if (ShapeArranger.Bobn1TA2Wb == null) {
-                    ShapeArranger.Bobn1TA2Wb = new System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int>(GetEffectIndex5);
+                if (ShapeArranger.movedEffectIndexKey == null) {
+                    ShapeArranger.movedEffectIndexKey = new System.Func<Microsoft.Office.Interop.PowerPoint.Effect, int>(GetEffectIndex5);
                 }
                 shapeEffects = System.Linq.Enumerable.ToList<Microsoft.Office.Interop.PowerPoint.Effect>(
                     System.Linq.Enumerable.OrderBy<Microsoft.Office.Interop.PowerPoint.Effect, int>(
                         movedEffects,
-                        ShapeArranger.Bobn1TA2Wb));
+                        ShapeArranger.movedEffectIndexKey));
                 // Copied effects are appended to the timeline, so they are moved back to the old
                 // indices in order.
                 if (shapeEffects.Count > 0) {
