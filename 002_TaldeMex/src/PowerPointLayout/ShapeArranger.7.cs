@@ -65,14 +65,14 @@ namespace PowerPointLayout
                             // The tick count keeps each temp export path distinct across shapes
                             // processed in the same run.
                             str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                            ShapeCloner.sXmI560jYO(shape, str, false);
+                            ShapeCloner.ExportShape(shape, str, false);
                             bitmap = new Bitmap(str);
                             iMetaMethod = 1;
                         }
                         else
                         {
                             str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                            ShapeCloner.sXmI560jYO(shape, str, true);
+                            ShapeCloner.ExportShape(shape, str, true);
 
                             bitmap = new Bitmap(str);
                             // The corners are checked for transparency. A transparent corner means
@@ -90,43 +90,43 @@ namespace PowerPointLayout
                             if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                                 iMetaMethod = 1;
 
-                            kQDt5dLSfdt(ref bitmap, new SizeF(shape.Width, shape.Height), true);
+                            PadBitmap(ref bitmap, new SizeF(shape.Width, shape.Height), true);
                         }
                     }
                     else if (iMetaMethod == 0)
                     {
                         str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                        ShapeCloner.sXmI560jYO(shape, str, true);
+                        ShapeCloner.ExportShape(shape, str, true);
 
                         bitmap = new Bitmap(str);
                         Color color0 = bitmap.GetPixel(0, 0);
-                        kQDt5dLSfdt(ref bitmap, new SizeF(shape.Width, shape.Height), true);
+                        PadBitmap(ref bitmap, new SizeF(shape.Width, shape.Height), true);
                     }
                     else
                     {
                         str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                        ShapeCloner.sXmI560jYO(shape, str, false);
+                        ShapeCloner.ExportShape(shape, str, false);
 
                         bitmap = new Bitmap(str);
                     }
 
                     if (iMetaMethod == 0)
                     {
-                        mask = BitmapTracer.A79Nfx1pBDJ(bitmap, 255, 10, true, false);
+                        mask = BitmapTracer.TraceAlpha(bitmap, 255, 10, true, false);
                     }
                     else if (iMetaMethod == 1)
                     {
-                        mask = BitmapTracer.iAgNfsgCGRM(bitmap, percentSimple, true, false);
+                        mask = BitmapTracer.TraceThreshold(bitmap, percentSimple, true, false);
                     }
 
                     // Offset between the bitmap centre and the shape centre. The traced freeforms
                     // are shifted by this amount below, so they land over the source shape.
                     SizeF sf = new SizeF(bitmap.Width / 2 - (shape.Left + shape.Width / 2), bitmap.Height / 2 - (shape.Top + shape.Height / 2));
-                    BitmapTracer.EGnNfFAeo3A(mask, spots);
+                    BitmapTracer.CollectRegions(mask, spots);
                     List<Microsoft.Office.Interop.PowerPoint.Shape> freeforms = BuildFreeformShapes(spots, slide);
                     if (freeforms != null)
                     {
-                        GeometryMath.frXNqScURlJ(freeforms, 1f, 1f, null);
+                        GeometryMath.GetBoundsExcluding(freeforms, 1f, 1f, null);
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in freeforms)
                         {
                             shape2.Left -= sf.Width;
@@ -146,7 +146,7 @@ namespace PowerPointLayout
                                     freeforms[0].Height = shape.Height;
                                     freeforms[0].Left = shape.Left;
                                     freeforms[0].Top = shape.Top;
-                                    string str2 = ShapeCloner.XfxI1ZZoyF(shape);
+                                    string str2 = ShapeCloner.CopyShapeToFile(shape);
                                     freeforms[0].Line.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                                     if (File.Exists(str2))
                                     {
@@ -258,30 +258,30 @@ namespace PowerPointLayout
                         // segment then adds only its end point, plus control points for curves.
                         if (fb == null)
                         {
-                            fb = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent);
+                            fb = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent);
                         }
 
                         // Every segment is drawn into both a GDI+ path and the PowerPoint
                         // freeform. The path is used only for the overlap test below.
-                        if (arr[j].g7ENfAiHP54 == BitmapTracer.SegmentKind.PathTypeBezier)
+                        if (arr[j].Kind == BitmapTracer.SegmentKind.PathTypeBezier)
                         {
-                            graphicsPath.AddBezier((float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent,
-                                (float)arr[j].kruNfchbQ4j.p6dNkH3ual0 * percent, (float)arr[j].kruNfchbQ4j.GhLNkbmrmnj * percent,
-                                (float)arr[j].hBkNfMZ3Ch7.p6dNkH3ual0 * percent, (float)arr[j].hBkNfMZ3Ch7.GhLNkbmrmnj * percent,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                            graphicsPath.AddBezier((float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent,
+                                (float)arr[j].ControlPoint1.X * percent, (float)arr[j].ControlPoint1.Y * percent,
+                                (float)arr[j].ControlPoint2.X * percent, (float)arr[j].ControlPoint2.Y * percent,
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
 
                             fb.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
-                                (float)arr[j].kruNfchbQ4j.p6dNkH3ual0 * percent, (float)arr[j].kruNfchbQ4j.GhLNkbmrmnj * percent,
-                                    (float)arr[j].hBkNfMZ3Ch7.p6dNkH3ual0 * percent, (float)arr[j].hBkNfMZ3Ch7.GhLNkbmrmnj * percent,
-                                    (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                                (float)arr[j].ControlPoint1.X * percent, (float)arr[j].ControlPoint1.Y * percent,
+                                    (float)arr[j].ControlPoint2.X * percent, (float)arr[j].ControlPoint2.Y * percent,
+                                    (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
                         }
                         else
                         {
-                            graphicsPath.AddLine((float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                            graphicsPath.AddLine((float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent,
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
 
                             fb.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent, 0, 0, 0, 0);
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent, 0, 0, 0, 0);
                         }
                     }
 
