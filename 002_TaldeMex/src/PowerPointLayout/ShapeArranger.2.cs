@@ -487,7 +487,7 @@ namespace PowerPointLayout
                             // Each file takes its position and size from a selected shape chosen
                             // by i % Count + 1, so the files are spread over the selection in turn
                             // within the 1-based range.
-                            Shape shapeSvg = kwJtnD4Q70n().AddPictureFitted(currentSlide, new PointF(shapeRange[((i % shapeRange.Count) + 1)].Left, shapeRange[((i % shapeRange.Count) + 1)].Top), new SizeF(shapeRange[((i % shapeRange.Count) + 1)].Width, shapeRange[((i % shapeRange.Count) + 1)].Height), selectItem, false);
+                            Shape shapeSvg = GetInstance().AddPictureFitted(currentSlide, new PointF(shapeRange[((i % shapeRange.Count) + 1)].Left, shapeRange[((i % shapeRange.Count) + 1)].Top), new SizeF(shapeRange[((i % shapeRange.Count) + 1)].Width, shapeRange[((i % shapeRange.Count) + 1)].Height), selectItem, false);
                             if (shapeSvg != null)
                             {
                                 svgShapes.Add(shapeSvg);
@@ -515,7 +515,7 @@ namespace PowerPointLayout
                 // below would otherwise divide by zero.
                 if (svgShapes.Count == 0 || AnchorShapes.Count == 0)
                 {
-                    Diagnostics2.Dialogs.x7298BA4lin(Strings.D72t4iZ4Ada(376744), null, Strings.D72t4iZ4Ada(52670), Diagnostics2.Dialogs.MessageButtons2.bKGNyYmvv89eqRFRP5a, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Diagnostics2.Dialogs.MessageButtons.goxe2CePTXE, "");
+                    Diagnostics2.Dialogs.Show(Strings.D72t4iZ4Ada(376744), null, Strings.D72t4iZ4Ada(52670), Diagnostics2.Dialogs.MessageButtons2.bKGNyYmvv89eqRFRP5a, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Diagnostics2.Dialogs.MessageButtons.goxe2CePTXE, "");
                     return;
                 }
 

@@ -319,7 +319,7 @@ namespace PowerPointLayout
                     return target;
                 }
                 var groupZOrder = -1;
-                var members = kwJtnD4Q70n().t6ftUGhmed6(parentGroup.GroupItems);
+                var members = GetInstance().t6ftUGhmed6(parentGroup.GroupItems);
                 if (bZHeIah5nFs6nEWD1xX.ShapeSettings.jRSNmVPZBFj().GyYNmYLp6dV(0))
                 {
                     // Members are sorted by layer order so regrouping keeps their original
@@ -390,7 +390,7 @@ namespace PowerPointLayout
                         }
                         // The fitted size is computed from source's box (squared if asked) against
                         // target's current size. The last argument is passed as false.
-                        var fittedSize = kwJtnD4Q70n().eZVt5Q6PNCA(new SizeF(width, height),new SizeF(target.Width, target.Height), false);
+                        var fittedSize = GetInstance().eZVt5Q6PNCA(new SizeF(width, height),new SizeF(target.Width, target.Height), false);
                         target.Width = fittedSize.Width;
                         target.Height = fittedSize.Height;
                         for (var j = 1; j <= source.Tags.Count; j++)
@@ -498,7 +498,7 @@ namespace PowerPointLayout
             {
                 // Setting the size can throw for some shape kinds; that failure is ignored so the
                 // rest of the swap still runs.
-                var fittedSize = kwJtnD4Q70n().eZVt5Q6PNCA(new SizeF(newWidth, newHeight),new SizeF(target.Width, target.Height), false);
+                var fittedSize = GetInstance().eZVt5Q6PNCA(new SizeF(newWidth, newHeight),new SizeF(target.Width, target.Height), false);
                 try
                 {
                     target.Width = fittedSize.Width;

@@ -189,7 +189,7 @@ namespace PowerPointLayout
 			float boundWidth = textBox.TextFrame2.TextRange.BoundWidth;
 			// Empty text counts as one line, so the widening loop below has a baseline of at least
 			// 1.
-			num = ((string.IsNullOrEmpty(textBox.TextFrame2.TextRange.Text)) ? 1 : kwJtnD4Q70n().CountLines(textBox));
+			num = ((string.IsNullOrEmpty(textBox.TextFrame2.TextRange.Text)) ? 1 : GetInstance().CountLines(textBox));
 			// The centre is saved before any resizing so the box can be put back around the same
 			// point at the end.
 			float num2 = textBox.Top + textBox.Height / 2f;
@@ -222,13 +222,13 @@ namespace PowerPointLayout
 			bool flag = textBox.TextFrame.Orientation == MsoTextOrientation.msoTextOrientationVertical || textBox.TextFrame.Orientation == MsoTextOrientation.msoTextOrientationVerticalFarEast;
 			if (mode == 0)
 			{
-				int num5 = kwJtnD4Q70n().CountLines(textBox);
+				int num5 = GetInstance().CountLines(textBox);
 				// The box is widened in 5-point steps until the text wraps onto no more lines than
 				// it had before the replacement.
 				while (num5 > num && num4-- > 0)
 				{
 					textBox.Width += 5f;
-					num5 = kwJtnD4Q70n().CountLines(textBox);
+					num5 = GetInstance().CountLines(textBox);
 				}
 				num4 = 2000;
 				// The box is then narrowed, while it stays wider than one step, until the text

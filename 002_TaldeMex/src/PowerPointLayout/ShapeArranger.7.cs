@@ -44,7 +44,7 @@ namespace PowerPointLayout
                         // fill. Any other fill shows a message and skips that shape.
                         if (shape.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
-                            Dialogs.x7298BA4lin(string.Format(Strings.D72t4iZ4Ada(378002), ResourceProvider.MGWNYYNLrDB().s0rNYXNixMh(Strings.D72t4iZ4Ada(53492), shape.Name)), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
+                            Dialogs.Show(string.Format(Strings.D72t4iZ4Ada(378002), ResourceProvider.GetInstance().TranslateText(Strings.D72t4iZ4Ada(53492), shape.Name)), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
                             continue;
                         }
                     }
@@ -230,7 +230,7 @@ namespace PowerPointLayout
             // to place.
             if (spots == null)
             {
-                Dialogs.x7298BA4lin(Strings.D72t4iZ4Ada(196470), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
+                Dialogs.Show(Strings.D72t4iZ4Ada(196470), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
                 return null;
             }
             List<Microsoft.Office.Interop.PowerPoint.Shape> result = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -363,28 +363,28 @@ namespace PowerPointLayout
 
                         if (ieb > 1)
                         {
-                            kwJtnD4Q70n().tdbtnFhuuji(MergeOperation.ShapesSubtract);
+                            GetInstance().RunCommand(MergeOperation.ShapesSubtract);
                         }
 
                         var shp_f = AppState.JIfNsuHivCc()[1];
                         shp_f.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                        shp_f.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
-                        shp_f.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                        shp_f.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
+                        shp_f.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                         result.Add(shp_f);
 
                         foreach (var shape in list_enable)
                         {
                             shape.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                            shape.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
+                            shape.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                             // The WPS host takes the outline colour through the line BackColor.
                             // Other hosts use ForeColor.
                             if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
                             {
-                                shape.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                shape.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                             else
                             {
-                                shape.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                                shape.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                             }
                             result.Add(shape);
                         }
@@ -397,11 +397,11 @@ namespace PowerPointLayout
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                             if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
                             {
-                                item.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                item.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                             else
                             {
-                                item.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                item.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                         }
 
@@ -420,14 +420,14 @@ namespace PowerPointLayout
                             var item = overlaps.ElementAt(0);
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                             var item2 = overlaps.ElementAt(0);
-                            item2.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                            item2.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                         }
                         else
                         {
                             var item1 = overlaps.ElementAt(0);
                             item1.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                             var item2 = overlaps.ElementAt(0);
-                            item2.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                            item2.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                         }
                     }
                     else
@@ -435,9 +435,9 @@ namespace PowerPointLayout
                         var item1 = overlaps.ElementAt(0);
                         item1.Key.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                         var item2 = overlaps.ElementAt(0);
-                        item2.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
+                        item2.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                         var item3 = overlaps.ElementAt(0);
-                        item3.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                        item3.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                     }
 
                     result.Add(overlaps.ElementAt(0).Key);
@@ -482,8 +482,8 @@ namespace PowerPointLayout
             // attempt starts clean.
             while (i++ < 3)
             {
-                tf5tguXtpEW(pShape, -1);
-                ShapeCloner.TaaIO7fQsA(pShape, posterPath);
+                TagShapeName(pShape, -1);
+                ShapeCloner.SaveShapeAsPackage(pShape, posterPath);
 
                 try
                 {
@@ -516,7 +516,7 @@ namespace PowerPointLayout
                         }
                         catch (Exception) { bChanged = false; }
                     }
-                    ImageRenderer.CqmNPVf3IOw().So5NPIcmnqa(pShape, previewPath, 200, 200, 50);
+                    ImageRenderer.GetInstance().ExportShapeFramed(pShape, previewPath, 200, 200, 50);
                     if (bChanged)
                     {
                         try
@@ -557,12 +557,12 @@ namespace PowerPointLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowPopupAtCursor()
         {
-            CursorPopup form = CursorPopup.PTY0exbVf8t();
-            System.Drawing.Point pt = AppState.EKZNO2CJDVf();
+            CursorPopup form = CursorPopup.GetInstance();
+            System.Drawing.Point pt = AppState.GetActiveWindowCenter();
             // Centres the popup on the point from AppState by subtracting half its width and
             // height.
             form.Location = new System.Drawing.Point(pt.X - form.Width / 2, pt.Y - form.Height / 2);
-            form.WK9NRg2lbgw();
+            form.RestoreWindow();
         }
     }
 }
