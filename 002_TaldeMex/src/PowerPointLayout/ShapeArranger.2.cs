@@ -99,10 +99,10 @@ namespace PowerPointLayout
             }
             vgdtgJdGEol(shapes);
             // With a single shape to place there is no spacing to compute, so it is handed to
-            // XQntUMdc3mU and the method returns an empty key without tagging the board.
+            // CenterOnShape and the method returns an empty key without tagging the board.
             if (instShapes.Count == 1)
             {
-                XQntUMdc3mU(instShapes[0], boardShape);
+                CenterOnShape(instShapes[0], boardShape);
                 return "";
             }
 
@@ -240,10 +240,10 @@ namespace PowerPointLayout
                         deltaPoint = new PointF(point.X - offsetPoint.X, points[h].Y - offsetPoint.Y);
                         Shape shape = instShapes[shapesStartIndex];
 
-                        q5AtUanRgJ5(instShapes[shapesStartIndex], deltaPoint);
+                        MoveCenterTo(instShapes[shapesStartIndex], deltaPoint);
                         // Each placed shape is tagged with the board's id and its own id, so it
                         // stays linked to the board.
-                        AppState.jYCNO6QJtFs(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
+                        AppState.SetTag(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
 
                         // A negative colorMode leaves rotation as it is. Mode 0 steps clockwise by
                         // 360 / shape count from the start angle. Otherwise Options.NOMtgX8Q84v
@@ -310,7 +310,7 @@ namespace PowerPointLayout
                     }
                 }
                 if (cuttedShapesId != "")
-                    AppState.jYCNO6QJtFs(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
+                    AppState.SetTag(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
             }
             // The returned outline string lets a caller pass it back as lastUsedPath and skip the
             // lookup on the next run; it is empty when no outline was found.
@@ -334,7 +334,7 @@ namespace PowerPointLayout
             vgdtgJdGEol(shapes);
             if (instShapes.Count == 1)
             {
-                XQntUMdc3mU(instShapes[0], boardShape);
+                CenterOnShape(instShapes[0], boardShape);
                 return;
             }
 
@@ -436,15 +436,15 @@ namespace PowerPointLayout
                     {
                         PointF point = points[h];
                         deltaPoint = new PointF(point.X - offsetPoint.X, points[h].Y - offsetPoint.Y);
-                        q5AtUanRgJ5(instShapes[shapesStartIndex], deltaPoint);
-                        AppState.jYCNO6QJtFs(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
+                        MoveCenterTo(instShapes[shapesStartIndex], deltaPoint);
+                        AppState.SetTag(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
 
                         cuttedShapesId += instShapes[shapesStartIndex].Id + Strings.D72t4iZ4Ada(60152);
                         shapesStartIndex++;
                     }
                 }
                 if (cuttedShapesId != "")
-                    AppState.jYCNO6QJtFs(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
+                    AppState.SetTag(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
             }
         }
 
@@ -506,7 +506,7 @@ namespace PowerPointLayout
                     // serves as an anchor.
                     for (int i = 1; i < shapeRange.Count; i++)
                     {
-                        svgShapes.Add(Exporting.ShapeCloner.LuWIpHGjZM(shapeRange[shapeRange.Count], true, true, true));
+                        svgShapes.Add(Exporting.ShapeCloner.PasteShapeCopy(shapeRange[shapeRange.Count], true, true, true));
                         AnchorShapes.Add(shapeRange[i]);
                     }
                 }

@@ -72,7 +72,7 @@ namespace PowerPointLayout
                             // Target members carrying this tag are left out of the uniformity
                             // check. When recoloring, their line is recoloured instead of their
                             // fill.
-                            if (global::Formatting.AppState.aStNOZNMiBK(targetMember, Localization.Strings.D72t4iZ4Ada(64570)))
+                            if (global::Formatting.AppState.ShapeHasTag(targetMember, Localization.Strings.D72t4iZ4Ada(64570)))
                             {
                                 continue;
                             }
@@ -113,7 +113,7 @@ namespace PowerPointLayout
                                     if ((recolored.Fill.Visible == MsoTriState.msoTrue) &&
                                         (recolored.Fill.Type == MsoFillType.msoFillSolid))
                                     {
-                                        if (!global::Formatting.AppState.aStNOZNMiBK(recolored,
+                                        if (!global::Formatting.AppState.ShapeHasTag(recolored,
                                                 Localization.Strings.D72t4iZ4Ada(64570)))
                                         {
                                             recolored.Fill.ForeColor.RGB = sourceColor;
@@ -241,8 +241,8 @@ namespace PowerPointLayout
         {
             try
             {
-                var sourceShapes = global::Formatting.AppState.dkqNsBcCb5r(source);
-                var targetShapes = global::Formatting.AppState.dkqNsBcCb5r(target);
+                var sourceShapes = global::Formatting.AppState.GetParentShapes(source);
+                var targetShapes = global::Formatting.AppState.GetParentShapes(target);
                 // A target on another slide is moved onto the source's slide first, because layer
                 // order, regrouping and animation transfer all work within one slide's shape
                 // collection. Paste returns a range, and the pasted shape is its first item
@@ -263,15 +263,15 @@ namespace PowerPointLayout
                 // Pictures are rebuilt only when source carries the numeric tag read here and it
                 // parses as an int; otherwise colorValue stays 0 and nothing happens.
                 if ((target.Type == MsoShapeType.msoPicture) && recolorPicture &&
-                    global::Formatting.AppState.aStNOZNMiBK(source, Localization.Strings.D72t4iZ4Ada(56638)) &&
-                    int.TryParse(global::Formatting.AppState.VqUNO9fXPee(source, Localization.Strings.D72t4iZ4Ada(56638)), out colorValue))
+                    global::Formatting.AppState.ShapeHasTag(source, Localization.Strings.D72t4iZ4Ada(56638)) &&
+                    int.TryParse(global::Formatting.AppState.GetShapeTagValue(source, Localization.Strings.D72t4iZ4Ada(56638)), out colorValue))
                 {
                     var sourceSlide = source.Parent as Slide;
                     // The replacement call yields a new shape, so the old picture is kept in a
                     // local and deleted only after target points at the new one.
                     var originalPicture = target;
-                    target = SgQk4YGfQwtim9fClH7.PictureReplacer.R0ZNtbCku80(sourceSlide, target,
-                        ColorHelpers.ColorConverter.ROEN9N6uUFX(colorValue));
+                    target = SgQk4YGfQwtim9fClH7.PictureReplacer.AddTintedPictureToSlide(sourceSlide, target,
+                        ColorHelpers.ColorConverter.FromOleRgb(colorValue));
                     originalPicture.Delete();
                 }
             }
@@ -296,9 +296,9 @@ namespace PowerPointLayout
             // Picture effects are copied before any branch, so both the grouped and the plain path
             // get them.
             CopyPictureEffects(source, target);
-            if (global::Formatting.AppState.OQHNswEEOds(source))
+            if (global::Formatting.AppState.IsGroupedShape(source))
             {
-                var parentGroup = global::Formatting.AppState.LE9NsVjp0ff(source);
+                var parentGroup = global::Formatting.AppState.GetTopLevelShape(source);
                 // Group tags are saved now because the group is dissolved below and its tags would
                 // be lost with it.
                 var groupTags = new Dictionary<string, string>();
@@ -319,8 +319,8 @@ namespace PowerPointLayout
                     return target;
                 }
                 var groupZOrder = -1;
-                var members = GetInstance().t6ftUGhmed6(parentGroup.GroupItems);
-                if (bZHeIah5nFs6nEWD1xX.ShapeSettings.jRSNmVPZBFj().GyYNmYLp6dV(0))
+                var members = GetInstance().ListGroupItems(parentGroup.GroupItems);
+                if (Preferences.ShapeSettings.GetInstance().IsEnabled(0))
                 {
                     // Members are sorted by layer order so regrouping keeps their original
                     // stacking; the group's own position is recorded only in this mode, and -1
@@ -329,7 +329,7 @@ namespace PowerPointLayout
                     groupZOrder = parentGroup.ZOrderPosition;
                 }
 
-                var groupEffects = global::Formatting.AppState.VQ9NshKqC26(parentGroup);
+                var groupEffects = global::Formatting.AppState.GetAllEffects(parentGroup);
                 var groupEffectIndices = new List<int>();
                 Shape effectHolder = null;
                 if (groupEffects.Count > 0)
@@ -343,18 +343,18 @@ namespace PowerPointLayout
                     // Group animations would vanish on ungroup, so they are first moved onto a
                     // clone that holds them until the new group exists. Their original indices are
                     // kept to restore timeline order later.
-                    effectHolder = Exporting.ShapeCloner.LuWIpHGjZM(parentGroup, true, true, true);
+                    effectHolder = Exporting.ShapeCloner.PasteShapeCopy(parentGroup, true, true, true);
                 }
 
                 // The cloning flag is set only around the ungroup call and then restored to its
                 // prior value, so nested calls keep whatever state the caller had.
                 var isCut = isCloning;
                 isCloning = true;
-                a7rtn3Op4tv(parentGroup, false);
+                ApplyAnimationRecursively(parentGroup, false);
                 isCloning = isCut;
-                if (bZHeIah5nFs6nEWD1xX.ShapeSettings.jRSNmVPZBFj().GyYNmYLp6dV(0))
+                if (Preferences.ShapeSettings.GetInstance().IsEnabled(0))
                 {
-                    DQdt5J60qpa(target, global::Formatting.AppState.M9fNslMdl7t(source));
+                    SetShapeZOrder(target, global::Formatting.AppState.FindShapeIndex(source));
                 }
 
                 if (copyColors)
@@ -390,16 +390,16 @@ namespace PowerPointLayout
                         }
                         // The fitted size is computed from source's box (squared if asked) against
                         // target's current size. The last argument is passed as false.
-                        var fittedSize = GetInstance().eZVt5Q6PNCA(new SizeF(width, height),new SizeF(target.Width, target.Height), false);
+                        var fittedSize = GetInstance().FitSize(new SizeF(width, height),new SizeF(target.Width, target.Height), false);
                         target.Width = fittedSize.Width;
                         target.Height = fittedSize.Height;
                         for (var j = 1; j <= source.Tags.Count; j++)
                         {
-                            global::Formatting.AppState.jYCNO6QJtFs(target, source.Tags.Name(j), source.Tags.Value(j));
+                            global::Formatting.AppState.SetTag(target, source.Tags.Name(j), source.Tags.Value(j));
                         }
                         regrouped.Add(target);
                         // Runs before member.Delete(), while the member still exists to read from.
-                        XQntUMdc3mU(target, member);
+                        CenterOnShape(target, member);
                         member.Delete();
                     }
                     else
@@ -411,7 +411,7 @@ namespace PowerPointLayout
                 var targetSlide=(Slide)target.Parent;
                 // A group is rebuilt from the ids of the collected shapes on target's slide, which
                 // now holds target after the move above.
-                var memberIds = global::Formatting.AppState.RWmNskKHbuN(regrouped, false);
+                var memberIds = global::Formatting.AppState.GetShapeIndices(regrouped, false);
                 var newGroup = targetSlide.Shapes.Range(memberIds.ToArray()).Group();
                 // Group tags are restored only when the group had animations, because that is the
                 // only branch that re-applies them.
@@ -420,16 +420,16 @@ namespace PowerPointLayout
                     // Animations go from the temporary holder to the new group, the holder is
                     // deleted, and the copied effects are re-sorted and moved back to their
                     // recorded timeline indices.
-                    Tblkn7EImrfFLwFE0Ty.EffectCopier.tTAtHExbQbx(effectHolder, newGroup, false, false);
+                    Tblkn7EImrfFLwFE0Ty.EffectCopier.CopyShapeAnimation(effectHolder, newGroup, false, false);
                     effectHolder.Delete();
-                    groupEffects = global::Formatting.AppState.VQ9NshKqC26(newGroup);
+                    groupEffects = global::Formatting.AppState.GetAllEffects(newGroup);
                     groupEffects = groupEffects.OrderBy(item => item.Index).ToList();
-                    Tblkn7EImrfFLwFE0Ty.EffectCopier.tvNtKTPKM4Q().JtJtKDGTBXc(groupEffects, groupEffectIndices);
+                    Tblkn7EImrfFLwFE0Ty.EffectCopier.GetInstance().MoveEffectsToPositions(groupEffects, groupEffectIndices);
                     if (groupTags.Count > 0)
                     {
                         foreach (var keyValuePair in groupTags)
                         {
-                            global::Formatting.AppState.jYCNO6QJtFs(newGroup, keyValuePair.Key, keyValuePair.Value);
+                            global::Formatting.AppState.SetTag(newGroup, keyValuePair.Key, keyValuePair.Value);
                         }
                     }
                 }
@@ -438,7 +438,7 @@ namespace PowerPointLayout
                 // position.
                 if (groupZOrder != -1)
                 {
-                    DQdt5J60qpa(newGroup, groupZOrder);
+                    SetShapeZOrder(newGroup, groupZOrder);
                 }
 
                 return newGroup;
@@ -446,7 +446,7 @@ namespace PowerPointLayout
 
             // Animation indices are read before source is deleted; once it is gone they cannot be
             // recovered.
-            var sourceEffects = global::Formatting.AppState.VQ9NshKqC26(source);
+            var sourceEffects = global::Formatting.AppState.GetAllEffects(source);
             var sourceEffectIndices = new List<int>();
             if (sourceEffects.Count > 0)
             {
@@ -457,15 +457,15 @@ namespace PowerPointLayout
                 }
             }
 
-            var zOrderPosition = global::Formatting.AppState.M9fNslMdl7t(source);
-            if (bZHeIah5nFs6nEWD1xX.ShapeSettings.jRSNmVPZBFj().GyYNmYLp6dV(0))
+            var zOrderPosition = global::Formatting.AppState.FindShapeIndex(source);
+            if (Preferences.ShapeSettings.GetInstance().IsEnabled(0))
             {
                 // Layer order is set early, before resizing and moving, only when the setting
                 // checked here is on.
-                DQdt5J60qpa(target, zOrderPosition);
+                SetShapeZOrder(target, zOrderPosition);
             }
 
-            var position = global::Layout.GeometryMath.Sq2NqjTc6k9(source);
+            var position = global::Layout.GeometryMath.GetShapeCenter(source);
             var newWidth = source.Width;
             var newHeight = source.Height;
             if (makeSquare)
@@ -482,14 +482,14 @@ namespace PowerPointLayout
 
             // When either dimension is effectively zero (for example a line), fitting would divide
             // by zero, so only the non-zero side is applied and the other keeps target's own size.
-            if (global::Layout.GeometryMath.GZfNIIGMJ2y(newWidth, 0f) || global::Layout.GeometryMath.GZfNIIGMJ2y(newHeight, 0f))
+            if (global::Layout.GeometryMath.NearlyEqual(newWidth, 0f) || global::Layout.GeometryMath.NearlyEqual(newHeight, 0f))
             {
-                if (!global::Layout.GeometryMath.GZfNIIGMJ2y(newWidth, 0f))
+                if (!global::Layout.GeometryMath.NearlyEqual(newWidth, 0f))
                 {
                     target.Width = newWidth;
                 }
 
-                if (!global::Layout.GeometryMath.GZfNIIGMJ2y(newHeight, 0f))
+                if (!global::Layout.GeometryMath.NearlyEqual(newHeight, 0f))
                 {
                     target.Height = newHeight;
                 }
@@ -498,7 +498,7 @@ namespace PowerPointLayout
             {
                 // Setting the size can throw for some shape kinds; that failure is ignored so the
                 // rest of the swap still runs.
-                var fittedSize = GetInstance().eZVt5Q6PNCA(new SizeF(newWidth, newHeight),new SizeF(target.Width, target.Height), false);
+                var fittedSize = GetInstance().FitSize(new SizeF(newWidth, newHeight),new SizeF(target.Width, target.Height), false);
                 try
                 {
                     target.Width = fittedSize.Width;
@@ -511,10 +511,10 @@ namespace PowerPointLayout
 
             // Position is applied after resizing, so the sized shape is placed using the value
             // captured from source.
-            q5AtUanRgJ5(target, position);
+            MoveCenterTo(target, position);
             for (var k = 1; k <= source.Tags.Count; k++)
             {
-                global::Formatting.AppState.jYCNO6QJtFs(target, source.Tags.Name(k), source.Tags.Value(k));
+                global::Formatting.AppState.SetTag(target, source.Tags.Name(k), source.Tags.Value(k));
             }
 
             if (copyColors)
@@ -533,11 +533,11 @@ namespace PowerPointLayout
                 // Animations are copied while source still exists, then source is deleted and
                 // target's effects are moved back to source's original indices. For example,
                 // source effects at 3 and 7 end up at 3 and 7 again, not appended at the end.
-                Tblkn7EImrfFLwFE0Ty.EffectCopier.tTAtHExbQbx(source, target, false, false);
+                Tblkn7EImrfFLwFE0Ty.EffectCopier.CopyShapeAnimation(source, target, false, false);
                 source.Delete();
-                sourceEffects = global::Formatting.AppState.VQ9NshKqC26(target);
+                sourceEffects = global::Formatting.AppState.GetAllEffects(target);
                 sourceEffects = sourceEffects.OrderBy(item => item.Index).ToList();
-                Tblkn7EImrfFLwFE0Ty.EffectCopier.tvNtKTPKM4Q().JtJtKDGTBXc(sourceEffects, sourceEffectIndices);
+                Tblkn7EImrfFLwFE0Ty.EffectCopier.GetInstance().MoveEffectsToPositions(sourceEffects, sourceEffectIndices);
             }
             else
             {
@@ -556,7 +556,7 @@ namespace PowerPointLayout
 
             for (var i = 1; i <= source.Tags.Count; i++)
             {
-                global::Formatting.AppState.jYCNO6QJtFs(target, source.Tags.Name(i), source.Tags.Value(i));
+                global::Formatting.AppState.SetTag(target, source.Tags.Name(i), source.Tags.Value(i));
             }
         }
 

@@ -48,7 +48,7 @@ namespace PowerPointLayout
 				if (num4 > 0 && backstr != null && item.Font.Fill.Type == MsoFillType.msoFillSolid)
 				{
 					int sY8N4jLJNtN = Formatting.AppState.sY8N4jLJNtN(item.Font.Fill.ForeColor);
-					Color rOEN9N6uUFX = ColorHelpers.ColorConverter.ROEN9N6uUFX(sY8N4jLJNtN);
+					Color rOEN9N6uUFX = ColorHelpers.ColorConverter.FromOleRgb(sY8N4jLJNtN);
 					// The run's bounds are scaled into bitmap pixels and truncated to whole
 					// numbers, so the clone samples the background behind that run.
 					RectangleF rect = new RectangleF((int)((float)item.BoundLeft * num3), (int)((float)item.BoundTop * num3), (int)((float)item.BoundWidth * num3), (int)((float)item.BoundHeight * num3));
