@@ -25,8 +25,8 @@ namespace PowerPointLayout
             List<ArcSegment> ranges = new List<ArcSegment>();
             foreach (WA0fOLCXbnpCbnmoml.SvgPath.PathCommand segment in segments)
             {
-                ranges.Add(new ArcSegment(totalLength, totalLength + segment.sxgLBKj7uD, segment.sxgLBKj7uD, segment));
-                totalLength += segment.sxgLBKj7uD;
+                ranges.Add(new ArcSegment(totalLength, totalLength + segment.Length, segment.Length, segment));
+                totalLength += segment.Length;
             }
             points.Clear();
             {
@@ -48,32 +48,32 @@ namespace PowerPointLayout
                                         // If no range matches the probe distance, for example past
                                         // the end through float rounding, no point is added and
                                         // the list ends up shorter than pointCount.
-                                        ArcSegment range = ranges.Find(probe.apc);
+                                        ArcSegment range = ranges.Find(probe.IsInRange);
                                         if (range != null)
                                         {
                                             // localLength is the position within the matched
                                             // segment, from 0 to 1. A probe at 130 in a segment
                                             // running from 100 to 160 with length 60 gives 0.5.
-                                            float localLength = (probe.cur - range.cl9treijjpA) / range.pGKtra2PWUy;
-                                            WA0fOLCXbnpCbnmoml.SvgPath.PathCommand command = range.UDYtrzXZBle;
+                                            float localLength = (probe.cur - range.Start) / range.Length;
+                                            WA0fOLCXbnpCbnmoml.SvgPath.PathCommand command = range.Segment;
                                             // Values near 0 or at or past 1 snap to the segment's
                                             // first or last point, which avoids interpolating at
                                             // the ends.
                                             if (Math.Abs(localLength) <= 1e-4)
                                             {
-                                                points.Add(command.GWlLl5t7vG[0]);
+                                                points.Add(command.Points[0]);
                                             }
                                             else if (Math.Abs(localLength) >= 1.0f)
                                             {
-                                                points.Add(command.GWlLl5t7vG[command.GWlLl5t7vG.Count - 1]);
+                                                points.Add(command.Points[command.Points.Count - 1]);
                                             }
-                                            else if (command.fjaLh5DL9c == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.Line && command.GWlLl5t7vG.Count >= 2)
+                                            else if (command.Kind == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.Line && command.Points.Count >= 2)
                                             {
-                                                points.Add(Layout.GeometryMath.GvINIgGx9qV(localLength, command.GWlLl5t7vG[0], command.GWlLl5t7vG[1]));
+                                                points.Add(Layout.GeometryMath.GetPointAlongLine(localLength, command.Points[0], command.Points[1]));
                                             }
-                                            else if (command.fjaLh5DL9c == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.CubicBezier && command.GWlLl5t7vG.Count >= 4)
+                                            else if (command.Kind == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.CubicBezier && command.Points.Count >= 4)
                                             {
-                                                points.Add(Layout.GeometryMath.DtxNI5ABRN6(localLength, command.GWlLl5t7vG[0], command.GWlLl5t7vG[1], command.GWlLl5t7vG[2], command.GWlLl5t7vG[3]));
+                                                points.Add(Layout.GeometryMath.GetBezierPointAtLength(localLength, command.Points[0], command.Points[1], command.Points[2], command.Points[3]));
                                             }
                                         }
                                     }
@@ -97,7 +97,7 @@ namespace PowerPointLayout
             {
                 instShapes.Add(shapes[i]);
             }
-            vgdtgJdGEol(shapes);
+            TagShapeListNames(shapes);
             // With a single shape to place there is no spacing to compute, so it is handed to
             // CenterOnShape and the method returns an empty key without tagging the board.
             if (instShapes.Count == 1)
@@ -106,7 +106,7 @@ namespace PowerPointLayout
                 return "";
             }
 
-            AppState.kRqN4Xc5O8A();
+            AppState.StartUndoEntry();
             SizeF sizes = AppState.d2uNOGxFtTt();
             PointF translate = new PointF((boardShape.Left + (boardShape.Width / 2)), (boardShape.Top + (boardShape.Height / 2)));
 
@@ -117,7 +117,7 @@ namespace PowerPointLayout
             // centre.
             if(lastSVGPath == "")
             {
-                ShapeFinder.lt6XedvqUL().dgUGyWMWXt(boardShape, out lastSVGPath, ref translate, inset);
+                ShapeFinder.GetInstance().ConvertShapeToPath(boardShape, out lastSVGPath, ref translate, inset);
             }
 
             ///当有指定渲染路径
@@ -126,7 +126,7 @@ namespace PowerPointLayout
                 SvgPath svg_path4 = new SvgPath(lastSVGPath);
                 List<List<SvgPath.PathCommand>> multSegments = new List<List<SvgPath.PathCommand>>();
                 //按顺序获取这些轨道的集合
-                List<double> pointCounts3 = (svg_path4.WPRGFDGBhS(boardShape, ref multSegments));
+                List<double> pointCounts3 = (svg_path4.MeasureShapeSubpaths(boardShape, ref multSegments));
                 //得到每条轨道法向量上要插的点数
                 List<int> pointCounts4 = new List<int>();
                 // With one outline every shape goes on it; with several, shapes are shared in
@@ -168,7 +168,7 @@ namespace PowerPointLayout
                 }
 
                 ///上色集合
-                AppState.kRqN4Xc5O8A();
+                AppState.StartUndoEntry();
                 int shapesStartIndex = 0;
                 string cuttedShapesId = "";
                 // shapesStartIndex runs across all outlines, so each shape is placed exactly once,
@@ -331,19 +331,19 @@ namespace PowerPointLayout
             {
                 instShapes.Add(shapes[i]);
             }
-            vgdtgJdGEol(shapes);
+            TagShapeListNames(shapes);
             if (instShapes.Count == 1)
             {
                 CenterOnShape(instShapes[0], boardShape);
                 return;
             }
 
-            AppState.kRqN4Xc5O8A();
+            AppState.StartUndoEntry();
             PointF translate = new PointF((boardShape.Left + (boardShape.Width / 2)), (boardShape.Top + (boardShape.Height / 2)));
 
             ///寻找对应路径
             if (lastSVGPath == "")
-                ShapeFinder.lt6XedvqUL().dgUGyWMWXt(boardShape, out lastSVGPath, ref translate, inset);
+                ShapeFinder.GetInstance().ConvertShapeToPath(boardShape, out lastSVGPath, ref translate, inset);
 
             ///当有指定渲染路径
             if (lastSVGPath != "")
@@ -351,7 +351,7 @@ namespace PowerPointLayout
                 SvgPath svg_path4 = new SvgPath(lastSVGPath);
                 List<List<SvgPath.PathCommand>> multSegments = new List<List<SvgPath.PathCommand>>();
                 //按顺序获取这些轨道的集合
-                List<double> pointCounts3 = (svg_path4.WPRGFDGBhS(boardShape, ref multSegments));
+                List<double> pointCounts3 = (svg_path4.MeasureShapeSubpaths(boardShape, ref multSegments));
                 //得到每条轨道法向量上要插的点数
                 List<int> pointCounts4 = new List<int>();
                 if (pointCounts3.Count == 1)
@@ -386,7 +386,7 @@ namespace PowerPointLayout
                 }
 
                 ///上色集合
-                AppState.kRqN4Xc5O8A();
+                AppState.StartUndoEntry();
                 int shapesStartIndex = 0;
                 string cuttedShapesId = "";
                 for (int i4 = 0; i4 < pointCounts4.Count && i4 < multSegments.Count; i4++)
@@ -456,7 +456,7 @@ namespace PowerPointLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ImportAndArrangeShapes(ShapeRange shapeRange, bool useCurrentShape = true)
         {
-            AppState.kRqN4Xc5O8A();
+            AppState.StartUndoEntry();
 
             try
             {
