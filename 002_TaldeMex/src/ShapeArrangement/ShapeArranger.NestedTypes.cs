@@ -13,25 +13,25 @@ namespace ShapeArrangement
 
     internal partial class ShapeArranger
     {
-        private class ColorEntry
+        private class SegmentSpan
         {
-            public float Hue;
+            public float Start;
 
-            public float Saturation;
+            public float End;
 
-            public float Brightness;
+            public float Length;
 
-            public MotionPathEditor.MeasuredSegment Palette;
+            public MotionPathEditor.MeasuredSegment Segment;
 
-            public ColorEntry(float hue, float saturation, float brightness, MotionPathEditor.MeasuredSegment palette)
+            public SegmentSpan(float start, float end, float length, MotionPathEditor.MeasuredSegment segment)
             {
-                Hue = hue;
+                Start = start;
 
-                Saturation = saturation;
+                End = end;
 
-                Brightness = brightness;
+                Length = length;
 
-                Palette = palette;
+                Segment = segment;
             }
         }
 

@@ -19,12 +19,12 @@ namespace ShapeArrangement
 		private void SampleSegments(int n, List<MotionPathEditor.MeasuredSegment> analyzeResults, ref List<PointF> pts)
 		{
 			float num = 0f;
-			List<ColorEntry> list = new List<ColorEntry>();
+			List<SegmentSpan> list = new List<SegmentSpan>();
 			foreach (MotionPathEditor.MeasuredSegment item in analyzeResults)
 			{
 				// Each entry records a segment's start offset, end offset and length along the
 				// subpath, so a distance can be mapped back to one segment.
-				list.Add(new ColorEntry(num, num + item.Length, item.Length, item));
+				list.Add(new SegmentSpan(num, num + item.Length, item.Length, item));
 				num += item.Length;
 			}
 			pts.Clear();
@@ -36,13 +36,13 @@ namespace ShapeArrangement
 				probe.cur = num3 * (float)i * num;
 				// A sample that falls in no range adds no point, so pts can come back shorter than
 				// n.
-				ColorEntry entry = list.Find(probe.IsInRange);
+				SegmentSpan entry = list.Find(probe.IsInRange);
 				if (entry != null)
 				{
 					// This is the fraction of the way through the found segment. An offset of 30
 					// inside a segment running from 25 to 45 gives (30 - 25) / 20 = 0.25.
-					float num4 = (probe.cur - entry.Hue) / entry.Brightness;
-					MotionPathEditor.MeasuredSegment segment = entry.Palette;
+					float num4 = (probe.cur - entry.Start) / entry.Length;
+					MotionPathEditor.MeasuredSegment segment = entry.Segment;
 					// Fractions at either end snap to the segment's own end points, so those
 					// samples need no interpolation.
 					if (Math.Abs(num4) <= 0.0001)

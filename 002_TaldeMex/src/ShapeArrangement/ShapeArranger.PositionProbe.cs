@@ -9,9 +9,9 @@ namespace ShapeArrangement
         {
             public float cur;
 
-            public bool IsInRange(ColorEntry entry)
+            public bool IsInRange(SegmentSpan entry)
             {
-                return cur >= entry.Hue && cur <= entry.Saturation;
+                return cur >= entry.Start && cur <= entry.End;
             }
         }
     }
