@@ -107,7 +107,7 @@ namespace PowerPointLayout
             }
 
             AppState.StartUndoEntry();
-            SizeF sizes = AppState.d2uNOGxFtTt();
+            SizeF sizes = AppState.GetSlideSize();
             PointF translate = new PointF((boardShape.Left + (boardShape.Width / 2)), (boardShape.Top + (boardShape.Height / 2)));
 
             ///寻找对应路径
@@ -246,7 +246,7 @@ namespace PowerPointLayout
                         AppState.SetTag(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
 
                         // A negative colorMode leaves rotation as it is. Mode 0 steps clockwise by
-                        // 360 / shape count from the start angle. Otherwise Options.NOMtgX8Q84v
+                        // 360 / shape count from the start angle. Otherwise Options.MinColumns
                         // chooses between a reverse step and a random angle.
                         if (colorMode >= 0)
                         {
@@ -256,7 +256,7 @@ namespace PowerPointLayout
                                 // count, so shapes on several outlines share one full turn.
                                 shape.Rotation = (float)(360.0 / instShapes.Count * (h + 0) + startAngle);
                             }
-                            else if (Options.NOMtgX8Q84v == 1)
+                            else if (Options.MinColumns == 1)
                             {
                                 shape.Rotation = (float)(360.0 / instShapes.Count * (instShapes.Count - h) + startAngle);
                             }
@@ -283,7 +283,7 @@ namespace PowerPointLayout
                                 if (transparency < 0.0f) transparency = 1 + transparency;
                                 shape.Fill.Transparency = transparency;
                                 if (colorV1 != 1)
-                                    y3rtPPvN1vR(shape.Fill.ForeColor, colorV1, h, colorV2);
+                                    AdjustColorByStep(shape.Fill.ForeColor, colorV1, h, colorV2);
                             }
                         }
                         catch { }
@@ -299,7 +299,7 @@ namespace PowerPointLayout
                                 if (transparency < 0.0f) transparency = 1 + transparency;
                                 shape.Line.Transparency = transparency;
                                 if (colorV1 != 1)
-                                    y3rtPPvN1vR(shape.Line.ForeColor, colorV1, h, colorV2);
+                                    AdjustColorByStep(shape.Line.ForeColor, colorV1, h, colorV2);
                             }
                         }
                         catch { }
@@ -460,14 +460,14 @@ namespace PowerPointLayout
 
             try
             {
-                bool ifintrisicMode = AppState.X5JNs4hli4u() || AppState.kmFN4HJD3yZ() || shapeRange.Count == 1;
+                bool ifintrisicMode = AppState.HasChildShapesSelected() || AppState.IsControlPressed() || shapeRange.Count == 1;
 
                 List<Microsoft.Office.Interop.PowerPoint.Shape> svgShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                 List<Microsoft.Office.Interop.PowerPoint.Shape> AnchorShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
                 if (ifintrisicMode)
                 {
-                    Microsoft.Office.Core.FileDialog fileDialog = AppContext.AppAccessor.ODTuBE9aP2n().Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
+                    Microsoft.Office.Core.FileDialog fileDialog = AppContext.AppAccessor.GetCurrent().Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
                     fileDialog.AllowMultiSelect = true;
                     fileDialog.Filters.Add(Strings.D72t4iZ4Ada(275330), Strings.D72t4iZ4Ada(275444));
                     fileDialog.FilterIndex = 1;
@@ -478,8 +478,8 @@ namespace PowerPointLayout
                     if (fileDialog.Show() == -1)
                     {
                         Slide currentSlide = (shapeRange.Parent) as Slide;
-                        if (AppState.X5JNs4hli4u())
-                            shapeRange = AppState.lbINs0nO6QS();
+                        if (AppState.HasChildShapesSelected())
+                            shapeRange = AppState.GetSelectedChildShapes();
 
                         for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
                         {
@@ -498,7 +498,7 @@ namespace PowerPointLayout
                     {
                         return;
                     }
-                    AnchorShapes = bEltURASivb(shapeRange);
+                    AnchorShapes = ListShapes(shapeRange);
                 }
                 else
                 {
@@ -544,7 +544,7 @@ namespace PowerPointLayout
             bool ifSolid = true;
             if (shp.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shp.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shp.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid)
             {
-                color = AppState.tGeN4qgf34W(shp.Fill.ForeColor);
+                color = AppState.GetColorValue(shp.Fill.ForeColor);
             }
             else if (shp.Type == MsoShapeType.msoGroup)
             {
@@ -560,11 +560,11 @@ namespace PowerPointLayout
                     {
                         if (color == -1)
                         {
-                            color = AppState.tGeN4qgf34W(group.Fill.ForeColor);
+                            color = AppState.GetColorValue(group.Fill.ForeColor);
                         }
                         else
                         {
-                            if (color != AppState.tGeN4qgf34W(group.Fill.ForeColor))
+                            if (color != AppState.GetColorValue(group.Fill.ForeColor))
                             {
                                 ifSolid = false; break;
                             }
@@ -597,7 +597,7 @@ namespace PowerPointLayout
             bool ifSolid = true;
             if (shp.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shp.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
-                color = AppState.tGeN4qgf34W(shp.Line.ForeColor);
+                color = AppState.GetColorValue(shp.Line.ForeColor);
             }
             else if (shp.Type == MsoShapeType.msoGroup)
             {
@@ -607,11 +607,11 @@ namespace PowerPointLayout
                     {
                         if (color == -1)
                         {
-                            color = AppState.tGeN4qgf34W(group.Line.ForeColor);
+                            color = AppState.GetColorValue(group.Line.ForeColor);
                         }
                         else
                         {
-                            if (color != AppState.tGeN4qgf34W(group.Line.ForeColor))
+                            if (color != AppState.GetColorValue(group.Line.ForeColor))
                             {
                                 ifSolid = false; break;
                             }

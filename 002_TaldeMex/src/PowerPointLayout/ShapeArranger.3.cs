@@ -26,7 +26,7 @@ namespace PowerPointLayout
                 // one falls to the else branch and is marked non-uniform.
                 if ((source.Type != MsoShapeType.msoGroup) && (source.Fill.Visible == MsoTriState.msoTrue) && (source.Fill.Type == MsoFillType.msoFillSolid))
                 {
-                    sourceColor = global::Formatting.AppState.tGeN4qgf34W(source.Fill.ForeColor);
+                    sourceColor = global::Formatting.AppState.GetColorValue(source.Fill.ForeColor);
                 }
                 else if (source.Type == MsoShapeType.msoGroup)
                 {
@@ -43,9 +43,9 @@ namespace PowerPointLayout
                         {
                             if (sourceColor == -1)
                             {
-                                sourceColor = global::Formatting.AppState.tGeN4qgf34W(member.Fill.ForeColor);
+                                sourceColor = global::Formatting.AppState.GetColorValue(member.Fill.ForeColor);
                             }
-                            else if (sourceColor != global::Formatting.AppState.tGeN4qgf34W(member.Fill.ForeColor))
+                            else if (sourceColor != global::Formatting.AppState.GetColorValue(member.Fill.ForeColor))
                             {
                                 uniform = false;
                                 break;
@@ -63,7 +63,7 @@ namespace PowerPointLayout
                     uniform = true;
                     if ((target.Type != MsoShapeType.msoGroup) && (target.Fill.Visible == MsoTriState.msoTrue) && (target.Fill.Type == MsoFillType.msoFillSolid))
                     {
-                        targetColor = global::Formatting.AppState.tGeN4qgf34W(target.Fill.ForeColor);
+                        targetColor = global::Formatting.AppState.GetColorValue(target.Fill.ForeColor);
                     }
                     else if (target.Type == MsoShapeType.msoGroup)
                     {
@@ -86,9 +86,9 @@ namespace PowerPointLayout
                             {
                                 if (targetColor == -1)
                                 {
-                                    targetColor = global::Formatting.AppState.tGeN4qgf34W(targetMember.Fill.ForeColor);
+                                    targetColor = global::Formatting.AppState.GetColorValue(targetMember.Fill.ForeColor);
                                 }
-                                else if (targetColor != global::Formatting.AppState.tGeN4qgf34W(targetMember.Fill.ForeColor))
+                                else if (targetColor != global::Formatting.AppState.GetColorValue(targetMember.Fill.ForeColor))
                                 {
                                     uniform = false;
                                     break;
@@ -151,7 +151,7 @@ namespace PowerPointLayout
             var uniform = true;
             if ((source.Type != MsoShapeType.msoGroup) && (source.Line.Visible == MsoTriState.msoTrue))
             {
-                sourceColor = global::Formatting.AppState.tGeN4qgf34W(source.Line.ForeColor);
+                sourceColor = global::Formatting.AppState.GetColorValue(source.Line.ForeColor);
             }
             else if (source.Type == MsoShapeType.msoGroup)
             {
@@ -163,9 +163,9 @@ namespace PowerPointLayout
                     }
                     if (sourceColor == -1)
                     {
-                        sourceColor = global::Formatting.AppState.tGeN4qgf34W(member.Line.ForeColor);
+                        sourceColor = global::Formatting.AppState.GetColorValue(member.Line.ForeColor);
                     }
-                    else if (sourceColor != global::Formatting.AppState.tGeN4qgf34W(member.Line.ForeColor))
+                    else if (sourceColor != global::Formatting.AppState.GetColorValue(member.Line.ForeColor))
                     {
                         uniform = false;
                         break;
@@ -185,7 +185,7 @@ namespace PowerPointLayout
             uniform = true;
             if ((target.Type != MsoShapeType.msoGroup) && (target.Line.Visible == MsoTriState.msoTrue))
             {
-                targetColor = global::Formatting.AppState.tGeN4qgf34W(target.Line.ForeColor);
+                targetColor = global::Formatting.AppState.GetColorValue(target.Line.ForeColor);
             }
             else if (target.Type == MsoShapeType.msoGroup)
             {
@@ -197,9 +197,9 @@ namespace PowerPointLayout
                     }
                     if (targetColor == -1)
                     {
-                        targetColor = global::Formatting.AppState.tGeN4qgf34W(targetMember.Line.ForeColor);
+                        targetColor = global::Formatting.AppState.GetColorValue(targetMember.Line.ForeColor);
                     }
-                    else if (targetColor != global::Formatting.AppState.tGeN4qgf34W(targetMember.Line.ForeColor))
+                    else if (targetColor != global::Formatting.AppState.GetColorValue(targetMember.Line.ForeColor))
                     {
                         uniform = false;
                         break;
@@ -569,9 +569,9 @@ namespace PowerPointLayout
             try
             {
                 // Skipped on WPS and on PowerPoint hosts whose version value is 2 or below.
-                if ((global::AppContext.AppAccessor.ODTuBE9aP2n().AppType == SyvoMex.TaldeMex.ApplicationType.APP_POWERPOINT &&
-                     (int)global::AppContext.AppAccessor.ODTuBE9aP2n().appVersion <= 2) ||
-                    (global::AppContext.AppAccessor.ODTuBE9aP2n().AppType ==
+                if ((global::AppContext.AppAccessor.GetCurrent().AppType == SyvoMex.TaldeMex.ApplicationType.APP_POWERPOINT &&
+                     (int)global::AppContext.AppAccessor.GetCurrent().appVersion <= 2) ||
+                    (global::AppContext.AppAccessor.GetCurrent().AppType ==
                      SyvoMex.TaldeMex.ApplicationType.APP_WPS))
                 {
                     return;

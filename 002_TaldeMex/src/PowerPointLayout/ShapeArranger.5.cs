@@ -12,17 +12,17 @@ namespace PowerPointLayout
 	internal partial class ShapeArranger
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void ReplaceRunTexts(Shape textBox, string text, Bitmap backstr = null)
+		public void ReplaceRunTexts(Shape textBox, string text, Bitmap backImg = null)
 		{
 			List<TextRange2> list = new List<TextRange2>();
 			list = GetFrameRuns(textBox);
 			int num = 0;
 			int num2 = 0;
-			SizeF d2uNOGxFtTt = Formatting.AppState.d2uNOGxFtTt();
+			SizeF slideSize = Formatting.AppState.GetSlideSize();
 			// This factor converts slide points to bitmap pixels. For example, a 1920-pixel-wide
 			// image over a 960-point-wide slide gives 2. Without a bitmap it is 0 and no colour
 			// check runs.
-			float num3 = backstr != null ? (float)backstr.Width / d2uNOGxFtTt.Width : 0f;
+			float num3 = backImg != null ? (float)backImg.Width / slideSize.Width : 0f;
 			new SizeF(textBox.TextFrame2.TextRange.BoundWidth, textBox.TextFrame2.TextRange.BoundHeight);
 			foreach (TextRange2 item in list)
 			{
@@ -45,29 +45,29 @@ namespace PowerPointLayout
 					num4 = text.Length - num2;
 				}
 				item.Text = text.Substring(num2, num4);
-				if (num4 > 0 && backstr != null && item.Font.Fill.Type == MsoFillType.msoFillSolid)
+				if (num4 > 0 && backImg != null && item.Font.Fill.Type == MsoFillType.msoFillSolid)
 				{
-					int sY8N4jLJNtN = Formatting.AppState.sY8N4jLJNtN(item.Font.Fill.ForeColor);
-					Color rOEN9N6uUFX = ColorHelpers.ColorConverter.FromOleRgb(sY8N4jLJNtN);
+					int colorValue = Formatting.AppState.ResolveCoreColorRgb(item.Font.Fill.ForeColor);
+					Color fontColor = ColorHelpers.ColorConverter.FromOleRgb(colorValue);
 					// The run's bounds are scaled into bitmap pixels and truncated to whole
 					// numbers, so the clone samples the background behind that run.
 					RectangleF rect = new RectangleF((int)((float)item.BoundLeft * num3), (int)((float)item.BoundTop * num3), (int)((float)item.BoundWidth * num3), (int)((float)item.BoundHeight * num3));
 					Bitmap bitmap = null;
 					try
 					{
-						bitmap = backstr.Clone(rect, PixelFormat.Format32bppArgb);
+						bitmap = backImg.Clone(rect, PixelFormat.Format32bppArgb);
 						if (bitmap != null)
 						{
-							Color cg7Z5rxTCfR = ifcVomiORvw3RfJr2BR.BitmapColorAnalyzer.cg7Z5rxTCfR(bitmap);
+							Color backgroundColor = ifcVomiORvw3RfJr2BR.BitmapColorAnalyzer.GetDominantColor(bitmap);
 							// The colour changes only when the run colour and the sampled
-							// background give the same QDtN0zQCjVn result. Then it becomes white
+							// background give the same IsDarkBrightness result. Then it becomes white
 							// (16777215 is 0xFFFFFF) in one case and black in the other; mixed
 							// results keep the existing colour.
-							if (ColorHelpers.ColorConverter.QDtN0zQCjVn(rOEN9N6uUFX) && ColorHelpers.ColorConverter.QDtN0zQCjVn(cg7Z5rxTCfR))
+							if (ColorHelpers.ColorConverter.IsDarkBrightness(fontColor) && ColorHelpers.ColorConverter.IsDarkBrightness(backgroundColor))
 							{
 								item.Font.Fill.ForeColor.RGB = 16777215;
 							}
-							else if (!ColorHelpers.ColorConverter.QDtN0zQCjVn(rOEN9N6uUFX) && !ColorHelpers.ColorConverter.QDtN0zQCjVn(cg7Z5rxTCfR))
+							else if (!ColorHelpers.ColorConverter.IsDarkBrightness(fontColor) && !ColorHelpers.ColorConverter.IsDarkBrightness(backgroundColor))
 							{
 								item.Font.Fill.ForeColor.RGB = 0;
 							}
@@ -194,17 +194,17 @@ namespace PowerPointLayout
 			// point at the end.
 			float num2 = textBox.Top + textBox.Height / 2f;
 			float num3 = textBox.Left + textBox.Width / 2f;
-			SizeF d2uNOGxFtTt = Formatting.AppState.d2uNOGxFtTt();
+			SizeF slideSize = Formatting.AppState.GetSlideSize();
 			// This is the safe area: a 20-point margin on every side of the slide. For example, a
 			// 960×540 slide gives a rectangle at (20,20) of size 920×500.
-			RectangleF rect = new RectangleF(20f, 20f, d2uNOGxFtTt.Width - 40f, d2uNOGxFtTt.Height - 40f);
+			RectangleF rect = new RectangleF(20f, 20f, slideSize.Width - 40f, slideSize.Height - 40f);
 			if (rect.Width < 0f)
 			{
-				rect.Size = new SizeF(d2uNOGxFtTt.Width, rect.Height);
+				rect.Size = new SizeF(slideSize.Width, rect.Height);
 			}
 			if (rect.Width < 0f)
 			{
-				rect.Size = new SizeF(rect.Width, d2uNOGxFtTt.Height);
+				rect.Size = new SizeF(rect.Width, slideSize.Height);
 			}
 			// With changeFirst the whole text is replaced and the method returns at once. No
 			// run-wise replacement, colour check or fitting takes place.
@@ -501,28 +501,28 @@ namespace PowerPointLayout
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int CountRangeLines(TextRange2 textrange)
 		{
-			List<TextRange2> list = jaCtUvsVZP1(textrange);
+			List<TextRange2> list = GetRangeLines(textrange);
 			return list.Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int CountRangeWords(TextRange2 textrange)
 		{
-			List<TextRange2> list = q0utUES2ARy(textrange);
+			List<TextRange2> list = GetRangeWords(textrange);
 			return list.Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int CountRangeCharacters(TextRange2 textrange)
 		{
-			List<TextRange2> list = QWxtUFLa6e1(textrange);
+			List<TextRange2> list = GetRangeCharacters(textrange);
 			return list.Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int CountRangeCharacterGroups(TextRange2 textrange, int step = 1)
 		{
-			List<TextRange2> list = Hv6tUQtplOf(textrange, step);
+			List<TextRange2> list = GetRangeCharacterGroups(textrange, step);
 			return list.Count;
 		}
 

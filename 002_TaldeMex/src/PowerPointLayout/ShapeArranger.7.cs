@@ -30,9 +30,9 @@ namespace PowerPointLayout
         public void ConvertShapesToFreeforms(Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange, bool isStrongMeta = true, int iMetaMethod = 1, int percentSimple = 220)
         {
             Slide slide = shapeRange.Parent as Slide;
-            AppState.d2uNOGxFtTt();
+            AppState.GetSlideSize();
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = bEltURASivb(shapeRange);
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = ListShapes(shapeRange);
             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapes)
             {
                 try
@@ -366,7 +366,7 @@ namespace PowerPointLayout
                             GetInstance().RunCommand(MergeOperation.ShapesSubtract);
                         }
 
-                        var shp_f = AppState.JIfNsuHivCc()[1];
+                        var shp_f = AppState.GetSelectedShapes()[1];
                         shp_f.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                         shp_f.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                         shp_f.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
@@ -378,7 +378,7 @@ namespace PowerPointLayout
                             shape.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                             // The WPS host takes the outline colour through the line BackColor.
                             // Other hosts use ForeColor.
-                            if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                            if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                             {
                                 shape.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
@@ -395,7 +395,7 @@ namespace PowerPointLayout
                         {
                             item.Key.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                            if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                            if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                             {
                                 item.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
@@ -415,7 +415,7 @@ namespace PowerPointLayout
                 {
                     if (isReverse == false)
                     {
-                        if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                        if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                         {
                             var item = overlaps.ElementAt(0);
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
