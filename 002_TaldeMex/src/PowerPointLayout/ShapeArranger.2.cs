@@ -189,7 +189,7 @@ namespace PowerPointLayout
                         pts4Whole.Add(new PointF(translate.X, translate.Y + boardShape.Height));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y + boardShape.Height));
-                        GraphicsPath path = vQ4tP0harlu(pts4Whole);
+                        GraphicsPath path = BuildPolylinePath(pts4Whole);
                         RectangleF bounds = path.GetBounds();
                         float mutiText = (inset + boardShape.Width) / boardShape.Width;
                         Matrix matrix = new Matrix();
@@ -405,7 +405,7 @@ namespace PowerPointLayout
                         pts4Whole.Add(new PointF(translate.X, translate.Y + boardShape.Height));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y + boardShape.Height));
-                        GraphicsPath path = vQ4tP0harlu(pts4Whole);
+                        GraphicsPath path = BuildPolylinePath(pts4Whole);
                         RectangleF bounds = path.GetBounds();
                         float mutiText = (inset + boardShape.Width) / boardShape.Width;
                         Matrix matrix = new Matrix();
