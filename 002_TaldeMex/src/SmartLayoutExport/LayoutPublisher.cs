@@ -143,7 +143,7 @@ namespace SmartLayoutExport
             int i = slide.Shapes.Count;
             while (i > 0)
             {
-                Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[(object)i];
+                Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[i];
                 if (shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
                     SmartLayoutShape smartLayoutShape = LayoutPublisher.ConvertShape(shape, ref list, ref list2);
@@ -221,7 +221,7 @@ namespace SmartLayoutExport
                     int num = (slideIndex == j) ? 0 : ((slideIndex > j) ? 1 : 2);
                     if (num != 0)
                     {
-                        presentation.Slides[(object)num].Delete();
+                        presentation.Slides[num].Delete();
                     }
                     if (proccess != null)
                     {
@@ -513,7 +513,7 @@ namespace SmartLayoutExport
                 int i = shape.GroupItems.Count;
                 while (i > 0)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.GroupItems[(object)i];
+                    Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.GroupItems[i];
                     if (shape2.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
                         smartLayoutShape.ChildList.Add(LayoutPublisher.ConvertShape(shape2, ref textList, ref pictureList));
