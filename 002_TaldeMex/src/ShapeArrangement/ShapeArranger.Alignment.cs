@@ -295,7 +295,7 @@ namespace ShapeArrangement {
             // centred on the active window. This path needs at least one selected shape.
             UsageTracker.GetInstance().Record(StringTable.GetString2(63860), StringTable.GetString2(64034), StringTable.GetString2(63876), StringTable.GetString2(64042));
             {
-                ShapeCropForm cropForm = ShapeCropForm.GetOrCreate(PowerPointHelpers.GetSelectedShapeRange()[(object)1]);
+                ShapeCropForm cropForm = ShapeCropForm.GetOrCreate(PowerPointHelpers.GetSelectedShapeRange()[1]);
                 {
                     System.Drawing.Point point = PowerPointHelpers.GetActiveWindowCenter();
                     cropForm.Location = new System.Drawing.Point(point.X - cropForm.Width / 2, point.Y - cropForm.Height / 2);
@@ -313,11 +313,11 @@ namespace ShapeArrangement {
             {
                 for (int i = 1; i <= obj.GroupItems.Count; i++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape subobj = obj.GroupItems[(object)i];
+                    Microsoft.Office.Interop.PowerPoint.Shape subobj = obj.GroupItems[i];
                     // Only visible fills and lines are recoloured, so invisible parts stay
                     // invisible. Fill.Solid replaces any gradient or pattern so the single colour
                     // takes effect.
-                    if (obj.GroupItems[(object)i].Fill.Visible == MsoTriState.msoTrue)
+                    if (obj.GroupItems[i].Fill.Visible == MsoTriState.msoTrue)
                     {
                         subobj.Fill.Solid();
                         subobj.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
@@ -458,7 +458,7 @@ namespace ShapeArrangement {
                         {
                             shapeObj.Select();
                             PowerPointHelper.ExcutemCmd(AnimationStore.CurrentAnimation.Application, StringTable.GetString2(64082));
-                            Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.GetSelectedShapeRange()[(object)1];
+                            Microsoft.Office.Interop.PowerPoint.Shape shape = PowerPointHelpers.GetSelectedShapeRange()[1];
                             CenterOnShape(shape, shapeObj);
                             shapeObj.Delete();
                             break;
@@ -489,7 +489,7 @@ namespace ShapeArrangement {
                             // Pasting as an enhanced metafile turns the shape into a picture. The
                             // first ungroup splits the metafile into drawable parts.
                             ShapeRange shapeRange = parent.Shapes.PasteSpecial(PpPasteDataType.ppPasteEnhancedMetafile);
-                            shapeRange[(object)1].Ungroup();
+                            shapeRange[1].Ungroup();
                             try
                             {
                                 shapeRange.Select();
@@ -500,11 +500,11 @@ namespace ShapeArrangement {
                                 // The newest shape is taken as the last item in the slide's shape
                                 // collection, which assumes the paste landed at the top of the
                                 // z-order.
-                                Microsoft.Office.Interop.PowerPoint.Shape shape5 = parent.Shapes[(object)parent.Shapes.Count];
+                                Microsoft.Office.Interop.PowerPoint.Shape shape5 = parent.Shapes[parent.Shapes.Count];
                                 CenterOnShape(shape5, shapeObj);
                                 if (!blMethod1)
                                 {
-                                    ShapeRange shapeRange2 = parent.Shapes[(object)parent.Shapes.Count].Ungroup();
+                                    ShapeRange shapeRange2 = parent.Shapes[parent.Shapes.Count].Ungroup();
                                     if (shapeRange2.Count > 1)
                                     {
                                         // This index is counted back from the end, so that the
@@ -512,10 +512,10 @@ namespace ShapeArrangement {
                                         // shapes after it.
                                         int index = parent.Shapes.Count - shapeRange2.Count - 1;
                                         shapeObj.Delete();
-                                        parent.Shapes[(object)index].Select();
+                                        parent.Shapes[index].Select();
                                         for (int j = index; j <= parent.Shapes.Count; j++)
                                         {
-                                            parent.Shapes[(object)j].Select(MsoTriState.msoFalse);
+                                            parent.Shapes[j].Select(MsoTriState.msoFalse);
                                         }
 
                                         if (flag && shape3 != null)
@@ -529,7 +529,7 @@ namespace ShapeArrangement {
                                 {
                                     // In this mode the pasted picture is returned without further
                                     // ungrouping. On the other paths the result stays null.
-                                    result = parent.Shapes[(object)parent.Shapes.Count];
+                                    result = parent.Shapes[parent.Shapes.Count];
                                     try
                                     {
                                         shapeObj.Delete();

@@ -602,11 +602,11 @@ namespace ShapeArrangement
                                     // When the text and the sampled background are both dark, the
                                     // text is set to white. When both are light, it is set to
                                     // black. Mixed cases keep their color.
-                                    item.Font.Fill.ForeColor.RGB = (int)0x00FFFFFF;
+                                    item.Font.Fill.ForeColor.RGB = 0x00FFFFFF;
                                 }
                                 else if (!ColorMatcher.IsDarkBrightness(fontColor) && !ColorMatcher.IsDarkBrightness(colorAg))
                                 {
-                                    item.Font.Fill.ForeColor.RGB = (int)0x00000000;
+                                    item.Font.Fill.ForeColor.RGB = 0x00000000;
                                 }
 
                             }

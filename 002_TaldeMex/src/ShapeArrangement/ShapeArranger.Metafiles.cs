@@ -79,7 +79,7 @@ namespace ShapeArrangement
                                 Microsoft.Office.Core.PictureEffect pictureEffect2 = shapeTo.Fill.PictureEffects.Insert(pictureEffect.Type, -1);
                                 for (int j = 1; j <= pictureEffect2.EffectParameters.Count && j <= pictureEffect.EffectParameters.Count; j++)
                                 {
-                                    pictureEffect2.EffectParameters[(object)j].Value = pictureEffect.EffectParameters[(object)j].Value;
+                                    pictureEffect2.EffectParameters[j].Value = pictureEffect.EffectParameters[j].Value;
                                 }
                             }
                             catch { }

@@ -28,7 +28,7 @@ namespace ShapeArrangement
 				num += item.Length;
 			}
 			pts.Clear();
-			int num2 = (int)Math.Round((double)(int)n);
+			int num2 = (int)Math.Round((double)n);
 			float num3 = 1f / (float)num2;
 			for (int i = 0; i < n; i++)
 			{

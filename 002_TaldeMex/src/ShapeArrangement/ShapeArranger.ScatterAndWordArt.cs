@@ -193,7 +193,7 @@ internal partial class ShapeArranger
 								Color color = Color.FromArgb((int)(Math.Abs((float)num13 / (float)num14)), (int)(Math.Abs((float)num15 / (float)num16)), (int)(Math.Abs((float)num17 / (float)num18)));
 								// Luma weights 0.299, 0.587 and 0.114 give perceived brightness
 								// from 0 to 255.
-								int num23 = Convert.ToInt32((double)(int)color.R * 0.299 + (double)(int)color.G * 0.587 + (double)(int)color.B * 0.114);
+								int num23 = Convert.ToInt32((double)color.R * 0.299 + (double)color.G * 0.587 + (double)color.B * 0.114);
 								// Darker colours get more transparency, mapped into 0.05–0.95;
 								// black gives 0.95 and white gives 0.05.
 								float num24 = (255f - num23) / 255f * 0.9f + 0.05f;
