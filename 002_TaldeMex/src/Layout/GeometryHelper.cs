@@ -137,8 +137,7 @@ namespace Layout
         public static System.Drawing.RectangleF GetShapeBounds(Microsoft.Office.Interop.PowerPoint.Shape shape, float scaleX = 1f, float scaleY = 1f)
         {
             var corners = GetShapeCorners(shape, scaleX, scaleY);
-            var bounds = GetBounds(corners);
-            return bounds;
+            return GetBounds(corners);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -149,8 +148,7 @@ namespace Layout
             {
                 points.AddRange(GetShapeCorners(shape, scaleX, scaleY).ToArray());
             }
-            var bounds = GetBounds(points);
-            return bounds;
+            return GetBounds(points);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,8 +165,7 @@ namespace Layout
                 }
                 points.AddRange(GetShapeCorners(shape, scaleX, scaleY).ToArray());
             }
-            var bounds = GetBounds(points);
-            return bounds;
+            return GetBounds(points);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -197,16 +194,14 @@ namespace Layout
                     points.AddRange(GetShapeCorners(shape, scaleX, scaleY).ToArray());
                 }
             }
-            var bounds = GetBounds(points);
-            return bounds;
+            return GetBounds(points);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Drawing.RectangleF GetRotatedRectBounds(System.Drawing.RectangleF rect, double angle, float scaleX = 1f, float scaleY = 1f)
         {
             var corners = GetRotatedCorners(rect, angle, scaleX, scaleY);
-            var bounds = GetBounds(corners);
-            return bounds;
+            return GetBounds(corners);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -214,8 +209,7 @@ namespace Layout
         {
             var angle = shape.Rotation;
             var rect = new System.Drawing.RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
-            var corners = GetRotatedCorners(rect, angle, scaleX, scaleY);
-            return corners;
+            return GetRotatedCorners(rect, angle, scaleX, scaleY);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -435,8 +429,7 @@ namespace Layout
             // The first corner is repeated to close the polygon explicitly before the GDI+ hit
             // test.
             polygon.Add(rotatedTopLeft);
-            var inside = IsPointInPolygon(point, polygon);
-            return inside;
+            return IsPointInPolygon(point, polygon);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -444,16 +437,14 @@ namespace Layout
         {
             var firstCenter = new PointF(first.Left + first.Width / 2, first.Top + first.Height / 2);
             var secondCenter = new PointF(second.Left + second.Width / 2, second.Top + second.Height / 2);
-            var angle = GetAngleDegrees(firstCenter, secondCenter);
-            return angle;
+            return GetAngleDegrees(firstCenter, secondCenter);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double GetAngleToShape(PointF point, Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
             var center = new PointF(shape.Left + shape.Width / 2, shape.Top + shape.Height / 2);
-            var angle = GetAngleDegrees(point, center);
-            return angle;
+            return GetAngleDegrees(point, center);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -472,8 +463,7 @@ namespace Layout
             {
                 builder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, points[0].X, points[0].Y);
             }
-            var result = builder.ConvertToShape();
-            return result;
+            return builder.ConvertToShape();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -873,8 +863,7 @@ namespace Layout
             double c = (lineEnd.X - lineStart.X) * lineStart.Y - (lineEnd.Y - lineStart.Y) * lineStart.X;
             var x = (Math.Pow(b, 2) * point.X - a * b * point.Y - a * c) / (Math.Pow(a, 2) + Math.Pow(b, 2));
             var y = (Math.Pow(a, 2) * point.Y - a * b * point.X - b * c) / (Math.Pow(a, 2) + Math.Pow(b, 2));
-            var result = new PointF((float) x, (float) y);
-            return result;
+            return new PointF((float) x, (float) y);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1425,8 +1414,7 @@ namespace Layout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetBit(int value, int position)
         {
-            var bit = (value >> position) & 1;
-            return bit;
+            return (value >> position) & 1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1899,8 +1887,7 @@ namespace Layout
             {
                 measureGraphics = measureControl.CreateGraphics();
             }
-            var size = measureGraphics.MeasureString(text, font);
-            return size;
+            return measureGraphics.MeasureString(text, font);
         }
 
         #endregion
