@@ -284,8 +284,7 @@ namespace ShapeAlignment2
             // Cosine of the two word-count vectors. Example: union {a,b}, counts [1,1] and [1,0]
             // give 1 / (sqrt 2 * 1) = 0.707. When either word list is empty the result is 0/0,
             // which is NaN, and NaN fails both the 0.95 and 0.5 tests used by the caller.
-            double result = num / (Math.Sqrt(num2) * Math.Sqrt(num3));
-            return result;
+            return num / (Math.Sqrt(num2) * Math.Sqrt(num3));
         }
 
         /// <summary>
@@ -354,14 +353,12 @@ namespace ShapeAlignment2
             if (this.templates == null || this.templates.Count <= 0)
             {
                 Dialogs3.MessageDisplay.Show2("组件的模板组件文件为空", null, "消息", Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, "Warning", "Microsoft YaHei UI", -1, false, "Warning", false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
-                bool result = false;
-                return result;
+                return false;
             }
             if (shapes.Count <= 0)
             {
                 Dialogs3.MessageDisplay.Show2("没有选中可编辑的选区", null, "消息", Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, "Warning", "Microsoft YaHei UI", -1, false, "Warning", false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
-                bool result = false;
-                return result;
+                return false;
             }
             Dictionary<Shape, ShapeAligner.ShapeInfo> dictionary = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
             // Templates are paired by comparing their stored name text with each shape's text.
