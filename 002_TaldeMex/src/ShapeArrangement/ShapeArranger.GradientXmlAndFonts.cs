@@ -831,8 +831,7 @@ namespace ShapeArrangement
             string s = PowerPointHelpers.GetShapeTagValue(a, "psName");
 
             Slide slide = PowerPointHelpers.GetOwningSlide(a);
-            Shape newShape = PowerPointHelpers.FindShapeById(slide, s, true);
-            return newShape;
+            return PowerPointHelpers.FindShapeById(slide, s, true);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ValidateTextTarget(TextRange tr, Microsoft.Office.Interop.PowerPoint.Shape a, string psName)

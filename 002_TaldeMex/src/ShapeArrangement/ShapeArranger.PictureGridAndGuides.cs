@@ -261,8 +261,7 @@ namespace ShapeArrangement
 
 
 
-            var pic = slide.Shapes.AddPicture(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, point.X + sizeShape.Width / 2 - sizePic.Width / 2, point.Y + sizeShape.Height / 2 - sizePic.Height / 2, sizePic.Width, sizePic.Height);
-            return pic;
+            return slide.Shapes.AddPicture(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, point.X + sizeShape.Width / 2 - sizePic.Width / 2, point.Y + sizeShape.Height / 2 - sizePic.Height / 2, sizePic.Width, sizePic.Height);
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
