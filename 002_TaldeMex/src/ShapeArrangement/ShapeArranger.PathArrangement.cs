@@ -18,48 +18,48 @@ namespace ShapeArrangement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SampleSegments(int n, List<MotionPathEditor.MeasuredSegment> analyzeResults, ref List<PointF> pts)
 		{
-			float num = 0f;
-			List<SegmentSpan> list = new List<SegmentSpan>();
+			float totalLength = 0f;
+			List<SegmentSpan> spans = new List<SegmentSpan>();
 			foreach (MotionPathEditor.MeasuredSegment item in analyzeResults)
 			{
 				// Each entry records a segment's start offset, end offset and length along the
 				// subpath, so a distance can be mapped back to one segment.
-				list.Add(new SegmentSpan(num, num + item.Length, item.Length, item));
-				num += item.Length;
+				spans.Add(new SegmentSpan(totalLength, totalLength + item.Length, item.Length, item));
+				totalLength += item.Length;
 			}
 			pts.Clear();
-			int num2 = (int)Math.Round((double)n);
-			float num3 = 1f / (float)num2;
+			int sampleCount = (int)Math.Round((double)n);
+			float step = 1f / (float)sampleCount;
 			for (int i = 0; i < n; i++)
 			{
 				PositionProbe probe = new PositionProbe();
-				probe.cur = num3 * (float)i * num;
+				probe.cur = step * (float)i * totalLength;
 				// A sample that falls in no range adds no point, so pts can come back shorter than
 				// n.
-				SegmentSpan entry = list.Find(probe.IsInRange);
+				SegmentSpan entry = spans.Find(probe.IsInRange);
 				if (entry != null)
 				{
 					// This is the fraction of the way through the found segment. An offset of 30
 					// inside a segment running from 25 to 45 gives (30 - 25) / 20 = 0.25.
-					float num4 = (probe.cur - entry.Start) / entry.Length;
+					float fraction = (probe.cur - entry.Start) / entry.Length;
 					MotionPathEditor.MeasuredSegment segment = entry.Segment;
 					// Fractions at either end snap to the segment's own end points, so those
 					// samples need no interpolation.
-					if (Math.Abs(num4) <= 0.0001)
+					if (Math.Abs(fraction) <= 0.0001)
 					{
 						pts.Add(segment.Points[0]);
 					}
-					else if (Math.Abs(num4) >= 1f)
+					else if (Math.Abs(fraction) >= 1f)
 					{
 						pts.Add(segment.Points[segment.Points.Count - 1]);
 					}
 					else if (segment.Kind == MotionPathEditor.SegmentKind.Line && segment.Points.Count >= 2)
 					{
-						pts.Add(GeometryHelper.GetPointAlongLine(num4, segment.Points[0], segment.Points[1]));
+						pts.Add(GeometryHelper.GetPointAlongLine(fraction, segment.Points[0], segment.Points[1]));
 					}
 					else if (segment.Kind == MotionPathEditor.SegmentKind.Curve && segment.Points.Count >= 4)
 					{
-						pts.Add(GeometryHelper.GetBezierPointAtLength(num4, segment.Points[0], segment.Points[1], segment.Points[2], segment.Points[3]));
+						pts.Add(GeometryHelper.GetBezierPointAtLength(fraction, segment.Points[0], segment.Points[1], segment.Points[2], segment.Points[3]));
 					}
 				}
 			}
