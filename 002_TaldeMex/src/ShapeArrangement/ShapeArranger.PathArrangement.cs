@@ -68,145 +68,145 @@ namespace ShapeArrangement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public string ArrangeAlongPathAndRotate(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float rotAngle, int rotAngleEven, int transType, int transSpeed, bool overrideDefaultByAngle = false, float overrideAngleValue = 0f, string oldPath = "")
 		{
-			Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count - 1];
-			List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			Microsoft.Office.Interop.PowerPoint.Shape boardShape = shapes[shapes.Count - 1];
+			List<Microsoft.Office.Interop.PowerPoint.Shape> placedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 			for (int i = 0; i < shapes.Count - 1; i++)
 			{
-				list.Add(shapes[i]);
+				placedShapes.Add(shapes[i]);
 			}
 			TagShapeListNames(shapes);
 			// A single shape is centred on the guide, and the method returns an empty path without
 			// opening an undo entry.
-			if (list.Count == 1)
+			if (placedShapes.Count == 1)
 			{
-				CenterOnShape(list[0], shape);
+				CenterOnShape(placedShapes[0], boardShape);
 				return "";
 			}
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			SizeF sizeF = PowerPointTools2.PowerPointHelpers.GetSlideSize();
-			PointF pointF = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
-			string text = oldPath;
-			if (text == "")
+			SizeF slideSize = PowerPointTools2.PowerPointHelpers.GetSlideSize();
+			PointF center = new PointF(boardShape.Left + boardShape.Width / 2f, boardShape.Top + boardShape.Height / 2f);
+			string svgPath = oldPath;
+			if (svgPath == "")
 			{
-				EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref pointF, rotAngle);
+				EffectAligner.GetInstance().ConvertShapeToPath(boardShape, out svgPath, ref center, rotAngle);
 			}
-			if (text != "")
+			if (svgPath != "")
 			{
-				MotionPathEditor pathEditor = new MotionPathEditor(text);
+				MotionPathEditor pathEditor = new MotionPathEditor(svgPath);
 				List<List<MotionPathEditor.MeasuredSegment>> analyzeResults = new List<List<MotionPathEditor.MeasuredSegment>>();
-				List<double> list2 = pathEditor.MeasureShapeSubpaths(shape, ref analyzeResults);
-				List<int> list3 = new List<int>();
+				List<double> subpathLengths = pathEditor.MeasureShapeSubpaths(boardShape, ref analyzeResults);
+				List<int> shapeCounts = new List<int>();
 				// When there are several subpaths, shapes are shared out in proportion to subpath
 				// length. With lengths 30 and 70 and 10 shapes the split is 3 and 7, and the last
 				// count absorbs any rounding remainder.
-				if (list2.Count == 1)
+				if (subpathLengths.Count == 1)
 				{
-					list3.Add(list.Count);
+					shapeCounts.Add(placedShapes.Count);
 				}
 				else
 				{
-					double total = list2.Sum((double r) => r);
-					int num4 = 0;
-					foreach (double item in list2)
+					double total = subpathLengths.Sum((double r) => r);
+					int assignedCount = 0;
+					foreach (double item in subpathLengths)
 					{
-						double num5 = item;
-						int num6 = (int)Math.Round(num5 / total * (double)list.Count);
+						double subpathLength = item;
+						int share = (int)Math.Round(subpathLength / total * (double)placedShapes.Count);
 						// The running total is capped at the shape count. A count that rounds to
 						// zero stops the loop, so later subpaths get no shapes.
-						if (num4 + num6 > list.Count)
+						if (assignedCount + share > placedShapes.Count)
 						{
-							num6 = list.Count - num4;
+							share = placedShapes.Count - assignedCount;
 						}
-						if (num6 > 0)
+						if (share > 0)
 						{
-							num4 += num6;
-							list3.Add(num6);
+							assignedCount += share;
+							shapeCounts.Add(share);
 							continue;
 						}
 						break;
 					}
-					if (num4 > list.Count)
+					if (assignedCount > placedShapes.Count)
 					{
-						int index = list3.Count - 1;
-						list3[index] = list3[index] - (list.Count - num4);
+						int index = shapeCounts.Count - 1;
+						shapeCounts[index] = shapeCounts[index] - (placedShapes.Count - assignedCount);
 					}
-					else if (num4 < list.Count)
+					else if (assignedCount < placedShapes.Count)
 					{
-						int index2 = list3.Count - 1;
-						list3[index2] = list3[index2] + (list.Count - num4);
+						int index2 = shapeCounts.Count - 1;
+						shapeCounts[index2] = shapeCounts[index2] + (placedShapes.Count - assignedCount);
 					}
 				}
 				PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-				int num7 = 0;
-				string text2 = "";
-				int num8 = 0;
-				int num9 = list3.Count - 1;
-				for (int k = num8; k <= num9; k++)
+				int shapeIndex = 0;
+				string placedIds = "";
+				int firstIndex = 0;
+				int lastIndex = shapeCounts.Count - 1;
+				for (int k = firstIndex; k <= lastIndex; k++)
 				{
 					// Counts with no matching measured subpath are skipped.
 					if (k >= analyzeResults.Count)
 					{
 						break;
 					}
-					int n = list3[k];
+					int n = shapeCounts[k];
 					List<MotionPathEditor.MeasuredSegment> analyzeResults2 = analyzeResults[k];
-					List<PointF> list4 = new List<PointF>();
-					SampleSegments(n, analyzeResults2, ref list4);
-					PointF pointF2 = new PointF((float)shape.Width / 2f, (float)shape.Height / 2f);
+					List<PointF> samplePoints = new List<PointF>();
+					SampleSegments(n, analyzeResults2, ref samplePoints);
+					PointF centerOffset = new PointF((float)boardShape.Width / 2f, (float)boardShape.Height / 2f);
 					// A non-zero rotAngle scales the sampled points together with the guide's four
 					// box corners by (rotAngle + width) / width, taking a factor of 1 at rotAngle
 					// 0. The offset is then re-derived from the centre of the scaled bounds.
 					if (Math.Abs(rotAngle) > 1E-06)
 					{
-						List<PointF> list5 = new List<PointF>(list4);
-						list5.Add(new PointF(pointF.X, pointF.Y));
-						list5.Add(new PointF(pointF.X, pointF.Y + shape.Height));
-						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y));
-						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y + shape.Height));
-						GraphicsPath graphicsPath = BuildPolylinePath(list5);
-						float scaleX = (rotAngle + shape.Width) / shape.Width;
+						List<PointF> pathPoints = new List<PointF>(samplePoints);
+						pathPoints.Add(new PointF(center.X, center.Y));
+						pathPoints.Add(new PointF(center.X, center.Y + boardShape.Height));
+						pathPoints.Add(new PointF(center.X + boardShape.Width, center.Y));
+						pathPoints.Add(new PointF(center.X + boardShape.Width, center.Y + boardShape.Height));
+						GraphicsPath graphicsPath = BuildPolylinePath(pathPoints);
+						float scaleX = (rotAngle + boardShape.Width) / boardShape.Width;
 						Matrix matrix = new Matrix();
 						matrix.Scale(scaleX, scaleX);
 						graphicsPath.Transform(matrix);
-						list4 = new List<PointF>(graphicsPath.PathPoints);
+						samplePoints = new List<PointF>(graphicsPath.PathPoints);
 						RectangleF bounds = graphicsPath.GetBounds();
-						PointF pointF3 = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
-						pointF2 = new PointF(pointF3.X - pointF.X, pointF3.Y - pointF.Y);
+						PointF boundsCenter = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+						centerOffset = new PointF(boundsCenter.X - center.X, boundsCenter.Y - center.Y);
 					}
 					// The starting angle is taken from the first sample as seen from the guide
-					// centre. This needs list4 to be non-empty, and SampleSegments can leave it
+					// centre. This needs samplePoints to be non-empty, and SampleSegments can leave it
 					// empty.
-					PointF pointF4 = list4[0];
-					PointF point = new PointF(pointF4.X - pointF2.X, list4[0].Y - pointF2.Y);
-					double num10 = Math.Atan2(point.Y - pointF.Y, point.X - pointF.X) * 180.0 / Math.PI;
+					PointF firstPoint = samplePoints[0];
+					PointF point = new PointF(firstPoint.X - centerOffset.X, samplePoints[0].Y - centerOffset.Y);
+					double startAngle = Math.Atan2(point.Y - center.Y, point.X - center.X) * 180.0 / Math.PI;
 					if (!overrideDefaultByAngle)
 					{
 						// A guide larger than the slide flips the base angle by 180 degrees before
 						// it is mapped into the rotation range.
-						if ((double)shape.Width > sizeF.Width || (double)shape.Height > sizeF.Height)
+						if ((double)boardShape.Width > slideSize.Width || (double)boardShape.Height > slideSize.Height)
 						{
-							num10 += 180.0;
+							startAngle += 180.0;
 						}
 						// Angles from -180 to 90 gain 270, and any other angle becomes 180 minus
 						// itself.
-						num10 = ((!(num10 >= -180.0) || !(num10 <= 90.0)) ? (180.0 - num10) : (num10 + 270.0));
+						startAngle = ((!(startAngle >= -180.0) || !(startAngle <= 90.0)) ? (180.0 - startAngle) : (startAngle + 270.0));
 					}
 					else
 					{
-						num10 = (double)overrideAngleValue;
+						startAngle = (double)overrideAngleValue;
 					}
 					// Random rotation is used only on the branch that uses neither even step. A
 					// new generator is made for each subpath.
 					Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-					// num7 runs across all subpaths, so each shape is used once in the order it
+					// shapeIndex runs across all subpaths, so each shape is used once in the order it
 					// was selected.
-					for (int l = 0; l < n && l < list.Count; l++)
+					for (int l = 0; l < n && l < placedShapes.Count; l++)
 					{
-						PointF pointF5 = list4[l];
-						PointF pointF6 = new PointF(pointF5.X - pointF2.X, list4[l].Y - pointF2.Y);
-						Microsoft.Office.Interop.PowerPoint.Shape shape2 = list[num7];
-						MoveShapeCenterTo(list[num7], pointF6);
-						PowerPointTools2.PowerPointHelpers.SetShapeTag(list[num7], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), shape.Id, list[num7].Id));
+						PointF samplePoint = samplePoints[l];
+						PointF target = new PointF(samplePoint.X - centerOffset.X, samplePoints[l].Y - centerOffset.Y);
+						Microsoft.Office.Interop.PowerPoint.Shape placedShape = placedShapes[shapeIndex];
+						MoveShapeCenterTo(placedShapes[shapeIndex], target);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(placedShapes[shapeIndex], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), boardShape.Id, placedShapes[shapeIndex].Id));
 						if (rotAngleEven >= 0)
 						{
 							// A value of 0 turns the shapes in even steps of 360 / count, added to
@@ -214,39 +214,39 @@ namespace ShapeArrangement
 							// negative values leave rotation alone.
 							if (rotAngleEven == 0)
 							{
-								shape2.Rotation = (float)(360.0 / list.Count * l + num10);
+								placedShape.Rotation = (float)(360.0 / placedShapes.Count * l + startAngle);
 							}
 							else if (LayoutOptions.MinColumns == 1)
 							{
-								shape2.Rotation = (float)(360.0 / list.Count * (list.Count - l) + num10);
+								placedShape.Rotation = (float)(360.0 / placedShapes.Count * (placedShapes.Count - l) + startAngle);
 							}
 							else
 							{
-								shape2.Rotation = (float)(random.NextDouble() * 360.0);
+								placedShape.Rotation = (float)(random.NextDouble() * 360.0);
 							}
 						}
 						try
 						{
-							if (shape2.Fill.Visible == MsoTriState.msoTrue && shape2.Fill.Type == MsoFillType.msoFillSolid && transType >= 0)
+							if (placedShape.Fill.Visible == MsoTriState.msoTrue && placedShape.Fill.Type == MsoFillType.msoFillSolid && transType >= 0)
 							{
 								// Transparency type 1 fades in steps of transSpeed percent for
 								// each shape. With transSpeed 10, the third shape (l = 2) gets
 								// 0.2, and a negative result wraps to 1 plus that value. Other
 								// non-negative types keep full opacity and shift the colour
 								// instead.
-								float num11 = 0f;
+								float fillTransparency = 0f;
 								if (transType == 1)
 								{
-									num11 = (float)((double)l * ((double)transSpeed / 100.0));
+									fillTransparency = (float)((double)l * ((double)transSpeed / 100.0));
 								}
-								if (num11 < 0f)
+								if (fillTransparency < 0f)
 								{
-									num11 = 1f + num11;
+									fillTransparency = 1f + fillTransparency;
 								}
-								shape2.Fill.Transparency = num11;
+								placedShape.Fill.Transparency = fillTransparency;
 								if (transType != 1)
 								{
-									AdjustColorByStep(shape2.Fill.ForeColor, transType, l, transSpeed);
+									AdjustColorByStep(placedShape.Fill.ForeColor, transType, l, transSpeed);
 								}
 							}
 						}
@@ -255,21 +255,21 @@ namespace ShapeArrangement
 						}
 						try
 						{
-							if (shape2.Line.Visible == MsoTriState.msoTrue && transType >= 0)
+							if (placedShape.Line.Visible == MsoTriState.msoTrue && transType >= 0)
 							{
-								float num12 = 0f;
+								float lineTransparency = 0f;
 								if (transType == 1)
 								{
-									num12 += (float)((double)l * ((double)transSpeed / 100.0));
+									lineTransparency += (float)((double)l * ((double)transSpeed / 100.0));
 								}
-								if (num12 < 0f)
+								if (lineTransparency < 0f)
 								{
-									num12 = 1f + num12;
+									lineTransparency = 1f + lineTransparency;
 								}
-								shape2.Line.Transparency = num12;
+								placedShape.Line.Transparency = lineTransparency;
 								if (transType != 1)
 								{
-									AdjustColorByStep(shape2.Line.ForeColor, transType, l, transSpeed);
+									AdjustColorByStep(placedShape.Line.ForeColor, transType, l, transSpeed);
 								}
 							}
 						}
@@ -278,16 +278,16 @@ namespace ShapeArrangement
 						}
 						// Ids collect into a list that is stored as a tag on the guide, which
 						// links the guide to the shapes placed on it.
-						text2 = text2 + list[num7].Id.ToString() + Resources3.StringTable.GetString2(60816);
-						num7++;
+						placedIds = placedIds + placedShapes[shapeIndex].Id.ToString() + Resources3.StringTable.GetString2(60816);
+						shapeIndex++;
 					}
 				}
-				if (text2 != "")
+				if (placedIds != "")
 				{
-					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), text2));
+					PowerPointTools2.PowerPointHelpers.SetShapeTag(boardShape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), placedIds));
 				}
 			}
-			return text;
+			return svgPath;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
