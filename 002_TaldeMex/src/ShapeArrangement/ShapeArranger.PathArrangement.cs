@@ -293,112 +293,112 @@ namespace ShapeArrangement
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ArrangeAlongPath(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float rotAngle, string oldPath = "")
 		{
-			Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count - 1];
-			List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+			Microsoft.Office.Interop.PowerPoint.Shape boardShape = shapes[shapes.Count - 1];
+			List<Microsoft.Office.Interop.PowerPoint.Shape> placedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 			for (int i = 0; i < shapes.Count - 1; i++)
 			{
-				list.Add(shapes[i]);
+				placedShapes.Add(shapes[i]);
 			}
 			TagShapeListNames(shapes);
-			if (list.Count == 1)
+			if (placedShapes.Count == 1)
 			{
-				CenterOnShape(list[0], shape);
+				CenterOnShape(placedShapes[0], boardShape);
 				return;
 			}
 			PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-			PointF pointF = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
-			string text = oldPath;
-			if (text == "")
+			PointF center = new PointF(boardShape.Left + boardShape.Width / 2f, boardShape.Top + boardShape.Height / 2f);
+			string svgPath = oldPath;
+			if (svgPath == "")
 			{
-				EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref pointF, rotAngle);
+				EffectAligner.GetInstance().ConvertShapeToPath(boardShape, out svgPath, ref center, rotAngle);
 			}
-			if (text != "")
+			if (svgPath != "")
 			{
-				MotionPathEditor pathEditor = new MotionPathEditor(text);
+				MotionPathEditor pathEditor = new MotionPathEditor(svgPath);
 				List<List<MotionPathEditor.MeasuredSegment>> analyzeResults = new List<List<MotionPathEditor.MeasuredSegment>>();
-				List<double> list2 = pathEditor.MeasureShapeSubpaths(shape, ref analyzeResults);
-				List<int> list3 = new List<int>();
-				if (list2.Count == 1)
+				List<double> subpathLengths = pathEditor.MeasureShapeSubpaths(boardShape, ref analyzeResults);
+				List<int> shapeCounts = new List<int>();
+				if (subpathLengths.Count == 1)
 				{
-					list3.Add(list.Count);
+					shapeCounts.Add(placedShapes.Count);
 				}
 				else
 				{
-					double total = list2.Sum((double r) => r);
-					int num4 = 0;
-					foreach (double item in list2)
+					double total = subpathLengths.Sum((double r) => r);
+					int assignedCount = 0;
+					foreach (double item in subpathLengths)
 					{
-						double num5 = item;
-						int num6 = (int)Math.Round(num5 / total * (double)list.Count);
-						if (num4 + num6 > list.Count)
+						double subpathLength = item;
+						int share = (int)Math.Round(subpathLength / total * (double)placedShapes.Count);
+						if (assignedCount + share > placedShapes.Count)
 						{
-							num6 = list.Count - num4;
+							share = placedShapes.Count - assignedCount;
 						}
-						if (num6 > 0)
+						if (share > 0)
 						{
-							num4 += num6;
-							list3.Add(num6);
+							assignedCount += share;
+							shapeCounts.Add(share);
 							continue;
 						}
 						break;
 					}
-					if (num4 > list.Count)
+					if (assignedCount > placedShapes.Count)
 					{
-						int index = list3.Count - 1;
-						list3[index] = list3[index] - (list.Count - num4);
+						int index = shapeCounts.Count - 1;
+						shapeCounts[index] = shapeCounts[index] - (placedShapes.Count - assignedCount);
 					}
-					else if (num4 < list.Count)
+					else if (assignedCount < placedShapes.Count)
 					{
-						int index2 = list3.Count - 1;
-						list3[index2] = list3[index2] + (list.Count - num4);
+						int index2 = shapeCounts.Count - 1;
+						shapeCounts[index2] = shapeCounts[index2] + (placedShapes.Count - assignedCount);
 					}
 				}
 				PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-				int num7 = 0;
-				string text2 = "";
-				int num8 = 0;
-				int num9 = list3.Count - 1;
-				for (int k = num8; k <= num9; k++)
+				int shapeIndex = 0;
+				string placedIds = "";
+				int firstIndex = 0;
+				int lastIndex = shapeCounts.Count - 1;
+				for (int k = firstIndex; k <= lastIndex; k++)
 				{
 					if (k >= analyzeResults.Count)
 					{
 						break;
 					}
-					int num10 = list3[k];
+					int count = shapeCounts[k];
 					List<MotionPathEditor.MeasuredSegment> analyzeResults2 = analyzeResults[k];
-					List<PointF> list4 = new List<PointF>();
-					SampleSegments(num10, analyzeResults2, ref list4);
-					PointF pointF2 = new PointF((float)shape.Width / 2f, (float)shape.Height / 2f);
+					List<PointF> samplePoints = new List<PointF>();
+					SampleSegments(count, analyzeResults2, ref samplePoints);
+					PointF centerOffset = new PointF((float)boardShape.Width / 2f, (float)boardShape.Height / 2f);
 					if (Math.Abs(rotAngle) > 1E-06)
 					{
-						List<PointF> list5 = new List<PointF>(list4);
-						list5.Add(new PointF(pointF.X, pointF.Y));
-						list5.Add(new PointF(pointF.X, pointF.Y + shape.Height));
-						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y));
-						list5.Add(new PointF(pointF.X + shape.Width, pointF.Y + shape.Height));
-						GraphicsPath graphicsPath = BuildPolylinePath(list5);
-						float scaleX = (rotAngle + shape.Width) / shape.Width;
+						List<PointF> pathPoints = new List<PointF>(samplePoints);
+						pathPoints.Add(new PointF(center.X, center.Y));
+						pathPoints.Add(new PointF(center.X, center.Y + boardShape.Height));
+						pathPoints.Add(new PointF(center.X + boardShape.Width, center.Y));
+						pathPoints.Add(new PointF(center.X + boardShape.Width, center.Y + boardShape.Height));
+						GraphicsPath graphicsPath = BuildPolylinePath(pathPoints);
+						float scaleX = (rotAngle + boardShape.Width) / boardShape.Width;
 						Matrix matrix = new Matrix();
 						matrix.Scale(scaleX, scaleX);
 						graphicsPath.Transform(matrix);
-						list4 = new List<PointF>(graphicsPath.PathPoints);
+						samplePoints = new List<PointF>(graphicsPath.PathPoints);
 						RectangleF bounds = graphicsPath.GetBounds();
-						PointF pointF3 = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
-						pointF2 = new PointF(pointF3.X - pointF.X, pointF3.Y - pointF.Y);
+						PointF boundsCenter = new PointF(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+						centerOffset = new PointF(boundsCenter.X - center.X, boundsCenter.Y - center.Y);
 					}
-					for (int l = 0; l < num10 && l < list.Count; l++)
+					for (int l = 0; l < count && l < placedShapes.Count; l++)
 					{
-						PointF pointF5 = list4[l];
-						PointF pointF6 = new PointF(pointF5.X - pointF2.X, list4[l].Y - pointF2.Y);
-						MoveShapeCenterTo(list[num7], pointF6);
-						PowerPointTools2.PowerPointHelpers.SetShapeTag(list[num7], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), shape.Id, list[num7].Id));
-						text2 = text2 + list[num7].Id.ToString() + Resources3.StringTable.GetString2(60816);
-						num7++;
+						PointF samplePoint = samplePoints[l];
+						PointF target = new PointF(samplePoint.X - centerOffset.X, samplePoints[l].Y - centerOffset.Y);
+						MoveShapeCenterTo(placedShapes[shapeIndex], target);
+						PowerPointTools2.PowerPointHelpers.SetShapeTag(placedShapes[shapeIndex], Resources3.StringTable.GetString2(23322), string.Format(Resources3.StringTable.GetString2(61704), boardShape.Id, placedShapes[shapeIndex].Id));
+						placedIds = placedIds + placedShapes[shapeIndex].Id.ToString() + Resources3.StringTable.GetString2(60816);
+						shapeIndex++;
 					}
 				}
-				if (text2 != "")
+				if (placedIds != "")
 				{
-					PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), text2));
+					PowerPointTools2.PowerPointHelpers.SetShapeTag(boardShape, Resources3.StringTable.GetString2(61732), string.Format(Resources3.StringTable.GetString2(61768), placedIds));
 				}
 			}
 		}
@@ -416,13 +416,13 @@ namespace ShapeArrangement
 				SizeF size = new SizeF(image.Size.Width, image.Size.Height);
 				image.Dispose();
 				modelShape.Fill.UserPicture(path);
-				float num = modelShape.Height / size.Height;
-				float num2 = modelShape.Width / size.Width;
+				float heightScale = modelShape.Height / size.Height;
+				float widthScale = modelShape.Width / size.Width;
 				// The larger scale factor makes the picture cover the whole shape. A 100x50 image
 				// in a 200x200 shape scales by 4, to 400x200.
-				float num3 = Math.Max(num, num2);
-				modelShape.PictureFormat.Crop.PictureHeight = size.Height * num3;
-				modelShape.PictureFormat.Crop.PictureWidth = size.Width * num3;
+				float scale = Math.Max(heightScale, widthScale);
+				modelShape.PictureFormat.Crop.PictureHeight = size.Height * scale;
+				modelShape.PictureFormat.Crop.PictureWidth = size.Width * scale;
 			}
 			else
 			{
@@ -537,7 +537,7 @@ namespace ShapeArrangement
 		public int GetUniformFillColor(Microsoft.Office.Interop.PowerPoint.Shape shape)
 		{
 			int result = -1;
-			bool flag = true;
+			bool uniform = true;
 			if (shape.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid)
 			{
 				result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
@@ -549,7 +549,7 @@ namespace ShapeArrangement
 					// Any visible fill that is not solid makes the group's colour non-uniform.
 					if (groupItem.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && groupItem.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillSolid)
 					{
-						flag = false;
+						uniform = false;
 						break;
 					}
 					if (groupItem.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
@@ -560,7 +560,7 @@ namespace ShapeArrangement
 						}
 						else if (result != PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Fill.ForeColor))
 						{
-							flag = false;
+							uniform = false;
 							break;
 						}
 					}
@@ -568,9 +568,9 @@ namespace ShapeArrangement
 			}
 			else
 			{
-				flag = false;
+				uniform = false;
 			}
-			if (!flag || result == -1)
+			if (!uniform || result == -1)
 			{
 				return -1;
 			}
@@ -581,7 +581,7 @@ namespace ShapeArrangement
 		public int GetUniformLineColor(Microsoft.Office.Interop.PowerPoint.Shape shape)
 		{
 			int result = -1;
-			bool flag = true;
+			bool uniform = true;
 			if (shape.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shape.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
 			{
 				result = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor);
@@ -598,7 +598,7 @@ namespace ShapeArrangement
 						}
 						else if (result != PowerPointTools2.PowerPointHelpers.ResolveColorRgb(groupItem.Line.ForeColor))
 						{
-							flag = false;
+							uniform = false;
 							break;
 						}
 					}
@@ -606,9 +606,9 @@ namespace ShapeArrangement
 			}
 			else
 			{
-				flag = false;
+				uniform = false;
 			}
-			if (!flag || result == -1)
+			if (!uniform || result == -1)
 			{
 				return -1;
 			}
