@@ -447,10 +447,10 @@ namespace ShapeArrangement
 			{
 				// File mode is used when child shapes are selected, Ctrl is held, or only one
 				// shape is selected.
-				bool flag = PowerPointTools2.PowerPointHelpers.SelectionHasChildShapes() || PowerPointTools2.PowerPointHelpers.IsControlPressed() || selectedShapes.Count == 1;
-				List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-				List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-				if (flag)
+				bool useFiles = PowerPointTools2.PowerPointHelpers.SelectionHasChildShapes() || PowerPointTools2.PowerPointHelpers.IsControlPressed() || selectedShapes.Count == 1;
+				List<Microsoft.Office.Interop.PowerPoint.Shape> newShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+				List<Microsoft.Office.Interop.PowerPoint.Shape> oldShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+				if (useFiles)
 				{
 					FileDialog fileDialog = App.Animation.Shared.AnimationStore.CurrentAnimation.Application[MsoFileDialogType.msoFileDialogFilePicker];
 					fileDialog.AllowMultiSelect = true;
@@ -465,9 +465,9 @@ namespace ShapeArrangement
 						{
 							selectedShapes = PowerPointTools2.PowerPointHelpers.GetSelectedLeafShapeRange();
 						}
-						int num = 1;
-						int num2 = fileDialog.SelectedItems.Count;
-						for (int i = num; i <= num2; i++)
+						int firstItem = 1;
+						int itemCount = fileDialog.SelectedItems.Count;
+						for (int i = firstItem; i <= itemCount; i++)
 						{
 							string item = fileDialog.SelectedItems.Item(i);
 							// Selected files are paired with selected shapes in turn by index
@@ -475,7 +475,7 @@ namespace ShapeArrangement
 							Microsoft.Office.Interop.PowerPoint.Shape item2 = GetInstance().AddPictureToSlide(slide, new PointF(selectedShapes[(i - 1) % selectedShapes.Count + 1].Left, selectedShapes[(i - 1) % selectedShapes.Count + 1].Top), new SizeF(selectedShapes[(i - 1) % selectedShapes.Count + 1].Width, selectedShapes[(i - 1) % selectedShapes.Count + 1].Height), item, false, false);
 							if (item2 != null)
 							{
-								list.Add(item2);
+								newShapes.Add(item2);
 							}
 						}
 					}
@@ -483,12 +483,12 @@ namespace ShapeArrangement
 					{
 						return;
 					}
-					list2 = ListShapes(selectedShapes);
+					oldShapes = ListShapes(selectedShapes);
 				}
 				else
 				{
-					bool flag2 = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
-					if (flag2)
+					bool shiftPressed = PowerPointTools2.PowerPointHelpers.IsShiftPressed();
+					if (shiftPressed)
 					{
 						// With Shift held, even-numbered selections become the replacements for
 						// the odd-numbered ones.
@@ -496,11 +496,11 @@ namespace ShapeArrangement
 						{
 							if (k % 2 == 0)
 							{
-								list.Add(selectedShapes[k]);
+								newShapes.Add(selectedShapes[k]);
 							}
 							else
 							{
-								list2.Add(selectedShapes[k]);
+								oldShapes.Add(selectedShapes[k]);
 							}
 						}
 					}
@@ -510,21 +510,21 @@ namespace ShapeArrangement
 						{
 							// Otherwise the last selected shape is copied once for each other
 							// selected shape.
-							list.Add(PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(selectedShapes[selectedShapes.Count], true, true, true));
-							list2.Add(selectedShapes[l]);
+							newShapes.Add(PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(selectedShapes[selectedShapes.Count], true, true, true));
+							oldShapes.Add(selectedShapes[l]);
 						}
 					}
 				}
-				if (list.Count == 0 || list2.Count == 0)
+				if (newShapes.Count == 0 || oldShapes.Count == 0)
 				{
 					Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(62034), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Information, "", false);
 					return;
 				}
-				for (int m = 0; m < list2.Count; m++)
+				for (int m = 0; m < oldShapes.Count; m++)
 				{
-					Microsoft.Office.Interop.PowerPoint.Shape oldShape = list2[m];
+					Microsoft.Office.Interop.PowerPoint.Shape oldShape = oldShapes[m];
 					// With fewer replacements than targets, the replacements cycle.
-					Microsoft.Office.Interop.PowerPoint.Shape newShape = list[m % list.Count];
+					Microsoft.Office.Interop.PowerPoint.Shape newShape = newShapes[m % newShapes.Count];
 					ReplaceShape(oldShape, newShape, false, false, false, applyStyle, false, false, true, false);
 				}
 			}
