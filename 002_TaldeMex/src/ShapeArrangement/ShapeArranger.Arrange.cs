@@ -28,28 +28,28 @@ namespace ShapeArrangement
             // The stored selection is recorded again when there is no state, when the count
             // differs, or when any shape in list is not in the stored set. The same shapes in a
             // different order count as unchanged.
-            bool flag = this.state == null;
-            if (!flag)
+            bool selectionChanged = this.state == null;
+            if (!selectionChanged)
             {
-                bool flag2 = this.state.Shapes.Count == list.Count;
-                if (flag2)
+                bool sameCount = this.state.Shapes.Count == list.Count;
+                if (sameCount)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape element in list)
                     {
-                        bool flag3 = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
-                        if (flag3)
+                        bool notRecorded = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
+                        if (notRecorded)
                         {
-                            flag = true;
+                            selectionChanged = true;
                             break;
                         }
                     }
                 }
                 else
                 {
-                    flag = true;
+                    selectionChanged = true;
                 }
             }
-            if (flag)
+            if (selectionChanged)
             {
                 // RecordShapeSelection is called only when the selection has changed. An unchanged
                 // selection keeps its stored paths and groups between calls.
@@ -69,10 +69,10 @@ namespace ShapeArrangement
             // Without a reference shape, the tick count keeps the template tags of this run apart
             // from the tags of other runs.
             string itemId = DateTime.Now.Ticks.ToString();
-            bool flag4 = !this.LayoutOptions.UseStoredPaths;
+            bool hasBoardShape = !this.LayoutOptions.UseStoredPaths;
             // In reference mode, the last shape in list is the reference. Its Id goes into the
             // tags, and its bounds replace the area.
-            if (flag4)
+            if (hasBoardShape)
             {
                 Shape shape = list[list.Count - 1];
                 itemId = shape.Id.ToString();
@@ -81,15 +81,15 @@ namespace ShapeArrangement
             // The undo entry is opened before any shape is deleted or duplicated, so one undo step
             // can cover the whole change.
             PowerPointHelpers.StartUndoEntry();
-            List<Shape> list2 = new List<Shape>();
+            List<Shape> sourceShapes = new List<Shape>();
             // In reference mode the last shape is excluded, so it is never copied.
-            int num = this.LayoutOptions.UseStoredPaths ? list.Count : (list.Count - 1);
-            for (int i = 0; i < num; i++)
+            int sourceCount = this.LayoutOptions.UseStoredPaths ? list.Count : (list.Count - 1);
+            for (int i = 0; i < sourceCount; i++)
             {
-                list2.Add(list[i]);
+                sourceShapes.Add(list[i]);
             }
-            bool flag5 = (generationModeFlags & 1) != 0;
-            if (flag5)
+            bool rebuildCopies = (generationModeFlags & 1) != 0;
+            if (rebuildCopies)
             {
                 // Copies from an earlier run are removed before new ones are made. Each pass then
                 // adds one group per curve to ConnectionGroups.
@@ -121,15 +121,15 @@ namespace ShapeArrangement
                             {
                                 // Sections that are too short for their kind are skipped. A line
                                 // needs 2 points and a curve needs 4.
-                                bool flag7 = element2.Kind == PathSection.SectionKind.Section_Line && element2.Points.Count >= 2;
-                                if (flag7)
+                                bool isLine = element2.Kind == PathSection.SectionKind.Section_Line && element2.Points.Count >= 2;
+                                if (isLine)
                                 {
                                     beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Line, element2.Points, (float)GeometryHelper.GetPointDistance(element2.Points[0], element2.Points[1])));
                                 }
                                 else
                                 {
-                                    bool flag8 = element2.Kind == PathSection.SectionKind.Section_Curve && element2.Points.Count >= 4;
-                                    if (flag8)
+                                    bool isCurve = element2.Kind == PathSection.SectionKind.Section_Curve && element2.Points.Count >= 4;
+                                    if (isCurve)
                                     {
                                         beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Curve, element2.Points, (float)GeometryHelper.GetBezierLength(element2.Points[0], element2.Points[1], element2.Points[2], element2.Points[3], 100)));
                                     }
@@ -198,20 +198,20 @@ namespace ShapeArrangement
                         List<ArrangeState.PlacedShape> newList = new List<ArrangeState.PlacedShape>();
                         int i3 = 0;
                         // The source shapes are used in turn, one per point, and the cycle repeats
-                        // until every point has a copy. If list2 is empty, no copy is made and the
+                        // until every point has a copy. If sourceShapes is empty, no copy is made and the
                         // loop does not run.
-                        while (i3 < points.Count && list2.Count > 0)
+                        while (i3 < points.Count && sourceShapes.Count > 0)
                         {
                             bool isEnd = false;
-                            for (int i4 = 0; i4 < list2.Count; i4++)
+                            for (int i4 = 0; i4 < sourceShapes.Count; i4++)
                             {
-                                int num2 = list2[i4].Id;
-                                string itemID = num2.ToString();
-                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[i4], false);
+                                int shapeId = sourceShapes[i4].Id;
+                                string itemID = shapeId.ToString();
+                                Microsoft.Office.Interop.PowerPoint.Shape duplicate = PowerPointHelper2.DuplicateShape(sourceShapes[i4], false);
                                 // Each copy is tagged "Draw" so that a later run can find it and
                                 // delete it.
-                                TagShapeName(shape2, -1, "Draw");
-                                newList.Add(new ArrangeState.PlacedShape(list2[i4], shape2, points[i3]));
+                                TagShapeName(duplicate, -1, "Draw");
+                                newList.Add(new ArrangeState.PlacedShape(sourceShapes[i4], duplicate, points[i3]));
                                 // The template tag records the run or reference id, the source
                                 // shape id, the curve index and the point index. The ring index is
                                 // not part of the tag.
@@ -222,19 +222,19 @@ namespace ShapeArrangement
                                     curveIndex.ToString(),
                                     i3.ToString()
                                 });
-                                PowerPointHelpers.SetShapeTag(shape2, "templateID", itemId2);
+                                PowerPointHelpers.SetShapeTag(duplicate, "templateID", itemId2);
                                 // i3 moves forward once for each copy, so a point is never used
                                 // twice, even when the shape cycle ends partway through.
                                 i3++;
-                                bool flag14 = i3 >= points.Count;
-                                if (flag14)
+                                bool pointsUsed = i3 >= points.Count;
+                                if (pointsUsed)
                                 {
                                     isEnd = true;
                                     break;
                                 }
                             }
-                            bool flag15 = isEnd;
-                            if (flag15)
+                            bool reachedEnd = isEnd;
+                            if (reachedEnd)
                             {
                                 break;
                             }
@@ -247,9 +247,9 @@ namespace ShapeArrangement
             // Rotation, scaling and centering all use the middle of the area, which is the slide
             // center or the reference shape.
             PointF center = new PointF(area.Left + area.Width / 2f, area.Top + area.Height / 2f);
-            for (int num3 = 0; num3 < this.state.NodeSegments.Count; num3++)
+            for (int segmentIndex = 0; segmentIndex < this.state.NodeSegments.Count; segmentIndex++)
             {
-                List<PointF> path2 = this.state.NodePoints[num3];
+                List<PointF> path2 = this.state.NodePoints[segmentIndex];
                 // This is the angle from the center to the first point of the path, in degrees, in
                 // the range -180 to 180. It is then mapped into a base rotation. For example, 0
                 // becomes 270 and 135 becomes 45.
@@ -269,10 +269,10 @@ namespace ShapeArrangement
                 float max = Math.Max(this.LayoutOptions.DefaultCellSize.Height, this.LayoutOptions.DefaultCellSize.Width) / 100f;
                 // Only curves that have a copy group are processed. That is the case after a
                 // rebuild, or when groups remain from an earlier run.
-                bool flag17 = num3 < this.state.ConnectionGroups.Count;
-                if (flag17)
+                bool hasCopies = segmentIndex < this.state.ConnectionGroups.Count;
+                if (hasCopies)
                 {
-                    List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[num3];
+                    List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[segmentIndex];
                     List<List<PointF>> lstPath = new List<List<PointF>>();
                     for (int i5 = 0; i5 < this.LayoutOptions.LineWidth; i5++)
                     {
@@ -291,14 +291,14 @@ namespace ShapeArrangement
                         {
                             try
                             {
-                                Microsoft.Office.Interop.PowerPoint.Shape shape3 = objs2[i5][i6].SecondShape;
-                                MsoTriState lockAspectRatio = shape3.LockAspectRatio;
+                                Microsoft.Office.Interop.PowerPoint.Shape copy = objs2[i5][i6].SecondShape;
+                                MsoTriState lockAspectRatio = copy.LockAspectRatio;
                                 // The aspect ratio is unlocked so that Width and Height can be set
                                 // separately. It is restored at the end of the try block. If an
                                 // exception is thrown first, the lock is left off.
-                                shape3.LockAspectRatio = MsoTriState.msoFalse;
-                                bool flag18 = (generationModeFlags & 2) != 0 && this.LayoutOptions.AllowResize;
-                                if (flag18)
+                                copy.LockAspectRatio = MsoTriState.msoFalse;
+                                bool rotateCopies = (generationModeFlags & 2) != 0 && this.LayoutOptions.AllowResize;
+                                if (rotateCopies)
                                 {
                                     bool flag19 = this.LayoutOptions.MinColumns == 1;
                                     if (flag19)
@@ -306,21 +306,21 @@ namespace ShapeArrangement
                                         // Mode 1 spreads the copies evenly around the circle. Mode
                                         // 2 does the same in the opposite direction. Both add to
                                         // the rotation the copy already has.
-                                        shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)i6 + rotate);
+                                        copy.Rotation += (float)(360.0 / (double)points2.Count * (double)i6 + rotate);
                                     }
                                     else
                                     {
                                         bool flag20 = this.LayoutOptions.MinColumns == 2;
                                         if (flag20)
                                         {
-                                            shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
+                                            copy.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
                                         }
                                         else
                                         {
                                             bool flag21 = this.LayoutOptions.MinColumns == 3;
                                             if (flag21)
                                             {
-                                                shape3.Rotation += (float)(rand.NextDouble() * 360.0);
+                                                copy.Rotation += (float)(rand.NextDouble() * 360.0);
                                             }
                                             else
                                             {
@@ -328,33 +328,33 @@ namespace ShapeArrangement
                                                 // next point. The last copy uses the direction of
                                                 // the previous step. With only one point, the index
                                                 // -1 throws, and the catch below skips that copy.
-                                                shape3.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
+                                                copy.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
                                                 bool flag22 = this.LayoutOptions.MinColumns == 4;
                                                 if (flag22)
                                                 {
                                                     // Mode 4 turns wide shapes so they stand across the
                                                     // path. The other modes turn tall shapes so they lie
                                                     // along it.
-                                                    bool flag23 = shape3.Width > shape3.Height;
+                                                    bool flag23 = copy.Width > copy.Height;
                                                     if (flag23)
                                                     {
-                                                        shape3.Rotation += 90f;
+                                                        copy.Rotation += 90f;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    bool flag24 = shape3.Width < shape3.Height;
+                                                    bool flag24 = copy.Width < copy.Height;
                                                     if (flag24)
                                                     {
-                                                        shape3.Rotation += 90f;
+                                                        copy.Rotation += 90f;
                                                     }
                                                 }
                                             }
                                         }
                                     }
                                 }
-                                bool flag25 = (generationModeFlags & 16) != 0;
-                                if (flag25)
+                                bool resizeCopies = (generationModeFlags & 16) != 0;
+                                if (resizeCopies)
                                 {
                                     float scale = 1f;
                                     bool showGrid = this.LayoutOptions.ShowGrid;
@@ -385,18 +385,18 @@ namespace ShapeArrangement
                                     }
                                     // The scale is 1 unless ShowGrid is set, in which case the
                                     // cell-size range applies.
-                                    shape3.Width = shape3.Width * scale + deviation;
-                                    shape3.Height = shape3.Height * scale + deviation;
+                                    copy.Width = copy.Width * scale + deviation;
+                                    copy.Height = copy.Height * scale + deviation;
                                 }
-                                bool flag28 = (generationModeFlags & 4) != 0;
-                                if (flag28)
+                                bool recolorCopies = (generationModeFlags & 4) != 0;
+                                if (recolorCopies)
                                 {
                                     // The fill and the line are tried separately, so a shape with
                                     // no usable fill can still get its line changed.
                                     try
                                     {
-                                        bool flag29 = this.HasVisibleLineOrFill(shape3, false);
-                                        if (flag29)
+                                        bool fillVisible = this.HasVisibleLineOrFill(copy, false);
+                                        if (fillVisible)
                                         {
                                             bool flag30 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag30)
@@ -423,30 +423,30 @@ namespace ShapeArrangement
                                                     // example, -0.25 becomes 0.75.
                                                     incTransparency = 1f + incTransparency;
                                                 }
-                                                bool flag34 = shape3.Type == MsoShapeType.msoGroup;
-                                                if (flag34)
+                                                bool isGroup = copy.Type == MsoShapeType.msoGroup;
+                                                if (isGroup)
                                                 {
                                                     // Each member of a group is adjusted, because a
                                                     // group has no fill of its own to change.
-                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in copy.GroupItems)
                                                     {
-                                                        shape4.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape4.Fill.Transparency + incTransparency));
+                                                        groupItem.Fill.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Fill.Transparency + incTransparency));
                                                         // The color shift applies only in the modes where
                                                         // the transparency step does not apply.
                                                         bool new67 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new67)
                                                         {
-                                                            this.AdjustColorByOffsets(shape4.Fill.ForeColor, i5, i6);
+                                                            this.AdjustColorByOffsets(groupItem.Fill.ForeColor, i5, i6);
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shape3.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape3.Fill.Transparency + incTransparency));
+                                                    copy.Fill.Transparency = Math.Max(0f, Math.Min(1f, copy.Fill.Transparency + incTransparency));
                                                     bool new68 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new68)
                                                     {
-                                                        this.AdjustColorByOffsets(shape3.Fill.ForeColor, i5, i6);
+                                                        this.AdjustColorByOffsets(copy.Fill.ForeColor, i5, i6);
                                                     }
                                                 }
                                             }
@@ -457,8 +457,8 @@ namespace ShapeArrangement
                                     }
                                     try
                                     {
-                                        bool flag35 = this.HasVisibleLineOrFill(shape3, true);
-                                        if (flag35)
+                                        bool lineVisible = this.HasVisibleLineOrFill(copy, true);
+                                        if (lineVisible)
                                         {
                                             bool flag36 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag36)
@@ -479,26 +479,26 @@ namespace ShapeArrangement
                                                 {
                                                     incTransparency2 = 1f + incTransparency2;
                                                 }
-                                                bool flag40 = shape3.Type == MsoShapeType.msoGroup;
-                                                if (flag40)
+                                                bool isGroup = copy.Type == MsoShapeType.msoGroup;
+                                                if (isGroup)
                                                 {
-                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in shape3.GroupItems)
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in copy.GroupItems)
                                                     {
-                                                        shape5.Line.Transparency = Math.Max(0f, Math.Min(1f, shape5.Line.Transparency + incTransparency2));
+                                                        groupItem.Line.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Line.Transparency + incTransparency2));
                                                         bool new69 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new69)
                                                         {
-                                                            this.AdjustColorByOffsets(shape5.Line.ForeColor, i5, i6);
+                                                            this.AdjustColorByOffsets(groupItem.Line.ForeColor, i5, i6);
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shape3.Line.Transparency = Math.Max(0f, Math.Min(1f, shape3.Line.Transparency + incTransparency2));
+                                                    copy.Line.Transparency = Math.Max(0f, Math.Min(1f, copy.Line.Transparency + incTransparency2));
                                                     bool new70 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new70)
                                                     {
-                                                        this.AdjustColorByOffsets(shape3.Line.ForeColor, i5, i6);
+                                                        this.AdjustColorByOffsets(copy.Line.ForeColor, i5, i6);
                                                     }
                                                 }
                                             }
@@ -508,7 +508,7 @@ namespace ShapeArrangement
                                     {
                                     }
                                 }
-                                shape3.LockAspectRatio = lockAspectRatio;
+                                copy.LockAspectRatio = lockAspectRatio;
                             }
                             catch (SystemException)
                             {
@@ -579,8 +579,8 @@ namespace ShapeArrangement
                     }
                     // Copies are placed only when every ring has a path. Extra points beyond the
                     // copies are ignored.
-                    bool flag43 = (generationModeFlags & 8) != 0 && lstPath.Count == objs2.Count;
-                    if (flag43)
+                    bool moveOntoRings = (generationModeFlags & 8) != 0 && lstPath.Count == objs2.Count;
+                    if (moveOntoRings)
                     {
                         for (int i7 = 0; i7 < lstPath.Count; i7++)
                         {
@@ -591,11 +591,11 @@ namespace ShapeArrangement
                                 bool flag44 = nObjs.Count > i8;
                                 if (flag44)
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Shape shape6 = nObjs[i8].SecondShape;
+                                    Microsoft.Office.Interop.PowerPoint.Shape movedCopy = nObjs[i8].SecondShape;
                                     // The copy is centered on the point using its size after
                                     // rotation and scaling.
-                                    shape6.Top = nPath[i8].Y - shape6.Height / 2f;
-                                    shape6.Left = nPath[i8].X - shape6.Width / 2f;
+                                    movedCopy.Top = nPath[i8].Y - movedCopy.Height / 2f;
+                                    movedCopy.Left = nPath[i8].X - movedCopy.Width / 2f;
                                 }
                             }
                         }
@@ -605,18 +605,18 @@ namespace ShapeArrangement
             try
             {
                 // The copies are left unselected, so only the source shapes remain selected. If
-                // list2 is empty, the exception is swallowed.
-                list2[0].Select(MsoTriState.msoTrue);
-                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape7 in list2)
+                // sourceShapes is empty, the exception is swallowed.
+                sourceShapes[0].Select(MsoTriState.msoTrue);
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape sourceShape in sourceShapes)
                 {
-                    shape7.Select(MsoTriState.msoFalse);
+                    sourceShape.Select(MsoTriState.msoFalse);
                 }
             }
             catch (Exception)
             {
             }
-            bool flag45 = !this.LayoutOptions.UseStoredPaths;
-            if (flag45)
+            bool keepBoardSize = !this.LayoutOptions.UseStoredPaths;
+            if (keepBoardSize)
             {
                 try
                 {
