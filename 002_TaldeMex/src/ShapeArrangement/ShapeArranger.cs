@@ -110,21 +110,21 @@ namespace ShapeArrangement
                 Microsoft.Office.Interop.PowerPoint.Shapes shapes = application.ActiveWindow.Selection.SlideRange[1].Shapes;
                 // Passing Missing.Value to Range takes every shape on the slide.
                 TagShapeRangeNames(shapes.Range(System.Reflection.Missing.Value));
-                int num = 1;
+                int shapeIndex = 1;
                 // Indexes run from 1 because the PowerPoint Shapes collection is one-based.
-                while (num <= shapes.Count)
+                while (shapeIndex <= shapes.Count)
                 {
-                    bool flag = PowerPointHelpers.ShapeHasTag(shapes[num], StringTable.GetString2(60362));
-                    if (flag)
+                    bool hidden = PowerPointHelpers.ShapeHasTag(shapes[shapeIndex], StringTable.GetString2(60362));
+                    if (hidden)
                     {
-                        shapes[num].Visible = MsoTriState.msoTrue;
-                        PowerPointHelpers.DeleteShapeTag(shapes[num], StringTable.GetString2(60362));
+                        shapes[shapeIndex].Visible = MsoTriState.msoTrue;
+                        PowerPointHelpers.DeleteShapeTag(shapes[shapeIndex], StringTable.GetString2(60362));
                     }
                     // Group members are checked on their own, since a member can carry the hide
                     // tag while its group does not; only one level of nesting is visited.
-                    if (shapes[num].Type == MsoShapeType.msoGroup)
+                    if (shapes[shapeIndex].Type == MsoShapeType.msoGroup)
                     {
-                        IEnumerator enumerator = shapes[num].GroupItems.GetEnumerator();
+                        IEnumerator enumerator = shapes[shapeIndex].GroupItems.GetEnumerator();
                         {
                             while (enumerator.MoveNext())
                             {
@@ -137,7 +137,7 @@ namespace ShapeArrangement
                             }
                         }
                     }
-                    num++;
+                    shapeIndex++;
                 }
             }
         }
@@ -195,11 +195,11 @@ namespace ShapeArrangement
             // The source shape is exported to a temp file whose name holds the current file time,
             // so repeated calls get different paths; the file is not deleted here.
             string FullName = Path.GetTempPath();
-            string text = FullName + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
-            PowerPointHelper2.ExportShape(source, text, true, 0, 0);
+            string imagePath = FullName + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+            PowerPointHelper2.ExportShape(source, imagePath, true, 0, 0);
             // The texture has to be applied before the crop can be set, since the crop works on
             // the picture fill just added.
-            target.Fill.UserTextured(text);
+            target.Fill.UserTextured(imagePath);
             RectangleF rectangleF;
             // If the texture or crop settings fail, the error is swallowed and the fill stays as
             // the plain user texture.
@@ -208,7 +208,7 @@ namespace ShapeArrangement
                 target.Fill.TextureTile = MsoTriState.msoFalse;
                 // With Ctrl held, the third argument is false, so the picture is sized another
                 // way; the value comes from the key state at the time of the call.
-                rectangleF = this.GetCroppedImageRect(new SizeF(target.Width, target.Height), text, !PowerPointHelpers.IsControlPressed());
+                rectangleF = this.GetCroppedImageRect(new SizeF(target.Width, target.Height), imagePath, !PowerPointHelpers.IsControlPressed());
                 target.PictureFormat.Crop.PictureWidth = rectangleF.Width;
                 target.PictureFormat.Crop.PictureHeight = rectangleF.Height;
             }
@@ -235,12 +235,12 @@ namespace ShapeArrangement
                 foreach (Slide slide in application.ActiveWindow.Selection.SlideRange)
                 {
                     string FullName = Path.GetTempPath();
-                    string text = FullName + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
-                    PowerPointHelper2.ExportShapeRange(shapeRange, text, true);
+                    string imagePath = FullName + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+                    PowerPointHelper2.ExportShapeRange(shapeRange, imagePath, true);
                     // The background can only be filled once the slide stops following the master
                     // background.
                     slide.FollowMasterBackground = MsoTriState.msoFalse;
-                    slide.Background.Fill.UserTextured(text);
+                    slide.Background.Fill.UserTextured(imagePath);
                     slide.Background.Fill.TextureTile = MsoTriState.msoFalse;
                 }
             }
@@ -249,49 +249,49 @@ namespace ShapeArrangement
         public void ApplyPictureTextures()
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(60522), StringTable.GetString2(60530), StringTable.GetString2(60540), StringTable.GetString2(60546));
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             // A selection inside a group takes priority over a top-level selection; with neither,
             // the list stays empty and nothing happens.
             if (PowerPointHelpers.SelectionHasChildShapes())
             {
-                list = this.FlattenShapeRange(PowerPointHelpers.GetSelectedLeafShapeRange());
+                shapes = this.FlattenShapeRange(PowerPointHelpers.GetSelectedLeafShapeRange());
             }
             else if (PowerPointHelpers.HasSelectedShapes(null))
             {
-                list = this.FlattenShapeRange(PowerPointHelpers.GetSelectedShapeRange());
+                shapes = this.FlattenShapeRange(PowerPointHelpers.GetSelectedShapeRange());
             }
-            if (list.Count > 0)
+            if (shapes.Count > 0)
             {
-                List<string> list2 = new List<string>();
-                bool flag = true;
+                List<string> picturePaths = new List<string>();
+                bool fitTotal = true;
                 // Ctrl+Shift takes file paths from the clipboard; in that case Alt, not Ctrl,
                 // picks the crop mode.
                 if (PowerPointHelpers.IsControlPressed() && PowerPointHelpers.IsShiftPressed())
                 {
-                    list2 = PowerPointHelper2.GetClipboardFilePaths();
-                    flag = !PowerPointHelpers.IsAltPressed();
+                    picturePaths = PowerPointHelper2.GetClipboardFilePaths();
+                    fitTotal = !PowerPointHelpers.IsAltPressed();
                 }
                 // An empty clipboard list falls back to the file picker, and the crop mode is then
                 // read again from Ctrl.
-                if (list2.Count == 0)
+                if (picturePaths.Count == 0)
                 {
-                    list2 = PickFiles(StringTable.GetString2(60568), StringTable.GetString2(60580), true);
-                    flag = !PowerPointHelpers.IsControlPressed();
+                    picturePaths = PickFiles(StringTable.GetString2(60568), StringTable.GetString2(60580), true);
+                    fitTotal = !PowerPointHelpers.IsControlPressed();
                 }
-                if (list2.Count > 0)
+                if (picturePaths.Count > 0)
                 {
-                    for (int i = 0; i < list.Count; i++)
+                    for (int i = 0; i < shapes.Count; i++)
                     {
                         // Files are reused in turn when there are more shapes than files. Example:
                         // 5 shapes with 2 files use files 0,1,0,1,0.
-                        int num = i % list2.Count;
-                        list[i].Fill.UserTextured(list2[num]);
+                        int pictureIndex = i % picturePaths.Count;
+                        shapes[i].Fill.UserTextured(picturePaths[pictureIndex]);
                         try
                         {
-                            list[i].Fill.TextureTile = MsoTriState.msoFalse;
-                            RectangleF rectangleF = this.GetCroppedImageRect(new SizeF(list[i].Width, list[i].Height), list2[num], flag);
-                            list[i].PictureFormat.Crop.PictureWidth = rectangleF.Width;
-                            list[i].PictureFormat.Crop.PictureHeight = rectangleF.Height;
+                            shapes[i].Fill.TextureTile = MsoTriState.msoFalse;
+                            RectangleF rectangleF = this.GetCroppedImageRect(new SizeF(shapes[i].Width, shapes[i].Height), picturePaths[pictureIndex], fitTotal);
+                            shapes[i].PictureFormat.Crop.PictureWidth = rectangleF.Width;
+                            shapes[i].PictureFormat.Crop.PictureHeight = rectangleF.Height;
                         }
                         catch
                         {
@@ -314,19 +314,19 @@ namespace ShapeArrangement
             // unchanged.
             if (fileDialog.Show() == -1)
             {
-                List<FileInfo> list = new List<FileInfo>();
-                foreach (string text in fileDialog.SelectedItems)
+                List<FileInfo> files = new List<FileInfo>();
+                foreach (string path in fileDialog.SelectedItems)
                 {
-                    if (File.Exists(text))
+                    if (File.Exists(path))
                     {
-                        list.Add(new FileInfo(text));
+                        files.Add(new FileInfo(path));
                     }
                 }
-                FileInfo[] array = list.ToArray();
+                FileInfo[] sortedFiles = files.ToArray();
                 // Sorted by the first run of digits in the name, so "img2" comes before "img10";
                 // names without digits, and ties, fall back to ordinary string comparison. A digit
                 // run longer than Int64 can hold makes Convert.ToInt64 throw.
-                Array.Sort(array, delegate (FileInfo left, FileInfo right)
+                Array.Sort(sortedFiles, delegate (FileInfo left, FileInfo right)
                 {
                     Match match = new Regex("(\\d+)").Match(left.Name);
                     Match match2 = new Regex("(\\d+)").Match(right.Name);
@@ -346,25 +346,25 @@ namespace ShapeArrangement
                     }
                     return string.Compare(left.Name, right.Name);
                 });
-                List<Microsoft.Office.Interop.PowerPoint.Slide> list2 = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
+                List<Microsoft.Office.Interop.PowerPoint.Slide> slides = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
                 Microsoft.Office.Interop.PowerPoint.Presentation presentation = PowerPointHelpers.GetActivePresentation();
                 if (onePerSlide)
                 {
                     // One blank slide per file is added at the end of the presentation.
-                    for (int i = array.Length; i-- > 0;)
+                    for (int i = sortedFiles.Length; i-- > 0;)
                     {
-                        list2.Add(presentation.Slides.Add(presentation.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
+                        slides.Add(presentation.Slides.Add(presentation.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
                     }
                 }
                 else
                 {
                     if (PowerPointHelpers.HasSelectedSlides(null))
                     {
-                        list2 = this.ListSlidesInRange(PowerPointHelpers.GetSelectedSlides());
+                        slides = this.ListSlidesInRange(PowerPointHelpers.GetSelectedSlides());
                     }
                     // A single selected slide with several files gets all of them in a grid on
                     // that slide.
-                    if (list2.Count == 1 && array.Length > 1)
+                    if (slides.Count == 1 && sortedFiles.Length > 1)
                     {
                         onePerSlide = false;
                     }
@@ -373,9 +373,9 @@ namespace ShapeArrangement
                         // Otherwise blank slides are added until there are as many as files; if
                         // there are already enough slides, the count is zero or negative and the
                         // loop does not run.
-                        for (int i = array.Length - list2.Count; i-- > 0;)
+                        for (int i = sortedFiles.Length - slides.Count; i-- > 0;)
                         {
-                            list2.Add(presentation.Slides.Add(presentation.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
+                            slides.Add(presentation.Slides.Add(presentation.Slides.Count + 1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank));
                         }
                     }
                 }
@@ -383,72 +383,72 @@ namespace ShapeArrangement
                 if (onePerSlide)
                 {
                     // Each picture is centered on its own slide.
-                    for (int i = 0; i < array.Length && i < list2.Count; i++)
+                    for (int i = 0; i < sortedFiles.Length && i < slides.Count; i++)
                     {
-                        RectangleF rectangleF = this.GetCroppedImageRect(pptSlideSize, array[i].FullName, false);
-                        list2[i].Shapes.AddPicture(array[i].FullName, MsoTriState.msoFalse, MsoTriState.msoTrue, pptSlideSize.Width / 2f - rectangleF.Width / 2f, pptSlideSize.Height / 2f - rectangleF.Height / 2f, rectangleF.Width, rectangleF.Height);
+                        RectangleF rectangleF = this.GetCroppedImageRect(pptSlideSize, sortedFiles[i].FullName, false);
+                        slides[i].Shapes.AddPicture(sortedFiles[i].FullName, MsoTriState.msoFalse, MsoTriState.msoTrue, pptSlideSize.Width / 2f - rectangleF.Width / 2f, pptSlideSize.Height / 2f - rectangleF.Height / 2f, rectangleF.Width, rectangleF.Height);
                     }
                     return;
                 }
                 // The grid uses only the first slide; any extra slides added above stay blank.
-                Microsoft.Office.Interop.PowerPoint.Slide slide = list2[0];
-                int num = 1;
-                int num2 = 100;
-                int num3 = 30;
-                int num4 = 10;
-                int num5 = 5;
-                // num is the row count: 1 file gives 1 row, 2 to 6 give 2 rows, 7 to 9 give 3
+                Microsoft.Office.Interop.PowerPoint.Slide slide = slides[0];
+                int rows = 1;
+                int marginX = 100;
+                int gapX = 30;
+                int marginY = 10;
+                int gapY = 5;
+                // rows is the row count: 1 file gives 1 row, 2 to 6 give 2 rows, 7 to 9 give 3
                 // rows. From 10 files on, margins and gaps shrink and rows = ceil(n/10) + 3; for
                 // example, 25 files give 3 + 3 = 6 rows.
-                if (array.Length > 1 && array.Length <= 6)
+                if (sortedFiles.Length > 1 && sortedFiles.Length <= 6)
                 {
-                    num = 2;
+                    rows = 2;
                 }
-                else if (array.Length > 6 && array.Length <= 9)
+                else if (sortedFiles.Length > 6 && sortedFiles.Length <= 9)
                 {
-                    num = 3;
+                    rows = 3;
                 }
-                else if (array.Length > 9)
+                else if (sortedFiles.Length > 9)
                 {
-                    num2 = 40;
-                    num3 = 10;
-                    num4 = 8;
-                    num5 = 3;
-                    num = array.Length / 10 + 3;
-                    if (array.Length % 10 != 0)
+                    marginX = 40;
+                    gapX = 10;
+                    marginY = 8;
+                    gapY = 3;
+                    rows = sortedFiles.Length / 10 + 3;
+                    if (sortedFiles.Length % 10 != 0)
                     {
-                        num++;
+                        rows++;
                     }
                 }
                 // The column count is ceil(files/rows); for example, 25 files in 6 rows give 5
                 // columns.
-                int num6 = array.Length / num;
-                if (array.Length % num != 0)
+                int columns = sortedFiles.Length / rows;
+                if (sortedFiles.Length % rows != 0)
                 {
-                    num6++;
+                    columns++;
                 }
                 // Cell width is the slide width minus the two side margins and the gaps between
                 // columns, split evenly across the columns. Example: a 960-wide slide with 5
                 // columns gives (960 - 80 - 40) / 5 = 168.
-                float num7 = (pptSlideSize.Width - (float)(num2 * 2) - (float)((num6 - 1) * num3)) / (float)num6;
-                float num8 = (pptSlideSize.Height - (float)(num4 * 2) - (float)((num - 1) * num5)) / (float)num;
-                float num9 = 0f;
-                for (int i = 0; i < num; i++)
+                float cellWidth = (pptSlideSize.Width - (float)(marginX * 2) - (float)((columns - 1) * gapX)) / (float)columns;
+                float cellHeight = (pptSlideSize.Height - (float)(marginY * 2) - (float)((rows - 1) * gapY)) / (float)rows;
+                float cellTop = 0f;
+                for (int i = 0; i < rows; i++)
                 {
-                    num9 = (float)num4 + ((float)num5 + num8) * (float)i;
-                    float num10 = 0f;
-                    for (int j = 0; j < num6; j++)
+                    cellTop = (float)marginY + ((float)gapY + cellHeight) * (float)i;
+                    float cellLeft = 0f;
+                    for (int j = 0; j < columns; j++)
                     {
-                        num10 = (float)num2 + ((float)num3 + num7) * (float)j;
+                        cellLeft = (float)marginX + ((float)gapX + cellWidth) * (float)j;
                         // Cells fill row by row; cells in the last row past the file count stay
                         // empty.
-                        int num11 = i * num6 + j;
-                        if (num11 < array.Length)
+                        int pictureIndex = i * columns + j;
+                        if (pictureIndex < sortedFiles.Length)
                         {
-                            RectangleF rectangleF = new RectangleF(num10, num9, num7, num8);
-                            RectangleF rectangleF2 = this.GetCroppedImageRect(new SizeF(rectangleF.Width, rectangleF.Height), array[num11].FullName, true);
+                            RectangleF rectangleF = new RectangleF(cellLeft, cellTop, cellWidth, cellHeight);
+                            RectangleF rectangleF2 = this.GetCroppedImageRect(new SizeF(rectangleF.Width, rectangleF.Height), sortedFiles[pictureIndex].FullName, true);
                             // The picture is centered in its cell at the cropped size.
-                            slide.Shapes.AddPicture(array[num11].FullName, MsoTriState.msoFalse, MsoTriState.msoTrue, rectangleF.Width / 2f + rectangleF.Left - rectangleF2.Width / 2f, rectangleF.Height / 2f + rectangleF.Top - rectangleF2.Height / 2f, rectangleF2.Width, rectangleF2.Height);
+                            slide.Shapes.AddPicture(sortedFiles[pictureIndex].FullName, MsoTriState.msoFalse, MsoTriState.msoTrue, rectangleF.Width / 2f + rectangleF.Left - rectangleF2.Width / 2f, rectangleF.Height / 2f + rectangleF.Top - rectangleF2.Height / 2f, rectangleF2.Width, rectangleF2.Height);
                         }
                     }
                 }
