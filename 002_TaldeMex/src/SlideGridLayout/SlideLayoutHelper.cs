@@ -191,39 +191,39 @@ namespace SlideGridLayout
         {
             int width = img.Width;
             int height = img.Height;
-            float num = (float)width / (float)grid.Width;
+            float columnsExact = (float)width / (float)grid.Width;
             // Convert.ToInt32 rounds to nearest rather than truncating, so the check below only
             // bumps the count when the ratio had a fraction. A ratio of 3.6 rounds to 4 and then
             // becomes 5, while 3.4 rounds to 3 and becomes 4.
-            int num2 = Convert.ToInt32(num);
-            if (num - Convert.ToInt32(num2) != 0f)
+            int columns = Convert.ToInt32(columnsExact);
+            if (columnsExact - Convert.ToInt32(columns) != 0f)
             {
-                num2++;
+                columns++;
             }
-            float num3 = (float)height / (float)grid.Height;
-            int num4 = Convert.ToInt32(num3);
-            if (num3 - Convert.ToInt32(num4) != 0f)
+            float rowsExact = (float)height / (float)grid.Height;
+            int rows = Convert.ToInt32(rowsExact);
+            if (rowsExact - Convert.ToInt32(rows) != 0f)
             {
-                num4++;
+                rows++;
             }
 
-            List<GridCell> list = new List<GridCell>();
-            for (int i = 0; i < num4; i++)
+            List<GridCell> cells = new List<GridCell>();
+            for (int i = 0; i < rows; i++)
             {
-                for (int j = 0; j < num2; j++)
+                for (int j = 0; j < columns; j++)
                 {
-                    int num5 = j * grid.Width;
-                    int num6 = i * grid.Height;
+                    int x = j * grid.Width;
+                    int y = i * grid.Height;
                     // The width test uses >= while the height test uses >, so the GetPixel call
                     // can receive x equal to the image width. The alpha threshold of 20 ignores
                     // faint antialiased edges.
-                    if (img.Width >= num5 && img.Height > num6 && img.GetPixel(num5, num6).A > 20)
+                    if (img.Width >= x && img.Height > y && img.GetPixel(x, y).A > 20)
                     {
-                        list.Add(new GridCell(num5 - grid.Width / 2, num6 - grid.Height / 2, grid.Width, grid.Height));
+                        cells.Add(new GridCell(x - grid.Width / 2, y - grid.Height / 2, grid.Width, grid.Height));
                     }
                 }
             }
-            return list;
+            return cells;
         }
         /// <summary>
         /// Renders the template to a PNG in the temp folder, then letterboxes it, keeping its
@@ -235,37 +235,37 @@ namespace SlideGridLayout
         public static string ExportShapeImage(Microsoft.Office.Interop.PowerPoint.Shape shapeBase, int imgWidth, int imgHeight, int leftInset = 0)
         {
             string tempPath = Path.GetTempPath();
-            string text = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
-            PowerPointHelper2.ExportShape(shapeBase, text, true, 0, 0);
-            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
+            string exportPath = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            PowerPointHelper2.ExportShape(shapeBase, exportPath, true, 0, 0);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(exportPath);
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(imgWidth, imgHeight);
             bitmap.SetResolution(120f, 120f);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            float num = (float)imgWidth / (float)imgHeight;
-            float num2 = (float)image.Width / (float)image.Height;
+            float targetRatio = (float)imgWidth / (float)imgHeight;
+            float imageRatio = (float)image.Width / (float)image.Height;
             // The target is wider than the picture, so height fills and width is centred. Example:
             // a 200x100 target with a 100x100 picture draws it 100 wide at x=50.
-            if (num > num2)
+            if (targetRatio > imageRatio)
             {
-                int num3 = imgHeight;
-                int num4 = Convert.ToInt32((float)image.Width / (float)image.Height * (float)imgHeight);
-                int x = (imgWidth - num4) / 2;
-                graphics.DrawImage(image, new System.Drawing.Rectangle(x + leftInset, leftInset, num4 - 2 * leftInset, num3 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+                int drawHeight = imgHeight;
+                int drawWidth = Convert.ToInt32((float)image.Width / (float)image.Height * (float)imgHeight);
+                int x = (imgWidth - drawWidth) / 2;
+                graphics.DrawImage(image, new System.Drawing.Rectangle(x + leftInset, leftInset, drawWidth - 2 * leftInset, drawHeight - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
             }
             else
             {
-                int num5 = imgWidth;
-                int num6 = Convert.ToInt32(imgWidth / ((float)image.Width / (float)image.Height));
-                int y = Convert.ToInt32(((float)imgHeight - (float)num6) / 2f);
-                graphics.DrawImage(image, new System.Drawing.Rectangle(leftInset, y + leftInset, num5 - 2 * leftInset, num6 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+                int drawWidth = imgWidth;
+                int drawHeight = Convert.ToInt32(imgWidth / ((float)image.Width / (float)image.Height));
+                int y = Convert.ToInt32(((float)imgHeight - (float)drawHeight) / 2f);
+                graphics.DrawImage(image, new System.Drawing.Rectangle(leftInset, y + leftInset, drawWidth - 2 * leftInset, drawHeight - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
             }
 
-            string text2 = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
-            bitmap.Save(text2, System.Drawing.Imaging.ImageFormat.Png);
-            return text2;
+            string resultPath = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            bitmap.Save(resultPath, System.Drawing.Imaging.ImageFormat.Png);
+            return resultPath;
         }
 
         /// <summary>
