@@ -282,43 +282,43 @@ namespace SlideGridLayout
             }
             PowerPointHelpers.StartUndoEntry();
             System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
-            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
-            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 0);
-            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)System.Drawing.Image.FromFile(text), grid);
+            Microsoft.Office.Interop.PowerPoint.Shape templateShape = shapes[shapes.Count];
+            string imagePath = ExportShapeImage(templateShape, Convert.ToInt32(templateShape.Width), Convert.ToInt32(templateShape.Height), 0);
+            List<GridCell> cells = BuildGridCells((System.Drawing.Bitmap)System.Drawing.Image.FromFile(imagePath), grid);
             Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
             if (mergeCells)
             {
                 // Tries to select about a fifth of the cells as merge seeds. Example: 50 cells
                 // give 10 attempts, and an attempt that lands on a cell already selected is simply
                 // used up.
-                int num = Convert.ToInt32(0.2f * list.Count);
-                for (int i = 0; i < num; i++)
+                int mergeCount = Convert.ToInt32(0.2f * cells.Count);
+                for (int i = 0; i < mergeCount; i++)
                 {
                     if (unselectedCellPredicate == null)
                     {
                         unselectedCellPredicate = ((GridCell a) => !a.IsSelected);
                     }
-                    if (list.FindIndex(unselectedCellPredicate) == -1)
+                    if (cells.FindIndex(unselectedCellPredicate) == -1)
                     {
                         break;
                     }
-                    int num2 = random.Next(0, list.Count);
-                    if (!list[num2].IsSelected && list[num2].MergeCount <= 4)
+                    int cellIndex = random.Next(0, cells.Count);
+                    if (!cells[cellIndex].IsSelected && cells[cellIndex].MergeCount <= 4)
                     {
-                        list[num2].IsSelected = true;
-                        GridCell cell = list[num2];
+                        cells[cellIndex].IsSelected = true;
+                        GridCell cell = cells[cellIndex];
                         GridCell neighbour = null;
                         // The list is shuffled before the neighbour search so that the chosen
                         // neighbour, and with it the merge direction, varies between runs. Each
                         // seed absorbs at most two neighbours, and every absorbed cell is removed
                         // so it can never be placed.
-                        list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
-                        foreach (GridCell candidate in list)
+                        cells = ListShuffler.ShuffleAvoidingPairs<GridCell>(cells, null);
+                        foreach (GridCell candidate in cells)
                         {
                             if (candidate != cell)
                             {
-                                bool flag = cell.SharesEdgeWith(candidate);
-                                if (flag)
+                                bool adjacent = cell.SharesEdgeWith(candidate);
+                                if (adjacent)
                                 {
                                     neighbour = candidate;
                                     break;
@@ -328,15 +328,15 @@ namespace SlideGridLayout
                         if (neighbour != null)
                         {
                             cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
-                            list.Remove(neighbour);
+                            cells.Remove(neighbour);
                             neighbour = null;
-                            list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
-                            foreach (GridCell candidate in list)
+                            cells = ListShuffler.ShuffleAvoidingPairs<GridCell>(cells, null);
+                            foreach (GridCell candidate in cells)
                             {
                                 if (candidate != cell)
                                 {
-                                    bool flag2 = cell.SharesEdgeWith(candidate);
-                                    if (flag2)
+                                    bool adjacent = cell.SharesEdgeWith(candidate);
+                                    if (adjacent)
                                     {
                                         neighbour = candidate;
                                         break;
@@ -346,60 +346,60 @@ namespace SlideGridLayout
                             if (neighbour != null)
                             {
                                 cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
-                                list.Remove(neighbour);
+                                cells.Remove(neighbour);
                             }
                         }
                     }
                 }
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> sourceShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             for (int j = 1; j <= shapes.Count - 1; j++)
             {
-                list2.Add(shapes[j]);
+                sourceShapes.Add(shapes[j]);
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> copies = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             // The outer loop repeats over the sources until the copy count reaches the cell count.
             // If no source produces any copy, for example when every text shape splits into zero
             // ranges, nothing is arranged.
-            while (list3.Count < list.Count)
+            while (copies.Count < cells.Count)
             {
-                int copiesBefore = list3.Count;
-                bool flag3 = false;
-                for (int l = 0; l < list2.Count; l++)
+                int copiesBefore = copies.Count;
+                bool filled = false;
+                for (int l = 0; l < sourceShapes.Count; l++)
                 {
                     try
                     {
-                        list2[l].Id.ToString();
+                        sourceShapes[l].Id.ToString();
                     }
                     catch
                     {
                     }
-                    if (textSplitMode > 0 && list2[l].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && list2[l].TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
+                    if (textSplitMode > 0 && sourceShapes[l].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && sourceShapes[l].TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.TextRange> list4 = new List<Microsoft.Office.Interop.PowerPoint.TextRange>();
+                        List<Microsoft.Office.Interop.PowerPoint.TextRange> textRanges = new List<Microsoft.Office.Interop.PowerPoint.TextRange>();
                         if (textSplitMode == 1)
                         {
-                            list4 = ShapeArranger.GetInstance().GetCharacterRanges(list2[l], 1);
+                            textRanges = ShapeArranger.GetInstance().GetCharacterRanges(sourceShapes[l], 1);
                         }
                         else if (textSplitMode == 2)
                         {
-                            list4 = ShapeArranger.GetInstance().GetWordRanges(list2[l]);
+                            textRanges = ShapeArranger.GetInstance().GetWordRanges(sourceShapes[l]);
                         }
-                        if (list4.Count > 0)
+                        if (textRanges.Count > 0)
                         {
-                            foreach (Microsoft.Office.Interop.PowerPoint.TextRange text2 in list4)
+                            foreach (Microsoft.Office.Interop.PowerPoint.TextRange textRange in textRanges)
                             {
-                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[l], false);
-                                shape2.TextFrame.TextRange.Text = text2.Text;
-                                shape2.TextFrame2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeTextToFitShape;
-                                list3.Add(shape2);
-                                if (list3.Count >= list.Count)
+                                Microsoft.Office.Interop.PowerPoint.Shape textCopy = PowerPointHelper2.DuplicateShape(sourceShapes[l], false);
+                                textCopy.TextFrame.TextRange.Text = textRange.Text;
+                                textCopy.TextFrame2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeTextToFitShape;
+                                copies.Add(textCopy);
+                                if (copies.Count >= cells.Count)
                                 {
-                                    flag3 = true;
+                                    filled = true;
                                     break;
                                 }
                             }
-                            if (flag3)
+                            if (filled)
                             {
                                 break;
                             }
@@ -407,61 +407,61 @@ namespace SlideGridLayout
                     }
                     else
                     {
-                        Microsoft.Office.Interop.PowerPoint.Shape shape3 = PowerPointHelper2.DuplicateShape(list2[l], false);
-                        list3.Add(shape3);
-                        if (list3.Count >= list.Count)
+                        Microsoft.Office.Interop.PowerPoint.Shape copy = PowerPointHelper2.DuplicateShape(sourceShapes[l], false);
+                        copies.Add(copy);
+                        if (copies.Count >= cells.Count)
                         {
-                            flag3 = true;
+                            filled = true;
                             break;
                         }
                     }
                 }
-                if (flag3)
+                if (filled)
                 {
                     break;
                 }
-                if (list3.Count == copiesBefore)
+                if (copies.Count == copiesBefore)
                 {
                     return;
                 }
             }
             // Copies and cells pair up by index. The aspect lock is lifted so that Width and
             // Height can be set on their own, then put back afterwards.
-            for (int m = 0; m < list.Count; m++)
+            for (int m = 0; m < cells.Count; m++)
             {
-                Microsoft.Office.Core.MsoTriState lockAspectRatio = list3[m].LockAspectRatio;
-                list3[m].LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoFalse;
+                Microsoft.Office.Core.MsoTriState lockAspectRatio = copies[m].LockAspectRatio;
+                copies[m].LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoFalse;
                 // Cell coordinates are relative to the template image, so the template's Left and
                 // Top turn them into slide positions.
-                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF((float)shape.Left + list[m].X, (float)shape.Top + list[m].Y, (float)list[m].Width, (float)list[m].Height);
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF((float)templateShape.Left + cells[m].X, (float)templateShape.Top + cells[m].Y, (float)cells[m].Width, (float)cells[m].Height);
                 if (resize)
                 {
-                    rectangleF = GeometryHelper.FitRectangle(rectangleF, new System.Drawing.RectangleF(list3[m].Left, list3[m].Top, list3[m].Width, list3[m].Height), true);
+                    rectangleF = GeometryHelper.FitRectangle(rectangleF, new System.Drawing.RectangleF(copies[m].Left, copies[m].Top, copies[m].Width, copies[m].Height), true);
                 }
-                list3[m].Left = rectangleF.X;
-                list3[m].Top = rectangleF.Y;
-                list3[m].Width = rectangleF.Width;
-                list3[m].Height = rectangleF.Height;
+                copies[m].Left = rectangleF.X;
+                copies[m].Top = rectangleF.Y;
+                copies[m].Width = rectangleF.Width;
+                copies[m].Height = rectangleF.Height;
                 if (rotationScheme > 0)
                 {
                     if (rotationScheme == 1)
                     {
-                        list3[m].Rotation += (float)(random.NextDouble() * 360.0);
+                        copies[m].Rotation += (float)(random.NextDouble() * 360.0);
                     }
                     else if (rotationScheme == 2)
                     {
                         // Spreads the copies evenly around the circle. Example: with 8 cells, the
                         // copy at index 3 turns a further 135 degrees. Scheme 3 runs the same
                         // steps in reverse, starting at 360 degrees.
-                        list3[m].Rotation += (float)(360.0 / list.Count * m);
+                        copies[m].Rotation += (float)(360.0 / cells.Count * m);
                     }
                     else if (rotationScheme == 3)
                     {
-                        list3[m].Rotation += (float)(360.0 / list.Count * (list.Count - m));
+                        copies[m].Rotation += (float)(360.0 / cells.Count * (cells.Count - m));
                     }
                 }
-                list3[m].LockAspectRatio = lockAspectRatio;
-                PowerPointHelpers.SetShapeTag(list3[m], "DSKShapeExtensions.MaskContainer.Tile", "ColorImageToBoundaries");
+                copies[m].LockAspectRatio = lockAspectRatio;
+                PowerPointHelpers.SetShapeTag(copies[m], "DSKShapeExtensions.MaskContainer.Tile", "ColorImageToBoundaries");
             }
             // Deletion failures are swallowed so that the arrangement already made stays on the
             // slide.
@@ -469,13 +469,13 @@ namespace SlideGridLayout
             {
                 if (!keepTemplate)
                 {
-                    shape.Delete();
+                    templateShape.Delete();
                 }
                 if (!keepSourceShapes)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in list2)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape sourceShape in sourceShapes)
                     {
-                        shape4.Delete();
+                        sourceShape.Delete();
                     }
                 }
             }
