@@ -497,74 +497,74 @@ namespace SlideGridLayout
             }
             PowerPointHelpers.StartUndoEntry();
             System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
-            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
+            Microsoft.Office.Interop.PowerPoint.Shape templateShape = shapes[shapes.Count];
             // An inset of 2 pixels keeps sample points off the very edge of the exported outline.
-            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 2);
-            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
-            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)image, grid);
+            string imagePath = ExportShapeImage(templateShape, Convert.ToInt32(templateShape.Width), Convert.ToInt32(templateShape.Height), 2);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(imagePath);
+            List<GridCell> cells = BuildGridCells((System.Drawing.Bitmap)image, grid);
             image.Dispose();
             Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> sourceShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             for (int i = 1; i <= shapes.Count - 1; i++)
             {
-                list2.Add(shapes[i]);
+                sourceShapes.Add(shapes[i]);
             }
-            int num = 0;
-            for (int j = 0; j < list2.Count && list.Count > 0; j++)
+            int placedCount = 0;
+            for (int j = 0; j < sourceShapes.Count && cells.Count > 0; j++)
             {
                 // Skipped when the template yields no cells, because Next(0) returns 0 and the list
                 // is empty.
-                GridCell cell = list[random.Next(list.Count)];
-                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                GridCell cell = cells[random.Next(cells.Count)];
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                 // While free cells remain, the shape looks for a free one. Once every cell is
                 // taken, shapes fall back to the random and possibly occupied cell picked above.
-                if (num < list.Count)
+                if (placedCount < cells.Count)
                 {
                     while (cell.IsOccupied)
                     {
-                        cell = list[random.Next(list.Count)];
+                        cell = cells[random.Next(cells.Count)];
                     }
-                    rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
-                    bool flag = true;
-                    foreach (GridCell occupiedCell in list)
+                    rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
+                    bool free = true;
+                    foreach (GridCell occupiedCell in cells)
                     {
                         // Overlap is tested against the Area recorded for each occupied cell,
                         // which is the rectangle of the shape placed there.
                         if (occupiedCell.IsOccupied && occupiedCell.Area.IntersectsWith(rectangleF))
                         {
-                            flag = false;
+                            free = false;
                         }
                     }
 
-                    if (!flag)
+                    if (!free)
                     {
                         // Takes a random prefix of one to all cells and searches it in random
                         // order, then searches the rest of the list if needed. Candidates are
                         // compared against the first rectangle tried, not against every placed
                         // shape.
-                        int num2 = random.Next(list.Count + 1);
-                        while (num2 <= 0)
+                        int splitIndex = random.Next(cells.Count + 1);
+                        while (splitIndex <= 0)
                         {
-                            num2 = random.Next(list.Count + 1);
+                            splitIndex = random.Next(cells.Count + 1);
                         }
                         Dictionary<int, bool> dictionary = new Dictionary<int, bool>();
-                        for (int k = 0; k < num2; k++)
+                        for (int k = 0; k < splitIndex; k++)
                         {
                             dictionary.Add(k, false);
                         }
                         KeyValuePair<int, bool> keyValuePair = dictionary.ElementAt(random.Next(dictionary.Count));
-                        GridCell candidate = list[keyValuePair.Key];
+                        GridCell candidate = cells[keyValuePair.Key];
                         if (!candidate.IsOccupied && !keyValuePair.Value)
                         {
-                            RectangleF rectangleF2 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                            RectangleF rectangleF2 = new System.Drawing.RectangleF(candidate.X, candidate.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                             if (!rectangleF2.IntersectsWith(rectangleF))
                             {
-                                flag = true;
+                                free = true;
                                 cell = candidate;
                                 dictionary[keyValuePair.Key] = true;
                             }
                         }
-                        if (!flag)
+                        if (!free)
                         {
                             int l = dictionary.Count - 1;
                             while (l > 0)
@@ -575,13 +575,13 @@ namespace SlideGridLayout
                                 {
                                     l--;
                                     dictionary[keyValuePair.Key] = true;
-                                    candidate = list[keyValuePair.Key];
+                                    candidate = cells[keyValuePair.Key];
                                     if (!candidate.IsOccupied)
                                     {
-                                        RectangleF rectangleF3 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                                        RectangleF rectangleF3 = new System.Drawing.RectangleF(candidate.X, candidate.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                         if (!rectangleF3.IntersectsWith(rectangleF))
                                         {
-                                            flag = true;
+                                            free = true;
                                             cell = candidate;
                                             break;
                                         }
@@ -589,25 +589,25 @@ namespace SlideGridLayout
                                 }
                             }
                         }
-                        if (!flag && num2 < list.Count)
+                        if (!free && splitIndex < cells.Count)
                         {
                             Dictionary<int, bool> dictionary2 = new Dictionary<int, bool>();
-                            for (int m = num2; m < list.Count; m++)
+                            for (int m = splitIndex; m < cells.Count; m++)
                             {
                                 dictionary2.Add(m, false);
                             }
                             KeyValuePair<int, bool> keyValuePair2 = dictionary2.ElementAt(random.Next(dictionary2.Count));
-                            GridCell candidate2 = list[keyValuePair2.Key];
+                            GridCell candidate2 = cells[keyValuePair2.Key];
                             if (!candidate2.IsOccupied)
                             {
-                                RectangleF rectangleF4 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                RectangleF rectangleF4 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                 if (!rectangleF4.IntersectsWith(rectangleF))
                                 {
-                                    flag = true;
+                                    free = true;
                                     cell = candidate2;
                                 }
                             }
-                            if (!flag)
+                            if (!free)
                             {
                                 int n = dictionary2.Count - 1;
                                 while (n > 0)
@@ -617,13 +617,13 @@ namespace SlideGridLayout
                                     {
                                         n--;
                                         dictionary2[keyValuePair2.Key] = true;
-                                        candidate2 = list[keyValuePair2.Key];
+                                        candidate2 = cells[keyValuePair2.Key];
                                         if (!candidate2.IsOccupied)
                                         {
-                                            RectangleF rectangleF5 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                            RectangleF rectangleF5 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                             if (!rectangleF5.IntersectsWith(rectangleF))
                                             {
-                                                flag = true;
+                                                free = true;
                                                 cell = candidate2;
                                                 break;
                                             }
@@ -634,27 +634,27 @@ namespace SlideGridLayout
                         }
                         // When no non-overlapping cell is found, any free cell is accepted. At
                         // least one exists because fewer shapes than cells have been placed.
-                        if (!flag)
+                        if (!free)
                         {
                             while (cell.IsOccupied)
                             {
-                                cell = list[random.Next(list.Count)];
+                                cell = cells[random.Next(cells.Count)];
                             }
                         }
-                        rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                        rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                     }
                     cell.IsOccupied = true;
                 }
                 cell.IsOccupied = true;
                 cell.Area = rectangleF;
-                num++;
-                ShapeArranger.GetInstance().MoveShapeCenterTo(list2[j], new System.Drawing.PointF((float)shape.Left + cell.X, (float)shape.Top + cell.Y));
+                placedCount++;
+                ShapeArranger.GetInstance().MoveShapeCenterTo(sourceShapes[j], new System.Drawing.PointF((float)templateShape.Left + cell.X, (float)templateShape.Top + cell.Y));
             }
             try
             {
-                if (File.Exists(text))
+                if (File.Exists(imagePath))
                 {
-                    File.Delete(text);
+                    File.Delete(imagePath);
                 }
             }
             catch
