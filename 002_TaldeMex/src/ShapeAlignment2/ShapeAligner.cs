@@ -176,18 +176,18 @@ namespace ShapeAlignment2
                 {
                     info.SubType = current.PlaceholderFormat.Type.ToString();
                 }
-                bool flag = false;
+                bool isTable = false;
                 try
                 {
                     if (current.Type == MsoShapeType.msoTable || (current.Type == MsoShapeType.msoPlaceholder && current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                     {
-                        flag = true;
+                        isTable = true;
                     }
                     else if (current.Type == MsoShapeType.msoPlaceholder)
                     {
                         if ((current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && current.Table != null && current.Table.Rows.Count > 0)
                         {
-                            flag = true;
+                            isTable = true;
                         }
                     }
                 }
@@ -221,7 +221,7 @@ namespace ShapeAlignment2
                         children.Add(childInfo);
                     }
                 }
-                else if (flag)
+                else if (isTable)
                 {
                     // For tables, the fill recorded is the table background. It overwrites any
                     // shape fill read above.
@@ -258,33 +258,33 @@ namespace ShapeAlignment2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double CosineSimilarity(string first, string second)
         {
-            List<string> list = this.FetchChineseWords(first);
-            List<string> list2 = this.FetchChineseWords(second);
+            List<string> firstWords = this.FetchChineseWords(first);
+            List<string> secondWords = this.FetchChineseWords(second);
             // The union fixes one order of distinct words, so list4 and list5 line up index by
             // index as two count vectors.
-            List<string> list3 = System.Linq.Enumerable.ToList<string>(System.Linq.Enumerable.Union<string>(list, list2));
-            List<int> list4 = new List<int>();
-            List<int> list5 = new List<int>();
-            foreach (string current in list3)
+            List<string> allWords = System.Linq.Enumerable.ToList<string>(System.Linq.Enumerable.Union<string>(firstWords, secondWords));
+            List<int> firstCounts = new List<int>();
+            List<int> secondCounts = new List<int>();
+            foreach (string current in allWords)
             {
                 ShapeAligner.TargetMatcher matcher = new ShapeAligner.TargetMatcher();
                 matcher.str = current;
-                list4.Add(list.Where(new Func<string, bool>(matcher.EqualsTarget)).Count());
-                list5.Add(list2.Where(new Func<string, bool>(matcher.EqualsTargetAlt)).Count());
+                firstCounts.Add(firstWords.Where(new Func<string, bool>(matcher.EqualsTarget)).Count());
+                secondCounts.Add(secondWords.Where(new Func<string, bool>(matcher.EqualsTargetAlt)).Count());
             }
-            double num = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            for (int i = 0; i < list3.Count; i++)
+            double dotProduct = 0.0;
+            double firstSquares = 0.0;
+            double secondSquares = 0.0;
+            for (int i = 0; i < allWords.Count; i++)
             {
-                num += (double)list4[i] * (double)list5[i];
-                num2 += Math.Pow((double)list4[i], 2.0);
-                num3 += Math.Pow((double)list5[i], 2.0);
+                dotProduct += (double)firstCounts[i] * (double)secondCounts[i];
+                firstSquares += Math.Pow((double)firstCounts[i], 2.0);
+                secondSquares += Math.Pow((double)secondCounts[i], 2.0);
             }
             // Cosine of the two word-count vectors. Example: union {a,b}, counts [1,1] and [1,0]
             // give 1 / (sqrt 2 * 1) = 0.707. When either word list is empty the result is 0/0,
             // which is NaN, and NaN fails both the 0.95 and 0.5 tests used by the caller.
-            return num / (Math.Sqrt(num2) * Math.Sqrt(num3));
+            return dotProduct / (Math.Sqrt(firstSquares) * Math.Sqrt(secondSquares));
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace ShapeAlignment2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<string> FetchChineseWords(string text)
         {
-            List<string> list = new List<string>();
+            List<string> words = new List<string>();
             try
             {
                 CookieContainer cookieContainer = new CookieContainer();
@@ -305,7 +305,7 @@ namespace ShapeAlignment2
                 httpWebRequest.KeepAlive = false;
                 httpWebRequest.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
                 httpWebRequest.CookieContainer = cookieContainer;
-                httpWebRequest.ContentLength = (long)bytes.Length;
+                httpWebRequest.ContentLength = bytes.Length;
                 Stream requestStream = httpWebRequest.GetRequestStream();
                 requestStream.Write(bytes, 0, bytes.Length);
                 requestStream.Close();
@@ -313,38 +313,38 @@ namespace ShapeAlignment2
                 Stream responseStream = httpWebResponse.GetResponseStream();
                 // The response body is decoded as UTF-16 ("Unicode").
                 StreamReader streamReader = new StreamReader(responseStream, Encoding.GetEncoding("Unicode"));
-                string text3 = streamReader.ReadToEnd();
-                JObject jObject = JObject.Parse(text3);
+                string response = streamReader.ReadToEnd();
+                JObject jObject = JObject.Parse(response);
                 JEnumerable<JToken> jEnumerable = jObject[Resources3.StringTable.GetString2(106862)].Children();
                 foreach (JToken current in jEnumerable)
                 {
                     JObject jObject2 = JObject.Parse(current.ToString());
-                    string text4 = jObject2["key"].ToString();
-                    bool flag = false;
-                    string text5 = text4;
-                    for (int i = 0; i < text5.Length; i++)
+                    string key = jObject2["key"].ToString();
+                    bool endsInChinese = false;
+                    string keyText = key;
+                    for (int i = 0; i < keyText.Length; i++)
                     {
-                        char c = text5[i];
+                        char c = keyText[i];
                         // The range U+4E00 to U+9FBB is the main CJK unified ideograph block.
                         if (c >= '\u4e00' && c <= '\u9fbb')
                         {
-                            flag = true;
+                            endsInChinese = true;
                         }
                         else
                         {
-                            flag = false;
+                            endsInChinese = false;
                         }
                     }
-                    if (flag)
+                    if (endsInChinese)
                     {
-                        list.Add(text4);
+                        words.Add(key);
                     }
                 }
             }
             catch
             {
             }
-            return list;
+            return words;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
