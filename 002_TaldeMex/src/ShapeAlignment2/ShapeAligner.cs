@@ -490,7 +490,7 @@ namespace ShapeAlignment2
                                     // A table prefers templates with the same cell count. A
                                     // template table stores one child per cell, so its child count
                                     // equals rows times columns.
-                                    int num = current7.Table.Rows.Count * current7.Table.Columns.Count;
+                                    int cellCount = current7.Table.Rows.Count * current7.Table.Columns.Count;
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary8 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
                                     foreach (ShapeAligner.ShapeInfo current11 in list)
                                     {
@@ -503,9 +503,9 @@ namespace ShapeAlignment2
                                             dictionary8[current11.Children2.Count].Add(current11);
                                         }
                                     }
-                                    if (dictionary8.ContainsKey(num))
+                                    if (dictionary8.ContainsKey(cellCount))
                                     {
-                                        List<ShapeAligner.ShapeInfo> list2 = dictionary8[num];
+                                        List<ShapeAligner.ShapeInfo> list2 = dictionary8[cellCount];
                                         // A single candidate was already filtered to unused ones,
                                         // so it is taken directly.
                                         if (list2.Count == 1)
@@ -523,7 +523,7 @@ namespace ShapeAlignment2
                                             // template cell counts at most once. Ties keep the
                                             // earlier template. A score of 0 pairs nothing, so the
                                             // table is left to the fallback passes.
-                                            int num2 = 0;
+                                            int bestMatchCount = 0;
                                             ShapeAligner.ShapeInfo bestMatch = null;
                                             foreach (ShapeAligner.ShapeInfo current12 in list2)
                                             {
@@ -532,28 +532,28 @@ namespace ShapeAlignment2
                                                     if (current12.Children2.Count > 0)
                                                     {
                                                         Dictionary<ShapeAligner.ShapeInfo, bool> dictionary9 = new Dictionary<ShapeAligner.ShapeInfo, bool>();
-                                                        int num3 = 0;
+                                                        int matchCount = 0;
                                                         for (int i = 1; i <= current7.Table.Rows.Count; i++)
                                                         {
                                                             for (int j = 1; j <= current7.Table.Columns.Count; j++)
                                                             {
-                                                                Shape shape = current7.Table.Cell(i, j).Shape;
-                                                                string text = shape.TextFrame2.TextRange.Text;
+                                                                Shape cellShape = current7.Table.Cell(i, j).Shape;
+                                                                string cellText = cellShape.TextFrame2.TextRange.Text;
                                                                 foreach (ShapeAligner.ShapeInfo current13 in current12.Children2)
                                                                 {
                                                                     string templateText = current13.Text;
-                                                                    if (!dictionary9.ContainsKey(current13) && (text == templateText || text.Contains(templateText) || templateText.Contains(text)))
+                                                                    if (!dictionary9.ContainsKey(current13) && (cellText == templateText || cellText.Contains(templateText) || templateText.Contains(cellText)))
                                                                     {
-                                                                        num3++;
+                                                                        matchCount++;
                                                                         dictionary9.Add(current13, true);
                                                                         break;
                                                                     }
                                                                 }
                                                             }
                                                         }
-                                                        if (num3 > num2)
+                                                        if (matchCount > bestMatchCount)
                                                         {
-                                                            num2 = num3;
+                                                            bestMatchCount = matchCount;
                                                             bestMatch = current12;
                                                         }
                                                     }
@@ -570,7 +570,7 @@ namespace ShapeAlignment2
                                     {
                                         // With no equal cell count, every unused table template of
                                         // the type is scored by cell text the same way.
-                                        int num4 = 0;
+                                        int bestTableCount = 0;
                                         ShapeAligner.ShapeInfo bestTable = null;
                                         foreach (ShapeAligner.ShapeInfo current14 in list)
                                         {
@@ -579,28 +579,28 @@ namespace ShapeAlignment2
                                                 if (current14.Children2.Count > 0)
                                                 {
                                                     Dictionary<ShapeAligner.ShapeInfo, bool> dictionary10 = new Dictionary<ShapeAligner.ShapeInfo, bool>();
-                                                    int num5 = 0;
+                                                    int tableMatchCount = 0;
                                                     for (int k = 1; k <= current7.Table.Rows.Count; k++)
                                                     {
                                                         for (int l = 1; l <= current7.Table.Columns.Count; l++)
                                                         {
-                                                            Shape shape2 = current7.Table.Cell(k, l).Shape;
-                                                            string text2 = shape2.TextFrame2.TextRange.Text;
+                                                            Shape cellShape = current7.Table.Cell(k, l).Shape;
+                                                            string cellText = cellShape.TextFrame2.TextRange.Text;
                                                             foreach (ShapeAligner.ShapeInfo current15 in current14.Children2)
                                                             {
                                                                 string templateText2 = current15.Text;
-                                                                if (!dictionary10.ContainsKey(current15) && (templateText2 == text2 || text2.Contains(templateText2) || templateText2.Contains(text2)))
+                                                                if (!dictionary10.ContainsKey(current15) && (templateText2 == cellText || cellText.Contains(templateText2) || templateText2.Contains(cellText)))
                                                                 {
-                                                                    num5++;
+                                                                    tableMatchCount++;
                                                                     dictionary10.Add(current15, true);
                                                                     break;
                                                                 }
                                                             }
                                                         }
                                                     }
-                                                    if (num5 > num4)
+                                                    if (tableMatchCount > bestTableCount)
                                                     {
-                                                        num4 = num5;
+                                                        bestTableCount = tableMatchCount;
                                                         bestTable = current14;
                                                     }
                                                 }
@@ -617,16 +617,16 @@ namespace ShapeAlignment2
                                 {
                                     // Text is compared lower-cased. Empty text on either side
                                     // never lands in a bucket.
-                                    string text3 = current7.TextFrame2.TextRange.Text.ToLower();
+                                    string shapeText = current7.TextFrame2.TextRange.Text.ToLower();
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary11 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
                                     foreach (ShapeAligner.ShapeInfo current16 in list)
                                     {
                                         if ((dictionary5.ContainsKey(current16) && !dictionary5[current16]) || !dictionary5.ContainsKey(current16))
                                         {
-                                            string text4 = current16.Text.ToLower();
-                                            if (!string.IsNullOrEmpty(text4) && !string.IsNullOrEmpty(text3))
+                                            string candidateText = current16.Text.ToLower();
+                                            if (!string.IsNullOrEmpty(candidateText) && !string.IsNullOrEmpty(shapeText))
                                             {
-                                                if (text4 == text3)
+                                                if (candidateText == shapeText)
                                                 {
                                                     if (!dictionary11.ContainsKey(1))
                                                     {
@@ -634,7 +634,7 @@ namespace ShapeAlignment2
                                                     }
                                                     dictionary11[1].Add(current16);
                                                 }
-                                                else if (text3.Contains(text4) || text4.Contains(text3))
+                                                else if (shapeText.Contains(candidateText) || candidateText.Contains(shapeText))
                                                 {
                                                     if (!dictionary11.ContainsKey(2))
                                                     {
@@ -644,11 +644,11 @@ namespace ShapeAlignment2
                                                 }
                                                 else
                                                 {
-                                                    double num6 = this.CosineSimilarity(text4, text3);
+                                                    double similarity = this.CosineSimilarity(candidateText, shapeText);
                                                     // Both the above-0.95 and above-0.5 results go into
                                                     // bucket 1, the same bucket as an exact text match.
                                                     // Bucket 2 only ever holds substring matches.
-                                                    if (num6 > 0.95)
+                                                    if (similarity > 0.95)
                                                     {
                                                         if (!dictionary11.ContainsKey(1))
                                                         {
@@ -656,7 +656,7 @@ namespace ShapeAlignment2
                                                         }
                                                         dictionary11[1].Add(current16);
                                                     }
-                                                    else if (num6 > 0.5)
+                                                    else if (similarity > 0.5)
                                                     {
                                                         if (!dictionary11.ContainsKey(1))
                                                         {
@@ -677,7 +677,7 @@ namespace ShapeAlignment2
                                         // passes below.
                                         if (list.Count > 1)
                                         {
-                                            float num7 = 9999999f;
+                                            float bestDistance = 9999999f;
                                             foreach (ShapeAligner.ShapeInfo current17 in list)
                                             {
                                                 if ((dictionary5.ContainsKey(current17) && !dictionary5[current17]) || !dictionary5.ContainsKey(current17))
@@ -686,10 +686,10 @@ namespace ShapeAlignment2
                                                     // left, top, height and width. Example: template
                                                     // (10, 10, 100, 50) against shape (20, 10, 100, 40)
                                                     // gives 10 + 0 + 0 + 10 = 20.
-                                                    float num8 = Math.Abs(current17.Left - (float)current7.Left) + Math.Abs(current17.Top - (float)current7.Top) + Math.Abs(current17.Height - (float)current7.Height) + Math.Abs(current17.Width - (float)current7.Width);
-                                                    if (num8 < num7)
+                                                    float distance = Math.Abs(current17.Left - (float)current7.Left) + Math.Abs(current17.Top - (float)current7.Top) + Math.Abs(current17.Height - (float)current7.Height) + Math.Abs(current17.Width - (float)current7.Width);
+                                                    if (distance < bestDistance)
                                                     {
-                                                        num7 = num8;
+                                                        bestDistance = distance;
                                                         nearest = current17;
                                                     }
                                                 }
@@ -715,13 +715,13 @@ namespace ShapeAlignment2
                                         ShapeAligner.ShapeInfo nearestMatch = null;
                                         if (list3.Count > 0)
                                         {
-                                            float num9 = 9999999f;
+                                            float bestDistance = 9999999f;
                                             foreach (ShapeAligner.ShapeInfo current18 in list3)
                                             {
-                                                float num10 = Math.Abs(current18.Left - (float)current7.Left) + Math.Abs(current18.Top - (float)current7.Top) + Math.Abs(current18.Height - (float)current7.Height) + Math.Abs(current18.Width - (float)current7.Width);
-                                                if (num10 < num9)
+                                                float distance = Math.Abs(current18.Left - (float)current7.Left) + Math.Abs(current18.Top - (float)current7.Top) + Math.Abs(current18.Height - (float)current7.Height) + Math.Abs(current18.Width - (float)current7.Width);
+                                                if (distance < bestDistance)
                                                 {
-                                                    num9 = num10;
+                                                    bestDistance = distance;
                                                     nearestMatch = current18;
                                                 }
                                             }
@@ -786,15 +786,15 @@ namespace ShapeAlignment2
                         ShapeAligner.ShapeInfo closest = null;
                         if (this.templates.Count > 0)
                         {
-                            float num11 = 9999999f;
+                            float bestDistance = 9999999f;
                             foreach (ShapeAligner.ShapeInfo current21 in this.templates)
                             {
                                 if ((dictionary5.ContainsKey(current21) && !dictionary5[current21]) || !dictionary5.ContainsKey(current21))
                                 {
-                                    float num12 = Math.Abs(current21.Left - (float)shape4.Left) + Math.Abs(current21.Top - (float)shape4.Top) + Math.Abs(current21.Height - (float)shape4.Height) + Math.Abs(current21.Width - (float)shape4.Width);
-                                    if (num12 < num11)
+                                    float distance = Math.Abs(current21.Left - (float)shape4.Left) + Math.Abs(current21.Top - (float)shape4.Top) + Math.Abs(current21.Height - (float)shape4.Height) + Math.Abs(current21.Width - (float)shape4.Width);
+                                    if (distance < bestDistance)
                                     {
-                                        num11 = num12;
+                                        bestDistance = distance;
                                         closest = current21;
                                     }
                                 }
@@ -994,9 +994,9 @@ namespace ShapeAlignment2
                                 // Group children are paired by index. GroupItems is 1-based and
                                 // Children2 is 0-based, and the loop stops at the shorter
                                 // collection.
-                                for (int num13 = 1; num13 <= key2.GroupItems.Count && num13 <= value.Children2.Count; num13++)
+                                for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                 {
-                                    key2.GroupItems[num13].Rotation = value.Children2[num13 - 1].Rotation;
+                                    key2.GroupItems[itemIndex].Rotation = value.Children2[itemIndex - 1].Rotation;
                                 }
                             }
                         }
@@ -1037,9 +1037,9 @@ namespace ShapeAlignment2
                                     key2.Width = value.Width;
                                     if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                     {
-                                        for (int num15 = 1; num15 <= key2.GroupItems.Count && num15 <= value.Children2.Count; num15++)
+                                        for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                         {
-                                            key2.GroupItems[num15].Width = value.Children2[num15 - 1].Width;
+                                            key2.GroupItems[itemIndex].Width = value.Children2[itemIndex - 1].Width;
                                         }
                                     }
                                     if (!ignoreChildren)
@@ -1063,11 +1063,11 @@ namespace ShapeAlignment2
                                                     dictionary12.Add(current27.Column, current27.Width);
                                                 }
                                             }
-                                            for (int num16 = 1; num16 <= key2.Table.Columns.Count; num16++)
+                                            for (int columnIndex = 1; columnIndex <= key2.Table.Columns.Count; columnIndex++)
                                             {
-                                                if (dictionary12.ContainsKey(num16))
+                                                if (dictionary12.ContainsKey(columnIndex))
                                                 {
-                                                    key2.Table.Columns[num16].Width = dictionary12[num16];
+                                                    key2.Table.Columns[columnIndex].Width = dictionary12[columnIndex];
                                                 }
                                             }
                                         }
@@ -1078,9 +1078,9 @@ namespace ShapeAlignment2
                                     key2.Height = value.Height;
                                     if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                     {
-                                        for (int num17 = 1; num17 <= key2.GroupItems.Count && num17 <= value.Children2.Count; num17++)
+                                        for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                         {
-                                            key2.GroupItems[num17].Height = value.Children2[num17 - 1].Height;
+                                            key2.GroupItems[itemIndex].Height = value.Children2[itemIndex - 1].Height;
                                         }
                                     }
                                     if (!ignoreChildren)
@@ -1101,11 +1101,11 @@ namespace ShapeAlignment2
                                                     dictionary13.Add(current28.Row, current28.Height);
                                                 }
                                             }
-                                            for (int num18 = 1; num18 <= key2.Table.Rows.Count; num18++)
+                                            for (int rowIndex = 1; rowIndex <= key2.Table.Rows.Count; rowIndex++)
                                             {
-                                                if (dictionary13.ContainsKey(num18))
+                                                if (dictionary13.ContainsKey(rowIndex))
                                                 {
-                                                    key2.Table.Rows[num18].Height = dictionary13[num18];
+                                                    key2.Table.Rows[rowIndex].Height = dictionary13[rowIndex];
                                                 }
                                             }
                                         }
@@ -1133,9 +1133,9 @@ namespace ShapeAlignment2
                                 key2.Left = (float)((double)value.Left + (double)value.Width / 2.0 - (double)key2.Width / 2.0);
                                 if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                 {
-                                    for (int num19 = 1; num19 <= key2.GroupItems.Count && num19 <= value.Children2.Count; num19++)
+                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[num19].Left = (float)((double)value.Children2[num19 - 1].Left + (double)value.Children2[num19 - 1].Width / 2.0 - (double)key2.GroupItems[num19].Width / 2.0);
+                                        key2.GroupItems[itemIndex].Left = (float)((double)value.Children2[itemIndex - 1].Left + (double)value.Children2[itemIndex - 1].Width / 2.0 - (double)key2.GroupItems[itemIndex].Width / 2.0);
                                     }
                                 }
                             }
@@ -1144,9 +1144,9 @@ namespace ShapeAlignment2
                                 key2.Top = (float)((double)value.Top + (double)value.Height / 2.0 - (double)key2.Height / 2.0);
                                 if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                 {
-                                    for (int num20 = 1; num20 <= key2.GroupItems.Count && num20 <= value.Children2.Count; num20++)
+                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[num20].Top = (float)((double)value.Children2[num20 - 1].Top + (double)value.Children2[num20 - 1].Height / 2.0 - (double)key2.GroupItems[num20].Height / 2.0);
+                                        key2.GroupItems[itemIndex].Top = (float)((double)value.Children2[itemIndex - 1].Top + (double)value.Children2[itemIndex - 1].Height / 2.0 - (double)key2.GroupItems[itemIndex].Height / 2.0);
                                     }
                                 }
                             }
@@ -1158,9 +1158,9 @@ namespace ShapeAlignment2
                                 key2.Left = value.Left;
                                 if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                 {
-                                    for (int num21 = 1; num21 <= key2.GroupItems.Count && num21 <= value.Children2.Count; num21++)
+                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[num21].Left = value.Children2[num21 - 1].Left;
+                                        key2.GroupItems[itemIndex].Left = value.Children2[itemIndex - 1].Left;
                                     }
                                 }
                             }
@@ -1169,9 +1169,9 @@ namespace ShapeAlignment2
                                 key2.Top = value.Top;
                                 if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                                 {
-                                    for (int num22 = 1; num22 <= key2.GroupItems.Count && num22 <= value.Children2.Count; num22++)
+                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[num22].Top = value.Children2[num22 - 1].Top;
+                                        key2.GroupItems[itemIndex].Top = value.Children2[itemIndex - 1].Top;
                                     }
                                 }
                             }
@@ -1242,10 +1242,10 @@ namespace ShapeAlignment2
                             }
                             if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
                             {
-                                for (int num23 = 1; num23 <= key2.GroupItems.Count && num23 <= value.Children2.Count; num23++)
+                                for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
                                 {
-                                    Shape shape9 = key2.GroupItems[num23];
-                                    shape9.Name = value.Children2[num23 - 1].ShapeName;
+                                    Shape shape9 = key2.GroupItems[itemIndex];
+                                    shape9.Name = value.Children2[itemIndex - 1].ShapeName;
                                     if (shape9.HasTextFrame == MsoTriState.msoTrue && shape9.TextFrame2.HasText == MsoTriState.msoTrue)
                                     {
                                         if (!string.IsNullOrEmpty(value.FontNameAscii))
