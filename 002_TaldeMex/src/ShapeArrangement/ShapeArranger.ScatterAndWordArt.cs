@@ -38,11 +38,11 @@ internal partial class ShapeArranger
 				if (ApplyShapeStyle)
 				{
 					string tempPath = Path.GetTempPath();
-					string text = tempPath + string.Format(StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
-					PowerPointHelper2.ExportShape(shapes, text, true, 0, 0);
+					string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTimeOffset.Now.Ticks);
+					PowerPointHelper2.ExportShape(shapes, imagePath, true, 0, 0);
 					// The exported image gives each triangle a colour sample; the DrawImage below
 					// redraws it onto itself at the shape's point size.
-					bitmap = (Bitmap)Image.FromFile(text);
+					bitmap = (Bitmap)Image.FromFile(imagePath);
 					Graphics graphics = Graphics.FromImage(bitmap);
 					graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 					graphics.SmoothingMode = SmoothingMode.HighQuality;
@@ -52,76 +52,76 @@ internal partial class ShapeArranger
 				// Only the hash code of the provider object seeds Random, so the seed is not
 				// itself cryptographic.
 				Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-				List<PointGeometry.Vertex> list = new List<PointGeometry.Vertex>();
+				List<PointGeometry.Vertex> vertices = new List<PointGeometry.Vertex>();
 				// Duplicate coordinates are rejected, so the loop keeps drawing until num distinct
 				// interior points exist; num must be finite and the shape must have nonzero area
 				// or it may never end.
-				while (list.Count < num)
+				while (vertices.Count < num)
 				{
 					OffsetCoordinateFilter candidate = new OffsetCoordinateFilter();
 					candidate.OffsetX = (float)(random.NextDouble() * shapes.Width) + shapes.Left;
 					candidate.OffsetY = (float)(random.NextDouble() * shapes.Height) + shapes.Top;
-					if (list.FindIndex(candidate.MatchesOffset) == -1)
+					if (vertices.FindIndex(candidate.MatchesOffset) == -1)
 					{
-						list.Add(new PointGeometry.Vertex(candidate.OffsetX, candidate.OffsetY));
+						vertices.Add(new PointGeometry.Vertex(candidate.OffsetX, candidate.OffsetY));
 					}
 				}
 				global::System.Drawing.RectangleF rectangleF = new global::System.Drawing.RectangleF(shapes.Left, shapes.Top, shapes.Width, shapes.Height);
 				// The four corners are always added so the triangulation covers the full bounding
 				// rectangle.
-				list.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Top));
-				list.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Top));
-				list.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Bottom));
-				list.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Bottom));
+				vertices.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Top));
+				vertices.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Top));
+				vertices.Add(new PointGeometry.Vertex(rectangleF.Right, rectangleF.Bottom));
+				vertices.Add(new PointGeometry.Vertex(rectangleF.Left, rectangleF.Bottom));
 				if (lineNum > 0)
 				{
-					PointF pointF = new PointF(rectangleF.Left, rectangleF.Top);
-					PointF pointF2 = new PointF(rectangleF.Left, rectangleF.Bottom);
-					PointF pointF3 = new PointF(rectangleF.Right, rectangleF.Top);
-					PointF pointF4 = new PointF(rectangleF.Right, rectangleF.Bottom);
+					PointF topLeft = new PointF(rectangleF.Left, rectangleF.Top);
+					PointF bottomLeft = new PointF(rectangleF.Left, rectangleF.Bottom);
+					PointF topRight = new PointF(rectangleF.Right, rectangleF.Top);
+					PointF bottomRight = new PointF(rectangleF.Right, rectangleF.Bottom);
 					// lineNum extra points are spaced evenly along each edge; with lineNum 3, the
 					// step is 0.25 and points fall at 25%, 50% and 75%.
-					double num3 = 1.0 / (double)(lineNum + 1);
-					for (int num6 = 0; num6 < lineNum; num6++)
+					double step = 1.0 / (double)(lineNum + 1);
+					for (int lineIndex = 0; lineIndex < lineNum; lineIndex++)
 					{
-						PointF pointF5 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF, pointF2);
-						PointF pointF6 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF, pointF3);
-						PointF pointF7 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF3, pointF4);
-						PointF pointF8 = GeometryHelper.GetPointAlongLine(num3 * (double)(num6 + 1), pointF2, pointF4);
-						list.Add(new PointGeometry.Vertex(pointF5.X, pointF5.Y));
-						list.Add(new PointGeometry.Vertex(pointF6.X, pointF6.Y));
-						list.Add(new PointGeometry.Vertex(pointF7.X, pointF7.Y));
-						list.Add(new PointGeometry.Vertex(pointF8.X, pointF8.Y));
+						PointF leftPoint = GeometryHelper.GetPointAlongLine(step * (double)(lineIndex + 1), topLeft, bottomLeft);
+						PointF topPoint = GeometryHelper.GetPointAlongLine(step * (double)(lineIndex + 1), topLeft, topRight);
+						PointF rightPoint = GeometryHelper.GetPointAlongLine(step * (double)(lineIndex + 1), topRight, bottomRight);
+						PointF bottomPoint = GeometryHelper.GetPointAlongLine(step * (double)(lineIndex + 1), bottomLeft, bottomRight);
+						vertices.Add(new PointGeometry.Vertex(leftPoint.X, leftPoint.Y));
+						vertices.Add(new PointGeometry.Vertex(topPoint.X, topPoint.Y));
+						vertices.Add(new PointGeometry.Vertex(rightPoint.X, rightPoint.Y));
+						vertices.Add(new PointGeometry.Vertex(bottomPoint.X, bottomPoint.Y));
 					}
 				}
-				List<PointGeometry.TriangleIndices> list2 = PointGeometry.TriangulatePoints(list);
-				List<Shape> list3 = new List<Shape>();
+				List<PointGeometry.TriangleIndices> triangles = PointGeometry.TriangulatePoints(vertices);
+				List<Shape> pieces = new List<Shape>();
 				Slide slide = PowerPointHelpers.GetOwningSlide(shapes);
-				foreach (PointGeometry.TriangleIndices item in list2)
+				foreach (PointGeometry.TriangleIndices item in triangles)
 				{
-					PointF pointF9 = new PointF((float)list[item.FirstIndex].X, (float)list[item.FirstIndex].Y);
-					PointF pointF10 = new PointF((float)list[item.SecondIndex].X, (float)list[item.SecondIndex].Y);
-					PointF pointF11 = new PointF((float)list[item.ThirdIndex].X, (float)list[item.ThirdIndex].Y);
+					PointF corner1 = new PointF((float)vertices[item.FirstIndex].X, (float)vertices[item.FirstIndex].Y);
+					PointF corner2 = new PointF((float)vertices[item.SecondIndex].X, (float)vertices[item.SecondIndex].Y);
+					PointF corner3 = new PointF((float)vertices[item.ThirdIndex].X, (float)vertices[item.ThirdIndex].Y);
 					List<PointF> points = new List<PointF>
 					{
-						pointF9,
-						pointF10,
-						pointF11
+						corner1,
+						corner2,
+						corner3
 					};
-					Shape shape = GeometryHelper.BuildFreeformShape(slide, points);
+					Shape triangle = GeometryHelper.BuildFreeformShape(slide, points);
 					// When shape merging is available, each triangle is intersected with a copy of
 					// the source shape so pieces follow its outline; otherwise the raw triangle is
 					// used.
 					if (minorAutoSelectShape && FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.MergeShapes))
 					{
-						Shape shape2 = PowerPointHelper2.PasteShapeCopy(shapes, true, true, true);
-						shape2.Select(MsoTriState.msoTrue);
-						shape.Select(MsoTriState.msoFalse);
+						Shape sourceCopy = PowerPointHelper2.PasteShapeCopy(shapes, true, true, true);
+						sourceCopy.Select(MsoTriState.msoTrue);
+						triangle.Select(MsoTriState.msoFalse);
 						GetInstance().RunCommand(MergeMode.ShapesIntersect);
 					}
 					else
 					{
-						shape.Select(MsoTriState.msoTrue);
+						triangle.Select(MsoTriState.msoTrue);
 					}
 					// A triangle that leaves no selection, such as an intersection with an empty
 					// result, is skipped.
@@ -129,50 +129,50 @@ internal partial class ShapeArranger
 					{
 						continue;
 					}
-					Shape shape3 = PowerPointHelpers.GetSelectedShapeRange()[1];
-					list3.Add(shape3);
-					shape3.Line.Visible = MsoTriState.msoTrue;
+					Shape piece = PowerPointHelpers.GetSelectedShapeRange()[1];
+					pieces.Add(piece);
+					piece.Line.Visible = MsoTriState.msoTrue;
 					if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
 					{
 						// Under WPS the white outline is set through BackColor, elsewhere through
 						// ForeColor.
-						shape3.Line.BackColor.RGB = ColorMatcher.ToBgrHex(Color.White);
+						piece.Line.BackColor.RGB = ColorMatcher.ToBgrHex(Color.White);
 					}
 					else
 					{
-						shape3.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
+						piece.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.White);
 					}
 					if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS && minorAutoSelectShape)
 					{
-						shape3.Fill.Visible = MsoTriState.msoFalse;
+						piece.Fill.Visible = MsoTriState.msoFalse;
 					}
 					else if (ApplyShapeStyle)
 					{
-						if (shape3.Type == MsoShapeType.msoAutoShape || shape3.Type == MsoShapeType.msoFreeform)
+						if (piece.Type == MsoShapeType.msoAutoShape || piece.Type == MsoShapeType.msoFreeform)
 						{
 							try
 							{
-								PointF pointF12 = GetBoundsCenter(points);
-								int num9 = Convert.ToInt32(pointF12.X - shapes.Left);
-								int num10 = Convert.ToInt32(pointF12.Y - shapes.Top);
+								PointF center = GetBoundsCenter(points);
+								int centerX = Convert.ToInt32(center.X - shapes.Left);
+								int centerY = Convert.ToInt32(center.Y - shapes.Top);
 								// The sample window is 20 by 20 pixels starting 20 pixels up and
 								// left of the centroid, clamped at zero; for centroid offset (35,
 								// 10) it covers x 15–34 and y 0–19.
-								int num11 = ((num9 - 20 <= 0) ? 0 : (num9 - 20));
-								int num12 = ((num10 - 20 <= 0) ? 0 : (num10 - 20));
-								int num13 = 0;
-								int num14 = 0;
-								int num15 = 0;
-								int num16 = 0;
-								int num17 = 0;
-								int num18 = 0;
-								int num19 = num11;
-								int num20 = num11 + 20 - 1;
-								for (int i = num19; i <= num20; i++)
+								int sampleLeft = ((centerX - 20 <= 0) ? 0 : (centerX - 20));
+								int sampleTop = ((centerY - 20 <= 0) ? 0 : (centerY - 20));
+								int redSum = 0;
+								int redCount = 0;
+								int greenSum = 0;
+								int greenCount = 0;
+								int blueSum = 0;
+								int blueCount = 0;
+								int firstX = sampleLeft;
+								int lastX = sampleLeft + 20 - 1;
+								for (int i = firstX; i <= lastX; i++)
 								{
-									int num21 = num12;
-									int num22 = num12 + 20 - 1;
-									for (int j = num21; j <= num22; j++)
+									int firstY = sampleTop;
+									int lastY = sampleTop + 20 - 1;
+									for (int j = firstY; j <= lastY; j++)
 									{
 										// Pixels beyond the bitmap edge are skipped; if every
 										// pixel is outside, the counts stay zero and the divisions
@@ -181,26 +181,26 @@ internal partial class ShapeArranger
 										if (i < bitmap.Width && j < bitmap.Height)
 										{
 											Color pixel = bitmap.GetPixel(i, j);
-											num13 += (int)pixel.R;
-											num15 += (int)pixel.G;
-											num17 += (int)pixel.B;
-											num14++;
-											num16++;
-											num18++;
+											redSum += (int)pixel.R;
+											greenSum += (int)pixel.G;
+											blueSum += (int)pixel.B;
+											redCount++;
+											greenCount++;
+											blueCount++;
 										}
 									}
 								}
-								Color color = Color.FromArgb((int)(Math.Abs((float)num13 / (float)num14)), (int)(Math.Abs((float)num15 / (float)num16)), (int)(Math.Abs((float)num17 / (float)num18)));
+								Color color = Color.FromArgb((int)(Math.Abs((float)redSum / (float)redCount)), (int)(Math.Abs((float)greenSum / (float)greenCount)), (int)(Math.Abs((float)blueSum / (float)blueCount)));
 								// Luma weights 0.299, 0.587 and 0.114 give perceived brightness
 								// from 0 to 255.
-								int num23 = Convert.ToInt32((double)color.R * 0.299 + (double)color.G * 0.587 + (double)color.B * 0.114);
+								int luminance = Convert.ToInt32((double)color.R * 0.299 + (double)color.G * 0.587 + (double)color.B * 0.114);
 								// Darker colours get more transparency, mapped into 0.05–0.95;
 								// black gives 0.95 and white gives 0.05.
-								float num24 = (255f - num23) / 255f * 0.9f + 0.05f;
-								shape3.Fill.Visible = MsoTriState.msoTrue;
-								shape3.Fill.Solid();
-								shape3.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
-								shape3.Fill.Transparency = num24;
+								float transparency = (255f - luminance) / 255f * 0.9f + 0.05f;
+								piece.Fill.Visible = MsoTriState.msoTrue;
+								piece.Fill.Solid();
+								piece.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
+								piece.Fill.Transparency = transparency;
 							}
 							catch (SystemException ex)
 							{
@@ -211,12 +211,12 @@ internal partial class ShapeArranger
 				}
 				PowerPointHelpers.StartUndoEntry();
 				// All kept pieces are selected together so they can be grouped into one shape.
-				if (list3.Count > 0)
+				if (pieces.Count > 0)
 				{
-					list3[0].Select(MsoTriState.msoTrue);
-					for (int num26 = 1; num26 < list3.Count; num26++)
+					pieces[0].Select(MsoTriState.msoTrue);
+					for (int pieceIndex = 1; pieceIndex < pieces.Count; pieceIndex++)
 					{
-						list3[num26].Select(MsoTriState.msoFalse);
+						pieces[pieceIndex].Select(MsoTriState.msoFalse);
 					}
 					if (!PowerPointHelpers.HasSelectedShapes(null))
 					{
