@@ -333,56 +333,56 @@ internal partial class ShapeArranger
 		{
 			try
 			{
-				string text2 = fontName;
-				bool flag = false;
+				string fontToUse = fontName;
+				bool fontInstalled = false;
 				if (fontName.ToUpper().Contains(StringTable.GetString2(62422)))
 				{
-					text2 = fontName;
+					fontToUse = fontName;
 					FontFamily[] families = FontFamily.Families;
-					List<string> list = new List<string>();
-					FontFamily[] array = families;
-					foreach (FontFamily fontFamily in array)
+					List<string> installedNames = new List<string>();
+					FontFamily[] installedFamilies = families;
+					foreach (FontFamily fontFamily in installedFamilies)
 					{
-						list.Add(fontFamily.Name);
+						installedNames.Add(fontFamily.Name);
 					}
-					flag = list.IndexOf(text2) != -1;
+					fontInstalled = installedNames.IndexOf(fontToUse) != -1;
 				}
 				// No usable font was found by the requested name, so the installed families are
 				// searched for one matching the name patterns.
-				if (!flag)
+				if (!fontInstalled)
 				{
 					FontFamily[] families2 = FontFamily.Families;
-					List<string> list2 = new List<string>();
-					FontFamily[] array2 = families2;
-					foreach (FontFamily fontFamily2 in array2)
+					List<string> familyNames = new List<string>();
+					FontFamily[] allFamilies = families2;
+					foreach (FontFamily fontFamily2 in allFamilies)
 					{
-						list2.Add(fontFamily2.Name);
+						familyNames.Add(fontFamily2.Name);
 					}
-					int num2 = -1;
-					for (int num3 = 0; num3 < list2.Count; num3++)
+					int matchIndex = -1;
+					for (int nameIndex = 0; nameIndex < familyNames.Count; nameIndex++)
 					{
-						string text3 = list2[num3].ToUpper();
-						if ((text3.Contains(StringTable.GetString2(62398)) || text3.Contains(StringTable.GetString2(62406)) || text3.Contains(StringTable.GetString2(62414))) && text3.Contains(StringTable.GetString2(62422)))
+						string upperName = familyNames[nameIndex].ToUpper();
+						if ((upperName.Contains(StringTable.GetString2(62398)) || upperName.Contains(StringTable.GetString2(62406)) || upperName.Contains(StringTable.GetString2(62414))) && upperName.Contains(StringTable.GetString2(62422)))
 						{
-							num2 = num3;
+							matchIndex = nameIndex;
 							break;
 						}
 					}
-					string text4 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
+					string fontFolder = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
 					try
 					{
-						PathHelper.DirectoryDelete(text4, true);
+						PathHelper.DirectoryDelete(fontFolder, true);
 					}
 					catch
 					{
 					}
 					// No matching font is installed: the font pack download is requested and the
 					// method returns; the text is not inserted on this call.
-					if (num2 == -1)
+					if (matchIndex == -1)
 					{
 						string webPath = UpdateService2.GetInstance().GetBasePath() + StringTable.GetString2(62574);
-						text4 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62642);
-						PathHelper.DirectoryCreate(text4);
+						fontFolder = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62642);
+						PathHelper.DirectoryCreate(fontFolder);
 						// An old archive is removed first so the completion handler, which checks
 						// File.Exists, cannot pick up a stale file.
 						string path = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62230);
@@ -402,13 +402,13 @@ internal partial class ShapeArranger
 						MessageDisplay.Show2(StringTable.GetString2(62676), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
 						return;
 					}
-					text2 = list2[num2];
+					fontToUse = familyNames[matchIndex];
 				}
 				Microsoft.Office.Interop.Word.Application application = PowerPointHelpers.GetWordApp();
 				Microsoft.Office.Interop.Word.Documents documents = application.Documents;
 				Microsoft.Office.Interop.Word.Document document = documents.Add(Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 				Microsoft.Office.Interop.Word.Shapes shapes = document.Shapes;
-				Microsoft.Office.Interop.Word.Shape shape = shapes.AddTextEffect(MsoPresetTextEffect.msoTextEffect1, text, text2, 90f, MsoTriState.msoFalse, MsoTriState.msoFalse, 0f, 0f, Type.Missing);
+				Microsoft.Office.Interop.Word.Shape shape = shapes.AddTextEffect(MsoPresetTextEffect.msoTextEffect1, text, fontToUse, 90f, MsoTriState.msoFalse, MsoTriState.msoFalse, 0f, 0f, Type.Missing);
 				shape.Select(Type.Missing);
 				application.Selection.Copy();
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
@@ -439,26 +439,26 @@ internal partial class ShapeArranger
 						// The delete count is tied to the character count left after the three
 						// removals, plus two; shapes pasted at indices count+1 onward are assumed
 						// to follow that layout.
-						int num6 = text.Length + 2;
-						int num7 = 0;
-						// Post-increment makes this loop run exactly num6 times; for text "AB"
-						// with no removed characters, num6 is 4, so four shapes starting just past
+						int deleteCount = text.Length + 2;
+						int index = 0;
+						// Post-increment makes this loop run exactly deleteCount times; for text "AB"
+						// with no removed characters, deleteCount is 4, so four shapes starting just past
 						// the pre-paste count are deleted.
-						while (num7++ < num6)
+						while (index++ < deleteCount)
 						{
 							slide.Shapes[count + 1].Delete();
 						}
-						int num8 = count + 1;
-						slide.Shapes[num8].Select(MsoTriState.msoTrue);
-						slide.Shapes[num8].Fill.Visible = MsoTriState.msoTrue;
-						slide.Shapes[num8].Fill.ForeColor.RGB = 15773696;
-						slide.Shapes[num8].Line.ForeColor.RGB = 16777215;
-						for (num7 = num8; num7 <= slide.Shapes.Count; num7++)
+						int firstShapeIndex = count + 1;
+						slide.Shapes[firstShapeIndex].Select(MsoTriState.msoTrue);
+						slide.Shapes[firstShapeIndex].Fill.Visible = MsoTriState.msoTrue;
+						slide.Shapes[firstShapeIndex].Fill.ForeColor.RGB = 15773696;
+						slide.Shapes[firstShapeIndex].Line.ForeColor.RGB = 16777215;
+						for (index = firstShapeIndex; index <= slide.Shapes.Count; index++)
 						{
-							slide.Shapes[num7].Select(MsoTriState.msoFalse);
-							slide.Shapes[num7].Fill.Visible = MsoTriState.msoTrue;
-							slide.Shapes[num7].Fill.ForeColor.RGB = 15773696;
-							slide.Shapes[num7].Line.ForeColor.RGB = 16777215;
+							slide.Shapes[index].Select(MsoTriState.msoFalse);
+							slide.Shapes[index].Fill.Visible = MsoTriState.msoTrue;
+							slide.Shapes[index].Fill.ForeColor.RGB = 15773696;
+							slide.Shapes[index].Line.ForeColor.RGB = 16777215;
 						}
 					}
 				}
