@@ -19,9 +19,9 @@ namespace SmartLayoutExport
 {
     partial class LayoutPublisher
     {
-		private static SmartLayoutSource CloneSource(SmartLayoutSource a)
+		private static SmartLayoutSource CloneSource(SmartLayoutSource source)
         {
-            if (a == null)
+            if (source == null)
             {
                 return null;
             }
@@ -31,18 +31,18 @@ namespace SmartLayoutExport
             }
             // The copy is deep: the source is serialized to memory and read back. A null source or
             // a serializer that fails to initialise yields null.
-            using (Stream x = new MemoryStream())
+            using (Stream stream = new MemoryStream())
             {
-                layoutSerializer.Serialize(x, a);
-                x.Position = 0L;
-                SmartLayoutSource result = (SmartLayoutSource)layoutSerializer.Deserialize(x);
-                x.Close();
-                x.Dispose();
+                layoutSerializer.Serialize(stream, source);
+                stream.Position = 0L;
+                SmartLayoutSource result = (SmartLayoutSource)layoutSerializer.Deserialize(stream);
+                stream.Close();
+                stream.Dispose();
                 return result;
             }
         }
 
-		private static bool SaveSourceToZip(SmartLayoutSource a, string b, string c = "pocket.xml")
+		private static bool SaveSourceToZip(SmartLayoutSource source, string zipPath, string entryName = "pocket.xml")
         {
             if (!InitializeSerializer())
             {
@@ -53,13 +53,13 @@ namespace SmartLayoutExport
             using (ZipFile zipFile = new ZipFile(Encoding.Default))
             {
                 Stream stream = new MemoryStream();
-                layoutSerializer.Serialize(stream, a);
+                layoutSerializer.Serialize(stream, source);
                 stream.Position = 0L;
                 // The archive password must be set before AddEntry, because DotNetZip encrypts
                 // each entry with the password current when it was added.
                 zipFile.Password = folderName;
-                zipFile.AddEntry(c, stream);
-                zipFile.Save(b);
+                zipFile.AddEntry(entryName, stream);
+                zipFile.Save(zipPath);
                 zipFile.Dispose();
                 stream.Close();
                 stream.Dispose();
@@ -67,13 +67,13 @@ namespace SmartLayoutExport
             return true;
         }
 
-		private static SmartLayoutSource LoadSourceFromZip(string a)
+		private static SmartLayoutSource LoadSourceFromZip(string zipPath)
         {
             if (!InitializeSerializer())
             {
                 return null;
             }
-            using (ZipFile zipFile = new ZipFile(a))
+            using (ZipFile zipFile = new ZipFile(zipPath))
             {
                 zipFile.Password = folderName;
                 // Only the first entry is read, whatever its name, so the entry name given when
@@ -118,31 +118,31 @@ namespace SmartLayoutExport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public static BaseResult RenderSmartLayoutSlide(TaldeMex.PersonalSmartLayout.SmartLayoutSource a, SlideMapping.ExportOptions b, out Slide c, Presentation d = null)
+		public static BaseResult RenderSmartLayoutSlide(TaldeMex.PersonalSmartLayout.SmartLayoutSource source, SlideMapping.ExportOptions options, out Slide newSlide, Presentation presentation = null)
         {
-            c = null;
-            if (a != null)
+            newSlide = null;
+            if (source != null)
             {
-                if (!string.IsNullOrEmpty(a.PPTDrawingData) || !string.IsNullOrEmpty(a.PPTXFileData))
+                if (!string.IsNullOrEmpty(source.PPTDrawingData) || !string.IsNullOrEmpty(source.PPTXFileData))
                 {
                     try
                     {
-                        d = ((d == null) ? PowerPointTools2.PowerPointHelpers.GetActivePresentation() : d);
+                        presentation = ((presentation == null) ? PowerPointTools2.PowerPointHelpers.GetActivePresentation() : presentation);
                         try
                         {
                             string text = CreateTempDirectory() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(147690);
-                            int num = b.GetSlideIndex() + 1;
+                            int num = options.GetSlideIndex() + 1;
                             // The insert position is clamped to one past the last slide, so an
                             // export index beyond the deck appends at the end instead of failing.
-                            if (num > d.Slides.Count + 1)
+                            if (num > presentation.Slides.Count + 1)
                             {
-                                num = d.Slides.Count + 1;
+                                num = presentation.Slides.Count + 1;
                             }
-                            if (a.SavePptxFile(text))
+                            if (source.SavePptxFile(text))
                             {
                                 // ImportSlide takes the zero-based position, while num is
                                 // one-based for the paste path below.
-                                c = FormatCopying.SlideTools3.ImportSlide(text, d, num - 1, a.GetKeepRatioShapes());
+                                newSlide = FormatCopying.SlideTools3.ImportSlide(text, presentation, num - 1, source.GetKeepRatioShapes());
                                 System.Windows.Forms.Application.DoEvents();
                                 // DoEvents lets the import settle before temp files are cleared;
                                 // ClearTempFiles deletes only files matching its pattern and
@@ -151,7 +151,7 @@ namespace SmartLayoutExport
                             }
                             else
                             {
-                                using (Stream stream = a.GetPptDrawingStream())
+                                using (Stream stream = source.GetPptDrawingStream())
                                 {
                                     // Pasting is attempted up to five times; the loop stops only
                                     // once a slide is obtained and, outside WPS, replaced by its
@@ -159,19 +159,19 @@ namespace SmartLayoutExport
                                     // still runs, so up to five pastes can be made.
                                     for (int i = 0; i < 5; i++)
                                     {
-                                        SlideRange slideRange = PowerPointClipboard.PowerPointHelper2.PasteSlidesFromStream(d, stream, num);
+                                        SlideRange slideRange = PowerPointClipboard.PowerPointHelper2.PasteSlidesFromStream(presentation, stream, num);
                                         if (slideRange != null && slideRange.Count > 0)
                                         {
-                                            c = slideRange[1];
+                                            newSlide = slideRange[1];
                                         }
-                                        if (c != null && App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS)
+                                        if (newSlide != null && App.Animation.Shared.AnimationStore.CurrentAnimation.AppType != SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                                         {
                                             // Outside WPS the pasted slide is swapped for a
                                             // duplicate of itself and the pasted original is
                                             // deleted, so later steps work on the duplicate.
-                                            Slide slide = PowerPointClipboard.PowerPointHelper2.DuplicateSlide(c);
-                                            c.Delete();
-                                            c = slide;
+                                            Slide slide = PowerPointClipboard.PowerPointHelper2.DuplicateSlide(newSlide);
+                                            newSlide.Delete();
+                                            newSlide = slide;
                                             break;
                                         }
                                     }
@@ -182,15 +182,15 @@ namespace SmartLayoutExport
                         }
                         catch
                         {
-                            c = null;
+                            newSlide = null;
                         }
-                        if (c == null)
+                        if (newSlide == null)
                         {
                             return new BaseResult(false, Resources3.StringTable.GetString2(147708), 1001);
                         }
                         // True when the export carries no text or picture blocks at all; both
                         // apply steps receive this flag.
-                        bool a2 = b.GetTexts().Count == 0 && b.GetPictures().Count == 0;
+                        bool a2 = options.GetTexts().Count == 0 && options.GetPictures().Count == 0;
                         Microsoft.Office.Interop.PowerPoint.Shape f;
                         Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
                         Dictionary<int, List<SmartLayoutShape>> dictionary2 = new Dictionary<int, List<SmartLayoutShape>>();
@@ -198,7 +198,7 @@ namespace SmartLayoutExport
                         // Visible shapes are indexed by Id, and visible children of groups are
                         // added flat as well. Hidden shapes never enter the map, so design shapes
                         // pointing at them are skipped below.
-                        foreach (object obj in c.Shapes)
+                        foreach (object obj in newSlide.Shapes)
                         {
                             Shape shape = (Shape)obj;
                             if (shape.Visible == MsoTriState.msoTrue)
@@ -219,7 +219,7 @@ namespace SmartLayoutExport
                                 }
                             }
                         }
-                        foreach (SmartLayoutShape smartLayoutShape in a.SmartShapes)
+                        foreach (SmartLayoutShape smartLayoutShape in source.SmartShapes)
                         {
                             f = null;
                             if (dictionary.ContainsKey((int)smartLayoutShape.ShapeID))
@@ -290,36 +290,36 @@ namespace SmartLayoutExport
                         // background, letting the picture step work on the slide background. text3
                         // receives a picture path that the solid fill below may sample for its
                         // auto colour.
-                        ApplyPictureLayout(b.GetPictures(), dictionary3, ((a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced) ? c : null), ref text3, out text2, ref dictionary, a2);
+                        ApplyPictureLayout(options.GetPictures(), dictionary3, ((source.FillMode == SmartLayoutFillMode.FillPicture && source.FillBackReplaced) ? newSlide : null), ref text3, out text2, ref dictionary, a2);
                         // Only the file name of the placed picture is kept; it goes into the slide
                         // tag.
                         text2 = ((string.IsNullOrEmpty(text2) ? "" : new FileInfo(text2).Name));
-                        if (a.FillMode == SmartLayoutFillMode.FillSolid)
+                        if (source.FillMode == SmartLayoutFillMode.FillSolid)
                         {
-                            c.FollowMasterBackground = MsoTriState.msoFalse;
-                            c.Background.Fill.Solid();
-                            int num2 = a.FillSlideBgrColor;
+                            newSlide.FollowMasterBackground = MsoTriState.msoFalse;
+                            newSlide.Background.Fill.Solid();
+                            int num2 = source.FillSlideBgrColor;
                             // The auto colour is used only when the sampled picture file still
                             // exists; otherwise the stored fill colour stays.
-                            if (a.FillAutoColor && File.Exists(text3))
+                            if (source.FillAutoColor && File.Exists(text3))
                             {
                                 Color color = tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text3);
                                 num2 = Conversion.ColorMatcher.ToBgrHex(color);
                             }
                             // ForeColor.RGB expects BGR order, matching both the stored colour and
                             // ToBgrHex.
-                            c.Background.Fill.ForeColor.RGB = num2;
+                            newSlide.Background.Fill.ForeColor.RGB = num2;
                         }
-                        else if (a.FillMode == SmartLayoutFillMode.FillPicture && a.FillBackReplaced && !string.IsNullOrEmpty(a.FillPictureBase64))
+                        else if (source.FillMode == SmartLayoutFillMode.FillPicture && source.FillBackReplaced && !string.IsNullOrEmpty(source.FillPictureBase64))
                         {
-                            c.FollowMasterBackground = MsoTriState.msoFalse;
+                            newSlide.FollowMasterBackground = MsoTriState.msoFalse;
                             string text4 = CreateTempDirectory() + Guid.NewGuid().ToString(Resources3.StringTable.GetString2(64534)) + Resources3.StringTable.GetString2(71862);
                             try
                             {
-                                Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.Base64ToImage(a.FillPictureBase64);
+                                Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.Base64ToImage(source.FillPictureBase64);
                                 image.Save(text4);
                                 image.Dispose();
-                                c.Background.Fill.UserPicture(text4);
+                                newSlide.Background.Fill.UserPicture(text4);
                                 // The dominant colour is computed here but the result is
                                 // discarded.
                                 Conversion.ColorMatcher.ToBgrHex(tXYgr0Iav4tK5smW3sJ.ColorParser.GetDominantColor(text4));
@@ -341,7 +341,7 @@ namespace SmartLayoutExport
                             // The preview file name uses the current tick count rather than a
                             // Guid, so two calls in the same tick would share a path.
                             text5 = CreateTempDirectory() + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(147640);
-                            foreach (object obj2 in c.Shapes)
+                            foreach (object obj2 in newSlide.Shapes)
                             {
                                 ShapeMatcher matcher = new ShapeMatcher();
                                 matcher.TargetShape = (Shape)obj2;
@@ -349,7 +349,7 @@ namespace SmartLayoutExport
                                 // before export, so the preview shows only the background and the
                                 // other shapes. The tag marks exactly which shapes to show again
                                 // afterwards.
-                                if (a.SmartShapes.FindIndex(matcher.Matches) != -1 && matcher.TargetShape.Visible == MsoTriState.msoTrue)
+                                if (source.SmartShapes.FindIndex(matcher.Matches) != -1 && matcher.TargetShape.Visible == MsoTriState.msoTrue)
                                 {
                                     matcher.TargetShape.Visible = MsoTriState.msoFalse;
                                     PowerPointTools2.PowerPointHelpers.SetShapeTag(matcher.TargetShape, Resources3.StringTable.GetString2(60426), Resources3.StringTable.GetString2(60396));
@@ -357,12 +357,12 @@ namespace SmartLayoutExport
                             }
                             try
                             {
-                                ((_Slide)c).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
+                                ((_Slide)newSlide).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
                             }
                             catch
                             {
                             }
-                            foreach (object obj3 in c.Shapes)
+                            foreach (object obj3 in newSlide.Shapes)
                             {
                                 Shape shape6 = (Shape)obj3;
                                 // Restoring by tag rather than by re-matching reverts only shapes
@@ -385,7 +385,7 @@ namespace SmartLayoutExport
                         catch
                         {
                         }
-                        ApplyTextBlocks(b.GetTexts(), dictionary2, ref dictionary, bitmap, a2);
+                        ApplyTextBlocks(options.GetTexts(), dictionary2, ref dictionary, bitmap, a2);
                         if (bitmap != null && File.Exists(text5))
                         {
                             bitmap.Dispose();
@@ -401,15 +401,15 @@ namespace SmartLayoutExport
                                 ShapeInspection.ShapeInspector.SetShapeEquipType(shape7, ShapeInspection.PictureFlags.Ornament);
                             }
                         }
-                        if (c != null)
+                        if (newSlide != null)
                         {
-                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(c, new BackgroundModels.BackgroundInfo(a, text2));
+                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(newSlide, new BackgroundModels.BackgroundInfo(source, text2));
                             // The service id wins; the local Id is the fallback, and nothing is
                             // written when both are empty.
-                            string text6 = string.IsNullOrEmpty(a.ServiceID) ? a.Id : a.ServiceID;
+                            string text6 = string.IsNullOrEmpty(source.ServiceID) ? source.Id : source.ServiceID;
                             if (!string.IsNullOrEmpty(text6))
                             {
-                                ShapeInspection.ShapeInspector.SetSlideLayoutID(c, text6);
+                                ShapeInspection.ShapeInspector.SetSlideLayoutID(newSlide, text6);
                             }
                         }
                     }
@@ -420,7 +420,7 @@ namespace SmartLayoutExport
                 }
             }
             // A null source or one without drawing data returns success without creating a slide,
-            // leaving c null.
+            // leaving newSlide null.
             return true;
         }
     }
