@@ -224,7 +224,7 @@ namespace GroupManagement
 		{
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleSelectionChanged(Object a, EventArgs b)
+		private void HandleSelectionChanged(Object sender, EventArgs e)
 		{
 			if(currentSlide.SelectedResource != null)
 			{
@@ -273,7 +273,7 @@ namespace GroupManagement
 			this.Invalidate();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleTemplateApply(Object a, EventArgs b)
+		private void HandleTemplateApply(Object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -380,9 +380,9 @@ namespace GroupManagement
 			textEffectBox.ValueMember = StringTable.GetString2(141918);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleTreeAfterSelect(Object a, TreeViewEventArgs b)
+		private void HandleTreeAfterSelect(Object sender, TreeViewEventArgs e)
 		{
-			var treeView = a as TreeView;
+			var treeView = sender as TreeView;
 			TreeNode selectedNode = treeView.SelectedNode;
 			// Only nodes tagged with a SmartLayoutShape move the highlight; group or root nodes
 			// are ignored.
