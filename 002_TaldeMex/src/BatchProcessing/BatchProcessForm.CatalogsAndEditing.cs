@@ -139,7 +139,7 @@ namespace BatchProcessing
         #region 界面事件
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnTopLevelSelectionChanged(object a, EventArgs b)
+        private void OnTopLevelSelectionChanged(object sender, EventArgs e)
         {
             // Switches to browsing only when photos are already loaded or the import of selected
             // shapes reports success; a failed import leaves the view mode unchanged.
@@ -150,7 +150,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnChildSelectionChanged(object a, EventArgs b)
+        private void OnChildSelectionChanged(object sender, EventArgs e)
         {
             // The empty path is passed to ImportFiles as it stands; the view changes only when
             // photos exist or the import reports success.
@@ -161,25 +161,25 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnStateThreeRequested(object a, EventArgs b)
+        private void OnStateThreeRequested(object sender, EventArgs e)
         {
             SetViewMode(EditorState.Effects, true);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnFilterRequested(object a, EventArgs b)
+        private void OnFilterRequested(object sender, EventArgs e)
         {
             ImportFiles("");
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnValidationRequested(object a, EventArgs b)
+        private void OnValidationRequested(object sender, EventArgs e)
         {
             ImportSelectedShapes();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnThirdLevelChanged(object a, EventArgs b)
+        private void OnThirdLevelChanged(object sender, EventArgs e)
         {
             if (itemListView.GetPhotos().Count > 0 || ImportSlides())
             {
@@ -188,7 +188,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnSaveClicked(object a, EventArgs b)
+        private void OnSaveClicked(object sender, EventArgs e)
         {
             // The first and third arguments are the same on every usage event in this form; only
             // the second and fourth differ between buttons.
@@ -197,14 +197,14 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnDiscardClicked(object a, EventArgs b)
+        private void OnDiscardClicked(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(128018), Resources3.StringTable.GetString2(173164), Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(173174));
             StartProcessing();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnAddClicked(object a, EventArgs b)
+        private void OnAddClicked(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(128018), Resources3.StringTable.GetString2(173210), Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(173220));
             // Clears every item before entering editing, so the editing view starts from an empty
@@ -214,7 +214,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnEditClicked(object a, EventArgs b)
+        private void OnEditClicked(object sender, EventArgs e)
         {
             // Records the same event values as OnAddClicked and OnCancelClicked, so these three
             // actions cannot be told apart in the usage data.
@@ -224,7 +224,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnStatusChanged(object a, EventArgs b)
+        private void OnStatusChanged(object sender, EventArgs e)
         {
             // When the label shows this text the status change is ignored and the view mode stays
             // as it is.
@@ -248,7 +248,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnErrorTextChanged(object a, EventArgs b)
+        private void OnErrorTextChanged(object sender, EventArgs e)
         {
             if (errorLabel.Text == Resources3.StringTable.GetString2(173252))
             {
@@ -259,7 +259,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnBrowseImageClicked(object a, EventArgs b)
+        private void OnBrowseImageClicked(object sender, EventArgs e)
         {
             // A preview image can be attached only when exactly one effect item is selected and
             // its attached record is a SlideEntry.
@@ -314,7 +314,7 @@ namespace BatchProcessing
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnCancelClicked(object a, EventArgs b)
+        private void OnCancelClicked(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(128018), Resources3.StringTable.GetString2(173210), Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(173220));
             // Only sets the flag; any running work has to check cancelRequested to stop.

@@ -14,23 +14,14 @@ namespace BatchProcessing
     internal partial class BatchProcessForm: BrowserHostControl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventOne(object a, EventArgs b)
+        void OnHostEventOne(object sender, EventArgs e)
         {
             ApplyEdits();
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventTwo(object a, EventArgs b)
-        {
-            ApplyEdits();
-        }
-
-
-
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventThree(object a, EventArgs b)
+        void OnHostEventTwo(object sender, EventArgs e)
         {
             ApplyEdits();
         }
@@ -39,7 +30,7 @@ namespace BatchProcessing
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventFour(object a, EventArgs b)
+        void OnHostEventThree(object sender, EventArgs e)
         {
             ApplyEdits();
         }
@@ -48,7 +39,7 @@ namespace BatchProcessing
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventFive(object a, EventArgs b)
+        void OnHostEventFour(object sender, EventArgs e)
         {
             ApplyEdits();
         }
@@ -57,7 +48,7 @@ namespace BatchProcessing
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnHostEventSix(object a, EventArgs b)
+        void OnHostEventFive(object sender, EventArgs e)
         {
             ApplyEdits();
         }
@@ -66,7 +57,16 @@ namespace BatchProcessing
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void OnProgressCleared(object a, EventArgs b)
+        void OnHostEventSix(object sender, EventArgs e)
+        {
+            ApplyEdits();
+        }
+
+
+
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void OnProgressCleared(object sender, EventArgs e)
         {
             logger.SetCaption("");
         }

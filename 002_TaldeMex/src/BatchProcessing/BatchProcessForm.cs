@@ -89,12 +89,12 @@ namespace BatchProcessing
 
         private static string GetStartPageAddress() => SettingsLoader.GetErrorText();
 
-        private void OnPanelDataReceived(object A_0, SlideExporter.ProgressEventArgs A_1)
+        private void OnPanelDataReceived(object sender, SlideExporter.ProgressEventArgs e)
         {
-            this.logger.SetProgress(A_1.GetPercent());
+            this.logger.SetProgress(e.GetPercent());
         }
 
-        private void OnPageCountChanged(object A_0, EventArgs A_1)
+        private void OnPageCountChanged(object sender, EventArgs e)
         {
             if (this.isTrimming)
             {
@@ -123,13 +123,13 @@ namespace BatchProcessing
             this.clearButton.Enabled = this.itemNotifier.GetItems().Count > 0;
         }
 
-        private void UpdateUploadButtonState(object A_0, EventArgs A_1)
+        private void UpdateUploadButtonState(object sender, EventArgs e)
         {
             // Upload is enabled only when the photo list holds at least one entry.
             this.uploadButton.Enabled = this.itemListView.GetPhotos().Count > 0;
         }
 
-        private void OnGoUpload(object A_0, EventArgs A_1)
+        private void OnGoUpload(object sender, EventArgs e)
         {
             // Catalogs are loaded before the switch, because the views reached here read the type
             // lists.
@@ -156,19 +156,19 @@ namespace BatchProcessing
             this.UpdateSelectionState(null);
         }
 
-        private void OnItemSelected(object A_0, EffectListPanel.SelectionChangedEventArgs A_1)
+        private void OnItemSelected(object sender, EffectListPanel.SelectionChangedEventArgs e)
         {
-            this.ShowCurrentItems(A_1.Items);
+            this.ShowCurrentItems(e.Items);
         }
 
-        private void OnRefreshRequested(object A_0, EventArgs A_1)
+        private void OnRefreshRequested(object sender, EventArgs e)
         {
             // Only the selected photos are shown, not the whole list.
             var list = this.itemListView.GetSelectedPhotos();
             this.ShowSelectedEntries(list);
         }
 
-        private void UpdateSelectionState(Selection A_0)
+        private void UpdateSelectionState(Selection selection)
         {
             // Insert and apply depend only on whether a shape range is selected. Export and share
             // are checked separately against the presentation.
@@ -179,7 +179,7 @@ namespace BatchProcessing
             this.shareButton.Enabled = PowerPointHelpers.HasPresentationSlides();
         }
 
-        private void OnTypeSelectionChanged(object A_0, EventArgs A_1)
+        private void OnTypeSelectionChanged(object sender, EventArgs e)
         {
             // The category list is cleared when nothing is selected or when the type has no child
             // list, so it never keeps entries from another type.
@@ -194,7 +194,7 @@ namespace BatchProcessing
             this.categoryComboBox.DataSource = null;
         }
 
-        private void OnSubTypeSelectionChanged(object A_0, EventArgs A_1)
+        private void OnSubTypeSelectionChanged(object sender, EventArgs e)
         {
             // This mirrors the primary type handler for the alternate combo boxes.
             if (this.altTypeComboBox.SelectedItem is EffectTypeInfo typeInfo)
@@ -208,9 +208,9 @@ namespace BatchProcessing
             this.altCategoryComboBox.DataSource = null;
         }
 
-        protected override void OnSizeChanged(EventArgs A_0)
+        protected override void OnSizeChanged(EventArgs e)
         {
-            base.OnSizeChanged(A_0);
+            base.OnSizeChanged(e);
             // A hidden overlay is not resized because the snapshot code sizes it each time before
             // showing it.
             if (this.logger.Visible)
@@ -219,12 +219,12 @@ namespace BatchProcessing
             }
         }
 
-        private void SetViewMode(EditorState A_0, bool A_1 = true)
+        private void SetViewMode(EditorState state, bool reload = true)
         {
             // The progress strip collapses on every switch, and only the progress view expands it
             // to 100. This means leaving that view always hides the strip.
             this.resultPanel.Height = 1;
-            var mode = A_0;
+            var mode = state;
             switch (mode)
             {
                 case EditorState.Start:
@@ -257,7 +257,7 @@ namespace BatchProcessing
                     this.editPanel.Visible = true;
                     // The reload flag matters only for the effects view. Callers that pass false
                     // keep the current list as is.
-                    if (A_1)
+                    if (reload)
                     {
                         this.itemNotifier.LoadFromSelection(true);
                     }
@@ -282,7 +282,7 @@ namespace BatchProcessing
             }
             // The mode is recorded last. The library request compares against it to decide between
             // switching now and deferring to the upload event.
-            this.currentViewMode = A_0;
+            this.currentViewMode = state;
         }
 
         public void TryLoadPresentation()
