@@ -29,7 +29,7 @@ namespace OptionsDialogs
         /// rotation. Nothing is drawn while highlightRect is empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] 
-        void PreviewBox_Paint(object a, PaintEventArgs b)
+        void PreviewBox_Paint(object sender, PaintEventArgs e)
         {
             if (highlightRect != (RectangleF)Rectangle.Empty)
             {
@@ -37,13 +37,13 @@ namespace OptionsDialogs
                 // The rotation pivot is the rectangle's centre. Each part is truncated to int
                 // before adding, so X=10.6 and Width=41 give a pivot x of 20 + 10 = 30.
                 Point center = new Point((int)highlightRect.Width / 2 + (int)highlightRect.X, (int)highlightRect.Height / 2 + (int)highlightRect.Y);//计算旋转中心
-                b.Graphics.TranslateTransform(center.X, center.Y);
-                b.Graphics.RotateTransform(selectedShapeRotation);
-                b.Graphics.TranslateTransform(-center.X, -center.Y);
-                b.Graphics.DrawRectangle(pen, highlightRect.X, highlightRect.Y, highlightRect.Width, highlightRect.Height);
+                e.Graphics.TranslateTransform(center.X, center.Y);
+                e.Graphics.RotateTransform(selectedShapeRotation);
+                e.Graphics.TranslateTransform(-center.X, -center.Y);
+                e.Graphics.DrawRectangle(pen, highlightRect.X, highlightRect.Y, highlightRect.Width, highlightRect.Height);
                 // The transform is reset so that later painting on the same Graphics is not
                 // rotated.
-                b.Graphics.ResetTransform();
+                e.Graphics.ResetTransform();
             }
         }
 
@@ -346,13 +346,13 @@ namespace OptionsDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)] 
-        void ShapeCount_Changed(object a, EventArgs b)
+        void ShapeCount_Changed(object sender, EventArgs e)
         {
             UpdateShapeCounts();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)] 
-        void OpenButton_Click(object a, EventArgs b)
+        void OpenButton_Click(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143264), StringTable.GetString2(60540), StringTable.GetString2(143274));
 
@@ -369,7 +369,7 @@ namespace OptionsDialogs
         /// Reads a layout from the first selected slide.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void ReadSlideButton_Click(object a, EventArgs b)
+        void ReadSlideButton_Click(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143344), StringTable.GetString2(60540), StringTable.GetString2(143354));
 
@@ -401,7 +401,7 @@ namespace OptionsDialogs
         /// checked.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void FillPictureButton_Click(object a, EventArgs b)
+        void FillPictureButton_Click(object sender, EventArgs e)
         {
             if (layoutSource != null && autoFillRadio.Checked)
             {
@@ -415,7 +415,7 @@ namespace OptionsDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void SaveButton_Click(object a, EventArgs b)
+        void SaveButton_Click(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143448), StringTable.GetString2(60540), StringTable.GetString2(143458));
 
@@ -438,7 +438,7 @@ namespace OptionsDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void ExportButton_Click(object a, EventArgs b)
+        void ExportButton_Click(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143510), StringTable.GetString2(60540), StringTable.GetString2(143520));
 
@@ -495,9 +495,9 @@ namespace OptionsDialogs
         /// because of the cast.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] 
-        void ApplyButton_Click(object a, EventArgs b)
+        void ApplyButton_Click(object sender, EventArgs e)
         {
-            bool isCancel = ((SyvoMex.PocketControls.PaButton.PaStyleButton)a == cancelButton);
+            bool isCancel = ((SyvoMex.PocketControls.PaButton.PaStyleButton)sender == cancelButton);
             if (isCancel)
             {
                 UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143600), StringTable.GetString2(60540), StringTable.GetString2(143610));

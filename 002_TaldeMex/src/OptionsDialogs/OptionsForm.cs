@@ -298,9 +298,9 @@ namespace OptionsDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnShapeTreeAfterSelect(object a, TreeViewEventArgs b)
+        private void OnShapeTreeAfterSelect(object sender, TreeViewEventArgs e)
         {
-            var tree = a as TreeView;
+            var tree = sender as TreeView;
             var selectedNode = tree.SelectedNode;
             if (selectedNode == null || !(selectedNode.Tag is SmartLayoutShape))
                 return;
@@ -352,43 +352,43 @@ namespace OptionsDialogs
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnShapeTreeDrawNode(object a, DrawTreeNodeEventArgs b)
+        private void OnShapeTreeDrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             // Rows with no height or fully outside the tree are skipped, because owner drawing is
             // also requested for rows that are not visible.
-            if (b.Bounds.Height == 0 || b.Bounds.Y + b.Bounds.Height <= 0 || b.Bounds.Y > this.shapeTree.Height)
+            if (e.Bounds.Height == 0 || e.Bounds.Y + e.Bounds.Height <= 0 || e.Bounds.Y > this.shapeTree.Height)
                 return;
 
             // The row is stretched to the client width minus 5 instead of the node's own text
             // width, so the background covers the whole line.
             var originBounds = new Rectangle(
-                b.Bounds.X,
-                b.Bounds.Y,
-                this.shapeTree.ClientRectangle.Width - b.Bounds.X - 5,
-                b.Bounds.Height);
+                e.Bounds.X,
+                e.Bounds.Y,
+                this.shapeTree.ClientRectangle.Width - e.Bounds.X - 5,
+                e.Bounds.Height);
 
             // The box is 10 narrower and 1 shorter because DrawRectangle draws one pixel past the
             // given size. Without the shrink, the right and bottom border lines would be clipped.
             var nodeBounds = new Rectangle(originBounds.X, originBounds.Y, originBounds.Width - 10, originBounds.Height - 1);
 
             // 先清掉
-            b.Graphics.FillRectangle(Brushes.White, originBounds);
+            e.Graphics.FillRectangle(Brushes.White, originBounds);
 
             // 绘制背景框
-            if (b.Node.IsSelected)
+            if (e.Node.IsSelected)
             {
-                b.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
-                b.Graphics.DrawRectangle(new Pen(Color.FromArgb(246, 177, 167)), nodeBounds);
+                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
+                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(246, 177, 167)), nodeBounds);
             }
 
-            var shape = b.Node.Tag as SmartLayoutShape;
+            var shape = e.Node.Tag as SmartLayoutShape;
             if (shape == null)
                 return;
 
             // A node that is not selected still gets the selection fill when it shares a text or
             // picture Index with the selected node. This marks every shape that belongs to the
             // same slot.
-            if (!b.Node.IsSelected && (shape.IsPictureShape || shape.IsTextShape))
+            if (!e.Node.IsSelected && (shape.IsPictureShape || shape.IsTextShape))
             {
                 var isSelectedText = false;
                 var isSelectedPic = false;
@@ -407,7 +407,7 @@ namespace OptionsDialogs
 
                 if (isSelectedText || isSelectedPic)
                 {
-                    b.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
+                    e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(255, 243, 241)), nodeBounds);
                 }
             }
 
@@ -449,26 +449,26 @@ namespace OptionsDialogs
             textFormat.LineAlignment = StringAlignment.Center;
             textFormat.Alignment = StringAlignment.Center;
 
-            b.Graphics.FillRectangle(new SolidBrush(bgColor), imgBound);
-            b.Graphics.DrawRectangle(new Pen(textColor), imgBound);
-            b.Graphics.DrawString(txt, new Font(this.shapeTree.Font.FontFamily, 8.5f), new SolidBrush(textColor), imgTextBound, textFormat);
+            e.Graphics.FillRectangle(new SolidBrush(bgColor), imgBound);
+            e.Graphics.DrawRectangle(new Pen(textColor), imgBound);
+            e.Graphics.DrawString(txt, new Font(this.shapeTree.Font.FontFamily, 8.5f), new SolidBrush(textColor), imgTextBound, textFormat);
 
             // 显示文字
             var textBound = new Rectangle(imgBound.Right + 2, originBounds.Y, originBounds.Width - imgBound.Width, originBounds.Height);
             var stringFormat = new StringFormat();
             stringFormat.LineAlignment = StringAlignment.Center;
-            b.Graphics.DrawString(shape.ShapeName, this.shapeTree.Font, new SolidBrush(this.shapeTree.ForeColor), textBound, stringFormat);
+            e.Graphics.DrawString(shape.ShapeName, this.shapeTree.Font, new SolidBrush(this.shapeTree.ForeColor), textBound, stringFormat);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnShapeTreeMouseDown(object a, MouseEventArgs b)
+        private void OnShapeTreeMouseDown(object sender, MouseEventArgs e)
         {
-            var node = this.shapeTree.GetNodeAt(b.X, b.Y);
+            var node = this.shapeTree.GetNodeAt(e.X, e.Y);
             if (node != null)
             {
                 // Selection happens only when the press lands right of the node's left edge.
                 // Clicks on the indent area or on empty space clear the highlight instead.
-                if (node.Bounds.Left < b.X)
+                if (node.Bounds.Left < e.X)
                 {
                     this.shapeTree.SelectedNode = node;
                     return;
