@@ -24,51 +24,51 @@ namespace ShapeArrangement
             PowerPointHelpers.StartUndoEntry();
             List<PointF> result = new List<PointF>();
             PointF empty = PointF.Empty;
-            string text = "";
+            string svgPath = "";
             // An empty path string means no outline data was read; the method then returns an
             // empty list.
-            EffectAligner.GetInstance().ConvertShapeToPath(shape, out text, ref empty, 0f);
-            if (text != "")
+            EffectAligner.GetInstance().ConvertShapeToPath(shape, out svgPath, ref empty, 0f);
+            if (svgPath != "")
             {
-                MotionPathEditor motionPathEditor = new MotionPathEditor(text);
-                List<List<MotionPathEditor.MeasuredSegment>> list = new List<List<MotionPathEditor.MeasuredSegment>>();
-                motionPathEditor.MeasureShapeSubpaths(shape, ref list);
-                foreach (List<MotionPathEditor.MeasuredSegment> current in list)
+                MotionPathEditor motionPathEditor = new MotionPathEditor(svgPath);
+                List<List<MotionPathEditor.MeasuredSegment>> subpaths = new List<List<MotionPathEditor.MeasuredSegment>>();
+                motionPathEditor.MeasureShapeSubpaths(shape, ref subpaths);
+                foreach (List<MotionPathEditor.MeasuredSegment> subpath in subpaths)
                 {
-                    foreach (MotionPathEditor.MeasuredSegment current2 in current)
+                    foreach (MotionPathEditor.MeasuredSegment segment in subpath)
                     {
-                        if (current2.Points.Count > 0)
+                        if (segment.Points.Count > 0)
                         {
-                            if (current2.Kind == MotionPathEditor.SegmentKind.Line)
+                            if (segment.Kind == MotionPathEditor.SegmentKind.Line)
                             {
-                                double length = GeometryHelper.GetPointDistance(current2.Points[0], current2.Points[1]);
+                                double length = GeometryHelper.GetPointDistance(segment.Points[0], segment.Points[1]);
                                 // Truncation makes the step count a whole number, so the spacing
                                 // is Distance or a little more. For example, a 25-long line with
                                 // Distance 10 gives 2 steps at t = 0 and 0.5.
-                                int num = (int)(length / Distance);
-                                float num2 = 1f / num;
+                                int pointCount = (int)(length / Distance);
+                                float step = 1f / pointCount;
                                 // Only t below 1 is sampled, so each segment's end point is left
                                 // for the next segment's start and shared corners are not added
                                 // twice.
-                                for (int i = 0; i < num; i++)
+                                for (int i = 0; i < pointCount; i++)
                                 {
-                                    PointF linePoint = GeometryHelper.GetPointAlongLine(num2 * i, current2.Points[0], current2.Points[1]);
+                                    PointF linePoint = GeometryHelper.GetPointAlongLine(step * i, segment.Points[0], segment.Points[1]);
                                     // Samples are shifted by half the shape's size, so they are
                                     // relative to an offset rather than to the raw path
                                     // coordinates.
                                     result.Add(new PointF(linePoint.X - shape.Width / 2f, linePoint.Y - shape.Height / 2f));
                                 }
                             }
-                            else if (current2.Kind == MotionPathEditor.SegmentKind.Curve)
+                            else if (segment.Kind == MotionPathEditor.SegmentKind.Curve)
                             {
                                 // Curve length is estimated from 100 subdivisions of the cubic
                                 // Bezier given by the four control points.
-                                double length2 = GeometryHelper.GetBezierLength(current2.Points[0], current2.Points[1], current2.Points[2], current2.Points[3], 100);
-                                int num3 = (int)(length2 / Distance);
-                                float num4 = 1f / num3;
-                                for (int j = 0; j < num3; j++)
+                                double length = GeometryHelper.GetBezierLength(segment.Points[0], segment.Points[1], segment.Points[2], segment.Points[3], 100);
+                                int pointCount = (int)(length / Distance);
+                                float step = 1f / pointCount;
+                                for (int j = 0; j < pointCount; j++)
                                 {
-                                    PointF curvePoint = GeometryHelper.EvaluateBezier(num4 * j, current2.Points[0], current2.Points[1], current2.Points[2], current2.Points[3]);
+                                    PointF curvePoint = GeometryHelper.EvaluateBezier(step * j, segment.Points[0], segment.Points[1], segment.Points[2], segment.Points[3]);
                                     result.Add(new PointF(curvePoint.X - shape.Width / 2f, curvePoint.Y - shape.Height / 2f));
                                 }
                             }
@@ -86,60 +86,60 @@ namespace ShapeArrangement
         /// </summary>
         public void ConvertSegmentsToFreeforms(Shape shape, bool bAddCenter, int bLine, int bCurve)
         {
-            List<List<PathSection>> list = new List<List<PathSection>>();
-            this.ApproximateShapeSegments(shape, ref list, bLine, bCurve);
+            List<List<PathSection>> subpaths = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref subpaths, bLine, bCurve);
             // The source formatting is picked up before any piece exists, so each new piece can
             // take it with Apply.
             shape.PickUp();
             PowerPointHelpers.StartUndoEntry();
             // The centre is taken from the bounding box in slide coordinates, and every wedge
             // shares it as its apex.
-            PointF sExple = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
-            foreach (List<PathSection> current in list)
+            PointF center = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
+            foreach (List<PathSection> subpath in subpaths)
             {
-                foreach (PathSection current2 in current)
+                foreach (PathSection section in subpath)
                 {
-                    switch (current2.Kind)
+                    switch (section.Kind)
                     {
                         case PathSection.SectionKind.Section_Line:
-                            if (current2.Points.Count >= 2)
+                            if (section.Points.Count >= 2)
                             {
                                 Slide slide = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
-                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, 0f, 0f, 0f, 0f);
+                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
+                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[1].X, section.Points[1].Y, 0f, 0f, 0f, 0f);
                                 if (bAddCenter)
                                 {
-                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, center.X, center.Y, 0f, 0f, 0f, 0f);
                                     // Returning to the first point closes the wedge: start, end,
                                     // centre, start.
-                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
-                                Shape shape2 = freeformBuilder.ConvertToShape();
-                                shape2.Apply();
+                                Shape lineShape = freeformBuilder.ConvertToShape();
+                                lineShape.Apply();
                                 if (!bAddCenter)
                                 {
                                     // Open pieces get no fill because a fill would close them
                                     // visually.
-                                    shape2.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                                    lineShape.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                                 }
                             }
                             break;
                         case PathSection.SectionKind.Section_Curve:
-                            if (current2.Points.Count >= 4)
+                            if (section.Points.Count >= 4)
                             {
                                 Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
-                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
+                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
+                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
                                 if (bAddCenter)
                                 {
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, center.X, center.Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
-                                Shape shape3 = freeformBuilder2.ConvertToShape();
-                                shape3.Apply();
+                                Shape curveShape = freeformBuilder2.ConvertToShape();
+                                curveShape.Apply();
                                 if (!bAddCenter)
                                 {
-                                    shape3.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                                    curveShape.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                                 }
                             }
                             break;
