@@ -153,21 +153,21 @@ namespace ShapeArrangement
         /// For example, 12 and 8 give 96 / 4 = 24. If exactly one argument is 0, the loop is
         /// skipped and the result is 0.
         /// </summary>
-        public int Gcd(int a, int b)
+        public int LeastCommonMultiple(int a, int b)
         {
-            int num = Math.Max(a, b);
+            int larger = Math.Max(a, b);
             b = Math.Min(a, b);
-            a = num;
-            int num2 = a * b;
+            a = larger;
+            int product = a * b;
             while (b != 0)
             {
                 // After the initial swap a is never below b, so this keeps a as it is.
                 a = ((a > b) ? a : b);
-                int num3 = a % b;
+                int remainder = a % b;
                 a = b;
-                b = num3;
+                b = remainder;
             }
-            return num2 / a;
+            return product / a;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace ShapeArrangement
             // For example, 6 path points and wideCount 4 give num = 12, so each original segment
             // is split once more (bLine = 12 / 6 - 1 = 1). That yields 12 pieces, merged in groups
             // of 12 / 4 = 3.
-            int num = this.Gcd(list.Count, wideCount);
+            int num = this.LeastCommonMultiple(list.Count, wideCount);
             int bLine = 0;
             int bCurve = 0;
             // The least common multiple is never below the point count, so this holds whenever
