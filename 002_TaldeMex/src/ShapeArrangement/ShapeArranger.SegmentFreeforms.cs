@@ -177,61 +177,61 @@ namespace ShapeArrangement
         /// </summary>
         public void BuildSpacedFreeforms(Shape shape, bool bAddCenter, int wideCount)
         {
-            List<PointF> list = new List<PointF>();
-            this.Get_Points_StraightAndCurve(shape, 0, 0, ref list, true);
-            // For example, 6 path points and wideCount 4 give num = 12, so each original segment
+            List<PointF> points = new List<PointF>();
+            this.Get_Points_StraightAndCurve(shape, 0, 0, ref points, true);
+            // For example, 6 path points and wideCount 4 give commonMultiple = 12, so each original segment
             // is split once more (bLine = 12 / 6 - 1 = 1). That yields 12 pieces, merged in groups
             // of 12 / 4 = 3.
-            int num = this.LeastCommonMultiple(list.Count, wideCount);
+            int commonMultiple = this.LeastCommonMultiple(points.Count, wideCount);
             int bLine = 0;
             int bCurve = 0;
             // The least common multiple is never below the point count, so this holds whenever
             // that count is at least 1.
-            if (num > list.Count - 1)
+            if (commonMultiple > points.Count - 1)
             {
-                bLine = (bCurve = num / list.Count - 1);
+                bLine = (bCurve = commonMultiple / points.Count - 1);
             }
-            List<List<PathSection>> list2 = new List<List<PathSection>>();
-            this.ApproximateShapeSegments(shape, ref list2, bLine, bCurve);
+            List<List<PathSection>> subpaths = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref subpaths, bLine, bCurve);
             PowerPointHelpers.StartUndoEntry();
             PointF sExple = new PointF(shape.Left + shape.Width / 2f, shape.Top + shape.Height / 2f);
-            List<Shape> list3 = new List<Shape>();
-            foreach (List<PathSection> current in list2)
+            List<Shape> pieces = new List<Shape>();
+            foreach (List<PathSection> subpath in subpaths)
             {
-                foreach (PathSection current2 in current)
+                foreach (PathSection section in subpath)
                 {
-                    switch (current2.Kind)
+                    switch (section.Kind)
                     {
                         case PathSection.SectionKind.Section_Line:
-                            if (current2.Points.Count >= 2)
+                            if (section.Points.Count >= 2)
                             {
                                 Slide slide = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
-                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[1].X, current2.Points[1].Y, 0f, 0f, 0f, 0f);
+                                FreeformBuilder freeformBuilder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
+                                freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[1].X, section.Points[1].Y, 0f, 0f, 0f, 0f);
                                 if (bAddCenter)
                                 {
                                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
-                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
                                 Shape item = freeformBuilder.ConvertToShape();
-                                list3.Add(item);
+                                pieces.Add(item);
                             }
                             break;
                         case PathSection.SectionKind.Section_Curve:
-                            if (current2.Points.Count >= 4)
+                            if (section.Points.Count >= 4)
                             {
                                 Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y);
+                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
                                 // Corner editing keeps the given control points as they are, so
                                 // each piece keeps the shape of its source curve.
-                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current2.Points[1].X, current2.Points[1].Y, current2.Points[2].X, current2.Points[2].Y, current2.Points[3].X, current2.Points[3].Y);
+                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
                                 if (bAddCenter)
                                 {
                                     freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current2.Points[0].X, current2.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
                                 Shape item2 = freeformBuilder2.ConvertToShape();
-                                list3.Add(item2);
+                                pieces.Add(item2);
                             }
                             break;
                     }
@@ -239,38 +239,38 @@ namespace ShapeArrangement
             }
             // Grouping only happens when there are at least as many points as groups. Otherwise
             // every piece stays separate.
-            if (wideCount <= list.Count)
+            if (wideCount <= points.Count)
             {
-                int num2 = 0;
-                while (num2 < list3.Count)
+                int groupStart = 0;
+                while (groupStart < pieces.Count)
                 {
-                    int num3 = 0;
-                    for (int i = 0; i < num / wideCount; i++)
+                    int selectedCount = 0;
+                    for (int i = 0; i < commonMultiple / wideCount; i++)
                     {
-                        if (num2 + i < list3.Count)
+                        if (groupStart + i < pieces.Count)
                         {
                             // The first piece of a group replaces the current selection, and the
                             // rest are added to it, so the union acts on this group only.
-                            if (num3 == 0)
+                            if (selectedCount == 0)
                             {
-                                list3[num2 + i].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                                pieces[groupStart + i].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
                             }
                             else
                             {
-                                list3[num2 + i].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                                pieces[groupStart + i].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                             }
-                            num3++;
+                            selectedCount++;
                         }
                     }
                     // A group of one piece is left as it is, because a union needs at least two
                     // shapes.
-                    if (num3 > 1)
+                    if (selectedCount > 1)
                     {
                         GetInstance().RunCommand(MergeMode.ShapesUnion);
                     }
                     // The step equals the group size, so a final short group still gets merged if
                     // it holds two or more pieces.
-                    num2 += num / wideCount;
+                    groupStart += commonMultiple / wideCount;
                 }
             }
         }
