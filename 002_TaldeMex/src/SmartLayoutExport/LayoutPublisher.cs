@@ -55,21 +55,21 @@ namespace SmartLayoutExport
             // CreateTempDirectory returns a path with no trailing separator. The file name is
             // therefore appended straight onto that name and lands in the system temp folder, not
             // inside the new directory.
-            string text = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bg.png";
+            string previewPath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bg.png";
             // This is the preview image, scaled to the slide size divided by 2.5. Example: a
             // 960x540 slide gives 384x216.
-            slide.Export(text, "png", (int)(smartLayoutSource.SlideSize.Width / 2.5f), (int)(smartLayoutSource.SlideSize.Height / 2.5f));
-            if (File.Exists(text))
+            slide.Export(previewPath, "png", (int)(smartLayoutSource.SlideSize.Width / 2.5f), (int)(smartLayoutSource.SlideSize.Height / 2.5f));
+            if (File.Exists(previewPath))
             {
-                smartLayoutSource.LoadLayoutImageFile(text);
-                File.Delete(text);
+                smartLayoutSource.LoadLayoutImageFile(previewPath);
+                File.Delete(previewPath);
             }
             if (proccess != null)
             {
                 proccess(5);
             }
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> textList = new List<string>();
+            List<string> pictureList = new List<string>();
             BackgroundInfo baseFill = ShapeInspector.GetBackgroundInfo(slide);
             if (baseFill != null)
             {
@@ -85,17 +85,17 @@ namespace SmartLayoutExport
                     }
                     else if (smartLayoutSource.FillMode == SmartLayoutFillMode.FillPicture)
                     {
-                        string text2 = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
+                        string fillPicturePath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
                         // Small shapes are hidden so that the export captures mostly the
                         // background. ShowHiddenShapes must follow before any later export or
                         // shape walk, or those shapes stay hidden.
                         ShapeArranger.GetInstance().HideSmallShapes(slide, false);
-                        slide.Export(text2, "png", 0, 0);
+                        slide.Export(fillPicturePath, "png", 0, 0);
                         ShapeArranger.GetInstance().ShowHiddenShapes(slide);
-                        if (File.Exists(text2))
+                        if (File.Exists(fillPicturePath))
                         {
-                            smartLayoutSource.SetFillPictureData(text2);
-                            File.Delete(text2);
+                            smartLayoutSource.SetFillPictureData(fillPicturePath);
+                            File.Delete(fillPicturePath);
                         }
                         if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
@@ -103,7 +103,7 @@ namespace SmartLayoutExport
                             // This adds an extra key to the picture list, so the first real
                             // picture placeholder gets index 1 and not 0. It is added only when
                             // the slide background is a picture fill.
-                            list2.Add(Guid.NewGuid().ToString());
+                            pictureList.Add(Guid.NewGuid().ToString());
                         }
                     }
                 }
@@ -117,19 +117,19 @@ namespace SmartLayoutExport
                 }
                 else if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture || slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillGradient)
                 {
-                    string text3 = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
+                    string fillPicturePath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
                     ShapeArranger.GetInstance().HideSmallShapes(slide, false);
-                    slide.Export(text3, "png", 0, 0);
+                    slide.Export(fillPicturePath, "png", 0, 0);
                     ShapeArranger.GetInstance().ShowHiddenShapes(slide);
-                    if (File.Exists(text3))
+                    if (File.Exists(fillPicturePath))
                     {
-                        smartLayoutSource.SetFillPictureData(text3);
-                        File.Delete(text3);
+                        smartLayoutSource.SetFillPictureData(fillPicturePath);
+                        File.Delete(fillPicturePath);
                     }
                     if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                     {
                         smartLayoutSource.FillBackReplaced = true;
-                        list2.Add(Guid.NewGuid().ToString());
+                        pictureList.Add(Guid.NewGuid().ToString());
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace SmartLayoutExport
                 Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[i];
                 if (shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    SmartLayoutShape smartLayoutShape = LayoutPublisher.ConvertShape(shape, ref list, ref list2);
+                    SmartLayoutShape smartLayoutShape = LayoutPublisher.ConvertShape(shape, ref textList, ref pictureList);
                     smartLayoutSource.SmartShapes.Add(smartLayoutShape);
                     if (proccess != null)
                     {
@@ -168,13 +168,13 @@ namespace SmartLayoutExport
             }
             // If the copy step fails it returns an empty path, and then the whole parse yields
             // null. No partial template is returned.
-            string text4 = LayoutPublisher.CopySlideToNewPresentation(slide, proccess, isSaveSlide);
-            if (!string.IsNullOrEmpty(text4))
+            string pptxPath = LayoutPublisher.CopySlideToNewPresentation(slide, proccess, isSaveSlide);
+            if (!string.IsNullOrEmpty(pptxPath))
             {
-                smartLayoutSource.LoadPptxFile(text4);
-                if (File.Exists(text4))
+                smartLayoutSource.LoadPptxFile(pptxPath);
+                if (File.Exists(pptxPath))
                 {
-                    File.Delete(text4);
+                    File.Delete(pptxPath);
                 }
             }
             else
