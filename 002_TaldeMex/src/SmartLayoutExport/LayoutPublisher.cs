@@ -192,19 +192,19 @@ namespace SmartLayoutExport
 
         private static string GetSingleSlideTempPptPath(Microsoft.Office.Interop.PowerPoint.Slide slide, ProgressCallback proccess = null)
         {
-            string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
+            string pptxPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
             Microsoft.Office.Interop.PowerPoint.Presentation presentation = null;
             try
             {
                 Microsoft.Office.Interop.PowerPoint.Presentation presentation2 = slide.Parent as Microsoft.Office.Interop.PowerPoint.Presentation;
                 // Using msoTriStateMixed for the embed-fonts argument leaves the choice to
                 // PowerPoint's default.
-                presentation2.SaveCopyAs(text, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
+                presentation2.SaveCopyAs(pptxPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
                 if (proccess != null)
                 {
                     proccess(75);
                 }
-                presentation = PowerPointHelpers.OpenPresentation(text, false, false, false);
+                presentation = PowerPointHelpers.OpenPresentation(pptxPath, false, false, false);
                 // Tags mark the working copy, and they are set before any slide is deleted.
                 PowerPointHelpers.SetPresentationTag(presentation, "", "2005090215500300024");
                 PowerPointHelpers.SetPresentationTag(presentation, "", "reptile");
@@ -218,10 +218,10 @@ namespace SmartLayoutExport
                     // 1 and slides after it at index 2. Example: 4 slides, keep slide 3: j=1 and
                     // j=2 delete at index 1, j=3 skips, and j=4 deletes at index 2, leaving only
                     // the kept slide.
-                    int num = (slideIndex == j) ? 0 : ((slideIndex > j) ? 1 : 2);
-                    if (num != 0)
+                    int deleteIndex = (slideIndex == j) ? 0 : ((slideIndex > j) ? 1 : 2);
+                    if (deleteIndex != 0)
                     {
-                        presentation.Slides[num].Delete();
+                        presentation.Slides[deleteIndex].Delete();
                     }
                     if (proccess != null)
                     {
@@ -243,14 +243,14 @@ namespace SmartLayoutExport
                     {
                     }
                 }
-                text = string.Empty;
+                pptxPath = string.Empty;
             }
-            return text;
+            return pptxPath;
         }
 
         private static string CopySlideToNewPresentation(Microsoft.Office.Interop.PowerPoint.Slide slide, ProgressCallback proccess = null, bool isSaveSlide = true)
         {
-            string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
+            string pptxPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
             Microsoft.Office.Interop.PowerPoint.Presentation presentation = null;
             if (proccess != null)
             {
@@ -285,7 +285,7 @@ namespace SmartLayoutExport
                 {
                     proccess(85);
                 }
-                presentation.SaveCopyAs(text, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
+                presentation.SaveCopyAs(pptxPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
                 presentation.Close();
             }
             catch
@@ -306,7 +306,7 @@ namespace SmartLayoutExport
             {
                 proccess(90);
             }
-            return text;
+            return pptxPath;
         }
 
         private static SmartLayoutShape ConvertShape(Microsoft.Office.Interop.PowerPoint.Shape shape, ref List<string> textList, ref List<string> pictureList)
