@@ -18,11 +18,11 @@ namespace ShapeArrangement
             private AnimationSequenceData()
             {
                 EffectEntries = new List<ShapeConnection>();
-                Delays = new List<long>();
-                Durations = new List<long>();
-                EndTimes = new List<long>();
-                Triggers = new List<IndexedShapePair>();
-                TriggerTimes = new List<long>();
+                ConnectorStartIds = new List<long>();
+                ConnectorEndIds = new List<long>();
+                ConnectedShapeIds = new List<long>();
+                LabelPairs = new List<IndexedShapePair>();
+                TaggedShapeIds = new List<long>();
                 EntranceParameters = new List<ParameterSet>();
                 ExitParameters = new List<ParameterSet>();
                 Groups = new List<ShapeGroup>();
@@ -45,13 +45,13 @@ namespace ShapeArrangement
                     // Every list is cleared so that each rebuild starts from an empty index, and
                     // the id lists skip duplicates through FindIndex before adding.
                     EffectEntries.Clear();
-                    Triggers.Clear();
+                    LabelPairs.Clear();
                     EntranceParameters.Clear();
                     ExitParameters.Clear();
-                    Delays.Clear();
-                    Durations.Clear();
-                    EndTimes.Clear();
-                    TriggerTimes.Clear();
+                    ConnectorStartIds.Clear();
+                    ConnectorEndIds.Clear();
+                    ConnectedShapeIds.Clear();
+                    TaggedShapeIds.Clear();
                     Groups.Clear();
                     ChildGroups.Clear();
                     ReverseLinks.Clear();
@@ -90,12 +90,12 @@ namespace ShapeArrangement
                                         // Each distinct start id, end id and connector shape id is
                                         // recorded once. The Is* queries depend only on membership
                                         // in these lists.
-                                        if (Delays.FindIndex(new Predicate<long>(record.MatchesFirstId)) == -1)
-                                            Delays.Add(record.FirstId);
-                                        if (Durations.FindIndex(new Predicate<long>(record.MatchesSecondId)) == -1)
-                                            Durations.Add(record.SecondId);
-                                        if (EndTimes.FindIndex(new Predicate<long>(holder.MatchesShapeId)) == -1)
-                                            EndTimes.Add(holder.shape.Id);
+                                        if (ConnectorStartIds.FindIndex(new Predicate<long>(record.MatchesFirstId)) == -1)
+                                            ConnectorStartIds.Add(record.FirstId);
+                                        if (ConnectorEndIds.FindIndex(new Predicate<long>(record.MatchesSecondId)) == -1)
+                                            ConnectorEndIds.Add(record.SecondId);
+                                        if (ConnectedShapeIds.FindIndex(new Predicate<long>(holder.MatchesShapeId)) == -1)
+                                            ConnectedShapeIds.Add(holder.shape.Id);
                                         // The second value of the second pair is the container id,
                                         // and the first value is the target id.
                                         connection.ContainerId = Convert.ToInt64(array3[1]);
@@ -119,11 +119,11 @@ namespace ShapeArrangement
                                 IndexedShapePair pair = new IndexedShapePair(PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[0], true), holder.shape, Convert.ToInt32(array[1]));
                                 tagRecord.GroupId = Convert.ToInt32(array[0]);
                                 // Group ids are kept distinct so that IsTaggedShape stays a plain
-                                // membership test. Every pair is still added to Triggers, even
+                                // membership test. Every pair is still added to LabelPairs, even
                                 // when its group id repeats.
-                                if (TriggerTimes.FindIndex(new Predicate<long>(tagRecord.MatchesGroupId)) == -1)
-                                    TriggerTimes.Add(tagRecord.GroupId);
-                                Triggers.Add(pair);
+                                if (TaggedShapeIds.FindIndex(new Predicate<long>(tagRecord.MatchesGroupId)) == -1)
+                                    TaggedShapeIds.Add(tagRecord.GroupId);
+                                LabelPairs.Add(pair);
                             }
                         }
 
@@ -302,21 +302,21 @@ namespace ShapeArrangement
                 b.shape = a;
                 // The Count check only short-circuits the search. An empty list gives false either
                 // way.
-                return Delays.Count > 0 && Delays.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                return ConnectorStartIds.Count > 0 && ConnectorStartIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
             }
 
             public bool IsConnectorEnd(Shape a)
             {
                 ConnectorEndFilter b = new ConnectorEndFilter();
                 b.shape = a;
-                return Durations.Count > 0 && Durations.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                return ConnectorEndIds.Count > 0 && ConnectorEndIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
             }
 
             public bool IsConnectedShape(Shape a)
             {
                 ConnectedShapeFilter b = new ConnectedShapeFilter();
                 b.shape = a;
-                return EndTimes.Count > 0 && EndTimes.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                return ConnectedShapeIds.Count > 0 && ConnectedShapeIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
             }
 
             public List<Shape> GetConnectors(Shape a)
@@ -398,14 +398,14 @@ namespace ShapeArrangement
             {
                 ShapeIdLocator b = new ShapeIdLocator();
                 b.shape = a;
-                return TriggerTimes.Count > 0 && TriggerTimes.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                return TaggedShapeIds.Count > 0 && TaggedShapeIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
             }
 
             public bool HasLabelBinding(Shape a)
             {
                 IndexedShapeFilter b = new IndexedShapeFilter();
                 b.shape = a;
-                return Triggers.Count > 0 && Triggers.FindIndex(new Predicate<IndexedShapePair>(b.MatchesIndexedShape)) != -1;
+                return LabelPairs.Count > 0 && LabelPairs.FindIndex(new Predicate<IndexedShapePair>(b.MatchesIndexedShape)) != -1;
             }
 
             /// <summary>
@@ -413,7 +413,7 @@ namespace ShapeArrangement
             /// </summary>
             public Shape FindLabelTarget(Shape a)
             {
-                foreach (IndexedShapePair trigger in Triggers)
+                foreach (IndexedShapePair trigger in LabelPairs)
                 {
                     if (trigger.Second == a)
                     {
@@ -432,7 +432,7 @@ namespace ShapeArrangement
                     // during the rebuild.
                     if (IsTaggedShape(a))
                     {
-                        foreach (IndexedShapePair trigger in Triggers)
+                        foreach (IndexedShapePair trigger in LabelPairs)
                         {
                             if (trigger.First == a)
                             {

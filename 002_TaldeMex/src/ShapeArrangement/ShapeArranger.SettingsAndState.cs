@@ -301,15 +301,15 @@ namespace ShapeArrangement
 
             public List<ShapeConnection> EffectEntries;
 
-            public List<long> Delays;
+            public List<long> ConnectorStartIds;
 
-            public List<long> Durations;
+            public List<long> ConnectorEndIds;
 
-            public List<long> EndTimes;
+            public List<long> ConnectedShapeIds;
 
-            public List<IndexedShapePair> Triggers;
+            public List<IndexedShapePair> LabelPairs;
 
-            public List<long> TriggerTimes;
+            public List<long> TaggedShapeIds;
 
             public List<ParameterSet> EntranceParameters;
 
