@@ -32,7 +32,7 @@ namespace BatchProcessing
 			{
 				// True when the edit applies to several entries at once. It decides whether empty
 				// editor fields mean "leave unchanged" or "set to empty".
-				bool num = SelectedItems.Count > 1;
+				bool multipleSelected = SelectedItems.Count > 1;
 				foreach (SlideEntry entry in SelectedItems)
 				{
 					if (entry.GetCategory() == StringTable.GetString2(72424) || entry.GetCategory() == StringTable.GetString2(63876) || entry.GetCategory() == StringTable.GetString2(72488))
@@ -41,19 +41,19 @@ namespace BatchProcessing
 						// value, so a bulk edit only overwrites the fields the user filled in.
 						// With a single entry, the field is written even when empty, which lets
 						// the user clear it.
-						entry.Title = string.IsNullOrEmpty(thumbnailSelector.Text) && num ? entry.Title : thumbnailSelector.Text;
-						entry.Type = string.IsNullOrEmpty(topLevelCombo.SelectedValue as string) && num ? entry.Type : (topLevelCombo.SelectedValue as string);
-						entry.SetSummary(string.IsNullOrEmpty(categoryComboBox.SelectedValue as string) && num ? entry.GetSummary() : (categoryComboBox.SelectedValue as string));
-						entry.Tags = string.IsNullOrEmpty(pageSelector.Text) && num ? entry.Tags : pageSelector.Text;
-						entry.SetOutputFolder((string.IsNullOrEmpty(primaryCombo.SelectedValue as string) && num) ? entry.GetOutputFolder() : (primaryCombo.SelectedValue as string));
+						entry.Title = string.IsNullOrEmpty(thumbnailSelector.Text) && multipleSelected ? entry.Title : thumbnailSelector.Text;
+						entry.Type = string.IsNullOrEmpty(topLevelCombo.SelectedValue as string) && multipleSelected ? entry.Type : (topLevelCombo.SelectedValue as string);
+						entry.SetSummary(string.IsNullOrEmpty(categoryComboBox.SelectedValue as string) && multipleSelected ? entry.GetSummary() : (categoryComboBox.SelectedValue as string));
+						entry.Tags = string.IsNullOrEmpty(pageSelector.Text) && multipleSelected ? entry.Tags : pageSelector.Text;
+						entry.SetOutputFolder((string.IsNullOrEmpty(primaryCombo.SelectedValue as string) && multipleSelected) ? entry.GetOutputFolder() : (primaryCombo.SelectedValue as string));
 					}
 					else if (entry.GetCategory() == StringTable.GetString2(72384))
 					{
-						entry.Title = string.IsNullOrEmpty(altTitleTextBox.Text) && num ? entry.Title : altTitleTextBox.Text;
-						entry.Type = string.IsNullOrEmpty(altTypeComboBox.SelectedValue as string) && num ? entry.Type : (altTypeComboBox.SelectedValue as string);
-						entry.SetSummary(string.IsNullOrEmpty(altCategoryComboBox.SelectedValue as string) && num ? entry.GetSummary() : (altCategoryComboBox.SelectedValue as string));
-						entry.Tags = string.IsNullOrEmpty(altTagsTextBox.Text) && num ? entry.Tags : altTagsTextBox.Text;
-						entry.SetOutputFolder((string.IsNullOrEmpty(altThemeComboBox.SelectedValue as string) && num) ? entry.GetOutputFolder() : (altThemeComboBox.SelectedValue as string));
+						entry.Title = string.IsNullOrEmpty(altTitleTextBox.Text) && multipleSelected ? entry.Title : altTitleTextBox.Text;
+						entry.Type = string.IsNullOrEmpty(altTypeComboBox.SelectedValue as string) && multipleSelected ? entry.Type : (altTypeComboBox.SelectedValue as string);
+						entry.SetSummary(string.IsNullOrEmpty(altCategoryComboBox.SelectedValue as string) && multipleSelected ? entry.GetSummary() : (altCategoryComboBox.SelectedValue as string));
+						entry.Tags = string.IsNullOrEmpty(altTagsTextBox.Text) && multipleSelected ? entry.Tags : altTagsTextBox.Text;
+						entry.SetOutputFolder((string.IsNullOrEmpty(altThemeComboBox.SelectedValue as string) && multipleSelected) ? entry.GetOutputFolder() : (altThemeComboBox.SelectedValue as string));
 					}
 				}
 				itemListView.RemoveMissingPhotos();
@@ -65,17 +65,17 @@ namespace BatchProcessing
 			}
 			// Same multi-entry rule as the Edit branch: with more than one entry, empty fields
 			// leave existing values alone.
-			bool num2 = CurrentEntries.Count > 1;
+			bool multipleEntries = CurrentEntries.Count > 1;
 			foreach (EffectListPanel.EffectItem item in CurrentEntries)
 			{
 				SlideEntry val = item.Tag as SlideEntry;
 				if (val != null)
 				{
-					val.Title = string.IsNullOrEmpty(altTitleTextBox.Text) && num2 ? val.Title : altTitleTextBox.Text;
-					val.Type = string.IsNullOrEmpty(altTypeComboBox.SelectedValue as string) && num2 ? val.Type : (altTypeComboBox.SelectedValue as string);
-					val.SetSummary(string.IsNullOrEmpty(altCategoryComboBox.SelectedValue as string) && num2 ? val.GetSummary() : (altCategoryComboBox.SelectedValue as string));
-					val.Tags = string.IsNullOrEmpty(altTagsTextBox.Text) && num2 ? val.Tags : altTagsTextBox.Text;
-					val.SetOutputFolder((string.IsNullOrEmpty(altThemeComboBox.SelectedValue as string) && num2) ? val.GetOutputFolder() : (altThemeComboBox.SelectedValue as string));
+					val.Title = string.IsNullOrEmpty(altTitleTextBox.Text) && multipleEntries ? val.Title : altTitleTextBox.Text;
+					val.Type = string.IsNullOrEmpty(altTypeComboBox.SelectedValue as string) && multipleEntries ? val.Type : (altTypeComboBox.SelectedValue as string);
+					val.SetSummary(string.IsNullOrEmpty(altCategoryComboBox.SelectedValue as string) && multipleEntries ? val.GetSummary() : (altCategoryComboBox.SelectedValue as string));
+					val.Tags = string.IsNullOrEmpty(altTagsTextBox.Text) && multipleEntries ? val.Tags : altTagsTextBox.Text;
+					val.SetOutputFolder((string.IsNullOrEmpty(altThemeComboBox.SelectedValue as string) && multipleEntries) ? val.GetOutputFolder() : (altThemeComboBox.SelectedValue as string));
 					// The list row caption and completeness marker are recomputed from the edited
 					// entry, so the panel reflects the new title and state.
 					item.Text = val.Title;
@@ -101,8 +101,8 @@ namespace BatchProcessing
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReleaseShapeSlides()
 		{
-			List<EffectListPanel.EffectItem> list = itemNotifier.GetItems();
-			foreach (EffectListPanel.EffectItem item in list)
+			List<EffectListPanel.EffectItem> items = itemNotifier.GetItems();
+			foreach (EffectListPanel.EffectItem item in items)
 			{
 				SlideEntry val = item.Tag as SlideEntry;
 				// Data is detached before the files are deleted, so no item keeps a reference to a
@@ -125,18 +125,18 @@ namespace BatchProcessing
 				MessageDisplay.Show2(string.Format(StringTable.GetString2(173044), initialPageLimit), null, StringTable.GetString2(58852), MessageDisplay.MessageButtons.Hand, false, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
 				return result;
 			}
-			List<string> list = new List<string>();
+			List<string> files = new List<string>();
 			// A path string containing the separator is treated as a pipe-delimited list. Blank or
 			// non-existent paths are silently dropped. Otherwise the user is asked to pick files.
 			if (!string.IsNullOrEmpty(paths) && paths.Contains(StringTable.GetString2(60816)))
 			{
-				string[] array = paths.Split('|');
-				string[] array2 = array;
-				foreach (string item in array2)
+				string[] parts = paths.Split('|');
+				string[] candidates = parts;
+				foreach (string item in candidates)
 				{
 					if (!string.IsNullOrEmpty(item) && File.Exists(item))
 					{
-						list.Add(item);
+						files.Add(item);
 					}
 				}
 			}
@@ -147,19 +147,19 @@ namespace BatchProcessing
 				openFileDialog.Multiselect = true;
 				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					list.AddRange(openFileDialog.FileNames);
+					files.AddRange(openFileDialog.FileNames);
 				}
 			}
-			if (list.Count > 0)
+			if (files.Count > 0)
 			{
 				// The catalogs are loaded lazily, the first time entries are about to be created.
 				if (SecondLevelItems == null)
 				{
 					EnsureCatalogsLoaded();
 				}
-				string text = "";
-				string text2 = string.Empty;
-				foreach (string item2 in list)
+				string error = "";
+				string message = string.Empty;
+				foreach (string item2 in files)
 				{
 					if (itemListView.GetPhotos().Count >= initialPageLimit)
 					{
@@ -167,7 +167,7 @@ namespace BatchProcessing
 						// raises the count. A named reason is shown only for a single-file import;
 						// for multi-file imports the message is suppressed and the rest of the
 						// list is dropped.
-						text2 = (list.Count == 1) ? string.Format(StringTable.GetString2(173044), initialPageLimit) : "";
+						message = (files.Count == 1) ? string.Format(StringTable.GetString2(173044), initialPageLimit) : "";
 						break;
 					}
 					FileInfo fileInfo = new FileInfo(item2);
@@ -175,15 +175,15 @@ namespace BatchProcessing
 					// rather than aborting the whole import.
 					if (fileInfo.Length > 1572864m)
 					{
-						text2 = ((list.Count == 1) ? StringTable.GetString2(173328) : "");
+						message = ((files.Count == 1) ? StringTable.GetString2(173328) : "");
 						continue;
 					}
-					SlideEntry val = SlideExporter.CreateImageRecord(item2, out text);
+					SlideEntry val = SlideExporter.CreateImageRecord(item2, out error);
 					if (val == null)
 					{
 						// The creator's own error text is surfaced only when exactly one file was
 						// chosen.
-						text2 = ((list.Count == 1) ? text : "");
+						message = ((files.Count == 1) ? error : "");
 						continue;
 					}
 					val.Type = fileType;
@@ -191,9 +191,9 @@ namespace BatchProcessing
 					itemListView.AddPhoto(val);
 					result = true;
 				}
-				if (!string.IsNullOrEmpty(text2))
+				if (!string.IsNullOrEmpty(message))
 				{
-					MessageDisplay.Show2(string.Format(StringTable.GetString2(173356), text2), null, StringTable.GetString2(58852), MessageDisplay.MessageButtons.Hand, false, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
+					MessageDisplay.Show2(string.Format(StringTable.GetString2(173356), message), null, StringTable.GetString2(58852), MessageDisplay.MessageButtons.Hand, false, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
 				}
 			}
 			return result;
@@ -215,21 +215,21 @@ namespace BatchProcessing
 				{
 					EnsureCatalogsLoaded();
 				}
-				string text = "";
+				string error = "";
 				string str = string.Empty;
 				foreach (Shape item in val)
 				{
-					bool flag = false;
+					bool alreadyListed = false;
 					// A shape already in the list is matched by reference and skipped, so
 					// selecting the same shape twice does not duplicate it.
 					foreach (SlideEntry item2 in itemListView.GetPhotos())
 					{
 						if (item2.GetShape() == item)
 						{
-							flag = true;
+							alreadyListed = true;
 						}
 					}
-					if (flag)
+					if (alreadyListed)
 					{
 						continue;
 					}
@@ -238,11 +238,11 @@ namespace BatchProcessing
 						str = ((val.Count == 1) ? string.Format(StringTable.GetString2(173044), initialPageLimit) : "");
 						break;
 					}
-					string text2 = PowerPointHelper2.ExportShapeToTempFile(item, true, 0, 0, "");
-					SlideEntry val2 = SlideExporter.CreatePictureRecord(text2, item, out text);
+					string imagePath = PowerPointHelper2.ExportShapeToTempFile(item, true, 0, 0, "");
+					SlideEntry val2 = SlideExporter.CreatePictureRecord(imagePath, item, out error);
 					if (val2 == null)
 					{
-						str = ((val.Count == 1) ? text : string.Empty);
+						str = ((val.Count == 1) ? error : string.Empty);
 						continue;
 					}
 					// Defaults depend on the record's category: one category gets the file type
@@ -287,7 +287,7 @@ namespace BatchProcessing
 			{
 				EnsureCatalogsLoaded();
 			}
-			string text = "";
+			string error = "";
 			SizeF presentationSize = PowerPointHelpers.GetSlideSize();
 			ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(320f, 180f), presentationSize, false);
 			SlideRange slides = PowerPointHelpers.GetSelectedSlides();
@@ -319,7 +319,7 @@ namespace BatchProcessing
 						continue;
 					}
 				}
-				SlideEntry val2 = SlideExporter.CreateSlideRecord(item, out text);
+				SlideEntry val2 = SlideExporter.CreateSlideRecord(item, out error);
 				if (val2 == null)
 				{
 					continue;
