@@ -191,12 +191,12 @@ namespace PptSmartLayout
         /// </summary>
         public bool IsEventEnabled(EventSysType a)
         {
-            bool flag;
+            bool enabled;
             lock (this.syncRoot)
             {
-                flag = this.eventStates.ContainsKey(a) && this.eventStates[a];
+                enabled = this.eventStates.ContainsKey(a) && this.eventStates[a];
             }
-            return flag;
+            return enabled;
         }
 
         /// <summary>
@@ -245,19 +245,19 @@ namespace PptSmartLayout
                                                     // Locked is kept in sizeTrackers and must stay
                                                     // alive. Every other shape, including one whose
                                                     // constructor throws, is released here.
-                                                    bool flag = true;
+                                                    bool releaseShape = true;
                                                     try
                                                     {
-                                                        ShapeDimensions chir = new ShapeDimensions(shape);
-                                                        if (chir.Locked)
+                                                        ShapeDimensions dimensions = new ShapeDimensions(shape);
+                                                        if (dimensions.Locked)
                                                         {
-                                                            this.sizeTrackers.Add(chir);
-                                                            flag = false;
+                                                            this.sizeTrackers.Add(dimensions);
+                                                            releaseShape = false;
                                                         }
                                                     }
                                                     finally
                                                     {
-                                                        if (flag)
+                                                        if (releaseShape)
                                                         {
                                                             if (Marshal.IsComObject(shape)) Marshal.ReleaseComObject(shape);
                                                         }
@@ -296,13 +296,13 @@ namespace PptSmartLayout
                                 }
                                 else
                                 {
-                                    List<Shape> list = new List<Shape>();
+                                    List<Shape> groupItems = new List<Shape>();
                                     Shape item = range2[1];
                                     if (item.Type == MsoShapeType.msoGroup)
                                     {
-                                        list.AddRange(item.GroupItems.Cast<Shape>());
+                                        groupItems.AddRange(item.GroupItems.Cast<Shape>());
                                     }
-                                    this.groupLayout = (list.Count > 0) ? new ShapeGroupLayout(list, false) : null;
+                                    this.groupLayout = (groupItems.Count > 0) ? new ShapeGroupLayout(groupItems, false) : null;
                                 }
                             }
                             if (PowerPointHelpers.GetInstance().IsEnabled() && (this.eventStates.ContainsKey(EventSysType.Event_SmartLayout) && this.eventStates[EventSysType.Event_SmartLayout]))
@@ -310,25 +310,25 @@ namespace PptSmartLayout
                                 if ((AnimationStore.CurrentAnimation.AppType != ApplicationType.APP_WPS) && SyvoMex.PAHelperTool.RegistryConfig.GlobleConfig.IsShowSmartLayout)
                                 {
                                     Type paneType = typeof(PersonalSmartLayoutLib);
-                                    bool flag2 = false;
+                                    bool paneOpened = false;
                                     // The pane is created only if missing. flag2 records that it
                                     // was opened during this refresh, which forces the cache
                                     // submit and the suggestion display below.
                                     if (AnimationStore.CurrentAnimation.GetActivePane(paneType) == null)
                                     {
                                         AnimationStore.CurrentAnimation.WTXUwrjxJYI((WindowKind.ActivationTarget.easSmartLayout), PowerPointHelpers.GetActivePresentation());
-                                        flag2 = true;
+                                        paneOpened = true;
                                     }
                                     PocketCustomTaskPane activePane = AnimationStore.CurrentAnimation.GetActivePane(paneType);
                                     ShapeRange range3 = PowerPointHelpers.GetSelectedShapeRange();
-                                    bool flag3 = (range3 != null) && this.AllShapesSupportLayout(range3);
-                                    if ((activePane != null) && flag3)
+                                    bool layoutSupported = (range3 != null) && this.AllShapesSupportLayout(range3);
+                                    if ((activePane != null) && layoutSupported)
                                     {
                                         PersonalSmartLayoutLib control = activePane.Control as PersonalSmartLayoutLib;
                                         if (control != null)
                                         {
                                             Func<ShapeRecord, bool> predicate = null;
-                                            if (flag2)
+                                            if (paneOpened)
                                             {
                                                 control.SubmitCacheMsg();
                                             }
@@ -338,19 +338,19 @@ namespace PptSmartLayout
                                             int windowId = PowerPointHelpers.GetActiveDocumentWindow().HWND;
                                             int slideId = PowerPointHelpers.GetSelectedSlides()[1].SlideID;
                                             Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-                                            int num4 = 0;
-                                            int num5 = 0;
+                                            int visibleCount = 0;
+                                            int textCount = 0;
                                             // Counts all shapes on the first selected slide, not
                                             // only the selected ones.
                                             foreach (Shape shape2 in slide.Shapes)
                                             {
                                                 if (ShapeArranger.GetInstance().IsVisibleContentShape(shape2))
                                                 {
-                                                    num4++;
+                                                    visibleCount++;
                                                 }
                                                 if (ShapeArranger.GetInstance().HasEditableText(shape2))
                                                 {
-                                                    num5++;
+                                                    textCount++;
                                                 }
                                             }
                                             // Suggestions appear only on sparse slides: at most 5
@@ -358,7 +358,7 @@ namespace PptSmartLayout
                                             // For example, counts of 5 and 4 pass, but 5 and 5 do
                                             // not. A pane opened just now always gets filled,
                                             // whatever the counts.
-                                            if (((num4 <= 5) && (num5 < 5)) || flag2)
+                                            if (((visibleCount <= 5) && (textCount < 5)) || paneOpened)
                                             {
                                                 // LayoutRecords holds the layout shapes recorded on
                                                 // the previous refresh. Suggestions are shown when
