@@ -326,15 +326,15 @@ namespace SmartLayoutEditor
 				SizeF slideSize = layoutSource.SlideSize;
 				RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(previewPictureBox.Size, slideSize, false);
 				SizeF slideSize2 = layoutSource.SlideSize;
-				float num = slideSize2.Width / rectangleF.Width;
-				float num2 = layoutSource.SlideSize.Height / rectangleF.Height;
+				float scaleX = slideSize2.Width / rectangleF.Width;
+				float scaleY = layoutSource.SlideSize.Height / rectangleF.Height;
 				RectangleF bound = smartLayoutShape.Bound;
 				// Shape bounds are in slide units and must be mapped into preview pixels. The fit
 				// rectangle is where the slide image sits inside the zoomed picture box. For
-				// example, with a 960x540 slide and a fit rectangle 395 pixels wide, num is about
+				// example, with a 960x540 slide and a fit rectangle 395 pixels wide, scaleX is about
 				// 2.43, so a shape at Left 240 maps to about 98.8 pixels before the fit
 				// rectangle's X offset is added.
-				RectangleF right = new RectangleF(bound.Left / num, smartLayoutShape.Bound.Top / num2, smartLayoutShape.Bound.Width / num, smartLayoutShape.Bound.Height / num2);
+				RectangleF right = new RectangleF(bound.Left / scaleX, smartLayoutShape.Bound.Top / scaleY, smartLayoutShape.Bound.Width / scaleX, smartLayoutShape.Bound.Height / scaleY);
 				right.X += rectangleF.X;
 				right.Y += rectangleF.Y;
 				// A zero-width or zero-height shape, such as a line, would draw no visible
@@ -388,23 +388,23 @@ namespace SmartLayoutEditor
 				// the border.
 				Rectangle layoutRect = new Rectangle(rectangle.X + 1, rectangle.Y + 1, rectangle.Height - 3, rectangle.Height - 3);
 				Rectangle layoutRect2 = new Rectangle(rectangle.X + 1, rectangle.Y + 2, rectangle.Height - 2, rectangle.Height - 2);
-				string text2 = StringTable.GetString2(143230);
+				string typeLabel = StringTable.GetString2(143230);
 				Color white = Color.White;
 				// Badge colour follows the slot flags: pink for both text and picture, yellow for
 				// text only, blue for picture only, and white for neither.
 				if (smartLayoutShape.IsTextShape && smartLayoutShape.IsPictureShape)
 				{
-					text2 = StringTable.GetString2(143236);
+					typeLabel = StringTable.GetString2(143236);
 					white = Color.LightPink;
 				}
 				else if (smartLayoutShape.IsTextShape)
 				{
-					text2 = StringTable.GetString2(143242);
+					typeLabel = StringTable.GetString2(143242);
 					white = Color.LightYellow;
 				}
 				else if (smartLayoutShape.IsPictureShape)
 				{
-					text2 = StringTable.GetString2(143248);
+					typeLabel = StringTable.GetString2(143248);
 					white = Color.LightBlue;
 				}
 				StringFormat stringFormat = new StringFormat();
@@ -412,7 +412,7 @@ namespace SmartLayoutEditor
 				stringFormat.Alignment = StringAlignment.Center;
 				e.Graphics.FillRectangle(new SolidBrush(white), layoutRect);
 				e.Graphics.DrawRectangle(Pens.Black, layoutRect);
-				e.Graphics.DrawString(text2, new Font(shapeTreeView.Font.FontFamily, shapeTreeView.Font.Size - 1f), new SolidBrush(shapeTreeView.ForeColor), layoutRect2, stringFormat);
+				e.Graphics.DrawString(typeLabel, new Font(shapeTreeView.Font.FontFamily, shapeTreeView.Font.Size - 1f), new SolidBrush(shapeTreeView.ForeColor), layoutRect2, stringFormat);
 				Rectangle layoutRect3 = new Rectangle(layoutRect.Right + 2, rectangle.Y, rectangle.Width - layoutRect.Width, rectangle.Height);
 				StringFormat stringFormat2 = new StringFormat();
 				stringFormat2.LineAlignment = StringAlignment.Center;
@@ -780,8 +780,8 @@ namespace SmartLayoutEditor
 		{
 			// The insert button keeps the source slide. The replace button deletes it, but only
 			// after the render reports success, so a failed render leaves the slide intact.
-			bool flag = (PaStyleButton)sender == insertLayoutButton;
-			if (flag)
+			bool isInsert = (PaStyleButton)sender == insertLayoutButton;
+			if (isInsert)
 			{
 				UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143600), StringTable.GetString2(60540), StringTable.GetString2(143610));
 			}
@@ -803,7 +803,7 @@ namespace SmartLayoutEditor
 				ExportOptions exportOptions = LayoutPublisher.ReadSlideLayout(slide, true);
 				Slide newSlide;
 				BaseResult result = LayoutPublisher.RenderSmartLayoutSlide(smartLayoutSource, exportOptions, out newSlide, null);
-				if ((bool)result && !flag)
+				if ((bool)result && !isInsert)
 				{
 					slide.Delete();
 				}
@@ -828,14 +828,14 @@ namespace SmartLayoutEditor
 				// New slides are appended after the last original slide, one per original, in the
 				// original order. For example, with 5 slides the copies go to positions 6 through
 				// 10, and the originals are kept.
-				int num = PowerPointHelpers.GetActivePresentation().Slides.Count + 1;
+				int slideIndex = PowerPointHelpers.GetActivePresentation().Slides.Count + 1;
 				foreach (KeyValuePair<Slide, ExportOptions> current in dictionary)
 				{
 					ExportOptions value = current.Value;
-					value.SetSlideIndex(num);
+					value.SetSlideIndex(slideIndex);
 					Slide newSlide;
 					LayoutPublisher.RenderSmartLayoutSlide(smartLayoutSource, value, out newSlide, null);
-					num++;
+					slideIndex++;
 					value.Release();
 				}
 			}
@@ -852,7 +852,7 @@ namespace SmartLayoutEditor
 				Presentation presentation = PowerPointHelpers.GetActivePresentation();
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
 				ExportOptions exportOptions = LayoutPublisher.ReadSlideLayout(slide, true);
-				string text = "";
+				string previewPath = "";
 				Presentation exportPresentation = null;
 				// A preview is only made when the selected slide has at least one text or picture
 				// shape to fill.
@@ -864,17 +864,17 @@ namespace SmartLayoutEditor
 					using (PowerPointSession session = new PowerPointSession())
 					{
 						exportPresentation = session.GetPresentation();
-						BaseResult baseResult = LayoutPublisher.ExportSlideImage(smartLayoutSource, exportOptions, ref text, exportPresentation);
+						BaseResult baseResult = LayoutPublisher.ExportSlideImage(smartLayoutSource, exportOptions, ref previewPath, exportPresentation);
 						if ((bool)baseResult)
 						{
-							previewPictureBox.ImageLocation = text;
+							previewPictureBox.ImageLocation = previewPath;
 							// The previous preview file is deleted only once a new one exists, so
 							// a failed export keeps the old preview.
 							if (!string.IsNullOrEmpty(previewImagePath))
 							{
 								File.Delete(previewImagePath);
 							}
-							previewImagePath = text;
+							previewImagePath = previewPath;
 						}
 						exportOptions.Release();
 						presentation.Application.Activate();
