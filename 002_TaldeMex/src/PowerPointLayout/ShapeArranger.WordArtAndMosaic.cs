@@ -221,23 +221,23 @@ namespace PowerPointLayout
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void AddMosaicShapes(Microsoft.Office.Interop.PowerPoint.Shape hdm1, System.Drawing.Size wh, int jumpy = 0, int jumpx = 0, MsoAutoShapeType shapetype = MsoAutoShapeType.msoShapeRectangle,bool isOutline=true, MsoLineDashStyle lineDashStyle=MsoLineDashStyle.msoLineSolid,int lineRGB=16777215,bool isScale= false, bool isTransparent = false, bool isGroup = false)
+        public void AddMosaicShapes(Microsoft.Office.Interop.PowerPoint.Shape shape, System.Drawing.Size blockSize, int jumpy = 0, int jumpx = 0, MsoAutoShapeType shapetype = MsoAutoShapeType.msoShapeRectangle,bool isOutline=true, MsoLineDashStyle lineDashStyle=MsoLineDashStyle.msoLineSolid,int lineRGB=16777215,bool isScale= false, bool isTransparent = false, bool isGroup = false)
         {
             {
 
                 // 1. 비트맵 이미지를 불러옴
-                string fileName1 = RenderingHelpers.ShapeRenderer.ExportShapeImage(hdm1, System.Convert.ToInt32(hdm1.Width), System.Convert.ToInt32(hdm1.Height), 0);
+                string fileName1 = RenderingHelpers.ShapeRenderer.ExportShapeImage(shape, System.Convert.ToInt32(shape.Width), System.Convert.ToInt32(shape.Height), 0);
                 Bitmap bitmap = (Bitmap)Image.FromFile(fileName1);
 
                 // Tile count rounds up, so a partial tile at the right or bottom edge still gets a
                 // sample. Example: width 102 with 5 px tiles and 0 gap gives 20.4, so 21 columns.
-                float d1w = hdm1.Width / ((float)(wh.Width + jumpx));
+                float d1w = shape.Width / ((float)(blockSize.Width + jumpx));
                 int iw = (int)d1w;
                 if (d1w - iw != 0)
                 {
                     iw++;
                 }
-                float d1h = hdm1.Height / ((float)(wh.Height + jumpy));
+                float d1h = shape.Height / ((float)(blockSize.Height + jumpy));
                 int ih = (int)d1h;
                 if (d1h - ih != 0)
                 {
@@ -259,8 +259,8 @@ namespace PowerPointLayout
                     {
 
 
-                        int nowx = int2 * (wh.Width + jumpx);
-                        int nowy = int1 * (wh.Height + jumpy);
+                        int nowx = int2 * (blockSize.Width + jumpx);
+                        int nowy = int1 * (blockSize.Height + jumpy);
                         try
                         {
                             // A corner exactly at the bitmap width or height passes this check;
@@ -281,9 +281,9 @@ namespace PowerPointLayout
                                    
                                     // Pixels beyond the bitmap throw and are skipped; fully
                                     // transparent pixels are not counted in the palette.
-                                    for (var x2 = nowx; x2 < nowx + wh.Width; x2++)
+                                    for (var x2 = nowx; x2 < nowx + blockSize.Width; x2++)
                                     {
-                                        for (var y2 = nowy; y2 < nowy + wh.Height; y2++)
+                                        for (var y2 = nowy; y2 < nowy + blockSize.Height; y2++)
                                         {
                                             try
                                             {
@@ -317,7 +317,7 @@ namespace PowerPointLayout
                                             Color col1 = Color.FromArgb(v1.R, v1.G, v1.B);
 
                                             {
-                                                Rectangle rec1 = new Rectangle(nowx, nowy, wh.Width, wh.Height);
+                                                Rectangle rec1 = new Rectangle(nowx, nowy, blockSize.Width, blockSize.Height);
 
                                                 if (isScale)
                                                 {
@@ -338,10 +338,10 @@ namespace PowerPointLayout
                                                     // 3, offset 1.
                                                     var curTrans = (255 - (float)gray) / 255f;
 
-                                                    var width34 = System.Convert.ToInt32(curTrans * wh.Width);
-                                                    var height34 = System.Convert.ToInt32(curTrans * wh.Height);
+                                                    var width34 = System.Convert.ToInt32(curTrans * blockSize.Width);
+                                                    var height34 = System.Convert.ToInt32(curTrans * blockSize.Height);
 
-                                                    rec1 = new Rectangle(nowx + (wh.Width - width34) / 2, nowy + (wh.Height - height34) / 2, width34, height34);
+                                                    rec1 = new Rectangle(nowx + (blockSize.Width - width34) / 2, nowy + (blockSize.Height - height34) / 2, width34, height34);
                                                 }
 
                                                 chdt.Add(new ColoredRegion(rec1, col1));
@@ -363,7 +363,7 @@ namespace PowerPointLayout
 
 
 
-                var slide1 = hdm1.Parent as Slide;
+                var slide1 = shape.Parent as Slide;
                 
                 {
 
@@ -373,7 +373,7 @@ namespace PowerPointLayout
                         // Tile positions are relative to the exported image, so the shape's left
                         // and top are added to place them on the slide; the image is exported at
                         // the shape's size in points, so one pixel maps to one point.
-                        var widget1 = slide1.Shapes.AddShape(shapetype,  v2.Bounds.Left + hdm1.Left, v2.Bounds.Top + hdm1.Top, v2.Bounds.Width,  v2.Bounds.Height);
+                        var widget1 = slide1.Shapes.AddShape(shapetype,  v2.Bounds.Left + shape.Left, v2.Bounds.Top + shape.Top, v2.Bounds.Width,  v2.Bounds.Height);
 
 
                         SetShapeTransparency(widget1, -1);
@@ -416,55 +416,55 @@ namespace PowerPointLayout
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ApplyMosaic(ShapeRange hdm1)
+        public void ApplyMosaic(ShapeRange shapes)
         {
-            Size f1wh = new System.Drawing.Size(5, 5);
+            Size blockSize = new System.Drawing.Size(5, 5);
             int f1w1 = 0;
             int f1h1 = 0;
             // Only the first entry, an oval, is used because the index stays at zero.
-            MsoAutoShapeType[] cccc= { MsoAutoShapeType.msoShapeOval, MsoAutoShapeType.msoShapeRectangle, MsoAutoShapeType.msoShapeDiamond, MsoAutoShapeType.msoShape5pointStar };
+            MsoAutoShapeType[] shapeTypes= { MsoAutoShapeType.msoShapeOval, MsoAutoShapeType.msoShapeRectangle, MsoAutoShapeType.msoShapeDiamond, MsoAutoShapeType.msoShape5pointStar };
             
             var int2 = 0;
-            MsoAutoShapeType s23 = cccc[int2];
+            MsoAutoShapeType s23 = shapeTypes[int2];
 
             bool isOutlin1 = true;
-            SelectShapes(hdm1);
+            SelectShapes(shapes);
 
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape q1 in hdm1)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape q1 in shapes)
             {
 
 
                 // The tile size is 5 by 5 with no gap, so tiles are adjacent.
-                AddMosaicShapes(q1, f1wh, f1w1, f1h1, s23, isOutlin1);
+                AddMosaicShapes(q1, blockSize, f1w1, f1h1, s23, isOutlin1);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SyvoMex.HRESULT ApplyGradientFill(Microsoft.Office.Interop.PowerPoint.Shape hdm1, Dictionary<float, List<float>> dic1,  ref bool b13, float color1 = -1,bool bCircle =false)
+        public SyvoMex.HRESULT ApplyGradientFill(Microsoft.Office.Interop.PowerPoint.Shape shape, Dictionary<float, List<float>> fillEffects,  ref bool isBackgroundColorWhite, float color1 = -1,bool bCircle =false)
         {
 
             // A single entry makes a one-colour gradient; list values are the OLE RGB colour and
             // then the opacity.
-            if (dic1.Count == 1)
+            if (fillEffects.Count == 1)
             {
-                hdm1.Fill.OneColorGradient(MsoGradientStyle.msoGradientVertical, 1, 0f);
-                var vc= dic1.ElementAt(0);
+                shape.Fill.OneColorGradient(MsoGradientStyle.msoGradientVertical, 1, 0f);
+                var vc= fillEffects.ElementAt(0);
 
                 var list1 = vc.Value;
-                hdm1.Fill.GradientStops[1].Position = dic1.ElementAt(0).Key;
+                shape.Fill.GradientStops[1].Position = fillEffects.ElementAt(0).Key;
                 if(list1.Count>0)
                 {
-                    hdm1.Fill.GradientStops[1].Color.RGB =(int)list1[0];
+                    shape.Fill.GradientStops[1].Color.RGB =(int)list1[0];
                 }
                 if (list1.Count > 1)
                 {
-                    hdm1.Fill.GradientStops[1].Transparency = 1f - list1[1];
+                    shape.Fill.GradientStops[1].Transparency = 1f - list1[1];
                 }
-                b13 = true;
+                isBackgroundColorWhite = true;
 
                 return SyvoMex.HRESULT.S_OK;
             }
-            else if (dic1.Count > 1)//gradient
+            else if (fillEffects.Count > 1)//gradient
             {
 
 
@@ -477,14 +477,14 @@ namespace PowerPointLayout
                 if(!bCircle)
                 {
 
-                    hdm1.Fill.TwoColorGradient(MsoGradientStyle.msoGradientVertical, 1);
+                    shape.Fill.TwoColorGradient(MsoGradientStyle.msoGradientVertical, 1);
                 }
                 else
                 {
                     // A centre gradient starts with two stops and one is duplicated so a third is
                     // available.
-                    hdm1.Fill.TwoColorGradient(MsoGradientStyle.msoGradientFromCenter, 2);
-                    GetShapeTools().DuplicateGradientStop(hdm1, 1);
+                    shape.Fill.TwoColorGradient(MsoGradientStyle.msoGradientFromCenter, 2);
+                    GetShapeTools().DuplicateGradientStop(shape, 1);
                 }
 
 
@@ -496,20 +496,20 @@ namespace PowerPointLayout
                     // gradients.
                     if (color1 == -2)
                     {
-                        hdm1.Fill.GradientAngle = (float)(qq1.NextDouble() * 360);
+                        shape.Fill.GradientAngle = (float)(qq1.NextDouble() * 360);
                     }
                     else if (color1 != -1)//gravity
                     {
-                        hdm1.Fill.GradientAngle = color1;
+                        shape.Fill.GradientAngle = color1;
                     }
                 }
 
                 // Entries are applied in dictionary order; existing stops (1-based) are
                 // overwritten by position index and extra entries insert new stops. Negative keys
                 // are skipped.
-                for (var int1 = 0; int1 < dic1.Count; int1++)
+                for (var int1 = 0; int1 < fillEffects.Count; int1++)
                 {
-                    var zd1 = dic1.ElementAt(int1);
+                    var zd1 = fillEffects.ElementAt(int1);
                        
                         var key = zd1.Key;
 
@@ -523,7 +523,7 @@ namespace PowerPointLayout
                             int color = -1;
                             float transparence = 0;
 
-                            var list1 = dic1.ElementAt(int1).Value;//rgb,transparence
+                            var list1 = fillEffects.ElementAt(int1).Value;//rgb,transparence
 
                            
 
@@ -544,22 +544,22 @@ namespace PowerPointLayout
                             {
                                 var ttt = ColorHelpers.ColorConverter.FromOleRgb(color);
 
-                                // b13 reflects only the last coloured entry: true when every
+                                // isBackgroundColorWhite reflects only the last coloured entry: true when every
                                 // channel is above 245, which is near white.
-                                b13 = ttt.R > 245 && ttt.G > 245 && ttt.B > 245;
+                                isBackgroundColorWhite = ttt.R > 245 && ttt.G > 245 && ttt.B > 245;
 
 
 
-                                if (int1 < hdm1.Fill.GradientStops.Count)
+                                if (int1 < shape.Fill.GradientStops.Count)
                                 {
 
-                                    hdm1.Fill.GradientStops[int1+1].Position=key;
-                                    hdm1.Fill.GradientStops[int1 + 1].Color.RGB = color;
-                                    hdm1.Fill.GradientStops[int1+1].Transparency = transparence;
+                                    shape.Fill.GradientStops[int1+1].Position=key;
+                                    shape.Fill.GradientStops[int1 + 1].Color.RGB = color;
+                                    shape.Fill.GradientStops[int1+1].Transparency = transparence;
                                 }
                                 else
                                 {
-                                    hdm1.Fill.GradientStops.Insert(color, key, transparence);
+                                    shape.Fill.GradientStops.Insert(color, key, transparence);
                                 }
 
                             }
