@@ -191,39 +191,39 @@ namespace SlideGridLayout
         {
             int width = img.Width;
             int height = img.Height;
-            float num = (float)width / (float)grid.Width;
+            float columnsExact = (float)width / (float)grid.Width;
             // Convert.ToInt32 rounds to nearest rather than truncating, so the check below only
             // bumps the count when the ratio had a fraction. A ratio of 3.6 rounds to 4 and then
             // becomes 5, while 3.4 rounds to 3 and becomes 4.
-            int num2 = Convert.ToInt32(num);
-            if (num - Convert.ToInt32(num2) != 0f)
+            int columns = Convert.ToInt32(columnsExact);
+            if (columnsExact - Convert.ToInt32(columns) != 0f)
             {
-                num2++;
+                columns++;
             }
-            float num3 = (float)height / (float)grid.Height;
-            int num4 = Convert.ToInt32(num3);
-            if (num3 - Convert.ToInt32(num4) != 0f)
+            float rowsExact = (float)height / (float)grid.Height;
+            int rows = Convert.ToInt32(rowsExact);
+            if (rowsExact - Convert.ToInt32(rows) != 0f)
             {
-                num4++;
+                rows++;
             }
 
-            List<GridCell> list = new List<GridCell>();
-            for (int i = 0; i < num4; i++)
+            List<GridCell> cells = new List<GridCell>();
+            for (int i = 0; i < rows; i++)
             {
-                for (int j = 0; j < num2; j++)
+                for (int j = 0; j < columns; j++)
                 {
-                    int num5 = j * grid.Width;
-                    int num6 = i * grid.Height;
+                    int x = j * grid.Width;
+                    int y = i * grid.Height;
                     // The width test uses >= while the height test uses >, so the GetPixel call
                     // can receive x equal to the image width. The alpha threshold of 20 ignores
                     // faint antialiased edges.
-                    if (img.Width >= num5 && img.Height > num6 && img.GetPixel(num5, num6).A > 20)
+                    if (img.Width >= x && img.Height > y && img.GetPixel(x, y).A > 20)
                     {
-                        list.Add(new GridCell(num5 - grid.Width / 2, num6 - grid.Height / 2, grid.Width, grid.Height));
+                        cells.Add(new GridCell(x - grid.Width / 2, y - grid.Height / 2, grid.Width, grid.Height));
                     }
                 }
             }
-            return list;
+            return cells;
         }
         /// <summary>
         /// Renders the template to a PNG in the temp folder, then letterboxes it, keeping its
@@ -235,37 +235,37 @@ namespace SlideGridLayout
         public static string ExportShapeImage(Microsoft.Office.Interop.PowerPoint.Shape shapeBase, int imgWidth, int imgHeight, int leftInset = 0)
         {
             string tempPath = Path.GetTempPath();
-            string text = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
-            PowerPointHelper2.ExportShape(shapeBase, text, true, 0, 0);
-            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
+            string exportPath = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            PowerPointHelper2.ExportShape(shapeBase, exportPath, true, 0, 0);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(exportPath);
             System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(imgWidth, imgHeight);
             bitmap.SetResolution(120f, 120f);
             System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap);
             graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear;
             graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
             graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            float num = (float)imgWidth / (float)imgHeight;
-            float num2 = (float)image.Width / (float)image.Height;
+            float targetRatio = (float)imgWidth / (float)imgHeight;
+            float imageRatio = (float)image.Width / (float)image.Height;
             // The target is wider than the picture, so height fills and width is centred. Example:
             // a 200x100 target with a 100x100 picture draws it 100 wide at x=50.
-            if (num > num2)
+            if (targetRatio > imageRatio)
             {
-                int num3 = imgHeight;
-                int num4 = Convert.ToInt32((float)image.Width / (float)image.Height * (float)imgHeight);
-                int x = (imgWidth - num4) / 2;
-                graphics.DrawImage(image, new System.Drawing.Rectangle(x + leftInset, leftInset, num4 - 2 * leftInset, num3 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+                int drawHeight = imgHeight;
+                int drawWidth = Convert.ToInt32((float)image.Width / (float)image.Height * (float)imgHeight);
+                int x = (imgWidth - drawWidth) / 2;
+                graphics.DrawImage(image, new System.Drawing.Rectangle(x + leftInset, leftInset, drawWidth - 2 * leftInset, drawHeight - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
             }
             else
             {
-                int num5 = imgWidth;
-                int num6 = Convert.ToInt32(imgWidth / ((float)image.Width / (float)image.Height));
-                int y = Convert.ToInt32(((float)imgHeight - (float)num6) / 2f);
-                graphics.DrawImage(image, new System.Drawing.Rectangle(leftInset, y + leftInset, num5 - 2 * leftInset, num6 - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
+                int drawWidth = imgWidth;
+                int drawHeight = Convert.ToInt32(imgWidth / ((float)image.Width / (float)image.Height));
+                int y = Convert.ToInt32(((float)imgHeight - (float)drawHeight) / 2f);
+                graphics.DrawImage(image, new System.Drawing.Rectangle(leftInset, y + leftInset, drawWidth - 2 * leftInset, drawHeight - 2 * leftInset), new System.Drawing.Rectangle(0, 0, image.Width, image.Height), System.Drawing.GraphicsUnit.Pixel);
             }
 
-            string text2 = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
-            bitmap.Save(text2, System.Drawing.Imaging.ImageFormat.Png);
-            return text2;
+            string resultPath = tempPath + string.Format("/{0}.png", DateTimeOffset.Now.Ticks);
+            bitmap.Save(resultPath, System.Drawing.Imaging.ImageFormat.Png);
+            return resultPath;
         }
 
         /// <summary>
@@ -282,43 +282,43 @@ namespace SlideGridLayout
             }
             PowerPointHelpers.StartUndoEntry();
             System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
-            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
-            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 0);
-            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)System.Drawing.Image.FromFile(text), grid);
+            Microsoft.Office.Interop.PowerPoint.Shape templateShape = shapes[shapes.Count];
+            string imagePath = ExportShapeImage(templateShape, Convert.ToInt32(templateShape.Width), Convert.ToInt32(templateShape.Height), 0);
+            List<GridCell> cells = BuildGridCells((System.Drawing.Bitmap)System.Drawing.Image.FromFile(imagePath), grid);
             Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
             if (mergeCells)
             {
                 // Tries to select about a fifth of the cells as merge seeds. Example: 50 cells
                 // give 10 attempts, and an attempt that lands on a cell already selected is simply
                 // used up.
-                int num = Convert.ToInt32(0.2f * list.Count);
-                for (int i = 0; i < num; i++)
+                int mergeCount = Convert.ToInt32(0.2f * cells.Count);
+                for (int i = 0; i < mergeCount; i++)
                 {
                     if (unselectedCellPredicate == null)
                     {
                         unselectedCellPredicate = ((GridCell a) => !a.IsSelected);
                     }
-                    if (list.FindIndex(unselectedCellPredicate) == -1)
+                    if (cells.FindIndex(unselectedCellPredicate) == -1)
                     {
                         break;
                     }
-                    int num2 = random.Next(0, list.Count);
-                    if (!list[num2].IsSelected && list[num2].MergeCount <= 4)
+                    int cellIndex = random.Next(0, cells.Count);
+                    if (!cells[cellIndex].IsSelected && cells[cellIndex].MergeCount <= 4)
                     {
-                        list[num2].IsSelected = true;
-                        GridCell cell = list[num2];
+                        cells[cellIndex].IsSelected = true;
+                        GridCell cell = cells[cellIndex];
                         GridCell neighbour = null;
                         // The list is shuffled before the neighbour search so that the chosen
                         // neighbour, and with it the merge direction, varies between runs. Each
                         // seed absorbs at most two neighbours, and every absorbed cell is removed
                         // so it can never be placed.
-                        list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
-                        foreach (GridCell candidate in list)
+                        cells = ListShuffler.ShuffleAvoidingPairs<GridCell>(cells, null);
+                        foreach (GridCell candidate in cells)
                         {
                             if (candidate != cell)
                             {
-                                bool flag = cell.SharesEdgeWith(candidate);
-                                if (flag)
+                                bool adjacent = cell.SharesEdgeWith(candidate);
+                                if (adjacent)
                                 {
                                     neighbour = candidate;
                                     break;
@@ -328,15 +328,15 @@ namespace SlideGridLayout
                         if (neighbour != null)
                         {
                             cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
-                            list.Remove(neighbour);
+                            cells.Remove(neighbour);
                             neighbour = null;
-                            list = ListShuffler.ShuffleAvoidingPairs<GridCell>(list, null);
-                            foreach (GridCell candidate in list)
+                            cells = ListShuffler.ShuffleAvoidingPairs<GridCell>(cells, null);
+                            foreach (GridCell candidate in cells)
                             {
                                 if (candidate != cell)
                                 {
-                                    bool flag2 = cell.SharesEdgeWith(candidate);
-                                    if (flag2)
+                                    bool adjacent = cell.SharesEdgeWith(candidate);
+                                    if (adjacent)
                                     {
                                         neighbour = candidate;
                                         break;
@@ -346,60 +346,60 @@ namespace SlideGridLayout
                             if (neighbour != null)
                             {
                                 cell.MergeWith(neighbour, cell.GetMergeDirection(neighbour));
-                                list.Remove(neighbour);
+                                cells.Remove(neighbour);
                             }
                         }
                     }
                 }
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> sourceShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             for (int j = 1; j <= shapes.Count - 1; j++)
             {
-                list2.Add(shapes[j]);
+                sourceShapes.Add(shapes[j]);
             }
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> copies = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             // The outer loop repeats over the sources until the copy count reaches the cell count.
             // If no source produces any copy, for example when every text shape splits into zero
             // ranges, nothing is arranged.
-            while (list3.Count < list.Count)
+            while (copies.Count < cells.Count)
             {
-                int copiesBefore = list3.Count;
-                bool flag3 = false;
-                for (int l = 0; l < list2.Count; l++)
+                int copiesBefore = copies.Count;
+                bool filled = false;
+                for (int l = 0; l < sourceShapes.Count; l++)
                 {
                     try
                     {
-                        list2[l].Id.ToString();
+                        sourceShapes[l].Id.ToString();
                     }
                     catch
                     {
                     }
-                    if (textSplitMode > 0 && list2[l].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && list2[l].TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
+                    if (textSplitMode > 0 && sourceShapes[l].HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && sourceShapes[l].TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.TextRange> list4 = new List<Microsoft.Office.Interop.PowerPoint.TextRange>();
+                        List<Microsoft.Office.Interop.PowerPoint.TextRange> textRanges = new List<Microsoft.Office.Interop.PowerPoint.TextRange>();
                         if (textSplitMode == 1)
                         {
-                            list4 = ShapeArranger.GetInstance().GetCharacterRanges(list2[l], 1);
+                            textRanges = ShapeArranger.GetInstance().GetCharacterRanges(sourceShapes[l], 1);
                         }
                         else if (textSplitMode == 2)
                         {
-                            list4 = ShapeArranger.GetInstance().GetWordRanges(list2[l]);
+                            textRanges = ShapeArranger.GetInstance().GetWordRanges(sourceShapes[l]);
                         }
-                        if (list4.Count > 0)
+                        if (textRanges.Count > 0)
                         {
-                            foreach (Microsoft.Office.Interop.PowerPoint.TextRange text2 in list4)
+                            foreach (Microsoft.Office.Interop.PowerPoint.TextRange textRange in textRanges)
                             {
-                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[l], false);
-                                shape2.TextFrame.TextRange.Text = text2.Text;
-                                shape2.TextFrame2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeTextToFitShape;
-                                list3.Add(shape2);
-                                if (list3.Count >= list.Count)
+                                Microsoft.Office.Interop.PowerPoint.Shape textCopy = PowerPointHelper2.DuplicateShape(sourceShapes[l], false);
+                                textCopy.TextFrame.TextRange.Text = textRange.Text;
+                                textCopy.TextFrame2.AutoSize = Microsoft.Office.Core.MsoAutoSize.msoAutoSizeTextToFitShape;
+                                copies.Add(textCopy);
+                                if (copies.Count >= cells.Count)
                                 {
-                                    flag3 = true;
+                                    filled = true;
                                     break;
                                 }
                             }
-                            if (flag3)
+                            if (filled)
                             {
                                 break;
                             }
@@ -407,61 +407,61 @@ namespace SlideGridLayout
                     }
                     else
                     {
-                        Microsoft.Office.Interop.PowerPoint.Shape shape3 = PowerPointHelper2.DuplicateShape(list2[l], false);
-                        list3.Add(shape3);
-                        if (list3.Count >= list.Count)
+                        Microsoft.Office.Interop.PowerPoint.Shape copy = PowerPointHelper2.DuplicateShape(sourceShapes[l], false);
+                        copies.Add(copy);
+                        if (copies.Count >= cells.Count)
                         {
-                            flag3 = true;
+                            filled = true;
                             break;
                         }
                     }
                 }
-                if (flag3)
+                if (filled)
                 {
                     break;
                 }
-                if (list3.Count == copiesBefore)
+                if (copies.Count == copiesBefore)
                 {
                     return;
                 }
             }
             // Copies and cells pair up by index. The aspect lock is lifted so that Width and
             // Height can be set on their own, then put back afterwards.
-            for (int m = 0; m < list.Count; m++)
+            for (int m = 0; m < cells.Count; m++)
             {
-                Microsoft.Office.Core.MsoTriState lockAspectRatio = list3[m].LockAspectRatio;
-                list3[m].LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoFalse;
+                Microsoft.Office.Core.MsoTriState lockAspectRatio = copies[m].LockAspectRatio;
+                copies[m].LockAspectRatio = Microsoft.Office.Core.MsoTriState.msoFalse;
                 // Cell coordinates are relative to the template image, so the template's Left and
                 // Top turn them into slide positions.
-                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF((float)shape.Left + list[m].X, (float)shape.Top + list[m].Y, (float)list[m].Width, (float)list[m].Height);
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF((float)templateShape.Left + cells[m].X, (float)templateShape.Top + cells[m].Y, (float)cells[m].Width, (float)cells[m].Height);
                 if (resize)
                 {
-                    rectangleF = GeometryHelper.FitRectangle(rectangleF, new System.Drawing.RectangleF(list3[m].Left, list3[m].Top, list3[m].Width, list3[m].Height), true);
+                    rectangleF = GeometryHelper.FitRectangle(rectangleF, new System.Drawing.RectangleF(copies[m].Left, copies[m].Top, copies[m].Width, copies[m].Height), true);
                 }
-                list3[m].Left = rectangleF.X;
-                list3[m].Top = rectangleF.Y;
-                list3[m].Width = rectangleF.Width;
-                list3[m].Height = rectangleF.Height;
+                copies[m].Left = rectangleF.X;
+                copies[m].Top = rectangleF.Y;
+                copies[m].Width = rectangleF.Width;
+                copies[m].Height = rectangleF.Height;
                 if (rotationScheme > 0)
                 {
                     if (rotationScheme == 1)
                     {
-                        list3[m].Rotation += (float)(random.NextDouble() * 360.0);
+                        copies[m].Rotation += (float)(random.NextDouble() * 360.0);
                     }
                     else if (rotationScheme == 2)
                     {
                         // Spreads the copies evenly around the circle. Example: with 8 cells, the
                         // copy at index 3 turns a further 135 degrees. Scheme 3 runs the same
                         // steps in reverse, starting at 360 degrees.
-                        list3[m].Rotation += (float)(360.0 / list.Count * m);
+                        copies[m].Rotation += (float)(360.0 / cells.Count * m);
                     }
                     else if (rotationScheme == 3)
                     {
-                        list3[m].Rotation += (float)(360.0 / list.Count * (list.Count - m));
+                        copies[m].Rotation += (float)(360.0 / cells.Count * (cells.Count - m));
                     }
                 }
-                list3[m].LockAspectRatio = lockAspectRatio;
-                PowerPointHelpers.SetShapeTag(list3[m], "DSKShapeExtensions.MaskContainer.Tile", "ColorImageToBoundaries");
+                copies[m].LockAspectRatio = lockAspectRatio;
+                PowerPointHelpers.SetShapeTag(copies[m], "DSKShapeExtensions.MaskContainer.Tile", "ColorImageToBoundaries");
             }
             // Deletion failures are swallowed so that the arrangement already made stays on the
             // slide.
@@ -469,13 +469,13 @@ namespace SlideGridLayout
             {
                 if (!keepTemplate)
                 {
-                    shape.Delete();
+                    templateShape.Delete();
                 }
                 if (!keepSourceShapes)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in list2)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape sourceShape in sourceShapes)
                     {
-                        shape4.Delete();
+                        sourceShape.Delete();
                     }
                 }
             }
@@ -497,74 +497,74 @@ namespace SlideGridLayout
             }
             PowerPointHelpers.StartUndoEntry();
             System.Drawing.Size grid = new System.Drawing.Size(cellWidth, cellHeight);
-            Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[shapes.Count];
+            Microsoft.Office.Interop.PowerPoint.Shape templateShape = shapes[shapes.Count];
             // An inset of 2 pixels keeps sample points off the very edge of the exported outline.
-            string text = ExportShapeImage(shape, Convert.ToInt32(shape.Width), Convert.ToInt32(shape.Height), 2);
-            System.Drawing.Image image = System.Drawing.Image.FromFile(text);
-            List<GridCell> list = BuildGridCells((System.Drawing.Bitmap)image, grid);
+            string imagePath = ExportShapeImage(templateShape, Convert.ToInt32(templateShape.Width), Convert.ToInt32(templateShape.Height), 2);
+            System.Drawing.Image image = System.Drawing.Image.FromFile(imagePath);
+            List<GridCell> cells = BuildGridCells((System.Drawing.Bitmap)image, grid);
             image.Dispose();
             Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> sourceShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             for (int i = 1; i <= shapes.Count - 1; i++)
             {
-                list2.Add(shapes[i]);
+                sourceShapes.Add(shapes[i]);
             }
-            int num = 0;
-            for (int j = 0; j < list2.Count && list.Count > 0; j++)
+            int placedCount = 0;
+            for (int j = 0; j < sourceShapes.Count && cells.Count > 0; j++)
             {
                 // Skipped when the template yields no cells, because Next(0) returns 0 and the list
                 // is empty.
-                GridCell cell = list[random.Next(list.Count)];
-                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                GridCell cell = cells[random.Next(cells.Count)];
+                System.Drawing.RectangleF rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                 // While free cells remain, the shape looks for a free one. Once every cell is
                 // taken, shapes fall back to the random and possibly occupied cell picked above.
-                if (num < list.Count)
+                if (placedCount < cells.Count)
                 {
                     while (cell.IsOccupied)
                     {
-                        cell = list[random.Next(list.Count)];
+                        cell = cells[random.Next(cells.Count)];
                     }
-                    rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
-                    bool flag = true;
-                    foreach (GridCell occupiedCell in list)
+                    rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
+                    bool free = true;
+                    foreach (GridCell occupiedCell in cells)
                     {
                         // Overlap is tested against the Area recorded for each occupied cell,
                         // which is the rectangle of the shape placed there.
                         if (occupiedCell.IsOccupied && occupiedCell.Area.IntersectsWith(rectangleF))
                         {
-                            flag = false;
+                            free = false;
                         }
                     }
 
-                    if (!flag)
+                    if (!free)
                     {
                         // Takes a random prefix of one to all cells and searches it in random
                         // order, then searches the rest of the list if needed. Candidates are
                         // compared against the first rectangle tried, not against every placed
                         // shape.
-                        int num2 = random.Next(list.Count + 1);
-                        while (num2 <= 0)
+                        int splitIndex = random.Next(cells.Count + 1);
+                        while (splitIndex <= 0)
                         {
-                            num2 = random.Next(list.Count + 1);
+                            splitIndex = random.Next(cells.Count + 1);
                         }
                         Dictionary<int, bool> dictionary = new Dictionary<int, bool>();
-                        for (int k = 0; k < num2; k++)
+                        for (int k = 0; k < splitIndex; k++)
                         {
                             dictionary.Add(k, false);
                         }
                         KeyValuePair<int, bool> keyValuePair = dictionary.ElementAt(random.Next(dictionary.Count));
-                        GridCell candidate = list[keyValuePair.Key];
+                        GridCell candidate = cells[keyValuePair.Key];
                         if (!candidate.IsOccupied && !keyValuePair.Value)
                         {
-                            RectangleF rectangleF2 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                            RectangleF rectangleF2 = new System.Drawing.RectangleF(candidate.X, candidate.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                             if (!rectangleF2.IntersectsWith(rectangleF))
                             {
-                                flag = true;
+                                free = true;
                                 cell = candidate;
                                 dictionary[keyValuePair.Key] = true;
                             }
                         }
-                        if (!flag)
+                        if (!free)
                         {
                             int l = dictionary.Count - 1;
                             while (l > 0)
@@ -575,13 +575,13 @@ namespace SlideGridLayout
                                 {
                                     l--;
                                     dictionary[keyValuePair.Key] = true;
-                                    candidate = list[keyValuePair.Key];
+                                    candidate = cells[keyValuePair.Key];
                                     if (!candidate.IsOccupied)
                                     {
-                                        RectangleF rectangleF3 = new System.Drawing.RectangleF(candidate.X, candidate.Y, list2[j].Width, list2[j].Height);
+                                        RectangleF rectangleF3 = new System.Drawing.RectangleF(candidate.X, candidate.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                         if (!rectangleF3.IntersectsWith(rectangleF))
                                         {
-                                            flag = true;
+                                            free = true;
                                             cell = candidate;
                                             break;
                                         }
@@ -589,25 +589,25 @@ namespace SlideGridLayout
                                 }
                             }
                         }
-                        if (!flag && num2 < list.Count)
+                        if (!free && splitIndex < cells.Count)
                         {
                             Dictionary<int, bool> dictionary2 = new Dictionary<int, bool>();
-                            for (int m = num2; m < list.Count; m++)
+                            for (int m = splitIndex; m < cells.Count; m++)
                             {
                                 dictionary2.Add(m, false);
                             }
                             KeyValuePair<int, bool> keyValuePair2 = dictionary2.ElementAt(random.Next(dictionary2.Count));
-                            GridCell candidate2 = list[keyValuePair2.Key];
+                            GridCell candidate2 = cells[keyValuePair2.Key];
                             if (!candidate2.IsOccupied)
                             {
-                                RectangleF rectangleF4 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                RectangleF rectangleF4 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                 if (!rectangleF4.IntersectsWith(rectangleF))
                                 {
-                                    flag = true;
+                                    free = true;
                                     cell = candidate2;
                                 }
                             }
-                            if (!flag)
+                            if (!free)
                             {
                                 int n = dictionary2.Count - 1;
                                 while (n > 0)
@@ -617,13 +617,13 @@ namespace SlideGridLayout
                                     {
                                         n--;
                                         dictionary2[keyValuePair2.Key] = true;
-                                        candidate2 = list[keyValuePair2.Key];
+                                        candidate2 = cells[keyValuePair2.Key];
                                         if (!candidate2.IsOccupied)
                                         {
-                                            RectangleF rectangleF5 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, list2[j].Width, list2[j].Height);
+                                            RectangleF rectangleF5 = new System.Drawing.RectangleF(candidate2.X, candidate2.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                                             if (!rectangleF5.IntersectsWith(rectangleF))
                                             {
-                                                flag = true;
+                                                free = true;
                                                 cell = candidate2;
                                                 break;
                                             }
@@ -634,27 +634,27 @@ namespace SlideGridLayout
                         }
                         // When no non-overlapping cell is found, any free cell is accepted. At
                         // least one exists because fewer shapes than cells have been placed.
-                        if (!flag)
+                        if (!free)
                         {
                             while (cell.IsOccupied)
                             {
-                                cell = list[random.Next(list.Count)];
+                                cell = cells[random.Next(cells.Count)];
                             }
                         }
-                        rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, list2[j].Width, list2[j].Height);
+                        rectangleF = new System.Drawing.RectangleF(cell.X, cell.Y, sourceShapes[j].Width, sourceShapes[j].Height);
                     }
                     cell.IsOccupied = true;
                 }
                 cell.IsOccupied = true;
                 cell.Area = rectangleF;
-                num++;
-                ShapeArranger.GetInstance().MoveShapeCenterTo(list2[j], new System.Drawing.PointF((float)shape.Left + cell.X, (float)shape.Top + cell.Y));
+                placedCount++;
+                ShapeArranger.GetInstance().MoveShapeCenterTo(sourceShapes[j], new System.Drawing.PointF((float)templateShape.Left + cell.X, (float)templateShape.Top + cell.Y));
             }
             try
             {
-                if (File.Exists(text))
+                if (File.Exists(imagePath))
                 {
-                    File.Delete(text);
+                    File.Delete(imagePath);
                 }
             }
             catch

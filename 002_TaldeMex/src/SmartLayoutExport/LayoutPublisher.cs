@@ -55,21 +55,21 @@ namespace SmartLayoutExport
             // CreateTempDirectory returns a path with no trailing separator. The file name is
             // therefore appended straight onto that name and lands in the system temp folder, not
             // inside the new directory.
-            string text = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bg.png";
+            string previewPath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bg.png";
             // This is the preview image, scaled to the slide size divided by 2.5. Example: a
             // 960x540 slide gives 384x216.
-            slide.Export(text, "png", (int)(smartLayoutSource.SlideSize.Width / 2.5f), (int)(smartLayoutSource.SlideSize.Height / 2.5f));
-            if (File.Exists(text))
+            slide.Export(previewPath, "png", (int)(smartLayoutSource.SlideSize.Width / 2.5f), (int)(smartLayoutSource.SlideSize.Height / 2.5f));
+            if (File.Exists(previewPath))
             {
-                smartLayoutSource.LoadLayoutImageFile(text);
-                File.Delete(text);
+                smartLayoutSource.LoadLayoutImageFile(previewPath);
+                File.Delete(previewPath);
             }
             if (proccess != null)
             {
                 proccess(5);
             }
-            List<string> list = new List<string>();
-            List<string> list2 = new List<string>();
+            List<string> textList = new List<string>();
+            List<string> pictureList = new List<string>();
             BackgroundInfo baseFill = ShapeInspector.GetBackgroundInfo(slide);
             if (baseFill != null)
             {
@@ -85,17 +85,17 @@ namespace SmartLayoutExport
                     }
                     else if (smartLayoutSource.FillMode == SmartLayoutFillMode.FillPicture)
                     {
-                        string text2 = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
+                        string fillPicturePath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
                         // Small shapes are hidden so that the export captures mostly the
                         // background. ShowHiddenShapes must follow before any later export or
                         // shape walk, or those shapes stay hidden.
                         ShapeArranger.GetInstance().HideSmallShapes(slide, false);
-                        slide.Export(text2, "png", 0, 0);
+                        slide.Export(fillPicturePath, "png", 0, 0);
                         ShapeArranger.GetInstance().ShowHiddenShapes(slide);
-                        if (File.Exists(text2))
+                        if (File.Exists(fillPicturePath))
                         {
-                            smartLayoutSource.SetFillPictureData(text2);
-                            File.Delete(text2);
+                            smartLayoutSource.SetFillPictureData(fillPicturePath);
+                            File.Delete(fillPicturePath);
                         }
                         if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
@@ -103,7 +103,7 @@ namespace SmartLayoutExport
                             // This adds an extra key to the picture list, so the first real
                             // picture placeholder gets index 1 and not 0. It is added only when
                             // the slide background is a picture fill.
-                            list2.Add(Guid.NewGuid().ToString());
+                            pictureList.Add(Guid.NewGuid().ToString());
                         }
                     }
                 }
@@ -117,19 +117,19 @@ namespace SmartLayoutExport
                 }
                 else if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture || slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillGradient)
                 {
-                    string text3 = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
+                    string fillPicturePath = LayoutPublisher.CreateTempDirectory() + smartLayoutSource.Id + "bgFast.png";
                     ShapeArranger.GetInstance().HideSmallShapes(slide, false);
-                    slide.Export(text3, "png", 0, 0);
+                    slide.Export(fillPicturePath, "png", 0, 0);
                     ShapeArranger.GetInstance().ShowHiddenShapes(slide);
-                    if (File.Exists(text3))
+                    if (File.Exists(fillPicturePath))
                     {
-                        smartLayoutSource.SetFillPictureData(text3);
-                        File.Delete(text3);
+                        smartLayoutSource.SetFillPictureData(fillPicturePath);
+                        File.Delete(fillPicturePath);
                     }
                     if (slide.Background.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                     {
                         smartLayoutSource.FillBackReplaced = true;
-                        list2.Add(Guid.NewGuid().ToString());
+                        pictureList.Add(Guid.NewGuid().ToString());
                     }
                 }
             }
@@ -143,10 +143,10 @@ namespace SmartLayoutExport
             int i = slide.Shapes.Count;
             while (i > 0)
             {
-                Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[(object)i];
+                Microsoft.Office.Interop.PowerPoint.Shape shape = slide.Shapes[i];
                 if (shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                 {
-                    SmartLayoutShape smartLayoutShape = LayoutPublisher.ConvertShape(shape, ref list, ref list2);
+                    SmartLayoutShape smartLayoutShape = LayoutPublisher.ConvertShape(shape, ref textList, ref pictureList);
                     smartLayoutSource.SmartShapes.Add(smartLayoutShape);
                     if (proccess != null)
                     {
@@ -168,13 +168,13 @@ namespace SmartLayoutExport
             }
             // If the copy step fails it returns an empty path, and then the whole parse yields
             // null. No partial template is returned.
-            string text4 = LayoutPublisher.CopySlideToNewPresentation(slide, proccess, isSaveSlide);
-            if (!string.IsNullOrEmpty(text4))
+            string pptxPath = LayoutPublisher.CopySlideToNewPresentation(slide, proccess, isSaveSlide);
+            if (!string.IsNullOrEmpty(pptxPath))
             {
-                smartLayoutSource.LoadPptxFile(text4);
-                if (File.Exists(text4))
+                smartLayoutSource.LoadPptxFile(pptxPath);
+                if (File.Exists(pptxPath))
                 {
-                    File.Delete(text4);
+                    File.Delete(pptxPath);
                 }
             }
             else
@@ -192,19 +192,19 @@ namespace SmartLayoutExport
 
         private static string GetSingleSlideTempPptPath(Microsoft.Office.Interop.PowerPoint.Slide slide, ProgressCallback proccess = null)
         {
-            string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
+            string pptxPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
             Microsoft.Office.Interop.PowerPoint.Presentation presentation = null;
             try
             {
                 Microsoft.Office.Interop.PowerPoint.Presentation presentation2 = slide.Parent as Microsoft.Office.Interop.PowerPoint.Presentation;
                 // Using msoTriStateMixed for the embed-fonts argument leaves the choice to
                 // PowerPoint's default.
-                presentation2.SaveCopyAs(text, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
+                presentation2.SaveCopyAs(pptxPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
                 if (proccess != null)
                 {
                     proccess(75);
                 }
-                presentation = PowerPointHelpers.OpenPresentation(text, false, false, false);
+                presentation = PowerPointHelpers.OpenPresentation(pptxPath, false, false, false);
                 // Tags mark the working copy, and they are set before any slide is deleted.
                 PowerPointHelpers.SetPresentationTag(presentation, "", "2005090215500300024");
                 PowerPointHelpers.SetPresentationTag(presentation, "", "reptile");
@@ -218,10 +218,10 @@ namespace SmartLayoutExport
                     // 1 and slides after it at index 2. Example: 4 slides, keep slide 3: j=1 and
                     // j=2 delete at index 1, j=3 skips, and j=4 deletes at index 2, leaving only
                     // the kept slide.
-                    int num = (slideIndex == j) ? 0 : ((slideIndex > j) ? 1 : 2);
-                    if (num != 0)
+                    int deleteIndex = (slideIndex == j) ? 0 : ((slideIndex > j) ? 1 : 2);
+                    if (deleteIndex != 0)
                     {
-                        presentation.Slides[(object)num].Delete();
+                        presentation.Slides[deleteIndex].Delete();
                     }
                     if (proccess != null)
                     {
@@ -243,14 +243,14 @@ namespace SmartLayoutExport
                     {
                     }
                 }
-                text = string.Empty;
+                pptxPath = string.Empty;
             }
-            return text;
+            return pptxPath;
         }
 
         private static string CopySlideToNewPresentation(Microsoft.Office.Interop.PowerPoint.Slide slide, ProgressCallback proccess = null, bool isSaveSlide = true)
         {
-            string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
+            string pptxPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString() + ".pptx";
             Microsoft.Office.Interop.PowerPoint.Presentation presentation = null;
             if (proccess != null)
             {
@@ -285,7 +285,7 @@ namespace SmartLayoutExport
                 {
                     proccess(85);
                 }
-                presentation.SaveCopyAs(text, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
+                presentation.SaveCopyAs(pptxPath, Microsoft.Office.Interop.PowerPoint.PpSaveAsFileType.ppSaveAsDefault, Microsoft.Office.Core.MsoTriState.msoTriStateMixed);
                 presentation.Close();
             }
             catch
@@ -306,7 +306,7 @@ namespace SmartLayoutExport
             {
                 proccess(90);
             }
-            return text;
+            return pptxPath;
         }
 
         private static SmartLayoutShape ConvertShape(Microsoft.Office.Interop.PowerPoint.Shape shape, ref List<string> textList, ref List<string> pictureList)
@@ -513,7 +513,7 @@ namespace SmartLayoutExport
                 int i = shape.GroupItems.Count;
                 while (i > 0)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.GroupItems[(object)i];
+                    Microsoft.Office.Interop.PowerPoint.Shape shape2 = shape.GroupItems[i];
                     if (shape2.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                     {
                         smartLayoutShape.ChildList.Add(LayoutPublisher.ConvertShape(shape2, ref textList, ref pictureList));

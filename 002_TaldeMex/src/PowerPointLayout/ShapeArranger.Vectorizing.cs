@@ -30,9 +30,9 @@ namespace PowerPointLayout
         public void ConvertShapesToFreeforms(Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange, bool isStrongMeta = true, int iMetaMethod = 1, int percentSimple = 220)
         {
             Slide slide = shapeRange.Parent as Slide;
-            AppState.d2uNOGxFtTt();
+            AppState.GetSlideSize();
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = bEltURASivb(shapeRange);
+            List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = ListShapes(shapeRange);
             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapes)
             {
                 try
@@ -44,7 +44,7 @@ namespace PowerPointLayout
                         // fill. Any other fill shows a message and skips that shape.
                         if (shape.Fill.Type != Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
-                            Dialogs.x7298BA4lin(string.Format(Strings.D72t4iZ4Ada(378002), ResourceProvider.MGWNYYNLrDB().s0rNYXNixMh(Strings.D72t4iZ4Ada(53492), shape.Name)), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
+                            Dialogs.Show(string.Format(Strings.D72t4iZ4Ada(378002), ResourceProvider.GetInstance().TranslateText(Strings.D72t4iZ4Ada(53492), shape.Name)), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
                             continue;
                         }
                     }
@@ -65,14 +65,14 @@ namespace PowerPointLayout
                             // The tick count keeps each temp export path distinct across shapes
                             // processed in the same run.
                             str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                            ShapeCloner.sXmI560jYO(shape, str, false);
+                            ShapeCloner.ExportShape(shape, str, false);
                             bitmap = new Bitmap(str);
                             iMetaMethod = 1;
                         }
                         else
                         {
                             str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                            ShapeCloner.sXmI560jYO(shape, str, true);
+                            ShapeCloner.ExportShape(shape, str, true);
 
                             bitmap = new Bitmap(str);
                             // The corners are checked for transparency. A transparent corner means
@@ -90,43 +90,43 @@ namespace PowerPointLayout
                             if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                                 iMetaMethod = 1;
 
-                            kQDt5dLSfdt(ref bitmap, new SizeF(shape.Width, shape.Height), true);
+                            PadBitmap(ref bitmap, new SizeF(shape.Width, shape.Height), true);
                         }
                     }
                     else if (iMetaMethod == 0)
                     {
                         str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                        ShapeCloner.sXmI560jYO(shape, str, true);
+                        ShapeCloner.ExportShape(shape, str, true);
 
                         bitmap = new Bitmap(str);
                         Color color0 = bitmap.GetPixel(0, 0);
-                        kQDt5dLSfdt(ref bitmap, new SizeF(shape.Width, shape.Height), true);
+                        PadBitmap(ref bitmap, new SizeF(shape.Width, shape.Height), true);
                     }
                     else
                     {
                         str = pathTempFolder + string.Format(Strings.D72t4iZ4Ada(57334), DateTimeOffset.Now.Ticks);
-                        ShapeCloner.sXmI560jYO(shape, str, false);
+                        ShapeCloner.ExportShape(shape, str, false);
 
                         bitmap = new Bitmap(str);
                     }
 
                     if (iMetaMethod == 0)
                     {
-                        mask = BitmapTracer.A79Nfx1pBDJ(bitmap, 255, 10, true, false);
+                        mask = BitmapTracer.TraceAlpha(bitmap, 255, 10, true, false);
                     }
                     else if (iMetaMethod == 1)
                     {
-                        mask = BitmapTracer.iAgNfsgCGRM(bitmap, percentSimple, true, false);
+                        mask = BitmapTracer.TraceThreshold(bitmap, percentSimple, true, false);
                     }
 
                     // Offset between the bitmap centre and the shape centre. The traced freeforms
                     // are shifted by this amount below, so they land over the source shape.
                     SizeF sf = new SizeF(bitmap.Width / 2 - (shape.Left + shape.Width / 2), bitmap.Height / 2 - (shape.Top + shape.Height / 2));
-                    BitmapTracer.EGnNfFAeo3A(mask, spots);
+                    BitmapTracer.CollectRegions(mask, spots);
                     List<Microsoft.Office.Interop.PowerPoint.Shape> freeforms = BuildFreeformShapes(spots, slide);
                     if (freeforms != null)
                     {
-                        GeometryMath.frXNqScURlJ(freeforms, 1f, 1f, null);
+                        GeometryMath.GetBoundsExcluding(freeforms, 1f, 1f, null);
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in freeforms)
                         {
                             shape2.Left -= sf.Width;
@@ -146,7 +146,7 @@ namespace PowerPointLayout
                                     freeforms[0].Height = shape.Height;
                                     freeforms[0].Left = shape.Left;
                                     freeforms[0].Top = shape.Top;
-                                    string str2 = ShapeCloner.XfxI1ZZoyF(shape);
+                                    string str2 = ShapeCloner.CopyShapeToFile(shape);
                                     freeforms[0].Line.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                                     if (File.Exists(str2))
                                     {
@@ -230,7 +230,7 @@ namespace PowerPointLayout
             // to place.
             if (spots == null)
             {
-                Dialogs.x7298BA4lin(Strings.D72t4iZ4Ada(196470), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
+                Dialogs.Show(Strings.D72t4iZ4Ada(196470), null, Strings.D72t4iZ4Ada(52670), Dialogs.MessageButtons2.None, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Dialogs.MessageButtons.Ok, "");
                 return null;
             }
             List<Microsoft.Office.Interop.PowerPoint.Shape> result = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -258,30 +258,30 @@ namespace PowerPointLayout
                         // segment then adds only its end point, plus control points for curves.
                         if (fb == null)
                         {
-                            fb = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent);
+                            fb = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, (float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent);
                         }
 
                         // Every segment is drawn into both a GDI+ path and the PowerPoint
                         // freeform. The path is used only for the overlap test below.
-                        if (arr[j].g7ENfAiHP54 == BitmapTracer.SegmentKind.PathTypeBezier)
+                        if (arr[j].Kind == BitmapTracer.SegmentKind.PathTypeBezier)
                         {
-                            graphicsPath.AddBezier((float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent,
-                                (float)arr[j].kruNfchbQ4j.p6dNkH3ual0 * percent, (float)arr[j].kruNfchbQ4j.GhLNkbmrmnj * percent,
-                                (float)arr[j].hBkNfMZ3Ch7.p6dNkH3ual0 * percent, (float)arr[j].hBkNfMZ3Ch7.GhLNkbmrmnj * percent,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                            graphicsPath.AddBezier((float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent,
+                                (float)arr[j].ControlPoint1.X * percent, (float)arr[j].ControlPoint1.Y * percent,
+                                (float)arr[j].ControlPoint2.X * percent, (float)arr[j].ControlPoint2.Y * percent,
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
 
                             fb.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, MsoEditingType.msoEditingCorner,
-                                (float)arr[j].kruNfchbQ4j.p6dNkH3ual0 * percent, (float)arr[j].kruNfchbQ4j.GhLNkbmrmnj * percent,
-                                    (float)arr[j].hBkNfMZ3Ch7.p6dNkH3ual0 * percent, (float)arr[j].hBkNfMZ3Ch7.GhLNkbmrmnj * percent,
-                                    (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                                (float)arr[j].ControlPoint1.X * percent, (float)arr[j].ControlPoint1.Y * percent,
+                                    (float)arr[j].ControlPoint2.X * percent, (float)arr[j].ControlPoint2.Y * percent,
+                                    (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
                         }
                         else
                         {
-                            graphicsPath.AddLine((float)arr[j].hMZNfjREjDA.p6dNkH3ual0 * percent, (float)arr[j].hMZNfjREjDA.GhLNkbmrmnj * percent,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent);
+                            graphicsPath.AddLine((float)arr[j].StartPoint.X * percent, (float)arr[j].StartPoint.Y * percent,
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent);
 
                             fb.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, MsoEditingType.msoEditingAuto,
-                                (float)arr[j].udONfe2FnRR.p6dNkH3ual0 * percent, (float)arr[j].udONfe2FnRR.GhLNkbmrmnj * percent, 0, 0, 0, 0);
+                                (float)arr[j].EndPoint.X * percent, (float)arr[j].EndPoint.Y * percent, 0, 0, 0, 0);
                         }
                     }
 
@@ -363,28 +363,28 @@ namespace PowerPointLayout
 
                         if (ieb > 1)
                         {
-                            kwJtnD4Q70n().tdbtnFhuuji(MergeOperation.ShapesSubtract);
+                            GetInstance().RunCommand(MergeOperation.ShapesSubtract);
                         }
 
-                        var shp_f = AppState.JIfNsuHivCc()[1];
+                        var shp_f = AppState.GetSelectedShapes()[1];
                         shp_f.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                        shp_f.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
-                        shp_f.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                        shp_f.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
+                        shp_f.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                         result.Add(shp_f);
 
                         foreach (var shape in list_enable)
                         {
                             shape.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                            shape.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
+                            shape.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                             // The WPS host takes the outline colour through the line BackColor.
                             // Other hosts use ForeColor.
-                            if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                            if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                             {
-                                shape.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                shape.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                             else
                             {
-                                shape.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                                shape.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                             }
                             result.Add(shape);
                         }
@@ -395,13 +395,13 @@ namespace PowerPointLayout
                         {
                             item.Key.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                            if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                            if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                             {
-                                item.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                item.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                             else
                             {
-                                item.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                                item.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                             }
                         }
 
@@ -415,19 +415,19 @@ namespace PowerPointLayout
                 {
                     if (isReverse == false)
                     {
-                        if (AppAccessor.ODTuBE9aP2n().AppType == ApplicationType.APP_WPS)
+                        if (AppAccessor.GetCurrent().AppType == ApplicationType.APP_WPS)
                         {
                             var item = overlaps.ElementAt(0);
                             item.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                             var item2 = overlaps.ElementAt(0);
-                            item2.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                            item2.Key.Line.BackColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                         }
                         else
                         {
                             var item1 = overlaps.ElementAt(0);
                             item1.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                             var item2 = overlaps.ElementAt(0);
-                            item2.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.OrangeRed);
+                            item2.Key.Line.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.OrangeRed);
                         }
                     }
                     else
@@ -435,9 +435,9 @@ namespace PowerPointLayout
                         var item1 = overlaps.ElementAt(0);
                         item1.Key.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                         var item2 = overlaps.ElementAt(0);
-                        item2.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.DarkGray);
+                        item2.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.DarkGray);
                         var item3 = overlaps.ElementAt(0);
-                        item3.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.dILN99eqN9f(Color.White);
+                        item3.Key.Fill.ForeColor.RGB = ColorHelpers.ColorConverter.ToOleRgb(Color.White);
                     }
 
                     result.Add(overlaps.ElementAt(0).Key);
@@ -482,8 +482,8 @@ namespace PowerPointLayout
             // attempt starts clean.
             while (i++ < 3)
             {
-                tf5tguXtpEW(pShape, -1);
-                ShapeCloner.TaaIO7fQsA(pShape, posterPath);
+                TagShapeName(pShape, -1);
+                ShapeCloner.SaveShapeAsPackage(pShape, posterPath);
 
                 try
                 {
@@ -516,7 +516,7 @@ namespace PowerPointLayout
                         }
                         catch (Exception) { bChanged = false; }
                     }
-                    ImageRenderer.CqmNPVf3IOw().So5NPIcmnqa(pShape, previewPath, 200, 200, 50);
+                    ImageRenderer.GetInstance().ExportShapeFramed(pShape, previewPath, 200, 200, 50);
                     if (bChanged)
                     {
                         try
@@ -557,12 +557,12 @@ namespace PowerPointLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowPopupAtCursor()
         {
-            CursorPopup form = CursorPopup.PTY0exbVf8t();
-            System.Drawing.Point pt = AppState.EKZNO2CJDVf();
+            CursorPopup form = CursorPopup.GetInstance();
+            System.Drawing.Point pt = AppState.GetActiveWindowCenter();
             // Centres the popup on the point from AppState by subtracting half its width and
             // height.
             form.Location = new System.Drawing.Point(pt.X - form.Width / 2, pt.Y - form.Height / 2);
-            form.WK9NRg2lbgw();
+            form.RestoreWindow();
         }
     }
 }

@@ -59,7 +59,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ShapeArranger()
         {
-            this.vqMneashul = new LayoutSettings();
+            this.LayoutOptions = new LayoutSettings();
             this.CreatedAt = DateTime.Now;
         }
 
@@ -231,7 +231,7 @@ namespace ShapeArrangement
 
             public SizeF MaxCellSize;
 
-            public bool wilnI1SH1k;
+            public bool UseStoredPaths;
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public LayoutSettings()
@@ -301,15 +301,15 @@ namespace ShapeArrangement
 
             public List<ShapeConnection> EffectEntries;
 
-            public List<long> Delays;
+            public List<long> ConnectorStartIds;
 
-            public List<long> Durations;
+            public List<long> ConnectorEndIds;
 
-            public List<long> EndTimes;
+            public List<long> ConnectedShapeIds;
 
-            public List<IndexedShapePair> Triggers;
+            public List<IndexedShapePair> LabelPairs;
 
-            public List<long> TriggerTimes;
+            public List<long> TaggedShapeIds;
 
             public List<ParameterSet> EntranceParameters;
 

@@ -25,8 +25,8 @@ namespace PowerPointLayout
             List<ArcSegment> ranges = new List<ArcSegment>();
             foreach (WA0fOLCXbnpCbnmoml.SvgPath.PathCommand segment in segments)
             {
-                ranges.Add(new ArcSegment(totalLength, totalLength + segment.sxgLBKj7uD, segment.sxgLBKj7uD, segment));
-                totalLength += segment.sxgLBKj7uD;
+                ranges.Add(new ArcSegment(totalLength, totalLength + segment.Length, segment.Length, segment));
+                totalLength += segment.Length;
             }
             points.Clear();
             {
@@ -48,32 +48,32 @@ namespace PowerPointLayout
                                         // If no range matches the probe distance, for example past
                                         // the end through float rounding, no point is added and
                                         // the list ends up shorter than pointCount.
-                                        ArcSegment range = ranges.Find(probe.apc);
+                                        ArcSegment range = ranges.Find(probe.IsInRange);
                                         if (range != null)
                                         {
                                             // localLength is the position within the matched
                                             // segment, from 0 to 1. A probe at 130 in a segment
                                             // running from 100 to 160 with length 60 gives 0.5.
-                                            float localLength = (probe.cur - range.cl9treijjpA) / range.pGKtra2PWUy;
-                                            WA0fOLCXbnpCbnmoml.SvgPath.PathCommand command = range.UDYtrzXZBle;
+                                            float localLength = (probe.cur - range.Start) / range.Length;
+                                            WA0fOLCXbnpCbnmoml.SvgPath.PathCommand command = range.Segment;
                                             // Values near 0 or at or past 1 snap to the segment's
                                             // first or last point, which avoids interpolating at
                                             // the ends.
                                             if (Math.Abs(localLength) <= 1e-4)
                                             {
-                                                points.Add(command.GWlLl5t7vG[0]);
+                                                points.Add(command.Points[0]);
                                             }
                                             else if (Math.Abs(localLength) >= 1.0f)
                                             {
-                                                points.Add(command.GWlLl5t7vG[command.GWlLl5t7vG.Count - 1]);
+                                                points.Add(command.Points[command.Points.Count - 1]);
                                             }
-                                            else if (command.fjaLh5DL9c == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.Line && command.GWlLl5t7vG.Count >= 2)
+                                            else if (command.Kind == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.Line && command.Points.Count >= 2)
                                             {
-                                                points.Add(Layout.GeometryMath.GvINIgGx9qV(localLength, command.GWlLl5t7vG[0], command.GWlLl5t7vG[1]));
+                                                points.Add(Layout.GeometryMath.GetPointAlongLine(localLength, command.Points[0], command.Points[1]));
                                             }
-                                            else if (command.fjaLh5DL9c == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.CubicBezier && command.GWlLl5t7vG.Count >= 4)
+                                            else if (command.Kind == WA0fOLCXbnpCbnmoml.SvgPath.PathCurveKind.CubicBezier && command.Points.Count >= 4)
                                             {
-                                                points.Add(Layout.GeometryMath.DtxNI5ABRN6(localLength, command.GWlLl5t7vG[0], command.GWlLl5t7vG[1], command.GWlLl5t7vG[2], command.GWlLl5t7vG[3]));
+                                                points.Add(Layout.GeometryMath.GetBezierPointAtLength(localLength, command.Points[0], command.Points[1], command.Points[2], command.Points[3]));
                                             }
                                         }
                                     }
@@ -97,17 +97,17 @@ namespace PowerPointLayout
             {
                 instShapes.Add(shapes[i]);
             }
-            vgdtgJdGEol(shapes);
+            TagShapeListNames(shapes);
             // With a single shape to place there is no spacing to compute, so it is handed to
-            // XQntUMdc3mU and the method returns an empty key without tagging the board.
+            // CenterOnShape and the method returns an empty key without tagging the board.
             if (instShapes.Count == 1)
             {
-                XQntUMdc3mU(instShapes[0], boardShape);
+                CenterOnShape(instShapes[0], boardShape);
                 return "";
             }
 
-            AppState.kRqN4Xc5O8A();
-            SizeF sizes = AppState.d2uNOGxFtTt();
+            AppState.StartUndoEntry();
+            SizeF sizes = AppState.GetSlideSize();
             PointF translate = new PointF((boardShape.Left + (boardShape.Width / 2)), (boardShape.Top + (boardShape.Height / 2)));
 
             ///寻找对应路径
@@ -117,7 +117,7 @@ namespace PowerPointLayout
             // centre.
             if(lastSVGPath == "")
             {
-                ShapeFinder.lt6XedvqUL().dgUGyWMWXt(boardShape, out lastSVGPath, ref translate, inset);
+                ShapeFinder.GetInstance().ConvertShapeToPath(boardShape, out lastSVGPath, ref translate, inset);
             }
 
             ///当有指定渲染路径
@@ -126,7 +126,7 @@ namespace PowerPointLayout
                 SvgPath svg_path4 = new SvgPath(lastSVGPath);
                 List<List<SvgPath.PathCommand>> multSegments = new List<List<SvgPath.PathCommand>>();
                 //按顺序获取这些轨道的集合
-                List<double> pointCounts3 = (svg_path4.WPRGFDGBhS(boardShape, ref multSegments));
+                List<double> pointCounts3 = (svg_path4.MeasureShapeSubpaths(boardShape, ref multSegments));
                 //得到每条轨道法向量上要插的点数
                 List<int> pointCounts4 = new List<int>();
                 // With one outline every shape goes on it; with several, shapes are shared in
@@ -168,7 +168,7 @@ namespace PowerPointLayout
                 }
 
                 ///上色集合
-                AppState.kRqN4Xc5O8A();
+                AppState.StartUndoEntry();
                 int shapesStartIndex = 0;
                 string cuttedShapesId = "";
                 // shapesStartIndex runs across all outlines, so each shape is placed exactly once,
@@ -189,7 +189,7 @@ namespace PowerPointLayout
                         pts4Whole.Add(new PointF(translate.X, translate.Y + boardShape.Height));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y + boardShape.Height));
-                        GraphicsPath path = vQ4tP0harlu(pts4Whole);
+                        GraphicsPath path = BuildPolylinePath(pts4Whole);
                         RectangleF bounds = path.GetBounds();
                         float mutiText = (inset + boardShape.Width) / boardShape.Width;
                         Matrix matrix = new Matrix();
@@ -240,13 +240,13 @@ namespace PowerPointLayout
                         deltaPoint = new PointF(point.X - offsetPoint.X, points[h].Y - offsetPoint.Y);
                         Shape shape = instShapes[shapesStartIndex];
 
-                        q5AtUanRgJ5(instShapes[shapesStartIndex], deltaPoint);
+                        MoveCenterTo(instShapes[shapesStartIndex], deltaPoint);
                         // Each placed shape is tagged with the board's id and its own id, so it
                         // stays linked to the board.
-                        AppState.jYCNO6QJtFs(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
+                        AppState.SetTag(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
 
                         // A negative colorMode leaves rotation as it is. Mode 0 steps clockwise by
-                        // 360 / shape count from the start angle. Otherwise Options.NOMtgX8Q84v
+                        // 360 / shape count from the start angle. Otherwise Options.MinColumns
                         // chooses between a reverse step and a random angle.
                         if (colorMode >= 0)
                         {
@@ -256,7 +256,7 @@ namespace PowerPointLayout
                                 // count, so shapes on several outlines share one full turn.
                                 shape.Rotation = (float)(360.0 / instShapes.Count * (h + 0) + startAngle);
                             }
-                            else if (Options.NOMtgX8Q84v == 1)
+                            else if (Options.MinColumns == 1)
                             {
                                 shape.Rotation = (float)(360.0 / instShapes.Count * (instShapes.Count - h) + startAngle);
                             }
@@ -283,7 +283,7 @@ namespace PowerPointLayout
                                 if (transparency < 0.0f) transparency = 1 + transparency;
                                 shape.Fill.Transparency = transparency;
                                 if (colorV1 != 1)
-                                    y3rtPPvN1vR(shape.Fill.ForeColor, colorV1, h, colorV2);
+                                    AdjustColorByStep(shape.Fill.ForeColor, colorV1, h, colorV2);
                             }
                         }
                         catch { }
@@ -299,7 +299,7 @@ namespace PowerPointLayout
                                 if (transparency < 0.0f) transparency = 1 + transparency;
                                 shape.Line.Transparency = transparency;
                                 if (colorV1 != 1)
-                                    y3rtPPvN1vR(shape.Line.ForeColor, colorV1, h, colorV2);
+                                    AdjustColorByStep(shape.Line.ForeColor, colorV1, h, colorV2);
                             }
                         }
                         catch { }
@@ -310,7 +310,7 @@ namespace PowerPointLayout
                     }
                 }
                 if (cuttedShapesId != "")
-                    AppState.jYCNO6QJtFs(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
+                    AppState.SetTag(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
             }
             // The returned outline string lets a caller pass it back as lastUsedPath and skip the
             // lookup on the next run; it is empty when no outline was found.
@@ -331,19 +331,19 @@ namespace PowerPointLayout
             {
                 instShapes.Add(shapes[i]);
             }
-            vgdtgJdGEol(shapes);
+            TagShapeListNames(shapes);
             if (instShapes.Count == 1)
             {
-                XQntUMdc3mU(instShapes[0], boardShape);
+                CenterOnShape(instShapes[0], boardShape);
                 return;
             }
 
-            AppState.kRqN4Xc5O8A();
+            AppState.StartUndoEntry();
             PointF translate = new PointF((boardShape.Left + (boardShape.Width / 2)), (boardShape.Top + (boardShape.Height / 2)));
 
             ///寻找对应路径
             if (lastSVGPath == "")
-                ShapeFinder.lt6XedvqUL().dgUGyWMWXt(boardShape, out lastSVGPath, ref translate, inset);
+                ShapeFinder.GetInstance().ConvertShapeToPath(boardShape, out lastSVGPath, ref translate, inset);
 
             ///当有指定渲染路径
             if (lastSVGPath != "")
@@ -351,7 +351,7 @@ namespace PowerPointLayout
                 SvgPath svg_path4 = new SvgPath(lastSVGPath);
                 List<List<SvgPath.PathCommand>> multSegments = new List<List<SvgPath.PathCommand>>();
                 //按顺序获取这些轨道的集合
-                List<double> pointCounts3 = (svg_path4.WPRGFDGBhS(boardShape, ref multSegments));
+                List<double> pointCounts3 = (svg_path4.MeasureShapeSubpaths(boardShape, ref multSegments));
                 //得到每条轨道法向量上要插的点数
                 List<int> pointCounts4 = new List<int>();
                 if (pointCounts3.Count == 1)
@@ -386,7 +386,7 @@ namespace PowerPointLayout
                 }
 
                 ///上色集合
-                AppState.kRqN4Xc5O8A();
+                AppState.StartUndoEntry();
                 int shapesStartIndex = 0;
                 string cuttedShapesId = "";
                 for (int i4 = 0; i4 < pointCounts4.Count && i4 < multSegments.Count; i4++)
@@ -405,7 +405,7 @@ namespace PowerPointLayout
                         pts4Whole.Add(new PointF(translate.X, translate.Y + boardShape.Height));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y));
                         pts4Whole.Add(new PointF(translate.X + boardShape.Width, translate.Y + boardShape.Height));
-                        GraphicsPath path = vQ4tP0harlu(pts4Whole);
+                        GraphicsPath path = BuildPolylinePath(pts4Whole);
                         RectangleF bounds = path.GetBounds();
                         float mutiText = (inset + boardShape.Width) / boardShape.Width;
                         Matrix matrix = new Matrix();
@@ -436,15 +436,15 @@ namespace PowerPointLayout
                     {
                         PointF point = points[h];
                         deltaPoint = new PointF(point.X - offsetPoint.X, points[h].Y - offsetPoint.Y);
-                        q5AtUanRgJ5(instShapes[shapesStartIndex], deltaPoint);
-                        AppState.jYCNO6QJtFs(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
+                        MoveCenterTo(instShapes[shapesStartIndex], deltaPoint);
+                        AppState.SetTag(instShapes[shapesStartIndex], Strings.D72t4iZ4Ada(22170), string.Format(Strings.D72t4iZ4Ada(376660), boardShape.Id, instShapes[shapesStartIndex].Id));
 
                         cuttedShapesId += instShapes[shapesStartIndex].Id + Strings.D72t4iZ4Ada(60152);
                         shapesStartIndex++;
                     }
                 }
                 if (cuttedShapesId != "")
-                    AppState.jYCNO6QJtFs(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
+                    AppState.SetTag(boardShape, Strings.D72t4iZ4Ada(376688), string.Format(Strings.D72t4iZ4Ada(376724), cuttedShapesId));
             }
         }
 
@@ -456,18 +456,18 @@ namespace PowerPointLayout
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ImportAndArrangeShapes(ShapeRange shapeRange, bool useCurrentShape = true)
         {
-            AppState.kRqN4Xc5O8A();
+            AppState.StartUndoEntry();
 
             try
             {
-                bool ifintrisicMode = AppState.X5JNs4hli4u() || AppState.kmFN4HJD3yZ() || shapeRange.Count == 1;
+                bool ifintrisicMode = AppState.HasChildShapesSelected() || AppState.IsControlPressed() || shapeRange.Count == 1;
 
                 List<Microsoft.Office.Interop.PowerPoint.Shape> svgShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                 List<Microsoft.Office.Interop.PowerPoint.Shape> AnchorShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
                 if (ifintrisicMode)
                 {
-                    Microsoft.Office.Core.FileDialog fileDialog = AppContext.AppAccessor.ODTuBE9aP2n().Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
+                    Microsoft.Office.Core.FileDialog fileDialog = AppContext.AppAccessor.GetCurrent().Application.FileDialog[Microsoft.Office.Core.MsoFileDialogType.msoFileDialogFilePicker];
                     fileDialog.AllowMultiSelect = true;
                     fileDialog.Filters.Add(Strings.D72t4iZ4Ada(275330), Strings.D72t4iZ4Ada(275444));
                     fileDialog.FilterIndex = 1;
@@ -478,8 +478,8 @@ namespace PowerPointLayout
                     if (fileDialog.Show() == -1)
                     {
                         Slide currentSlide = (shapeRange.Parent) as Slide;
-                        if (AppState.X5JNs4hli4u())
-                            shapeRange = AppState.lbINs0nO6QS();
+                        if (AppState.HasChildShapesSelected())
+                            shapeRange = AppState.GetSelectedChildShapes();
 
                         for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
                         {
@@ -487,7 +487,7 @@ namespace PowerPointLayout
                             // Each file takes its position and size from a selected shape chosen
                             // by i % Count + 1, so the files are spread over the selection in turn
                             // within the 1-based range.
-                            Shape shapeSvg = kwJtnD4Q70n().AddPictureFitted(currentSlide, new PointF(shapeRange[((i % shapeRange.Count) + 1)].Left, shapeRange[((i % shapeRange.Count) + 1)].Top), new SizeF(shapeRange[((i % shapeRange.Count) + 1)].Width, shapeRange[((i % shapeRange.Count) + 1)].Height), selectItem, false);
+                            Shape shapeSvg = GetInstance().AddPictureFitted(currentSlide, new PointF(shapeRange[((i % shapeRange.Count) + 1)].Left, shapeRange[((i % shapeRange.Count) + 1)].Top), new SizeF(shapeRange[((i % shapeRange.Count) + 1)].Width, shapeRange[((i % shapeRange.Count) + 1)].Height), selectItem, false);
                             if (shapeSvg != null)
                             {
                                 svgShapes.Add(shapeSvg);
@@ -498,7 +498,7 @@ namespace PowerPointLayout
                     {
                         return;
                     }
-                    AnchorShapes = bEltURASivb(shapeRange);
+                    AnchorShapes = ListShapes(shapeRange);
                 }
                 else
                 {
@@ -506,7 +506,7 @@ namespace PowerPointLayout
                     // serves as an anchor.
                     for (int i = 1; i < shapeRange.Count; i++)
                     {
-                        svgShapes.Add(Exporting.ShapeCloner.LuWIpHGjZM(shapeRange[shapeRange.Count], true, true, true));
+                        svgShapes.Add(Exporting.ShapeCloner.PasteShapeCopy(shapeRange[shapeRange.Count], true, true, true));
                         AnchorShapes.Add(shapeRange[i]);
                     }
                 }
@@ -515,7 +515,7 @@ namespace PowerPointLayout
                 // below would otherwise divide by zero.
                 if (svgShapes.Count == 0 || AnchorShapes.Count == 0)
                 {
-                    Diagnostics2.Dialogs.x7298BA4lin(Strings.D72t4iZ4Ada(376744), null, Strings.D72t4iZ4Ada(52670), Diagnostics2.Dialogs.MessageButtons2.bKGNyYmvv89eqRFRP5a, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Diagnostics2.Dialogs.MessageButtons.goxe2CePTXE, "");
+                    Diagnostics2.Dialogs.Show(Strings.D72t4iZ4Ada(376744), null, Strings.D72t4iZ4Ada(52670), Diagnostics2.Dialogs.MessageButtons2.bKGNyYmvv89eqRFRP5a, true, true, Strings.D72t4iZ4Ada(52682), Strings.D72t4iZ4Ada(52690), -1, false, Strings.D72t4iZ4Ada(52682), false, Diagnostics2.Dialogs.MessageButtons.goxe2CePTXE, "");
                     return;
                 }
 
@@ -544,7 +544,7 @@ namespace PowerPointLayout
             bool ifSolid = true;
             if (shp.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shp.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shp.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillSolid)
             {
-                color = AppState.tGeN4qgf34W(shp.Fill.ForeColor);
+                color = AppState.GetColorValue(shp.Fill.ForeColor);
             }
             else if (shp.Type == MsoShapeType.msoGroup)
             {
@@ -560,11 +560,11 @@ namespace PowerPointLayout
                     {
                         if (color == -1)
                         {
-                            color = AppState.tGeN4qgf34W(group.Fill.ForeColor);
+                            color = AppState.GetColorValue(group.Fill.ForeColor);
                         }
                         else
                         {
-                            if (color != AppState.tGeN4qgf34W(group.Fill.ForeColor))
+                            if (color != AppState.GetColorValue(group.Fill.ForeColor))
                             {
                                 ifSolid = false; break;
                             }
@@ -597,7 +597,7 @@ namespace PowerPointLayout
             bool ifSolid = true;
             if (shp.Type != Microsoft.Office.Core.MsoShapeType.msoGroup && shp.Line.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
-                color = AppState.tGeN4qgf34W(shp.Line.ForeColor);
+                color = AppState.GetColorValue(shp.Line.ForeColor);
             }
             else if (shp.Type == MsoShapeType.msoGroup)
             {
@@ -607,11 +607,11 @@ namespace PowerPointLayout
                     {
                         if (color == -1)
                         {
-                            color = AppState.tGeN4qgf34W(group.Line.ForeColor);
+                            color = AppState.GetColorValue(group.Line.ForeColor);
                         }
                         else
                         {
-                            if (color != AppState.tGeN4qgf34W(group.Line.ForeColor))
+                            if (color != AppState.GetColorValue(group.Line.ForeColor))
                             {
                                 ifSolid = false; break;
                             }

@@ -28,51 +28,51 @@ namespace ShapeArrangement
             // The stored selection is recorded again when there is no state, when the count
             // differs, or when any shape in list is not in the stored set. The same shapes in a
             // different order count as unchanged.
-            bool flag = this.state == null;
-            if (!flag)
+            bool selectionChanged = this.state == null;
+            if (!selectionChanged)
             {
-                bool flag2 = this.state.Shapes.Count == list.Count;
-                if (flag2)
+                bool sameCount = this.state.Shapes.Count == list.Count;
+                if (sameCount)
                 {
                     foreach (Microsoft.Office.Interop.PowerPoint.Shape element in list)
                     {
-                        bool flag3 = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
-                        if (flag3)
+                        bool notRecorded = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
+                        if (notRecorded)
                         {
-                            flag = true;
+                            selectionChanged = true;
                             break;
                         }
                     }
                 }
                 else
                 {
-                    flag = true;
+                    selectionChanged = true;
                 }
             }
-            if (flag)
+            if (selectionChanged)
             {
                 // RecordShapeSelection is called only when the selection has changed. An unchanged
                 // selection keeps its stored paths and groups between calls.
-                this.RecordShapeSelection(list, !this.vqMneashul.wilnI1SH1k);
+                this.RecordShapeSelection(list, !this.LayoutOptions.UseStoredPaths);
             }
             // With fewer than two shapes there is nothing left to serve as a reference once a
-            // shape is copied, so wilnI1SH1k is forced on. In that mode every shape in list is
+            // shape is copied, so UseStoredPaths is forced on. In that mode every shape in list is
             // copied.
-            if (!this.vqMneashul.wilnI1SH1k && list.Count < 2)
+            if (!this.LayoutOptions.UseStoredPaths && list.Count < 2)
             {
-                this.vqMneashul.wilnI1SH1k = true;
+                this.LayoutOptions.UseStoredPaths = true;
             }
             SizeF size = PowerPointHelpers.GetSlideSize();
             // By default the area is a MaxCellSize box centered on the slide. For example, a
             // 960x540 slide with a 200x100 cell gives the box (380, 220, 200, 100).
-            RectangleF area = new RectangleF(size.Width / 2f - this.vqMneashul.MaxCellSize.Width / 2f, size.Height / 2f - this.vqMneashul.MaxCellSize.Height / 2f, this.vqMneashul.MaxCellSize.Width, this.vqMneashul.MaxCellSize.Height);
+            RectangleF area = new RectangleF(size.Width / 2f - this.LayoutOptions.MaxCellSize.Width / 2f, size.Height / 2f - this.LayoutOptions.MaxCellSize.Height / 2f, this.LayoutOptions.MaxCellSize.Width, this.LayoutOptions.MaxCellSize.Height);
             // Without a reference shape, the tick count keeps the template tags of this run apart
             // from the tags of other runs.
             string itemId = DateTime.Now.Ticks.ToString();
-            bool flag4 = !this.vqMneashul.wilnI1SH1k;
+            bool hasBoardShape = !this.LayoutOptions.UseStoredPaths;
             // In reference mode, the last shape in list is the reference. Its Id goes into the
             // tags, and its bounds replace the area.
-            if (flag4)
+            if (hasBoardShape)
             {
                 Shape shape = list[list.Count - 1];
                 itemId = shape.Id.ToString();
@@ -81,15 +81,15 @@ namespace ShapeArrangement
             // The undo entry is opened before any shape is deleted or duplicated, so one undo step
             // can cover the whole change.
             PowerPointHelpers.StartUndoEntry();
-            List<Shape> list2 = new List<Shape>();
+            List<Shape> sourceShapes = new List<Shape>();
             // In reference mode the last shape is excluded, so it is never copied.
-            int num = this.vqMneashul.wilnI1SH1k ? list.Count : (list.Count - 1);
-            for (int i = 0; i < num; i++)
+            int sourceCount = this.LayoutOptions.UseStoredPaths ? list.Count : (list.Count - 1);
+            for (int i = 0; i < sourceCount; i++)
             {
-                list2.Add(list[i]);
+                sourceShapes.Add(list[i]);
             }
-            bool flag5 = (generationModeFlags & 1) != 0;
-            if (flag5)
+            bool rebuildCopies = (generationModeFlags & 1) != 0;
+            if (rebuildCopies)
             {
                 // Copies from an earlier run are removed before new ones are made. Each pass then
                 // adds one group per curve to ConnectionGroups.
@@ -109,10 +109,10 @@ namespace ShapeArrangement
                     List<List<ArrangeState.PlacedShape>> objs = new List<List<ArrangeState.PlacedShape>>();
                     // Each curve gets LineWidth rings. Ring i2 samples more densely as i2 grows,
                     // in steps of MaxRows.
-                    for (int i2 = 0; i2 < this.vqMneashul.LineWidth; i2++)
+                    for (int i2 = 0; i2 < this.LayoutOptions.LineWidth; i2++)
                     {
                         List<PointF> points = null;
-                        bool flag6 = this.vqMneashul.UseSmoothCorners || this.vqMneashul.ShowBorder;
+                        bool flag6 = this.LayoutOptions.UseSmoothCorners || this.LayoutOptions.ShowBorder;
                         if (flag6)
                         {
                             points = new List<PointF>();
@@ -121,31 +121,31 @@ namespace ShapeArrangement
                             {
                                 // Sections that are too short for their kind are skipped. A line
                                 // needs 2 points and a curve needs 4.
-                                bool flag7 = element2.Kind == PathSection.SectionKind.Section_Line && element2.Points.Count >= 2;
-                                if (flag7)
+                                bool isLine = element2.Kind == PathSection.SectionKind.Section_Line && element2.Points.Count >= 2;
+                                if (isLine)
                                 {
                                     beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Line, element2.Points, (float)GeometryHelper.GetPointDistance(element2.Points[0], element2.Points[1])));
                                 }
                                 else
                                 {
-                                    bool flag8 = element2.Kind == PathSection.SectionKind.Section_Curve && element2.Points.Count >= 4;
-                                    if (flag8)
+                                    bool isCurve = element2.Kind == PathSection.SectionKind.Section_Curve && element2.Points.Count >= 4;
+                                    if (isCurve)
                                     {
                                         beziers.Add(new MotionPathEditor.MeasuredSegment(MotionPathEditor.SegmentKind.Curve, element2.Points, (float)GeometryHelper.GetBezierLength(element2.Points[0], element2.Points[1], element2.Points[2], element2.Points[3], 100)));
                                     }
                                 }
                             }
                             int splitInto = 1;
-                            bool showBorder = this.vqMneashul.ShowBorder;
+                            bool showBorder = this.LayoutOptions.ShowBorder;
                             if (showBorder)
                             {
-                                bool flag9 = this.vqMneashul.ZoomFactor > 0;
+                                bool flag9 = this.LayoutOptions.ZoomFactor > 0;
                                 if (flag9)
                                 {
                                     // With a border, the path is split into i2*MaxRows+ZoomFactor
                                     // pieces in total. When ZoomFactor is 0 or less, it stays at
                                     // one piece whatever the ring.
-                                    splitInto = i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor;
+                                    splitInto = i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor;
                                 }
                             }
                             else
@@ -153,7 +153,7 @@ namespace ShapeArrangement
                                 // Without a border, the split count is multiplied by the number of
                                 // path points. For example, 4 points with i2=1, MaxRows=2 and
                                 // ZoomFactor=3 gives 4*5=20 pieces.
-                                splitInto = path.Count * (i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor);
+                                splitInto = path.Count * (i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor);
                             }
                             this.SampleSegments(splitInto, beziers, ref points);
                         }
@@ -168,24 +168,24 @@ namespace ShapeArrangement
                             }
                             else
                             {
-                                bool flag11 = this.vqMneashul.ZoomFactor > 1 || (this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0);
+                                bool flag11 = this.LayoutOptions.ZoomFactor > 1 || (this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0);
                                 if (flag11)
                                 {
                                     points = new List<PointF>();
-                                    bool flag12 = this.vqMneashul.UseDashedLines && this.vqMneashul.MaxRows > 0;
+                                    bool flag12 = this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0;
                                     if (flag12)
                                     {
                                         // Each section is subdivided with one point fewer than the
                                         // ring's split count. For example, i2=1, MaxRows=2 and
                                         // ZoomFactor=3 gives 4.
-                                        this.SampleSectionPoints(curve, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, i2 * this.vqMneashul.MaxRows + this.vqMneashul.ZoomFactor - 1, ref points);
+                                        this.SampleSectionPoints(curve, i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor - 1, i2 * this.LayoutOptions.MaxRows + this.LayoutOptions.ZoomFactor - 1, ref points);
                                     }
                                     else
                                     {
-                                        bool flag13 = this.vqMneashul.ZoomFactor > 1;
+                                        bool flag13 = this.LayoutOptions.ZoomFactor > 1;
                                         if (flag13)
                                         {
-                                            this.SampleSectionPoints(curve, this.vqMneashul.ZoomFactor - 1, this.vqMneashul.ZoomFactor - 1, ref points);
+                                            this.SampleSectionPoints(curve, this.LayoutOptions.ZoomFactor - 1, this.LayoutOptions.ZoomFactor - 1, ref points);
                                         }
                                     }
                                 }
@@ -198,20 +198,20 @@ namespace ShapeArrangement
                         List<ArrangeState.PlacedShape> newList = new List<ArrangeState.PlacedShape>();
                         int i3 = 0;
                         // The source shapes are used in turn, one per point, and the cycle repeats
-                        // until every point has a copy. If list2 is empty, no copy is made and the
+                        // until every point has a copy. If sourceShapes is empty, no copy is made and the
                         // loop does not run.
-                        while (i3 < points.Count && list2.Count > 0)
+                        while (i3 < points.Count && sourceShapes.Count > 0)
                         {
                             bool isEnd = false;
-                            for (int i4 = 0; i4 < list2.Count; i4++)
+                            for (int i4 = 0; i4 < sourceShapes.Count; i4++)
                             {
-                                int num2 = list2[i4].Id;
-                                string itemID = num2.ToString();
-                                Microsoft.Office.Interop.PowerPoint.Shape shape2 = PowerPointHelper2.DuplicateShape(list2[i4], false);
+                                int shapeId = sourceShapes[i4].Id;
+                                string itemID = shapeId.ToString();
+                                Microsoft.Office.Interop.PowerPoint.Shape duplicate = PowerPointHelper2.DuplicateShape(sourceShapes[i4], false);
                                 // Each copy is tagged "Draw" so that a later run can find it and
                                 // delete it.
-                                TagShapeName(shape2, -1, "Draw");
-                                newList.Add(new ArrangeState.PlacedShape(list2[i4], shape2, points[i3]));
+                                TagShapeName(duplicate, -1, "Draw");
+                                newList.Add(new ArrangeState.PlacedShape(sourceShapes[i4], duplicate, points[i3]));
                                 // The template tag records the run or reference id, the source
                                 // shape id, the curve index and the point index. The ring index is
                                 // not part of the tag.
@@ -222,19 +222,19 @@ namespace ShapeArrangement
                                     curveIndex.ToString(),
                                     i3.ToString()
                                 });
-                                PowerPointHelpers.SetShapeTag(shape2, "templateID", itemId2);
+                                PowerPointHelpers.SetShapeTag(duplicate, "templateID", itemId2);
                                 // i3 moves forward once for each copy, so a point is never used
                                 // twice, even when the shape cycle ends partway through.
                                 i3++;
-                                bool flag14 = i3 >= points.Count;
-                                if (flag14)
+                                bool pointsUsed = i3 >= points.Count;
+                                if (pointsUsed)
                                 {
                                     isEnd = true;
                                     break;
                                 }
                             }
-                            bool flag15 = isEnd;
-                            if (flag15)
+                            bool reachedEnd = isEnd;
+                            if (reachedEnd)
                             {
                                 break;
                             }
@@ -247,9 +247,9 @@ namespace ShapeArrangement
             // Rotation, scaling and centering all use the middle of the area, which is the slide
             // center or the reference shape.
             PointF center = new PointF(area.Left + area.Width / 2f, area.Top + area.Height / 2f);
-            for (int num3 = 0; num3 < this.state.NodeSegments.Count; num3++)
+            for (int segmentIndex = 0; segmentIndex < this.state.NodeSegments.Count; segmentIndex++)
             {
-                List<PointF> path2 = this.state.NodePoints[num3];
+                List<PointF> path2 = this.state.NodePoints[segmentIndex];
                 // This is the angle from the center to the first point of the path, in degrees, in
                 // the range -180 to 180. It is then mapped into a base rotation. For example, 0
                 // becomes 270 and 135 becomes 45.
@@ -265,16 +265,16 @@ namespace ShapeArrangement
                 }
                 // The cell width and height are read as percentages. For example, a 50x150 cell
                 // gives a scale range of 0.5 to 1.5.
-                float min = Math.Min(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
-                float max = Math.Max(this.vqMneashul.DefaultCellSize.Height, this.vqMneashul.DefaultCellSize.Width) / 100f;
+                float min = Math.Min(this.LayoutOptions.DefaultCellSize.Height, this.LayoutOptions.DefaultCellSize.Width) / 100f;
+                float max = Math.Max(this.LayoutOptions.DefaultCellSize.Height, this.LayoutOptions.DefaultCellSize.Width) / 100f;
                 // Only curves that have a copy group are processed. That is the case after a
                 // rebuild, or when groups remain from an earlier run.
-                bool flag17 = num3 < this.state.ConnectionGroups.Count;
-                if (flag17)
+                bool hasCopies = segmentIndex < this.state.ConnectionGroups.Count;
+                if (hasCopies)
                 {
-                    List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[num3];
+                    List<List<ArrangeState.PlacedShape>> objs2 = this.state.ConnectionGroups[segmentIndex];
                     List<List<PointF>> lstPath = new List<List<PointF>>();
-                    for (int i5 = 0; i5 < this.vqMneashul.LineWidth; i5++)
+                    for (int i5 = 0; i5 < this.LayoutOptions.LineWidth; i5++)
                     {
                         List<PointF> points2 = new List<PointF>();
                         foreach (ArrangeState.PlacedShape obj in objs2[i5])
@@ -283,7 +283,7 @@ namespace ShapeArrangement
                         }
                         // The shadow deviation grows with the ring index and is added to the width
                         // and the height after scaling.
-                        float deviation = this.vqMneashul.ShowShadows ? ((float)i5 * this.vqMneashul.MinHeight) : 0f;
+                        float deviation = this.LayoutOptions.ShowShadows ? ((float)i5 * this.LayoutOptions.MinHeight) : 0f;
                         // One generator is made per ring. Its seed is the hash code of a new
                         // provider object, not random bytes.
                         Random rand = new Random(new RNGCryptoServiceProvider().GetHashCode());
@@ -291,36 +291,36 @@ namespace ShapeArrangement
                         {
                             try
                             {
-                                Microsoft.Office.Interop.PowerPoint.Shape shape3 = objs2[i5][i6].SecondShape;
-                                MsoTriState lockAspectRatio = shape3.LockAspectRatio;
+                                Microsoft.Office.Interop.PowerPoint.Shape copy = objs2[i5][i6].SecondShape;
+                                MsoTriState lockAspectRatio = copy.LockAspectRatio;
                                 // The aspect ratio is unlocked so that Width and Height can be set
                                 // separately. It is restored at the end of the try block. If an
                                 // exception is thrown first, the lock is left off.
-                                shape3.LockAspectRatio = MsoTriState.msoFalse;
-                                bool flag18 = (generationModeFlags & 2) != 0 && this.vqMneashul.AllowResize;
-                                if (flag18)
+                                copy.LockAspectRatio = MsoTriState.msoFalse;
+                                bool rotateCopies = (generationModeFlags & 2) != 0 && this.LayoutOptions.AllowResize;
+                                if (rotateCopies)
                                 {
-                                    bool flag19 = this.vqMneashul.MinColumns == 1;
+                                    bool flag19 = this.LayoutOptions.MinColumns == 1;
                                     if (flag19)
                                     {
                                         // Mode 1 spreads the copies evenly around the circle. Mode
                                         // 2 does the same in the opposite direction. Both add to
                                         // the rotation the copy already has.
-                                        shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)i6 + rotate);
+                                        copy.Rotation += (float)(360.0 / (double)points2.Count * (double)i6 + rotate);
                                     }
                                     else
                                     {
-                                        bool flag20 = this.vqMneashul.MinColumns == 2;
+                                        bool flag20 = this.LayoutOptions.MinColumns == 2;
                                         if (flag20)
                                         {
-                                            shape3.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
+                                            copy.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
                                         }
                                         else
                                         {
-                                            bool flag21 = this.vqMneashul.MinColumns == 3;
+                                            bool flag21 = this.LayoutOptions.MinColumns == 3;
                                             if (flag21)
                                             {
-                                                shape3.Rotation += (float)(rand.NextDouble() * 360.0);
+                                                copy.Rotation += (float)(rand.NextDouble() * 360.0);
                                             }
                                             else
                                             {
@@ -328,46 +328,46 @@ namespace ShapeArrangement
                                                 // next point. The last copy uses the direction of
                                                 // the previous step. With only one point, the index
                                                 // -1 throws, and the catch below skips that copy.
-                                                shape3.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
-                                                bool flag22 = this.vqMneashul.MinColumns == 4;
+                                                copy.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
+                                                bool flag22 = this.LayoutOptions.MinColumns == 4;
                                                 if (flag22)
                                                 {
                                                     // Mode 4 turns wide shapes so they stand across the
                                                     // path. The other modes turn tall shapes so they lie
                                                     // along it.
-                                                    bool flag23 = shape3.Width > shape3.Height;
+                                                    bool flag23 = copy.Width > copy.Height;
                                                     if (flag23)
                                                     {
-                                                        shape3.Rotation += 90f;
+                                                        copy.Rotation += 90f;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    bool flag24 = shape3.Width < shape3.Height;
+                                                    bool flag24 = copy.Width < copy.Height;
                                                     if (flag24)
                                                     {
-                                                        shape3.Rotation += 90f;
+                                                        copy.Rotation += 90f;
                                                     }
                                                 }
                                             }
                                         }
                                     }
                                 }
-                                bool flag25 = (generationModeFlags & 16) != 0;
-                                if (flag25)
+                                bool resizeCopies = (generationModeFlags & 16) != 0;
+                                if (resizeCopies)
                                 {
                                     float scale = 1f;
-                                    bool showGrid = this.vqMneashul.ShowGrid;
+                                    bool showGrid = this.LayoutOptions.ShowGrid;
                                     if (showGrid)
                                     {
-                                        bool flag26 = this.vqMneashul.MinRows == 1;
+                                        bool flag26 = this.LayoutOptions.MinRows == 1;
                                         if (flag26)
                                         {
                                             scale = (float)((double)min + (double)(max - min) * rand.NextDouble());
                                         }
                                         else
                                         {
-                                            bool flag27 = this.vqMneashul.MinRows == 2;
+                                            bool flag27 = this.LayoutOptions.MinRows == 2;
                                             if (flag27)
                                             {
                                                 // Scale grows linearly from min toward max, but
@@ -385,36 +385,36 @@ namespace ShapeArrangement
                                     }
                                     // The scale is 1 unless ShowGrid is set, in which case the
                                     // cell-size range applies.
-                                    shape3.Width = shape3.Width * scale + deviation;
-                                    shape3.Height = shape3.Height * scale + deviation;
+                                    copy.Width = copy.Width * scale + deviation;
+                                    copy.Height = copy.Height * scale + deviation;
                                 }
-                                bool flag28 = (generationModeFlags & 4) != 0;
-                                if (flag28)
+                                bool recolorCopies = (generationModeFlags & 4) != 0;
+                                if (recolorCopies)
                                 {
                                     // The fill and the line are tried separately, so a shape with
                                     // no usable fill can still get its line changed.
                                     try
                                     {
-                                        bool flag29 = this.HasVisibleLineOrFill(shape3, false);
-                                        if (flag29)
+                                        bool fillVisible = this.HasVisibleLineOrFill(copy, false);
+                                        if (fillVisible)
                                         {
-                                            bool flag30 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            bool flag30 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag30)
                                             {
                                                 float incTransparency = 0f;
-                                                bool flag31 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                bool flag31 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
                                                 if (flag31)
                                                 {
                                                     // The transparency increase grows with the position
                                                     // along the ring. MinWidth is read as a percentage
                                                     // per copy. For example, 10 gives 0, 0.1, 0.2 and so
                                                     // on.
-                                                    incTransparency += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                    incTransparency += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag32 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                bool flag32 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
                                                 if (flag32)
                                                 {
-                                                    incTransparency += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                    incTransparency += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
                                                 bool flag33 = incTransparency < 0f;
                                                 if (flag33)
@@ -423,30 +423,30 @@ namespace ShapeArrangement
                                                     // example, -0.25 becomes 0.75.
                                                     incTransparency = 1f + incTransparency;
                                                 }
-                                                bool flag34 = shape3.Type == MsoShapeType.msoGroup;
-                                                if (flag34)
+                                                bool isGroup = copy.Type == MsoShapeType.msoGroup;
+                                                if (isGroup)
                                                 {
                                                     // Each member of a group is adjusted, because a
                                                     // group has no fill of its own to change.
-                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape4 in shape3.GroupItems)
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in copy.GroupItems)
                                                     {
-                                                        shape4.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape4.Fill.Transparency + incTransparency));
+                                                        groupItem.Fill.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Fill.Transparency + incTransparency));
                                                         // The color shift applies only in the modes where
                                                         // the transparency step does not apply.
-                                                        bool new67 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        bool new67 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new67)
                                                         {
-                                                            this.AdjustColorByOffsets(shape4.Fill.ForeColor, i5, i6);
+                                                            this.AdjustColorByOffsets(groupItem.Fill.ForeColor, i5, i6);
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shape3.Fill.Transparency = Math.Max(0f, Math.Min(1f, shape3.Fill.Transparency + incTransparency));
-                                                    bool new68 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    copy.Fill.Transparency = Math.Max(0f, Math.Min(1f, copy.Fill.Transparency + incTransparency));
+                                                    bool new68 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new68)
                                                     {
-                                                        this.AdjustColorByOffsets(shape3.Fill.ForeColor, i5, i6);
+                                                        this.AdjustColorByOffsets(copy.Fill.ForeColor, i5, i6);
                                                     }
                                                 }
                                             }
@@ -457,48 +457,48 @@ namespace ShapeArrangement
                                     }
                                     try
                                     {
-                                        bool flag35 = this.HasVisibleLineOrFill(shape3, true);
-                                        if (flag35)
+                                        bool lineVisible = this.HasVisibleLineOrFill(copy, true);
+                                        if (lineVisible)
                                         {
-                                            bool flag36 = this.vqMneashul.ShowLabels || this.vqMneashul.ShowHiddenShapes;
+                                            bool flag36 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
                                             if (flag36)
                                             {
                                                 float incTransparency2 = 0f;
-                                                bool flag37 = this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows == 1;
+                                                bool flag37 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
                                                 if (flag37)
                                                 {
-                                                    incTransparency2 += (float)((double)i6 * (this.vqMneashul.MinWidth / 100.0));
+                                                    incTransparency2 += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag38 = this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns == 0;
+                                                bool flag38 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
                                                 if (flag38)
                                                 {
-                                                    incTransparency2 += (float)((double)i5 * (this.vqMneashul.PaddingLeft / 100.0));
+                                                    incTransparency2 += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
                                                 bool flag39 = incTransparency2 < 0f;
                                                 if (flag39)
                                                 {
                                                     incTransparency2 = 1f + incTransparency2;
                                                 }
-                                                bool flag40 = shape3.Type == MsoShapeType.msoGroup;
-                                                if (flag40)
+                                                bool isGroup = copy.Type == MsoShapeType.msoGroup;
+                                                if (isGroup)
                                                 {
-                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape5 in shape3.GroupItems)
+                                                    foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in copy.GroupItems)
                                                     {
-                                                        shape5.Line.Transparency = Math.Max(0f, Math.Min(1f, shape5.Line.Transparency + incTransparency2));
-                                                        bool new69 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                        groupItem.Line.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Line.Transparency + incTransparency2));
+                                                        bool new69 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                         if (new69)
                                                         {
-                                                            this.AdjustColorByOffsets(shape5.Line.ForeColor, i5, i6);
+                                                            this.AdjustColorByOffsets(groupItem.Line.ForeColor, i5, i6);
                                                         }
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    shape3.Line.Transparency = Math.Max(0f, Math.Min(1f, shape3.Line.Transparency + incTransparency2));
-                                                    bool new70 = (this.vqMneashul.ShowLabels && this.vqMneashul.SpacingRows != 1) || (this.vqMneashul.ShowHiddenShapes && this.vqMneashul.MaxColumns != 0);
+                                                    copy.Line.Transparency = Math.Max(0f, Math.Min(1f, copy.Line.Transparency + incTransparency2));
+                                                    bool new70 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
                                                     if (new70)
                                                     {
-                                                        this.AdjustColorByOffsets(shape3.Line.ForeColor, i5, i6);
+                                                        this.AdjustColorByOffsets(copy.Line.ForeColor, i5, i6);
                                                     }
                                                 }
                                             }
@@ -508,7 +508,7 @@ namespace ShapeArrangement
                                     {
                                     }
                                 }
-                                shape3.LockAspectRatio = lockAspectRatio;
+                                copy.LockAspectRatio = lockAspectRatio;
                             }
                             catch (SystemException)
                             {
@@ -516,7 +516,7 @@ namespace ShapeArrangement
                         }
                         // The first ring with no padding keeps its shape and is only moved so its
                         // bounds are centered on the area.
-                        bool flag41 = i5 == 0 && this.vqMneashul.PaddingTop == 0f;
+                        bool flag41 = i5 == 0 && this.LayoutOptions.PaddingTop == 0f;
                         if (flag41)
                         {
                             GraphicsPath path3 = this.BuildPolylinePath(points2);
@@ -531,9 +531,9 @@ namespace ShapeArrangement
                             // The outward offset grows by MaxWidth for each ring, starting from
                             // PaddingTop. When ShowNotes is set, the rings are turned by MaxHeight
                             // degrees per ring.
-                            float expand = (float)i5 * this.vqMneashul.MaxWidth + this.vqMneashul.PaddingTop;
-                            float scale2 = this.vqMneashul.ShowNotes ? ((float)i5 * this.vqMneashul.MaxHeight) : 0f;
-                            bool showTitles = this.vqMneashul.ShowTitles;
+                            float expand = (float)i5 * this.LayoutOptions.MaxWidth + this.LayoutOptions.PaddingTop;
+                            float scale2 = this.LayoutOptions.ShowNotes ? ((float)i5 * this.LayoutOptions.MaxHeight) : 0f;
+                            bool showTitles = this.LayoutOptions.ShowTitles;
                             if (showTitles)
                             {
                                 List<PointF> tmp = new List<PointF>();
@@ -579,8 +579,8 @@ namespace ShapeArrangement
                     }
                     // Copies are placed only when every ring has a path. Extra points beyond the
                     // copies are ignored.
-                    bool flag43 = (generationModeFlags & 8) != 0 && lstPath.Count == objs2.Count;
-                    if (flag43)
+                    bool moveOntoRings = (generationModeFlags & 8) != 0 && lstPath.Count == objs2.Count;
+                    if (moveOntoRings)
                     {
                         for (int i7 = 0; i7 < lstPath.Count; i7++)
                         {
@@ -591,11 +591,11 @@ namespace ShapeArrangement
                                 bool flag44 = nObjs.Count > i8;
                                 if (flag44)
                                 {
-                                    Microsoft.Office.Interop.PowerPoint.Shape shape6 = nObjs[i8].SecondShape;
+                                    Microsoft.Office.Interop.PowerPoint.Shape movedCopy = nObjs[i8].SecondShape;
                                     // The copy is centered on the point using its size after
                                     // rotation and scaling.
-                                    shape6.Top = nPath[i8].Y - shape6.Height / 2f;
-                                    shape6.Left = nPath[i8].X - shape6.Width / 2f;
+                                    movedCopy.Top = nPath[i8].Y - movedCopy.Height / 2f;
+                                    movedCopy.Left = nPath[i8].X - movedCopy.Width / 2f;
                                 }
                             }
                         }
@@ -605,25 +605,25 @@ namespace ShapeArrangement
             try
             {
                 // The copies are left unselected, so only the source shapes remain selected. If
-                // list2 is empty, the exception is swallowed.
-                list2[0].Select(MsoTriState.msoTrue);
-                foreach (Microsoft.Office.Interop.PowerPoint.Shape shape7 in list2)
+                // sourceShapes is empty, the exception is swallowed.
+                sourceShapes[0].Select(MsoTriState.msoTrue);
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape sourceShape in sourceShapes)
                 {
-                    shape7.Select(MsoTriState.msoFalse);
+                    sourceShape.Select(MsoTriState.msoFalse);
                 }
             }
             catch (Exception)
             {
             }
-            bool flag45 = !this.vqMneashul.wilnI1SH1k;
-            if (flag45)
+            bool keepBoardSize = !this.LayoutOptions.UseStoredPaths;
+            if (keepBoardSize)
             {
                 try
                 {
                     list[list.Count - 1].Select(MsoTriState.msoFalse);
                     // The reference shape's current size is saved as MaxCellSize, so later runs
                     // can center on that size when there is no reference.
-                    this.vqMneashul.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
+                    this.LayoutOptions.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
                 }
                 catch (Exception)
                 {
