@@ -45,18 +45,18 @@ namespace Ribbon.ShapeToolbar
         {
             // Every button gets one tip. The smart-scale tip uses the same text key as the last
             // argument of its log entry.
-            CWa6j7emjKW(menu0Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135380));
-            CWa6j7emjKW(menu1Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135390));
-            CWa6j7emjKW(menu2Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135400));
-            CWa6j7emjKW(menu3Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135412));
-            CWa6j7emjKW(menu6Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135424));
-            CWa6j7emjKW(menu7Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135436));
-            CWa6j7emjKW(menu8Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135448));
-            CWa6j7emjKW(menu4Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135460));
-            CWa6j7emjKW(menu5Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135472));
-            CWa6j7emjKW(menu9Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135484));
-            CWa6j7emjKW(toggleButton, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135496));
-            CWa6j7emjKW(smartScaleButton, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135510));
+            SetHint(menu0Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135380));
+            SetHint(menu1Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135390));
+            SetHint(menu2Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135400));
+            SetHint(menu3Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135412));
+            SetHint(menu6Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135424));
+            SetHint(menu7Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135436));
+            SetHint(menu8Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135448));
+            SetHint(menu4Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135460));
+            SetHint(menu5Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135472));
+            SetHint(menu9Button, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135484));
+            SetHint(toggleButton, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135496));
+            SetHint(smartScaleButton, FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135510));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,8 +86,8 @@ namespace Ribbon.ShapeToolbar
         public override void OnBeforeDropDown()
         {
             base.OnBeforeDropDown();
-            toggleButton.BackColor = c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().omft5C89PoR() ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
-            bool regional_smart_scale = feiCcTa6TXiNMcMv6qd.mmAc3qaahvGcA1ntIU2.FtAr3Fm7VgU().slUr3gmSoeh(SyvoMex.EventSysType.Event_SmartScale);
+            toggleButton.BackColor = c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().IsToggled() ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
+            bool regional_smart_scale = PptSmartLayout.SmartShapeTracker.GetInstance().IsEventEnabled(SyvoMex.EventSysType.Event_SmartScale);
             smartScaleButton.BackColor = regional_smart_scale ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
         }
 
@@ -96,70 +96,70 @@ namespace Ribbon.ShapeToolbar
         {
             // The selection is fetched for every click, including the toggle and smart-scale
             // buttons, which do not use it.
-            Microsoft.Office.Interop.PowerPoint.ShapeRange shapes = XVxU0UOkxhxKRn8m81X.PresentationHelper.j6tr5JmOYNy();
+            Microsoft.Office.Interop.PowerPoint.ShapeRange shapes = XVxU0UOkxhxKRn8m81X.PresentationHelper.GetSelectedShapeRange();
             if (sender == menu0Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu0);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu0);
             }
             else if (sender == menu1Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu1);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu1);
             }
             else if (sender == menu2Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu2);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu2);
             }
             else if (sender == menu3Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu3);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu3);
             }
             else if (sender == menu6Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu6);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu6);
             }
             else if (sender == menu7Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu7);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu7);
             }
             else if (sender == menu8Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu8);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu8);
             }
             else if (sender == menu4Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu4);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu4);
             }
             else if (sender == menu5Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu5);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu5);
             }
             else if (sender == menu9Button)
             {
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().n0tt5Npijmp(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.f6nmuBedgWcLBCwyN6C.Menu9);
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().AlignShapes(shapes, c7o0L40WPjIf3As8H5C.ShapeHelper.AlignCommand.Menu9);
             }
             else if (sender == toggleButton)
             {
                 // Flip first, then read the state back for the colour. The highlight then shows
                 // the stored result rather than assuming the flip succeeded.
-                c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().hGBt5JZSQ05();
-                toggleButton.BackColor = c7o0L40WPjIf3As8H5C.ShapeHelper.WiTtJdsRa6t().omft5C89PoR() ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
+                c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().ToggleFlag();
+                toggleButton.BackColor = c7o0L40WPjIf3As8H5C.ShapeHelper.GetInstance().IsToggled() ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
             }
             else if (sender == smartScaleButton)
             {
                 // This button is logged before its state changes, unlike the others, which are
                 // logged after their action runs.
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(90562), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135522), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(58804), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135510));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(90562), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135522), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(58804), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135510));
                 // The new value is computed once from the current stored value. The colour, ribbon
                 // refresh and stored setting all use it, so they agree even before it is written.
-                bool new_flag = !feiCcTa6TXiNMcMv6qd.mmAc3qaahvGcA1ntIU2.FtAr3Fm7VgU().slUr3gmSoeh(SyvoMex.EventSysType.Event_SmartScale);
+                bool new_flag = !PptSmartLayout.SmartShapeTracker.GetInstance().IsEventEnabled(SyvoMex.EventSysType.Event_SmartScale);
                 smartScaleButton.BackColor = new_flag ? System.Drawing.Color.FromArgb(248, 197, 189) : System.Drawing.Color.White;
                 // The ribbon is refreshed before the setting is stored. Anything the ribbon reads
                 // back from the setting at this point still sees the old value.
-                hELM0hTxpOxKGh3GbL1.OfficeHost.dneBcCj4IUt().UpdateRibbon(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(42852));
-                // Store the new smart-scale value. DNQr3yKNU7g is always called right after the
+                hELM0hTxpOxKGh3GbL1.OfficeHost.GetInstance().UpdateRibbon(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(42852));
+                // Store the new smart-scale value. StartMonitoring is always called right after the
                 // store.
-                feiCcTa6TXiNMcMv6qd.mmAc3qaahvGcA1ntIU2.FtAr3Fm7VgU().JNpr3IO1Nvc(SyvoMex.EventSysType.Event_SmartScale, new_flag, true);
-                feiCcTa6TXiNMcMv6qd.mmAc3qaahvGcA1ntIU2.FtAr3Fm7VgU().DNQr3yKNU7g();
+                PptSmartLayout.SmartShapeTracker.GetInstance().SetEventState(SyvoMex.EventSysType.Event_SmartScale, new_flag, true);
+                PptSmartLayout.SmartShapeTracker.GetInstance().StartMonitoring();
             }
 
             // Logging runs after the action branch. Each preset group has its own event key pair,
@@ -167,27 +167,27 @@ namespace Ribbon.ShapeToolbar
             // matches none of these groups, so its only entry is the one written above.
             if (sender == menu0Button || sender == menu1Button || sender == menu2Button || sender == menu3Button)
             {
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135540), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135550));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135540), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135550));
                 return;
             }
             if (sender == menu6Button || sender == menu7Button || sender == menu8Button)
             {
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135586), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135596));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135586), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135596));
                 return;
             }
             if (sender == menu4Button || sender == menu5Button)
             {
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135632), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135642));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135632), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135642));
                 return;
             }
             if (sender == menu9Button)
             {
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135678), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135688));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135678), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135688));
                 return;
             }
             if (sender == toggleButton)
             {
-                KBQfFZcsrg6laRtbchh.EventLogger.kIsrFwGpBpn().G3QrFNqvilC(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135724), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135734));
+                KBQfFZcsrg6laRtbchh.EventLogger.GetInstance().Record(FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135532), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135724), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(59010), FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(135734));
             }
         }
 
@@ -262,11 +262,11 @@ namespace Ribbon.ShapeToolbar
             tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(SizeType.Percent, 100f));
             tableLayoutPanel.Size = new Size(0x151, 0x1c);
             tableLayoutPanel.TabIndex = 0;
-            menu0Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.pQ4rRLiOQB();
+            menu0Button.BackgroundImage = ButtonImages.ButtonImageProvider.AlignLeftIcon();
             menu0Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu0Button.DisabledImage = null;
             menu0Button.HoverImage = null;
-            menu0Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.pQ4rRLiOQB();
+            menu0Button.NormalImage = ButtonImages.ButtonImageProvider.AlignLeftIcon();
             menu0Button.PressedImage = null;
             menu0Button.DisabledBorderColor = Color.White;
             menu0Button.DisabledBackColor = Color.Transparent;
@@ -277,7 +277,7 @@ namespace Ribbon.ShapeToolbar
             menu0Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu0Button.FlatStyle = FlatStyle.Flat;
             menu0Button.ForeColor = Color.Transparent;
-            menu0Button.c87YMpte7ZU = Color.White;
+            menu0Button.HoverBorderColor = Color.White;
             menu0Button.HoverBackColor = Color.Transparent;
             menu0Button.Location = new Point(0, 0);
             menu0Button.Margin = new Padding(0);
@@ -287,15 +287,15 @@ namespace Ribbon.ShapeToolbar
             menu0Button.PressedBorderColor = Color.White;
             menu0Button.PressedBackColor = Color.Transparent;
             menu0Button.ShowBorder = false;
-            menu0Button.jFrYMiocB0X = false;
+            menu0Button.ShowBackColor = false;
             menu0Button.Size = new Size(0x1c, 0x1c);
             menu0Button.TabIndex = 0;
             menu0Button.UseVisualStyleBackColor = true;
-            menu1Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.QQCrMc1D4h();
+            menu1Button.BackgroundImage = ButtonImages.ButtonImageProvider.AlignRightIcon();
             menu1Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu1Button.DisabledImage = null;
             menu1Button.HoverImage = null;
-            menu1Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.QQCrMc1D4h();
+            menu1Button.NormalImage = ButtonImages.ButtonImageProvider.AlignRightIcon();
             menu1Button.PressedImage = null;
             menu1Button.DisabledBorderColor = Color.White;
             menu1Button.DisabledBackColor = Color.Transparent;
@@ -306,7 +306,7 @@ namespace Ribbon.ShapeToolbar
             menu1Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu1Button.FlatStyle = FlatStyle.Flat;
             menu1Button.ForeColor = Color.Transparent;
-            menu1Button.c87YMpte7ZU = Color.White;
+            menu1Button.HoverBorderColor = Color.White;
             menu1Button.HoverBackColor = Color.Transparent;
             menu1Button.Location = new Point(0x1c, 0);
             menu1Button.Margin = new Padding(0);
@@ -316,15 +316,15 @@ namespace Ribbon.ShapeToolbar
             menu1Button.PressedBorderColor = Color.White;
             menu1Button.PressedBackColor = Color.Transparent;
             menu1Button.ShowBorder = false;
-            menu1Button.jFrYMiocB0X = false;
+            menu1Button.ShowBackColor = false;
             menu1Button.Size = new Size(0x1c, 0x1c);
             menu1Button.TabIndex = 0;
             menu1Button.UseVisualStyleBackColor = true;
-            menu2Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.aycrpL0K8t();
+            menu2Button.BackgroundImage = ButtonImages.ButtonImageProvider.AlignTopIcon();
             menu2Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu2Button.DisabledImage = null;
             menu2Button.HoverImage = null;
-            menu2Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.aycrpL0K8t();
+            menu2Button.NormalImage = ButtonImages.ButtonImageProvider.AlignTopIcon();
             menu2Button.PressedImage = null;
             menu2Button.DisabledBorderColor = Color.White;
             menu2Button.DisabledBackColor = Color.Transparent;
@@ -335,7 +335,7 @@ namespace Ribbon.ShapeToolbar
             menu2Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu2Button.FlatStyle = FlatStyle.Flat;
             menu2Button.ForeColor = Color.Transparent;
-            menu2Button.c87YMpte7ZU = Color.White;
+            menu2Button.HoverBorderColor = Color.White;
             menu2Button.HoverBackColor = Color.Transparent;
             menu2Button.Location = new Point(0x38, 0);
             menu2Button.Margin = new Padding(0);
@@ -345,15 +345,15 @@ namespace Ribbon.ShapeToolbar
             menu2Button.PressedBorderColor = Color.White;
             menu2Button.PressedBackColor = Color.Transparent;
             menu2Button.ShowBorder = false;
-            menu2Button.jFrYMiocB0X = false;
+            menu2Button.ShowBackColor = false;
             menu2Button.Size = new Size(0x1c, 0x1c);
             menu2Button.TabIndex = 0;
             menu2Button.UseVisualStyleBackColor = true;
-            menu3Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.LMK2iiEVo();
+            menu3Button.BackgroundImage = ButtonImages.ButtonImageProvider.AlignBottomIcon();
             menu3Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu3Button.DisabledImage = null;
             menu3Button.HoverImage = null;
-            menu3Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.LMK2iiEVo();
+            menu3Button.NormalImage = ButtonImages.ButtonImageProvider.AlignBottomIcon();
             menu3Button.PressedImage = null;
             menu3Button.DisabledBorderColor = Color.White;
             menu3Button.DisabledBackColor = Color.Transparent;
@@ -364,7 +364,7 @@ namespace Ribbon.ShapeToolbar
             menu3Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu3Button.FlatStyle = FlatStyle.Flat;
             menu3Button.ForeColor = Color.Transparent;
-            menu3Button.c87YMpte7ZU = Color.White;
+            menu3Button.HoverBorderColor = Color.White;
             menu3Button.HoverBackColor = Color.Transparent;
             menu3Button.Location = new Point(0x54, 0);
             menu3Button.Margin = new Padding(0);
@@ -374,15 +374,15 @@ namespace Ribbon.ShapeToolbar
             menu3Button.PressedBorderColor = Color.White;
             menu3Button.PressedBackColor = Color.Transparent;
             menu3Button.ShowBorder = false;
-            menu3Button.jFrYMiocB0X = false;
+            menu3Button.ShowBackColor = false;
             menu3Button.Size = new Size(0x1c, 0x1c);
             menu3Button.TabIndex = 0;
             menu3Button.UseVisualStyleBackColor = true;
-            menu6Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.uq14xL0TJ();
+            menu6Button.BackgroundImage = ButtonImages.ButtonImageProvider.CenterHorizontallyIcon();
             menu6Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu6Button.DisabledImage = null;
             menu6Button.HoverImage = null;
-            menu6Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.uq14xL0TJ();
+            menu6Button.NormalImage = ButtonImages.ButtonImageProvider.CenterHorizontallyIcon();
             menu6Button.PressedImage = null;
             menu6Button.DisabledBorderColor = Color.White;
             menu6Button.DisabledBackColor = Color.Transparent;
@@ -393,7 +393,7 @@ namespace Ribbon.ShapeToolbar
             menu6Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu6Button.FlatStyle = FlatStyle.Flat;
             menu6Button.ForeColor = Color.Transparent;
-            menu6Button.c87YMpte7ZU = Color.White;
+            menu6Button.HoverBorderColor = Color.White;
             menu6Button.HoverBackColor = Color.Transparent;
             menu6Button.Location = new Point(0x70, 0);
             menu6Button.Margin = new Padding(0);
@@ -403,15 +403,15 @@ namespace Ribbon.ShapeToolbar
             menu6Button.PressedBorderColor = Color.White;
             menu6Button.PressedBackColor = Color.Transparent;
             menu6Button.ShowBorder = false;
-            menu6Button.jFrYMiocB0X = false;
+            menu6Button.ShowBackColor = false;
             menu6Button.Size = new Size(0x1c, 0x1c);
             menu6Button.TabIndex = 0;
             menu6Button.UseVisualStyleBackColor = true;
-            menu7Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.arArBFuoc4();
+            menu7Button.BackgroundImage = ButtonImages.ButtonImageProvider.CenterVerticallyIcon();
             menu7Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu7Button.DisabledImage = null;
             menu7Button.HoverImage = null;
-            menu7Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.arArBFuoc4();
+            menu7Button.NormalImage = ButtonImages.ButtonImageProvider.CenterVerticallyIcon();
             menu7Button.PressedImage = null;
             menu7Button.DisabledBorderColor = Color.White;
             menu7Button.DisabledBackColor = Color.Transparent;
@@ -422,7 +422,7 @@ namespace Ribbon.ShapeToolbar
             menu7Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu7Button.FlatStyle = FlatStyle.Flat;
             menu7Button.ForeColor = Color.Transparent;
-            menu7Button.c87YMpte7ZU = Color.White;
+            menu7Button.HoverBorderColor = Color.White;
             menu7Button.HoverBackColor = Color.Transparent;
             menu7Button.Location = new Point(140, 0);
             menu7Button.Margin = new Padding(0);
@@ -432,15 +432,15 @@ namespace Ribbon.ShapeToolbar
             menu7Button.PressedBorderColor = Color.White;
             menu7Button.PressedBackColor = Color.Transparent;
             menu7Button.ShowBorder = false;
-            menu7Button.jFrYMiocB0X = false;
+            menu7Button.ShowBackColor = false;
             menu7Button.Size = new Size(0x1c, 0x1c);
             menu7Button.TabIndex = 0;
             menu7Button.UseVisualStyleBackColor = true;
-            menu8Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.lqBzy8L7y();
+            menu8Button.BackgroundImage = ButtonImages.ButtonImageProvider.CenterBothIcon();
             menu8Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu8Button.DisabledImage = null;
             menu8Button.HoverImage = null;
-            menu8Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.lqBzy8L7y();
+            menu8Button.NormalImage = ButtonImages.ButtonImageProvider.CenterBothIcon();
             menu8Button.PressedImage = null;
             menu8Button.DisabledBorderColor = Color.White;
             menu8Button.DisabledBackColor = Color.Transparent;
@@ -451,7 +451,7 @@ namespace Ribbon.ShapeToolbar
             menu8Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu8Button.FlatStyle = FlatStyle.Flat;
             menu8Button.ForeColor = Color.Transparent;
-            menu8Button.c87YMpte7ZU = Color.White;
+            menu8Button.HoverBorderColor = Color.White;
             menu8Button.HoverBackColor = Color.Transparent;
             menu8Button.Location = new Point(0xa8, 0);
             menu8Button.Margin = new Padding(0);
@@ -461,15 +461,15 @@ namespace Ribbon.ShapeToolbar
             menu8Button.PressedBorderColor = Color.White;
             menu8Button.PressedBackColor = Color.Transparent;
             menu8Button.ShowBorder = false;
-            menu8Button.jFrYMiocB0X = false;
+            menu8Button.ShowBackColor = false;
             menu8Button.Size = new Size(0x1c, 0x1c);
             menu8Button.TabIndex = 0;
             menu8Button.UseVisualStyleBackColor = true;
-            menu4Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.SK2rXCsqsC();
+            menu4Button.BackgroundImage = ButtonImages.ButtonImageProvider.DistributeHorizontallyIcon();
             menu4Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu4Button.DisabledImage = null;
             menu4Button.HoverImage = null;
-            menu4Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.SK2rXCsqsC();
+            menu4Button.NormalImage = ButtonImages.ButtonImageProvider.DistributeHorizontallyIcon();
             menu4Button.PressedImage = null;
             menu4Button.DisabledBorderColor = Color.White;
             menu4Button.DisabledBackColor = Color.Transparent;
@@ -480,7 +480,7 @@ namespace Ribbon.ShapeToolbar
             menu4Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu4Button.FlatStyle = FlatStyle.Flat;
             menu4Button.ForeColor = Color.Transparent;
-            menu4Button.c87YMpte7ZU = Color.White;
+            menu4Button.HoverBorderColor = Color.White;
             menu4Button.HoverBackColor = Color.Transparent;
             menu4Button.Location = new Point(0xc4, 0);
             menu4Button.Margin = new Padding(0);
@@ -490,15 +490,15 @@ namespace Ribbon.ShapeToolbar
             menu4Button.PressedBorderColor = Color.White;
             menu4Button.PressedBackColor = Color.Transparent;
             menu4Button.ShowBorder = false;
-            menu4Button.jFrYMiocB0X = false;
+            menu4Button.ShowBackColor = false;
             menu4Button.Size = new Size(0x1c, 0x1c);
             menu4Button.TabIndex = 0;
             menu4Button.UseVisualStyleBackColor = true;
-            menu5Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.E47rjW9Ba9();
+            menu5Button.BackgroundImage = ButtonImages.ButtonImageProvider.DistributeVerticallyIcon();
             menu5Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu5Button.DisabledImage = null;
             menu5Button.HoverImage = null;
-            menu5Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.E47rjW9Ba9();
+            menu5Button.NormalImage = ButtonImages.ButtonImageProvider.DistributeVerticallyIcon();
             menu5Button.PressedImage = null;
             menu5Button.DisabledBorderColor = Color.White;
             menu5Button.DisabledBackColor = Color.Transparent;
@@ -509,7 +509,7 @@ namespace Ribbon.ShapeToolbar
             menu5Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu5Button.FlatStyle = FlatStyle.Flat;
             menu5Button.ForeColor = Color.Transparent;
-            menu5Button.c87YMpte7ZU = Color.White;
+            menu5Button.HoverBorderColor = Color.White;
             menu5Button.HoverBackColor = Color.Transparent;
             menu5Button.Location = new Point(0xe0, 0);
             menu5Button.Margin = new Padding(0);
@@ -519,15 +519,15 @@ namespace Ribbon.ShapeToolbar
             menu5Button.PressedBorderColor = Color.White;
             menu5Button.PressedBackColor = Color.Transparent;
             menu5Button.ShowBorder = false;
-            menu5Button.jFrYMiocB0X = false;
+            menu5Button.ShowBackColor = false;
             menu5Button.Size = new Size(0x1c, 0x1c);
             menu5Button.TabIndex = 0;
             menu5Button.UseVisualStyleBackColor = true;
-            menu9Button.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.ooUrrm1E07();
+            menu9Button.BackgroundImage = ButtonImages.ButtonImageProvider.MatchSizeIcon();
             menu9Button.BackgroundImageLayout = ImageLayout.Zoom;
             menu9Button.DisabledImage = null;
             menu9Button.HoverImage = null;
-            menu9Button.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.ooUrrm1E07();
+            menu9Button.NormalImage = ButtonImages.ButtonImageProvider.MatchSizeIcon();
             menu9Button.PressedImage = null;
             menu9Button.DisabledBorderColor = Color.White;
             menu9Button.DisabledBackColor = Color.Transparent;
@@ -538,7 +538,7 @@ namespace Ribbon.ShapeToolbar
             menu9Button.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             menu9Button.FlatStyle = FlatStyle.Flat;
             menu9Button.ForeColor = Color.Transparent;
-            menu9Button.c87YMpte7ZU = Color.White;
+            menu9Button.HoverBorderColor = Color.White;
             menu9Button.HoverBackColor = Color.Transparent;
             menu9Button.Location = new Point(0x119, 0);
             menu9Button.Margin = new Padding(0);
@@ -548,15 +548,15 @@ namespace Ribbon.ShapeToolbar
             menu9Button.PressedBorderColor = Color.White;
             menu9Button.PressedBackColor = Color.Transparent;
             menu9Button.ShowBorder = false;
-            menu9Button.jFrYMiocB0X = false;
+            menu9Button.ShowBackColor = false;
             menu9Button.Size = new Size(0x1c, 0x1c);
             menu9Button.TabIndex = 0;
             menu9Button.UseVisualStyleBackColor = true;
-            toggleButton.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.vcoQJbNUN();
+            toggleButton.BackgroundImage = ButtonImages.ButtonImageProvider.ToggleIcon();
             toggleButton.BackgroundImageLayout = ImageLayout.Zoom;
             toggleButton.DisabledImage = null;
             toggleButton.HoverImage = null;
-            toggleButton.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.vcoQJbNUN();
+            toggleButton.NormalImage = ButtonImages.ButtonImageProvider.ToggleIcon();
             toggleButton.PressedImage = null;
             toggleButton.DisabledBorderColor = Color.White;
             toggleButton.DisabledBackColor = Color.Transparent;
@@ -567,7 +567,7 @@ namespace Ribbon.ShapeToolbar
             toggleButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             toggleButton.FlatStyle = FlatStyle.Flat;
             toggleButton.ForeColor = Color.Transparent;
-            toggleButton.c87YMpte7ZU = Color.White;
+            toggleButton.HoverBorderColor = Color.White;
             toggleButton.HoverBackColor = Color.Transparent;
             toggleButton.Location = new Point(0x135, 0);
             toggleButton.Margin = new Padding(0);
@@ -577,7 +577,7 @@ namespace Ribbon.ShapeToolbar
             toggleButton.PressedBorderColor = Color.White;
             toggleButton.PressedBackColor = Color.Transparent;
             toggleButton.ShowBorder = false;
-            toggleButton.jFrYMiocB0X = false;
+            toggleButton.ShowBackColor = false;
             toggleButton.Size = new Size(0x1c, 0x1c);
             toggleButton.TabIndex = 0;
             toggleButton.UseVisualStyleBackColor = true;
@@ -588,11 +588,11 @@ namespace Ribbon.ShapeToolbar
             separatorPanel.Name = FVQ8dIe2H4qi2amet2L.tr0ZjLeBawlC6HhkLie.bNVtZiZvaZ5(136208);
             separatorPanel.Size = new Size(1, 20);
             separatorPanel.TabIndex = 1;
-            smartScaleButton.BackgroundImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.OGCrCr6iKS();
+            smartScaleButton.BackgroundImage = ButtonImages.ButtonImageProvider.SmartScaleIcon();
             smartScaleButton.BackgroundImageLayout = ImageLayout.Zoom;
             smartScaleButton.DisabledImage = null;
             smartScaleButton.HoverImage = null;
-            smartScaleButton.NormalImage = kIxtQ7cEaxAmIYaNJI.YmOmYomAl5qULtdS1i.OGCrCr6iKS();
+            smartScaleButton.NormalImage = ButtonImages.ButtonImageProvider.SmartScaleIcon();
             smartScaleButton.PressedImage = null;
             smartScaleButton.DisabledBorderColor = Color.White;
             smartScaleButton.DisabledBackColor = Color.Transparent;
@@ -603,7 +603,7 @@ namespace Ribbon.ShapeToolbar
             smartScaleButton.FlatAppearance.MouseOverBackColor = System.Drawing.Color.FromArgb(252, 228, 220);
             smartScaleButton.FlatStyle = FlatStyle.Flat;
             smartScaleButton.ForeColor = Color.Transparent;
-            smartScaleButton.c87YMpte7ZU = Color.White;
+            smartScaleButton.HoverBorderColor = Color.White;
             smartScaleButton.HoverBackColor = Color.Transparent;
             smartScaleButton.Location = new Point(0xfc, 0);
             smartScaleButton.Margin = new Padding(0);
@@ -613,7 +613,7 @@ namespace Ribbon.ShapeToolbar
             smartScaleButton.PressedBorderColor = Color.White;
             smartScaleButton.PressedBackColor = Color.Transparent;
             smartScaleButton.ShowBorder = false;
-            smartScaleButton.jFrYMiocB0X = false;
+            smartScaleButton.ShowBackColor = false;
             smartScaleButton.Size = new Size(0x1c, 0x1c);
             smartScaleButton.TabIndex = 2;
             smartScaleButton.UseVisualStyleBackColor = true;
