@@ -725,9 +725,8 @@ namespace App.Animation.Items
                 List<ShapeItem> lst = new List<ShapeItem>();
                 foreach (GridCell item in cells)
                 {
-                    // The cast goes through object, so it compiles whatever the types. Any cell
-                    // that is not a ShapeItem throws InvalidCastException at run time.
-                    lst.Add((ShapeItem)(object)item);
+                    // Any cell that is not a ShapeItem throws InvalidCastException at run time.
+                    lst.Add((ShapeItem)item);
                 }
                 return lst;
             }
@@ -743,7 +742,7 @@ namespace App.Animation.Items
                 List<ShapeItem> lst = new List<ShapeItem>();
                 foreach (GridCell item in cells)
                 {
-                    lst.Add((ShapeItem)(object)item);
+                    lst.Add((ShapeItem)item);
                 }
                 return lst;
             }
