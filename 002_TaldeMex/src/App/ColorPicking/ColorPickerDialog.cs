@@ -249,7 +249,7 @@ namespace App.ColorPicking
           {
             foreach (GridCell cell in pnlCustomColor.GetSelectedItems())
             {
-              list.Add(((EllipseItemRenderer)(object)cell).Color);
+              list.Add(((EllipseItemRenderer)cell).Color);
             }
           }
           else
