@@ -93,7 +93,7 @@ namespace App.Launcher
 				this.mainTabs.SelectTabByIndex( 1 );
 				Telemetry.Usage.UsageTracker.GetInstance().Record( Resources3.StringTable.GetString2( 0x18BEC ), Resources3.StringTable.GetString2( 0x3FBB0 ), Resources3.StringTable.GetString2( 0x1049C ), Resources3.StringTable.GetString2( 0x3FBBA ) );
 				if ( !this.hasPendingUpdate ) this.BeginCheckAsync();
-				long state = (long)this.pendingState;
+				long state = this.pendingState;
 				if ( state == 0 || state == 1 ) { return; }
 				if ( this.hasPendingUpdate )
 				{
