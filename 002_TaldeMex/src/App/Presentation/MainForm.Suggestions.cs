@@ -200,7 +200,7 @@ namespace App.Presentation
             // were.
             try
             {
-                MainForm.LoadSuggestionsDelegate loader = (MainForm.LoadSuggestionsDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)(object)result).AsyncDelegate;
+                MainForm.LoadSuggestionsDelegate loader = (MainForm.LoadSuggestionsDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate;
                 loader.EndInvoke(result);
             }
             catch
@@ -340,7 +340,7 @@ namespace App.Presentation
             if (pocketCustomTaskPane != null)
             {                
                 pocketCustomTaskPane.Visible = true;
-                ILibraryContainer libraryContainer = (object)pocketCustomTaskPane.Control as ILibraryContainer;
+                ILibraryContainer libraryContainer = pocketCustomTaskPane.Control as ILibraryContainer;
                 if (libraryContainer != null)
                 {
                     libraryContainer.ShowLibrary(StringTable.GetString2(154384), keyword);
