@@ -70,7 +70,7 @@ namespace App.Preview
 
             AnimationStore.CurrentAnimation.ActivateWindow(WindowKind.ActivationTarget.PersonalSmartLayout, PowerPointTools2.PowerPointHelpers.GetActivePresentation());
 
-            var pane = (SyvoMex.PocketCustomTaskPane)AnimationStore.CurrentAnimation.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib));
+            var pane = AnimationStore.CurrentAnimation.GetActivePane(typeof(TaldeMex.PersonalSmartLayout.PersonalSmartLayoutLib));
 
             // With no active pane the form still closes, and nothing is previewed.
             if (pane != null)
