@@ -112,7 +112,7 @@ namespace App.Settings
                                 bool flag8 = string.IsNullOrWhiteSpace(this.nameFormatBox.Text);
                                 if (flag8)
                                 {
-                                    Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(403488), null, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                                    Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(403488), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                                 }
                                 else
                                 {
@@ -174,7 +174,7 @@ namespace App.Settings
                                     // The combo box item is added after the XML change but before
                                     // the file is saved.
                                     this.presetCombo.Items.Add(new ValueItem(layout, this.nameFormatBox.Text, null));
-                                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403502), this.nameFormatBox.Text), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403502), this.nameFormatBox.Text), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                                 }
                             }
                         }
@@ -223,7 +223,7 @@ namespace App.Settings
 
                     // The confirmation appears before the list changes and before the file is
                     // written.
-                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403556), item.StrText), this, Resources3.StringTable.GetString2(55902), (Dialogs3.MessageDisplay.MessageButtons)0, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
+                    Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403556), item.StrText), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                     // Items is modified while the enumeration is in progress. The break after the
                     // save ends the loop before the enumerator is advanced again.
                     this.presetCombo.Items.Remove(obj);
