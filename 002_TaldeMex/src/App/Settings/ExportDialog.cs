@@ -43,7 +43,7 @@ namespace App.Settings
             if ((num2 == 0) || (width == 0))
             {
                 this.picPreview.BackgroundImageLayout = ImageLayout.Zoom;
-                this.picPreview.BackgroundImage = (Image) ImageResources2.GetSampleImage();
+                this.picPreview.BackgroundImage = ImageResources2.GetSampleImage();
             }
             else
             {
@@ -120,14 +120,14 @@ namespace App.Settings
                 graphics.DrawRectangle(pen, shapeRect);
                 // The four arrows run from the outer frame to the inner frame on each side, to
                 // show the border.
-                PointF tf = new PointF((float) rect.X, (float) (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf2 = new PointF((float) shapeRect.X, (float) (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf3 = new PointF((float) (rect.X + (rect.Width / 2)), (float) rect.Y);
-                PointF tf4 = new PointF((float) (rect.X + (rect.Width / 2)), (float) shapeRect.Y);
-                PointF tf5 = new PointF((float) (rect.X + rect.Width), (float) (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf6 = new PointF((float) (shapeRect.X + shapeRect.Width), (float) (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf7 = new PointF((float) (rect.X + (rect.Width / 2)), (float) (shapeRect.Y + shapeRect.Height));
-                PointF tf8 = new PointF((float) (rect.X + (rect.Width / 2)), (float) (rect.Y + rect.Height));
+                PointF tf = new PointF(rect.X, (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF tf2 = new PointF(shapeRect.X, (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF tf3 = new PointF((rect.X + (rect.Width / 2)), rect.Y);
+                PointF tf4 = new PointF((rect.X + (rect.Width / 2)), shapeRect.Y);
+                PointF tf5 = new PointF((rect.X + rect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF tf6 = new PointF((shapeRect.X + shapeRect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF tf7 = new PointF((rect.X + (rect.Width / 2)), (shapeRect.Y + shapeRect.Height));
+                PointF tf8 = new PointF((rect.X + (rect.Width / 2)), (rect.Y + rect.Height));
                 pen.StartCap = LineCap.ArrowAnchor;
                 pen.EndCap = LineCap.ArrowAnchor;
                 graphics.DrawLine(pen, tf, tf2);
@@ -245,7 +245,7 @@ namespace App.Settings
                         Image image = Image.FromFile(str);
                         // Each slide picture is scaled from its own pixel size into one
                         // slide-sized band.
-                        graphics.DrawImage(image, new RectangleF(0f, (num2++) * sizeOfSlide.Height, sizeOfSlide.Width, sizeOfSlide.Height), new RectangleF(0f, 0f, (float) image.Width, (float) image.Height), GraphicsUnit.Pixel);
+                        graphics.DrawImage(image, new RectangleF(0f, (num2++) * sizeOfSlide.Height, sizeOfSlide.Width, sizeOfSlide.Height), new RectangleF(0f, 0f, image.Width, image.Height), GraphicsUnit.Pixel);
                     }
                 }
                 try
