@@ -278,7 +278,7 @@ namespace App.Components
 		{
 			Color referenceColor = ColorMatcher.FromBgrHex(reference);
 			Color testedColor = ColorMatcher.FromBgrHex(color);
-			bool flag = (int)referenceColor.G + tolerance < (int)testedColor.G || (int)referenceColor.G - tolerance > (int)testedColor.G || (int)referenceColor.B + tolerance < (int)testedColor.B || (int)referenceColor.B - tolerance > (int)testedColor.B || (int)referenceColor.R + tolerance < (int)testedColor.R || (int)referenceColor.R - tolerance > (int)testedColor.R;
+			bool flag = referenceColor.G + tolerance < testedColor.G || referenceColor.G - tolerance > testedColor.G || referenceColor.B + tolerance < testedColor.B || referenceColor.B - tolerance > testedColor.B || referenceColor.R + tolerance < testedColor.R || referenceColor.R - tolerance > testedColor.R;
 			return !flag;
 		}
 
@@ -501,7 +501,7 @@ namespace App.Components
 			SizeF titleSize = graphic.MeasureString("Pocket Chrome", font);
 			Brush textBrush = new SolidBrush((this.isDarkMode ? this.dark1Swatch.Value : this.light1Swatch.Value));
 			StringFormat stringFormat = new StringFormat();
-			graphic.DrawString("Pocket Chrome", font, textBrush, ((float)this.previewBox.Width - titleSize.Width) / 2f, (float)((int)top), stringFormat);
+			graphic.DrawString("Pocket Chrome", font, textBrush, (this.previewBox.Width - titleSize.Width) / 2f, (int)top, stringFormat);
 			top += titleSize.Height;
 			top += 4f;
 			int spacing = 10;
@@ -517,18 +517,18 @@ namespace App.Components
 				System.Drawing.Rectangle swatchRectangle = new System.Drawing.Rectangle(margin + i * (spacing + swatchWidth), (int)top, swatchWidth, swatchHeight);
 				graphic.FillRectangle(swatchBrush, swatchRectangle);
 			}
-			top += (float)swatchHeight;
+			top += swatchHeight;
 			top += 4f;
 			System.Drawing.Font linkFont = new System.Drawing.Font("Tahoma", 11f, FontStyle.Underline);
 			SizeF linkSize = graphic.MeasureString("GitHub", linkFont);
 			Brush linkBrush = new SolidBrush(this.hyperlinkSwatch.Value);
 			int linkLeft = (this.previewBox.Width - (int)linkSize.Width) / 2;
-			graphic.DrawString("GitHub", linkFont, linkBrush, (float)linkLeft, (float)((int)top));
+			graphic.DrawString("GitHub", linkFont, linkBrush, linkLeft, (int)top);
 			Brush followedLinkBrush = new SolidBrush(this.followedHyperlinkSwatch.Value);
 			// This uses integer division. For example, a link width of 60 gives 60 / 12 * 5 = 25,
 			// so the second label starts partway across the first one.
 			linkLeft += (int)linkSize.Width / 12 * 5;
-			graphic.DrawString("Subject", linkFont, followedLinkBrush, (float)linkLeft, top);
+			graphic.DrawString("Subject", linkFont, followedLinkBrush, linkLeft, top);
 			this.previewBox.BackgroundImage = bitmap;
 		}
 
