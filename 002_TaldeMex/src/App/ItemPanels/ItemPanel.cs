@@ -447,7 +447,7 @@ namespace App.ItemPanels
 						// the usable width. Example: text 250 px wide in a 100 px column gives 3
 						// lines, so the height is 3 * line height.
 						int num10 = (num9 / num6) + ((num9 % num6 == 0) ? 0 : 1);
-						num7 = (int)((float)num10 * sizeF.Height);
+						num7 = (int)(num10 * sizeF.Height);
 					}
 					num7 += 2;
 				}
@@ -536,7 +536,7 @@ namespace App.ItemPanels
 							{
 								using (Image image = Image.FromFile(current.Text))
 								{
-									RectangleF rectangleF = ShapeArranger.GetInstance().GetCroppedImageRect(new SizeF((float)current.TextBounds.Width, (float)current.TextBounds.Height), current.Text, false);
+									RectangleF rectangleF = ShapeArranger.GetInstance().GetCroppedImageRect(new SizeF(current.TextBounds.Width, current.TextBounds.Height), current.Text, false);
 									graphics.DrawImage(image, new Rectangle(current.TextBounds.Left, (int)rectangleF.Top + current.Bounds.Top, (int)rectangleF.Width, (int)rectangleF.Height));
 								}
 							}
@@ -755,8 +755,8 @@ namespace App.ItemPanels
 					// no midpoint qualifies, the slot becomes the end of the list below.
 					for (int i = 0; i < items.Count; i++)
 					{
-						float num2 = (float)(items[i].Bounds.Top + items[i].Bounds.Height / 2);
-						if ((float)b.Y >= num && (float)b.Y < num2)
+						float num2 = items[i].Bounds.Top + items[i].Bounds.Height / 2;
+						if (b.Y >= num && b.Y < num2)
 						{
 							dropIndex = i;
 							break;
