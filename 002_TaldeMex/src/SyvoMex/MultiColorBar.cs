@@ -346,7 +346,7 @@ namespace SyvoMex {
                 Bitmap image = new Bitmap(Size.Width, Size.Height);
                 DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
 
-                Color color = ((Bitmap)image).GetPixel(point.X, 2);
+                Color color = image.GetPixel(point.X, 2);
 
                 // Subtracts the bar's left offset before mapping. With AnchorWidth 12 and ratio 2,
                 // a click at x 106 gives position 50.
