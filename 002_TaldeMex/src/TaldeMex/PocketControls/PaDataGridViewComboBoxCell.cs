@@ -115,7 +115,7 @@ namespace TaldeMex.PocketControls
 					pen.EndCap = global::System.Drawing.Drawing2D.LineCap.Triangle;
 					pen.Width = 6f;
 					PointF point = cellBounds.Location;
-					point.X += (float)cellBounds.Width - 8f;
+					point.X += cellBounds.Width - 8f;
 					point.Y += cellBounds.Height / 2;
 					PointF pt = point;
 					pt.Y += 1f;

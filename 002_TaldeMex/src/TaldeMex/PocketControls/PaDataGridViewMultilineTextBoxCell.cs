@@ -161,7 +161,7 @@ namespace TaldeMex.PocketControls
                     {
                         if (brush2 != null)
                         {
-                            ((IDisposable)brush2).Dispose();
+                            brush2.Dispose();
                         }
                     }
                 }
