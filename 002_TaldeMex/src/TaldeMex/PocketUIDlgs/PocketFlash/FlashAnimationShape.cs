@@ -140,7 +140,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         }
 
 		private bool m_isDelete = false;
-		[TagsObject("IsDelete",(object)false)]
+		[TagsObject("IsDelete",false)]
         public bool IsDelete
         {
 			get { return m_isDelete;}
