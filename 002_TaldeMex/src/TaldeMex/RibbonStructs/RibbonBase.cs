@@ -351,7 +351,7 @@ namespace TaldeMex.RibbonStructs
             if (space > 0)
             {
                 // Indents with one tab per nesting level. Children get space + 1.
-                xml = xml.PadLeft(space + xml.Length, (char)'\t');
+                xml = xml.PadLeft(space + xml.Length, '\t');
             }
 
             // This works on a copy of the keys so that properties replaced by callbacks can be
