@@ -201,7 +201,7 @@ namespace TaldeMex.RibbonStructs
                     taskpan.Visible = true;
                     // If the pane's control is not an ILibraryContainer, the pane is still made
                     // visible but stays on its current page.
-                    WebPanelModules.ILibraryContainer ctl = (object)taskpan.Control as WebPanelModules.ILibraryContainer;
+                    WebPanelModules.ILibraryContainer ctl = taskpan.Control as WebPanelModules.ILibraryContainer;
                     if (ctl != null) ctl.ShowLibrary(Ppage, Cpage);
                 }
             }
