@@ -485,8 +485,7 @@ namespace App.ColorPalette
 
         internal List<ColorSwatch> CopySwatches()
         {
-            List<ColorSwatch> list = new List<ColorSwatch>(this.swatches);
-            return list;
+            return new List<ColorSwatch>(this.swatches);
         }
 
 
