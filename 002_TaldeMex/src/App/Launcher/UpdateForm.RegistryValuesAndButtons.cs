@@ -296,8 +296,7 @@ namespace App.Launcher
 			// The separator is inserted only when the marker appears after the first character of
 			// msg. A marker at position 0 counts the same as no marker, because IndexOf returns 0
 			// there. A null msg throws.
-			string r = string.Format(StringTable.GetString2(435452), new object[] { n, id, (msg.IndexOf(StringTable.GetString2(58632)) > 0) ? StringTable.GetString2(56770) : "", msg });
-			return r;
+			return string.Format(StringTable.GetString2(435452), new object[] { n, id, (msg.IndexOf(StringTable.GetString2(58632)) > 0) ? StringTable.GetString2(56770) : "", msg });
 		}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
