@@ -128,8 +128,7 @@ namespace SyvoMex
             get
             {
                 // Reports 0 while the bar is hidden, whatever value it last held.
-                int value = (this.myVScrollBar.Visible ? this.myVScrollBar.Value : 0);
-                return value;
+                return (this.myVScrollBar.Visible ? this.myVScrollBar.Value : 0);
             }
         }
 
