@@ -70,8 +70,7 @@ namespace SyvoMex
             double l = Math.Sqrt((poB.X - poA.X) * (poB.X - poA.X) + (poB.Y - poA.Y) * (poB.Y - poA.Y));
             // The chord length, truncated to an integer, is passed as the last argument. A chord
             // shorter than 1 passes 0.
-            float length = (float)GeometryHelper.GetBezierLength(poA, ctA, ctB, poB, (int)l);
-            return length;
+            return (float)GeometryHelper.GetBezierLength(poA, ctA, ctB, poB, (int)l);
         }
 
         /// <summary>
