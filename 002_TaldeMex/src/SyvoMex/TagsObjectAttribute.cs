@@ -228,8 +228,7 @@ namespace SyvoMex
             else
             {
                 //应该可以转换为对应类型
-                object obj = Convert.ChangeType(str, targetType);
-                return obj;
+                return Convert.ChangeType(str, targetType);
             }
         }
 
