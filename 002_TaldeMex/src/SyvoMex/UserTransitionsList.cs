@@ -46,8 +46,7 @@ namespace SyvoMex
         {
             string s = PowerPointTools2.PowerPointHelpers.GetInstance().GetLocalDataPath() + Resources3.StringTable.GetString2(94476);
             PathHelper.DirectoryCreate(s);
-            string s2 = s + Resources3.StringTable.GetString2(142796);
-            return s2;
+            return s + Resources3.StringTable.GetString2(142796);
         }
 
         /// <summary>
@@ -114,8 +113,7 @@ namespace SyvoMex
                     settings.XmlResolver = null;
                     using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fs, settings))
                     {
-                        UserTransitionsList contacts = (UserTransitionsList)serializer.Deserialize(reader);
-                        return contacts;
+                        return (UserTransitionsList)serializer.Deserialize(reader);
                     }
                 }
             }
