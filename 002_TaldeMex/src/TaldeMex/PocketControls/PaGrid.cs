@@ -1371,15 +1371,13 @@ namespace TaldeMex.PocketControls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DataTable GetMulticSelectedTable()
 		{
-			DataTable result = this.BuildTable(true);
-			return result;
+			return this.BuildTable(true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DataTable GetExchangeToTable()
 		{
-			DataTable result = this.BuildTable(false);
-			return result;
+			return this.BuildTable(false);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
