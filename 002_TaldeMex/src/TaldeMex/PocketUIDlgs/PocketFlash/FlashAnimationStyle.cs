@@ -50,8 +50,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
         /// </summary>
         internal int GetDefaultCount()
         {
-            int count = 0;
-            return count;
+            return 0;
         }
         /// <summary>
         /// 获得标签字符串
