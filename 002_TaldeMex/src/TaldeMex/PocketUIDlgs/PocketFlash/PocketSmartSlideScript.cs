@@ -113,8 +113,7 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                 list.Add(typeItem);
             }
             // The JSON array is returned as a string, typed as object.
-            var datajson = JsonConvert.SerializeObject(list);
-            return datajson;
+            return JsonConvert.SerializeObject(list);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
