@@ -277,8 +277,7 @@ namespace TaldeMex.RibbonStructs
 
         protected virtual string GetNodeName()
         {
-            string name = this.RibbonType().ToString();
-            return name;
+            return this.RibbonType().ToString();
         }
 
         protected virtual string GetChildXML(EApplicationType appType, EUserMode userMode, int space = 0)
@@ -470,8 +469,7 @@ namespace TaldeMex.RibbonStructs
 
         public override string ToString()
         {
-            string text = string.Format("{0}\t{1}", this.RibbonType(), (IsMSOId() ? "(MsoId)" + this.GetText() : this.GetText()));
-            return text;
+            return string.Format("{0}\t{1}", this.RibbonType(), (IsMSOId() ? "(MsoId)" + this.GetText() : this.GetText()));
         }
 
         /// <summary>
