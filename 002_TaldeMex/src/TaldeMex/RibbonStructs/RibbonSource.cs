@@ -90,8 +90,7 @@ namespace TaldeMex.RibbonStructs
             // An empty key, or one never set, returns null.
             if (!string.IsNullOrEmpty(imageKey) && this.imageList.Keys.Contains(imageKey))
             {
-                var image = StringToImage(this.imageList[imageKey]);
-                return image;
+                return StringToImage(this.imageList[imageKey]);
             }
             else
             {
