@@ -161,13 +161,13 @@ namespace TaldeMex.PocketControls
 		[global::System.Security.Permissions.SecurityPermission(global::System.Security.Permissions.SecurityAction.LinkDemand, Flags = global::System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
 		protected override bool ProcessKeyEventArgs(ref global::System.Windows.Forms.Message m)
 		{
-			// 258 is WM_CHAR and 256 is WM_KEYDOWN; returning true consumes the message.
+			// Returning true consumes the message.
 			global::System.Windows.Forms.Keys keys = (global::System.Windows.Forms.Keys)(int)m.WParam;
 			if (keys == global::System.Windows.Forms.Keys.LineFeed)
 			{
 				// Ctrl+Enter arrives as a line-feed character; swallowing it keeps it out of the
 				// text.
-				if (m.Msg == 258 && global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Control && this.Multiline && this.AcceptsReturn)
+				if (m.Msg == (int)global::PocketTable.Win32.WindowMessage.WM_CHAR && global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Control && this.Multiline && this.AcceptsReturn)
 				{
 					return true;
 				}
@@ -176,7 +176,7 @@ namespace TaldeMex.PocketControls
 			{
 				// A plain Enter character is swallowed so that Enter does not add a line;
 				// Shift+Enter inserts one when multiline returns are accepted.
-				if (m.Msg == 258 && !(global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Shift && this.Multiline && this.AcceptsReturn))
+				if (m.Msg == (int)global::PocketTable.Win32.WindowMessage.WM_CHAR && !(global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Shift && this.Multiline && this.AcceptsReturn))
 				{
 					return true;
 				}
@@ -184,7 +184,7 @@ namespace TaldeMex.PocketControls
 			else if (keys == global::System.Windows.Forms.Keys.A)
 			{
 				// Ctrl+A selects all on key-down and the key is consumed.
-				if (m.Msg == 256 && global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Control)
+				if (m.Msg == (int)global::PocketTable.Win32.WindowMessage.WM_KEYDOWN && global::System.Windows.Forms.Control.ModifierKeys == global::System.Windows.Forms.Keys.Control)
 				{
 					this.SelectAll();
 					return true;
