@@ -37,10 +37,10 @@ namespace App.Settings
         private void DrawPreview()
         {
             int width = Convert.ToInt32(this.widthBox.Text);
-            int num2 = Convert.ToInt32(this.heightBox.Text);
+            int outputHeight = Convert.ToInt32(this.heightBox.Text);
             // A zero width or height would divide by zero in the ratio below, so the plain sample
             // image is shown instead. Non-numeric text throws from Convert.
-            if ((num2 == 0) || (width == 0))
+            if ((outputHeight == 0) || (width == 0))
             {
                 this.picPreview.BackgroundImageLayout = ImageLayout.Zoom;
                 this.picPreview.BackgroundImage = ImageResources2.GetSampleImage();
@@ -49,40 +49,40 @@ namespace App.Settings
             {
                 this.picPreview.BackgroundImageLayout = ImageLayout.Center;
                 Bitmap image = new Bitmap(this.picPreview.Width, this.picPreview.Height);
-                int num4 = this.picPreview.Width - 4;
-                int num5 = this.picPreview.Height - 4;
-                // num6 is the requested output aspect ratio and num7 the preview area's ratio;
+                int areaWidth = this.picPreview.Width - 4;
+                int areaHeight = this.picPreview.Height - 4;
+                // outputRatio is the requested output aspect ratio and areaRatio the preview area's ratio;
                 // both leave 4 pixels of margin. If the output is relatively narrower, the preview
                 // is fitted to the height, otherwise to the width.
-                float num6 = ((float) width) / ((float) num2);
-                float num7 = ((float) num4) / ((float) num5);
+                float outputRatio = ((float) width) / ((float) outputHeight);
+                float areaRatio = ((float) areaWidth) / ((float) areaHeight);
                 Graphics graphics = Graphics.FromImage(image);
-                Image image2 = ImageResources2.GetSampleImage();
-                int num8 = 0;
-                int num9 = 0;
-                int num10 = 0;
+                Image sampleImage = ImageResources2.GetSampleImage();
+                int previewWidth = 0;
+                int previewHeight = 0;
+                int previewBorder = 0;
                 Rectangle rect = new Rectangle();
                 Rectangle shapeRect = new Rectangle();
-                if (num6 < num7)
+                if (outputRatio < areaRatio)
                 {
-                    num9 = num5;
-                    num8 = Convert.ToInt32((float) (num9 * num6));
+                    previewHeight = areaHeight;
+                    previewWidth = Convert.ToInt32((float) (previewHeight * outputRatio));
                     // The border is scaled by preview width over real width, so it stays in
                     // proportion. For example, a 200-pixel preview of a 1000-wide output with a 50
                     // border gives 10 pixels.
-                    num10 = (num8 * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
-                    rect = new Rectangle((num4 - num8) / 2, (num5 - num9) / 2, num8, num9);
+                    previewBorder = (previewWidth * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
+                    rect = new Rectangle((areaWidth - previewWidth) / 2, (areaHeight - previewHeight) / 2, previewWidth, previewHeight);
                     // If the border is more than half the size, the inner rectangle's width or
                     // height goes negative.
-                    shapeRect = new Rectangle(rect.X + num10, rect.Y + num10, num8 - (2 * num10), num9 - (2 * num10));
+                    shapeRect = new Rectangle(rect.X + previewBorder, rect.Y + previewBorder, previewWidth - (2 * previewBorder), previewHeight - (2 * previewBorder));
                 }
                 else
                 {
-                    num8 = num4;
-                    num9 = Convert.ToInt32((float) (num8 / num6));
-                    num10 = (num8 * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
-                    rect = new Rectangle((num4 - num8) / 2, (num5 - num9) / 2, num8, num9);
-                    shapeRect = new Rectangle(rect.X + num10, rect.Y + num10, num8 - (2 * num10), num9 - (2 * num10));
+                    previewWidth = areaWidth;
+                    previewHeight = Convert.ToInt32((float) (previewWidth / outputRatio));
+                    previewBorder = (previewWidth * Convert.ToInt32(this.borderSpaceBox.Text)) / width;
+                    rect = new Rectangle((areaWidth - previewWidth) / 2, (areaHeight - previewHeight) / 2, previewWidth, previewHeight);
+                    shapeRect = new Rectangle(rect.X + previewBorder, rect.Y + previewBorder, previewWidth - (2 * previewBorder), previewHeight - (2 * previewBorder));
                 }
                 Rectangle destRect = new Rectangle();
                 if (this.stretchCheck.Checked)
@@ -91,27 +91,27 @@ namespace App.Settings
                 }
                 else
                 {
-                    int imageWidth = image2.Width;
-                    int imageHeight = image2.Height;
-                    float num11 = ((float) imageWidth) / ((float) imageHeight);
-                    int width2 = shapeRect.Width;
-                    int height = shapeRect.Height;
-                    float num14 = ((float) width2) / ((float) height);
+                    int imageWidth = sampleImage.Width;
+                    int imageHeight = sampleImage.Height;
+                    float imageRatio = ((float) imageWidth) / ((float) imageHeight);
+                    int innerWidth = shapeRect.Width;
+                    int innerHeight = shapeRect.Height;
+                    float innerRatio = ((float) innerWidth) / ((float) innerHeight);
                     // Without stretching, the sample image keeps its own aspect ratio and is
                     // letterboxed and centred inside the inner rectangle.
-                    if (num11 > num14)
+                    if (imageRatio > innerRatio)
                     {
-                        imageWidth = width2;
-                        imageHeight = Convert.ToInt32((float) (((float) imageWidth) / num11));
+                        imageWidth = innerWidth;
+                        imageHeight = Convert.ToInt32((float) (((float) imageWidth) / imageRatio));
                     }
                     else
                     {
-                        imageHeight = height;
-                        imageWidth = Convert.ToInt32((float) (height * num11));
+                        imageHeight = innerHeight;
+                        imageWidth = Convert.ToInt32((float) (innerHeight * imageRatio));
                     }
-                    destRect = new Rectangle(shapeRect.X + ((width2 - imageWidth) / 2), shapeRect.Y + ((height - imageHeight) / 2), imageWidth, imageHeight);
+                    destRect = new Rectangle(shapeRect.X + ((innerWidth - imageWidth) / 2), shapeRect.Y + ((innerHeight - imageHeight) / 2), imageWidth, imageHeight);
                 }
-                graphics.DrawImage(image2, destRect);
+                graphics.DrawImage(sampleImage, destRect);
                 graphics.DrawRectangle(new Pen(Color.FromArgb(0xc2, 0xc2, 0xc2)), rect);
                 Pen pen = new Pen(Color.FromArgb(0xc2, 0xc2, 0xc2)) {
                     DashStyle = DashStyle.Custom,
@@ -120,20 +120,20 @@ namespace App.Settings
                 graphics.DrawRectangle(pen, shapeRect);
                 // The four arrows run from the outer frame to the inner frame on each side, to
                 // show the border.
-                PointF tf = new PointF(rect.X, (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf2 = new PointF(shapeRect.X, (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf3 = new PointF((rect.X + (rect.Width / 2)), rect.Y);
-                PointF tf4 = new PointF((rect.X + (rect.Width / 2)), shapeRect.Y);
-                PointF tf5 = new PointF((rect.X + rect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf6 = new PointF((shapeRect.X + shapeRect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
-                PointF tf7 = new PointF((rect.X + (rect.Width / 2)), (shapeRect.Y + shapeRect.Height));
-                PointF tf8 = new PointF((rect.X + (rect.Width / 2)), (rect.Y + rect.Height));
+                PointF leftOuter = new PointF(rect.X, (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF leftInner = new PointF(shapeRect.X, (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF topOuter = new PointF((rect.X + (rect.Width / 2)), rect.Y);
+                PointF topInner = new PointF((rect.X + (rect.Width / 2)), shapeRect.Y);
+                PointF rightOuter = new PointF((rect.X + rect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF rightInner = new PointF((shapeRect.X + shapeRect.Width), (shapeRect.Y + (shapeRect.Height / 2)));
+                PointF bottomInner = new PointF((rect.X + (rect.Width / 2)), (shapeRect.Y + shapeRect.Height));
+                PointF bottomOuter = new PointF((rect.X + (rect.Width / 2)), (rect.Y + rect.Height));
                 pen.StartCap = LineCap.ArrowAnchor;
                 pen.EndCap = LineCap.ArrowAnchor;
-                graphics.DrawLine(pen, tf, tf2);
-                graphics.DrawLine(pen, tf3, tf4);
-                graphics.DrawLine(pen, tf5, tf6);
-                graphics.DrawLine(pen, tf7, tf8);
+                graphics.DrawLine(pen, leftOuter, leftInner);
+                graphics.DrawLine(pen, topOuter, topInner);
+                graphics.DrawLine(pen, rightOuter, rightInner);
+                graphics.DrawLine(pen, bottomInner, bottomOuter);
                 this.picPreview.BackgroundImage = image;
             }
         }
@@ -174,28 +174,28 @@ namespace App.Settings
             // file and no Explorer window, with no error shown.
             try
             {
-                string str = PowerPointHelpers.GetActivePresentation().Name;
-                str = Path.GetFileNameWithoutExtension(str);
+                string fileName = PowerPointHelpers.GetActivePresentation().Name;
+                fileName = Path.GetFileNameWithoutExtension(fileName);
                 // Fixed substrings are stripped from the presentation name before it becomes the
                 // file name. The checks run in order, so a removal can join text into one of the
                 // later patterns.
-                if (str.Contains(StringTable.GetString2(67636)))
+                if (fileName.Contains(StringTable.GetString2(67636)))
                 {
-                    str = str.Replace(StringTable.GetString2(67636), "");
+                    fileName = fileName.Replace(StringTable.GetString2(67636), "");
                 }
-                if (str.Contains(StringTable.GetString2(78724)))
+                if (fileName.Contains(StringTable.GetString2(78724)))
                 {
-                    str = str.Replace(StringTable.GetString2(78724), "");
+                    fileName = fileName.Replace(StringTable.GetString2(78724), "");
                 }
-                if (str.Contains(StringTable.GetString2(67826)))
+                if (fileName.Contains(StringTable.GetString2(67826)))
                 {
-                    str = str.Replace(StringTable.GetString2(67826), "");
+                    fileName = fileName.Replace(StringTable.GetString2(67826), "");
                 }
-                if (str.Contains(StringTable.GetString2(67854)))
+                if (fileName.Contains(StringTable.GetString2(67854)))
                 {
-                    str = str.Replace(StringTable.GetString2(67854), "");
+                    fileName = fileName.Replace(StringTable.GetString2(67854), "");
                 }
-                string path = this.outputPathBox.Text + string.Format(StringTable.GetString2(403180), str, StringTable.GetString2(58226));
+                string path = this.outputPathBox.Text + string.Format(StringTable.GetString2(403180), fileName, StringTable.GetString2(58226));
                 export.Save(path);
                 // Explorer is only started when the file really exists after Save.
                 if (File.Exists(path))
@@ -228,24 +228,24 @@ namespace App.Settings
                 // The resolution is fixed at 300 DPI here, not taken from ExportSettings.
                 export.SetResolution(300f, 300f);
                 graphics.Clear(Color.Transparent);
-                int num2 = 0;
+                int placedCount = 0;
                 for (int i = 0; i < slides.Count; i++)
                 {
                     // A file-time stamp plus the slide index keeps each temporary file name unique
                     // within one call.
-                    string str = Path.GetTempPath() + StringTable.GetString2(64546) + DateTime.Now.ToFileTime().ToString() + StringTable.GetString2(55952) + i.ToString() + StringTable.GetString2(58226);
-                    slides[i].Export(str, StringTable.GetString2(63356), 0, 0);
-                    // A slide whose export produced no file is skipped. num2 only advances on
+                    string tempFile = Path.GetTempPath() + StringTable.GetString2(64546) + DateTime.Now.ToFileTime().ToString() + StringTable.GetString2(55952) + i.ToString() + StringTable.GetString2(58226);
+                    slides[i].Export(tempFile, StringTable.GetString2(63356), 0, 0);
+                    // A slide whose export produced no file is skipped. placedCount only advances on
                     // success, so later slides move up and the bottom of the bitmap stays
                     // transparent.
-                    if (File.Exists(str))
+                    if (File.Exists(tempFile))
                     {
                         // Image.FromFile keeps the temporary file locked while the image is alive,
                         // and these images are not disposed here.
-                        Image image = Image.FromFile(str);
+                        Image image = Image.FromFile(tempFile);
                         // Each slide picture is scaled from its own pixel size into one
                         // slide-sized band.
-                        graphics.DrawImage(image, new RectangleF(0f, (num2++) * sizeOfSlide.Height, sizeOfSlide.Width, sizeOfSlide.Height), new RectangleF(0f, 0f, image.Width, image.Height), GraphicsUnit.Pixel);
+                        graphics.DrawImage(image, new RectangleF(0f, (placedCount++) * sizeOfSlide.Height, sizeOfSlide.Width, sizeOfSlide.Height), new RectangleF(0f, 0f, image.Width, image.Height), GraphicsUnit.Pixel);
                     }
                 }
                 try
@@ -279,61 +279,61 @@ namespace App.Settings
                 if (this.isDirty)
                 {
                     this.isDirty = false;
-                    float num = Convert.ToSingle(this.screenWidthBox.Text);
-                    int num2 = Convert.ToInt32(this.showNumBox.Text);
-                    int num3 = Convert.ToInt32(this.outBorderBox.Text);
-                    int num4 = Convert.ToInt32(this.rowBox.Text);
-                    float num6 = num - (num3 * 2);
-                    float num7 = this.slideSize.Height / this.slideSize.Width;
-                    int num8 = 1;
+                    float totalWidth = Convert.ToSingle(this.screenWidthBox.Text);
+                    int columns = Convert.ToInt32(this.showNumBox.Text);
+                    int outerBorder = Convert.ToInt32(this.outBorderBox.Text);
+                    int innerGap = Convert.ToInt32(this.rowBox.Text);
+                    float contentWidth = totalWidth - (outerBorder * 2);
+                    float aspectRatio = this.slideSize.Height / this.slideSize.Width;
+                    int slideIndex = 1;
                     // The first entry in slideBounds is always the full-width header slide; the
                     // height keeps the slide's aspect ratio. With width 1000 and outer border 20,
                     // the content width is 960.
-                    this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(0).Key] = new Rectangle(num3, num3, (int) num6, (int) (num7 * num6));
-                    int num9 = num3 + ((int) ((this.slideSize.Height / this.slideSize.Width) * num6));
+                    this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(0).Key] = new Rectangle(outerBorder, outerBorder, (int) contentWidth, (int) (aspectRatio * contentWidth));
+                    int currentTop = outerBorder + ((int) ((this.slideSize.Height / this.slideSize.Width) * contentWidth));
                     // Each grid cell shares the content width with the inner gaps between columns.
                     // For example, 960 wide with 3 columns and a 10 gap gives (960 - 20) / 3 = 313
                     // per cell. With one column, the cell takes the whole content width.
-                    int num10 = (num2 > 1) ? ((int) ((num6 - (num4 * (num2 - 1))) / ((float) num2))) : ((int) num6);
-                    int num11 = (int) (num7 * num10);
+                    int cellWidth = (columns > 1) ? ((int) ((contentWidth - (innerGap * (columns - 1))) / ((float) columns))) : ((int) contentWidth);
+                    int cellHeight = (int) (aspectRatio * cellWidth);
                     // The remaining slides are placed row by row, up to showNumBox columns per
                     // row. Both loops stop as soon as every entry has a rectangle, so a short last
                     // row leaves its other cells empty.
-                    while (num8 < this.slideBounds.Count)
+                    while (slideIndex < this.slideBounds.Count)
                     {
-                        int num12 = num3;
+                        int cellLeft = outerBorder;
                         // The inner gap goes above each row, including the first grid row, so it
                         // separates that row from the header slide.
-                        num9 += num4;
-                        for (int i = 0; i < Math.Max(num2, 1); i++)
+                        currentTop += innerGap;
+                        for (int i = 0; i < Math.Max(columns, 1); i++)
                         {
-                            this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(num8).Key] = new Rectangle(num12, num9, num10, num11);
-                            num12 += num4 + num10;
-                            num8++;
-                            if (num8 >= this.slideBounds.Count)
+                            this.slideBounds[this.slideBounds.ElementAt<KeyValuePair<Bitmap, Rectangle>>(slideIndex).Key] = new Rectangle(cellLeft, currentTop, cellWidth, cellHeight);
+                            cellLeft += innerGap + cellWidth;
+                            slideIndex++;
+                            if (slideIndex >= this.slideBounds.Count)
                             {
                                 break;
                             }
                         }
-                        num9 += num11;
-                        if (num8 >= this.slideBounds.Count)
+                        currentTop += cellHeight;
+                        if (slideIndex >= this.slideBounds.Count)
                         {
                             break;
                         }
                     }
                     // The outer border is added once more at the bottom, to match the top margin
-                    // already counted in num9.
-                    num9 += num3;
-                    this.exportHeight = num9;
-                    this.exportWidth = (int) num;
+                    // already counted in currentTop.
+                    currentTop += outerBorder;
+                    this.exportHeight = currentTop;
+                    this.exportWidth = (int) totalWidth;
                     this.previewCanvas.ClearItems();
-                    int num14 = 20;
+                    int spareWidth = 20;
                     // The preview scale only changes when the scaled image would be taller than
-                    // the canvas. It then fits the width, leaving num14 pixels of slack,
+                    // the canvas. It then fits the width, leaving spareWidth pixels of slack,
                     // presumably for a scrollbar.
                     if ((this.exportHeight * this.scaleFactor) > this.previewCanvas.Height)
                     {
-                        this.scaleFactor = (this.previewCanvas.Width - num14) / ((float) num);
+                        this.scaleFactor = (this.previewCanvas.Width - spareWidth) / ((float) totalWidth);
                     }
                     foreach (KeyValuePair<Bitmap, Rectangle> pair in this.slideBounds)
                     {
