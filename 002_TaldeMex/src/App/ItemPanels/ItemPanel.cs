@@ -303,14 +303,14 @@ namespace App.ItemPanels
 				return;
 			}
 			int value = VerticalScroll.Value;
-			int num = DisplayRectangle.Height - Height;
+			int maxScroll = DisplayRectangle.Height - Height;
 			// Stop at either end of the scroll range. Each wheel notch scrolls 10 px regardless of
 			// its Delta size.
 			if (value <= 0 && b.Delta > 0)
 			{
 				return;
 			}
-			if (value >= num && b.Delta < 0)
+			if (value >= maxScroll && b.Delta < 0)
 			{
 				return;
 			}
@@ -367,7 +367,7 @@ namespace App.ItemPanels
 				return;
 			}
 			Rectangle rectangle = SelectedItem.Bounds;
-			int num = 0;
+			int visibleIndex = 0;
 			for (int i = 0; i < buttons.Count; i++)
 			{
 				if (SelectedItem.Kind == ItemKind.Shape && i == 2)
@@ -376,16 +376,16 @@ namespace App.ItemPanels
 				}
 				else
 				{
-					// Buttons sit right-aligned under the selected item, in list order. num2 is
+					// Buttons sit right-aligned under the selected item, in list order. followingCount is
 					// how many visible buttons still follow this one. Shape items hide button 2,
-					// so one fewer follows. Example, text item with 4 buttons: button 0 has num2 =
+					// so one fewer follows. Example, text item with 4 buttons: button 0 has followingCount =
 					// 3 and x = right - 4*size - 3*spacing.
-					int num2 = buttons.Count - num - ((SelectedItem.Kind == ItemKind.Shape) ? 2 : 1);
-					int x = rectangle.Left + rectangle.Width - (num2 + 1) * buttonSize - ((num2 > 0) ? (num2 * buttonSpacing) : 0);
+					int followingCount = buttons.Count - visibleIndex - ((SelectedItem.Kind == ItemKind.Shape) ? 2 : 1);
+					int x = rectangle.Left + rectangle.Width - (followingCount + 1) * buttonSize - ((followingCount > 0) ? (followingCount * buttonSpacing) : 0);
 					buttons[i].Bounds = new Rectangle(x, rectangle.Top + rectangle.Height + buttonSpacing, buttonSize, buttonSize);
 					buttons[i].IsVisible = true;
 					buttons[i].IsSelected = false;
-					num++;
+					visibleIndex++;
 				}
 			}
 			// Moving up is disabled for the first item and moving down for the last. With a single
@@ -414,65 +414,65 @@ namespace App.ItemPanels
 				Canvas.Size = new Size(Width - GeometryHelper.ScaleIntToDpi(6), Height - GeometryHelper.ScaleIntToDpi(6));
 				return;
 			}
-			int num = GeometryHelper.ScaleIntToDpi(6);
-			int num2 = num;
-			int num3 = GeometryHelper.ScaleIntToDpi(4);
-			int num4 = GeometryHelper.ScaleIntToDpi(6);
-			int num5 = Canvas.Width - 2 * num4;
+			int verticalMargin = GeometryHelper.ScaleIntToDpi(6);
+			int top = verticalMargin;
+			int itemSpacing = GeometryHelper.ScaleIntToDpi(4);
+			int sideMargin = GeometryHelper.ScaleIntToDpi(6);
+			int itemWidth = Canvas.Width - 2 * sideMargin;
 			for (int i = 0; i < items.Count; i++)
 			{
-				int num6 = num5 - num3;
+				int textWidth = itemWidth - itemSpacing;
 				ShapeItem item = items[i];
 				// Picture and shape items use a fixed height of 88 px, which is not DPI-scaled.
-				int num7 = 88;
+				int itemHeight = 88;
 				if (item.Kind == ItemKind.Text)
 				{
 					string text = item.Text;
-					int num8 = 0;
+					int number = 0;
 					// Numbered text items above 1 get a prefix string. The same rule is used when
 					// painting, so measured and drawn text must stay identical.
-					if (item.IsNumbered && int.TryParse(text, out num8) && num8 > 1)
+					if (item.IsNumbered && int.TryParse(text, out number) && number > 1)
 					{
 						text = StringTable.GetString2(183998) + text;
 					}
 					SizeF sizeF = GeometryHelper.MeasureTextSize(text, itemFont);
-					if (sizeF.Width < num6)
+					if (sizeF.Width < textWidth)
 					{
-						num7 = (int)sizeF.Height + GeometryHelper.ScaleIntToDpi(6);
+						itemHeight = (int)sizeF.Height + GeometryHelper.ScaleIntToDpi(6);
 					}
 					else
 					{
-						int num9 = (int)(sizeF.Width + 0.5);
+						int measuredWidth = (int)(sizeF.Width + 0.5);
 						// Estimate the number of wrapped lines as the ceiling of text width over
 						// the usable width. Example: text 250 px wide in a 100 px column gives 3
 						// lines, so the height is 3 * line height.
-						int num10 = (num9 / num6) + ((num9 % num6 == 0) ? 0 : 1);
-						num7 = (int)(num10 * sizeF.Height);
+						int lineCount = (measuredWidth / textWidth) + ((measuredWidth % textWidth == 0) ? 0 : 1);
+						itemHeight = (int)(lineCount * sizeF.Height);
 					}
-					num7 += 2;
+					itemHeight += 2;
 				}
-				item.Bounds = new Rectangle(num4, num2, num5, num7);
-				item.TextBounds = new Rectangle(num4 + num3 / 2, num2 + 1, num6, num7 - 2);
-				num2 = item.Bounds.Bottom + num3;
+				item.Bounds = new Rectangle(sideMargin, top, itemWidth, itemHeight);
+				item.TextBounds = new Rectangle(sideMargin + itemSpacing / 2, top + 1, textWidth, itemHeight - 2);
+				top = item.Bounds.Bottom + itemSpacing;
 			}
 			// Reserve room under the last item for the button row of a selected item.
-			num2 += buttonSize + buttonSpacing;
-			if (num2 < Height)
+			top += buttonSize + buttonSpacing;
+			if (top < Height)
 			{
 				Canvas.Height = ClientRectangle.Height - GeometryHelper.ScaleIntToDpi(20);
 			}
 			else
 			{
-				Canvas.Height = num2 + num;
+				Canvas.Height = top + verticalMargin;
 			}
 			Canvas.Width = ClientRectangle.Width - GeometryHelper.ScaleIntToDpi(4);
-			num5 = Canvas.Width - 2 * num4;
+			itemWidth = Canvas.Width - 2 * sideMargin;
 			// Item widths are recomputed after Canvas.Width changes, because the first pass used
 			// the old width.
 			foreach (ShapeItem current in items)
 			{
-				current.Bounds.Width = num5;
-				current.TextBounds.Width = num5 - num3;
+				current.Bounds.Width = itemWidth;
+				current.TextBounds.Width = itemWidth - itemSpacing;
 			}
 			UpdateButtons();
 		}
@@ -491,7 +491,7 @@ namespace App.ItemPanels
 			}
 			try
 			{
-				bool flag2 = false;
+				bool reuseImage = false;
 				if (Canvas.Image != null)
 				{
 					Size size = Canvas.Image.Size;
@@ -500,10 +500,10 @@ namespace App.ItemPanels
 						// Reuse the current bitmap only when it is at least as wide as the canvas
 						// and strictly taller than it. In every other case a new bitmap is drawn
 						// and swapped in below.
-						flag2 = (Canvas.Image.Size.Height > Canvas.Height);
+						reuseImage = (Canvas.Image.Size.Height > Canvas.Height);
 					}
 				}
-				Bitmap bitmap = flag2 ? ((Bitmap)Canvas.Image) : new Bitmap(Canvas.Width, Canvas.Height);
+				Bitmap bitmap = reuseImage ? ((Bitmap)Canvas.Image) : new Bitmap(Canvas.Width, Canvas.Height);
 				Graphics graphics = Graphics.FromImage(bitmap);
 				graphics.Clear(PanelBackColor);
 				if (items.Count > 0)
@@ -513,18 +513,18 @@ namespace App.ItemPanels
 					graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 					// Items are laid out in canvas coordinates. RenderBounds records the position
 					// shifted by the current scroll offset.
-					int num = VerticalScroll.Visible ? VerticalScroll.Value : 0;
+					int scrollOffset = VerticalScroll.Visible ? VerticalScroll.Value : 0;
 					foreach (ShapeItem current in items)
 					{
-						current.RenderBounds = new Rectangle(current.Bounds.X, current.Bounds.Y - num, current.Bounds.Width, current.Bounds.Height);
+						current.RenderBounds = new Rectangle(current.Bounds.X, current.Bounds.Y - scrollOffset, current.Bounds.Width, current.Bounds.Height);
 						if (current.Kind == ItemKind.Text)
 						{
 							StringFormat stringFormat = new StringFormat();
 							stringFormat.Alignment = StringAlignment.Near;
 							stringFormat.LineAlignment = StringAlignment.Center;
 							string text = current.Text;
-							int num2 = 0;
-							if (current.IsNumbered && int.TryParse(text, out num2) && num2 > 1)
+							int number = 0;
+							if (current.IsNumbered && int.TryParse(text, out number) && number > 1)
 							{
 								text = StringTable.GetString2(183998) + text;
 							}
@@ -607,7 +607,7 @@ namespace App.ItemPanels
 				}
 				// A reused bitmap already belongs to Canvas.Image, so it is neither disposed nor
 				// reassigned. Only a newly created bitmap replaces and disposes the old image.
-				if (!flag2)
+				if (!reuseImage)
 				{
 					if (Canvas.Image != null)
 					{
@@ -700,31 +700,31 @@ namespace App.ItemPanels
 			}
 			else if (DragMode == 0)
 			{
-				List<int> list = new List<int>();
-				List<int> list2 = new List<int>();
+				List<int> horizontalEdges = new List<int>();
+				List<int> verticalEdges = new List<int>();
 				if (items.Count > 0)
 				{
 					foreach (ShapeItem current in items)
 					{
-						list.Add(current.Bounds.Left);
-						list.Add(current.Bounds.Right);
-						list2.Add(current.Bounds.Top);
-						list2.Add(current.Bounds.Bottom);
+						horizontalEdges.Add(current.Bounds.Left);
+						horizontalEdges.Add(current.Bounds.Right);
+						verticalEdges.Add(current.Bounds.Top);
+						verticalEdges.Add(current.Bounds.Bottom);
 					}
 				}
 				if (buttons.Count > 0)
 				{
 					foreach (ToolButton current2 in buttons)
 					{
-						list.Add(current2.Bounds.Left);
-						list.Add(current2.Bounds.Right);
-						list2.Add(current2.Bounds.Top);
-						list2.Add(current2.Bounds.Bottom);
+						horizontalEdges.Add(current2.Bounds.Left);
+						horizontalEdges.Add(current2.Bounds.Right);
+						verticalEdges.Add(current2.Bounds.Top);
+						verticalEdges.Add(current2.Bounds.Bottom);
 					}
 				}
-				list.Sort();
-				list2.Sort();
-				Rectangle rectangle = new Rectangle(list[0], list2[0], list[list.Count - 1] - list[0], list2[list2.Count - 1] - list2[0]);
+				horizontalEdges.Sort();
+				verticalEdges.Sort();
+				Rectangle rectangle = new Rectangle(horizontalEdges[0], verticalEdges[0], horizontalEdges[horizontalEdges.Count - 1] - horizontalEdges[0], verticalEdges[verticalEdges.Count - 1] - verticalEdges[0]);
 				if (!rectangle.Contains(b.Location))
 				{
 					UpdateCursor(HitArea.None);
@@ -749,14 +749,14 @@ namespace App.ItemPanels
 					isDropIndicatorShown = true;
 					dropIndex = -1;
 					Cursor = Cursors.HSplit;
-					float num = -1f;
+					float lowerBound = -1f;
 					// Pick the first item whose vertical midpoint lies below the cursor. The lower
 					// bound stays at -1, so this is simply the first midpoint greater than Y. If
 					// no midpoint qualifies, the slot becomes the end of the list below.
 					for (int i = 0; i < items.Count; i++)
 					{
-						float num2 = items[i].Bounds.Top + items[i].Bounds.Height / 2;
-						if (b.Y >= num && b.Y < num2)
+						float middle = items[i].Bounds.Top + items[i].Bounds.Height / 2;
+						if (b.Y >= lowerBound && b.Y < middle)
 						{
 							dropIndex = i;
 							break;
@@ -843,21 +843,21 @@ namespace App.ItemPanels
 					if (buttons.IndexOf((ToolButton)HitResult.Target) == 0)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num = items.IndexOf(SelectedItem);
-						if (num != -1 && num > 0)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1 && index > 0)
 						{
-							items.RemoveAt(num);
-							items.Insert(num - 1, SelectedItem);
+							items.RemoveAt(index);
+							items.Insert(index - 1, SelectedItem);
 						}
 					}
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 1)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num2 = items.IndexOf(SelectedItem);
-						if (num2 != -1 && num2 < items.Count - 1)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1 && index < items.Count - 1)
 						{
-							items.RemoveAt(num2);
-							items.Insert(num2 + 1, SelectedItem);
+							items.RemoveAt(index);
+							items.Insert(index + 1, SelectedItem);
 						}
 					}
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 2)
@@ -871,8 +871,8 @@ namespace App.ItemPanels
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 3)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num3 = items.IndexOf(SelectedItem);
-						if (num3 != -1)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1)
 						{
 							// Layout is skipped here because RefreshLayout runs once below, after
 							// the new selection is set.
@@ -883,12 +883,12 @@ namespace App.ItemPanels
 							// left empty once the list is empty.
 							if (items.Count > 0)
 							{
-								if (num3 < items.Count)
+								if (index < items.Count)
 								{
-									items[num3].IsSelected = true;
-									SelectedItem = items[num3];
+									items[index].IsSelected = true;
+									SelectedItem = items[index];
 								}
-								else if (num3 >= items.Count)
+								else if (index >= items.Count)
 								{
 									items[items.Count - 1].IsSelected = true;
 									SelectedItem = items[items.Count - 1];
