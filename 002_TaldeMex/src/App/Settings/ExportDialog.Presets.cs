@@ -22,28 +22,24 @@ namespace App.Settings
                 {
                     XmlDom.EncryptedXmlDocument m_Xml = new XmlDom.EncryptedXmlDocument();
                     m_Xml.Load(this.configPath);
-                    bool flag = m_Xml != null;
-                    if (flag)
+                    if (m_Xml != null)
                     {
                         XmlNode xmlNode = m_Xml.SelectSingleNode(Resources3.StringTable.GetString2(128148));
-                        bool flag2 = xmlNode == null;
-                        if (flag2)
+                        if (xmlNode == null)
                         {
                             m_Xml.AppendChild(m_Xml.CreateElement(Resources3.StringTable.GetString2(94558)));
                         }
 
                         XmlNode xmlNode2 = m_Xml.SelectSingleNode(Resources3.StringTable.GetString2(403266));
-                        bool flag3 = xmlNode2 == null;
-                        if (flag3)
+                        if (xmlNode2 == null)
                         {
                             xmlNode2 = m_Xml.CreateElement(Resources3.StringTable.GetString2(403014));
                             xmlNode.AppendChild(xmlNode2);
                         }
 
-                        bool flag4 = xmlNode2 != null;
-                        if (flag4)
+                        if (xmlNode2 != null)
                         {
-                            bool flag5 = false;
+                            bool presetUpdated = false;
                             foreach (XmlElement xmlElement in xmlNode2)
                             {
 
@@ -51,21 +47,18 @@ namespace App.Settings
                                 // ordinal, case-sensitive string equality. Only the first element
                                 // with that name is updated, because the loop breaks after the
                                 // match.
-                                bool flag6 = this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
-                                if (flag6)
+                                if (this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210)))
                                 {
                                     // The scope falls through in a fixed order: shape first, then
                                     // slide, with the whole document as the default when neither
                                     // button is checked.
-                                    bool @checked = this.radioImage.Checked;
-                                    if (@checked)
+                                    if (this.radioImage.Checked)
                                     {
                                         xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurShape.ToString());
                                     }
                                     else
                                     {
-                                        bool @checked2 = this.radioSlide.Checked;
-                                        if (@checked2)
+                                        if (this.radioSlide.Checked)
                                         {
                                             xmlElement.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurSlide.ToString());
                                         }
@@ -98,19 +91,17 @@ namespace App.Settings
                                     xmlElement.SetAttribute(Resources3.StringTable.GetString2(77058), this.showNumBox.Text);
                                     // This marks the preset as updated, so the add branch below is
                                     // skipped.
-                                    flag5 = true;
+                                    presetUpdated = true;
                                     break;
                                 }
                             }
 
-                            bool flag7 = !flag5;
-                            if (flag7)
+                            if (!presetUpdated)
                             {
                                 // A blank or whitespace-only name is not added as a new preset;
                                 // the user only sees a message. The file is still saved at the end
                                 // with whatever it already held.
-                                bool flag8 = string.IsNullOrWhiteSpace(this.nameFormatBox.Text);
-                                if (flag8)
+                                if (string.IsNullOrWhiteSpace(this.nameFormatBox.Text))
                                 {
                                     Dialogs3.MessageDisplay.Show2(Resources3.StringTable.GetString2(403488), null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                                 }
@@ -122,16 +113,14 @@ namespace App.Settings
                                     ExportLayout layout = new ExportLayout();
                                     XmlElement parent = m_Xml.CreateElement(Resources3.StringTable.GetString2(403320));
                                     parent.SetAttribute(Resources3.StringTable.GetString2(73210), this.nameFormatBox.Text);
-                                    bool @checked3 = this.radioImage.Checked;
-                                    if (@checked3)
+                                    if (this.radioImage.Checked)
                                     {
                                         layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurShape);
                                         parent.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurShape.ToString());
                                     }
                                     else
                                     {
-                                        bool @checked4 = this.radioSlide.Checked;
-                                        if (@checked4)
+                                        if (this.radioSlide.Checked)
                                         {
                                             layout.SetAlignment(PptExport.ExportSettings.ExportScope.Export_CurSlide);
                                             parent.SetAttribute(Resources3.StringTable.GetString2(403336), PptExport.ExportSettings.ExportScope.Export_CurSlide.ToString());
@@ -197,24 +186,21 @@ namespace App.Settings
         {
             // The preset is chosen by matching the name box text against the list items' StrText.
             // Non-ValueItem entries are skipped by the as-cast.
-            foreach (object obj in this.presetCombo.Items)
+            foreach (object entry in this.presetCombo.Items)
             {
-                ValueItem item = obj as ValueItem;
-                bool flag = item != null && this.nameFormatBox.Text == item.StrText;
-                if (flag)
+                ValueItem item = entry as ValueItem;
+                if (item != null && this.nameFormatBox.Text == item.StrText)
                 {
                     // The file is reloaded for each delete, so the removal applies to the saved
                     // document, not to a cached copy.
                     XmlDom.EncryptedXmlDocument xmlDoc = new XmlDom.EncryptedXmlDocument();
                     xmlDoc.Load(this.configPath);
                     XmlNode xmlNode = xmlDoc.SelectSingleNode(Resources3.StringTable.GetString2(403266));
-                    bool flag2 = xmlNode != null;
-                    if (flag2)
+                    if (xmlNode != null)
                     {
                         foreach (XmlElement xmlElement in xmlNode)
                         {
-                            bool flag3 = this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210));
-                            if (flag3)
+                            if (this.nameFormatBox.Text == xmlElement.GetAttribute(Resources3.StringTable.GetString2(73210)))
                             {
                                 xmlNode.RemoveChild(xmlElement);
                             }
@@ -226,18 +212,16 @@ namespace App.Settings
                     Dialogs3.MessageDisplay.Show2(string.Format(Resources3.StringTable.GetString2(403556), item.StrText), this, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, (Dialogs3.MessageDisplay.MessageIcon)11, "", false);
                     // Items is modified while the enumeration is in progress. The break after the
                     // save ends the loop before the enumerator is advanced again.
-                    this.presetCombo.Items.Remove(obj);
+                    this.presetCombo.Items.Remove(entry);
                     // If the deleted preset was the last one, nothing is selected and the name box
                     // still shows the deleted name.
-                    bool flag4 = this.presetCombo.Items.Count > 0;
-                    if (flag4)
+                    if (this.presetCombo.Items.Count > 0)
                     {
                         // After a delete, the first remaining preset is selected and its name is
                         // copied into the name box.
                         this.presetCombo.SelectedIndex = 0;
                         ValueItem firstItem = this.presetCombo.Items[0] as ValueItem;
-                        bool flag5 = firstItem != null;
-                        if (flag5)
+                        if (firstItem != null)
                         {
                             this.nameFormatBox.Text = firstItem.StrText;
                         }
