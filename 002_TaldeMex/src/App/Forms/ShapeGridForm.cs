@@ -99,25 +99,25 @@ namespace App.Forms
                 // Shapes are tagged before arranging, so the layout step receives an already
                 // tagged range.
                 ShapeArrangement.ShapeArranger.TagShapeRangeNames(shapeRange);
-                float num = 10f;
-                float num2 = 10f;
-                string[] array = rangeSizeBox.Text.Split(new char[]
+                float cellWidth = 10f;
+                float cellHeight = 10f;
+                string[] parts = rangeSizeBox.Text.Split(new char[]
                 {
                     ','
                 });
                 // When the text does not parse as two numbers, both spacings stay at their 10 pt
                 // defaults and the box text is left as it is.
-                if (array.Length >= 2 && float.TryParse(array[0], out num) && float.TryParse(array[1], out num2))
+                if (parts.Length >= 2 && float.TryParse(parts[0], out cellWidth) && float.TryParse(parts[1], out cellHeight))
                 {
-                    num = ((num >= 10f) ? num : 10f);
-                    num2 = ((num2 >= 10f) ? num2 : 10f);
-                    rangeSizeBox.Text = "" + num + ", " + num2;
+                    cellWidth = ((cellWidth >= 10f) ? cellWidth : 10f);
+                    cellHeight = ((cellHeight >= 10f) ? cellHeight : 10f);
+                    rangeSizeBox.Text = "" + cellWidth + ", " + cellHeight;
                 }
                 // Spacings are rounded to whole points. The outline argument is 0 when animation
                 // is off, otherwise 1 for parallelogram, 2 for pentagon and 3 for rounded
                 // rectangle. The line-end argument is 0 when rounding is off, otherwise 1 for
                 // round and 2 for extend.
-                SlideGridLayout.SlideLayoutHelper.ArrangeMosaic(shapeRange, Convert.ToInt32(num), Convert.ToInt32(num2), addAnimationCheckBox.Checked ? (parallelogramRadio.Checked ? 1 : (pentagonRadio.Checked ? 2 : 3)) : 0, roundLineEndsCheckBox.Checked ? (sliceRoundRadio.Checked ? 1 : 2) : 0, maxDurationCheckBox.Checked, showDeletedLinesCheckBox.Checked, showRangeBorderCheckBox.Checked, onlyPicturesAndShapesCheckBox.Checked);
+                SlideGridLayout.SlideLayoutHelper.ArrangeMosaic(shapeRange, Convert.ToInt32(cellWidth), Convert.ToInt32(cellHeight), addAnimationCheckBox.Checked ? (parallelogramRadio.Checked ? 1 : (pentagonRadio.Checked ? 2 : 3)) : 0, roundLineEndsCheckBox.Checked ? (sliceRoundRadio.Checked ? 1 : 2) : 0, maxDurationCheckBox.Checked, showDeletedLinesCheckBox.Checked, showRangeBorderCheckBox.Checked, onlyPicturesAndShapesCheckBox.Checked);
             }
         }
 
@@ -125,22 +125,22 @@ namespace App.Forms
         {
             if (rangeSizeBox.Text != "")
             {
-                float num = 10f;
-                float num2 = 10f;
-                string[] array = rangeSizeBox.Text.Split(new char[]
+                float cellWidth = 10f;
+                float cellHeight = 10f;
+                string[] parts = rangeSizeBox.Text.Split(new char[]
                 {
                     ','
                 });
                 // The text must hold two comma-separated numbers; each is raised to at least 10.
                 // Any other text, including a single number such as the initial "50.0", is
                 // replaced by "10.0, 10.0". For example, "4, 25" becomes "10, 25".
-                if (array.Length >= 1 && float.TryParse(array[0], out num) && array.Length >= 2 && float.TryParse(array[1], out num2))
+                if (parts.Length >= 1 && float.TryParse(parts[0], out cellWidth) && parts.Length >= 2 && float.TryParse(parts[1], out cellHeight))
                 {
-                    num = ((num >= 10f) ? num : 10f);
-                    num2 = ((num2 >= 10f) ? num2 : 10f);
+                    cellWidth = ((cellWidth >= 10f) ? cellWidth : 10f);
+                    cellHeight = ((cellHeight >= 10f) ? cellHeight : 10f);
                     // Writing Text back may raise ValueChanged again; the rewritten text already
                     // parses with both values at least 10, so the next pass rewrites it unchanged.
-                    rangeSizeBox.Text = "" + num + ", " + num2;
+                    rangeSizeBox.Text = "" + cellWidth + ", " + cellHeight;
                     return;
                 }
             }
