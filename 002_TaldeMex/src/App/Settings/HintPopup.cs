@@ -203,46 +203,46 @@ namespace App.Settings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void sliderSizeInput_ValueChanged(object a, System.EventArgs b)
 		{
-			int num;
-			if (this.sliderSizeInput.Text != "" && int.TryParse(this.sliderSizeInput.Text, out num))
+			int size;
+			if (this.sliderSizeInput.Text != "" && int.TryParse(this.sliderSizeInput.Text, out size))
 			{
 				// Size is clamped to at least 4 and kept square; an entry of 2 gives 4x4. Text
 				// that is not an integer is ignored and leaves the control as it was.
-				if (num < 4)
+				if (size < 4)
 				{
-					num = 4;
+					size = 4;
 				}
-				this.sliderControl.SliderSize = new Size(num, num);
+				this.sliderControl.SliderSize = new Size(size, size);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void offsetInput_ValueChanged(object a, System.EventArgs b)
 		{
-			int num = 0;
-			int num2 = 0;
+			int offsetX = 0;
+			int offsetY = 0;
 			if (this.sliderSizeInput.Text != "")
 			{
-				string[] array = this.offsetInput.Text.Split(new char[]
+				string[] parts = this.offsetInput.Text.Split(new char[]
 				{
 					','
 				});
 				// Needs at least two comma-separated integers; any parts after the second are
 				// ignored. Each part is clamped to at least 1, so "0,5" becomes (1, 5). The text
 				// is then rewritten from the clamped values.
-				if (array.Length >= 2 && int.TryParse(array[0], out num) && int.TryParse(array[1], out num2))
+				if (parts.Length >= 2 && int.TryParse(parts[0], out offsetX) && int.TryParse(parts[1], out offsetY))
 				{
-					if (num < 1)
+					if (offsetX < 1)
 					{
-						num = 1;
+						offsetX = 1;
 					}
-					if (num2 < 1)
+					if (offsetY < 1)
 					{
-						num2 = 1;
+						offsetY = 1;
 					}
-					this.sliderControl.PanelOffsetX = num;
-					this.sliderControl.PanelOffsetY = num2;
-					this.offsetInput.Text = string.Format(StringTable.GetString2(61524), num, num2);
+					this.sliderControl.PanelOffsetX = offsetX;
+					this.sliderControl.PanelOffsetY = offsetY;
+					this.offsetInput.Text = string.Format(StringTable.GetString2(61524), offsetX, offsetY);
 				}
 				else
 				{
@@ -287,15 +287,15 @@ namespace App.Settings
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void hoverSizeInput_ValueChanged(object a, System.EventArgs b)
 		{
-			int num;
-			if (this.hoverSizeInput.Text != "" && int.TryParse(this.hoverSizeInput.Text, out num))
+			int size;
+			if (this.hoverSizeInput.Text != "" && int.TryParse(this.hoverSizeInput.Text, out size))
 			{
 				// Uses the same rules as the slider size: at least 4, always square.
-				if (num < 4)
+				if (size < 4)
 				{
-					num = 4;
+					size = 4;
 				}
-				this.sliderControl.HoverSize = new Size(num, num);
+				this.sliderControl.HoverSize = new Size(size, size);
 			}
 		}
 
