@@ -117,51 +117,51 @@ namespace TaldeMex.PocketControls
             cellBounds.Offset(borderWidths.X, borderWidths.Y);
             cellBounds.Width -= borderWidths.Right;
             cellBounds.Height -= borderWidths.Bottom;
-            Point point1 = base.DataGridView.CurrentCellAddress;
-            // flag1 means this cell is being edited, and its text is then left to the editing
-            // control. flag2 means the cell is selected.
-            bool flag1 = (point1.X == base.ColumnIndex) && (base.DataGridView.CurrentCellAddress.Y == rowIndex) && (base.DataGridView.EditingControl != null);
-            bool flag2 = (cellState & DataGridViewElementStates.Selected) != DataGridViewElementStates.None;
-            SolidBrush brush1 = this.HasSelectionBackgroundPart(paintParts) && (flag2 && !flag1) ? new SolidBrush(cellStyle.SelectionBackColor) : new SolidBrush(cellStyle.BackColor);
+            Point currentCell = base.DataGridView.CurrentCellAddress;
+            // isEditing means this cell is being edited, and its text is then left to the editing
+            // control. isSelected means the cell is selected.
+            bool isEditing = (currentCell.X == base.ColumnIndex) && (base.DataGridView.CurrentCellAddress.Y == rowIndex) && (base.DataGridView.EditingControl != null);
+            bool isSelected = (cellState & DataGridViewElementStates.Selected) != DataGridViewElementStates.None;
+            SolidBrush backBrush = this.HasSelectionBackgroundPart(paintParts) && (isSelected && !isEditing) ? new SolidBrush(cellStyle.SelectionBackColor) : new SolidBrush(cellStyle.BackColor);
             // Nothing is filled when the borders leave no positive width or height.
             if (paint && (HasBackgroundPart(paintParts) && ((cellBounds.Width > 0) && (cellBounds.Height > 0))))
             {
-                graphics.FillRectangle(brush1, cellBounds);
+                graphics.FillRectangle(backBrush, cellBounds);
             }
-            string text1 = "";
+            string text = "";
             if (formattedValue != null)
             {
                 // A format string from the style is applied only to IFormattable values. Anything
                 // else uses ToString, and null draws nothing.
                 if ((formattedValue is IFormattable) && !string.IsNullOrEmpty(cellStyle.Format))
                 {
-                    text1 = (formattedValue as IFormattable).ToString(cellStyle.Format, cellStyle.FormatProvider);
+                    text = (formattedValue as IFormattable).ToString(cellStyle.Format, cellStyle.FormatProvider);
                 }
                 else
                 {
-                    text1 = formattedValue.ToString();
+                    text = formattedValue.ToString();
                 }
             }
-            if ((paint && !flag1) || computeContentBounds)
+            if ((paint && !isEditing) || computeContentBounds)
             {
-                if (!string.IsNullOrEmpty(text1))
+                if (!string.IsNullOrEmpty(text))
                 {
-                    Rectangle rectangle1 = cellBounds;
-                    StringFormat format1 = new StringFormat();
+                    Rectangle textBounds = cellBounds;
+                    StringFormat format = new StringFormat();
                     // Text drawn into a rectangle wraps to the cell width; it starts at the left
                     // and is centred vertically.
-                    format1.Alignment = StringAlignment.Near;
-                    format1.LineAlignment = StringAlignment.Center;
-                    SolidBrush brush2 = new SolidBrush(flag2 ? cellStyle.SelectionForeColor : cellStyle.ForeColor);
+                    format.Alignment = StringAlignment.Near;
+                    format.LineAlignment = StringAlignment.Center;
+                    SolidBrush textBrush = new SolidBrush(isSelected ? cellStyle.SelectionForeColor : cellStyle.ForeColor);
                     try
                     {
-                        graphics.DrawString(text1, cellStyle.Font, brush2, rectangle1, format1);
+                        graphics.DrawString(text, cellStyle.Font, textBrush, textBounds, format);
                     }
                     finally
                     {
-                        if (brush2 != null)
+                        if (textBrush != null)
                         {
-                            brush2.Dispose();
+                            textBrush.Dispose();
                         }
                     }
                 }
@@ -173,33 +173,33 @@ namespace TaldeMex.PocketControls
                     // cells, rounded up to whole template heights and never below one template
                     // height. With a template of 22, text 50 high gives 2 remainder 6, so 3 × 22 =
                     // 66; text 44 high stays 44.
-                    int num3 = this.OwningRow.DataGridView.RowTemplate.Height;
-                    foreach (DataGridViewCell cell1 in this.OwningRow.Cells)
+                    int rowHeight = this.OwningRow.DataGridView.RowTemplate.Height;
+                    foreach (DataGridViewCell cell in this.OwningRow.Cells)
                     {
-                        if ((cell1 is PaDataGridViewMultilineTextBoxCell) && (cell1 as PaDataGridViewMultilineTextBoxCell).AutoHeight)
+                        if ((cell is PaDataGridViewMultilineTextBoxCell) && (cell as PaDataGridViewMultilineTextBoxCell).AutoHeight)
                         {
                             int remainder;
                             // Measured from the raw Value at the full cell width, not from the
                             // formatted text inside the border. A non-string Value reads as null
                             // here.
-                            string text2 = cell1.Value as string;
-                            SizeF ef1 = graphics.MeasureString(text2, cell1.InheritedStyle.Font, cell1.Size.Width);
-                            int num4 = (int)ef1.Height;
-                            int num5 = System.Math.DivRem(num4, this.OwningRow.DataGridView.RowTemplate.Height, out remainder);
-                            num5 += remainder <= 0 ? 0 : 1;
-                            num5 *= this.OwningRow.DataGridView.RowTemplate.Height;
-                            if (num3 < num5)
+                            string cellText = cell.Value as string;
+                            SizeF textSize = graphics.MeasureString(cellText, cell.InheritedStyle.Font, cell.Size.Width);
+                            int textHeight = (int)textSize.Height;
+                            int neededHeight = System.Math.DivRem(textHeight, this.OwningRow.DataGridView.RowTemplate.Height, out remainder);
+                            neededHeight += remainder <= 0 ? 0 : 1;
+                            neededHeight *= this.OwningRow.DataGridView.RowTemplate.Height;
+                            if (rowHeight < neededHeight)
                             {
-                                num3 = num5;
+                                rowHeight = neededHeight;
                             }
                         }
                     }
                     // Height is set from inside Paint. Assigning only on a difference lets the
                     // repaint this causes settle instead of resizing again. Rows may shrink as
                     // well as grow, and a manual resize is overwritten on the next paint.
-                    if (this.OwningRow.Height != num3)
+                    if (this.OwningRow.Height != rowHeight)
                     {
-                        this.OwningRow.Height = num3;
+                        this.OwningRow.Height = rowHeight;
                     }
                 }
             }
