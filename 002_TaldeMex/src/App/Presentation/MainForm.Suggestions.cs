@@ -211,7 +211,7 @@ namespace App.Presentation
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LayoutSuggestionLinks()
         {
-            int num1 = this.iconBox.Width + this.separatorLabel.Width;
+            int rowWidth = this.iconBox.Width + this.separatorLabel.Width;
             List<LinkLabel> labels = new List<LinkLabel>()
             {
             this.suggestionLinkFirst,
@@ -220,21 +220,21 @@ namespace App.Presentation
             this.suggestionLinkFourth
             };
 
-            List<string> list = new List<string>();
-            foreach (string index1 in this.suggestions)
-                list.Add(index1);
+            List<string> keywords = new List<string>();
+            foreach (string suggestion in this.suggestions)
+                keywords.Add(suggestion);
 
             // With no loaded suggestions, four fixed keywords are shown instead, so the link row
             // is never empty.
-            if (list.Count == 0)
-                list = new List<string>() { StringTable.GetString2(264326), StringTable.GetString2(359652), StringTable.GetString2(264366), StringTable.GetString2(359664) };
+            if (keywords.Count == 0)
+                keywords = new List<string>() { StringTable.GetString2(264326), StringTable.GetString2(359652), StringTable.GetString2(264366), StringTable.GetString2(359664) };
             int index = 0;
             // Fills the four links from the suggestions in order; stops at whichever list runs out
             // first, so extra suggestions are dropped and unused links stay at the index where
             // filling ended.
-            for (index = 0; index < labels.Count && index < list.Count; ++index)
+            for (index = 0; index < labels.Count && index < keywords.Count; ++index)
             {
-                labels[index].Text = list[index];
+                labels[index].Text = keywords[index];
                 labels[index].Visible = true;
             }
           
@@ -242,21 +242,21 @@ namespace App.Presentation
             // does not remain visible.
             if (index < labels.Count)
             {
-                for (int index2 = index; index2 < labels.Count;)
+                for (int hideIndex = index; hideIndex < labels.Count;)
                 {
-                    labels[index2].Visible = false;
-                    ++index2;
+                    labels[hideIndex].Visible = false;
+                    ++hideIndex;
                 }
             }
 
             // Once one link does not fit, every later link is hidden too, even a shorter one, so
             // the visible links always form an unbroken run from the first.
-            bool flag1 = false;
-            List<LinkLabel> list2 = new List<LinkLabel>();
-            bool flag2 = false;
+            bool overflowed = false;
+            List<LinkLabel> shownLinks = new List<LinkLabel>();
+            bool anyShown = false;
             foreach (LinkLabel linkLabel in labels)
             {
-                if (flag1)
+                if (overflowed)
                 {
                     linkLabel.Visible = false;
                 }
@@ -265,39 +265,39 @@ namespace App.Presentation
                     // Running width is icon plus separator plus each visible link and a 2-pixel
                     // gap; a link is kept only while the total stays within the search box width
                     // plus 6.
-                    int num3 = num1 + (int)GeometryHelper.MeasureTextSize(linkLabel.Text, linkLabel.Font).Width + 2;
-                    if (num3 <= this.searchBox.Width + 6)
+                    int newWidth = rowWidth + (int)GeometryHelper.MeasureTextSize(linkLabel.Text, linkLabel.Font).Width + 2;
+                    if (newWidth <= this.searchBox.Width + 6)
                     {
-                        flag2 = true;
-                        num1 = num3;
-                        list2.Add(linkLabel);
+                        anyShown = true;
+                        rowWidth = newWidth;
+                        shownLinks.Add(linkLabel);
                     }
                     else
                     {
-                        flag1 = true;
+                        overflowed = true;
                         linkLabel.Visible = false;
                     }
                 }
             }
 
-            if (flag2)
+            if (anyShown)
             {
                 Point location = this.searchBox.Location;
                 // Centres the whole row under the search box: e.g. box width 200 and row width 240
                 // shift the start 20 pixels left of the box.
-                int num3 = location.X - (num1 - this.searchBox.Width) / 2;
-                this.iconBox.Location = new Point(num3, this.searchBox.Location.Y + this.searchBox.Height + 5);
-                int x1 = num3 + this.iconBox.Width;
+                int left = location.X - (rowWidth - this.searchBox.Width) / 2;
+                this.iconBox.Location = new Point(left, this.searchBox.Location.Y + this.searchBox.Height + 5);
+                int separatorLeft = left + this.iconBox.Width;
                 // The separator and links sit two row heights below the icon's top rather than on
                 // the icon's own line.
-                this.separatorLabel.Location = new Point(x1, this.iconBox.Location.Y + (int)(2f * this.rowSize.Height));
-                num3 = x1 + this.separatorLabel.Width;
-                foreach (LinkLabel linkLabel in list2)
+                this.separatorLabel.Location = new Point(separatorLeft, this.iconBox.Location.Y + (int)(2f * this.rowSize.Height));
+                left = separatorLeft + this.separatorLabel.Width;
+                foreach (LinkLabel linkLabel in shownLinks)
                 {
-                    linkLabel.Location = new Point(num3, this.separatorLabel.Location.Y);
+                    linkLabel.Location = new Point(left, this.separatorLabel.Location.Y);
                     // Advances by the control's laid-out width plus the same 2-pixel gap used when
                     // measuring, so placement matches the fit check.
-                    num3 += linkLabel.Width + 2;
+                    left += linkLabel.Width + 2;
                 }
             }
         }
