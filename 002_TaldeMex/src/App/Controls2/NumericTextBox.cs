@@ -350,16 +350,16 @@ namespace App.Controls2
 				{
 					text = StripUnit(text, unitSuffix, true);
 				}
-				float num2 = 0f;
-				if (!float.TryParse(text, out num2))
+				float number = 0f;
+				if (!float.TryParse(text, out number))
 				{
 					break;
 				}
-				if (num2 < minValue)
+				if (number < minValue)
 				{
 					base.Text = FormatText(((float)minValue).ToString());
 				}
-				else if (num2 > maxValue)
+				else if (number > maxValue)
 				{
 					base.Text = FormatText(((float)maxValue).ToString());
 				}
@@ -380,21 +380,21 @@ namespace App.Controls2
 					Update();
 					return;
 				}
-				string text2 = Text;
+				string text = Text;
 				if (unitSuffix != "")
 				{
-					text2 = StripUnit(text2, unitSuffix, true);
+					text = StripUnit(text, unitSuffix, true);
 				}
-				double num3 = 0.0;
-				if (!double.TryParse(text2, out num3))
+				double number = 0.0;
+				if (!double.TryParse(text, out number))
 				{
 					break;
 				}
-				if (num3 < minValue)
+				if (number < minValue)
 				{
 					base.Text = FormatText(minValue.ToString());
 				}
-				else if (num3 > maxValue)
+				else if (number > maxValue)
 				{
 					base.Text = FormatText(maxValue.ToString());
 				}
@@ -415,23 +415,23 @@ namespace App.Controls2
 					Update();
 					return;
 				}
-				string text3 = Text;
+				string text = Text;
 				if (unitSuffix != "")
 				{
-					text3 = StripUnit(text3, unitSuffix, true);
+					text = StripUnit(text, unitSuffix, true);
 				}
-				int num4 = 0;
-				if (!int.TryParse(text3, out num4))
+				int number = 0;
+				if (!int.TryParse(text, out number))
 				{
 					break;
 				}
 				// Limits are rounded before comparison but the replacement text truncates them
 				// with a cast, so a minimum of 2.6 compares against 3 yet writes 2.
-				if (num4 < (int)Math.Round(minValue))
+				if (number < (int)Math.Round(minValue))
 				{
 					base.Text = FormatText(((int)minValue).ToString());
 				}
-				else if (num4 > (int)Math.Round(maxValue))
+				else if (number > (int)Math.Round(maxValue))
 				{
 					base.Text = FormatText(((int)maxValue).ToString());
 				}
