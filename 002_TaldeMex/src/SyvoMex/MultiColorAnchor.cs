@@ -58,16 +58,16 @@ using System.Drawing;
 				{                
 					// Out-of-range input is clamped, not rejected: 150 is stored as 100 and -5 as
 					// 0.
-					int num = value;                   
-					if (num < 0)                     
-						num = 0;                
-					if (num > 100)                     
-						num = 100;                
+					int clamped = value;                   
+					if (clamped < 0)                     
+						clamped = 0;                
+					if (clamped > 100)                     
+						clamped = 100;                
 					// The comparison uses the clamped value, so setting 150 when Position is
 					// already 100 raises no event.
-					if (position != num)                
+					if (position != clamped)                
 					{                     
-						position = num;                     
+						position = clamped;                     
 						OnPositionChanged();                
 					}           
 				}        
@@ -82,14 +82,14 @@ using System.Drawing;
 				get { return transparency; }           
 				set            
 				{                
-					int num = value;                   
-					if (num < 0)                     
-						num = 0;                
-					if (num > 100)                     
-						num = 100;                
-					if (transparency != num)                
+					int clamped = value;                   
+					if (clamped < 0)                     
+						clamped = 0;                
+					if (clamped > 100)                     
+						clamped = 100;                
+					if (transparency != clamped)                
 					{                     
-						transparency = num;                     
+						transparency = clamped;                     
 						OnTransparencyChanged();                
 					}           
 				}      
