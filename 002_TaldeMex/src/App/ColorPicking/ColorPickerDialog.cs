@@ -116,9 +116,9 @@ namespace App.ColorPicking
       {
         text = LibraryPanel.LibTitles[LibType.Lib_ShapeColorLib];
       }
-      int num = SwatchArchive.GetInstance().GetGroupCount();
-      int num2 = 0;
-      for (int i = 0; i < num; i++)
+      int groupCount = SwatchArchive.GetInstance().GetGroupCount();
+      int selectedIndex = 0;
+      for (int i = 0; i < groupCount; i++)
       {
         RecordItem recordItem = SwatchArchive.GetInstance().GetGroupAt(i);
         ValueItem o = new ValueItem(recordItem.Key, recordItem.Value, null);
@@ -127,14 +127,14 @@ namespace App.ColorPicking
         // default, picks the entry. If nothing matches, index 0 is selected.
         if ((libraryTitle != null && recordItem.Key == libraryTitle) || (libraryTitle == null && recordItem.Key == text))
         {
-          num2 = i;
+          selectedIndex = i;
         }
       }
       cmbPreColor.DisplayMember = "Title";
       cmbPreColor.ValueMember = "Value";
       if (cmbPreColor.Items.Count > 0)
       {
-        cmbPreColor.SelectedIndex = num2;
+        cmbPreColor.SelectedIndex = selectedIndex;
       }
     }
 
