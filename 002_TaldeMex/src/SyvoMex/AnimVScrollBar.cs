@@ -862,22 +862,22 @@ namespace SyvoMex
         {
             int actualrange = this.m_max - this.m_min;
             int rwidth = (this.Height);
-            int num3 = 20;
-            if (actualrange <= (rwidth - num3))
+            int thumbSize = 20;
+            if (actualrange <= (rwidth - thumbSize))
             {
-                num3 = rwidth - actualrange;
+                thumbSize = rwidth - actualrange;
             }
             else
             {
-                num3 = 20;
+                thumbSize = 20;
             }
-            this.m_stackPixel = num3;
+            this.m_stackPixel = thumbSize;
 
-            int num4 = rwidth - num3;
-            if (num4 > 0)
+            int travel = rwidth - thumbSize;
+            if (travel > 0)
             {
-                this.m_zoom = ((double)actualrange) / ((double)num4);
-                this.m_trackPix = num4;
+                this.m_zoom = ((double)actualrange) / ((double)travel);
+                this.m_trackPix = travel;
             }
             else
             {
