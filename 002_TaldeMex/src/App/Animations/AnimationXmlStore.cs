@@ -207,32 +207,32 @@ namespace App.Animations
     {
       // Effect files go under one archive folder, and optional second files under another; each
       // folder entry is added once, even across many nodes.
-      string text = StringTable.GetString2(83098);
-      if(!zip.ContainsEntry(text))
+      string effectFolder = StringTable.GetString2(83098);
+      if(!zip.ContainsEntry(effectFolder))
       {
-        zip.AddDirectoryByName(text);
+        zip.AddDirectoryByName(effectFolder);
       }
 
       // A node without the source attribute resolves to the folder itself, and File.Exists then
       // skips it.
-      string text2 = SlideAnimator.CombinePath(this.folderPath, node.HasAttribute(StringTable.GetString2(38350)) ? node.GetAttribute(StringTable.GetString2(38350)) : "");
-      if(File.Exists(text2))
+      string filePath = SlideAnimator.CombinePath(this.folderPath, node.HasAttribute(StringTable.GetString2(38350)) ? node.GetAttribute(StringTable.GetString2(38350)) : "");
+      if(File.Exists(filePath))
       {
-        zip.AddFile(text2, text);
+        zip.AddFile(filePath, effectFolder);
       }
 
       if(node.HasAttribute(StringTable.GetString2(35044)))
       {
-        string text3 = StringTable.GetString2(73906);
-        if(!zip.ContainsEntry(text3))
+        string extraFolder = StringTable.GetString2(73906);
+        if(!zip.ContainsEntry(extraFolder))
         {
-          zip.AddDirectoryByName(text3);
+          zip.AddDirectoryByName(extraFolder);
         }
 
-        text2 = SlideAnimator.CombinePath(this.folderPath, node.HasAttribute(StringTable.GetString2(35044)) ? node.GetAttribute(StringTable.GetString2(35044)) : "");
-        if(File.Exists(text2))
+        filePath = SlideAnimator.CombinePath(this.folderPath, node.HasAttribute(StringTable.GetString2(35044)) ? node.GetAttribute(StringTable.GetString2(35044)) : "");
+        if(File.Exists(filePath))
         {
-          zip.AddFile(text2, text3);
+          zip.AddFile(filePath, extraFolder);
         }
       }
     }
