@@ -278,8 +278,8 @@ namespace App.Components
 		{
 			Color referenceColor = ColorMatcher.FromBgrHex(reference);
 			Color testedColor = ColorMatcher.FromBgrHex(color);
-			bool flag = referenceColor.G + tolerance < testedColor.G || referenceColor.G - tolerance > testedColor.G || referenceColor.B + tolerance < testedColor.B || referenceColor.B - tolerance > testedColor.B || referenceColor.R + tolerance < testedColor.R || referenceColor.R - tolerance > testedColor.R;
-			return !flag;
+			bool isOutside = referenceColor.G + tolerance < testedColor.G || referenceColor.G - tolerance > testedColor.G || referenceColor.B + tolerance < testedColor.B || referenceColor.B - tolerance > testedColor.B || referenceColor.R + tolerance < testedColor.R || referenceColor.R - tolerance > testedColor.R;
+			return !isOutside;
 		}
 
 		/// <summary>
