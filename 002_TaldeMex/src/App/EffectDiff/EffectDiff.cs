@@ -103,15 +103,15 @@ namespace App.EffectDiff {
         {
             // Entries are keyed by the (scope, section) pair, so each pair maps to at most one
             // entry and all its changes share one dictionary.
-            int num = a.FindIndex((EffectDiff.DiffEntry d) => d.Scope == b && d.Section == c);
-            if (num == -1)
+            int index = a.FindIndex((EffectDiff.DiffEntry d) => d.Scope == b && d.Section == c);
+            if (index == -1)
             {
                 // On first use of a scope and section an empty entry is appended, so the returned
                 // dictionary is always live and mutations land in the list.
                 a.Add(new EffectDiff.DiffEntry(b, c, null));
-                num = a.Count - 1;
+                index = a.Count - 1;
             }
-            return a[num].Changes;
+            return a[index].Changes;
         }
         
         public static void AddChange(List<EffectDiff.DiffEntry> a, EffectDiff.DiffScope b, EffectDiff.DiffSection c, string d, object e)
