@@ -903,29 +903,29 @@ namespace App.ItemPanels
 				}
 				else if (DragMode == 1 && SelectedItem != null && isDropIndicatorShown)
 				{
-					int num4 = items.IndexOf(SelectedItem);
-					int num5 = dropIndex;
-					if (num5 > num4)
+					int currentIndex = items.IndexOf(SelectedItem);
+					int targetIndex = dropIndex;
+					if (targetIndex > currentIndex)
 					{
-						num5--;
+						targetIndex--;
 					}
 					// Convert the drop slot into a final index. Slots count gaps before removal,
 					// so a slot below the item shifts up by one once the item is taken out.
 					// Example: five items, item 1 dragged to slot 4 (between items 3 and 4) ends
 					// at index 3.
-					if (num5 < 0)
+					if (targetIndex < 0)
 					{
-						num5 = 0;
+						targetIndex = 0;
 					}
-					if (num5 >= items.Count)
+					if (targetIndex >= items.Count)
 					{
-						num5 = items.Count - 1;
+						targetIndex = items.Count - 1;
 					}
-					if (num4 != num5)
+					if (currentIndex != targetIndex)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						items.RemoveAt(num4);
-						items.Insert(num5, SelectedItem);
+						items.RemoveAt(currentIndex);
+						items.Insert(targetIndex, SelectedItem);
 						isDropIndicatorShown = false;
 						DragMode = 0;
 						RefreshLayout();
