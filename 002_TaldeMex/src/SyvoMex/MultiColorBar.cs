@@ -657,12 +657,12 @@ namespace SyvoMex {
             anchorPoint.Color = color;
             anchorPoint.Transparency = opacity;
 
-            bool flag = Add(anchorPoint, true);
+            bool added = Add(anchorPoint, true);
 
-            if (flag == false)
+            if (added == false)
                 anchorPoint = null;
 
-            return flag;
+            return added;
         }
 
         public bool Add(MultiColorAnchor anchor, bool isUpdate = true) {
