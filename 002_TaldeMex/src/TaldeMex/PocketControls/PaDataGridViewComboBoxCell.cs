@@ -67,22 +67,21 @@ namespace TaldeMex.PocketControls
 				cellBounds.Width -= rectangle.Right;
 				cellBounds.Height -= rectangle.Bottom;
 				global::System.Drawing.SolidBrush solidBrush;
-				bool flag;
+				bool editing;
 				if (this.DataGridView != null)
 				{
 					global::System.Drawing.Point currentCellAddress = this.DataGridView.CurrentCellAddress;
 					// The cell counts as editing only when it is current and an editing control is
 					// shown.
-					flag = (currentCellAddress.X == this.ColumnIndex && this.DataGridView.CurrentCellAddress.Y == rowIndex && this.DataGridView.EditingControl != null);
+					editing = (currentCellAddress.X == this.ColumnIndex && this.DataGridView.CurrentCellAddress.Y == rowIndex && this.DataGridView.EditingControl != null);
 				}
 				else
 				{
-					flag = false;
+					editing = false;
 				}
-				bool editing = flag;
-				bool z = (cellState & global::System.Windows.Forms.DataGridViewElementStates.Selected) != global::System.Windows.Forms.DataGridViewElementStates.None;
+				bool isSelected = (cellState & global::System.Windows.Forms.DataGridViewElementStates.Selected) != global::System.Windows.Forms.DataGridViewElementStates.None;
 				// While editing, the plain back color is used even for a selected cell.
-				if (HasSelectionBackgroundPart(paintParts) && z && !editing)
+				if (HasSelectionBackgroundPart(paintParts) && isSelected && !editing)
 				{
 					solidBrush = new global::System.Drawing.SolidBrush(cellStyle.SelectionBackColor);
 				}
@@ -133,7 +132,7 @@ namespace TaldeMex.PocketControls
 						StringFormat stringFormat = new StringFormat();
 						stringFormat.Alignment = PaGrid.MapHorizontalAlignment(cellStyle.Alignment);
 						stringFormat.LineAlignment = PaGrid.MapVerticalAlignment(cellStyle.Alignment);
-						using (global::System.Drawing.SolidBrush solidBrush2 = new global::System.Drawing.SolidBrush(z ? cellStyle.SelectionForeColor : cellStyle.ForeColor))
+						using (global::System.Drawing.SolidBrush solidBrush2 = new global::System.Drawing.SolidBrush(isSelected ? cellStyle.SelectionForeColor : cellStyle.ForeColor))
 						{
 							graphics.DrawString(text, cellStyle.Font, solidBrush2, rect, stringFormat);
 						}
