@@ -99,9 +99,9 @@ namespace TaldeMex.PocketControls
 					return true;
 				case global::System.Windows.Forms.Keys.Down:
 				{
-					int num = this.SelectionStart + this.SelectionLength;
+					int selectionEnd = this.SelectionStart + this.SelectionLength;
 					// The grid gets Down when no newline follows the selection end.
-					if (this.Text.IndexOf('\n', num) == -1)
+					if (this.Text.IndexOf('\n', selectionEnd) == -1)
 					{
 						break;
 					}
