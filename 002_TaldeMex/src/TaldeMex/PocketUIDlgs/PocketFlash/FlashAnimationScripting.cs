@@ -256,30 +256,29 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                     // below.
                                     if (f.IsNumbered && int.TryParse(f.Text, out number) && number > 1)
                                     {
-                                        int num = number;
                                         int count = 1;
                                         //获取最大位数 Get the maximum number of digits
-                                        if (num < 10)
+                                        if (number < 10)
                                         {
                                             count = 1;
                                         }
-                                        else if (num < 100)
+                                        else if (number < 100)
                                         {
                                             count = 2;
                                         }
-                                        else if (num < 1000)
+                                        else if (number < 1000)
                                         {
                                             count = 3;
                                         }
-                                        else if (num < 10000)
+                                        else if (number < 10000)
                                         {
                                             count = 4;
                                         }
-                                        else if (num < 100000)
+                                        else if (number < 100000)
                                         {
                                             count = 5;
                                         }
-                                        else if (num < 1000000)
+                                        else if (number < 1000000)
                                         {
                                             count = 6;
                                         }
@@ -346,41 +345,41 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                             // 15-24 split it into single characters.
                                             if(rn<25 && randomColor!=false)
                                             {
-                                                var testTest = new List<TextRange>();
+                                                var pieces = new List<TextRange>();
                                                 if (rn < 15)
                                                 {
-                                                    testTest = ShapeArranger.GetInstance().GetRunRanges(textBox);
+                                                    pieces = ShapeArranger.GetInstance().GetRunRanges(textBox);
                                                 }
                                                 else
                                                 {
-                                                    testTest = ShapeArranger.GetInstance().GetCharacterRanges(textBox, 1);
+                                                    pieces = ShapeArranger.GetInstance().GetCharacterRanges(textBox, 1);
                                                 }
-                                                if (testTest.Count > 0)
+                                                if (pieces.Count > 0)
                                                 {
                                                     // PickUp copies the word's formatting, and each
                                                     // piece applies it with Apply. Each piece's font
                                                     // then grows by 4 points per piece, so 3 pieces add
                                                     // 12.
                                                     textBox.PickUp();
-                                                    foreach (TextRange tr in testTest)
+                                                    foreach (TextRange tr in pieces)
                                                     {
                                                         Microsoft.Office.Interop.PowerPoint.Shape textNode = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, tr.BoundLeft, tr.BoundTop, tr.BoundWidth + width, tr.BoundHeight + height);
                                                         textNode.TextFrame2.TextRange.Text = tr.Text;
                                                         textNode.Apply();
-                                                        textNode.TextFrame2.TextRange.Font.Size = textBox.TextFrame2.TextRange.Font.Size + testTest.Count * 4;
+                                                        textNode.TextFrame2.TextRange.Font.Size = textBox.TextFrame2.TextRange.Font.Size + pieces.Count * 4;
                                                         textNode.TextFrame2.TextRange.ParagraphFormat.Alignment = MsoParagraphAlignment.msoAlignCenter;
-                                                        var num = 2000;
-                                                        var necklace = ShapeArranger.GetInstance().CountLines(textNode);                                                        
+                                                        var stepsLeft = 2000;
+                                                        var lineCount = ShapeArranger.GetInstance().CountLines(textNode);                                                        
                                                         
                                                         // The box widens by 5 points at a time until the
                                                         // text fits on one line. This stops after 2000
                                                         // steps, which is at most 10,000 points of extra
                                                         // width.
-                                                        while ((necklace > 1) && num>0)
+                                                        while ((lineCount > 1) && stepsLeft>0)
                                                         {
                                                             textNode.Width += 5;
-                                                            num--;
-                                                            necklace = ShapeArranger.GetInstance().CountLines(textNode);
+                                                            stepsLeft--;
+                                                            lineCount = ShapeArranger.GetInstance().CountLines(textNode);
                                                         }
                                                     }
                                                     // The original word is deleted only when pieces were
@@ -395,43 +394,43 @@ namespace TaldeMex.PocketUIDlgs.PocketFlash
                                                 // integer division. For example, a 960-wide slide
                                                 // gives a 768 limit, and a width of 1700 gives 2
                                                 // with a remainder, so 3 pieces.
-                                                var num = (int)textBox.TextFrame2.TextRange.BoundWidth / (int)(size.Width * 0.8F);
+                                                var pieceCount = (int)textBox.TextFrame2.TextRange.BoundWidth / (int)(size.Width * 0.8F);
                                                 if ((int)textBox.TextFrame2.TextRange.BoundWidth % (int)(size.Width * 0.8F) != 0)
                                                 {
-                                                    num += 1;
+                                                    pieceCount += 1;
                                                 }
                                                 //不可能是0 Can't be 0
-                                                if(num <= 1)
+                                                if(pieceCount <= 1)
                                                 {
-                                                    num = 2;
+                                                    pieceCount = 2;
                                                 }
                                                 textBox.PickUp();
                                                 var start = 1;
-                                                // Each piece takes Length / num characters, the last
+                                                // Each piece takes Length / pieceCount characters, the last
                                                 // piece takes the rest, and the
                                                 // second argument of get_Characters is a count, not
                                                 // an end index. For example, 9 characters split into
                                                 // 3 pieces gives characters 1-3, 4-6 and 7-9.
-                                                var sentences = textBox.TextFrame2.TextRange.Length / num;
-                                                for (int i = 1; i <= num && start <= textBox.TextFrame2.TextRange.Length; i++)
+                                                var charsPerPiece = textBox.TextFrame2.TextRange.Length / pieceCount;
+                                                for (int i = 1; i <= pieceCount && start <= textBox.TextFrame2.TextRange.Length; i++)
                                                 {
-                                                    Microsoft.Office.Core.TextRange2 tr = textBox.TextFrame2.TextRange.get_Characters(start, i < num ? sentences : textBox.TextFrame2.TextRange.Length - start + 1);
+                                                    Microsoft.Office.Core.TextRange2 tr = textBox.TextFrame2.TextRange.get_Characters(start, i < pieceCount ? charsPerPiece : textBox.TextFrame2.TextRange.Length - start + 1);
                                                     // Each piece is centred on the slide, using its own
                                                     // size plus the padding.
                                                     Microsoft.Office.Interop.PowerPoint.Shape textNode = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, (size.Width /2f) - ((tr.BoundWidth + width)/2f), (size.Height / 2f) - ((tr.BoundHeight + height) / 2f), tr.BoundWidth + width, tr.BoundHeight + height);
                                                     textNode.TextFrame2.TextRange.Text = tr.Text;
                                                     textNode.Apply();
-                                                    textNode.TextFrame2.TextRange.Font.Size = textBox.TextFrame2.TextRange.Font.Size + num * 4;
+                                                    textNode.TextFrame2.TextRange.Font.Size = textBox.TextFrame2.TextRange.Font.Size + pieceCount * 4;
                                                     textNode.TextFrame2.TextRange.ParagraphFormat.Alignment = MsoParagraphAlignment.msoAlignCenter;
-                                                    var num2 = 2000;
-                                                    var necklace = ShapeArranger.GetInstance().CountLines(textNode);                                                    
-                                                    while ((necklace > 1) && num2 > 0)
+                                                    var stepsLeft = 2000;
+                                                    var lineCount = ShapeArranger.GetInstance().CountLines(textNode);                                                    
+                                                    while ((lineCount > 1) && stepsLeft > 0)
                                                     {                                                       
                                                         textNode.Width += 5;
-                                                        num2--;
-                                                        necklace = ShapeArranger.GetInstance().CountLines(textNode);
+                                                        stepsLeft--;
+                                                        lineCount = ShapeArranger.GetInstance().CountLines(textNode);
                                                     }
-                                                    start = i * sentences + 1;
+                                                    start = i * charsPerPiece + 1;
                                                 }
                                                 textBox.Delete();
                                             }
