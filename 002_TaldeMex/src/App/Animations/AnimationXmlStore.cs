@@ -274,8 +274,8 @@ namespace App.Animations
             XmlElement xmlElement = xmlDocument.CreateElement(this.SpareText);
             // The tick count serves as both entry id and file name; two effects saved within the
             // same tick would share an id.
-            string text = DateTime.Now.Ticks.ToString();
-            xmlElement.SetAttribute(StringTable.GetString2(65014), text);
+            string entryId = DateTime.Now.Ticks.ToString();
+            xmlElement.SetAttribute(StringTable.GetString2(65014), entryId);
             xmlElement.SetAttribute(StringTable.GetString2(73210), keyValuePair.Value.Caption);
             xmlElement.SetAttribute(StringTable.GetString2(82972), keyValuePair.Value.Effect.ToString());
             xmlElement.SetAttribute(StringTable.GetString2(83004), AnimationHelper.GetEffectClass(keyValuePair.Key).ToString());
@@ -286,14 +286,14 @@ namespace App.Animations
 
             // The source attribute is set further down only if the export actually produced this
             // file, so entries never point at a missing file.
-            string text2 = this.folderPath + text + StringTable.GetString2(60256);
+            string effectFile = this.folderPath + entryId + StringTable.GetString2(60256);
 
             try
             {
               PathHelper.DirectoryCreate(this.folderPath);
-              AnimationXmlReader.GetInstance().ExportEffect(text2, keyValuePair.Key);
+              AnimationXmlReader.GetInstance().ExportEffect(effectFile, keyValuePair.Key);
 
-              XmlElement node2 = xmlDocument.CreateElement(StringTable.GetString2(77336));
+              XmlElement timingNode = xmlDocument.CreateElement(StringTable.GetString2(77336));
               try
               {
                 Effect effect = keyValuePair.Key;
@@ -304,37 +304,36 @@ namespace App.Animations
                   // animation; other effects get no child element.
                   if(effect.EffectInformation.TextUnitEffect == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord || effect.EffectInformation.TextUnitEffect == MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter)
                   {
-                    List<AnimationCopier.AnimationProperty> list = new List<AnimationCopier.AnimationProperty>();
-                    list.Add(AnimationCopier.AnimationProperty.AnimCharSepDur);
+                    List<AnimationCopier.AnimationProperty> properties = new List<AnimationCopier.AnimationProperty>();
+                    properties.Add(AnimationCopier.AnimationProperty.AnimCharSepDur);
 
-                    list.Add(AnimationCopier.AnimationProperty.AnimRepeatCount);
+                    properties.Add(AnimationCopier.AnimationProperty.AnimRepeatCount);
 
-                    List<AnimationCopier.AnimationProperty> list2 = list;
-                    List<object> list3 = (List<object>)AnimationCopier.GetInstance().PasteRepeatingAnimation(list2, effect.Shape, effect);
+                    List<object> values = (List<object>)AnimationCopier.GetInstance().PasteRepeatingAnimation(properties, effect.Shape, effect);
 
-                    foreach(AnimationCopier.AnimationProperty property in list2)
+                    foreach(AnimationCopier.AnimationProperty property in properties)
                     {
                       if(property == AnimationCopier.AnimationProperty.AnimCharSepDur)
                       {
-                        float num = (float)list3[list2.IndexOf(property)];
+                        float charSeparation = (float)values[properties.IndexOf(property)];
                         // A value of 10 is left unwritten, so loading falls back to the default
                         // step index.
-                        if(num != 10f)
+                        if(charSeparation != 10f)
                         {
-                          node2.SetAttribute(StringTable.GetString2(83050), num.ToString());
+                          timingNode.SetAttribute(StringTable.GetString2(83050), charSeparation.ToString());
                         }
                       }
                       else if(property == AnimationCopier.AnimationProperty.AnimRepeatCount)
                       {
-                        node2.SetAttribute(StringTable.GetString2(83072), list3[list2.IndexOf(property)].ToString());
+                        timingNode.SetAttribute(StringTable.GetString2(83072), values[properties.IndexOf(property)].ToString());
                       }
                     }
 
                     // The child element is attached only when at least one value was recorded,
                     // keeping plain entries free of child elements.
-                    if(node2.HasAttributes)
+                    if(timingNode.HasAttributes)
                     {
-                      xmlElement.AppendChild(node2);
+                      xmlElement.AppendChild(timingNode);
                     }
                   }
                 }
@@ -343,9 +342,9 @@ namespace App.Animations
               {
               }
 
-              if(File.Exists(text2))
+              if(File.Exists(effectFile))
               {
-                xmlElement.SetAttribute(StringTable.GetString2(38350), text + StringTable.GetString2(60256));
+                xmlElement.SetAttribute(StringTable.GetString2(38350), entryId + StringTable.GetString2(60256));
               }
             }
             catch
