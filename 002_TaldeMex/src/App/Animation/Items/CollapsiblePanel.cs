@@ -459,7 +459,7 @@ namespace App.Animation.Items
         /// </summary>
         /// <param name="a"></param>
         /// <param name="b"></param>
-		private void pbTitle_Paint(object a, System.Windows.Forms.PaintEventArgs b)
+		private void pbTitle_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
             // This equals the radius of the 14 px arc, so the right edge starts exactly where the
             // rounded corner ends.
@@ -473,7 +473,7 @@ namespace App.Animation.Items
             }
             // The whole title area is first cleared with the parent's colour, so pixels outside
             // the tab outline blend into the parent. This needs Parent to be set at paint time.
-            b.Graphics.Clear(Parent.BackColor);
+            e.Graphics.Clear(Parent.BackColor);
             GraphicsUnit gt = GraphicsUnit.Pixel;
             RectangleF rectf = titleIcon.GetBounds(ref gt);
             int space = 4;
@@ -497,13 +497,13 @@ namespace App.Animation.Items
             {
                 gp.AddRectangle(rect);
             }
-            b.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             // While hovering, the hover pair replaces the base gradient pair; both run left to
             // right.
             LinearGradientBrush brsh = new LinearGradientBrush(rect, isHovering ? hoverStart : gradientStart,
                 isHovering ? hoverEnd : gradientEnd, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-            b.Graphics.FillPath(brsh, gp);   
+            e.Graphics.FillPath(brsh, gp);   
             //绘制文本
             int txtXpos = titleSpacing;
             //我们的图片要加入补偿
@@ -516,14 +516,14 @@ namespace App.Animation.Items
                     // space 4 give 1 + 16 + 1 + 4 = 22.
                     txtXpos += titleIcon.Width + titleSpacing + space;
                     Rectangle xRct = new Rectangle(titleSpacing, titleSpacing, titleIcon.Width, titleIcon.Height);
-                    b.Graphics.DrawImage(titleIcon, xRct, (int)rectf.Left, (int)rectf.Top, (int)rectf.Width, (int)rectf.Height, gt);
+                    e.Graphics.DrawImage(titleIcon, xRct, (int)rectf.Left, (int)rectf.Top, (int)rectf.Width, (int)rectf.Height, gt);
                 }
             }
             else if (headerStyle == TitleStyle.Flat) txtXpos += ExpandedLogo.Width + 1;
 
-            b.Graphics.SmoothingMode =System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            e.Graphics.SmoothingMode =System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             
-            b.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             SolidBrush sbr = new SolidBrush(TitleForeColor);
             float xpos = txtXpos;
             float ypos = yoffset+4;
@@ -540,11 +540,11 @@ namespace App.Animation.Items
             sfmt.LineAlignment = StringAlignment.Center;
             // A disabled panel draws its title greyed out instead of in TitleForeColor.
             if (Enabled)
-                b.Graphics.DrawString(pbTitle.Text, pbTitle.Font, sbr, sarectf, sfmt);
+                e.Graphics.DrawString(pbTitle.Text, pbTitle.Font, sbr, sarectf, sfmt);
             else
             {
                 Color clr = System.Drawing.SystemColors.GrayText;
-                ControlPaint.DrawStringDisabled(b.Graphics, pbTitle.Text, pbTitle.Font, clr, sarectf, sfmt);
+                ControlPaint.DrawStringDisabled(e.Graphics, pbTitle.Text, pbTitle.Font, clr, sarectf, sfmt);
             }
 
             //绘制底线
@@ -553,28 +553,28 @@ namespace App.Animation.Items
             gp.Reset();
             // A 1 px white line on the last row separates the title from the canvas.
             gp.AddLine(rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
-            b.Graphics.DrawPath(pn, gp);
+            e.Graphics.DrawPath(pn, gp);
             //绘制图片
             int imgY = 2; int xpos2 = headerStyle == TitleStyle.Flat ? rect.Left + 4 : rect.Right - ExpandedLogo.Width - 4;
             int ypos2 = headerStyle == TitleStyle.Flat ? imgY : rect.Top + 4;
             // The logo reflects the current state: ExpandedLogo when expanded, CollapsedLogo
             // otherwise.
             Image img = expandState == App.Animation.Items.ExpandState.Expanded ? ExpandedLogo : CollapsedLogo;
-            b.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             RectangleF srctf = img.GetBounds(ref gt);
             // The logo is scaled into a square 2 px inside the shape height. For example, a shape
             // height of 26 gives a 22×22 square.
             Rectangle destrct = new Rectangle(xpos2, ypos2, rect.Height - 2 * imgY, rect.Height - 2 * imgY);
-            b.Graphics.DrawImage(img, destrct, (int)srctf.Left, (int)srctf.Top, (int)srctf.Width, (int)srctf.Height, gt);
+            e.Graphics.DrawImage(img, destrct, (int)srctf.Left, (int)srctf.Top, (int)srctf.Width, (int)srctf.Height, gt);
         }
         #region 事件回调
 
         /// <summary>
         /// 标题栏按钮点击事件
         /// </summary>
-        private void pbTitle_MouseUp(object a, MouseEventArgs b)
+        private void pbTitle_MouseUp(object sender, MouseEventArgs e)
         {
-            if (b.Button == MouseButtons.Left && IsInTitle(b.X, b.Y))
+            if (e.Button == MouseButtons.Left && IsInTitle(e.X, e.Y))
             {
                 expandState = expandState == App.Animation.Items.ExpandState.Collapsed ? 
                     App.Animation.Items.ExpandState.Expanded : App.Animation.Items.ExpandState.Collapsed;
@@ -584,20 +584,20 @@ namespace App.Animation.Items
                 // OnExpandStateChanged falls through to the resize.
                 this.OnExpandStateChanged(true);
             }
-            else if (b.Button == MouseButtons.Right && IsInTitle(b.X, b.Y))
+            else if (e.Button == MouseButtons.Right && IsInTitle(e.X, e.Y))
             {
                 if (rightClickHandler != null)
-                    rightClickHandler(this, new MouseEventArgs(b.Button, b.Clicks, pbTitle.Bounds.X, pbTitle.Bounds.Y + pbTitle.Height, b.Delta));
+                    rightClickHandler(this, new MouseEventArgs(e.Button, e.Clicks, pbTitle.Bounds.X, pbTitle.Bounds.Y + pbTitle.Height, e.Delta));
             }
         }
         /// <summary>
         /// 鼠标在标题栏移动事件
         /// </summary>
-        private void pbTitle_MouseMove(object a, MouseEventArgs b)
+        private void pbTitle_MouseMove(object sender, MouseEventArgs e)
         {
             // Hover styling only applies when no mouse button is held, so dragging across the
             // title leaves it unhighlighted.
-            if (b.Button == MouseButtons.None && IsInTitle(b.X, b.Y))
+            if (e.Button == MouseButtons.None && IsInTitle(e.X, e.Y))
             {
                 pbTitle.Cursor = Cursors.Hand;
                 isHovering = true; 
@@ -609,19 +609,19 @@ namespace App.Animation.Items
             }
             pbTitle.Invalidate();
         }
-        private void pbTitle_MouseHover(object a, EventArgs b)
+        private void pbTitle_MouseHover(object sender, EventArgs e)
         {
             // MouseHover and MouseLeave set the hover flag independently of MouseMove, and each
             // repaints the title.
             isHovering = true;
             pbTitle.Invalidate();
         }
-        private void pbTitle_MouseLeave(object a, EventArgs b)
+        private void pbTitle_MouseLeave(object sender, EventArgs e)
         {
             isHovering = false;
             pbTitle.Invalidate();
         }
-        private void CollapsiblePanel_Resize(object a, EventArgs b)
+        private void CollapsiblePanel_Resize(object sender, EventArgs e)
         {
             LayoutCanvas();
         }
@@ -795,12 +795,12 @@ namespace App.Animation.Items
             if (clickHandler != null)
                 clickHandler(this, EventArgs.Empty);
         }
-        private void canvas_DoubleClick(object a, MouseEventArgs b)
+        private void canvas_DoubleClick(object sender, MouseEventArgs e)
         {
             // A double click forwards the canvas's own mouse arguments, with coordinates in canvas
             // space, and this panel as the sender.
             if (canvasMouseHandler != null)
-                canvasMouseHandler(this, b);
+                canvasMouseHandler(this, e);
         }
         #endregion
         #endregion
