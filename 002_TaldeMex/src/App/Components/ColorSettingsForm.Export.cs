@@ -27,7 +27,7 @@ namespace App.Components
 		/// builds one saved copy of the presentation for each data row of a chosen workbook.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnExportClick(object a, EventArgs b)
+		private void OnExportClick(object sender, EventArgs e)
 		{
 			_PowerPoint.Presentation presentation = PowerPointHelpers.GetActivePresentation();
 			if (PowerPointHelpers.IsControlPressed())
