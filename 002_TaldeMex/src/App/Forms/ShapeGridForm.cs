@@ -55,7 +55,7 @@ namespace App.Forms
             shapeStylePanel.Enabled = addAnimationCheckBox.Checked;
         }
 
-        protected override  void afterDeactivate(object a, EventArgs b)
+        protected override  void afterDeactivate(object sender, EventArgs e)
         {
         }
 
@@ -63,7 +63,7 @@ namespace App.Forms
         /// Each activation records the bounds of the current selection afresh, so selectedBounds is
         /// empty when nothing is selected.
         /// </summary>
-        protected override  void afterActivated(object a, EventArgs b)
+        protected override  void afterActivated(object sender, EventArgs e)
         {
             selectedBounds.Clear();
             if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
@@ -76,7 +76,7 @@ namespace App.Forms
             }
         }
 
-        protected override  void buttonExit_Click(object a, EventArgs b)
+        protected override  void buttonExit_Click(object sender, EventArgs e)
         {
             HideWindow();
             RaiseTerminated();
@@ -84,7 +84,7 @@ namespace App.Forms
             App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
-        private  void applyButton_Click(object a, EventArgs b)
+        private  void applyButton_Click(object sender, EventArgs e)
         {
             if (PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null) && PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
             {
@@ -121,7 +121,7 @@ namespace App.Forms
             }
         }
 
-        private  void rangeSizeBox_ValueChanged(object a, EventArgs b)
+        private  void rangeSizeBox_ValueChanged(object sender, EventArgs e)
         {
             if (rangeSizeBox.Text != "")
             {
@@ -147,12 +147,12 @@ namespace App.Forms
             rangeSizeBox.Text = "10.0, 10.0";
         }
 
-        private void roundLineEndsCheckBox_CheckedChanged(object a, EventArgs b)
+        private void roundLineEndsCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             sliceStylePanel.Enabled = roundLineEndsCheckBox.Checked;
         }
 
-        private void addAnimationCheckBox_CheckedChanged(object a, EventArgs b)
+        private void addAnimationCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             shapeStylePanel.Enabled = addAnimationCheckBox.Checked;
         }
