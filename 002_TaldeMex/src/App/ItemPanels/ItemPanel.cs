@@ -296,7 +296,7 @@ namespace App.ItemPanels
 			return new HitTestResult(HitArea.None, null);
 		}
 
-		protected virtual void OnHitSel_MouseScroll(object a, MouseEventArgs b)
+		protected virtual void OnHitSel_MouseScroll(object sender, MouseEventArgs e)
 		{
 			if (!VerticalScroll.Visible)
 			{
@@ -306,15 +306,15 @@ namespace App.ItemPanels
 			int maxScroll = DisplayRectangle.Height - Height;
 			// Stop at either end of the scroll range. Each wheel notch scrolls 10 px regardless of
 			// its Delta size.
-			if (value <= 0 && b.Delta > 0)
+			if (value <= 0 && e.Delta > 0)
 			{
 				return;
 			}
-			if (value >= maxScroll && b.Delta < 0)
+			if (value >= maxScroll && e.Delta < 0)
 			{
 				return;
 			}
-			value += ((b.Delta > 0) ? -10 : 10);
+			value += ((e.Delta > 0) ? -10 : 10);
 			if (value > VerticalScroll.Maximum || value < VerticalScroll.Minimum)
 			{
 				return;
@@ -332,7 +332,7 @@ namespace App.ItemPanels
 		/// IsLayouting guards against re-entry, because resizing Canvas during layout can raise
 		/// SizeChanged again.
 		/// </summary>
-		protected void OnSizeChanged(object a, EventArgs b)
+		protected void OnSizeChanged(object sender, EventArgs e)
 		{
 			if (IsLayouting)
 			{
@@ -624,7 +624,7 @@ namespace App.ItemPanels
 			{
 			}
 		}
-		protected void HandleCanvasClick(object a, EventArgs b)
+		protected void HandleCanvasClick(object sender, EventArgs e)
 		{
 			Focus();
 		}
@@ -633,7 +633,7 @@ namespace App.ItemPanels
 		/// Losing focus clears both selections and the drop indicator, but nothing is repainted
 		/// here.
 		/// </summary>
-		protected void HandleCanvasLostFocus(object a, EventArgs b)
+		protected void HandleCanvasLostFocus(object sender, EventArgs e)
 		{
 			if (SelectedItem != null)
 			{
@@ -658,10 +658,10 @@ namespace App.ItemPanels
 			Cursor = Cursors.Hand;
 		}
 
-		protected void HandleMouseMove(object a, MouseEventArgs b)
+		protected void HandleMouseMove(object sender, MouseEventArgs e)
 		{
 			isDropIndicatorShown = false;
-			HitResult = OnHittest(b.Location);
+			HitResult = OnHittest(e.Location);
 			if (DragMode == 0 && HitResult.Area != HitArea.None)
 			{
 				UpdateCursor(HitResult.Area);
@@ -725,7 +725,7 @@ namespace App.ItemPanels
 				horizontalEdges.Sort();
 				verticalEdges.Sort();
 				Rectangle rectangle = new Rectangle(horizontalEdges[0], verticalEdges[0], horizontalEdges[horizontalEdges.Count - 1] - horizontalEdges[0], verticalEdges[verticalEdges.Count - 1] - verticalEdges[0]);
-				if (!rectangle.Contains(b.Location))
+				if (!rectangle.Contains(e.Location))
 				{
 					UpdateCursor(HitArea.None);
 					if (SelectedItem != null)
@@ -756,7 +756,7 @@ namespace App.ItemPanels
 					for (int i = 0; i < items.Count; i++)
 					{
 						float middle = items[i].Bounds.Top + items[i].Bounds.Height / 2;
-						if (b.Y >= lowerBound && b.Y < middle)
+						if (e.Y >= lowerBound && e.Y < middle)
 						{
 							dropIndex = i;
 							break;
@@ -766,11 +766,11 @@ namespace App.ItemPanels
 					// value is clamped at 0 when scrolling up.
 					if (VerticalScroll.Visible)
 					{
-						if (b.Y + DisplayRectangle.Top > Height)
+						if (e.Y + DisplayRectangle.Top > Height)
 						{
 							VerticalScroll.Value = Math.Min(VerticalScroll.Value + 44, VerticalScroll.Maximum);
 						}
-						else if (b.Y + DisplayRectangle.Top < Top)
+						else if (e.Y + DisplayRectangle.Top < Top)
 						{
 							if (VerticalScroll.Value >= 44)
 							{
@@ -796,9 +796,9 @@ namespace App.ItemPanels
 		/// A press on a button arms a click, which is resolved on mouse up. A press on an item arms
 		/// a drag. A press on empty space leaves DragMode at 0.
 		/// </summary>
-		protected void HandleMouseDown(object a, MouseEventArgs b)
+		protected void HandleMouseDown(object sender, MouseEventArgs e)
 		{
-			HitResult = OnHittest(b.Location);
+			HitResult = OnHittest(e.Location);
 			if (HitResult != null && HitResult.Target != null)
 			{
 				DragMode = ((HitResult.Area == HitArea.Button) ? 2 : 1);
@@ -832,7 +832,7 @@ namespace App.ItemPanels
 			}
 		}
 
-		protected void HandleMouseUp(object a, MouseEventArgs b)
+		protected void HandleMouseUp(object sender, MouseEventArgs e)
 		{
 			if (DragMode > 0)
 			{
@@ -944,15 +944,15 @@ namespace App.ItemPanels
 			UpdateCursor(HitResult.Area);
 		}
 
-		protected void HandleCanvasDoubleClick(object a, MouseEventArgs b)
+		protected void HandleCanvasDoubleClick(object sender, MouseEventArgs e)
 		{
 		}
 
-		protected void HandlePanelMouseDown(object a, MouseEventArgs b)
+		protected void HandlePanelMouseDown(object sender, MouseEventArgs e)
 		{
 		}
 
-		protected void HandlePanelMouseDoubleClick(object a, MouseEventArgs b)
+		protected void HandlePanelMouseDoubleClick(object sender, MouseEventArgs e)
 		{
 		}
 	}
