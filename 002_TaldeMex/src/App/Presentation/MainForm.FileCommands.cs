@@ -25,7 +25,7 @@ namespace App.Presentation
         /// anything else, or an empty list, ends the handler before usage is recorded.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleDrop(object a, EventArgs b)
+        private void HandleDrop(object sender, EventArgs e)
         {
             List<SlideAnimator.ShapeEntry> list = null;
 
@@ -138,7 +138,7 @@ namespace App.Presentation
         /// labelled shapes across the whole document.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleDropOnTarget(object a, EventArgs b)
+        private void HandleDropOnTarget(object sender, EventArgs e)
         {
             // A direct cast: a Tag that is not a list of entries throws here, while a null Tag is
             // handled by the empty check below.
@@ -248,11 +248,11 @@ namespace App.Presentation
         /// files entirely.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleInsertPicture(object a, EventArgs b)
+        private void HandleInsertPicture(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(154198));
 
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 SlideAnimator.ShapeEntry shape = item.Tag as SlideAnimator.ShapeEntry;
@@ -325,10 +325,10 @@ namespace App.Presentation
         /// and text.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleApplyFile(object a, EventArgs b)
+        private void HandleApplyFile(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(154198));
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 try
@@ -373,10 +373,10 @@ namespace App.Presentation
         /// swallowed in the same way as above.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleReplaceByName(object a, EventArgs b)
+        private void HandleReplaceByName(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(154198));
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 try
@@ -418,11 +418,11 @@ namespace App.Presentation
         /// throws here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleSetPicture(object a, EventArgs b)
+        private void HandleSetPicture(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(154220));
 
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
 
             if (item != null)
             {
@@ -454,10 +454,10 @@ namespace App.Presentation
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleAddFile(object a, EventArgs b)
+        private void HandleAddFile(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(359484));
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 SlideAnimator.ShapeEntry shape = item.Tag as SlideAnimator.ShapeEntry;
@@ -492,11 +492,11 @@ namespace App.Presentation
         /// different string keys than the other picture buttons.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleRemoveItem(object a, EventArgs b)
+        private void HandleRemoveItem(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(63692), StringTable.GetString2(154252), StringTable.GetString2(60540), StringTable.GetString2(359512));
 
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 SlideAnimator.ShapeEntry shape = item.Tag as SlideAnimator.ShapeEntry;
@@ -528,10 +528,10 @@ namespace App.Presentation
         /// Sets the shape's format picture, then saves and refreshes like the fill handler.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void HandleUpdateItem(object a, EventArgs b)
+        private void HandleUpdateItem(object sender, EventArgs e)
         {
             UsageTracker.GetInstance().Record(StringTable.GetString2(154106), StringTable.GetString2(154114), StringTable.GetString2(153470), StringTable.GetString2(359532));
-            App.Controls.RoundedButton item = a as App.Controls.RoundedButton;
+            App.Controls.RoundedButton item = sender as App.Controls.RoundedButton;
             if (item != null)
             {
                 SlideAnimator.ShapeEntry shape = item.Tag as SlideAnimator.ShapeEntry;
