@@ -12,7 +12,7 @@ namespace App.Settings
     internal partial class ExportDialog : App.Common.TitleBarForm
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SavePreset(object a, EventArgs b)
+        private void SavePreset(object sender, EventArgs e)
         {
             // Nothing is read or written unless EnsureConfigFile returns true; a false result ends
             // the save silently, with no message and no log entry.
@@ -182,7 +182,7 @@ namespace App.Settings
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeletePreset(object a, EventArgs b)
+        private void DeletePreset(object sender, EventArgs e)
         {
             // The preset is chosen by matching the name box text against the list items' StrText.
             // Non-ValueItem entries are skipped by the as-cast.
