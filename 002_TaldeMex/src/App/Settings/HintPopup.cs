@@ -145,13 +145,13 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void buttonExit_Click(object a, System.EventArgs b)
+		protected override void buttonExit_Click(object sender, System.EventArgs e)
 		{
 			// The store copies the control's current look. Changes were applied to the control as
 			// they were made, so this call saves the final state. It runs before the base handler
 			// closes the form.
 			AppearanceStore.Instance().ImportFrom(this.sliderControl);
-			base.buttonExit_Click(a, b);
+			base.buttonExit_Click(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -191,7 +191,7 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void handleShapeComboBox_SelectedIndexChanged(object a, System.EventArgs b)
+		private void handleShapeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// The index maps straight to a pair in shapePairs; this only works while the item
 			// order and the list order stay in step.
@@ -201,7 +201,7 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void sliderSizeInput_ValueChanged(object a, System.EventArgs b)
+		private void sliderSizeInput_ValueChanged(object sender, System.EventArgs e)
 		{
 			int size;
 			if (this.sliderSizeInput.Text != "" && int.TryParse(this.sliderSizeInput.Text, out size))
@@ -217,7 +217,7 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void offsetInput_ValueChanged(object a, System.EventArgs b)
+		private void offsetInput_ValueChanged(object sender, System.EventArgs e)
 		{
 			int offsetX = 0;
 			int offsetY = 0;
@@ -277,7 +277,7 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void selectedHandleShapeComboBox_SelectedIndexChanged(object a, System.EventArgs b)
+		private void selectedHandleShapeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			KeyValuePair<int, int> keyValuePair = this.shapePairs.ElementAt(this.selectedHandleShapeComboBox.SelectedIndex);
 			this.sliderControl.SelectedOuterHandleShape = keyValuePair.Key;
@@ -285,7 +285,7 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void hoverSizeInput_ValueChanged(object a, System.EventArgs b)
+		private void hoverSizeInput_ValueChanged(object sender, System.EventArgs e)
 		{
 			int size;
 			if (this.hoverSizeInput.Text != "" && int.TryParse(this.hoverSizeInput.Text, out size))
