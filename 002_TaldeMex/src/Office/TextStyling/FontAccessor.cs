@@ -157,7 +157,7 @@ namespace Office.TextStyling
         #endregion
 
         #region 卸载时
-        protected override void afterDeactivate(object a, EventArgs b)
+        protected override void afterDeactivate(object sender, EventArgs e)
         {
         }
         #endregion
@@ -168,7 +168,7 @@ namespace Office.TextStyling
         /// </summary>
         /// <param name="a">The a.</param>
         /// <param name="b">The b.</param>
-        protected override void afterActivated(object a, EventArgs b)
+        protected override void afterActivated(object sender, EventArgs e)
         {
             selectedBounds.Clear();
             // Bounds are rebuilt on each activation, so the list always matches the current
@@ -282,9 +282,9 @@ namespace Office.TextStyling
             } // end for
         }
 
-        private void OnRotationModeChanged(object a, EventArgs b)
+        private void OnRotationModeChanged(object sender, EventArgs e)
         {
-            SyvoMex.QuickControl.AnimRadioButton radio = a as SyvoMex.QuickControl.AnimRadioButton;
+            SyvoMex.QuickControl.AnimRadioButton radio = sender as SyvoMex.QuickControl.AnimRadioButton;
             if (radio != null)
             {
                 // Only an AnimRadioButton sender toggles the panels, and the two panels are always
@@ -294,7 +294,7 @@ namespace Office.TextStyling
             }
         }
 
-        private void SyncCheckBoxes(object a, EventArgs b)
+        private void SyncCheckBoxes(object sender, EventArgs e)
         {
             if (centerCheck.Checked)
             {
@@ -304,7 +304,7 @@ namespace Office.TextStyling
             }
         }
 
-        private void UpdateKeepRatioEnabled(object a, EventArgs b)
+        private void UpdateKeepRatioEnabled(object sender, EventArgs e)
         {
             // Centring needs both width and height, so it is turned off whenever either one is
             // cleared.
@@ -571,7 +571,7 @@ namespace Office.TextStyling
             } // end foreach
         }
 
-        private void UpdateFillEnabled(object a, EventArgs b)
+        private void UpdateFillEnabled(object sender, EventArgs e)
         {
             // Fill options only apply with the colour range mode; leaving it unchecks the fill box
             // so no hidden option stays on.
@@ -580,12 +580,12 @@ namespace Office.TextStyling
                 checkFillEnabled.Checked = false;
         }
 
-        private void UpdateFillOptionsEnabled(object a, EventArgs b)
+        private void UpdateFillOptionsEnabled(object sender, EventArgs e)
         {
             fillOptionsPanel.Enabled = !radioFillNone.Checked;
         }
 
-        private void UpdateTextEffectEnabled(object a, EventArgs b)
+        private void UpdateTextEffectEnabled(object sender, EventArgs e)
         {
             spacingInput.Enabled = checkEvenSpacing.Checked;
         }
