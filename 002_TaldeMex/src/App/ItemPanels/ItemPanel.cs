@@ -184,40 +184,40 @@ namespace App.ItemPanels
 			buttons.Add(a);
 		}
 
-		public void SetEditHost(Editing.IItemEditor a)
+		public void SetEditHost(Editing.IItemEditor editor)
 		{
-			editHost = a;
+			editHost = editor;
 		}
 
-		public void AddItem(ShapeItem a)
+		public void AddItem(ShapeItem item)
 		{
-			items.Add(a);
+			items.Add(item);
 			RefreshLayout();
 			OnItemsChanged();
 		}
 
 		/// <summary>
-		/// Pass false for b to skip relayout when the caller lays out the panel itself afterwards.
+		/// Pass false for relayout when the caller lays out the panel itself afterwards.
 		/// ItemsChanged is raised in either case.
 		/// </summary>
-		public void RemoveItem(ShapeItem a, bool b = true)
+		public void RemoveItem(ShapeItem item, bool relayout = true)
 		{
-			if (!items.Contains(a))
+			if (!items.Contains(item))
 			{
 				return;
 			}
-			items.Remove(a);
-			if (b)
+			items.Remove(item);
+			if (relayout)
 			{
 				RefreshLayout();
 			}
 			OnItemsChanged();
 		}
 
-		public void InsertItemAfter(ShapeItem a, ShapeItem b)
+		public void InsertItemAfter(ShapeItem previous, ShapeItem item)
 		{
-			// If a is not in the list, IndexOf gives -1 and b is inserted at the front.
-			items.Insert(items.IndexOf(a) + 1, b);
+			// If previous is not in the list, IndexOf gives -1 and item is inserted at the front.
+			items.Insert(items.IndexOf(previous) + 1, item);
 			RefreshLayout();
 			OnItemsChanged();
 		}
@@ -247,13 +247,13 @@ namespace App.ItemPanels
 			}
 		}
 
-		protected virtual HitTestResult OnHittest(Point a)
+		protected virtual HitTestResult OnHittest(Point location)
 		{
 			if (buttons != null && buttons.Count > 0)
 			{
 				foreach (ToolButton b in buttons)
 				{
-					if (b.Bounds.Contains(a) && b.IsVisible)
+					if (b.Bounds.Contains(location) && b.IsVisible)
 					{
 						HitResult.Target = b;
 						HitResult.Area = HitArea.Button;
@@ -276,7 +276,7 @@ namespace App.ItemPanels
 				// A point inside the overall box of the button row that misses every visible
 				// button returns the shared result unchanged. The gap between buttons therefore
 				// keeps the previous target instead of falling through to the items.
-				if (new Rectangle(c[0], d[0], c[c.Count - 1] - c[0], d[d.Count - 1] - d[0]).Contains(a))
+				if (new Rectangle(c[0], d[0], c[c.Count - 1] - c[0], d[d.Count - 1] - d[0]).Contains(location))
 				{
 					return HitResult;
 				}
@@ -285,7 +285,7 @@ namespace App.ItemPanels
 			{
 				foreach (ShapeItem f in items)
 				{
-					if (f.Bounds.Contains(a))
+					if (f.Bounds.Contains(location))
 					{
 						HitResult.Target = f;
 						HitResult.Area = HitArea.Item;
@@ -477,9 +477,9 @@ namespace App.ItemPanels
 			UpdateButtons();
 		}
 
-		internal void SetPlaceholderImage(Bitmap a)
+		internal void SetPlaceholderImage(Bitmap image)
 		{
-			placeholderImage = a;
+			placeholderImage = image;
 			Repaint();
 		}
 
@@ -648,9 +648,9 @@ namespace App.ItemPanels
 			isDropIndicatorShown = false;
 		}
 
-		protected void UpdateCursor(HitArea a)
+		protected void UpdateCursor(HitArea area)
 		{
-			if (a == HitArea.None)
+			if (area == HitArea.None)
 			{
 				Cursor = Cursors.Arrow;
 				return;
