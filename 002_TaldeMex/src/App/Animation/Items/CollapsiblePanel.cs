@@ -37,12 +37,12 @@ namespace App.Animation.Items
         /// The three handler pairs are plain delegate fields. Adding the same handler twice means
         /// it is called twice.
         /// </summary>
-        public void AddRightClickHandler(EventHandler<MouseEventArgs> a) { rightClickHandler += a; }
-        public void RemoveRightClickHandler(EventHandler<MouseEventArgs> a) { rightClickHandler -= a; }
-        public void AddClickHandler(EventHandler<EventArgs> a) { clickHandler += a; }
-        public void RemoveClickHandler(EventHandler<EventArgs> a) { clickHandler -= a; }
-        public void AddCanvasMouseHandler(EventHandler<MouseEventArgs> a) { canvasMouseHandler += a; }
-        public void RemoveCanvasMouseHandler(EventHandler<MouseEventArgs> a) { canvasMouseHandler -= a; }
+        public void AddRightClickHandler(EventHandler<MouseEventArgs> handler) { rightClickHandler += handler; }
+        public void RemoveRightClickHandler(EventHandler<MouseEventArgs> handler) { rightClickHandler -= handler; }
+        public void AddClickHandler(EventHandler<EventArgs> handler) { clickHandler += handler; }
+        public void RemoveClickHandler(EventHandler<EventArgs> handler) { clickHandler -= handler; }
+        public void AddCanvasMouseHandler(EventHandler<MouseEventArgs> handler) { canvasMouseHandler += handler; }
+        public void RemoveCanvasMouseHandler(EventHandler<MouseEventArgs> handler) { canvasMouseHandler -= handler; }
 
         [Browsable(false)]
         public App.Animation.Items.ExpandState ExpandState
@@ -163,10 +163,10 @@ namespace App.Animation.Items
 
         public PanelTheme GetTheme() { return theme; }
 
-        public void SetTheme(PanelTheme a)
+        public void SetTheme(PanelTheme newTheme)
         {
-            theme = a;
-            switch (a)
+            theme = newTheme;
+            switch (newTheme)
             {
                 case PanelTheme.Tab:
                     {
@@ -281,14 +281,14 @@ namespace App.Animation.Items
         /// <summary>
         /// Changing the layout mode immediately re-places the canvas.
         /// </summary>
-        public void SetLayoutMode(LayoutMode a) { layoutMode = a; LayoutCanvas(); }
+        public void SetLayoutMode(LayoutMode mode) { layoutMode = mode; LayoutCanvas(); }
         public ColorScheme GetColorScheme() { return colorScheme; }
         /// <summary>
         /// The scheme is only stored; nothing is redrawn here.
         /// </summary>
-        public void SetColorScheme(ColorScheme a) { colorScheme = a; }
+        public void SetColorScheme(ColorScheme scheme) { colorScheme = scheme; }
         public Size GetTitleBarSize() { return pbTitle.Size; }
-        public void SetTitleBarSize(Size a) { pbTitle.Size = a; }
+        public void SetTitleBarSize(Size size) { pbTitle.Size = size; }
         public int GetTitleHeight() { return titleHeight; }
 
         #region 设计功能实现
@@ -369,9 +369,9 @@ namespace App.Animation.Items
         /// <summary>
         /// 判断坐标是否位于标题栏内
         /// </summary>
-        private bool IsInTitle(int a, int b)
+        private bool IsInTitle(int x, int y)
         {
-            return pbTitle.Bounds.Contains(a, b);
+            return pbTitle.Bounds.Contains(x, y);
         }
         /// <summary>
         /// 响应展开状态的变化,并且调整界面
@@ -431,10 +431,10 @@ namespace App.Animation.Items
             this.AutoScroll = true;
         }
 
-        protected virtual void OnStateChanged(ItemEventArgs a)
+        protected virtual void OnStateChanged(ItemEventArgs e)
         {
             if (stateChanged != null)
-                stateChanged(this, a);
+                stateChanged(this, e);
         }
         private void LayoutCanvas()
         {
@@ -457,8 +457,8 @@ namespace App.Animation.Items
         /// 4.凸标题
         /// </remarks>
         /// </summary>
-        /// <param name="a"></param>
-        /// <param name="b"></param>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
 		private void pbTitle_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
             // This equals the radius of the 14 px arc, so the right edge starts exactly where the
@@ -640,69 +640,69 @@ namespace App.Animation.Items
             }
         }
         #region TaldeMex代码控制
-        public void AddItem(ShapeItem a)
+        public void AddItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.AddItem(a);
+                canvas.AddItem(item);
         }
-        public void RemoveItem(ShapeItem a)
+        public void RemoveItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.RemoveItem(a);
+                canvas.RemoveItem(item);
         }
-        public void SetItemChecked(ShapeItem a, bool isClicked)
+        public void SetItemChecked(ShapeItem item, bool isClicked)
         {
             if (canvas != null)
-            { canvas.TrySelectItem(a, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
+            { canvas.TrySelectItem(item, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
         }
-        public void SetItemVisibleAt(int a, bool isClicked)
+        public void SetItemVisibleAt(int index, bool isClicked)
         {
             if (canvas != null)
-            { canvas.TrySelectIndex(a, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
+            { canvas.TrySelectIndex(index, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
         }
         public void ClearSelection()
         {
             if (canvas != null)
             { canvas.ClearSelection(); canvas.Invalidate(); }
         }
-        public List<GridCell> FindItems(string a)
+        public List<GridCell> FindItems(string tag)
         {
             if (canvas != null)
-                return canvas.FindByTags(a);
+                return canvas.FindByTags(tag);
             // No canvas means no matches, and an empty list is returned.
             return new List<GridCell>();
         }
         /// <summary>
         /// 根据名字查询索引
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="name"></param>
         /// <returns></returns>
-        public int CountItemsNamed(string a)
+        public int CountItemsNamed(string name)
         {
             if (canvas != null)
-                return canvas.SelectByTags(a);
+                return canvas.SelectByTags(name);
             // Without a canvas, zero is returned.
             return 0;
         }
-        public void InsertItem(ShapeItem a, int b)
+        public void InsertItem(ShapeItem item, int index)
         {
             if (canvas != null)
-                canvas.MoveItemTo(a, b);
+                canvas.MoveItemTo(item, index);
         }
-        public void DeleteItem(ShapeItem a)
+        public void DeleteItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.MoveItemNext(a);
+                canvas.MoveItemNext(item);
         }
-        public void BringItemToFront(ShapeItem a)
+        public void BringItemToFront(ShapeItem item)
         {
             if (canvas != null)
-                canvas.MoveUiItemPreStep(a);
+                canvas.MoveUiItemPreStep(item);
         }
-        public void AddGroup(LibraryPanel a)
+        public void AddGroup(LibraryPanel panel)
         {
             if (canvas != null)
-                canvas.SetDragContext(a);
+                canvas.SetDragContext(panel);
         }
         public void RefreshItems()
         {
@@ -751,12 +751,12 @@ namespace App.Animation.Items
         /// <summary>
         /// 设置画布的运行模式
         /// </summary>
-        /// <param name="a"></param>
-        public void SetItemAlignment(Enums2.LayoutMode a)
+        /// <param name="mode"></param>
+        public void SetItemAlignment(Enums2.LayoutMode mode)
         {
             if (canvas != null)
             {
-                canvas.Style = a;
+                canvas.Style = mode;
             }
         }
         public Enums2.LayoutMode GetItemAlignment()
@@ -774,21 +774,21 @@ namespace App.Animation.Items
                 canvas.SetDragEnabled(isloop);
         }
 
-        public void SetSortOrder(AnchorMode a)
+        public void SetSortOrder(AnchorMode mode)
         {
             if (canvas != null)
-                canvas.OrderMode = a;
+                canvas.OrderMode = mode;
         }
 
-        public void SetFilterMode(ScrollMode a)
+        public void SetFilterMode(ScrollMode mode)
         {
             if (canvas != null)
-                canvas.Direction = a;
+                canvas.Direction = mode;
         }
         #endregion
 
         #region 事件传递
-        private void canvas_RightClick(object a)
+        private void canvas_RightClick(object sender)
         {
             // A right click on the canvas raises the click handler with EventArgs.Empty, so no
             // position reaches subscribers.
@@ -807,11 +807,11 @@ namespace App.Animation.Items
         /// <summary>
         /// 设置展开站住状态
         /// </summary>
-        /// <param name="a"></param>
-        public void SetExpandState(App.Animation.Items.ExpandState a)
+        /// <param name="state"></param>
+        public void SetExpandState(App.Animation.Items.ExpandState state)
         {
             App.Animation.Items.ExpandState oldState = expandState;
-            expandState = a;
+            expandState = state;
             // This passes true, so StateChanged is raised whenever a subscriber exists. In that
             // case the height is not changed here; the resize branch only runs when nobody is
             // subscribed.
