@@ -166,8 +166,8 @@ namespace Office.TextStyling
         /// <summary>
         /// 激活
         /// </summary>
-        /// <param name="a">The a.</param>
-        /// <param name="b">The b.</param>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The event data.</param>
         protected override void afterActivated(object sender, EventArgs e)
         {
             selectedBounds.Clear();
@@ -195,8 +195,8 @@ namespace Office.TextStyling
         /// <summary>
         /// 随机角度
         /// </summary>
-        /// <param name="a"></param>
-        void ApplyRandomRotation(Microsoft.Office.Interop.PowerPoint.ShapeRange a)
+        /// <param name="selection"></param>
+        void ApplyRandomRotation(Microsoft.Office.Interop.PowerPoint.ShapeRange selection)
         {
             // 高强度随机
             System.Random rand = new System.Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
@@ -217,11 +217,11 @@ namespace Office.TextStyling
             // 旋转角度序列
             List<float> angles = new List<float>();
             // 左右旋转相邻形状的角度差
-            float step = (end - start) / (a.Count);
+            float step = (end - start) / (selection.Count);
             int i = 0;
             List<Microsoft.Office.Interop.PowerPoint.Shape> shapes =
                 new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape l in a)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape l in selection)
             {
                 if (radioOnlyNonEmpty.Checked)
                 {
@@ -316,12 +316,12 @@ namespace Office.TextStyling
         /// <summary>
         /// 随机大小变化
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="shapes"></param>
         /// <param name="adjustWidth"> true 为调宽度</param>
         /// <param name="keepRatio">等比缩放</param>
         /// <param name="byLongerSide">是否外框缩放？</param>
         void ResizeShapes(
-                Microsoft.Office.Interop.PowerPoint.ShapeRange a,
+                Microsoft.Office.Interop.PowerPoint.ShapeRange shapes,
                 bool adjustWidth,
                 bool keepRatio,
                 bool byLongerSide)
@@ -341,7 +341,7 @@ namespace Office.TextStyling
             if (Math.Abs(minSize - maxSize) < 0.000001)
             {
                 // 各个等比
-                foreach (Microsoft.Office.Interop.PowerPoint.Shape l in a)
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape l in shapes)
                 {
                     try
                     {
@@ -383,7 +383,7 @@ namespace Office.TextStyling
                     // One size is drawn per shape in the whole range, and the index below only
                     // moves forward on a successful write, so a failed shape does not use up a
                     // size.
-                    while (i++ < a.Count)
+                    while (i++ < shapes.Count)
                     {
                         sizes.Add(
                             (float)(rand.NextDouble() * (maxSize - minSize) + minSize));
@@ -399,7 +399,7 @@ namespace Office.TextStyling
                 }
                 {
                     int i = 0;
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape l in a)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape l in shapes)
                     {
                         try
                         {
@@ -435,8 +435,8 @@ namespace Office.TextStyling
         /// <summary>
         /// 随机大小变化_Font
         /// </summary>
-        /// <param name="a"></param>
-        void RandomizeFontSizes(Microsoft.Office.Interop.PowerPoint.ShapeRange a)
+        /// <param name="shapes"></param>
+        void RandomizeFontSizes(Microsoft.Office.Interop.PowerPoint.ShapeRange shapes)
         {
             System.Random rand = new System.Random(new System.Security.Cryptography.RNGCryptoServiceProvider().GetHashCode());
             // 大小
@@ -453,7 +453,7 @@ namespace Office.TextStyling
             {
                 {
                     int i = 0;
-                    while (i++ < a.Count)
+                    while (i++ < shapes.Count)
                     {
                         // Random.Next excludes its upper bound, so end itself is never drawn; with
                         // 10 and 20 the sizes fall in 10 to 19, and equal bounds always give
@@ -473,7 +473,7 @@ namespace Office.TextStyling
                 }
             }
             int index = 0;
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape l in a)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape l in shapes)
             {
                 if (l.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue &&
                             l.TextFrame.HasText == Microsoft.Office.Core.MsoTriState.msoTrue)
@@ -594,10 +594,10 @@ namespace Office.TextStyling
         /// 动态全局透明度
         /// </summary>
         /// <param name="shapes">形状列表</param>
-        /// <param name="a">最大值</param>
-        /// <param name="b">最小值</param>
+        /// <param name="maxValue">最大值</param>
+        /// <param name="minValue">最小值</param>
         /// <param name="step">步长</param>
-        void ApplyShapeTransparency(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float a, float b, float step)
+        void ApplyShapeTransparency(List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, float maxValue, float minValue, float step)
         {
             List<float> values = new List<float>();
             // 一定为等差
@@ -605,18 +605,18 @@ namespace Office.TextStyling
             {
                 // Each value is a percent; with a=80, b=20 and four shapes, delta is 15, giving
                 // 20, 35, 50, 65, so a itself is never reached.
-                float delta = (a - b) / shapes.Count;
+                float delta = (maxValue - minValue) / shapes.Count;
                 for (int i = 0; i < shapes.Count; i++)
                 {
                     if (!checkEvenSpacing.Checked)
                     { // 正相关
-                        values.Add(i * delta + b);
+                        values.Add(i * delta + minValue);
                     }
                     else
                     { // 负相关
                         // The step mode wraps with the modulo, so values cycle inside b up to a;
                         // with a equal to b the modulo by zero gives NaN for the float result.
-                        values.Add((i * step % (a - b)) + b);
+                        values.Add((i * step % (maxValue - minValue)) + minValue);
                     }
                 } // end for
             }
@@ -634,7 +634,7 @@ namespace Office.TextStyling
                         if (radioTransparencyNoneAll.Checked)
                         {
                             // Transparency takes 0 to 1, so the percent values are divided by 100.
-                            l.Fill.Transparency = (float)((rand.NextDouble() * (a - b) + b) / 100);
+                            l.Fill.Transparency = (float)((rand.NextDouble() * (maxValue - minValue) + minValue) / 100);
                         }
                         else
                         {
