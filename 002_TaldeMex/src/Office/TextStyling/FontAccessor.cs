@@ -603,8 +603,8 @@ namespace Office.TextStyling
             // 一定为等差
             if (!radioTransparencyNoneAll.Checked)
             {
-                // Each value is a percent; with a=80, b=20 and four shapes, delta is 15, giving
-                // 20, 35, 50, 65, so a itself is never reached.
+                // Each value is a percent; with maxValue=80, minValue=20 and four shapes, delta is 15, giving
+                // 20, 35, 50, 65, so maxValue itself is never reached.
                 float delta = (maxValue - minValue) / shapes.Count;
                 for (int i = 0; i < shapes.Count; i++)
                 {
@@ -614,8 +614,8 @@ namespace Office.TextStyling
                     }
                     else
                     { // 负相关
-                        // The step mode wraps with the modulo, so values cycle inside b up to a;
-                        // with a equal to b the modulo by zero gives NaN for the float result.
+                        // The step mode wraps with the modulo, so values cycle from minValue up to maxValue;
+                        // with the two equal, the modulo by zero gives NaN for the float result.
                         values.Add((i * step % (maxValue - minValue)) + minValue);
                     }
                 } // end for
@@ -661,25 +661,25 @@ namespace Office.TextStyling
             } // end foreach
         }
 
-        void ApplyFontTransparency(List<Microsoft.Office.Core.Font2> fonts, float a, float b, float step)
+        void ApplyFontTransparency(List<Microsoft.Office.Core.Font2> fonts, float maxValue, float minValue, float step)
         {
             List<float> values = new List<float>();
             // 一定为等差
             if (!radioTransparencyNoneAll.Checked)
             {
-                float delta = (a - b) / fonts.Count;
+                float delta = (maxValue - minValue) / fonts.Count;
                 int i = 0;
-                // Here i runs from 1, so the first font already gets b plus one delta, unlike the
-                // shape version which starts at b.
+                // Here i runs from 1, so the first font already gets minValue plus one delta, unlike the
+                // shape version which starts at minValue.
                 while (i++ < fonts.Count)
                 {
                     if (radioTransparencyReverse.Checked)
                     { // 正相关
-                        values.Add(i * delta + b);
+                        values.Add(i * delta + minValue);
                     }
                     else
                     { // 负相关
-                        values.Add((i * step % (a - b)) + b);
+                        values.Add((i * step % (maxValue - minValue)) + minValue);
                     }
                 } // end while
             }
@@ -694,7 +694,7 @@ namespace Office.TextStyling
                     {
                         if (radioTransparencyNoneAll.Checked)
                         {
-                            l.Fill.Transparency = (float)((rand.NextDouble() * (a - b) + b) / 100);
+                            l.Fill.Transparency = (float)((rand.NextDouble() * (maxValue - minValue) + minValue) / 100);
                         }
                         else
                         {
@@ -706,7 +706,7 @@ namespace Office.TextStyling
                             if (index < values.Count)
                                 l.Fill.Transparency = (float)(values[index] / 100f);
                             else
-                                l.Fill.Transparency = (float)((rand.NextDouble() * (a - b) + b) / 100);
+                                l.Fill.Transparency = (float)((rand.NextDouble() * (maxValue - minValue) + minValue) / 100);
                         }
                     }
                 }
