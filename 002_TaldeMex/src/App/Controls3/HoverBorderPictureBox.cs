@@ -57,9 +57,9 @@ namespace App.Controls3
         /// Mouse move also sets the hover flag, because OnMouseHover fires only after the pointer
         /// rests for a moment, and without this the border would change late.
         /// </summary>
-        protected override void OnMouseMove(MouseEventArgs a)
+        protected override void OnMouseMove(MouseEventArgs e)
         {
-            base.OnMouseMove(a);
+            base.OnMouseMove(e);
             // The flag check means only the first move after entering repaints, not every move.
             if (!this.isHovered)
             {
@@ -68,9 +68,9 @@ namespace App.Controls3
             }
         }
 
-        protected override void OnMouseHover(EventArgs a)
+        protected override void OnMouseHover(EventArgs e)
         {
-            base.OnMouseHover(a);
+            base.OnMouseHover(e);
             if (!this.isHovered)
             {
                 this.isHovered = true;
@@ -78,9 +78,9 @@ namespace App.Controls3
             }
         }
 
-        protected override void OnMouseLeave(EventArgs a)
+        protected override void OnMouseLeave(EventArgs e)
         {
-            base.OnMouseLeave(a);
+            base.OnMouseLeave(e);
             if (this.isHovered)
             {
                 this.isHovered = false;
@@ -88,25 +88,25 @@ namespace App.Controls3
             }
         }
 
-        protected override void OnPaint(PaintEventArgs a)
+        protected override void OnPaint(PaintEventArgs e)
         {
             // The border is drawn after base painting so the image does not cover it.
-            base.OnPaint(a);
+            base.OnPaint(e);
             // Disabled is checked first, so a disabled control never shows the hover colour, even
             // if isHovered is still true from before it was disabled.
             if (!base.Enabled)
             {
                 // Each side is one pixel wide along the client rectangle, so a 100x40 control
                 // keeps its image area except the outer pixel ring.
-                ControlPaint.DrawBorder(a.Graphics, base.ClientRectangle, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(e.Graphics, base.ClientRectangle, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid, this.disabledBorderColor, 1, ButtonBorderStyle.Solid);
                 return;
             }
             if (this.isHovered)
             {
-                ControlPaint.DrawBorder(a.Graphics, base.ClientRectangle, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid);
+                ControlPaint.DrawBorder(e.Graphics, base.ClientRectangle, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid, this.hoverBorderColor, 1, ButtonBorderStyle.Solid);
                 return;
             }
-            ControlPaint.DrawBorder(a.Graphics, base.ClientRectangle, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid);
+            ControlPaint.DrawBorder(e.Graphics, base.ClientRectangle, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid, this.normalBorderColor, 1, ButtonBorderStyle.Solid);
         }
     }
 }
