@@ -157,13 +157,13 @@ namespace App.Forms
             shapeStylePanel.Enabled = addAnimationCheckBox.Checked;
         }
 
-        protected override  void Dispose(bool a)
+        protected override  void Dispose(bool disposing)
         {
-            if (a && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(a);
+            base.Dispose(disposing);
         }
 
         private  void InitializeComponent()
