@@ -116,14 +116,14 @@ namespace App.Presentation
         /// string table entry.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private List<string> SelectFiles(bool a, string b, string c)
+        private List<string> SelectFiles(bool multiselect, string title, string c)
         {
             List<string> result = new List<string>();
             OpenFileDialog fileDialog = new OpenFileDialog();
-            fileDialog.Multiselect = a;
+            fileDialog.Multiselect = multiselect;
             fileDialog.Filter = StringTable.GetString2(63474);
             fileDialog.FilterIndex = 1;
-            fileDialog.Title = b;
+            fileDialog.Title = title;
             if (fileDialog.ShowDialog() == DialogResult.OK)
             {
                 result.AddRange(fileDialog.FileNames);
