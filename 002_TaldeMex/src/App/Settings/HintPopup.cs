@@ -58,13 +58,13 @@ namespace App.Settings
 		private ColorPicker selectedSliderColorPicker;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public HintPopup(SliderControl a)
+        public HintPopup(SliderControl slider)
 		{
 			// Built before InitializeComponent, because the shape handlers that read this list are
 			// attached there.
 			this.shapePairs = new List<KeyValuePair<int, int>>();
 			this.InitializeComponent();
-			this.sliderControl = a;
+			this.sliderControl = slider;
 			// The designer's default colours are replaced here with the control's current values.
 			this.axisColorPicker.Value = this.sliderControl.AxisColor;
 			this.axisTextColorPicker.Value = this.sliderControl.AxisTextColor;
@@ -127,17 +127,17 @@ namespace App.Settings
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string GetShapeName(int a)
+		private string GetShapeName(int index)
 		{
-			if (a == 0)
+			if (index == 0)
 			{
 				return StringTable.GetString2(413466);
 			}
-			if (a == 1)
+			if (index == 1)
 			{
 				return StringTable.GetString2(168660);
 			}
-			if (a == 2)
+			if (index == 2)
 			{
 				return StringTable.GetString2(385712);
 			}
@@ -155,39 +155,39 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnAxisColorChanged(Color a)
+		private void OnAxisColorChanged(Color color)
 		{
-			this.sliderControl.AxisColor = a;
+			this.sliderControl.AxisColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnAxisTextColorChanged(Color a)
+		private void OnAxisTextColorChanged(Color color)
 		{
-			this.sliderControl.AxisTextColor = a;
+			this.sliderControl.AxisTextColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSliderColorChanged(Color a)
+		private void OnSliderColorChanged(Color color)
 		{
-			this.sliderControl.SliderColor = a;
+			this.sliderControl.SliderColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnDataColorChanged(Color a)
+		private void OnDataColorChanged(Color color)
 		{
-			this.sliderControl.DataColor = a;
+			this.sliderControl.DataColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnTickColorChanged(Color a)
+		private void OnTickColorChanged(Color color)
 		{
-			this.sliderControl.TickColor = a;
+			this.sliderControl.TickColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnHandleColorChanged(Color a)
+		private void OnHandleColorChanged(Color color)
 		{
-			this.sliderControl.HandleColor = a;
+			this.sliderControl.HandleColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -253,27 +253,27 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedSliderColorChanged(Color a)
+		private void OnSelectedSliderColorChanged(Color color)
 		{
-			this.sliderControl.SelectedSliderColor = a;
+			this.sliderControl.SelectedSliderColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedTickColorChanged(Color a)
+		private void OnSelectedTickColorChanged(Color color)
 		{
-			this.sliderControl.SelectedTickColor = a;
+			this.sliderControl.SelectedTickColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedDataColorChanged(Color a)
+		private void OnSelectedDataColorChanged(Color color)
 		{
-			this.sliderControl.SelectedDataColor = a;
+			this.sliderControl.SelectedDataColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedHandleColorChanged(Color a)
+		private void OnSelectedHandleColorChanged(Color color)
 		{
-			this.sliderControl.SelectedHandleColor = a;
+			this.sliderControl.SelectedHandleColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
