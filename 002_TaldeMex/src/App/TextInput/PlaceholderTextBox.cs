@@ -199,15 +199,15 @@ namespace App.TextInput
         }
         // 重写OnMouseEnter方法
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnMouseEnter(EventArgs a)
+        protected override void OnMouseEnter(EventArgs e)
         {
             state = BorderState.Actived;
-            base.OnMouseEnter(a);
+            base.OnMouseEnter(e);
         }
         
         // 重写OnMouseLeave方法
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnMouseLeave(EventArgs a)
+        protected override void OnMouseLeave(EventArgs e)
         {
             // When the mouse leaves, the border stays Focused while the box still has focus.
             // Otherwise it falls back to Normal.
@@ -223,7 +223,7 @@ namespace App.TextInput
             {
                 state = BorderState.Normal;
             }
-            base.OnMouseLeave(a);
+            base.OnMouseLeave(e);
         }
         // 重写OnMouseDown方法
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,12 +237,12 @@ namespace App.TextInput
         }
         // 重写OnMouseUp方法
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnMouseUp(MouseEventArgs a)
+        protected override void OnMouseUp(MouseEventArgs e)
         {
-            if (a.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
                 // Releasing the button outside the box counts as focused but no longer active.
-                if (ClientRectangle.Contains(a.Location))
+                if (ClientRectangle.Contains(e.Location))
                 {
                     state = BorderState.Actived;
                 }
@@ -251,15 +251,15 @@ namespace App.TextInput
                     state = BorderState.Focused;
                 }
             }
-            base.OnMouseUp(a);
+            base.OnMouseUp(e);
         }
 
         // 重写OnLostFocus方法
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void OnLostFocus(EventArgs a)
+        protected override void OnLostFocus(EventArgs e)
         {
             state = BorderState.Normal;
-            base.OnLostFocus(a);
+            base.OnLostFocus(e);
         }
         // 重写OnEnabledChanged方法
         [MethodImpl(MethodImplOptions.NoInlining)]
