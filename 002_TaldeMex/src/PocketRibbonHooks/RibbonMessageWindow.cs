@@ -26,15 +26,15 @@ namespace PocketRibbonHooks
         private readonly IntPtr windowHandle;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public RibbonMessageWindow(IntPtr a)
+        public RibbonMessageWindow(IntPtr handle)
         {
             // The holder is created with this instance so messages arriving on the assigned handle
             // reach DefaultWndProc here.
             handleHolder = new HandleHolder(this);
-            handleHolder.AssignHandle(a);
+            handleHolder.AssignHandle(handle);
             // The raw handle is kept separately so the thumbnail load can be started against this
             // same window even after the holder releases it.
-            windowHandle = a;
+            windowHandle = handle;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
