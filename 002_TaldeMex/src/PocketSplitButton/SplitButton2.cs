@@ -1283,9 +1283,9 @@ namespace PocketSplitButton
 			}
 		}
 
-		public void SetDropDownButtonVisible(bool a)
+		public void SetDropDownButtonVisible(bool visible)
 		{
-			this.DropDownButton.Visible = a;
+			this.DropDownButton.Visible = visible;
 		}
 
 		protected override void Dispose(bool disposing)
