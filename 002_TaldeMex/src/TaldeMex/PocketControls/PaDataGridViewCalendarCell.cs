@@ -84,29 +84,29 @@ namespace TaldeMex.PocketControls
                 formattedValue, errorText, cellStyle,
                 advancedBorderStyle, paintParts, false, /*computeErrorIconBounds*/false, /*paint*/true);
         }
-        bool HasBorderPart(DataGridViewPaintParts a)
+        bool HasBorderPart(DataGridViewPaintParts paintParts)
         {
-            return ((a & DataGridViewPaintParts.Border) != DataGridViewPaintParts.None);
+            return ((paintParts & DataGridViewPaintParts.Border) != DataGridViewPaintParts.None);
         }
-        bool HasSelectionBackgroundPart(DataGridViewPaintParts a)
+        bool HasSelectionBackgroundPart(DataGridViewPaintParts paintParts)
         {
-            return ((a & DataGridViewPaintParts.SelectionBackground) != DataGridViewPaintParts.None);
+            return ((paintParts & DataGridViewPaintParts.SelectionBackground) != DataGridViewPaintParts.None);
         }
-        bool HasBackgroundPart(DataGridViewPaintParts a)
+        bool HasBackgroundPart(DataGridViewPaintParts paintParts)
         {
-            return ((a & DataGridViewPaintParts.Background) != DataGridViewPaintParts.None);
+            return ((paintParts & DataGridViewPaintParts.Background) != DataGridViewPaintParts.None);
         }
-        bool HasFocusPart(DataGridViewPaintParts a)
+        bool HasFocusPart(DataGridViewPaintParts paintParts)
         {
-            return ((a & DataGridViewPaintParts.Focus) != DataGridViewPaintParts.None);
+            return ((paintParts & DataGridViewPaintParts.Focus) != DataGridViewPaintParts.None);
         }
-        bool IsSelected(DataGridViewElementStates a)
+        bool IsSelected(DataGridViewElementStates state)
         {
-            return (a & DataGridViewElementStates.Selected) != DataGridViewElementStates.None;
+            return (state & DataGridViewElementStates.Selected) != DataGridViewElementStates.None;
         }
-        internal static bool HasContentForegroundPart(DataGridViewPaintParts a)
+        internal static bool HasContentForegroundPart(DataGridViewPaintParts paintParts)
         {
-            return ((a & DataGridViewPaintParts.ContentForeground) != DataGridViewPaintParts.None);
+            return ((paintParts & DataGridViewPaintParts.ContentForeground) != DataGridViewPaintParts.None);
         }
         protected void PaintPrivate(
             Graphics graphics,
