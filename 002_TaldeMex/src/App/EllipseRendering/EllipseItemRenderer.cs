@@ -23,7 +23,7 @@ namespace App.EllipseRendering
         /// selected outline colour when it is active; otherwise the circle has only a thin border.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void DrawItem(Graphics a, App.Themes.ColorTheme2 b)
+        public override void DrawItem(Graphics graphics, App.Themes.ColorTheme2 theme)
         {
             Rectangle circle = Bounds;
             circle.Inflate(-3, -3);
@@ -31,26 +31,26 @@ namespace App.EllipseRendering
             {
                 return;
             }
-            SmoothingMode previous = a.SmoothingMode;
-            a.SmoothingMode = SmoothingMode.AntiAlias;
+            SmoothingMode previous = graphics.SmoothingMode;
+            graphics.SmoothingMode = SmoothingMode.AntiAlias;
             using (SolidBrush brush = new SolidBrush(this.Color))
             {
-                a.FillEllipse(brush, circle);
+                graphics.FillEllipse(brush, circle);
             }
-            using (Pen border = new Pen(b.BorderColor))
+            using (Pen border = new Pen(theme.BorderColor))
             {
-                a.DrawEllipse(border, circle);
+                graphics.DrawEllipse(border, circle);
             }
             if (IsEnabled || IsActive)
             {
                 Rectangle ring = Bounds;
                 ring.Inflate(-1, -1);
-                using (Pen pen = new Pen(IsActive ? b.SelectedOutlineColor : b.HoverColor, 2f))
+                using (Pen pen = new Pen(IsActive ? theme.SelectedOutlineColor : theme.HoverColor, 2f))
                 {
-                    a.DrawEllipse(pen, ring);
+                    graphics.DrawEllipse(pen, ring);
                 }
             }
-            a.SmoothingMode = previous;
+            graphics.SmoothingMode = previous;
         }
     }
 }

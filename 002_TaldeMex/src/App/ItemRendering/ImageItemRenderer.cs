@@ -22,12 +22,12 @@ namespace App.ItemRendering
         /// selected colour when it is active, and the clear colour otherwise.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void DrawItem(Graphics a, App.Themes.ColorTheme2 b)
+        public override void DrawItem(Graphics graphics, App.Themes.ColorTheme2 theme)
         {
-            Color back = IsEnabled ? b.HoverColor : (IsActive ? b.SelectedColor : b.ClearColor);
+            Color back = IsEnabled ? theme.HoverColor : (IsActive ? theme.SelectedColor : theme.ClearColor);
             using (SolidBrush brush = new SolidBrush(back))
             {
-                a.FillRectangle(brush, Bounds);
+                graphics.FillRectangle(brush, Bounds);
             }
             if (Image == null || Image.Width <= 0 || Image.Height <= 0)
             {
@@ -39,7 +39,7 @@ namespace App.ItemRendering
             float scale = System.Math.Min((float)inner.Width / Image.Width, (float)inner.Height / Image.Height);
             int width = (int)(Image.Width * scale);
             int height = (int)(Image.Height * scale);
-            a.DrawImage(Image, new Rectangle(inner.X + (inner.Width - width) / 2, inner.Y + (inner.Height - height) / 2, width, height));
+            graphics.DrawImage(Image, new Rectangle(inner.X + (inner.Width - width) / 2, inner.Y + (inner.Height - height) / 2, width, height));
         }
     }
 }

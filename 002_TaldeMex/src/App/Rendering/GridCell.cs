@@ -31,12 +31,12 @@ namespace App.Rendering
         /// them.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void DrawItem(Graphics a, App.Themes.ColorTheme2 b)
+        public virtual void DrawItem(Graphics graphics, App.Themes.ColorTheme2 theme)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public virtual void DrawItem(Graphics a, Enums2.LayoutMode b)
+        public virtual void DrawItem(Graphics graphics, Enums2.LayoutMode mode)
         {
         }
     }
