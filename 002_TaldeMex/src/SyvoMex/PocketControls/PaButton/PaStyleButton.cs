@@ -294,7 +294,7 @@ namespace SyvoMex.PocketControls.PaButton {
         /// <summary>
         /// 制作hover、down、disable状态的图片
         /// </summary>
-        private void createImages(Color a, Color b, Color c, Color d) {
+        private void createImages(Color normalColor, Color hoverColor, Color downColor, Color disabledColor) {
             // Recoloured icons are built once and cached. Only clearImage empties the cache, so
             // the icons are rebuilt on the next paint after the style or image changes.
             if (_image == null) { return; }
@@ -316,10 +316,10 @@ namespace SyvoMex.PocketControls.PaButton {
                             // pixels stay transparent in the new 32-bit bitmaps, so soft icon
                             // edges come out hard.
                             if (bmp.GetPixel(x, y).A > 120) {
-                                this._imageNormal.SetPixel(x, y, a);
-                                this._imageHover.SetPixel(x, y, b);
-                                this._imageDisable.SetPixel(x, y, d);
-                                this._imageDown.SetPixel(x, y, c);
+                                this._imageNormal.SetPixel(x, y, normalColor);
+                                this._imageHover.SetPixel(x, y, hoverColor);
+                                this._imageDisable.SetPixel(x, y, disabledColor);
+                                this._imageDown.SetPixel(x, y, downColor);
                             }
                         }
                     }
