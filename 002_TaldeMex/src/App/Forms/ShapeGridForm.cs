@@ -55,7 +55,7 @@ namespace App.Forms
             shapeStylePanel.Enabled = addAnimationCheckBox.Checked;
         }
 
-        protected override  void afterDeactivate(object a, EventArgs b)
+        protected override  void afterDeactivate(object sender, EventArgs e)
         {
         }
 
@@ -63,7 +63,7 @@ namespace App.Forms
         /// Each activation records the bounds of the current selection afresh, so selectedBounds is
         /// empty when nothing is selected.
         /// </summary>
-        protected override  void afterActivated(object a, EventArgs b)
+        protected override  void afterActivated(object sender, EventArgs e)
         {
             selectedBounds.Clear();
             if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
@@ -76,7 +76,7 @@ namespace App.Forms
             }
         }
 
-        protected override  void buttonExit_Click(object a, EventArgs b)
+        protected override  void buttonExit_Click(object sender, EventArgs e)
         {
             HideWindow();
             RaiseTerminated();
@@ -84,7 +84,7 @@ namespace App.Forms
             App.Animation.Shared.AnimationStore.CurrentAnimation.Application.Activate();
         }
 
-        private  void applyButton_Click(object a, EventArgs b)
+        private  void applyButton_Click(object sender, EventArgs e)
         {
             if (PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null) && PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
             {
@@ -99,71 +99,71 @@ namespace App.Forms
                 // Shapes are tagged before arranging, so the layout step receives an already
                 // tagged range.
                 ShapeArrangement.ShapeArranger.TagShapeRangeNames(shapeRange);
-                float num = 10f;
-                float num2 = 10f;
-                string[] array = rangeSizeBox.Text.Split(new char[]
+                float cellWidth = 10f;
+                float cellHeight = 10f;
+                string[] parts = rangeSizeBox.Text.Split(new char[]
                 {
                     ','
                 });
                 // When the text does not parse as two numbers, both spacings stay at their 10 pt
                 // defaults and the box text is left as it is.
-                if (array.Length >= 2 && float.TryParse(array[0], out num) && float.TryParse(array[1], out num2))
+                if (parts.Length >= 2 && float.TryParse(parts[0], out cellWidth) && float.TryParse(parts[1], out cellHeight))
                 {
-                    num = ((num >= 10f) ? num : 10f);
-                    num2 = ((num2 >= 10f) ? num2 : 10f);
-                    rangeSizeBox.Text = "" + num + ", " + num2;
+                    cellWidth = ((cellWidth >= 10f) ? cellWidth : 10f);
+                    cellHeight = ((cellHeight >= 10f) ? cellHeight : 10f);
+                    rangeSizeBox.Text = "" + cellWidth + ", " + cellHeight;
                 }
                 // Spacings are rounded to whole points. The outline argument is 0 when animation
                 // is off, otherwise 1 for parallelogram, 2 for pentagon and 3 for rounded
                 // rectangle. The line-end argument is 0 when rounding is off, otherwise 1 for
                 // round and 2 for extend.
-                SlideGridLayout.SlideLayoutHelper.ArrangeMosaic(shapeRange, Convert.ToInt32(num), Convert.ToInt32(num2), addAnimationCheckBox.Checked ? (parallelogramRadio.Checked ? 1 : (pentagonRadio.Checked ? 2 : 3)) : 0, roundLineEndsCheckBox.Checked ? (sliceRoundRadio.Checked ? 1 : 2) : 0, maxDurationCheckBox.Checked, showDeletedLinesCheckBox.Checked, showRangeBorderCheckBox.Checked, onlyPicturesAndShapesCheckBox.Checked);
+                SlideGridLayout.SlideLayoutHelper.ArrangeMosaic(shapeRange, Convert.ToInt32(cellWidth), Convert.ToInt32(cellHeight), addAnimationCheckBox.Checked ? (parallelogramRadio.Checked ? 1 : (pentagonRadio.Checked ? 2 : 3)) : 0, roundLineEndsCheckBox.Checked ? (sliceRoundRadio.Checked ? 1 : 2) : 0, maxDurationCheckBox.Checked, showDeletedLinesCheckBox.Checked, showRangeBorderCheckBox.Checked, onlyPicturesAndShapesCheckBox.Checked);
             }
         }
 
-        private  void rangeSizeBox_ValueChanged(object a, EventArgs b)
+        private  void rangeSizeBox_ValueChanged(object sender, EventArgs e)
         {
             if (rangeSizeBox.Text != "")
             {
-                float num = 10f;
-                float num2 = 10f;
-                string[] array = rangeSizeBox.Text.Split(new char[]
+                float cellWidth = 10f;
+                float cellHeight = 10f;
+                string[] parts = rangeSizeBox.Text.Split(new char[]
                 {
                     ','
                 });
                 // The text must hold two comma-separated numbers; each is raised to at least 10.
                 // Any other text, including a single number such as the initial "50.0", is
                 // replaced by "10.0, 10.0". For example, "4, 25" becomes "10, 25".
-                if (array.Length >= 1 && float.TryParse(array[0], out num) && array.Length >= 2 && float.TryParse(array[1], out num2))
+                if (parts.Length >= 1 && float.TryParse(parts[0], out cellWidth) && parts.Length >= 2 && float.TryParse(parts[1], out cellHeight))
                 {
-                    num = ((num >= 10f) ? num : 10f);
-                    num2 = ((num2 >= 10f) ? num2 : 10f);
+                    cellWidth = ((cellWidth >= 10f) ? cellWidth : 10f);
+                    cellHeight = ((cellHeight >= 10f) ? cellHeight : 10f);
                     // Writing Text back may raise ValueChanged again; the rewritten text already
                     // parses with both values at least 10, so the next pass rewrites it unchanged.
-                    rangeSizeBox.Text = "" + num + ", " + num2;
+                    rangeSizeBox.Text = "" + cellWidth + ", " + cellHeight;
                     return;
                 }
             }
             rangeSizeBox.Text = "10.0, 10.0";
         }
 
-        private void roundLineEndsCheckBox_CheckedChanged(object a, EventArgs b)
+        private void roundLineEndsCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             sliceStylePanel.Enabled = roundLineEndsCheckBox.Checked;
         }
 
-        private void addAnimationCheckBox_CheckedChanged(object a, EventArgs b)
+        private void addAnimationCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             shapeStylePanel.Enabled = addAnimationCheckBox.Checked;
         }
 
-        protected override  void Dispose(bool a)
+        protected override  void Dispose(bool disposing)
         {
-            if (a && (components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
-            base.Dispose(a);
+            base.Dispose(disposing);
         }
 
         private  void InitializeComponent()

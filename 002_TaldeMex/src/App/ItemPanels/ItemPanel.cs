@@ -184,40 +184,40 @@ namespace App.ItemPanels
 			buttons.Add(a);
 		}
 
-		public void SetEditHost(Editing.IItemEditor a)
+		public void SetEditHost(Editing.IItemEditor editor)
 		{
-			editHost = a;
+			editHost = editor;
 		}
 
-		public void AddItem(ShapeItem a)
+		public void AddItem(ShapeItem item)
 		{
-			items.Add(a);
+			items.Add(item);
 			RefreshLayout();
 			OnItemsChanged();
 		}
 
 		/// <summary>
-		/// Pass false for b to skip relayout when the caller lays out the panel itself afterwards.
+		/// Pass false for relayout when the caller lays out the panel itself afterwards.
 		/// ItemsChanged is raised in either case.
 		/// </summary>
-		public void RemoveItem(ShapeItem a, bool b = true)
+		public void RemoveItem(ShapeItem item, bool relayout = true)
 		{
-			if (!items.Contains(a))
+			if (!items.Contains(item))
 			{
 				return;
 			}
-			items.Remove(a);
-			if (b)
+			items.Remove(item);
+			if (relayout)
 			{
 				RefreshLayout();
 			}
 			OnItemsChanged();
 		}
 
-		public void InsertItemAfter(ShapeItem a, ShapeItem b)
+		public void InsertItemAfter(ShapeItem previous, ShapeItem item)
 		{
-			// If a is not in the list, IndexOf gives -1 and b is inserted at the front.
-			items.Insert(items.IndexOf(a) + 1, b);
+			// If previous is not in the list, IndexOf gives -1 and item is inserted at the front.
+			items.Insert(items.IndexOf(previous) + 1, item);
 			RefreshLayout();
 			OnItemsChanged();
 		}
@@ -247,13 +247,13 @@ namespace App.ItemPanels
 			}
 		}
 
-		protected virtual HitTestResult OnHittest(Point a)
+		protected virtual HitTestResult OnHittest(Point location)
 		{
 			if (buttons != null && buttons.Count > 0)
 			{
 				foreach (ToolButton b in buttons)
 				{
-					if (b.Bounds.Contains(a) && b.IsVisible)
+					if (b.Bounds.Contains(location) && b.IsVisible)
 					{
 						HitResult.Target = b;
 						HitResult.Area = HitArea.Button;
@@ -276,7 +276,7 @@ namespace App.ItemPanels
 				// A point inside the overall box of the button row that misses every visible
 				// button returns the shared result unchanged. The gap between buttons therefore
 				// keeps the previous target instead of falling through to the items.
-				if (new Rectangle(c[0], d[0], c[c.Count - 1] - c[0], d[d.Count - 1] - d[0]).Contains(a))
+				if (new Rectangle(c[0], d[0], c[c.Count - 1] - c[0], d[d.Count - 1] - d[0]).Contains(location))
 				{
 					return HitResult;
 				}
@@ -285,7 +285,7 @@ namespace App.ItemPanels
 			{
 				foreach (ShapeItem f in items)
 				{
-					if (f.Bounds.Contains(a))
+					if (f.Bounds.Contains(location))
 					{
 						HitResult.Target = f;
 						HitResult.Area = HitArea.Item;
@@ -296,25 +296,25 @@ namespace App.ItemPanels
 			return new HitTestResult(HitArea.None, null);
 		}
 
-		protected virtual void OnHitSel_MouseScroll(object a, MouseEventArgs b)
+		protected virtual void OnHitSel_MouseScroll(object sender, MouseEventArgs e)
 		{
 			if (!VerticalScroll.Visible)
 			{
 				return;
 			}
 			int value = VerticalScroll.Value;
-			int num = DisplayRectangle.Height - Height;
+			int maxScroll = DisplayRectangle.Height - Height;
 			// Stop at either end of the scroll range. Each wheel notch scrolls 10 px regardless of
 			// its Delta size.
-			if (value <= 0 && b.Delta > 0)
+			if (value <= 0 && e.Delta > 0)
 			{
 				return;
 			}
-			if (value >= num && b.Delta < 0)
+			if (value >= maxScroll && e.Delta < 0)
 			{
 				return;
 			}
-			value += ((b.Delta > 0) ? -10 : 10);
+			value += ((e.Delta > 0) ? -10 : 10);
 			if (value > VerticalScroll.Maximum || value < VerticalScroll.Minimum)
 			{
 				return;
@@ -332,7 +332,7 @@ namespace App.ItemPanels
 		/// IsLayouting guards against re-entry, because resizing Canvas during layout can raise
 		/// SizeChanged again.
 		/// </summary>
-		protected void OnSizeChanged(object a, EventArgs b)
+		protected void OnSizeChanged(object sender, EventArgs e)
 		{
 			if (IsLayouting)
 			{
@@ -367,7 +367,7 @@ namespace App.ItemPanels
 				return;
 			}
 			Rectangle rectangle = SelectedItem.Bounds;
-			int num = 0;
+			int visibleIndex = 0;
 			for (int i = 0; i < buttons.Count; i++)
 			{
 				if (SelectedItem.Kind == ItemKind.Shape && i == 2)
@@ -376,16 +376,16 @@ namespace App.ItemPanels
 				}
 				else
 				{
-					// Buttons sit right-aligned under the selected item, in list order. num2 is
+					// Buttons sit right-aligned under the selected item, in list order. followingCount is
 					// how many visible buttons still follow this one. Shape items hide button 2,
-					// so one fewer follows. Example, text item with 4 buttons: button 0 has num2 =
+					// so one fewer follows. Example, text item with 4 buttons: button 0 has followingCount =
 					// 3 and x = right - 4*size - 3*spacing.
-					int num2 = buttons.Count - num - ((SelectedItem.Kind == ItemKind.Shape) ? 2 : 1);
-					int x = rectangle.Left + rectangle.Width - (num2 + 1) * buttonSize - ((num2 > 0) ? (num2 * buttonSpacing) : 0);
+					int followingCount = buttons.Count - visibleIndex - ((SelectedItem.Kind == ItemKind.Shape) ? 2 : 1);
+					int x = rectangle.Left + rectangle.Width - (followingCount + 1) * buttonSize - ((followingCount > 0) ? (followingCount * buttonSpacing) : 0);
 					buttons[i].Bounds = new Rectangle(x, rectangle.Top + rectangle.Height + buttonSpacing, buttonSize, buttonSize);
 					buttons[i].IsVisible = true;
 					buttons[i].IsSelected = false;
-					num++;
+					visibleIndex++;
 				}
 			}
 			// Moving up is disabled for the first item and moving down for the last. With a single
@@ -414,72 +414,72 @@ namespace App.ItemPanels
 				Canvas.Size = new Size(Width - GeometryHelper.ScaleIntToDpi(6), Height - GeometryHelper.ScaleIntToDpi(6));
 				return;
 			}
-			int num = GeometryHelper.ScaleIntToDpi(6);
-			int num2 = num;
-			int num3 = GeometryHelper.ScaleIntToDpi(4);
-			int num4 = GeometryHelper.ScaleIntToDpi(6);
-			int num5 = Canvas.Width - 2 * num4;
+			int verticalMargin = GeometryHelper.ScaleIntToDpi(6);
+			int top = verticalMargin;
+			int itemSpacing = GeometryHelper.ScaleIntToDpi(4);
+			int sideMargin = GeometryHelper.ScaleIntToDpi(6);
+			int itemWidth = Canvas.Width - 2 * sideMargin;
 			for (int i = 0; i < items.Count; i++)
 			{
-				int num6 = num5 - num3;
+				int textWidth = itemWidth - itemSpacing;
 				ShapeItem item = items[i];
 				// Picture and shape items use a fixed height of 88 px, which is not DPI-scaled.
-				int num7 = 88;
+				int itemHeight = 88;
 				if (item.Kind == ItemKind.Text)
 				{
 					string text = item.Text;
-					int num8 = 0;
+					int number = 0;
 					// Numbered text items above 1 get a prefix string. The same rule is used when
 					// painting, so measured and drawn text must stay identical.
-					if (item.IsNumbered && int.TryParse(text, out num8) && num8 > 1)
+					if (item.IsNumbered && int.TryParse(text, out number) && number > 1)
 					{
 						text = StringTable.GetString2(183998) + text;
 					}
 					SizeF sizeF = GeometryHelper.MeasureTextSize(text, itemFont);
-					if (sizeF.Width < num6)
+					if (sizeF.Width < textWidth)
 					{
-						num7 = (int)sizeF.Height + GeometryHelper.ScaleIntToDpi(6);
+						itemHeight = (int)sizeF.Height + GeometryHelper.ScaleIntToDpi(6);
 					}
 					else
 					{
-						int num9 = (int)(sizeF.Width + 0.5);
+						int measuredWidth = (int)(sizeF.Width + 0.5);
 						// Estimate the number of wrapped lines as the ceiling of text width over
 						// the usable width. Example: text 250 px wide in a 100 px column gives 3
 						// lines, so the height is 3 * line height.
-						int num10 = (num9 / num6) + ((num9 % num6 == 0) ? 0 : 1);
-						num7 = (int)((float)num10 * sizeF.Height);
+						int lineCount = (measuredWidth / textWidth) + ((measuredWidth % textWidth == 0) ? 0 : 1);
+						itemHeight = (int)(lineCount * sizeF.Height);
 					}
-					num7 += 2;
+					itemHeight += 2;
 				}
-				item.Bounds = new Rectangle(num4, num2, num5, num7);
-				item.TextBounds = new Rectangle(num4 + num3 / 2, num2 + 1, num6, num7 - 2);
-				num2 = item.Bounds.Bottom + num3;
+				item.Bounds = new Rectangle(sideMargin, top, itemWidth, itemHeight);
+				item.TextBounds = new Rectangle(sideMargin + itemSpacing / 2, top + 1, textWidth, itemHeight - 2);
+				top = item.Bounds.Bottom + itemSpacing;
 			}
 			// Reserve room under the last item for the button row of a selected item.
-			num2 += buttonSize + buttonSpacing;
-			if (num2 < Height)
+			top += buttonSize + buttonSpacing;
+			if (top < Height)
 			{
 				Canvas.Height = ClientRectangle.Height - GeometryHelper.ScaleIntToDpi(20);
 			}
 			else
 			{
-				Canvas.Height = num2 + num;
+				Canvas.Height = top + verticalMargin;
 			}
 			Canvas.Width = ClientRectangle.Width - GeometryHelper.ScaleIntToDpi(4);
-			num5 = Canvas.Width - 2 * num4;
+			itemWidth = Canvas.Width - 2 * sideMargin;
 			// Item widths are recomputed after Canvas.Width changes, because the first pass used
 			// the old width.
 			foreach (ShapeItem current in items)
 			{
-				current.Bounds.Width = num5;
-				current.TextBounds.Width = num5 - num3;
+				current.Bounds.Width = itemWidth;
+				current.TextBounds.Width = itemWidth - itemSpacing;
 			}
 			UpdateButtons();
 		}
 
-		internal void SetPlaceholderImage(Bitmap a)
+		internal void SetPlaceholderImage(Bitmap image)
 		{
-			placeholderImage = a;
+			placeholderImage = image;
 			Repaint();
 		}
 
@@ -491,7 +491,7 @@ namespace App.ItemPanels
 			}
 			try
 			{
-				bool flag2 = false;
+				bool reuseImage = false;
 				if (Canvas.Image != null)
 				{
 					Size size = Canvas.Image.Size;
@@ -500,10 +500,10 @@ namespace App.ItemPanels
 						// Reuse the current bitmap only when it is at least as wide as the canvas
 						// and strictly taller than it. In every other case a new bitmap is drawn
 						// and swapped in below.
-						flag2 = (Canvas.Image.Size.Height > Canvas.Height);
+						reuseImage = (Canvas.Image.Size.Height > Canvas.Height);
 					}
 				}
-				Bitmap bitmap = flag2 ? ((Bitmap)Canvas.Image) : new Bitmap(Canvas.Width, Canvas.Height);
+				Bitmap bitmap = reuseImage ? ((Bitmap)Canvas.Image) : new Bitmap(Canvas.Width, Canvas.Height);
 				Graphics graphics = Graphics.FromImage(bitmap);
 				graphics.Clear(PanelBackColor);
 				if (items.Count > 0)
@@ -513,18 +513,18 @@ namespace App.ItemPanels
 					graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 					// Items are laid out in canvas coordinates. RenderBounds records the position
 					// shifted by the current scroll offset.
-					int num = VerticalScroll.Visible ? VerticalScroll.Value : 0;
+					int scrollOffset = VerticalScroll.Visible ? VerticalScroll.Value : 0;
 					foreach (ShapeItem current in items)
 					{
-						current.RenderBounds = new Rectangle(current.Bounds.X, current.Bounds.Y - num, current.Bounds.Width, current.Bounds.Height);
+						current.RenderBounds = new Rectangle(current.Bounds.X, current.Bounds.Y - scrollOffset, current.Bounds.Width, current.Bounds.Height);
 						if (current.Kind == ItemKind.Text)
 						{
 							StringFormat stringFormat = new StringFormat();
 							stringFormat.Alignment = StringAlignment.Near;
 							stringFormat.LineAlignment = StringAlignment.Center;
 							string text = current.Text;
-							int num2 = 0;
-							if (current.IsNumbered && int.TryParse(text, out num2) && num2 > 1)
+							int number = 0;
+							if (current.IsNumbered && int.TryParse(text, out number) && number > 1)
 							{
 								text = StringTable.GetString2(183998) + text;
 							}
@@ -536,7 +536,7 @@ namespace App.ItemPanels
 							{
 								using (Image image = Image.FromFile(current.Text))
 								{
-									RectangleF rectangleF = ShapeArranger.GetInstance().GetCroppedImageRect(new SizeF((float)current.TextBounds.Width, (float)current.TextBounds.Height), current.Text, false);
+									RectangleF rectangleF = ShapeArranger.GetInstance().GetCroppedImageRect(new SizeF(current.TextBounds.Width, current.TextBounds.Height), current.Text, false);
 									graphics.DrawImage(image, new Rectangle(current.TextBounds.Left, (int)rectangleF.Top + current.Bounds.Top, (int)rectangleF.Width, (int)rectangleF.Height));
 								}
 							}
@@ -607,7 +607,7 @@ namespace App.ItemPanels
 				}
 				// A reused bitmap already belongs to Canvas.Image, so it is neither disposed nor
 				// reassigned. Only a newly created bitmap replaces and disposes the old image.
-				if (!flag2)
+				if (!reuseImage)
 				{
 					if (Canvas.Image != null)
 					{
@@ -624,7 +624,7 @@ namespace App.ItemPanels
 			{
 			}
 		}
-		protected void HandleCanvasClick(object a, EventArgs b)
+		protected void HandleCanvasClick(object sender, EventArgs e)
 		{
 			Focus();
 		}
@@ -633,7 +633,7 @@ namespace App.ItemPanels
 		/// Losing focus clears both selections and the drop indicator, but nothing is repainted
 		/// here.
 		/// </summary>
-		protected void HandleCanvasLostFocus(object a, EventArgs b)
+		protected void HandleCanvasLostFocus(object sender, EventArgs e)
 		{
 			if (SelectedItem != null)
 			{
@@ -648,9 +648,9 @@ namespace App.ItemPanels
 			isDropIndicatorShown = false;
 		}
 
-		protected void UpdateCursor(HitArea a)
+		protected void UpdateCursor(HitArea area)
 		{
-			if (a == HitArea.None)
+			if (area == HitArea.None)
 			{
 				Cursor = Cursors.Arrow;
 				return;
@@ -658,10 +658,10 @@ namespace App.ItemPanels
 			Cursor = Cursors.Hand;
 		}
 
-		protected void HandleMouseMove(object a, MouseEventArgs b)
+		protected void HandleMouseMove(object sender, MouseEventArgs e)
 		{
 			isDropIndicatorShown = false;
-			HitResult = OnHittest(b.Location);
+			HitResult = OnHittest(e.Location);
 			if (DragMode == 0 && HitResult.Area != HitArea.None)
 			{
 				UpdateCursor(HitResult.Area);
@@ -700,32 +700,32 @@ namespace App.ItemPanels
 			}
 			else if (DragMode == 0)
 			{
-				List<int> list = new List<int>();
-				List<int> list2 = new List<int>();
+				List<int> horizontalEdges = new List<int>();
+				List<int> verticalEdges = new List<int>();
 				if (items.Count > 0)
 				{
 					foreach (ShapeItem current in items)
 					{
-						list.Add(current.Bounds.Left);
-						list.Add(current.Bounds.Right);
-						list2.Add(current.Bounds.Top);
-						list2.Add(current.Bounds.Bottom);
+						horizontalEdges.Add(current.Bounds.Left);
+						horizontalEdges.Add(current.Bounds.Right);
+						verticalEdges.Add(current.Bounds.Top);
+						verticalEdges.Add(current.Bounds.Bottom);
 					}
 				}
 				if (buttons.Count > 0)
 				{
 					foreach (ToolButton current2 in buttons)
 					{
-						list.Add(current2.Bounds.Left);
-						list.Add(current2.Bounds.Right);
-						list2.Add(current2.Bounds.Top);
-						list2.Add(current2.Bounds.Bottom);
+						horizontalEdges.Add(current2.Bounds.Left);
+						horizontalEdges.Add(current2.Bounds.Right);
+						verticalEdges.Add(current2.Bounds.Top);
+						verticalEdges.Add(current2.Bounds.Bottom);
 					}
 				}
-				list.Sort();
-				list2.Sort();
-				Rectangle rectangle = new Rectangle(list[0], list2[0], list[list.Count - 1] - list[0], list2[list2.Count - 1] - list2[0]);
-				if (!rectangle.Contains(b.Location))
+				horizontalEdges.Sort();
+				verticalEdges.Sort();
+				Rectangle rectangle = new Rectangle(horizontalEdges[0], verticalEdges[0], horizontalEdges[horizontalEdges.Count - 1] - horizontalEdges[0], verticalEdges[verticalEdges.Count - 1] - verticalEdges[0]);
+				if (!rectangle.Contains(e.Location))
 				{
 					UpdateCursor(HitArea.None);
 					if (SelectedItem != null)
@@ -749,14 +749,14 @@ namespace App.ItemPanels
 					isDropIndicatorShown = true;
 					dropIndex = -1;
 					Cursor = Cursors.HSplit;
-					float num = -1f;
+					float lowerBound = -1f;
 					// Pick the first item whose vertical midpoint lies below the cursor. The lower
 					// bound stays at -1, so this is simply the first midpoint greater than Y. If
 					// no midpoint qualifies, the slot becomes the end of the list below.
 					for (int i = 0; i < items.Count; i++)
 					{
-						float num2 = (float)(items[i].Bounds.Top + items[i].Bounds.Height / 2);
-						if ((float)b.Y >= num && (float)b.Y < num2)
+						float middle = items[i].Bounds.Top + items[i].Bounds.Height / 2;
+						if (e.Y >= lowerBound && e.Y < middle)
 						{
 							dropIndex = i;
 							break;
@@ -766,11 +766,11 @@ namespace App.ItemPanels
 					// value is clamped at 0 when scrolling up.
 					if (VerticalScroll.Visible)
 					{
-						if (b.Y + DisplayRectangle.Top > Height)
+						if (e.Y + DisplayRectangle.Top > Height)
 						{
 							VerticalScroll.Value = Math.Min(VerticalScroll.Value + 44, VerticalScroll.Maximum);
 						}
-						else if (b.Y + DisplayRectangle.Top < Top)
+						else if (e.Y + DisplayRectangle.Top < Top)
 						{
 							if (VerticalScroll.Value >= 44)
 							{
@@ -796,9 +796,9 @@ namespace App.ItemPanels
 		/// A press on a button arms a click, which is resolved on mouse up. A press on an item arms
 		/// a drag. A press on empty space leaves DragMode at 0.
 		/// </summary>
-		protected void HandleMouseDown(object a, MouseEventArgs b)
+		protected void HandleMouseDown(object sender, MouseEventArgs e)
 		{
-			HitResult = OnHittest(b.Location);
+			HitResult = OnHittest(e.Location);
 			if (HitResult != null && HitResult.Target != null)
 			{
 				DragMode = ((HitResult.Area == HitArea.Button) ? 2 : 1);
@@ -832,7 +832,7 @@ namespace App.ItemPanels
 			}
 		}
 
-		protected void HandleMouseUp(object a, MouseEventArgs b)
+		protected void HandleMouseUp(object sender, MouseEventArgs e)
 		{
 			if (DragMode > 0)
 			{
@@ -843,21 +843,21 @@ namespace App.ItemPanels
 					if (buttons.IndexOf((ToolButton)HitResult.Target) == 0)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num = items.IndexOf(SelectedItem);
-						if (num != -1 && num > 0)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1 && index > 0)
 						{
-							items.RemoveAt(num);
-							items.Insert(num - 1, SelectedItem);
+							items.RemoveAt(index);
+							items.Insert(index - 1, SelectedItem);
 						}
 					}
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 1)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num2 = items.IndexOf(SelectedItem);
-						if (num2 != -1 && num2 < items.Count - 1)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1 && index < items.Count - 1)
 						{
-							items.RemoveAt(num2);
-							items.Insert(num2 + 1, SelectedItem);
+							items.RemoveAt(index);
+							items.Insert(index + 1, SelectedItem);
 						}
 					}
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 2)
@@ -871,8 +871,8 @@ namespace App.ItemPanels
 					else if (buttons.IndexOf((ToolButton)HitResult.Target) == 3)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						int num3 = items.IndexOf(SelectedItem);
-						if (num3 != -1)
+						int index = items.IndexOf(SelectedItem);
+						if (index != -1)
 						{
 							// Layout is skipped here because RefreshLayout runs once below, after
 							// the new selection is set.
@@ -883,12 +883,12 @@ namespace App.ItemPanels
 							// left empty once the list is empty.
 							if (items.Count > 0)
 							{
-								if (num3 < items.Count)
+								if (index < items.Count)
 								{
-									items[num3].IsSelected = true;
-									SelectedItem = items[num3];
+									items[index].IsSelected = true;
+									SelectedItem = items[index];
 								}
-								else if (num3 >= items.Count)
+								else if (index >= items.Count)
 								{
 									items[items.Count - 1].IsSelected = true;
 									SelectedItem = items[items.Count - 1];
@@ -903,29 +903,29 @@ namespace App.ItemPanels
 				}
 				else if (DragMode == 1 && SelectedItem != null && isDropIndicatorShown)
 				{
-					int num4 = items.IndexOf(SelectedItem);
-					int num5 = dropIndex;
-					if (num5 > num4)
+					int currentIndex = items.IndexOf(SelectedItem);
+					int targetIndex = dropIndex;
+					if (targetIndex > currentIndex)
 					{
-						num5--;
+						targetIndex--;
 					}
 					// Convert the drop slot into a final index. Slots count gaps before removal,
 					// so a slot below the item shifts up by one once the item is taken out.
 					// Example: five items, item 1 dragged to slot 4 (between items 3 and 4) ends
 					// at index 3.
-					if (num5 < 0)
+					if (targetIndex < 0)
 					{
-						num5 = 0;
+						targetIndex = 0;
 					}
-					if (num5 >= items.Count)
+					if (targetIndex >= items.Count)
 					{
-						num5 = items.Count - 1;
+						targetIndex = items.Count - 1;
 					}
-					if (num4 != num5)
+					if (currentIndex != targetIndex)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(59060), StringTable.GetString2(184014), StringTable.GetString2(59078), StringTable.GetString2(184024));
-						items.RemoveAt(num4);
-						items.Insert(num5, SelectedItem);
+						items.RemoveAt(currentIndex);
+						items.Insert(targetIndex, SelectedItem);
 						isDropIndicatorShown = false;
 						DragMode = 0;
 						RefreshLayout();
@@ -944,15 +944,15 @@ namespace App.ItemPanels
 			UpdateCursor(HitResult.Area);
 		}
 
-		protected void HandleCanvasDoubleClick(object a, MouseEventArgs b)
+		protected void HandleCanvasDoubleClick(object sender, MouseEventArgs e)
 		{
 		}
 
-		protected void HandlePanelMouseDown(object a, MouseEventArgs b)
+		protected void HandlePanelMouseDown(object sender, MouseEventArgs e)
 		{
 		}
 
-		protected void HandlePanelMouseDoubleClick(object a, MouseEventArgs b)
+		protected void HandlePanelMouseDoubleClick(object sender, MouseEventArgs e)
 		{
 		}
 	}

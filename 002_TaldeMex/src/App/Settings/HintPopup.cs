@@ -58,13 +58,13 @@ namespace App.Settings
 		private ColorPicker selectedSliderColorPicker;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        public HintPopup(SliderControl a)
+        public HintPopup(SliderControl slider)
 		{
 			// Built before InitializeComponent, because the shape handlers that read this list are
 			// attached there.
 			this.shapePairs = new List<KeyValuePair<int, int>>();
 			this.InitializeComponent();
-			this.sliderControl = a;
+			this.sliderControl = slider;
 			// The designer's default colours are replaced here with the control's current values.
 			this.axisColorPicker.Value = this.sliderControl.AxisColor;
 			this.axisTextColorPicker.Value = this.sliderControl.AxisTextColor;
@@ -127,17 +127,17 @@ namespace App.Settings
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string GetShapeName(int a)
+		private string GetShapeName(int index)
 		{
-			if (a == 0)
+			if (index == 0)
 			{
 				return StringTable.GetString2(413466);
 			}
-			if (a == 1)
+			if (index == 1)
 			{
 				return StringTable.GetString2(168660);
 			}
-			if (a == 2)
+			if (index == 2)
 			{
 				return StringTable.GetString2(385712);
 			}
@@ -145,53 +145,53 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void buttonExit_Click(object a, System.EventArgs b)
+		protected override void buttonExit_Click(object sender, System.EventArgs e)
 		{
 			// The store copies the control's current look. Changes were applied to the control as
 			// they were made, so this call saves the final state. It runs before the base handler
 			// closes the form.
 			AppearanceStore.Instance().ImportFrom(this.sliderControl);
-			base.buttonExit_Click(a, b);
+			base.buttonExit_Click(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnAxisColorChanged(Color a)
+		private void OnAxisColorChanged(Color color)
 		{
-			this.sliderControl.AxisColor = a;
+			this.sliderControl.AxisColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnAxisTextColorChanged(Color a)
+		private void OnAxisTextColorChanged(Color color)
 		{
-			this.sliderControl.AxisTextColor = a;
+			this.sliderControl.AxisTextColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSliderColorChanged(Color a)
+		private void OnSliderColorChanged(Color color)
 		{
-			this.sliderControl.SliderColor = a;
+			this.sliderControl.SliderColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnDataColorChanged(Color a)
+		private void OnDataColorChanged(Color color)
 		{
-			this.sliderControl.DataColor = a;
+			this.sliderControl.DataColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnTickColorChanged(Color a)
+		private void OnTickColorChanged(Color color)
 		{
-			this.sliderControl.TickColor = a;
+			this.sliderControl.TickColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnHandleColorChanged(Color a)
+		private void OnHandleColorChanged(Color color)
 		{
-			this.sliderControl.HandleColor = a;
+			this.sliderControl.HandleColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void handleShapeComboBox_SelectedIndexChanged(object a, System.EventArgs b)
+		private void handleShapeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// The index maps straight to a pair in shapePairs; this only works while the item
 			// order and the list order stay in step.
@@ -201,48 +201,48 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void sliderSizeInput_ValueChanged(object a, System.EventArgs b)
+		private void sliderSizeInput_ValueChanged(object sender, System.EventArgs e)
 		{
-			int num;
-			if (this.sliderSizeInput.Text != "" && int.TryParse(this.sliderSizeInput.Text, out num))
+			int size;
+			if (this.sliderSizeInput.Text != "" && int.TryParse(this.sliderSizeInput.Text, out size))
 			{
 				// Size is clamped to at least 4 and kept square; an entry of 2 gives 4x4. Text
 				// that is not an integer is ignored and leaves the control as it was.
-				if (num < 4)
+				if (size < 4)
 				{
-					num = 4;
+					size = 4;
 				}
-				this.sliderControl.SliderSize = new Size(num, num);
+				this.sliderControl.SliderSize = new Size(size, size);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void offsetInput_ValueChanged(object a, System.EventArgs b)
+		private void offsetInput_ValueChanged(object sender, System.EventArgs e)
 		{
-			int num = 0;
-			int num2 = 0;
+			int offsetX = 0;
+			int offsetY = 0;
 			if (this.sliderSizeInput.Text != "")
 			{
-				string[] array = this.offsetInput.Text.Split(new char[]
+				string[] parts = this.offsetInput.Text.Split(new char[]
 				{
 					','
 				});
 				// Needs at least two comma-separated integers; any parts after the second are
 				// ignored. Each part is clamped to at least 1, so "0,5" becomes (1, 5). The text
 				// is then rewritten from the clamped values.
-				if (array.Length >= 2 && int.TryParse(array[0], out num) && int.TryParse(array[1], out num2))
+				if (parts.Length >= 2 && int.TryParse(parts[0], out offsetX) && int.TryParse(parts[1], out offsetY))
 				{
-					if (num < 1)
+					if (offsetX < 1)
 					{
-						num = 1;
+						offsetX = 1;
 					}
-					if (num2 < 1)
+					if (offsetY < 1)
 					{
-						num2 = 1;
+						offsetY = 1;
 					}
-					this.sliderControl.PanelOffsetX = num;
-					this.sliderControl.PanelOffsetY = num2;
-					this.offsetInput.Text = string.Format(StringTable.GetString2(61524), num, num2);
+					this.sliderControl.PanelOffsetX = offsetX;
+					this.sliderControl.PanelOffsetY = offsetY;
+					this.offsetInput.Text = string.Format(StringTable.GetString2(61524), offsetX, offsetY);
 				}
 				else
 				{
@@ -253,31 +253,31 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedSliderColorChanged(Color a)
+		private void OnSelectedSliderColorChanged(Color color)
 		{
-			this.sliderControl.SelectedSliderColor = a;
+			this.sliderControl.SelectedSliderColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedTickColorChanged(Color a)
+		private void OnSelectedTickColorChanged(Color color)
 		{
-			this.sliderControl.SelectedTickColor = a;
+			this.sliderControl.SelectedTickColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedDataColorChanged(Color a)
+		private void OnSelectedDataColorChanged(Color color)
 		{
-			this.sliderControl.SelectedDataColor = a;
+			this.sliderControl.SelectedDataColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnSelectedHandleColorChanged(Color a)
+		private void OnSelectedHandleColorChanged(Color color)
 		{
-			this.sliderControl.SelectedHandleColor = a;
+			this.sliderControl.SelectedHandleColor = color;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void selectedHandleShapeComboBox_SelectedIndexChanged(object a, System.EventArgs b)
+		private void selectedHandleShapeComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			KeyValuePair<int, int> keyValuePair = this.shapePairs.ElementAt(this.selectedHandleShapeComboBox.SelectedIndex);
 			this.sliderControl.SelectedOuterHandleShape = keyValuePair.Key;
@@ -285,17 +285,17 @@ namespace App.Settings
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void hoverSizeInput_ValueChanged(object a, System.EventArgs b)
+		private void hoverSizeInput_ValueChanged(object sender, System.EventArgs e)
 		{
-			int num;
-			if (this.hoverSizeInput.Text != "" && int.TryParse(this.hoverSizeInput.Text, out num))
+			int size;
+			if (this.hoverSizeInput.Text != "" && int.TryParse(this.hoverSizeInput.Text, out size))
 			{
 				// Uses the same rules as the slider size: at least 4, always square.
-				if (num < 4)
+				if (size < 4)
 				{
-					num = 4;
+					size = 4;
 				}
-				this.sliderControl.HoverSize = new Size(num, num);
+				this.sliderControl.HoverSize = new Size(size, size);
 			}
 		}
 

@@ -37,12 +37,12 @@ namespace App.Animation.Items
         /// The three handler pairs are plain delegate fields. Adding the same handler twice means
         /// it is called twice.
         /// </summary>
-        public void AddRightClickHandler(EventHandler<MouseEventArgs> a) { rightClickHandler += a; }
-        public void RemoveRightClickHandler(EventHandler<MouseEventArgs> a) { rightClickHandler -= a; }
-        public void AddClickHandler(EventHandler<EventArgs> a) { clickHandler += a; }
-        public void RemoveClickHandler(EventHandler<EventArgs> a) { clickHandler -= a; }
-        public void AddCanvasMouseHandler(EventHandler<MouseEventArgs> a) { canvasMouseHandler += a; }
-        public void RemoveCanvasMouseHandler(EventHandler<MouseEventArgs> a) { canvasMouseHandler -= a; }
+        public void AddRightClickHandler(EventHandler<MouseEventArgs> handler) { rightClickHandler += handler; }
+        public void RemoveRightClickHandler(EventHandler<MouseEventArgs> handler) { rightClickHandler -= handler; }
+        public void AddClickHandler(EventHandler<EventArgs> handler) { clickHandler += handler; }
+        public void RemoveClickHandler(EventHandler<EventArgs> handler) { clickHandler -= handler; }
+        public void AddCanvasMouseHandler(EventHandler<MouseEventArgs> handler) { canvasMouseHandler += handler; }
+        public void RemoveCanvasMouseHandler(EventHandler<MouseEventArgs> handler) { canvasMouseHandler -= handler; }
 
         [Browsable(false)]
         public App.Animation.Items.ExpandState ExpandState
@@ -163,10 +163,10 @@ namespace App.Animation.Items
 
         public PanelTheme GetTheme() { return theme; }
 
-        public void SetTheme(PanelTheme a)
+        public void SetTheme(PanelTheme newTheme)
         {
-            theme = a;
-            switch (a)
+            theme = newTheme;
+            switch (newTheme)
             {
                 case PanelTheme.Tab:
                     {
@@ -281,14 +281,14 @@ namespace App.Animation.Items
         /// <summary>
         /// Changing the layout mode immediately re-places the canvas.
         /// </summary>
-        public void SetLayoutMode(LayoutMode a) { layoutMode = a; LayoutCanvas(); }
+        public void SetLayoutMode(LayoutMode mode) { layoutMode = mode; LayoutCanvas(); }
         public ColorScheme GetColorScheme() { return colorScheme; }
         /// <summary>
         /// The scheme is only stored; nothing is redrawn here.
         /// </summary>
-        public void SetColorScheme(ColorScheme a) { colorScheme = a; }
+        public void SetColorScheme(ColorScheme scheme) { colorScheme = scheme; }
         public Size GetTitleBarSize() { return pbTitle.Size; }
-        public void SetTitleBarSize(Size a) { pbTitle.Size = a; }
+        public void SetTitleBarSize(Size size) { pbTitle.Size = size; }
         public int GetTitleHeight() { return titleHeight; }
 
         #region 设计功能实现
@@ -369,9 +369,9 @@ namespace App.Animation.Items
         /// <summary>
         /// 判断坐标是否位于标题栏内
         /// </summary>
-        private bool IsInTitle(int a, int b)
+        private bool IsInTitle(int x, int y)
         {
-            return pbTitle.Bounds.Contains(a, b);
+            return pbTitle.Bounds.Contains(x, y);
         }
         /// <summary>
         /// 响应展开状态的变化,并且调整界面
@@ -431,10 +431,10 @@ namespace App.Animation.Items
             this.AutoScroll = true;
         }
 
-        protected virtual void OnStateChanged(ItemEventArgs a)
+        protected virtual void OnStateChanged(ItemEventArgs e)
         {
             if (stateChanged != null)
-                stateChanged(this, a);
+                stateChanged(this, e);
         }
         private void LayoutCanvas()
         {
@@ -457,9 +457,9 @@ namespace App.Animation.Items
         /// 4.凸标题
         /// </remarks>
         /// </summary>
-        /// <param name="a"></param>
-        /// <param name="b"></param>
-		private void pbTitle_Paint(object a, System.Windows.Forms.PaintEventArgs b)
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+		private void pbTitle_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
             // This equals the radius of the 14 px arc, so the right edge starts exactly where the
             // rounded corner ends.
@@ -473,7 +473,7 @@ namespace App.Animation.Items
             }
             // The whole title area is first cleared with the parent's colour, so pixels outside
             // the tab outline blend into the parent. This needs Parent to be set at paint time.
-            b.Graphics.Clear(Parent.BackColor);
+            e.Graphics.Clear(Parent.BackColor);
             GraphicsUnit gt = GraphicsUnit.Pixel;
             RectangleF rectf = titleIcon.GetBounds(ref gt);
             int space = 4;
@@ -497,13 +497,13 @@ namespace App.Animation.Items
             {
                 gp.AddRectangle(rect);
             }
-            b.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
             // While hovering, the hover pair replaces the base gradient pair; both run left to
             // right.
             LinearGradientBrush brsh = new LinearGradientBrush(rect, isHovering ? hoverStart : gradientStart,
                 isHovering ? hoverEnd : gradientEnd, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-            b.Graphics.FillPath(brsh, gp);   
+            e.Graphics.FillPath(brsh, gp);   
             //绘制文本
             int txtXpos = titleSpacing;
             //我们的图片要加入补偿
@@ -516,14 +516,14 @@ namespace App.Animation.Items
                     // space 4 give 1 + 16 + 1 + 4 = 22.
                     txtXpos += titleIcon.Width + titleSpacing + space;
                     Rectangle xRct = new Rectangle(titleSpacing, titleSpacing, titleIcon.Width, titleIcon.Height);
-                    b.Graphics.DrawImage(titleIcon, xRct, (int)rectf.Left, (int)rectf.Top, (int)rectf.Width, (int)rectf.Height, gt);
+                    e.Graphics.DrawImage(titleIcon, xRct, (int)rectf.Left, (int)rectf.Top, (int)rectf.Width, (int)rectf.Height, gt);
                 }
             }
             else if (headerStyle == TitleStyle.Flat) txtXpos += ExpandedLogo.Width + 1;
 
-            b.Graphics.SmoothingMode =System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            e.Graphics.SmoothingMode =System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             
-            b.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             SolidBrush sbr = new SolidBrush(TitleForeColor);
             float xpos = txtXpos;
             float ypos = yoffset+4;
@@ -540,11 +540,11 @@ namespace App.Animation.Items
             sfmt.LineAlignment = StringAlignment.Center;
             // A disabled panel draws its title greyed out instead of in TitleForeColor.
             if (Enabled)
-                b.Graphics.DrawString(pbTitle.Text, pbTitle.Font, sbr, sarectf, sfmt);
+                e.Graphics.DrawString(pbTitle.Text, pbTitle.Font, sbr, sarectf, sfmt);
             else
             {
                 Color clr = System.Drawing.SystemColors.GrayText;
-                ControlPaint.DrawStringDisabled(b.Graphics, pbTitle.Text, pbTitle.Font, clr, sarectf, sfmt);
+                ControlPaint.DrawStringDisabled(e.Graphics, pbTitle.Text, pbTitle.Font, clr, sarectf, sfmt);
             }
 
             //绘制底线
@@ -553,28 +553,28 @@ namespace App.Animation.Items
             gp.Reset();
             // A 1 px white line on the last row separates the title from the canvas.
             gp.AddLine(rect.Left, rect.Bottom - 1, rect.Right, rect.Bottom - 1);
-            b.Graphics.DrawPath(pn, gp);
+            e.Graphics.DrawPath(pn, gp);
             //绘制图片
             int imgY = 2; int xpos2 = headerStyle == TitleStyle.Flat ? rect.Left + 4 : rect.Right - ExpandedLogo.Width - 4;
             int ypos2 = headerStyle == TitleStyle.Flat ? imgY : rect.Top + 4;
             // The logo reflects the current state: ExpandedLogo when expanded, CollapsedLogo
             // otherwise.
             Image img = expandState == App.Animation.Items.ExpandState.Expanded ? ExpandedLogo : CollapsedLogo;
-            b.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             RectangleF srctf = img.GetBounds(ref gt);
             // The logo is scaled into a square 2 px inside the shape height. For example, a shape
             // height of 26 gives a 22×22 square.
             Rectangle destrct = new Rectangle(xpos2, ypos2, rect.Height - 2 * imgY, rect.Height - 2 * imgY);
-            b.Graphics.DrawImage(img, destrct, (int)srctf.Left, (int)srctf.Top, (int)srctf.Width, (int)srctf.Height, gt);
+            e.Graphics.DrawImage(img, destrct, (int)srctf.Left, (int)srctf.Top, (int)srctf.Width, (int)srctf.Height, gt);
         }
         #region 事件回调
 
         /// <summary>
         /// 标题栏按钮点击事件
         /// </summary>
-        private void pbTitle_MouseUp(object a, MouseEventArgs b)
+        private void pbTitle_MouseUp(object sender, MouseEventArgs e)
         {
-            if (b.Button == MouseButtons.Left && IsInTitle(b.X, b.Y))
+            if (e.Button == MouseButtons.Left && IsInTitle(e.X, e.Y))
             {
                 expandState = expandState == App.Animation.Items.ExpandState.Collapsed ? 
                     App.Animation.Items.ExpandState.Expanded : App.Animation.Items.ExpandState.Collapsed;
@@ -584,20 +584,20 @@ namespace App.Animation.Items
                 // OnExpandStateChanged falls through to the resize.
                 this.OnExpandStateChanged(true);
             }
-            else if (b.Button == MouseButtons.Right && IsInTitle(b.X, b.Y))
+            else if (e.Button == MouseButtons.Right && IsInTitle(e.X, e.Y))
             {
                 if (rightClickHandler != null)
-                    rightClickHandler(this, new MouseEventArgs(b.Button, b.Clicks, pbTitle.Bounds.X, pbTitle.Bounds.Y + pbTitle.Height, b.Delta));
+                    rightClickHandler(this, new MouseEventArgs(e.Button, e.Clicks, pbTitle.Bounds.X, pbTitle.Bounds.Y + pbTitle.Height, e.Delta));
             }
         }
         /// <summary>
         /// 鼠标在标题栏移动事件
         /// </summary>
-        private void pbTitle_MouseMove(object a, MouseEventArgs b)
+        private void pbTitle_MouseMove(object sender, MouseEventArgs e)
         {
             // Hover styling only applies when no mouse button is held, so dragging across the
             // title leaves it unhighlighted.
-            if (b.Button == MouseButtons.None && IsInTitle(b.X, b.Y))
+            if (e.Button == MouseButtons.None && IsInTitle(e.X, e.Y))
             {
                 pbTitle.Cursor = Cursors.Hand;
                 isHovering = true; 
@@ -609,19 +609,19 @@ namespace App.Animation.Items
             }
             pbTitle.Invalidate();
         }
-        private void pbTitle_MouseHover(object a, EventArgs b)
+        private void pbTitle_MouseHover(object sender, EventArgs e)
         {
             // MouseHover and MouseLeave set the hover flag independently of MouseMove, and each
             // repaints the title.
             isHovering = true;
             pbTitle.Invalidate();
         }
-        private void pbTitle_MouseLeave(object a, EventArgs b)
+        private void pbTitle_MouseLeave(object sender, EventArgs e)
         {
             isHovering = false;
             pbTitle.Invalidate();
         }
-        private void CollapsiblePanel_Resize(object a, EventArgs b)
+        private void CollapsiblePanel_Resize(object sender, EventArgs e)
         {
             LayoutCanvas();
         }
@@ -640,69 +640,69 @@ namespace App.Animation.Items
             }
         }
         #region TaldeMex代码控制
-        public void AddItem(ShapeItem a)
+        public void AddItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.AddItem(a);
+                canvas.AddItem(item);
         }
-        public void RemoveItem(ShapeItem a)
+        public void RemoveItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.RemoveItem(a);
+                canvas.RemoveItem(item);
         }
-        public void SetItemChecked(ShapeItem a, bool isClicked)
+        public void SetItemChecked(ShapeItem item, bool isClicked)
         {
             if (canvas != null)
-            { canvas.TrySelectItem(a, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
+            { canvas.TrySelectItem(item, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
         }
-        public void SetItemVisibleAt(int a, bool isClicked)
+        public void SetItemVisibleAt(int index, bool isClicked)
         {
             if (canvas != null)
-            { canvas.TrySelectIndex(a, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
+            { canvas.TrySelectIndex(index, isClicked); canvas.RefreshSelection(); canvas.Invalidate(); }
         }
         public void ClearSelection()
         {
             if (canvas != null)
             { canvas.ClearSelection(); canvas.Invalidate(); }
         }
-        public List<GridCell> FindItems(string a)
+        public List<GridCell> FindItems(string tag)
         {
             if (canvas != null)
-                return canvas.FindByTags(a);
+                return canvas.FindByTags(tag);
             // No canvas means no matches, and an empty list is returned.
             return new List<GridCell>();
         }
         /// <summary>
         /// 根据名字查询索引
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="name"></param>
         /// <returns></returns>
-        public int CountItemsNamed(string a)
+        public int CountItemsNamed(string name)
         {
             if (canvas != null)
-                return canvas.SelectByTags(a);
+                return canvas.SelectByTags(name);
             // Without a canvas, zero is returned.
             return 0;
         }
-        public void InsertItem(ShapeItem a, int b)
+        public void InsertItem(ShapeItem item, int index)
         {
             if (canvas != null)
-                canvas.MoveItemTo(a, b);
+                canvas.MoveItemTo(item, index);
         }
-        public void DeleteItem(ShapeItem a)
+        public void DeleteItem(ShapeItem item)
         {
             if (canvas != null)
-                canvas.MoveItemNext(a);
+                canvas.MoveItemNext(item);
         }
-        public void BringItemToFront(ShapeItem a)
+        public void BringItemToFront(ShapeItem item)
         {
             if (canvas != null)
-                canvas.MoveUiItemPreStep(a);
+                canvas.MoveUiItemPreStep(item);
         }
-        public void AddGroup(LibraryPanel a)
+        public void AddGroup(LibraryPanel panel)
         {
             if (canvas != null)
-                canvas.SetDragContext(a);
+                canvas.SetDragContext(panel);
         }
         public void RefreshItems()
         {
@@ -725,9 +725,8 @@ namespace App.Animation.Items
                 List<ShapeItem> lst = new List<ShapeItem>();
                 foreach (GridCell item in cells)
                 {
-                    // The cast goes through object, so it compiles whatever the types. Any cell
-                    // that is not a ShapeItem throws InvalidCastException at run time.
-                    lst.Add((ShapeItem)(object)item);
+                    // Any cell that is not a ShapeItem throws InvalidCastException at run time.
+                    lst.Add((ShapeItem)item);
                 }
                 return lst;
             }
@@ -743,7 +742,7 @@ namespace App.Animation.Items
                 List<ShapeItem> lst = new List<ShapeItem>();
                 foreach (GridCell item in cells)
                 {
-                    lst.Add((ShapeItem)(object)item);
+                    lst.Add((ShapeItem)item);
                 }
                 return lst;
             }
@@ -752,12 +751,12 @@ namespace App.Animation.Items
         /// <summary>
         /// 设置画布的运行模式
         /// </summary>
-        /// <param name="a"></param>
-        public void SetItemAlignment(Enums2.LayoutMode a)
+        /// <param name="mode"></param>
+        public void SetItemAlignment(Enums2.LayoutMode mode)
         {
             if (canvas != null)
             {
-                canvas.Style = a;
+                canvas.Style = mode;
             }
         }
         public Enums2.LayoutMode GetItemAlignment()
@@ -775,44 +774,44 @@ namespace App.Animation.Items
                 canvas.SetDragEnabled(isloop);
         }
 
-        public void SetSortOrder(AnchorMode a)
+        public void SetSortOrder(AnchorMode mode)
         {
             if (canvas != null)
-                canvas.OrderMode = a;
+                canvas.OrderMode = mode;
         }
 
-        public void SetFilterMode(ScrollMode a)
+        public void SetFilterMode(ScrollMode mode)
         {
             if (canvas != null)
-                canvas.Direction = a;
+                canvas.Direction = mode;
         }
         #endregion
 
         #region 事件传递
-        private void canvas_RightClick(object a)
+        private void canvas_RightClick(object sender)
         {
             // A right click on the canvas raises the click handler with EventArgs.Empty, so no
             // position reaches subscribers.
             if (clickHandler != null)
                 clickHandler(this, EventArgs.Empty);
         }
-        private void canvas_DoubleClick(object a, MouseEventArgs b)
+        private void canvas_DoubleClick(object sender, MouseEventArgs e)
         {
             // A double click forwards the canvas's own mouse arguments, with coordinates in canvas
             // space, and this panel as the sender.
             if (canvasMouseHandler != null)
-                canvasMouseHandler(this, b);
+                canvasMouseHandler(this, e);
         }
         #endregion
         #endregion
         /// <summary>
         /// 设置展开站住状态
         /// </summary>
-        /// <param name="a"></param>
-        public void SetExpandState(App.Animation.Items.ExpandState a)
+        /// <param name="state"></param>
+        public void SetExpandState(App.Animation.Items.ExpandState state)
         {
             App.Animation.Items.ExpandState oldState = expandState;
-            expandState = a;
+            expandState = state;
             // This passes true, so StateChanged is raised whenever a subscriber exists. In that
             // case the height is not changed here; the resize branch only runs when nobody is
             // subscribed.
