@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using HotKeyModifiers;
 
-namespace HotKeyEvents
+namespace HotkeyEvents
 {
     /// <summary>
     /// Carries the modifier and key of a pressed hotkey to its handlers. Both are set only by the
