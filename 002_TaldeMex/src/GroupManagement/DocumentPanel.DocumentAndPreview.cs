@@ -268,7 +268,7 @@ namespace GroupManagement
 			NativeMethods.ReleaseCapture();
 			// Sent after releasing mouse capture, this message lets the OS move the title-less
 			// window as if its caption were dragged.
-			NativeMethods.SendMessage(base.Handle, 274, 61458, 0);
+			NativeMethods.SendMessage(base.Handle, (int)WindowMessages.MessageId.WM_SYSCOMMAND, 61458, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

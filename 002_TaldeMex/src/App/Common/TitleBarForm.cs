@@ -931,7 +931,7 @@ namespace App.Common
 				// the message sent next. This is what turns a press anywhere on the form into a
 				// window drag.
 				NativeMethods.ReleaseCapture();
-				NativeMethods.SendMessage(Handle, 274, 61457, 0);
+				NativeMethods.SendMessage(Handle, (int)WindowMessages.MessageId.WM_SYSCOMMAND, 61457, 0);
 				base.OnMouseUp(e);
 			}
 			// The base MouseDown handler always runs, whether or not the form is draggable.
@@ -1450,7 +1450,7 @@ namespace App.Common
 			// with a different command value, and it is used for presses on the title bar
 			// controls.
 			NativeMethods.ReleaseCapture();
-			NativeMethods.SendMessage(Handle, 274, 61458, 0);
+			NativeMethods.SendMessage(Handle, (int)WindowMessages.MessageId.WM_SYSCOMMAND, 61458, 0);
 		}
 
 		/// <summary>
