@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using OfficeCore = Microsoft.Office.Core;
-using OfficePointly = Microsoft.Office.Interop.PowerPoint;
+using Ppt = Microsoft.Office.Interop.PowerPoint;
 using PowerPointTools2;
 using SlideAnimation;
 
@@ -16,20 +16,20 @@ namespace PowerPointTools3
 	internal partial class SlideColorizerForm : App.Common.TitleBarForm
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void TagTextShapes(OfficePointly.ShapeRange _shapeRange, bool _bInit)
+		private void TagTextShapes(Ppt.ShapeRange _shapeRange, bool _bInit)
 		{
 			// Maps each distinct text to a 0-based index in first-seen order, so shapes with
 			// identical text share one index.
 			Dictionary<string, int> textIndices = new Dictionary<string, int>();
 			int nextIndex = 0;
-			List<OfficePointly.Shape> taggedShapes = new List<OfficePointly.Shape>();
+			List<Ppt.Shape> taggedShapes = new List<Ppt.Shape>();
 			// Group shapes are opened one level only; a group nested inside a group is never
 			// visited.
-			foreach (OfficePointly.Shape shape in _shapeRange)
+			foreach (Ppt.Shape shape in _shapeRange)
 			{
 				if (shape.Type == OfficeCore.MsoShapeType.msoGroup)
 				{
-					foreach (OfficePointly.Shape groupItem in shape.GroupItems)
+					foreach (Ppt.Shape groupItem in shape.GroupItems)
 					{
 						if (groupItem.HasTextFrame == OfficeCore.MsoTriState.msoTrue && groupItem.TextFrame2.HasText == OfficeCore.MsoTriState.msoTrue && groupItem.TextFrame2.TextRange.Text != "")
 						{
@@ -104,7 +104,7 @@ namespace PowerPointTools3
 			// written every time.
 			if (_bInit)
 			{
-				foreach (OfficePointly.Shape taggedShape in taggedShapes)
+				foreach (Ppt.Shape taggedShape in taggedShapes)
 				{
 					// Text is read again from the shape, so it has to still match a key built in
 					// the first pass.
@@ -130,14 +130,14 @@ namespace PowerPointTools3
 			{
 				// A selected child shape inside a group takes precedence over the top-level
 				// selection.
-				OfficePointly.Shape shape = PowerPointHelpers.SelectionHasChildShapes() ? PowerPointHelpers.GetSelectedLeafShapeRange()[1] : PowerPointHelpers.GetSelectedShapeRange()[1];
+				Ppt.Shape shape = PowerPointHelpers.SelectionHasChildShapes() ? PowerPointHelpers.GetSelectedLeafShapeRange()[1] : PowerPointHelpers.GetSelectedShapeRange()[1];
 				if (PowerPointHelpers.ShapeHasTag(shape, Resources3.StringTable.GetString2(71450)))
 				{
 					// The search covers only the first selected slide, not every slide in the
 					// presentation.
-					OfficePointly.ShapeRange shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
+					Ppt.ShapeRange shapeRange = PowerPointHelpers.GetSelectedSlides()[1].Shapes.Range(Missing.Value);
 					string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(71450));
-					foreach (OfficePointly.Shape shape2 in shapeRange)
+					foreach (Ppt.Shape shape2 in shapeRange)
 					{
 						if (PowerPointHelpers.ShapeHasTag(shape2, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape2, Resources3.StringTable.GetString2(71450)))
 						{
@@ -145,7 +145,7 @@ namespace PowerPointTools3
 						}
 						if (shape2.Type == OfficeCore.MsoShapeType.msoGroup)
 						{
-							foreach (OfficePointly.Shape shape3 in shape2.GroupItems)
+							foreach (Ppt.Shape shape3 in shape2.GroupItems)
 							{
 								if (PowerPointHelpers.ShapeHasTag(shape3, Resources3.StringTable.GetString2(71450)) && str == PowerPointHelpers.GetShapeTagValue(shape3, Resources3.StringTable.GetString2(71450)))
 								{
@@ -159,7 +159,7 @@ namespace PowerPointTools3
 				{
 					// The fallback uses the top-level selection even when a child shape was what
 					// got checked above.
-					foreach (OfficePointly.Shape shape4 in PowerPointHelpers.GetSelectedShapeRange())
+					foreach (Ppt.Shape shape4 in PowerPointHelpers.GetSelectedShapeRange())
 					{
 						PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58118), this.PathTextBox.Text);
 					}
@@ -194,7 +194,7 @@ namespace PowerPointTools3
 			}
 			else
 			{
-				OfficePointly.ShapeRange enumerable = null;
+				Ppt.ShapeRange enumerable = null;
 				if (PowerPointHelpers.SelectionHasChildShapes())
 				{
 					enumerable = PowerPointHelpers.GetSelectedLeafShapeRange();
@@ -208,7 +208,7 @@ namespace PowerPointTools3
 				}
 				if (enumerable != null)
 				{
-					foreach (OfficePointly.Shape shape in enumerable)
+					foreach (Ppt.Shape shape in enumerable)
 					{
 						if (PowerPointHelpers.ShapeHasTag(shape, this.DelayTextBox.Text))
 						{
@@ -220,8 +220,8 @@ namespace PowerPointTools3
 				{
 					if (PowerPointHelpers.HasSelectedSlides(null))
 					{
-						OfficePointly.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
-						foreach (OfficePointly.Slide slide in slideRange)
+						Ppt.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
+						foreach (Ppt.Slide slide in slideRange)
 						{
 							if (PowerPointHelpers.SlideHasTag(slide, this.DelayTextBox.Text))
 							{
@@ -239,7 +239,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyListSettings_Click(object sender, EventArgs e)
 		{
-			OfficePointly.ShapeRange shapeRange = null;
+			Ppt.ShapeRange shapeRange = null;
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
@@ -257,7 +257,7 @@ namespace PowerPointTools3
 				this.ApplyColorsToSlides(sender, e);
 				// Holding Ctrl while clicking also writes the distinct-text index tags.
 				this.TagTextShapes(shapeRange, PowerPointHelpers.IsControlPressed());
-				foreach (OfficePointly.Shape shape in shapeRange)
+				foreach (Ppt.Shape shape in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76240), Resources3.StringTable.GetString2(238390));
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76290), Resources3.StringTable.GetString2(57762));
@@ -291,7 +291,7 @@ namespace PowerPointTools3
 					// Connectors inside groups are detached one level deep only.
 					if (shape.Type == OfficeCore.MsoShapeType.msoGroup)
 					{
-						foreach (OfficePointly.Shape shape2 in shape.GroupItems)
+						foreach (Ppt.Shape shape2 in shape.GroupItems)
 						{
 							if (shape2.Connector == OfficeCore.MsoTriState.msoTrue)
 							{
@@ -323,7 +323,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void NumberShapes_Click(object sender, EventArgs e)
 		{
-			OfficePointly.ShapeRange shapeRange = null;
+			Ppt.ShapeRange shapeRange = null;
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
@@ -340,7 +340,7 @@ namespace PowerPointTools3
 				// Numbering restarts at 1 on every click and does not continue from tags already
 				// on the shapes.
 				int nextNumber = 1;
-				foreach (OfficePointly.Shape shape in shapeRange)
+				foreach (Ppt.Shape shape in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76682), this.RepeatCountTextBox.Text);
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76638), (nextNumber++).ToString());
@@ -356,7 +356,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplySegmentSettings_Click(object sender, EventArgs e)
 		{
-			OfficePointly.ShapeRange shapeRange = null;
+			Ppt.ShapeRange shapeRange = null;
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
@@ -370,7 +370,7 @@ namespace PowerPointTools3
 			}
 			if (shapeRange != null)
 			{
-				foreach (OfficePointly.Shape shape in shapeRange)
+				foreach (Ppt.Shape shape in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape, Resources3.StringTable.GetString2(76614), this.DurationTextBox.Text);
 					if (this.SmoothCheck.Checked)
@@ -388,7 +388,7 @@ namespace PowerPointTools3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void GenerateOffset_Click(object sender, EventArgs e)
 		{
-			OfficePointly.ShapeRange shapeRange = null;
+			Ppt.ShapeRange shapeRange = null;
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				shapeRange = PowerPointHelpers.GetSelectedShapeRange();
@@ -402,14 +402,14 @@ namespace PowerPointTools3
 			}
 			if (shapeRange != null)
 			{
-				Dictionary<string, List<OfficePointly.Shape>> groupsByCount = new Dictionary<string, List<OfficePointly.Shape>>();
+				Dictionary<string, List<Ppt.Shape>> groupsByCount = new Dictionary<string, List<Ppt.Shape>>();
 				// Stays -1 unless some shape has the start tag; without one, the offset text stays
 				// empty.
 				int startAxis = -1;
 				string offsetText = "";
 				if (this.PatternFillRadio.Checked)
 				{
-					foreach (OfficePointly.Shape shape in shapeRange)
+					foreach (Ppt.Shape shape in shapeRange)
 					{
 						// Shapes are grouped by their repeat-count tag value. Shapes whose segment
 						// tag holds either of two excluded values are left out.
@@ -418,7 +418,7 @@ namespace PowerPointTools3
 							string str = PowerPointHelpers.GetShapeTagValue(shape, Resources3.StringTable.GetString2(76682));
 							if (!groupsByCount.ContainsKey(str))
 							{
-								groupsByCount.Add(str, new List<OfficePointly.Shape>());
+								groupsByCount.Add(str, new List<Ppt.Shape>());
 							}
 							groupsByCount[str].Add(shape);
 						}
@@ -433,9 +433,9 @@ namespace PowerPointTools3
 					// shapes in the range matters.
 					if (startAxis >= 0 && groupsByCount.Count > 1)
 					{
-						KeyValuePair<string, List<OfficePointly.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(groupsByCount, 0);
+						KeyValuePair<string, List<Ppt.Shape>> keyValuePair = Enumerable.ElementAt<KeyValuePair<string, List<Ppt.Shape>>>(groupsByCount, 0);
 						RectangleF firstBounds = global::Layout.GeometryHelper.GetBoundsExcluding(keyValuePair.Value, 1f, 1f, null);
-						RectangleF secondBounds = global::Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<OfficePointly.Shape>>>(groupsByCount, 1).Value, 1f, 1f, null);
+						RectangleF secondBounds = global::Layout.GeometryHelper.GetBoundsExcluding(Enumerable.ElementAt<KeyValuePair<string, List<Ppt.Shape>>>(groupsByCount, 1).Value, 1f, 1f, null);
 						float dx = 0f;
 						float dy = 0f;
 						// Difference between the centers of the two groups' bounds. Example:
@@ -488,7 +488,7 @@ namespace PowerPointTools3
 						offsetText = this.AlphaTextBox.Text + Resources3.StringTable.GetString2(57982) + this.BlueTextBox.Text;
 					}
 				}
-				foreach (OfficePointly.Shape shape2 in shapeRange)
+				foreach (Ppt.Shape shape2 in shapeRange)
 				{
 					PowerPointHelpers.SetShapeTag(shape2, Resources3.StringTable.GetString2(76442), offsetText);
 				}

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.PowerPoint;
 using MSCore = Microsoft.Office.Core;
-using MSPPTCore = Microsoft.Office.Interop.PowerPoint;
+using Ppt = Microsoft.Office.Interop.PowerPoint;
 using System.Runtime.CompilerServices;
 namespace ShapeArrangement {
 internal partial class ShapeArranger
@@ -14,7 +14,7 @@ internal partial class ShapeArranger
     /// it in the shape's tags. A null shape is ignored.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void CreateOverflowLabel(MSPPTCore.Shape shape, string text)
+    public void CreateOverflowLabel(Ppt.Shape shape, string text)
     {
         if (shape == null)
         {
@@ -26,7 +26,7 @@ internal partial class ShapeArranger
         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(
             shape, Resources3.StringTable.GetString2(63240)))
         {
-            MSPPTCore.Shape oriLabel = FindShapeByNameOnSlide(shape);
+            Ppt.Shape oriLabel = FindShapeByNameOnSlide(shape);
             if (oriLabel != null)
             {
                 // The same text is already shown, so the existing caption is kept and nothing is
@@ -45,14 +45,14 @@ internal partial class ShapeArranger
                     shape, Resources3.StringTable.GetString2(63214));
             }
         }
-        MSPPTCore.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
+        Ppt.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
         // A solid fill counts only if it is not white. In that case the caption later copies the
         // fill and uses the darker grey text.
         bool hasSolidFill = shape.Fill.Type == MSCore.MsoFillType.msoFillSolid && 
                 !(shape.Fill.ForeColor.RGB == Conversion
                 .ColorMatcher.ToBgrHex(Color.White));
         // The box starts at zero size; AutoSize and the placement below give it its real size.
-        MSPPTCore.Shape label = slide.Shapes.AddTextbox(
+        Ppt.Shape label = slide.Shapes.AddTextbox(
             shape.TextFrame.Orientation, 0, 0, 0, 0);
         label.TextFrame.TextRange.Text = text;
         label.TextFrame.TextRange.Font.Name = shape.TextFrame.TextRange.Font.Name;
@@ -61,7 +61,7 @@ internal partial class ShapeArranger
         label.TextFrame.TextRange.Font.Color.RGB = hasSolidFill ? Conversion
                 .ColorMatcher.ToBgrHex(Color.FromArgb(67, 67, 67)) : Conversion
                 .ColorMatcher.ToBgrHex(Color.FromArgb(149, 149, 149));
-        label.TextFrame.AutoSize = MSPPTCore.PpAutoSize.ppAutoSizeShapeToFitText;
+        label.TextFrame.AutoSize = Ppt.PpAutoSize.ppAutoSizeShapeToFitText;
         label.TextFrame.TextRange.ParagraphFormat.Alignment =
                 shape.TextFrame.TextRange.ParagraphFormat.Alignment;
         // Vertical text gets its caption to the left of the shape with a 4-point gap and the same
@@ -113,7 +113,7 @@ internal partial class ShapeArranger
         /// shape has no text frame.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool FitTextToShape(MSPPTCore.Shape shape, string text, int method,
+    public bool FitTextToShape(Ppt.Shape shape, string text, int method,
                                     bool useTargetMethod = true,
                                     bool useBaseSize = true,
                                     Bitmap bitmap = null,
@@ -285,9 +285,9 @@ internal partial class ShapeArranger
     }
     // Shape could be null.
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public MSPPTCore.Shape GetShapeFromTextRange(MSPPTCore.TextRange text)
+    public Ppt.Shape GetShapeFromTextRange(Ppt.TextRange text)
     {
-        return (text.Parent as MSPPTCore.TextFrame).Parent as MSPPTCore.Shape;
+        return (text.Parent as Ppt.TextFrame).Parent as Ppt.Shape;
     }
 
     /// <summary>
@@ -295,20 +295,20 @@ internal partial class ShapeArranger
     /// returns null when the parent is neither or is not a shape.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public MSPPTCore.Shape GetShapeFromTextRange2(MSCore.TextRange2 text)
+    public Ppt.Shape GetShapeFromTextRange2(MSCore.TextRange2 text)
     {
-        if (text.Parent is MSPPTCore.TextFrame2)
+        if (text.Parent is Ppt.TextFrame2)
         {
-            return (text.Parent as MSPPTCore.TextFrame2).Parent as MSPPTCore.Shape;
+            return (text.Parent as Ppt.TextFrame2).Parent as Ppt.Shape;
         }
         else if (text.Parent is MSCore.TextFrame2)
         {
-            return (text.Parent as MSCore.TextFrame2).Parent as MSPPTCore.Shape;
+            return (text.Parent as MSCore.TextFrame2).Parent as Ppt.Shape;
         }
         return null;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool HasEditableText(MSPPTCore.Shape shape)
+    public bool HasEditableText(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -346,7 +346,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool IsPictureShape(MSPPTCore.Shape shape)
+    public bool IsPictureShape(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -375,8 +375,8 @@ internal partial class ShapeArranger
             }
             if (shape.Type == MSCore.MsoShapeType.msoPlaceholder)
             {
-                if (shape.PlaceholderFormat.Type == MSPPTCore.PpPlaceholderType.ppPlaceholderBitmap ||
-                    shape.PlaceholderFormat.Type == MSPPTCore.PpPlaceholderType.ppPlaceholderPicture)
+                if (shape.PlaceholderFormat.Type == Ppt.PpPlaceholderType.ppPlaceholderBitmap ||
+                    shape.PlaceholderFormat.Type == Ppt.PpPlaceholderType.ppPlaceholderPicture)
                     return true;
             }
         }
@@ -386,7 +386,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    internal bool IsSoundShape(MSPPTCore.Shape shape)
+    internal bool IsSoundShape(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -395,13 +395,13 @@ internal partial class ShapeArranger
         try
         {
             return (shape.Type == MSCore.MsoShapeType.msoMedia &&
-                shape.MediaType == MSPPTCore.PpMediaType.ppMediaTypeSound);
+                shape.MediaType == Ppt.PpMediaType.ppMediaTypeSound);
         }
         catch { }
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool IsTransparentTextShape(MSPPTCore.Shape shape)
+    public bool IsTransparentTextShape(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -413,19 +413,19 @@ internal partial class ShapeArranger
             {
                 // These placeholder kinds are never treated as transparent text shapes, even if
                 // they carry text.
-                List<MSPPTCore.PpPlaceholderType> notCountPlaceholderStart = new List<MSPPTCore.PpPlaceholderType>
+                List<Ppt.PpPlaceholderType> notCountPlaceholderStart = new List<Ppt.PpPlaceholderType>
                 {
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderMixed,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderObject,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderChart,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderBitmap,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderMediaClip,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderOrgChart,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderTable,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderSlideNumber,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderDate,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderVerticalObject,
-                    MSPPTCore.PpPlaceholderType.ppPlaceholderPicture
+                    Ppt.PpPlaceholderType.ppPlaceholderMixed,
+                    Ppt.PpPlaceholderType.ppPlaceholderObject,
+                    Ppt.PpPlaceholderType.ppPlaceholderChart,
+                    Ppt.PpPlaceholderType.ppPlaceholderBitmap,
+                    Ppt.PpPlaceholderType.ppPlaceholderMediaClip,
+                    Ppt.PpPlaceholderType.ppPlaceholderOrgChart,
+                    Ppt.PpPlaceholderType.ppPlaceholderTable,
+                    Ppt.PpPlaceholderType.ppPlaceholderSlideNumber,
+                    Ppt.PpPlaceholderType.ppPlaceholderDate,
+                    Ppt.PpPlaceholderType.ppPlaceholderVerticalObject,
+                    Ppt.PpPlaceholderType.ppPlaceholderPicture
                 };
                 if (notCountPlaceholderStart.Contains(shape.PlaceholderFormat.Type))
                 {
@@ -458,7 +458,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool IsVisibleContentShape(MSPPTCore.Shape shape)
+    public bool IsVisibleContentShape(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -493,7 +493,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool HasTextFrameShape(MSPPTCore.Shape shape)
+    public bool HasTextFrameShape(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -518,7 +518,7 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public bool HasNonBlankText(MSPPTCore.Shape shape)
+    public bool HasNonBlankText(Ppt.Shape shape)
     {
         if (shape == null)
         {
@@ -540,31 +540,31 @@ internal partial class ShapeArranger
         return false;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public int CountCharacterRanges(MSPPTCore.Shape shape)
+    public int CountCharacterRanges(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = GetCharacterRanges2(shape);
         return list.Count;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public int CountLines(MSPPTCore.Shape shape)
+    public int CountLines(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = GetLineRanges2(shape);
         return list.Count;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public int CountWords(MSPPTCore.Shape shape)
+    public int CountWords(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = GetWordsOfShape(shape);
         return list.Count;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public int CountRuns(MSPPTCore.Shape shape)
+    public int CountRuns(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = GetRunsOfShape(shape);
         return list.Count;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public int CountCharacters(MSPPTCore.Shape shape, int incLen = 1)
+    public int CountCharacters(Ppt.Shape shape, int incLen = 1)
     {
         List<MSCore.TextRange2> list = GetCharactersOfShape(shape, incLen);
         return list.Count;
@@ -600,9 +600,9 @@ internal partial class ShapeArranger
         return list.Count;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSPPTCore.TextRange> GetParagraphRanges(MSPPTCore.Shape shape)
+    public List<Ppt.TextRange> GetParagraphRanges(Ppt.Shape shape)
     {
-        List<MSPPTCore.TextRange> list = new List<MSPPTCore.TextRange>();
+        List<Ppt.TextRange> list = new List<Ppt.TextRange>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
             && shape.TextFrame.HasText == MSCore.MsoTriState.msoTrue)
         {
@@ -615,7 +615,7 @@ internal partial class ShapeArranger
             {
                 try
                 {
-                    MSPPTCore.TextRange tgText = shape.TextFrame.TextRange.Paragraphs(count++);
+                    Ppt.TextRange tgText = shape.TextFrame.TextRange.Paragraphs(count++);
                     if (tgText == null || tgText.Text == "")
                     {
                         break;
@@ -631,9 +631,9 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSPPTCore.TextRange> GetLineRanges(MSPPTCore.Shape shape)
+    public List<Ppt.TextRange> GetLineRanges(Ppt.Shape shape)
     {
-        List<MSPPTCore.TextRange> list = new List<MSPPTCore.TextRange>();
+        List<Ppt.TextRange> list = new List<Ppt.TextRange>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
             && shape.TextFrame.HasText == MSCore.MsoTriState.msoTrue)
         {
@@ -644,7 +644,7 @@ internal partial class ShapeArranger
             {
                 try
                 {
-                    MSPPTCore.TextRange tgText = shape.TextFrame.TextRange.Lines(count++);
+                    Ppt.TextRange tgText = shape.TextFrame.TextRange.Lines(count++);
                     if (tgText == null || tgText.Text == "")
                     {
                         break;
@@ -660,9 +660,9 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSPPTCore.TextRange> GetWordRanges(MSPPTCore.Shape shape)
+    public List<Ppt.TextRange> GetWordRanges(Ppt.Shape shape)
     {
-        List<MSPPTCore.TextRange> list = new List<MSPPTCore.TextRange>();
+        List<Ppt.TextRange> list = new List<Ppt.TextRange>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
             && shape.TextFrame.HasText == MSCore.MsoTriState.msoTrue)
         {
@@ -673,7 +673,7 @@ internal partial class ShapeArranger
             {
                 try
                 {
-                    MSPPTCore.TextRange tgText = shape.TextFrame.TextRange.Words(count++);
+                    Ppt.TextRange tgText = shape.TextFrame.TextRange.Words(count++);
                     if (tgText == null || tgText.Text == "")
                     {
                         break;
@@ -689,9 +689,9 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSPPTCore.TextRange> GetRunRanges(MSPPTCore.Shape shape)
+    public List<Ppt.TextRange> GetRunRanges(Ppt.Shape shape)
     {
-        List<MSPPTCore.TextRange> list = new List<MSPPTCore.TextRange>();
+        List<Ppt.TextRange> list = new List<Ppt.TextRange>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue)
         {
             if (shape.TextFrame.HasText == MSCore.MsoTriState.msoTrue)
@@ -704,7 +704,7 @@ internal partial class ShapeArranger
                 {
                     try
                     {
-                        MSPPTCore.TextRange tgText = shape.TextFrame.TextRange.Runs(count++);
+                        Ppt.TextRange tgText = shape.TextFrame.TextRange.Runs(count++);
                         if (tgText == null || tgText.Text == "")
                         {
                             break;
@@ -727,9 +727,9 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSPPTCore.TextRange> GetCharacterRanges(MSPPTCore.Shape shape, int incLen = 1)
+    public List<Ppt.TextRange> GetCharacterRanges(Ppt.Shape shape, int incLen = 1)
     {
-        List<MSPPTCore.TextRange> list = new List<MSPPTCore.TextRange>();
+        List<Ppt.TextRange> list = new List<Ppt.TextRange>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
             && shape.TextFrame.HasText == MSCore.MsoTriState.msoTrue)
         {
@@ -742,7 +742,7 @@ internal partial class ShapeArranger
                 {
                     // Each step takes incLen characters starting at count. With incLen 2 on
                     // "abcde", the pieces are "ab", "cd" and "e".
-                    MSPPTCore.TextRange tgText = shape.TextFrame.TextRange.Characters(count, incLen);
+                    Ppt.TextRange tgText = shape.TextFrame.TextRange.Characters(count, incLen);
                     if (tgText == null || tgText.Text == "")
                     {
                         break;
@@ -759,7 +759,7 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSCore.TextRange2> GetCharacterRanges2(MSPPTCore.Shape shape)
+    public List<MSCore.TextRange2> GetCharacterRanges2(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = new List<MSCore.TextRange2>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
@@ -787,7 +787,7 @@ internal partial class ShapeArranger
         return list;
     }
         [MethodImpl(MethodImplOptions.NoInlining)]
-    public List<MSCore.TextRange2> GetLineRanges2(MSPPTCore.Shape shape)
+    public List<MSCore.TextRange2> GetLineRanges2(Ppt.Shape shape)
     {
         List<MSCore.TextRange2> list = new List<MSCore.TextRange2>();
         if (shape.HasTextFrame == MSCore.MsoTriState.msoTrue
