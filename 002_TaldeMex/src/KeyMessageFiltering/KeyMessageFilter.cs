@@ -46,10 +46,10 @@ namespace KeyMessageFiltering
 			// Control may be null when the handle belongs to no Windows Forms control.
 			Control control = Control.FromChildHandle(message.HWnd);
 			IntPtr wParam = message.WParam;
-			int num = (int)wParam.ToInt64();
-			int num2 = (int)message.LParam.ToInt64();
+			int keyCode = (int)wParam.ToInt64();
+			int keyFlags = (int)message.LParam.ToInt64();
 			// Returning true consumes the keystroke.
-			return GetClient().ProcessKeyMessage(control, (WindowMessage)message.Msg, num, num2);
+			return GetClient().ProcessKeyMessage(control, (WindowMessage)message.Msg, keyCode, keyFlags);
 		}
 	}
 }
