@@ -43,8 +43,7 @@ namespace UpdateDialogs {
 		private void UpdateButton_Click(object sender, EventArgs e) {
 			string text = Resources3.StringTable.GetString2(159278);
 			RegistryHelper instance = RegistryHelper.GetInstance();
-			bool flag = !instance.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(159300));
-			if (flag) {
+			if (!instance.ValueExists(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(159300))) {
 				instance.SetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(159300), FileHashHelper.Encode(text), RegistryValueKind.String);
 			} else {
 				text = FileHashHelper.Decode(instance.GetValue(Registry.CurrentUser, Resources3.StringTable.GetString2(107422), Resources3.StringTable.GetString2(159300)));
@@ -53,8 +52,7 @@ namespace UpdateDialogs {
 			Process.Start(string.Format(Resources3.StringTable.GetString2(159316), text));
 			this.DialogResult = DialogResult.OK;
 			// The presentation window is reactivated only when AutoHide is set.
-			bool flag2 = this.AutoHide;
-			if (flag2) {
+			if (this.AutoHide) {
 				PowerPointHelpers.GetPowerPointApp().Activate();
 			}
 		}
