@@ -285,10 +285,10 @@ namespace SlideTagging
 				string selectedPath = folderBrowserDialog.SelectedPath;
 				// Two subfolders under the chosen folder are created up front, even if no slides
 				// are exported afterwards.
-				string text = selectedPath + Resources3.StringTable.GetString2(238542);
-				string text2 = selectedPath + Resources3.StringTable.GetString2(238556);
-				PathHelper.DirectoryCreate(text);
-				PathHelper.DirectoryCreate(text2);
+				string firstSubfolder = selectedPath + Resources3.StringTable.GetString2(238542);
+				string secondSubfolder = selectedPath + Resources3.StringTable.GetString2(238556);
+				PathHelper.DirectoryCreate(firstSubfolder);
+				PathHelper.DirectoryCreate(secondSubfolder);
 				List<Slide> slides = new List<Slide>();
 				SlideRange slideRange = null;
 				if (PowerPointHelpers.HasSelectedSlides(null))
@@ -341,8 +341,8 @@ namespace SlideTagging
 								// Both files for a slide go in the first subfolder, named by
 								// presentation name plus slide index. Exporting again overwrites
 								// the same names, and the counter exportCount is never read.
-								string exportPath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
-								string imagePath = SlideAnimator.CombinePath(text, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
+								string exportPath = SlideAnimator.CombinePath(firstSubfolder, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(60256));
+								string imagePath = SlideAnimator.CombinePath(firstSubfolder, baseName + slide.SlideIndex.ToString() + Resources3.StringTable.GetString2(58226));
 								PowerPointHelper2.ExportSlideToFile(slide, imagePath, 0, 0);
 								List<Slide> singleSlide = new List<Slide>();
 								singleSlide.Add(slide);
