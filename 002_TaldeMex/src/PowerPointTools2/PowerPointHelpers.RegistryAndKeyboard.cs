@@ -135,8 +135,8 @@ namespace PowerPointTools2
                 {
                     host = new HotKeyController();
                 }
-                List<HotkeyManager.HotkeyBinding> list = HotkeyManager.GetInstance().GetBindings();
-                foreach (HotkeyManager.HotkeyBinding el in list)
+                List<HotkeyManager.HotkeyBinding> bindings = HotkeyManager.GetInstance().GetBindings();
+                foreach (HotkeyManager.HotkeyBinding el in bindings)
                 {
                     if (el.Enabled)
                     {
@@ -171,9 +171,9 @@ namespace PowerPointTools2
                                 }
                             }
                         }
-                        // The result of the registration is stored on the binding in the list
+                        // The result of the registration is stored on the binding in the bindings
                         // returned by GetBindings.
-                        list[list.IndexOf(el)].Registered = host.RegisterHotKey(el.Id, el.ActionName, modifiers, key);
+                        bindings[bindings.IndexOf(el)].Registered = host.RegisterHotKey(el.Id, el.ActionName, modifiers, key);
                     }
                 }
             }
@@ -220,12 +220,12 @@ namespace PowerPointTools2
             RegistryHelper registryHelper = RegistryHelper.GetInstance();
             if (registryHelper.ValueExists(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(111896)))
             {
-                PowerPointHelpers.AppTag result = PowerPointHelpers.AppTag.Model_Simple;
+                PowerPointHelpers.AppTag storedModel = PowerPointHelpers.AppTag.Model_Simple;
                 // An unparseable stored value falls back to Model_Simple for this session, and the
                 // registry value is left as it is.
-                if (Enum.TryParse<PowerPointHelpers.AppTag>(registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(111896)), out result))
+                if (Enum.TryParse<PowerPointHelpers.AppTag>(registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(111896)), out storedModel))
                 {
-                    currentModel = result;
+                    currentModel = storedModel;
                 }
                 else
                 {
@@ -315,9 +315,9 @@ namespace PowerPointTools2
             {
                 return registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112234));
             }
-            string text = this.BaseKey + StringTable.GetString2(112256);
-            registryHelper.SetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112234), text, RegistryValueKind.String);
-            return text;
+            string defaultInstallPath = this.BaseKey + StringTable.GetString2(112256);
+            registryHelper.SetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112234), defaultInstallPath, RegistryValueKind.String);
+            return defaultInstallPath;
         }
 
         /// <summary>
@@ -336,68 +336,68 @@ namespace PowerPointTools2
                 return appEnabled[AnimationStore.CurrentAnimation.AppType];
             }
             RegistryHelper registryHelper = RegistryHelper.GetInstance();
-            Boolean flag = false;
+            Boolean needsWrite = false;
             if (registryHelper.ValueExists(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302)))
             {
-                Boolean result = false;
-                // A plain Boolean is the single-value form: both suites get the same value, and
-                // the value is rewritten in the paired form below.
-                if (Boolean.TryParse(registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302)), out result))
+                Boolean enabledForBoth = false;
+                // A plain Boolean is the single-pair form: both suites get the same pair, and
+                // the pair is rewritten in the paired form below.
+                if (Boolean.TryParse(registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302)), out enabledForBoth))
                 {
                     // Add throws if a key already exists, so this branch depends on appEnabled
                     // being empty on entry.
-                    appEnabled.Add(ApplicationType.App_MSO, result);
-                    appEnabled.Add(ApplicationType.APP_WPS, result);
-                    flag = true;
+                    appEnabled.Add(ApplicationType.App_MSO, enabledForBoth);
+                    appEnabled.Add(ApplicationType.APP_WPS, enabledForBoth);
+                    needsWrite = true;
                 }
                 else
                 {
-                    String[] array = registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302)).Split(new Char[]
+                    String[] pairs = registryHelper.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302)).Split(new Char[]
                     {
                         '|'
                     });
                     // Fewer than two "|"-separated parts are ignored, so a lone "App_MSO,True"
                     // leaves both suites to default to false below.
-                    if (array.Length >= 2)
+                    if (pairs.Length >= 2)
                     {
-                        foreach (String value in array)
+                        foreach (String pair in pairs)
                         {
-                            String[] array2 = value.Split(new Char[]
+                            String[] pairParts = pair.Split(new Char[]
                             {
                                 ','
                             });
-                            if (array2.Length >= 2)
+                            if (pairParts.Length >= 2)
                             {
                                 ApplicationType key = ApplicationType.AppUnkonwn;
-                                Boolean value2 = false;
+                                Boolean suiteEnabled = false;
                                 // Pairs with an unknown type, AppUnkonwn or an unparseable Boolean
                                 // are skipped; for duplicate types the last pair wins.
-                                if (Enum.TryParse<ApplicationType>(array2[0], out key) && key != ApplicationType.AppUnkonwn && Boolean.TryParse(array2[1], out value2))
+                                if (Enum.TryParse<ApplicationType>(pairParts[0], out key) && key != ApplicationType.AppUnkonwn && Boolean.TryParse(pairParts[1], out suiteEnabled))
                                 {
                                     if (!appEnabled.ContainsKey(key))
                                     {
-                                        appEnabled.Add(key, value2);
+                                        appEnabled.Add(key, suiteEnabled);
                                     }
                                     else
                                     {
-                                        appEnabled[key] = value2;
+                                        appEnabled[key] = suiteEnabled;
                                     }
                                 }
                             }
                         }
                     }
                 }
-                // A suite missing from a parsed value defaults to false, and the value is written
+                // A suite missing from a parsed pair defaults to false, and the pair is written
                 // back in full.
                 if (!appEnabled.ContainsKey(ApplicationType.App_MSO))
                 {
                     appEnabled.Add(ApplicationType.App_MSO, false);
-                    flag = true;
+                    needsWrite = true;
                 }
                 if (!appEnabled.ContainsKey(ApplicationType.APP_WPS))
                 {
                     appEnabled.Add(ApplicationType.APP_WPS, false);
-                    flag = true;
+                    needsWrite = true;
                 }
             }
             else
@@ -406,11 +406,11 @@ namespace PowerPointTools2
                 // empty on entry.
                 appEnabled.Add(ApplicationType.App_MSO, false);
                 appEnabled.Add(ApplicationType.APP_WPS, false);
-                flag = true;
+                needsWrite = true;
             }
-            // Writing back only when a default was supplied or the single-value form was converted
-            // leaves a complete paired value untouched.
-            if (flag)
+            // Writing back only when a default was supplied or the single-pair form was converted
+            // leaves a complete paired pair untouched.
+            if (needsWrite)
             {
                 registryHelper.SetValue(Registry.CurrentUser, StringTable.GetString2(107422), StringTable.GetString2(112302), String.Format(StringTable.GetString2(112324), new Object[]
 				{
