@@ -112,15 +112,15 @@ namespace AnimationImport
 			// RemoveAll drops every earlier effect and any attributes of the container. The saved
 			// list then reflects only the current slide.
 			xmlNode.RemoveAll();
-			List<Ppt.Effect> list = PowerPointTools2.PowerPointHelpers.GetSlideEffects(slide);
-			foreach (Ppt.Effect effect in list)
+			List<Ppt.Effect> effects = PowerPointTools2.PowerPointHelpers.GetSlideEffects(slide);
+			foreach (Ppt.Effect effect in effects)
 			{
 				AnimationXmlReader.EffectShapeFinder finder = new AnimationXmlReader.EffectShapeFinder();
 				finder.effect = effect;
-				int num;
+				int shapeIndex;
 				// Only effects whose target is in the list are written. The shape is stored by its
 				// position in the list, so reading back needs the shapes in the same order.
-				if ((num = shapes.FindIndex(new Predicate<Ppt.Shape>(finder.IsEffectShape))) != -1)
+				if ((shapeIndex = shapes.FindIndex(new Predicate<Ppt.Shape>(finder.IsEffectShape))) != -1)
 				{
 					// -1 is written when the effect is not click-triggered or when its trigger
 					// shape is not in the list.
@@ -129,7 +129,7 @@ namespace AnimationImport
 					{
 						triggerIndex = shapes.FindIndex(new Predicate<Ppt.Shape>(finder.IsTriggerShape));
 					}
-					this.WriteEffectElement(effect, document, xmlNode, AnimationXmlReader.ShapeReferenceType.ShapeIndex, num.ToString(), triggerIndex.ToString(), forNewShapeUseRatio, animFrLyt, false);
+					this.WriteEffectElement(effect, document, xmlNode, AnimationXmlReader.ShapeReferenceType.ShapeIndex, shapeIndex.ToString(), triggerIndex.ToString(), forNewShapeUseRatio, animFrLyt, false);
 				}
 			}
 			// The helpers above may open a working presentation. It is closed on a best-effort
@@ -287,21 +287,21 @@ namespace AnimationImport
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int WriteEffectElement(Ppt.Effect effect, XmlDocument document, XmlNode parent, AnimationXmlReader.ShapeReferenceType referenceType, string shapeKey, string triggerKey, bool forNewShapeUseRatio = true, bool animFrLyt = false, bool forChart = false)
 		{
-			string text = "";
+			string effectTypeName = "";
 			try
 			{
 				// EffectType can throw for some effects, so the effect is recorded as custom
 				// instead.
-				text = effect.EffectType.ToString();
+				effectTypeName = effect.EffectType.ToString();
 			}
 			catch
 			{
-				text = Ppt.MsoAnimEffect.msoAnimEffectCustom.ToString();
+				effectTypeName = Ppt.MsoAnimEffect.msoAnimEffectCustom.ToString();
 			}
 			XmlElement xmlElement = document.CreateElement(Resources3.StringTable.GetString2(92698));
 			xmlElement.SetAttribute(Resources3.StringTable.GetString2(92714), shapeKey);
 			xmlElement.SetAttribute(Resources3.StringTable.GetString2(92738), referenceType.ToString());
-			xmlElement.SetAttribute(Resources3.StringTable.GetString2(68640), text);
+			xmlElement.SetAttribute(Resources3.StringTable.GetString2(68640), effectTypeName);
 			xmlElement.SetAttribute(Resources3.StringTable.GetString2(92760), animFrLyt.ToString());
 			xmlElement.SetAttribute(Resources3.StringTable.GetString2(68664), effect.Exit.ToString());
 			// These text properties throw on shapes without text. The attribute is then left out
@@ -334,23 +334,23 @@ namespace AnimationImport
 			// Media shapes are flagged because their effect information is written differently.
 			this.WriteEffect(effect.Shape, effect.EffectInformation, xmlElement, effect.Shape.Type == Office.MsoShapeType.msoMedia);
 			this.WriteEffectParameters(effect.EffectParameters, xmlElement);
-			Dictionary<int, AnimationXmlReader.BehaviorValues> dictionary = new Dictionary<int, AnimationXmlReader.BehaviorValues>();
+			Dictionary<int, AnimationXmlReader.BehaviorValues> behaviorValues = new Dictionary<int, AnimationXmlReader.BehaviorValues>();
 			try
 			{
-				bool flag = false;
+				bool needsCopierValues = false;
 				foreach (Ppt.AnimationBehavior animationBehavior in effect.Behaviors)
 				{
 					// Scale and rotation are the only behaviour types that need extra values from
 					// the copier. Other effects skip that round trip.
 					if (animationBehavior.Type == Ppt.MsoAnimType.msoAnimTypeScale || animationBehavior.Type == Ppt.MsoAnimType.msoAnimTypeRotation)
 					{
-						flag = true;
+						needsCopierValues = true;
 						break;
 					}
 				}
-				if (flag)
+				if (needsCopierValues)
 				{
-					dictionary = (Dictionary<int, AnimationXmlReader.BehaviorValues>)Animation2.AnimationCopier.GetInstance().PasteAnimationFromClipboard(Animation2.AnimationCopier.AnimationProperty.AnimBehaviorWay, effect.Shape, effect);
+					behaviorValues = (Dictionary<int, AnimationXmlReader.BehaviorValues>)Animation2.AnimationCopier.GetInstance().PasteAnimationFromClipboard(Animation2.AnimationCopier.AnimationProperty.AnimBehaviorWay, effect.Shape, effect);
 				}
 			}
 			catch
@@ -360,7 +360,7 @@ namespace AnimationImport
 			// for this effect.
 			if (!animFrLyt)
 			{
-				this.WriteBehaviors(effect.Behaviors, xmlElement, dictionary);
+				this.WriteBehaviors(effect.Behaviors, xmlElement, behaviorValues);
 			}
 			if (referenceType == AnimationXmlReader.ShapeReferenceType.SolutionShape)
 			{
@@ -369,8 +369,8 @@ namespace AnimationImport
 				triggerKey = ((triggerKey == Resources3.StringTable.GetString2(78068)) ? "" : triggerKey);
 			}
 			this.WriteTiming(effect.Timing, xmlElement, triggerKey);
-			bool flag2 = true;
-			XmlElement xmlElement2 = document.CreateElement(Resources3.StringTable.GetString2(77336));
+			bool appendElement = true;
+			XmlElement textUnitElement = document.CreateElement(Resources3.StringTable.GetString2(77336));
 			try
 			{
 				Ppt.Shape shape = effect.Shape;
@@ -378,23 +378,23 @@ namespace AnimationImport
 				// character. Any failure leaves the element out.
 				if (ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape) && (effect.EffectInformation.TextUnitEffect == Ppt.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByWord || effect.EffectInformation.TextUnitEffect == Ppt.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByCharacter))
 				{
-					List<Animation2.AnimationCopier.AnimationProperty> list = new List<Animation2.AnimationCopier.AnimationProperty>();
-					list.Add(Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur);
-					list.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
-					List<Animation2.AnimationCopier.AnimationProperty> list2 = list;
-					List<object> list3 = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(list2, effect.Shape, effect);
-					foreach (Animation2.AnimationCopier.AnimationProperty key in list2)
+					List<Animation2.AnimationCopier.AnimationProperty> requestedProperties = new List<Animation2.AnimationCopier.AnimationProperty>();
+					requestedProperties.Add(Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur);
+					requestedProperties.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
+					List<Animation2.AnimationCopier.AnimationProperty> properties = requestedProperties;
+					List<object> copiedValues = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(properties, effect.Shape, effect);
+					foreach (Animation2.AnimationCopier.AnimationProperty key in properties)
 					{
 						if (key == Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur)
 						{
 							try
 							{
-								float num = Convert.ToSingle(list3[list2.IndexOf(key)]);
+								float charSeparation = Convert.ToSingle(copiedValues[properties.IndexOf(key)]);
 								// A value of 10 is not written, so readers must treat a missing
 								// attribute as 10.
-								if (num != 10f)
+								if (charSeparation != 10f)
 								{
-									xmlElement2.SetAttribute(Resources3.StringTable.GetString2(83050), num.ToString());
+									textUnitElement.SetAttribute(Resources3.StringTable.GetString2(83050), charSeparation.ToString());
 								}
 							}
 							catch
@@ -405,8 +405,8 @@ namespace AnimationImport
 						{
 							try
 							{
-								int num2 = Convert.ToInt32(list3[list2.IndexOf(key)]);
-								xmlElement2.SetAttribute(Resources3.StringTable.GetString2(83072), num2.ToString());
+								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(key)]);
+								textUnitElement.SetAttribute(Resources3.StringTable.GetString2(83072), repeatCount.ToString());
 							}
 							catch
 							{
@@ -414,7 +414,7 @@ namespace AnimationImport
 						}
 					}
 					// This element is appended only when that text-unit branch ran to this point.
-					xmlElement.AppendChild(xmlElement2);
+					xmlElement.AppendChild(textUnitElement);
 				}
 			}
 			catch
@@ -422,39 +422,39 @@ namespace AnimationImport
 			}
 			// The shown code never changes this value, so callers always get -1.
 			int result = -1;
-			XmlElement xmlElement3 = document.CreateElement(Resources3.StringTable.GetString2(92842));
+			XmlElement repeatElement = document.CreateElement(Resources3.StringTable.GetString2(92842));
 			try
 			{
 				// A negative repeat count is looked up through the copier only when
 				// forNewShapeUseRatio is set. Otherwise the element is omitted.
 				if (forNewShapeUseRatio && effect.Timing.RepeatCount < 0)
 				{
-					List<Animation2.AnimationCopier.AnimationProperty> list = new List<Animation2.AnimationCopier.AnimationProperty>();
-					list.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
-					List<Animation2.AnimationCopier.AnimationProperty> list2 = list;
-					List<object> list3 = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(list2, effect.Shape, effect);
-					foreach (Animation2.AnimationCopier.AnimationProperty key2 in list2)
+					List<Animation2.AnimationCopier.AnimationProperty> requestedProperties = new List<Animation2.AnimationCopier.AnimationProperty>();
+					requestedProperties.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
+					List<Animation2.AnimationCopier.AnimationProperty> properties = requestedProperties;
+					List<object> copiedValues = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(properties, effect.Shape, effect);
+					foreach (Animation2.AnimationCopier.AnimationProperty key2 in properties)
 					{
 						if (key2 == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
 						{
 							try
 							{
-								int num3 = Convert.ToInt32(list3[list2.IndexOf(key2)]);
-								xmlElement3.SetAttribute(Resources3.StringTable.GetString2(83072), num3.ToString());
+								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(key2)]);
+								repeatElement.SetAttribute(Resources3.StringTable.GetString2(83072), repeatCount.ToString());
 							}
 							catch
 							{
 							}
 						}
 					}
-					xmlElement.AppendChild(xmlElement3);
+					xmlElement.AppendChild(repeatElement);
 				}
 			}
 			catch
 			{
 			}
-			// flag2 is never cleared here, so the effect element is always appended.
-			if (flag2)
+			// appendElement is never cleared here, so the effect element is always appended.
+			if (appendElement)
 			{
 				parent.AppendChild(xmlElement);
 			}
