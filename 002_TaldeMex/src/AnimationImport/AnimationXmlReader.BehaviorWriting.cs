@@ -13,26 +13,26 @@ namespace AnimationImport
     internal partial class AnimationXmlReader
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WriteTiming(Timing a, XmlNode b, string c = "")
+        public void WriteTiming(Timing timing, XmlNode parent, string triggerKey = "")
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(83588));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(83588));
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93552), a.Accelerate.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93552), timing.Accelerate.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93576), a.Decelerate.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93576), timing.Decelerate.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93300), a.AutoReverse.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93300), timing.AutoReverse.ToString());
             }
             catch
             {
@@ -44,14 +44,14 @@ namespace AnimationImport
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(93326), a.BounceEnd.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(93326), timing.BounceEnd.ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(93348), a.BounceEndIntensity.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(93348), timing.BounceEndIntensity.ToString());
                 }
                 catch
                 {
@@ -59,28 +59,28 @@ namespace AnimationImport
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93218), a.Duration.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93218), timing.Duration.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(83072), a.RepeatCount.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(83072), timing.RepeatCount.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93414), a.RepeatDuration.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93414), timing.RepeatDuration.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93446), a.Restart.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93446), timing.Restart.ToString());
             }
             catch
             {
@@ -89,28 +89,28 @@ namespace AnimationImport
             // drops only that attribute and the rest of the element is still written.
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93478), a.RewindAtEnd.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93478), timing.RewindAtEnd.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93504), a.SmoothEnd.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93504), timing.SmoothEnd.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93526), a.SmoothStart.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93526), timing.SmoothStart.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93600), a.Speed.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93600), timing.Speed.ToString());
             }
             catch
             {
@@ -119,9 +119,9 @@ namespace AnimationImport
             {
                 // TriggerBookmark is gated on the same PowerPoint2010 feature, and it is skipped
                 // when null so that no empty attribute is written.
-                if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.PowerPoint2010) && a.TriggerBookmark != null)
+                if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.PowerPoint2010) && timing.TriggerBookmark != null)
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(93614), a.TriggerBookmark);
+                    xmlElement.SetAttribute(StringTable.GetString2(93614), timing.TriggerBookmark);
                 }
             }
             catch
@@ -129,19 +129,19 @@ namespace AnimationImport
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93238), a.TriggerDelayTime.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93238), timing.TriggerDelayTime.ToString());
             }
             catch
             {
             }
             try
             {
-                // The shape name passed in c is recorded only for on-shape-click triggers. The
+                // The shape name passed in triggerKey is recorded only for on-shape-click triggers. The
                 // default empty string means no shape attribute, which is why WriteBehavior passes
                 // "".
-                if (a.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick && c != "")
+                if (timing.TriggerType == MsoAnimTriggerType.msoAnimTriggerOnShapeClick && triggerKey != "")
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(93136), c);
+                    xmlElement.SetAttribute(StringTable.GetString2(93136), triggerKey);
                 }
             }
             catch
@@ -149,121 +149,120 @@ namespace AnimationImport
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93274), a.TriggerType.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93274), timing.TriggerType.ToString());
             }
             catch
             {
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void WriteBehaviors(AnimationBehaviors a, XmlNode b, Dictionary<int, BehaviorValues> c)
+        public void WriteBehaviors(AnimationBehaviors behaviors, XmlNode parent, Dictionary<int, BehaviorValues> behaviorValues)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(83982));
-            int num = 0;
-            foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior in a)
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(83982));
+            int behaviorIndex = 0;
+            foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior in behaviors)
             {
                 BehaviorValues effectTarget = BehaviorValues.All;
-                if (c.ContainsKey(num))
+                if (behaviorValues.ContainsKey(behaviorIndex))
                 {
-                    effectTarget = c[num];
+                    effectTarget = behaviorValues[behaviorIndex];
                 }
                 // The index is advanced before the write, but the lookup above has already used
                 // the current value, so positions stay zero-based. A behavior that throws here
                 // still stops the whole loop, because this call is not wrapped in a try.
-                num++;
+                behaviorIndex++;
                 this.WriteBehavior(animationBehavior, xmlElement, effectTarget);
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteBehavior(AnimationBehavior a, XmlNode b, BehaviorValues c = BehaviorValues.All)
+        private void WriteBehavior(AnimationBehavior behavior, XmlNode parent, BehaviorValues valuesToWrite = BehaviorValues.All)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(94272));
-            xmlElement.SetAttribute(StringTable.GetString2(79042), a.Type.ToString());
-            if (a.Accumulate != MsoAnimAccumulate.msoAnimAccumulateNone)
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(94272));
+            xmlElement.SetAttribute(StringTable.GetString2(79042), behavior.Type.ToString());
+            if (behavior.Accumulate != MsoAnimAccumulate.msoAnimAccumulateNone)
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93648), a.Accumulate.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93648), behavior.Accumulate.ToString());
             }
-            if (a.Additive != MsoAnimAdditive.msoAnimAdditiveAddBase)
+            if (behavior.Additive != MsoAnimAdditive.msoAnimAdditiveAddBase)
             {
-                xmlElement.SetAttribute(StringTable.GetString2(93672), a.Additive.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(93672), behavior.Additive.ToString());
             }
-            this.WriteTiming(a.Timing, xmlElement, "");
-            switch (a.Type)
+            this.WriteTiming(behavior.Timing, xmlElement, "");
+            switch (behavior.Type)
             {
                 case MsoAnimType.msoAnimTypeMotion:
                     // A timing speed of exactly -1 selects the normalized path output in
                     // WriteMotionEffect. Any other speed keeps the path string exactly as
                     // PowerPoint returns it.
-                    this.WriteMotionEffect(a.Timing.Speed == -1f, a.MotionEffect, xmlElement);
+                    this.WriteMotionEffect(behavior.Timing.Speed == -1f, behavior.MotionEffect, xmlElement);
                     break;
                 case MsoAnimType.msoAnimTypeColor:
-                    this.WriteColorEffect(a.ColorEffect, xmlElement);
+                    this.WriteColorEffect(behavior.ColorEffect, xmlElement);
                     break;
                 case MsoAnimType.msoAnimTypeScale:
-                    // Only the scale and rotation writers receive c. The other effect types always
+                    // Only the scale and rotation writers receive valuesToWrite. The other effect types always
                     // write all of their values.
-                    this.WriteScaleEffect(a.ScaleEffect, xmlElement, c);
+                    this.WriteScaleEffect(behavior.ScaleEffect, xmlElement, valuesToWrite);
                     break;
                 case MsoAnimType.msoAnimTypeRotation:
-                    this.WriteRotationEffect(a.RotationEffect, xmlElement, c);
+                    this.WriteRotationEffect(behavior.RotationEffect, xmlElement, valuesToWrite);
                     break;
                 case MsoAnimType.msoAnimTypeProperty:
-                    this.WriteEffect(a.PropertyEffect, xmlElement);
+                    this.WriteEffect(behavior.PropertyEffect, xmlElement);
                     break;
                 case MsoAnimType.msoAnimTypeCommand:
-                    this.WriteCommandEffect(a.CommandEffect, xmlElement);
+                    this.WriteCommandEffect(behavior.CommandEffect, xmlElement);
                     break;
                 case MsoAnimType.msoAnimTypeFilter:
-                    this.WriteFilterEffect(a.FilterEffect, xmlElement);
+                    this.WriteFilterEffect(behavior.FilterEffect, xmlElement);
                     break;
                 case MsoAnimType.msoAnimTypeSet:
-                    this.WriteSetEffect(a.SetEffect, xmlElement);
+                    this.WriteSetEffect(behavior.SetEffect, xmlElement);
                     // Behavior types not listed here, such as mixed or none, get a behavior
                     // element that holds only its attributes and timing.
                     break;
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteColorEffect(ColorEffect a, XmlNode b)
+        private void WriteColorEffect(ColorEffect colorEffect, XmlNode parent)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93748));
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93748));
+            bool fromIsBlack = false;
+            bool byIsBlack = false;
+            bool toIsScheme = false;
             try
             {
-                flag = (a.From.Type == Office.MsoColorType.msoColorTypeRGB && a.From.RGB == 0);
+                fromIsBlack = (colorEffect.From.Type == Office.MsoColorType.msoColorTypeRGB && colorEffect.From.RGB == 0);
             }
             catch
             {
             }
             try
             {
-                flag2 = (a.By.Type == Office.MsoColorType.msoColorTypeRGB && a.By.RGB == 0);
+                byIsBlack = (colorEffect.By.Type == Office.MsoColorType.msoColorTypeRGB && colorEffect.By.RGB == 0);
             }
             catch
             {
             }
             try
             {
-                flag3 = (a.To.Type == Office.MsoColorType.msoColorTypeScheme);
+                toIsScheme = (colorEffect.To.Type == Office.MsoColorType.msoColorTypeScheme);
             }
             catch
             {
             }
             // When From and By are both RGB 0 and To is a scheme colour, only the To colour is
             // written. From and By are then treated as unset rather than as black.
-            bool flag4 = flag && flag3 && flag2;
-            if (flag4)
+            if (fromIsBlack && toIsScheme && byIsBlack)
             {
-                XmlElement xmlElement2 = WriteColorFormat(a.To, xmlElement);
-                xmlElement2.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94118));
+                XmlElement colorElement = WriteColorFormat(colorEffect.To, xmlElement);
+                colorElement.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94118));
             }
             else
             {
@@ -272,136 +271,136 @@ namespace AnimationImport
                 // same names as the rotation By/From/To attributes.
                 try
                 {
-                    XmlElement xmlElement3 = WriteColorFormat(a.By, xmlElement);
-                    xmlElement3.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94098));
+                    XmlElement colorElement = WriteColorFormat(colorEffect.By, xmlElement);
+                    colorElement.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94098));
                 }
                 catch
                 {
                 }
                 try
                 {
-                    XmlElement xmlElement4 = WriteColorFormat(a.From, xmlElement);
-                    xmlElement4.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94106));
+                    XmlElement colorElement = WriteColorFormat(colorEffect.From, xmlElement);
+                    colorElement.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94106));
                 }
                 catch
                 {
                 }
                 try
                 {
-                    XmlElement xmlElement5 = WriteColorFormat(a.To, xmlElement);
-                    xmlElement5.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94118));
+                    XmlElement colorElement = WriteColorFormat(colorEffect.To, xmlElement);
+                    colorElement.SetAttribute(StringTable.GetString2(93968), StringTable.GetString2(94118));
                 }
                 catch
                 {
                 }
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteMotionEffect(bool a, MotionEffect b, XmlNode c)
+        private void WriteMotionEffect(bool normalizePath, MotionEffect motionEffect, XmlNode parent)
         {
-            XmlElement xmlElement = c.OwnerDocument.CreateElement(StringTable.GetString2(93720));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93720));
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94030), b.ByX.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94030), motionEffect.ByX.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94040), b.ByY.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94040), motionEffect.ByY.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94050), b.FromX.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94050), motionEffect.FromX.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94064), b.FromY.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94064), motionEffect.FromY.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94078), b.ToX.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94078), motionEffect.ToX.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94088), b.ToY.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94088), motionEffect.ToY.ToString());
             }
             catch
             {
             }
             try
             {
-                if (b.Path != null)
+                if (motionEffect.Path != null)
                 {
                     // The path is normalized only for motion whose speed is -1, as decided in
                     // WriteBehavior. A path that is null gets no path attribute at all.
-                    if (a)
+                    if (normalizePath)
                     {
-                        MotionPathEditor motionPathEditor = new MotionPathEditor(b.Path);
+                        MotionPathEditor motionPathEditor = new MotionPathEditor(motionEffect.Path);
                         xmlElement.SetAttribute(StringTable.GetString2(94018), motionPathEditor.NormalizePath());
                     }
                     else
                     {
-                        xmlElement.SetAttribute(StringTable.GetString2(94018), b.Path);
+                        xmlElement.SetAttribute(StringTable.GetString2(94018), motionEffect.Path);
                     }
                 }
             }
             catch
             {
             }
-            c.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteScaleEffect(ScaleEffect a, XmlNode b, BehaviorValues c = BehaviorValues.All)
+        private void WriteScaleEffect(ScaleEffect scaleEffect, XmlNode parent, BehaviorValues valuesToWrite = BehaviorValues.All)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93774));
-            // c limits which value groups are written. By writes only ByX and ByY. FromTo writes
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93774));
+            // valuesToWrite limits which value groups are written. By writes only ByX and ByY. FromTo writes
             // From and To. To writes only To. All writes every group.
-            if (c == BehaviorValues.All || c == BehaviorValues.By)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.By)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94030), a.ByX.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94030), scaleEffect.ByX.ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94040), a.ByY.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94040), scaleEffect.ByY.ToString());
                 }
                 catch
                 {
                 }
             }
-            if (c == BehaviorValues.All || c == BehaviorValues.FromTo)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.FromTo)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94050), a.FromX.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94050), scaleEffect.FromX.ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94064), a.FromY.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94064), scaleEffect.FromY.ToString());
                 }
                 catch
                 {
@@ -409,72 +408,72 @@ namespace AnimationImport
             }
             // The To values are written for All, FromTo and To, so both FromTo and To always carry
             // an end point.
-            if (c == BehaviorValues.All || c == BehaviorValues.FromTo || c == BehaviorValues.To)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.FromTo || valuesToWrite == BehaviorValues.To)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94078), a.ToX.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94078), scaleEffect.ToX.ToString());
                 }
                 catch
                 {
                 }
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94088), a.ToY.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94088), scaleEffect.ToY.ToString());
                 }
                 catch
                 {
                 }
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteRotationEffect(RotationEffect a, XmlNode b, BehaviorValues c = BehaviorValues.All)
+        private void WriteRotationEffect(RotationEffect rotationEffect, XmlNode parent, BehaviorValues valuesToWrite = BehaviorValues.All)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93800));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93800));
             // The same selection rules as for scale apply here to the single-valued By, From and
             // To angles.
-            if (c == BehaviorValues.All || c == BehaviorValues.By)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.By)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94098), a.By.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94098), rotationEffect.By.ToString());
                 }
                 catch
                 {
                 }
             }
-            if (c == BehaviorValues.All || c == BehaviorValues.FromTo)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.FromTo)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94106), a.From.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94106), rotationEffect.From.ToString());
                 }
                 catch
                 {
                 }
             }
-            if (c == BehaviorValues.All || c == BehaviorValues.FromTo || c == BehaviorValues.To)
+            if (valuesToWrite == BehaviorValues.All || valuesToWrite == BehaviorValues.FromTo || valuesToWrite == BehaviorValues.To)
             {
                 try
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94118), a.To.ToString());
+                    xmlElement.SetAttribute(StringTable.GetString2(94118), rotationEffect.To.ToString());
                 }
                 catch
                 {
                 }
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteCommandEffect(CommandEffect a, XmlNode b)
+        private void WriteCommandEffect(CommandEffect commandEffect, XmlNode parent)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93864));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93864));
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(79042), a.Type.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(79042), commandEffect.Type.ToString());
             }
             catch
             {
@@ -482,64 +481,64 @@ namespace AnimationImport
             try
             {
                 // A null command string is skipped rather than written as an empty attribute.
-                if (a.Command != null)
+                if (commandEffect.Command != null)
                 {
-                    xmlElement.SetAttribute(StringTable.GetString2(94126), a.Command);
+                    xmlElement.SetAttribute(StringTable.GetString2(94126), commandEffect.Command);
                 }
             }
             catch
             {
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteFilterEffect(FilterEffect a, XmlNode b)
+        private void WriteFilterEffect(FilterEffect filterEffect, XmlNode parent)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93894));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93894));
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(79042), a.Type.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(79042), filterEffect.Type.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94144), a.Subtype.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94144), filterEffect.Subtype.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94162), a.Reveal.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94162), filterEffect.Reveal.ToString());
             }
             catch
             {
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void WriteSetEffect(SetEffect a, XmlNode b)
+        private void WriteSetEffect(SetEffect setEffect, XmlNode parent)
         {
-            XmlElement xmlElement = b.OwnerDocument.CreateElement(StringTable.GetString2(93922));
+            XmlElement xmlElement = parent.OwnerDocument.CreateElement(StringTable.GetString2(93922));
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94178), a.Property.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94178), setEffect.Property.ToString());
             }
             catch
             {
             }
             try
             {
-                xmlElement.SetAttribute(StringTable.GetString2(94118), a.To.ToString());
+                xmlElement.SetAttribute(StringTable.GetString2(94118), setEffect.To.ToString());
             }
             catch
             {
             }
-            b.AppendChild(xmlElement);
+            parent.AppendChild(xmlElement);
         }
     }
 }
