@@ -50,8 +50,8 @@ namespace SliderControls
                 do
                 {
                     eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref scrollHandler, value2, eventHandler2);
+                    EventHandler combined = (EventHandler)Delegate.Combine(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref scrollHandler, combined, eventHandler2);
                 }
                 while (eventHandler != eventHandler2);
             }
@@ -64,8 +64,8 @@ namespace SliderControls
                 do
                 {
                     eventHandler2 = eventHandler;
-                    EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref scrollHandler, value2, eventHandler2);
+                    EventHandler remaining = (EventHandler)Delegate.Remove(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref scrollHandler, remaining, eventHandler2);
                 }
                 while (eventHandler != eventHandler2);
             }
@@ -82,8 +82,8 @@ namespace SliderControls
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-                eventHandler = Interlocked.CompareExchange(ref valueChangedHandler, value2, eventHandler2);
+                EventHandler combined = (EventHandler)Delegate.Combine(eventHandler2, value);
+                eventHandler = Interlocked.CompareExchange(ref valueChangedHandler, combined, eventHandler2);
             }
             while (eventHandler != eventHandler2);
         }
@@ -96,8 +96,8 @@ namespace SliderControls
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-                eventHandler = Interlocked.CompareExchange(ref valueChangedHandler, value2, eventHandler2);
+                EventHandler remaining = (EventHandler)Delegate.Remove(eventHandler2, value);
+                eventHandler = Interlocked.CompareExchange(ref valueChangedHandler, remaining, eventHandler2);
             }
             while (eventHandler != eventHandler2);
         }
@@ -217,13 +217,12 @@ namespace SliderControls
                 this.CurrentValue = value;
                 // The track length excludes the thumb, because the thumb top can only travel
                 // Height - ThumbSize pixels.
-                int num = this.Height - this.ThumbSize;
-                float num2 = (float)this.LargeChange / (float)num;
-                this.ThumbOffset = Math.Max(0, Math.Min(num, (int)((float)this.CurrentValue / num2)));
+                int trackLength = this.Height - this.ThumbSize;
+                float valuePerPixel = (float)this.LargeChange / (float)trackLength;
+                this.ThumbOffset = Math.Max(0, Math.Min(trackLength, (int)((float)this.CurrentValue / valuePerPixel)));
                 this.Invalidate();
                 // Setting Value raises Scroll but not the value-changed handlers.
-                bool flag = this.scrollHandler != null;
-                if (flag)
+                if (this.scrollHandler != null)
                 {
                     this.scrollHandler(this, new EventArgs());
                 }
@@ -266,8 +265,7 @@ namespace SliderControls
             set
             {
                 // A thumb taller than the control is replaced with half the control's height.
-                bool flag = this.Height < value;
-                if (flag)
+                if (this.Height < value)
                 {
                     this.ThumbSize = this.Height / 2;
                 }
@@ -299,24 +297,21 @@ namespace SliderControls
         protected override void OnPaint(PaintEventArgs pe)
         {
             pe.Graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
-            bool flag = this.isHovering;
-            if (flag)
+            if (this.isHovering)
             {
                 // The hover track is a quarter of the control width and never less than 1. Its
                 // radius is forced to at least 1, so AddArc always gets a positive size.
-                int num = (int)((float)this.Width / 4f);
-                bool flag2 = num <= 0;
-                if (flag2)
+                int trackWidth = (int)((float)this.Width / 4f);
+                if (trackWidth <= 0)
                 {
-                    num = 1;
+                    trackWidth = 1;
                 }
-                int d = num / 2 - 1;
-                bool flag3 = d <= 0;
-                if (flag3)
+                int radius = trackWidth / 2 - 1;
+                if (radius <= 0)
                 {
-                    d = 1;
+                    radius = 1;
                 }
-                using (GraphicsPath graphicsPath = this.CreateRoundedPath(new Rectangle((this.Width - num) / 2, 0, num, this.Height), d))
+                using (GraphicsPath graphicsPath = this.CreateRoundedPath(new Rectangle((this.Width - trackWidth) / 2, 0, trackWidth, this.Height), radius))
                 {
                     pe.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                     // The track is drawn at alpha 100, so it shows as a faded copy of the thumb
@@ -355,8 +350,7 @@ namespace SliderControls
             // converted to client coordinates.
             Point point = base.PointToClient(Cursor.Position);
             Rectangle rectangle = new Rectangle(new Point(1, this.ThumbOffset), new Size(this.Width, this.ThumbSize));
-            bool flag = rectangle.Contains(point);
-            if (flag)
+            if (rectangle.Contains(point))
             {
                 // A drag starts only when the press lands inside the thumb rectangle.
                 this.dragOffset = point.Y - this.ThumbOffset;
@@ -367,20 +361,17 @@ namespace SliderControls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSliderMouseUp(object sender, MouseEventArgs e)
         {
-            bool flag = !this.isDragging;
-            if (flag)
+            if (!this.isDragging)
             {
                 // A click with no drag jumps the thumb to the release point. isMouseDown is set
                 // first because MoveThumb moves only while it is true.
                 this.isMouseDown = true;
                 this.MoveThumb(e.Y);
-                bool flag2 = this.valueChangedHandler != null;
-                if (flag2)
+                if (this.valueChangedHandler != null)
                 {
                     this.valueChangedHandler(this, new EventArgs());
                 }
-                bool flag3 = this.scrollHandler != null;
-                if (flag3)
+                if (this.scrollHandler != null)
                 {
                     this.scrollHandler(this, new EventArgs());
                 }
@@ -407,28 +398,25 @@ namespace SliderControls
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void MoveThumb(int y)
         {
-            int num = this.Height - this.ThumbSize;
-            float num2 = (float)this.LargeChange / (float)num;
+            int trackLength = this.Height - this.ThumbSize;
+            float valuePerPixel = (float)this.LargeChange / (float)trackLength;
             // y is clamped to the track, 0 to Height - ThumbSize, before it becomes the thumb
             // offset.
-            bool flag = y > num;
-            if (flag)
+            if (y > trackLength)
             {
-                y = num;
+                y = trackLength;
             }
-            bool flag2 = y < 0;
-            if (flag2)
+            if (y < 0)
             {
                 y = 0;
             }
-            // num > 0 skips the update when the thumb fills the control and the track has no
+            // trackLength > 0 skips the update when the thumb fills the control and the track has no
             // length.
-            bool flag3 = this.isMouseDown && num > 0;
-            if (flag3)
+            if (this.isMouseDown && trackLength > 0)
             {
                 // The value is y scaled by LargeChange over the track length. With track 120 and
                 // LargeChange 2, y 60 gives 1.
-                this.CurrentValue = (int)(num2 * (float)y);
+                this.CurrentValue = (int)(valuePerPixel * (float)y);
                 this.ThumbOffset = y;
                 // DoEvents processes pending messages mid-drag. Handlers can therefore re-enter
                 // this control before Invalidate runs.
@@ -442,25 +430,21 @@ namespace SliderControls
         {
             // Any move while the button is down counts as a drag, which makes the release skip the
             // click-to-jump path.
-            bool flag = this.isMouseDown;
-            if (flag)
+            if (this.isMouseDown)
             {
                 this.isDragging = true;
             }
-            bool flag2 = this.isDragging;
-            if (flag2)
+            if (this.isDragging)
             {
                 this.isHovering = true;
                 this.MoveThumb(e.Y);
             }
             // Both events fire on every mouse move, even when nothing is being dragged.
-            bool flag3 = this.valueChangedHandler != null;
-            if (flag3)
+            if (this.valueChangedHandler != null)
             {
                 this.valueChangedHandler(this, new EventArgs());
             }
-            bool flag4 = this.scrollHandler != null;
-            if (flag4)
+            if (this.scrollHandler != null)
             {
                 this.scrollHandler(this, new EventArgs());
             }
