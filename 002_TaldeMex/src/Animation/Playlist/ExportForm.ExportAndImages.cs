@@ -208,21 +208,21 @@ namespace Animation.Playlist
             options.Weights = new Dictionary<string, int>();
             foreach (ExportForm.EntranceAnimationItem wordItem in this.wordItems)
             {
-                string text = wordItem.Text;
+                string word = wordItem.Text;
                 int time = wordItem.Time;
                 // Rows with empty text are skipped and add nothing to total.
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(word))
                 {
                     // Duplicate words are merged by adding their weights, and their weights also
                     // count toward total, so the buffer size reflects every row.
-                    if (options.Weights.ContainsKey(text))
+                    if (options.Weights.ContainsKey(word))
                     {
                         Dictionary<string, int> weights = options.Weights;
-                        weights[text] = weights[text] + time;
+                        weights[word] = weights[word] + time;
                     }
                     else
                     {
-                        options.Weights.Add(text, time);
+                        options.Weights.Add(word, time);
                     }
                     total += time;
                 }
@@ -319,21 +319,21 @@ namespace Animation.Playlist
             }
             if (!this.AutoApplyCheck.Checked)
             {
-                List<ColorPalettePanel.ColorSwatch> list = this.SwatchPanel.GetSelectedSwatches();
+                List<ColorPalettePanel.ColorSwatch> selectedSwatches = this.SwatchPanel.GetSelectedSwatches();
                 // An empty swatch selection is rejected with Mark 1002, which sends the user to
                 // the options tab.
-                if (list.Count == 0)
+                if (selectedSwatches.Count == 0)
                 {
                     BaseResult qaResult4 = new BaseResult(false, StringTable.GetString2(424382));
                     qaResult4.Mark = 1002;
                     return qaResult4;
                 }
-                if (list != null && list.Count > 0)
+                if (selectedSwatches != null && selectedSwatches.Count > 0)
                 {
-                    List<Color> list2 = list[0].GetColors();
-                    if (list2 != null)
+                    List<Color> swatchColors = selectedSwatches[0].GetColors();
+                    if (swatchColors != null)
                     {
-                        options.Colors = list2;
+                        options.Colors = swatchColors;
                     }
                 }
                 // A swatch whose colour list is empty is rejected the same way, so an export with
@@ -400,11 +400,11 @@ namespace Animation.Playlist
             }
             settings.Tags = new List<string>();
             settings.Names = new List<string>();
-            List<ExportForm.ExitAnimationItem> list = new List<ExportForm.ExitAnimationItem>(this.pictureItems);
+            List<ExportForm.ExitAnimationItem> sortedItems = new List<ExportForm.ExitAnimationItem>(this.pictureItems);
             // Sorts a copy so the order of pictureItems, which the grid shows, is left as it was;
             // Tags, Names and Indexes are filled in the same order and stay index-aligned.
-            list.Sort(new Comparison<ExportForm.ExitAnimationItem>(ExportForm.ExitAnimationItem.CompareByTimeDescending));
-            using (List<ExportForm.ExitAnimationItem>.Enumerator enumerator = list.GetEnumerator())
+            sortedItems.Sort(new Comparison<ExportForm.ExitAnimationItem>(ExportForm.ExitAnimationItem.CompareByTimeDescending));
+            using (List<ExportForm.ExitAnimationItem>.Enumerator enumerator = sortedItems.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
@@ -458,19 +458,19 @@ namespace Animation.Playlist
             }
             if (!this.AutoApplyCheck.Checked)
             {
-                List<ColorPalettePanel.ColorSwatch> list2 = this.SwatchPanel.GetSelectedSwatches();
-                if (list2.Count == 0)
+                List<ColorPalettePanel.ColorSwatch> selectedSwatches = this.SwatchPanel.GetSelectedSwatches();
+                if (selectedSwatches.Count == 0)
                 {
                     BaseResult qaResult4 = new BaseResult(false, StringTable.GetString2(424382));
                     qaResult4.Mark = 1002;
                     return qaResult4;
                 }
-                if (list2 != null && list2.Count > 0)
+                if (selectedSwatches != null && selectedSwatches.Count > 0)
                 {
-                    List<Color> list3 = list2[0].GetColors();
-                    if (list3 != null)
+                    List<Color> swatchColors = selectedSwatches[0].GetColors();
+                    if (swatchColors != null)
                     {
-                        settings.Colors = list3;
+                        settings.Colors = swatchColors;
                     }
                 }
                 if (settings.Colors.Count == 0)
@@ -520,9 +520,9 @@ namespace Animation.Playlist
                         string path = WordCloudHelper.GetPngPath(settings.Tags[i]);
                         if (File.Exists(path))
                         {
-                            List<string> list = new List<string>();
-                            list.Add(path);
-                            this.InsertPicturesIntoSlides(list);
+                            List<string> picturePaths = new List<string>();
+                            picturePaths.Add(path);
+                            this.InsertPicturesIntoSlides(picturePaths);
                             // The picture just added is taken as the last item in pictureItems.
                             if (this.pictureItems.Count > 0)
                             {
@@ -565,14 +565,14 @@ namespace Animation.Playlist
                 {
                     this.BorderColorPicker.Value = config.BorderColor;
                 }
-                foreach (object obj in this.FontCombo.Items)
+                foreach (object comboItem in this.FontCombo.Items)
                 {
-                    ValueItem fontItem = obj as ValueItem;
+                    ValueItem fontItem = comboItem as ValueItem;
                     // Only an exact font name match changes the selection; if none matches, the
                     // current font stays selected.
                     if (fontItem != null && (string)fontItem.ObjValue == config.FontName)
                     {
-                        this.FontCombo.SelectedItem = obj;
+                        this.FontCombo.SelectedItem = comboItem;
                         break;
                     }
                 }
