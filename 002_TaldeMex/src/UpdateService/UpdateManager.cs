@@ -996,9 +996,9 @@ namespace UpdateService
                     this.document.Load(path);
                     if (this.document != null)
                     {
-                        foreach (object obj in this.document.DocumentElement.ChildNodes)
+                        foreach (object childNode in this.document.DocumentElement.ChildNodes)
                         {
-                            XmlElement xmlElement = (XmlElement)obj;
+                            XmlElement xmlElement = (XmlElement)childNode;
                             if (xmlElement.Name == "MainAppInfo")
                             {
                                 if (xmlElement.HasAttribute("ver"))
@@ -1015,28 +1015,28 @@ namespace UpdateService
                             }
                             else if (xmlElement.Name == "MessageList")
                             {
-                                IEnumerator enumerator2 = (IEnumerator)xmlElement.ChildNodes.GetEnumerator();
+                                IEnumerator enumerator2 = xmlElement.ChildNodes.GetEnumerator();
                                 {
                                     while (enumerator2.MoveNext())
                                     {
-                                        object obj2 = enumerator2.Current;
-                                        this.messages.Add(new UpdateManager.ManifestKey((XmlElement)obj2));
+                                        object entryNode = enumerator2.Current;
+                                        this.messages.Add(new UpdateManager.ManifestKey((XmlElement)entryNode));
                                     }
                                     continue;
                                 }
                             }
                             else if (xmlElement.Name == "NotifyList")
                             {
-                                foreach (object obj3 in xmlElement.ChildNodes)
+                                foreach (object entryNode in xmlElement.ChildNodes)
                                 {
-                                    this.fileEntries.Add(new UpdateManager.ManifestFile((XmlElement)obj3));
+                                    this.fileEntries.Add(new UpdateManager.ManifestFile((XmlElement)entryNode));
                                 }
                             }
                             else if (xmlElement.Name == "AppInfoTitleList")
                             {
-                                foreach (object obj4 in xmlElement.ChildNodes)
+                                foreach (object entryNode in xmlElement.ChildNodes)
                                 {
-                                    this.patchEntries.Add(new UpdateManager.ManifestItem((XmlElement)obj4));
+                                    this.patchEntries.Add(new UpdateManager.ManifestItem((XmlElement)entryNode));
                                 }
                             }
                             else if (xmlElement.Name == "MainLink")
@@ -1063,9 +1063,9 @@ namespace UpdateService
                 this.document.Load(stream);
                 if (this.document != null)
                 {
-                    foreach (object obj in this.document.DocumentElement.ChildNodes)
+                    foreach (object childNode in this.document.DocumentElement.ChildNodes)
                     {
-                        XmlElement xmlElement = (XmlElement)obj;
+                        XmlElement xmlElement = (XmlElement)childNode;
                         if (xmlElement.Name == "MainAppInfo")
                         {
                             if (xmlElement.HasAttribute("ver"))
@@ -1164,17 +1164,17 @@ namespace UpdateService
 
             internal class VersionNumber
             {
-                public VersionNumber(string text)
+                public VersionNumber(string versionText)
                 {
-                    string[] array = text.Split(new char[]
+                    string[] parts = versionText.Split(new char[]
                     {
                         '.'
                     });
-                    if (array.Length >= 3)
+                    if (parts.Length >= 3)
                     {
-                        this.Major = Convert.ToInt32(array[0]);
-                        this.Minor = Convert.ToInt32(array[1]);
-                        this.Build = Convert.ToInt32(array[2]);
+                        this.Major = Convert.ToInt32(parts[0]);
+                        this.Minor = Convert.ToInt32(parts[1]);
+                        this.Build = Convert.ToInt32(parts[2]);
                     }
                 }
 
