@@ -342,8 +342,7 @@ namespace ShapeArrangement
                     endPoint = value;
                     // The slope is recomputed only when the line is not vertical. Otherwise it
                     // keeps its previous value.
-                    bool flag = startPoint.X != endPoint.X;
-                    if (flag)
+                    if (startPoint.X != endPoint.X)
                     {
                         slope = (double)((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                     }
@@ -359,8 +358,7 @@ namespace ShapeArrangement
                 set
                 {
                     startPoint = value;
-                    bool flag = startPoint.X != endPoint.X;
-                    if (flag)
+                    if (startPoint.X != endPoint.X)
                     {
                         slope = (double)((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                     }
@@ -379,8 +377,7 @@ namespace ShapeArrangement
                 EndPoint = end;
                 deltaX = EndPoint.X - StartPoint.X;
                 deltaY = EndPoint.Y - StartPoint.Y;
-                bool flag = startPoint.X != endPoint.X;
-                if (flag)
+                if (startPoint.X != endPoint.X)
                 {
                     slope = (double)((endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X));
                 }
@@ -496,8 +493,7 @@ namespace ShapeArrangement
                 double ownAngle = this.GetAngle();
                 double otherAngle = other.GetAngle();
                 difference = otherAngle - ownAngle;
-                bool flag = difference > 180;
-                if (flag)
+                if (difference > 180)
                 {
                     difference -= 360;
                 }
@@ -515,7 +511,7 @@ namespace ShapeArrangement
             /// </summary>
             public static PointF CircumCenter(PointF first, PointF second, PointF third)
             {
-                PointF result = default(PointF);
+                PointF center = default(PointF);
                 double x = (double)first.X;
                 double y = (double)first.Y;
                 double x2 = (double)third.X;
@@ -529,8 +525,8 @@ namespace ShapeArrangement
                 double c2 = distanceSquared + (Math.Pow(x, 2.0) - Math.Pow(x2, 2.0)) + (Math.Pow(y, 2.0) - Math.Pow(y2, 2.0));
                 double a2 = -2.0 * (x - x2);
                 double b2 = -2.0 * (y - y2);
-                result = BezierFitter.SolveLinear(a1, b1, c1, a2, b2, c2);
-                return new PointF((float)result.X, (float)result.Y);
+                center = BezierFitter.SolveLinear(a1, b1, c1, a2, b2, c2);
+                return new PointF(center.X, center.Y);
             }
 
             /// <summary>
@@ -541,38 +537,32 @@ namespace ShapeArrangement
             {
                 double x = 0;
                 double y = 0;
-                bool flag = a1 == 0 & b1 != 0;
-                if (flag)
+                if (a1 == 0 & b1 != 0)
                 {
                     y = (0 - c1) / b1;
-                    bool flag2 = a2 != 0;
-                    if (flag2)
+                    if (a2 != 0)
                     {
                         x = (0 - (c2 + b2 * y)) / a2;
                         return new PointF((float)x, (float)y);
                     }
                 }
-                bool flag3 = b1 == 0;
-                if (flag3)
+                if (b1 == 0)
                 {
                     x = (0 - c1) / a1;
-                    bool flag4 = b2 != 0;
-                    if (flag4)
+                    if (b2 != 0)
                     {
                         y = (0 - (a2 * x + c2)) / b2;
                         return new PointF((float)x, (float)y);
                     }
                 }
-                bool flag5 = a2 == 0 & b2 != 0;
-                if (flag5)
+                if (a2 == 0 & b2 != 0)
                 {
                     y = (0 - c2) / b2;
                     x = (0 - (c1 + b1 * y)) / a1;
                     return new PointF((float)x, (float)y);
                 }
                 // The determinant is non-zero, so the lines cross at exactly one point.
-                bool flag6 = a2 * b1 - a1 * b2 != 0;
-                if (flag6)
+                if (a2 * b1 - a1 * b2 != 0)
                 {
                     y = (a1 * c2 - a2 * c1) / (a2 * b1 - a1 * b2);
                     x = (0 - (b1 * y + c1)) / a1;
@@ -589,7 +579,7 @@ namespace ShapeArrangement
             /// </summary>
             public static List<PointF> ComputeFillet(PointF corner, BezierFitter first, BezierFitter second, double radius)
             {
-                List<PointF> list = new List<PointF>();
+                List<PointF> filletPoints = new List<PointF>();
                 double angleBetween = BezierFitter.AngleBetween(first, second);
                 // Distance from the corner to each tangent point of a circle of this radius. For
                 // 90 degrees, tan(45) is 1, so it equals the radius. An angle of zero or 180
@@ -643,8 +633,7 @@ namespace ShapeArrangement
                 // Strict less-than keeps the earliest index when errors tie.
                 for (int i = firstIndex; i <= lastIndex; i++)
                 {
-                    bool flag = Math.Abs(errors[i]) < bestError;
-                    if (flag)
+                    if (Math.Abs(errors[i]) < bestError)
                     {
                         bestError = Math.Abs(errors[i]);
                         bestIndex = i;
@@ -655,11 +644,11 @@ namespace ShapeArrangement
                 offset = (double)bestIndex * step * tangentLength;
                 PointF control1 = new PointF((float)((double)tangent1.X + (double)(corner.X - tangent1.X) / tangentLength * offset), (float)((double)tangent1.Y + (double)(corner.Y - tangent1.Y) / tangentLength * offset));
                 PointF control2 = new PointF((float)((double)tangent2.X + (double)(corner.X - tangent2.X) / tangentLength * offset), (float)((double)tangent2.Y + (double)(corner.Y - tangent2.Y) / tangentLength * offset));
-                list.Add(tangent1);
-                list.Add(control1);
-                list.Add(control2);
-                list.Add(tangent2);
-                return list;
+                filletPoints.Add(tangent1);
+                filletPoints.Add(control1);
+                filletPoints.Add(control2);
+                filletPoints.Add(tangent2);
+                return filletPoints;
             }
         }
     }
