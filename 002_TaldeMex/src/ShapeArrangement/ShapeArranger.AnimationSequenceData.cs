@@ -69,14 +69,14 @@ namespace ShapeArrangement
                             // The tag holds two comma pairs joined by '|', for example
                             // "12,34|56,78". The first pair gives the two linked shape ids, and
                             // the second gives the target and container ids.
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(60988)).Split(new char[1] { '|' });
-                            if (array.Length >= 2)
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(60988)).Split(new char[1] { '|' });
+                            if (tagParts.Length >= 2)
                             {
-                                string[] array2 = array[0].Split(new char[1] { ',' });
-                                if (array2.Length >= 2)
+                                string[] shapeIds = tagParts[0].Split(new char[1] { ',' });
+                                if (shapeIds.Length >= 2)
                                 {
-                                    string[] array3 = array[1].Split(new char[1] { ',' });
-                                    if (array3.Length >= 2)
+                                    string[] connectionIds = tagParts[1].Split(new char[1] { ',' });
+                                    if (connectionIds.Length >= 2)
                                     {
                                         ConnectorRecord record = new ConnectorRecord();
                                         record.ShapeFilter = holder;
@@ -84,9 +84,9 @@ namespace ShapeArrangement
                                         // Convert.ToInt64 below can throw on a non-numeric id. Any
                                         // such throw is caught only by the outer catch, which
                                         // stops indexing every remaining shape on the slide.
-                                        ShapeConnection connection = new ShapeConnection(PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array2[0], true), PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array2[1], true), holder.shape);
-                                        record.FirstId = Convert.ToInt64(array2[0]);
-                                        record.SecondId = Convert.ToInt64(array2[1]);
+                                        ShapeConnection connection = new ShapeConnection(PowerPointTools2.PowerPointHelpers.FindShapeById(slide, shapeIds[0], true), PowerPointTools2.PowerPointHelpers.FindShapeById(slide, shapeIds[1], true), holder.shape);
+                                        record.FirstId = Convert.ToInt64(shapeIds[0]);
+                                        record.SecondId = Convert.ToInt64(shapeIds[1]);
                                         // Each distinct start id, end id and connector shape id is
                                         // recorded once. The Is* queries depend only on membership
                                         // in these lists.
@@ -98,8 +98,8 @@ namespace ShapeArrangement
                                             ConnectedShapeIds.Add(holder.shape.Id);
                                         // The second value of the second pair is the container id,
                                         // and the first value is the target id.
-                                        connection.ContainerId = Convert.ToInt64(array3[1]);
-                                        connection.TargetId = Convert.ToInt64(array3[0]);
+                                        connection.ContainerId = Convert.ToInt64(connectionIds[1]);
+                                        connection.TargetId = Convert.ToInt64(connectionIds[0]);
                                         EffectEntries.Add(connection);
                                     }
                                 }
@@ -108,16 +108,16 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(61500)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61500)).Split(new char[1] { ',' });
-                            if (array.Length >= 2)
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61500)).Split(new char[1] { ',' });
+                            if (tagParts.Length >= 2)
                             {
                                 NumberedTagRecord tagRecord = new NumberedTagRecord();
                                 tagRecord.ShapeFilter = holder;
                                 // The tag is "groupId,index". The second value becomes the pair's
                                 // integer index, and a non-numeric value throws into the outer
                                 // catch.
-                                IndexedShapePair pair = new IndexedShapePair(PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[0], true), holder.shape, Convert.ToInt32(array[1]));
-                                tagRecord.GroupId = Convert.ToInt32(array[0]);
+                                IndexedShapePair pair = new IndexedShapePair(PowerPointTools2.PowerPointHelpers.FindShapeById(slide, tagParts[0], true), holder.shape, Convert.ToInt32(tagParts[1]));
+                                tagRecord.GroupId = Convert.ToInt32(tagParts[0]);
                                 // Group ids are kept distinct so that IsTaggedShape stays a plain
                                 // membership test. Every pair is still added to LabelPairs, even
                                 // when its group id repeats.
@@ -129,18 +129,18 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(61672)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61672)).Split(new char[1] { ',' });
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61672)).Split(new char[1] { ',' });
                             // The first field must parse as true for the entry to be read. A value
                             // that is not a boolean throws here, outside the inner try, and ends
                             // the whole rebuild.
-                            if (array.Length >= 3 && Convert.ToBoolean(array[0]))
+                            if (tagParts.Length >= 3 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
                                     // An entrance entry holds exactly one point. The
                                     // connected-path queries read it as Points[0].
-                                    List<PointF> value = new List<PointF> { new PointF(Convert.ToSingle(array[1]), Convert.ToSingle(array[2])) };
-                                    EntranceParameters.Add(new ParameterSet(holder.shape, value));
+                                    List<PointF> points = new List<PointF> { new PointF(Convert.ToSingle(tagParts[1]), Convert.ToSingle(tagParts[2])) };
+                                    EntranceParameters.Add(new ParameterSet(holder.shape, points));
                                 }
                                 catch
                                 {
@@ -152,15 +152,15 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(61598)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61598)).Split(new char[1] { ',' });
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(61598)).Split(new char[1] { ',' });
                             // An exit entry needs the flag plus four numbers, which make two
                             // points, for example "true,1,2,3,4" gives (1,2) and (3,4).
-                            if (array.Length >= 5 && Convert.ToBoolean(array[0]))
+                            if (tagParts.Length >= 5 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
-                                    List<PointF> value = new List<PointF> { new PointF(Convert.ToSingle(array[1]), Convert.ToSingle(array[2])), new PointF(Convert.ToSingle(array[3]), Convert.ToSingle(array[4])) };
-                                    ExitParameters.Add(new ParameterSet(holder.shape, value));
+                                    List<PointF> points = new List<PointF> { new PointF(Convert.ToSingle(tagParts[1]), Convert.ToSingle(tagParts[2])), new PointF(Convert.ToSingle(tagParts[3]), Convert.ToSingle(tagParts[4])) };
+                                    ExitParameters.Add(new ParameterSet(holder.shape, points));
                                 }
                                 catch
                                 {
@@ -172,12 +172,12 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(65130)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(65130)).Split(new char[1] { ',' });
-                            if (array.Length >= 2 && Convert.ToBoolean(array[0]))
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(65130)).Split(new char[1] { ',' });
+                            if (tagParts.Length >= 2 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
-                                    Shape shape2 = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[1], true);
+                                    Shape shape2 = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, tagParts[1], true);
                                     if (shape2 != null)
                                     {
                                         // A shape is added to Groups only when the referenced
@@ -193,31 +193,31 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(65154)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(65130)).Split(new char[1] { ',' });
-                            if (array.Length >= 2 && Convert.ToBoolean(array[0]))
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(65130)).Split(new char[1] { ',' });
+                            if (tagParts.Length >= 2 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
-                                    List<Shape> list2 = new List<Shape>();
-                                    bool flag = true;
+                                    List<Shape> groupMembers = new List<Shape>();
+                                    bool showErrors = true;
                                     // Field 0 is the flag, so ids start at index 1. After the
                                     // first id that is not found, later lookups are made with the
                                     // third argument set to false.
-                                    for (int i = 1; i < array.Length; i++)
+                                    for (int i = 1; i < tagParts.Length; i++)
                                     {
-                                        Shape item = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[i], flag);
-                                        if (item != null)
+                                        Shape memberShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, tagParts[i], showErrors);
+                                        if (memberShape != null)
                                         {
-                                            list2.Add(item);
+                                            groupMembers.Add(memberShape);
                                         }
                                         else
                                         {
-                                            flag = false;
+                                            showErrors = false;
                                         }
                                     }
                                     // The group is added even when none of the ids resolve, so a
                                     // group can have an empty member list.
-                                    ChildGroups.Add(new ShapeGroup(holder.shape, list2));
+                                    ChildGroups.Add(new ShapeGroup(holder.shape, groupMembers));
                                 }
                                 catch
                                 {
@@ -227,8 +227,8 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(23322)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(23322)).Split(new char[1] { ',' });
-                            if (array.Length >= 3 && Convert.ToBoolean(array[0]))
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(23322)).Split(new char[1] { ',' });
+                            if (tagParts.Length >= 3 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
@@ -237,7 +237,7 @@ namespace ShapeArrangement
                                     // The leader can be null if the id is not found. The reverse
                                     // link is then skipped, but a group with a null leader can
                                     // still be created below.
-                                    groupRecord.Leader = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[1], true);
+                                    groupRecord.Leader = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, tagParts[1], true);
                                     if (groupRecord.Leader != null)
                                     {
                                         ReverseLinks.Add(new ShapeConnection(groupRecord.Leader, null, holder.shape));
@@ -261,26 +261,26 @@ namespace ShapeArrangement
 
                         if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(holder.shape, Resources3.StringTable.GetString2(61732)))
                         {
-                            string[] array = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(23322)).Split(new char[1] { ',' });
-                            if (array.Length >= 2 && Convert.ToBoolean(array[0]))
+                            string[] tagParts = PowerPointTools2.PowerPointHelpers.GetShapeTagValue(holder.shape, Resources3.StringTable.GetString2(23322)).Split(new char[1] { ',' });
+                            if (tagParts.Length >= 2 && Convert.ToBoolean(tagParts[0]))
                             {
                                 try
                                 {
-                                    List<Shape> list2 = new List<Shape>();
-                                    bool flag = true;
-                                    for (int i = 1; i < array.Length; i++)
+                                    List<Shape> groupMembers = new List<Shape>();
+                                    bool showErrors = true;
+                                    for (int i = 1; i < tagParts.Length; i++)
                                     {
-                                        Shape item = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, array[i], flag);
-                                        if (item != null)
+                                        Shape memberShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, tagParts[i], showErrors);
+                                        if (memberShape != null)
                                         {
-                                            list2.Add(item);
+                                            groupMembers.Add(memberShape);
                                         }
                                         else
                                         {
-                                            flag = false;
+                                            showErrors = false;
                                         }
                                     }
-                                    ChildGroups.Add(new ShapeGroup(holder.shape, list2));
+                                    ChildGroups.Add(new ShapeGroup(holder.shape, groupMembers));
                                 }
                                 catch
                                 {
@@ -294,58 +294,58 @@ namespace ShapeArrangement
                 }
             }
 
-            public bool IsConnectorStart(Shape a)
+            public bool IsConnectorStart(Shape shape)
             {
                 // The filter object carries the shape into the predicate, so the match compares
                 // against that shape's id.
-                ConnectorStartFilter b = new ConnectorStartFilter();
-                b.shape = a;
+                ConnectorStartFilter filter = new ConnectorStartFilter();
+                filter.shape = shape;
                 // The Count check only short-circuits the search. An empty list gives false either
                 // way.
-                return ConnectorStartIds.Count > 0 && ConnectorStartIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                return ConnectorStartIds.Count > 0 && ConnectorStartIds.FindIndex(new Predicate<long>(filter.MatchesId)) != -1;
             }
 
-            public bool IsConnectorEnd(Shape a)
+            public bool IsConnectorEnd(Shape shape)
             {
-                ConnectorEndFilter b = new ConnectorEndFilter();
-                b.shape = a;
-                return ConnectorEndIds.Count > 0 && ConnectorEndIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                ConnectorEndFilter filter = new ConnectorEndFilter();
+                filter.shape = shape;
+                return ConnectorEndIds.Count > 0 && ConnectorEndIds.FindIndex(new Predicate<long>(filter.MatchesId)) != -1;
             }
 
-            public bool IsConnectedShape(Shape a)
+            public bool IsConnectedShape(Shape shape)
             {
-                ConnectedShapeFilter b = new ConnectedShapeFilter();
-                b.shape = a;
-                return ConnectedShapeIds.Count > 0 && ConnectedShapeIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                ConnectedShapeFilter filter = new ConnectedShapeFilter();
+                filter.shape = shape;
+                return ConnectedShapeIds.Count > 0 && ConnectedShapeIds.FindIndex(new Predicate<long>(filter.MatchesId)) != -1;
             }
 
-            public List<Shape> GetConnectors(Shape a)
+            public List<Shape> GetConnectors(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> connectors = new List<Shape>();
                 try
                 {
                     // Start takes precedence. A shape that is both a start and an end is looked up
                     // only by container.
-                    if (IsConnectorStart(a))
+                    if (IsConnectorStart(shape))
                     {
-                        foreach (ShapeConnection item in EffectEntries)
+                        foreach (ShapeConnection connection in EffectEntries)
                         {
                             // Entries are compared by reference to the COM shape objects stored
                             // during the last rebuild, so a freshly obtained wrapper for the same
                             // shape may not match.
-                            if (item.Container == a)
+                            if (connection.Container == shape)
                             {
-                                list.Add(item.Target);
+                                connectors.Add(connection.Target);
                             }
                         }
                     }
-                    else if (IsConnectorEnd(a))
+                    else if (IsConnectorEnd(shape))
                     {
-                        foreach (ShapeConnection item2 in EffectEntries)
+                        foreach (ShapeConnection connection in EffectEntries)
                         {
-                            if (item2.Connector == a)
+                            if (connection.Connector == shape)
                             {
-                                list.Add(item2.Target);
+                                connectors.Add(connection.Target);
                             }
                         }
                     }
@@ -353,20 +353,20 @@ namespace ShapeArrangement
                 catch
                 {
                 }
-                return list;
+                return connectors;
             }
 
             /// <summary>
             /// This returns the container of the first entry whose target is the shape, or null.
             /// Any exception also yields null.
             /// </summary>
-            public Shape FindConnectorStartShape(Shape a)
+            public Shape FindConnectorStartShape(Shape shape)
             {
                 try
                 {
                     foreach (ShapeConnection entry in EffectEntries)
                     {
-                        if (entry.Target == a)
+                        if (entry.Target == shape)
                         {
                             return entry.Container;
                         }
@@ -382,11 +382,11 @@ namespace ShapeArrangement
             /// Unlike the start lookup, this method has no try block, so an exception while
             /// enumerating reaches the caller.
             /// </summary>
-            public Shape FindConnectorShape(Shape a)
+            public Shape FindConnectorShape(Shape shape)
             {
                 foreach (ShapeConnection entry in EffectEntries)
                 {
-                    if (entry.Target == a)
+                    if (entry.Target == shape)
                     {
                         return entry.Connector;
                     }
@@ -394,28 +394,28 @@ namespace ShapeArrangement
                 return null;
             }
 
-            public bool IsTaggedShape(Shape a)
+            public bool IsTaggedShape(Shape shape)
             {
-                ShapeIdLocator b = new ShapeIdLocator();
-                b.shape = a;
-                return TaggedShapeIds.Count > 0 && TaggedShapeIds.FindIndex(new Predicate<long>(b.MatchesId)) != -1;
+                ShapeIdLocator filter = new ShapeIdLocator();
+                filter.shape = shape;
+                return TaggedShapeIds.Count > 0 && TaggedShapeIds.FindIndex(new Predicate<long>(filter.MatchesId)) != -1;
             }
 
-            public bool HasLabelBinding(Shape a)
+            public bool HasLabelBinding(Shape shape)
             {
-                IndexedShapeFilter b = new IndexedShapeFilter();
-                b.shape = a;
-                return LabelPairs.Count > 0 && LabelPairs.FindIndex(new Predicate<IndexedShapePair>(b.MatchesIndexedShape)) != -1;
+                IndexedShapeFilter filter = new IndexedShapeFilter();
+                filter.shape = shape;
+                return LabelPairs.Count > 0 && LabelPairs.FindIndex(new Predicate<IndexedShapePair>(filter.MatchesIndexedShape)) != -1;
             }
 
             /// <summary>
             /// This returns the first labelled shape paired with the given label shape, or null.
             /// </summary>
-            public Shape FindLabelTarget(Shape a)
+            public Shape FindLabelTarget(Shape shape)
             {
                 foreach (IndexedShapePair trigger in LabelPairs)
                 {
-                    if (trigger.Second == a)
+                    if (trigger.Second == shape)
                     {
                         return trigger.First;
                     }
@@ -423,20 +423,20 @@ namespace ShapeArrangement
                 return null;
             }
 
-            public List<Shape> GetLabelsFor(Shape a)
+            public List<Shape> GetLabelsFor(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> labels = new List<Shape>();
                 try
                 {
                     // Labels are gathered only when the shape's id was recorded as a group id
                     // during the rebuild.
-                    if (IsTaggedShape(a))
+                    if (IsTaggedShape(shape))
                     {
                         foreach (IndexedShapePair trigger in LabelPairs)
                         {
-                            if (trigger.First == a)
+                            if (trigger.First == shape)
                             {
-                                list.Add(trigger.Second);
+                                labels.Add(trigger.Second);
                             }
                         }
                     }
@@ -444,54 +444,54 @@ namespace ShapeArrangement
                 catch
                 {
                 }
-                return list;
+                return labels;
             }
 
-            public bool IsPrimaryPathShape(Shape a)
+            public bool IsPrimaryPathShape(Shape shape)
             {
-                OutlineShapeFilter b = new OutlineShapeFilter();
-                b.shape = a;
-                return EntranceParameters.Count > 0 && EntranceParameters.FindIndex(new Predicate<ParameterSet>(b.MatchesOutlineShape)) != -1;
+                OutlineShapeFilter filter = new OutlineShapeFilter();
+                filter.shape = shape;
+                return EntranceParameters.Count > 0 && EntranceParameters.FindIndex(new Predicate<ParameterSet>(filter.MatchesOutlineShape)) != -1;
             }
 
-            public bool IsSecondaryPathShape(Shape a)
+            public bool IsSecondaryPathShape(Shape shape)
             {
-                OutlineShapeChecker b = new OutlineShapeChecker();
-                b.shape = a;
-                return ExitParameters.Count > 0 && ExitParameters.FindIndex(new Predicate<ParameterSet>(b.MatchesOutlineShapeAlt)) != -1;
+                OutlineShapeChecker filter = new OutlineShapeChecker();
+                filter.shape = shape;
+                return ExitParameters.Count > 0 && ExitParameters.FindIndex(new Predicate<ParameterSet>(filter.MatchesOutlineShapeAlt)) != -1;
             }
 
             /// <summary>
             /// The argument is not used. This returns every shape that has an entrance entry, in
             /// slide order.
             /// </summary>
-            public List<Shape> GetPrimaryPathShapes(Shape a)
+            public List<Shape> GetPrimaryPathShapes(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> pathShapes = new List<Shape>();
                 foreach (ParameterSet parameterSet in EntranceParameters)
                 {
-                    list.Add(parameterSet.Shape);
+                    pathShapes.Add(parameterSet.Shape);
                 }
-                return list;
+                return pathShapes;
             }
 
-            public List<Shape> GetConnectedPrimaryPaths(Shape a)
+            public List<Shape> GetConnectedPrimaryPaths(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> connectedPaths = new List<Shape>();
                 foreach (ParameterSet parameterSet in ExitParameters)
                 {
-                    if (parameterSet.Shape == a)
+                    if (parameterSet.Shape == shape)
                     {
-                        List<PointF> value = parameterSet.Points;
+                        List<PointF> points = parameterSet.Points;
                         foreach (ParameterSet parameterSet2 in EntranceParameters)
                         {
                             // A primary path counts as connected only if its single point exactly
                             // equals one of this shape's two points, because PointF equality
                             // compares the float coordinates directly. For example, (10.5, 20)
                             // matches only an entry stored as (10.5, 20).
-                            if (value.IndexOf(parameterSet2.Points[0]) != -1)
+                            if (points.IndexOf(parameterSet2.Points[0]) != -1)
                             {
-                                list.Add(parameterSet2.Shape);
+                                connectedPaths.Add(parameterSet2.Shape);
                             }
                         }
                         // Only the first exit entry for the shape is used. Any later entry for the
@@ -499,45 +499,45 @@ namespace ShapeArrangement
                         break;
                     }
                 }
-                return list;
+                return connectedPaths;
             }
 
             /// <summary>
             /// The argument is not used. This returns every shape that has an exit entry.
             /// </summary>
-            public List<Shape> GetSecondaryPathShapes(Shape a)
+            public List<Shape> GetSecondaryPathShapes(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> pathShapes = new List<Shape>();
                 foreach (ParameterSet parameterSet in ExitParameters)
                 {
-                    list.Add(parameterSet.Shape);
+                    pathShapes.Add(parameterSet.Shape);
                 }
-                return list;
+                return pathShapes;
             }
 
-            public List<Shape> GetConnectedSecondaryPaths(Shape a)
+            public List<Shape> GetConnectedSecondaryPaths(Shape shape)
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> connectedPaths = new List<Shape>();
                 foreach (ParameterSet parameterSet in EntranceParameters)
                 {
-                    if (parameterSet.Shape == a)
+                    if (parameterSet.Shape == shape)
                     {
-                        PointF value = parameterSet.Points[0];
+                        PointF firstPoint = parameterSet.Points[0];
                         foreach (ParameterSet parameterSet2 in ExitParameters)
                         {
                             // This is the reverse of the primary-path lookup. A secondary path is
                             // listed when either of its two points exactly equals this shape's one
                             // point.
-                            if (parameterSet2.Points.IndexOf(value) != -1)
+                            if (parameterSet2.Points.IndexOf(firstPoint) != -1)
                             {
-                                list.Add(parameterSet2.Shape);
+                                connectedPaths.Add(parameterSet2.Shape);
                             }
                         }
                         // Only the first entrance entry for the shape is used.
                         break;
                     }
                 }
-                return list;
+                return connectedPaths;
             }
         }
     }
