@@ -68,57 +68,57 @@ namespace PresentationFlashExport
 			{
 				flashAnimationSource.SetLabel(PowerPointHelpers.GetPresentationTagValue(presentation, StringTable.GetString2(196010)));
 			}
-			Dictionary<string, Dictionary<string, List<string>>> dictionary = GetSlideImageMap(presentation);
+			Dictionary<string, Dictionary<string, List<string>>> slideImages = GetSlideImageMap(presentation);
 			flashAnimationSource.SlideSize = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
-			int num = presentation.Slides.Count;
-			int num2 = 0;
-			Dictionary<string, FlashAnimationStyle> dictionary2 = new Dictionary<string, FlashAnimationStyle>();
-			foreach (Slide item in presentation.Slides)
+			int total = presentation.Slides.Count;
+			int done = 0;
+			Dictionary<string, FlashAnimationStyle> stylesById = new Dictionary<string, FlashAnimationStyle>();
+			foreach (Slide slide in presentation.Slides)
 			{
 				if (progress != null)
 				{
-					// Done before the slide is processed, so it reads 0 on the first slide. num is
+					// Done before the slide is processed, so it reads 0 on the first slide. total is
 					// the slide count, and the loop body never runs when that is zero.
-					int num3 = num2 * 90 / num;
-					progress(num3);
+					int percent = done * 90 / total;
+					progress(percent);
 				}
-				FlashAnimationStyle flashAnimationStyle = CreateStyleFromSlide(item, readTags, createThumbnails);
+				FlashAnimationStyle flashAnimationStyle = CreateStyleFromSlide(slide, readTags, createThumbnails);
 				if (flashAnimationStyle != null)
 				{
-					if (dictionary2.ContainsKey(flashAnimationStyle.Id))
+					if (stylesById.ContainsKey(flashAnimationStyle.Id))
 					{
-						dictionary2[flashAnimationStyle.Id].Slides.AddRange(flashAnimationStyle.Slides);
+						stylesById[flashAnimationStyle.Id].Slides.AddRange(flashAnimationStyle.Slides);
 					}
 					else
 					{
-						dictionary2.Add(flashAnimationStyle.Id, flashAnimationStyle);
+						stylesById.Add(flashAnimationStyle.Id, flashAnimationStyle);
 					}
 				}
-				num2++;
+				done++;
 			}
-			num = dictionary2.Values.Count;
-			num2 = 0;
-			foreach (FlashAnimationStyle value in dictionary2.Values)
+			total = stylesById.Values.Count;
+			done = 0;
+			foreach (FlashAnimationStyle style in stylesById.Values)
 			{
 				if (progress != null)
 				{
-					int num3 = 90 + num2 * 10 / num;
-					progress(num3);
+					int percent = 90 + done * 10 / total;
+					progress(percent);
 				}
-				AssignPictureGroups(value, dictionary, readTags);
+				AssignPictureGroups(style, slideImages, readTags);
 				if (!readTags)
 				{
 					// Untagged slides get their text slots split evenly among the text shapes of
 					// each slide.
-					SplitTextEvenly(value.Slides);
+					SplitTextEvenly(style.Slides);
 				}
-				if (string.IsNullOrEmpty(value.Name))
+				if (string.IsNullOrEmpty(style.Name))
 				{
-					AssignStyleName(value);
+					AssignStyleName(style);
 				}
-				value.ApplyStyle();
-				flashAnimationSource.GetStyles().Add(value);
-				num2++;
+				style.ApplyStyle();
+				flashAnimationSource.GetStyles().Add(style);
+				done++;
 			}
 			if (progress != null)
 			{
@@ -156,19 +156,19 @@ namespace PresentationFlashExport
 			{
 				flashAnimationSlide.ParseTags(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196096)));
 			}
-			SizeF sizeF = PowerPointHelpers.GetSlideSize();
+			SizeF slideSize = PowerPointHelpers.GetSlideSize();
 			if (createThumbnail)
 			{
-				string text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(58226);
+				string thumbnailPath = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(58226);
 				// The thumbnail is exported at half the slide size. It is copied into a Bitmap so
 				// the temp file can be closed and deleted.
-				slide.Export(text, StringTable.GetString2(58226), (int)(sizeF.Width / 2f), (int)(sizeF.Height / 2f));
-				if (File.Exists(text))
+				slide.Export(thumbnailPath, StringTable.GetString2(58226), (int)(slideSize.Width / 2f), (int)(slideSize.Height / 2f));
+				if (File.Exists(thumbnailPath))
 				{
-					Image image = Image.FromFile(text);
+					Image image = Image.FromFile(thumbnailPath);
 					flashAnimationSlide.Thumbnail = new Bitmap(image);
 					image.Dispose();
-					File.Delete(text);
+					File.Delete(thumbnailPath);
 				}
 			}
 			for (int i = 1; i <= slide.Shapes.Count; i++)
@@ -186,41 +186,41 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static void AssignStyleName(FlashAnimationStyle style)
 		{
-			List<string> list = new List<string>();
-			List<int> list2 = new List<int>();
+			List<string> textNames = new List<string>();
+			List<int> pictureIndexes = new List<int>();
 			foreach (FlashAnimationSlide slide in style.Slides)
 			{
-				foreach (FlashAnimationShape item in slide.GetShapes())
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					if (item.IsTextShape && !list.Contains(item.Name))
+					if (animShape.IsTextShape && !textNames.Contains(animShape.Name))
 					{
-						list.Add(item.Name);
+						textNames.Add(animShape.Name);
 					}
-					if (item.IsPictureShape && !list2.Contains(item.PictureObj.Index))
+					if (animShape.IsPictureShape && !pictureIndexes.Contains(animShape.PictureObj.Index))
 					{
-						list2.Add(item.PictureObj.Index);
+						pictureIndexes.Add(animShape.PictureObj.Index);
 					}
-					foreach (FlashAnimationShape child in item.ChildList)
+					foreach (FlashAnimationShape child in animShape.ChildList)
 					{
-						if (child.IsTextShape && !list.Contains(child.Name))
+						if (child.IsTextShape && !textNames.Contains(child.Name))
 						{
-							list.Add(child.Name);
+							textNames.Add(child.Name);
 						}
-						if (child.IsPictureShape && !list2.Contains(child.PictureObj.Index))
+						if (child.IsPictureShape && !pictureIndexes.Contains(child.PictureObj.Index))
 						{
-							list2.Add(child.PictureObj.Index);
+							pictureIndexes.Add(child.PictureObj.Index);
 						}
 					}
 				}
 			}
-			string text = string.Join("", list);
-			string text2 = ((list2.Count > 0) ? (list2.Count.ToString() + StringTable.GetString2(143248)) : "");
-			string text3 = (string.IsNullOrEmpty(text) ? text2 : (text + (string.IsNullOrEmpty(text2) ? "" : (StringTable.GetString2(57982) + text2))));
-			if (string.IsNullOrEmpty(text3))
+			string textPart = string.Join("", textNames);
+			string picturePart = ((pictureIndexes.Count > 0) ? (pictureIndexes.Count.ToString() + StringTable.GetString2(143248)) : "");
+			string name = (string.IsNullOrEmpty(textPart) ? picturePart : (textPart + (string.IsNullOrEmpty(picturePart) ? "" : (StringTable.GetString2(57982) + picturePart))));
+			if (string.IsNullOrEmpty(name))
 			{
-				text3 = style.Slides[0].Name;
+				name = style.Slides[0].Name;
 			}
-			style.Name = text3;
+			style.Name = name;
 		}
 
 		/// <summary>
@@ -229,24 +229,24 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static void SplitTextEvenly(List<FlashAnimationSlide> slides)
 		{
-			foreach (FlashAnimationSlide item in slides)
+			foreach (FlashAnimationSlide slide in slides)
 			{
-				List<FlashAnimationShape> list = new List<FlashAnimationShape>();
-				foreach (FlashAnimationShape item2 in item.GetShapes())
+				List<FlashAnimationShape> textShapes = new List<FlashAnimationShape>();
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					if (item2.IsTextShape)
+					if (animShape.IsTextShape)
 					{
-						list.Add(item2);
+						textShapes.Add(animShape);
 					}
 				}
-				if (list.Count <= 1)
+				if (textShapes.Count <= 1)
 				{
 					continue;
 				}
-				int count = list.Count;
-				for (int i = 0; i < list.Count; i++)
+				int count = textShapes.Count;
+				for (int i = 0; i < textShapes.Count; i++)
 				{
-					FlashAnimationShape flashAnimationShape = list[i];
+					FlashAnimationShape flashAnimationShape = textShapes[i];
 					flashAnimationShape.TextObj.IsDividedEqually = true;
 					flashAnimationShape.TextObj.WordNum = count;
 					flashAnimationShape.TextObj.Index = 0;
@@ -261,39 +261,39 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static void AssignTextIndexes(List<FlashAnimationSlide> slides)
 		{
-			foreach (FlashAnimationSlide item in slides)
+			foreach (FlashAnimationSlide slide in slides)
 			{
-				Dictionary<string, List<FlashAnimationShape>> dictionary = new Dictionary<string, List<FlashAnimationShape>>();
-				foreach (FlashAnimationShape item2 in item.GetShapes())
+				Dictionary<string, List<FlashAnimationShape>> shapesByText = new Dictionary<string, List<FlashAnimationShape>>();
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					if (item2.IsTextShape)
+					if (animShape.IsTextShape)
 					{
-						string text = item2.Shape.TextFrame.TextRange.Text.Trim().Replace('\r', ' ')
+						string shapeText = animShape.Shape.TextFrame.TextRange.Text.Trim().Replace('\r', ' ')
 							.Replace('\n', ' ')
 							.Replace('\t', ' ');
-						if (string.IsNullOrEmpty(text))
+						if (string.IsNullOrEmpty(shapeText))
 						{
-							text = StringTable.GetString2(196138);
+							shapeText = StringTable.GetString2(196138);
 						}
-						if (!dictionary.ContainsKey(text))
+						if (!shapesByText.ContainsKey(shapeText))
 						{
-							dictionary.Add(text, new List<FlashAnimationShape>());
+							shapesByText.Add(shapeText, new List<FlashAnimationShape>());
 						}
-						dictionary[text].Add(item2);
+						shapesByText[shapeText].Add(animShape);
 					}
 				}
-				int num = 0;
-				foreach (KeyValuePair<string, List<FlashAnimationShape>> item3 in dictionary)
+				int textIndex = 0;
+				foreach (KeyValuePair<string, List<FlashAnimationShape>> entry in shapesByText)
 				{
-					foreach (FlashAnimationShape item4 in item3.Value)
+					foreach (FlashAnimationShape textShape in entry.Value)
 					{
-						item4.TextObj.Index = num;
-						item4.TextObj.IsDividedEqually = false;
-						item4.TextObj.WordStart = 0;
-						item4.TextObj.WordNum = 0;
-						item4.TextObj.WordSplit = false;
+						textShape.TextObj.Index = textIndex;
+						textShape.TextObj.IsDividedEqually = false;
+						textShape.TextObj.WordStart = 0;
+						textShape.TextObj.WordNum = 0;
+						textShape.TextObj.WordSplit = false;
 					}
-					num++;
+					textIndex++;
 				}
 			}
 		}
@@ -305,8 +305,8 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static void AssignPictureGroups(FlashAnimationStyle style, Dictionary<string, Dictionary<string, List<string>>> slideImages, bool readTags)
 		{
-			List<string> list = new List<string>();
-			List<List<FlashAnimationShape>> list2 = new List<List<FlashAnimationShape>>();
+			List<string> pictureFiles = new List<string>();
+			List<List<FlashAnimationShape>> shapesByPicture = new List<List<FlashAnimationShape>>();
 			foreach (FlashAnimationSlide slide in style.Slides)
 			{
 				string key = slide.Slide.SlideIndex.ToString();
@@ -314,63 +314,63 @@ namespace PresentationFlashExport
 				{
 					continue;
 				}
-				Dictionary<string, List<string>> dictionary = slideImages[key];
-				foreach (FlashAnimationShape item in slide.GetShapes())
+				Dictionary<string, List<string>> shapeImages = slideImages[key];
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					if (item.IsPictureShape && (!readTags || !PowerPointHelpers.ShapeHasTag(item.Shape, StringTable.GetString2(196158))))
+					if (animShape.IsPictureShape && (!readTags || !PowerPointHelpers.ShapeHasTag(animShape.Shape, StringTable.GetString2(196158))))
 					{
-						int id = item.Shape.Id;
-						string key2 = id.ToString();
+						int id = animShape.Shape.Id;
+						string shapeKey = id.ToString();
 						// Shapes with zero or several referenced images are left without an index
 						// assignment.
-						if (dictionary.ContainsKey(key2) && dictionary[key2].Count == 1)
+						if (shapeImages.ContainsKey(shapeKey) && shapeImages[shapeKey].Count == 1)
 						{
-							string text = dictionary[key2][0];
-							if (!list.Contains(text))
+							string picturePath = shapeImages[shapeKey][0];
+							if (!pictureFiles.Contains(picturePath))
 							{
-								list.Add(text);
-								list2.Add(new List<FlashAnimationShape>());
+								pictureFiles.Add(picturePath);
+								shapesByPicture.Add(new List<FlashAnimationShape>());
 							}
-							item.PictureObj.Index = list.IndexOf(text);
-							list2[item.PictureObj.Index].Add(item);
+							animShape.PictureObj.Index = pictureFiles.IndexOf(picturePath);
+							shapesByPicture[animShape.PictureObj.Index].Add(animShape);
 						}
 					}
-					foreach (FlashAnimationShape child in item.ChildList)
+					foreach (FlashAnimationShape child in animShape.ChildList)
 					{
 						if (!child.IsPictureShape || (readTags && PowerPointHelpers.ShapeHasTag(child.Shape, StringTable.GetString2(196158))))
 						{
 							continue;
 						}
-						string key3 = child.Shape.Id.ToString();
-						if (dictionary.ContainsKey(key3) && dictionary[key3].Count == 1)
+						string childKey = child.Shape.Id.ToString();
+						if (shapeImages.ContainsKey(childKey) && shapeImages[childKey].Count == 1)
 						{
-							string text2 = dictionary[key3][0];
-							if (!list.Contains(text2))
+							string childPicturePath = shapeImages[childKey][0];
+							if (!pictureFiles.Contains(childPicturePath))
 							{
-								list.Add(text2);
-								list2.Add(new List<FlashAnimationShape>());
+								pictureFiles.Add(childPicturePath);
+								shapesByPicture.Add(new List<FlashAnimationShape>());
 							}
-							child.PictureObj.Index = list.IndexOf(text2);
-							list2[child.PictureObj.Index].Add(child);
+							child.PictureObj.Index = pictureFiles.IndexOf(childPicturePath);
+							shapesByPicture[child.PictureObj.Index].Add(child);
 						}
 					}
 				}
 			}
 			// Only files used by two or more shapes form a group, so single-use pictures keep an
 			// empty GroupID.
-			int num = 1;
-			for (int i = 0; i < list2.Count; i++)
+			int groupId = 1;
+			for (int i = 0; i < shapesByPicture.Count; i++)
 			{
-				List<FlashAnimationShape> list3 = list2[i];
-				if (list3.Count <= 1)
+				List<FlashAnimationShape> groupShapes = shapesByPicture[i];
+				if (groupShapes.Count <= 1)
 				{
 					continue;
 				}
-				foreach (FlashAnimationShape item2 in list3)
+				foreach (FlashAnimationShape groupShape in groupShapes)
 				{
-					item2.PictureObj.GroupID = num.ToString();
+					groupShape.PictureObj.GroupID = groupId.ToString();
 				}
-				num++;
+				groupId++;
 			}
 		}
 
@@ -382,25 +382,25 @@ namespace PresentationFlashExport
 		private static FlashAnimationShape CreateAnimationShape(Shape shape, bool readTags)
 		{
 			FlashAnimationShape flashAnimationShape = new FlashAnimationShape(shape);
-			bool flag = false;
+			bool tagsApplied = false;
 			if (readTags && PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(196206)))
 			{
 				flashAnimationShape.ApplyTags(PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(196206)));
-				flag = true;
+				tagsApplied = true;
 			}
-			if (!flag)
+			if (!tagsApplied)
 			{
 				_ = PowerPointHelpers.GetActivePresentation().Slides.Count;
 				flashAnimationShape.IsBackMusic = shape.Type == MsoShapeType.msoMedia && shape.MediaType == PpMediaType.ppMediaTypeSound && shape.AnimationSettings.PlaySettings.StopAfterSlides >= 2;
 				if (ShapeArranger.GetInstance().IsTransparentTextShape(shape) && shape.Visible == MsoTriState.msoTrue)
 				{
-					string text = shape.TextFrame2.TextRange.Text;
-					text = text.Replace(StringTable.GetString2(107254), "");
-					text = text.Replace(StringTable.GetString2(56794), "");
-					text = text.Replace(StringTable.GetString2(56450), "");
-					text = text.Replace(StringTable.GetString2(55952), "");
-					text = text.Trim();
-					flashAnimationShape.IsTextShape = !string.IsNullOrEmpty(text);
+					string shapeText = shape.TextFrame2.TextRange.Text;
+					shapeText = shapeText.Replace(StringTable.GetString2(107254), "");
+					shapeText = shapeText.Replace(StringTable.GetString2(56794), "");
+					shapeText = shapeText.Replace(StringTable.GetString2(56450), "");
+					shapeText = shapeText.Replace(StringTable.GetString2(55952), "");
+					shapeText = shapeText.Trim();
+					flashAnimationShape.IsTextShape = !string.IsNullOrEmpty(shapeText);
 				}
 				flashAnimationShape.IsPictureShape = ShapeArranger.GetInstance().IsPictureShape(shape) && shape.Visible == MsoTriState.msoTrue;
 			}
@@ -424,9 +424,9 @@ namespace PresentationFlashExport
 			// items. They are stored in reverse member order, and hidden members are left out.
 			if (!PowerPointHelpers.IsControlPressed() && shape.Type == MsoShapeType.msoGroup && shape.GroupItems.Count <= 50)
 			{
-				for (int num = shape.GroupItems.Count; num > 0; num--)
+				for (int itemIndex = shape.GroupItems.Count; itemIndex > 0; itemIndex--)
 				{
-					Shape groupItem = shape.GroupItems[num];
+					Shape groupItem = shape.GroupItems[itemIndex];
 					if (groupItem.Visible == MsoTriState.msoTrue)
 					{
 						flashAnimationShape.ChildList.Add(CreateAnimationShape(groupItem, readTags));
@@ -464,24 +464,24 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static Dictionary<string, Dictionary<string, List<string>>> ReadSlideImageMap(Stream stream, bool fromClipboard)
 		{
-			Dictionary<string, Dictionary<string, List<string>>> dictionary = new Dictionary<string, Dictionary<string, List<string>>>();
+			Dictionary<string, Dictionary<string, List<string>>> slideMap = new Dictionary<string, Dictionary<string, List<string>>>();
 			ZipFile zipFile = ZipFile.Read(stream);
 			if (zipFile != null)
 			{
-				int num = 1;
+				int slideNumber = 1;
 				while (true)
 				{
-					Dictionary<string, List<string>> dictionary2 = new Dictionary<string, List<string>>();
-					dictionary.Add(num.ToString(), dictionary2);
-					string fileName = string.Format(StringTable.GetString2(196296), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), num);
-					string fileName2 = string.Format(StringTable.GetString2(196378), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), num);
+					Dictionary<string, List<string>> shapeMedia = new Dictionary<string, List<string>>();
+					slideMap.Add(slideNumber.ToString(), shapeMedia);
+					string fileName = string.Format(StringTable.GetString2(196296), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
+					string fileName2 = string.Format(StringTable.GetString2(196378), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
 					ZipEntry zipEntry = zipFile[fileName];
 					ZipEntry zipEntry2 = zipFile[fileName2];
 					if (zipEntry == null || zipEntry.IsDirectory || zipEntry2 == null || zipEntry2.IsDirectory)
 					{
 						break;
 					}
-					Dictionary<string, string> dictionary3 = new Dictionary<string, string>();
+					Dictionary<string, string> targetsById = new Dictionary<string, string>();
 					MemoryStream memoryStream = new MemoryStream();
 					zipEntry2.Extract(memoryStream);
 					memoryStream.Seek(0L, SeekOrigin.Begin);
@@ -495,11 +495,11 @@ namespace PresentationFlashExport
 						{
 							// Builds relationship id to target, keeping the first entry when ids
 							// repeat.
-							string attribute = childNode.GetAttribute(StringTable.GetString2(64952));
-							string attribute2 = childNode.GetAttribute(StringTable.GetString2(64960));
-							if (!string.IsNullOrEmpty(attribute) && !dictionary3.ContainsKey(attribute))
+							string relationshipId = childNode.GetAttribute(StringTable.GetString2(64952));
+							string target = childNode.GetAttribute(StringTable.GetString2(64960));
+							if (!string.IsNullOrEmpty(relationshipId) && !targetsById.ContainsKey(relationshipId))
 							{
-								dictionary3.Add(attribute, attribute2);
+								targetsById.Add(relationshipId, target);
 							}
 						}
 					}
@@ -525,13 +525,13 @@ namespace PresentationFlashExport
 									{
 										continue;
 									}
-									string attribute3 = ((XmlElement)item2).GetAttribute(StringTable.GetString2(65014));
-									if (string.IsNullOrEmpty(attribute3))
+									string shapeId = ((XmlElement)item2).GetAttribute(StringTable.GetString2(65014));
+									if (string.IsNullOrEmpty(shapeId))
 									{
 										continue;
 									}
-									List<string> list = new List<string>();
-									int num2 = 0;
+									List<string> targets = new List<string>();
+									int searchStart = 0;
 									// Scans the shape's markup for each marker occurrence and
 									// reads the text up to the closing delimiter as a relationship
 									// id. It keeps each distinct target once, in order of
@@ -540,40 +540,40 @@ namespace PresentationFlashExport
 									while (true)
 									{
 										string marker = StringTable.GetString2(65022);
-										int num3 = innerXml.IndexOf(marker, num2);
-										if (num3 < 0)
+										int markerIndex = innerXml.IndexOf(marker, searchStart);
+										if (markerIndex < 0)
 										{
 											break;
 										}
-										int num4 = innerXml.IndexOf(StringTable.GetString2(64570), num3 + marker.Length + 1);
-										if (num4 >= 0)
+										int endIndex = innerXml.IndexOf(StringTable.GetString2(64570), markerIndex + marker.Length + 1);
+										if (endIndex >= 0)
 										{
-											string text = innerXml.Substring(num3 + marker.Length + 1, num4 - num3 - marker.Length - 1);
-											if (dictionary3.ContainsKey(text) && !list.Contains(dictionary3[text]))
+											string referenceId = innerXml.Substring(markerIndex + marker.Length + 1, endIndex - markerIndex - marker.Length - 1);
+											if (targetsById.ContainsKey(referenceId) && !targets.Contains(targetsById[referenceId]))
 											{
-												list.Add(dictionary3[text]);
+												targets.Add(targetsById[referenceId]);
 											}
 											// Resuming at the closing delimiter guarantees forward
 											// progress, so the scan ends.
-											num2 = num4;
+											searchStart = endIndex;
 											continue;
 										}
 										break;
 									}
-									if (list.Count > 0)
+									if (targets.Count > 0)
 									{
-										dictionary2.Add(attribute3, list);
+										shapeMedia.Add(shapeId, targets);
 									}
 								}
 							}
 						}
 					}
 					memoryStream2.Dispose();
-					num++;
+					slideNumber++;
 				}
 				zipFile.Dispose();
 			}
-			return dictionary;
+			return slideMap;
 		}
 
 		/// <summary>
@@ -583,15 +583,15 @@ namespace PresentationFlashExport
 		public static BaseResult ApplyAnimationTags(FlashAnimationSource source, ProgressCallback progress = null, bool save = false)
 		{
 			PowerPointHelpers.SetPresentationTag(source.Presentation, StringTable.GetString2(196010), source.GetLabel());
-			foreach (FlashAnimationStyle item in source.GetStyles())
+			foreach (FlashAnimationStyle style in source.GetStyles())
 			{
-				foreach (FlashAnimationSlide slide in item.Slides)
+				foreach (FlashAnimationSlide slide in style.Slides)
 				{
-					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196054), item.ToTagsString());
+					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196054), style.ToTagsString());
 					PowerPointHelpers.SetSlideTag(slide.Slide, StringTable.GetString2(196096), slide.GetTagsString());
-					foreach (FlashAnimationShape item2 in slide.GetShapes())
+					foreach (FlashAnimationShape animShape in slide.GetShapes())
 					{
-						ApplyShapeTags(item2);
+						ApplyShapeTags(animShape);
 					}
 				}
 			}
