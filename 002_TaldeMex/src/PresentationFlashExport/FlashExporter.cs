@@ -613,85 +613,85 @@ namespace PresentationFlashExport
 			BaseResult baseResult = ApplyAnimationTags(source, progress, false);
 			if ((bool)baseResult)
 			{
-				string text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
-				if (File.Exists(text))
+				string copyPath = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
+				if (File.Exists(copyPath))
 				{
-					File.Delete(text);
+					File.Delete(copyPath);
 				}
 				if (File.Exists(packagePath))
 				{
 					File.Delete(packagePath);
 				}
-				source.Presentation.SaveCopyAs(text, PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTriStateMixed);
+				source.Presentation.SaveCopyAs(copyPath, PpSaveAsFileType.ppSaveAsDefault, MsoTriState.msoTriStateMixed);
 				if (replaceUnusedPictures)
 				{
-					Dictionary<string, Dictionary<string, List<string>>> dictionary = null;
-					using (FileStream inputStream = new FileStream(text, FileMode.Open))
+					Dictionary<string, Dictionary<string, List<string>>> slideMap = null;
+					using (FileStream inputStream = new FileStream(copyPath, FileMode.Open))
 					{
-						dictionary = ReadSlideImageMap(inputStream, false);
+						slideMap = ReadSlideImageMap(inputStream, false);
 						inputStream.Close();
 						inputStream.Dispose();
 					}
-					if (dictionary != null)
+					if (slideMap != null)
 					{
-						List<string> list = new List<string>();
-						List<string> list2 = new List<string>();
+						List<string> replaceTargets = new List<string>();
+						List<string> keptTargets = new List<string>();
 						foreach (FlashAnimationStyle style in source.GetStyles())
 						{
 							foreach (FlashAnimationSlide slide in style.Slides)
 							{
-								if (!dictionary.ContainsKey(slide.Slide.SlideIndex.ToString()))
+								if (!slideMap.ContainsKey(slide.Slide.SlideIndex.ToString()))
 								{
 									continue;
 								}
-								Dictionary<string, List<string>> dictionary2 = dictionary[slide.Slide.SlideIndex.ToString()];
-								foreach (FlashAnimationShape item in slide.GetShapes())
+								Dictionary<string, List<string>> shapeMedia = slideMap[slide.Slide.SlideIndex.ToString()];
+								foreach (FlashAnimationShape animShape in slide.GetShapes())
 								{
-									if (item.IsPictureShape && dictionary2.ContainsKey(item.Shape.Id.ToString()))
+									if (animShape.IsPictureShape && shapeMedia.ContainsKey(animShape.Shape.Id.ToString()))
 									{
-										List<string> list3 = dictionary2[item.Shape.Id.ToString()];
-										if (item.PictureObj.RandomPic)
+										List<string> targets = shapeMedia[animShape.Shape.Id.ToString()];
+										if (animShape.PictureObj.RandomPic)
 										{
-											foreach (string item2 in list3)
+											foreach (string target in targets)
 											{
-												if (!list.Contains(item2))
+												if (!replaceTargets.Contains(target))
 												{
-													list.Add(item2);
+													replaceTargets.Add(target);
 												}
 											}
 										}
 										else
 										{
-											foreach (string item3 in list3)
+											foreach (string target in targets)
 											{
-												if (!list2.Contains(item3))
+												if (!keptTargets.Contains(target))
 												{
-													list2.Add(item3);
+													keptTargets.Add(target);
 												}
 											}
 										}
 									}
-									foreach (FlashAnimationShape child in item.ChildList)
+									foreach (FlashAnimationShape child in animShape.ChildList)
 									{
-										if (child.IsPictureShape && dictionary2.ContainsKey(child.Shape.Id.ToString()))
+										if (child.IsPictureShape && shapeMedia.ContainsKey(child.Shape.Id.ToString()))
 										{
-											List<string> list4 = dictionary2[child.Shape.Id.ToString()];
+											List<string> childTargets = shapeMedia[child.Shape.Id.ToString()];
 											if (child.PictureObj.RandomPic)
 											{
-												foreach (string item4 in list4)
+												foreach (string target in childTargets)
 												{
-													if (!list.Contains(item4))
+													if (!replaceTargets.Contains(target))
 													{
-														list.Add(item4);
+														replaceTargets.Add(target);
 													}
 												}
 												continue;
 											}
-											foreach (string item5 in list4)
+											foreach (string target in childTargets)
 											{
-												if (!list2.Contains(item5))
+												if (!keptTargets.Contains(target))
 												{
-													list2.Add(item5);
+													keptTargets.Add(target);
 												}
 											}
 										}
@@ -701,18 +701,18 @@ namespace PresentationFlashExport
 						}
 						// A file also used by a fixed picture slot must be kept, so it is removed
 						// from the replace list.
-						foreach (string item6 in list2)
+						foreach (string keptTarget in keptTargets)
 						{
-							if (list.Contains(item6))
+							if (replaceTargets.Contains(keptTarget))
 							{
-								list.Remove(item6);
+								replaceTargets.Remove(keptTarget);
 							}
 						}
-						using (ZipFile zipFile = new ZipFile(text))
+						using (ZipFile zipFile = new ZipFile(copyPath))
 						{
 							if (zipFile != null)
 							{
-								List<string> list5 = new List<string>
+								List<string> pictureExtensions = new List<string>
 								{
 									StringTable.GetString2(58226),
 									StringTable.GetString2(72170),
@@ -721,24 +721,24 @@ namespace PresentationFlashExport
 									StringTable.GetString2(196450),
 									StringTable.GetString2(196464)
 								};
-								List<MemoryStream> list6 = new List<MemoryStream>();
+								List<MemoryStream> pictureStreams = new List<MemoryStream>();
 								Random random = new Random(Guid.NewGuid().GetHashCode());
-								for (int i = 0; i < list.Count; i++)
+								for (int i = 0; i < replaceTargets.Count; i++)
 								{
 									// The target path is rewritten relative to the package root.
 									// Names without an extension, unknown extensions or no
 									// matching entry are skipped.
-									string text2 = list[i].Replace(StringTable.GetString2(147822), StringTable.GetString2(196476));
-									if (text2.LastIndexOf('.') <= 0)
+									string entryName = replaceTargets[i].Replace(StringTable.GetString2(147822), StringTable.GetString2(196476));
+									if (entryName.LastIndexOf('.') <= 0)
 									{
 										continue;
 									}
-									string text3 = text2.Substring(text2.LastIndexOf('.'), text2.Length - text2.LastIndexOf('.')).ToLower();
-									if (!list5.Contains(text3))
+									string extension = entryName.Substring(entryName.LastIndexOf('.'), entryName.Length - entryName.LastIndexOf('.')).ToLower();
+									if (!pictureExtensions.Contains(extension))
 									{
 										continue;
 									}
-									ZipEntry zipEntry = zipFile[text2];
+									ZipEntry zipEntry = zipFile[entryName];
 									if (zipEntry == null || zipEntry.IsDirectory)
 									{
 										continue;
@@ -753,35 +753,35 @@ namespace PresentationFlashExport
 									}
 									MemoryStream memoryStream = new MemoryStream();
 									ImageFormat imageFormat = ImageFormat.Png;
-									if (text3 == StringTable.GetString2(72170) || text3 == StringTable.GetString2(72182))
+									if (extension == StringTable.GetString2(72170) || extension == StringTable.GetString2(72182))
 									{
 										imageFormat = ImageFormat.Jpeg;
 									}
-									else if (text3 == StringTable.GetString2(72196))
+									else if (extension == StringTable.GetString2(72196))
 									{
 										imageFormat = ImageFormat.Bmp;
 									}
-									else if (text3 == StringTable.GetString2(196450))
+									else if (extension == StringTable.GetString2(196450))
 									{
 										imageFormat = ImageFormat.Tiff;
 									}
-									else if (text3 == StringTable.GetString2(196464))
+									else if (extension == StringTable.GetString2(196464))
 									{
 										imageFormat = ImageFormat.Icon;
 									}
 									image.Save(memoryStream, imageFormat);
 									image.Dispose();
 									memoryStream.Position = 0L;
-									zipFile.AddEntry(text2, memoryStream);
+									zipFile.AddEntry(entryName, memoryStream);
 									// The streams stay open until zipFile.Save reads them, and are
 									// disposed afterwards.
-									list6.Add(memoryStream);
+									pictureStreams.Add(memoryStream);
 								}
 								zipFile.Save();
 								zipFile.Dispose();
-								foreach (MemoryStream item7 in list6)
+								foreach (MemoryStream stream in pictureStreams)
 								{
-									item7.Dispose();
+									stream.Dispose();
 								}
 							}
 						}
@@ -793,7 +793,7 @@ namespace PresentationFlashExport
 					try
 					{
 						zipFile2.Password = packagePassword;
-						ZipEntry zipEntry2 = zipFile2.AddFile(text, StringTable.GetString2(64546));
+						ZipEntry zipEntry2 = zipFile2.AddFile(copyPath, StringTable.GetString2(64546));
 						zipEntry2.FileName = StringTable.GetString2(196488);
 						zipFile2.Save(packagePath);
 						zipFile2.Dispose();
@@ -807,20 +807,20 @@ namespace PresentationFlashExport
 				// result.
 				if ((bool)baseResult && thumbnailStyleIndex >= 0 && thumbnailStyleIndex < source.GetStyles().Count && source.GetStyles()[thumbnailStyleIndex].Slides.Count > 0 && PowerPointHelpers.IsSlideAccessible(source.GetStyles()[thumbnailStyleIndex].Slides[0].Slide))
 				{
-					string text5 = Path.GetDirectoryName(packagePath) + StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(packagePath) + StringTable.GetString2(72170);
+					string thumbnailPath = Path.GetDirectoryName(packagePath) + StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(packagePath) + StringTable.GetString2(72170);
 					try
 					{
-						if (File.Exists(text5))
+						if (File.Exists(thumbnailPath))
 						{
-							File.Delete(text5);
+							File.Delete(thumbnailPath);
 						}
-						source.GetStyles()[thumbnailStyleIndex].Slides[0].Slide.Export(text5, StringTable.GetString2(72170), 0, 0);
+						source.GetStyles()[thumbnailStyleIndex].Slides[0].Slide.Export(thumbnailPath, StringTable.GetString2(72170), 0, 0);
 					}
 					catch
 					{
 					}
 				}
-				File.Delete(text);
+				File.Delete(copyPath);
 			}
 			return baseResult;
 		}
@@ -856,35 +856,35 @@ namespace PresentationFlashExport
 		/// </summary>
 		internal static void CountTextAndPictures(FlashAnimationStyle style)
 		{
-			List<int> list = new List<int>();
-			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			List<int> textIndexes = new List<int>();
+			Dictionary<int, int> pictureCounts = new Dictionary<int, int>();
 			foreach (FlashAnimationSlide slide in style.Slides)
 			{
 				if (slide.SlideType == FlashAnimationSlideType.Ignore)
 				{
 					continue;
 				}
-				foreach (FlashAnimationShape item in slide.GetShapes())
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					CollectIndexes(item, ref list, ref dictionary);
+					CollectIndexes(animShape, ref textIndexes, ref pictureCounts);
 				}
 			}
-			list.Sort();
-			List<int> list2 = new List<int>(dictionary.Keys);
-			list2.Sort();
+			textIndexes.Sort();
+			List<int> pictureIndexes = new List<int>(pictureCounts.Keys);
+			pictureIndexes.Sort();
 			foreach (FlashAnimationSlide slide2 in style.Slides)
 			{
 				if (slide2.SlideType == FlashAnimationSlideType.Ignore)
 				{
 					continue;
 				}
-				foreach (FlashAnimationShape item2 in slide2.GetShapes())
+				foreach (FlashAnimationShape animShape in slide2.GetShapes())
 				{
-					RemapIndexes(item2, list, list2);
+					RemapIndexes(animShape, textIndexes, pictureIndexes);
 				}
 			}
-			style.TextQty = list.Count;
-			style.PictureQty = list2.Count;
+			style.TextQty = textIndexes.Count;
+			style.PictureQty = pictureIndexes.Count;
 		}
 
 		/// <summary>
@@ -945,25 +945,25 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static int CountPictureSlots(FlashAnimationStyle style)
 		{
-			int num = 0;
-			List<int> list = new List<int>();
-			Dictionary<int, int> dictionary = new Dictionary<int, int>();
+			int slotCount = 0;
+			List<int> textIndexes = new List<int>();
+			Dictionary<int, int> pictureCounts = new Dictionary<int, int>();
 			foreach (FlashAnimationSlide slide in style.Slides)
 			{
 				if (slide.SlideType == FlashAnimationSlideType.Ignore)
 				{
 					continue;
 				}
-				foreach (FlashAnimationShape item in slide.GetShapes())
+				foreach (FlashAnimationShape animShape in slide.GetShapes())
 				{
-					CollectIndexes(item, ref list, ref dictionary);
+					CollectIndexes(animShape, ref textIndexes, ref pictureCounts);
 				}
 			}
-			foreach (int value in dictionary.Values)
+			foreach (int slots in pictureCounts.Values)
 			{
-				num += value;
+				slotCount += slots;
 			}
-			return num;
+			return slotCount;
 		}
 
 		/// <summary>
