@@ -975,14 +975,14 @@ namespace PresentationFlashExport
 		{
 			BaseResult baseResult = (BaseResult)true;
 			Presentation presentation = null;
-			bool flag = false;
+			bool wasOpen = false;
 			importProgress = progress;
 			try
 			{
-				string text = path;
+				string presentationPath = path;
 				if (isPackage)
 				{
-					text = "";
+					presentationPath = "";
 					try
 					{
 						using (ZipFile zipFile = new ZipFile(path))
@@ -991,8 +991,8 @@ namespace PresentationFlashExport
 							ZipEntry zipEntry = zipFile[StringTable.GetString2(196488)];
 							if (zipEntry != null && !zipEntry.IsDirectory)
 							{
-								text = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
-								using (FileStream fileStream = new FileStream(text, FileMode.CreateNew))
+								presentationPath = GetTempWorkFolder() + Guid.NewGuid().ToString() + StringTable.GetString2(67636);
+								using (FileStream fileStream = new FileStream(presentationPath, FileMode.CreateNew))
 								{
 									fileStream.Seek(0L, SeekOrigin.Begin);
 									zipEntry.Extract(fileStream);
@@ -1014,14 +1014,14 @@ namespace PresentationFlashExport
 						baseResult = new BaseResult(false, StringTable.GetString2(196518));
 					}
 				}
-				if ((bool)baseResult && File.Exists(text))
+				if ((bool)baseResult && File.Exists(presentationPath))
 				{
 					importStage = 0;
-					presentation = PowerPointHelpers.FindPresentationByPath(text);
-					flag = presentation != null;
-					if (!flag)
+					presentation = PowerPointHelpers.FindPresentationByPath(presentationPath);
+					wasOpen = presentation != null;
+					if (!wasOpen)
 					{
-						presentation = PowerPointHelpers.OpenPresentation(text, true, false, false);
+						presentation = PowerPointHelpers.OpenPresentation(presentationPath, true, false, false);
 						PowerPointHelpers.SetPresentationTag(presentation, StringTable.GetString2(67716), StringTable.GetString2(57888));
 						PowerPointHelpers.SetPresentationTag(presentation, StringTable.GetString2(67742), StringTable.GetString2(67768));
 						PowerPointHelpers.RecordWindowHandle(presentation);
@@ -1029,8 +1029,8 @@ namespace PresentationFlashExport
 					importStage = 1;
 					FlashAnimationSource animationSource = BuildAnimationSource(presentation, OnImportProgress, true, false);
 					importStage = 2;
-					baseResult = ApplyMediaToPresentation(target, animationSource, texts, pictures, OnImportProgress, text, tag);
-					if (!flag && presentation != null)
+					baseResult = ApplyMediaToPresentation(target, animationSource, texts, pictures, OnImportProgress, presentationPath, tag);
+					if (!wasOpen && presentation != null)
 					{
 						try
 						{
@@ -1043,11 +1043,11 @@ namespace PresentationFlashExport
 						Application.DoEvents();
 					}
 				}
-				if (isPackage && File.Exists(text))
+				if (isPackage && File.Exists(presentationPath))
 				{
 					try
 					{
-						File.Delete(text);
+						File.Delete(presentationPath);
 					}
 					catch
 					{
@@ -1070,20 +1070,20 @@ namespace PresentationFlashExport
 		{
 			if (importProgress != null)
 			{
-				int obj = 0;
+				int overall = 0;
 				if (importStage == 0)
 				{
-					obj = (int)((double)value * 0.1);
+					overall = (int)((double)value * 0.1);
 				}
 				if (importStage == 1)
 				{
-					obj = 10 + (int)((double)value * 0.2);
+					overall = 10 + (int)((double)value * 0.2);
 				}
 				else if (importStage == 2)
 				{
-					obj = 30 + (int)((double)value * 0.7);
+					overall = 30 + (int)((double)value * 0.7);
 				}
-				importProgress(obj);
+				importProgress(overall);
 			}
 		}
 
@@ -1091,130 +1091,130 @@ namespace PresentationFlashExport
 		{
 			// Fills the templates with texts and pictures. Start styles go first, then End styles,
 			// then the other styles in turn until the inputs run out or no style can take more.
-			int num2 = 0;
-			List<string> list = new List<string>();
-			int num3 = texts.Count + pictures.Count;
-			int num4 = presentation.Slides.Count;
-			bool flag = false;
-			bool flag2 = false;
-			foreach (FlashAnimationStyle item in source.GetStyles())
+			int styleIndex = 0;
+			List<string> appliedOnceIds = new List<string>();
+			int totalItems = texts.Count + pictures.Count;
+			int insertIndex = presentation.Slides.Count;
+			bool anyTextSlots = false;
+			bool anyPictureSlots = false;
+			foreach (FlashAnimationStyle style in source.GetStyles())
 			{
-				for (int i = 0; i < item.Slides.Count; i++)
+				for (int i = 0; i < style.Slides.Count; i++)
 				{
-					FlashAnimationSlide slide = item.Slides[i];
+					FlashAnimationSlide slide = style.Slides[i];
 					PrepareGroups(ref slide);
 				}
-				flag = flag || item.TextQty > 0;
-				flag2 = flag2 || item.PictureQty > 0;
+				anyTextSlots = anyTextSlots || style.TextQty > 0;
+				anyPictureSlots = anyPictureSlots || style.PictureQty > 0;
 			}
 			// If no style has text or picture slots, the inputs are dropped so the loop below
 			// cannot run forever on items nothing can consume.
-			if (!flag)
+			if (!anyTextSlots)
 			{
 				texts.Clear();
 			}
-			if (!flag2)
+			if (!anyPictureSlots)
 			{
 				pictures.Clear();
 			}
-			foreach (FlashAnimationStyle item2 in source.GetStyles())
+			foreach (FlashAnimationStyle style in source.GetStyles())
 			{
-				if (item2.Type == FlashAnimationStyleType.Start)
+				if (style.Type == FlashAnimationStyleType.Start)
 				{
-					List<string> list2 = new List<string>();
-					List<string> list3 = new List<string>();
-					for (int j = 0; j < item2.TextQty && texts.Count > 0; j++)
+					List<string> styleTexts = new List<string>();
+					List<string> stylePictures = new List<string>();
+					for (int j = 0; j < style.TextQty && texts.Count > 0; j++)
 					{
-						list2.Add(texts[0]);
+						styleTexts.Add(texts[0]);
 						texts.RemoveAt(0);
 					}
-					int num5 = CountPictureSlots(item2);
-					for (int k = 0; k < num5 && pictures.Count > 0; k++)
+					int pictureSlots = CountPictureSlots(style);
+					for (int k = 0; k < pictureSlots && pictures.Count > 0; k++)
 					{
-						list3.Add(pictures[0]);
+						stylePictures.Add(pictures[0]);
 						pictures.RemoveAt(0);
 					}
-					num4 += ApplyStyle(presentation, item2, list2, list3, 0, progress, sourcePath, 0);
+					insertIndex += ApplyStyle(presentation, style, styleTexts, stylePictures, 0, progress, sourcePath, 0);
 				}
 			}
-			foreach (FlashAnimationStyle item3 in source.GetStyles())
+			foreach (FlashAnimationStyle style in source.GetStyles())
 			{
-				if (item3.Type == FlashAnimationStyleType.End)
+				if (style.Type == FlashAnimationStyleType.End)
 				{
-					List<string> list4 = new List<string>();
-					List<string> list5 = new List<string>();
-					for (int l = 0; l < item3.TextQty && texts.Count > 0; l++)
+					List<string> styleTexts = new List<string>();
+					List<string> stylePictures = new List<string>();
+					for (int l = 0; l < style.TextQty && texts.Count > 0; l++)
 					{
 						// End styles take items from the tail of the lists, keeping their original
 						// order, so the closing slides receive the last texts and pictures.
-						list4.Insert(0, texts[texts.Count - 1]);
+						styleTexts.Insert(0, texts[texts.Count - 1]);
 						texts.RemoveAt(texts.Count - 1);
 					}
-					int num6 = CountPictureSlots(item3);
-					for (int m = 0; m < num6 && pictures.Count > 0; m++)
+					int pictureSlots = CountPictureSlots(style);
+					for (int m = 0; m < pictureSlots && pictures.Count > 0; m++)
 					{
-						list5.Insert(0, pictures[pictures.Count - 1]);
+						stylePictures.Insert(0, pictures[pictures.Count - 1]);
 						pictures.RemoveAt(pictures.Count - 1);
 					}
-					ApplyStyle(presentation, item3, list4, list5, 0, progress, sourcePath, 0);
+					ApplyStyle(presentation, style, styleTexts, stylePictures, 0, progress, sourcePath, 0);
 				}
 			}
 			// Start slides go first, then End slides are appended. The loop then inserts middle
 			// slides just before the End slides, starting at this position.
-			num4++;
-			int num7 = 0;
+			insertIndex++;
+			int idleCount = 0;
 			int round = 0;
 			while (texts.Count > 0 || pictures.Count > 0)
 			{
 				if (progress != null)
 				{
-					// Progress is the share of texts and pictures consumed. num3 would be zero
+					// Progress is the share of texts and pictures consumed. totalItems would be zero
 					// only with no input, in which case the loop never runs.
-					int num8 = 100 - (texts.Count + pictures.Count) * 100 / num3;
-					progress(num8);
+					int percent = 100 - (texts.Count + pictures.Count) * 100 / totalItems;
+					progress(percent);
 				}
-				FlashAnimationStyle flashAnimationStyle = source.GetStyles()[num2];
+				FlashAnimationStyle flashAnimationStyle = source.GetStyles()[styleIndex];
 				// A style is taken in the main loop if it is a normal or apply-once style not yet
 				// used and applicable. When only pictures remain, text-only styles are skipped.
-				if (((int)flashAnimationStyle.Type == 0 || flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce) && flashAnimationStyle.SlidesWorking() && !list.Contains(flashAnimationStyle.Id) && (texts.Count != 0 || pictures.Count <= 0 || flashAnimationStyle.PictureQty != 0 || flashAnimationStyle.TextQty <= 0))
+				if (((int)flashAnimationStyle.Type == 0 || flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce) && flashAnimationStyle.SlidesWorking() && !appliedOnceIds.Contains(flashAnimationStyle.Id) && (texts.Count != 0 || pictures.Count <= 0 || flashAnimationStyle.PictureQty != 0 || flashAnimationStyle.TextQty <= 0))
 				{
 					if (flashAnimationStyle.Type == FlashAnimationStyleType.ApplyOnce)
 					{
-						list.Add(flashAnimationStyle.Id);
+						appliedOnceIds.Add(flashAnimationStyle.Id);
 					}
-					List<string> list6 = new List<string>();
-					List<string> list7 = new List<string>();
+					List<string> styleTexts = new List<string>();
+					List<string> stylePictures = new List<string>();
 					for (int n = 0; n < flashAnimationStyle.TextQty && texts.Count > 0; n++)
 					{
-						list6.Add(texts[0]);
+						styleTexts.Add(texts[0]);
 						texts.RemoveAt(0);
 					}
-					int num9 = CountPictureSlots(flashAnimationStyle);
-					for (int num10 = 0; num10 < num9 && pictures.Count > 0; num10++)
+					int pictureSlots = CountPictureSlots(flashAnimationStyle);
+					for (int pictureIndex = 0; pictureIndex < pictureSlots && pictures.Count > 0; pictureIndex++)
 					{
-						list7.Add(pictures[0]);
+						stylePictures.Add(pictures[0]);
 						pictures.RemoveAt(0);
 					}
 					// Counts consecutive styles that consumed nothing. Once this exceeds the style
 					// count, no style can make progress and the loop stops, even with items left
 					// over.
-					num7 = ((list6.Count <= 0 && list7.Count <= 0) ? (num7 + 1) : 0);
-					int num11 = ApplyStyle(presentation, flashAnimationStyle, list6, list7, num4, progress, sourcePath, round);
-					num4 += num11;
+					idleCount = ((styleTexts.Count <= 0 && stylePictures.Count <= 0) ? (idleCount + 1) : 0);
+					int addedSlides = ApplyStyle(presentation, flashAnimationStyle, styleTexts, stylePictures, insertIndex, progress, sourcePath, round);
+					insertIndex += addedSlides;
 				}
 				else
 				{
-					num7++;
+					idleCount++;
 				}
-				num2++;
+				styleIndex++;
 				// Each full pass over the styles increases round. Background music shapes are kept
 				// only in round 0.
-				if (num2 >= source.GetStyles().Count)
+				if (styleIndex >= source.GetStyles().Count)
 				{
-					num2 = 0;
+					styleIndex = 0;
 					round++;
 				}
-				if (num7 > source.GetStyles().Count)
+				if (idleCount > source.GetStyles().Count)
 				{
 					break;
 				}
@@ -1251,39 +1251,39 @@ namespace PresentationFlashExport
 		/// </summary>
 		private static void PrepareGroups(ref FlashAnimationSlide slide)
 		{
-			Dictionary<string, List<FlashAnimationShape>> dictionary = new Dictionary<string, List<FlashAnimationShape>>();
-			foreach (FlashAnimationShape item2 in slide.GetShapes())
+			Dictionary<string, List<FlashAnimationShape>> shapesByGroup = new Dictionary<string, List<FlashAnimationShape>>();
+			foreach (FlashAnimationShape animShape in slide.GetShapes())
 			{
-				if (!item2.IsPictureShape)
+				if (!animShape.IsPictureShape)
 				{
 					continue;
 				}
-				item2.PictureObj.IsFirstGroup = false;
-				if (!string.IsNullOrEmpty(item2.PictureObj.GroupID))
+				animShape.PictureObj.IsFirstGroup = false;
+				if (!string.IsNullOrEmpty(animShape.PictureObj.GroupID))
 				{
-					if (!dictionary.ContainsKey(item2.PictureObj.GroupID))
+					if (!shapesByGroup.ContainsKey(animShape.PictureObj.GroupID))
 					{
-						dictionary.Add(item2.PictureObj.GroupID, new List<FlashAnimationShape>());
+						shapesByGroup.Add(animShape.PictureObj.GroupID, new List<FlashAnimationShape>());
 					}
-					dictionary[item2.PictureObj.GroupID].Add(item2);
+					shapesByGroup[animShape.PictureObj.GroupID].Add(animShape);
 				}
 			}
-			foreach (KeyValuePair<string, List<FlashAnimationShape>> item3 in dictionary)
+			foreach (KeyValuePair<string, List<FlashAnimationShape>> group in shapesByGroup)
 			{
-				if (item3.Value.Count <= 1)
+				if (group.Value.Count <= 1)
 				{
 					continue;
 				}
-				List<int> list = new List<int>();
-				foreach (FlashAnimationShape item4 in item3.Value)
+				List<int> shapeIds = new List<int>();
+				foreach (FlashAnimationShape member in group.Value)
 				{
-					int id = item4.Shape.Id;
-					list.Add(id);
+					int id = member.Shape.Id;
+					shapeIds.Add(id);
 				}
-				foreach (FlashAnimationShape item5 in item3.Value)
+				foreach (FlashAnimationShape member in group.Value)
 				{
-					item5.PictureObj.GroupShapeIds = list;
-					item5.PictureObj.IsFirstGroup = item3.Value.IndexOf(item5) == 0;
+					member.PictureObj.GroupShapeIds = shapeIds;
+					member.PictureObj.IsFirstGroup = group.Value.IndexOf(member) == 0;
 				}
 			}
 		}
