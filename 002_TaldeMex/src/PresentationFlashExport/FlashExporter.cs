@@ -1290,7 +1290,7 @@ namespace PresentationFlashExport
 
 		private static int ApplyStyle(Presentation presentation, FlashAnimationStyle style, List<string> texts, List<string> pictures, int insertIndex, ProgressCallback progress, string sourcePath, int round)
 		{
-			int num = 0;
+			int addedSlides = 0;
 			if (texts == null)
 			{
 				texts = new List<string>();
@@ -1299,13 +1299,13 @@ namespace PresentationFlashExport
 			{
 				pictures = new List<string>();
 			}
-			SizeF sizeF = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
-			List<string> list = new List<string>();
+			SizeF slideSize = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
+			List<string> randomPictures = new List<string>();
 			// Random pictures cover only the shortfall between the style's picture count and the
 			// pictures given.
 			if (style.PictureQty > pictures.Count)
 			{
-				list.AddRange(GetRandomPictures(style.PictureQty - pictures.Count, ""));
+				randomPictures.AddRange(GetRandomPictures(style.PictureQty - pictures.Count, ""));
 			}
 			for (int i = 0; i < style.Slides.Count; i++)
 			{
@@ -1325,41 +1325,41 @@ namespace PresentationFlashExport
 					{
 						if (insertIndex > 0)
 						{
-							slide.MoveTo(insertIndex + num);
+							slide.MoveTo(insertIndex + addedSlides);
 						}
 					}
 					else if (File.Exists(sourcePath))
 					{
-						int position = ((insertIndex > 0) ? (insertIndex + num) : (presentation.Slides.Count + 1));
+						int position = ((insertIndex > 0) ? (insertIndex + addedSlides) : (presentation.Slides.Count + 1));
 						slide = SlideTools3.ImportSlides(sourcePath, presentation, position - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
 					}
 					if (slide != null)
 					{
-						num++;
+						addedSlides++;
 						// Maps shape ids, including first-level group members, to the new slide's
 						// shapes. Template shapes are found by ShapeID, which assumes the copy
 						// keeps the ids. Duplicate ids would throw here.
-						Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
-						foreach (Shape item in slide.Shapes)
+						Dictionary<int, Shape> shapesById = new Dictionary<int, Shape>();
+						foreach (Shape slideShape in slide.Shapes)
 						{
-							dictionary.Add(item.Id, item);
-							if (item.Type != MsoShapeType.msoGroup)
+							shapesById.Add(slideShape.Id, slideShape);
+							if (slideShape.Type != MsoShapeType.msoGroup)
 							{
 								continue;
 							}
-							foreach (Shape groupItem in item.GroupItems)
+							foreach (Shape groupItem in slideShape.GroupItems)
 							{
-								dictionary.Add(groupItem.Id, groupItem);
+								shapesById.Add(groupItem.Id, groupItem);
 							}
 						}
 						// With nothing to place, the copied slide keeps its template content.
-						if (texts.Count > 0 || pictures.Count > 0 || list.Count > 0)
+						if (texts.Count > 0 || pictures.Count > 0 || randomPictures.Count > 0)
 						{
-							foreach (FlashAnimationShape item2 in flashAnimationSlide.GetShapes())
+							foreach (FlashAnimationShape animShape in flashAnimationSlide.GetShapes())
 							{
-								if (dictionary.ContainsKey(item2.ShapeID))
+								if (shapesById.ContainsKey(animShape.ShapeID))
 								{
-									ApplyShape(item2, slide, ref dictionary, texts, pictures, list, 0, progress, out bool _, sizeF, round);
+									ApplyShape(animShape, slide, ref shapesById, texts, pictures, randomPictures, 0, progress, out bool _, slideSize, round);
 								}
 							}
 						}
@@ -1370,72 +1370,72 @@ namespace PresentationFlashExport
 					continue;
 				}
 				// A Repeat slide is duplicated again and again while any shape still has text
-				// left. num2 counts the repeats, so each copy shows the next text window.
-				bool flag = false;
-				int num2 = 0;
-				while (!flag)
+				// left. repeatIndex counts the repeats, so each copy shows the next text window.
+				bool allFinished = false;
+				int repeatIndex = 0;
+				while (!allFinished)
 				{
-					flag = true;
-					bool flag2 = false;
+					allFinished = true;
+					bool shapeFinished = false;
 					Slide slide2 = null;
 					slide2 = PowerPointHelper2.DuplicateSlideTo(flashAnimationSlide.Slide, presentation, true, 10);
 					if (slide2 != null)
 					{
 						if (insertIndex > 0)
 						{
-							slide2.MoveTo(insertIndex + num);
+							slide2.MoveTo(insertIndex + addedSlides);
 						}
 					}
 					else if (File.Exists(sourcePath))
 					{
-						int position2 = ((insertIndex > 0) ? (insertIndex + num) : (presentation.Slides.Count + 1));
+						int position2 = ((insertIndex > 0) ? (insertIndex + addedSlides) : (presentation.Slides.Count + 1));
 						slide2 = SlideTools3.ImportSlides(sourcePath, presentation, position2 - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
 					}
-					// If a copy cannot be made, flag stays true and the loop ends rather than
+					// If a copy cannot be made, allFinished stays true and the loop ends rather than
 					// spinning.
 					if (slide2 == null)
 					{
 						continue;
 					}
-					num++;
-					Dictionary<int, Shape> dictionary2 = new Dictionary<int, Shape>();
-					foreach (Shape item3 in slide2.Shapes)
+					addedSlides++;
+					Dictionary<int, Shape> shapesById = new Dictionary<int, Shape>();
+					foreach (Shape slideShape in slide2.Shapes)
 					{
-						dictionary2.Add(item3.Id, item3);
-						if (item3.Type != MsoShapeType.msoGroup)
+						shapesById.Add(slideShape.Id, slideShape);
+						if (slideShape.Type != MsoShapeType.msoGroup)
 						{
 							continue;
 						}
-						foreach (Shape groupItem2 in item3.GroupItems)
+						foreach (Shape groupItem2 in slideShape.GroupItems)
 						{
-							dictionary2.Add(groupItem2.Id, groupItem2);
+							shapesById.Add(groupItem2.Id, groupItem2);
 						}
 					}
-					if (texts.Count <= 0 && pictures.Count <= 0 && list.Count <= 0)
+					if (texts.Count <= 0 && pictures.Count <= 0 && randomPictures.Count <= 0)
 					{
 						continue;
 					}
-					foreach (FlashAnimationShape item4 in flashAnimationSlide.GetShapes())
+					foreach (FlashAnimationShape animShape in flashAnimationSlide.GetShapes())
 					{
-						if (dictionary2.ContainsKey(item4.ShapeID))
+						if (shapesById.ContainsKey(animShape.ShapeID))
 						{
-							ApplyShape(item4, slide2, ref dictionary2, texts, pictures, list, num2, progress, out flag2, sizeF, round);
+							ApplyShape(animShape, slide2, ref shapesById, texts, pictures, randomPictures, repeatIndex, progress, out shapeFinished, slideSize, round);
 						}
-						// flag2 starts false and is only set when ApplyShape runs, so a shape
+						// shapeFinished starts false and is only set when ApplyShape runs, so a shape
 						// missing from the copy counts as unfinished. The loop then relies on
 						// other shapes or the text running out.
-						if (!flag2)
+						if (!shapeFinished)
 						{
-							flag = false;
+							allFinished = false;
 						}
 					}
-					if (!flag)
+					if (!allFinished)
 					{
-						num2++;
+						repeatIndex++;
 					}
 				}
 			}
-			return num;
+			return addedSlides;
 		}
 
 		private static void ApplyShape(FlashAnimationShape animShape, Slide slide, ref Dictionary<int, Shape> shapes, List<string> texts, List<string> pictures, List<string> randomPictures, int repeatIndex, ProgressCallback progress, out bool finished, SizeF slideSize, int round)
