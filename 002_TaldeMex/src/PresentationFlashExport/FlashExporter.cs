@@ -1465,117 +1465,117 @@ namespace PresentationFlashExport
 			// shapes keep their template text.
 			if (animShape.IsTextShape && animShape.TextObj != null && animShape.TextObj.Index < texts.Count && ShapeArranger.GetInstance().IsTransparentTextShape(shape))
 			{
-				string text = "";
-				string text2 = texts[animShape.TextObj.Index];
-				int num = repeatIndex;
-				bool flag = animShape.TextObj.WordReverse;
-				int num2 = animShape.TextObj.WordStart;
-				int num3 = animShape.TextObj.WordNum;
+				string windowText = "";
+				string fullText = texts[animShape.TextObj.Index];
+				int repeat = repeatIndex;
+				bool reverse = animShape.TextObj.WordReverse;
+				int windowStart = animShape.TextObj.WordStart;
+				int windowLength = animShape.TextObj.WordNum;
 				if (animShape.TextObj.IsDividedEqually && animShape.TextObj.WordNum > 0)
 				{
 					int remainder = 0;
 					// Even split: each of WordNum parts gets Length/WordNum characters and the
 					// first (Length % WordNum) parts get one extra. For a 10-character text in 3
 					// parts, part 0 is 0..3 (4 chars), part 1 is 4..6 (3), part 2 is 7..9 (3).
-					int quotient = Math.DivRem(text2.Length, animShape.TextObj.WordNum, out remainder);
-					num2 = quotient * (animShape.TextObj.WordStart + num);
-					num3 = quotient;
+					int quotient = Math.DivRem(fullText.Length, animShape.TextObj.WordNum, out remainder);
+					windowStart = quotient * (animShape.TextObj.WordStart + repeat);
+					windowLength = quotient;
 					if (remainder > 0)
 					{
 						// Shifts the start past the extra characters already given to earlier
 						// parts, so parts never overlap. Part 2 of a 10/3 split starts at 3*2 +
 						// min(1,2) = 7.
-						num2 += Math.Min(remainder, animShape.TextObj.WordStart + num);
+						windowStart += Math.Min(remainder, animShape.TextObj.WordStart + repeat);
 					}
-					if (animShape.TextObj.WordStart + num < remainder)
+					if (animShape.TextObj.WordStart + repeat < remainder)
 					{
-						num3++;
+						windowLength++;
 					}
 				}
-				if (!string.IsNullOrEmpty(text2))
+				if (!string.IsNullOrEmpty(fullText))
 				{
 					// With fixed-width windows, each repeat advances the window by its own width.
 					// WordStart 2, WordNum 3 and repeat 1 gives start 5.
 					if (!animShape.TextObj.IsDividedEqually && animShape.TextObj.WordNum > 0)
 					{
-						num2 += num * num3;
+						windowStart += repeat * windowLength;
 					}
-					if (!flag)
+					if (!reverse)
 					{
 						// A start past the end yields an empty window. A zero width or a window
 						// running past the end takes the rest of the text.
-						if (num2 > text2.Length)
+						if (windowStart > fullText.Length)
 						{
-							num3 = 0;
+							windowLength = 0;
 						}
-						else if (num3 == 0 || num3 + num2 > text2.Length)
+						else if (windowLength == 0 || windowLength + windowStart > fullText.Length)
 						{
-							num3 = text2.Length - num2;
+							windowLength = fullText.Length - windowStart;
 						}
 						// Finished once the window reaches the end of the text. ApplyStyle keeps
 						// duplicating a Repeat slide until every shape reports this.
-						finished = num2 + num3 >= text2.Length || num2 >= text2.Length;
+						finished = windowStart + windowLength >= fullText.Length || windowStart >= fullText.Length;
 					}
 					else
 					{
 						// Reverse mode counts from the end. The start becomes an end offset, and
-						// the window is the num3 characters before it, clamped at 0. Length 10,
+						// the window is the windowLength characters before it, clamped at 0. Length 10,
 						// WordStart 2, WordNum 3 gives the range 5..7.
-						num2 = text2.Length - num2;
-						int num4 = ((num3 == 0) ? 0 : (num2 - num3));
-						if (num4 < 0)
+						windowStart = fullText.Length - windowStart;
+						int newStart = ((windowLength == 0) ? 0 : (windowStart - windowLength));
+						if (newStart < 0)
 						{
-							num4 = 0;
+							newStart = 0;
 						}
-						num3 = num2 - num4;
-						num2 = num4;
-						if (num3 <= 0)
+						windowLength = windowStart - newStart;
+						windowStart = newStart;
+						if (windowLength <= 0)
 						{
-							num3 = 0;
+							windowLength = 0;
 						}
 						// In reverse, finished only once the window reaches the first character.
-						finished = num2 <= 0;
+						finished = windowStart <= 0;
 					}
 				}
 				else
 				{
-					num2 = 0;
-					num3 = 0;
+					windowStart = 0;
+					windowLength = 0;
 				}
 				// Guards Substring against out-of-range windows. An empty result clears the shape
 				// text instead.
-				if (num2 >= 0 && num2 < text2.Length && num3 > 0)
+				if (windowStart >= 0 && windowStart < fullText.Length && windowLength > 0)
 				{
-					text = text2.Substring(num2, num3);
+					windowText = fullText.Substring(windowStart, windowLength);
 				}
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(windowText))
 				{
 					// Word split builds a temporary textbox in the slot rectangle. It shrinks the
 					// font 1pt at a time until the text fits on one line, then splits the textbox
 					// into per-character shapes styled like the original.
-					if (animShape.TextObj.WordSplit && text.Length > 1 && !PowerPointHelpers.IsGroupedShape(shape))
+					if (animShape.TextObj.WordSplit && windowText.Length > 1 && !PowerPointHelpers.IsGroupedShape(shape))
 					{
 						RectangleF rectangleF = ((animShape.TextObj.WordSplitRect == Rectangle.Empty) ? animShape.Bound : animShape.TextObj.WordSplitRect);
 						Shape shape2 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, 0f, 0f, 0f);
-						shape2.TextFrame.TextRange.Text = text;
+						shape2.TextFrame.TextRange.Text = windowText;
 						shape.PickUp();
 						shape2.Apply();
 						shape2.TextFrame.WordWrap = MsoTriState.msoTrue;
 						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
 						shape2.Width = rectangleF.Width;
 						shape2.Height = rectangleF.Height;
-						int num5 = ShapeArranger.GetInstance().CountLines(shape2);
-						float num6 = shape2.TextFrame.TextRange.Font.Size;
+						int lineCount = ShapeArranger.GetInstance().CountLines(shape2);
+						float fontSize = shape2.TextFrame.TextRange.Font.Size;
 						// Stops at 1pt, so the loop ends even if the text can never fit.
-						while (num6 > 1f && (num5 > 1 || shape2.Width > rectangleF.Width || shape2.Height > rectangleF.Height))
+						while (fontSize > 1f && (lineCount > 1 || shape2.Width > rectangleF.Width || shape2.Height > rectangleF.Height))
 						{
-							num6 -= 1f;
-							if (num6 < 1f)
+							fontSize -= 1f;
+							if (fontSize < 1f)
 							{
-								num6 = 1f;
+								fontSize = 1f;
 							}
-							num5 = ShapeArranger.GetInstance().CountLines(shape2);
-							shape2.TextFrame.TextRange.Font.Size = num6;
+							lineCount = ShapeArranger.GetInstance().CountLines(shape2);
+							shape2.TextFrame.TextRange.Font.Size = fontSize;
 						}
 						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeNone;
 						shape2.TextFrame.TextRange.ParagraphFormat.Alignment = PpParagraphAlignment.ppAlignDistribute;
@@ -1584,41 +1584,41 @@ namespace PresentationFlashExport
 						shape2.Height = rectangleF.Height;
 						shape2.Left = rectangleF.Left;
 						shape2.Top = rectangleF.Top;
-						List<Shape> list = ShapeArranger.GetInstance().SplitTextIntoShapes(shape2, 4, true, false);
-						foreach (Shape item in list)
+						List<Shape> splitShapes = ShapeArranger.GetInstance().SplitTextIntoShapes(shape2, 4, true, false);
+						foreach (Shape splitShape in splitShapes)
 						{
-							float left = item.Left;
-							float top = item.Top;
-							ShapeArranger.GetInstance().ReplaceShape(shape, item, false, true, false, true, true, false, false, true);
-							item.TextFrame.TextRange.Font.Size = num6;
-							item.TextFrame.WordWrap = MsoTriState.msoFalse;
-							item.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
-							item.Left = left;
-							item.Top = top;
+							float left = splitShape.Left;
+							float top = splitShape.Top;
+							ShapeArranger.GetInstance().ReplaceShape(shape, splitShape, false, true, false, true, true, false, false, true);
+							splitShape.TextFrame.TextRange.Font.Size = fontSize;
+							splitShape.TextFrame.WordWrap = MsoTriState.msoFalse;
+							splitShape.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
+							splitShape.Left = left;
+							splitShape.Top = top;
 						}
 						// The first split piece stands in for the original in the id map, because
 						// the original is deleted next.
-						shapes[animShape.ShapeID] = list[0];
+						shapes[animShape.ShapeID] = splitShapes[0];
 						shape.Delete();
 					}
 					else
 					{
-						ShapeArranger.GetInstance().FitTextToShape(shape, text, 1, !animShape.TextObj.AutoSize, true, null, animShape.TextObj.FixedSize, false);
+						ShapeArranger.GetInstance().FitTextToShape(shape, windowText, 1, !animShape.TextObj.AutoSize, true, null, animShape.TextObj.FixedSize, false);
 					}
 				}
 				else
 				{
 					shape.TextFrame.TextRange.Text = "";
 				}
-				if (!string.IsNullOrEmpty(text) && animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.NoMove && !animShape.TextObj.WordSplit)
+				if (!string.IsNullOrEmpty(windowText) && animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.NoMove && !animShape.TextObj.WordSplit)
 				{
 					// Random movement ignores steps. Linear moves need the number of windows minus
 					// one, so the last repeat lands at the far end.
 					int steps = 1;
 					if (animShape.TextObj.WordMoveMode != FlashAnimationMoveMode.Random)
 					{
-						string text3 = texts[animShape.TextObj.Index];
-						if (!string.IsNullOrEmpty(text3) && animShape.TextObj.WordNum > 0)
+						string sourceText = texts[animShape.TextObj.Index];
+						if (!string.IsNullOrEmpty(sourceText) && animShape.TextObj.WordNum > 0)
 						{
 							int remainder2 = 0;
 							if (animShape.TextObj.IsDividedEqually)
@@ -1630,7 +1630,7 @@ namespace PresentationFlashExport
 								// Fixed windows: count = ceil((Length - WordStart) / WordNum).
 								// With 10 characters, start 1 and width 3, that is 3 + 1 = 4
 								// windows, so steps = 3.
-								steps = Math.DivRem(text3.Length - animShape.TextObj.WordStart, animShape.TextObj.WordNum, out remainder2);
+								steps = Math.DivRem(sourceText.Length - animShape.TextObj.WordStart, animShape.TextObj.WordNum, out remainder2);
 							}
 							if (remainder2 > 0)
 							{
@@ -1644,51 +1644,51 @@ namespace PresentationFlashExport
 			}
 			// Random stock pictures are appended after the user's pictures. Only shapes marked
 			// RandomPic can reach them through an index past the user list.
-			List<string> list2 = new List<string>(pictures);
+			List<string> availablePictures = new List<string>(pictures);
 			if (animShape.IsPictureShape && animShape.PictureObj.RandomPic)
 			{
-				list2.AddRange(randomPictures);
+				availablePictures.AddRange(randomPictures);
 			}
-			if (animShape.IsPictureShape && animShape.PictureObj != null && animShape.PictureObj.Index < list2.Count)
+			if (animShape.IsPictureShape && animShape.PictureObj != null && animShape.PictureObj.Index < availablePictures.Count)
 			{
 				// A repeating slot consumes RepeatMaxTimes consecutive pictures starting at its
 				// index. Otherwise it uses just one. This matches the per-slot counts summed by
 				// CountPictureSlots.
-				int num7 = (animShape.PictureObj.IsRepeat ? (animShape.PictureObj.Index + animShape.PictureObj.RepeatMaxTimes) : (animShape.PictureObj.Index + 1));
-				int num8 = animShape.PictureObj.Index;
-				while (num8 < num7 && num8 < list2.Count)
+				int endIndex = (animShape.PictureObj.IsRepeat ? (animShape.PictureObj.Index + animShape.PictureObj.RepeatMaxTimes) : (animShape.PictureObj.Index + 1));
+				int pictureIndex = animShape.PictureObj.Index;
+				while (pictureIndex < endIndex && pictureIndex < availablePictures.Count)
 				{
-					string text4 = list2[num8];
-					if (File.Exists(text4))
+					string picturePath = availablePictures[pictureIndex];
+					if (File.Exists(picturePath))
 					{
-						bool flag2 = false;
-						// Effects write a processed copy to the temp folder. flag2 marks it for
+						bool isTempCopy = false;
+						// Effects write a processed copy to the temp folder. isTempCopy marks it for
 						// deletion once placed, so the user's file is never removed.
 						if (animShape.PictureObj.Effect == FlashAnimationPictureEffect.GaussianBlur)
 						{
-							Bitmap bitmap = new Bitmap(Image.FromFile(text4));
-							FileInfo fileInfo = new FileInfo(text4);
-							string text5 = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo.Extension;
+							Bitmap bitmap = new Bitmap(Image.FromFile(picturePath));
+							FileInfo fileInfo = new FileInfo(picturePath);
+							string blurredPath = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo.Extension;
 							Rectangle r = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
 							ImageEffects.ApplyBlurEffect(ref bitmap, ref r, 20f, false);
-							bitmap.Save(text5);
+							bitmap.Save(blurredPath);
 							bitmap.Dispose();
-							text4 = text5;
-							flag2 = true;
+							picturePath = blurredPath;
+							isTempCopy = true;
 						}
 						else if (animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeBlue || animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeRed)
 						{
-							FileInfo fileInfo2 = new FileInfo(text4);
-							string text6 = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo2.Extension;
+							FileInfo fileInfo2 = new FileInfo(picturePath);
+							string tintedPath = GetTempWorkFolder() + Guid.NewGuid().ToString() + fileInfo2.Extension;
 							Color color = ((animShape.PictureObj.Effect == FlashAnimationPictureEffect.ShakeBlue) ? SlideAnimator.SecondaryColor : SlideAnimator.PrimaryColor);
-							Image image = Image.FromFile(text4);
+							Image image = Image.FromFile(picturePath);
 							Size size = image.Size;
 							image.Dispose();
-							float num9 = (float)size.Width / (float)size.Height;
-							float num10 = animShape.Bound.Width / animShape.Bound.Height;
-							text6 = ((num9 > num10) ? ImageEffects.ResizeAndTintImageFile(text4, color, text6, 0, (int)animShape.Bound.Height) : ImageEffects.ResizeAndTintImageFile(text4, color, text6, (int)animShape.Bound.Width, 0));
-							text4 = text6;
-							flag2 = true;
+							float pictureAspect = (float)size.Width / (float)size.Height;
+							float boundAspect = animShape.Bound.Width / animShape.Bound.Height;
+							tintedPath = ((pictureAspect > boundAspect) ? ImageEffects.ResizeAndTintImageFile(picturePath, color, tintedPath, 0, (int)animShape.Bound.Height) : ImageEffects.ResizeAndTintImageFile(picturePath, color, tintedPath, (int)animShape.Bound.Width, 0));
+							picturePath = tintedPath;
+							isTempCopy = true;
 						}
 						// Grouped slots are filled together, once, by the first member of the
 						// group. The other members do nothing here.
@@ -1696,20 +1696,20 @@ namespace PresentationFlashExport
 						{
 							if (animShape.PictureObj.IsFirstGroup)
 							{
-								List<Shape> list3 = new List<Shape>();
+								List<Shape> groupShapes = new List<Shape>();
 								foreach (int groupShapeId in animShape.PictureObj.GroupShapeIds)
 								{
 									if (shapes.ContainsKey(groupShapeId))
 									{
-										list3.Add(shapes[groupShapeId]);
+										groupShapes.Add(shapes[groupShapeId]);
 									}
 								}
-								ShapeArranger.GetInstance().FillShapesWithImage(list3, text4, false, null, null, false);
+								ShapeArranger.GetInstance().FillShapesWithImage(groupShapes, picturePath, false, null, null, false);
 							}
 						}
-						else if (num8 == animShape.PictureObj.Index)
+						else if (pictureIndex == animShape.PictureObj.Index)
 						{
-							Shape shape3 = ReplaceWithPicture(shape, text4);
+							Shape shape3 = ReplaceWithPicture(shape, picturePath);
 							if (PowerPointHelpers.IsShapeAccessible(shape3))
 							{
 								shapes[animShape.ShapeID] = shape3;
@@ -1722,30 +1722,30 @@ namespace PresentationFlashExport
 							Shape shape5 = slide.Shapes.Paste()[1];
 							shape5.Top = shape4.Top;
 							shape5.Left = shape4.Left;
-							shape5 = ReplaceWithPicture(shape5, text4);
+							shape5 = ReplaceWithPicture(shape5, picturePath);
 							if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.NoMove)
 							{
 								int steps2 = 0;
 								if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.Random)
 								{
-									steps2 = num7 - animShape.PictureObj.Index;
+									steps2 = endIndex - animShape.PictureObj.Index;
 									steps2--;
 								}
-								MoveShape(shape4, shape5, animShape.PictureObj.RepeatMove, steps2, num8 - animShape.PictureObj.Index, slideSize);
+								MoveShape(shape4, shape5, animShape.PictureObj.RepeatMove, steps2, pictureIndex - animShape.PictureObj.Index, slideSize);
 							}
 						}
-						if (flag2)
+						if (isTempCopy)
 						{
 							try
 							{
-								File.Delete(text4);
+								File.Delete(picturePath);
 							}
 							catch
 							{
 							}
 						}
 					}
-					num8++;
+					pictureIndex++;
 				}
 			}
 			// Children share the same repeat index. One unfinished child keeps the whole shape
