@@ -1776,43 +1776,43 @@ namespace PresentationFlashExport
 			{
 				return;
 			}
-			float num = source.Left;
-			float num2 = source.Top;
+			float left = source.Left;
+			float top = source.Top;
 			if (mode == FlashAnimationMoveMode.Diagonal || mode == FlashAnimationMoveMode.Horizontal || mode == FlashAnimationMoveMode.Vertical)
 			{
-				int num3 = steps;
-				if (num3 > 0)
+				int stepCount = steps;
+				if (stepCount > 0)
 				{
-					float num4 = num + source.Width / 2f;
-					float num5 = num2 + source.Height / 2f;
-					float num6 = slideSize.Width - num4;
-					float num7 = slideSize.Height - num5;
-					float num8 = (num6 - num4) / (float)num3 * (float)step;
-					float num9 = (num7 - num5) / (float)num3 * (float)step;
+					float centerX = left + source.Width / 2f;
+					float centerY = top + source.Height / 2f;
+					float mirrorX = slideSize.Width - centerX;
+					float mirrorY = slideSize.Height - centerY;
+					float offsetX = (mirrorX - centerX) / (float)stepCount * (float)step;
+					float offsetY = (mirrorY - centerY) / (float)stepCount * (float)step;
 					if (mode == FlashAnimationMoveMode.Horizontal)
 					{
-						num9 = 0f;
+						offsetY = 0f;
 					}
 					if (mode == FlashAnimationMoveMode.Vertical)
 					{
-						num8 = 0f;
+						offsetX = 0f;
 					}
-					num += num8;
-					num2 += num9;
+					left += offsetX;
+					top += offsetY;
 				}
 			}
 			else if (mode == FlashAnimationMoveMode.Random)
 			{
 				// Random placement keeps the shape inside the slide. Random.Next throws if the
 				// shape is larger than the slide, because the bound is negative.
-				int num10 = (int)(slideSize.Width - source.Width);
-				int num11 = (int)(slideSize.Height - source.Height);
+				int maxLeft = (int)(slideSize.Width - source.Width);
+				int maxTop = (int)(slideSize.Height - source.Height);
 				Random random = new Random(Guid.NewGuid().GetHashCode());
-				num = random.Next(num10);
-				num2 = random.Next(num11);
+				left = random.Next(maxLeft);
+				top = random.Next(maxTop);
 			}
-			target.Left = num;
-			target.Top = num2;
+			target.Left = left;
+			target.Top = top;
 		}
 
 		/// <summary>
@@ -1867,65 +1867,65 @@ namespace PresentationFlashExport
 		private static int CompareAspect(SizeF shapeSize, SizeF pictureSize)
 		{
 			int result = 0;
-			float num = pictureSize.Width / pictureSize.Height;
-			float num2 = shapeSize.Width / shapeSize.Height;
-			if (num == 1f)
+			float pictureAspect = pictureSize.Width / pictureSize.Height;
+			float shapeAspect = shapeSize.Width / shapeSize.Height;
+			if (pictureAspect == 1f)
 			{
-				if (num2 == 1f)
+				if (shapeAspect == 1f)
 				{
 					result = 0;
 				}
-				else if (num2 > 1f)
+				else if (shapeAspect > 1f)
 				{
 					result = 1;
 				}
-				else if (num2 < 1f)
+				else if (shapeAspect < 1f)
 				{
 					result = 1;
 				}
 			}
-			else if (num > 1f)
+			else if (pictureAspect > 1f)
 			{
-				if (num2 == 1f)
+				if (shapeAspect == 1f)
 				{
 					result = 2;
 				}
-				else if (num2 > 1f && num < num2)
+				else if (shapeAspect > 1f && pictureAspect < shapeAspect)
 				{
 					result = 2;
 				}
-				else if (num2 > 1f && num > num2)
+				else if (shapeAspect > 1f && pictureAspect > shapeAspect)
 				{
 					result = 1;
 				}
-				else if (num2 > 1f && num == num2)
+				else if (shapeAspect > 1f && pictureAspect == shapeAspect)
 				{
 					result = 0;
 				}
-				else if (num2 < 1f)
+				else if (shapeAspect < 1f)
 				{
 					result = 2;
 				}
 			}
-			else if (num < 1f)
+			else if (pictureAspect < 1f)
 			{
-				if (num2 == 1f)
+				if (shapeAspect == 1f)
 				{
 					result = 2;
 				}
-				else if (num2 > 1f)
+				else if (shapeAspect > 1f)
 				{
 					result = 2;
 				}
-				else if (num2 < 1f && num > num2)
+				else if (shapeAspect < 1f && pictureAspect > shapeAspect)
 				{
 					result = 2;
 				}
-				else if (num2 < 1f && num < num2)
+				else if (shapeAspect < 1f && pictureAspect < shapeAspect)
 				{
 					result = 1;
 				}
-				else if (num2 < 1f && num == num2)
+				else if (shapeAspect < 1f && pictureAspect == shapeAspect)
 				{
 					result = 0;
 				}
@@ -1942,51 +1942,51 @@ namespace PresentationFlashExport
 			// Uses the larger scale so the picture covers the shape. A 400x300 picture in a
 			// 200x200 shape scales by 0.667 to 267x200. It is then centred through the offset when
 			// CompareAspect says 2.
-			float num = shape.Height / pictureSize.Height;
-			float num2 = shape.Width / pictureSize.Width;
-			float num3 = Math.Max(num, num2);
-			shape.PictureFormat.Crop.PictureHeight = pictureSize.Height * num3;
-			shape.PictureFormat.Crop.PictureWidth = pictureSize.Width * num3;
-			if (!GeometryHelper.FloatApproxEqual(num2, num, 1E-05f) && CompareAspect(new SizeF(shape.Width, shape.Height), new SizeF(shape.PictureFormat.Crop.PictureWidth, shape.PictureFormat.Crop.PictureHeight)) == 2)
+			float heightScale = shape.Height / pictureSize.Height;
+			float widthScale = shape.Width / pictureSize.Width;
+			float scale = Math.Max(heightScale, widthScale);
+			shape.PictureFormat.Crop.PictureHeight = pictureSize.Height * scale;
+			shape.PictureFormat.Crop.PictureWidth = pictureSize.Width * scale;
+			if (!GeometryHelper.FloatApproxEqual(widthScale, heightScale, 1E-05f) && CompareAspect(new SizeF(shape.Width, shape.Height), new SizeF(shape.PictureFormat.Crop.PictureWidth, shape.PictureFormat.Crop.PictureHeight)) == 2)
 			{
-				float num4 = (pictureSize.Width * num3 - shape.Width) / 2f;
-				float num5 = (pictureSize.Height * num3 - shape.Height) / 2f;
-				shape.PictureFormat.Crop.PictureOffsetY = ((num2 > num) ? num5 : 0f);
-				shape.PictureFormat.Crop.PictureOffsetX = ((num2 < num) ? num4 : 0f);
+				float offsetX = (pictureSize.Width * scale - shape.Width) / 2f;
+				float offsetY = (pictureSize.Height * scale - shape.Height) / 2f;
+				shape.PictureFormat.Crop.PictureOffsetY = ((widthScale > heightScale) ? offsetY : 0f);
+				shape.PictureFormat.Crop.PictureOffsetX = ((widthScale < heightScale) ? offsetX : 0f);
 			}
 		}
 
 		private static void FitPicture(Shape shape, SizeF targetSize, out bool needsFill)
 		{
-			int num = CompareAspect(new SizeF(shape.Width, shape.Height), targetSize);
+			int aspectComparison = CompareAspect(new SizeF(shape.Width, shape.Height), targetSize);
 			needsFill = false;
-			if (num == 0)
+			if (aspectComparison == 0)
 			{
 				shape.Width = targetSize.Width;
 				shape.Height = targetSize.Height;
 				return;
 			}
-			if (num == 1 || num == 2)
+			if (aspectComparison == 1 || aspectComparison == 2)
 			{
 				RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(targetSize.Width, targetSize.Height), new SizeF(shape.Width, shape.Height), true);
 				shape.Width = rectangleF.Width;
 				shape.Height = rectangleF.Height;
-				float num2 = (shape.Height - targetSize.Height) / 2f;
-				float num3 = (shape.Width - targetSize.Width) / 2f;
-				float num4 = GetCropUnit(shape);
-				if (num == 1)
+				float cropY = (shape.Height - targetSize.Height) / 2f;
+				float cropX = (shape.Width - targetSize.Width) / 2f;
+				float cropUnit = GetCropUnit(shape);
+				if (aspectComparison == 1)
 				{
-					shape.PictureFormat.CropTop = num2 / num4;
-					shape.PictureFormat.CropBottom = num2 / num4;
-					shape.PictureFormat.CropLeft = num3 / num4;
-					shape.PictureFormat.CropRight = num3 / num4;
+					shape.PictureFormat.CropTop = cropY / cropUnit;
+					shape.PictureFormat.CropBottom = cropY / cropUnit;
+					shape.PictureFormat.CropLeft = cropX / cropUnit;
+					shape.PictureFormat.CropRight = cropX / cropUnit;
 				}
 				else
 				{
 					shape.PictureFormat.CropTop = 0f;
 					shape.PictureFormat.CropLeft = 0f;
-					shape.PictureFormat.CropBottom = num2 / num4 * 2f;
-					shape.PictureFormat.CropRight = num3 / num4 * 2f;
+					shape.PictureFormat.CropBottom = cropY / cropUnit * 2f;
+					shape.PictureFormat.CropRight = cropX / cropUnit * 2f;
 				}
 			}
 			else
@@ -1995,13 +1995,13 @@ namespace PresentationFlashExport
 				shape.Width = rectangleF2.Width;
 				shape.Height = rectangleF2.Height;
 				needsFill = true;
-				float num5 = (shape.Height - targetSize.Height) / 2f;
-				float num6 = (shape.Width - targetSize.Width) / 2f;
-				float num7 = GetCropUnit(shape);
-				shape.PictureFormat.CropTop = num5 / num7;
-				shape.PictureFormat.CropBottom = num5 / num7;
-				shape.PictureFormat.CropLeft = num6 / num7;
-				shape.PictureFormat.CropRight = num6 / num7;
+				float cropY = (shape.Height - targetSize.Height) / 2f;
+				float cropX = (shape.Width - targetSize.Width) / 2f;
+				float cropUnit = GetCropUnit(shape);
+				shape.PictureFormat.CropTop = cropY / cropUnit;
+				shape.PictureFormat.CropBottom = cropY / cropUnit;
+				shape.PictureFormat.CropLeft = cropX / cropUnit;
+				shape.PictureFormat.CropRight = cropX / cropUnit;
 			}
 		}
 
