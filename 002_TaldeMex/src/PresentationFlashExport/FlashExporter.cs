@@ -2038,9 +2038,9 @@ namespace PresentationFlashExport
 						{
 							continue;
 						}
-						foreach (Shape item in shape.GroupItems)
+						foreach (Shape groupItem in shape.GroupItems)
 						{
-							PowerPointHelpers.SetShapeTag(item, tagName, value);
+							PowerPointHelpers.SetShapeTag(groupItem, tagName, value);
 						}
 					}
 					return;
@@ -2062,41 +2062,41 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static void ScaleAdvanceTimes(Presentation presentation, float factor, bool resetOriginal = false)
 		{
-			foreach (Slide item in presentation.Slides)
+			foreach (Slide slide in presentation.Slides)
 			{
-				if (item.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
+				if (slide.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
 				{
 					continue;
 				}
-				bool hasTag = PowerPointHelpers.SlideHasTag(item, StringTable.GetString2(196650));
+				bool hasTag = PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196650));
 				if (resetOriginal || !hasTag)
 				{
-					PowerPointHelpers.SetSlideTag(item, StringTable.GetString2(196650), item.SlideShowTransition.AdvanceTime.ToString());
+					PowerPointHelpers.SetSlideTag(slide, StringTable.GetString2(196650), slide.SlideShowTransition.AdvanceTime.ToString());
 				}
-				float.TryParse(PowerPointHelpers.GetSlideTagValue(item, StringTable.GetString2(196650)), out float result);
-				item.SlideShowTransition.AdvanceTime = result * factor;
+				float.TryParse(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196650)), out float originalTime);
+				slide.SlideShowTransition.AdvanceTime = originalTime * factor;
 			}
 		}
 
 		public static int GetAdvanceTimePercent(Presentation presentation)
 		{
-			int result = 100;
-			foreach (Slide item in presentation.Slides)
+			int percent = 100;
+			foreach (Slide slide in presentation.Slides)
 			{
-				if (item.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
+				if (slide.SlideShowTransition.AdvanceOnTime != MsoTriState.msoTrue)
 				{
 					continue;
 				}
-				bool flag = PowerPointHelpers.SlideHasTag(item, StringTable.GetString2(196650));
-				if (flag && float.TryParse(PowerPointHelpers.GetSlideTagValue(item, StringTable.GetString2(196650)), out float result2) && result2 > 0f)
+				bool hasTag = PowerPointHelpers.SlideHasTag(slide, StringTable.GetString2(196650));
+				if (hasTag && float.TryParse(PowerPointHelpers.GetSlideTagValue(slide, StringTable.GetString2(196650)), out float originalTime) && originalTime > 0f)
 				{
 					// The percentage comes from the first timed slide with a positive stored
 					// original. It stays 100 if none exists.
-					result = (int)(item.SlideShowTransition.AdvanceTime * 100f / result2);
+					percent = (int)(slide.SlideShowTransition.AdvanceTime * 100f / originalTime);
 					break;
 				}
 			}
-			return result;
+			return percent;
 		}
 
 		/// <summary>
@@ -2106,7 +2106,7 @@ namespace PresentationFlashExport
 		/// </summary>
 		public static void ReplaceBackgroundMusic(Presentation presentation, string musicPath, bool loop)
 		{
-			List<Shape> list = new List<Shape>();
+			List<Shape> musicShapes = new List<Shape>();
 			foreach (Slide slide in presentation.Slides)
 			{
 				foreach (Shape shape in slide.Shapes)
@@ -2121,7 +2121,7 @@ namespace PresentationFlashExport
 					{
 						continue;
 					}
-					list.Add(shape);
+					musicShapes.Add(shape);
 					try
 					{
 						Shape shape2 = slide.Shapes.AddMediaObject2(musicPath, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
@@ -2145,13 +2145,13 @@ namespace PresentationFlashExport
 					}
 					catch
 					{
-						list.Remove(shape);
+						musicShapes.Remove(shape);
 					}
 				}
 			}
-			foreach (Shape item in list)
+			foreach (Shape musicShape in musicShapes)
 			{
-				item.Delete();
+				musicShape.Delete();
 			}
 		}
 
@@ -2161,23 +2161,23 @@ namespace PresentationFlashExport
 		/// </summary>
 		internal static List<string> GetRandomPictures(int count = 5, string category = "")
 		{
-			string text = GetTempWorkFolder() + StringTable.GetString2(196690);
-			PathHelper.DirectoryCreate(text);
-			string[] files = Directory.GetFiles(text);
+			string pictureFolder = GetTempWorkFolder() + StringTable.GetString2(196690);
+			PathHelper.DirectoryCreate(pictureFolder);
+			string[] files = Directory.GetFiles(pictureFolder);
 			if (files.Length <= 50 || files.Length < count)
 			{
 				DownloadPictureSet(Math.Max(5, count), category);
 			}
 			Random random = new Random(Guid.NewGuid().GetHashCode());
-			List<string> list = new List<string>(Directory.GetFiles(text));
-			List<string> list2 = new List<string>();
-			while (list.Count > 0 && list2.Count < count)
+			List<string> candidates = new List<string>(Directory.GetFiles(pictureFolder));
+			List<string> chosen = new List<string>();
+			while (candidates.Count > 0 && chosen.Count < count)
 			{
-				int index = random.Next(list.Count);
-				list2.Add(list[index]);
-				list.RemoveAt(index);
+				int index = random.Next(candidates.Count);
+				chosen.Add(candidates[index]);
+				candidates.RemoveAt(index);
 			}
-			return list2;
+			return chosen;
 		}
 
 		internal static Dictionary<string, string> DownloadPictureSet(int count = 5, string category = "")
@@ -2283,32 +2283,32 @@ namespace PresentationFlashExport
 
 		internal static void FitTextToBounds(Shape shape, string text, RectangleF bounds)
 		{
-			RectangleF rectangleF = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
-			RectangleF rectangleF2 = bounds;
+			RectangleF shapeBounds = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
+			RectangleF targetBounds = bounds;
 			ShapeArranger.GetInstance().CountLines(shape);
-			if (rectangleF2.Equals(RectangleF.Empty))
+			if (targetBounds.Equals(RectangleF.Empty))
 			{
 				// Without bounds, the width extends to the slide edge on the side the shape lies
 				// toward. It stays to the shape's own right edge if it sits in the left half, or
 				// its left edge if in the right half.
-				SizeF sizeF = new SizeF(960f, 540f);
+				SizeF slideSize = new SizeF(960f, 540f);
 				Slide slide = PowerPointHelpers.GetOwningSlide(shape);
 				if (slide != null)
 				{
 					Presentation presentation = PowerPointHelpers.GetPresentationFromShape(shape);
-					sizeF = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
+					slideSize = new SizeF(presentation.PageSetup.SlideWidth, presentation.PageSetup.SlideHeight);
 				}
-				float num = Math.Min(rectangleF.Left, 0f);
-				float num2 = Math.Max(rectangleF.Right, sizeF.Width);
-				if (rectangleF.Right < sizeF.Width / 2f)
+				float left = Math.Min(shapeBounds.Left, 0f);
+				float right = Math.Max(shapeBounds.Right, slideSize.Width);
+				if (shapeBounds.Right < slideSize.Width / 2f)
 				{
-					num2 = rectangleF.Right;
+					right = shapeBounds.Right;
 				}
-				else if (rectangleF.Left > sizeF.Width / 2f)
+				else if (shapeBounds.Left > slideSize.Width / 2f)
 				{
-					num = rectangleF.Left;
+					left = shapeBounds.Left;
 				}
-				rectangleF2 = new RectangleF(num, rectangleF.Y, num2 - num, rectangleF.Height);
+				targetBounds = new RectangleF(left, shapeBounds.Y, right - left, shapeBounds.Height);
 			}
 			shape.TextFrame.TextRange.Text = text;
 			shape.TextFrame.WordWrap = MsoTriState.msoFalse;
@@ -2316,31 +2316,31 @@ namespace PresentationFlashExport
 			// Step search on font size: grow by 16 until it overflows, then halve the step and
 			// reverse direction on each crossing. It stops when the step reaches zero or the size
 			// would fall below 1pt.
-			int num3 = 16;
-			float num4 = rectangleF2.Width;
-			float num5 = rectangleF2.Height;
-			while (num3 != 0)
+			int sizeStep = 16;
+			float maxWidth = targetBounds.Width;
+			float maxHeight = targetBounds.Height;
+			while (sizeStep != 0)
 			{
 				float width = shape.Width;
 				float height = shape.Height;
-				if (width > num4 || height > num5)
+				if (width > maxWidth || height > maxHeight)
 				{
-					if (num3 > 0)
+					if (sizeStep > 0)
 					{
-						num3 = -Math.Abs(num3 / 2);
+						sizeStep = -Math.Abs(sizeStep / 2);
 					}
 				}
-				else if (width < num4 && height < num5 && num3 < 0)
+				else if (width < maxWidth && height < maxHeight && sizeStep < 0)
 				{
-					num3 = Math.Abs(num3 / 2);
+					sizeStep = Math.Abs(sizeStep / 2);
 				}
-				if (Math.Abs(num3) < 1)
+				if (Math.Abs(sizeStep) < 1)
 				{
 					break;
 				}
-				if (!(shape.TextFrame.TextRange.Font.Size + (float)num3 < 1f))
+				if (!(shape.TextFrame.TextRange.Font.Size + (float)sizeStep < 1f))
 				{
-					shape.TextFrame.TextRange.Font.Size = shape.TextFrame.TextRange.Font.Size + (float)num3;
+					shape.TextFrame.TextRange.Font.Size = shape.TextFrame.TextRange.Font.Size + (float)sizeStep;
 					continue;
 				}
 				break;
