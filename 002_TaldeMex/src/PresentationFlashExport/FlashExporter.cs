@@ -50,9 +50,9 @@ namespace PresentationFlashExport
 
 		internal static string GetTempWorkFolder()
 		{
-			string text = Path.GetTempPath() + StringTable.GetString2(195976);
-			PathHelper.DirectoryCreate(text);
-			return text;
+			string folder = Path.GetTempPath() + StringTable.GetString2(195976);
+			PathHelper.DirectoryCreate(folder);
+			return folder;
 		}
 
 		/// <summary>
