@@ -473,25 +473,25 @@ namespace PresentationFlashExport
 				{
 					Dictionary<string, List<string>> shapeMedia = new Dictionary<string, List<string>>();
 					slideMap.Add(slideNumber.ToString(), shapeMedia);
-					string fileName = string.Format(StringTable.GetString2(196296), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
-					string fileName2 = string.Format(StringTable.GetString2(196378), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
-					ZipEntry zipEntry = zipFile[fileName];
-					ZipEntry zipEntry2 = zipFile[fileName2];
-					if (zipEntry == null || zipEntry.IsDirectory || zipEntry2 == null || zipEntry2.IsDirectory)
+					string slidePartName = string.Format(StringTable.GetString2(196296), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
+					string relsPartName = string.Format(StringTable.GetString2(196378), fromClipboard ? StringTable.GetString2(196356) : StringTable.GetString2(196346), slideNumber);
+					ZipEntry slideEntry = zipFile[slidePartName];
+					ZipEntry relsEntry = zipFile[relsPartName];
+					if (slideEntry == null || slideEntry.IsDirectory || relsEntry == null || relsEntry.IsDirectory)
 					{
 						break;
 					}
 					Dictionary<string, string> targetsById = new Dictionary<string, string>();
-					MemoryStream memoryStream = new MemoryStream();
-					zipEntry2.Extract(memoryStream);
-					memoryStream.Seek(0L, SeekOrigin.Begin);
-					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.XmlResolver = null;
-					xmlDocument.Load(memoryStream);
-					if (xmlDocument != null)
+					MemoryStream relsStream = new MemoryStream();
+					relsEntry.Extract(relsStream);
+					relsStream.Seek(0L, SeekOrigin.Begin);
+					XmlDocument relsDocument = new XmlDocument();
+					relsDocument.XmlResolver = null;
+					relsDocument.Load(relsStream);
+					if (relsDocument != null)
 					{
-						XmlElement documentElement = xmlDocument.DocumentElement;
-						foreach (XmlElement childNode in documentElement.ChildNodes)
+						XmlElement relsRoot = relsDocument.DocumentElement;
+						foreach (XmlElement childNode in relsRoot.ChildNodes)
 						{
 							// Builds relationship id to target, keeping the first entry when ids
 							// repeat.
@@ -503,16 +503,16 @@ namespace PresentationFlashExport
 							}
 						}
 					}
-					MemoryStream memoryStream2 = new MemoryStream();
-					zipEntry.Extract(memoryStream2);
-					memoryStream2.Seek(0L, SeekOrigin.Begin);
-					XmlDocument xmlDocument2 = new XmlDocument();
-					xmlDocument2.XmlResolver = null;
-					xmlDocument2.Load(memoryStream2);
-					if (xmlDocument2 != null)
+					MemoryStream slideStream = new MemoryStream();
+					slideEntry.Extract(slideStream);
+					slideStream.Seek(0L, SeekOrigin.Begin);
+					XmlDocument slideDocument = new XmlDocument();
+					slideDocument.XmlResolver = null;
+					slideDocument.Load(slideStream);
+					if (slideDocument != null)
 					{
-						XmlElement documentElement2 = xmlDocument2.DocumentElement;
-						XmlNodeList elementsByTagName = documentElement2.GetElementsByTagName(StringTable.GetString2(64976));
+						XmlElement slideRoot = slideDocument.DocumentElement;
+						XmlNodeList elementsByTagName = slideRoot.GetElementsByTagName(StringTable.GetString2(64976));
 						foreach (XmlNode item in elementsByTagName)
 						{
 							foreach (XmlNode childNode2 in item.ChildNodes)
@@ -568,7 +568,7 @@ namespace PresentationFlashExport
 							}
 						}
 					}
-					memoryStream2.Dispose();
+					slideStream.Dispose();
 					slideNumber++;
 				}
 				zipFile.Dispose();
@@ -1377,29 +1377,29 @@ namespace PresentationFlashExport
 				{
 					allFinished = true;
 					bool shapeFinished = false;
-					Slide slide2 = null;
-					slide2 = PowerPointHelper2.DuplicateSlideTo(flashAnimationSlide.Slide, presentation, true, 10);
-					if (slide2 != null)
+					Slide repeatSlide = null;
+					repeatSlide = PowerPointHelper2.DuplicateSlideTo(flashAnimationSlide.Slide, presentation, true, 10);
+					if (repeatSlide != null)
 					{
 						if (insertIndex > 0)
 						{
-							slide2.MoveTo(insertIndex + addedSlides);
+							repeatSlide.MoveTo(insertIndex + addedSlides);
 						}
 					}
 					else if (File.Exists(sourcePath))
 					{
-						int position2 = ((insertIndex > 0) ? (insertIndex + addedSlides) : (presentation.Slides.Count + 1));
-						slide2 = SlideTools3.ImportSlides(sourcePath, presentation, position2 - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
+						int repeatPosition = ((insertIndex > 0) ? (insertIndex + addedSlides) : (presentation.Slides.Count + 1));
+						repeatSlide = SlideTools3.ImportSlides(sourcePath, presentation, repeatPosition - 1, flashAnimationSlide.SlideIndex, flashAnimationSlide.SlideIndex, null, true)[0];
 					}
 					// If a copy cannot be made, allFinished stays true and the loop ends rather than
 					// spinning.
-					if (slide2 == null)
+					if (repeatSlide == null)
 					{
 						continue;
 					}
 					addedSlides++;
 					Dictionary<int, Shape> shapesById = new Dictionary<int, Shape>();
-					foreach (Shape slideShape in slide2.Shapes)
+					foreach (Shape slideShape in repeatSlide.Shapes)
 					{
 						shapesById.Add(slideShape.Id, slideShape);
 						if (slideShape.Type != MsoShapeType.msoGroup)
@@ -1419,7 +1419,7 @@ namespace PresentationFlashExport
 					{
 						if (shapesById.ContainsKey(animShape.ShapeID))
 						{
-							ApplyShape(animShape, slide2, ref shapesById, texts, pictures, randomPictures, repeatIndex, progress, out shapeFinished, slideSize, round);
+							ApplyShape(animShape, repeatSlide, ref shapesById, texts, pictures, randomPictures, repeatIndex, progress, out shapeFinished, slideSize, round);
 						}
 						// shapeFinished starts false and is only set when ApplyShape runs, so a shape
 						// missing from the copy counts as unfinished. The loop then relies on
@@ -1555,36 +1555,36 @@ namespace PresentationFlashExport
 					// into per-character shapes styled like the original.
 					if (animShape.TextObj.WordSplit && windowText.Length > 1 && !PowerPointHelpers.IsGroupedShape(shape))
 					{
-						RectangleF rectangleF = ((animShape.TextObj.WordSplitRect == Rectangle.Empty) ? animShape.Bound : animShape.TextObj.WordSplitRect);
-						Shape shape2 = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, 0f, 0f, 0f);
-						shape2.TextFrame.TextRange.Text = windowText;
+						RectangleF splitBounds = ((animShape.TextObj.WordSplitRect == Rectangle.Empty) ? animShape.Bound : animShape.TextObj.WordSplitRect);
+						Shape textbox = slide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, 0f, 0f, 0f, 0f);
+						textbox.TextFrame.TextRange.Text = windowText;
 						shape.PickUp();
-						shape2.Apply();
-						shape2.TextFrame.WordWrap = MsoTriState.msoTrue;
-						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
-						shape2.Width = rectangleF.Width;
-						shape2.Height = rectangleF.Height;
-						int lineCount = ShapeArranger.GetInstance().CountLines(shape2);
-						float fontSize = shape2.TextFrame.TextRange.Font.Size;
+						textbox.Apply();
+						textbox.TextFrame.WordWrap = MsoTriState.msoTrue;
+						textbox.TextFrame.AutoSize = PpAutoSize.ppAutoSizeShapeToFitText;
+						textbox.Width = splitBounds.Width;
+						textbox.Height = splitBounds.Height;
+						int lineCount = ShapeArranger.GetInstance().CountLines(textbox);
+						float fontSize = textbox.TextFrame.TextRange.Font.Size;
 						// Stops at 1pt, so the loop ends even if the text can never fit.
-						while (fontSize > 1f && (lineCount > 1 || shape2.Width > rectangleF.Width || shape2.Height > rectangleF.Height))
+						while (fontSize > 1f && (lineCount > 1 || textbox.Width > splitBounds.Width || textbox.Height > splitBounds.Height))
 						{
 							fontSize -= 1f;
 							if (fontSize < 1f)
 							{
 								fontSize = 1f;
 							}
-							lineCount = ShapeArranger.GetInstance().CountLines(shape2);
-							shape2.TextFrame.TextRange.Font.Size = fontSize;
+							lineCount = ShapeArranger.GetInstance().CountLines(textbox);
+							textbox.TextFrame.TextRange.Font.Size = fontSize;
 						}
-						shape2.TextFrame.AutoSize = PpAutoSize.ppAutoSizeNone;
-						shape2.TextFrame.TextRange.ParagraphFormat.Alignment = PpParagraphAlignment.ppAlignDistribute;
-						shape2.TextFrame.VerticalAnchor = MsoVerticalAnchor.msoAnchorMiddle;
-						shape2.Width = rectangleF.Width;
-						shape2.Height = rectangleF.Height;
-						shape2.Left = rectangleF.Left;
-						shape2.Top = rectangleF.Top;
-						List<Shape> splitShapes = ShapeArranger.GetInstance().SplitTextIntoShapes(shape2, 4, true, false);
+						textbox.TextFrame.AutoSize = PpAutoSize.ppAutoSizeNone;
+						textbox.TextFrame.TextRange.ParagraphFormat.Alignment = PpParagraphAlignment.ppAlignDistribute;
+						textbox.TextFrame.VerticalAnchor = MsoVerticalAnchor.msoAnchorMiddle;
+						textbox.Width = splitBounds.Width;
+						textbox.Height = splitBounds.Height;
+						textbox.Left = splitBounds.Left;
+						textbox.Top = splitBounds.Top;
+						List<Shape> splitShapes = ShapeArranger.GetInstance().SplitTextIntoShapes(textbox, 4, true, false);
 						foreach (Shape splitShape in splitShapes)
 						{
 							float left = splitShape.Left;
@@ -1709,20 +1709,20 @@ namespace PresentationFlashExport
 						}
 						else if (pictureIndex == animShape.PictureObj.Index)
 						{
-							Shape shape3 = ReplaceWithPicture(shape, picturePath);
-							if (PowerPointHelpers.IsShapeAccessible(shape3))
+							Shape replaced = ReplaceWithPicture(shape, picturePath);
+							if (PowerPointHelpers.IsShapeAccessible(replaced))
 							{
-								shapes[animShape.ShapeID] = shape3;
+								shapes[animShape.ShapeID] = replaced;
 							}
 						}
 						else
 						{
-							Shape shape4 = shapes[animShape.ShapeID];
-							PowerPointHelper2.CopyShape(shape4);
-							Shape shape5 = slide.Shapes.Paste()[1];
-							shape5.Top = shape4.Top;
-							shape5.Left = shape4.Left;
-							shape5 = ReplaceWithPicture(shape5, picturePath);
+							Shape templateShape = shapes[animShape.ShapeID];
+							PowerPointHelper2.CopyShape(templateShape);
+							Shape repeatCopy = slide.Shapes.Paste()[1];
+							repeatCopy.Top = templateShape.Top;
+							repeatCopy.Left = templateShape.Left;
+							repeatCopy = ReplaceWithPicture(repeatCopy, picturePath);
 							if (animShape.PictureObj.RepeatMove != FlashAnimationMoveMode.NoMove)
 							{
 								int steps2 = 0;
@@ -1731,7 +1731,7 @@ namespace PresentationFlashExport
 									steps2 = endIndex - animShape.PictureObj.Index;
 									steps2--;
 								}
-								MoveShape(shape4, shape5, animShape.PictureObj.RepeatMove, steps2, pictureIndex - animShape.PictureObj.Index, slideSize);
+								MoveShape(templateShape, repeatCopy, animShape.PictureObj.RepeatMove, steps2, pictureIndex - animShape.PictureObj.Index, slideSize);
 							}
 						}
 						if (isTempCopy)
@@ -2124,23 +2124,23 @@ namespace PresentationFlashExport
 					musicShapes.Add(shape);
 					try
 					{
-						Shape shape2 = slide.Shapes.AddMediaObject2(musicPath, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
-						if (shape2.Type != MsoShapeType.msoMedia || shape2.MediaType != PpMediaType.ppMediaTypeSound)
+						Shape newMusic = slide.Shapes.AddMediaObject2(musicPath, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+						if (newMusic.Type != MsoShapeType.msoMedia || newMusic.MediaType != PpMediaType.ppMediaTypeSound)
 						{
-							shape2.Delete();
+							newMusic.Delete();
 							return;
 						}
-						PowerPointHelpers.SetShapeTag(shape2, StringTable.GetString2(196206), flashAnimationShape.GetTags());
-						shape2.Left = shape.Left;
-						shape2.Top = shape.Top;
-						shape2.AnimationSettings.AdvanceMode = shape.AnimationSettings.AdvanceMode;
-						shape2.AnimationSettings.PlaySettings.PlayOnEntry = shape.AnimationSettings.PlaySettings.PlayOnEntry;
-						shape2.AnimationSettings.PlaySettings.HideWhileNotPlaying = shape.AnimationSettings.PlaySettings.HideWhileNotPlaying;
-						shape2.AnimationSettings.PlaySettings.StopAfterSlides = shape.AnimationSettings.PlaySettings.StopAfterSlides;
-						shape2.AnimationSettings.PlaySettings.PauseAnimation = shape.AnimationSettings.PlaySettings.PauseAnimation;
-						shape2.AnimationSettings.PlaySettings.RewindMovie = shape.AnimationSettings.PlaySettings.RewindMovie;
-						shape2.AnimationSettings.PlaySettings.LoopUntilStopped = (loop ? MsoTriState.msoTrue : MsoTriState.msoFalse);
-						shape2.AnimationSettings.AnimateBackground = shape.AnimationSettings.AnimateBackground;
+						PowerPointHelpers.SetShapeTag(newMusic, StringTable.GetString2(196206), flashAnimationShape.GetTags());
+						newMusic.Left = shape.Left;
+						newMusic.Top = shape.Top;
+						newMusic.AnimationSettings.AdvanceMode = shape.AnimationSettings.AdvanceMode;
+						newMusic.AnimationSettings.PlaySettings.PlayOnEntry = shape.AnimationSettings.PlaySettings.PlayOnEntry;
+						newMusic.AnimationSettings.PlaySettings.HideWhileNotPlaying = shape.AnimationSettings.PlaySettings.HideWhileNotPlaying;
+						newMusic.AnimationSettings.PlaySettings.StopAfterSlides = shape.AnimationSettings.PlaySettings.StopAfterSlides;
+						newMusic.AnimationSettings.PlaySettings.PauseAnimation = shape.AnimationSettings.PlaySettings.PauseAnimation;
+						newMusic.AnimationSettings.PlaySettings.RewindMovie = shape.AnimationSettings.PlaySettings.RewindMovie;
+						newMusic.AnimationSettings.PlaySettings.LoopUntilStopped = (loop ? MsoTriState.msoTrue : MsoTriState.msoFalse);
+						newMusic.AnimationSettings.AnimateBackground = shape.AnimationSettings.AnimateBackground;
 						break;
 					}
 					catch
