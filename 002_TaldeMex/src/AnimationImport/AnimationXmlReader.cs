@@ -383,13 +383,13 @@ namespace AnimationImport
 					requestedProperties.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
 					List<Animation2.AnimationCopier.AnimationProperty> properties = requestedProperties;
 					List<object> copiedValues = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(properties, effect.Shape, effect);
-					foreach (Animation2.AnimationCopier.AnimationProperty key in properties)
+					foreach (Animation2.AnimationCopier.AnimationProperty property in properties)
 					{
-						if (key == Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur)
+						if (property == Animation2.AnimationCopier.AnimationProperty.AnimCharSepDur)
 						{
 							try
 							{
-								float charSeparation = Convert.ToSingle(copiedValues[properties.IndexOf(key)]);
+								float charSeparation = Convert.ToSingle(copiedValues[properties.IndexOf(property)]);
 								// A value of 10 is not written, so readers must treat a missing
 								// attribute as 10.
 								if (charSeparation != 10f)
@@ -401,11 +401,11 @@ namespace AnimationImport
 							{
 							}
 						}
-						else if (key == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
+						else if (property == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
 						{
 							try
 							{
-								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(key)]);
+								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(property)]);
 								textUnitElement.SetAttribute(Resources3.StringTable.GetString2(83072), repeatCount.ToString());
 							}
 							catch
@@ -433,13 +433,13 @@ namespace AnimationImport
 					requestedProperties.Add(Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount);
 					List<Animation2.AnimationCopier.AnimationProperty> properties = requestedProperties;
 					List<object> copiedValues = (List<object>)Animation2.AnimationCopier.GetInstance().PasteRepeatingAnimation(properties, effect.Shape, effect);
-					foreach (Animation2.AnimationCopier.AnimationProperty key2 in properties)
+					foreach (Animation2.AnimationCopier.AnimationProperty property in properties)
 					{
-						if (key2 == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
+						if (property == Animation2.AnimationCopier.AnimationProperty.AnimRepeatCount)
 						{
 							try
 							{
-								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(key2)]);
+								int repeatCount = Convert.ToInt32(copiedValues[properties.IndexOf(property)]);
 								repeatElement.SetAttribute(Resources3.StringTable.GetString2(83072), repeatCount.ToString());
 							}
 							catch
