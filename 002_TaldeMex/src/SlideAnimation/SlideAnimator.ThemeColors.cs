@@ -43,34 +43,27 @@ namespace SlideAnimation
                         int angleIndex = 0;
                         foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape in customLayout.Shapes)
                         {
-                            bool flag3 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape, global::Resources3.StringTable.GetString2(62742));
-                            if (flag3)
+                            if (global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape, global::Resources3.StringTable.GetString2(62742)))
                             {
                                 // WPS is always forced onto the solid-fill branch, even when the
                                 // caller asks for gradients.
-                                bool flag4 = useSolidFill || global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
-                                if (flag4)
+                                if (useSolidFill || global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                                 {
-                                    bool flag5 = gradientStops.Count > 0;
-                                    if (flag5)
+                                    if (gradientStops.Count > 0)
                                     {
                                         KeyValuePair<float, List<float>> keyValuePair = gradientStops.ElementAt(0);
-                                        bool flag6 = keyValuePair.Value.Count > 0;
-                                        if (flag6)
+                                        if (keyValuePair.Value.Count > 0)
                                         {
                                             int keptColor = -1;
-                                            bool flag7 = keepOriginalColors;
-                                            if (flag7)
+                                            if (keepOriginalColors)
                                             {
-                                                bool flag8 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
-                                                if (flag8)
+                                                if (shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid)
                                                 {
                                                     keptColor = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                                 }
                                                 else
                                                 {
-                                                    bool flag9 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient;
-                                                    if (flag9)
+                                                    if (shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient)
                                                     {
                                                         // For gradient fills only the first stop's colour is
                                                         // kept.
@@ -88,16 +81,14 @@ namespace SlideAnimation
                                             // A fill with every channel above 245 counts as near
                                             // white. 250,250,250 qualifies; 240,255,255 does not.
                                             isNearWhite = (color.R > 245 && color.G > 245 && color.B > 245);
-                                            bool flag10 = !useSolidFill && global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS;
-                                            if (flag10)
+                                            if (!useSolidFill && global::App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == global::SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                                             {
                                                 shape.Fill.Transparency = 0.5f;
                                             }
                                             else
                                             {
                                                 KeyValuePair<float, List<float>> keyValuePair2 = gradientStops.ElementAt(0);
-                                                bool flag11 = keyValuePair2.Value.Count > 1;
-                                                if (flag11)
+                                                if (keyValuePair2.Value.Count > 1)
                                                 {
                                                     // The second value of the first stop is an opacity,
                                                     // and transparency is its complement: opacity 0.8
@@ -119,15 +110,13 @@ namespace SlideAnimation
                                     // A list stored under key -2 supplies explicit angles; angleIndex
                                     // stays 0 in this loop, so only its first entry is read.
                                     // Without that list, angleMode picks the angle.
-                                    bool flag12 = explicitAngles.Count > angleIndex;
-                                    if (flag12)
+                                    if (explicitAngles.Count > angleIndex)
                                     {
                                         nextAngle = explicitAngles[angleIndex];
                                     }
                                     else
                                     {
-                                        bool flag13 = angleMode == 1;
-                                        if (flag13)
+                                        if (angleMode == 1)
                                         {
                                             // Mode 1 passes -2 as the angle, the same number used
                                             // as the explicit-angle key.
@@ -135,8 +124,7 @@ namespace SlideAnimation
                                         }
                                         else
                                         {
-                                            bool flag14 = angleMode == 2;
-                                            if (flag14)
+                                            if (angleMode == 2)
                                             {
                                                 // Each tagged shape turns the angle further from the
                                                 // previous one. Starting at 30 in mode 2 gives 75,
@@ -147,15 +135,13 @@ namespace SlideAnimation
                                             }
                                             else
                                             {
-                                                bool flag15 = angleMode == 3;
-                                                if (flag15)
+                                                if (angleMode == 3)
                                                 {
                                                     nextAngle = (angle + 90f) % 360f;
                                                 }
                                                 else
                                                 {
-                                                    bool flag16 = angleMode == 4;
-                                                    if (flag16)
+                                                    if (angleMode == 4)
                                                     {
                                                         nextAngle = (angle + 180f) % 360f;
                                                     }
@@ -165,11 +151,9 @@ namespace SlideAnimation
                                     }
                                     angle = nextAngle;
                                     int keptColor = -1;
-                                    bool flag17 = keepOriginalColors;
-                                    if (flag17)
+                                    if (keepOriginalColors)
                                     {
-                                        bool flag18 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
-                                        if (flag18)
+                                        if (shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid)
                                         {
                                             keptColor = global::PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor);
                                             foreach (KeyValuePair<float, List<float>> keyValuePair3 in gradientStops)
@@ -182,13 +166,11 @@ namespace SlideAnimation
                                         }
                                         else
                                         {
-                                            bool flag19 = shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient;
-                                            if (flag19)
+                                            if (shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillGradient)
                                             {
                                                 for (int i = 0; i < gradientStops.Count; i++)
                                                 {
-                                                    bool flag20 = i < shape.Fill.GradientStops.Count;
-                                                    if (flag20)
+                                                    if (i < shape.Fill.GradientStops.Count)
                                                     {
                                                         // Office gradient stops are 1-based, hence i + 1.
                                                         // Stops beyond the shape's own stop count keep the
@@ -247,8 +229,7 @@ namespace SlideAnimation
                     // Shapes within 10 points of the slide's width and height count as full-slide.
                     // pictureZOrder ends one past the 1-based position of the last such shape. Full-slide
                     // shapes at positions 1 and 3 give pictureZOrder = 4.
-                    bool flag2 = shape2.Width > sizeF.Width - 10f && shape2.Height > sizeF.Height - 10f;
-                    if (flag2)
+                    if (shape2.Width > sizeF.Width - 10f && shape2.Height > sizeF.Height - 10f)
                     {
                         pictureZOrder = shapePosition + 1;
                     }
@@ -257,11 +238,9 @@ namespace SlideAnimation
                 bool createdCover = false;
                 foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape3 in layoutShapes)
                 {
-                    bool flag4 = global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape3, global::Resources3.StringTable.GetString2(62742));
-                    if (flag4)
+                    if (global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape3, global::Resources3.StringTable.GetString2(62742)))
                     {
-                        bool flag5 = shape3.Type != global::Microsoft.Office.Core.MsoShapeType.msoPicture;
-                        if (flag5)
+                        if (shape3.Type != global::Microsoft.Office.Core.MsoShapeType.msoPicture)
                         {
                             shape = shape3;
                         }
@@ -274,8 +253,7 @@ namespace SlideAnimation
                         }
                     }
                 }
-                bool flag6 = shape == null;
-                if (flag6)
+                if (shape == null)
                 {
                     // Without an existing cover, a borderless black rectangle at 50% transparency
                     // is created over the whole slide. It is tagged so later calls find and reuse
@@ -292,8 +270,7 @@ namespace SlideAnimation
                 int appVersion = (int)global::App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion;
                 // Cropping and fitting to the slide run only when appVersion is 2 or higher.
                 // Otherwise the picture keeps the rectangle computed above.
-                bool flag7 = appVersion >= 2;
-                if (flag7)
+                if (appVersion >= 2)
                 {
                     global::ShapeArrangement.ShapeArranger.GetInstance().CropToSlideSize(layoutPicture, false);
                     global::ShapeArrangement.ShapeArranger.GetInstance().FitShapeToSlide(layoutPicture, false);
@@ -306,8 +283,7 @@ namespace SlideAnimation
                 global::PowerPointTools2.PowerPointHelpers.SetShapeTag(layoutPicture, global::Resources3.StringTable.GetString2(80604), global::Resources3.StringTable.GetString2(57888));
                 // Text recolouring runs only when a new cover was created, not when an existing
                 // one was reused.
-                bool flag8 = createdCover;
-                if (flag8)
+                if (createdCover)
                 {
                     int whiteRgb = global::Conversion.ColorMatcher.ToBgrHex(Color.White);
                     global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
@@ -315,13 +291,11 @@ namespace SlideAnimation
                     {
                         // Layouts are matched by index, so only slides using this layout are
                         // visited.
-                        bool flag9 = slide2.CustomLayout.Index == slide.CustomLayout.Index;
-                        if (flag9)
+                        if (slide2.CustomLayout.Index == slide.CustomLayout.Index)
                         {
                             foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
                             {
-                                bool flag10 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb;
-                                if (flag10)
+                                if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
                                 {
                                     shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                                 }
@@ -330,8 +304,7 @@ namespace SlideAnimation
                     }
                     foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape6 in slide.CustomLayout.Shapes)
                     {
-                        bool flag11 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb;
-                        if (flag11)
+                        if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
                         {
                             shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                         }
@@ -352,29 +325,28 @@ namespace SlideAnimation
                 List<Color> lightColors = new List<Color>();
                 List<Color> darkColors = new List<Color>();
                 List<Color> accentColors = new List<Color>();
-                List<global::ColorModels.HslColor> list = new List<global::ColorModels.HslColor>();
+                List<global::ColorModels.HslColor> hslColors = new List<global::ColorModels.HslColor>();
                 foreach (Color ccc in colors)
                 {
-                    list.Add(new global::ColorModels.HslColor(ccc));
+                    hslColors.Add(new global::ColorModels.HslColor(ccc));
                 }
                 // With fewer than 8 colours all of them become accents, and the dark and light
                 // theme slots are left unchanged.
-                bool flag = colors.Count < 8;
-                if (flag)
+                if (colors.Count < 8)
                 {
                     // This keeps a reference to the caller's list rather than a copy.
                     accentColors = colors;
                 }
                 else
                 {
-                    List<global::ColorModels.HslColor> list2 = list;
+                    List<global::ColorModels.HslColor> unsortedColors = hslColors;
                     // With 8 or more colours they are sorted by MeasureItem in descending order.
                     // The highest becomes the light colour and the lowest the dark one. For 10
                     // distinct colours, the other 8 become accents.
-                    list = list2.OrderBy<global::ColorModels.HslColor, double>(MeasureItem).ToList<global::ColorModels.HslColor>();
-                    list.Reverse();
-                    darkColors.Add(list[list.Count - 1].Color);
-                    lightColors.Add(list[0].Color);
+                    hslColors = unsortedColors.OrderBy<global::ColorModels.HslColor, double>(MeasureItem).ToList<global::ColorModels.HslColor>();
+                    hslColors.Reverse();
+                    darkColors.Add(hslColors[hslColors.Count - 1].Color);
+                    lightColors.Add(hslColors[0].Color);
                     using (List<Color>.Enumerator enumerator = colors.GetEnumerator())
                     {
                         while (enumerator.MoveNext())
@@ -382,13 +354,11 @@ namespace SlideAnimation
                             Color current = enumerator.Current;
                             // Any colour equal to the chosen light or dark colour is excluded from
                             // the accents, including repeats of it in the input.
-                            int num = lightColors.FindIndex((Color o) => o == current);
-                            bool flag2 = num == -1;
-                            if (flag2)
+                            int lightIndex = lightColors.FindIndex((Color o) => o == current);
+                            if (lightIndex == -1)
                             {
-                                int num2 = darkColors.FindIndex((Color o) => o == current);
-                                bool flag3 = num2 == -1;
-                                if (flag3)
+                                int darkIndex = darkColors.FindIndex((Color o) => o == current);
+                                if (darkIndex == -1)
                                 {
                                     accentColors.Add(current);
                                 }
@@ -396,8 +366,7 @@ namespace SlideAnimation
                         }
                     }
                 }
-                bool flag4 = applyToSelectedSlides;
-                if (flag4)
+                if (applyToSelectedSlides)
                 {
                     foreach (global::Microsoft.Office.Interop.PowerPoint.Slide slide in global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides())
                     {
@@ -422,20 +391,19 @@ namespace SlideAnimation
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public global::SyvoMex.HRESULT ApplyHtmlColor(string htmlColor)
         {
-            int num = 0;
+            int bgrColor = 0;
             try
             {
                 // Accepts anything ColorTranslator.FromHtml does, such as "#1E90FF" or a named
                 // colour, after trimming. Office expects BGR order, hence the conversion. Invalid
                 // input returns S_FAILED before anything is changed.
-                num = global::Conversion.ColorMatcher.ToBgrHex(ColorTranslator.FromHtml(htmlColor.Trim()));
+                bgrColor = global::Conversion.ColorMatcher.ToBgrHex(ColorTranslator.FromHtml(htmlColor.Trim()));
             }
             catch
             {
                 return global::SyvoMex.HRESULT.S_FAILED;
             }
-            bool flag = global::PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null);
-            if (flag)
+            if (global::PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
             {
                 Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = global::PowerPointTools2.PowerPointHelpers.GetSelectedShapeRange();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
@@ -444,60 +412,51 @@ namespace SlideAnimation
                     // Ctrl sets fill and Shift sets line. With no keys, transparent-text shapes
                     // get text colour, then a visible solid fill is recoloured, else a visible
                     // line.
-                    bool flag2 = global::PowerPointTools2.PowerPointHelpers.IsControlPressed() && global::PowerPointTools2.PowerPointHelpers.IsShiftPressed();
-                    if (flag2)
+                    if (global::PowerPointTools2.PowerPointHelpers.IsControlPressed() && global::PowerPointTools2.PowerPointHelpers.IsShiftPressed())
                     {
-                        bool flag3 = global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape);
-                        if (flag3)
+                        if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape))
                         {
-                            shape.TextFrame.TextRange.Font.Color.RGB = num;
+                            shape.TextFrame.TextRange.Font.Color.RGB = bgrColor;
                         }
                     }
                     else
                     {
-                        bool flag4 = global::PowerPointTools2.PowerPointHelpers.IsControlPressed();
-                        if (flag4)
+                        if (global::PowerPointTools2.PowerPointHelpers.IsControlPressed())
                         {
-                            bool flag5 = shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
-                            if (flag5)
+                            if (shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue)
                             {
                                 // Visible non-solid fills are converted to solid before
                                 // recolouring.
                                 shape.Fill.Solid();
-                                shape.Fill.ForeColor.RGB = num;
+                                shape.Fill.ForeColor.RGB = bgrColor;
                             }
                         }
                         else
                         {
-                            bool flag6 = global::PowerPointTools2.PowerPointHelpers.IsShiftPressed();
-                            if (flag6)
+                            if (global::PowerPointTools2.PowerPointHelpers.IsShiftPressed())
                             {
-                                bool flag7 = shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
-                                if (flag7)
+                                if (shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue)
                                 {
-                                    shape.Line.ForeColor.RGB = num;
+                                    shape.Line.ForeColor.RGB = bgrColor;
                                 }
                             }
                             else
                             {
-                                bool flag8 = global::ShapeArrangement.ShapeArranger.GetInstance().IsTransparentTextShape(shape);
-                                if (flag8)
+                                if (global::ShapeArrangement.ShapeArranger.GetInstance().IsTransparentTextShape(shape))
                                 {
-                                    shape.TextFrame.TextRange.Font.Color.RGB = num;
+                                    shape.TextFrame.TextRange.Font.Color.RGB = bgrColor;
                                 }
                                 else
                                 {
-                                    bool flag9 = shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid;
-                                    if (flag9)
+                                    if (shape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == global::Microsoft.Office.Core.MsoFillType.msoFillSolid)
                                     {
-                                        shape.Fill.ForeColor.RGB = num;
+                                        shape.Fill.ForeColor.RGB = bgrColor;
                                     }
                                     else
                                     {
-                                        bool flag10 = shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue;
-                                        if (flag10)
+                                        if (shape.Line.Visible == global::Microsoft.Office.Core.MsoTriState.msoTrue)
                                         {
-                                            shape.Line.ForeColor.RGB = num;
+                                            shape.Line.ForeColor.RGB = bgrColor;
                                         }
                                     }
                                 }
@@ -509,8 +468,7 @@ namespace SlideAnimation
             else
             {
                 // Slide backgrounds are coloured only when no shapes are selected.
-                bool flag11 = global::PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null);
-                if (flag11)
+                if (global::PowerPointTools2.PowerPointHelpers.HasSelectedSlides(null))
                 {
                     Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides();
                     foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in slideRange)
@@ -519,7 +477,7 @@ namespace SlideAnimation
                         // background fill would not take effect.
                         slide.FollowMasterBackground = global::Microsoft.Office.Core.MsoTriState.msoFalse;
                         slide.Background.Fill.Solid();
-                        slide.Background.Fill.ForeColor.RGB = num;
+                        slide.Background.Fill.ForeColor.RGB = bgrColor;
                     }
                 }
             }
@@ -529,33 +487,28 @@ namespace SlideAnimation
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SetThemeColors(List<Color> darkColors, List<Color> lightColors, List<Color> accentColors, Microsoft.Office.Core.ThemeColorScheme themeColorScheme)
         {
-            bool flag = darkColors.Count > 0;
-            if (flag)
+            if (darkColors.Count > 0)
             {
                 // The first dark colour goes to Dark2 and a second one, if present, to Dark1.
                 // ApplyThemePalette supplies only one, so Dark1 is never changed from there. Light
                 // colours follow the same rule.
                 themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeDark2).RGB = global::Conversion.ColorMatcher.ToBgrHex(darkColors[0]);
-                bool flag2 = darkColors.Count > 1;
-                if (flag2)
+                if (darkColors.Count > 1)
                 {
                     themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeDark1).RGB = global::Conversion.ColorMatcher.ToBgrHex(darkColors[1]);
                 }
             }
-            bool flag3 = lightColors.Count > 0;
-            if (flag3)
+            if (lightColors.Count > 0)
             {
                 themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeLight2).RGB = global::Conversion.ColorMatcher.ToBgrHex(lightColors[0]);
-                bool flag4 = lightColors.Count > 1;
-                if (flag4)
+                if (lightColors.Count > 1)
                 {
                     themeColorScheme.Colors(Microsoft.Office.Core.MsoThemeColorSchemeIndex.msoThemeLight1).RGB = global::Conversion.ColorMatcher.ToBgrHex(lightColors[1]);
                 }
             }
             for (int i = 0; i < accentColors.Count; i++)
             {
-                bool flag5 = i >= 8;
-                if (flag5)
+                if (i >= 8)
                 {
                     break;
                 }
@@ -569,9 +522,9 @@ namespace SlideAnimation
         public global::SyvoMex.HRESULT ProcessSlides(string filePath, List<int> slideIndexes, bool keepSourceFormatting, bool option = false, string firstText = "", string secondText = "")
         {
             global::PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-            // The inserted-slide list is not returned to the caller; only the result code is.
-            List<Microsoft.Office.Interop.PowerPoint.Slide> list = new List<global::Microsoft.Office.Interop.PowerPoint.Slide>();
-            return this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref list, option, firstText, secondText);
+            // The inserted-slide insertedSlides is not returned to the caller; only the result code is.
+            List<Microsoft.Office.Interop.PowerPoint.Slide> insertedSlides = new List<global::Microsoft.Office.Interop.PowerPoint.Slide>();
+            return this.ProcessSlidesWithFallback(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides, option, firstText, secondText);
         }
 
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -580,8 +533,7 @@ namespace SlideAnimation
             // Copy-based insertion is tried first. Any result other than S_OK falls back to
             // inserting from the file, using the same list of inserted slides.
             global::SyvoMex.HRESULT hrresult = this.InsertSlidesByCopy(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides, option, firstText, secondText);
-            bool flag = hrresult != global::SyvoMex.HRESULT.S_OK;
-            if (flag)
+            if (hrresult != global::SyvoMex.HRESULT.S_OK)
             {
                 hrresult = this.InsertSlidesFromFile(filePath, slideIndexes, keepSourceFormatting, ref insertedSlides, option, firstText, secondText);
             }
