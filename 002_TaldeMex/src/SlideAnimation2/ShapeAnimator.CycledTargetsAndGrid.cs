@@ -203,13 +203,11 @@ namespace SlideAnimation2
                 SizeF sizeF = PowerPointHelpers.GetSlideSize();
                 // Counts below 1 are raised to 1 only after the search for an existing grid, so a
                 // request for 0 looks for a grid tagged "0" but builds and tags one as 1.
-                bool flag2 = col < 1;
-                if (flag2)
+                if (col < 1)
                 {
                     col = 1;
                 }
-                bool flag3 = row < 1;
-                if (flag3)
+                if (row < 1)
                 {
                     row = 1;
                 }
@@ -277,63 +275,62 @@ namespace SlideAnimation2
             SyvoMex.HRESULT hresult;
             try
             {
-                Slide slide4 = PowerPointHelpers.GetOwningSlide(icon1);
-                bool flag = PowerPointHelpers.HasInteractiveEffect(icon1);
+                Slide sourceSlide = PowerPointHelpers.GetOwningSlide(icon1);
+                bool sourceHasInteractive = PowerPointHelpers.HasInteractiveEffect(icon1);
                 // Records for each source effect whether it sits in the main sequence. False means
                 // an interactive sequence, and this decides how each effect is copied.
                 Dictionary<Effect, bool> dictionary = new Dictionary<Effect, bool>();
-                List<Effect> list = PowerPointHelpers.GetAllEffects(icon1);
-                foreach (Effect effect in list)
+                List<Effect> sourceEffects = PowerPointHelpers.GetAllEffects(icon1);
+                foreach (Effect effect in sourceEffects)
                 {
-                    dictionary.Add(effect, (Sequence)effect.Parent == slide4.TimeLine.MainSequence);
+                    dictionary.Add(effect, (Sequence)effect.Parent == sourceSlide.TimeLine.MainSequence);
                 }
                 // Keeps the main-sequence indexes icon2 had before its effects are replaced, so
                 // the reve branch can put the copies back in those slots.
-                List<int> list2 = new List<int>();
-                List<Effect> list3 = PowerPointHelpers.GetMainEffects(icon2);
-                if (list3.Count > 0)
+                List<int> targetPositions = new List<int>();
+                List<Effect> oldTargetMainEffects = PowerPointHelpers.GetMainEffects(icon2);
+                if (oldTargetMainEffects.Count > 0)
                 {
-                    foreach (Effect effect3 in list3)
+                    foreach (Effect effect3 in oldTargetMainEffects)
                     {
-                        list2.Add(effect3.Index);
+                        targetPositions.Add(effect3.Index);
                     }
                 }
-                int num = -1;
-                // When icon1's main effects are not the last in the sequence, num holds the
+                int lastSourceIndex = -1;
+                // When icon1's main effects are not the last in the sequence, lastSourceIndex holds the
                 // highest index among them, ordered by EffectSlot. It stays -1 otherwise.
-                bool flag2 = PowerPointHelpers.HasMainSequenceEffect(icon1) && !PowerPointHelpers.IsLastMainEffectOf(icon1);
-                if (flag2)
+                if (PowerPointHelpers.HasMainSequenceEffect(icon1) && !PowerPointHelpers.IsLastMainEffectOf(icon1))
                 {
-                    List<Effect> list4 = PowerPointHelpers.GetMainEffects(icon1);
+                    List<Effect> sourceMainEffects = PowerPointHelpers.GetMainEffects(icon1);
                     if (effectOrderSelector2 == null)
                     {
                         effectOrderSelector2 = new Func<Effect, int>(EffectSlot);
                     }
-                    list4 = Enumerable.OrderBy<Effect, int>(list4, effectOrderSelector2).ToList<Effect>();
-                    num = list4[list4.Count - 1].Index;
+                    sourceMainEffects = Enumerable.OrderBy<Effect, int>(sourceMainEffects, effectOrderSelector2).ToList<Effect>();
+                    lastSourceIndex = sourceMainEffects[sourceMainEffects.Count - 1].Index;
                 }
-                bool flag3 = false;
+                bool copiedNatively = false;
                 // The native pick-up and apply path is tried only for one app type and version and
                 // only when icon1 has no interactive effect. It counts as done only if icon2 ends
                 // up with the same number of effects as icon1.
-                if ((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
+                if ((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion >= 3 && !sourceHasInteractive)
                 {
                     icon1.PickupAnimation();
                     icon2.ApplyAnimation();
-                    List<Effect> list5 = PowerPointHelpers.GetAllEffects(icon2);
-                    flag3 = list.Count == list5.Count;
+                    List<Effect> targetEffects = PowerPointHelpers.GetAllEffects(icon2);
+                    copiedNatively = sourceEffects.Count == targetEffects.Count;
                 }
-                if (!flag3)
+                if (!copiedNatively)
                 {
-                    List<Effect> list6 = PowerPointHelpers.GetAllEffects(icon2);
-                    foreach (Effect effect4 in list6)
+                    List<Effect> oldTargetEffects = PowerPointHelpers.GetAllEffects(icon2);
+                    foreach (Effect effect4 in oldTargetEffects)
                     {
                         // The fallback first deletes every effect on icon2, so the copies replace
                         // its animation instead of adding to it.
                         effect4.Delete();
                     }
-                    Slide slide5 = PowerPointHelpers.GetOwningSlide(icon2);
-                    bool flag4 = slide5 == slide4;
+                    Slide targetSlide = PowerPointHelpers.GetOwningSlide(icon2);
+                    bool sameSlide = targetSlide == sourceSlide;
                     foreach (KeyValuePair<Effect, bool> keyValuePair in dictionary)
                     {
                         Effect key = keyValuePair.Key;
@@ -342,13 +339,13 @@ namespace SlideAnimation2
                             // Each interactive effect gets its own new interactive sequence. A
                             // trigger on icon1 itself moves to icon2; another trigger shape is
                             // kept only on the same slide, and otherwise falls back to icon2.
-                            Sequence sequence = slide5.TimeLine.InteractiveSequences.Add(-1);
+                            Sequence sequence = targetSlide.TimeLine.InteractiveSequences.Add(-1);
                             Effect effect5 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, key, icon2, -1, true);
                             if (key.Timing.TriggerShape == icon1)
                             {
                                 effect5.Timing.TriggerShape = icon2;
                             }
-                            else if (flag4)
+                            else if (sameSlide)
                             {
                                 effect5.Timing.TriggerShape = key.Timing.TriggerShape;
                             }
@@ -359,43 +356,41 @@ namespace SlideAnimation2
                         }
                         else
                         {
-                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(slide5.TimeLine.MainSequence, key, icon2, -1, false);
+                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(targetSlide.TimeLine.MainSequence, key, icon2, -1, false);
                         }
                     }
                 }
-                bool flag5 = addm;
-                if (flag5)
+                if (addm)
                 {
-                    bool flag6 = PowerPointHelpers.HasMainSequenceEffect(icon2) && num != -1;
-                    if (flag6)
+                    if (PowerPointHelpers.HasMainSequenceEffect(icon2) && lastSourceIndex != -1)
                     {
-                        List<Effect> list7 = PowerPointHelpers.GetMainEffects(icon2);
-                        list2.Clear();
+                        List<Effect> targetMainEffects = PowerPointHelpers.GetMainEffects(icon2);
+                        targetPositions.Clear();
                         int i = 0;
-                        while (i < list7.Count)
+                        while (i < targetMainEffects.Count)
                         {
                             // With addm, icon2's main effects are moved to the slots right after
-                            // icon1's last one, so num = 7 with three effects gives positions 8,
+                            // icon1's last one, so lastSourceIndex = 7 with three effects gives positions 8,
                             // 9, 10.
-                            list2.Add(i++ + 1 + num);
+                            targetPositions.Add(i++ + 1 + lastSourceIndex);
                         }
-                        GetInstance().MoveEffectsToPositions(list7, list2);
+                        GetInstance().MoveEffectsToPositions(targetMainEffects, targetPositions);
                     }
                 }
-                else if (reve && list2.Count > 0 && PowerPointHelpers.HasMainSequenceEffect(icon2))
+                else if (reve && targetPositions.Count > 0 && PowerPointHelpers.HasMainSequenceEffect(icon2))
                 {
-                    List<Effect> list8 = PowerPointHelpers.GetMainEffects(icon2);
+                    List<Effect> sortedTargetEffects = PowerPointHelpers.GetMainEffects(icon2);
                     if (effectOrderSelector == null)
                     {
                         effectOrderSelector = new Func<Effect, int>(EffectRank);
                     }
-                    list8 = Enumerable.OrderBy<Effect, int>(list8, effectOrderSelector).ToList<Effect>();
+                    sortedTargetEffects = Enumerable.OrderBy<Effect, int>(sortedTargetEffects, effectOrderSelector).ToList<Effect>();
                     // Moves only as many effects as both lists hold. Any extra copies stay where
                     // they were added.
-                    for (int num2 = 0; num2 < list8.Count && num2 < list2.Count; num2++)
+                    for (int index = 0; index < sortedTargetEffects.Count && index < targetPositions.Count; index++)
                     {
-                        Effect effect6 = list8[num2];
-                        effect6.MoveTo(list2[num2]);
+                        Effect effect6 = sortedTargetEffects[index];
+                        effect6.MoveTo(targetPositions[index]);
                     }
                 }
                 hresult = SyvoMex.HRESULT.S_OK;
