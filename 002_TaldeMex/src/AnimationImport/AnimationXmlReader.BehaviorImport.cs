@@ -28,98 +28,98 @@ namespace AnimationImport
 		/// here.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ApplyAnimationBehavior(Microsoft.Office.Interop.PowerPoint.AnimationBehavior a, System.Xml.XmlNode b)
+		public void ApplyAnimationBehavior(Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior, System.Xml.XmlNode behaviorNode)
 		{
-			System.Xml.XmlElement xmlElement = b as System.Xml.XmlElement;
+			System.Xml.XmlElement xmlElement = behaviorNode as System.Xml.XmlElement;
 			if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(79042)))
 			{
 				// The type is parsed before any write, so a bad type name aborts the behavior
 				// before anything is changed.
 				Microsoft.Office.Interop.PowerPoint.MsoAnimType msoAnimType = (Microsoft.Office.Interop.PowerPoint.MsoAnimType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimType), xmlElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
-				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93648)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)) != a.Accumulate.ToString())
+				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93648)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)) != behavior.Accumulate.ToString())
 				{
-					a.Accumulate = (Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)));
+					behavior.Accumulate = (Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)));
 				}
-				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93672)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)) != a.Additive.ToString())
+				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93672)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)) != behavior.Additive.ToString())
 				{
-					a.Additive = (Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)));
+					behavior.Additive = (Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)));
 				}
 				// Timing is applied for every type, before the effect-specific child. Types
 				// without a case below get timing only.
-				Microsoft.Office.Interop.PowerPoint.Timing timing = a.Timing;
-				System.Xml.XmlElement xmlElement2 = b.SelectSingleNode(Resources3.StringTable.GetString2(83588)) as System.Xml.XmlElement;
+				Microsoft.Office.Interop.PowerPoint.Timing timing = behavior.Timing;
+				System.Xml.XmlElement xmlElement2 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(83588)) as System.Xml.XmlElement;
 				this.ApplyTimingAttributes(timing, xmlElement2);
 				switch (msoAnimType)
 				{
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMotion:
 				{
-					System.Xml.XmlElement xmlElement3 = b.SelectSingleNode(Resources3.StringTable.GetString2(93720)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement3 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93720)) as System.Xml.XmlElement;
 					if (xmlElement3 != null)
 					{
-						this.ApplyMotionEffect(a.MotionEffect, xmlElement3);
+						this.ApplyMotionEffect(behavior.MotionEffect, xmlElement3);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeColor:
 				{
-					System.Xml.XmlElement xmlElement4 = b.SelectSingleNode(Resources3.StringTable.GetString2(93748)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement4 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93748)) as System.Xml.XmlElement;
 					if (xmlElement4 != null)
 					{
-						this.ApplyColorEffect(a.ColorEffect, xmlElement4);
+						this.ApplyColorEffect(behavior.ColorEffect, xmlElement4);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale:
 				{
-					System.Xml.XmlElement xmlElement5 = b.SelectSingleNode(Resources3.StringTable.GetString2(93774)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement5 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93774)) as System.Xml.XmlElement;
 					if (xmlElement5 != null)
 					{
-						this.ApplyScaleEffect(a.ScaleEffect, xmlElement5);
+						this.ApplyScaleEffect(behavior.ScaleEffect, xmlElement5);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation:
 				{
-					System.Xml.XmlElement xmlElement6 = b.SelectSingleNode(Resources3.StringTable.GetString2(93800)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement6 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93800)) as System.Xml.XmlElement;
 					if (xmlElement6 != null)
 					{
-						this.ApplyRotationEffect(a.RotationEffect, xmlElement6);
+						this.ApplyRotationEffect(behavior.RotationEffect, xmlElement6);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty:
 				{
-					System.Xml.XmlElement xmlElement7 = b.SelectSingleNode(Resources3.StringTable.GetString2(93832)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement7 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93832)) as System.Xml.XmlElement;
 					if (xmlElement7 != null)
 					{
-						this.ReadPropertyEffect(a.PropertyEffect, xmlElement7);
+						this.ReadPropertyEffect(behavior.PropertyEffect, xmlElement7);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeCommand:
 				{
-					System.Xml.XmlElement xmlElement8 = b.SelectSingleNode(Resources3.StringTable.GetString2(93864)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement8 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93864)) as System.Xml.XmlElement;
 					if (xmlElement8 != null)
 					{
-						this.ApplyCommandEffect(a.CommandEffect, xmlElement8);
+						this.ApplyCommandEffect(behavior.CommandEffect, xmlElement8);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter:
 				{
-					System.Xml.XmlElement xmlElement9 = b.SelectSingleNode(Resources3.StringTable.GetString2(93894)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement9 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93894)) as System.Xml.XmlElement;
 					if (xmlElement9 != null)
 					{
-						this.ApplyFilterEffect(a.FilterEffect, xmlElement9);
+						this.ApplyFilterEffect(behavior.FilterEffect, xmlElement9);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet:
 				{
-					System.Xml.XmlElement xmlElement10 = b.SelectSingleNode(Resources3.StringTable.GetString2(93922)) as System.Xml.XmlElement;
+					System.Xml.XmlElement xmlElement10 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93922)) as System.Xml.XmlElement;
 					if (xmlElement10 != null)
 					{
-						this.ReadSetEffect(a.SetEffect, xmlElement10);
+						this.ReadSetEffect(behavior.SetEffect, xmlElement10);
 					}
 					break;
 				}
@@ -135,51 +135,51 @@ namespace AnimationImport
 		/// anyway.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ApplyColorFormat(Microsoft.Office.Interop.PowerPoint.ColorFormat a, System.Xml.XmlElement b)
+		public void ApplyColorFormat(Microsoft.Office.Interop.PowerPoint.ColorFormat colorFormat, System.Xml.XmlElement colorElement)
 		{
-			if (OfficeFeatures.FeatureGate.GetInstance().IsFeatureAvailable((OfficeFeatures.FeatureGate.OfficeFeature)2) && b.HasAttribute(Resources3.StringTable.GetString2(83948)))
+			if (OfficeFeatures.FeatureGate.GetInstance().IsFeatureAvailable((OfficeFeatures.FeatureGate.OfficeFeature)2) && colorElement.HasAttribute(Resources3.StringTable.GetString2(83948)))
 			{
-				float num = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(83948)));
+				float brightness = System.Convert.ToSingle(colorElement.GetAttribute(Resources3.StringTable.GetString2(83948)));
 				try
 				{
-					if (num != a.Brightness)
+					if (brightness != colorFormat.Brightness)
 					{
-						a.Brightness = num;
+						colorFormat.Brightness = brightness;
 					}
 				}
 				catch
 				{
-					a.Brightness = num;
+					colorFormat.Brightness = brightness;
 				}
 			}
-			if (b.HasAttribute(Resources3.StringTable.GetString2(83972)))
+			if (colorElement.HasAttribute(Resources3.StringTable.GetString2(83972)))
 			{
-				int num2 = System.Convert.ToInt32(b.GetAttribute(Resources3.StringTable.GetString2(83972)));
+				int rgb = System.Convert.ToInt32(colorElement.GetAttribute(Resources3.StringTable.GetString2(83972)));
 				try
 				{
-					if (num2 != a.RGB)
+					if (rgb != colorFormat.RGB)
 					{
-						a.RGB = num2;
+						colorFormat.RGB = rgb;
 					}
 				}
 				catch
 				{
-					a.RGB = num2;
+					colorFormat.RGB = rgb;
 				}
 			}
-			if (b.HasAttribute(Resources3.StringTable.GetString2(74240)))
+			if (colorElement.HasAttribute(Resources3.StringTable.GetString2(74240)))
 			{
-				int num3 = System.Convert.ToInt32(b.GetAttribute(Resources3.StringTable.GetString2(74240)));
+				int colorRgb = System.Convert.ToInt32(colorElement.GetAttribute(Resources3.StringTable.GetString2(74240)));
 				try
 				{
-					if (num3 != a.RGB)
+					if (colorRgb != colorFormat.RGB)
 					{
-						a.RGB = num3;
+						colorFormat.RGB = colorRgb;
 					}
 				}
 				catch
 				{
-					a.RGB = num3;
+					colorFormat.RGB = colorRgb;
 				}
 			}
 		}
@@ -189,14 +189,14 @@ namespace AnimationImport
 		/// failure while doing so is ignored.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyColorEffect(Microsoft.Office.Interop.PowerPoint.ColorEffect a, System.Xml.XmlElement b)
+		private void ApplyColorEffect(Microsoft.Office.Interop.PowerPoint.ColorEffect colorEffect, System.Xml.XmlElement effectElement)
 		{
-			if (b.ChildNodes.Count <= 0)
+			if (effectElement.ChildNodes.Count <= 0)
 			{
 				try
 				{
-					a.From.RGB = 0;
-					a.To.RGB = 255;
+					colorEffect.From.RGB = 0;
+					colorEffect.To.RGB = 255;
 				}
 				catch
 				{
@@ -206,32 +206,32 @@ namespace AnimationImport
 			// Each child targets From, By or To, chosen by a case-insensitive attribute. Without
 			// that attribute, the position decides: index 2 goes to To, and every other index goes
 			// to From. A value that matches none of the three also leaves From as the target.
-			for (int i = 0; i < b.ChildNodes.Count; i++)
+			for (int i = 0; i < effectElement.ChildNodes.Count; i++)
 			{
-				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)b.ChildNodes[i];
-				Microsoft.Office.Interop.PowerPoint.ColorFormat colorFormat = a.From;
+				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)effectElement.ChildNodes[i];
+				Microsoft.Office.Interop.PowerPoint.ColorFormat colorFormat = colorEffect.From;
 				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93968)))
 				{
 					if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93990))
 					{
-						colorFormat = a.By;
+						colorFormat = colorEffect.By;
 					}
 					else if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93998))
 					{
-						colorFormat = a.From;
+						colorFormat = colorEffect.From;
 					}
 					else if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(94010))
 					{
-						colorFormat = a.To;
+						colorFormat = colorEffect.To;
 					}
 				}
 				else if (i == 1)
 				{
-					colorFormat = a.From;
+					colorFormat = colorEffect.From;
 				}
 				else if (i == 2)
 				{
-					colorFormat = a.To;
+					colorFormat = colorEffect.To;
 				}
 				// Failures on one child are swallowed so the remaining children are still applied.
 				try
@@ -249,220 +249,220 @@ namespace AnimationImport
 		/// are ignored entirely.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyMotionEffect(Microsoft.Office.Interop.PowerPoint.MotionEffect a, System.Xml.XmlElement b)
+		private void ApplyMotionEffect(Microsoft.Office.Interop.PowerPoint.MotionEffect motionEffect, System.Xml.XmlElement effectElement)
 		{
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94018)) && b.GetAttribute(Resources3.StringTable.GetString2(94018)) != string.Empty)
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94018)) && effectElement.GetAttribute(Resources3.StringTable.GetString2(94018)) != string.Empty)
 			{
-				if (a.Path != b.GetAttribute(Resources3.StringTable.GetString2(94018)))
+				if (motionEffect.Path != effectElement.GetAttribute(Resources3.StringTable.GetString2(94018)))
 				{
-					a.Path = b.GetAttribute(Resources3.StringTable.GetString2(94018));
+					motionEffect.Path = effectElement.GetAttribute(Resources3.StringTable.GetString2(94018));
 				}
 			}
 			else
 			{
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94030)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94030)))
 				{
-					float num = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94030)));
+					float byX = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94030)));
 					try
 					{
-						if (num != a.ByX)
+						if (byX != motionEffect.ByX)
 						{
-							a.ByX = num;
+							motionEffect.ByX = byX;
 						}
 					}
 					catch
 					{
-						a.ByX = num;
+						motionEffect.ByX = byX;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94040)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94040)))
 				{
-					float num2 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94040)));
+					float byY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94040)));
 					try
 					{
-						if (num2 != a.ByY)
+						if (byY != motionEffect.ByY)
 						{
-							a.ByY = num2;
+							motionEffect.ByY = byY;
 						}
 					}
 					catch
 					{
-						a.ByY = num2;
+						motionEffect.ByY = byY;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94050)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94050)))
 				{
-					float num3 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94050)));
+					float fromX = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94050)));
 					try
 					{
-						if (num3 != a.FromX)
+						if (fromX != motionEffect.FromX)
 						{
-							a.FromX = num3;
+							motionEffect.FromX = fromX;
 						}
 					}
 					catch
 					{
-						a.FromX = num3;
+						motionEffect.FromX = fromX;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94064)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94064)))
 				{
-					float num4 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94064)));
+					float fromY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94064)));
 					try
 					{
-						if (num4 != a.FromY)
+						if (fromY != motionEffect.FromY)
 						{
-							a.FromY = num4;
+							motionEffect.FromY = fromY;
 						}
 					}
 					catch
 					{
-						a.FromY = num4;
+						motionEffect.FromY = fromY;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94078)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94078)))
 				{
-					float num5 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94078)));
+					float toX = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94078)));
 					try
 					{
-						if (num5 != a.ToX)
+						if (toX != motionEffect.ToX)
 						{
-							a.ToX = num5;
+							motionEffect.ToX = toX;
 						}
 					}
 					catch
 					{
-						a.ToX = num5;
+						motionEffect.ToX = toX;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94088)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94088)))
 				{
-					float num6 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94088)));
+					float toY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94088)));
 					try
 					{
-						if (num6 != a.ToY)
+						if (toY != motionEffect.ToY)
 						{
-							a.ToY = num6;
+							motionEffect.ToY = toY;
 						}
 					}
 					catch
 					{
-						a.ToY = num6;
+						motionEffect.ToY = toY;
 					}
 				}
 			}
 		}
 
 		/// <summary>
-		/// flag and flag2 record whether By was supplied for each axis, because the rewrite below
+		/// hasByX and hasByY record whether By was supplied for each axis, because the rewrite below
 		/// must only happen when By came from the saved data.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyScaleEffect(Microsoft.Office.Interop.PowerPoint.ScaleEffect a, System.Xml.XmlElement b)
+		private void ApplyScaleEffect(Microsoft.Office.Interop.PowerPoint.ScaleEffect scaleEffect, System.Xml.XmlElement effectElement)
 		{
-			bool flag = false;
-			bool flag2 = false;
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94030)))
+			bool hasByX = false;
+			bool hasByY = false;
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94030)))
 			{
-				flag = true;
-				float num = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94030)));
+				hasByX = true;
+				float byX = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94030)));
 				try
 				{
-					if (num != a.ByX)
+					if (byX != scaleEffect.ByX)
 					{
-						a.ByX = num;
+						scaleEffect.ByX = byX;
 					}
 				}
 				catch
 				{
-					a.ByX = num;
+					scaleEffect.ByX = byX;
 				}
 			}
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94040)))
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94040)))
 			{
-				flag2 = true;
-				float num2 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94040)));
+				hasByY = true;
+				float byY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94040)));
 				try
 				{
-					if (num2 != a.ByY)
+					if (byY != scaleEffect.ByY)
 					{
-						a.ByY = num2;
+						scaleEffect.ByY = byY;
 					}
 				}
 				catch
 				{
-					a.ByY = num2;
+					scaleEffect.ByY = byY;
 				}
 			}
 			// If By was supplied and differs from 100, and the saved From/To no longer match the
 			// effect, From/To are rebuilt from By rather than taken from the XML. For example, ByX
 			// = 150 gives FromX = 100 and ToX = 150. The condition reads ByX after the write
 			// above, so it sees the saved value whenever that write succeeded.
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94050)) && b.HasAttribute(Resources3.StringTable.GetString2(94078)) && a.ByX != 100f && flag && (a.FromX != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94050))) || a.ToX != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94078)))))
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94050)) && effectElement.HasAttribute(Resources3.StringTable.GetString2(94078)) && scaleEffect.ByX != 100f && hasByX && (scaleEffect.FromX != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94050))) || scaleEffect.ToX != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94078)))))
 			{
-				a.FromX = 100f;
-				a.ToX = a.ByX;
+				scaleEffect.FromX = 100f;
+				scaleEffect.ToX = scaleEffect.ByX;
 			}
 			else
 			{
 				// In this branch From and To are written without comparing to the current value
 				// first.
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94050)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94050)))
 				{
-					float fromX = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94050)));
+					float fromX = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94050)));
 					try
 					{
-						a.FromX = fromX;
+						scaleEffect.FromX = fromX;
 					}
 					catch
 					{
-						a.FromX = fromX;
+						scaleEffect.FromX = fromX;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94078)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94078)))
 				{
-					float to = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94078)));
+					float to = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94078)));
 					try
 					{
-						a.ToX = to;
+						scaleEffect.ToX = to;
 					}
 					catch
 					{
-						a.ToX = to;
+						scaleEffect.ToX = to;
 					}
 				}
 			}
 			// This applies the same rule to the Y axis. For example, ByY = 50 gives FromY = 100
 			// and ToY = 50.
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94064)) && b.HasAttribute(Resources3.StringTable.GetString2(94088)) && a.ByY != 100f && flag2 && (a.FromY != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94064))) || a.ToY != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94088)))))
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94064)) && effectElement.HasAttribute(Resources3.StringTable.GetString2(94088)) && scaleEffect.ByY != 100f && hasByY && (scaleEffect.FromY != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94064))) || scaleEffect.ToY != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94088)))))
 			{
-				a.FromY = 100f;
-				a.ToY = a.ByY;
+				scaleEffect.FromY = 100f;
+				scaleEffect.ToY = scaleEffect.ByY;
 			}
 			else
 			{
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94064)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94064)))
 				{
-					float fromY = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94064)));
+					float fromY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94064)));
 					try
 					{
-						a.FromY = fromY;
+						scaleEffect.FromY = fromY;
 					}
 					catch
 					{
-						a.FromY = fromY;
+						scaleEffect.FromY = fromY;
 					}
 				}
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94088)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94088)))
 				{
-					float toY = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94088)));
+					float toY = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94088)));
 					try
 					{
-						a.ToY = toY;
+						scaleEffect.ToY = toY;
 					}
 					catch
 					{
-						a.ToY = toY;
+						scaleEffect.ToY = toY;
 					}
 				}
 			}
@@ -473,62 +473,62 @@ namespace AnimationImport
 		/// otherwise the method stops after By.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyRotationEffect(Microsoft.Office.Interop.PowerPoint.RotationEffect a, System.Xml.XmlElement b)
+		private void ApplyRotationEffect(Microsoft.Office.Interop.PowerPoint.RotationEffect rotationEffect, System.Xml.XmlElement effectElement)
 		{
-			bool flag = false;
-			if (b.HasAttribute(Resources3.StringTable.GetString2(94098)))
+			bool hasBy = false;
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94098)))
 			{
-				float num = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94098)));
+				float byAngle = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94098)));
 				try
 				{
-					if (num != a.By)
+					if (byAngle != rotationEffect.By)
 					{
-						a.By = num;
+						rotationEffect.By = byAngle;
 					}
 				}
 				catch
 				{
-					a.By = num;
+					rotationEffect.By = byAngle;
 				}
-				flag = true;
+				hasBy = true;
 			}
-			if (!b.HasAttribute(Resources3.StringTable.GetString2(94106)) || !b.HasAttribute(Resources3.StringTable.GetString2(94118)))
+			if (!effectElement.HasAttribute(Resources3.StringTable.GetString2(94106)) || !effectElement.HasAttribute(Resources3.StringTable.GetString2(94118)))
 			{
 				return;
 			}
 			// If By was supplied and differs from 360, and the saved From/To disagree with the
 			// effect, From becomes 360 and To becomes By. For example, By = 90 gives From = 360
 			// and To = 90. Otherwise the saved From and To are applied individually.
-			if (a.By != 360f && flag && (a.From != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94106))) || a.To != System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94118)))))
+			if (rotationEffect.By != 360f && hasBy && (rotationEffect.From != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94106))) || rotationEffect.To != System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94118)))))
 			{
-				a.From = 360f;
-				a.To = a.By;
+				rotationEffect.From = 360f;
+				rotationEffect.To = rotationEffect.By;
 			}
 			else
 			{
-				float num2 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94106)));
+				float fromAngle = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94106)));
 				try
 				{
-					if (num2 != a.From)
+					if (fromAngle != rotationEffect.From)
 					{
-						a.From = num2;
+						rotationEffect.From = fromAngle;
 					}
 				}
 				catch
 				{
-					a.From = num2;
+					rotationEffect.From = fromAngle;
 				}
-				float num3 = System.Convert.ToSingle(b.GetAttribute(Resources3.StringTable.GetString2(94118)));
+				float toAngle = System.Convert.ToSingle(effectElement.GetAttribute(Resources3.StringTable.GetString2(94118)));
 				try
 				{
-					if (num3 != a.To)
+					if (toAngle != rotationEffect.To)
 					{
-						a.To = num3;
+						rotationEffect.To = toAngle;
 					}
 				}
 				catch
 				{
-					a.To = num3;
+					rotationEffect.To = toAngle;
 				}
 			}
 		}
@@ -538,37 +538,37 @@ namespace AnimationImport
 		/// and an unknown type name still throws from the catch.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyCommandEffect(Microsoft.Office.Interop.PowerPoint.CommandEffect a, System.Xml.XmlElement b)
+		private void ApplyCommandEffect(Microsoft.Office.Interop.PowerPoint.CommandEffect commandEffect, System.Xml.XmlElement effectElement)
 		{
-			if (b.HasAttribute(Resources3.StringTable.GetString2(79042)))
+			if (effectElement.HasAttribute(Resources3.StringTable.GetString2(79042)))
 			{
 				try
 				{
-					if (a.Type.ToString() != b.GetAttribute(Resources3.StringTable.GetString2(79042)))
+					if (commandEffect.Type.ToString() != effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)))
 					{
-						a.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType), b.GetAttribute(Resources3.StringTable.GetString2(79042)));
+						commandEffect.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType), effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
 					}
 				}
 				catch
 				{
-					a.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType), b.GetAttribute(Resources3.StringTable.GetString2(79042)));
+					commandEffect.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimCommandType), effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
 				}
 			}
 			// Without the command attribute, only the type is applied.
-			if (!b.HasAttribute(Resources3.StringTable.GetString2(94126)))
+			if (!effectElement.HasAttribute(Resources3.StringTable.GetString2(94126)))
 			{
 				return;
 			}
 			try
 			{
-				if (a.Command.ToString() != b.GetAttribute(Resources3.StringTable.GetString2(94126)))
+				if (commandEffect.Command.ToString() != effectElement.GetAttribute(Resources3.StringTable.GetString2(94126)))
 				{
-					a.Command = b.GetAttribute(Resources3.StringTable.GetString2(94126));
+					commandEffect.Command = effectElement.GetAttribute(Resources3.StringTable.GetString2(94126));
 				}
 			}
 			catch
 			{
-				a.Command = b.GetAttribute(Resources3.StringTable.GetString2(94126));
+				commandEffect.Command = effectElement.GetAttribute(Resources3.StringTable.GetString2(94126));
 			}
 		}
 
@@ -578,40 +578,40 @@ namespace AnimationImport
 		/// throws out of the catch.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void ApplyFilterEffect(Microsoft.Office.Interop.PowerPoint.FilterEffect a, System.Xml.XmlElement b)
+		private void ApplyFilterEffect(Microsoft.Office.Interop.PowerPoint.FilterEffect filterEffect, System.Xml.XmlElement effectElement)
 		{
 			try
 			{
-				if (b.HasAttribute(Resources3.StringTable.GetString2(79042)) && a.Type.ToString() != b.GetAttribute(Resources3.StringTable.GetString2(79042)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(79042)) && filterEffect.Type.ToString() != effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)))
 				{
-					a.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType), b.GetAttribute(Resources3.StringTable.GetString2(79042)));
+					filterEffect.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType), effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
 				}
 			}
 			catch
 			{
-				a.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType), b.GetAttribute(Resources3.StringTable.GetString2(79042)));
+				filterEffect.Type = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectType), effectElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
 			}
 			try
 			{
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94144)) && a.Subtype.ToString() != b.GetAttribute(Resources3.StringTable.GetString2(94144)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94144)) && filterEffect.Subtype.ToString() != effectElement.GetAttribute(Resources3.StringTable.GetString2(94144)))
 				{
-					a.Subtype = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype), b.GetAttribute(Resources3.StringTable.GetString2(94144)));
+					filterEffect.Subtype = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype), effectElement.GetAttribute(Resources3.StringTable.GetString2(94144)));
 				}
 			}
 			catch
 			{
-				a.Subtype = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype), b.GetAttribute(Resources3.StringTable.GetString2(94144)));
+				filterEffect.Subtype = (Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimFilterEffectSubtype), effectElement.GetAttribute(Resources3.StringTable.GetString2(94144)));
 			}
 			try
 			{
-				if (b.HasAttribute(Resources3.StringTable.GetString2(94162)) && a.Reveal.ToString() != b.GetAttribute(Resources3.StringTable.GetString2(94162)))
+				if (effectElement.HasAttribute(Resources3.StringTable.GetString2(94162)) && filterEffect.Reveal.ToString() != effectElement.GetAttribute(Resources3.StringTable.GetString2(94162)))
 				{
-					a.Reveal = (Microsoft.Office.Core.MsoTriState)System.Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), b.GetAttribute(Resources3.StringTable.GetString2(94162)));
+					filterEffect.Reveal = (Microsoft.Office.Core.MsoTriState)System.Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), effectElement.GetAttribute(Resources3.StringTable.GetString2(94162)));
 				}
 			}
 			catch
 			{
-				a.Reveal = (Microsoft.Office.Core.MsoTriState)System.Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), b.GetAttribute(Resources3.StringTable.GetString2(94162)));
+				filterEffect.Reveal = (Microsoft.Office.Core.MsoTriState)System.Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), effectElement.GetAttribute(Resources3.StringTable.GetString2(94162)));
 			}
 		}
     }
