@@ -404,7 +404,7 @@ namespace ShapeAlignment2
                 Dictionary<string, List<ShapeAligner.ShapeInfo>> dictionary4 = new Dictionary<string, List<ShapeAligner.ShapeInfo>>();
                 // Marks which templates are already paired. Every pass skips marked templates, so
                 // each template is given to at most one shape.
-                Dictionary<ShapeAligner.ShapeInfo, bool> dictionary5 = new Dictionary<ShapeAligner.ShapeInfo, bool>();
+                Dictionary<ShapeAligner.ShapeInfo, bool> templateUsed = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                 foreach (ShapeAligner.ShapeInfo current5 in this.templates)
                 {
                     if (!dictionary4.ContainsKey(current5.ShapeType))
@@ -412,15 +412,15 @@ namespace ShapeAlignment2
                         dictionary4.Add(current5.ShapeType, new List<ShapeAligner.ShapeInfo>());
                     }
                     dictionary4[current5.ShapeType].Add(current5);
-                    dictionary5.Add(current5, false);
+                    templateUsed.Add(current5, false);
                 }
-                Dictionary<Shape, ShapeAligner.ShapeInfo> dictionary6 = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
+                Dictionary<Shape, ShapeAligner.ShapeInfo> pairedTemplates = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
                 foreach (KeyValuePair<MsoShapeType, List<Shape>> current6 in dictionary3)
                 {
                     MsoShapeType key = current6.Key;
                     if (dictionary4.ContainsKey(key.ToString()))
                     {
-                        List<ShapeAligner.ShapeInfo> list = dictionary4[key.ToString()];
+                        List<ShapeAligner.ShapeInfo> typeTemplates = dictionary4[key.ToString()];
                         foreach (Shape current7 in current6.Value)
                         {
                             // A group prefers an unused template with the same number of children.
@@ -429,9 +429,9 @@ namespace ShapeAlignment2
                             if (current7.Type == MsoShapeType.msoGroup)
                             {
                                 Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary7 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                foreach (ShapeAligner.ShapeInfo current8 in list)
+                                foreach (ShapeAligner.ShapeInfo current8 in typeTemplates)
                                 {
-                                    if (!dictionary5.ContainsKey(current8) || (dictionary5.ContainsKey(current8) && !dictionary5[current8]))
+                                    if (!templateUsed.ContainsKey(current8) || (templateUsed.ContainsKey(current8) && !templateUsed[current8]))
                                     {
                                         if (!dictionary7.ContainsKey(current8.Children2.Count))
                                         {
@@ -444,22 +444,22 @@ namespace ShapeAlignment2
                                 {
                                     foreach (ShapeAligner.ShapeInfo current9 in dictionary7[current7.GroupItems.Count])
                                     {
-                                        if ((dictionary5.ContainsKey(current9) && !dictionary5[current9]) || !dictionary5.ContainsKey(current9))
+                                        if ((templateUsed.ContainsKey(current9) && !templateUsed[current9]) || !templateUsed.ContainsKey(current9))
                                         {
-                                            dictionary5[current9] = true;
-                                            dictionary6.Add(current7, current9);
+                                            templateUsed[current9] = true;
+                                            pairedTemplates.Add(current7, current9);
                                             break;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current10 in list)
+                                    foreach (ShapeAligner.ShapeInfo current10 in typeTemplates)
                                     {
-                                        if ((dictionary5.ContainsKey(current10) && !dictionary5[current10]) || !dictionary5.ContainsKey(current10))
+                                        if ((templateUsed.ContainsKey(current10) && !templateUsed[current10]) || !templateUsed.ContainsKey(current10))
                                         {
-                                            dictionary5[current10] = true;
-                                            dictionary6.Add(current7, current10);
+                                            templateUsed[current10] = true;
+                                            pairedTemplates.Add(current7, current10);
                                             break;
                                         }
                                     }
@@ -467,34 +467,34 @@ namespace ShapeAlignment2
                             }
                             else
                             {
-                                bool flag = false;
+                                bool isTable = false;
                                 try
                                 {
                                     if (current7.Type == MsoShapeType.msoTable || (current7.Type == MsoShapeType.msoPlaceholder && current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                                     {
-                                        flag = true;
+                                        isTable = true;
                                     }
                                     else if (current7.Type == MsoShapeType.msoPlaceholder)
                                     {
                                         if ((current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && current7.Table != null && current7.Table.Rows.Count > 0)
                                         {
-                                            flag = true;
+                                            isTable = true;
                                         }
                                     }
                                 }
                                 catch
                                 {
                                 }
-                                if (flag)
+                                if (isTable)
                                 {
                                     // A table prefers templates with the same cell count. A
                                     // template table stores one child per cell, so its child count
                                     // equals rows times columns.
                                     int cellCount = current7.Table.Rows.Count * current7.Table.Columns.Count;
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary8 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                    foreach (ShapeAligner.ShapeInfo current11 in list)
+                                    foreach (ShapeAligner.ShapeInfo current11 in typeTemplates)
                                     {
-                                        if ((dictionary5.ContainsKey(current11) && !dictionary5[current11]) || !dictionary5.ContainsKey(current11))
+                                        if ((templateUsed.ContainsKey(current11) && !templateUsed[current11]) || !templateUsed.ContainsKey(current11))
                                         {
                                             if (!dictionary8.ContainsKey(current11.Children2.Count))
                                             {
@@ -505,15 +505,15 @@ namespace ShapeAlignment2
                                     }
                                     if (dictionary8.ContainsKey(cellCount))
                                     {
-                                        List<ShapeAligner.ShapeInfo> list2 = dictionary8[cellCount];
+                                        List<ShapeAligner.ShapeInfo> sameCellCountTemplates = dictionary8[cellCount];
                                         // A single candidate was already filtered to unused ones,
                                         // so it is taken directly.
-                                        if (list2.Count == 1)
+                                        if (sameCellCountTemplates.Count == 1)
                                         {
-                                            if (!dictionary5[list2[0]])
+                                            if (!templateUsed[sameCellCountTemplates[0]])
                                             {
-                                                dictionary5[list2[0]] = true;
-                                                dictionary6.Add(current7, list2[0]);
+                                                templateUsed[sameCellCountTemplates[0]] = true;
+                                                pairedTemplates.Add(current7, sameCellCountTemplates[0]);
                                             }
                                         }
                                         else
@@ -525,9 +525,9 @@ namespace ShapeAlignment2
                                             // table is left to the fallback passes.
                                             int bestMatchCount = 0;
                                             ShapeAligner.ShapeInfo bestMatch = null;
-                                            foreach (ShapeAligner.ShapeInfo current12 in list2)
+                                            foreach (ShapeAligner.ShapeInfo current12 in sameCellCountTemplates)
                                             {
-                                                if ((dictionary5.ContainsKey(current12) && !dictionary5[current12]) || !dictionary5.ContainsKey(current12))
+                                                if ((templateUsed.ContainsKey(current12) && !templateUsed[current12]) || !templateUsed.ContainsKey(current12))
                                                 {
                                                     if (current12.Children2.Count > 0)
                                                     {
@@ -561,8 +561,8 @@ namespace ShapeAlignment2
                                             }
                                             if (bestMatch != null)
                                             {
-                                                dictionary5[bestMatch] = true;
-                                                dictionary6.Add(current7, bestMatch);
+                                                templateUsed[bestMatch] = true;
+                                                pairedTemplates.Add(current7, bestMatch);
                                             }
                                         }
                                     }
@@ -572,9 +572,9 @@ namespace ShapeAlignment2
                                         // the type is scored by cell text the same way.
                                         int bestTableCount = 0;
                                         ShapeAligner.ShapeInfo bestTable = null;
-                                        foreach (ShapeAligner.ShapeInfo current14 in list)
+                                        foreach (ShapeAligner.ShapeInfo current14 in typeTemplates)
                                         {
-                                            if ((dictionary5.ContainsKey(current14) && !dictionary5[current14]) || !dictionary5.ContainsKey(current14))
+                                            if ((templateUsed.ContainsKey(current14) && !templateUsed[current14]) || !templateUsed.ContainsKey(current14))
                                             {
                                                 if (current14.Children2.Count > 0)
                                                 {
@@ -608,8 +608,8 @@ namespace ShapeAlignment2
                                         }
                                         if (bestTable != null)
                                         {
-                                            dictionary5[bestTable] = true;
-                                            dictionary6.Add(current7, bestTable);
+                                            templateUsed[bestTable] = true;
+                                            pairedTemplates.Add(current7, bestTable);
                                         }
                                     }
                                 }
@@ -619,9 +619,9 @@ namespace ShapeAlignment2
                                     // never lands in a bucket.
                                     string shapeText = current7.TextFrame2.TextRange.Text.ToLower();
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary11 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                    foreach (ShapeAligner.ShapeInfo current16 in list)
+                                    foreach (ShapeAligner.ShapeInfo current16 in typeTemplates)
                                     {
-                                        if ((dictionary5.ContainsKey(current16) && !dictionary5[current16]) || !dictionary5.ContainsKey(current16))
+                                        if ((templateUsed.ContainsKey(current16) && !templateUsed[current16]) || !templateUsed.ContainsKey(current16))
                                         {
                                             string candidateText = current16.Text.ToLower();
                                             if (!string.IsNullOrEmpty(candidateText) && !string.IsNullOrEmpty(shapeText))
@@ -675,12 +675,12 @@ namespace ShapeAlignment2
                                         // template of this type exists. With exactly one, nothing
                                         // is paired here and the shape is left for the fallback
                                         // passes below.
-                                        if (list.Count > 1)
+                                        if (typeTemplates.Count > 1)
                                         {
                                             float bestDistance = 9999999f;
-                                            foreach (ShapeAligner.ShapeInfo current17 in list)
+                                            foreach (ShapeAligner.ShapeInfo current17 in typeTemplates)
                                             {
-                                                if ((dictionary5.ContainsKey(current17) && !dictionary5[current17]) || !dictionary5.ContainsKey(current17))
+                                                if ((templateUsed.ContainsKey(current17) && !templateUsed[current17]) || !templateUsed.ContainsKey(current17))
                                                 {
                                                     // Distance is the sum of absolute differences of
                                                     // left, top, height and width. Example: template
@@ -697,8 +697,8 @@ namespace ShapeAlignment2
                                         }
                                         if (nearest != null)
                                         {
-                                            dictionary5[nearest] = true;
-                                            dictionary6.Add(current7, nearest);
+                                            templateUsed[nearest] = true;
+                                            pairedTemplates.Add(current7, nearest);
                                         }
                                     }
                                     else
@@ -707,16 +707,16 @@ namespace ShapeAlignment2
                                         // bucket present, 2, is used. Within the chosen bucket the
                                         // geometrically nearest template wins.
                                         KeyValuePair<int, List<ShapeAligner.ShapeInfo>> keyValuePair = dictionary11.ElementAt(0);
-                                        List<ShapeAligner.ShapeInfo> list3 = keyValuePair.Value;
+                                        List<ShapeAligner.ShapeInfo> bucketTemplates = keyValuePair.Value;
                                         if (dictionary11.ContainsKey(1))
                                         {
-                                            list3 = dictionary11[1];
+                                            bucketTemplates = dictionary11[1];
                                         }
                                         ShapeAligner.ShapeInfo nearestMatch = null;
-                                        if (list3.Count > 0)
+                                        if (bucketTemplates.Count > 0)
                                         {
                                             float bestDistance = 9999999f;
-                                            foreach (ShapeAligner.ShapeInfo current18 in list3)
+                                            foreach (ShapeAligner.ShapeInfo current18 in bucketTemplates)
                                             {
                                                 float distance = Math.Abs(current18.Left - (float)current7.Left) + Math.Abs(current18.Top - (float)current7.Top) + Math.Abs(current18.Height - (float)current7.Height) + Math.Abs(current18.Width - (float)current7.Width);
                                                 if (distance < bestDistance)
@@ -728,8 +728,8 @@ namespace ShapeAlignment2
                                         }
                                         if (nearestMatch != null)
                                         {
-                                            dictionary5[nearestMatch] = true;
-                                            dictionary6.Add(current7, nearestMatch);
+                                            templateUsed[nearestMatch] = true;
+                                            pairedTemplates.Add(current7, nearestMatch);
                                         }
                                     }
                                 }
@@ -740,37 +740,37 @@ namespace ShapeAlignment2
                         // it takes the first unused template of the type.
                         foreach (Shape shape3 in current6.Value)
                         {
-                            if (!dictionary6.ContainsKey(shape3))
+                            if (!pairedTemplates.ContainsKey(shape3))
                             {
-                                bool flag2 = false;
-                                foreach (ShapeAligner.ShapeInfo current19 in list)
+                                bool subtypeMatched = false;
+                                foreach (ShapeAligner.ShapeInfo current19 in typeTemplates)
                                 {
-                                    if ((dictionary5.ContainsKey(current19) && !dictionary5[current19]) || !dictionary5.ContainsKey(current19))
+                                    if ((templateUsed.ContainsKey(current19) && !templateUsed[current19]) || !templateUsed.ContainsKey(current19))
                                     {
                                         if (shape3.Type == MsoShapeType.msoAutoShape && current19.ShapeType == "msoAutoShape" && shape3.AutoShapeType.ToString() == current19.SubType)
                                         {
-                                            dictionary5[current19] = true;
-                                            dictionary6.Add(shape3, current19);
-                                            flag2 = true;
+                                            templateUsed[current19] = true;
+                                            pairedTemplates.Add(shape3, current19);
+                                            subtypeMatched = true;
                                             break;
                                         }
                                         if (shape3.Type == MsoShapeType.msoPlaceholder && current19.ShapeType == "msoPlaceholder" && shape3.PlaceholderFormat.Type.ToString() == current19.SubType)
                                         {
-                                            dictionary5[current19] = true;
-                                            dictionary6.Add(shape3, current19);
-                                            flag2 = true;
+                                            templateUsed[current19] = true;
+                                            pairedTemplates.Add(shape3, current19);
+                                            subtypeMatched = true;
                                             break;
                                         }
                                     }
                                 }
-                                if (!flag2)
+                                if (!subtypeMatched)
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current20 in list)
+                                    foreach (ShapeAligner.ShapeInfo current20 in typeTemplates)
                                     {
-                                        if ((dictionary5.ContainsKey(current20) && !dictionary5[current20]) || !dictionary5.ContainsKey(current20))
+                                        if ((templateUsed.ContainsKey(current20) && !templateUsed[current20]) || !templateUsed.ContainsKey(current20))
                                         {
-                                            dictionary5[current20] = true;
-                                            dictionary6.Add(shape3, current20);
+                                            templateUsed[current20] = true;
+                                            pairedTemplates.Add(shape3, current20);
                                             break;
                                         }
                                     }
@@ -789,7 +789,7 @@ namespace ShapeAlignment2
                             float bestDistance = 9999999f;
                             foreach (ShapeAligner.ShapeInfo current21 in this.templates)
                             {
-                                if ((dictionary5.ContainsKey(current21) && !dictionary5[current21]) || !dictionary5.ContainsKey(current21))
+                                if ((templateUsed.ContainsKey(current21) && !templateUsed[current21]) || !templateUsed.ContainsKey(current21))
                                 {
                                     float distance = Math.Abs(current21.Left - (float)shape4.Left) + Math.Abs(current21.Top - (float)shape4.Top) + Math.Abs(current21.Height - (float)shape4.Height) + Math.Abs(current21.Width - (float)shape4.Width);
                                     if (distance < bestDistance)
@@ -802,8 +802,8 @@ namespace ShapeAlignment2
                         }
                         if (closest != null)
                         {
-                            dictionary5[closest] = true;
-                            dictionary6.Add(shape4, closest);
+                            templateUsed[closest] = true;
+                            pairedTemplates.Add(shape4, closest);
                         }
                     }
                 }
@@ -811,33 +811,33 @@ namespace ShapeAlignment2
                 // template is already used.
                 foreach (Shape current22 in shapes)
                 {
-                    if (!dictionary6.ContainsKey(current22))
+                    if (!pairedTemplates.ContainsKey(current22))
                     {
-                        bool flag3 = false;
+                        bool subtypeFound = false;
                         foreach (ShapeAligner.ShapeInfo current23 in this.templates)
                         {
-                            if ((dictionary5.ContainsKey(current23) && !dictionary5[current23]) || !dictionary5.ContainsKey(current23))
+                            if ((templateUsed.ContainsKey(current23) && !templateUsed[current23]) || !templateUsed.ContainsKey(current23))
                             {
                                 if ((current22.Type == MsoShapeType.msoAutoShape && current23.ShapeType == "msoAutoShape") || (current22.Type == MsoShapeType.msoPlaceholder && current23.ShapeType == "msoPlaceholder"))
                                 {
                                     if (current23.SubType == current22.AutoShapeType.ToString())
                                     {
-                                        dictionary5[current23] = true;
-                                        dictionary6.Add(current22, current23);
-                                        flag3 = true;
+                                        templateUsed[current23] = true;
+                                        pairedTemplates.Add(current22, current23);
+                                        subtypeFound = true;
                                         break;
                                     }
                                 }
                             }
                         }
-                        if (!flag3)
+                        if (!subtypeFound)
                         {
                             foreach (ShapeAligner.ShapeInfo current24 in this.templates)
                             {
-                                if ((dictionary5.ContainsKey(current24) && !dictionary5[current24]) || !dictionary5.ContainsKey(current24))
+                                if ((templateUsed.ContainsKey(current24) && !templateUsed[current24]) || !templateUsed.ContainsKey(current24))
                                 {
-                                    dictionary5[current24] = true;
-                                    dictionary6.Add(current22, current24);
+                                    templateUsed[current24] = true;
+                                    pairedTemplates.Add(current22, current24);
                                     break;
                                 }
                             }
@@ -850,20 +850,20 @@ namespace ShapeAlignment2
                 // outer catch keeps a background failure from stopping the shape changes below.
                 try
                 {
-                    if (syncBackground && dictionary6.Count > 0 && this.ApplyContent)
+                    if (syncBackground && pairedTemplates.Count > 0 && this.ApplyContent)
                     {
-                        KeyValuePair<Shape, ShapeAligner.ShapeInfo> keyValuePair2 = dictionary6.ElementAt(0);
+                        KeyValuePair<Shape, ShapeAligner.ShapeInfo> keyValuePair2 = pairedTemplates.ElementAt(0);
                         if (keyValuePair2.Value.PreserveText)
                         {
-                            keyValuePair2 = dictionary6.ElementAt(0);
+                            keyValuePair2 = pairedTemplates.ElementAt(0);
                             if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(keyValuePair2.Key))
                             {
-                                keyValuePair2 = dictionary6.ElementAt(0);
+                                keyValuePair2 = pairedTemplates.ElementAt(0);
                                 if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(keyValuePair2.Value.Source))
                                 {
-                                    keyValuePair2 = dictionary6.ElementAt(0);
+                                    keyValuePair2 = pairedTemplates.ElementAt(0);
                                     Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(keyValuePair2.Key);
-                                    keyValuePair2 = dictionary6.ElementAt(0);
+                                    keyValuePair2 = pairedTemplates.ElementAt(0);
                                     Slide slide2 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(keyValuePair2.Value.Source);
                                     if (slide2.Background.Fill.Type == MsoFillType.msoFillSolid)
                                     {
@@ -950,7 +950,7 @@ namespace ShapeAlignment2
                 }
                 // The type-based pairs are moved into the common map that the application loop
                 // below reads.
-                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> current25 in dictionary6)
+                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> current25 in pairedTemplates)
                 {
                     dictionary.Add(current25.Key, current25.Value);
                 }
@@ -964,18 +964,18 @@ namespace ShapeAlignment2
                     // This marks a table, or a table, object or vertical-object placeholder that
                     // holds a table. Only these shapes get the column, row, banding and cell
                     // formatting.
-                    bool flag4 = false;
+                    bool isTable = false;
                     try
                     {
                         if (key2.Type == MsoShapeType.msoTable || (key2.Type == MsoShapeType.msoPlaceholder && key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                         {
-                            flag4 = true;
+                            isTable = true;
                         }
                         else if (key2.Type == MsoShapeType.msoPlaceholder)
                         {
                             if ((key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && key2.Table != null && key2.Table.Rows.Count > 0)
                             {
-                                flag4 = true;
+                                isTable = true;
                             }
                         }
                     }
@@ -1018,16 +1018,16 @@ namespace ShapeAlignment2
                                 // the side that is not copied can be rebuilt from it. Example: a
                                 // 200 x 100 shape has ratio 2; width is not smaller than height,
                                 // so with a template width of 300 the height becomes 150.
-                                double num14 = (double)key2.Width / (double)key2.Height;
+                                double aspectRatio = (double)key2.Width / (double)key2.Height;
                                 if (key2.Height > key2.Width)
                                 {
                                     key2.Height = value.Height;
-                                    key2.Width = (float)((double)key2.Height * num14);
+                                    key2.Width = (float)((double)key2.Height * aspectRatio);
                                 }
                                 else
                                 {
                                     key2.Width = value.Width;
-                                    key2.Height = (float)((double)key2.Width / num14);
+                                    key2.Height = (float)((double)key2.Width / aspectRatio);
                                 }
                             }
                             else
@@ -1044,7 +1044,7 @@ namespace ShapeAlignment2
                                     }
                                     if (!ignoreChildren)
                                     {
-                                        if (flag4 && value.Children2.Count > 0)
+                                        if (isTable && value.Children2.Count > 0)
                                         {
                                             // Column widths come from the template cells. Every
                                             // cell in a column carries that column's width, so the
@@ -1085,7 +1085,7 @@ namespace ShapeAlignment2
                                     }
                                     if (!ignoreChildren)
                                     {
-                                        if (flag4 && value.Children2.Count > 0)
+                                        if (isTable && value.Children2.Count > 0)
                                         {
                                             // Row heights are rebuilt per row from the template
                                             // cells, in the same way as column widths.
@@ -1225,13 +1225,13 @@ namespace ShapeAlignment2
                             // Fill is copied only to a shape that already shows a fill, or whose
                             // text equals the template's text. Tables are excluded here because
                             // their background is set below.
-                            if (key2.Type != MsoShapeType.msoGroup && value.FillColor != -1 && !flag4 && ((key2.HasTextFrame == MsoTriState.msoTrue && key2.TextFrame2.HasText == MsoTriState.msoTrue && key2.TextFrame2.TextRange.Text == value.Text) || key2.Fill.Visible == MsoTriState.msoTrue))
+                            if (key2.Type != MsoShapeType.msoGroup && value.FillColor != -1 && !isTable && ((key2.HasTextFrame == MsoTriState.msoTrue && key2.TextFrame2.HasText == MsoTriState.msoTrue && key2.TextFrame2.TextRange.Text == value.Text) || key2.Fill.Visible == MsoTriState.msoTrue))
                             {
                                 key2.Fill.Solid();
                                 key2.Fill.Visible = MsoTriState.msoTrue;
                                 key2.Fill.ForeColor.RGB = value.FillColor;
                             }
-                            if (flag4 && value.FillColor != -1)
+                            if (isTable && value.FillColor != -1)
                             {
                                 key2.Table.Background.Fill.Solid();
                                 key2.Table.Background.Fill.ForeColor.RGB = value.FillColor;
@@ -1278,7 +1278,7 @@ namespace ShapeAlignment2
                             }
                             if (!ignoreChildren)
                             {
-                                if (flag4 && value.Children2.Count > 0)
+                                if (isTable && value.Children2.Count > 0)
                                 {
                                     if (value.Source != null && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(value.Source))
                                     {
