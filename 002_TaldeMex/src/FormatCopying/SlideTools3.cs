@@ -56,8 +56,8 @@ namespace FormatCopying
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide item in slideRange)
                 {
                     string tempPath = Path.GetTempPath();
-                    string text = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
-                    ((Microsoft.Office.Interop.PowerPoint._Slide)item).Export(text, StringTable.GetString2(63356));
+                    string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+                    ((Microsoft.Office.Interop.PowerPoint._Slide)item).Export(imagePath, StringTable.GetString2(63356));
                     PowerPointHelpers.GetActiveDocumentWindow();
                     Microsoft.Office.Interop.PowerPoint.PageSetup pageSetup = application.ActivePresentation.PageSetup;
                     // A rectangle is traced clockwise from (0,0) to the slide's width and height,
@@ -68,7 +68,7 @@ namespace FormatCopying
                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, 0f, pageSetup.SlideHeight);
                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, 0f, 0f);
                     Microsoft.Office.Interop.PowerPoint.Shape shape = freeformBuilder.ConvertToShape();
-                    shape.Fill.UserPicture(text);
+                    shape.Fill.UserPicture(imagePath);
                     shape.Line.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                     ShapeArranger.TagShapeName(shape, -1, StringTable.GetString2(60354));
                 }
@@ -83,12 +83,12 @@ namespace FormatCopying
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide item in slideRange)
                 {
                     string tempPath = Path.GetTempPath();
-                    string text = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
-                    ((Microsoft.Office.Interop.PowerPoint._Slide)item).Export(text, StringTable.GetString2(63356));
+                    string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+                    ((Microsoft.Office.Interop.PowerPoint._Slide)item).Export(imagePath, StringTable.GetString2(63356));
                     // The slide must stop following the master before its own background fill can
                     // take effect.
                     item.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
-                    item.Background.Fill.UserPicture(text);
+                    item.Background.Fill.UserPicture(imagePath);
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace FormatCopying
             {
                 Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                 string tempPath = Path.GetTempPath();
-                string text = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+                string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
                 // Each shape's visibility is recorded so that every shape can be hidden for the
                 // export, leaving only the background in the image, and then restored.
                 Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
@@ -140,14 +140,14 @@ namespace FormatCopying
                 }
                 // Range(Type.Missing) selects every shape on the slide.
                 slide.Shapes.Range(Type.Missing).Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
-                ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(text, StringTable.GetString2(63356));
+                ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(imagePath, StringTable.GetString2(63356));
                 foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in dictionary)
                 {
                     item.Key.Visible = item.Value ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse;
                 }
                 Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout = slide.CustomLayout;
                 customLayout.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
-                customLayout.Background.Fill.UserPicture(text);
+                customLayout.Background.Fill.UserPicture(imagePath);
             }
         }
 
@@ -157,19 +157,19 @@ namespace FormatCopying
             {
                 Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                 string tempPath = Path.GetTempPath();
-                string text = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
+                string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
                 Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                 {
                     dictionary.Add(shape, shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
                 }
                 slide.Shapes.Range(Type.Missing).Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
-                ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(text, StringTable.GetString2(63356));
+                ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(imagePath, StringTable.GetString2(63356));
                 foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in dictionary)
                 {
                     item.Key.Visible = item.Value ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse;
                 }
-                slide.Master.Background.Fill.UserPicture(text);
+                slide.Master.Background.Fill.UserPicture(imagePath);
             }
         }
 
@@ -313,10 +313,10 @@ namespace FormatCopying
             Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (application.ActiveWindow.Selection.SlideRange.Count > 0)
             {
-                List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                List<Microsoft.Office.Interop.PowerPoint.Shape> selectedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape item in PowerPointHelpers.GetSelectedShapeRange())
                 {
-                    list.Add(item);
+                    selectedShapes.Add(item);
                 }
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide item2 in application.ActiveWindow.Selection.SlideRange)
                 {
@@ -324,7 +324,7 @@ namespace FormatCopying
                     {
                         // The selected shapes are exempt; every other shape on the selected slides
                         // has its visibility flipped.
-                        if (list.Count != 0 && list.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sp) => sp == item3) != -1)
+                        if (selectedShapes.Count != 0 && selectedShapes.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sp) => sp == item3) != -1)
                         {
                             continue;
                         }
@@ -345,10 +345,10 @@ namespace FormatCopying
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
                 Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
-                List<Microsoft.Office.Interop.PowerPoint.Slide> list = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
+                List<Microsoft.Office.Interop.PowerPoint.Slide> selectedSlides = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide item in slideRange)
                 {
-                    list.Add(item);
+                    selectedSlides.Add(item);
                 }
                 List<Microsoft.Office.Interop.PowerPoint.Slide> slides = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in PowerPointHelpers.GetActivePresentation().Slides)
@@ -361,7 +361,7 @@ namespace FormatCopying
                 // when indices shift.
                 for (int i = 0; i < count; i++)
                 {
-                    if (list.FindIndex((Microsoft.Office.Interop.PowerPoint.Slide curSlide) => curSlide.SlideID == slides[i].SlideID) == -1)
+                    if (selectedSlides.FindIndex((Microsoft.Office.Interop.PowerPoint.Slide curSlide) => curSlide.SlideID == slides[i].SlideID) == -1)
                     {
                         slides[i].Delete();
                     }
@@ -387,12 +387,12 @@ namespace FormatCopying
                 }
                 if (presentation != null)
                 {
-                    List<Microsoft.Office.Interop.PowerPoint.CustomLayout> list = new List<Microsoft.Office.Interop.PowerPoint.CustomLayout>();
+                    List<Microsoft.Office.Interop.PowerPoint.CustomLayout> layouts = new List<Microsoft.Office.Interop.PowerPoint.CustomLayout>();
                     foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout customLayout in presentation.SlideMaster.CustomLayouts)
                     {
-                        list.Add(customLayout);
+                        layouts.Add(customLayout);
                     }
-                    foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout item2 in list)
+                    foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout item2 in layouts)
                     {
                         item2.Delete();
                     }
@@ -466,10 +466,10 @@ namespace FormatCopying
         public static void DeleteUnselectedShapes()
         {
             _ = AnimationStore.CurrentAnimation.Application;
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> selectedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in PowerPointHelpers.GetSelectedShapeRange())
             {
-                list.Add(item);
+                selectedShapes.Add(item);
             }
             // The selection is cleared and then rebuilt with the unselected shapes, so that the
             // final Delete removes only those shapes.
@@ -479,7 +479,7 @@ namespace FormatCopying
                 Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape sp in slide.Shapes)
                 {
-                    if (list.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sel) => sel == sp) == -1)
+                    if (selectedShapes.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sel) => sel == sp) == -1)
                     {
                         sp.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                     }
@@ -507,18 +507,18 @@ namespace FormatCopying
                     // is simply cleared.
                     if (selectedShapes.Count != shape.GroupItems.Count)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> unselectedItems = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shape.GroupItems)
                         {
                             ShapeArranger.TagShapeName(item, -1, StringTable.GetString2(60354));
                             if (!ShapeArranger.GetInstance().RangeContainsShape(shapeRange, item, false))
                             {
-                                list.Add(item);
+                                unselectedItems.Add(item);
                             }
                         }
-                        if (list.Count > 0)
+                        if (unselectedItems.Count > 0)
                         {
-                            ShapeArranger.GetInstance().SelectShapes(list);
+                            ShapeArranger.GetInstance().SelectShapes(unselectedItems);
                         }
                     }
                     else
@@ -533,18 +533,18 @@ namespace FormatCopying
                     Microsoft.Office.Interop.PowerPoint.Slide slide = shapeRange2.Parent as Microsoft.Office.Interop.PowerPoint.Slide;
                     if (shapeRange2.Count != slide.Shapes.Count)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> unselectedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape item2 in slide.Shapes)
                         {
                             ShapeArranger.TagShapeName(item2, -1, StringTable.GetString2(60354));
                             if (!ShapeArranger.GetInstance().RangeContainsShape(shapeRange2, item2, false))
                             {
-                                list2.Add(item2);
+                                unselectedShapes.Add(item2);
                             }
                         }
-                        if (list2.Count > 0)
+                        if (unselectedShapes.Count > 0)
                         {
-                            ShapeArranger.GetInstance().SelectShapes(list2);
+                            ShapeArranger.GetInstance().SelectShapes(unselectedShapes);
                         }
                     }
                     else
@@ -556,23 +556,23 @@ namespace FormatCopying
                 if (PowerPointHelpers.HasSelectedSlides(null))
                 {
                     Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
-                    List<Microsoft.Office.Interop.PowerPoint.Slide> list3 = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
+                    List<Microsoft.Office.Interop.PowerPoint.Slide> selectedSlides = ShapeArranger.GetInstance().ListSlidesInRange(slideRange);
                     Microsoft.Office.Interop.PowerPoint.Presentation presentation = slideRange.Parent as Microsoft.Office.Interop.PowerPoint.Presentation;
                     if (slideRange.Count != presentation.Slides.Count)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Slide> list4 = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
+                        List<Microsoft.Office.Interop.PowerPoint.Slide> unselectedSlides = new List<Microsoft.Office.Interop.PowerPoint.Slide>();
                         foreach (Microsoft.Office.Interop.PowerPoint.Slide item3 in presentation.Slides)
                         {
-                            if (list3.FindIndex((Microsoft.Office.Interop.PowerPoint.Slide s) => s.SlideID == item3.SlideID) == -1)
+                            if (selectedSlides.FindIndex((Microsoft.Office.Interop.PowerPoint.Slide s) => s.SlideID == item3.SlideID) == -1)
                             {
-                                list4.Add(item3);
+                                unselectedSlides.Add(item3);
                             }
                         }
-                        if (list4.Count > 0)
+                        if (unselectedSlides.Count > 0)
                         {
                             // Selecting slides requires the thumbnail pane to be active.
                             PowerPointHelpers.ActivatePaneOfViewType(Microsoft.Office.Interop.PowerPoint.PpViewType.ppViewThumbnails);
-                            PowerPointHelpers.ToSlideRange(list4).Select();
+                            PowerPointHelpers.ToSlideRange(unselectedSlides).Select();
                         }
                     }
                     else
@@ -619,21 +619,21 @@ namespace FormatCopying
                 PowerPointHelper2.ClearClipboard();
                 PowerPointHelper2.CopySlide(slide);
             }
-            string text = StringTable.GetString2(64814);
-            string text2 = StringTable.GetString2(64872);
+            string partPath = StringTable.GetString2(64814);
+            string relsPath = StringTable.GetString2(64872);
             // Picks which part of the copied package defines the background: the master when both
             // the slide and its layout follow the master, the layout when only the slide does, and
             // otherwise the slide itself.
             if (slide.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue && slide.CustomLayout.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
-                text = StringTable.GetString2(66094);
-                text2 = StringTable.GetString2(66176);
+                partPath = StringTable.GetString2(66094);
+                relsPath = StringTable.GetString2(66176);
             }
             else if (slide.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue)
             {
                 int index = slide.CustomLayout.Index;
-                text = string.Format(StringTable.GetString2(66280), index);
-                text2 = string.Format(StringTable.GetString2(66366), index);
+                partPath = string.Format(StringTable.GetString2(66280), index);
+                relsPath = string.Format(StringTable.GetString2(66366), index);
             }
             IDataObject data = new DataObject();
             PowerPointHelper2.GetClipboardDataObject(ref data);
@@ -644,7 +644,7 @@ namespace FormatCopying
             {
                 return "";
             }
-            ZipEntry zipEntry = zipFile[text];
+            ZipEntry zipEntry = zipFile[partPath];
             if (zipEntry == null || zipEntry.IsDirectory)
             {
                 return "";
@@ -652,7 +652,7 @@ namespace FormatCopying
             MemoryStream memoryStream = new MemoryStream();
             zipEntry.Extract(memoryStream);
             memoryStream.Seek(0L, SeekOrigin.Begin);
-            string text3 = "";
+            string relationshipId = "";
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
             xmlDocument.Load(memoryStream);
@@ -669,13 +669,13 @@ namespace FormatCopying
                         XmlNodeList elementsByTagName = childNode.GetElementsByTagName(StringTable.GetString2(66486));
                         if (elementsByTagName != null && elementsByTagName.Count > 0)
                         {
-                            text3 = ((XmlElement)elementsByTagName[0]).GetAttribute(StringTable.GetString2(66502));
+                            relationshipId = ((XmlElement)elementsByTagName[0]).GetAttribute(StringTable.GetString2(66502));
                         }
                         break;
                     }
                 }
             }
-            ZipEntry zipEntry2 = zipFile[text2];
+            ZipEntry zipEntry2 = zipFile[relsPath];
             if (zipEntry2 == null || zipEntry2.IsDirectory)
             {
                 return "";
@@ -683,8 +683,8 @@ namespace FormatCopying
             MemoryStream memoryStream2 = new MemoryStream();
             zipEntry2.Extract(memoryStream2);
             memoryStream2.Seek(0L, SeekOrigin.Begin);
-            string text4 = "";
-            if (text3 != "")
+            string imageTarget = "";
+            if (relationshipId != "")
             {
                 XmlDocument xmlDocument2 = new XmlDocument();
                 xmlDocument2.XmlResolver = null;
@@ -696,31 +696,31 @@ namespace FormatCopying
                     {
                         // The relationships part maps that id to a target path; the file name is
                         // the last segment of that path.
-                        if (childNode2.GetAttribute(StringTable.GetString2(64952)) == text3)
+                        if (childNode2.GetAttribute(StringTable.GetString2(64952)) == relationshipId)
                         {
-                            text4 = childNode2.GetAttribute(StringTable.GetString2(64960));
+                            imageTarget = childNode2.GetAttribute(StringTable.GetString2(64960));
                             break;
                         }
                     }
                 }
             }
-            string text5 = "";
-            if (text4 != "")
+            string imagePath = "";
+            if (imageTarget != "")
             {
-                string[] array = text4.Split('/');
-                string text6 = array[array.Length - 1];
+                string[] targetSegments = imageTarget.Split('/');
+                string imageFileName = targetSegments[targetSegments.Length - 1];
                 // A directory name based on Ticks keeps repeated calls from sharing an extraction
                 // folder. The folder is deleted after the image has been copied out.
                 string path = Path.GetTempPath() + DateTime.Now.Ticks + StringTable.GetString2(66520);
                 PathHelper.DirectoryCreate(path);
                 zipFile.ExtractAll(path, ExtractExistingFileAction.OverwriteSilently);
-                string path2 = path + StringTable.GetString2(66550) + text6;
+                string path2 = path + StringTable.GetString2(66550) + imageFileName;
                 if (File.Exists(path2))
                 {
                     // An outputpath, when given, is used as a prefix, so it must end with a
                     // separator.
-                    text5 = ((!(outputpath == "")) ? (outputpath + text6) : (Path.GetTempPath() + StringTable.GetString2(64546) + DateTimeOffset.Now.Ticks + text6));
-                    File.Copy(path2, text5, overwrite: true);
+                    imagePath = ((!(outputpath == "")) ? (outputpath + imageFileName) : (Path.GetTempPath() + StringTable.GetString2(64546) + DateTimeOffset.Now.Ticks + imageFileName));
+                    File.Copy(path2, imagePath, overwrite: true);
                 }
                 PathHelper.DirectoryDelete(path, recursive: true);
             }
@@ -728,7 +728,7 @@ namespace FormatCopying
             {
                 PowerPointHelper2.ClearClipboard();
             }
-            return text5;
+            return imagePath;
         }
 
         /// <summary>
@@ -823,16 +823,16 @@ namespace FormatCopying
                         // first two stops are deleted. This assumes the newly set gradient begins
                         // with exactly two stops.
                         int count = gradientStops2.Count;
-                        for (int num = 1; num <= gradientStops.Count; num++)
+                        for (int stopIndex = 1; stopIndex <= gradientStops.Count; stopIndex++)
                         {
-                            Microsoft.Office.Core.GradientStop gradientStop = gradientStops[num];
+                            Microsoft.Office.Core.GradientStop gradientStop = gradientStops[stopIndex];
                             if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.GradientStopInsert2))
                             {
-                                gradientStops2.Insert2(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, num + count, 0f);
+                                gradientStops2.Insert2(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count, 0f);
                             }
                             else
                             {
-                                gradientStops2.Insert(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, num + count);
+                                gradientStops2.Insert(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count);
                             }
                         }
                         gradientStops2.Delete(1);
@@ -843,29 +843,29 @@ namespace FormatCopying
                 case Microsoft.Office.Core.MsoFillType.msoFillPicture:
                     try
                     {
-                        string text = ExtractBackgroundImage(srcSlide);
+                        string imagePath = ExtractBackgroundImage(srcSlide);
                         tarSlide.BackgroundStyle = Microsoft.Office.Core.MsoBackgroundStyleIndex.msoBackgroundStylePreset1;
                         if (fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
                             // The background image was obtained through the clipboard, so the
                             // clipboard must settle before the picture fill is set.
                             PowerPointHelper2.WaitForClipboard(0);
-                            fill2.UserPicture(text);
+                            fill2.UserPicture(imagePath);
                         }
                         else
                         {
-                            fill2.UserTextured(text);
+                            fill2.UserTextured(imagePath);
                             fill2.TextureAlignment = fill.TextureAlignment;
                             fill2.TextureOffsetX = fill.TextureOffsetX;
                             fill2.TextureOffsetY = fill.TextureOffsetY;
                             fill2.TextureHorizontalScale = fill.TextureHorizontalScale;
                             fill2.TextureVerticalScale = fill.TextureVerticalScale;
                         }
-                        if (File.Exists(text))
+                        if (File.Exists(imagePath))
                         {
                             try
                             {
-                                File.Delete(text);
+                                File.Delete(imagePath);
                             }
                             catch
                             {
@@ -895,14 +895,14 @@ namespace FormatCopying
             {
                 if (PowerPointHelpers.HasSelectedSlides(null))
                 {
-                    List<Microsoft.Office.Interop.PowerPoint.Slide> list = PowerPointHelpers.GetSelectedSlideList();
+                    List<Microsoft.Office.Interop.PowerPoint.Slide> selectedSlides = PowerPointHelpers.GetSelectedSlideList();
                     // Holding Control keeps the selection order; otherwise slides are exported in
                     // presentation order.
                     if (!PowerPointHelpers.IsControlPressed())
                     {
-                        list = list.OrderBy((Microsoft.Office.Interop.PowerPoint.Slide sld) => sld.SlideIndex).ToList();
+                        selectedSlides = selectedSlides.OrderBy((Microsoft.Office.Interop.PowerPoint.Slide sld) => sld.SlideIndex).ToList();
                     }
-                    slides.AddRange(list.ToArray());
+                    slides.AddRange(selectedSlides.ToArray());
                 }
             }
             else
