@@ -418,7 +418,7 @@ namespace AnimationEditor
                 {
                     // Collects the effects in the order the strip shows them. Items with no tag,
                     // such as headers, are skipped.
-                    List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                    List<Microsoft.Office.Interop.PowerPoint.Effect> stripEffects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
                     {
                         if (item != null && item.Tag != null)
@@ -426,42 +426,42 @@ namespace AnimationEditor
                             Microsoft.Office.Interop.PowerPoint.Effect effect = (Microsoft.Office.Interop.PowerPoint.Effect) item.Tag;
                             if (effect != null)
                             {
-                                list.Add(effect);
+                                stripEffects.Add(effect);
                             }
                         }
                     }
-                    if (list.Count > 1)
+                    if (stripEffects.Count > 1)
                     {
                         Microsoft.Office.Interop.PowerPoint.Effect effect = null;
-                        bool flag = false;
+                        bool foundCurrent = false;
                         // Walks from the end toward the start. The first effect met after the
                         // current one is therefore the effect just before it in the list.
-                        for (int i = list.Count - 1; i >= 0; i--)
+                        for (int i = stripEffects.Count - 1; i >= 0; i--)
                         {
-                            if (list[i] == currentEffect)
+                            if (stripEffects[i] == currentEffect)
                             {
-                                flag = true;
+                                foundCurrent = true;
                             }
-                            else if (flag)
+                            else if (foundCurrent)
                             {
-                                effect = list[i];
+                                effect = stripEffects[i];
                                 break;
                             }
                         }
                         // Nothing changes when the current effect is first in the list or is not
                         // in the list at all.
-                        if (flag && effect != null)
+                        if (foundCurrent && effect != null)
                         {
                             // This is the end time of the current effect. For example, a delay of
                             // 1 and a duration of 2 end at 3. If the previous effect's delay is
                             // 0.5 and Ctrl is held, the duration field becomes 2.5, so the current
                             // effect still ends at 3.
-                            float num = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
+                            float currentEnd = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
                             // The duration is only adjusted while Ctrl is held and the result
                             // would be positive.
-                            if (PowerPointHelpers.IsControlPressed() && num > effect.Timing.TriggerDelayTime)
+                            if (PowerPointHelpers.IsControlPressed() && currentEnd > effect.Timing.TriggerDelayTime)
                             {
-                                EffectDurationBox.Text = (num - effect.Timing.TriggerDelayTime).ToString();
+                                EffectDurationBox.Text = (currentEnd - effect.Timing.TriggerDelayTime).ToString();
                                 EffectDurationBox.CommitText();
                             }
                             EffectDelayBox.Text = (effect.Timing.TriggerDelayTime).ToString();
@@ -482,10 +482,10 @@ namespace AnimationEditor
                             // The same rule as for effects: with Ctrl held, the duration is
                             // adjusted so the behaviour keeps its end time while starting at the
                             // previous behaviour's delay.
-                            float num2 = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
-                            if (PowerPointHelpers.IsControlPressed() && num2 > currentEffect.Behaviors[i].Timing.TriggerDelayTime)
+                            float currentEnd = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
+                            if (PowerPointHelpers.IsControlPressed() && currentEnd > currentEffect.Behaviors[i].Timing.TriggerDelayTime)
                             {
-                                BehaviorDurationBox.Text = (num2 - currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
+                                BehaviorDurationBox.Text = (currentEnd - currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
                                 BehaviorDurationBox.CommitText();
                             }
                             BehaviorDelayBox.Text = (currentEffect.Behaviors[i].Timing.TriggerDelayTime).ToString();
@@ -504,7 +504,7 @@ namespace AnimationEditor
             {
                 if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
-                    List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                    List<Microsoft.Office.Interop.PowerPoint.Effect> stripEffects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
                     {
                         if (item != null && item.Tag != null)
@@ -512,44 +512,44 @@ namespace AnimationEditor
                             Microsoft.Office.Interop.PowerPoint.Effect effect = (Microsoft.Office.Interop.PowerPoint.Effect) item.Tag;
                             if (effect != null)
                             {
-                                list.Add(effect);
+                                stripEffects.Add(effect);
                             }
                         }
                     }
-                    if (list.Count > 1)
+                    if (stripEffects.Count > 1)
                     {
                         Microsoft.Office.Interop.PowerPoint.Effect effect = null;
-                        bool flag = false;
-                        for (int i = list.Count - 1; i >= 0; i--)
+                        bool foundCurrent = false;
+                        for (int i = stripEffects.Count - 1; i >= 0; i--)
                         {
-                            if (list[i] == currentEffect)
+                            if (stripEffects[i] == currentEffect)
                             {
-                                flag = true;
+                                foundCurrent = true;
                             }
-                            else if (flag)
+                            else if (foundCurrent)
                             {
-                                effect = list[i];
+                                effect = stripEffects[i];
                                 break;
                             }
                         }
-                        if (flag && effect != null)
+                        if (foundCurrent && effect != null)
                         {
                             // This is the end of the previous effect, counting repeats and
                             // doubling for auto-reverse. For example, a delay of 1, a duration of
                             // 2, a repeat count of 3 and auto-reverse on give 1 + 2 × 3 × 2 = 13.
-                            float num = effect.Timing.TriggerDelayTime + effect.Timing.Duration 
+                            float previousEnd = effect.Timing.TriggerDelayTime + effect.Timing.Duration 
                                 * effect.Timing.RepeatCount * (!(effect.Timing.AutoReverse == MsoTriState.msoTrue)
                                 ? 1 : 2);
-                            float num2 = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
+                            float currentEnd = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
                             // With Ctrl held, the current effect starts at that end and is
                             // shortened so its own end time stays the same. This only happens when
                             // that leaves a positive duration.
-                            if (PowerPointHelpers.IsControlPressed() && num2 > num)
+                            if (PowerPointHelpers.IsControlPressed() && currentEnd > previousEnd)
                             {
-                                EffectDurationBox.Text = (num2 - num).ToString();
+                                EffectDurationBox.Text = (currentEnd - previousEnd).ToString();
                                 EffectDurationBox.CommitText();
                             }
-                            EffectDelayBox.Text = (num).ToString();
+                            EffectDelayBox.Text = (previousEnd).ToString();
                             EffectDelayBox.CommitText();
                             return;
                         }
@@ -564,16 +564,16 @@ namespace AnimationEditor
                             // The behaviour's end counts repeats but, unlike the effect branch,
                             // ignores auto-reverse. For example, a delay of 0.5, a duration of 1
                             // and a repeat count of 2 end at 2.5.
-                            float num = currentEffect.Behaviors[i].Timing.TriggerDelayTime 
+                            float previousEnd = currentEffect.Behaviors[i].Timing.TriggerDelayTime 
                                 + currentEffect.Behaviors[i].Timing.Duration 
                                 * currentEffect.Behaviors[i].Timing.RepeatCount;
-                            float num2 = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
-                            if (PowerPointHelpers.IsControlPressed() && num2 > num)
+                            float currentEnd = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
+                            if (PowerPointHelpers.IsControlPressed() && currentEnd > previousEnd)
                             {
-                                BehaviorDurationBox.Text = (num2 - num).ToString();
+                                BehaviorDurationBox.Text = (currentEnd - previousEnd).ToString();
                                 BehaviorDurationBox.CommitText();
                             }
-                            BehaviorDelayBox.Text = (num).ToString();
+                            BehaviorDelayBox.Text = (previousEnd).ToString();
                             BehaviorDelayBox.CommitText();
                             return;
                         }
@@ -589,7 +589,7 @@ namespace AnimationEditor
             {
                 if ((StatefulButton) TimingMenu.Tag == EffectTimingButton)
                 {
-                    List<Microsoft.Office.Interop.PowerPoint.Effect> list = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                    List<Microsoft.Office.Interop.PowerPoint.Effect> stripEffects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                     foreach (ItemStripPanel.StripItem item in effectList.GetItems())
                     {
                         if (item != null && item.Tag != null)
@@ -597,76 +597,76 @@ namespace AnimationEditor
                             Microsoft.Office.Interop.PowerPoint.Effect effect = (Microsoft.Office.Interop.PowerPoint.Effect) item.Tag;
                             if (effect != null)
                             {
-                                list.Add(effect);
+                                stripEffects.Add(effect);
                             }
                         }
                     }
-                    if (list.Count > 1)
+                    if (stripEffects.Count > 1)
                     {
                         // Gathers the effects grouped with the current one. The backward pass adds
                         // the earlier effects and stops at the first one not triggered With
                         // Previous. That effect is still added, since it starts the group. Effects
                         // met before reaching the current one are passed over by the backward walk.
-                        var list2 = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
-                        bool flag = false;
-                        for (int i = list.Count - 1; i >= 0; i--)
+                        var groupEffects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                        bool foundCurrent = false;
+                        for (int i = stripEffects.Count - 1; i >= 0; i--)
                         {
-                            if (list[i] == currentEffect)
+                            if (stripEffects[i] == currentEffect)
                             {
-                                flag = true;
+                                foundCurrent = true;
                             }
-                            else if (flag)
+                            else if (foundCurrent)
                             {
-                                list2.Add(list[i]);
+                                groupEffects.Add(stripEffects[i]);
                             }
-                            if (flag && list[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                            if (foundCurrent && stripEffects[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                             {
                                 break;
                             }
                         }
-                        flag = false;
+                        foundCurrent = false;
                         // The forward pass adds the With Previous effects after the current one
                         // and stops at the first effect with another trigger, without adding it.
-                        for (int i = 0; i < list.Count; i++)
+                        for (int i = 0; i < stripEffects.Count; i++)
                         {
-                            if (!flag)
+                            if (!foundCurrent)
                             {
-                                if (list[i] == currentEffect)
+                                if (stripEffects[i] == currentEffect)
                                 {
-                                    flag = true;
+                                    foundCurrent = true;
                                 }
                             }
                             else
                             {
-                                if (list[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                                if (stripEffects[i].Timing.TriggerType != Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                                 {
                                     break;
                                 }
-                                list2.Add(list[i]);
+                                groupEffects.Add(stripEffects[i]);
                             }
                         }
-                        if (list2.Count > 0)
+                        if (groupEffects.Count > 0)
                         {
                             // Takes the latest end time (delay + duration) in the group, starting
                             // from 0. Repeats and auto-reverse are not counted here.
-                            float num = 0f;
-                            foreach (var effect3 in list2)
+                            float groupEnd = 0f;
+                            foreach (var effect3 in groupEffects)
                             {
-                                if (effect3.Timing.TriggerDelayTime + effect3.Timing.Duration > num)
+                                if (effect3.Timing.TriggerDelayTime + effect3.Timing.Duration > groupEnd)
                                 {
-                                    num = effect3.Timing.TriggerDelayTime + effect3.Timing.Duration;
+                                    groupEnd = effect3.Timing.TriggerDelayTime + effect3.Timing.Duration;
                                 }
                             }
-                            float num2 = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
+                            float currentEnd = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
                             // With Ctrl held and the current end later than the group's end, the
                             // duration becomes the gap between them. For example, a group ending
                             // at 4 and the current effect ending at 6 give 2.
-                            if (PowerPointHelpers.IsControlPressed() && num2 > num)
+                            if (PowerPointHelpers.IsControlPressed() && currentEnd > groupEnd)
                             {
-                                EffectDurationBox.Text = (num2 - num).ToString();
+                                EffectDurationBox.Text = (currentEnd - groupEnd).ToString();
                                 EffectDurationBox.CommitText();
                             }
-                            EffectDelayBox.Text = (num).ToString();
+                            EffectDelayBox.Text = (groupEnd).ToString();
                             EffectDelayBox.CommitText();
                             return;
                         }
@@ -676,25 +676,25 @@ namespace AnimationEditor
                 {
                     // The search starts from this behaviour's own delay. The result is therefore
                     // never earlier than where the behaviour already starts.
-                    float num = currentBehavior.Timing.TriggerDelayTime;
+                    float latestEnd = currentBehavior.Timing.TriggerDelayTime;
                     // Starts at index 1 and skips the current behaviour. It keeps the latest delay
                     // + duration among the other behaviours of the effect.
                     for (int i = 1; i <= currentEffect.Behaviors.Count; i++)
                     {
-                        if (currentBehavior != currentEffect.Behaviors[i] && currentEffect.Behaviors[i].Timing.TriggerDelayTime + currentEffect.Behaviors[i].Timing.Duration > num)
+                        if (currentBehavior != currentEffect.Behaviors[i] && currentEffect.Behaviors[i].Timing.TriggerDelayTime + currentEffect.Behaviors[i].Timing.Duration > latestEnd)
                         {
-                            num = currentEffect.Behaviors[i].Timing.TriggerDelayTime + currentEffect.Behaviors[i].Timing.Duration;
+                            latestEnd = currentEffect.Behaviors[i].Timing.TriggerDelayTime + currentEffect.Behaviors[i].Timing.Duration;
                         }
                     }
-                    float num3 = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
+                    float currentEnd = currentBehavior.Timing.TriggerDelayTime + currentBehavior.Timing.Duration;
                     // With Ctrl held, the behaviour moves to start at that latest end and is
                     // shortened to keep its own end. This only happens when the gap is positive.
-                    if (PowerPointHelpers.IsControlPressed() && num3 > num)
+                    if (PowerPointHelpers.IsControlPressed() && currentEnd > latestEnd)
                     {
-                        BehaviorDurationBox.Text = (num3 - num).ToString();
+                        BehaviorDurationBox.Text = (currentEnd - latestEnd).ToString();
                         BehaviorDurationBox.CommitText();
                     }
-                    BehaviorDelayBox.Text = (num).ToString();
+                    BehaviorDelayBox.Text = (latestEnd).ToString();
                     BehaviorDelayBox.CommitText();
                 }
             }
