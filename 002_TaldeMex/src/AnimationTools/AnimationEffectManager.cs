@@ -451,28 +451,28 @@ namespace AnimationTools
             // copies originals 3 and 4, giving 5 in all.
             Microsoft.Office.Interop.PowerPoint.Effect effect = ShapeAnimator.GetParentSequence(inEffect).Clone(inEffect, inEffect.Index);
             outEffect = effect;
-            List<AnimationBehavior> list = new List<AnimationBehavior>();
+            List<AnimationBehavior> clonedBehaviors = new List<AnimationBehavior>();
             foreach (AnimationBehavior behavior2 in effect.Behaviors)
             {
-                list.Add(behavior2);
+                clonedBehaviors.Add(behavior2);
             }
             // For position 1 every cloned behavior except the first is removed. The new one is
             // added, then the remaining first is deleted, so the new behavior leads. The effect is
             // never left with no behaviors.
             if (insertPos == 1)
             {
-                for (int i = 1; i < list.Count; i++)
+                for (int i = 1; i < clonedBehaviors.Count; i++)
                 {
-                    list[i].Delete();
+                    clonedBehaviors[i].Delete();
                 }
                 behavior = effect.Behaviors.Add(propertyType, -1);
                 effect.Behaviors[1].Delete();
             }
             else
             {
-                for (int j = list.Count - 1; j >= (insertPos - 1); j--)
+                for (int j = clonedBehaviors.Count - 1; j >= (insertPos - 1); j--)
                 {
-                    list[j].Delete();
+                    clonedBehaviors[j].Delete();
                 }
                 behavior = effect.Behaviors.Add(propertyType, -1);
             }
@@ -589,21 +589,21 @@ namespace AnimationTools
             {
                 return 0;
             }
-            int num = 0;
+            int validCount = 0;
             foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in this.storedEffects)
             {
                 try
                 {
                     string name = effect.Shape.Name;
-                    num++;
+                    validCount++;
                 }
                 catch
                 {
                 }
             }
-            if (num != this.storedEffects.Count)
+            if (validCount != this.storedEffects.Count)
             {
-                if (num == 0)
+                if (validCount == 0)
                 {
                     return 0;
                 }
@@ -622,16 +622,16 @@ namespace AnimationTools
             // empty list throws on the first read and nothing changes.
             try
             {
-                int num;
+                int effectIndex;
                 Microsoft.Office.Interop.PowerPoint.Effect effect = storeEffect.ElementAt<Microsoft.Office.Interop.PowerPoint.Effect>(0);
                 bool bResult = this.GetEndVisibility(effect);
-                float num2 = 0f;
+                float groupStart = 0f;
                 // Running end time of everything placed so far, starting with the lead's duration
                 // plus delay.
-                float num5 = storeEffect[0].Timing.Duration + storeEffect[0].Timing.TriggerDelayTime;
-                List<float> list = new List<float>();
+                float runningEnd = storeEffect[0].Timing.Duration + storeEffect[0].Timing.TriggerDelayTime;
+                List<float> startOffsets = new List<float>();
                 Microsoft.Office.Interop.PowerPoint.Effect secondClickEffect = null;
-                float num7 = 999999f;
+                float earliestStart = 999999f;
                 bool bBounceEnd = storeEffect[0].Timing.BounceEnd == MsoTriState.msoTrue;
                 float bounceEndIntensity = storeEffect[0].Timing.BounceEndIntensity;
                 // Works out each later effect's start relative to the lead. An effect not set to
@@ -640,12 +640,12 @@ namespace AnimationTools
                 // an end of 2. Next effect after-previous, delay 1, length 1, starts at 3 and
                 // moves the end to 4. A following with-previous effect of length 3 starts at 2,
                 // the same offset as the previous one, and the end moves to max(4, 2 + 3) = 5.
-                for (num = 1; num < storeEffect.Count; num++)
+                for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect3 = storeEffect[num];
+                    Microsoft.Office.Interop.PowerPoint.Effect effect3 = storeEffect[effectIndex];
                     if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        num2 = num5;
+                        groupStart = runningEnd;
                     }
                     // Bounce is on if any merged effect bounces. The intensity comes from the last
                     // effect that bounces.
@@ -654,43 +654,43 @@ namespace AnimationTools
                     {
                         bounceEndIntensity = effect3.Timing.BounceEndIntensity;
                     }
-                    float item = num2 + effect3.Timing.TriggerDelayTime;
+                    float item = groupStart + effect3.Timing.TriggerDelayTime;
                     // Tracks the earliest effect that would start before the lead's own delay. Its
                     // start becomes the new lead delay, so nothing begins before the merged effect
                     // does.
                     if (item < effect.Timing.TriggerDelayTime)
                     {
-                        if ((secondClickEffect == null) || (item < num7))
+                        if ((secondClickEffect == null) || (item < earliestStart))
                         {
                             secondClickEffect = effect3;
-                            num7 = item;
+                            earliestStart = item;
                         }
                     }
-                    // The list is zero-based for storeEffect[1..], hence list[num - 1] when the
+                    // The list is zero-based for storeEffect[1..], hence startOffsets[effectIndex - 1] when the
                     // offsets are applied.
-                    list.Add(item);
+                    startOffsets.Add(item);
                     if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        num5 += effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
+                        runningEnd += effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
                     }
-                    else if (num5 < (item + effect3.Timing.Duration))
+                    else if (runningEnd < (item + effect3.Timing.Duration))
                     {
-                        num5 = item + effect3.Timing.Duration;
+                        runningEnd = item + effect3.Timing.Duration;
                     }
                 }
                 // The lead's behaviors are pushed later by the amount its delay will be cut below,
                 // so they keep their absolute start times.
-                if ((secondClickEffect != null) && (effect.Timing.TriggerDelayTime > num7))
+                if ((secondClickEffect != null) && (effect.Timing.TriggerDelayTime > earliestStart))
                 {
                     foreach (AnimationBehavior behavior in effect.Behaviors)
                     {
-                        behavior.Timing.TriggerDelayTime += effect.Timing.TriggerDelayTime - num7;
+                        behavior.Timing.TriggerDelayTime += effect.Timing.TriggerDelayTime - earliestStart;
                     }
                 }
-                for (num = 1; num < storeEffect.Count; num++)
+                for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect4 = storeEffect[num];
-                    List<AnimationBehavior> list2 = new List<AnimationBehavior>();
+                    Microsoft.Office.Interop.PowerPoint.Effect effect4 = storeEffect[effectIndex];
+                    List<AnimationBehavior> addedBehaviors = new List<AnimationBehavior>();
                     AnimationBehavior item = null;
                     // If the lead ends hidden and this effect starts out shown, a 0.01s
                     // Set-visibility behavior is inserted first. Without it the shape would stay
@@ -701,19 +701,19 @@ namespace AnimationTools
                         item.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
                         item.SetEffect.To = 1;
                         item.Timing.Duration = 0.01f;
-                        list2.Add(item);
+                        addedBehaviors.Add(item);
                     }
                     foreach (AnimationBehavior behavior4 in effect4.Behaviors)
                     {
                         AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
                         BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
-                        list2.Add(behavior5);
+                        addedBehaviors.Add(behavior5);
                     }
                     // Easing and auto-reverse belong to the effect's Timing, which the merged
                     // behaviors would lose. They are copied onto every behavior taken from this
                     // effect, including the inserted visibility set.
                     Microsoft.Office.Interop.PowerPoint.Timing timing = effect4.Timing;
-                    foreach (AnimationBehavior behavior6 in list2)
+                    foreach (AnimationBehavior behavior6 in addedBehaviors)
                     {
                         behavior6.Timing.AutoReverse = timing.AutoReverse;
                         behavior6.Timing.SmoothStart = timing.SmoothStart;
@@ -721,9 +721,9 @@ namespace AnimationTools
                         behavior6.Timing.Accelerate = timing.Accelerate;
                         behavior6.Timing.Decelerate = timing.Decelerate;
                     }
-                    foreach (AnimationBehavior behavior7 in list2)
+                    foreach (AnimationBehavior behavior7 in addedBehaviors)
                     {
-                        behavior7.Timing.TriggerDelayTime += list[num - 1];
+                        behavior7.Timing.TriggerDelayTime += startOffsets[effectIndex - 1];
                     }
                     // With bAll false the source effects stay on the slide; only their behaviors
                     // are duplicated into the lead.
@@ -732,9 +732,9 @@ namespace AnimationTools
                         effect4.Delete();
                     }
                 }
-                if (effect.Timing.TriggerDelayTime > num7)
+                if (effect.Timing.TriggerDelayTime > earliestStart)
                 {
-                    effect.Timing.TriggerDelayTime -= effect.Timing.TriggerDelayTime - num7;
+                    effect.Timing.TriggerDelayTime -= effect.Timing.TriggerDelayTime - earliestStart;
                 }
                 try
                 {
@@ -778,7 +778,7 @@ namespace AnimationTools
                     }
                     triggerDelayTime = f3;
                 }
-                List<bool> list = new List<bool>();
+                List<bool> visibilityStates = new List<bool>();
                 foreach (AnimationBehavior behavior in that.Behaviors)
                 {
                     if (behavior.Timing.TriggerDelayTime != triggerDelayTime)
@@ -829,14 +829,14 @@ namespace AnimationTools
                     }
                     if (valid)
                     {
-                        list.Add(value);
+                        visibilityStates.Add(value);
                     }
                 }
-                if (list.Count <= 0)
+                if (visibilityStates.Count <= 0)
                 {
                     return HRESULT.S_FAILED;
                 }
-                bV = list[list.Count - 1];
+                bV = visibilityStates[visibilityStates.Count - 1];
             }
             catch
             {
