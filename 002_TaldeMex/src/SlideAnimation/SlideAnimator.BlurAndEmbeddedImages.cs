@@ -62,31 +62,31 @@ namespace SlideAnimation
 							// = 150.
 							shape2.Left = shape.Left + shape.Width / 2f - shape2.Width / 2f;
 							shape2.Top = shape.Top + shape.Height / 2f - shape2.Height / 2f;
-							List<Shape> list = null;
-							List<Shape> list2 = null;
+							List<Shape> fillShapes = null;
+							List<Shape> groupItems = null;
 							if (shape2.Type == MsoShapeType.msoGroup)
 							{
-								list2 = shape2.GroupItems.Cast<Shape>().ToList<Shape>();
-								List<Shape> List = list2;
+								groupItems = shape2.GroupItems.Cast<Shape>().ToList<Shape>();
+								List<Shape> allItems = groupItems;
 								// Group items with a negative position or size are left out of the
 								// fill, though all items are still tagged.
-								list = (from s in List
+								fillShapes = (from s in allItems
 								where s != null && s.Left >= 0f && s.Top >= 0f && s.Width >= 0f && s.Height >= 0f
 								select s).ToList<Shape>();
-								ShapeArranger.TagShapeListNames(list2);
+								ShapeArranger.TagShapeListNames(groupItems);
 							}
 							else
 							{
-								List<Shape> list3 = new List<Shape>();
-								list3.Add(shape2);
-								list = list3;
+								List<Shape> singleShape = new List<Shape>();
+								singleShape.Add(shape2);
+								fillShapes = singleShape;
 								ShapeArranger.TagShapeName(shape2, -1, Resources3.StringTable.GetString2(60354));
 							}
 							// The original is deleted only when there was something to fill, so an
 							// empty group leaves it in place.
-							if (list.Count > 0)
+							if (fillShapes.Count > 0)
 							{
-								bool flag = shape.Type != MsoShapeType.msoGroup;
+								bool deleteOriginal = shape.Type != MsoShapeType.msoGroup;
 								if (shape.Type == MsoShapeType.msoGroup)
 								{
 									foreach (Shape s2 in shape.GroupItems)
@@ -94,8 +94,8 @@ namespace SlideAnimation
 										if (s2.Fill.Type == MsoFillType.msoFillPicture || s2.Fill.Type == MsoFillType.msoFillTextured)
 										{
 											string filePath = PowerPointHelper2.CopyShapeToFile(s2);
-											ShapeArranger.GetInstance().FillShapesWithPicture(list, filePath, shape, shape2, false, false);
-											flag = true;
+											ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath, shape, shape2, false, false);
+											deleteOriginal = true;
 											// Only the first picture or texture filled child of a
 											// group supplies the image.
 											break;
@@ -105,11 +105,11 @@ namespace SlideAnimation
 								else
 								{
 									string filePath2 = PowerPointHelper2.CopyShapeToFile(shape);
-									ShapeArranger.GetInstance().FillShapesWithPicture(list, filePath2, shape, shape2, false, false);
+									ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath2, shape, shape2, false, false);
 								}
 								// Deletion failures are swallowed, so a shape that cannot be
 								// removed stays beside the new one.
-								if (flag)
+								if (deleteOriginal)
 								{
 									try
 									{
@@ -340,8 +340,8 @@ namespace SlideAnimation
 			Presentation presentation = PowerPointHelpers.GetActivePresentation();
 			if (presentation != null)
 			{
-				string a = strSrc;
-				List<Shape> list = new List<Shape>();
+				string originalSource = strSrc;
+				List<Shape> targetShapes = new List<Shape>();
 				if (!IsCurrPPTOnly)
 				{
 					if (PowerPointHelpers.HasSelectedText())
@@ -353,20 +353,20 @@ namespace SlideAnimation
 						float width = shape.Width;
 						float height = shape.Height;
 						int rotation = ShapeArranger.GetInstance().CountLines(shape);
-						string text = textRange.Text;
-						string text2 = PowerPointHelpers.QueryRemoteLookup(text, ref strSrc, strDest);
+						string oldText = textRange.Text;
+						string newText = PowerPointHelpers.QueryRemoteLookup(oldText, ref strSrc, strDest);
 						// Replaces only when the source equals the sentinel string or the
 						// looked-up source still contains the original.
-						if (a.Equals(Resources3.StringTable.GetString2(78114)) || strSrc.IndexOf(a, StringComparison.OrdinalIgnoreCase) != -1)
+						if (originalSource.Equals(Resources3.StringTable.GetString2(78114)) || strSrc.IndexOf(originalSource, StringComparison.OrdinalIgnoreCase) != -1)
 						{
-							textRange.Text = text2;
+							textRange.Text = newText;
 							ShapeArranger.GetInstance().AutoFitFontSize(shape, textRange, width, height, rotation);
 						}
 						return HRESULT.S_OK;
 					}
 					if (PowerPointHelpers.SelectionHasChildShapes())
 					{
-						list.AddRange(from Shape s in PowerPointHelpers.GetSelectedLeafShapeRange()
+						targetShapes.AddRange(from Shape s in PowerPointHelpers.GetSelectedLeafShapeRange()
 						where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 						select s);
 					}
@@ -376,7 +376,7 @@ namespace SlideAnimation
 						{
 							if (shape2.Type == MsoShapeType.msoGroup)
 							{
-								list.AddRange(from s in shape2.GroupItems.Cast<Shape>()
+								targetShapes.AddRange(from s in shape2.GroupItems.Cast<Shape>()
 								where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 								select s);
 							}
@@ -384,7 +384,7 @@ namespace SlideAnimation
 							{
 								if (ShapeArranger.GetInstance().HasEditableText(shape2))
 								{
-									list.Add(shape2);
+									targetShapes.Add(shape2);
 								}
 							}
 						}
@@ -393,7 +393,7 @@ namespace SlideAnimation
 					// so a shape can appear twice.
 					if (PowerPointHelpers.HasSelectedSlides(null))
 					{
-						list.AddRange(from slide in PowerPointHelpers.GetSelectedSlides().Cast<Slide>()
+						targetShapes.AddRange(from slide in PowerPointHelpers.GetSelectedSlides().Cast<Slide>()
 						from s in slide.Shapes.Cast<Shape>()
 						where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 						select s);
@@ -401,25 +401,25 @@ namespace SlideAnimation
 				}
 				else
 				{
-					list.AddRange(from slide in presentation.Slides.Cast<Slide>()
+					targetShapes.AddRange(from slide in presentation.Slides.Cast<Slide>()
 					from s in slide.Shapes.Cast<Shape>()
 					where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 					select s);
 				}
-				foreach (Shape shape3 in list)
+				foreach (Shape shape3 in targetShapes)
 				{
-					string text = shape3.TextFrame.TextRange.Text;
-					if (!string.IsNullOrEmpty(text))
+					string oldText = shape3.TextFrame.TextRange.Text;
+					if (!string.IsNullOrEmpty(oldText))
 					{
 						// QueryRemoteLookup takes strSrc by ref and may change it, so it is reset
 						// for every shape.
-						strSrc = a;
-						string text2 = PowerPointHelpers.QueryRemoteLookup(text, ref strSrc, strDest);
-						if (!string.IsNullOrEmpty(text2))
+						strSrc = originalSource;
+						string newText = PowerPointHelpers.QueryRemoteLookup(oldText, ref strSrc, strDest);
+						if (!string.IsNullOrEmpty(newText))
 						{
-							if (a.Equals(Resources3.StringTable.GetString2(78114)) || strSrc.IndexOf(a, StringComparison.OrdinalIgnoreCase) != -1)
+							if (originalSource.Equals(Resources3.StringTable.GetString2(78114)) || strSrc.IndexOf(originalSource, StringComparison.OrdinalIgnoreCase) != -1)
 							{
-								ShapeArranger.GetInstance().FitTextToShape(shape3, text2, 1, false, true, null, false, true);
+								ShapeArranger.GetInstance().FitTextToShape(shape3, newText, 1, false, true, null, false, true);
 							}
 						}
 					}
@@ -433,15 +433,15 @@ namespace SlideAnimation
 		{
 			SlideAnimator.TempFileHolder holder = new SlideAnimator.TempFileHolder();
 			holder.Owner = this;
-			string text = PowerPointHelper2.CopyShapeToFile(shape);
-			if (string.IsNullOrEmpty(text) || !File.Exists(text))
+			string copiedFile = PowerPointHelper2.CopyShapeToFile(shape);
+			if (string.IsNullOrEmpty(copiedFile) || !File.Exists(copiedFile))
 			{
 				return HRESULT.S_FAILED;
 			}
-			holder.tempFile = Path.GetDirectoryName(text) + Resources3.StringTable.GetString2(64546) + string.Format(Resources3.StringTable.GetString2(81224), DateTime.Now.Ticks.ToString(), Path.GetExtension(text));
+			holder.tempFile = Path.GetDirectoryName(copiedFile) + Resources3.StringTable.GetString2(64546) + string.Format(Resources3.StringTable.GetString2(81224), DateTime.Now.Ticks.ToString(), Path.GetExtension(copiedFile));
 			// The copy is renamed before loading. Image.FromFile holds the file open until the
 			// image is disposed in finally.
-			File.Move(text, holder.tempFile);
+			File.Move(copiedFile, holder.tempFile);
 			Image image = Image.FromFile(holder.tempFile);
 			try
 			{
@@ -450,13 +450,13 @@ namespace SlideAnimation
 				int width = image.Width;
 				// Converts points to pixels at 96 DPI. A shape 144 pt wide is 192 px, so a 96 px
 				// image gets a factor of 2.0.
-				float num = (float)((double)(shape.Width * 96f / 72f));
+				float shapeWidthPixels = (float)((double)(shape.Width * 96f / 72f));
 				// The factor defaults to 2 and is replaced only when the shape is wider than the
 				// image by more than one pixel.
 				delaySeconds = 2f;
-				if ((double)num > (double)width && (double)Math.Abs(num - (float)width) > 1.0)
+				if ((double)shapeWidthPixels > (double)width && (double)Math.Abs(shapeWidthPixels - (float)width) > 1.0)
 				{
-					delaySeconds = num / (float)width;
+					delaySeconds = shapeWidthPixels / (float)width;
 				}
 				workItem.tarSizeF = new SizeF((float)image.Width * delaySeconds, (float)image.Height * delaySeconds);
 				currentShape = shape;
