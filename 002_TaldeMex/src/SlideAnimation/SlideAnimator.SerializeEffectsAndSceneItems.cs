@@ -204,7 +204,7 @@ namespace SlideAnimation
                 Microsoft.Office.Interop.PowerPoint.Shapes shapes;
                 Microsoft.Office.Interop.PowerPoint.Shape textBox;
                 Dictionary<string, string> tags;
-                List<Microsoft.Office.Interop.PowerPoint.Shape> list;
+                List<Microsoft.Office.Interop.PowerPoint.Shape> textParts;
                 int index;
                 if ((entry != null) && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(entry.PowerPointShape))
                 {
@@ -261,33 +261,33 @@ namespace SlideAnimation
                             // Tags must be read now, because the original shape is deleted a few
                             // lines below.
                             tags = PowerPointTools2.PowerPointHelpers.GetShapeTags(originalShape);
-                            list = ShapeArrangement.ShapeArranger.GetInstance().SplitTextIntoShapes(textBox, 4, false, true);
+                            textParts = ShapeArrangement.ShapeArranger.GetInstance().SplitTextIntoShapes(textBox, 4, false, true);
                             // The formatted box is picked up before it is deleted, so each part
                             // can be given its formatting.
                             textBox.PickUp();
                             originalShape.Delete();
-                            foreach (Microsoft.Office.Interop.PowerPoint.Shape part in list)
+                            foreach (Microsoft.Office.Interop.PowerPoint.Shape part in textParts)
                             {
                                 part.Apply();
                             }
                             textBox.Delete();
-                            for (index = 0; index < list.Count; index++)
+                            for (index = 0; index < textParts.Count; index++)
                             {
                                 foreach (KeyValuePair<string, string> pair in tags)
                                 {
                                     // Every part gets the original tags, so children are
                                     // recognised like the first part.
-                                    PowerPointTools2.PowerPointHelpers.SetShapeTag(list[index], pair.Key, pair.Value);
+                                    PowerPointTools2.PowerPointHelpers.SetShapeTag(textParts[index], pair.Key, pair.Value);
                                 }
                                 if (index == 0)
                                 {
                                     // The first part takes the entry's place, so anything holding
                                     // the entry keeps a live shape.
-                                    entry.PowerPointShape = list[index];
+                                    entry.PowerPointShape = textParts[index];
                                 }
                                 else
                                 {
-                                    childEntry = new ShapeEntry(list[index], FillScope.SceneSmartText, SceneKind.SceneSmartGroupText, null);
+                                    childEntry = new ShapeEntry(textParts[index], FillScope.SceneSmartText, SceneKind.SceneSmartGroupText, null);
                                     entry.Children.Add(childEntry);
                                 }
                             }
@@ -393,9 +393,9 @@ namespace SlideAnimation
             Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(newShape);
             // The split uses '|', so the list is read back correctly only while entries are joined
             // with that same character.
-            List<string> list2 = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
+            List<string> shapeIds = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
             bool searchEnabled = true;
-            foreach (string str in list2)
+            foreach (string str in shapeIds)
             {
                 Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, str, searchEnabled);
                 if (linkedShape != null)
@@ -415,12 +415,12 @@ namespace SlideAnimation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT DistributeShapes(SlideContext context, ShapeEntry entry, List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, string groupName = "")
         {
-            List<ShapeEntry> list = new List<ShapeEntry>();
+            List<ShapeEntry> targetEntries = new List<ShapeEntry>();
             if (context.AllItemsMatch(entry))
             {
                 if (context.FillAllShapes)
                 {
-                    list.Add(entry);
+                    targetEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
@@ -429,9 +429,9 @@ namespace SlideAnimation
                             // In fill-all mode, an empty groupName matches every grouped item.
                             if ((candidate.PictureKindValue == SceneKind.ScenePicShape) || (candidate.IsGrouped && ((groupName == "") || (candidate.GroupName == groupName))))
                             {
-                                if (list.IndexOf(candidate) == -1)
+                                if (targetEntries.IndexOf(candidate) == -1)
                                 {
-                                    list.Add(candidate);
+                                    targetEntries.Add(candidate);
                                     added = true;
                                 }
                             }
@@ -445,9 +445,9 @@ namespace SlideAnimation
                                 {
                                     if ((child.PictureKindValue == SceneKind.ScenePicShape) || (child.IsGrouped && ((groupName == "") || (child.GroupName == groupName))))
                                     {
-                                        if (list.IndexOf(child) == -1)
+                                        if (targetEntries.IndexOf(child) == -1)
                                         {
-                                            list.Add(child);
+                                            targetEntries.Add(child);
                                         }
                                     }
                                 }
@@ -455,16 +455,16 @@ namespace SlideAnimation
                         }
                     }
                     Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
-                    for (int i = 0; i < list.Count; i++)
+                    for (int i = 0; i < targetEntries.Count; i++)
                     {
                         if (i < shapes.Count)
                         {
-                            dictionary.Add(list[i], shapes[i]);
+                            dictionary.Add(targetEntries[i], shapes[i]);
                             continue;
                         }
                         // With more slots than shapes, copies wrap round: 3 shapes and 5 slots
                         // give slots 3 and 4 copies of shapes 0 and 1.
-                        dictionary.Add(list[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
+                        dictionary.Add(targetEntries[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
                     }
                     foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair in dictionary)
                     {
@@ -472,9 +472,9 @@ namespace SlideAnimation
                         // link group.
                         this.DuplicateSceneItem(context, pair.Key, pair.Value, true, true, true);
                     }
-                    if (list.Count < shapes.Count)
+                    if (targetEntries.Count < shapes.Count)
                     {
-                        for (int j = list.Count; j < shapes.Count; j++)
+                        for (int j = targetEntries.Count; j < shapes.Count; j++)
                         {
                             this.CopyShapeIntoScene(context, entry, shapes[j], true);
                         }
@@ -482,7 +482,7 @@ namespace SlideAnimation
                 }
                 else
                 {
-                    list.Add(entry);
+                    targetEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
@@ -492,9 +492,9 @@ namespace SlideAnimation
                             // to the shorter of the two lists. No copies are made.
                             if (((candidate.Category == FillScope.SceneShape) && (candidate.PictureKindValue == SceneKind.ScenePicShape)) || candidate.IsGrouped)
                             {
-                                if ((candidate.GroupName == entry.GroupName) && (list.IndexOf(candidate) == -1))
+                                if ((candidate.GroupName == entry.GroupName) && (targetEntries.IndexOf(candidate) == -1))
                                 {
-                                    list.Add(candidate);
+                                    targetEntries.Add(candidate);
                                     added = true;
                                 }
                             }
@@ -505,18 +505,18 @@ namespace SlideAnimation
                             {
                                 if (((child.Category == FillScope.SceneShape) && (child.PictureKindValue == SceneKind.ScenePicShape)) || child.IsGrouped)
                                 {
-                                    if ((child.GroupName == entry.GroupName) && (list.IndexOf(child) == -1))
+                                    if ((child.GroupName == entry.GroupName) && (targetEntries.IndexOf(child) == -1))
                                     {
-                                        list.Add(child);
+                                        targetEntries.Add(child);
                                     }
                                 }
                             }
                         }
                     }
                     Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary2 = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
-                    for (int k = 0; (k < shapes.Count) && (k < list.Count); k++)
+                    for (int k = 0; (k < shapes.Count) && (k < targetEntries.Count); k++)
                     {
-                        dictionary2.Add(list[k], shapes[k]);
+                        dictionary2.Add(targetEntries[k], shapes[k]);
                     }
                     foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair2 in dictionary2)
                     {
@@ -524,9 +524,9 @@ namespace SlideAnimation
                         // group is already covered here.
                         this.DuplicateSceneItem(context, pair2.Key, pair2.Value, true, true, false);
                     }
-                    if (list.Count < shapes.Count)
+                    if (targetEntries.Count < shapes.Count)
                     {
-                        for (int m = list.Count; m < shapes.Count; m++)
+                        for (int m = targetEntries.Count; m < shapes.Count; m++)
                         {
                             this.CopyShapeIntoScene(context, entry, shapes[m], true);
                         }
@@ -543,20 +543,20 @@ namespace SlideAnimation
             {
                 return SyvoMex.HRESULT.S_FAILED;
             }
-            List<ShapeEntry> list = new List<ShapeEntry>();
+            List<ShapeEntry> groupEntries = new List<ShapeEntry>();
             if (context.IsAutomatic && !string.IsNullOrEmpty(entry.GroupName))
             {
                 if (includeGroup)
                 {
-                    list.Add(entry);
+                    groupEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
                         if (((candidate.Category == FillScope.SceneShape) && (candidate.PictureKindValue == SceneKind.ScenePicShape)) || candidate.IsGrouped)
                         {
-                            if ((candidate.GroupName == entry.GroupName) && (list.IndexOf(candidate) == -1))
+                            if ((candidate.GroupName == entry.GroupName) && (groupEntries.IndexOf(candidate) == -1))
                             {
-                                list.Add(candidate);
+                                groupEntries.Add(candidate);
                                 added = true;
                             }
                         }
@@ -566,31 +566,31 @@ namespace SlideAnimation
                             {
                                 if (((child.Category == FillScope.SceneShape) && (child.PictureKindValue == SceneKind.ScenePicShape)) || child.IsGrouped)
                                 {
-                                    if ((child.GroupName == entry.GroupName) && (list.IndexOf(child) == -1))
+                                    if ((child.GroupName == entry.GroupName) && (groupEntries.IndexOf(child) == -1))
                                     {
-                                        list.Add(child);
+                                        groupEntries.Add(child);
                                     }
                                 }
                             }
                         }
                     }
-                    if (list.Count > 1)
+                    if (groupEntries.Count > 1)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                        list2.Add(newShape);
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = list2;
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> newShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                        newShapes.Add(newShape);
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> groupShapes = newShapes;
                         // Copies are added until there is one shape per group member, so both
                         // modulo indexes below equal i.
-                        while (list3.Count < list.Count)
+                        while (groupShapes.Count < groupEntries.Count)
                         {
                             Microsoft.Office.Interop.PowerPoint.Shape item = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(newShape, true, true, true);
-                            list3.Add(item);
+                            groupShapes.Add(item);
                         }
-                        for (int i = 0; i < list3.Count; i++)
+                        for (int i = 0; i < groupShapes.Count; i++)
                         {
                             // Recursing with includeGroup false keeps the call from spreading over
                             // the group again.
-                            this.DuplicateSceneItem(context, list[i % list.Count], list3[i % list3.Count], true, true, false);
+                            this.DuplicateSceneItem(context, groupEntries[i % groupEntries.Count], groupShapes[i % groupShapes.Count], true, true, false);
                         }
                         return SyvoMex.HRESULT.S_OK;
                     }
