@@ -18,13 +18,13 @@ namespace AnimationEditor
             new Dictionary<string, CallSite<Func<CallSite, Type, string, object, object>>>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyPointValue(AnimationPoint a, PointValueKind.ActionKind b, bool c = false)
+        private void ApplyPointValue(AnimationPoint point, PointValueKind.ActionKind kind, bool copyFromSelected = false)
         {
-            // When c is true, the new point is placed at the current slider position and takes its
-            // value from the point that was selected. When c is false, the slider jumps to the
+            // When copyFromSelected is true, the new point is placed at the current slider position and takes its
+            // value from the point that was selected. When copyFromSelected is false, the slider jumps to the
             // point's own time.
             AnimationPoint animationPoint = null;
-            if (c)
+            if (copyFromSelected)
             {
                 try
                 {
@@ -36,89 +36,89 @@ namespace AnimationEditor
                 {
                 }
             }
-            PointSlider.InsertDataPoint(a);
-            if (!c)
+            PointSlider.InsertDataPoint(point);
+            if (!copyFromSelected)
             {
-                PointSlider.SetSelectedValue(a.Time);
+                PointSlider.SetSelectedValue(point.Time);
             }
             else
             {
-                float num = PointSlider.GetSelectedValue();
+                float time = PointSlider.GetSelectedValue();
 
                 PointSlider.GetSelectedTag();
 
                 // This keeps an inserted point inside the timeline at [0, 0.9]: 1.0 or more
                 // becomes 0.9 and a negative value becomes 0. The 0.9 cap leaves room after it
                 // rather than stacking on the end.
-                num = (num >= 1f) ? 0.9f : ((num < 0f) ? 0f : num);
+                time = (time >= 1f) ? 0.9f : ((time < 0f) ? 0f : time);
 
-                a.Time = num;
-                PointSlider.SetSelectedValue(a.Time);
+                point.Time = time;
+                PointSlider.SetSelectedValue(point.Time);
             }
             // The point is assigned before the switch, so the category-specific display below
             // works on this point.
-            editorState.Point = a;
-            switch (b)
+            editorState.Point = point;
+            switch (kind)
             {
                 case PointValueKind.ActionKind.Option:
                 case PointValueKind.ActionKind.Toggle:
-                    if (c)
+                    if (copyFromSelected)
                     {
                         try
                         {
                             if (animationPoint != null)
                             {
-                                a.Value = InvokeConvert(Resources3.StringTable.GetString2(209278), animationPoint.Value);
+                                point.Value = InvokeConvert(Resources3.StringTable.GetString2(209278), animationPoint.Value);
                             }
                         }
                         catch
                         {
                             // If the copied value can't be converted, an option or toggle point
                             // falls back to 0, which is the first item.
-                            a.Value = 0;
+                            point.Value = 0;
                         }
                     }
                     int count = PointChoiceBox.Items.Count;
-                    int num2 = 0;
-                    foreach (object obj in PointChoiceBox.Items)
+                    int matchIndex = 0;
+                    foreach (object item in PointChoiceBox.Items)
                     {
-                        ValueItem valueItem = obj as ValueItem;
+                        ValueItem valueItem = item as ValueItem;
                         if (valueItem != null && valueItem.ObjValue.ToString() == InvokeStringMethod(
                                 Resources3.StringTable.GetString2(68754),
                                 Resources3.StringTable.GetString2(57112),
-                                a.Value))
+                                point.Value))
                         {
                             break;
                         }
-                        num2++;
+                        matchIndex++;
                     }
                     // Each item owns an equal band of the 0–100 display scale, and the marker sits
                     // 5 into the band of the matching item. With 4 items, matching index 2 gives
-                    // 25 * 2 + 5 = 55. If nothing matches, num2 ends equal to count and the marker
+                    // 25 * 2 + 5 = 55. If nothing matches, matchIndex ends equal to count and the marker
                     // lands past the last band.
-                    PointSlider.SetSelectedDisplayValue(100 / count * num2 + 5);
+                    PointSlider.SetSelectedDisplayValue(100 / count * matchIndex + 5);
                     PointSlider.SetSelectedLocked(true);
                     break;
                 case PointValueKind.ActionKind.Color:
-                    if (c)
+                    if (copyFromSelected)
                     {
                         try
                         {
                             if (animationPoint != null)
                             {
-                                a.Value = InvokeConvert(Resources3.StringTable.GetString2(209278), animationPoint.Value);
+                                point.Value = InvokeConvert(Resources3.StringTable.GetString2(209278), animationPoint.Value);
                             }
                         }
                         catch
                         {
                             // If the copied value can't be converted, a colour point falls back to
                             // 255.
-                            a.Value = 255;
+                            point.Value = 255;
                         }
                     }
                     try
                     {
-                        int x = InvokeConvert(Resources3.StringTable.GetString2(209278), a.Value);
+                        int x = InvokeConvert(Resources3.StringTable.GetString2(209278), point.Value);
 
                         PointSlider.SetSelectedDisplayValue(x);
                     }
@@ -127,13 +127,13 @@ namespace AnimationEditor
                     }
                     break;
                 case PointValueKind.ActionKind.Number:
-                    if (c)
+                    if (copyFromSelected)
                     {
                         try
                         {
                             if (animationPoint != null)
                             {
-                                a.Value = InvokeConvert(Resources3.StringTable.GetString2(209356), animationPoint.Value);
+                                point.Value = InvokeConvert(Resources3.StringTable.GetString2(209356), animationPoint.Value);
                             }
                         }
                         catch
@@ -143,7 +143,7 @@ namespace AnimationEditor
                             // exception leaves the method.
                             if (animationPoint != null)
                             {
-                                a.Value = InvokeConvert(Resources3.StringTable.GetString2(94320), animationPoint.Value);
+                                point.Value = InvokeConvert(Resources3.StringTable.GetString2(94320), animationPoint.Value);
                             }
                         }
                     }
@@ -154,7 +154,7 @@ namespace AnimationEditor
                         // round trip can lose the fraction.
                         int x2 = InvokeConvert(
                             Resources3.StringTable.GetString2(209278),
-                            InvokeConvert(Resources3.StringTable.GetString2(209278), a.Value) / 9.99);
+                            InvokeConvert(Resources3.StringTable.GetString2(209278), point.Value) / 9.99);
 
                         PointSlider.SetSelectedDisplayValue(x2);
                         PointSlider.SetSelectedLocked(true);
@@ -216,7 +216,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnDeleteClicked(object a, EventArgs b)
+        private void OnDeleteClicked(object sender, EventArgs e)
         {
             if (this.currentBehavior == null)
             {
@@ -234,10 +234,10 @@ namespace AnimationEditor
                 animationPoint.Delete();
                 // Deleting shifts the remaining points, so every slider tag is reassigned in the
                 // order of the effect's Points to keep tag index and point aligned.
-                int num = 0;
+                int tagIndex = 0;
                 foreach (AnimationPoint ap in this.currentBehavior.PropertyEffect.Points)
                 {
-                    PointSlider.SetPointTagAt(ap, num++);
+                    PointSlider.SetPointTagAt(ap, tagIndex++);
                 }
             }
             else
@@ -266,7 +266,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnSelectionChanged(object a, EventArgs b)
+        private void OnSelectionChanged(object sender, EventArgs e)
         {
             if (this.currentBehavior == null)
             {
@@ -281,7 +281,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OnProgressChanged(int a, object b, EventArgs c)
+        private void OnProgressChanged(int pointIndex, object value, EventArgs e)
         {
             // This ignores progress events raised while the form itself is updating or busy, so
             // programmatic slider moves don't write back into keyframes.
@@ -289,16 +289,16 @@ namespace AnimationEditor
             {
                 return;
             }
-            AnimationPoint animationPoint = PointSlider.GetPointTagAt(a) as AnimationPoint;
+            AnimationPoint animationPoint = PointSlider.GetPointTagAt(pointIndex) as AnimationPoint;
             if (this.editorState.Category == PointValueKind.ActionKind.Color)
             {
                 // For colours the slider value is the BGR integer itself. It updates the swatch
                 // and, when a point is found, the stored value.
-                int num = Convert.ToInt32(b);
-                this.PointColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(num);
+                int bgrColor = Convert.ToInt32(value);
+                this.PointColorPicker.Value = Conversion.ColorMatcher.FromBgrHex(bgrColor);
                 if (animationPoint != null)
                 {
-                    animationPoint.Value = num;
+                    animationPoint.Value = bgrColor;
                     return;
                 }
             }
@@ -306,11 +306,11 @@ namespace AnimationEditor
             {
                 if (this.editorState.Category == PointValueKind.ActionKind.Toggle || this.editorState.Category == PointValueKind.ActionKind.Option)
                 {
-                    float num2 = Convert.ToSingle(b);
+                    float sliderValue = Convert.ToSingle(value);
                     // This turns the raw slider value into a percentage of the data range before
                     // the band lookup.
-                    int num3 = Convert.ToInt32(num2 / Convert.ToSingle(PointSlider.DataRange.Max) * 100f);
-                    int num4 = 100 / PointChoiceBox.Items.Count;
+                    int percent = Convert.ToInt32(sliderValue / Convert.ToSingle(PointSlider.DataRange.Max) * 100f);
+                    int bandWidth = 100 / PointChoiceBox.Items.Count;
                     int selectedIndex = 0;
                     // This maps the slider percentage back to an item index by band width. With 4
                     // items the band is 25: a percentage of 60 first exceeds 75 at i = 3, giving
@@ -319,12 +319,12 @@ namespace AnimationEditor
                     // at 0 unless an exact match is hit.
                     for (int i = 1; i <= PointChoiceBox.Items.Count; i++)
                     {
-                        if (i * num4 > num3)
+                        if (i * bandWidth > percent)
                         {
                             selectedIndex = i - 1;
                             break;
                         }
-                        if (i * num4 == num3)
+                        if (i * bandWidth == percent)
                         {
                             selectedIndex = Math.Min(i, PointChoiceBox.Items.Count - 1);
                             break;
