@@ -168,7 +168,7 @@ namespace AnimationEditor
 				{
 					// Clears the local flag only; the caller's argument is not changed.
 					swapProperties = false;
-					List<MsoAnimProperty> list = new List<MsoAnimProperty>
+					List<MsoAnimProperty> swappableProperties = new List<MsoAnimProperty>
 					{
 						MsoAnimProperty.msoAnimX,
 						MsoAnimProperty.msoAnimY,
@@ -179,9 +179,9 @@ namespace AnimationEditor
 					// The swap runs only when the two properties differ and both are X, Y, Width,
 					// Height or Rotation. Otherwise the code falls through and rebuilds the two
 					// default points.
-					if (this.PropertyPair.Key != this.PropertyPair.Value && list.IndexOf(this.PropertyPair.Key) != -1 && list.IndexOf(this.PropertyPair.Value) != -1)
+					if (this.PropertyPair.Key != this.PropertyPair.Value && swappableProperties.IndexOf(this.PropertyPair.Key) != -1 && swappableProperties.IndexOf(this.PropertyPair.Value) != -1)
 					{
-						string[] array = new string[]
+						string[] propertyTokens = new string[]
 						{
 							global::Resources3.StringTable.GetString2(56556),
 							global::Resources3.StringTable.GetString2(56572),
@@ -197,11 +197,11 @@ namespace AnimationEditor
 						Dictionary<string, string> dictionary = new Dictionary<string, string>();
 						// The dictionary keeps exactly two entries, and ElementAt(0) and
 						// ElementAt(1) below rely on that order.
-						dictionary.Add(array[list.IndexOf(this.PropertyPair.Key)], array[list.IndexOf(this.PropertyPair.Value)]);
+						dictionary.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key)], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value)]);
 						// The array holds two groups of five tokens, in the same order as the
 						// property list. Adding 5 picks the token at the same position in the
 						// second group, so each property maps to one token in each half.
-						dictionary.Add(array[list.IndexOf(this.PropertyPair.Key) + 5], array[list.IndexOf(this.PropertyPair.Value) + 5]);
+						dictionary.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key) + 5], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value) + 5]);
 						for (int i = 0; i < this.points.Count; i++)
 						{
 							try
@@ -210,32 +210,32 @@ namespace AnimationEditor
 								// static string method before the tokens are replaced. If it
 								// fails, the catch below leaves that point as it was and goes on
 								// to the next one.
-								string text = (string)typeof(string).InvokeMember(global::Resources3.StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { global::Resources3.StringTable.GetString2(57112), this.points[i].Value });
+								string valueText = (string)typeof(string).InvokeMember(global::Resources3.StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { global::Resources3.StringTable.GetString2(57112), this.points[i].Value });
 								// The first pair is replaced before the second, so any text the
 								// first pass puts in is also seen by the second pass.
-								if (text.Contains(dictionary.ElementAt(0).Key))
+								if (valueText.Contains(dictionary.ElementAt(0).Key))
 								{
-									text = text.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
+									valueText = valueText.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
 								}
-								if (text.Contains(dictionary.ElementAt(1).Key))
+								if (valueText.Contains(dictionary.ElementAt(1).Key))
 								{
-									text = text.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
+									valueText = valueText.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
 								}
-								this.points[i].Value = text;
+								this.points[i].Value = valueText;
 								// Formulas are rewritten only when set. A null or empty formula
 								// stays untouched.
 								if (this.points[i].Formula != null && this.points[i].Formula != string.Empty)
 								{
-									string text2 = this.points[i].Formula;
-									if (text2.Contains(dictionary.ElementAt(0).Key))
+									string formula = this.points[i].Formula;
+									if (formula.Contains(dictionary.ElementAt(0).Key))
 									{
-										text2 = text2.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
+										formula = formula.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
 									}
-									if (text2.Contains(dictionary.ElementAt(1).Key))
+									if (formula.Contains(dictionary.ElementAt(1).Key))
 									{
-										text2 = text2.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
+										formula = formula.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
 									}
-									this.points[i].Formula = text2;
+									this.points[i].Formula = formula;
 								}
 							}
 							catch (global::System.SystemException)
@@ -249,7 +249,7 @@ namespace AnimationEditor
 				// Records whether the effect had points before. This must be read before the loop
 				// deletes them, because only then is the extra entry at index 1 removed further
 				// down.
-				bool flag = this.points.Count > 0;
+				bool hadPoints = this.points.Count > 0;
 				for (int i = 0; i < this.points.Count; i++)
 				{
 					this.points[i].Delete();
@@ -298,7 +298,7 @@ namespace AnimationEditor
 					this.PointValueBox.Text = global::Resources3.StringTable.GetString2(57768);
 				}
 				// Runs only when the effect had points before the rebuild.
-				if (flag)
+				if (hadPoints)
 				{
 					this.currentBehavior.PropertyEffect.Points[1].Delete();
 				}
@@ -314,9 +314,9 @@ namespace AnimationEditor
 		private void LoadPoints(PropertyEffect effect)
 		{
 			this.points.Clear();
-			foreach (object obj in effect.Points)
+			foreach (object pointObject in effect.Points)
 			{
-				AnimationPoint animationPoint = (AnimationPoint)obj;
+				AnimationPoint animationPoint = (AnimationPoint)pointObject;
 				this.points.Add(animationPoint);
 			}
 		}
