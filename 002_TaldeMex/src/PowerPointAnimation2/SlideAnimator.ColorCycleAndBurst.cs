@@ -295,49 +295,49 @@ namespace PowerPointAnimation2
         {
             // Seven points are sampled along the outline. If none come back, no dots or effects
             // are added.
-            List<PointF> list = ShapeArrangement.ShapeArranger.GetInstance().SamplePathPoints(shape, 7);
-            if (list.Count > 0)
+            List<PointF> samplePoints = ShapeArrangement.ShapeArranger.GetInstance().SamplePathPoints(shape, 7);
+            if (samplePoints.Count > 0)
             {
                 SizeF sizeF = PowerPointTools2.PowerPointHelpers.GetSlideSize();
-                float num = 0.01f;
-                List<PowerPoint.Shape> list2 = new List<PowerPoint.Shape>();
-                int j = 1;
+                float delayStep = 0.01f;
+                List<PowerPoint.Shape> dots = new List<PowerPoint.Shape>();
+                int passes = 1;
                 // The held modifier keys set how many burst passes are made. Ctrl adds 1, Shift
                 // adds 2 and Alt adds 4, so Ctrl+Shift gives 3 and all three give 7. No modifier,
                 // or only other keys, gives one pass.
                 if (!(System.Windows.Forms.Control.ModifierKeys == Keys.None))
                 {
-                    j = 0;
+                    passes = 0;
                     if ((System.Windows.Forms.Control.ModifierKeys & Keys.Control) == Keys.Control)
                     {
-                        j++;
+                        passes++;
                     }
                     if ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                     {
-                        j += 2;
+                        passes += 2;
                     }
                     if ((System.Windows.Forms.Control.ModifierKeys & Keys.Alt) == Keys.Alt)
                     {
-                        j += 4;
+                        passes += 4;
                     }
                 }
-                if (j < 1)
+                if (passes < 1)
                 {
-                    j = 1;
+                    passes = 1;
                 }
                 // Each pass adds one effect per sample point.
-                while (j-- > 0)
+                while (passes-- > 0)
                 {
                     // The counter is reset on every pass, so each pass starts with an on-click
                     // effect.
-                    int num2 = 0;
-                    foreach (PointF pointF in list)
+                    int dotNumber = 0;
+                    foreach (PointF pointF in samplePoints)
                     {
-                        int index = list.IndexOf(pointF);
+                        int index = samplePoints.IndexOf(pointF);
                         PowerPoint.Shape shape2 = null;
-                        if (index < list2.Count)
+                        if (index < dots.Count)
                         {
-                            shape2 = list2[index];
+                            shape2 = dots[index];
                         }
                         else
                         {
@@ -394,9 +394,9 @@ namespace PowerPointAnimation2
                         // starts with the previous one and is delayed by its 1-based position
                         // times 0.01 seconds, so the second dot starts at 0.02 and the seventh at
                         // 0.07.
-                        if (num2++ > 0)
+                        if (dotNumber++ > 0)
                         {
-                            effect.Timing.TriggerDelayTime = num2 * num;
+                            effect.Timing.TriggerDelayTime = dotNumber * delayStep;
                             effect.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
                         }
                     }
