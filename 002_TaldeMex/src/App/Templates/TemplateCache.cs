@@ -274,14 +274,14 @@ namespace App.Templates
                         {
                             if (child.Name == Resources3.StringTable.GetString2(73864))
                             {
-                                System.Collections.Generic.List<System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>> list = new System.Collections.Generic.List<System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>>();
+                                System.Collections.Generic.List<System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>> shapePaths = new System.Collections.Generic.List<System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>>();
                                 System.Collections.IEnumerator enumerator2 = child.ChildNodes.GetEnumerator();
                                 try
                                 {
                                     while (enumerator2.MoveNext())
                                     {
                                         System.Xml.XmlElement shapeElement = (System.Xml.XmlElement)enumerator2.Current;
-                                        System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection> list2 = new System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>();
+                                        System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection> sections = new System.Collections.Generic.List<ShapeArrangement.ShapeArranger.PathSection>();
                                         foreach (System.Xml.XmlElement sectionElement in shapeElement.ChildNodes)
                                         {
                                             ShapeArrangement.ShapeArranger.PathSection.SectionKind kind = (ShapeArrangement.ShapeArranger.PathSection.SectionKind)System.Enum.Parse(typeof(ShapeArrangement.ShapeArranger.PathSection.SectionKind), sectionElement.GetAttribute(Resources3.StringTable.GetString2(73878)));
@@ -305,9 +305,9 @@ namespace App.Templates
                                                 string y = coordinates[i];
                                                 points.Add(new System.Drawing.PointF(System.Convert.ToSingle(x), System.Convert.ToSingle(y)));
                                             }
-                                            list2.Add(new ShapeArrangement.ShapeArranger.PathSection(kind, points));
+                                            sections.Add(new ShapeArrangement.ShapeArranger.PathSection(kind, points));
                                         }
-                                        list.Add(list2);
+                                        shapePaths.Add(sections);
                                     }
                                 }
                                 finally
@@ -320,7 +320,7 @@ namespace App.Templates
                                 }
                                 // Each shapes child replaces the list built by the one before it,
                                 // so only the last one counts.
-                                pageData.Shapes = list;
+                                pageData.Shapes = shapePaths;
                             }
                         }
                     }
@@ -368,17 +368,17 @@ namespace App.Templates
         /// </summary>
         protected override void AddShapeToArchive(System.Xml.XmlElement element, Ionic.Zip.ZipFile zipFile)
         {
-            string text = Resources3.StringTable.GetString2(73906);
-            if (!zipFile.ContainsEntry(text))
+            string archiveFolder = Resources3.StringTable.GetString2(73906);
+            if (!zipFile.ContainsEntry(archiveFolder))
             {
-                zipFile.AddDirectoryByName(text);
+                zipFile.AddDirectoryByName(archiveFolder);
             }
             string path1 = this.shapeFolder + Resources3.StringTable.GetString2(64546) + element.GetAttribute(Resources3.StringTable.GetString2(35044));
             // Files missing from disk are left out without an error, so the archive can hold
             // elements whose files are absent.
             if (System.IO.File.Exists(path1))
             {
-                zipFile.AddFile(path1, text);
+                zipFile.AddFile(path1, archiveFolder);
             }
         }
 
