@@ -248,10 +248,10 @@ namespace SlideAnimation
                 // Images are handed out in turn and wrap around, e.g. 5 entries and 2 images give
                 // images 0,1,0,1,0. An empty image list makes the modulo throw, and the catch
                 // below ends the loop.
-                int num0 = 0;
+                int imageIndex = 0;
                 foreach (var pair in shapeData)
                 {
-                    this.ApplyPictureFill(slideData, pair, imagePaths[num0++ % imagePaths.Count]);
+                    this.ApplyPictureFill(slideData, pair, imagePaths[imageIndex++ % imagePaths.Count]);
                 }
                 return HRESULT.S_OK;
             }
@@ -519,7 +519,7 @@ namespace SlideAnimation
                 {
                     return HRESULT.S_FAILED;
                 }
-                int num;
+                int imageIndex;
                 //如果文字差数量少于输入的图片，补全文字
                 if (shapeData.PowerPointShape.TextFrame.TextRange.Text.Length < imagePaths.Length)
                 {
@@ -534,8 +534,8 @@ namespace SlideAnimation
                 // e.g. 5 characters and 2 images give 0,1,0,1,0.
                 for (int i = 0; i < shapeData.PowerPointShape.TextFrame.TextRange.Text.Length; i++)
                 {
-                    num = i % imagePaths.Length;
-                    string imageUrl = num >= imagePaths.Length ? "" : imagePaths.ElementAt<string>(num++);
+                    imageIndex = i % imagePaths.Length;
+                    string imageUrl = imageIndex >= imagePaths.Length ? "" : imagePaths.ElementAt<string>(imageIndex++);
                     // get_Characters is 1-based, hence i + 1.
                     var chars = shapeData.PowerPointShape.TextFrame2.TextRange.get_Characters(i + 1, 1);
                     if (imageUrl != "")
