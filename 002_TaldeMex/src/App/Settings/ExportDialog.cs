@@ -389,14 +389,14 @@ namespace App.Settings
                         // are not ValueItem are skipped, and ObjValue must be an ExportLayout or
                         // the cast throws.
                         oldChild.RemoveAll();
-                        foreach (object obj2 in this.presetCombo.Items)
+                        foreach (object item in this.presetCombo.Items)
                         {
-                            ValueItem ex = obj2 as ValueItem;
-                            if (ex != null)
+                            ValueItem valueItem = item as ValueItem;
+                            if (valueItem != null)
                             {
-                                ExportLayout objValue = (ExportLayout) ex.ObjValue;
+                                ExportLayout objValue = (ExportLayout) valueItem.ObjValue;
                                 XmlElement newChild = helper.CreateElement(StringTable.GetString2(403320));
-                                newChild.SetAttribute(StringTable.GetString2(73210), ex.StrText);
+                                newChild.SetAttribute(StringTable.GetString2(73210), valueItem.StrText);
                                 newChild.SetAttribute(StringTable.GetString2(403336), objValue.GetAlignment().ToString());
                                 newChild.SetAttribute(StringTable.GetString2(403350), objValue.ExportModelType.ToString());
                                 newChild.SetAttribute(StringTable.GetString2(403364), objValue.DefualtExportPosition);
