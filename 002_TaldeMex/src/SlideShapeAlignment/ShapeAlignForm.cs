@@ -118,7 +118,7 @@ namespace SlideShapeAlignment
       arrangeComboBox.Items.Add(Resources3.StringTable.GetString2(400262));
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnFormLoad(object a, EventArgs b)
+    void OnFormLoad(object sender, EventArgs e)
     {
       OnMoveToChanged(null, EventArgs.Empty);
       OnUnitModeClick(null, EventArgs.Empty);
@@ -265,7 +265,7 @@ namespace SlideShapeAlignment
 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected override void afterActivated(object a, EventArgs b)
+    protected override void afterActivated(object sender, EventArgs e)
     {
       if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
       {
@@ -280,7 +280,7 @@ namespace SlideShapeAlignment
       RefreshSelectionInfo();
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected override void PocketBaseForm_VisibleChanged(object a, EventArgs b)
+    protected override void PocketBaseForm_VisibleChanged(object sender, EventArgs e)
     {
       if (PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
       {
@@ -295,11 +295,11 @@ namespace SlideShapeAlignment
 
       RefreshSelectionInfo();
 
-      base.PocketBaseForm_VisibleChanged(a, b);
+      base.PocketBaseForm_VisibleChanged(sender, e);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnPositionCaptionDoubleClick(object a, System.Windows.Forms.MouseEventArgs b)
+    void OnPositionCaptionDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
     {
       Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
       updating = true;
@@ -317,7 +317,7 @@ namespace SlideShapeAlignment
       updating = false;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnSizeCaptionDoubleClick(object a, System.Windows.Forms.MouseEventArgs b)
+    void OnSizeCaptionDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
     {
       // Toggles only the size unit. In percent mode, sizes range from 0 to 1, where 1 is the full
       // slide width or height.
@@ -335,7 +335,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnSlideNumberChanged(object a, EventArgs b)
+    void OnSlideNumberChanged(object sender, EventArgs e)
     {
       try
       {
@@ -344,7 +344,7 @@ namespace SlideShapeAlignment
         if (InvokeRequired)
         {
           var d = new EventHandler(OnSlideNumberChanged);
-          Invoke(d, new object[] { a, b });
+          Invoke(d, new object[] { sender, e });
           return;
         }
 
@@ -384,7 +384,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnFlipChanged(object a, EventArgs b)
+    void OnFlipChanged(object sender, EventArgs e)
     {
       Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400384));
       if (selection != null && PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null))
@@ -404,7 +404,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnMoveToChanged(object a, EventArgs b)
+    void OnMoveToChanged(object sender, EventArgs e)
     {
       Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400366));
       if (moveToComboBox.SelectedIndex == 3)
@@ -468,7 +468,7 @@ namespace SlideShapeAlignment
       Invalidate();
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterXChanged(object a, EventArgs b)
+    void OnCenterXChanged(object sender, EventArgs e)
     {
       if (updating)
       {
@@ -501,7 +501,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterYChanged(object a, EventArgs b)
+    void OnCenterYChanged(object sender, EventArgs e)
     {
       if (updating)
       {
@@ -525,7 +525,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnWidthChanged(object a, EventArgs b)
+    void OnWidthChanged(object sender, EventArgs e)
     {
       if (updating)
       {
@@ -553,7 +553,7 @@ namespace SlideShapeAlignment
       RefreshPositionValues();
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnHeightChanged(object a, EventArgs b)
+    void OnHeightChanged(object sender, EventArgs e)
     {
       if (updating)
       {
@@ -579,7 +579,7 @@ namespace SlideShapeAlignment
 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnUnitModeClick(object a, EventArgs b)
+    void OnUnitModeClick(object sender, EventArgs e)
     {
       updating = true;
       positionAsPercent = percentRadioButton.Checked;
@@ -605,7 +605,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnRotationChanged(object a, EventArgs b)
+    void OnRotationChanged(object sender, EventArgs e)
     {
       Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
       rotationSlider.Enabled = (selection != null);
@@ -620,7 +620,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnLockAspectChanged(object a, EventArgs b)
+    void OnLockAspectChanged(object sender, EventArgs e)
     {
       Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(263090), Resources3.StringTable.GetString2(143254), Resources3.StringTable.GetString2(60540), Resources3.StringTable.GetString2(400348));
       if (selection != null)
@@ -635,7 +635,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnArrangeChanged(object a, EventArgs b)
+    void OnArrangeChanged(object sender, EventArgs e)
     {
       if (!PowerPointTools2.PowerPointHelpers.HasSelectedShapes(null)) return;
       if (arrangeComboBox.SelectedIndex == 0)
@@ -870,38 +870,38 @@ namespace SlideShapeAlignment
       // Splits the shapes into lines of count / lines each. The remainder goes one extra per line,
       // starting from the first. For example, 7 shapes in 3 lines gives index lists [0,1,6], [2,3]
       // and [4,5].
-      int num = count >= lines ? count / lines : 1;
-      System.Collections.Generic.List<System.Collections.Generic.List<int>> list = new System.Collections.Generic.List<System.Collections.Generic.List<int>>();
+      int perLine = count >= lines ? count / lines : 1;
+      System.Collections.Generic.List<System.Collections.Generic.List<int>> lineIndexes = new System.Collections.Generic.List<System.Collections.Generic.List<int>>();
       for (int i = 0; i < lines; i++)
       {
-        System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-        for (int j = 0; j < num && i * num + j < count; j++)
+        System.Collections.Generic.List<int> indexes = new System.Collections.Generic.List<int>();
+        for (int j = 0; j < perLine && i * perLine + j < count; j++)
         {
-          list2.Add(i * num + j);
+          indexes.Add(i * perLine + j);
         }
-        list.Add(list2);
+        lineIndexes.Add(indexes);
       }
       if (count >= lines && count % lines != 0)
       {
-        int num2 = count % lines;
-        int num3 = num * lines;
-        int num4 = 0;
-        for (int k = 0; k < num2 && num3 < count; k++)
+        int remainder = count % lines;
+        int nextIndex = perLine * lines;
+        int lineCursor = 0;
+        for (int k = 0; k < remainder && nextIndex < count; k++)
         {
-          list[num4++ % list.Count].Add(num3++);
+          lineIndexes[lineCursor++ % lineIndexes.Count].Add(nextIndex++);
         }
       }
-      int num5 = 0;
+      int order = 0;
       // Renumbers the lists so shape order follows reading order. With rows, 7 shapes in 3 lines
       // become [0,1,2], [3,4] and [5,6]. With columns they are filled down the lines first, giving
       // [0,3,6], [1,4] and [2,5].
       if (isHorizontal)
       {
-        for (int l = 0; l < list.Count; l++)
+        for (int l = 0; l < lineIndexes.Count; l++)
         {
-          for (int m = 0; m < list[l].Count; m++)
+          for (int m = 0; m < lineIndexes[l].Count; m++)
           {
-            list[l][m] = num5++;
+            lineIndexes[l][m] = order++;
           }
         }
       }
@@ -909,15 +909,15 @@ namespace SlideShapeAlignment
       {
         // Stops filling a column position once a shorter line has run out. The first line is
         // always the longest.
-        for (int n = list[0].Count, num6 = 0; num6 < n; num6++)
+        for (int n = lineIndexes[0].Count, position = 0; position < n; position++)
         {
-          for (int num7 = 0; num7 < lines; num7++)
+          for (int lineNumber = 0; lineNumber < lines; lineNumber++)
           {
-            if (num6 >= list[num7].Count)
+            if (position >= lineIndexes[lineNumber].Count)
             {
               break;
             }
-            list[num7][num6] = num5++;
+            lineIndexes[lineNumber][position] = order++;
           }
         }
       }
@@ -926,56 +926,56 @@ namespace SlideShapeAlignment
         Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[0];
         // Tracks the centre line of the current row, starting at shape 0's top. Each row advances
         // by half the previous row's first-shape height, plus the gap, plus half again.
-        float num8 = shape.Top;
-        for (int num9 = 0; num9 < list.Count; num9++)
+        float rowCenter = shape.Top;
+        for (int rowIndex = 0; rowIndex < lineIndexes.Count; rowIndex++)
         {
-          float num10 = num9 == 0 ? shapes[0].Height : shapes[list[num9 - 1][0]].Height;
-          num8 += num10 / 2f;
-          if (num9 > 0)
+          float previousHeight = rowIndex == 0 ? shapes[0].Height : shapes[lineIndexes[rowIndex - 1][0]].Height;
+          rowCenter += previousHeight / 2f;
+          if (rowIndex > 0)
           {
             // The gap is the slider value divided by 100 and used as points. For example, a slider
             // value of 1500 adds 15 pt between rows.
-            num8 += lineIntervalPercentage / 100f;
+            rowCenter += lineIntervalPercentage / 100f;
           }
-          for (int num11 = 0; num11 < list[num9].Count; num11++)
+          for (int itemIndex = 0; itemIndex < lineIndexes[rowIndex].Count; itemIndex++)
           {
-            int num12 = list[num9][num11];
-            if (num12 != 0)
+            int shapeIndex = lineIndexes[rowIndex][itemIndex];
+            if (shapeIndex != 0)
             {
               try
               {
                 // The first shape of a row is centred horizontally under the previous row's first
                 // shape. Each later shape sits right of the previous one, plus the interval.
-                float num13 = (num11 == 0) ? (shape.Left + shape.Width / 2f - shapes[num12].Width / 2f) : (shape.Left + shape.Width + intervalPercentage / 100f);
+                float left = (itemIndex == 0) ? (shape.Left + shape.Width / 2f - shapes[shapeIndex].Width / 2f) : (shape.Left + shape.Width + intervalPercentage / 100f);
                 // No shape is placed left of or above shape 0. Negative gaps can tighten the grid
                 // but cannot move shapes past the anchor.
-                if (num13 < shapes[0].Left)
+                if (left < shapes[0].Left)
                 {
-                  shapes[num12].Left = shapes[0].Left;
+                  shapes[shapeIndex].Left = shapes[0].Left;
                 }
                 else
                 {
-                  shapes[num12].Left = num13;
+                  shapes[shapeIndex].Left = left;
                 }
-                float num14 = num8 - shapes[num12].Height / 2f;
-                if (num14 < shapes[0].Top)
+                float top = rowCenter - shapes[shapeIndex].Height / 2f;
+                if (top < shapes[0].Top)
                 {
-                  shapes[num12].Top = shapes[0].Top;
+                  shapes[shapeIndex].Top = shapes[0].Top;
                 }
                 else
                 {
-                  shapes[num12].Top = num14;
+                  shapes[shapeIndex].Top = top;
                 }
               }
               catch
               {
               }
-              shape = shapes[num12];
+              shape = shapes[shapeIndex];
             }
           }
-          num8 += num10 / 2f;
+          rowCenter += previousHeight / 2f;
           // The next row's first shape is centred under this row's first shape.
-          shape = shapes[list[num9][0]];
+          shape = shapes[lineIndexes[rowIndex][0]];
         }
       }
       else
@@ -983,52 +983,52 @@ namespace SlideShapeAlignment
         // The same layout with axes swapped: columns advance along X, and shapes within a column
         // stack down along Y.
         Microsoft.Office.Interop.PowerPoint.Shape shape2 = shapes[0];
-        float num15 = shape2.Left;
-        for (int num16 = 0; num16 < list.Count; num16++)
+        float columnCenter = shape2.Left;
+        for (int columnIndex = 0; columnIndex < lineIndexes.Count; columnIndex++)
         {
-          float num17 = num16 == 0 ? shapes[0].Width : shapes[list[num16][0]].Width;
-          num15 += num17 / 2f;
-          if (num16 > 0)
+          float previousWidth = columnIndex == 0 ? shapes[0].Width : shapes[lineIndexes[columnIndex][0]].Width;
+          columnCenter += previousWidth / 2f;
+          if (columnIndex > 0)
           {
-            num15 += intervalPercentage / 100f;
+            columnCenter += intervalPercentage / 100f;
           }
-          for (int num18 = 0; num18 < list[num16].Count; num18++)
+          for (int itemIndex = 0; itemIndex < lineIndexes[columnIndex].Count; itemIndex++)
           {
-            int num19 = list[num16][num18];
-            if (num19 != 0)
+            int shapeIndex = lineIndexes[columnIndex][itemIndex];
+            if (shapeIndex != 0)
             {
-              float num20 = (num18 == 0) ? (shape2.Top + shape2.Height / 2f - shapes[num19].Height / 2f) : (shape2.Top + shape2.Height + lineIntervalPercentage / 100f);
+              float top = (itemIndex == 0) ? (shape2.Top + shape2.Height / 2f - shapes[shapeIndex].Height / 2f) : (shape2.Top + shape2.Height + lineIntervalPercentage / 100f);
               try
               {
-                if (num20 < shapes[0].Top)
+                if (top < shapes[0].Top)
                 {
-                  shapes[num19].Top = shapes[0].Top;
+                  shapes[shapeIndex].Top = shapes[0].Top;
                 }
                 else
                 {
-                  shapes[num19].Top = num20;
+                  shapes[shapeIndex].Top = top;
                 }
-                float num21 = num15 - shapes[num19].Width / 2f;
-                if (num21 < shapes[0].Left)
+                float left = columnCenter - shapes[shapeIndex].Width / 2f;
+                if (left < shapes[0].Left)
                 {
-                  shapes[num19].Left = shapes[0].Left;
+                  shapes[shapeIndex].Left = shapes[0].Left;
                 }
                 else
                 {
-                  shapes[num19].Left = num21;
+                  shapes[shapeIndex].Left = left;
                 }
               }
               catch
               {
               }
-              shape2 = shapes[num19];
+              shape2 = shapes[shapeIndex];
             }
           }
-          num15 += num17 / 2f;
-          shape2 = shapes[list[num16][0]];
+          columnCenter += previousWidth / 2f;
+          shape2 = shapes[lineIndexes[columnIndex][0]];
         }
       }
-      return new System.Drawing.Size(list.Count, list[0].Count);
+      return new System.Drawing.Size(lineIndexes.Count, lineIndexes[0].Count);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1050,7 +1050,7 @@ namespace SlideShapeAlignment
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnLineCountChanged(object a, EventArgs b)
+    void OnLineCountChanged(object sender, EventArgs e)
     {
       // Rearranges only when the shown text actually changes, so redundant slider events do not
       // relayout the grid.
@@ -1061,7 +1061,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnIntervalChanged(object a, EventArgs b)
+    void OnIntervalChanged(object sender, EventArgs e)
     {
       if (intervalValueLabel.Text != string.Format(Resources3.StringTable.GetString2(400520), intervalSlider.Value / 100f))
       {
@@ -1070,7 +1070,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnLineIntervalChanged(object a, EventArgs b)
+    void OnLineIntervalChanged(object sender, EventArgs e)
     {
       if (lineIntervalValueLabel.Text != string.Format(Resources3.StringTable.GetString2(400520), lineIntervalSlider.Value / 100f))
       {
@@ -1079,7 +1079,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterXDoubleClick(object a, EventArgs b)
+    void OnCenterXDoubleClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersXAligned() && selection.shapes.Count > 1)
       {
@@ -1091,7 +1091,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterXUpClick(object a, EventArgs b)
+    void OnCenterXUpClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersXAligned() && selection.shapes.Count > 1)
       {
@@ -1103,7 +1103,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterXDownClick(object a, EventArgs b)
+    void OnCenterXDownClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersXAligned() && selection.shapes.Count > 1)
       {
@@ -1115,7 +1115,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterYDoubleClick(object a, EventArgs b)
+    void OnCenterYDoubleClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersYAligned() && selection.shapes.Count > 1)
       {
@@ -1128,7 +1128,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterYUpClick(object a, EventArgs b)
+    void OnCenterYUpClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersYAligned() && selection.shapes.Count > 1)
       {
@@ -1140,7 +1140,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnCenterYDownClick(object a, EventArgs b)
+    void OnCenterYDownClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllCentersYAligned() && selection.shapes.Count > 1)
       {
@@ -1152,7 +1152,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnWidthDoubleClick(object a, EventArgs b)
+    void OnWidthDoubleClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllWidthsEqual() && selection.shapes.Count > 1)
       {
@@ -1165,7 +1165,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnWidthUpClick(object a, EventArgs b)
+    void OnWidthUpClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllWidthsEqual() && selection.shapes.Count > 1)
       {
@@ -1178,7 +1178,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnWidthDownClick(object a, EventArgs b)
+    void OnWidthDownClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllWidthsEqual() && selection.shapes.Count > 1)
       {
@@ -1191,7 +1191,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnHeightDoubleClick(object a, EventArgs b)
+    void OnHeightDoubleClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllHeightsEqual() && selection.shapes.Count > 1)
       {
@@ -1204,7 +1204,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnHeightUpClick(object a, EventArgs b)
+    void OnHeightUpClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllHeightsEqual() && selection.shapes.Count > 1)
       {
@@ -1217,7 +1217,7 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    void OnHeightDownClick(object a, EventArgs b)
+    void OnHeightDownClick(object sender, EventArgs e)
     {
       if (selection != null && !selection.AllHeightsEqual() && selection.shapes.Count > 1)
       {
@@ -1230,13 +1230,13 @@ namespace SlideShapeAlignment
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-    protected override void Dispose(bool a)
+    protected override void Dispose(bool disposing)
     {
-      if (a && components != null)
+      if (disposing && components != null)
       {
         components.Dispose();
       }
-      base.Dispose(a);
+      base.Dispose(disposing);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
