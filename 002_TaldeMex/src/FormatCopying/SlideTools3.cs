@@ -133,15 +133,15 @@ namespace FormatCopying
                 string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
                 // Each shape's visibility is recorded so that every shape can be hidden for the
                 // export, leaving only the background in the image, and then restored.
-                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
+                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> shapeVisibility = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                 {
-                    dictionary.Add(shape, shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
+                    shapeVisibility.Add(shape, shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
                 }
                 // Range(Type.Missing) selects every shape on the slide.
                 slide.Shapes.Range(Type.Missing).Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                 ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(imagePath, StringTable.GetString2(63356));
-                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in dictionary)
+                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in shapeVisibility)
                 {
                     item.Key.Visible = item.Value ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse;
                 }
@@ -158,14 +158,14 @@ namespace FormatCopying
                 Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                 string tempPath = Path.GetTempPath();
                 string imagePath = tempPath + string.Format(StringTable.GetString2(60470), DateTime.Now.ToFileTime());
-                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
+                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> shapeVisibility = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                 {
-                    dictionary.Add(shape, shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
+                    shapeVisibility.Add(shape, shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue);
                 }
                 slide.Shapes.Range(Type.Missing).Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                 ((Microsoft.Office.Interop.PowerPoint._Slide)slide).Export(imagePath, StringTable.GetString2(63356));
-                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in dictionary)
+                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> item in shapeVisibility)
                 {
                     item.Key.Visible = item.Value ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse;
                 }
@@ -206,22 +206,22 @@ namespace FormatCopying
             Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
             if (PowerPointHelpers.HasSelectedSlides(null))
             {
-                Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide> dictionary = new Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide>();
+                Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide> slidesByIndex = new Dictionary<int, Microsoft.Office.Interop.PowerPoint.Slide>();
                 Microsoft.Office.Interop.PowerPoint.SlideRange slideRange = PowerPointHelpers.GetSelectedSlides();
                 foreach (Microsoft.Office.Interop.PowerPoint.Slide item in slideRange)
                 {
                     // Keyed by SlideIndex so that the pasted slides can be restored in ascending
                     // order; positions are indexed from 1.
-                    dictionary.Add(item.SlideIndex, item);
+                    slidesByIndex.Add(item.SlideIndex, item);
                 }
-                IOrderedEnumerable<KeyValuePair<int, Microsoft.Office.Interop.PowerPoint.Slide>> orderedEnumerable = from x in dictionary
+                IOrderedEnumerable<KeyValuePair<int, Microsoft.Office.Interop.PowerPoint.Slide>> orderedEnumerable = from x in slidesByIndex
                                                                                                                      orderby x.Key
                                                                                                                      select x;
                 IEnumerable<int> enumerable = orderedEnumerable.Select((KeyValuePair<int, Microsoft.Office.Interop.PowerPoint.Slide> x) => x.Key);
                 List<int> originalIndexes = new List<int>();
-                foreach (int item2 in enumerable)
+                foreach (int slideIndex in enumerable)
                 {
-                    originalIndexes.Add(item2);
+                    originalIndexes.Add(slideIndex);
                 }
                 PowerPointHelper2.ClearClipboard();
                 PowerPointHelper2.CopySlideRange(slideRange);
@@ -237,7 +237,7 @@ namespace FormatCopying
                     }
                     // The slide parts in the package are numbered 1..n in selection order. A
                     // missing part aborts the operation before anything is deleted.
-                    for (int i = 1; i <= dictionary.Count; i++)
+                    for (int i = 1; i <= slidesByIndex.Count; i++)
                     {
                         string fileName = StringTable.GetString2(65844) + i + StringTable.GetString2(65892);
                         ZipEntry zipEntry = zipFile[fileName];
