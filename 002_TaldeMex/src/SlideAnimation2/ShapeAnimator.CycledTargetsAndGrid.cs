@@ -279,11 +279,11 @@ namespace SlideAnimation2
                 bool sourceHasInteractive = PowerPointHelpers.HasInteractiveEffect(icon1);
                 // Records for each source effect whether it sits in the main sequence. False means
                 // an interactive sequence, and this decides how each effect is copied.
-                Dictionary<Effect, bool> dictionary = new Dictionary<Effect, bool>();
+                Dictionary<Effect, bool> inMainSequence = new Dictionary<Effect, bool>();
                 List<Effect> sourceEffects = PowerPointHelpers.GetAllEffects(icon1);
                 foreach (Effect effect in sourceEffects)
                 {
-                    dictionary.Add(effect, (Sequence)effect.Parent == sourceSlide.TimeLine.MainSequence);
+                    inMainSequence.Add(effect, (Sequence)effect.Parent == sourceSlide.TimeLine.MainSequence);
                 }
                 // Keeps the main-sequence indexes icon2 had before its effects are replaced, so
                 // the reve branch can put the copies back in those slots.
@@ -331,7 +331,7 @@ namespace SlideAnimation2
                     }
                     Slide targetSlide = PowerPointHelpers.GetOwningSlide(icon2);
                     bool sameSlide = targetSlide == sourceSlide;
-                    foreach (KeyValuePair<Effect, bool> keyValuePair in dictionary)
+                    foreach (KeyValuePair<Effect, bool> keyValuePair in inMainSequence)
                     {
                         Effect key = keyValuePair.Key;
                         if (!keyValuePair.Value)
