@@ -454,19 +454,19 @@ namespace SlideAnimation
                             }
                         }
                     }
-                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
+                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> entryShapes = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
                     for (int i = 0; i < targetEntries.Count; i++)
                     {
                         if (i < shapes.Count)
                         {
-                            dictionary.Add(targetEntries[i], shapes[i]);
+                            entryShapes.Add(targetEntries[i], shapes[i]);
                             continue;
                         }
                         // With more slots than shapes, copies wrap round: 3 shapes and 5 slots
                         // give slots 3 and 4 copies of shapes 0 and 1.
-                        dictionary.Add(targetEntries[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
+                        entryShapes.Add(targetEntries[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
                     }
-                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair in dictionary)
+                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair in entryShapes)
                     {
                         // includeGroup true here, so each slot may spread further across its own
                         // link group.
@@ -513,12 +513,12 @@ namespace SlideAnimation
                             }
                         }
                     }
-                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary2 = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
+                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> groupEntryShapes = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
                     for (int k = 0; (k < shapes.Count) && (k < targetEntries.Count); k++)
                     {
-                        dictionary2.Add(targetEntries[k], shapes[k]);
+                        groupEntryShapes.Add(targetEntries[k], shapes[k]);
                     }
-                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair2 in dictionary2)
+                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair2 in groupEntryShapes)
                     {
                         // includeGroup false stops a second spread across the group, since the
                         // group is already covered here.
