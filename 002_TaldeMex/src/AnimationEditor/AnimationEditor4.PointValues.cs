@@ -194,14 +194,14 @@ namespace AnimationEditor
 							global::Resources3.StringTable.GetString2(57184),
 							global::Resources3.StringTable.GetString2(58448)
 						};
-						Dictionary<string, string> dictionary = new Dictionary<string, string>();
+						Dictionary<string, string> tokenReplacements = new Dictionary<string, string>();
 						// The dictionary keeps exactly two entries, and ElementAt(0) and
 						// ElementAt(1) below rely on that order.
-						dictionary.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key)], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value)]);
+						tokenReplacements.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key)], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value)]);
 						// The array holds two groups of five tokens, in the same order as the
 						// property list. Adding 5 picks the token at the same position in the
 						// second group, so each property maps to one token in each half.
-						dictionary.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key) + 5], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value) + 5]);
+						tokenReplacements.Add(propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Key) + 5], propertyTokens[swappableProperties.IndexOf(this.PropertyPair.Value) + 5]);
 						for (int i = 0; i < this.points.Count; i++)
 						{
 							try
@@ -213,13 +213,13 @@ namespace AnimationEditor
 								string valueText = (string)typeof(string).InvokeMember(global::Resources3.StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { global::Resources3.StringTable.GetString2(57112), this.points[i].Value });
 								// The first pair is replaced before the second, so any text the
 								// first pass puts in is also seen by the second pass.
-								if (valueText.Contains(dictionary.ElementAt(0).Key))
+								if (valueText.Contains(tokenReplacements.ElementAt(0).Key))
 								{
-									valueText = valueText.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
+									valueText = valueText.Replace(tokenReplacements.ElementAt(0).Key, tokenReplacements.ElementAt(0).Value);
 								}
-								if (valueText.Contains(dictionary.ElementAt(1).Key))
+								if (valueText.Contains(tokenReplacements.ElementAt(1).Key))
 								{
-									valueText = valueText.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
+									valueText = valueText.Replace(tokenReplacements.ElementAt(1).Key, tokenReplacements.ElementAt(1).Value);
 								}
 								this.points[i].Value = valueText;
 								// Formulas are rewritten only when set. A null or empty formula
@@ -227,13 +227,13 @@ namespace AnimationEditor
 								if (this.points[i].Formula != null && this.points[i].Formula != string.Empty)
 								{
 									string formula = this.points[i].Formula;
-									if (formula.Contains(dictionary.ElementAt(0).Key))
+									if (formula.Contains(tokenReplacements.ElementAt(0).Key))
 									{
-										formula = formula.Replace(dictionary.ElementAt(0).Key, dictionary.ElementAt(0).Value);
+										formula = formula.Replace(tokenReplacements.ElementAt(0).Key, tokenReplacements.ElementAt(0).Value);
 									}
-									if (formula.Contains(dictionary.ElementAt(1).Key))
+									if (formula.Contains(tokenReplacements.ElementAt(1).Key))
 									{
-										formula = formula.Replace(dictionary.ElementAt(1).Key, dictionary.ElementAt(1).Value);
+										formula = formula.Replace(tokenReplacements.ElementAt(1).Key, tokenReplacements.ElementAt(1).Value);
 									}
 									this.points[i].Formula = formula;
 								}
@@ -272,19 +272,19 @@ namespace AnimationEditor
 					{
 						// Both reads assume PopulateChoices left at least two items. The first
 						// item becomes the start value and the second the end value.
-						global::AnimationModels.ValueItem item = this.PointChoiceBox.Items[0] as global::AnimationModels.ValueItem;
-						global::AnimationModels.ValueItem item2 = this.PointChoiceBox.Items[1] as global::AnimationModels.ValueItem;
+						global::AnimationModels.ValueItem firstItem = this.PointChoiceBox.Items[0] as global::AnimationModels.ValueItem;
+						global::AnimationModels.ValueItem secondItem = this.PointChoiceBox.Items[1] as global::AnimationModels.ValueItem;
 						// Number, Enumeration and any Boolean store integer point values. Text
 						// stores strings. Any other timing leaves both points without a value.
 						if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Number || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean || this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Enumeration)
 						{
-							animationPoint.Value = Convert.ToInt32(item.ObjValue);
-							animationPoint2.Value = Convert.ToInt32(item2.ObjValue);
+							animationPoint.Value = Convert.ToInt32(firstItem.ObjValue);
+							animationPoint2.Value = Convert.ToInt32(secondItem.ObjValue);
 						}
 						else if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Text)
 						{
-							animationPoint.Value = item.ObjValue.ToString();
-							animationPoint2.Value = item2.ObjValue.ToString();
+							animationPoint.Value = firstItem.ObjValue.ToString();
+							animationPoint2.Value = secondItem.ObjValue.ToString();
 						}
 					}
 					else
