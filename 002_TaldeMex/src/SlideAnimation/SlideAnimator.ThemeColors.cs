@@ -16,9 +16,8 @@ namespace SlideAnimation
         {
             // A null or empty dictionary returns S_OK without opening an undo entry or touching
             // any layout.
-            bool flag = gradientStops == null || gradientStops.Count == 0;
             global::SyvoMex.HRESULT result;
-            if (flag)
+            if (gradientStops == null || gradientStops.Count == 0)
             {
                 result = global::SyvoMex.HRESULT.S_OK;
             }
@@ -201,9 +200,8 @@ namespace SlideAnimation
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public global::SyvoMex.HRESULT InsertLayoutPicture(string picturePath)
         {
-            bool flag = !File.Exists(picturePath);
             global::SyvoMex.HRESULT result;
-            if (flag)
+            if (!File.Exists(picturePath))
             {
                 result = global::SyvoMex.HRESULT.S_FAILED;
             }
@@ -213,7 +211,7 @@ namespace SlideAnimation
                 // Office collections are 1-based. This needs at least one selected slide and uses
                 // only the first.
                 global::Microsoft.Office.Interop.PowerPoint.Slide slide = global::PowerPointTools2.PowerPointHelpers.GetSelectedSlides()[1];
-                global::Microsoft.Office.Interop.PowerPoint.Shape shape = null;
+                global::Microsoft.Office.Interop.PowerPoint.Shape coverShape = null;
                 // The shapes are copied into a list first, so deleting old pictures below does not
                 // disturb enumeration of the live collection.
                 List<global::Microsoft.Office.Interop.PowerPoint.Shape> layoutShapes = new List<global::Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -224,45 +222,45 @@ namespace SlideAnimation
                 int pictureZOrder = 1;
                 int shapePosition = 1;
                 SizeF sizeF = global::PowerPointTools2.PowerPointHelpers.GetSlideSize();
-                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape2 in slide.CustomLayout.Shapes)
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape layoutShape in slide.CustomLayout.Shapes)
                 {
                     // Shapes within 10 points of the slide's width and height count as full-slide.
                     // pictureZOrder ends one past the 1-based position of the last such shape. Full-slide
                     // shapes at positions 1 and 3 give pictureZOrder = 4.
-                    if (shape2.Width > sizeF.Width - 10f && shape2.Height > sizeF.Height - 10f)
+                    if (layoutShape.Width > sizeF.Width - 10f && layoutShape.Height > sizeF.Height - 10f)
                     {
                         pictureZOrder = shapePosition + 1;
                     }
                     shapePosition++;
                 }
                 bool createdCover = false;
-                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape3 in layoutShapes)
+                foreach (global::Microsoft.Office.Interop.PowerPoint.Shape existingShape in layoutShapes)
                 {
-                    if (global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape3, global::Resources3.StringTable.GetString2(62742)))
+                    if (global::PowerPointTools2.PowerPointHelpers.ShapeHasTag(existingShape, global::Resources3.StringTable.GetString2(62742)))
                     {
-                        if (shape3.Type != global::Microsoft.Office.Core.MsoShapeType.msoPicture)
+                        if (existingShape.Type != global::Microsoft.Office.Core.MsoShapeType.msoPicture)
                         {
-                            shape = shape3;
+                            coverShape = existingShape;
                         }
                         else
                         {
                             // Previously inserted tagged pictures are removed, and a tagged
                             // non-picture shape is reused as the cover. If several exist, the last
                             // one enumerated wins.
-                            shape3.Delete();
+                            existingShape.Delete();
                         }
                     }
                 }
-                if (shape == null)
+                if (coverShape == null)
                 {
                     // Without an existing cover, a borderless black rectangle at 50% transparency
                     // is created over the whole slide. It is tagged so later calls find and reuse
                     // it.
-                    shape = slide.CustomLayout.Shapes.AddShape(global::Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 0f, 0f, sizeF.Width, sizeF.Height);
-                    shape.Line.Visible = global::Microsoft.Office.Core.MsoTriState.msoFalse;
-                    shape.Fill.ForeColor.RGB = 0;
-                    shape.Fill.Transparency = 0.5f;
-                    global::PowerPointTools2.PowerPointHelpers.SetShapeTag(shape, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
+                    coverShape = slide.CustomLayout.Shapes.AddShape(global::Microsoft.Office.Core.MsoAutoShapeType.msoShapeRectangle, 0f, 0f, sizeF.Width, sizeF.Height);
+                    coverShape.Line.Visible = global::Microsoft.Office.Core.MsoTriState.msoFalse;
+                    coverShape.Fill.ForeColor.RGB = 0;
+                    coverShape.Fill.Transparency = 0.5f;
+                    global::PowerPointTools2.PowerPointHelpers.SetShapeTag(coverShape, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
                     createdCover = true;
                 }
                 RectangleF rectangleF = global::ShapeArrangement.ShapeArranger.GetInstance().GetCroppedImageRect(sizeF, picturePath, true);
@@ -278,7 +276,7 @@ namespace SlideAnimation
                 // The picture goes just above the last full-slide shape, and the cover goes
                 // directly above the picture, so the picture is darkened.
                 global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(layoutPicture, pictureZOrder);
-                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(shape, pictureZOrder + 1);
+                global::ShapeArrangement.ShapeArranger.GetInstance().SetShapeZOrder(coverShape, pictureZOrder + 1);
                 global::PowerPointTools2.PowerPointHelpers.SetShapeTag(layoutPicture, global::Resources3.StringTable.GetString2(62742), global::Resources3.StringTable.GetString2(57888));
                 global::PowerPointTools2.PowerPointHelpers.SetShapeTag(layoutPicture, global::Resources3.StringTable.GetString2(80604), global::Resources3.StringTable.GetString2(57888));
                 // Text recolouring runs only when a new cover was created, not when an existing
@@ -287,26 +285,26 @@ namespace SlideAnimation
                 {
                     int whiteRgb = global::Conversion.ColorMatcher.ToBgrHex(Color.White);
                     global::Microsoft.Office.Interop.PowerPoint.Presentation presentation = global::PowerPointTools2.PowerPointHelpers.GetActivePresentation();
-                    foreach (global::Microsoft.Office.Interop.PowerPoint.Slide slide2 in presentation.Slides)
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.Slide otherSlide in presentation.Slides)
                     {
                         // Layouts are matched by index, so only slides using this layout are
                         // visited.
-                        if (slide2.CustomLayout.Index == slide.CustomLayout.Index)
+                        if (otherSlide.CustomLayout.Index == slide.CustomLayout.Index)
                         {
-                            foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape5 in slide2.Shapes)
+                            foreach (global::Microsoft.Office.Interop.PowerPoint.Shape slideShape in otherSlide.Shapes)
                             {
-                                if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape5) && shape5.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
+                                if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(slideShape) && slideShape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && slideShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
                                 {
-                                    shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
+                                    slideShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                                 }
                             }
                         }
                     }
-                    foreach (global::Microsoft.Office.Interop.PowerPoint.Shape shape6 in slide.CustomLayout.Shapes)
+                    foreach (global::Microsoft.Office.Interop.PowerPoint.Shape layoutShape in slide.CustomLayout.Shapes)
                     {
-                        if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(shape6) && shape6.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
+                        if (global::ShapeArrangement.ShapeArranger.GetInstance().HasEditableText(layoutShape) && layoutShape.Fill.Visible == global::Microsoft.Office.Core.MsoTriState.msoFalse && layoutShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB != whiteRgb)
                         {
-                            shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
+                            layoutShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = whiteRgb;
                         }
                     }
                 }
