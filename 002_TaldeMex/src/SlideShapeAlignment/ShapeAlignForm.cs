@@ -923,10 +923,10 @@ namespace SlideShapeAlignment
       }
       if (isHorizontal)
       {
-        Microsoft.Office.Interop.PowerPoint.Shape shape = shapes[0];
+        Microsoft.Office.Interop.PowerPoint.Shape previousShape = shapes[0];
         // Tracks the centre line of the current row, starting at shape 0's top. Each row advances
         // by half the previous row's first-shape height, plus the gap, plus half again.
-        float rowCenter = shape.Top;
+        float rowCenter = previousShape.Top;
         for (int rowIndex = 0; rowIndex < lineIndexes.Count; rowIndex++)
         {
           float previousHeight = rowIndex == 0 ? shapes[0].Height : shapes[lineIndexes[rowIndex - 1][0]].Height;
@@ -946,7 +946,7 @@ namespace SlideShapeAlignment
               {
                 // The first shape of a row is centred horizontally under the previous row's first
                 // shape. Each later shape sits right of the previous one, plus the interval.
-                float left = (itemIndex == 0) ? (shape.Left + shape.Width / 2f - shapes[shapeIndex].Width / 2f) : (shape.Left + shape.Width + intervalPercentage / 100f);
+                float left = (itemIndex == 0) ? (previousShape.Left + previousShape.Width / 2f - shapes[shapeIndex].Width / 2f) : (previousShape.Left + previousShape.Width + intervalPercentage / 100f);
                 // No shape is placed left of or above shape 0. Negative gaps can tighten the grid
                 // but cannot move shapes past the anchor.
                 if (left < shapes[0].Left)
@@ -970,20 +970,20 @@ namespace SlideShapeAlignment
               catch
               {
               }
-              shape = shapes[shapeIndex];
+              previousShape = shapes[shapeIndex];
             }
           }
           rowCenter += previousHeight / 2f;
           // The next row's first shape is centred under this row's first shape.
-          shape = shapes[lineIndexes[rowIndex][0]];
+          previousShape = shapes[lineIndexes[rowIndex][0]];
         }
       }
       else
       {
         // The same layout with axes swapped: columns advance along X, and shapes within a column
         // stack down along Y.
-        Microsoft.Office.Interop.PowerPoint.Shape shape2 = shapes[0];
-        float columnCenter = shape2.Left;
+        Microsoft.Office.Interop.PowerPoint.Shape previousShape = shapes[0];
+        float columnCenter = previousShape.Left;
         for (int columnIndex = 0; columnIndex < lineIndexes.Count; columnIndex++)
         {
           float previousWidth = columnIndex == 0 ? shapes[0].Width : shapes[lineIndexes[columnIndex][0]].Width;
@@ -997,7 +997,7 @@ namespace SlideShapeAlignment
             int shapeIndex = lineIndexes[columnIndex][itemIndex];
             if (shapeIndex != 0)
             {
-              float top = (itemIndex == 0) ? (shape2.Top + shape2.Height / 2f - shapes[shapeIndex].Height / 2f) : (shape2.Top + shape2.Height + lineIntervalPercentage / 100f);
+              float top = (itemIndex == 0) ? (previousShape.Top + previousShape.Height / 2f - shapes[shapeIndex].Height / 2f) : (previousShape.Top + previousShape.Height + lineIntervalPercentage / 100f);
               try
               {
                 if (top < shapes[0].Top)
@@ -1021,11 +1021,11 @@ namespace SlideShapeAlignment
               catch
               {
               }
-              shape2 = shapes[shapeIndex];
+              previousShape = shapes[shapeIndex];
             }
           }
           columnCenter += previousWidth / 2f;
-          shape2 = shapes[lineIndexes[columnIndex][0]];
+          previousShape = shapes[lineIndexes[columnIndex][0]];
         }
       }
       return new System.Drawing.Size(lineIndexes.Count, lineIndexes[0].Count);
