@@ -30,96 +30,96 @@ namespace AnimationImport
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ApplyAnimationBehavior(Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior, System.Xml.XmlNode behaviorNode)
 		{
-			System.Xml.XmlElement xmlElement = behaviorNode as System.Xml.XmlElement;
-			if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(79042)))
+			System.Xml.XmlElement behaviorElement = behaviorNode as System.Xml.XmlElement;
+			if (behaviorElement.HasAttribute(Resources3.StringTable.GetString2(79042)))
 			{
 				// The type is parsed before any write, so a bad type name aborts the behavior
 				// before anything is changed.
-				Microsoft.Office.Interop.PowerPoint.MsoAnimType msoAnimType = (Microsoft.Office.Interop.PowerPoint.MsoAnimType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimType), xmlElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
-				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93648)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)) != behavior.Accumulate.ToString())
+				Microsoft.Office.Interop.PowerPoint.MsoAnimType msoAnimType = (Microsoft.Office.Interop.PowerPoint.MsoAnimType)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimType), behaviorElement.GetAttribute(Resources3.StringTable.GetString2(79042)));
+				if (behaviorElement.HasAttribute(Resources3.StringTable.GetString2(93648)) && behaviorElement.GetAttribute(Resources3.StringTable.GetString2(93648)) != behavior.Accumulate.ToString())
 				{
-					behavior.Accumulate = (Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93648)));
+					behavior.Accumulate = (Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAccumulate), behaviorElement.GetAttribute(Resources3.StringTable.GetString2(93648)));
 				}
-				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93672)) && xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)) != behavior.Additive.ToString())
+				if (behaviorElement.HasAttribute(Resources3.StringTable.GetString2(93672)) && behaviorElement.GetAttribute(Resources3.StringTable.GetString2(93672)) != behavior.Additive.ToString())
 				{
-					behavior.Additive = (Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive), xmlElement.GetAttribute(Resources3.StringTable.GetString2(93672)));
+					behavior.Additive = (Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive)System.Enum.Parse(typeof(Microsoft.Office.Interop.PowerPoint.MsoAnimAdditive), behaviorElement.GetAttribute(Resources3.StringTable.GetString2(93672)));
 				}
 				// Timing is applied for every type, before the effect-specific child. Types
 				// without a case below get timing only.
 				Microsoft.Office.Interop.PowerPoint.Timing timing = behavior.Timing;
-				System.Xml.XmlElement xmlElement2 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(83588)) as System.Xml.XmlElement;
-				this.ApplyTimingAttributes(timing, xmlElement2);
+				System.Xml.XmlElement timingElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(83588)) as System.Xml.XmlElement;
+				this.ApplyTimingAttributes(timing, timingElement);
 				switch (msoAnimType)
 				{
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMotion:
 				{
-					System.Xml.XmlElement xmlElement3 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93720)) as System.Xml.XmlElement;
-					if (xmlElement3 != null)
+					System.Xml.XmlElement motionElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93720)) as System.Xml.XmlElement;
+					if (motionElement != null)
 					{
-						this.ApplyMotionEffect(behavior.MotionEffect, xmlElement3);
+						this.ApplyMotionEffect(behavior.MotionEffect, motionElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeColor:
 				{
-					System.Xml.XmlElement xmlElement4 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93748)) as System.Xml.XmlElement;
-					if (xmlElement4 != null)
+					System.Xml.XmlElement colorElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93748)) as System.Xml.XmlElement;
+					if (colorElement != null)
 					{
-						this.ApplyColorEffect(behavior.ColorEffect, xmlElement4);
+						this.ApplyColorEffect(behavior.ColorEffect, colorElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale:
 				{
-					System.Xml.XmlElement xmlElement5 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93774)) as System.Xml.XmlElement;
-					if (xmlElement5 != null)
+					System.Xml.XmlElement scaleElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93774)) as System.Xml.XmlElement;
+					if (scaleElement != null)
 					{
-						this.ApplyScaleEffect(behavior.ScaleEffect, xmlElement5);
+						this.ApplyScaleEffect(behavior.ScaleEffect, scaleElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation:
 				{
-					System.Xml.XmlElement xmlElement6 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93800)) as System.Xml.XmlElement;
-					if (xmlElement6 != null)
+					System.Xml.XmlElement rotationElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93800)) as System.Xml.XmlElement;
+					if (rotationElement != null)
 					{
-						this.ApplyRotationEffect(behavior.RotationEffect, xmlElement6);
+						this.ApplyRotationEffect(behavior.RotationEffect, rotationElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty:
 				{
-					System.Xml.XmlElement xmlElement7 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93832)) as System.Xml.XmlElement;
-					if (xmlElement7 != null)
+					System.Xml.XmlElement propertyElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93832)) as System.Xml.XmlElement;
+					if (propertyElement != null)
 					{
-						this.ReadPropertyEffect(behavior.PropertyEffect, xmlElement7);
+						this.ReadPropertyEffect(behavior.PropertyEffect, propertyElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeCommand:
 				{
-					System.Xml.XmlElement xmlElement8 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93864)) as System.Xml.XmlElement;
-					if (xmlElement8 != null)
+					System.Xml.XmlElement commandElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93864)) as System.Xml.XmlElement;
+					if (commandElement != null)
 					{
-						this.ApplyCommandEffect(behavior.CommandEffect, xmlElement8);
+						this.ApplyCommandEffect(behavior.CommandEffect, commandElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter:
 				{
-					System.Xml.XmlElement xmlElement9 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93894)) as System.Xml.XmlElement;
-					if (xmlElement9 != null)
+					System.Xml.XmlElement filterElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93894)) as System.Xml.XmlElement;
+					if (filterElement != null)
 					{
-						this.ApplyFilterEffect(behavior.FilterEffect, xmlElement9);
+						this.ApplyFilterEffect(behavior.FilterEffect, filterElement);
 					}
 					break;
 				}
 				case Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet:
 				{
-					System.Xml.XmlElement xmlElement10 = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93922)) as System.Xml.XmlElement;
-					if (xmlElement10 != null)
+					System.Xml.XmlElement setElement = behaviorNode.SelectSingleNode(Resources3.StringTable.GetString2(93922)) as System.Xml.XmlElement;
+					if (setElement != null)
 					{
-						this.ReadSetEffect(behavior.SetEffect, xmlElement10);
+						this.ReadSetEffect(behavior.SetEffect, setElement);
 					}
 					break;
 				}
@@ -208,19 +208,19 @@ namespace AnimationImport
 			// to From. A value that matches none of the three also leaves From as the target.
 			for (int i = 0; i < effectElement.ChildNodes.Count; i++)
 			{
-				System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)effectElement.ChildNodes[i];
+				System.Xml.XmlElement childElement = (System.Xml.XmlElement)effectElement.ChildNodes[i];
 				Microsoft.Office.Interop.PowerPoint.ColorFormat colorFormat = colorEffect.From;
-				if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(93968)))
+				if (childElement.HasAttribute(Resources3.StringTable.GetString2(93968)))
 				{
-					if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93990))
+					if (childElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93990))
 					{
 						colorFormat = colorEffect.By;
 					}
-					else if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93998))
+					else if (childElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(93998))
 					{
 						colorFormat = colorEffect.From;
 					}
-					else if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(94010))
+					else if (childElement.GetAttribute(Resources3.StringTable.GetString2(93968)).ToLower() == Resources3.StringTable.GetString2(94010))
 					{
 						colorFormat = colorEffect.To;
 					}
@@ -236,7 +236,7 @@ namespace AnimationImport
 				// Failures on one child are swallowed so the remaining children are still applied.
 				try
 				{
-					this.ApplyColorFormat(colorFormat, xmlElement);
+					this.ApplyColorFormat(colorFormat, childElement);
 				}
 				catch
 				{
