@@ -117,42 +117,42 @@ namespace ShapeAlignment2
                 this.templates = new List<ShapeAligner.ShapeInfo>();
             }
             this.templates.Clear();
-            foreach (Shape current in shapes)
+            foreach (Shape shape in shapes)
             {
                 ShapeAligner.ShapeInfo info = new ShapeAligner.ShapeInfo();
-                info.Left = (float)current.Left;
-                info.Top = (float)current.Top;
-                info.Width = (float)current.Width;
-                info.Height = (float)current.Height;
-                info.Rotation = (float)current.Rotation;
-                info.ShapeType = current.Type.ToString();
-                info.ShapeName = ShapeNameTranslation.Translator.GetInstance().GetShapeText(current);
-                info.Source = current;
+                info.Left = shape.Left;
+                info.Top = shape.Top;
+                info.Width = shape.Width;
+                info.Height = shape.Height;
+                info.Rotation = shape.Rotation;
+                info.ShapeType = shape.Type.ToString();
+                info.ShapeName = ShapeNameTranslation.Translator.GetInstance().GetShapeText(shape);
+                info.Source = shape;
                 // Font names are read only from shapes that have text. Otherwise they stay empty,
                 // and empty names are skipped when applying.
-                info.FontNameAscii = ((current.HasTextFrame == MsoTriState.msoTrue && current.TextFrame2.HasText == MsoTriState.msoTrue) ? current.TextFrame2.TextRange.Font.NameAscii : "");
-                info.FontNameFarEast = ((current.HasTextFrame == MsoTriState.msoTrue && current.TextFrame2.HasText == MsoTriState.msoTrue) ? current.TextFrame2.TextRange.Font.NameFarEast : "");
+                info.FontNameAscii = ((shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue) ? shape.TextFrame2.TextRange.Font.NameAscii : "");
+                info.FontNameFarEast = ((shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue) ? shape.TextFrame2.TextRange.Font.NameFarEast : "");
                 info.PreserveText = preserveText;
                 // A failure while reading colours leaves them at -1, meaning not set, and does not
                 // stop collection.
                 try
                 {
-                    if (current.Type != MsoShapeType.msoGroup)
+                    if (shape.Type != MsoShapeType.msoGroup)
                     {
-                        if (current.Type != MsoShapeType.msoTable || current.Type != MsoShapeType.msoPlaceholder || (current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderObject && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderChart && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderBitmap && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderMediaClip && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderOrgChart && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderTable && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderVerticalObject && current.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderPicture))
+                        if (shape.Type != MsoShapeType.msoTable || shape.Type != MsoShapeType.msoPlaceholder || (shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderObject && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderChart && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderBitmap && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderMediaClip && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderOrgChart && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderTable && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderVerticalObject && shape.PlaceholderFormat.Type != PpPlaceholderType.ppPlaceholderPicture))
                         {
-                            info.FillColor = ((current.Fill.Visible == MsoTriState.msoTrue && current.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(current.Fill.ForeColor) : -1);
-                            info.LineColor = ((current.Line.Visible == MsoTriState.msoTrue) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(current.Line.ForeColor) : -1);
-                            if (current.HasTextFrame == MsoTriState.msoTrue && current.TextFrame2.HasText == MsoTriState.msoTrue && current.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
+                            info.FillColor = ((shape.Fill.Visible == MsoTriState.msoTrue && shape.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor) : -1);
+                            info.LineColor = ((shape.Line.Visible == MsoTriState.msoTrue) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor) : -1);
+                            if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue && shape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
                             {
                                 // When the text has mixed colours, the first run's colour is used.
-                                if (current.TextFrame2.TextRange.Font.Fill.ForeColor.Type == MsoColorType.msoColorTypeMixed)
+                                if (shape.TextFrame2.TextRange.Font.Fill.ForeColor.Type == MsoColorType.msoColorTypeMixed)
                                 {
-                                    info.FontColor = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(current.TextFrame2.TextRange.get_Runs(1, 1).Font.Fill.ForeColor);
+                                    info.FontColor = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.get_Runs(1, 1).Font.Fill.ForeColor);
                                 }
                                 else
                                 {
-                                    info.FontColor = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(current.TextFrame2.TextRange.Font.Fill.ForeColor);
+                                    info.FontColor = PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.Font.Fill.ForeColor);
                                 }
                             }
                             else
@@ -167,25 +167,25 @@ namespace ShapeAlignment2
                 }
                 // For tables this starts empty, and the cell texts are appended in row-major order
                 // below.
-                info.Text = ((current.HasTextFrame == MsoTriState.msoTrue && current.TextFrame2.HasText == MsoTriState.msoTrue) ? current.TextFrame2.TextRange.Text : "");
-                if (current.Type == MsoShapeType.msoAutoShape)
+                info.Text = ((shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue) ? shape.TextFrame2.TextRange.Text : "");
+                if (shape.Type == MsoShapeType.msoAutoShape)
                 {
-                    info.SubType = current.AutoShapeType.ToString();
+                    info.SubType = shape.AutoShapeType.ToString();
                 }
-                else if (current.Type == MsoShapeType.msoPlaceholder)
+                else if (shape.Type == MsoShapeType.msoPlaceholder)
                 {
-                    info.SubType = current.PlaceholderFormat.Type.ToString();
+                    info.SubType = shape.PlaceholderFormat.Type.ToString();
                 }
                 bool isTable = false;
                 try
                 {
-                    if (current.Type == MsoShapeType.msoTable || (current.Type == MsoShapeType.msoPlaceholder && current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
+                    if (shape.Type == MsoShapeType.msoTable || (shape.Type == MsoShapeType.msoPlaceholder && shape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                     {
                         isTable = true;
                     }
-                    else if (current.Type == MsoShapeType.msoPlaceholder)
+                    else if (shape.Type == MsoShapeType.msoPlaceholder)
                     {
-                        if ((current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || current.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && current.Table != null && current.Table.Rows.Count > 0)
+                        if ((shape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || shape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && shape.Table != null && shape.Table.Rows.Count > 0)
                         {
                             isTable = true;
                         }
@@ -196,28 +196,28 @@ namespace ShapeAlignment2
                 }
                 // Each group child gets its own snapshot in Children2, in GroupItems order, so it
                 // can later be paired by index.
-                if (current.Type == MsoShapeType.msoGroup)
+                if (shape.Type == MsoShapeType.msoGroup)
                 {
-                    foreach (Shape shape2 in current.GroupItems)
+                    foreach (Shape child in shape.GroupItems)
                     {
                         List<ShapeAligner.ShapeInfo> children = info.Children2;
                         ShapeAligner.ShapeInfo childInfo = new ShapeAligner.ShapeInfo();
-                        childInfo.Left = (float)shape2.Left;
-                        childInfo.Top = (float)shape2.Top;
-                        childInfo.Width = (float)shape2.Width;
-                        childInfo.Height = (float)shape2.Height;
-                        childInfo.Rotation = (float)shape2.Rotation;
-                        childInfo.ShapeType = shape2.Type.ToString();
-                        childInfo.ShapeName = shape2.Name;
-                        childInfo.FillColor = ((shape2.Fill.Visible == MsoTriState.msoTrue && shape2.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape2.Fill.ForeColor) : -1);
-                        childInfo.LineColor = ((shape2.Line.Visible == MsoTriState.msoTrue) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape2.Line.ForeColor) : -1);
-                        childInfo.FontColor = ((shape2.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape2.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
-                        childInfo.FontNameAscii = ((shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue) ? shape2.TextFrame2.TextRange.Font.NameAscii : "");
-                        childInfo.FontNameFarEast = ((shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue) ? shape2.TextFrame2.TextRange.Font.NameFarEast : "");
-                        childInfo.Text = ((shape2.HasTextFrame == MsoTriState.msoTrue && shape2.TextFrame2.HasText == MsoTriState.msoTrue) ? shape2.TextFrame2.TextRange.Text : "");
-                        childInfo.Source = shape2;
+                        childInfo.Left = child.Left;
+                        childInfo.Top = child.Top;
+                        childInfo.Width = child.Width;
+                        childInfo.Height = child.Height;
+                        childInfo.Rotation = child.Rotation;
+                        childInfo.ShapeType = child.Type.ToString();
+                        childInfo.ShapeName = child.Name;
+                        childInfo.FillColor = ((child.Fill.Visible == MsoTriState.msoTrue && child.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(child.Fill.ForeColor) : -1);
+                        childInfo.LineColor = ((child.Line.Visible == MsoTriState.msoTrue) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(child.Line.ForeColor) : -1);
+                        childInfo.FontColor = ((child.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(child.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
+                        childInfo.FontNameAscii = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Font.NameAscii : "");
+                        childInfo.FontNameFarEast = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Font.NameFarEast : "");
+                        childInfo.Text = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Text : "");
+                        childInfo.Source = child;
                         childInfo.PreserveText = preserveText;
-                        childInfo.SubType = ((current.Type == MsoShapeType.msoAutoShape) ? current.AutoShapeType.ToString() : "");
+                        childInfo.SubType = ((shape.Type == MsoShapeType.msoAutoShape) ? shape.AutoShapeType.ToString() : "");
                         children.Add(childInfo);
                     }
                 }
@@ -225,12 +225,12 @@ namespace ShapeAlignment2
                 {
                     // For tables, the fill recorded is the table background. It overwrites any
                     // shape fill read above.
-                    info.FillColor = ((current.Table.Background.Fill.Visible == MsoTriState.msoTrue && current.Table.Background.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(current.Table.Background.Fill.ForeColor) : -1);
-                    for (int i = 1; i <= current.Table.Rows.Count; i++)
+                    info.FillColor = ((shape.Table.Background.Fill.Visible == MsoTriState.msoTrue && shape.Table.Background.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape.Table.Background.Fill.ForeColor) : -1);
+                    for (int i = 1; i <= shape.Table.Rows.Count; i++)
                     {
-                        for (int j = 1; j <= current.Table.Columns.Count; j++)
+                        for (int j = 1; j <= shape.Table.Columns.Count; j++)
                         {
-                            Shape shape3 = current.Table.Cell(i, j).Shape;
+                            Shape shape3 = shape.Table.Cell(i, j).Shape;
                             List<ShapeAligner.ShapeInfo> cells = info.Children2;
                             ShapeAligner.ShapeInfo cellInfo = new ShapeAligner.ShapeInfo();
                             cellInfo.FillColor = ((shape3.Fill.Visible == MsoTriState.msoTrue && shape3.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape3.Fill.ForeColor) : -1);
@@ -243,8 +243,8 @@ namespace ShapeAlignment2
                             cellInfo.Row = i;
                             cellInfo.Column = j;
                             cellInfo.PreserveText = preserveText;
-                            cellInfo.Width = (float)current.Table.Columns[j].Width;
-                            cellInfo.Height = (float)current.Table.Rows[i].Height;
+                            cellInfo.Width = (float)shape.Table.Columns[j].Width;
+                            cellInfo.Height = (float)shape.Table.Rows[i].Height;
                             cellInfo.Source = shape3;
                             cells.Add(cellInfo);
                             info.Text += shape3.TextFrame2.TextRange.Text;
@@ -360,23 +360,23 @@ namespace ShapeAlignment2
                 Dialogs3.MessageDisplay.Show2("没有选中可编辑的选区", null, "消息", Dialogs3.MessageDisplay.MessageButtons.Ok, true, true, "Warning", "Microsoft YaHei UI", -1, false, "Warning", false, Dialogs3.MessageDisplay.MessageIcon.Warning, "", false);
                 return false;
             }
-            Dictionary<Shape, ShapeAligner.ShapeInfo> dictionary = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
+            Dictionary<Shape, ShapeAligner.ShapeInfo> shapeTemplates = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
             // Templates are paired by comparing their stored name text with each shape's text.
             // Each template takes the first shape that matches.
             if (matchByName)
             {
-                Dictionary<Shape, bool> dictionary2 = new Dictionary<Shape, bool>();
+                Dictionary<Shape, bool> candidateShapes = new Dictionary<Shape, bool>();
                 foreach (Shape current in shapes)
                 {
-                    dictionary2.Add(current, false);
+                    candidateShapes.Add(current, false);
                 }
                 foreach (ShapeAligner.ShapeInfo current2 in this.templates)
                 {
-                    foreach (KeyValuePair<Shape, bool> current3 in dictionary2)
+                    foreach (KeyValuePair<Shape, bool> current3 in candidateShapes)
                     {
                         if (current2.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(current3.Key))
                         {
-                            dictionary.Add(current3.Key, current2);
+                            shapeTemplates.Add(current3.Key, current2);
                             break;
                         }
                     }
@@ -385,69 +385,69 @@ namespace ShapeAlignment2
             else if (shapes.Count == 1)
             {
                 // With a single selected shape, the first template is used whatever its type.
-                dictionary.Add(shapes[0], this.templates[0]);
+                shapeTemplates.Add(shapes[0], this.templates[0]);
             }
             else
             {
                 // Shapes and templates are grouped by type so that pairing is tried within the
                 // same type first. Template types are keyed by the string form of MsoShapeType,
                 // which is why key.ToString() is used for lookups.
-                Dictionary<MsoShapeType, List<Shape>> dictionary3 = new Dictionary<MsoShapeType, List<Shape>>();
+                Dictionary<MsoShapeType, List<Shape>> shapesByType = new Dictionary<MsoShapeType, List<Shape>>();
                 foreach (Shape current4 in shapes)
                 {
-                    if (!dictionary3.ContainsKey(current4.Type))
+                    if (!shapesByType.ContainsKey(current4.Type))
                     {
-                        dictionary3.Add(current4.Type, new List<Shape>());
+                        shapesByType.Add(current4.Type, new List<Shape>());
                     }
-                    dictionary3[current4.Type].Add(current4);
+                    shapesByType[current4.Type].Add(current4);
                 }
-                Dictionary<string, List<ShapeAligner.ShapeInfo>> dictionary4 = new Dictionary<string, List<ShapeAligner.ShapeInfo>>();
+                Dictionary<string, List<ShapeAligner.ShapeInfo>> templatesByType = new Dictionary<string, List<ShapeAligner.ShapeInfo>>();
                 // Marks which templates are already paired. Every pass skips marked templates, so
                 // each template is given to at most one shape.
                 Dictionary<ShapeAligner.ShapeInfo, bool> templateUsed = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                 foreach (ShapeAligner.ShapeInfo current5 in this.templates)
                 {
-                    if (!dictionary4.ContainsKey(current5.ShapeType))
+                    if (!templatesByType.ContainsKey(current5.ShapeType))
                     {
-                        dictionary4.Add(current5.ShapeType, new List<ShapeAligner.ShapeInfo>());
+                        templatesByType.Add(current5.ShapeType, new List<ShapeAligner.ShapeInfo>());
                     }
-                    dictionary4[current5.ShapeType].Add(current5);
+                    templatesByType[current5.ShapeType].Add(current5);
                     templateUsed.Add(current5, false);
                 }
                 Dictionary<Shape, ShapeAligner.ShapeInfo> pairedTemplates = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
-                foreach (KeyValuePair<MsoShapeType, List<Shape>> current6 in dictionary3)
+                foreach (KeyValuePair<MsoShapeType, List<Shape>> current6 in shapesByType)
                 {
                     MsoShapeType key = current6.Key;
-                    if (dictionary4.ContainsKey(key.ToString()))
+                    if (templatesByType.ContainsKey(key.ToString()))
                     {
-                        List<ShapeAligner.ShapeInfo> typeTemplates = dictionary4[key.ToString()];
-                        foreach (Shape current7 in current6.Value)
+                        List<ShapeAligner.ShapeInfo> typeTemplates = templatesByType[key.ToString()];
+                        foreach (Shape selectedShape in current6.Value)
                         {
                             // A group prefers an unused template with the same number of children.
                             // If there is none, it takes the first unused template of the group
                             // type.
-                            if (current7.Type == MsoShapeType.msoGroup)
+                            if (selectedShape.Type == MsoShapeType.msoGroup)
                             {
-                                Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary7 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
+                                Dictionary<int, List<ShapeAligner.ShapeInfo>> templatesByChildCount = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
                                 foreach (ShapeAligner.ShapeInfo current8 in typeTemplates)
                                 {
                                     if (!templateUsed.ContainsKey(current8) || (templateUsed.ContainsKey(current8) && !templateUsed[current8]))
                                     {
-                                        if (!dictionary7.ContainsKey(current8.Children2.Count))
+                                        if (!templatesByChildCount.ContainsKey(current8.Children2.Count))
                                         {
-                                            dictionary7.Add(current8.Children2.Count, new List<ShapeAligner.ShapeInfo>());
+                                            templatesByChildCount.Add(current8.Children2.Count, new List<ShapeAligner.ShapeInfo>());
                                         }
-                                        dictionary7[current8.Children2.Count].Add(current8);
+                                        templatesByChildCount[current8.Children2.Count].Add(current8);
                                     }
                                 }
-                                if (dictionary7.ContainsKey(current7.GroupItems.Count))
+                                if (templatesByChildCount.ContainsKey(selectedShape.GroupItems.Count))
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current9 in dictionary7[current7.GroupItems.Count])
+                                    foreach (ShapeAligner.ShapeInfo current9 in templatesByChildCount[selectedShape.GroupItems.Count])
                                     {
                                         if ((templateUsed.ContainsKey(current9) && !templateUsed[current9]) || !templateUsed.ContainsKey(current9))
                                         {
                                             templateUsed[current9] = true;
-                                            pairedTemplates.Add(current7, current9);
+                                            pairedTemplates.Add(selectedShape, current9);
                                             break;
                                         }
                                     }
@@ -459,7 +459,7 @@ namespace ShapeAlignment2
                                         if ((templateUsed.ContainsKey(current10) && !templateUsed[current10]) || !templateUsed.ContainsKey(current10))
                                         {
                                             templateUsed[current10] = true;
-                                            pairedTemplates.Add(current7, current10);
+                                            pairedTemplates.Add(selectedShape, current10);
                                             break;
                                         }
                                     }
@@ -470,13 +470,13 @@ namespace ShapeAlignment2
                                 bool isTable = false;
                                 try
                                 {
-                                    if (current7.Type == MsoShapeType.msoTable || (current7.Type == MsoShapeType.msoPlaceholder && current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
+                                    if (selectedShape.Type == MsoShapeType.msoTable || (selectedShape.Type == MsoShapeType.msoPlaceholder && selectedShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                                     {
                                         isTable = true;
                                     }
-                                    else if (current7.Type == MsoShapeType.msoPlaceholder)
+                                    else if (selectedShape.Type == MsoShapeType.msoPlaceholder)
                                     {
-                                        if ((current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || current7.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && current7.Table != null && current7.Table.Rows.Count > 0)
+                                        if ((selectedShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || selectedShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && selectedShape.Table != null && selectedShape.Table.Rows.Count > 0)
                                         {
                                             isTable = true;
                                         }
@@ -490,22 +490,22 @@ namespace ShapeAlignment2
                                     // A table prefers templates with the same cell count. A
                                     // template table stores one child per cell, so its child count
                                     // equals rows times columns.
-                                    int cellCount = current7.Table.Rows.Count * current7.Table.Columns.Count;
-                                    Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary8 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
+                                    int cellCount = selectedShape.Table.Rows.Count * selectedShape.Table.Columns.Count;
+                                    Dictionary<int, List<ShapeAligner.ShapeInfo>> templatesByCellCount = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
                                     foreach (ShapeAligner.ShapeInfo current11 in typeTemplates)
                                     {
                                         if ((templateUsed.ContainsKey(current11) && !templateUsed[current11]) || !templateUsed.ContainsKey(current11))
                                         {
-                                            if (!dictionary8.ContainsKey(current11.Children2.Count))
+                                            if (!templatesByCellCount.ContainsKey(current11.Children2.Count))
                                             {
-                                                dictionary8.Add(current11.Children2.Count, new List<ShapeAligner.ShapeInfo>());
+                                                templatesByCellCount.Add(current11.Children2.Count, new List<ShapeAligner.ShapeInfo>());
                                             }
-                                            dictionary8[current11.Children2.Count].Add(current11);
+                                            templatesByCellCount[current11.Children2.Count].Add(current11);
                                         }
                                     }
-                                    if (dictionary8.ContainsKey(cellCount))
+                                    if (templatesByCellCount.ContainsKey(cellCount))
                                     {
-                                        List<ShapeAligner.ShapeInfo> sameCellCountTemplates = dictionary8[cellCount];
+                                        List<ShapeAligner.ShapeInfo> sameCellCountTemplates = templatesByCellCount[cellCount];
                                         // A single candidate was already filtered to unused ones,
                                         // so it is taken directly.
                                         if (sameCellCountTemplates.Count == 1)
@@ -513,7 +513,7 @@ namespace ShapeAlignment2
                                             if (!templateUsed[sameCellCountTemplates[0]])
                                             {
                                                 templateUsed[sameCellCountTemplates[0]] = true;
-                                                pairedTemplates.Add(current7, sameCellCountTemplates[0]);
+                                                pairedTemplates.Add(selectedShape, sameCellCountTemplates[0]);
                                             }
                                         }
                                         else
@@ -531,21 +531,21 @@ namespace ShapeAlignment2
                                                 {
                                                     if (current12.Children2.Count > 0)
                                                     {
-                                                        Dictionary<ShapeAligner.ShapeInfo, bool> dictionary9 = new Dictionary<ShapeAligner.ShapeInfo, bool>();
+                                                        Dictionary<ShapeAligner.ShapeInfo, bool> matchedChildren = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                                                         int matchCount = 0;
-                                                        for (int i = 1; i <= current7.Table.Rows.Count; i++)
+                                                        for (int i = 1; i <= selectedShape.Table.Rows.Count; i++)
                                                         {
-                                                            for (int j = 1; j <= current7.Table.Columns.Count; j++)
+                                                            for (int j = 1; j <= selectedShape.Table.Columns.Count; j++)
                                                             {
-                                                                Shape cellShape = current7.Table.Cell(i, j).Shape;
+                                                                Shape cellShape = selectedShape.Table.Cell(i, j).Shape;
                                                                 string cellText = cellShape.TextFrame2.TextRange.Text;
                                                                 foreach (ShapeAligner.ShapeInfo current13 in current12.Children2)
                                                                 {
                                                                     string templateText = current13.Text;
-                                                                    if (!dictionary9.ContainsKey(current13) && (cellText == templateText || cellText.Contains(templateText) || templateText.Contains(cellText)))
+                                                                    if (!matchedChildren.ContainsKey(current13) && (cellText == templateText || cellText.Contains(templateText) || templateText.Contains(cellText)))
                                                                     {
                                                                         matchCount++;
-                                                                        dictionary9.Add(current13, true);
+                                                                        matchedChildren.Add(current13, true);
                                                                         break;
                                                                     }
                                                                 }
@@ -562,7 +562,7 @@ namespace ShapeAlignment2
                                             if (bestMatch != null)
                                             {
                                                 templateUsed[bestMatch] = true;
-                                                pairedTemplates.Add(current7, bestMatch);
+                                                pairedTemplates.Add(selectedShape, bestMatch);
                                             }
                                         }
                                     }
@@ -578,21 +578,21 @@ namespace ShapeAlignment2
                                             {
                                                 if (current14.Children2.Count > 0)
                                                 {
-                                                    Dictionary<ShapeAligner.ShapeInfo, bool> dictionary10 = new Dictionary<ShapeAligner.ShapeInfo, bool>();
+                                                    Dictionary<ShapeAligner.ShapeInfo, bool> tableMatchedChildren = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                                                     int tableMatchCount = 0;
-                                                    for (int k = 1; k <= current7.Table.Rows.Count; k++)
+                                                    for (int k = 1; k <= selectedShape.Table.Rows.Count; k++)
                                                     {
-                                                        for (int l = 1; l <= current7.Table.Columns.Count; l++)
+                                                        for (int l = 1; l <= selectedShape.Table.Columns.Count; l++)
                                                         {
-                                                            Shape cellShape = current7.Table.Cell(k, l).Shape;
+                                                            Shape cellShape = selectedShape.Table.Cell(k, l).Shape;
                                                             string cellText = cellShape.TextFrame2.TextRange.Text;
                                                             foreach (ShapeAligner.ShapeInfo current15 in current14.Children2)
                                                             {
                                                                 string templateText2 = current15.Text;
-                                                                if (!dictionary10.ContainsKey(current15) && (templateText2 == cellText || cellText.Contains(templateText2) || templateText2.Contains(cellText)))
+                                                                if (!tableMatchedChildren.ContainsKey(current15) && (templateText2 == cellText || cellText.Contains(templateText2) || templateText2.Contains(cellText)))
                                                                 {
                                                                     tableMatchCount++;
-                                                                    dictionary10.Add(current15, true);
+                                                                    tableMatchedChildren.Add(current15, true);
                                                                     break;
                                                                 }
                                                             }
@@ -609,16 +609,16 @@ namespace ShapeAlignment2
                                         if (bestTable != null)
                                         {
                                             templateUsed[bestTable] = true;
-                                            pairedTemplates.Add(current7, bestTable);
+                                            pairedTemplates.Add(selectedShape, bestTable);
                                         }
                                     }
                                 }
-                                else if (current7.HasTextFrame == MsoTriState.msoTrue && current7.TextFrame2.HasText == MsoTriState.msoTrue)
+                                else if (selectedShape.HasTextFrame == MsoTriState.msoTrue && selectedShape.TextFrame2.HasText == MsoTriState.msoTrue)
                                 {
                                     // Text is compared lower-cased. Empty text on either side
                                     // never lands in a bucket.
-                                    string shapeText = current7.TextFrame2.TextRange.Text.ToLower();
-                                    Dictionary<int, List<ShapeAligner.ShapeInfo>> dictionary11 = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
+                                    string shapeText = selectedShape.TextFrame2.TextRange.Text.ToLower();
+                                    Dictionary<int, List<ShapeAligner.ShapeInfo>> textMatchBuckets = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
                                     foreach (ShapeAligner.ShapeInfo current16 in typeTemplates)
                                     {
                                         if ((templateUsed.ContainsKey(current16) && !templateUsed[current16]) || !templateUsed.ContainsKey(current16))
@@ -628,19 +628,19 @@ namespace ShapeAlignment2
                                             {
                                                 if (candidateText == shapeText)
                                                 {
-                                                    if (!dictionary11.ContainsKey(1))
+                                                    if (!textMatchBuckets.ContainsKey(1))
                                                     {
-                                                        dictionary11.Add(1, new List<ShapeAligner.ShapeInfo>());
+                                                        textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                     }
-                                                    dictionary11[1].Add(current16);
+                                                    textMatchBuckets[1].Add(current16);
                                                 }
                                                 else if (shapeText.Contains(candidateText) || candidateText.Contains(shapeText))
                                                 {
-                                                    if (!dictionary11.ContainsKey(2))
+                                                    if (!textMatchBuckets.ContainsKey(2))
                                                     {
-                                                        dictionary11.Add(2, new List<ShapeAligner.ShapeInfo>());
+                                                        textMatchBuckets.Add(2, new List<ShapeAligner.ShapeInfo>());
                                                     }
-                                                    dictionary11[2].Add(current16);
+                                                    textMatchBuckets[2].Add(current16);
                                                 }
                                                 else
                                                 {
@@ -650,25 +650,25 @@ namespace ShapeAlignment2
                                                     // Bucket 2 only ever holds substring matches.
                                                     if (similarity > 0.95)
                                                     {
-                                                        if (!dictionary11.ContainsKey(1))
+                                                        if (!textMatchBuckets.ContainsKey(1))
                                                         {
-                                                            dictionary11.Add(1, new List<ShapeAligner.ShapeInfo>());
+                                                            textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                         }
-                                                        dictionary11[1].Add(current16);
+                                                        textMatchBuckets[1].Add(current16);
                                                     }
                                                     else if (similarity > 0.5)
                                                     {
-                                                        if (!dictionary11.ContainsKey(1))
+                                                        if (!textMatchBuckets.ContainsKey(1))
                                                         {
-                                                            dictionary11.Add(1, new List<ShapeAligner.ShapeInfo>());
+                                                            textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                         }
-                                                        dictionary11[1].Add(current16);
+                                                        textMatchBuckets[1].Add(current16);
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    if (dictionary11.Count <= 0)
+                                    if (textMatchBuckets.Count <= 0)
                                     {
                                         ShapeAligner.ShapeInfo nearest = null;
                                         // The nearest-geometry search only runs when more than one
@@ -686,7 +686,7 @@ namespace ShapeAlignment2
                                                     // left, top, height and width. Example: template
                                                     // (10, 10, 100, 50) against shape (20, 10, 100, 40)
                                                     // gives 10 + 0 + 0 + 10 = 20.
-                                                    float distance = Math.Abs(current17.Left - (float)current7.Left) + Math.Abs(current17.Top - (float)current7.Top) + Math.Abs(current17.Height - (float)current7.Height) + Math.Abs(current17.Width - (float)current7.Width);
+                                                    float distance = Math.Abs(current17.Left - (float)selectedShape.Left) + Math.Abs(current17.Top - (float)selectedShape.Top) + Math.Abs(current17.Height - (float)selectedShape.Height) + Math.Abs(current17.Width - (float)selectedShape.Width);
                                                     if (distance < bestDistance)
                                                     {
                                                         bestDistance = distance;
@@ -698,7 +698,7 @@ namespace ShapeAlignment2
                                         if (nearest != null)
                                         {
                                             templateUsed[nearest] = true;
-                                            pairedTemplates.Add(current7, nearest);
+                                            pairedTemplates.Add(selectedShape, nearest);
                                         }
                                     }
                                     else
@@ -706,11 +706,11 @@ namespace ShapeAlignment2
                                         // Bucket 1 is taken when it exists. Otherwise the only
                                         // bucket present, 2, is used. Within the chosen bucket the
                                         // geometrically nearest template wins.
-                                        KeyValuePair<int, List<ShapeAligner.ShapeInfo>> keyValuePair = dictionary11.ElementAt(0);
+                                        KeyValuePair<int, List<ShapeAligner.ShapeInfo>> keyValuePair = textMatchBuckets.ElementAt(0);
                                         List<ShapeAligner.ShapeInfo> bucketTemplates = keyValuePair.Value;
-                                        if (dictionary11.ContainsKey(1))
+                                        if (textMatchBuckets.ContainsKey(1))
                                         {
-                                            bucketTemplates = dictionary11[1];
+                                            bucketTemplates = textMatchBuckets[1];
                                         }
                                         ShapeAligner.ShapeInfo nearestMatch = null;
                                         if (bucketTemplates.Count > 0)
@@ -718,7 +718,7 @@ namespace ShapeAlignment2
                                             float bestDistance = 9999999f;
                                             foreach (ShapeAligner.ShapeInfo current18 in bucketTemplates)
                                             {
-                                                float distance = Math.Abs(current18.Left - (float)current7.Left) + Math.Abs(current18.Top - (float)current7.Top) + Math.Abs(current18.Height - (float)current7.Height) + Math.Abs(current18.Width - (float)current7.Width);
+                                                float distance = Math.Abs(current18.Left - (float)selectedShape.Left) + Math.Abs(current18.Top - (float)selectedShape.Top) + Math.Abs(current18.Height - (float)selectedShape.Height) + Math.Abs(current18.Width - (float)selectedShape.Width);
                                                 if (distance < bestDistance)
                                                 {
                                                     bestDistance = distance;
@@ -729,7 +729,7 @@ namespace ShapeAlignment2
                                         if (nearestMatch != null)
                                         {
                                             templateUsed[nearestMatch] = true;
-                                            pairedTemplates.Add(current7, nearestMatch);
+                                            pairedTemplates.Add(selectedShape, nearestMatch);
                                         }
                                     }
                                 }
@@ -952,28 +952,28 @@ namespace ShapeAlignment2
                 // below reads.
                 foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> current25 in pairedTemplates)
                 {
-                    dictionary.Add(current25.Key, current25.Value);
+                    shapeTemplates.Add(current25.Key, current25.Value);
                 }
             }
-            if (dictionary.Count > 0)
+            if (shapeTemplates.Count > 0)
             {
-                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> current26 in dictionary)
+                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> pair in shapeTemplates)
                 {
-                    ShapeAligner.ShapeInfo value = current26.Value;
-                    Shape key2 = current26.Key;
+                    ShapeAligner.ShapeInfo template = pair.Value;
+                    Shape targetShape = pair.Key;
                     // This marks a table, or a table, object or vertical-object placeholder that
                     // holds a table. Only these shapes get the column, row, banding and cell
                     // formatting.
                     bool isTable = false;
                     try
                     {
-                        if (key2.Type == MsoShapeType.msoTable || (key2.Type == MsoShapeType.msoPlaceholder && key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
+                        if (targetShape.Type == MsoShapeType.msoTable || (targetShape.Type == MsoShapeType.msoPlaceholder && targetShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderTable))
                         {
                             isTable = true;
                         }
-                        else if (key2.Type == MsoShapeType.msoPlaceholder)
+                        else if (targetShape.Type == MsoShapeType.msoPlaceholder)
                         {
-                            if ((key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || key2.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && key2.Table != null && key2.Table.Rows.Count > 0)
+                            if ((targetShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderObject || targetShape.PlaceholderFormat.Type == PpPlaceholderType.ppPlaceholderVerticalObject) && targetShape.Table != null && targetShape.Table.Rows.Count > 0)
                             {
                                 isTable = true;
                             }
@@ -988,15 +988,15 @@ namespace ShapeAlignment2
                     {
                         if ((this.Scope & ShapeAligner.RulerTarget.Ruler_Rotation) != 0)
                         {
-                            key2.Rotation = value.Rotation;
-                            if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                            targetShape.Rotation = template.Rotation;
+                            if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                             {
                                 // Group children are paired by index. GroupItems is 1-based and
                                 // Children2 is 0-based, and the loop stops at the shorter
                                 // collection.
-                                for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                 {
-                                    key2.GroupItems[itemIndex].Rotation = value.Children2[itemIndex - 1].Rotation;
+                                    targetShape.GroupItems[itemIndex].Rotation = template.Children2[itemIndex - 1].Rotation;
                                 }
                             }
                         }
@@ -1010,64 +1010,64 @@ namespace ShapeAlignment2
                         {
                             // Aspect locking is cleared so that setting Width does not also
                             // rescale Height. The saved state is put back once sizing is done.
-                            MsoTriState lockAspectRatio = key2.LockAspectRatio;
-                            key2.LockAspectRatio = MsoTriState.msoFalse;
+                            MsoTriState lockAspectRatio = targetShape.LockAspectRatio;
+                            targetShape.LockAspectRatio = MsoTriState.msoFalse;
                             if ((this.SizeOption & ShapeAligner.SizeMode2.Size_Scale) != 0)
                             {
                                 // The aspect ratio is taken before either dimension changes, so
                                 // the side that is not copied can be rebuilt from it. Example: a
                                 // 200 x 100 shape has ratio 2; width is not smaller than height,
                                 // so with a template width of 300 the height becomes 150.
-                                double aspectRatio = (double)key2.Width / (double)key2.Height;
-                                if (key2.Height > key2.Width)
+                                double aspectRatio = (double)targetShape.Width / (double)targetShape.Height;
+                                if (targetShape.Height > targetShape.Width)
                                 {
-                                    key2.Height = value.Height;
-                                    key2.Width = (float)((double)key2.Height * aspectRatio);
+                                    targetShape.Height = template.Height;
+                                    targetShape.Width = (float)((double)targetShape.Height * aspectRatio);
                                 }
                                 else
                                 {
-                                    key2.Width = value.Width;
-                                    key2.Height = (float)((double)key2.Width / aspectRatio);
+                                    targetShape.Width = template.Width;
+                                    targetShape.Height = (float)((double)targetShape.Width / aspectRatio);
                                 }
                             }
                             else
                             {
                                 if ((this.SizeOption & ShapeAligner.SizeMode2.Size_FixedWidth) != 0)
                                 {
-                                    key2.Width = value.Width;
-                                    if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                    targetShape.Width = template.Width;
+                                    if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                     {
-                                        for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                        for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                         {
-                                            key2.GroupItems[itemIndex].Width = value.Children2[itemIndex - 1].Width;
+                                            targetShape.GroupItems[itemIndex].Width = template.Children2[itemIndex - 1].Width;
                                         }
                                     }
                                     if (!ignoreChildren)
                                     {
-                                        if (isTable && value.Children2.Count > 0)
+                                        if (isTable && template.Children2.Count > 0)
                                         {
                                             // Column widths come from the template cells. Every
                                             // cell in a column carries that column's width, so the
                                             // last one seen wins without changing the value.
                                             // Columns beyond the template's count keep their
                                             // width.
-                                            Dictionary<int, float> dictionary12 = new Dictionary<int, float>();
-                                            foreach (ShapeAligner.ShapeInfo current27 in value.Children2)
+                                            Dictionary<int, float> columnWidths = new Dictionary<int, float>();
+                                            foreach (ShapeAligner.ShapeInfo current27 in template.Children2)
                                             {
-                                                if (dictionary12.ContainsKey(current27.Column))
+                                                if (columnWidths.ContainsKey(current27.Column))
                                                 {
-                                                    dictionary12[current27.Column] = current27.Width;
+                                                    columnWidths[current27.Column] = current27.Width;
                                                 }
                                                 else
                                                 {
-                                                    dictionary12.Add(current27.Column, current27.Width);
+                                                    columnWidths.Add(current27.Column, current27.Width);
                                                 }
                                             }
-                                            for (int columnIndex = 1; columnIndex <= key2.Table.Columns.Count; columnIndex++)
+                                            for (int columnIndex = 1; columnIndex <= targetShape.Table.Columns.Count; columnIndex++)
                                             {
-                                                if (dictionary12.ContainsKey(columnIndex))
+                                                if (columnWidths.ContainsKey(columnIndex))
                                                 {
-                                                    key2.Table.Columns[columnIndex].Width = dictionary12[columnIndex];
+                                                    targetShape.Table.Columns[columnIndex].Width = columnWidths[columnIndex];
                                                 }
                                             }
                                         }
@@ -1075,44 +1075,44 @@ namespace ShapeAlignment2
                                 }
                                 if ((this.SizeOption & ShapeAligner.SizeMode2.Size_FixedHight) != 0)
                                 {
-                                    key2.Height = value.Height;
-                                    if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                    targetShape.Height = template.Height;
+                                    if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                     {
-                                        for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                        for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                         {
-                                            key2.GroupItems[itemIndex].Height = value.Children2[itemIndex - 1].Height;
+                                            targetShape.GroupItems[itemIndex].Height = template.Children2[itemIndex - 1].Height;
                                         }
                                     }
                                     if (!ignoreChildren)
                                     {
-                                        if (isTable && value.Children2.Count > 0)
+                                        if (isTable && template.Children2.Count > 0)
                                         {
                                             // Row heights are rebuilt per row from the template
                                             // cells, in the same way as column widths.
-                                            Dictionary<int, float> dictionary13 = new Dictionary<int, float>();
-                                            foreach (ShapeAligner.ShapeInfo current28 in value.Children2)
+                                            Dictionary<int, float> rowHeights = new Dictionary<int, float>();
+                                            foreach (ShapeAligner.ShapeInfo current28 in template.Children2)
                                             {
-                                                if (dictionary13.ContainsKey(current28.Row))
+                                                if (rowHeights.ContainsKey(current28.Row))
                                                 {
-                                                    dictionary13[current28.Row] = current28.Height;
+                                                    rowHeights[current28.Row] = current28.Height;
                                                 }
                                                 else
                                                 {
-                                                    dictionary13.Add(current28.Row, current28.Height);
+                                                    rowHeights.Add(current28.Row, current28.Height);
                                                 }
                                             }
-                                            for (int rowIndex = 1; rowIndex <= key2.Table.Rows.Count; rowIndex++)
+                                            for (int rowIndex = 1; rowIndex <= targetShape.Table.Rows.Count; rowIndex++)
                                             {
-                                                if (dictionary13.ContainsKey(rowIndex))
+                                                if (rowHeights.ContainsKey(rowIndex))
                                                 {
-                                                    key2.Table.Rows[rowIndex].Height = dictionary13[rowIndex];
+                                                    targetShape.Table.Rows[rowIndex].Height = rowHeights[rowIndex];
                                                 }
                                             }
                                         }
                                     }
                                 }
                             }
-                            key2.LockAspectRatio = lockAspectRatio;
+                            targetShape.LockAspectRatio = lockAspectRatio;
                         }
                     }
                     catch
@@ -1130,23 +1130,23 @@ namespace ShapeAlignment2
                                 // must be applied before position. Example: template left 100 and
                                 // width 200 give a centre of 200; a shape 50 wide then gets left
                                 // 175.
-                                key2.Left = (float)((double)value.Left + (double)value.Width / 2.0 - (double)key2.Width / 2.0);
-                                if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                targetShape.Left = (float)((double)template.Left + (double)template.Width / 2.0 - (double)targetShape.Width / 2.0);
+                                if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                 {
-                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                    for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[itemIndex].Left = (float)((double)value.Children2[itemIndex - 1].Left + (double)value.Children2[itemIndex - 1].Width / 2.0 - (double)key2.GroupItems[itemIndex].Width / 2.0);
+                                        targetShape.GroupItems[itemIndex].Left = (float)((double)template.Children2[itemIndex - 1].Left + (double)template.Children2[itemIndex - 1].Width / 2.0 - (double)targetShape.GroupItems[itemIndex].Width / 2.0);
                                     }
                                 }
                             }
                             if ((this.PositionOption & ShapeAligner.PositionMode.Position_CenterY) != 0)
                             {
-                                key2.Top = (float)((double)value.Top + (double)value.Height / 2.0 - (double)key2.Height / 2.0);
-                                if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                targetShape.Top = (float)((double)template.Top + (double)template.Height / 2.0 - (double)targetShape.Height / 2.0);
+                                if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                 {
-                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                    for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[itemIndex].Top = (float)((double)value.Children2[itemIndex - 1].Top + (double)value.Children2[itemIndex - 1].Height / 2.0 - (double)key2.GroupItems[itemIndex].Height / 2.0);
+                                        targetShape.GroupItems[itemIndex].Top = (float)((double)template.Children2[itemIndex - 1].Top + (double)template.Children2[itemIndex - 1].Height / 2.0 - (double)targetShape.GroupItems[itemIndex].Height / 2.0);
                                     }
                                 }
                             }
@@ -1155,23 +1155,23 @@ namespace ShapeAlignment2
                         {
                             if ((this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftX) != 0)
                             {
-                                key2.Left = value.Left;
-                                if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                targetShape.Left = template.Left;
+                                if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                 {
-                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                    for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[itemIndex].Left = value.Children2[itemIndex - 1].Left;
+                                        targetShape.GroupItems[itemIndex].Left = template.Children2[itemIndex - 1].Left;
                                     }
                                 }
                             }
                             if ((this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftY) != 0)
                             {
-                                key2.Top = value.Top;
-                                if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                                targetShape.Top = template.Top;
+                                if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                                 {
-                                    for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                    for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                     {
-                                        key2.GroupItems[itemIndex].Top = value.Children2[itemIndex - 1].Top;
+                                        targetShape.GroupItems[itemIndex].Top = template.Children2[itemIndex - 1].Top;
                                     }
                                 }
                             }
@@ -1184,127 +1184,127 @@ namespace ShapeAlignment2
                     {
                         if (this.ApplyContent)
                         {
-                            key2.Name = value.ShapeName;
-                            if (key2.HasTextFrame == MsoTriState.msoTrue && key2.TextFrame2.HasText == MsoTriState.msoTrue)
+                            targetShape.Name = template.ShapeName;
+                            if (targetShape.HasTextFrame == MsoTriState.msoTrue && targetShape.TextFrame2.HasText == MsoTriState.msoTrue)
                             {
-                                if (!string.IsNullOrEmpty(value.FontNameAscii))
+                                if (!string.IsNullOrEmpty(template.FontNameAscii))
                                 {
-                                    key2.TextFrame2.TextRange.Font.NameAscii = value.FontNameAscii;
+                                    targetShape.TextFrame2.TextRange.Font.NameAscii = template.FontNameAscii;
                                 }
-                                if (!string.IsNullOrEmpty(value.FontNameFarEast))
+                                if (!string.IsNullOrEmpty(template.FontNameFarEast))
                                 {
                                     // Font.Name is also set to the far-east name, so that it does
                                     // not override NameFarEast.
-                                    key2.TextFrame2.TextRange.Font.Name = value.FontNameFarEast;
-                                    key2.TextFrame2.TextRange.Font.NameFarEast = value.FontNameFarEast;
+                                    targetShape.TextFrame2.TextRange.Font.Name = template.FontNameFarEast;
+                                    targetShape.TextFrame2.TextRange.Font.NameFarEast = template.FontNameFarEast;
                                 }
                                 // -1 means no solid colour was recorded, so the shape's colour is
                                 // left as it is.
-                                if (value.FontColor != -1)
+                                if (template.FontColor != -1)
                                 {
-                                    key2.TextFrame2.TextRange.Font.Fill.Solid();
-                                    key2.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = value.FontColor;
+                                    targetShape.TextFrame2.TextRange.Font.Fill.Solid();
+                                    targetShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = template.FontColor;
                                 }
                                 // Source is the live template shape, so the check guards against
                                 // it having been deleted since it was collected.
-                                if (value.Source != null && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(value.Source) && value.Source.HasTextFrame == MsoTriState.msoTrue)
+                                if (template.Source != null && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(template.Source) && template.Source.HasTextFrame == MsoTriState.msoTrue)
                                 {
-                                    key2.TextFrame2.TextRange.Font.Size = value.Source.TextFrame2.TextRange.Font.Size;
-                                    key2.TextFrame2.TextRange.ParagraphFormat.Alignment = value.Source.TextFrame2.TextRange.ParagraphFormat.Alignment;
-                                    key2.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment = value.Source.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment;
-                                    key2.TextFrame2.VerticalAnchor = value.Source.TextFrame2.VerticalAnchor;
-                                    key2.TextFrame2.TextRange.ParagraphFormat.WordWrap = value.Source.TextFrame2.TextRange.ParagraphFormat.WordWrap;
-                                    key2.TextFrame2.AutoSize = value.Source.TextFrame2.AutoSize;
-                                    key2.TextFrame2.MarginLeft = value.Source.TextFrame2.MarginLeft;
-                                    key2.TextFrame2.MarginTop = value.Source.TextFrame2.MarginTop;
-                                    key2.TextFrame2.MarginRight = value.Source.TextFrame2.MarginRight;
-                                    key2.TextFrame2.MarginBottom = value.Source.TextFrame2.MarginBottom;
-                                    key2.TextFrame2.TextRange.ParagraphFormat.Bullet.Type = value.Source.TextFrame2.TextRange.ParagraphFormat.Bullet.Type;
+                                    targetShape.TextFrame2.TextRange.Font.Size = template.Source.TextFrame2.TextRange.Font.Size;
+                                    targetShape.TextFrame2.TextRange.ParagraphFormat.Alignment = template.Source.TextFrame2.TextRange.ParagraphFormat.Alignment;
+                                    targetShape.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment = template.Source.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment;
+                                    targetShape.TextFrame2.VerticalAnchor = template.Source.TextFrame2.VerticalAnchor;
+                                    targetShape.TextFrame2.TextRange.ParagraphFormat.WordWrap = template.Source.TextFrame2.TextRange.ParagraphFormat.WordWrap;
+                                    targetShape.TextFrame2.AutoSize = template.Source.TextFrame2.AutoSize;
+                                    targetShape.TextFrame2.MarginLeft = template.Source.TextFrame2.MarginLeft;
+                                    targetShape.TextFrame2.MarginTop = template.Source.TextFrame2.MarginTop;
+                                    targetShape.TextFrame2.MarginRight = template.Source.TextFrame2.MarginRight;
+                                    targetShape.TextFrame2.MarginBottom = template.Source.TextFrame2.MarginBottom;
+                                    targetShape.TextFrame2.TextRange.ParagraphFormat.Bullet.Type = template.Source.TextFrame2.TextRange.ParagraphFormat.Bullet.Type;
                                 }
                             }
                             // Fill is copied only to a shape that already shows a fill, or whose
                             // text equals the template's text. Tables are excluded here because
                             // their background is set below.
-                            if (key2.Type != MsoShapeType.msoGroup && value.FillColor != -1 && !isTable && ((key2.HasTextFrame == MsoTriState.msoTrue && key2.TextFrame2.HasText == MsoTriState.msoTrue && key2.TextFrame2.TextRange.Text == value.Text) || key2.Fill.Visible == MsoTriState.msoTrue))
+                            if (targetShape.Type != MsoShapeType.msoGroup && template.FillColor != -1 && !isTable && ((targetShape.HasTextFrame == MsoTriState.msoTrue && targetShape.TextFrame2.HasText == MsoTriState.msoTrue && targetShape.TextFrame2.TextRange.Text == template.Text) || targetShape.Fill.Visible == MsoTriState.msoTrue))
                             {
-                                key2.Fill.Solid();
-                                key2.Fill.Visible = MsoTriState.msoTrue;
-                                key2.Fill.ForeColor.RGB = value.FillColor;
+                                targetShape.Fill.Solid();
+                                targetShape.Fill.Visible = MsoTriState.msoTrue;
+                                targetShape.Fill.ForeColor.RGB = template.FillColor;
                             }
-                            if (isTable && value.FillColor != -1)
+                            if (isTable && template.FillColor != -1)
                             {
-                                key2.Table.Background.Fill.Solid();
-                                key2.Table.Background.Fill.ForeColor.RGB = value.FillColor;
+                                targetShape.Table.Background.Fill.Solid();
+                                targetShape.Table.Background.Fill.ForeColor.RGB = template.FillColor;
                             }
-                            if (key2.Type != MsoShapeType.msoGroup && value.LineColor != -1 && key2.Line.Visible == MsoTriState.msoTrue)
+                            if (targetShape.Type != MsoShapeType.msoGroup && template.LineColor != -1 && targetShape.Line.Visible == MsoTriState.msoTrue)
                             {
-                                key2.Line.ForeColor.RGB = value.LineColor;
+                                targetShape.Line.ForeColor.RGB = template.LineColor;
                             }
-                            if (!ignoreChildren && key2.Type == MsoShapeType.msoGroup && value.Children2.Count > 0)
+                            if (!ignoreChildren && targetShape.Type == MsoShapeType.msoGroup && template.Children2.Count > 0)
                             {
-                                for (int itemIndex = 1; itemIndex <= key2.GroupItems.Count && itemIndex <= value.Children2.Count; itemIndex++)
+                                for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                 {
-                                    Shape shape9 = key2.GroupItems[itemIndex];
-                                    shape9.Name = value.Children2[itemIndex - 1].ShapeName;
+                                    Shape shape9 = targetShape.GroupItems[itemIndex];
+                                    shape9.Name = template.Children2[itemIndex - 1].ShapeName;
                                     if (shape9.HasTextFrame == MsoTriState.msoTrue && shape9.TextFrame2.HasText == MsoTriState.msoTrue)
                                     {
-                                        if (!string.IsNullOrEmpty(value.FontNameAscii))
+                                        if (!string.IsNullOrEmpty(template.FontNameAscii))
                                         {
-                                            shape9.TextFrame2.TextRange.Font.NameAscii = value.FontNameAscii;
+                                            shape9.TextFrame2.TextRange.Font.NameAscii = template.FontNameAscii;
                                         }
-                                        if (!string.IsNullOrEmpty(value.FontNameFarEast))
+                                        if (!string.IsNullOrEmpty(template.FontNameFarEast))
                                         {
-                                            shape9.TextFrame2.TextRange.Font.Name = value.FontNameFarEast;
-                                            shape9.TextFrame2.TextRange.Font.NameFarEast = value.FontNameFarEast;
+                                            shape9.TextFrame2.TextRange.Font.Name = template.FontNameFarEast;
+                                            shape9.TextFrame2.TextRange.Font.NameFarEast = template.FontNameFarEast;
                                         }
-                                        if (value.FontColor != -1)
+                                        if (template.FontColor != -1)
                                         {
                                             shape9.TextFrame2.TextRange.Font.Fill.Solid();
-                                            shape9.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = value.FontColor;
+                                            shape9.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = template.FontColor;
                                         }
                                     }
                                     // The visibility checks read the group's own fill and line,
                                     // not each child's.
-                                    if (value.FillColor != -1 && key2.Fill.Visible == MsoTriState.msoTrue)
+                                    if (template.FillColor != -1 && targetShape.Fill.Visible == MsoTriState.msoTrue)
                                     {
                                         shape9.Fill.Solid();
-                                        shape9.Fill.ForeColor.RGB = value.FillColor;
+                                        shape9.Fill.ForeColor.RGB = template.FillColor;
                                     }
-                                    if (value.LineColor != -1 && key2.Line.Visible == MsoTriState.msoTrue)
+                                    if (template.LineColor != -1 && targetShape.Line.Visible == MsoTriState.msoTrue)
                                     {
-                                        shape9.Line.ForeColor.RGB = value.LineColor;
+                                        shape9.Line.ForeColor.RGB = template.LineColor;
                                     }
                                 }
                             }
                             if (!ignoreChildren)
                             {
-                                if (isTable && value.Children2.Count > 0)
+                                if (isTable && template.Children2.Count > 0)
                                 {
-                                    if (value.Source != null && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(value.Source))
+                                    if (template.Source != null && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(template.Source))
                                     {
-                                        key2.Table.FirstCol = value.Source.Table.FirstCol;
-                                        key2.Table.FirstRow = value.Source.Table.FirstRow;
-                                        key2.Table.LastCol = value.Source.Table.LastCol;
-                                        key2.Table.LastRow = value.Source.Table.LastRow;
-                                        key2.Table.HorizBanding = value.Source.Table.HorizBanding;
-                                        key2.Table.VertBanding = value.Source.Table.VertBanding;
+                                        targetShape.Table.FirstCol = template.Source.Table.FirstCol;
+                                        targetShape.Table.FirstRow = template.Source.Table.FirstRow;
+                                        targetShape.Table.LastCol = template.Source.Table.LastCol;
+                                        targetShape.Table.LastRow = template.Source.Table.LastRow;
+                                        targetShape.Table.HorizBanding = template.Source.Table.HorizBanding;
+                                        targetShape.Table.VertBanding = template.Source.Table.VertBanding;
                                     }
                                     // The cursor objects carry the current row and column into the
                                     // FindIndex predicates, which match template cells by their
                                     // 1-based Row and Column.
                                     ShapeAligner.RowCursor rowCursor = new ShapeAligner.RowCursor();
                                     rowCursor.Index = 1;
-                                    while (rowCursor.Index <= key2.Table.Rows.Count)
+                                    while (rowCursor.Index <= targetShape.Table.Rows.Count)
                                     {
                                         ShapeAligner.CellCursor cellCursor = new ShapeAligner.CellCursor();
                                         cellCursor.Row = rowCursor;
                                         cellCursor.Column = 1;
-                                        while (cellCursor.Column <= key2.Table.Columns.Count)
+                                        while (cellCursor.Column <= targetShape.Table.Columns.Count)
                                         {
-                                            Shape shape10 = key2.Table.Cell(rowCursor.Index, cellCursor.Column).Shape;
-                                            if (value.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCell)) != -1)
+                                            Shape shape10 = targetShape.Table.Cell(rowCursor.Index, cellCursor.Column).Shape;
+                                            if (template.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCell)) != -1)
                                             {
-                                                ShapeAligner.ShapeInfo cellInfo = value.Children2[value.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCellAlt))];
+                                                ShapeAligner.ShapeInfo cellInfo = template.Children2[template.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCellAlt))];
                                                 if (shape10.HasTextFrame == MsoTriState.msoTrue && shape10.TextFrame2.HasText == MsoTriState.msoTrue)
                                                 {
                                                     if (!string.IsNullOrEmpty(cellInfo.FontNameFarEast))
