@@ -38,12 +38,12 @@ namespace AnimationTools
             {
                 try
                 {
-                    float f3 = behavior.Timing.TriggerDelayTime;
-                    if (f3 > triggerDelayTime)
+                    float behaviorDelay = behavior.Timing.TriggerDelayTime;
+                    if (behaviorDelay > triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f3;
+                    triggerDelayTime = behaviorDelay;
                     if ((behavior.Type == MsoAnimType.msoAnimTypeProperty) && (behavior.PropertyEffect.Property == MsoAnimProperty.msoAnimVisibility))
                     {
                         try
@@ -105,12 +105,12 @@ namespace AnimationTools
             {
                 try
                 {
-                    float f2 = behavior.Timing.TriggerDelayTime + behavior.Timing.Duration;
-                    if (f2 < triggerDelayTime)
+                    float behaviorEnd = behavior.Timing.TriggerDelayTime + behavior.Timing.Duration;
+                    if (behaviorEnd < triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f2;
+                    triggerDelayTime = behaviorEnd;
                     if ((behavior.Type == MsoAnimType.msoAnimTypeProperty) && (behavior.PropertyEffect.Property == MsoAnimProperty.msoAnimVisibility))
                     {
                         try
@@ -642,40 +642,40 @@ namespace AnimationTools
                 // the same offset as the previous one, and the end moves to max(4, 2 + 3) = 5.
                 for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect3 = storeEffect[effectIndex];
-                    if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                    Microsoft.Office.Interop.PowerPoint.Effect laterEffect = storeEffect[effectIndex];
+                    if (laterEffect.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
                         groupStart = runningEnd;
                     }
                     // Bounce is on if any merged effect bounces. The intensity comes from the last
                     // effect that bounces.
-                    bBounceEnd |= effect3.Timing.BounceEnd == MsoTriState.msoTrue;
-                    if (effect3.Timing.BounceEnd == MsoTriState.msoTrue)
+                    bBounceEnd |= laterEffect.Timing.BounceEnd == MsoTriState.msoTrue;
+                    if (laterEffect.Timing.BounceEnd == MsoTriState.msoTrue)
                     {
-                        bounceEndIntensity = effect3.Timing.BounceEndIntensity;
+                        bounceEndIntensity = laterEffect.Timing.BounceEndIntensity;
                     }
-                    float item = groupStart + effect3.Timing.TriggerDelayTime;
+                    float startOffset = groupStart + laterEffect.Timing.TriggerDelayTime;
                     // Tracks the earliest effect that would start before the lead's own delay. Its
                     // start becomes the new lead delay, so nothing begins before the merged effect
                     // does.
-                    if (item < effect.Timing.TriggerDelayTime)
+                    if (startOffset < effect.Timing.TriggerDelayTime)
                     {
-                        if ((secondClickEffect == null) || (item < earliestStart))
+                        if ((secondClickEffect == null) || (startOffset < earliestStart))
                         {
-                            secondClickEffect = effect3;
-                            earliestStart = item;
+                            secondClickEffect = laterEffect;
+                            earliestStart = startOffset;
                         }
                     }
                     // The list is zero-based for storeEffect[1..], hence startOffsets[effectIndex - 1] when the
                     // offsets are applied.
-                    startOffsets.Add(item);
-                    if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                    startOffsets.Add(startOffset);
+                    if (laterEffect.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        runningEnd += effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
+                        runningEnd += laterEffect.Timing.Duration + laterEffect.Timing.TriggerDelayTime;
                     }
-                    else if (runningEnd < (item + effect3.Timing.Duration))
+                    else if (runningEnd < (startOffset + laterEffect.Timing.Duration))
                     {
-                        runningEnd = item + effect3.Timing.Duration;
+                        runningEnd = startOffset + laterEffect.Timing.Duration;
                     }
                 }
                 // The lead's behaviors are pushed later by the amount its delay will be cut below,
@@ -689,21 +689,21 @@ namespace AnimationTools
                 }
                 for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect4 = storeEffect[effectIndex];
+                    Microsoft.Office.Interop.PowerPoint.Effect laterEffect = storeEffect[effectIndex];
                     List<AnimationBehavior> addedBehaviors = new List<AnimationBehavior>();
-                    AnimationBehavior item = null;
+                    AnimationBehavior visibilitySet = null;
                     // If the lead ends hidden and this effect starts out shown, a 0.01s
                     // Set-visibility behavior is inserted first. Without it the shape would stay
                     // invisible while the copied behaviors play.
-                    if (!bResult && this.GetStartVisibility(effect4, true))
+                    if (!bResult && this.GetStartVisibility(laterEffect, true))
                     {
-                        item = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet, -1);
-                        item.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
-                        item.SetEffect.To = 1;
-                        item.Timing.Duration = 0.01f;
-                        addedBehaviors.Add(item);
+                        visibilitySet = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet, -1);
+                        visibilitySet.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
+                        visibilitySet.SetEffect.To = 1;
+                        visibilitySet.Timing.Duration = 0.01f;
+                        addedBehaviors.Add(visibilitySet);
                     }
-                    foreach (AnimationBehavior behavior4 in effect4.Behaviors)
+                    foreach (AnimationBehavior behavior4 in laterEffect.Behaviors)
                     {
                         AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
                         BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
@@ -712,7 +712,7 @@ namespace AnimationTools
                     // Easing and auto-reverse belong to the effect's Timing, which the merged
                     // behaviors would lose. They are copied onto every behavior taken from this
                     // effect, including the inserted visibility set.
-                    Microsoft.Office.Interop.PowerPoint.Timing timing = effect4.Timing;
+                    Microsoft.Office.Interop.PowerPoint.Timing timing = laterEffect.Timing;
                     foreach (AnimationBehavior behavior6 in addedBehaviors)
                     {
                         behavior6.Timing.AutoReverse = timing.AutoReverse;
@@ -729,7 +729,7 @@ namespace AnimationTools
                     // are duplicated into the lead.
                     if (bAll)
                     {
-                        effect4.Delete();
+                        laterEffect.Delete();
                     }
                 }
                 if (effect.Timing.TriggerDelayTime > earliestStart)
@@ -771,12 +771,12 @@ namespace AnimationTools
                 float triggerDelayTime = 9999f;
                 foreach (AnimationBehavior behavior in that.Behaviors)
                 {
-                    float f3 = behavior.Timing.TriggerDelayTime;
-                    if (f3 > triggerDelayTime)
+                    float behaviorDelay = behavior.Timing.TriggerDelayTime;
+                    if (behaviorDelay > triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f3;
+                    triggerDelayTime = behaviorDelay;
                 }
                 List<bool> visibilityStates = new List<bool>();
                 foreach (AnimationBehavior behavior in that.Behaviors)
