@@ -314,26 +314,26 @@ namespace FormatCopying
             if (application.ActiveWindow.Selection.SlideRange.Count > 0)
             {
                 List<Microsoft.Office.Interop.PowerPoint.Shape> selectedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                foreach (Microsoft.Office.Interop.PowerPoint.Shape item in PowerPointHelpers.GetSelectedShapeRange())
+                foreach (Microsoft.Office.Interop.PowerPoint.Shape selectedShape in PowerPointHelpers.GetSelectedShapeRange())
                 {
-                    selectedShapes.Add(item);
+                    selectedShapes.Add(selectedShape);
                 }
-                foreach (Microsoft.Office.Interop.PowerPoint.Slide item2 in application.ActiveWindow.Selection.SlideRange)
+                foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in application.ActiveWindow.Selection.SlideRange)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape item3 in item2.Shapes)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in slide.Shapes)
                     {
                         // The selected shapes are exempt; every other shape on the selected slides
                         // has its visibility flipped.
-                        if (selectedShapes.Count != 0 && selectedShapes.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sp) => sp == item3) != -1)
+                        if (selectedShapes.Count != 0 && selectedShapes.FindIndex((Microsoft.Office.Interop.PowerPoint.Shape sp) => sp == shape) != -1)
                         {
                             continue;
                         }
-                        if (item3.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
+                        if (shape.Visible == Microsoft.Office.Core.MsoTriState.msoTrue)
                         {
-                            item3.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
+                            shape.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                             continue;
                         }
-                        item3.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
+                        shape.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
                     }
                 }
             }
@@ -380,9 +380,9 @@ namespace FormatCopying
                 if (presentation != null && presentation.Slides.Count > 0)
                 {
                     List<Microsoft.Office.Interop.PowerPoint.Slide> slides = ShapeArranger.GetInstance().ListSlides(presentation.Slides);
-                    foreach (Microsoft.Office.Interop.PowerPoint.Slide item in slides)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Slide slide in slides)
                     {
-                        item.Delete();
+                        slide.Delete();
                     }
                 }
                 if (presentation != null)
@@ -392,9 +392,9 @@ namespace FormatCopying
                     {
                         layouts.Add(customLayout);
                     }
-                    foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout item2 in layouts)
+                    foreach (Microsoft.Office.Interop.PowerPoint.CustomLayout layout in layouts)
                     {
-                        item2.Delete();
+                        layout.Delete();
                     }
                     presentation.Slides.Add(1, Microsoft.Office.Interop.PowerPoint.PpSlideLayout.ppLayoutBlank);
                 }
@@ -406,11 +406,11 @@ namespace FormatCopying
                 Microsoft.Office.Interop.PowerPoint._Application application = AnimationStore.CurrentAnimation.Application;
                 if (application.ActiveWindow.Selection.SlideRange.Count > 0)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Slide item3 in application.ActiveWindow.Selection.SlideRange)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Slide selectedSlide in application.ActiveWindow.Selection.SlideRange)
                     {
-                        if (item3.Shapes.Count > 0)
+                        if (selectedSlide.Shapes.Count > 0)
                         {
-                            item3.Shapes.Range(Type.Missing).Delete();
+                            selectedSlide.Shapes.Range(Type.Missing).Delete();
                         }
                     }
                 }
@@ -789,15 +789,15 @@ namespace FormatCopying
                 tarSlide.BackgroundStyle = srcSlide.BackgroundStyle;
                 return;
             }
-            Microsoft.Office.Interop.PowerPoint.FillFormat fill = srcSlide.Background.Fill;
-            Microsoft.Office.Interop.PowerPoint.FillFormat fill2 = tarSlide.Background.Fill;
-            switch (fill.Type)
+            Microsoft.Office.Interop.PowerPoint.FillFormat sourceFill = srcSlide.Background.Fill;
+            Microsoft.Office.Interop.PowerPoint.FillFormat targetFill = tarSlide.Background.Fill;
+            switch (sourceFill.Type)
             {
                 case Microsoft.Office.Core.MsoFillType.msoFillSolid:
                     {
                         tarSlide.BackgroundStyle = Microsoft.Office.Core.MsoBackgroundStyleIndex.msoBackgroundStylePreset1;
-                        CopyColorFormat(fill.ForeColor, fill2.ForeColor);
-                        fill2.Transparency = fill.Transparency;
+                        CopyColorFormat(sourceFill.ForeColor, targetFill.ForeColor);
+                        targetFill.Transparency = sourceFill.Transparency;
                         break;
                     }
                 case Microsoft.Office.Core.MsoFillType.msoFillGradient:
@@ -805,38 +805,38 @@ namespace FormatCopying
                         tarSlide.BackgroundStyle = Microsoft.Office.Core.MsoBackgroundStyleIndex.msoBackgroundStylePreset9;
                         try
                         {
-                            fill2.OneColorGradient(fill.GradientStyle, fill.GradientVariant, fill.GradientDegree);
+                            targetFill.OneColorGradient(sourceFill.GradientStyle, sourceFill.GradientVariant, sourceFill.GradientDegree);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            fill2.GradientAngle = fill.GradientAngle;
+                            targetFill.GradientAngle = sourceFill.GradientAngle;
                         }
                         catch
                         {
                         }
-                        Microsoft.Office.Core.GradientStops gradientStops = fill.GradientStops;
-                        Microsoft.Office.Core.GradientStops gradientStops2 = fill2.GradientStops;
+                        Microsoft.Office.Core.GradientStops sourceStops = sourceFill.GradientStops;
+                        Microsoft.Office.Core.GradientStops targetStops = targetFill.GradientStops;
                         // The gradient stops are appended after the existing stops, and then the
                         // first two stops are deleted. This assumes the newly set gradient begins
                         // with exactly two stops.
-                        int count = gradientStops2.Count;
-                        for (int stopIndex = 1; stopIndex <= gradientStops.Count; stopIndex++)
+                        int count = targetStops.Count;
+                        for (int stopIndex = 1; stopIndex <= sourceStops.Count; stopIndex++)
                         {
-                            Microsoft.Office.Core.GradientStop gradientStop = gradientStops[stopIndex];
+                            Microsoft.Office.Core.GradientStop gradientStop = sourceStops[stopIndex];
                             if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.GradientStopInsert2))
                             {
-                                gradientStops2.Insert2(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count, 0f);
+                                targetStops.Insert2(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count, 0f);
                             }
                             else
                             {
-                                gradientStops2.Insert(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count);
+                                targetStops.Insert(gradientStop.Color.RGB, gradientStop.Position, gradientStop.Transparency, stopIndex + count);
                             }
                         }
-                        gradientStops2.Delete(1);
-                        gradientStops2.Delete(1);
+                        targetStops.Delete(1);
+                        targetStops.Delete(1);
                         break;
                     }
                 case Microsoft.Office.Core.MsoFillType.msoFillTextured:
@@ -845,21 +845,21 @@ namespace FormatCopying
                     {
                         string imagePath = ExtractBackgroundImage(srcSlide);
                         tarSlide.BackgroundStyle = Microsoft.Office.Core.MsoBackgroundStyleIndex.msoBackgroundStylePreset1;
-                        if (fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
+                        if (sourceFill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture)
                         {
                             // The background image was obtained through the clipboard, so the
                             // clipboard must settle before the picture fill is set.
                             PowerPointHelper2.WaitForClipboard(0);
-                            fill2.UserPicture(imagePath);
+                            targetFill.UserPicture(imagePath);
                         }
                         else
                         {
-                            fill2.UserTextured(imagePath);
-                            fill2.TextureAlignment = fill.TextureAlignment;
-                            fill2.TextureOffsetX = fill.TextureOffsetX;
-                            fill2.TextureOffsetY = fill.TextureOffsetY;
-                            fill2.TextureHorizontalScale = fill.TextureHorizontalScale;
-                            fill2.TextureVerticalScale = fill.TextureVerticalScale;
+                            targetFill.UserTextured(imagePath);
+                            targetFill.TextureAlignment = sourceFill.TextureAlignment;
+                            targetFill.TextureOffsetX = sourceFill.TextureOffsetX;
+                            targetFill.TextureOffsetY = sourceFill.TextureOffsetY;
+                            targetFill.TextureHorizontalScale = sourceFill.TextureHorizontalScale;
+                            targetFill.TextureVerticalScale = sourceFill.TextureVerticalScale;
                         }
                         if (File.Exists(imagePath))
                         {
@@ -879,10 +879,10 @@ namespace FormatCopying
                 case Microsoft.Office.Core.MsoFillType.msoFillPatterned:
                     {
                         tarSlide.BackgroundStyle = Microsoft.Office.Core.MsoBackgroundStyleIndex.msoBackgroundStylePreset1;
-                        Microsoft.Office.Core.MsoPatternType pattern = fill.Pattern;
-                        fill2.BackColor.RGB = fill.BackColor.RGB;
-                        fill2.ForeColor.RGB = fill.ForeColor.RGB;
-                        fill2.Patterned(pattern);
+                        Microsoft.Office.Core.MsoPatternType pattern = sourceFill.Pattern;
+                        targetFill.BackColor.RGB = sourceFill.BackColor.RGB;
+                        targetFill.ForeColor.RGB = sourceFill.ForeColor.RGB;
+                        targetFill.Patterned(pattern);
                         break;
                     }
             }
