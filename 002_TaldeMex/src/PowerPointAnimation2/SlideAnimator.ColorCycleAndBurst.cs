@@ -201,55 +201,55 @@ namespace PowerPointAnimation2
                 // A single tick value is shared by every shape tagged in this call, which marks
                 // the shapes as one set.
                 string val = System.DateTime.Now.Ticks.ToString();
-                foreach (PowerPoint.Shape shape4 in shapeRange)
+                foreach (PowerPoint.Shape taggedShape in shapeRange)
                 {
                     // The original is skipped here because it was already given its own tag above.
-                    if (shape4 != shape)
+                    if (taggedShape != shape)
                     {
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(70964), Resources3.StringTable.GetString2(57888));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(70964), Resources3.StringTable.GetString2(57888));
                     }
                     // Shapes with non-empty text get text-colour tags. Groups and shapes without
                     // text take the other set of tags.
-                    if (shape4.Type != MsoShapeType.msoGroup && shape4.HasTextFrame == MsoTriState.msoTrue && shape4.TextFrame2.HasText == MsoTriState.msoTrue && !(shape4.TextFrame2.TextRange.Text == string.Empty))
+                    if (taggedShape.Type != MsoShapeType.msoGroup && taggedShape.HasTextFrame == MsoTriState.msoTrue && taggedShape.TextFrame2.HasText == MsoTriState.msoTrue && !(taggedShape.TextFrame2.TextRange.Text == string.Empty))
                     {
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(57988), Resources3.StringTable.GetString2(70410));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58044), Resources3.StringTable.GetString2(70432));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(71438));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(71450), val);
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(57988), Resources3.StringTable.GetString2(70410));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(58044), Resources3.StringTable.GetString2(70432));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(71438));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(71450), val);
                         // RegisterShapeId returns -1 when no id is registered. The kind and id
                         // tags are written only for a real id.
-                        int textColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape4.TextFrame2.TextRange.Font.Fill.ForeColor), "");
+                        int textColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(taggedShape.TextFrame2.TextRange.Font.Fill.ForeColor), "");
                         if (textColorId != -1)
                         {
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69600), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69634), textColorId.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69600), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69634), textColorId.ToString());
                         }
                     }
                     else
                     {
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(57988), Resources3.StringTable.GetString2(58020));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58044), Resources3.StringTable.GetString2(70476));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(71466));
-                        PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(70518), val);
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(57988), Resources3.StringTable.GetString2(58020));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(58044), Resources3.StringTable.GetString2(70476));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(58118), Resources3.StringTable.GetString2(71466));
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(70518), val);
                     }
                     // Only a visible solid fill has a single colour to register. Gradient and
                     // picture fills are left untagged.
-                    if (shape4.Fill.Type == MsoFillType.msoFillSolid && shape4.Fill.Visible == MsoTriState.msoTrue)
+                    if (taggedShape.Fill.Type == MsoFillType.msoFillSolid && taggedShape.Fill.Visible == MsoTriState.msoTrue)
                     {
-                        int fillColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Fill.ForeColor), "");
+                        int fillColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(taggedShape.Fill.ForeColor), "");
                         if (fillColorId != -1)
                         {
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69714), fillColorId.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69680), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69714), fillColorId.ToString());
                         }
                     }
-                    if (shape4.Line.Visible == MsoTriState.msoTrue)
+                    if (taggedShape.Line.Visible == MsoTriState.msoTrue)
                     {
-                        int lineColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape4.Line.ForeColor), "");
+                        int lineColorId = SlideAnimation.SlideAnimator.GetInstance().RegisterShapeId(slide, PowerPointTools2.PowerPointHelpers.ResolveColorRgb(taggedShape.Line.ForeColor), "");
                         if (lineColorId != -1)
                         {
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(shape4, Resources3.StringTable.GetString2(69794), lineColorId.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69760), SlideAnimation.SlideAnimator.ColorChoice.ColorKind.Color_Theme.ToString());
+                            PowerPointTools2.PowerPointHelpers.SetShapeTag(taggedShape, Resources3.StringTable.GetString2(69794), lineColorId.ToString());
                         }
                     }
                 }
@@ -334,19 +334,19 @@ namespace PowerPointAnimation2
                     foreach (PointF pointF in samplePoints)
                     {
                         int index = samplePoints.IndexOf(pointF);
-                        PowerPoint.Shape shape2 = null;
+                        PowerPoint.Shape dot = null;
                         if (index < dots.Count)
                         {
-                            shape2 = dots[index];
+                            dot = dots[index];
                         }
                         else
                         {
                             // Each dot is a 15 pt circle created off the slide at (-20, -20). It
                             // stays out of view until its motion places it.
-                            shape2 = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, -20f, -20f, 15f, 15f);
+                            dot = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeOval, -20f, -20f, 15f, 15f);
                         }
-                        shape2.Line.Visible = MsoTriState.msoFalse;
-                        PowerPoint.Effect effect = slide.TimeLine.MainSequence.AddEffect(shape2, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
+                        dot.Line.Visible = MsoTriState.msoFalse;
+                        PowerPoint.Effect effect = slide.TimeLine.MainSequence.AddEffect(dot, MsoAnimEffect.msoAnimEffectCustom, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick, -1);
                         PowerPoint.AnimationBehavior animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty, -1);
                         animationBehavior.Timing.Duration = 0.5f;
                         animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
