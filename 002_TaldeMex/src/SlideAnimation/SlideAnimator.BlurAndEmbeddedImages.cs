@@ -48,25 +48,25 @@ namespace SlideAnimation
 				{
 					// Opens an undo entry so the load, fill and delete can be undone together.
 					PowerPointHelpers.StartUndoEntry();
-					Shape shape2 = PowerPointHelper2.LoadPackageIntoSlide(slide, funcName);
-					if (shape2 != null)
+					Shape loadedShape = PowerPointHelper2.LoadPackageIntoSlide(slide, funcName);
+					if (loadedShape != null)
 					{
 						if (bCopyAnim)
 						{
-							RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(shape.Width, shape.Height), new SizeF(shape2.Width, shape2.Height), false);
-							ShapeArranger.TagShapeName(shape2, -1, Resources3.StringTable.GetString2(60354));
-							shape2.Width = rectangleF.Width;
-							shape2.Height = rectangleF.Height;
+							RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new SizeF(shape.Width, shape.Height), new SizeF(loadedShape.Width, loadedShape.Height), false);
+							ShapeArranger.TagShapeName(loadedShape, -1, Resources3.StringTable.GetString2(60354));
+							loadedShape.Width = rectangleF.Width;
+							loadedShape.Height = rectangleF.Height;
 							// Centres the new shape on the old one. With an old Left of 100 and
 							// Width of 200 and a new Width of 100, the new Left is 100 + 100 - 50
 							// = 150.
-							shape2.Left = shape.Left + shape.Width / 2f - shape2.Width / 2f;
-							shape2.Top = shape.Top + shape.Height / 2f - shape2.Height / 2f;
+							loadedShape.Left = shape.Left + shape.Width / 2f - loadedShape.Width / 2f;
+							loadedShape.Top = shape.Top + shape.Height / 2f - loadedShape.Height / 2f;
 							List<Shape> fillShapes = null;
 							List<Shape> groupItems = null;
-							if (shape2.Type == MsoShapeType.msoGroup)
+							if (loadedShape.Type == MsoShapeType.msoGroup)
 							{
-								groupItems = shape2.GroupItems.Cast<Shape>().ToList<Shape>();
+								groupItems = loadedShape.GroupItems.Cast<Shape>().ToList<Shape>();
 								List<Shape> allItems = groupItems;
 								// Group items with a negative position or size are left out of the
 								// fill, though all items are still tagged.
@@ -78,9 +78,9 @@ namespace SlideAnimation
 							else
 							{
 								List<Shape> singleShape = new List<Shape>();
-								singleShape.Add(shape2);
+								singleShape.Add(loadedShape);
 								fillShapes = singleShape;
-								ShapeArranger.TagShapeName(shape2, -1, Resources3.StringTable.GetString2(60354));
+								ShapeArranger.TagShapeName(loadedShape, -1, Resources3.StringTable.GetString2(60354));
 							}
 							// The original is deleted only when there was something to fill, so an
 							// empty group leaves it in place.
@@ -89,12 +89,12 @@ namespace SlideAnimation
 								bool deleteOriginal = shape.Type != MsoShapeType.msoGroup;
 								if (shape.Type == MsoShapeType.msoGroup)
 								{
-									foreach (Shape s2 in shape.GroupItems)
+									foreach (Shape groupChild in shape.GroupItems)
 									{
-										if (s2.Fill.Type == MsoFillType.msoFillPicture || s2.Fill.Type == MsoFillType.msoFillTextured)
+										if (groupChild.Fill.Type == MsoFillType.msoFillPicture || groupChild.Fill.Type == MsoFillType.msoFillTextured)
 										{
-											string filePath = PowerPointHelper2.CopyShapeToFile(s2);
-											ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath, shape, shape2, false, false);
+											string filePath = PowerPointHelper2.CopyShapeToFile(groupChild);
+											ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath, shape, loadedShape, false, false);
 											deleteOriginal = true;
 											// Only the first picture or texture filled child of a
 											// group supplies the image.
@@ -105,7 +105,7 @@ namespace SlideAnimation
 								else
 								{
 									string filePath2 = PowerPointHelper2.CopyShapeToFile(shape);
-									ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath2, shape, shape2, false, false);
+									ShapeArranger.GetInstance().FillShapesWithPicture(fillShapes, filePath2, shape, loadedShape, false, false);
 								}
 								// Deletion failures are swallowed, so a shape that cannot be
 								// removed stays beside the new one.
@@ -372,19 +372,19 @@ namespace SlideAnimation
 					}
 					else if (PowerPointHelpers.HasSelectedShapes(null))
 					{
-						foreach (Shape shape2 in PowerPointHelpers.GetSelectedShapeRange())
+						foreach (Shape selectedShape in PowerPointHelpers.GetSelectedShapeRange())
 						{
-							if (shape2.Type == MsoShapeType.msoGroup)
+							if (selectedShape.Type == MsoShapeType.msoGroup)
 							{
-								targetShapes.AddRange(from s in shape2.GroupItems.Cast<Shape>()
+								targetShapes.AddRange(from s in selectedShape.GroupItems.Cast<Shape>()
 								where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 								select s);
 							}
 							else
 							{
-								if (ShapeArranger.GetInstance().HasEditableText(shape2))
+								if (ShapeArranger.GetInstance().HasEditableText(selectedShape))
 								{
-									targetShapes.Add(shape2);
+									targetShapes.Add(selectedShape);
 								}
 							}
 						}
@@ -406,9 +406,9 @@ namespace SlideAnimation
 					where s.HasTextFrame == MsoTriState.msoTrue && s.TextFrame.HasText == MsoTriState.msoTrue
 					select s);
 				}
-				foreach (Shape shape3 in targetShapes)
+				foreach (Shape targetShape in targetShapes)
 				{
-					string oldText = shape3.TextFrame.TextRange.Text;
+					string oldText = targetShape.TextFrame.TextRange.Text;
 					if (!string.IsNullOrEmpty(oldText))
 					{
 						// QueryRemoteLookup takes strSrc by ref and may change it, so it is reset
@@ -419,7 +419,7 @@ namespace SlideAnimation
 						{
 							if (originalSource.Equals(Resources3.StringTable.GetString2(78114)) || strSrc.IndexOf(originalSource, StringComparison.OrdinalIgnoreCase) != -1)
 							{
-								ShapeArranger.GetInstance().FitTextToShape(shape3, newText, 1, false, true, null, false, true);
+								ShapeArranger.GetInstance().FitTextToShape(targetShape, newText, 1, false, true, null, false, true);
 							}
 						}
 					}
