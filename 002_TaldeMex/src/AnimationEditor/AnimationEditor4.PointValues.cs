@@ -254,17 +254,17 @@ namespace AnimationEditor
 				{
 					this.points[i].Delete();
 				}
-				AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(-1);
-				AnimationPoint animationPoint2 = this.currentBehavior.PropertyEffect.Points.Add(-1);
+				AnimationPoint startPoint = this.currentBehavior.PropertyEffect.Points.Add(-1);
+				AnimationPoint endPoint = this.currentBehavior.PropertyEffect.Points.Add(-1);
 				// Times 0 and 1 make the two new points span the effect from start to end.
-				animationPoint.Time = 0f;
-				animationPoint2.Time = 1f;
-				this.editorState.Point = animationPoint;
+				startPoint.Time = 0f;
+				endPoint.Time = 1f;
+				this.editorState.Point = startPoint;
 				if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Color)
 				{
 					this.PointColorPicker.Value = global::Conversion.ColorMatcher.FromBgrHex(255);
-					animationPoint.Value = 255;
-					animationPoint2.Value = 0;
+					startPoint.Value = 255;
+					endPoint.Value = 0;
 				}
 				else if (this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Choice || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean)
 				{
@@ -278,13 +278,13 @@ namespace AnimationEditor
 						// stores strings. Any other timing leaves both points without a value.
 						if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Number || this.editorState.Category == AnimationEditor4.PointValueKind.ActionKind.Boolean || this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Enumeration)
 						{
-							animationPoint.Value = Convert.ToInt32(firstItem.ObjValue);
-							animationPoint2.Value = Convert.ToInt32(secondItem.ObjValue);
+							startPoint.Value = Convert.ToInt32(firstItem.ObjValue);
+							endPoint.Value = Convert.ToInt32(secondItem.ObjValue);
 						}
 						else if (this.editorState.Timing == AnimationEditor4.PointValueKind.ValueKind.Text)
 						{
-							animationPoint.Value = firstItem.ObjValue.ToString();
-							animationPoint2.Value = secondItem.ObjValue.ToString();
+							startPoint.Value = firstItem.ObjValue.ToString();
+							endPoint.Value = secondItem.ObjValue.ToString();
 						}
 					}
 					else
@@ -294,7 +294,7 @@ namespace AnimationEditor
 				}
 				else
 				{
-					this.SetPointValues(animationPoint, animationPoint2, this.currentBehavior.PropertyEffect.Property);
+					this.SetPointValues(startPoint, endPoint, this.currentBehavior.PropertyEffect.Property);
 					this.PointValueBox.Text = global::Resources3.StringTable.GetString2(57768);
 				}
 				// Runs only when the effect had points before the rebuild.
