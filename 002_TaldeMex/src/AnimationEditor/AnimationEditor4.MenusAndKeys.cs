@@ -52,11 +52,11 @@ namespace AnimationEditor
             // Filled by the add or change call. After the gallery reloads, it is used as the index
             // of the item to select.
             int type = 0;
-            Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = target == 0 ? AddBehaviorWithIndex(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale, ref type) : ChangeBehaviorType(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale, ref type);
-            animationBehavior2.ScaleEffect.FromX = 100f;
-            animationBehavior2.ScaleEffect.FromY = 100f;
-            animationBehavior2.ScaleEffect.ToX = 150f;
-            animationBehavior2.ScaleEffect.ToY = 150f;
+            Microsoft.Office.Interop.PowerPoint.AnimationBehavior addedBehavior = target == 0 ? AddBehaviorWithIndex(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale, ref type) : ChangeBehaviorType(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale, ref type);
+            addedBehavior.ScaleEffect.FromX = 100f;
+            addedBehavior.ScaleEffect.FromY = 100f;
+            addedBehavior.ScaleEffect.ToX = 150f;
+            addedBehavior.ScaleEffect.ToY = 150f;
             LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeScale);
             TextFormatB.ResetSelection();
             // The index is only applied when the reloaded gallery has that many items, which keeps
@@ -92,10 +92,10 @@ namespace AnimationEditor
                 }
             }
             int type = 0;
-            Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = target == 0 ? AddBehaviorWithIndex(
+            Microsoft.Office.Interop.PowerPoint.AnimationBehavior addedBehavior = target == 0 ? AddBehaviorWithIndex(
                 Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation, ref type) : ChangeBehaviorType(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation, ref type);
-            animationBehavior2.RotationEffect.From = 0.0f;
-            animationBehavior2.RotationEffect.To = 360.0f;
+            addedBehavior.RotationEffect.From = 0.0f;
+            addedBehavior.RotationEffect.To = 360.0f;
             LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeRotation);
             TextFormatB.ResetSelection();
             if (TextFormatB.GetItems().Count > type)
@@ -650,11 +650,11 @@ namespace AnimationEditor
                             // Takes the latest end time (delay + duration) in the group, starting
                             // from 0. Repeats and auto-reverse are not counted here.
                             float groupEnd = 0f;
-                            foreach (var effect3 in groupEffects)
+                            foreach (var groupEffect in groupEffects)
                             {
-                                if (effect3.Timing.TriggerDelayTime + effect3.Timing.Duration > groupEnd)
+                                if (groupEffect.Timing.TriggerDelayTime + groupEffect.Timing.Duration > groupEnd)
                                 {
-                                    groupEnd = effect3.Timing.TriggerDelayTime + effect3.Timing.Duration;
+                                    groupEnd = groupEffect.Timing.TriggerDelayTime + groupEffect.Timing.Duration;
                                 }
                             }
                             float currentEnd = currentEffect.Timing.TriggerDelayTime + currentEffect.Timing.Duration;
