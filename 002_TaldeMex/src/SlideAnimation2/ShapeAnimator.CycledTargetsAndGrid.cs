@@ -291,9 +291,9 @@ namespace SlideAnimation2
                 List<Effect> oldTargetMainEffects = PowerPointHelpers.GetMainEffects(icon2);
                 if (oldTargetMainEffects.Count > 0)
                 {
-                    foreach (Effect effect3 in oldTargetMainEffects)
+                    foreach (Effect oldEffect in oldTargetMainEffects)
                     {
-                        targetPositions.Add(effect3.Index);
+                        targetPositions.Add(oldEffect.Index);
                     }
                 }
                 int lastSourceIndex = -1;
@@ -323,40 +323,40 @@ namespace SlideAnimation2
                 if (!copiedNatively)
                 {
                     List<Effect> oldTargetEffects = PowerPointHelpers.GetAllEffects(icon2);
-                    foreach (Effect effect4 in oldTargetEffects)
+                    foreach (Effect oldEffect in oldTargetEffects)
                     {
                         // The fallback first deletes every effect on icon2, so the copies replace
                         // its animation instead of adding to it.
-                        effect4.Delete();
+                        oldEffect.Delete();
                     }
                     Slide targetSlide = PowerPointHelpers.GetOwningSlide(icon2);
                     bool sameSlide = targetSlide == sourceSlide;
                     foreach (KeyValuePair<Effect, bool> keyValuePair in inMainSequence)
                     {
-                        Effect key = keyValuePair.Key;
+                        Effect sourceEffect = keyValuePair.Key;
                         if (!keyValuePair.Value)
                         {
                             // Each interactive effect gets its own new interactive sequence. A
                             // trigger on icon1 itself moves to icon2; another trigger shape is
                             // kept only on the same slide, and otherwise falls back to icon2.
                             Sequence sequence = targetSlide.TimeLine.InteractiveSequences.Add(-1);
-                            Effect effect5 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, key, icon2, -1, true);
-                            if (key.Timing.TriggerShape == icon1)
+                            Effect copiedEffect = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence, sourceEffect, icon2, -1, true);
+                            if (sourceEffect.Timing.TriggerShape == icon1)
                             {
-                                effect5.Timing.TriggerShape = icon2;
+                                copiedEffect.Timing.TriggerShape = icon2;
                             }
                             else if (sameSlide)
                             {
-                                effect5.Timing.TriggerShape = key.Timing.TriggerShape;
+                                copiedEffect.Timing.TriggerShape = sourceEffect.Timing.TriggerShape;
                             }
                             else
                             {
-                                effect5.Timing.TriggerShape = icon2;
+                                copiedEffect.Timing.TriggerShape = icon2;
                             }
                         }
                         else
                         {
-                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(targetSlide.TimeLine.MainSequence, key, icon2, -1, false);
+                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(targetSlide.TimeLine.MainSequence, sourceEffect, icon2, -1, false);
                         }
                     }
                 }
@@ -389,8 +389,8 @@ namespace SlideAnimation2
                     // they were added.
                     for (int index = 0; index < sortedTargetEffects.Count && index < targetPositions.Count; index++)
                     {
-                        Effect effect6 = sortedTargetEffects[index];
-                        effect6.MoveTo(targetPositions[index]);
+                        Effect targetEffect = sortedTargetEffects[index];
+                        targetEffect.MoveTo(targetPositions[index]);
                     }
                 }
                 hresult = SyvoMex.HRESULT.S_OK;
