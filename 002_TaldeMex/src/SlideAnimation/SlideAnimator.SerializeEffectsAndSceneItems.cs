@@ -16,23 +16,23 @@ namespace SlideAnimation
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeEffectList(List<Microsoft.Office.Interop.PowerPoint.Effect> effects)
         {
-            string str = "";
+            string serialized = "";
             if (effects.Count < 100)
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
                 {
                     // Order matters: the same effects in a different sequence give a different
                     // hash.
-                    str = str + this.SerializeEffect(effect);
+                    serialized = serialized + this.SerializeEffect(effect);
                 }
             }
             else
             {
                 // DateTime.Now.ToString() has one-second resolution, so two calls within the same
                 // second can still give equal hashes.
-                str = DateTime.Now.ToString();
+                serialized = DateTime.Now.ToString();
             }
-            return Hashing.FileHashHelper.ComputeHash(str);
+            return Hashing.FileHashHelper.ComputeHash(serialized);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,18 +40,18 @@ namespace SlideAnimation
         {
             // The parts are joined with no separator, so the fingerprint is only compared as a
             // whole and is never parsed back.
-            string str = "";
+            string serialized = "";
             try
             {
-                str = effect.EffectType.ToString();
+                serialized = effect.EffectType.ToString();
                 if (AnimationTools2.AnimationHelper.IsSupportedEffect(effect))
                 {
-                    str = str + effect.Exit.ToString();
+                    serialized = serialized + effect.Exit.ToString();
                 }
-                str = str + this.SerializeTiming(effect.Timing);
-                str = str + this.SerializeBehaviors(effect.Behaviors);
-                str = str + this.SerializeEffectParameters(effect.EffectParameters);
-                str = str + this.SerializeEffectInformation(effect.EffectInformation);
+                serialized = serialized + this.SerializeTiming(effect.Timing);
+                serialized = serialized + this.SerializeBehaviors(effect.Behaviors);
+                serialized = serialized + this.SerializeEffectParameters(effect.EffectParameters);
+                serialized = serialized + this.SerializeEffectInformation(effect.EffectInformation);
             }
             catch
             {
@@ -60,38 +60,38 @@ namespace SlideAnimation
                 // fingerprint.
                 return Resources3.StringTable.GetString2(0x10e4e);
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeTiming(Microsoft.Office.Interop.PowerPoint.Timing timing)
         {
-            string str = "";
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.TriggerDelayTime);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Duration);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatCount);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatDuration);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Speed);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Accelerate);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Decelerate);
-            str = str + timing.AutoReverse.ToString();
-            str = str + timing.BounceEnd.ToString();
-            str = str + timing.RewindAtEnd.ToString();
-            str = str + timing.SmoothStart.ToString();
-            str = str + timing.Restart.ToString();
-            return (str + timing.TriggerType.ToString());
+            string serialized = "";
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.TriggerDelayTime);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Duration);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatCount);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatDuration);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Speed);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Accelerate);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Decelerate);
+            serialized = serialized + timing.AutoReverse.ToString();
+            serialized = serialized + timing.BounceEnd.ToString();
+            serialized = serialized + timing.RewindAtEnd.ToString();
+            serialized = serialized + timing.SmoothStart.ToString();
+            serialized = serialized + timing.Restart.ToString();
+            return (serialized + timing.TriggerType.ToString());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeBehaviors(Microsoft.Office.Interop.PowerPoint.AnimationBehaviors behaviors)
         {
-            string str = "";
+            string serialized = "";
             // The behavior count comes first, so lists that differ only in length still serialize
             // differently.
-            str = str + behaviors.Count;
+            serialized = serialized + behaviors.Count;
             foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior in behaviors)
             {
-                str = str + behavior.Type.ToString();
+                serialized = serialized + behavior.Type.ToString();
                 try
                 {
                     // Only property, set and filter behaviors add detail beyond their type. Other
@@ -99,12 +99,12 @@ namespace SlideAnimation
                     Microsoft.Office.Interop.PowerPoint.MsoAnimType type = behavior.Type;
                     if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty)
                     {
-                        str = str + behavior.PropertyEffect.Property.ToString();
+                        serialized = serialized + behavior.PropertyEffect.Property.ToString();
                         if (behavior.PropertyEffect.Points.Count > 0)
                         {
                             // Only the number of property points is recorded, not the point
                             // values.
-                            str = str + behavior.PropertyEffect.Points.Count;
+                            serialized = serialized + behavior.PropertyEffect.Points.Count;
                         }
                     }
                     else
@@ -112,25 +112,25 @@ namespace SlideAnimation
                         type = behavior.Type;
                         if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet)
                         {
-                            str = str + behavior.SetEffect.Property.ToString();
+                            serialized = serialized + behavior.SetEffect.Property.ToString();
                         }
                         else
                         {
                             type = behavior.Type;
                             if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter)
                             {
-                                str = str + behavior.FilterEffect.Type.ToString();
+                                serialized = serialized + behavior.FilterEffect.Type.ToString();
                             }
                         }
                     }
-                    str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.Duration);
-                    str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.TriggerDelayTime);
+                    serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.Duration);
+                    serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.TriggerDelayTime);
                 }
                 catch
                 {
                 }
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,60 +138,60 @@ namespace SlideAnimation
         {
             // Each parameter is read on its own because a given effect may not support some of
             // them. A failure drops only that one value.
-            string str = "";
+            string serialized = "";
             try
             {
-                str = str + parameters.Amount.ToString();
+                serialized = serialized + parameters.Amount.ToString();
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Direction;
+                serialized = serialized + parameters.Direction;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.FontName;
+                serialized = serialized + parameters.FontName;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Relative;
+                serialized = serialized + parameters.Relative;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Size;
+                serialized = serialized + parameters.Size;
             }
             catch (SystemException)
             {
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeEffectInformation(Microsoft.Office.Interop.PowerPoint.EffectInformation information)
         {
-            string str = "";
+            string serialized = "";
             // One shared try: if AfterEffect throws, none of the three values are added.
             try
             {
-                str = information.AfterEffect.ToString();
-                str = str + information.AnimateBackground.ToString();
-                str = str + information.BuildByLevelEffect.ToString();
+                serialized = information.AfterEffect.ToString();
+                serialized = serialized + information.AnimateBackground.ToString();
+                serialized = serialized + information.BuildByLevelEffect.ToString();
             }
             catch (SystemException)
             {
             }
-            return str;
+            return serialized;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT SetItemText(SlideContext context, ShapeEntry entry, string text)
@@ -395,9 +395,9 @@ namespace SlideAnimation
             // with that same character.
             List<string> shapeIds = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
             bool searchEnabled = true;
-            foreach (string str in shapeIds)
+            foreach (string idText in shapeIds)
             {
-                Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, str, searchEnabled);
+                Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, idText, searchEnabled);
                 if (linkedShape != null)
                 {
                     PowerPointTools2.PowerPointHelpers.SetShapeTag(linkedShape, Resources3.StringTable.GetString2(0x12828), context.ShapeIdList);
@@ -597,48 +597,48 @@ namespace SlideAnimation
                 }
             }
             int shapeId = entry.PowerPointShape.Id;
-            string str = shapeId.ToString();
+            string oldIdText = shapeId.ToString();
             // For a grouped shape the list holds the top-level group's ID, so that ID is the one
             // looked up and replaced.
             bool isGrouped = PowerPointTools2.PowerPointHelpers.IsGroupedShape(entry.PowerPointShape);
             if (isGrouped)
             {
                 shapeId = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(entry.PowerPointShape).Id;
-                str = shapeId.ToString();
+                oldIdText = shapeId.ToString();
             }
             // ReplaceShape returns the shape that is now on the slide, and the new ID is read from
             // it.
             newShape = ShapeArrangement.ShapeArranger.GetInstance().ReplaceShape(entry.PowerPointShape, newShape, false, false, false, keepEffects, true, false, true, false);
             shapeId = newShape.Id;
-            string str2 = shapeId.ToString();
+            string newIdText = shapeId.ToString();
             if (isGrouped)
             {
-                str2 = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(newShape).Id.ToString();
+                newIdText = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(newShape).Id.ToString();
             }
             entry.PowerPointShape = newShape;
             Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(newShape);
             List<string> source = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
-            if (source.IndexOf(str) != -1)
+            if (source.IndexOf(oldIdText) != -1)
             {
                 // Only the first matching ID is replaced. The rest of the list keeps its order.
-                source[source.IndexOf(str)] = str2;
-                string str3 = "";
-                foreach (string str4 in source)
+                source[source.IndexOf(oldIdText)] = newIdText;
+                string joinedIds = "";
+                foreach (string idText in source)
                 {
-                    if (str3 == "")
+                    if (joinedIds == "")
                     {
-                        str3 = str4;
+                        joinedIds = idText;
                     }
                     else
                     {
-                        str3 = str3 + Resources3.StringTable.GetString2(0xed90) + str4;
+                        joinedIds = joinedIds + Resources3.StringTable.GetString2(0xed90) + idText;
                     }
                 }
-                context.ShapeIdList = str3;
+                context.ShapeIdList = joinedIds;
                 bool searchEnabled = true;
-                foreach (string str5 in source)
+                foreach (string idText in source)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, str5, searchEnabled);
+                    Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, idText, searchEnabled);
                     if (linkedShape != null)
                     {
                         PowerPointTools2.PowerPointHelpers.SetShapeTag(linkedShape, Resources3.StringTable.GetString2(0x12828), context.ShapeIdList);
