@@ -230,14 +230,14 @@ namespace ShapeAlignment2
                     {
                         for (int j = 1; j <= shape.Table.Columns.Count; j++)
                         {
-                            Shape shape3 = shape.Table.Cell(i, j).Shape;
+                            Shape cellShape = shape.Table.Cell(i, j).Shape;
                             List<ShapeAligner.ShapeInfo> cells = info.Children2;
                             ShapeAligner.ShapeInfo cellInfo = new ShapeAligner.ShapeInfo();
-                            cellInfo.FillColor = ((shape3.Fill.Visible == MsoTriState.msoTrue && shape3.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(shape3.Fill.ForeColor) : -1);
-                            cellInfo.FontColor = ((shape3.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(shape3.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
-                            cellInfo.FontNameAscii = ((shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame2.HasText == MsoTriState.msoTrue) ? shape3.TextFrame2.TextRange.Font.NameAscii : "");
-                            cellInfo.FontNameFarEast = ((shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame2.HasText == MsoTriState.msoTrue) ? shape3.TextFrame2.TextRange.Font.NameFarEast : "");
-                            cellInfo.Text = ((shape3.HasTextFrame == MsoTriState.msoTrue && shape3.TextFrame2.HasText == MsoTriState.msoTrue) ? shape3.TextFrame2.TextRange.Text : "");
+                            cellInfo.FillColor = ((cellShape.Fill.Visible == MsoTriState.msoTrue && cellShape.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(cellShape.Fill.ForeColor) : -1);
+                            cellInfo.FontColor = ((cellShape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(cellShape.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
+                            cellInfo.FontNameAscii = ((cellShape.HasTextFrame == MsoTriState.msoTrue && cellShape.TextFrame2.HasText == MsoTriState.msoTrue) ? cellShape.TextFrame2.TextRange.Font.NameAscii : "");
+                            cellInfo.FontNameFarEast = ((cellShape.HasTextFrame == MsoTriState.msoTrue && cellShape.TextFrame2.HasText == MsoTriState.msoTrue) ? cellShape.TextFrame2.TextRange.Font.NameFarEast : "");
+                            cellInfo.Text = ((cellShape.HasTextFrame == MsoTriState.msoTrue && cellShape.TextFrame2.HasText == MsoTriState.msoTrue) ? cellShape.TextFrame2.TextRange.Text : "");
                             // Row and Column are 1-based and are only set for table cells.
                             // Everything else keeps -1.
                             cellInfo.Row = i;
@@ -245,9 +245,9 @@ namespace ShapeAlignment2
                             cellInfo.PreserveText = preserveText;
                             cellInfo.Width = (float)shape.Table.Columns[j].Width;
                             cellInfo.Height = (float)shape.Table.Rows[i].Height;
-                            cellInfo.Source = shape3;
+                            cellInfo.Source = cellShape;
                             cells.Add(cellInfo);
-                            info.Text += shape3.TextFrame2.TextRange.Text;
+                            info.Text += cellShape.TextFrame2.TextRange.Text;
                         }
                     }
                 }
@@ -366,17 +366,17 @@ namespace ShapeAlignment2
             if (matchByName)
             {
                 Dictionary<Shape, bool> candidateShapes = new Dictionary<Shape, bool>();
-                foreach (Shape current in shapes)
+                foreach (Shape shape in shapes)
                 {
-                    candidateShapes.Add(current, false);
+                    candidateShapes.Add(shape, false);
                 }
-                foreach (ShapeAligner.ShapeInfo current2 in this.templates)
+                foreach (ShapeAligner.ShapeInfo namedTemplate in this.templates)
                 {
-                    foreach (KeyValuePair<Shape, bool> current3 in candidateShapes)
+                    foreach (KeyValuePair<Shape, bool> candidate in candidateShapes)
                     {
-                        if (current2.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(current3.Key))
+                        if (namedTemplate.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(candidate.Key))
                         {
-                            shapeTemplates.Add(current3.Key, current2);
+                            shapeTemplates.Add(candidate.Key, namedTemplate);
                             break;
                         }
                     }
@@ -393,35 +393,35 @@ namespace ShapeAlignment2
                 // same type first. Template types are keyed by the string form of MsoShapeType,
                 // which is why key.ToString() is used for lookups.
                 Dictionary<MsoShapeType, List<Shape>> shapesByType = new Dictionary<MsoShapeType, List<Shape>>();
-                foreach (Shape current4 in shapes)
+                foreach (Shape shape in shapes)
                 {
-                    if (!shapesByType.ContainsKey(current4.Type))
+                    if (!shapesByType.ContainsKey(shape.Type))
                     {
-                        shapesByType.Add(current4.Type, new List<Shape>());
+                        shapesByType.Add(shape.Type, new List<Shape>());
                     }
-                    shapesByType[current4.Type].Add(current4);
+                    shapesByType[shape.Type].Add(shape);
                 }
                 Dictionary<string, List<ShapeAligner.ShapeInfo>> templatesByType = new Dictionary<string, List<ShapeAligner.ShapeInfo>>();
                 // Marks which templates are already paired. Every pass skips marked templates, so
                 // each template is given to at most one shape.
                 Dictionary<ShapeAligner.ShapeInfo, bool> templateUsed = new Dictionary<ShapeAligner.ShapeInfo, bool>();
-                foreach (ShapeAligner.ShapeInfo current5 in this.templates)
+                foreach (ShapeAligner.ShapeInfo typeTemplate in this.templates)
                 {
-                    if (!templatesByType.ContainsKey(current5.ShapeType))
+                    if (!templatesByType.ContainsKey(typeTemplate.ShapeType))
                     {
-                        templatesByType.Add(current5.ShapeType, new List<ShapeAligner.ShapeInfo>());
+                        templatesByType.Add(typeTemplate.ShapeType, new List<ShapeAligner.ShapeInfo>());
                     }
-                    templatesByType[current5.ShapeType].Add(current5);
-                    templateUsed.Add(current5, false);
+                    templatesByType[typeTemplate.ShapeType].Add(typeTemplate);
+                    templateUsed.Add(typeTemplate, false);
                 }
                 Dictionary<Shape, ShapeAligner.ShapeInfo> pairedTemplates = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
-                foreach (KeyValuePair<MsoShapeType, List<Shape>> current6 in shapesByType)
+                foreach (KeyValuePair<MsoShapeType, List<Shape>> typeGroup in shapesByType)
                 {
-                    MsoShapeType key = current6.Key;
+                    MsoShapeType key = typeGroup.Key;
                     if (templatesByType.ContainsKey(key.ToString()))
                     {
                         List<ShapeAligner.ShapeInfo> typeTemplates = templatesByType[key.ToString()];
-                        foreach (Shape selectedShape in current6.Value)
+                        foreach (Shape selectedShape in typeGroup.Value)
                         {
                             // A group prefers an unused template with the same number of children.
                             // If there is none, it takes the first unused template of the group
@@ -429,37 +429,37 @@ namespace ShapeAlignment2
                             if (selectedShape.Type == MsoShapeType.msoGroup)
                             {
                                 Dictionary<int, List<ShapeAligner.ShapeInfo>> templatesByChildCount = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                foreach (ShapeAligner.ShapeInfo current8 in typeTemplates)
+                                foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                 {
-                                    if (!templateUsed.ContainsKey(current8) || (templateUsed.ContainsKey(current8) && !templateUsed[current8]))
+                                    if (!templateUsed.ContainsKey(candidate) || (templateUsed.ContainsKey(candidate) && !templateUsed[candidate]))
                                     {
-                                        if (!templatesByChildCount.ContainsKey(current8.Children2.Count))
+                                        if (!templatesByChildCount.ContainsKey(candidate.Children2.Count))
                                         {
-                                            templatesByChildCount.Add(current8.Children2.Count, new List<ShapeAligner.ShapeInfo>());
+                                            templatesByChildCount.Add(candidate.Children2.Count, new List<ShapeAligner.ShapeInfo>());
                                         }
-                                        templatesByChildCount[current8.Children2.Count].Add(current8);
+                                        templatesByChildCount[candidate.Children2.Count].Add(candidate);
                                     }
                                 }
                                 if (templatesByChildCount.ContainsKey(selectedShape.GroupItems.Count))
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current9 in templatesByChildCount[selectedShape.GroupItems.Count])
+                                    foreach (ShapeAligner.ShapeInfo candidate in templatesByChildCount[selectedShape.GroupItems.Count])
                                     {
-                                        if ((templateUsed.ContainsKey(current9) && !templateUsed[current9]) || !templateUsed.ContainsKey(current9))
+                                        if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                         {
-                                            templateUsed[current9] = true;
-                                            pairedTemplates.Add(selectedShape, current9);
+                                            templateUsed[candidate] = true;
+                                            pairedTemplates.Add(selectedShape, candidate);
                                             break;
                                         }
                                     }
                                 }
                                 else
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current10 in typeTemplates)
+                                    foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                     {
-                                        if ((templateUsed.ContainsKey(current10) && !templateUsed[current10]) || !templateUsed.ContainsKey(current10))
+                                        if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                         {
-                                            templateUsed[current10] = true;
-                                            pairedTemplates.Add(selectedShape, current10);
+                                            templateUsed[candidate] = true;
+                                            pairedTemplates.Add(selectedShape, candidate);
                                             break;
                                         }
                                     }
@@ -492,15 +492,15 @@ namespace ShapeAlignment2
                                     // equals rows times columns.
                                     int cellCount = selectedShape.Table.Rows.Count * selectedShape.Table.Columns.Count;
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> templatesByCellCount = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                    foreach (ShapeAligner.ShapeInfo current11 in typeTemplates)
+                                    foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                     {
-                                        if ((templateUsed.ContainsKey(current11) && !templateUsed[current11]) || !templateUsed.ContainsKey(current11))
+                                        if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                         {
-                                            if (!templatesByCellCount.ContainsKey(current11.Children2.Count))
+                                            if (!templatesByCellCount.ContainsKey(candidate.Children2.Count))
                                             {
-                                                templatesByCellCount.Add(current11.Children2.Count, new List<ShapeAligner.ShapeInfo>());
+                                                templatesByCellCount.Add(candidate.Children2.Count, new List<ShapeAligner.ShapeInfo>());
                                             }
-                                            templatesByCellCount[current11.Children2.Count].Add(current11);
+                                            templatesByCellCount[candidate.Children2.Count].Add(candidate);
                                         }
                                     }
                                     if (templatesByCellCount.ContainsKey(cellCount))
@@ -525,11 +525,11 @@ namespace ShapeAlignment2
                                             // table is left to the fallback passes.
                                             int bestMatchCount = 0;
                                             ShapeAligner.ShapeInfo bestMatch = null;
-                                            foreach (ShapeAligner.ShapeInfo current12 in sameCellCountTemplates)
+                                            foreach (ShapeAligner.ShapeInfo candidate in sameCellCountTemplates)
                                             {
-                                                if ((templateUsed.ContainsKey(current12) && !templateUsed[current12]) || !templateUsed.ContainsKey(current12))
+                                                if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                                 {
-                                                    if (current12.Children2.Count > 0)
+                                                    if (candidate.Children2.Count > 0)
                                                     {
                                                         Dictionary<ShapeAligner.ShapeInfo, bool> matchedChildren = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                                                         int matchCount = 0;
@@ -539,13 +539,13 @@ namespace ShapeAlignment2
                                                             {
                                                                 Shape cellShape = selectedShape.Table.Cell(i, j).Shape;
                                                                 string cellText = cellShape.TextFrame2.TextRange.Text;
-                                                                foreach (ShapeAligner.ShapeInfo current13 in current12.Children2)
+                                                                foreach (ShapeAligner.ShapeInfo candidateChild in candidate.Children2)
                                                                 {
-                                                                    string templateText = current13.Text;
-                                                                    if (!matchedChildren.ContainsKey(current13) && (cellText == templateText || cellText.Contains(templateText) || templateText.Contains(cellText)))
+                                                                    string templateText = candidateChild.Text;
+                                                                    if (!matchedChildren.ContainsKey(candidateChild) && (cellText == templateText || cellText.Contains(templateText) || templateText.Contains(cellText)))
                                                                     {
                                                                         matchCount++;
-                                                                        matchedChildren.Add(current13, true);
+                                                                        matchedChildren.Add(candidateChild, true);
                                                                         break;
                                                                     }
                                                                 }
@@ -554,7 +554,7 @@ namespace ShapeAlignment2
                                                         if (matchCount > bestMatchCount)
                                                         {
                                                             bestMatchCount = matchCount;
-                                                            bestMatch = current12;
+                                                            bestMatch = candidate;
                                                         }
                                                     }
                                                 }
@@ -572,11 +572,11 @@ namespace ShapeAlignment2
                                         // the type is scored by cell text the same way.
                                         int bestTableCount = 0;
                                         ShapeAligner.ShapeInfo bestTable = null;
-                                        foreach (ShapeAligner.ShapeInfo current14 in typeTemplates)
+                                        foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                         {
-                                            if ((templateUsed.ContainsKey(current14) && !templateUsed[current14]) || !templateUsed.ContainsKey(current14))
+                                            if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                             {
-                                                if (current14.Children2.Count > 0)
+                                                if (candidate.Children2.Count > 0)
                                                 {
                                                     Dictionary<ShapeAligner.ShapeInfo, bool> tableMatchedChildren = new Dictionary<ShapeAligner.ShapeInfo, bool>();
                                                     int tableMatchCount = 0;
@@ -586,13 +586,13 @@ namespace ShapeAlignment2
                                                         {
                                                             Shape cellShape = selectedShape.Table.Cell(k, l).Shape;
                                                             string cellText = cellShape.TextFrame2.TextRange.Text;
-                                                            foreach (ShapeAligner.ShapeInfo current15 in current14.Children2)
+                                                            foreach (ShapeAligner.ShapeInfo candidateChild in candidate.Children2)
                                                             {
-                                                                string templateText2 = current15.Text;
-                                                                if (!tableMatchedChildren.ContainsKey(current15) && (templateText2 == cellText || cellText.Contains(templateText2) || templateText2.Contains(cellText)))
+                                                                string templateText2 = candidateChild.Text;
+                                                                if (!tableMatchedChildren.ContainsKey(candidateChild) && (templateText2 == cellText || cellText.Contains(templateText2) || templateText2.Contains(cellText)))
                                                                 {
                                                                     tableMatchCount++;
-                                                                    tableMatchedChildren.Add(current15, true);
+                                                                    tableMatchedChildren.Add(candidateChild, true);
                                                                     break;
                                                                 }
                                                             }
@@ -601,7 +601,7 @@ namespace ShapeAlignment2
                                                     if (tableMatchCount > bestTableCount)
                                                     {
                                                         bestTableCount = tableMatchCount;
-                                                        bestTable = current14;
+                                                        bestTable = candidate;
                                                     }
                                                 }
                                             }
@@ -619,11 +619,11 @@ namespace ShapeAlignment2
                                     // never lands in a bucket.
                                     string shapeText = selectedShape.TextFrame2.TextRange.Text.ToLower();
                                     Dictionary<int, List<ShapeAligner.ShapeInfo>> textMatchBuckets = new Dictionary<int, List<ShapeAligner.ShapeInfo>>();
-                                    foreach (ShapeAligner.ShapeInfo current16 in typeTemplates)
+                                    foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                     {
-                                        if ((templateUsed.ContainsKey(current16) && !templateUsed[current16]) || !templateUsed.ContainsKey(current16))
+                                        if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                         {
-                                            string candidateText = current16.Text.ToLower();
+                                            string candidateText = candidate.Text.ToLower();
                                             if (!string.IsNullOrEmpty(candidateText) && !string.IsNullOrEmpty(shapeText))
                                             {
                                                 if (candidateText == shapeText)
@@ -632,7 +632,7 @@ namespace ShapeAlignment2
                                                     {
                                                         textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                     }
-                                                    textMatchBuckets[1].Add(current16);
+                                                    textMatchBuckets[1].Add(candidate);
                                                 }
                                                 else if (shapeText.Contains(candidateText) || candidateText.Contains(shapeText))
                                                 {
@@ -640,7 +640,7 @@ namespace ShapeAlignment2
                                                     {
                                                         textMatchBuckets.Add(2, new List<ShapeAligner.ShapeInfo>());
                                                     }
-                                                    textMatchBuckets[2].Add(current16);
+                                                    textMatchBuckets[2].Add(candidate);
                                                 }
                                                 else
                                                 {
@@ -654,7 +654,7 @@ namespace ShapeAlignment2
                                                         {
                                                             textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                         }
-                                                        textMatchBuckets[1].Add(current16);
+                                                        textMatchBuckets[1].Add(candidate);
                                                     }
                                                     else if (similarity > 0.5)
                                                     {
@@ -662,7 +662,7 @@ namespace ShapeAlignment2
                                                         {
                                                             textMatchBuckets.Add(1, new List<ShapeAligner.ShapeInfo>());
                                                         }
-                                                        textMatchBuckets[1].Add(current16);
+                                                        textMatchBuckets[1].Add(candidate);
                                                     }
                                                 }
                                             }
@@ -678,19 +678,19 @@ namespace ShapeAlignment2
                                         if (typeTemplates.Count > 1)
                                         {
                                             float bestDistance = 9999999f;
-                                            foreach (ShapeAligner.ShapeInfo current17 in typeTemplates)
+                                            foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                             {
-                                                if ((templateUsed.ContainsKey(current17) && !templateUsed[current17]) || !templateUsed.ContainsKey(current17))
+                                                if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                                 {
                                                     // Distance is the sum of absolute differences of
                                                     // left, top, height and width. Example: template
                                                     // (10, 10, 100, 50) against shape (20, 10, 100, 40)
                                                     // gives 10 + 0 + 0 + 10 = 20.
-                                                    float distance = Math.Abs(current17.Left - (float)selectedShape.Left) + Math.Abs(current17.Top - (float)selectedShape.Top) + Math.Abs(current17.Height - (float)selectedShape.Height) + Math.Abs(current17.Width - (float)selectedShape.Width);
+                                                    float distance = Math.Abs(candidate.Left - (float)selectedShape.Left) + Math.Abs(candidate.Top - (float)selectedShape.Top) + Math.Abs(candidate.Height - (float)selectedShape.Height) + Math.Abs(candidate.Width - (float)selectedShape.Width);
                                                     if (distance < bestDistance)
                                                     {
                                                         bestDistance = distance;
-                                                        nearest = current17;
+                                                        nearest = candidate;
                                                     }
                                                 }
                                             }
@@ -716,13 +716,13 @@ namespace ShapeAlignment2
                                         if (bucketTemplates.Count > 0)
                                         {
                                             float bestDistance = 9999999f;
-                                            foreach (ShapeAligner.ShapeInfo current18 in bucketTemplates)
+                                            foreach (ShapeAligner.ShapeInfo candidate in bucketTemplates)
                                             {
-                                                float distance = Math.Abs(current18.Left - (float)selectedShape.Left) + Math.Abs(current18.Top - (float)selectedShape.Top) + Math.Abs(current18.Height - (float)selectedShape.Height) + Math.Abs(current18.Width - (float)selectedShape.Width);
+                                                float distance = Math.Abs(candidate.Left - (float)selectedShape.Left) + Math.Abs(candidate.Top - (float)selectedShape.Top) + Math.Abs(candidate.Height - (float)selectedShape.Height) + Math.Abs(candidate.Width - (float)selectedShape.Width);
                                                 if (distance < bestDistance)
                                                 {
                                                     bestDistance = distance;
-                                                    nearestMatch = current18;
+                                                    nearestMatch = candidate;
                                                 }
                                             }
                                         }
@@ -738,26 +738,26 @@ namespace ShapeAlignment2
                         // Second pass for this type: any shape still unpaired takes an unused
                         // template with the same auto-shape or placeholder subtype. Failing that,
                         // it takes the first unused template of the type.
-                        foreach (Shape shape3 in current6.Value)
+                        foreach (Shape unpairedShape in typeGroup.Value)
                         {
-                            if (!pairedTemplates.ContainsKey(shape3))
+                            if (!pairedTemplates.ContainsKey(unpairedShape))
                             {
                                 bool subtypeMatched = false;
-                                foreach (ShapeAligner.ShapeInfo current19 in typeTemplates)
+                                foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                 {
-                                    if ((templateUsed.ContainsKey(current19) && !templateUsed[current19]) || !templateUsed.ContainsKey(current19))
+                                    if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                     {
-                                        if (shape3.Type == MsoShapeType.msoAutoShape && current19.ShapeType == "msoAutoShape" && shape3.AutoShapeType.ToString() == current19.SubType)
+                                        if (unpairedShape.Type == MsoShapeType.msoAutoShape && candidate.ShapeType == "msoAutoShape" && unpairedShape.AutoShapeType.ToString() == candidate.SubType)
                                         {
-                                            templateUsed[current19] = true;
-                                            pairedTemplates.Add(shape3, current19);
+                                            templateUsed[candidate] = true;
+                                            pairedTemplates.Add(unpairedShape, candidate);
                                             subtypeMatched = true;
                                             break;
                                         }
-                                        if (shape3.Type == MsoShapeType.msoPlaceholder && current19.ShapeType == "msoPlaceholder" && shape3.PlaceholderFormat.Type.ToString() == current19.SubType)
+                                        if (unpairedShape.Type == MsoShapeType.msoPlaceholder && candidate.ShapeType == "msoPlaceholder" && unpairedShape.PlaceholderFormat.Type.ToString() == candidate.SubType)
                                         {
-                                            templateUsed[current19] = true;
-                                            pairedTemplates.Add(shape3, current19);
+                                            templateUsed[candidate] = true;
+                                            pairedTemplates.Add(unpairedShape, candidate);
                                             subtypeMatched = true;
                                             break;
                                         }
@@ -765,12 +765,12 @@ namespace ShapeAlignment2
                                 }
                                 if (!subtypeMatched)
                                 {
-                                    foreach (ShapeAligner.ShapeInfo current20 in typeTemplates)
+                                    foreach (ShapeAligner.ShapeInfo candidate in typeTemplates)
                                     {
-                                        if ((templateUsed.ContainsKey(current20) && !templateUsed[current20]) || !templateUsed.ContainsKey(current20))
+                                        if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                         {
-                                            templateUsed[current20] = true;
-                                            pairedTemplates.Add(shape3, current20);
+                                            templateUsed[candidate] = true;
+                                            pairedTemplates.Add(unpairedShape, candidate);
                                             break;
                                         }
                                     }
@@ -781,21 +781,21 @@ namespace ShapeAlignment2
                     }
                     // No template shares this type, so each shape takes the nearest unused
                     // template of any type, by the same distance sum.
-                    foreach (Shape shape4 in current6.Value)
+                    foreach (Shape unpairedShape in typeGroup.Value)
                     {
                         ShapeAligner.ShapeInfo closest = null;
                         if (this.templates.Count > 0)
                         {
                             float bestDistance = 9999999f;
-                            foreach (ShapeAligner.ShapeInfo current21 in this.templates)
+                            foreach (ShapeAligner.ShapeInfo candidate in this.templates)
                             {
-                                if ((templateUsed.ContainsKey(current21) && !templateUsed[current21]) || !templateUsed.ContainsKey(current21))
+                                if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                 {
-                                    float distance = Math.Abs(current21.Left - (float)shape4.Left) + Math.Abs(current21.Top - (float)shape4.Top) + Math.Abs(current21.Height - (float)shape4.Height) + Math.Abs(current21.Width - (float)shape4.Width);
+                                    float distance = Math.Abs(candidate.Left - (float)unpairedShape.Left) + Math.Abs(candidate.Top - (float)unpairedShape.Top) + Math.Abs(candidate.Height - (float)unpairedShape.Height) + Math.Abs(candidate.Width - (float)unpairedShape.Width);
                                     if (distance < bestDistance)
                                     {
                                         bestDistance = distance;
-                                        closest = current21;
+                                        closest = candidate;
                                     }
                                 }
                             }
@@ -803,27 +803,27 @@ namespace ShapeAlignment2
                         if (closest != null)
                         {
                             templateUsed[closest] = true;
-                            pairedTemplates.Add(shape4, closest);
+                            pairedTemplates.Add(unpairedShape, closest);
                         }
                     }
                 }
                 // Last pass over the whole selection, so a shape is left unpaired only when every
                 // template is already used.
-                foreach (Shape current22 in shapes)
+                foreach (Shape shape in shapes)
                 {
-                    if (!pairedTemplates.ContainsKey(current22))
+                    if (!pairedTemplates.ContainsKey(shape))
                     {
                         bool subtypeFound = false;
-                        foreach (ShapeAligner.ShapeInfo current23 in this.templates)
+                        foreach (ShapeAligner.ShapeInfo candidate in this.templates)
                         {
-                            if ((templateUsed.ContainsKey(current23) && !templateUsed[current23]) || !templateUsed.ContainsKey(current23))
+                            if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                             {
-                                if ((current22.Type == MsoShapeType.msoAutoShape && current23.ShapeType == "msoAutoShape") || (current22.Type == MsoShapeType.msoPlaceholder && current23.ShapeType == "msoPlaceholder"))
+                                if ((shape.Type == MsoShapeType.msoAutoShape && candidate.ShapeType == "msoAutoShape") || (shape.Type == MsoShapeType.msoPlaceholder && candidate.ShapeType == "msoPlaceholder"))
                                 {
-                                    if (current23.SubType == current22.AutoShapeType.ToString())
+                                    if (candidate.SubType == shape.AutoShapeType.ToString())
                                     {
-                                        templateUsed[current23] = true;
-                                        pairedTemplates.Add(current22, current23);
+                                        templateUsed[candidate] = true;
+                                        pairedTemplates.Add(shape, candidate);
                                         subtypeFound = true;
                                         break;
                                     }
@@ -832,12 +832,12 @@ namespace ShapeAlignment2
                         }
                         if (!subtypeFound)
                         {
-                            foreach (ShapeAligner.ShapeInfo current24 in this.templates)
+                            foreach (ShapeAligner.ShapeInfo candidate in this.templates)
                             {
-                                if ((templateUsed.ContainsKey(current24) && !templateUsed[current24]) || !templateUsed.ContainsKey(current24))
+                                if ((templateUsed.ContainsKey(candidate) && !templateUsed[candidate]) || !templateUsed.ContainsKey(candidate))
                                 {
-                                    templateUsed[current24] = true;
-                                    pairedTemplates.Add(current22, current24);
+                                    templateUsed[candidate] = true;
+                                    pairedTemplates.Add(shape, candidate);
                                     break;
                                 }
                             }
@@ -852,86 +852,86 @@ namespace ShapeAlignment2
                 {
                     if (syncBackground && pairedTemplates.Count > 0 && this.ApplyContent)
                     {
-                        KeyValuePair<Shape, ShapeAligner.ShapeInfo> keyValuePair2 = pairedTemplates.ElementAt(0);
-                        if (keyValuePair2.Value.PreserveText)
+                        KeyValuePair<Shape, ShapeAligner.ShapeInfo> firstPair = pairedTemplates.ElementAt(0);
+                        if (firstPair.Value.PreserveText)
                         {
-                            keyValuePair2 = pairedTemplates.ElementAt(0);
-                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(keyValuePair2.Key))
+                            firstPair = pairedTemplates.ElementAt(0);
+                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(firstPair.Key))
                             {
-                                keyValuePair2 = pairedTemplates.ElementAt(0);
-                                if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(keyValuePair2.Value.Source))
+                                firstPair = pairedTemplates.ElementAt(0);
+                                if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(firstPair.Value.Source))
                                 {
-                                    keyValuePair2 = pairedTemplates.ElementAt(0);
-                                    Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(keyValuePair2.Key);
-                                    keyValuePair2 = pairedTemplates.ElementAt(0);
-                                    Slide slide2 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(keyValuePair2.Value.Source);
-                                    if (slide2.Background.Fill.Type == MsoFillType.msoFillSolid)
+                                    firstPair = pairedTemplates.ElementAt(0);
+                                    Slide targetSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(firstPair.Key);
+                                    firstPair = pairedTemplates.ElementAt(0);
+                                    Slide templateSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(firstPair.Value.Source);
+                                    if (templateSlide.Background.Fill.Type == MsoFillType.msoFillSolid)
                                     {
                                         // FollowMasterBackground is turned off first; while it is
                                         // on, the slide shows the master's background and its own
                                         // fill is not used.
-                                        slide.FollowMasterBackground = MsoTriState.msoFalse;
-                                        slide.Background.Fill.Solid();
-                                        slide.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.ForeColor);
+                                        targetSlide.FollowMasterBackground = MsoTriState.msoFalse;
+                                        targetSlide.Background.Fill.Solid();
+                                        targetSlide.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
                                     }
-                                    else if (slide2.Background.Fill.Type == MsoFillType.msoFillPatterned)
+                                    else if (templateSlide.Background.Fill.Type == MsoFillType.msoFillPatterned)
                                     {
-                                        slide.FollowMasterBackground = MsoTriState.msoFalse;
-                                        slide.Background.Fill.Patterned(slide2.Background.Fill.Pattern);
-                                        slide.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.BackColor);
-                                        slide.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.ForeColor);
+                                        targetSlide.FollowMasterBackground = MsoTriState.msoFalse;
+                                        targetSlide.Background.Fill.Patterned(templateSlide.Background.Fill.Pattern);
+                                        targetSlide.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.BackColor);
+                                        targetSlide.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
                                     }
                                     try
                                     {
-                                        if (slide != null)
+                                        if (targetSlide != null)
                                         {
-                                            if (slide2.Master.Background.Fill.Type == MsoFillType.msoFillSolid)
+                                            if (templateSlide.Master.Background.Fill.Type == MsoFillType.msoFillSolid)
                                             {
-                                                slide.Master.Background.Fill.Solid();
-                                                slide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.ForeColor);
+                                                targetSlide.Master.Background.Fill.Solid();
+                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
                                             }
-                                            else if (slide2.Background.Fill.Type == MsoFillType.msoFillPatterned)
+                                            else if (templateSlide.Background.Fill.Type == MsoFillType.msoFillPatterned)
                                             {
-                                                slide.Master.Background.Fill.Patterned(slide2.Background.Fill.Pattern);
-                                                slide.Master.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.BackColor);
-                                                slide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(slide2.Background.Fill.ForeColor);
+                                                targetSlide.Master.Background.Fill.Patterned(templateSlide.Background.Fill.Pattern);
+                                                targetSlide.Master.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.BackColor);
+                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
                                             }
                                             // Master shapes are paired by index, up to the shorter
                                             // of the two collections. Only font names and a solid
                                             // font colour are copied.
-                                            for (int m = 1; m <= slide.Master.Shapes.Count && m <= slide2.Master.Shapes.Count; m++)
+                                            for (int m = 1; m <= targetSlide.Master.Shapes.Count && m <= templateSlide.Master.Shapes.Count; m++)
                                             {
-                                                Shape shape5 = slide2.Master.Shapes[m];
-                                                Shape shape6 = slide.Master.Shapes[m];
-                                                if (shape5.HasTextFrame == MsoTriState.msoTrue && shape6.HasTextFrame == MsoTriState.msoTrue)
+                                                Shape templateMasterShape = templateSlide.Master.Shapes[m];
+                                                Shape targetMasterShape = targetSlide.Master.Shapes[m];
+                                                if (templateMasterShape.HasTextFrame == MsoTriState.msoTrue && targetMasterShape.HasTextFrame == MsoTriState.msoTrue)
                                                 {
-                                                    shape6.TextFrame2.TextRange.Font.Name = shape5.TextFrame2.TextRange.Font.Name;
-                                                    shape6.TextFrame2.TextRange.Font.NameAscii = shape5.TextFrame2.TextRange.Font.NameAscii;
-                                                    shape6.TextFrame2.TextRange.Font.NameFarEast = shape5.TextFrame2.TextRange.Font.NameFarEast;
-                                                    shape6.TextFrame2.TextRange.Font.NameComplexScript = shape5.TextFrame2.TextRange.Font.NameComplexScript;
-                                                    if (shape5.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
+                                                    targetMasterShape.TextFrame2.TextRange.Font.Name = templateMasterShape.TextFrame2.TextRange.Font.Name;
+                                                    targetMasterShape.TextFrame2.TextRange.Font.NameAscii = templateMasterShape.TextFrame2.TextRange.Font.NameAscii;
+                                                    targetMasterShape.TextFrame2.TextRange.Font.NameFarEast = templateMasterShape.TextFrame2.TextRange.Font.NameFarEast;
+                                                    targetMasterShape.TextFrame2.TextRange.Font.NameComplexScript = templateMasterShape.TextFrame2.TextRange.Font.NameComplexScript;
+                                                    if (templateMasterShape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
                                                     {
-                                                        shape6.TextFrame2.TextRange.Font.Fill.Solid();
-                                                        shape6.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = shape5.TextFrame2.TextRange.Font.Fill.ForeColor.RGB;
+                                                        targetMasterShape.TextFrame2.TextRange.Font.Fill.Solid();
+                                                        targetMasterShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = templateMasterShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB;
                                                     }
                                                 }
                                             }
                                             // Layout shapes are paired by index in the same way as
                                             // master shapes.
-                                            for (int n = 1; n <= slide.CustomLayout.Shapes.Count && n <= slide2.CustomLayout.Shapes.Count; n++)
+                                            for (int n = 1; n <= targetSlide.CustomLayout.Shapes.Count && n <= templateSlide.CustomLayout.Shapes.Count; n++)
                                             {
-                                                Shape shape7 = slide2.CustomLayout.Shapes[n];
-                                                Shape shape8 = slide.CustomLayout.Shapes[n];
-                                                if (shape7.HasTextFrame == MsoTriState.msoTrue && shape8.HasTextFrame == MsoTriState.msoTrue)
+                                                Shape templateLayoutShape = templateSlide.CustomLayout.Shapes[n];
+                                                Shape targetLayoutShape = targetSlide.CustomLayout.Shapes[n];
+                                                if (templateLayoutShape.HasTextFrame == MsoTriState.msoTrue && targetLayoutShape.HasTextFrame == MsoTriState.msoTrue)
                                                 {
-                                                    shape8.TextFrame2.TextRange.Font.Name = shape7.TextFrame2.TextRange.Font.Name;
-                                                    shape8.TextFrame2.TextRange.Font.NameAscii = shape7.TextFrame2.TextRange.Font.NameAscii;
-                                                    shape8.TextFrame2.TextRange.Font.NameFarEast = shape7.TextFrame2.TextRange.Font.NameFarEast;
-                                                    shape8.TextFrame2.TextRange.Font.NameComplexScript = shape7.TextFrame2.TextRange.Font.NameComplexScript;
-                                                    if (shape7.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
+                                                    targetLayoutShape.TextFrame2.TextRange.Font.Name = templateLayoutShape.TextFrame2.TextRange.Font.Name;
+                                                    targetLayoutShape.TextFrame2.TextRange.Font.NameAscii = templateLayoutShape.TextFrame2.TextRange.Font.NameAscii;
+                                                    targetLayoutShape.TextFrame2.TextRange.Font.NameFarEast = templateLayoutShape.TextFrame2.TextRange.Font.NameFarEast;
+                                                    targetLayoutShape.TextFrame2.TextRange.Font.NameComplexScript = templateLayoutShape.TextFrame2.TextRange.Font.NameComplexScript;
+                                                    if (templateLayoutShape.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid)
                                                     {
-                                                        shape8.TextFrame2.TextRange.Font.Fill.Solid();
-                                                        shape8.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = shape7.TextFrame2.TextRange.Font.Fill.ForeColor.RGB;
+                                                        targetLayoutShape.TextFrame2.TextRange.Font.Fill.Solid();
+                                                        targetLayoutShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = templateLayoutShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB;
                                                     }
                                                 }
                                             }
@@ -950,9 +950,9 @@ namespace ShapeAlignment2
                 }
                 // The type-based pairs are moved into the common map that the application loop
                 // below reads.
-                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> current25 in pairedTemplates)
+                foreach (KeyValuePair<Shape, ShapeAligner.ShapeInfo> paired in pairedTemplates)
                 {
-                    shapeTemplates.Add(current25.Key, current25.Value);
+                    shapeTemplates.Add(paired.Key, paired.Value);
                 }
             }
             if (shapeTemplates.Count > 0)
@@ -1052,15 +1052,15 @@ namespace ShapeAlignment2
                                             // Columns beyond the template's count keep their
                                             // width.
                                             Dictionary<int, float> columnWidths = new Dictionary<int, float>();
-                                            foreach (ShapeAligner.ShapeInfo current27 in template.Children2)
+                                            foreach (ShapeAligner.ShapeInfo child in template.Children2)
                                             {
-                                                if (columnWidths.ContainsKey(current27.Column))
+                                                if (columnWidths.ContainsKey(child.Column))
                                                 {
-                                                    columnWidths[current27.Column] = current27.Width;
+                                                    columnWidths[child.Column] = child.Width;
                                                 }
                                                 else
                                                 {
-                                                    columnWidths.Add(current27.Column, current27.Width);
+                                                    columnWidths.Add(child.Column, child.Width);
                                                 }
                                             }
                                             for (int columnIndex = 1; columnIndex <= targetShape.Table.Columns.Count; columnIndex++)
@@ -1090,15 +1090,15 @@ namespace ShapeAlignment2
                                             // Row heights are rebuilt per row from the template
                                             // cells, in the same way as column widths.
                                             Dictionary<int, float> rowHeights = new Dictionary<int, float>();
-                                            foreach (ShapeAligner.ShapeInfo current28 in template.Children2)
+                                            foreach (ShapeAligner.ShapeInfo child in template.Children2)
                                             {
-                                                if (rowHeights.ContainsKey(current28.Row))
+                                                if (rowHeights.ContainsKey(child.Row))
                                                 {
-                                                    rowHeights[current28.Row] = current28.Height;
+                                                    rowHeights[child.Row] = child.Height;
                                                 }
                                                 else
                                                 {
-                                                    rowHeights.Add(current28.Row, current28.Height);
+                                                    rowHeights.Add(child.Row, child.Height);
                                                 }
                                             }
                                             for (int rowIndex = 1; rowIndex <= targetShape.Table.Rows.Count; rowIndex++)
@@ -1244,35 +1244,35 @@ namespace ShapeAlignment2
                             {
                                 for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                 {
-                                    Shape shape9 = targetShape.GroupItems[itemIndex];
-                                    shape9.Name = template.Children2[itemIndex - 1].ShapeName;
-                                    if (shape9.HasTextFrame == MsoTriState.msoTrue && shape9.TextFrame2.HasText == MsoTriState.msoTrue)
+                                    Shape groupItem = targetShape.GroupItems[itemIndex];
+                                    groupItem.Name = template.Children2[itemIndex - 1].ShapeName;
+                                    if (groupItem.HasTextFrame == MsoTriState.msoTrue && groupItem.TextFrame2.HasText == MsoTriState.msoTrue)
                                     {
                                         if (!string.IsNullOrEmpty(template.FontNameAscii))
                                         {
-                                            shape9.TextFrame2.TextRange.Font.NameAscii = template.FontNameAscii;
+                                            groupItem.TextFrame2.TextRange.Font.NameAscii = template.FontNameAscii;
                                         }
                                         if (!string.IsNullOrEmpty(template.FontNameFarEast))
                                         {
-                                            shape9.TextFrame2.TextRange.Font.Name = template.FontNameFarEast;
-                                            shape9.TextFrame2.TextRange.Font.NameFarEast = template.FontNameFarEast;
+                                            groupItem.TextFrame2.TextRange.Font.Name = template.FontNameFarEast;
+                                            groupItem.TextFrame2.TextRange.Font.NameFarEast = template.FontNameFarEast;
                                         }
                                         if (template.FontColor != -1)
                                         {
-                                            shape9.TextFrame2.TextRange.Font.Fill.Solid();
-                                            shape9.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = template.FontColor;
+                                            groupItem.TextFrame2.TextRange.Font.Fill.Solid();
+                                            groupItem.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = template.FontColor;
                                         }
                                     }
                                     // The visibility checks read the group's own fill and line,
                                     // not each child's.
                                     if (template.FillColor != -1 && targetShape.Fill.Visible == MsoTriState.msoTrue)
                                     {
-                                        shape9.Fill.Solid();
-                                        shape9.Fill.ForeColor.RGB = template.FillColor;
+                                        groupItem.Fill.Solid();
+                                        groupItem.Fill.ForeColor.RGB = template.FillColor;
                                     }
                                     if (template.LineColor != -1 && targetShape.Line.Visible == MsoTriState.msoTrue)
                                     {
-                                        shape9.Line.ForeColor.RGB = template.LineColor;
+                                        groupItem.Line.ForeColor.RGB = template.LineColor;
                                     }
                                 }
                             }
@@ -1301,45 +1301,45 @@ namespace ShapeAlignment2
                                         cellCursor.Column = 1;
                                         while (cellCursor.Column <= targetShape.Table.Columns.Count)
                                         {
-                                            Shape shape10 = targetShape.Table.Cell(rowCursor.Index, cellCursor.Column).Shape;
+                                            Shape cellShape = targetShape.Table.Cell(rowCursor.Index, cellCursor.Column).Shape;
                                             if (template.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCell)) != -1)
                                             {
                                                 ShapeAligner.ShapeInfo cellInfo = template.Children2[template.Children2.FindIndex(new Predicate<ShapeAligner.ShapeInfo>(cellCursor.MatchesCellAlt))];
-                                                if (shape10.HasTextFrame == MsoTriState.msoTrue && shape10.TextFrame2.HasText == MsoTriState.msoTrue)
+                                                if (cellShape.HasTextFrame == MsoTriState.msoTrue && cellShape.TextFrame2.HasText == MsoTriState.msoTrue)
                                                 {
                                                     if (!string.IsNullOrEmpty(cellInfo.FontNameFarEast))
                                                     {
-                                                        shape10.TextFrame2.TextRange.Font.Name = cellInfo.FontNameFarEast;
-                                                        shape10.TextFrame2.TextRange.Font.NameFarEast = cellInfo.FontNameFarEast;
+                                                        cellShape.TextFrame2.TextRange.Font.Name = cellInfo.FontNameFarEast;
+                                                        cellShape.TextFrame2.TextRange.Font.NameFarEast = cellInfo.FontNameFarEast;
                                                     }
                                                     if (!string.IsNullOrEmpty(cellInfo.FontNameAscii))
                                                     {
-                                                        shape10.TextFrame2.TextRange.Font.NameAscii = cellInfo.FontNameAscii;
+                                                        cellShape.TextFrame2.TextRange.Font.NameAscii = cellInfo.FontNameAscii;
                                                     }
                                                     if (cellInfo.FontColor != -1)
                                                     {
-                                                        shape10.TextFrame2.TextRange.Font.Fill.Solid();
-                                                        shape10.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = cellInfo.FontColor;
+                                                        cellShape.TextFrame2.TextRange.Font.Fill.Solid();
+                                                        cellShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = cellInfo.FontColor;
                                                     }
                                                     // Cell Source is a live cell shape of the template
                                                     // table and is read directly here.
                                                     if (cellInfo.Source != null && cellInfo.Source.HasTextFrame == MsoTriState.msoTrue)
                                                     {
-                                                        shape10.TextFrame2.TextRange.Font.Size = cellInfo.Source.TextFrame2.TextRange.Font.Size;
-                                                        shape10.TextFrame2.TextRange.ParagraphFormat.Alignment = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.Alignment;
-                                                        shape10.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment;
-                                                        shape10.TextFrame.VerticalAnchor = cellInfo.Source.TextFrame2.VerticalAnchor;
-                                                        shape10.TextFrame2.TextRange.ParagraphFormat.WordWrap = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.WordWrap;
-                                                        shape10.TextFrame2.MarginLeft = cellInfo.Source.TextFrame2.MarginLeft;
-                                                        shape10.TextFrame2.MarginTop = cellInfo.Source.TextFrame2.MarginTop;
-                                                        shape10.TextFrame2.MarginRight = cellInfo.Source.TextFrame2.MarginRight;
-                                                        shape10.TextFrame2.MarginBottom = cellInfo.Source.TextFrame2.MarginBottom;
+                                                        cellShape.TextFrame2.TextRange.Font.Size = cellInfo.Source.TextFrame2.TextRange.Font.Size;
+                                                        cellShape.TextFrame2.TextRange.ParagraphFormat.Alignment = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.Alignment;
+                                                        cellShape.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.BaselineAlignment;
+                                                        cellShape.TextFrame.VerticalAnchor = cellInfo.Source.TextFrame2.VerticalAnchor;
+                                                        cellShape.TextFrame2.TextRange.ParagraphFormat.WordWrap = cellInfo.Source.TextFrame2.TextRange.ParagraphFormat.WordWrap;
+                                                        cellShape.TextFrame2.MarginLeft = cellInfo.Source.TextFrame2.MarginLeft;
+                                                        cellShape.TextFrame2.MarginTop = cellInfo.Source.TextFrame2.MarginTop;
+                                                        cellShape.TextFrame2.MarginRight = cellInfo.Source.TextFrame2.MarginRight;
+                                                        cellShape.TextFrame2.MarginBottom = cellInfo.Source.TextFrame2.MarginBottom;
                                                     }
                                                 }
-                                                if (cellInfo.FillColor != -1 && shape10.Fill.Visible == MsoTriState.msoTrue)
+                                                if (cellInfo.FillColor != -1 && cellShape.Fill.Visible == MsoTriState.msoTrue)
                                                 {
-                                                    shape10.Fill.Solid();
-                                                    shape10.Fill.ForeColor.RGB = cellInfo.FillColor;
+                                                    cellShape.Fill.Solid();
+                                                    cellShape.Fill.ForeColor.RGB = cellInfo.FillColor;
                                                 }
                                             }
                                             cellCursor.Column++;
