@@ -78,15 +78,15 @@ namespace SlideAnimation
             {
                 oldIds[oldIds.IndexOf(strPreShapeId)] = strNewShapeId;
                 string strNewIds = "";
-                foreach (var oldId1 in oldIds)
+                foreach (var idText in oldIds)
                 {
                     if (strNewIds == "")
                     {
-                        strNewIds = oldId1;
+                        strNewIds = idText;
                     }
                     else
                     {
-                        strNewIds = strNewIds + "|" + oldId1;
+                        strNewIds = strNewIds + "|" + idText;
                     }
                 }
                 slideData.ShapeIdList = strNewIds;
@@ -152,10 +152,10 @@ namespace SlideAnimation
                 {
                     // Only the shapes in the group whose placeholder tag equals shapeData.Value
                     // are filled. Shapes without the tag, or with another value, are ignored.
-                    var oldIds1 = slideData.ShapeIdList.Split('|').ToList();
+                    var shapeIds = slideData.ShapeIdList.Split('|').ToList();
                     bool isSuccess = true;
                     List<Shape> shapes = new List<Shape>();
-                    foreach (var shapeId in oldIds1)
+                    foreach (var shapeId in shapeIds)
                     {
                         var shape = PowerPointHelpers.FindShapeById(slide, shapeId, isSuccess);
                         if (shape != null)
@@ -209,10 +209,10 @@ namespace SlideAnimation
                 // The comma-separated list is compared against the shape Ids from ShapeIdList, not
                 // against shape names. Entries must match the Id text exactly, with no trimming.
                 List<string> shapeNames = new List<string>(strShapeName.Split(',').ToArray());
-                var oldIds1 = slideData.ShapeIdList.Split('|').ToList();
+                var shapeIds = slideData.ShapeIdList.Split('|').ToList();
                 bool isSuccess = true;
                 List<Shape> shapes = new List<Shape>();
-                foreach (var shapeId in oldIds1)
+                foreach (var shapeId in shapeIds)
                 {
                     var shape = PowerPointHelpers.FindShapeById(slide, shapeId, isSuccess);
                     if (shape != null)
