@@ -136,14 +136,14 @@ namespace App.Templates
         /// </summary>
         protected override void OnShapeRemoving(System.Xml.XmlElement element)
         {
-            string path1 = SlideAnimation.SlideAnimator.CombinePath(this.shapeFolder, element.HasAttribute(Resources3.StringTable.GetString2(35044)) ? element.GetAttribute(Resources3.StringTable.GetString2(35044)) : "");
+            string shapeFilePath = SlideAnimation.SlideAnimator.CombinePath(this.shapeFolder, element.HasAttribute(Resources3.StringTable.GetString2(35044)) ? element.GetAttribute(Resources3.StringTable.GetString2(35044)) : "");
             // Delete errors are swallowed here; the check after this block decides what happens to
             // a file that could not be removed.
             try
             {
-                if (System.IO.File.Exists(path1))
+                if (System.IO.File.Exists(shapeFilePath))
                 {
-                    System.IO.File.Delete(path1);
+                    System.IO.File.Delete(shapeFilePath);
                 }
             }
             catch
@@ -151,9 +151,9 @@ namespace App.Templates
             }
             // If the file is still there, for example because it is locked, it is logged as a
             // temporary file and removed later.
-            if (System.IO.File.Exists(path1))
+            if (System.IO.File.Exists(shapeFilePath))
             {
-                AnimationTempFiles.AnimationTempLog.GetInstance().AddEntry(path1);
+                AnimationTempFiles.AnimationTempLog.GetInstance().AddEntry(shapeFilePath);
             }
         }
 
@@ -373,12 +373,12 @@ namespace App.Templates
             {
                 zipFile.AddDirectoryByName(archiveFolder);
             }
-            string path1 = this.shapeFolder + Resources3.StringTable.GetString2(64546) + element.GetAttribute(Resources3.StringTable.GetString2(35044));
+            string shapeFilePath = this.shapeFolder + Resources3.StringTable.GetString2(64546) + element.GetAttribute(Resources3.StringTable.GetString2(35044));
             // Files missing from disk are left out without an error, so the archive can hold
             // elements whose files are absent.
-            if (System.IO.File.Exists(path1))
+            if (System.IO.File.Exists(shapeFilePath))
             {
-                zipFile.AddFile(path1, archiveFolder);
+                zipFile.AddFile(shapeFilePath, archiveFolder);
             }
         }
 
