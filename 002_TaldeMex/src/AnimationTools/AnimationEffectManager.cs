@@ -85,8 +85,8 @@ namespace AnimationTools
 
         private static bool MatchesVisibleText(object value)
         {
-            object text = typeof(string).InvokeMember(StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { StringTable.GetString2(57112), value });
-            return (text as string) == StringTable.GetString2(57762);
+            object valueText = typeof(string).InvokeMember(StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { StringTable.GetString2(57112), value });
+            return (valueText as string) == StringTable.GetString2(57762);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -452,9 +452,9 @@ namespace AnimationTools
             Microsoft.Office.Interop.PowerPoint.Effect effect = ShapeAnimator.GetParentSequence(inEffect).Clone(inEffect, inEffect.Index);
             outEffect = effect;
             List<AnimationBehavior> clonedBehaviors = new List<AnimationBehavior>();
-            foreach (AnimationBehavior behavior2 in effect.Behaviors)
+            foreach (AnimationBehavior clonedBehavior in effect.Behaviors)
             {
-                clonedBehaviors.Add(behavior2);
+                clonedBehaviors.Add(clonedBehavior);
             }
             // For position 1 every cloned behavior except the first is removed. The new one is
             // added, then the remaining first is deleted, so the new behavior leads. The effect is
@@ -478,8 +478,8 @@ namespace AnimationTools
             }
             for (int k = insertPos; k <= inEffect.Behaviors.Count; k++)
             {
-                AnimationBehavior behavior3 = effect.Behaviors.Add(inEffect.Behaviors[k].Type, -1);
-                CopyBehavior(behavior3, inEffect.Behaviors[k]);
+                AnimationBehavior copiedBehavior = effect.Behaviors.Add(inEffect.Behaviors[k].Type, -1);
+                CopyBehavior(copiedBehavior, inEffect.Behaviors[k]);
             }
             // The clone is moved before the original is deleted, so it lands at the original's
             // index. The caller must use outEffect afterwards, because inEffect no longer exists.
@@ -703,27 +703,27 @@ namespace AnimationTools
                         visibilitySet.Timing.Duration = 0.01f;
                         addedBehaviors.Add(visibilitySet);
                     }
-                    foreach (AnimationBehavior behavior4 in laterEffect.Behaviors)
+                    foreach (AnimationBehavior sourceBehavior in laterEffect.Behaviors)
                     {
-                        AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
-                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
-                        addedBehaviors.Add(behavior5);
+                        AnimationBehavior copiedBehavior = effect.Behaviors.Add(sourceBehavior.Type, -1);
+                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(copiedBehavior, sourceBehavior);
+                        addedBehaviors.Add(copiedBehavior);
                     }
                     // Easing and auto-reverse belong to the effect's Timing, which the merged
                     // behaviors would lose. They are copied onto every behavior taken from this
                     // effect, including the inserted visibility set.
                     Microsoft.Office.Interop.PowerPoint.Timing timing = laterEffect.Timing;
-                    foreach (AnimationBehavior behavior6 in addedBehaviors)
+                    foreach (AnimationBehavior addedBehavior in addedBehaviors)
                     {
-                        behavior6.Timing.AutoReverse = timing.AutoReverse;
-                        behavior6.Timing.SmoothStart = timing.SmoothStart;
-                        behavior6.Timing.SmoothEnd = timing.SmoothEnd;
-                        behavior6.Timing.Accelerate = timing.Accelerate;
-                        behavior6.Timing.Decelerate = timing.Decelerate;
+                        addedBehavior.Timing.AutoReverse = timing.AutoReverse;
+                        addedBehavior.Timing.SmoothStart = timing.SmoothStart;
+                        addedBehavior.Timing.SmoothEnd = timing.SmoothEnd;
+                        addedBehavior.Timing.Accelerate = timing.Accelerate;
+                        addedBehavior.Timing.Decelerate = timing.Decelerate;
                     }
-                    foreach (AnimationBehavior behavior7 in addedBehaviors)
+                    foreach (AnimationBehavior addedBehavior in addedBehaviors)
                     {
-                        behavior7.Timing.TriggerDelayTime += startOffsets[effectIndex - 1];
+                        addedBehavior.Timing.TriggerDelayTime += startOffsets[effectIndex - 1];
                     }
                     // With bAll false the source effects stay on the slide; only their behaviors
                     // are duplicated into the lead.
