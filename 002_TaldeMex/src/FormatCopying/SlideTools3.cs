@@ -644,21 +644,21 @@ namespace FormatCopying
             {
                 return "";
             }
-            ZipEntry zipEntry = zipFile[partPath];
-            if (zipEntry == null || zipEntry.IsDirectory)
+            ZipEntry partEntry = zipFile[partPath];
+            if (partEntry == null || partEntry.IsDirectory)
             {
                 return "";
             }
-            MemoryStream memoryStream = new MemoryStream();
-            zipEntry.Extract(memoryStream);
-            memoryStream.Seek(0L, SeekOrigin.Begin);
+            MemoryStream partStream = new MemoryStream();
+            partEntry.Extract(partStream);
+            partStream.Seek(0L, SeekOrigin.Begin);
             string relationshipId = "";
-            XmlDocument xmlDocument = new XmlDocument();
-            xmlDocument.XmlResolver = null;
-            xmlDocument.Load(memoryStream);
-            if (xmlDocument != null)
+            XmlDocument partDocument = new XmlDocument();
+            partDocument.XmlResolver = null;
+            partDocument.Load(partStream);
+            if (partDocument != null)
             {
-                XmlElement documentElement = xmlDocument.DocumentElement;
+                XmlElement documentElement = partDocument.DocumentElement;
                 XmlElement xmlElement = (XmlElement)documentElement.FirstChild;
                 // Only the first matching child element is examined; its first match supplies the
                 // relationship id that identifies the image.
@@ -675,30 +675,30 @@ namespace FormatCopying
                     }
                 }
             }
-            ZipEntry zipEntry2 = zipFile[relsPath];
-            if (zipEntry2 == null || zipEntry2.IsDirectory)
+            ZipEntry relsEntry = zipFile[relsPath];
+            if (relsEntry == null || relsEntry.IsDirectory)
             {
                 return "";
             }
-            MemoryStream memoryStream2 = new MemoryStream();
-            zipEntry2.Extract(memoryStream2);
-            memoryStream2.Seek(0L, SeekOrigin.Begin);
+            MemoryStream relsStream = new MemoryStream();
+            relsEntry.Extract(relsStream);
+            relsStream.Seek(0L, SeekOrigin.Begin);
             string imageTarget = "";
             if (relationshipId != "")
             {
-                XmlDocument xmlDocument2 = new XmlDocument();
-                xmlDocument2.XmlResolver = null;
-                xmlDocument2.Load(memoryStream2);
-                if (xmlDocument2 != null)
+                XmlDocument relsDocument = new XmlDocument();
+                relsDocument.XmlResolver = null;
+                relsDocument.Load(relsStream);
+                if (relsDocument != null)
                 {
-                    XmlElement documentElement2 = xmlDocument2.DocumentElement;
-                    foreach (XmlElement childNode2 in documentElement2.ChildNodes)
+                    XmlElement relsRoot = relsDocument.DocumentElement;
+                    foreach (XmlElement relationship in relsRoot.ChildNodes)
                     {
                         // The relationships part maps that id to a target path; the file name is
                         // the last segment of that path.
-                        if (childNode2.GetAttribute(StringTable.GetString2(64952)) == relationshipId)
+                        if (relationship.GetAttribute(StringTable.GetString2(64952)) == relationshipId)
                         {
-                            imageTarget = childNode2.GetAttribute(StringTable.GetString2(64960));
+                            imageTarget = relationship.GetAttribute(StringTable.GetString2(64960));
                             break;
                         }
                     }
@@ -711,18 +711,18 @@ namespace FormatCopying
                 string imageFileName = targetSegments[targetSegments.Length - 1];
                 // A directory name based on Ticks keeps repeated calls from sharing an extraction
                 // folder. The folder is deleted after the image has been copied out.
-                string path = Path.GetTempPath() + DateTime.Now.Ticks + StringTable.GetString2(66520);
-                PathHelper.DirectoryCreate(path);
-                zipFile.ExtractAll(path, ExtractExistingFileAction.OverwriteSilently);
-                string path2 = path + StringTable.GetString2(66550) + imageFileName;
-                if (File.Exists(path2))
+                string extractFolder = Path.GetTempPath() + DateTime.Now.Ticks + StringTable.GetString2(66520);
+                PathHelper.DirectoryCreate(extractFolder);
+                zipFile.ExtractAll(extractFolder, ExtractExistingFileAction.OverwriteSilently);
+                string extractedImage = extractFolder + StringTable.GetString2(66550) + imageFileName;
+                if (File.Exists(extractedImage))
                 {
                     // An outputpath, when given, is used as a prefix, so it must end with a
                     // separator.
                     imagePath = ((!(outputpath == "")) ? (outputpath + imageFileName) : (Path.GetTempPath() + StringTable.GetString2(64546) + DateTimeOffset.Now.Ticks + imageFileName));
-                    File.Copy(path2, imagePath, overwrite: true);
+                    File.Copy(extractedImage, imagePath, overwrite: true);
                 }
-                PathHelper.DirectoryDelete(path, recursive: true);
+                PathHelper.DirectoryDelete(extractFolder, recursive: true);
             }
             if (updateClipboard)
             {
