@@ -118,9 +118,9 @@ namespace AnimationEditor
                     }
                     try
                     {
-                        int x = InvokeConvert(Resources3.StringTable.GetString2(209278), point.Value);
+                        int displayValue = InvokeConvert(Resources3.StringTable.GetString2(209278), point.Value);
 
-                        PointSlider.SetSelectedDisplayValue(x);
+                        PointSlider.SetSelectedDisplayValue(displayValue);
                     }
                     catch
                     {
@@ -152,11 +152,11 @@ namespace AnimationEditor
                         // Number values are shown scaled down by 9.99, and line 293 scales them
                         // back up. A value of 500 displays as 50, and 50 reads back as 499.5, so a
                         // round trip can lose the fraction.
-                        int x2 = InvokeConvert(
+                        int displayValue = InvokeConvert(
                             Resources3.StringTable.GetString2(209278),
                             InvokeConvert(Resources3.StringTable.GetString2(209278), point.Value) / 9.99);
 
-                        PointSlider.SetSelectedDisplayValue(x2);
+                        PointSlider.SetSelectedDisplayValue(displayValue);
                         PointSlider.SetSelectedLocked(true);
                     }
                     catch (SystemException)
