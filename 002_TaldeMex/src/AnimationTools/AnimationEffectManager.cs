@@ -38,12 +38,12 @@ namespace AnimationTools
             {
                 try
                 {
-                    float f3 = behavior.Timing.TriggerDelayTime;
-                    if (f3 > triggerDelayTime)
+                    float behaviorDelay = behavior.Timing.TriggerDelayTime;
+                    if (behaviorDelay > triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f3;
+                    triggerDelayTime = behaviorDelay;
                     if ((behavior.Type == MsoAnimType.msoAnimTypeProperty) && (behavior.PropertyEffect.Property == MsoAnimProperty.msoAnimVisibility))
                     {
                         try
@@ -85,8 +85,8 @@ namespace AnimationTools
 
         private static bool MatchesVisibleText(object value)
         {
-            object text = typeof(string).InvokeMember(StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { StringTable.GetString2(57112), value });
-            return (text as string) == StringTable.GetString2(57762);
+            object valueText = typeof(string).InvokeMember(StringTable.GetString2(68754), BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, null, null, new object[] { StringTable.GetString2(57112), value });
+            return (valueText as string) == StringTable.GetString2(57762);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -105,12 +105,12 @@ namespace AnimationTools
             {
                 try
                 {
-                    float f2 = behavior.Timing.TriggerDelayTime + behavior.Timing.Duration;
-                    if (f2 < triggerDelayTime)
+                    float behaviorEnd = behavior.Timing.TriggerDelayTime + behavior.Timing.Duration;
+                    if (behaviorEnd < triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f2;
+                    triggerDelayTime = behaviorEnd;
                     if ((behavior.Type == MsoAnimType.msoAnimTypeProperty) && (behavior.PropertyEffect.Property == MsoAnimProperty.msoAnimVisibility))
                     {
                         try
@@ -451,35 +451,35 @@ namespace AnimationTools
             // copies originals 3 and 4, giving 5 in all.
             Microsoft.Office.Interop.PowerPoint.Effect effect = ShapeAnimator.GetParentSequence(inEffect).Clone(inEffect, inEffect.Index);
             outEffect = effect;
-            List<AnimationBehavior> list = new List<AnimationBehavior>();
-            foreach (AnimationBehavior behavior2 in effect.Behaviors)
+            List<AnimationBehavior> clonedBehaviors = new List<AnimationBehavior>();
+            foreach (AnimationBehavior clonedBehavior in effect.Behaviors)
             {
-                list.Add(behavior2);
+                clonedBehaviors.Add(clonedBehavior);
             }
             // For position 1 every cloned behavior except the first is removed. The new one is
             // added, then the remaining first is deleted, so the new behavior leads. The effect is
             // never left with no behaviors.
             if (insertPos == 1)
             {
-                for (int i = 1; i < list.Count; i++)
+                for (int i = 1; i < clonedBehaviors.Count; i++)
                 {
-                    list[i].Delete();
+                    clonedBehaviors[i].Delete();
                 }
                 behavior = effect.Behaviors.Add(propertyType, -1);
                 effect.Behaviors[1].Delete();
             }
             else
             {
-                for (int j = list.Count - 1; j >= (insertPos - 1); j--)
+                for (int j = clonedBehaviors.Count - 1; j >= (insertPos - 1); j--)
                 {
-                    list[j].Delete();
+                    clonedBehaviors[j].Delete();
                 }
                 behavior = effect.Behaviors.Add(propertyType, -1);
             }
             for (int k = insertPos; k <= inEffect.Behaviors.Count; k++)
             {
-                AnimationBehavior behavior3 = effect.Behaviors.Add(inEffect.Behaviors[k].Type, -1);
-                CopyBehavior(behavior3, inEffect.Behaviors[k]);
+                AnimationBehavior copiedBehavior = effect.Behaviors.Add(inEffect.Behaviors[k].Type, -1);
+                CopyBehavior(copiedBehavior, inEffect.Behaviors[k]);
             }
             // The clone is moved before the original is deleted, so it lands at the original's
             // index. The caller must use outEffect afterwards, because inEffect no longer exists.
@@ -589,21 +589,21 @@ namespace AnimationTools
             {
                 return 0;
             }
-            int num = 0;
+            int validCount = 0;
             foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in this.storedEffects)
             {
                 try
                 {
                     string name = effect.Shape.Name;
-                    num++;
+                    validCount++;
                 }
                 catch
                 {
                 }
             }
-            if (num != this.storedEffects.Count)
+            if (validCount != this.storedEffects.Count)
             {
-                if (num == 0)
+                if (validCount == 0)
                 {
                     return 0;
                 }
@@ -622,16 +622,16 @@ namespace AnimationTools
             // empty list throws on the first read and nothing changes.
             try
             {
-                int num;
+                int effectIndex;
                 Microsoft.Office.Interop.PowerPoint.Effect effect = storeEffect.ElementAt<Microsoft.Office.Interop.PowerPoint.Effect>(0);
                 bool bResult = this.GetEndVisibility(effect);
-                float num2 = 0f;
+                float groupStart = 0f;
                 // Running end time of everything placed so far, starting with the lead's duration
                 // plus delay.
-                float num5 = storeEffect[0].Timing.Duration + storeEffect[0].Timing.TriggerDelayTime;
-                List<float> list = new List<float>();
+                float runningEnd = storeEffect[0].Timing.Duration + storeEffect[0].Timing.TriggerDelayTime;
+                List<float> startOffsets = new List<float>();
                 Microsoft.Office.Interop.PowerPoint.Effect secondClickEffect = null;
-                float num7 = 999999f;
+                float earliestStart = 999999f;
                 bool bBounceEnd = storeEffect[0].Timing.BounceEnd == MsoTriState.msoTrue;
                 float bounceEndIntensity = storeEffect[0].Timing.BounceEndIntensity;
                 // Works out each later effect's start relative to the lead. An effect not set to
@@ -640,101 +640,101 @@ namespace AnimationTools
                 // an end of 2. Next effect after-previous, delay 1, length 1, starts at 3 and
                 // moves the end to 4. A following with-previous effect of length 3 starts at 2,
                 // the same offset as the previous one, and the end moves to max(4, 2 + 3) = 5.
-                for (num = 1; num < storeEffect.Count; num++)
+                for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect3 = storeEffect[num];
-                    if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                    Microsoft.Office.Interop.PowerPoint.Effect laterEffect = storeEffect[effectIndex];
+                    if (laterEffect.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        num2 = num5;
+                        groupStart = runningEnd;
                     }
                     // Bounce is on if any merged effect bounces. The intensity comes from the last
                     // effect that bounces.
-                    bBounceEnd |= effect3.Timing.BounceEnd == MsoTriState.msoTrue;
-                    if (effect3.Timing.BounceEnd == MsoTriState.msoTrue)
+                    bBounceEnd |= laterEffect.Timing.BounceEnd == MsoTriState.msoTrue;
+                    if (laterEffect.Timing.BounceEnd == MsoTriState.msoTrue)
                     {
-                        bounceEndIntensity = effect3.Timing.BounceEndIntensity;
+                        bounceEndIntensity = laterEffect.Timing.BounceEndIntensity;
                     }
-                    float item = num2 + effect3.Timing.TriggerDelayTime;
+                    float startOffset = groupStart + laterEffect.Timing.TriggerDelayTime;
                     // Tracks the earliest effect that would start before the lead's own delay. Its
                     // start becomes the new lead delay, so nothing begins before the merged effect
                     // does.
-                    if (item < effect.Timing.TriggerDelayTime)
+                    if (startOffset < effect.Timing.TriggerDelayTime)
                     {
-                        if ((secondClickEffect == null) || (item < num7))
+                        if ((secondClickEffect == null) || (startOffset < earliestStart))
                         {
-                            secondClickEffect = effect3;
-                            num7 = item;
+                            secondClickEffect = laterEffect;
+                            earliestStart = startOffset;
                         }
                     }
-                    // The list is zero-based for storeEffect[1..], hence list[num - 1] when the
+                    // The list is zero-based for storeEffect[1..], hence startOffsets[effectIndex - 1] when the
                     // offsets are applied.
-                    list.Add(item);
-                    if (effect3.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
+                    startOffsets.Add(startOffset);
+                    if (laterEffect.Timing.TriggerType != MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        num5 += effect3.Timing.Duration + effect3.Timing.TriggerDelayTime;
+                        runningEnd += laterEffect.Timing.Duration + laterEffect.Timing.TriggerDelayTime;
                     }
-                    else if (num5 < (item + effect3.Timing.Duration))
+                    else if (runningEnd < (startOffset + laterEffect.Timing.Duration))
                     {
-                        num5 = item + effect3.Timing.Duration;
+                        runningEnd = startOffset + laterEffect.Timing.Duration;
                     }
                 }
                 // The lead's behaviors are pushed later by the amount its delay will be cut below,
                 // so they keep their absolute start times.
-                if ((secondClickEffect != null) && (effect.Timing.TriggerDelayTime > num7))
+                if ((secondClickEffect != null) && (effect.Timing.TriggerDelayTime > earliestStart))
                 {
                     foreach (AnimationBehavior behavior in effect.Behaviors)
                     {
-                        behavior.Timing.TriggerDelayTime += effect.Timing.TriggerDelayTime - num7;
+                        behavior.Timing.TriggerDelayTime += effect.Timing.TriggerDelayTime - earliestStart;
                     }
                 }
-                for (num = 1; num < storeEffect.Count; num++)
+                for (effectIndex = 1; effectIndex < storeEffect.Count; effectIndex++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Effect effect4 = storeEffect[num];
-                    List<AnimationBehavior> list2 = new List<AnimationBehavior>();
-                    AnimationBehavior item = null;
+                    Microsoft.Office.Interop.PowerPoint.Effect laterEffect = storeEffect[effectIndex];
+                    List<AnimationBehavior> addedBehaviors = new List<AnimationBehavior>();
+                    AnimationBehavior visibilitySet = null;
                     // If the lead ends hidden and this effect starts out shown, a 0.01s
                     // Set-visibility behavior is inserted first. Without it the shape would stay
                     // invisible while the copied behaviors play.
-                    if (!bResult && this.GetStartVisibility(effect4, true))
+                    if (!bResult && this.GetStartVisibility(laterEffect, true))
                     {
-                        item = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet, -1);
-                        item.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
-                        item.SetEffect.To = 1;
-                        item.Timing.Duration = 0.01f;
-                        list2.Add(item);
+                        visibilitySet = effect.Behaviors.Add(MsoAnimType.msoAnimTypeSet, -1);
+                        visibilitySet.SetEffect.Property = MsoAnimProperty.msoAnimVisibility;
+                        visibilitySet.SetEffect.To = 1;
+                        visibilitySet.Timing.Duration = 0.01f;
+                        addedBehaviors.Add(visibilitySet);
                     }
-                    foreach (AnimationBehavior behavior4 in effect4.Behaviors)
+                    foreach (AnimationBehavior sourceBehavior in laterEffect.Behaviors)
                     {
-                        AnimationBehavior behavior5 = effect.Behaviors.Add(behavior4.Type, -1);
-                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(behavior5, behavior4);
-                        list2.Add(behavior5);
+                        AnimationBehavior copiedBehavior = effect.Behaviors.Add(sourceBehavior.Type, -1);
+                        BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(copiedBehavior, sourceBehavior);
+                        addedBehaviors.Add(copiedBehavior);
                     }
                     // Easing and auto-reverse belong to the effect's Timing, which the merged
                     // behaviors would lose. They are copied onto every behavior taken from this
                     // effect, including the inserted visibility set.
-                    Microsoft.Office.Interop.PowerPoint.Timing timing = effect4.Timing;
-                    foreach (AnimationBehavior behavior6 in list2)
+                    Microsoft.Office.Interop.PowerPoint.Timing timing = laterEffect.Timing;
+                    foreach (AnimationBehavior addedBehavior in addedBehaviors)
                     {
-                        behavior6.Timing.AutoReverse = timing.AutoReverse;
-                        behavior6.Timing.SmoothStart = timing.SmoothStart;
-                        behavior6.Timing.SmoothEnd = timing.SmoothEnd;
-                        behavior6.Timing.Accelerate = timing.Accelerate;
-                        behavior6.Timing.Decelerate = timing.Decelerate;
+                        addedBehavior.Timing.AutoReverse = timing.AutoReverse;
+                        addedBehavior.Timing.SmoothStart = timing.SmoothStart;
+                        addedBehavior.Timing.SmoothEnd = timing.SmoothEnd;
+                        addedBehavior.Timing.Accelerate = timing.Accelerate;
+                        addedBehavior.Timing.Decelerate = timing.Decelerate;
                     }
-                    foreach (AnimationBehavior behavior7 in list2)
+                    foreach (AnimationBehavior addedBehavior in addedBehaviors)
                     {
-                        behavior7.Timing.TriggerDelayTime += list[num - 1];
+                        addedBehavior.Timing.TriggerDelayTime += startOffsets[effectIndex - 1];
                     }
                     // With bAll false the source effects stay on the slide; only their behaviors
                     // are duplicated into the lead.
                     if (bAll)
                     {
-                        effect4.Delete();
+                        laterEffect.Delete();
                     }
                 }
-                if (effect.Timing.TriggerDelayTime > num7)
+                if (effect.Timing.TriggerDelayTime > earliestStart)
                 {
-                    effect.Timing.TriggerDelayTime -= effect.Timing.TriggerDelayTime - num7;
+                    effect.Timing.TriggerDelayTime -= effect.Timing.TriggerDelayTime - earliestStart;
                 }
                 try
                 {
@@ -771,14 +771,14 @@ namespace AnimationTools
                 float triggerDelayTime = 9999f;
                 foreach (AnimationBehavior behavior in that.Behaviors)
                 {
-                    float f3 = behavior.Timing.TriggerDelayTime;
-                    if (f3 > triggerDelayTime)
+                    float behaviorDelay = behavior.Timing.TriggerDelayTime;
+                    if (behaviorDelay > triggerDelayTime)
                     {
                         continue;
                     }
-                    triggerDelayTime = f3;
+                    triggerDelayTime = behaviorDelay;
                 }
-                List<bool> list = new List<bool>();
+                List<bool> visibilityStates = new List<bool>();
                 foreach (AnimationBehavior behavior in that.Behaviors)
                 {
                     if (behavior.Timing.TriggerDelayTime != triggerDelayTime)
@@ -829,14 +829,14 @@ namespace AnimationTools
                     }
                     if (valid)
                     {
-                        list.Add(value);
+                        visibilityStates.Add(value);
                     }
                 }
-                if (list.Count <= 0)
+                if (visibilityStates.Count <= 0)
                 {
                     return HRESULT.S_FAILED;
                 }
-                bV = list[list.Count - 1];
+                bV = visibilityStates[visibilityStates.Count - 1];
             }
             catch
             {

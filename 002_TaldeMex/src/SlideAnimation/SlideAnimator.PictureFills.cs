@@ -78,15 +78,15 @@ namespace SlideAnimation
             {
                 oldIds[oldIds.IndexOf(strPreShapeId)] = strNewShapeId;
                 string strNewIds = "";
-                foreach (var oldId1 in oldIds)
+                foreach (var idText in oldIds)
                 {
                     if (strNewIds == "")
                     {
-                        strNewIds = oldId1;
+                        strNewIds = idText;
                     }
                     else
                     {
-                        strNewIds = strNewIds + "|" + oldId1;
+                        strNewIds = strNewIds + "|" + idText;
                     }
                 }
                 slideData.ShapeIdList = strNewIds;
@@ -152,10 +152,10 @@ namespace SlideAnimation
                 {
                     // Only the shapes in the group whose placeholder tag equals shapeData.Value
                     // are filled. Shapes without the tag, or with another value, are ignored.
-                    var oldIds1 = slideData.ShapeIdList.Split('|').ToList();
+                    var shapeIds = slideData.ShapeIdList.Split('|').ToList();
                     bool isSuccess = true;
                     List<Shape> shapes = new List<Shape>();
-                    foreach (var shapeId in oldIds1)
+                    foreach (var shapeId in shapeIds)
                     {
                         var shape = PowerPointHelpers.FindShapeById(slide, shapeId, isSuccess);
                         if (shape != null)
@@ -209,10 +209,10 @@ namespace SlideAnimation
                 // The comma-separated list is compared against the shape Ids from ShapeIdList, not
                 // against shape names. Entries must match the Id text exactly, with no trimming.
                 List<string> shapeNames = new List<string>(strShapeName.Split(',').ToArray());
-                var oldIds1 = slideData.ShapeIdList.Split('|').ToList();
+                var shapeIds = slideData.ShapeIdList.Split('|').ToList();
                 bool isSuccess = true;
                 List<Shape> shapes = new List<Shape>();
-                foreach (var shapeId in oldIds1)
+                foreach (var shapeId in shapeIds)
                 {
                     var shape = PowerPointHelpers.FindShapeById(slide, shapeId, isSuccess);
                     if (shape != null)
@@ -248,10 +248,10 @@ namespace SlideAnimation
                 // Images are handed out in turn and wrap around, e.g. 5 entries and 2 images give
                 // images 0,1,0,1,0. An empty image list makes the modulo throw, and the catch
                 // below ends the loop.
-                int num0 = 0;
+                int imageIndex = 0;
                 foreach (var pair in shapeData)
                 {
-                    this.ApplyPictureFill(slideData, pair, imagePaths[num0++ % imagePaths.Count]);
+                    this.ApplyPictureFill(slideData, pair, imagePaths[imageIndex++ % imagePaths.Count]);
                 }
                 return HRESULT.S_OK;
             }
@@ -519,7 +519,7 @@ namespace SlideAnimation
                 {
                     return HRESULT.S_FAILED;
                 }
-                int num;
+                int imageIndex;
                 //如果文字差数量少于输入的图片，补全文字
                 if (shapeData.PowerPointShape.TextFrame.TextRange.Text.Length < imagePaths.Length)
                 {
@@ -534,8 +534,8 @@ namespace SlideAnimation
                 // e.g. 5 characters and 2 images give 0,1,0,1,0.
                 for (int i = 0; i < shapeData.PowerPointShape.TextFrame.TextRange.Text.Length; i++)
                 {
-                    num = i % imagePaths.Length;
-                    string imageUrl = num >= imagePaths.Length ? "" : imagePaths.ElementAt<string>(num++);
+                    imageIndex = i % imagePaths.Length;
+                    string imageUrl = imageIndex >= imagePaths.Length ? "" : imagePaths.ElementAt<string>(imageIndex++);
                     // get_Characters is 1-based, hence i + 1.
                     var chars = shapeData.PowerPointShape.TextFrame2.TextRange.get_Characters(i + 1, 1);
                     if (imageUrl != "")

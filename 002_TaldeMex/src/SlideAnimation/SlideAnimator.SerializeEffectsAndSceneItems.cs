@@ -16,23 +16,23 @@ namespace SlideAnimation
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeEffectList(List<Microsoft.Office.Interop.PowerPoint.Effect> effects)
         {
-            string str = "";
+            string serialized = "";
             if (effects.Count < 100)
             {
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
                 {
                     // Order matters: the same effects in a different sequence give a different
                     // hash.
-                    str = str + this.SerializeEffect(effect);
+                    serialized = serialized + this.SerializeEffect(effect);
                 }
             }
             else
             {
                 // DateTime.Now.ToString() has one-second resolution, so two calls within the same
                 // second can still give equal hashes.
-                str = DateTime.Now.ToString();
+                serialized = DateTime.Now.ToString();
             }
-            return Hashing.FileHashHelper.ComputeHash(str);
+            return Hashing.FileHashHelper.ComputeHash(serialized);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,18 +40,18 @@ namespace SlideAnimation
         {
             // The parts are joined with no separator, so the fingerprint is only compared as a
             // whole and is never parsed back.
-            string str = "";
+            string serialized = "";
             try
             {
-                str = effect.EffectType.ToString();
+                serialized = effect.EffectType.ToString();
                 if (AnimationTools2.AnimationHelper.IsSupportedEffect(effect))
                 {
-                    str = str + effect.Exit.ToString();
+                    serialized = serialized + effect.Exit.ToString();
                 }
-                str = str + this.SerializeTiming(effect.Timing);
-                str = str + this.SerializeBehaviors(effect.Behaviors);
-                str = str + this.SerializeEffectParameters(effect.EffectParameters);
-                str = str + this.SerializeEffectInformation(effect.EffectInformation);
+                serialized = serialized + this.SerializeTiming(effect.Timing);
+                serialized = serialized + this.SerializeBehaviors(effect.Behaviors);
+                serialized = serialized + this.SerializeEffectParameters(effect.EffectParameters);
+                serialized = serialized + this.SerializeEffectInformation(effect.EffectInformation);
             }
             catch
             {
@@ -60,38 +60,38 @@ namespace SlideAnimation
                 // fingerprint.
                 return Resources3.StringTable.GetString2(0x10e4e);
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeTiming(Microsoft.Office.Interop.PowerPoint.Timing timing)
         {
-            string str = "";
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.TriggerDelayTime);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Duration);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatCount);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatDuration);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Speed);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Accelerate);
-            str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Decelerate);
-            str = str + timing.AutoReverse.ToString();
-            str = str + timing.BounceEnd.ToString();
-            str = str + timing.RewindAtEnd.ToString();
-            str = str + timing.SmoothStart.ToString();
-            str = str + timing.Restart.ToString();
-            return (str + timing.TriggerType.ToString());
+            string serialized = "";
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.TriggerDelayTime);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Duration);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatCount);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.RepeatDuration);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Speed);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Accelerate);
+            serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), timing.Decelerate);
+            serialized = serialized + timing.AutoReverse.ToString();
+            serialized = serialized + timing.BounceEnd.ToString();
+            serialized = serialized + timing.RewindAtEnd.ToString();
+            serialized = serialized + timing.SmoothStart.ToString();
+            serialized = serialized + timing.Restart.ToString();
+            return (serialized + timing.TriggerType.ToString());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeBehaviors(Microsoft.Office.Interop.PowerPoint.AnimationBehaviors behaviors)
         {
-            string str = "";
+            string serialized = "";
             // The behavior count comes first, so lists that differ only in length still serialize
             // differently.
-            str = str + behaviors.Count;
+            serialized = serialized + behaviors.Count;
             foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior behavior in behaviors)
             {
-                str = str + behavior.Type.ToString();
+                serialized = serialized + behavior.Type.ToString();
                 try
                 {
                     // Only property, set and filter behaviors add detail beyond their type. Other
@@ -99,12 +99,12 @@ namespace SlideAnimation
                     Microsoft.Office.Interop.PowerPoint.MsoAnimType type = behavior.Type;
                     if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty)
                     {
-                        str = str + behavior.PropertyEffect.Property.ToString();
+                        serialized = serialized + behavior.PropertyEffect.Property.ToString();
                         if (behavior.PropertyEffect.Points.Count > 0)
                         {
                             // Only the number of property points is recorded, not the point
                             // values.
-                            str = str + behavior.PropertyEffect.Points.Count;
+                            serialized = serialized + behavior.PropertyEffect.Points.Count;
                         }
                     }
                     else
@@ -112,25 +112,25 @@ namespace SlideAnimation
                         type = behavior.Type;
                         if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeSet)
                         {
-                            str = str + behavior.SetEffect.Property.ToString();
+                            serialized = serialized + behavior.SetEffect.Property.ToString();
                         }
                         else
                         {
                             type = behavior.Type;
                             if (type == Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeFilter)
                             {
-                                str = str + behavior.FilterEffect.Type.ToString();
+                                serialized = serialized + behavior.FilterEffect.Type.ToString();
                             }
                         }
                     }
-                    str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.Duration);
-                    str = str + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.TriggerDelayTime);
+                    serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.Duration);
+                    serialized = serialized + string.Format(Resources3.StringTable.GetString2(0x1316a), behavior.Timing.TriggerDelayTime);
                 }
                 catch
                 {
                 }
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,60 +138,60 @@ namespace SlideAnimation
         {
             // Each parameter is read on its own because a given effect may not support some of
             // them. A failure drops only that one value.
-            string str = "";
+            string serialized = "";
             try
             {
-                str = str + parameters.Amount.ToString();
+                serialized = serialized + parameters.Amount.ToString();
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Direction;
+                serialized = serialized + parameters.Direction;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.FontName;
+                serialized = serialized + parameters.FontName;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Relative;
+                serialized = serialized + parameters.Relative;
             }
             catch (SystemException)
             {
             }
             try
             {
-                str = str + parameters.Size;
+                serialized = serialized + parameters.Size;
             }
             catch (SystemException)
             {
             }
-            return str;
+            return serialized;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string SerializeEffectInformation(Microsoft.Office.Interop.PowerPoint.EffectInformation information)
         {
-            string str = "";
+            string serialized = "";
             // One shared try: if AfterEffect throws, none of the three values are added.
             try
             {
-                str = information.AfterEffect.ToString();
-                str = str + information.AnimateBackground.ToString();
-                str = str + information.BuildByLevelEffect.ToString();
+                serialized = information.AfterEffect.ToString();
+                serialized = serialized + information.AnimateBackground.ToString();
+                serialized = serialized + information.BuildByLevelEffect.ToString();
             }
             catch (SystemException)
             {
             }
-            return str;
+            return serialized;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT SetItemText(SlideContext context, ShapeEntry entry, string text)
@@ -204,7 +204,7 @@ namespace SlideAnimation
                 Microsoft.Office.Interop.PowerPoint.Shapes shapes;
                 Microsoft.Office.Interop.PowerPoint.Shape textBox;
                 Dictionary<string, string> tags;
-                List<Microsoft.Office.Interop.PowerPoint.Shape> list;
+                List<Microsoft.Office.Interop.PowerPoint.Shape> textParts;
                 int index;
                 if ((entry != null) && PowerPointTools2.PowerPointHelpers.IsShapeAccessible(entry.PowerPointShape))
                 {
@@ -261,33 +261,33 @@ namespace SlideAnimation
                             // Tags must be read now, because the original shape is deleted a few
                             // lines below.
                             tags = PowerPointTools2.PowerPointHelpers.GetShapeTags(originalShape);
-                            list = ShapeArrangement.ShapeArranger.GetInstance().SplitTextIntoShapes(textBox, 4, false, true);
+                            textParts = ShapeArrangement.ShapeArranger.GetInstance().SplitTextIntoShapes(textBox, 4, false, true);
                             // The formatted box is picked up before it is deleted, so each part
                             // can be given its formatting.
                             textBox.PickUp();
                             originalShape.Delete();
-                            foreach (Microsoft.Office.Interop.PowerPoint.Shape part in list)
+                            foreach (Microsoft.Office.Interop.PowerPoint.Shape part in textParts)
                             {
                                 part.Apply();
                             }
                             textBox.Delete();
-                            for (index = 0; index < list.Count; index++)
+                            for (index = 0; index < textParts.Count; index++)
                             {
                                 foreach (KeyValuePair<string, string> pair in tags)
                                 {
                                     // Every part gets the original tags, so children are
                                     // recognised like the first part.
-                                    PowerPointTools2.PowerPointHelpers.SetShapeTag(list[index], pair.Key, pair.Value);
+                                    PowerPointTools2.PowerPointHelpers.SetShapeTag(textParts[index], pair.Key, pair.Value);
                                 }
                                 if (index == 0)
                                 {
                                     // The first part takes the entry's place, so anything holding
                                     // the entry keeps a live shape.
-                                    entry.PowerPointShape = list[index];
+                                    entry.PowerPointShape = textParts[index];
                                 }
                                 else
                                 {
-                                    childEntry = new ShapeEntry(list[index], FillScope.SceneSmartText, SceneKind.SceneSmartGroupText, null);
+                                    childEntry = new ShapeEntry(textParts[index], FillScope.SceneSmartText, SceneKind.SceneSmartGroupText, null);
                                     entry.Children.Add(childEntry);
                                 }
                             }
@@ -393,11 +393,11 @@ namespace SlideAnimation
             Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(newShape);
             // The split uses '|', so the list is read back correctly only while entries are joined
             // with that same character.
-            List<string> list2 = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
+            List<string> shapeIds = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
             bool searchEnabled = true;
-            foreach (string str in list2)
+            foreach (string idText in shapeIds)
             {
-                Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, str, searchEnabled);
+                Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, idText, searchEnabled);
                 if (linkedShape != null)
                 {
                     PowerPointTools2.PowerPointHelpers.SetShapeTag(linkedShape, Resources3.StringTable.GetString2(0x12828), context.ShapeIdList);
@@ -415,12 +415,12 @@ namespace SlideAnimation
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SyvoMex.HRESULT DistributeShapes(SlideContext context, ShapeEntry entry, List<Microsoft.Office.Interop.PowerPoint.Shape> shapes, string groupName = "")
         {
-            List<ShapeEntry> list = new List<ShapeEntry>();
+            List<ShapeEntry> targetEntries = new List<ShapeEntry>();
             if (context.AllItemsMatch(entry))
             {
                 if (context.FillAllShapes)
                 {
-                    list.Add(entry);
+                    targetEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
@@ -429,9 +429,9 @@ namespace SlideAnimation
                             // In fill-all mode, an empty groupName matches every grouped item.
                             if ((candidate.PictureKindValue == SceneKind.ScenePicShape) || (candidate.IsGrouped && ((groupName == "") || (candidate.GroupName == groupName))))
                             {
-                                if (list.IndexOf(candidate) == -1)
+                                if (targetEntries.IndexOf(candidate) == -1)
                                 {
-                                    list.Add(candidate);
+                                    targetEntries.Add(candidate);
                                     added = true;
                                 }
                             }
@@ -445,36 +445,36 @@ namespace SlideAnimation
                                 {
                                     if ((child.PictureKindValue == SceneKind.ScenePicShape) || (child.IsGrouped && ((groupName == "") || (child.GroupName == groupName))))
                                     {
-                                        if (list.IndexOf(child) == -1)
+                                        if (targetEntries.IndexOf(child) == -1)
                                         {
-                                            list.Add(child);
+                                            targetEntries.Add(child);
                                         }
                                     }
                                 }
                             }
                         }
                     }
-                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
-                    for (int i = 0; i < list.Count; i++)
+                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> entryShapes = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
+                    for (int i = 0; i < targetEntries.Count; i++)
                     {
                         if (i < shapes.Count)
                         {
-                            dictionary.Add(list[i], shapes[i]);
+                            entryShapes.Add(targetEntries[i], shapes[i]);
                             continue;
                         }
                         // With more slots than shapes, copies wrap round: 3 shapes and 5 slots
                         // give slots 3 and 4 copies of shapes 0 and 1.
-                        dictionary.Add(list[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
+                        entryShapes.Add(targetEntries[i], PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(shapes[i % shapes.Count], true, true, true));
                     }
-                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair in dictionary)
+                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair in entryShapes)
                     {
                         // includeGroup true here, so each slot may spread further across its own
                         // link group.
                         this.DuplicateSceneItem(context, pair.Key, pair.Value, true, true, true);
                     }
-                    if (list.Count < shapes.Count)
+                    if (targetEntries.Count < shapes.Count)
                     {
-                        for (int j = list.Count; j < shapes.Count; j++)
+                        for (int j = targetEntries.Count; j < shapes.Count; j++)
                         {
                             this.CopyShapeIntoScene(context, entry, shapes[j], true);
                         }
@@ -482,7 +482,7 @@ namespace SlideAnimation
                 }
                 else
                 {
-                    list.Add(entry);
+                    targetEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
@@ -492,9 +492,9 @@ namespace SlideAnimation
                             // to the shorter of the two lists. No copies are made.
                             if (((candidate.Category == FillScope.SceneShape) && (candidate.PictureKindValue == SceneKind.ScenePicShape)) || candidate.IsGrouped)
                             {
-                                if ((candidate.GroupName == entry.GroupName) && (list.IndexOf(candidate) == -1))
+                                if ((candidate.GroupName == entry.GroupName) && (targetEntries.IndexOf(candidate) == -1))
                                 {
-                                    list.Add(candidate);
+                                    targetEntries.Add(candidate);
                                     added = true;
                                 }
                             }
@@ -505,28 +505,28 @@ namespace SlideAnimation
                             {
                                 if (((child.Category == FillScope.SceneShape) && (child.PictureKindValue == SceneKind.ScenePicShape)) || child.IsGrouped)
                                 {
-                                    if ((child.GroupName == entry.GroupName) && (list.IndexOf(child) == -1))
+                                    if ((child.GroupName == entry.GroupName) && (targetEntries.IndexOf(child) == -1))
                                     {
-                                        list.Add(child);
+                                        targetEntries.Add(child);
                                     }
                                 }
                             }
                         }
                     }
-                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> dictionary2 = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
-                    for (int k = 0; (k < shapes.Count) && (k < list.Count); k++)
+                    Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> groupEntryShapes = new Dictionary<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape>();
+                    for (int k = 0; (k < shapes.Count) && (k < targetEntries.Count); k++)
                     {
-                        dictionary2.Add(list[k], shapes[k]);
+                        groupEntryShapes.Add(targetEntries[k], shapes[k]);
                     }
-                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair2 in dictionary2)
+                    foreach (KeyValuePair<ShapeEntry, Microsoft.Office.Interop.PowerPoint.Shape> pair2 in groupEntryShapes)
                     {
                         // includeGroup false stops a second spread across the group, since the
                         // group is already covered here.
                         this.DuplicateSceneItem(context, pair2.Key, pair2.Value, true, true, false);
                     }
-                    if (list.Count < shapes.Count)
+                    if (targetEntries.Count < shapes.Count)
                     {
-                        for (int m = list.Count; m < shapes.Count; m++)
+                        for (int m = targetEntries.Count; m < shapes.Count; m++)
                         {
                             this.CopyShapeIntoScene(context, entry, shapes[m], true);
                         }
@@ -543,20 +543,20 @@ namespace SlideAnimation
             {
                 return SyvoMex.HRESULT.S_FAILED;
             }
-            List<ShapeEntry> list = new List<ShapeEntry>();
+            List<ShapeEntry> groupEntries = new List<ShapeEntry>();
             if (context.IsAutomatic && !string.IsNullOrEmpty(entry.GroupName))
             {
                 if (includeGroup)
                 {
-                    list.Add(entry);
+                    groupEntries.Add(entry);
                     foreach (ShapeEntry candidate in context.Entries)
                     {
                         bool added = false;
                         if (((candidate.Category == FillScope.SceneShape) && (candidate.PictureKindValue == SceneKind.ScenePicShape)) || candidate.IsGrouped)
                         {
-                            if ((candidate.GroupName == entry.GroupName) && (list.IndexOf(candidate) == -1))
+                            if ((candidate.GroupName == entry.GroupName) && (groupEntries.IndexOf(candidate) == -1))
                             {
-                                list.Add(candidate);
+                                groupEntries.Add(candidate);
                                 added = true;
                             }
                         }
@@ -566,79 +566,79 @@ namespace SlideAnimation
                             {
                                 if (((child.Category == FillScope.SceneShape) && (child.PictureKindValue == SceneKind.ScenePicShape)) || child.IsGrouped)
                                 {
-                                    if ((child.GroupName == entry.GroupName) && (list.IndexOf(child) == -1))
+                                    if ((child.GroupName == entry.GroupName) && (groupEntries.IndexOf(child) == -1))
                                     {
-                                        list.Add(child);
+                                        groupEntries.Add(child);
                                     }
                                 }
                             }
                         }
                     }
-                    if (list.Count > 1)
+                    if (groupEntries.Count > 1)
                     {
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                        list2.Add(newShape);
-                        List<Microsoft.Office.Interop.PowerPoint.Shape> list3 = list2;
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> newShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                        newShapes.Add(newShape);
+                        List<Microsoft.Office.Interop.PowerPoint.Shape> groupShapes = newShapes;
                         // Copies are added until there is one shape per group member, so both
                         // modulo indexes below equal i.
-                        while (list3.Count < list.Count)
+                        while (groupShapes.Count < groupEntries.Count)
                         {
                             Microsoft.Office.Interop.PowerPoint.Shape item = PowerPointClipboard.PowerPointHelper2.PasteShapeCopy(newShape, true, true, true);
-                            list3.Add(item);
+                            groupShapes.Add(item);
                         }
-                        for (int i = 0; i < list3.Count; i++)
+                        for (int i = 0; i < groupShapes.Count; i++)
                         {
                             // Recursing with includeGroup false keeps the call from spreading over
                             // the group again.
-                            this.DuplicateSceneItem(context, list[i % list.Count], list3[i % list3.Count], true, true, false);
+                            this.DuplicateSceneItem(context, groupEntries[i % groupEntries.Count], groupShapes[i % groupShapes.Count], true, true, false);
                         }
                         return SyvoMex.HRESULT.S_OK;
                     }
                 }
             }
             int shapeId = entry.PowerPointShape.Id;
-            string str = shapeId.ToString();
+            string oldIdText = shapeId.ToString();
             // For a grouped shape the list holds the top-level group's ID, so that ID is the one
             // looked up and replaced.
             bool isGrouped = PowerPointTools2.PowerPointHelpers.IsGroupedShape(entry.PowerPointShape);
             if (isGrouped)
             {
                 shapeId = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(entry.PowerPointShape).Id;
-                str = shapeId.ToString();
+                oldIdText = shapeId.ToString();
             }
             // ReplaceShape returns the shape that is now on the slide, and the new ID is read from
             // it.
             newShape = ShapeArrangement.ShapeArranger.GetInstance().ReplaceShape(entry.PowerPointShape, newShape, false, false, false, keepEffects, true, false, true, false);
             shapeId = newShape.Id;
-            string str2 = shapeId.ToString();
+            string newIdText = shapeId.ToString();
             if (isGrouped)
             {
-                str2 = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(newShape).Id.ToString();
+                newIdText = PowerPointTools2.PowerPointHelpers.GetTopLevelShape(newShape).Id.ToString();
             }
             entry.PowerPointShape = newShape;
             Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(newShape);
             List<string> source = context.ShapeIdList.Split(new char[] { '|' }).ToList<string>();
-            if (source.IndexOf(str) != -1)
+            if (source.IndexOf(oldIdText) != -1)
             {
                 // Only the first matching ID is replaced. The rest of the list keeps its order.
-                source[source.IndexOf(str)] = str2;
-                string str3 = "";
-                foreach (string str4 in source)
+                source[source.IndexOf(oldIdText)] = newIdText;
+                string joinedIds = "";
+                foreach (string idText in source)
                 {
-                    if (str3 == "")
+                    if (joinedIds == "")
                     {
-                        str3 = str4;
+                        joinedIds = idText;
                     }
                     else
                     {
-                        str3 = str3 + Resources3.StringTable.GetString2(0xed90) + str4;
+                        joinedIds = joinedIds + Resources3.StringTable.GetString2(0xed90) + idText;
                     }
                 }
-                context.ShapeIdList = str3;
+                context.ShapeIdList = joinedIds;
                 bool searchEnabled = true;
-                foreach (string str5 in source)
+                foreach (string idText in source)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, str5, searchEnabled);
+                    Microsoft.Office.Interop.PowerPoint.Shape linkedShape = PowerPointTools2.PowerPointHelpers.FindShapeById(slide, idText, searchEnabled);
                     if (linkedShape != null)
                     {
                         PowerPointTools2.PowerPointHelpers.SetShapeTag(linkedShape, Resources3.StringTable.GetString2(0x12828), context.ShapeIdList);
