@@ -21,13 +21,13 @@ namespace ShapeArrangement
             this.state.NodeSegments = new List<List<PathSection>>(sections);
             // NodePoints is filled in the same order as NodeSegments, so index i in NodePoints
             // holds the sampled points of section list i.
-            foreach (List<PathSection> list in this.state.NodeSegments)
+            foreach (List<PathSection> sectionList in this.state.NodeSegments)
             {
-                List<PointF> list2 = new List<PointF>();
-                // Sampling starts at section 0, point 0, and appends into list2 through the ref
+                List<PointF> points = new List<PointF>();
+                // Sampling starts at section 0, point 0, and appends into points through the ref
                 // parameter.
-                this.SampleSectionPoints(list, 0, 0, ref list2);
-                this.state.NodePoints.Add(list2);
+                this.SampleSectionPoints(sectionList, 0, 0, ref points);
+                this.state.NodePoints.Add(points);
             }
         }
 
@@ -54,11 +54,11 @@ namespace ShapeArrangement
             {
                 if (this.state.ConnectionGroups.Count > 0)
                 {
-                    foreach (List<List<ArrangeState.PlacedShape>> list in this.state.ConnectionGroups)
+                    foreach (List<List<ArrangeState.PlacedShape>> connectionGroup in this.state.ConnectionGroups)
                     {
-                        foreach (List<ArrangeState.PlacedShape> list2 in list)
+                        foreach (List<ArrangeState.PlacedShape> placedShapes in connectionGroup)
                         {
-                            foreach (ArrangeState.PlacedShape placedShape in list2)
+                            foreach (ArrangeState.PlacedShape placedShape in placedShapes)
                             {
                                 // Each shape is deleted on its own so that one failed COM delete
                                 // does not stop the rest.
