@@ -29,7 +29,7 @@ namespace ShapeArrangement
 internal partial class ShapeArranger
 {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		public void ScatterShape(Shape shapes, int num, int lineNum, bool ApplyShapeStyle = false, bool model = false, bool minorAutoSelectShape = true)
+		public void ScatterShape(Shape shapes, int pointCount, int lineNum, bool ApplyShapeStyle = false, bool model = false, bool minorAutoSelectShape = true)
 		{
 			try
 			{
@@ -53,10 +53,10 @@ internal partial class ShapeArranger
 				// itself cryptographic.
 				Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
 				List<PointGeometry.Vertex> vertices = new List<PointGeometry.Vertex>();
-				// Duplicate coordinates are rejected, so the loop keeps drawing until num distinct
-				// interior points exist; num must be finite and the shape must have nonzero area
+				// Duplicate coordinates are rejected, so the loop keeps drawing until pointCount distinct
+				// interior points exist; pointCount must be finite and the shape must have nonzero area
 				// or it may never end.
-				while (vertices.Count < num)
+				while (vertices.Count < pointCount)
 				{
 					OffsetCoordinateFilter candidate = new OffsetCoordinateFilter();
 					candidate.OffsetX = (float)(random.NextDouble() * shapes.Width) + shapes.Left;
@@ -237,12 +237,12 @@ internal partial class ShapeArranger
 			{
 				// Runs when the font pack download finishes; does nothing when the archive file is
 				// absent.
-				string text = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62230);
-				if (File.Exists(text))
+				string archivePath = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62230);
+				if (File.Exists(archivePath))
 				{
-					string text2 = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
-					PathHelper.DirectoryCreate(text2);
-					using (ZipFile zipFile = new ZipFile(text, Encoding.Default))
+					string extractFolder = PowerPointHelpers.GetInstance().GetCommonDataPath() + StringTable.GetString2(62284);
+					PathHelper.DirectoryCreate(extractFolder);
+					using (ZipFile zipFile = new ZipFile(archivePath, Encoding.Default))
 					{
 						string password = StringTable.GetString2(62334);
 						zipFile.Password = password;
@@ -250,12 +250,12 @@ internal partial class ShapeArranger
 						{
 							// Each zip entry is extracted only when its resolved path stays under
 							// the extraction folder.
-							if (IsEntryInsideFolder(text2, entry.FileName))
+							if (IsEntryInsideFolder(extractFolder, entry.FileName))
 							{
-								entry.ExtractWithPassword(text2, ExtractExistingFileAction.OverwriteSilently, password);
+								entry.ExtractWithPassword(extractFolder, ExtractExistingFileAction.OverwriteSilently, password);
 							}
 						}
-						DirectoryInfo directoryInfo = new DirectoryInfo(text2);
+						DirectoryInfo directoryInfo = new DirectoryInfo(extractFolder);
 						foreach (FileInfo item in directoryInfo.EnumerateFiles())
 						{
 							if (item.Extension.ToLower() == StringTable.GetString2(62386))
@@ -266,7 +266,7 @@ internal partial class ShapeArranger
 					}
 					try
 					{
-						PathHelper.DirectoryDelete(text2, true);
+						PathHelper.DirectoryDelete(extractFolder, true);
 					}
 					catch (SystemException)
 					{
@@ -274,23 +274,23 @@ internal partial class ShapeArranger
 					// Installed families are rescanned with the same name patterns used by
 					// AddWordArtText to report whether installation produced a usable font.
 					FontFamily[] families = FontFamily.Families;
-					List<string> list = new List<string>();
+					List<string> familyNames = new List<string>();
 					FontFamily[] array = families;
 					foreach (FontFamily fontFamily in array)
 					{
-						list.Add(fontFamily.Name);
+						familyNames.Add(fontFamily.Name);
 					}
-					int num2 = -1;
-					for (int num3 = 0; num3 < list.Count; num3++)
+					int matchIndex = -1;
+					for (int nameIndex = 0; nameIndex < familyNames.Count; nameIndex++)
 					{
-						string text4 = list[num3].ToUpper();
-						if ((text4.Contains(StringTable.GetString2(62398)) || text4.Contains(StringTable.GetString2(62406)) || text4.Contains(StringTable.GetString2(62414))) && text4.Contains(StringTable.GetString2(62422)))
+						string upperName = familyNames[nameIndex].ToUpper();
+						if ((upperName.Contains(StringTable.GetString2(62398)) || upperName.Contains(StringTable.GetString2(62406)) || upperName.Contains(StringTable.GetString2(62414))) && upperName.Contains(StringTable.GetString2(62422)))
 						{
-							num2 = num3;
+							matchIndex = nameIndex;
 							break;
 						}
 					}
-					if (num2 == -1)
+					if (matchIndex == -1)
 					{
 						MessageDisplay.Show2(StringTable.GetString2(62438), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.btnOk, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon._1_ico, "", false);
 					}
