@@ -356,24 +356,24 @@ namespace LibraryPanels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnExternalToolClick(object sender, EventArgs e)
 		{
-			string text = StringTable.GetString2(159558);
-			string text2 = StringTable.GetString2(159718);
-			if (MessageDisplay.Show2(text, null, StringTable.GetString2(159768), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(159780), StringTable.GetString2(55922), -1, false, "", false, MessageDisplay.MessageIcon.Information, text2, false) == DialogResult.OK)
+			string message = StringTable.GetString2(159558);
+			string tipText = StringTable.GetString2(159718);
+			if (MessageDisplay.Show2(message, null, StringTable.GetString2(159768), MessageDisplay.MessageButtons.OK, false, true, StringTable.GetString2(159780), StringTable.GetString2(55922), -1, false, "", false, MessageDisplay.MessageIcon.Information, tipText, false) == DialogResult.OK)
 			{
-				string text3 = StringTable.GetString2(159792);
-				string text4 = StringTable.GetString2(159860);
+				string launchTarget = StringTable.GetString2(159792);
+				string valueName = StringTable.GetString2(159860);
 				RegistryHelper registry = RegistryHelper.GetInstance();
 				// Same first-use pattern as the download prompt: the default is stored encoded and
 				// a stored value takes its place afterward.
-				if (!registry.ValueExists(Registry.CurrentUser, StringTable.GetString2(107422), text4))
+				if (!registry.ValueExists(Registry.CurrentUser, StringTable.GetString2(107422), valueName))
 				{
-					registry.SetValue(Registry.CurrentUser, StringTable.GetString2(107422), text4, FileHashHelper.Encode(text3), RegistryValueKind.String);
+					registry.SetValue(Registry.CurrentUser, StringTable.GetString2(107422), valueName, FileHashHelper.Encode(launchTarget), RegistryValueKind.String);
 				}
 				else
 				{
-					text3 = FileHashHelper.Decode(registry.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), text4));
+					launchTarget = FileHashHelper.Decode(registry.GetValue(Registry.CurrentUser, StringTable.GetString2(107422), valueName));
 				}
-				Process.Start(text3);
+				Process.Start(launchTarget);
 				UsageTracker.GetInstance().Record(StringTable.GetString2(159062), StringTable.GetString2(159878), StringTable.GetString2(72318), StringTable.GetString2(159080));
 			}
 		}
@@ -481,14 +481,14 @@ namespace LibraryPanels
 		public string WebRequire(string url, string data)
 		{
 			string result = "";
-			bool flag = false;
+			bool useGet = false;
 			foreach (BrowserHostControl pageControl in this.pages.Values)
 			{
 				if (pageControl != null)
 				{
-					result = pageControl.OnWebReuqire(url, data, out flag);
+					result = pageControl.OnWebReuqire(url, data, out useGet);
 				}
-				if (flag)
+				if (useGet)
 				{
 					break;
 				}
