@@ -678,21 +678,21 @@ namespace SlideAnimationAlignment
         }
         private HRESULT NudgeToAnchor(NudgeDirection direction, MotionPathEditor anchor, PointF anchorPoint, MotionPathEditor target, PointF targetPoint)
         {
-            float num = 0f;
-            float num2 = 0f;
-            Microsoft.Office.Interop.PowerPoint.Shape shape = anchor.GetEffect().Shape;
-            Microsoft.Office.Interop.PowerPoint.Shape shape2 = target.GetEffect().Shape;
+            float offsetX = 0f;
+            float offsetY = 0f;
+            Microsoft.Office.Interop.PowerPoint.Shape anchorShape = anchor.GetEffect().Shape;
+            Microsoft.Office.Interop.PowerPoint.Shape targetShape = target.GetEffect().Shape;
             // When both paths animate the same shape they share one origin, so the fractional
             // points can be subtracted directly.
-            if (shape == shape2)
+            if (anchorShape == targetShape)
             {
-                num = anchorPoint.X - targetPoint.X;
-                num2 = anchorPoint.Y - targetPoint.Y;
+                offsetX = anchorPoint.X - targetPoint.X;
+                offsetY = anchorPoint.Y - targetPoint.Y;
             }
             else
             {
-                PointF pointF = new PointF(shape.Left + (shape.Width / 2f), shape.Top + (shape.Height / 2f));
-                PointF pointF2 = new PointF(shape2.Left + (shape2.Width / 2f), shape2.Top + (shape2.Height / 2f));
+                PointF anchorCenter = new PointF(anchorShape.Left + (anchorShape.Width / 2f), anchorShape.Top + (anchorShape.Height / 2f));
+                PointF targetCenter = new PointF(targetShape.Left + (targetShape.Width / 2f), targetShape.Top + (targetShape.Height / 2f));
                 PageSetup pageSetup = PowerPointHelpers.GetActivePresentation().PageSetup;
                 float slideHeight = pageSetup.SlideHeight;
                 float slideWidth = pageSetup.SlideWidth;
@@ -700,22 +700,22 @@ namespace SlideAnimationAlignment
                 // relative to the target shape's center, and the target point is subtracted,
                 // giving an offset in slide fractions. Example: slide width 960, anchor X 0.1 at
                 // center 100, target center 300, target X 0.0 gives (96+100-300)/960 = -0.108.
-                num = (((anchorPoint.X * slideWidth) + pointF.X) - pointF2.X) / slideWidth - targetPoint.X;
-                num2 = (((anchorPoint.Y * slideHeight) + pointF.Y) - pointF2.Y) / slideHeight - targetPoint.Y;
+                offsetX = (((anchorPoint.X * slideWidth) + anchorCenter.X) - targetCenter.X) / slideWidth - targetPoint.X;
+                offsetY = (((anchorPoint.Y * slideHeight) + anchorCenter.Y) - targetCenter.Y) / slideHeight - targetPoint.Y;
             }
             // Only 居中 moves on both axes. 左对齐 and 右对齐 move only X, and every other direction moves
             // only Y.
             if (direction == NudgeDirection.居中)
             {
-                target.OffsetElements(num, num2, true);
+                target.OffsetElements(offsetX, offsetY, true);
             }
             else if (direction == NudgeDirection.左对齐 || direction == NudgeDirection.右对齐)
             {
-                target.OffsetElements(num, 0f, true);
+                target.OffsetElements(offsetX, 0f, true);
             }
             else
             {
-                target.OffsetElements(0f, num2, true);
+                target.OffsetElements(0f, offsetY, true);
             }
             return HRESULT.S_OK;
         }
