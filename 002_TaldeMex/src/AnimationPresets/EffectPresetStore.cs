@@ -435,29 +435,29 @@ namespace AnimationPresets
 		}
 		protected override void AddShapeToArchive(XmlElement element, ZipFile archive)
 		{
-			string text = Resources3.StringTable.GetString2(83098);
-			if (!archive.ContainsEntry(text))
+			string effectFolder = Resources3.StringTable.GetString2(83098);
+			if (!archive.ContainsEntry(effectFolder))
 			{
-				archive.AddDirectoryByName(text);
+				archive.AddDirectoryByName(effectFolder);
 			}
 			string filePath = SlideAnimation.SlideAnimator.CombinePath(workingDirectory, element.HasAttribute(Resources3.StringTable.GetString2(38350)) ? element.GetAttribute(Resources3.StringTable.GetString2(38350)) : "");
 			if (File.Exists(filePath))
 			{
-				archive.AddFile(filePath, text);
+				archive.AddFile(filePath, effectFolder);
 			}
 			// The subtitle file is packed only when that attribute exists, into its own archive
 			// folder beside the effect files.
 			if (element.HasAttribute(Resources3.StringTable.GetString2(35044)))
 			{
-				string text2 = Resources3.StringTable.GetString2(73906);
-				if (!archive.ContainsEntry(text2))
+				string subtitleFolder = Resources3.StringTable.GetString2(73906);
+				if (!archive.ContainsEntry(subtitleFolder))
 				{
-					archive.AddDirectoryByName(text2);
+					archive.AddDirectoryByName(subtitleFolder);
 				}
-				string filePath2 = SlideAnimation.SlideAnimator.CombinePath(workingDirectory + Resources3.StringTable.GetString2(73922), element.HasAttribute(Resources3.StringTable.GetString2(35044)) ? element.GetAttribute(Resources3.StringTable.GetString2(35044)) : "");
-				if (File.Exists(filePath2))
+				string subtitlePath = SlideAnimation.SlideAnimator.CombinePath(workingDirectory + Resources3.StringTable.GetString2(73922), element.HasAttribute(Resources3.StringTable.GetString2(35044)) ? element.GetAttribute(Resources3.StringTable.GetString2(35044)) : "");
+				if (File.Exists(subtitlePath))
 				{
-					archive.AddFile(filePath2, text2);
+					archive.AddFile(subtitlePath, subtitleFolder);
 				}
 			}
 		}
