@@ -183,14 +183,14 @@ namespace SlideTextEditor2
 			openFileDialog.Title = StringTable.GetString2(60798);
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				foreach (string text in openFileDialog.FileNames)
+				foreach (string filePath in openFileDialog.FileNames)
 				{
-					if (File.Exists(text))
+					if (File.Exists(filePath))
 					{
 						ItemPanel.ShapeItem item = new ItemPanel.ShapeItem
 						{
 							Kind = ItemPanel.ItemKind.Image,
-							Text = text,
+							Text = filePath,
 							IsEnabled = false
 						};
 						this.itemPanel.AddItem(item);
@@ -324,22 +324,22 @@ namespace SlideTextEditor2
 					if (openFileDialog.ShowDialog() == DialogResult.OK)
 					{
 						bool firstFile = true;
-						foreach (string text in openFileDialog.FileNames)
+						foreach (string filePath in openFileDialog.FileNames)
 						{
 							// The first existing file replaces the edited item's image. Each
 							// further file is inserted after the previously placed one, so the
 							// selection order is kept.
-							if (File.Exists(text) && firstFile)
+							if (File.Exists(filePath) && firstFile)
 							{
 								firstFile = false;
-								item.Text = text;
+								item.Text = filePath;
 							}
-							else if (File.Exists(text))
+							else if (File.Exists(filePath))
 							{
 								ItemPanel.ShapeItem item2 = new ItemPanel.ShapeItem
 								{
 									Kind = ItemPanel.ItemKind.Image,
-									Text = text,
+									Text = filePath,
 									IsEnabled = false
 								};
 								this.itemPanel.InsertItemAfter(item, item2);
@@ -456,10 +456,10 @@ namespace SlideTextEditor2
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void UpdateControlStates()
 		{
-			List<ItemPanel.ShapeItem> list = this.itemPanel.GetItems();
+			List<ItemPanel.ShapeItem> items = this.itemPanel.GetItems();
 			// Generate is enabled only when there are items and the visible tab has a selected
 			// template. Text still in the input box does not count as an item here.
-			if (list.Count == 0)
+			if (items.Count == 0)
 			{
 				this.generateButton.Enabled = false;
 			}
@@ -681,14 +681,14 @@ namespace SlideTextEditor2
 							stringFormat.Alignment = StringAlignment.Center;
 							// Shows a percentage only for values from 0 to 100. Any other progress
 							// value falls back to the plain label.
-							string text = (this.progressValue >= 0 && this.progressValue <= 100) ? string.Format(this.progressText + StringTable.GetString2(184454), this.progressValue) : this.progressText;
+							string progressLabel = (this.progressValue >= 0 && this.progressValue <= 100) ? string.Format(this.progressText + StringTable.GetString2(184454), this.progressValue) : this.progressText;
 							if (this.progressFont == null)
 							{
 								// The font is created once on first paint and reused, scaled to
 								// DPI at that moment.
 								this.progressFont = new Font(this.Font.FontFamily, (float)GeometryHelper.ScaleIntToDpi(11));
 							}
-							e.Graphics.DrawString(text, this.progressFont, Brushes.White, layoutRectangle, stringFormat);
+							e.Graphics.DrawString(progressLabel, this.progressFont, Brushes.White, layoutRectangle, stringFormat);
 						}
 					}
 				}
