@@ -246,62 +246,62 @@ internal partial class SlideAnimator
 				{
 					continue;
 				}
-				float result = 0f;
-				float result2 = 0f;
-				float num = 960f;
-				float num2 = 540f;
+				float parsedWidth = 0f;
+				float parsedHeight = 0f;
+				float storedWidth = 960f;
+				float storedHeight = 540f;
 				// When either stored dimension is missing or does not parse, the default 960 x 540
 				// size is used as the stored slide size.
-				if (xmlElement.HasAttribute(StringTable.GetString2(77412)) && xmlElement.HasAttribute(StringTable.GetString2(77436)) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77412)), out result) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77436)), out result2))
+				if (xmlElement.HasAttribute(StringTable.GetString2(77412)) && xmlElement.HasAttribute(StringTable.GetString2(77436)) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77412)), out parsedWidth) && float.TryParse(xmlElement.GetAttribute(StringTable.GetString2(77436)), out parsedHeight))
 				{
-					num = result;
-					num2 = result2;
+					storedWidth = parsedWidth;
+					storedHeight = parsedHeight;
 				}
 				SizeF widthHeight = PowerPointHelpers.GetSlideSize();
 				// The group is touched only when the current slide size differs from the stored
 				// one by more than the float tolerance.
-				if (!GeometryHelper.FloatApproxEqual(num, widthHeight.Width, 1e-05f) || !GeometryHelper.FloatApproxEqual(num2, widthHeight.Height, 1e-05f))
+				if (!GeometryHelper.FloatApproxEqual(storedWidth, widthHeight.Width, 1e-05f) || !GeometryHelper.FloatApproxEqual(storedHeight, widthHeight.Height, 1e-05f))
 				{
 					RectangleF shapeRangeRect = GeometryHelper.GetShapeRangeBounds(sr, 1f, 1f);
-					RectangleF rectangleF = new RectangleF(0f, 0f, widthHeight.Width, widthHeight.Height);
-					RectangleF rectangleF2 = new RectangleF(0f, 0f, num, num2);
+					RectangleF slideRect = new RectangleF(0f, 0f, widthHeight.Width, widthHeight.Height);
+					RectangleF storedRect = new RectangleF(0f, 0f, storedWidth, storedHeight);
 					// The stored area grows by 10 points on each side, so a group that hangs
 					// slightly past the stored slide edge still counts as lying inside it.
-					rectangleF2.Inflate(10f, 10f);
-					float num3 = shapeRangeRect.Width;
-					float num4 = shapeRangeRect.Height;
+					storedRect.Inflate(10f, 10f);
+					float newWidth = shapeRangeRect.Width;
+					float newHeight = shapeRangeRect.Height;
 					// The aspect ratio is kept so a clamp to one side resizes the other in
 					// proportion, e.g. a 1200 x 600 group (ratio 2) on a 960-wide slide becomes
 					// 960 x 480.
-					float num5 = num3 / num4;
-					bool flag = false;
-					bool flag2 = false;
+					float aspectRatio = newWidth / newHeight;
+					bool widthClamped = false;
+					bool heightClamped = false;
 					// Only the longer side is checked against the current slide, and the group
 					// only ever shrinks in this branch, never grows.
-					if (rectangleF2.Contains(shapeRangeRect))
+					if (storedRect.Contains(shapeRangeRect))
 					{
 						if (shapeRangeRect.Width > shapeRangeRect.Height)
 						{
-							if (rectangleF.Width < shapeRangeRect.Width)
+							if (slideRect.Width < shapeRangeRect.Width)
 							{
-								num3 = rectangleF.Width;
-								num4 = num3 / num5;
-								flag = true;
+								newWidth = slideRect.Width;
+								newHeight = newWidth / aspectRatio;
+								widthClamped = true;
 							}
 						}
-						else if (rectangleF.Height < shapeRangeRect.Height)
+						else if (slideRect.Height < shapeRangeRect.Height)
 						{
-							num4 = rectangleF.Height;
-							num3 = num4 * num5;
-							flag2 = true;
+							newHeight = slideRect.Height;
+							newWidth = newHeight * aspectRatio;
+							heightClamped = true;
 						}
 					}
-					else if (!rectangleF.Contains(shapeRangeRect) && xmlElement.HasAttribute(StringTable.GetString2(78012)))
+					else if (!slideRect.Contains(shapeRangeRect) && xmlElement.HasAttribute(StringTable.GetString2(78012)))
 					{
-						num3 = widthHeight.Width * shapeRangeRect.Width / num;
-						num4 = widthHeight.Height * shapeRangeRect.Height / num2;
+						newWidth = widthHeight.Width * shapeRangeRect.Width / storedWidth;
+						newHeight = widthHeight.Height * shapeRangeRect.Height / storedHeight;
 					}
-					if (!object.Equals(num3, shapeRangeRect.Width) || !GeometryHelper.FloatApproxEqual(num4, shapeRangeRect.Height, 1e-05f))
+					if (!object.Equals(newWidth, shapeRangeRect.Width) || !GeometryHelper.FloatApproxEqual(newHeight, shapeRangeRect.Height, 1e-05f))
 					{
 						// The range is grouped so that resizing and centering act on the whole set
 						// at once; Ungroup hands the resized shapes back to the caller through sr.
@@ -309,26 +309,26 @@ internal partial class SlideAnimator
 						Shape shape = sr.Group();
 						// Half of each size change is taken from Left and Top, which keeps the
 						// group's center where it was.
-						float num6 = (shape.Width - num3) / 2f;
-						float num7 = (shape.Height - num4) / 2f;
-						shape.Width = num3;
-						shape.Height = num4;
-						shape.Left += num6;
-						shape.Top += num7;
+						float leftShift = (shape.Width - newWidth) / 2f;
+						float topShift = (shape.Height - newHeight) / 2f;
+						shape.Width = newWidth;
+						shape.Height = newHeight;
+						shape.Left += leftShift;
+						shape.Top += topShift;
 						sr = shape.Ungroup();
 						// The file is rewritten only when a clamp happened; a failed save is
 						// ignored and the resize on the slide still stands.
-						if (flag || flag2)
+						if (widthClamped || heightClamped)
 						{
 							try
 							{
-								if (flag)
+								if (widthClamped)
 								{
-									xmlElement.SetAttribute(StringTable.GetString2(75286), (num / 2f).ToString());
+									xmlElement.SetAttribute(StringTable.GetString2(75286), (storedWidth / 2f).ToString());
 								}
-								if (flag2)
+								if (heightClamped)
 								{
-									xmlElement.SetAttribute(StringTable.GetString2(75292), (num2 / 2f).ToString());
+									xmlElement.SetAttribute(StringTable.GetString2(75292), (storedHeight / 2f).ToString());
 								}
 								xmlDocument.Save(path);
 							}
@@ -353,19 +353,19 @@ internal partial class SlideAnimator
 			{
 				if (sp.Fill.Visible == MsoTriState.msoTrue && sp.Fill.Type == MsoFillType.msoFillSolid && (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() || srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString()))
 				{
-					int num = PowerPointHelpers.ResolveColorRgb(sp.Fill.ForeColor);
+					int currentFill = PowerPointHelpers.ResolveColorRgb(sp.Fill.ForeColor);
 					// A non-numeric srcColor throws here, and the catch leaves the shape
 					// unchanged.
-					int num2 = Convert.ToInt32(srcColor);
+					int requestedFill = Convert.ToInt32(srcColor);
 					// In theme mode srcColor is a key into dicHistColor, and the mapped RGB is
 					// written; in RGB mode srcColor is itself the RGB value to write.
-					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num2) && dicHistColor[num2] != num)
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(requestedFill) && dicHistColor[requestedFill] != currentFill)
 					{
-						sp.Fill.ForeColor.RGB = dicHistColor[num2];
+						sp.Fill.ForeColor.RGB = dicHistColor[requestedFill];
 					}
-					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num2 != num)
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && requestedFill != currentFill)
 					{
-						sp.Fill.ForeColor.RGB = num2;
+						sp.Fill.ForeColor.RGB = requestedFill;
 					}
 				}
 			}
@@ -384,15 +384,15 @@ internal partial class SlideAnimator
 				}
 				if (sp.Line.Visible == MsoTriState.msoTrue && (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() || srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString()))
 				{
-					int num3 = PowerPointHelpers.ResolveColorRgb(sp.Line.ForeColor);
-					int num4 = Convert.ToInt32(srcColor);
-					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num4) && dicHistColor[num4] != num3)
+					int currentLine = PowerPointHelpers.ResolveColorRgb(sp.Line.ForeColor);
+					int requestedLine = Convert.ToInt32(srcColor);
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(requestedLine) && dicHistColor[requestedLine] != currentLine)
 					{
-						sp.Line.ForeColor.RGB = dicHistColor[num4];
+						sp.Line.ForeColor.RGB = dicHistColor[requestedLine];
 					}
-					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num4 != num3)
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && requestedLine != currentLine)
 					{
-						sp.Line.ForeColor.RGB = num4;
+						sp.Line.ForeColor.RGB = requestedLine;
 					}
 				}
 			}
@@ -408,15 +408,15 @@ internal partial class SlideAnimator
 				{
 					// Text color comes from the Office Core color object of TextFrame2, so it is
 					// resolved with the Core variant of the helper.
-					int num5 = PowerPointHelpers.ResolveCoreColorRgb(sp.TextFrame2.TextRange.Font.Fill.ForeColor);
-					int num6 = Convert.ToInt32(srcColor);
-					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(num6) && dicHistColor[num6] != num5)
+					int currentText = PowerPointHelpers.ResolveCoreColorRgb(sp.TextFrame2.TextRange.Font.Fill.ForeColor);
+					int requestedText = Convert.ToInt32(srcColor);
+					if (srcColorMode == ColorChoice.ColorKind.Color_Theme.ToString() && dicHistColor.ContainsKey(requestedText) && dicHistColor[requestedText] != currentText)
 					{
-						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = dicHistColor[num6];
+						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = dicHistColor[requestedText];
 					}
-					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && num6 != num5)
+					else if (srcColorMode == ColorChoice.ColorKind.Color_RGB.ToString() && requestedText != currentText)
 					{
-						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = num6;
+						sp.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = requestedText;
 					}
 				}
 			}
