@@ -85,16 +85,16 @@ namespace AnimationEditor2
                 // painted as a blank white row.
                 if (e.Node.Tag is FlashAnimationStyle || e.Node.Tag is FlashAnimationSlide || e.Node.Tag is FlashAnimationShape)
                 {
-                    bool flag = false;
-                    string text = "";
-                    string text2 = "方";
+                    bool isDeleted = false;
+                    string nodeName = "";
+                    string badge = "方";
                     Color color = Color.White;
                     Color color2 = Color.Black;
                     if (e.Node.Tag is FlashAnimationStyle)
                     {
                         FlashAnimationStyle flashAnimationStyle = e.Node.Tag as FlashAnimationStyle;
-                        text = flashAnimationStyle.Name;
-                        text2 = "格";
+                        nodeName = flashAnimationStyle.Name;
+                        badge = "格";
                         // A style is greyed when it is ignored or when SlidesWorking returns false.
                         // Otherwise it is green if it holds any text or picture, and white if it
                         // holds none.
@@ -115,8 +115,8 @@ namespace AnimationEditor2
                     else if (e.Node.Tag is FlashAnimationSlide)
                     {
                         FlashAnimationSlide flashAnimationSlide = e.Node.Tag as FlashAnimationSlide;
-                        text = flashAnimationSlide.Name;
-                        text2 = "页";
+                        nodeName = flashAnimationSlide.Name;
+                        badge = "页";
                         if (flashAnimationSlide.SlideType == FlashAnimationSlideType.Ignore)
                         {
                             color = Color.FromArgb(200, 200, 200);
@@ -130,38 +130,38 @@ namespace AnimationEditor2
                     else if (e.Node.Tag is FlashAnimationShape)
                     {
                         FlashAnimationShape flashAnimationShape = e.Node.Tag as FlashAnimationShape;
-                        flag = flashAnimationShape.IsDelete;
-                        text = flashAnimationShape.Name;
+                        isDeleted = flashAnimationShape.IsDelete;
+                        nodeName = flashAnimationShape.Name;
                         // A shape flagged as both text and picture gets the neutral white badge.
                         // This check must stay ahead of the single-flag cases, which would
                         // otherwise catch it.
                         if (flashAnimationShape.IsTextShape && flashAnimationShape.IsPictureShape)
                         {
-                            text2 = "方";
+                            badge = "方";
                             color = Color.FromArgb(255, 255, 255);
                             color2 = Color.FromArgb(0, 0, 0);
                         }
                         else if (flashAnimationShape.IsTextShape)
                         {
-                            text2 = "文";
+                            badge = "文";
                             color = Color.FromArgb(184, 227, 225);
                             color2 = Color.FromArgb(25, 81, 117);
                         }
                         else if (flashAnimationShape.IsPictureShape)
                         {
-                            text2 = "图";
+                            badge = "图";
                             color = Color.FromArgb(224, 238, 183);
                             color2 = Color.FromArgb(74, 93, 16);
                         }
                         else if (flashAnimationShape.IsBackMusic)
                         {
-                            text2 = "音";
+                            badge = "音";
                             color = Color.FromArgb(255, 220, 199);
                             color2 = Color.FromArgb(165, 68, 9);
                         }
                         else
                         {
-                            text2 = "方";
+                            badge = "方";
                             color = Color.FromArgb(255, 220, 199);
                             color2 = Color.FromArgb(165, 68, 9);
                         }
@@ -178,17 +178,17 @@ namespace AnimationEditor2
                     format.Alignment = StringAlignment.Center;
                     e.Graphics.FillRectangle(new SolidBrush(color), rectangle3);
                     e.Graphics.DrawRectangle(new Pen(color2), rectangle3);
-                    e.Graphics.DrawString(text2, new Font(this.animationTree.Font.FontFamily, 8.5f), new SolidBrush(color2), layoutRectangle, format);
+                    e.Graphics.DrawString(badge, new Font(this.animationTree.Font.FontFamily, 8.5f), new SolidBrush(color2), layoutRectangle, format);
                     StringFormat format2 = new StringFormat(StringFormatFlags.NoWrap)
                     {
                         LineAlignment = StringAlignment.Center
                     };
-                    e.Graphics.DrawString(text, this.animationTree.Font, new SolidBrush(this.animationTree.ForeColor), rectangle4, format2);
+                    e.Graphics.DrawString(nodeName, this.animationTree.Font, new SolidBrush(this.animationTree.ForeColor), rectangle4, format2);
                     // Shapes marked for deletion get a red line through the middle of the row. It
                     // runs from the badge's left edge to the measured end of the name.
-                    if (flag)
+                    if (isDeleted)
                     {
-                        SizeF sizeF = e.Graphics.MeasureString(text, this.animationTree.Font, rectangle4.Size);
+                        SizeF sizeF = e.Graphics.MeasureString(nodeName, this.animationTree.Font, rectangle4.Size);
                         e.Graphics.DrawLine(Pens.Red, rectangle3.Left, rectangle4.Top + (int)(rectangle4.Height / 2), rectangle4.Left + sizeF.Width, rectangle4.Top + (int)(rectangle4.Height / 2));
                     }
                 }
@@ -217,37 +217,37 @@ namespace AnimationEditor2
                 {
                     // During a drag the two stored points can be in any order, so min and max give
                     // the top-left and bottom-right corners.
-                    float num = Math.Min(this.dragStart.X, this.dragCurrent.X);
-                    float num2 = Math.Max(this.dragStart.X, this.dragCurrent.X);
-                    float num3 = Math.Min(this.dragStart.Y, this.dragCurrent.Y);
-                    float num4 = Math.Max(this.dragStart.Y, this.dragCurrent.Y);
+                    float left = Math.Min(this.dragStart.X, this.dragCurrent.X);
+                    float right = Math.Max(this.dragStart.X, this.dragCurrent.X);
+                    float top = Math.Min(this.dragStart.Y, this.dragCurrent.Y);
+                    float bottom = Math.Max(this.dragStart.Y, this.dragCurrent.Y);
                     // Right and bottom edges are kept at most one pixel inside the client area so
                     // that the outline stays visible.
-                    if (num2 >= this.previewBox.ClientRectangle.Width)
+                    if (right >= this.previewBox.ClientRectangle.Width)
                     {
-                        num2 = (float)(this.previewBox.ClientRectangle.Width - 1);
+                        right = (float)(this.previewBox.ClientRectangle.Width - 1);
                     }
-                    if (num4 >= this.previewBox.ClientRectangle.Height)
+                    if (bottom >= this.previewBox.ClientRectangle.Height)
                     {
-                        num4 = (float)(this.previewBox.ClientRectangle.Height - 1);
+                        bottom = (float)(this.previewBox.ClientRectangle.Height - 1);
                     }
-                    e.Graphics.DrawRectangle(pen2, num, num3, num2 - num, num4 - num3);
+                    e.Graphics.DrawRectangle(pen2, left, top, right - left, bottom - top);
                 }
                 else
                 {
-                    float num5 = this.SelectionRect.X;
-                    float num6 = this.SelectionRect.X + this.SelectionRect.Width;
-                    float num7 = this.SelectionRect.Y;
-                    float num8 = this.SelectionRect.Y + this.SelectionRect.Height;
-                    if (num6 >= this.previewBox.ClientRectangle.Width)
+                    float selectionLeft = this.SelectionRect.X;
+                    float selectionRight = this.SelectionRect.X + this.SelectionRect.Width;
+                    float selectionTop = this.SelectionRect.Y;
+                    float selectionBottom = this.SelectionRect.Y + this.SelectionRect.Height;
+                    if (selectionRight >= this.previewBox.ClientRectangle.Width)
                     {
-                        num6 = (float)(this.previewBox.ClientRectangle.Width - 1);
+                        selectionRight = (float)(this.previewBox.ClientRectangle.Width - 1);
                     }
-                    if (num8 >= this.previewBox.ClientRectangle.Height)
+                    if (selectionBottom >= this.previewBox.ClientRectangle.Height)
                     {
-                        num8 = (float)(this.previewBox.ClientRectangle.Height - 1);
+                        selectionBottom = (float)(this.previewBox.ClientRectangle.Height - 1);
                     }
-                    e.Graphics.DrawRectangle(pen2, num5, num7, num6 - num5, num8 - num7);
+                    e.Graphics.DrawRectangle(pen2, selectionLeft, selectionTop, selectionRight - selectionLeft, selectionBottom - selectionTop);
                 }
             }
         }
@@ -260,15 +260,15 @@ namespace AnimationEditor2
                 this.previewBox.Cursor = Cursors.Default;
                 // On release the corners are normalised and clamped to the box, giving a rectangle
                 // with non-negative width and height.
-                float a2 = Math.Min(this.dragStart.X, this.dragCurrent.X);
-                float num = Math.Max(this.dragStart.X, this.dragCurrent.X);
-                float a3 = Math.Min(this.dragStart.Y, this.dragCurrent.Y);
-                float num2 = Math.Max(this.dragStart.Y, this.dragCurrent.Y);
-                a2 = ((a2 < 0f) ? 0f : a2);
-                num = ((num > (float)this.previewBox.Width) ? ((float)this.previewBox.Width) : num);
-                a3 = ((a3 < 0f) ? 0f : a3);
-                num2 = ((num2 > (float)this.previewBox.Height) ? ((float)this.previewBox.Height) : num2);
-                this.SelectionRect = new RectangleF(a2, a3, num - a2, num2 - a3);
+                float left = Math.Min(this.dragStart.X, this.dragCurrent.X);
+                float right = Math.Max(this.dragStart.X, this.dragCurrent.X);
+                float top = Math.Min(this.dragStart.Y, this.dragCurrent.Y);
+                float bottom = Math.Max(this.dragStart.Y, this.dragCurrent.Y);
+                left = ((left < 0f) ? 0f : left);
+                right = ((right > (float)this.previewBox.Width) ? ((float)this.previewBox.Width) : right);
+                top = ((top < 0f) ? 0f : top);
+                bottom = ((bottom > (float)this.previewBox.Height) ? ((float)this.previewBox.Height) : bottom);
+                this.SelectionRect = new RectangleF(left, top, right - left, bottom - top);
                 TreeNode selectedNode = this.animationTree.SelectedNode;
                 if (selectedNode != null && selectedNode.Tag is FlashAnimationShape)
                 {
@@ -278,9 +278,9 @@ namespace AnimationEditor2
                     // of 2, so a selection starting at x=50 is stored as 100. Values are truncated
                     // to whole units.
                     RectangleF rect = ShapeArranger.GetInstance().ComputeFitRectangle(this.previewBox.Size, this.animationSource.SlideSize, false);
-                    float num3 = this.animationSource.SlideSize.Width / rect.Width;
-                    float num4 = this.animationSource.SlideSize.Height / rect.Height;
-                    flashAnimationShape.TextObj.WordSplitRect = new Rectangle((int)(((float)this.SelectionRect.Left) * num3), (int)(((float)this.SelectionRect.Top) * num4), (int)(((float)this.SelectionRect.Width) * num3), (int)(((float)this.SelectionRect.Height) * num4));
+                    float scaleX = this.animationSource.SlideSize.Width / rect.Width;
+                    float scaleY = this.animationSource.SlideSize.Height / rect.Height;
+                    flashAnimationShape.TextObj.WordSplitRect = new Rectangle((int)(((float)this.SelectionRect.Left) * scaleX), (int)(((float)this.SelectionRect.Top) * scaleY), (int)(((float)this.SelectionRect.Width) * scaleX), (int)(((float)this.SelectionRect.Height) * scaleY));
                 }
                 // Clearing the points leaves no stale drag state for the next press.
                 this.dragStart = Point.Empty;
@@ -317,14 +317,14 @@ namespace AnimationEditor2
                     // bottom-right. The top-left corner jumps to the pointer and the bottom-right
                     // shifts by the same offset, so the size is kept. Example: corners (10,10) and
                     // (60,40) with the pointer at (20,15) become (20,15) and (70,45).
-                    float num = (float)point.X - this.dragStart.X + this.dragCurrent.X;
-                    float num2 = (float)point.Y - this.dragStart.Y + this.dragCurrent.Y;
+                    float newRight = (float)point.X - this.dragStart.X + this.dragCurrent.X;
+                    float newBottom = (float)point.Y - this.dragStart.Y + this.dragCurrent.Y;
                     // Only the bottom-right corner is limited to the box here. The rectangle is
                     // normalised and clamped again on release.
-                    num = ((num > (float)this.previewBox.Width) ? ((float)this.previewBox.Width) : num);
-                    num2 = ((num2 > (float)this.previewBox.Height) ? ((float)this.previewBox.Height) : num2);
+                    newRight = ((newRight > (float)this.previewBox.Width) ? ((float)this.previewBox.Width) : newRight);
+                    newBottom = ((newBottom > (float)this.previewBox.Height) ? ((float)this.previewBox.Height) : newBottom);
                     this.dragStart = new PointF((float)point.X, (float)point.Y);
-                    this.dragCurrent = new PointF(num, num2);
+                    this.dragCurrent = new PointF(newRight, newBottom);
                 }
                 else
                 {
@@ -337,30 +337,30 @@ namespace AnimationEditor2
                 // Each grab handle is a 10 by 10 square centred on a corner. The top-left handle
                 // moves the rectangle and the bottom-right handle resizes it. Only the cursor
                 // changes here, as a hint.
-                Rectangle rect = new Rectangle((int)this.SelectionRect.X, (int)this.SelectionRect.Y, 10, 10);
-                Rectangle rect2 = new Rectangle((int)(this.SelectionRect.X + this.SelectionRect.Width), (int)(this.SelectionRect.Y + this.SelectionRect.Height), 10, 10);
-                rect.X -= 5;
-                rect.Y -= 5;
-                rect2.X -= 5;
-                rect2.Y -= 5;
-                this.previewBox.Cursor = (rect.Contains(e.Location) ? Cursors.SizeAll : (rect2.Contains(e.Location) ? Cursors.SizeNWSE : Cursors.Default));
+                Rectangle moveHandle = new Rectangle((int)this.SelectionRect.X, (int)this.SelectionRect.Y, 10, 10);
+                Rectangle resizeHandle = new Rectangle((int)(this.SelectionRect.X + this.SelectionRect.Width), (int)(this.SelectionRect.Y + this.SelectionRect.Height), 10, 10);
+                moveHandle.X -= 5;
+                moveHandle.Y -= 5;
+                resizeHandle.X -= 5;
+                resizeHandle.Y -= 5;
+                this.previewBox.Cursor = (moveHandle.Contains(e.Location) ? Cursors.SizeAll : (resizeHandle.Contains(e.Location) ? Cursors.SizeNWSE : Cursors.Default));
             }
         }
 
         private void OnPreviewMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            Rectangle rectangle = new Rectangle((int)this.SelectionRect.X, (int)this.SelectionRect.Y, 10, 10);
-            Rectangle rectangle2 = new Rectangle((int)(this.SelectionRect.X + this.SelectionRect.Width), (int)(this.SelectionRect.Y + this.SelectionRect.Height), 10, 10);
-            rectangle.X -= 5;
-            rectangle.Y -= 5;
-            rectangle2.X -= 5;
-            rectangle2.Y -= 5;
+            Rectangle moveHandle = new Rectangle((int)this.SelectionRect.X, (int)this.SelectionRect.Y, 10, 10);
+            Rectangle resizeHandle = new Rectangle((int)(this.SelectionRect.X + this.SelectionRect.Width), (int)(this.SelectionRect.Y + this.SelectionRect.Height), 10, 10);
+            moveHandle.X -= 5;
+            moveHandle.Y -= 5;
+            resizeHandle.X -= 5;
+            resizeHandle.Y -= 5;
             // A drag begins only with the left button, an existing selection, and a press on one
             // of the two handles. The points are reloaded from SelectionRect so that moving and
             // resizing both start from its current corners.
-            if (e.Button == MouseButtons.Left && this.SelectionRect != Rectangle.Empty && (rectangle.Contains(e.Location) || rectangle2.Contains(e.Location)))
+            if (e.Button == MouseButtons.Left && this.SelectionRect != Rectangle.Empty && (moveHandle.Contains(e.Location) || resizeHandle.Contains(e.Location)))
             {
-                this.isMoveMode = rectangle.Contains(e.Location);
+                this.isMoveMode = moveHandle.Contains(e.Location);
                 this.dragStart = new PointF(this.SelectionRect.X, this.SelectionRect.Y);
                 this.dragCurrent = new PointF(this.SelectionRect.X + this.SelectionRect.Width, this.SelectionRect.Y + this.SelectionRect.Height);
                 this.isDragging = true;
