@@ -30,47 +30,47 @@ namespace AnimationEditor
 		{
 			// An empty key means the shape could not be read; FindAnimationTarget treats that as
 			// "no target".
-			string text = "";
+			string key = "";
 			if (PowerPointHelpers.IsShapeAccessible(shape))
 			{
 				int id = shape.Id;
 				// The container kind picks the key suffix: 1 is a slide shape, qualified by slide
 				// ID and its layout or master; 2 is a layout shape, qualified by layout index; 3
 				// is a master shape. Any other kind keeps an empty suffix.
-				int num = ShapeArranger.GetInstance().GetShapeContainerKind(shape);
-				string text2 = "";
-				if (num == 1)
+				int containerKind = ShapeArranger.GetInstance().GetShapeContainerKind(shape);
+				string suffix = "";
+				if (containerKind == 1)
 				{
 					Slide slide = PowerPointHelpers.GetOwningSlide(shape);
 					if (slide.CustomLayout == null)
 					{
 						if (slide.Master == null && slide.Design.TitleMaster != null)
 						{
-							text2 = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Design.TitleMaster);
+							suffix = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Design.TitleMaster);
 						}
 						else if (slide.Master != null)
 						{
-							text2 = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Master);
+							suffix = string.Format(StringTable.GetString2(68072), slide.SlideID, slide.Master);
 						}
 					}
 					else
 					{
-						text2 = string.Format(StringTable.GetString2(68128), slide.SlideID, slide.CustomLayout.Index, slide.Master);
+						suffix = string.Format(StringTable.GetString2(68128), slide.SlideID, slide.CustomLayout.Index, slide.Master);
 					}
 				}
-				else if (num == 2)
+				else if (containerKind == 2)
 				{
 					CustomLayout customLayout = shape.Parent as CustomLayout;
-					text2 = string.Format(StringTable.GetString2(208528), customLayout.Index);
+					suffix = string.Format(StringTable.GetString2(208528), customLayout.Index);
 				}
-				else if (num == 3)
+				else if (containerKind == 3)
 				{
 					Master master = shape.Parent as Master;
-					text2 = string.Format(StringTable.GetString2(208528), master);
+					suffix = string.Format(StringTable.GetString2(208528), master);
 				}
-				text = string.Format(StringTable.GetString2(184090), id, num, text2);
+				key = string.Format(StringTable.GetString2(184090), id, containerKind, suffix);
 			}
-			return text;
+			return key;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -98,7 +98,7 @@ namespace AnimationEditor
 				_Application application = AnimationStore.CurrentAnimation.Application;
 				if (PowerPointHelpers.HasSelectedSlides(null))
 				{
-					List<string> list = new List<string>();
+					List<string> usedNames = new List<string>();
 					foreach (object obj in application.ActiveWindow.Selection.SlideRange)
 					{
 						Slide slide = (Slide)obj;
@@ -115,10 +115,10 @@ namespace AnimationEditor
 							{
 								object obj2 = enumerator2.Current;
 								Shape shape = (Shape)obj2;
-								string text = shape.Name;
+								string displayName = shape.Name;
 								try
 								{
-									text = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
+									displayName = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape.Name);
 								}
 								catch
 								{
@@ -129,20 +129,20 @@ namespace AnimationEditor
 									// appeared earlier in this load. The first shape keeps its
 									// plain name and later duplicates are told apart by their
 									// text.
-									if (list.IndexOf(text) != -1 && ShapeArranger.GetInstance().HasTextFrameShape(shape) && !string.IsNullOrEmpty(shape.TextFrame.TextRange.Text))
+									if (usedNames.IndexOf(displayName) != -1 && ShapeArranger.GetInstance().HasTextFrameShape(shape) && !string.IsNullOrEmpty(shape.TextFrame.TextRange.Text))
 									{
-										text = StringTable.GetString2(71710) + text + StringTable.GetString2(69270) + shape.TextFrame.TextRange.Text;
-										GeometryHelper.TruncateTextToFit((float)this.ShapeCombo.Width * 0.8f, ref text, this.ShapeCombo.Font, null);
+										displayName = StringTable.GetString2(71710) + displayName + StringTable.GetString2(69270) + shape.TextFrame.TextRange.Text;
+										GeometryHelper.TruncateTextToFit((float)this.ShapeCombo.Width * 0.8f, ref displayName, this.ShapeCombo.Font, null);
 									}
-									list.Add(text);
-									ValueItem item2 = new ValueItem(new AnimationEditor4.AnimationTarget(text, false, shape), text, null);
-									this.AnimationGroups.Add(item2);
+									usedNames.Add(displayName);
+									ValueItem shapeItem = new ValueItem(new AnimationEditor4.AnimationTarget(displayName, false, shape), displayName, null);
+									this.AnimationGroups.Add(shapeItem);
 									// The key comes from GetShapeKey, so a shape that fails the
 									// accessibility check gives an empty key. A second such shape
 									// would make Add throw, and the outer catch would end the load
 									// early.
-									this.AnimationGroupsByName.Add(this.GetShapeKey(shape), item2);
-									this.ShapeList.Add(new ValueItem(shape, text, null));
+									this.AnimationGroupsByName.Add(this.GetShapeKey(shape), shapeItem);
+									this.ShapeList.Add(new ValueItem(shape, displayName, null));
 									ShapeArranger.TagShapeName(shape, -1, StringTable.GetString2(60354));
 								}
 							}
@@ -218,7 +218,7 @@ namespace AnimationEditor
 				shape = ((shape != null && PowerPointHelpers.IsShapeAccessible(shape)) ? shape : null);
 				if (shape != null)
 				{
-					int num = 0;
+					int comboIndex = 0;
 					string shapeKey = this.GetShapeKey(shape);
 					// The position is counted over the dictionary's keys and used as a combo
 					// index. This depends on AnimationGroupsByName being filled in the same order
@@ -227,10 +227,10 @@ namespace AnimationEditor
 					{
 						if (key.Equals(shapeKey))
 						{
-							this.ShapeCombo.SelectedIndex = num;
+							this.ShapeCombo.SelectedIndex = comboIndex;
 							break;
 						}
-						num++;
+						comboIndex++;
 					}
 				}
 				else
@@ -274,27 +274,27 @@ namespace AnimationEditor
 				catch
 				{
 				}
-				List<ItemStripPanel.StripItem> list = new List<ItemStripPanel.StripItem>();
+				List<ItemStripPanel.StripItem> stripItems = new List<ItemStripPanel.StripItem>();
 				foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in effects)
 				{
 					SyvoMex.EffectTypeClassType effectTypeClassType = SyvoMex.EffectTypeClassType.anim_None;
-					string text = "";
-					string text2 = "";
+					string effectName = "";
+					string exitSuffix = "";
 					try
 					{
 						if (AnimationHelper.IsSupportedEffect(effect) && effect.Exit == MsoTriState.msoTrue)
 						{
-							text2 = StringTable.GetString2(178730);
+							exitSuffix = StringTable.GetString2(178730);
 						}
 						effectTypeClassType = AnimationHelper.GetEffectClass(effect);
 						// The lookup key is the effect type with a suffix added for exit effects,
 						// so entrance and exit versions of one type can get different names.
 						// Anything that throws here falls back to a generic label.
-						text = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + text2, true);
+						effectName = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), effect.EffectType.ToString() + exitSuffix, true);
 					}
 					catch (SystemException)
 					{
-						text = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
+						effectName = ShapeNameTranslation.Translator.GetInstance().LookupTranslation(StringTable.GetString2(69226), StringTable.GetString2(69198), true);
 					}
 					Bitmap image = null;
 					switch (effectTypeClassType)
@@ -333,22 +333,22 @@ namespace AnimationEditor
 					catch
 					{
 					}
-					// Two labels are built: text5 carries the bare shape name and is passed as the
-					// item's extra text, while the displayed text4 is rebuilt with the shape's
+					// Two labels are built: plainLabel carries the bare shape name and is passed as the
+					// item's extra text, while the displayed label is rebuilt with the shape's
 					// text truncated to 55% of the list width.
-					string text3 = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
-					string text4 = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string shapeLabel = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
+					string label = ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), effect.Shape.Name);
 					if (ShapeArranger.GetInstance().HasTextFrameShape(effect.Shape) && !String.IsNullOrEmpty(effect.Shape.TextFrame.TextRange.Text))
 					{
-						text3 = StringTable.GetString2(71710) + text3 + StringTable.GetString2(69270) + effect.Shape.TextFrame.TextRange.Text;
-						GeometryHelper.TruncateTextToFit((float)effectList.Width * 0.55f, ref text3, effectList.Font, null);
-						text3 = text3.Replace(StringTable.GetString2(134934), "");
+						shapeLabel = StringTable.GetString2(71710) + shapeLabel + StringTable.GetString2(69270) + effect.Shape.TextFrame.TextRange.Text;
+						GeometryHelper.TruncateTextToFit((float)effectList.Width * 0.55f, ref shapeLabel, effectList.Font, null);
+						shapeLabel = shapeLabel.Replace(StringTable.GetString2(134934), "");
 					}
-					string text5 = String.Format(StringTable.GetString2(208624), new object[] { text4, text, arg });
-					text4 = String.Format(StringTable.GetString2(208624), new object[] { text3, text, arg });
-					list.Add(new ItemStripPanel.StripItem(text4, image, effect, text5));
+					string plainLabel = String.Format(StringTable.GetString2(208624), new object[] { label, effectName, arg });
+					label = String.Format(StringTable.GetString2(208624), new object[] { shapeLabel, effectName, arg });
+					stripItems.Add(new ItemStripPanel.StripItem(label, image, effect, plainLabel));
 				}
-				effectList.AddItems(list);
+				effectList.AddItems(stripItems);
 				// The first row is selected automatically only when saving is off, which matches
 				// EffectList_SelectionChanged ignoring changes while IsReloadingEffects is set.
 				if (!IsReloadingEffects && effectList.GetItems().Count > 0)
@@ -476,14 +476,14 @@ namespace AnimationEditor
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void MoveEffect(ref List<Microsoft.Office.Interop.PowerPoint.Effect> effects, Microsoft.Office.Interop.PowerPoint.Effect effect, int index)
 		{
-			int num = effects.FindIndex((Microsoft.Office.Interop.PowerPoint.Effect item) => item == effect);
+			int currentIndex = effects.FindIndex((Microsoft.Office.Interop.PowerPoint.Effect item) => item == effect);
 			// The target index is checked against the count before removal, so valid targets run
 			// from 0 to Count-1. For example, with 4 effects, moving the one at 0 to 3 removes it
 			// and inserts it at the end. If either the effect is missing or the index is out of
 			// range, the list is left as it is.
-			if (num != -1 && index < effects.Count && index >= 0)
+			if (currentIndex != -1 && index < effects.Count && index >= 0)
 			{
-				effects.RemoveAt(num);
+				effects.RemoveAt(currentIndex);
 				effects.Insert(index, effect);
 			}
 		}
