@@ -15,33 +15,33 @@ namespace AnimationEditor
         /// is not a number.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ApplyDelayFromText(object a, EventArgs b)
+        private void ApplyDelayFromText(object sender, EventArgs e)
         {
             // Default delay passed when the text does not parse; a parsed value replaces it after
             // being clamped to the range -100 to 100, so "250" becomes 100 and "-150" becomes
             // -100.
-            float num = -10f;
-            float num2 = 0f;
-            if (float.TryParse(OptionTextBoxC.Text, out num2))
+            float delay = -10f;
+            float enteredDelay = 0f;
+            if (float.TryParse(OptionTextBoxC.Text, out enteredDelay))
             {
-                if (num2 <= -100f)
+                if (enteredDelay <= -100f)
                 {
-                    num2 = -100f;
+                    enteredDelay = -100f;
                 }
-                else if (num2 > 100f)
+                else if (enteredDelay > 100f)
                 {
-                    num2 = 100f;
+                    enteredDelay = 100f;
                 }
-                num = num2;
+                delay = enteredDelay;
                 // Writes the clamped value back so the box shows what was actually applied,
                 // formatted with the table's format string.
-                OptionTextBoxC.Text = num2.ToString(Resources3.StringTable.GetString2(56786));
+                OptionTextBoxC.Text = enteredDelay.ToString(Resources3.StringTable.GetString2(56786));
             }
-            ApplyAnimation(Animation2.AnimationCopier.AnimationProperty.AnimL, num);
+            ApplyAnimation(Animation2.AnimationCopier.AnimationProperty.AnimL, delay);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void EditEffectOptions(object a, EventArgs b)
+        private void EditEffectOptions(object sender, EventArgs e)
         {
             // Without a selected shape there is nothing to open the options dialog for, so only a
             // notice is shown.
@@ -87,7 +87,7 @@ namespace AnimationEditor
         /// it in the list.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddEffectFromMenu(object a, EventArgs b)
+        private void AddEffectFromMenu(object sender, EventArgs e)
         {
             if (this.selectedShape == null)
             {
@@ -95,7 +95,7 @@ namespace AnimationEditor
                 return;
             }
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
-            ToolStripMenuItem item = a as ToolStripMenuItem;
+            ToolStripMenuItem item = sender as ToolStripMenuItem;
             // The menu item's Tag holds the effect type and its Name holds "True" or "False" for
             // whether to add it as an exit effect; Convert.ToBoolean throws on any other Name.
             MsoAnimEffect tag = (MsoAnimEffect) item.Tag;
@@ -120,7 +120,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ChangeEffectOrShowMenu(object a, EventArgs b)
+        private void ChangeEffectOrShowMenu(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211716));
             // Control held with both an effect and a shape copies the current effect onto the
@@ -147,7 +147,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RemoveSelectedEffects(object a, EventArgs b)
+        private void RemoveSelectedEffects(object sender, EventArgs e)
         {
             if (this.currentEffect != null)
             {
@@ -156,15 +156,15 @@ namespace AnimationEditor
                 // Sentinel one past the last index: any selected item found during the loop lowers
                 // it, so it ends as the smallest index removed, or stays at Count + 1 when nothing
                 // was deleted.
-                int num = this.effectList.GetItems().Count + 1;
+                int firstIndex = this.effectList.GetItems().Count + 1;
                 foreach (ItemStrip2.ItemStripPanel.StripItem stripItem in this.effectList.GetSelectedItems())
                 {
                     if ((stripItem != null) && (stripItem.Tag != null))
                     {
-                        int num2 = this.effectList.GetItems().IndexOf(stripItem);
-                        if (num > num2)
+                        int index = this.effectList.GetItems().IndexOf(stripItem);
+                        if (firstIndex > index)
                         {
-                            num = num2;
+                            firstIndex = index;
                         }
                         Effect tag = (Effect)stripItem.Tag;
                         tag.Delete();
@@ -189,11 +189,11 @@ namespace AnimationEditor
                 // Only reselect when something was actually removed; the lowest removed index now
                 // points at the item that followed it, or falls back to the first item when the
                 // removal emptied the tail.
-                if (num != (this.effectList.GetItems().Count + 1))
+                if (firstIndex != (this.effectList.GetItems().Count + 1))
                 {
-                    if ((num >= 0) && (num < this.effectList.GetItems().Count))
+                    if ((firstIndex >= 0) && (firstIndex < this.effectList.GetItems().Count))
                     {
-                        this.effectList.SetSelectedIndex(num);
+                        this.effectList.SetSelectedIndex(firstIndex);
                         this.effectList.RequestRedraw();
                     }
                     else if (this.effectList.GetItems().Count > 0)
@@ -208,7 +208,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeleteEffectsForShape(object a, EventArgs b)
+        private void DeleteEffectsForShape(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211760));
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
@@ -225,10 +225,10 @@ namespace AnimationEditor
                             AnimationEditor4.AnimationTarget objValue = (AnimationEditor4.AnimationTarget)groupItem.ObjValue;
                             if (objValue != null)
                             {
-                                List<Effect> list = objValue.GetEffects();
-                                if (list.Count > 0)
+                                List<Effect> targetEffects = objValue.GetEffects();
+                                if (targetEffects.Count > 0)
                                 {
-                                    foreach (Effect effect in list)
+                                    foreach (Effect effect in targetEffects)
                                     {
                                         effect.Delete();
                                     }
@@ -245,12 +245,12 @@ namespace AnimationEditor
                 TimeLine tl = PowerPointTools2.PowerPointHelpers.GetShapeTimeLine(this.selectedShape);
                 // Matching effects are gathered first and deleted afterwards so the sequences are
                 // not changed while they are being enumerated.
-                List<Effect> list2 = new List<Effect>();
+                List<Effect> matchingEffects = new List<Effect>();
                 foreach (Effect item in tl.MainSequence)
                 {
                     if (ShapeArrangement.ShapeArranger.GetInstance().IsSameShape(item.Shape, this.selectedShape, false))
                     {
-                        list2.Add(item);
+                        matchingEffects.Add(item);
                     }
                 }
                 // Triggered effects live in interactive sequences, so these are searched too or
@@ -261,11 +261,11 @@ namespace AnimationEditor
                     {
                         if (ShapeArrangement.ShapeArranger.GetInstance().IsSameShape(effect2.Shape, this.selectedShape, false))
                         {
-                            list2.Add(effect2);
+                            matchingEffects.Add(effect2);
                         }
                     }
                 }
-                foreach (Effect effect3 in list2)
+                foreach (Effect effect3 in matchingEffects)
                 {
                     effect3.Delete();
                 }
@@ -284,26 +284,26 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SwapEffects(ItemStrip2.ItemStripPanel a, int b, int c)
+        private void SwapEffects(ItemStrip2.ItemStripPanel strip, int firstIndex, int secondIndex)
         {
             // IsDirty is held true during the reorder so handlers reacting to list changes can
             // tell the order is being rewritten; the swap is skipped when either index is out of
             // range, but the order is still reapplied.
             this.IsDirty = true;
-            List<ItemStrip2.ItemStripPanel.StripItem> list = a.GetItems();
-            if (((list.Count > b) && (b >= 0)) && ((list.Count > c) && (c >= 0)))
+            List<ItemStrip2.ItemStripPanel.StripItem> items = strip.GetItems();
+            if (((items.Count > firstIndex) && (firstIndex >= 0)) && ((items.Count > secondIndex) && (secondIndex >= 0)))
             {
-                ItemStrip2.ItemStripPanel.StripItem item = list[b];
-                list[b] = list[c];
-                list[c] = item;
+                ItemStrip2.ItemStripPanel.StripItem item = items[firstIndex];
+                items[firstIndex] = items[secondIndex];
+                items[secondIndex] = item;
             }
             this.ApplyEffectOrder();
-            a.RequestRedraw();
+            strip.RequestRedraw();
             this.IsDirty = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MoveEffectUp(object a, EventArgs b)
+        private void MoveEffectUp(object sender, EventArgs e)
         {
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
             // Moving works on one effect only; with several selected a notice is shown and nothing
@@ -314,18 +314,18 @@ namespace AnimationEditor
             }
             else
             {
-                int c = 0;
-                // Moving the first item up wraps it to the end, and c records where the selection
+                int newIndex = 0;
+                // Moving the first item up wraps it to the end, and newIndex records where the selection
                 // must land afterwards; for example, with 5 items, index 0 moves to 4.
                 if (this.effectList.GetSelectedIndex() == 0)
                 {
-                    c = this.effectList.GetItems().Count - 1;
+                    newIndex = this.effectList.GetItems().Count - 1;
                     this.SwapEffects(this.effectList, 0, this.effectList.GetItems().Count - 1);
                     this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Bottom);
                 }
                 else
                 {
-                    c = this.effectList.GetSelectedIndex() - 1;
+                    newIndex = this.effectList.GetSelectedIndex() - 1;
                     this.SwapEffects(this.effectList, this.effectList.GetSelectedIndex(), this.effectList.GetSelectedIndex() - 1);
                     this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Up);
                 }
@@ -333,7 +333,7 @@ namespace AnimationEditor
                 // index.
                 this.IsReloadingEffects = true;
                 this.effectList.ResetSelection();
-                this.effectList.SetSelectedIndex(c);
+                this.effectList.SetSelectedIndex(newIndex);
                 this.IsReloadingEffects = false;
                 this.effectList.Refresh();
                 this.effectList.Focus();
@@ -342,7 +342,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void MoveEffectDown(object a, EventArgs b)
+        private void MoveEffectDown(object sender, EventArgs e)
         {
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
             if (this.effectList.GetSelectedItems().Count > 1)
@@ -351,24 +351,24 @@ namespace AnimationEditor
             }
             else
             {
-                int c = 0;
+                int newIndex = 0;
                 // Moving the last item down wraps it to the front; otherwise it trades places with
                 // the next item, so index 2 of 5 becomes 3.
                 if (this.effectList.GetSelectedIndex() == (this.effectList.GetItems().Count - 1))
                 {
-                    c = 0;
+                    newIndex = 0;
                     this.SwapEffects(this.effectList, this.effectList.GetItems().Count - 1, 0);
                     this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Top);
                 }
                 else
                 {
-                    c = this.effectList.GetSelectedIndex() + 1;
+                    newIndex = this.effectList.GetSelectedIndex() + 1;
                     this.SwapEffects(this.effectList, this.effectList.GetSelectedIndex(), this.effectList.GetSelectedIndex() + 1);
                     this.OnEffectListMove(null, ListBoxControls.ColoredListBox.MoveDirection.Down);
                 }
                 this.IsReloadingEffects = true;
                 this.effectList.ResetSelection();
-                this.effectList.SetSelectedIndex(c);
+                this.effectList.SetSelectedIndex(newIndex);
                 this.IsReloadingEffects = false;
                 this.effectList.Refresh();
                 this.effectList.Focus();
@@ -377,7 +377,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void GroupSelectedEffects(object a, EventArgs b)
+        private void GroupSelectedEffects(object sender, EventArgs e)
         {
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
             // Grouping needs at least two selected effects; when the chosen target has a shape
@@ -391,7 +391,7 @@ namespace AnimationEditor
                     Shape shape = objValue.GetShape();
                     if (shape != null)
                     {
-                        List<Effect> list = new List<Effect>();
+                        List<Effect> selectedEffects = new List<Effect>();
                         using (List<ItemStrip2.ItemStripPanel.StripItem>.Enumerator enumerator = this.effectList.GetSelectedItems().GetEnumerator())
                         {
                             while (enumerator.MoveNext())
@@ -402,14 +402,14 @@ namespace AnimationEditor
                                     Effect tag = (Effect) current.Tag;
                                     if (tag != null)
                                     {
-                                        list.Add(tag);
+                                        selectedEffects.Add(tag);
                                     }
                                 }
                             }
                         }
-                        if (list.Count > 1)
+                        if (selectedEffects.Count > 1)
                         {
-                            AnimationTools.AnimationEffectManager.GetInstance().MergeEffects(list, true, true);
+                            AnimationTools.AnimationEffectManager.GetInstance().MergeEffects(selectedEffects, true, true);
                             this.RebuildSelection(false);
                         }
                         else
@@ -420,7 +420,7 @@ namespace AnimationEditor
                     }
                     else if (this.effectList.GetSelectedItems().Count > 1)
                     {
-                        List<Effect> list2 = new List<Effect>();
+                        List<Effect> sameShapeEffects = new List<Effect>();
                         using (List<ItemStrip2.ItemStripPanel.StripItem>.Enumerator enumerator2 = this.effectList.GetSelectedItems().GetEnumerator())
                         {
                             while (enumerator2.MoveNext())
@@ -437,7 +437,7 @@ namespace AnimationEditor
                                         if (shape == null)
                                         {
                                             shape = effect2.Shape;
-                                            list2.Add(effect2);
+                                            sameShapeEffects.Add(effect2);
                                         }
                                         else if (!ShapeArrangement.ShapeArranger.GetInstance().IsSameShape(shape, effect2.Shape, false))
                                         {
@@ -446,15 +446,15 @@ namespace AnimationEditor
                                         }
                                         else
                                         {
-                                            list2.Add(effect2);
+                                            sameShapeEffects.Add(effect2);
                                         }
                                     }
                                 }
                             }
                         }
-                        if (list2.Count > 1)
+                        if (sameShapeEffects.Count > 1)
                         {
-                            AnimationTools.AnimationEffectManager.GetInstance().MergeEffects(list2, true, true);
+                            AnimationTools.AnimationEffectManager.GetInstance().MergeEffects(sameShapeEffects, true, true);
                             this.RebuildSelection(false);
                             return;
                         }
@@ -467,7 +467,7 @@ namespace AnimationEditor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowAddBehaviorMenu(object a, EventArgs b)
+        private void ShowAddBehaviorMenu(object sender, EventArgs e)
         {
             Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(211958));
             PowerPointTools2.PowerPointHelpers.StartUndoEntry();
