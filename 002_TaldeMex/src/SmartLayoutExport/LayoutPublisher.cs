@@ -33,9 +33,9 @@ namespace SmartLayoutExport
 
         internal static string CreateTempDirectory()
         {
-            string text = Path.GetTempPath() + "3712dda1-3ebb-488";
-            SyvoMex.PathHelper.DirectoryCreate(text);
-            return text;
+            string tempDirectory = Path.GetTempPath() + "3712dda1-3ebb-488";
+            SyvoMex.PathHelper.DirectoryCreate(tempDirectory);
+            return tempDirectory;
         }
 
         public static SmartLayoutSource LoadSmartLayout(string pathPptx)
@@ -328,10 +328,10 @@ namespace SmartLayoutExport
                         // second Add below also appends a random key with nothing pointing to it.
                         // As a result every editable-text shape takes a fresh index, and that
                         // index skips by two each time.
-                        string text = Guid.NewGuid().ToString();
-                        if (!textList.Contains(text))
+                        string textKey = Guid.NewGuid().ToString();
+                        if (!textList.Contains(textKey))
                         {
-                            textList.Add(text);
+                            textList.Add(textKey);
                         }
                         textList.Add(Guid.NewGuid().ToString());
                         smartLayoutShape.IsTextShape = true;
@@ -340,7 +340,7 @@ namespace SmartLayoutExport
                         // Index is the position of the key in the shared textList. Shapes that
                         // share a key (see the marker branch below) share an index, and the whole
                         // slide, group children included, draws on one sequence.
-                        smartLayoutShape.TextObj.Index = textList.IndexOf(text);
+                        smartLayoutShape.TextObj.Index = textList.IndexOf(textKey);
                         smartLayoutShape.TextObj.AutoSize = true;
                         // Size tests run in order and the first match wins. Example: 36pt with 25
                         // characters is a Title. 24pt with 25 characters is neither Title nor
@@ -369,34 +369,34 @@ namespace SmartLayoutExport
                     // objects.
                     if (ShapeArranger.GetInstance().IsPictureShape(shape) && shape.Width > 45f && shape.Height > 45f)
                     {
-                        string text2;
+                        string pictureTag;
                         // If the shape carries this tag, its value becomes the picture key. Shapes
                         // tagged with the same value then share one picture index, while untagged
                         // shapes each get a unique key.
                         if (!PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(64348)))
                         {
                             Guid guid = Guid.NewGuid();
-                            text2 = guid.ToString();
+                            pictureTag = guid.ToString();
                         }
                         else
                         {
-                            text2 = PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(64348));
+                            pictureTag = PowerPointHelpers.GetShapeTagValue(shape, StringTable.GetString2(64348));
                         }
-                        string text3 = text2;
+                        string pictureKey = pictureTag;
                         // A tag that is present but empty would otherwise become a shared empty
                         // key. A fresh Guid keeps it distinct.
-                        if (string.IsNullOrEmpty(text3))
+                        if (string.IsNullOrEmpty(pictureKey))
                         {
                             Guid guid = Guid.NewGuid();
-                            text3 = guid.ToString();
+                            pictureKey = guid.ToString();
                         }
-                        if (!pictureList.Contains(text3))
+                        if (!pictureList.Contains(pictureKey))
                         {
-                            pictureList.Add(text3);
+                            pictureList.Add(pictureKey);
                         }
                         smartLayoutShape.IsPictureShape = true;
                         smartLayoutShape.PictureObj = new SmartLayoutPicture(shape, "");
-                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(text3);
+                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(pictureKey);
                         SizeF stageSize = PowerPointHelpers.GetSlideSize();
                         // The icon test goes first. Example, on a 960x540 slide: a 100x100 shape
                         // is an IconPic. A 700x450 shape is a Background, because 700 > 672 and
@@ -469,14 +469,14 @@ namespace SmartLayoutExport
                     smartLayoutShape.PictureObj = new SmartLayoutPicture(shape, "");
                     // Same rule as for text: a non-empty stored GroupName is shared across shapes, and
                     // otherwise the shape gets a unique key.
-                    string text4 = (customMainPicture != null && !string.IsNullOrEmpty(customMainPicture.GroupName)) ? customMainPicture.GroupName : Guid.NewGuid().ToString();
-                    if (!pictureList.Contains(text4))
+                    string groupPictureKey = (customMainPicture != null && !string.IsNullOrEmpty(customMainPicture.GroupName)) ? customMainPicture.GroupName : Guid.NewGuid().ToString();
+                    if (!pictureList.Contains(groupPictureKey))
                     {
-                        pictureList.Add(text4);
+                        pictureList.Add(groupPictureKey);
                     }
                     if (customMainPicture != null)
                     {
-                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(text4);
+                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(groupPictureKey);
                         smartLayoutShape.PictureObj.KeepMode = customMainPicture.KeepMode;
                         smartLayoutShape.PictureObj.IsPictureGroup = customMainPicture.IsPictureGroup;
                         smartLayoutShape.PictureObj.IsFillRefColor = customMainPicture.IsFillRefColor;
@@ -485,7 +485,7 @@ namespace SmartLayoutExport
                     }
                     else
                     {
-                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(text4);
+                        smartLayoutShape.PictureObj.Index = pictureList.IndexOf(groupPictureKey);
                         smartLayoutShape.PictureObj.KeepMode = SmartLayoutKeepMode.KeepOriginal;
                         SizeF stageSize = PowerPointHelpers.GetSlideSize();
                         if (shape.Width <= 120f && shape.Height <= 120f)
@@ -574,47 +574,47 @@ namespace SmartLayoutExport
         {
             if (ShapeArranger.GetInstance().IsPictureShape(shape))
             {
-                string text = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString("N") + "bg.png";
+                string placeholderPath = LayoutPublisher.CreateTempDirectory() + Guid.NewGuid().ToString("N") + "bg.png";
                 // This 10x10 black PNG is only a placeholder image, used to swap out the real
                 // picture content.
                 using (Bitmap bitmap = new Bitmap(10, 10))
                 {
                     Graphics graphics = Graphics.FromImage(bitmap);
                     graphics.Clear(Color.Black);
-                    bitmap.Save(text, ImageFormat.Png);
+                    bitmap.Save(placeholderPath, ImageFormat.Png);
                     bitmap.Dispose();
                 }
                 if (shape.Type == Microsoft.Office.Core.MsoShapeType.msoLinkedPicture || shape.Type == Microsoft.Office.Core.MsoShapeType.msoPicture)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape shape2 = slide.Shapes.AddPicture(text, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
-                    ShapeArranger.GetInstance().CropPictureToSize(shape2, new SizeF(shape.Width, shape.Height), true, 0);
+                    Microsoft.Office.Interop.PowerPoint.Shape placeholderShape = slide.Shapes.AddPicture(placeholderPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
+                    ShapeArranger.GetInstance().CropPictureToSize(placeholderShape, new SizeF(shape.Width, shape.Height), true, 0);
                     string name = shape.Name;
-                    ShapeArranger.GetInstance().ReplaceShape(shape, shape2, false, true, true, false, true, false, true, false);
-                    shape = shape2;
+                    ShapeArranger.GetInstance().ReplaceShape(shape, placeholderShape, false, true, true, false, true, false, true, false);
+                    shape = placeholderShape;
                     shape.Name = name;
                 }
                 else if ((shape.Fill.Visible == Microsoft.Office.Core.MsoTriState.msoTrue && shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillPicture) || shape.Fill.Type == Microsoft.Office.Core.MsoFillType.msoFillTextured)
                 {
                     // The image is loaded only to read its size, and it is disposed before
                     // UserPicture so that the file is not left locked.
-                    Image image = Image.FromFile(text);
-                    SizeF sizeF = new SizeF((float)image.Size.Width, (float)image.Size.Height);
+                    Image image = Image.FromFile(placeholderPath);
+                    SizeF imageSize = new SizeF((float)image.Size.Width, (float)image.Size.Height);
                     image.Dispose();
-                    shape.Fill.UserPicture(text);
+                    shape.Fill.UserPicture(placeholderPath);
                     // The larger of the two ratios is used so that the picture covers the shape in
                     // both directions. Example: for a 200x100 shape, the ratios are 10 and 20, so
                     // the picture becomes 200x200 and overflows vertically.
-                    float num = (float)shape.Height / sizeF.Height;
-                    float num2 = (float)shape.Width / sizeF.Width;
-                    float num3 = Math.Max(num, num2);
-                    shape.PictureFormat.Crop.PictureHeight = sizeF.Height * num3;
-                    shape.PictureFormat.Crop.PictureWidth = sizeF.Width * num3;
+                    float heightRatio = (float)shape.Height / imageSize.Height;
+                    float widthRatio = (float)shape.Width / imageSize.Width;
+                    float scale = Math.Max(heightRatio, widthRatio);
+                    shape.PictureFormat.Crop.PictureHeight = imageSize.Height * scale;
+                    shape.PictureFormat.Crop.PictureWidth = imageSize.Width * scale;
                 }
-                if (File.Exists(text))
+                if (File.Exists(placeholderPath))
                 {
                     try
                     {
-                        File.Delete(text);
+                        File.Delete(placeholderPath);
                     }
                     catch
                     {
