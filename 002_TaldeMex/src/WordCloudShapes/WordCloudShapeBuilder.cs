@@ -120,30 +120,30 @@ namespace WordCloudShapes
                                     // index into Tags, Names and Indexes. An id of 0 or one above
                                     // the tag count makes the indexing below throw, and the outer
                                     // catch turns that into a failed result.
-                                    int num = int.Parse(firstChild.GetAttribute("id")) - 1;
+                                    int tagIndex = int.Parse(firstChild.GetAttribute("id")) - 1;
                                     ShapeItem item = new ShapeItem
                                     {
-                                        Text = settings.Tags[num],
+                                        Text = settings.Tags[tagIndex],
                                         Left = (int) float.Parse(firstChild.GetAttribute("ox"), CultureInfo.InvariantCulture) * 72 / 96,
                                         Top = (int) float.Parse(firstChild.GetAttribute("oy"), CultureInfo.InvariantCulture) * 72 / 96,
                                         ZOrder = int.Parse(firstChild.GetAttribute("angle")),
                                         Size = new Size((int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130042)), CultureInfo.InvariantCulture) * 72 / 96, (int) float.Parse(firstChild.GetAttribute(StringTable.GetString2(130056)), CultureInfo.InvariantCulture) * 72 / 96)
                                     };
                                     ShapeItem item2 = item;
-                                    bool flag = false;
+                                    bool isWords = false;
                                     // If "iswords" is missing or not a boolean, the entry's own
                                     // name decides it instead. Only the exact name "words" counts
                                     // as true.
-                                    if (!bool.TryParse(firstChild.GetAttribute("iswords"), out flag))
+                                    if (!bool.TryParse(firstChild.GetAttribute("iswords"), out isWords))
                                     {
-                                        flag = (settings.Names != null) && (settings.Names.Count > num) && (settings.Names[num] == "words");
+                                        isWords = (settings.Names != null) && (settings.Names.Count > tagIndex) && (settings.Names[tagIndex] == "words");
                                     }
-                                    item2.IsSelected = flag;
+                                    item2.IsSelected = isWords;
                                     // Indexes may be shorter than the tag list. Entries past its
                                     // end keep the default Level.
-                                    if ((settings.Indexes != null) && (settings.Indexes.Count > num))
+                                    if ((settings.Indexes != null) && (settings.Indexes.Count > tagIndex))
                                     {
-                                        item2.Level = settings.Indexes[num];
+                                        item2.Level = settings.Indexes[tagIndex];
                                     }
                                     // Without "w" and "h", the placed size equals the layout box.
                                     // Size and MaxSize then match, so the insert step adds no
@@ -237,7 +237,7 @@ namespace WordCloudShapes
                     // step.
                     PowerPointHelpers.StartUndoEntry();
                     CenterOnSlide(ref items);
-                    List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+                    List<Microsoft.Office.Interop.PowerPoint.Shape> insertedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
                     // Office collections are 1-based, so index 1 is the first selected slide.
                     Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
                     Dictionary<string, Microsoft.Office.Interop.PowerPoint.Shape> dictionary = new Dictionary<string, Microsoft.Office.Interop.PowerPoint.Shape>();
@@ -281,9 +281,9 @@ namespace WordCloudShapes
                     }
                     // A supplied animationId is reused, so that newly inserted shapes join an
                     // existing cloud's tag set. Otherwise a new id is generated.
-                    string str2 = string.IsNullOrEmpty(animationId) ? Guid.NewGuid().ToString("N") : animationId;
-                    string str = WordCloudType.IconShape.ToString();
-                    string str3 = settings.Serialize();
+                    string cloudId = string.IsNullOrEmpty(animationId) ? Guid.NewGuid().ToString("N") : animationId;
+                    string shapeType = WordCloudType.IconShape.ToString();
+                    string serializedSettings = settings.Serialize();
                     if (items.GetPreview() != null)
                     {
                         // The preview is saved to a uniquely named temporary PNG because the
@@ -304,13 +304,13 @@ namespace WordCloudShapes
                             {
                             }
                         }
-                        PowerPointHelpers.SetShapeTag(shape2, "animation_id", str2);
-                        PowerPointHelpers.SetShapeTag(shape2, "pocket_shape_type", str);
-                        PowerPointHelpers.SetShapeTag(shape2, "pocket_sheet_type", str3);
+                        PowerPointHelpers.SetShapeTag(shape2, "animation_id", cloudId);
+                        PowerPointHelpers.SetShapeTag(shape2, "pocket_shape_type", shapeType);
+                        PowerPointHelpers.SetShapeTag(shape2, "pocket_sheet_type", serializedSettings);
                         PowerPointHelpers.SetShapeTag(shape2, "pocket_color", settings.TintToString());
                         PowerPointHelpers.SetShapeTag(shape2, "animation_index", animationIndex.ToString());
                         PowerPointHelpers.SetShapeTag(shape2, "animation_info", string.Format("{0}_{1}_{2}", items.Columns, items.Rows, items.Capacity));
-                        list.Add(shape2);
+                        insertedShapes.Add(shape2);
                     }
                     Dictionary<string, string> dictionary2 = new Dictionary<string, string>();
                     // A failure on one item skips only that item. The remaining items are still
@@ -345,8 +345,8 @@ namespace WordCloudShapes
                                 // Passing -1 for both width and height keeps the picture's native
                                 // size until it is resized below.
                                 shape3 = slide.Shapes.AddPicture(shapeItem.Text, MsoTriState.msoFalse, MsoTriState.msoTrue, 0f, 0f, -1f, -1f);
-                                string str6 = Path.GetFileNameWithoutExtension(shapeItem.Text).ToLower();
-                                itemId = str6;
+                                string fileName = Path.GetFileNameWithoutExtension(shapeItem.Text).ToLower();
+                                itemId = fileName;
                                 emptyF = new SizeF(shape3.Width, shape3.Height);
                             }
                             if (shape3 != null)
@@ -376,9 +376,9 @@ namespace WordCloudShapes
                                         groupId = dictionary2[itemId];
                                     }
                                 }
-                                PowerPointHelpers.SetShapeTag(shape3, "animation_id", str2);
-                                PowerPointHelpers.SetShapeTag(shape3, "pocket_shape_type", str);
-                                PowerPointHelpers.SetShapeTag(shape3, "pocket_sheet_type", str3);
+                                PowerPointHelpers.SetShapeTag(shape3, "animation_id", cloudId);
+                                PowerPointHelpers.SetShapeTag(shape3, "pocket_shape_type", shapeType);
+                                PowerPointHelpers.SetShapeTag(shape3, "pocket_sheet_type", serializedSettings);
                                 PowerPointHelpers.SetShapeTag(shape3, "animation_index", animationIndex.ToString());
                                 PowerPointHelpers.SetShapeTag(shape3, "animation_info", string.Format("{0}_{1}_{2}", items.Columns, items.Rows, items.Capacity));
                                 if (!string.IsNullOrEmpty(groupId))
@@ -389,7 +389,7 @@ namespace WordCloudShapes
                                     // MaxSize.
                                     PowerPointHelpers.SetShapeTag(shape3, "pocket_group", string.Format("{0}_{1}_{2}_{3}_{4}", new object[] { groupId, shapeItem.IsSelected, shapeItem.Level, emptyF.Width, emptyF.Height }));
                                 }
-                                list.Add(shape3);
+                                insertedShapes.Add(shape3);
                             }
                         }
                         catch
@@ -414,11 +414,11 @@ namespace WordCloudShapes
                     {
                         pair.Value.Delete();
                     }
-                    ShapeArranger.GetInstance().SelectShapes(list);
+                    ShapeArranger.GetInstance().SelectShapes(insertedShapes);
                     // An animationIndex of -1 means no animation is applied.
                     if (animationIndex != -1)
                     {
-                        ShapeAnimator.GetInstance().AnimateShapes(slide, list, animationIndex);
+                        ShapeAnimator.GetInstance().AnimateShapes(slide, insertedShapes, animationIndex);
                         PowerPointHelpers.RunOfficeCommand();
                     }
                     return true;
@@ -437,8 +437,8 @@ namespace WordCloudShapes
             try
             {
                 CenterOnSlide(ref items);
-                string str = string.IsNullOrEmpty(animationId) ? Guid.NewGuid().ToString("N") : animationId;
-                string str2 = WordCloudType.IconPicture.ToString();
+                string cloudId = string.IsNullOrEmpty(animationId) ? Guid.NewGuid().ToString("N") : animationId;
+                string shapeType = WordCloudType.IconPicture.ToString();
                 string shapePic = WordCloudHelper.GetTempFolder() + "ValneLin_Pocket_" + Guid.NewGuid().ToString("N") + ".png";
                 items.GetThumbnail().Save(shapePic);
                 // Passing -1 for width and height places the thumbnail at its native size, at the
@@ -456,8 +456,8 @@ namespace WordCloudShapes
                 }
                 if (shape != null)
                 {
-                    PowerPointHelpers.SetShapeTag(shape, "animation_id", str);
-                    PowerPointHelpers.SetShapeTag(shape, "pocket_shape_type", str2);
+                    PowerPointHelpers.SetShapeTag(shape, "animation_id", cloudId);
+                    PowerPointHelpers.SetShapeTag(shape, "pocket_shape_type", shapeType);
                     PowerPointHelpers.SetShapeTag(shape, "pocket_color", settings.TintToString());
                 }
             }
@@ -555,8 +555,8 @@ namespace WordCloudShapes
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool HasMixedColors(Microsoft.Office.Interop.PowerPoint.Shape shape)
         {
-            int num;
-            return HasMixedColorsInGroup(shape, out num, true);
+            int rgb;
+            return HasMixedColorsInGroup(shape, out rgb, true);
         }
 
         /// <summary>
@@ -592,14 +592,14 @@ namespace WordCloudShapes
                         // The group's own plain colours are compared first. Each child's colour is
                         // then compared against the first colour found, and the loop stops at the
                         // first mismatch.
-                        bool flag = HasMixedColorsInGroup(shape, out rgb, false);
-                        if (!flag)
+                        bool groupMixed = HasMixedColorsInGroup(shape, out rgb, false);
+                        if (!groupMixed)
                         {
                             int childRgb;
                             foreach (Microsoft.Office.Interop.PowerPoint.Shape child in shape.GroupItems)
                             {
-                                flag = HasMixedColorsInGroup(child, out childRgb, false);
-                                if (flag)
+                                groupMixed = HasMixedColorsInGroup(child, out childRgb, false);
+                                if (groupMixed)
                                 {
                                     break;
                                 }
@@ -609,15 +609,15 @@ namespace WordCloudShapes
                                 }
                                 else if (childRgb != -1)
                                 {
-                                    flag = rgb != childRgb;
+                                    groupMixed = rgb != childRgb;
                                 }
-                                if (flag)
+                                if (groupMixed)
                                 {
                                     break;
                                 }
                             }
                         }
-                        return flag;
+                        return groupMixed;
                     }
                 }
                 // Pictures always count as mixed, because their pixels cannot be reduced to one
@@ -627,28 +627,28 @@ namespace WordCloudShapes
                     return true;
                 }
                 int fillRgb = ((shape.Fill.Visible == MsoTriState.msoTrue) && (shape.Fill.Type != MsoFillType.msoFillMixed) && (shape.Fill.ForeColor.Type != MsoColorType.msoColorTypeMixed)) ? PowerPointHelpers.ResolveColorRgb(shape.Fill.ForeColor) : -1;
-                int num2 = ((shape.Line.Visible == MsoTriState.msoTrue) && (shape.Line.ForeColor.Type != MsoColorType.msoColorTypeMixed)) ? PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor) : -1;
-                int num3 = ShapeArranger.GetInstance().HasEditableText(shape) ? PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.Font.Fill.ForeColor) : -1;
-                bool flag2 = false;
-                if (((fillRgb != -1) || (num2 != -1)) || (num3 != -1))
+                int lineRgb = ((shape.Line.Visible == MsoTriState.msoTrue) && (shape.Line.ForeColor.Type != MsoColorType.msoColorTypeMixed)) ? PowerPointHelpers.ResolveColorRgb(shape.Line.ForeColor) : -1;
+                int textRgb = ShapeArranger.GetInstance().HasEditableText(shape) ? PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.Font.Fill.ForeColor) : -1;
+                bool mixed = false;
+                if (((fillRgb != -1) || (lineRgb != -1)) || (textRgb != -1))
                 {
                     // The reference colour is taken from the fill first, then the line, then the
                     // text. The flag is set if any other visible part differs from it.
-                    rgb = (fillRgb == -1) ? ((num2 == -1) ? num3 : num2) : fillRgb;
-                    if (!flag2 && (fillRgb != -1))
+                    rgb = (fillRgb == -1) ? ((lineRgb == -1) ? textRgb : lineRgb) : fillRgb;
+                    if (!mixed && (fillRgb != -1))
                     {
-                        flag2 = rgb != fillRgb;
+                        mixed = rgb != fillRgb;
                     }
-                    if (!flag2 && (num2 != -1))
+                    if (!mixed && (lineRgb != -1))
                     {
-                        flag2 = rgb != num2;
+                        mixed = rgb != lineRgb;
                     }
-                    if (!flag2 && (num3 != -1))
+                    if (!mixed && (textRgb != -1))
                     {
-                        flag2 = rgb != num3;
+                        mixed = rgb != textRgb;
                     }
                 }
-                return flag2;
+                return mixed;
             }
             return false;
         }
