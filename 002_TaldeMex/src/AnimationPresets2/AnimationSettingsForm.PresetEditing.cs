@@ -374,35 +374,35 @@ namespace AnimationPresets2
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string BuildPointsText()
         {
-            string text = "";
+            string pointsText = "";
             // Text that already contains the separator is taken as written. Otherwise a fixed
             // prefix is placed in front of the bare value.
             if (this.firstPointBox.Text.Contains(StringTable.GetString2(57982)))
             {
-                text += this.firstPointBox.Text;
+                pointsText += this.firstPointBox.Text;
             }
             else
             {
-                text = text + StringTable.GetString2(185056) + this.firstPointBox.Text;
+                pointsText = pointsText + StringTable.GetString2(185056) + this.firstPointBox.Text;
             }
             // The second point is included only while its row is shown. With more than two
             // keyframes the first box already holds the full list.
             if (this.secondPointPanel.Visible)
             {
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(pointsText))
                 {
-                    text += StringTable.GetString2(122678);
+                    pointsText += StringTable.GetString2(122678);
                 }
                 if (this.secondPointBox.Text.Contains(StringTable.GetString2(57982)))
                 {
-                    text += this.secondPointBox.Text;
+                    pointsText += this.secondPointBox.Text;
                 }
                 else
                 {
-                    text = text + StringTable.GetString2(185064) + this.secondPointBox.Text;
+                    pointsText = pointsText + StringTable.GetString2(185064) + this.secondPointBox.Text;
                 }
             }
-            return text;
+            return pointsText;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -453,10 +453,10 @@ namespace AnimationPresets2
             // longer be reached, a new animation is applied instead of updating the effect.
             if (this.editingEffect == null || !PowerPointHelpers.IsShapeAccessible(this.editingEffect.Shape))
             {
-                List<Shape> list = new List<Shape>();
+                List<Shape> targetShapes = new List<Shape>();
                 if (PowerPointHelpers.HasSelectedShapes(null))
                 {
-                    list = PowerPointHelpers.CollectSelectedShapes();
+                    targetShapes = PowerPointHelpers.CollectSelectedShapes();
                 }
                 else
                 {
@@ -470,14 +470,14 @@ namespace AnimationPresets2
                         shape.TextFrame2.TextRange.Text = StringTable.GetString2(60266);
                         shape.TextFrame2.TextRange.ParagraphFormat.Alignment = Microsoft.Office.Core.MsoParagraphAlignment.msoAlignCenter;
                         shape.TextFrame2.TextRange.Font.Size = 96f;
-                        list.Add(shape);
+                        targetShapes.Add(shape);
                     }
                 }
-                if (list.Count > 0)
+                if (targetShapes.Count > 0)
                 {
                     // -1 tells the animator that the preset has no fixed duration. The checkbox is
                     // passed inverted.
-                    ShapeAnimator.GetInstance().AnimateShapes(list, this.ParsePoints(this.BuildPointsText()), ((bool)this.durationBox.Tag) ? -1f : Convert.ToSingle(this.durationBox.Text), this.noteBox.Text, !this.optionCheckBox.Checked);
+                    ShapeAnimator.GetInstance().AnimateShapes(targetShapes, this.ParsePoints(this.BuildPointsText()), ((bool)this.durationBox.Tag) ? -1f : Convert.ToSingle(this.durationBox.Text), this.noteBox.Text, !this.optionCheckBox.Checked);
                 }
             }
             else
@@ -505,10 +505,10 @@ namespace AnimationPresets2
                 // gets a new animation instead.
                 if (shapeRange != null && shapeRange.Count == 1 && !PowerPointHelpers.IsControlPressed())
                 {
-                    List<Effect> list = PowerPointHelpers.GetMainEffects(shapeRange[1]);
-                    if (list != null && list.Count > 0)
+                    List<Effect> mainEffects = PowerPointHelpers.GetMainEffects(shapeRange[1]);
+                    if (mainEffects != null && mainEffects.Count > 0)
                     {
-                        foreach (Effect effect in list)
+                        foreach (Effect effect in mainEffects)
                         {
                             // Only the first main-sequence effect of the editable type is taken.
                             if (effect.EffectType == EditableEffectType)
@@ -522,7 +522,7 @@ namespace AnimationPresets2
             }
             if (this.editingEffect != null)
             {
-                string a = "";
+                string keyframeText = "";
                 // Rebuilds the keyframe text from every property behaviour's points, using the
                 // same separator and pair format the presets use. This lets it be compared with
                 // their stored text.
@@ -532,16 +532,16 @@ namespace AnimationPresets2
                     {
                         foreach (AnimationPoint animationPoint in animationBehavior.PropertyEffect.Points)
                         {
-                            if (!string.IsNullOrEmpty(a))
+                            if (!string.IsNullOrEmpty(keyframeText))
                             {
-                                a += StringTable.GetString2(122678);
+                                keyframeText += StringTable.GetString2(122678);
                             }
-                            a += string.Format(StringTable.GetString2(61524), animationPoint.Time, animationPoint.Value);
+                            keyframeText += string.Format(StringTable.GetString2(61524), animationPoint.Time, animationPoint.Value);
                         }
                     }
                 }
                 this.okButton.Text = StringTable.GetString2(185084);
-                List<StatefulButton> list2 = new List<StatefulButton> {
+                List<StatefulButton> presetButtons = new List<StatefulButton> {
                     this.presetButton1,
                     this.presetButton2,
                     this.presetButton3,
@@ -549,25 +549,25 @@ namespace AnimationPresets2
                     this.presetButton5,
                     this.presetButton6
                 };
-                bool flag = false;
-                foreach (StatefulButton button in list2)
+                bool matched = false;
+                foreach (StatefulButton button in presetButtons)
                 {
                     PresetSettings settings = button.Tag as AnimationSettingsForm.PresetSettings;
                     // Only an exact string match selects an existing preset. A difference in
                     // number formatting or spacing counts as no match.
-                    if (settings != null && a == settings.Text)
+                    if (settings != null && keyframeText == settings.Text)
                     {
                         button.Checked = true;
-                        flag = true;
+                        matched = true;
                         break;
                     }
                 }
                 // An unmatched keyframe list is loaded into the fourth preset and overwrites that
                 // preset's stored text for the rest of the session.
-                if (!flag)
+                if (!matched)
                 {
                     AnimationSettingsForm.PresetSettings settings2 = this.presetButton4.Tag as AnimationSettingsForm.PresetSettings;
-                    settings2.Text = a;
+                    settings2.Text = keyframeText;
                     if (this.presetButton4.Checked)
                     {
                         this.PresetButton_CheckedChanged(this.presetButton4, EventArgs.Empty);
