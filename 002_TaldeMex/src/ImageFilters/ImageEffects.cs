@@ -139,30 +139,30 @@ namespace ImageFilters
 				{
 					for (int j = 1; j < height - 1; j++)
 					{
-						int num = 0;
-						int num2 = 0;
-						int num3 = 0;
-						int num4 = 0;
+						int red = 0;
+						int green = 0;
+						int blue = 0;
+						int filterIndex = 0;
 						for (int k = -1; k <= 1; k++)
 						{
 							for (int l = -1; l <= 1; l++)
 							{
 								pixel = srcImage.GetPixel(i + l, j + k);
-								num += pixel.R * filter[num4];
-								num2 += pixel.G * filter[num4];
-								num3 += pixel.B * filter[num4];
-								num4++;
+								red += pixel.R * filter[filterIndex];
+								green += pixel.G * filter[filterIndex];
+								blue += pixel.B * filter[filterIndex];
+								filterIndex++;
 							}
 						}
 						// A bright centre on a dark surround overshoots the range. With centre 200
 						// and neighbours of 100: 1800 - 800 = 1000, which is clamped to 255.
-						num = ((num <= 255) ? num : 255);
-						num = ((num >= 0) ? num : 0);
-						num2 = ((num2 <= 255) ? num2 : 255);
-						num2 = ((num2 >= 0) ? num2 : 0);
-						num3 = ((num3 <= 255) ? num3 : 255);
-						num3 = ((num3 >= 0) ? num3 : 0);
-						bitmap.SetPixel(i - 1, j - 1, Color.FromArgb(num, num2, num3));
+						red = ((red <= 255) ? red : 255);
+						red = ((red >= 0) ? red : 0);
+						green = ((green <= 255) ? green : 255);
+						green = ((green >= 0) ? green : 0);
+						blue = ((blue <= 255) ? blue : 255);
+						blue = ((blue >= 0) ? blue : 0);
+						bitmap.SetPixel(i - 1, j - 1, Color.FromArgb(red, green, blue));
 					}
 				}
 			}
@@ -187,10 +187,10 @@ namespace ImageFilters
 					for (int y = 1; y < height; y++)
 					{
 						Color pixel = srcImage.GetPixel(x, y);
-						int num5 = 255 - pixel.R;
-						int num6 = 255 - pixel.G;
-						int num7 = 255 - pixel.B;
-						bitmap.SetPixel(x, y, Color.FromArgb(num5, num6, num7));
+						int red = 255 - pixel.R;
+						int green = 255 - pixel.G;
+						int blue = 255 - pixel.B;
+						bitmap.SetPixel(x, y, Color.FromArgb(red, green, blue));
 					}
 				}
 			}
@@ -215,41 +215,41 @@ namespace ImageFilters
 				{
 					for (int y = 0; y < height - 1; y++)
 					{
-						int num5 = 0;
-						int num6 = 0;
-						int num7 = 0;
+						int red = 0;
+						int green = 0;
+						int blue = 0;
 						Color pixel = srcImage.GetPixel(x, y);
 						Color pixel2 = srcImage.GetPixel(x + 1, y + 1);
 						// Adding 128 makes equal neighbours come out mid-grey. A difference of 200
 						// - 50 gives 278, which is clamped to 255.
-						num5 = Math.Abs(pixel.R - pixel2.R + 128);
-						num6 = Math.Abs(pixel.G - pixel2.G + 128);
-						num7 = Math.Abs(pixel.B - pixel2.B + 128);
-						if (num5 > 255)
+						red = Math.Abs(pixel.R - pixel2.R + 128);
+						green = Math.Abs(pixel.G - pixel2.G + 128);
+						blue = Math.Abs(pixel.B - pixel2.B + 128);
+						if (red > 255)
 						{
-							num5 = 255;
+							red = 255;
 						}
-						if (num5 < 0)
+						if (red < 0)
 						{
-							num5 = 0;
+							red = 0;
 						}
-						if (num6 > 255)
+						if (green > 255)
 						{
-							num6 = 255;
+							green = 255;
 						}
-						if (num6 < 0)
+						if (green < 0)
 						{
-							num6 = 0;
+							green = 0;
 						}
-						if (num7 > 255)
+						if (blue > 255)
 						{
-							num7 = 255;
+							blue = 255;
 						}
-						if (num7 < 0)
+						if (blue < 0)
 						{
-							num7 = 0;
+							blue = 0;
 						}
-						bitmap.SetPixel(x, y, Color.FromArgb(num5, num6, num7));
+						bitmap.SetPixel(x, y, Color.FromArgb(red, green, blue));
 					}
 				}
 			}
@@ -273,18 +273,18 @@ namespace ImageFilters
 			Point point = new Point(width / 2, height / 2);
 			// The glow radius is half the shorter side, so the lit disc always fits inside the
 			// picture.
-			int num = Math.Min(width / 2, height / 2);
+			int radius = Math.Min(width / 2, height / 2);
 			for (int i = width - 1; i >= 1; i--)
 			{
 				for (int j = height - 1; j >= 1; j--)
 				{
-					float num2 = (float)Math.Sqrt(Math.Pow(i - point.X, 2.0) + Math.Pow(j - point.Y, 2.0));
-					if (num2 < num)
+					float distance = (float)Math.Sqrt(Math.Pow(i - point.X, 2.0) + Math.Pow(j - point.Y, 2.0));
+					if (distance < radius)
 					{
 						Color pixel = bitmap2.GetPixel(i, j);
 						// The brightness boost falls off linearly from 220 at the centre to 0 at
 						// the radius. At half the radius it is 110.
-						float value = 220f * (1f - num2 / num);
+						float value = 220f * (1f - distance / radius);
 						int r = pixel.R + (int)value;
 						r = Math.Max(0, Math.Min(r, 255));
 						int g = pixel.G + (int)value;
@@ -311,17 +311,17 @@ namespace ImageFilters
 			Bitmap image = strIn;
 			Bitmap bitmap = image.Clone(rect, PixelFormat.Undefined);
 			Random random = new Random();
-			// With num = 2 each pixel copies itself or its diagonal neighbour. The loop bounds
+			// With spread = 2 each pixel copies itself or its diagonal neighbour. The loop bounds
 			// keep i + 1 and j + 1 inside the image.
-			int num = 2;
+			int spread = 2;
 			// The scan runs bottom-right to top-left on one bitmap, so a source pixel may already
 			// have been shuffled.
-			for (int i = width - num; i > 1; i--)
+			for (int i = width - spread; i > 1; i--)
 			{
-				for (int j = height - num; j > 1; j--)
+				for (int j = height - spread; j > 1; j--)
 				{
-					int num4 = random.Next(100000) % num;
-					Color pixel = bitmap.GetPixel(i + num4, j + num4);
+					int offset = random.Next(100000) % spread;
+					Color pixel = bitmap.GetPixel(i + offset, j + offset);
 					bitmap.SetPixel(i, j, pixel);
 				}
 			}
@@ -341,11 +341,11 @@ namespace ImageFilters
 				int height = bitmap.Height;
 				Graphics graphics = picBox.CreateGraphics();
 				graphics.Clear(Color.Gray);
-				Point[] array = new Point[30];
-				for (int num = 0; num < 30; num++)
+				Point[] stripOrigins = new Point[30];
+				for (int stripIndex = 0; stripIndex < 30; stripIndex++)
 				{
-					array[num].Y = 0;
-					array[num].X = num * stripWidth;
+					stripOrigins[stripIndex].Y = 0;
+					stripOrigins[stripIndex].X = stripIndex * stripWidth;
 				}
 				Bitmap bitmap2 = new Bitmap(bitmap.Width, bitmap.Height);
 				// Each pass reveals one more column in all 30 strips at once, so the frame count
@@ -356,7 +356,7 @@ namespace ImageFilters
 					{
 						for (int row = 0; row < height; row++)
 						{
-							bitmap2.SetPixel(array[strip].X + column, array[strip].Y + row, bitmap.GetPixel(array[strip].X + column, array[strip].Y + row));
+							bitmap2.SetPixel(stripOrigins[strip].X + column, stripOrigins[strip].Y + row, bitmap.GetPixel(stripOrigins[strip].X + column, stripOrigins[strip].Y + row));
 						}
 					}
 					picBox.Refresh();
@@ -381,11 +381,11 @@ namespace ImageFilters
 				int width = bitmap.Width;
 				Graphics graphics = picBox.CreateGraphics();
 				graphics.Clear(Color.Gray);
-				Point[] array = new Point[20];
-				for (int num = 0; num < 20; num++)
+				Point[] stripOrigins = new Point[20];
+				for (int stripIndex = 0; stripIndex < 20; stripIndex++)
 				{
-					array[num].X = 0;
-					array[num].Y = num * stripHeight;
+					stripOrigins[stripIndex].X = 0;
+					stripOrigins[stripIndex].Y = stripIndex * stripHeight;
 				}
 				Bitmap bitmap2 = new Bitmap(bitmap.Width, bitmap.Height);
 				for (int row = 0; row < stripHeight; row++)
@@ -394,7 +394,7 @@ namespace ImageFilters
 					{
 						for (int column = 0; column < width; column++)
 						{
-							bitmap2.SetPixel(array[strip].X + column, array[strip].Y + row, bitmap.GetPixel(array[strip].X + column, array[strip].Y + row));
+							bitmap2.SetPixel(stripOrigins[strip].X + column, stripOrigins[strip].Y + row, bitmap.GetPixel(stripOrigins[strip].X + column, stripOrigins[strip].Y + row));
 						}
 					}
 					picBox.Refresh();
@@ -473,12 +473,12 @@ namespace ImageFilters
 				colorMatrix.Matrix44 = 1f;
 				// Steps of 0.02 give about 50 frames at 200 ms, roughly ten seconds. Each frame is
 				// drawn over the previous one, so the visible result builds up.
-				for (float num = 0f; num < 1.0; num = (float)(num + 0.02))
+				for (float opacity = 0f; opacity < 1.0; opacity = (float)(opacity + 0.02))
 				{
-					colorMatrix.Matrix00 = num;
-					colorMatrix.Matrix11 = num;
-					colorMatrix.Matrix22 = num;
-					colorMatrix.Matrix33 = num;
+					colorMatrix.Matrix00 = opacity;
+					colorMatrix.Matrix11 = opacity;
+					colorMatrix.Matrix22 = opacity;
+					colorMatrix.Matrix33 = opacity;
 					imageAttributes.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 					graphics.DrawImage(strIn, new Rectangle(0, 0, width, height), 0, 0, width, height, GraphicsUnit.Pixel, imageAttributes);
 					Thread.Sleep(200);
@@ -532,28 +532,28 @@ namespace ImageFilters
 			int height = strIn.Height;
 			// Halves use integer division, so with odd sizes the last column or row is not part of
 			// any quadrant.
-			RectangleF[] array = new RectangleF[]
+			RectangleF[] quadrants = new RectangleF[]
 			{
 				new RectangleF(0f, 0f, width / 2, height / 2),
 				new RectangleF(width / 2, 0f, width / 2, height / 2),
 				new RectangleF(0f, height / 2, width / 2, height / 2),
 				new RectangleF(width / 2, height / 2, width / 2, height / 2)
 			};
-			Bitmap[] array2 = new Bitmap[]
+			Bitmap[] tiles = new Bitmap[]
 			{
-				strIn.Clone(array[0], PixelFormat.Undefined),
-				strIn.Clone(array[1], PixelFormat.Undefined),
-				strIn.Clone(array[2], PixelFormat.Undefined),
-				strIn.Clone(array[3], PixelFormat.Undefined)
+				strIn.Clone(quadrants[0], PixelFormat.Undefined),
+				strIn.Clone(quadrants[1], PixelFormat.Undefined),
+				strIn.Clone(quadrants[2], PixelFormat.Undefined),
+				strIn.Clone(quadrants[3], PixelFormat.Undefined)
 			};
 			// Tiles are drawn clockwise: top-left, top-right, bottom-right, then bottom-left.
-			graphics.DrawImage(array2[0], 0, 0);
+			graphics.DrawImage(tiles[0], 0, 0);
 			Thread.Sleep(500);
-			graphics.DrawImage(array2[1], width / 2, 0);
+			graphics.DrawImage(tiles[1], width / 2, 0);
 			Thread.Sleep(500);
-			graphics.DrawImage(array2[3], width / 2, height / 2);
+			graphics.DrawImage(tiles[3], width / 2, height / 2);
 			Thread.Sleep(500);
-			graphics.DrawImage(array2[2], 0, height / 2);
+			graphics.DrawImage(tiles[2], 0, height / 2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -573,17 +573,17 @@ namespace ImageFilters
 						Color pixel = bitmap.GetPixel(i, j);
 						// The channel average is thresholded at 128. For example (100, 150, 140)
 						// averages to 130 and becomes white.
-						int num = (pixel.R + pixel.G + pixel.B) / 3;
-						int num2;
-						if (num >= 128)
+						int gray = (pixel.R + pixel.G + pixel.B) / 3;
+						int level;
+						if (gray >= 128)
 						{
-							num2 = 255;
+							level = 255;
 						}
 						else
 						{
-							num2 = 0;
+							level = 0;
 						}
-						Color color = Color.FromArgb(255, num2, num2, num2);
+						Color color = Color.FromArgb(255, level, level, level);
 						bitmap.SetPixel(i, j, color);
 					}
 				}
@@ -607,13 +607,13 @@ namespace ImageFilters
 				int tileHeight = strIn.Height / 50;
 				Graphics graphics = pPicB.CreateGraphics();
 				graphics.Clear(Color.Gray);
-				Point[] array = new Point[2500];
+				Point[] tileOrigins = new Point[2500];
 				for (int column = 0; column < 50; column++)
 				{
 					for (int row = 0; row < 50; row++)
 					{
-						array[column * 50 + row].X = column * tileWidth;
-						array[column * 50 + row].Y = row * tileHeight;
+						tileOrigins[column * 50 + row].X = column * tileWidth;
+						tileOrigins[column * 50 + row].Y = row * tileHeight;
 					}
 				}
 				Bitmap bitmap = new Bitmap(strIn.Width, strIn.Height);
@@ -627,7 +627,7 @@ namespace ImageFilters
 					{
 						for (int y = 0; y < tileHeight; y++)
 						{
-							bitmap.SetPixel(array[tile].X + x, array[tile].Y + y, strIn.GetPixel(array[tile].X + x, array[tile].Y + y));
+							bitmap.SetPixel(tileOrigins[tile].X + x, tileOrigins[tile].Y + y, strIn.GetPixel(tileOrigins[tile].X + x, tileOrigins[tile].Y + y));
 						}
 					}
 					pPicB.Refresh();
@@ -639,7 +639,7 @@ namespace ImageFilters
 					{
 						for (int y = 0; y < tileHeight; y++)
 						{
-							bitmap.SetPixel(array[tile].X + x, array[tile].Y + y, strIn.GetPixel(array[tile].X + x, array[tile].Y + y));
+							bitmap.SetPixel(tileOrigins[tile].X + x, tileOrigins[tile].Y + y, strIn.GetPixel(tileOrigins[tile].X + x, tileOrigins[tile].Y + y));
 						}
 					}
 				}
@@ -656,19 +656,19 @@ namespace ImageFilters
 		public static void SpinTexture(Bitmap strIn, PictureBox pPicB)
 		{
 			Graphics graphics = pPicB.CreateGraphics();
-			float num = 0f;
+			float angle = 0f;
 			// 720 steps of half a degree at 50 ms take about 36 seconds, and the UI thread stays
 			// blocked throughout.
-			while (num < 360f)
+			while (angle < 360f)
 			{
 				// A new brush is built for every frame so each rotation starts from angle 0
 				// instead of adding to the last one.
 				TextureBrush texture = new TextureBrush(strIn);
 				pPicB.Refresh();
-				texture.RotateTransform(num);
+				texture.RotateTransform(angle);
 				graphics.FillRectangle(texture, 0, 0, strIn.Width, strIn.Height);
 				texture.Dispose();
-				num += 0.5f;
+				angle += 0.5f;
 				Thread.Sleep(50);
 			}
 		}
@@ -683,20 +683,20 @@ namespace ImageFilters
 				Graphics graphics = pPicB.CreateGraphics();
 				graphics.Clear(Color.Gray);
 				Bitmap bitmap = new Bitmap(width, height);
-				int num = 0;
-				// Each pass copies row num and its mirror row height - num - 1, so the two edges
+				int row = 0;
+				// Each pass copies row and its mirror row height - row - 1, so the two edges
 				// meet in the middle.
-				while (num <= height / 2)
+				while (row <= height / 2)
 				{
-					for (int num3 = 0; num3 <= width - 1; num3++)
+					for (int topX = 0; topX <= width - 1; topX++)
 					{
-						bitmap.SetPixel(num3, num, strIn.GetPixel(num3, num));
+						bitmap.SetPixel(topX, row, strIn.GetPixel(topX, row));
 					}
-					for (int num5 = 0; num5 <= width - 1; num5++)
+					for (int bottomX = 0; bottomX <= width - 1; bottomX++)
 					{
-						bitmap.SetPixel(num5, height - num - 1, strIn.GetPixel(num5, height - num - 1));
+						bitmap.SetPixel(bottomX, height - row - 1, strIn.GetPixel(bottomX, height - row - 1));
 					}
-					num++;
+					row++;
 					graphics.Clear(Color.Gray);
 					graphics.DrawImage(bitmap, 0, 0);
 					Thread.Sleep(10);
@@ -752,20 +752,20 @@ namespace ImageFilters
 				Graphics graphics = pPicB.CreateGraphics();
 				graphics.Clear(Color.Gray);
 				Bitmap bitmap = new Bitmap(width, height);
-				int num = 0;
-				// Mirrors the top-and-bottom reveal on columns: column num and width - num - 1 are
+				int column = 0;
+				// Mirrors the top-and-bottom reveal on columns: column and width - column - 1 are
 				// copied in each pass.
-				while (num <= width / 2)
+				while (column <= width / 2)
 				{
-					for (int num3 = 0; num3 <= height - 1; num3++)
+					for (int leftY = 0; leftY <= height - 1; leftY++)
 					{
-						bitmap.SetPixel(num, num3, strIn.GetPixel(num, num3));
+						bitmap.SetPixel(column, leftY, strIn.GetPixel(column, leftY));
 					}
-					for (int num5 = 0; num5 <= height - 1; num5++)
+					for (int rightY = 0; rightY <= height - 1; rightY++)
 					{
-						bitmap.SetPixel(width - num - 1, num5, strIn.GetPixel(width - num - 1, num5));
+						bitmap.SetPixel(width - column - 1, rightY, strIn.GetPixel(width - column - 1, rightY));
 					}
-					num++;
+					column++;
 					graphics.Clear(Color.Gray);
 					graphics.DrawImage(bitmap, 0, 0);
 					Thread.Sleep(2);
@@ -815,12 +815,12 @@ namespace ImageFilters
 				int height = strIn.Height;
 				Graphics graphics = pPicB.CreateGraphics();
 				graphics.Clear(Color.Gray);
-				for (int num = 0; num <= width / 2; num++)
+				for (int halfWidth = 0; halfWidth <= width / 2; halfWidth++)
 				{
 					// The rectangle grows from the centre at the image's aspect ratio. For 400 by
-					// 300, num = 100 gives a 200 by 150 box centred in the picture.
-					int height2 = Convert.ToInt32(num * (Convert.ToSingle(height) / Convert.ToSingle(width)));
-					Rectangle destRect = new Rectangle(width / 2 - num, height / 2 - height2, 2 * num, 2 * height2);
+					// 300, halfWidth = 100 gives a 200 by 150 box centred in the picture.
+					int halfHeight = Convert.ToInt32(halfWidth * (Convert.ToSingle(height) / Convert.ToSingle(width)));
+					Rectangle destRect = new Rectangle(width / 2 - halfWidth, height / 2 - halfHeight, 2 * halfWidth, 2 * halfHeight);
 					Rectangle value = new Rectangle(0, 0, strIn.Width, strIn.Height);
 					graphics.DrawImage(strIn, destRect, value, GraphicsUnit.Pixel);
 					Thread.Sleep(10);
