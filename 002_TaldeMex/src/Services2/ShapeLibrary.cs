@@ -95,8 +95,7 @@ namespace Services2
         /// </summary>
         public static ShapeLibrary GetInstance()
         {
-            bool flag = ShapeLibrary.instance == null;
-            if (flag)
+            if (ShapeLibrary.instance == null)
             {
                 ShapeLibrary.instance = new ShapeLibrary();
             }
@@ -243,20 +242,20 @@ namespace Services2
                         }
                         Shapes.Add(shapeinfo);
 
-                        string text = category;
+                        string groupKey = category;
                         if (category == null)
                         {
-                            text = Resources3.StringTable.GetString2(87832);
+                            groupKey = Resources3.StringTable.GetString2(87832);
                         }
 
-                        if (!GroupShapeIds.ContainsKey(text))
+                        if (!GroupShapeIds.ContainsKey(groupKey))
                         {
-                            GroupShapeIds.Add(text, new System.Collections.Generic.List<string>());
+                            GroupShapeIds.Add(groupKey, new System.Collections.Generic.List<string>());
                         }
 
                         if (GroupShapeIds[shapeinfo.Category].IndexOf(shapeinfo.Id) == -1)
                         {
-                            GroupShapeIds[text].Add(id);
+                            GroupShapeIds[groupKey].Add(id);
                         }
                     }
                     catch (System.SystemException)
@@ -572,19 +571,19 @@ namespace Services2
                 System.Xml.XmlNode xmlNode = xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(87732));
                 System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
 
-                System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> shapeIds = new System.Collections.Generic.List<string>();
 
                 foreach (System.Xml.XmlElement xmlElement in childNodes)
                 {
                     if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(73248)) == shapeName)
                     {
-                        list.Add(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014)));
+                        shapeIds.Add(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014)));
                     }
                 }
 
-                if (list.Count > 0)
+                if (shapeIds.Count > 0)
                 {
-                    this.RemoveShapes(list);
+                    this.RemoveShapes(shapeIds);
                 }
             }
         }
@@ -719,10 +718,10 @@ namespace Services2
                         if ((iconPath != null && iconPath != "") || (savePath != null && savePath != ""))
                         {
                             string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
-                            string text = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement.GetAttribute(Resources3.StringTable.GetString2(38350));
+                            string shapeDataPath = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement.GetAttribute(Resources3.StringTable.GetString2(38350));
 
                             XmlDom.EncryptedXmlDocument xmlDocument2 = new XmlDom.EncryptedXmlDocument();
-                            xmlDocument2.Load(text);
+                            xmlDocument2.Load(shapeDataPath);
 
                             if (xmlDocument2 != null)
                             {
@@ -738,7 +737,7 @@ namespace Services2
                                     xmlElement2.SetAttribute(Resources3.StringTable.GetString2(73300), savePath);
                                 }
 
-                                xmlDocument2.Save(text);
+                                xmlDocument2.Save(shapeDataPath);
                             }
                         }
 
@@ -800,7 +799,7 @@ namespace Services2
                     LoadShapes();
                 }
 
-                System.Collections.Generic.List<ItemModels.PageEntry> list = new System.Collections.Generic.List<ItemModels.PageEntry>();
+                System.Collections.Generic.List<ItemModels.PageEntry> sameSourceShapes = new System.Collections.Generic.List<ItemModels.PageEntry>();
 
                 foreach (string item in shapeIDs)
                 {
@@ -808,11 +807,11 @@ namespace Services2
 
                     if (shapeInfo.Source == SourcePath)
                     {
-                        list.Add(shapeInfo);
+                        sameSourceShapes.Add(shapeInfo);
                     }
                 }
 
-                return this.Shapes.FindAll((ItemModels.PageEntry shapeinfo) => shapeinfo.Source == SourcePath).Count > list.Count;
+                return this.Shapes.FindAll((ItemModels.PageEntry shapeinfo) => shapeinfo.Source == SourcePath).Count > sameSourceShapes.Count;
             }
 
             return false;
@@ -831,34 +830,34 @@ namespace Services2
                 System.Xml.XmlNode xmlNode = xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(87732));
                 System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
 
-                System.Collections.Generic.List<System.Xml.XmlElement> list = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                System.Collections.Generic.List<System.Xml.XmlElement> matchingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
 
                 foreach (System.Xml.XmlNode xmlNodeSub in childNodes)
                 {
                     System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeSub;
                     if (xmlElement != null && shapeIDs.IndexOf(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014))) != -1)
                     {
-                        list.Add(xmlElement);
+                        matchingElements.Add(xmlElement);
                     }
                 }
 
-                foreach (System.Xml.XmlNode xmlNodeSub in list)
+                foreach (System.Xml.XmlNode xmlNodeSub in matchingElements)
                 {
                     System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)xmlNodeSub;
-                    string text = xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
+                    string sourcePath = xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                    if (!this.IsSourceShared(shapeIDs, text))
+                    if (!this.IsSourceShared(shapeIDs, sourcePath))
                     {
                         string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
 
-                        text = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
+                        sourcePath = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                        if (System.IO.File.Exists(text))
+                        if (System.IO.File.Exists(sourcePath))
                         {
                             XmlDom.EncryptedXmlDocument xmlDocument2 = new XmlDom.EncryptedXmlDocument();
-                            xmlDocument2.Load(text);
+                            xmlDocument2.Load(sourcePath);
 
-                            System.IO.File.Delete(text);
+                            System.IO.File.Delete(sourcePath);
                         }
                     }
 
@@ -1118,39 +1117,39 @@ namespace Services2
                     {
                         if (xmlNode2.NodeType == System.Xml.XmlNodeType.Element && ((System.Xml.XmlElement)xmlNode2).HasAttribute(Resources3.StringTable.GetString2(74678)) && ((System.Xml.XmlElement)xmlNode2).HasAttribute(Resources3.StringTable.GetString2(38350)))
                         {
-                            string text = path + Resources3.StringTable.GetString2(64546) + ((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(38350));
+                            string mediaPath = path + Resources3.StringTable.GetString2(64546) + ((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                            int num = System.Convert.ToInt32(((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(74678)));
+                            int shapeIndex = System.Convert.ToInt32(((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(74678)));
 
-                            if (System.IO.File.Exists(text) && pptShapes.Count > num && num >= 0)
+                            if (System.IO.File.Exists(mediaPath) && pptShapes.Count > shapeIndex && shapeIndex >= 0)
                             {
-                                Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(pptShapes[num]);
+                                Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(pptShapes[shapeIndex]);
                                 Microsoft.Office.Interop.PowerPoint.Shape shape = null;
 
                                 if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0 && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2)
                                 {
-                                    shape = slide.Shapes.AddMediaObject2(text, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, pptShapes[num].Left, pptShapes[num].Top, pptShapes[num].Width, pptShapes[num].Height);
+                                    shape = slide.Shapes.AddMediaObject2(mediaPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, pptShapes[shapeIndex].Left, pptShapes[shapeIndex].Top, pptShapes[shapeIndex].Width, pptShapes[shapeIndex].Height);
                                 }
 
                                 if (shape == null)
                                 {
-                                    string text2 = PowerPointTools2.PowerPointHelpers.GetInstance().GetCommonDataPath() + Resources3.StringTable.GetString2(59712);
-                                    SyvoMex.PathHelper.DirectoryCreate(text2);
-                                    text2 = SlideAnimation.SlideAnimator.CombinePath(text2, System.IO.Path.GetFileName(text));
+                                    string copyPath = PowerPointTools2.PowerPointHelpers.GetInstance().GetCommonDataPath() + Resources3.StringTable.GetString2(59712);
+                                    SyvoMex.PathHelper.DirectoryCreate(copyPath);
+                                    copyPath = SlideAnimation.SlideAnimator.CombinePath(copyPath, System.IO.Path.GetFileName(mediaPath));
 
                                     try
                                     {
-                                        System.IO.File.Copy(text, text2, true);
+                                        System.IO.File.Copy(mediaPath, copyPath, true);
                                     }
                                     catch
                                     {
                                     }
-                                    shape = slide.Shapes.AddMediaObject(text2, pptShapes[num].Left, pptShapes[num].Top, pptShapes[num].Width, pptShapes[num].Height);
+                                    shape = slide.Shapes.AddMediaObject(copyPath, pptShapes[shapeIndex].Left, pptShapes[shapeIndex].Top, pptShapes[shapeIndex].Width, pptShapes[shapeIndex].Height);
                                 }
 
-                                ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo(shape, new System.Drawing.PointF(pptShapes[num].Left + shape.Width / 2f, pptShapes[num].Top + shape.Height / 2f));
+                                ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo(shape, new System.Drawing.PointF(pptShapes[shapeIndex].Left + shape.Width / 2f, pptShapes[shapeIndex].Top + shape.Height / 2f));
 
-                                dictionary3.Add(pptShapes[num], shape);
+                                dictionary3.Add(pptShapes[shapeIndex], shape);
                             }
                         }
                     }
@@ -1291,15 +1290,15 @@ namespace Services2
 
             string[] files = System.IO.Directory.GetFiles(source);
 
-            foreach (string text in files)
+            foreach (string filePath in files)
             {
-                string fileName = System.IO.Path.GetFileName(text);
+                string fileName = System.IO.Path.GetFileName(filePath);
 
                 string destFileName = System.IO.Path.Combine(target, fileName);
 
                 fileNames.Add(fileName);
 
-                System.IO.File.Copy(text, destFileName, true);
+                System.IO.File.Copy(filePath, destFileName, true);
             }
 
             string[] directories = System.IO.Directory.GetDirectories(source);
@@ -1381,11 +1380,11 @@ namespace Services2
         {
             if (node.NodeType == System.Xml.XmlNodeType.Element && ((System.Xml.XmlElement)node).HasAttribute(attrName))
             {
-                string text = ((System.Xml.XmlElement)node).GetAttribute(attrName);
+                string attributeValue = ((System.Xml.XmlElement)node).GetAttribute(attrName);
 
-                if (uAs.IndexOf(text) == -1)
+                if (uAs.IndexOf(attributeValue) == -1)
                 {
-                    uAs.Add(text);
+                    uAs.Add(attributeValue);
                 }
             }
 
