@@ -938,7 +938,7 @@ namespace Services2
 
             if (fromShapeInfo != null)
             {
-                int num = 2;
+                int idCounter = 2;
                 zipEntry = zipFile[Resources3.StringTable.GetString2(88060)];
 
                 System.IO.MemoryStream memoryStream2 = new System.IO.MemoryStream();
@@ -952,7 +952,7 @@ namespace Services2
 
                 System.Xml.XmlNodeList elementsByTagName = ((System.Xml.XmlElement)xmlNode).GetElementsByTagName(Resources3.StringTable.GetString2(66486));
 
-                System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> packedFiles = new System.Collections.Generic.List<string>();
 
                 if (elementsByTagName != null && elementsByTagName.Count > 0)
                 {
@@ -965,16 +965,16 @@ namespace Services2
 
                         if (dictionary.Count > 0)
                         {
-                            System.Collections.Generic.List<System.Xml.XmlElement> list2 = new System.Collections.Generic.List<System.Xml.XmlElement>();
-                            ShapeLibrary.CollectElementsWithAttribute(xmlNode, Resources3.StringTable.GetString2(66502), ref list2);
+                            System.Collections.Generic.List<System.Xml.XmlElement> referencingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                            ShapeLibrary.CollectElementsWithAttribute(xmlNode, Resources3.StringTable.GetString2(66502), ref referencingElements);
 
-                            if (list2.Count > 0)
+                            if (referencingElements.Count > 0)
                             {
-                                System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>> list3 = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>>();
+                                System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>> elementUpdates = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>>();
 
-                                foreach (System.Xml.XmlElement xmlElement in list2)
+                                foreach (System.Xml.XmlElement xmlElement in referencingElements)
                                 {
-                                    list3.Add(new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(xmlElement, false));
+                                    elementUpdates.Add(new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(xmlElement, false));
                                 }
 
                                 foreach (System.IO.FileInfo fileInfo in files)
@@ -983,14 +983,14 @@ namespace Services2
 
                                     if (dictionary.ContainsKey(name))
                                     {
-                                        list.Add(fileInfo.FullName);
+                                        packedFiles.Add(fileInfo.FullName);
 
-                                        string text = dictionary[name];
-                                        string text2 = string.Format(Resources3.StringTable.GetString2(88148), num++);
+                                        string oldId = dictionary[name];
+                                        string newId = string.Format(Resources3.StringTable.GetString2(88148), idCounter++);
 
                                         System.Xml.XmlElement xmlElement2 = xmlDocument3.CreateElement(Resources3.StringTable.GetString2(88164), Resources3.StringTable.GetString2(88192));
 
-                                        xmlElement2.SetAttribute(Resources3.StringTable.GetString2(64952), text2);
+                                        xmlElement2.SetAttribute(Resources3.StringTable.GetString2(64952), newId);
 
                                         if (dictionary2.ContainsKey(name))
                                         {
@@ -1013,14 +1013,14 @@ namespace Services2
                                         {
                                         }
 
-                                        for (int j = 0; j < list3.Count; j++)
+                                        for (int j = 0; j < elementUpdates.Count; j++)
                                         {
-                                            System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool> keyValuePair = list3[j];
+                                            System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool> keyValuePair = elementUpdates[j];
 
-                                            if (!keyValuePair.Value && keyValuePair.Key.GetAttribute(Resources3.StringTable.GetString2(66502)) == text)
+                                            if (!keyValuePair.Value && keyValuePair.Key.GetAttribute(Resources3.StringTable.GetString2(66502)) == oldId)
                                             {
-                                                keyValuePair.Key.SetAttribute(Resources3.StringTable.GetString2(66502), text2);
-                                                list3[j] = new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(keyValuePair.Key, true);
+                                                keyValuePair.Key.SetAttribute(Resources3.StringTable.GetString2(66502), newId);
+                                                elementUpdates[j] = new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(keyValuePair.Key, true);
                                             }
                                         }
                                     }
@@ -1033,17 +1033,17 @@ namespace Services2
                             {
                                 string attribute = xmlElement3.GetAttribute(Resources3.StringTable.GetString2(66502));
 
-                                int num3 = System.Convert.ToInt32(attribute.Substring(3, attribute.Length - 3)) - 1;
+                                int fileIndex = System.Convert.ToInt32(attribute.Substring(3, attribute.Length - 3)) - 1;
 
-                                if (num3 < files.Length)
+                                if (fileIndex < files.Length)
                                 {
-                                    string text3 = string.Format(Resources3.StringTable.GetString2(88148), num++);
+                                    string assignedId = string.Format(Resources3.StringTable.GetString2(88148), idCounter++);
 
                                     System.Xml.XmlElement xmlElement4 = xmlDocument3.CreateElement(Resources3.StringTable.GetString2(88164), Resources3.StringTable.GetString2(88192));
 
-                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), assignedId);
                                     xmlElement4.SetAttribute(Resources3.StringTable.GetString2(79042), Resources3.StringTable.GetString2(88316));
-                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64960), Resources3.StringTable.GetString2(88466) + files.ElementAt(num3).Name);
+                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64960), Resources3.StringTable.GetString2(88466) + files.ElementAt(fileIndex).Name);
 
                                     documentElement.AppendChild(xmlElement4);
 
@@ -1055,8 +1055,8 @@ namespace Services2
                                     {
                                     }
 
-                                    list.Add(files.ElementAt(num3).FullName);
-                                    xmlElement3.SetAttribute(Resources3.StringTable.GetString2(66502), text3);
+                                    packedFiles.Add(files.ElementAt(fileIndex).FullName);
+                                    xmlElement3.SetAttribute(Resources3.StringTable.GetString2(66502), assignedId);
                                 }
                             }
                         }
@@ -1066,7 +1066,7 @@ namespace Services2
                             zipFile.AddDirectoryByName(Resources3.StringTable.GetString2(88538));
                         }
 
-                        foreach (string currFile in list)
+                        foreach (string currFile in packedFiles)
                         {
                             try
                             {
@@ -1228,14 +1228,14 @@ namespace Services2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            string text = "";
+            string dataFilePath = "";
             XmlDom.EncryptedXmlDocument xmlDocument = new XmlDom.EncryptedXmlDocument();
 
             string path = System.IO.Path.GetTempPath() + System.DateTime.Now.Ticks.ToString();
             SyvoMex.PathHelper.DirectoryCreate(path);
             zipEntry.Extract(path, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
-            text = SlideAnimation.SlideAnimator.CombinePath(path, GetInstance().DataShapePath);
-            xmlDocument.Load(text);
+            dataFilePath = SlideAnimation.SlideAnimator.CombinePath(path, GetInstance().DataShapePath);
+            xmlDocument.Load(dataFilePath);
 
             System.Xml.XmlNode xmlNode = xmlDocument.DocumentElement.FirstChild.FirstChild;
             System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
@@ -1248,11 +1248,11 @@ namespace Services2
             }
             catch (System.SystemException)
             {
-                if (System.IO.File.Exists(text))
+                if (System.IO.File.Exists(dataFilePath))
                 {
                     try
                     {
-                        System.IO.File.Decrypt(text);
+                        System.IO.File.Decrypt(dataFilePath);
                     }
                     catch
                     {
@@ -1262,11 +1262,11 @@ namespace Services2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            if (System.IO.File.Exists(text))
+            if (System.IO.File.Exists(dataFilePath))
             {
                 try
                 {
-                    System.IO.File.Decrypt(text);
+                    System.IO.File.Decrypt(dataFilePath);
                 }
                 catch
                 {
@@ -1482,19 +1482,19 @@ namespace Services2
                     xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(62950)).AppendChild(xmlNode);
                 }
 
-                System.Collections.Generic.List<string> list3 = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> referencedIds = new System.Collections.Generic.List<string>();
 
-                ShapeLibrary.CollectAttributeValues(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref list3);
+                ShapeLibrary.CollectAttributeValues(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref referencedIds);
 
-                if (list3.Count > 0)
+                if (referencedIds.Count > 0)
                 {
-                    System.Collections.Generic.List<System.Xml.XmlElement> list4 = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                    System.Collections.Generic.List<System.Xml.XmlElement> referencingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
 
-                    ShapeLibrary.CollectElementsWithAttribute(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref list4);
+                    ShapeLibrary.CollectElementsWithAttribute(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref referencingElements);
 
-                    if (list4.Count > 0)
+                    if (referencingElements.Count > 0)
                     {
-                        foreach (System.Xml.XmlElement xmlElement in list4)
+                        foreach (System.Xml.XmlElement xmlElement in referencingElements)
                         {
                             if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(88628)))
                             {
@@ -1516,11 +1516,11 @@ namespace Services2
 
                     if (documentElement != null)
                     {
-                        foreach (string text3 in list3)
+                        foreach (string referencedId in referencedIds)
                         {
                             foreach (System.Xml.XmlElement xmlElement2 in documentElement.ChildNodes)
                             {
-                                if (xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64952)) && xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64960)) && xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64952)) == text3)
+                                if (xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64952)) && xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64960)) && xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64952)) == referencedId)
                                 {
                                     string fileName = System.IO.Path.GetFileName(xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64960)));
 
@@ -1534,7 +1534,7 @@ namespace Services2
                                         }
 
                                         xmlElement3.SetAttribute(Resources3.StringTable.GetString2(88654), Resources3.StringTable.GetString2(88668));
-                                        xmlElement3.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                        xmlElement3.SetAttribute(Resources3.StringTable.GetString2(64952), referencedId);
                                         xmlElement3.SetAttribute(Resources3.StringTable.GetString2(88046), fileName);
 
                                         xmlNode.AppendChild(xmlElement3);
@@ -1549,7 +1549,7 @@ namespace Services2
                                         }
 
                                         xmlElement4.SetAttribute(Resources3.StringTable.GetString2(88654), Resources3.StringTable.GetString2(88682));
-                                        xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                        xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), referencedId);
                                         xmlElement4.SetAttribute(Resources3.StringTable.GetString2(88046), fileName);
 
                                         xmlNode.AppendChild(xmlElement4);
@@ -1574,18 +1574,18 @@ namespace Services2
                     {
                         if (System.IO.File.Exists(keyValuePair.Value))
                         {
-                            string text4 = text + Resources3.StringTable.GetString2(64546) + System.IO.Path.GetFileName(keyValuePair.Value);
+                            string mediaCopyPath = text + Resources3.StringTable.GetString2(64546) + System.IO.Path.GetFileName(keyValuePair.Value);
 
-                            if (System.IO.File.Exists(text4))
+                            if (System.IO.File.Exists(mediaCopyPath))
                             {
-                                text4 = text + Resources3.StringTable.GetString2(64546) + System.DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(55952) + System.IO.Path.GetFileName(keyValuePair.Value);
+                                mediaCopyPath = text + Resources3.StringTable.GetString2(64546) + System.DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(55952) + System.IO.Path.GetFileName(keyValuePair.Value);
                             }
 
-                            System.IO.File.Copy(keyValuePair.Value, text4, true);
+                            System.IO.File.Copy(keyValuePair.Value, mediaCopyPath, true);
 
                             System.Xml.XmlElement xmlElement5 = xmlDocument.CreateElement(Resources3.StringTable.GetString2(74666));
                             xmlElement5.SetAttribute(Resources3.StringTable.GetString2(74678), keyValuePair.Key.ToString());
-                            xmlElement5.SetAttribute(Resources3.StringTable.GetString2(38350), System.IO.Path.GetFileName(text4));
+                            xmlElement5.SetAttribute(Resources3.StringTable.GetString2(38350), System.IO.Path.GetFileName(mediaCopyPath));
                             xmlNode2.AppendChild(xmlElement5);
 
                             try
@@ -1838,9 +1838,7 @@ namespace Services2
                 zipFile.AddDirectoryByName(text3);
             }
 
-            bool flag = e.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(87796))) : false;
-
-            if (flag)
+            if (e.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(87796))) : false)
             {
                 try
                 {
@@ -1940,9 +1938,7 @@ namespace Services2
                 string attribute2 = entry.GetAttribute(Resources3.StringTable.GetString2(38350));
                 string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
 
-                bool flag = entry.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(87796))) : false;
-
-                if (flag)
+                if (entry.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(87796))) : false)
                 {
                     string path = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(74426) + entry.GetAttribute(Resources3.StringTable.GetString2(35044));
                     string path2 = p_OutPut + Resources3.StringTable.GetString2(88850) + entry.GetAttribute(Resources3.StringTable.GetString2(35044));
