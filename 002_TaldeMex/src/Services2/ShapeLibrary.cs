@@ -436,9 +436,9 @@ namespace Services2
                         {
                             (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).SetAttribute(Resources3.StringTable.GetString2(87832), Resources3.StringTable.GetString2(57888));
 
-                            string text = ((xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).HasAttribute(Resources3.StringTable.GetString2(65014)) ? (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(65014)) : (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(73352)));
+                            string firstGroupId = ((xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).HasAttribute(Resources3.StringTable.GetString2(65014)) ? (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(65014)) : (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(73352)));
 
-                            result = text;
+                            result = firstGroupId;
                         }
 
                         xmlDocument.Save(FilePath);
@@ -1898,9 +1898,7 @@ namespace Services2
                             zipFile.AddFile(text7, text2);
                         }
 
-                        bool flag2 = e.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(79568))) : false;
-
-                        if (flag2)
+                        if (e.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(79568))) : false)
                         {
                             string entryName2 = string.Format(Resources3.StringTable.GetString2(88810), attribute);
                             string text8 = ShapesLibDictionaryPath + string.Format(Resources3.StringTable.GetString2(84552), attribute);
@@ -2027,9 +2025,7 @@ namespace Services2
                             }
                         }
 
-                        bool flag2 = entry.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(79568))) : false;
-
-                        if (flag2)
+                        if (entry.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(79568))) : false)
                         {
                             string sourceDirName2 = p_OutPut + string.Format(Resources3.StringTable.GetString2(88882), attribute);
                             string text2 = ShapesLibDictionaryPath + string.Format(Resources3.StringTable.GetString2(84552), p_ShapeId);
