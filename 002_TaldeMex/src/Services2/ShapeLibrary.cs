@@ -95,8 +95,7 @@ namespace Services2
         /// </summary>
         public static ShapeLibrary GetInstance()
         {
-            bool flag = ShapeLibrary.instance == null;
-            if (flag)
+            if (ShapeLibrary.instance == null)
             {
                 ShapeLibrary.instance = new ShapeLibrary();
             }
@@ -243,20 +242,20 @@ namespace Services2
                         }
                         Shapes.Add(shapeinfo);
 
-                        string text = category;
+                        string groupKey = category;
                         if (category == null)
                         {
-                            text = Resources3.StringTable.GetString2(87832);
+                            groupKey = Resources3.StringTable.GetString2(87832);
                         }
 
-                        if (!GroupShapeIds.ContainsKey(text))
+                        if (!GroupShapeIds.ContainsKey(groupKey))
                         {
-                            GroupShapeIds.Add(text, new System.Collections.Generic.List<string>());
+                            GroupShapeIds.Add(groupKey, new System.Collections.Generic.List<string>());
                         }
 
                         if (GroupShapeIds[shapeinfo.Category].IndexOf(shapeinfo.Id) == -1)
                         {
-                            GroupShapeIds[text].Add(id);
+                            GroupShapeIds[groupKey].Add(id);
                         }
                     }
                     catch (System.SystemException)
@@ -437,9 +436,9 @@ namespace Services2
                         {
                             (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).SetAttribute(Resources3.StringTable.GetString2(87832), Resources3.StringTable.GetString2(57888));
 
-                            string text = ((xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).HasAttribute(Resources3.StringTable.GetString2(65014)) ? (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(65014)) : (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(73352)));
+                            string firstGroupId = ((xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).HasAttribute(Resources3.StringTable.GetString2(65014)) ? (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(65014)) : (xmlNode.ChildNodes.Item(0) as System.Xml.XmlElement).GetAttribute(Resources3.StringTable.GetString2(73352)));
 
-                            result = text;
+                            result = firstGroupId;
                         }
 
                         xmlDocument.Save(FilePath);
@@ -572,19 +571,19 @@ namespace Services2
                 System.Xml.XmlNode xmlNode = xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(87732));
                 System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
 
-                System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> shapeIds = new System.Collections.Generic.List<string>();
 
                 foreach (System.Xml.XmlElement xmlElement in childNodes)
                 {
                     if (xmlElement.GetAttribute(Resources3.StringTable.GetString2(73248)) == shapeName)
                     {
-                        list.Add(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014)));
+                        shapeIds.Add(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014)));
                     }
                 }
 
-                if (list.Count > 0)
+                if (shapeIds.Count > 0)
                 {
-                    this.RemoveShapes(list);
+                    this.RemoveShapes(shapeIds);
                 }
             }
         }
@@ -719,10 +718,10 @@ namespace Services2
                         if ((iconPath != null && iconPath != "") || (savePath != null && savePath != ""))
                         {
                             string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
-                            string text = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement.GetAttribute(Resources3.StringTable.GetString2(38350));
+                            string shapeDataPath = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement.GetAttribute(Resources3.StringTable.GetString2(38350));
 
                             XmlDom.EncryptedXmlDocument xmlDocument2 = new XmlDom.EncryptedXmlDocument();
-                            xmlDocument2.Load(text);
+                            xmlDocument2.Load(shapeDataPath);
 
                             if (xmlDocument2 != null)
                             {
@@ -738,7 +737,7 @@ namespace Services2
                                     xmlElement2.SetAttribute(Resources3.StringTable.GetString2(73300), savePath);
                                 }
 
-                                xmlDocument2.Save(text);
+                                xmlDocument2.Save(shapeDataPath);
                             }
                         }
 
@@ -800,7 +799,7 @@ namespace Services2
                     LoadShapes();
                 }
 
-                System.Collections.Generic.List<ItemModels.PageEntry> list = new System.Collections.Generic.List<ItemModels.PageEntry>();
+                System.Collections.Generic.List<ItemModels.PageEntry> sameSourceShapes = new System.Collections.Generic.List<ItemModels.PageEntry>();
 
                 foreach (string item in shapeIDs)
                 {
@@ -808,11 +807,11 @@ namespace Services2
 
                     if (shapeInfo.Source == SourcePath)
                     {
-                        list.Add(shapeInfo);
+                        sameSourceShapes.Add(shapeInfo);
                     }
                 }
 
-                return this.Shapes.FindAll((ItemModels.PageEntry shapeinfo) => shapeinfo.Source == SourcePath).Count > list.Count;
+                return this.Shapes.FindAll((ItemModels.PageEntry shapeinfo) => shapeinfo.Source == SourcePath).Count > sameSourceShapes.Count;
             }
 
             return false;
@@ -831,34 +830,34 @@ namespace Services2
                 System.Xml.XmlNode xmlNode = xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(87732));
                 System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
 
-                System.Collections.Generic.List<System.Xml.XmlElement> list = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                System.Collections.Generic.List<System.Xml.XmlElement> matchingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
 
                 foreach (System.Xml.XmlNode xmlNodeSub in childNodes)
                 {
                     System.Xml.XmlElement xmlElement = (System.Xml.XmlElement)xmlNodeSub;
                     if (xmlElement != null && shapeIDs.IndexOf(xmlElement.GetAttribute(Resources3.StringTable.GetString2(65014))) != -1)
                     {
-                        list.Add(xmlElement);
+                        matchingElements.Add(xmlElement);
                     }
                 }
 
-                foreach (System.Xml.XmlNode xmlNodeSub in list)
+                foreach (System.Xml.XmlNode xmlNodeSub in matchingElements)
                 {
                     System.Xml.XmlElement xmlElement2 = (System.Xml.XmlElement)xmlNodeSub;
-                    string text = xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
+                    string sourcePath = xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                    if (!this.IsSourceShared(shapeIDs, text))
+                    if (!this.IsSourceShared(shapeIDs, sourcePath))
                     {
                         string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
 
-                        text = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
+                        sourcePath = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(64546) + xmlElement2.GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                        if (System.IO.File.Exists(text))
+                        if (System.IO.File.Exists(sourcePath))
                         {
                             XmlDom.EncryptedXmlDocument xmlDocument2 = new XmlDom.EncryptedXmlDocument();
-                            xmlDocument2.Load(text);
+                            xmlDocument2.Load(sourcePath);
 
-                            System.IO.File.Delete(text);
+                            System.IO.File.Delete(sourcePath);
                         }
                     }
 
@@ -939,7 +938,7 @@ namespace Services2
 
             if (fromShapeInfo != null)
             {
-                int num = 2;
+                int idCounter = 2;
                 zipEntry = zipFile[Resources3.StringTable.GetString2(88060)];
 
                 System.IO.MemoryStream memoryStream2 = new System.IO.MemoryStream();
@@ -953,7 +952,7 @@ namespace Services2
 
                 System.Xml.XmlNodeList elementsByTagName = ((System.Xml.XmlElement)xmlNode).GetElementsByTagName(Resources3.StringTable.GetString2(66486));
 
-                System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> packedFiles = new System.Collections.Generic.List<string>();
 
                 if (elementsByTagName != null && elementsByTagName.Count > 0)
                 {
@@ -966,16 +965,16 @@ namespace Services2
 
                         if (dictionary.Count > 0)
                         {
-                            System.Collections.Generic.List<System.Xml.XmlElement> list2 = new System.Collections.Generic.List<System.Xml.XmlElement>();
-                            ShapeLibrary.CollectElementsWithAttribute(xmlNode, Resources3.StringTable.GetString2(66502), ref list2);
+                            System.Collections.Generic.List<System.Xml.XmlElement> referencingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                            ShapeLibrary.CollectElementsWithAttribute(xmlNode, Resources3.StringTable.GetString2(66502), ref referencingElements);
 
-                            if (list2.Count > 0)
+                            if (referencingElements.Count > 0)
                             {
-                                System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>> list3 = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>>();
+                                System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>> elementUpdates = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>>();
 
-                                foreach (System.Xml.XmlElement xmlElement in list2)
+                                foreach (System.Xml.XmlElement xmlElement in referencingElements)
                                 {
-                                    list3.Add(new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(xmlElement, false));
+                                    elementUpdates.Add(new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(xmlElement, false));
                                 }
 
                                 foreach (System.IO.FileInfo fileInfo in files)
@@ -984,14 +983,14 @@ namespace Services2
 
                                     if (dictionary.ContainsKey(name))
                                     {
-                                        list.Add(fileInfo.FullName);
+                                        packedFiles.Add(fileInfo.FullName);
 
-                                        string text = dictionary[name];
-                                        string text2 = string.Format(Resources3.StringTable.GetString2(88148), num++);
+                                        string oldId = dictionary[name];
+                                        string newId = string.Format(Resources3.StringTable.GetString2(88148), idCounter++);
 
                                         System.Xml.XmlElement xmlElement2 = xmlDocument3.CreateElement(Resources3.StringTable.GetString2(88164), Resources3.StringTable.GetString2(88192));
 
-                                        xmlElement2.SetAttribute(Resources3.StringTable.GetString2(64952), text2);
+                                        xmlElement2.SetAttribute(Resources3.StringTable.GetString2(64952), newId);
 
                                         if (dictionary2.ContainsKey(name))
                                         {
@@ -1014,14 +1013,14 @@ namespace Services2
                                         {
                                         }
 
-                                        for (int j = 0; j < list3.Count; j++)
+                                        for (int j = 0; j < elementUpdates.Count; j++)
                                         {
-                                            System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool> keyValuePair = list3[j];
+                                            System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool> keyValuePair = elementUpdates[j];
 
-                                            if (!keyValuePair.Value && keyValuePair.Key.GetAttribute(Resources3.StringTable.GetString2(66502)) == text)
+                                            if (!keyValuePair.Value && keyValuePair.Key.GetAttribute(Resources3.StringTable.GetString2(66502)) == oldId)
                                             {
-                                                keyValuePair.Key.SetAttribute(Resources3.StringTable.GetString2(66502), text2);
-                                                list3[j] = new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(keyValuePair.Key, true);
+                                                keyValuePair.Key.SetAttribute(Resources3.StringTable.GetString2(66502), newId);
+                                                elementUpdates[j] = new System.Collections.Generic.KeyValuePair<System.Xml.XmlElement, bool>(keyValuePair.Key, true);
                                             }
                                         }
                                     }
@@ -1034,17 +1033,17 @@ namespace Services2
                             {
                                 string attribute = xmlElement3.GetAttribute(Resources3.StringTable.GetString2(66502));
 
-                                int num3 = System.Convert.ToInt32(attribute.Substring(3, attribute.Length - 3)) - 1;
+                                int fileIndex = System.Convert.ToInt32(attribute.Substring(3, attribute.Length - 3)) - 1;
 
-                                if (num3 < files.Length)
+                                if (fileIndex < files.Length)
                                 {
-                                    string text3 = string.Format(Resources3.StringTable.GetString2(88148), num++);
+                                    string assignedId = string.Format(Resources3.StringTable.GetString2(88148), idCounter++);
 
                                     System.Xml.XmlElement xmlElement4 = xmlDocument3.CreateElement(Resources3.StringTable.GetString2(88164), Resources3.StringTable.GetString2(88192));
 
-                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), assignedId);
                                     xmlElement4.SetAttribute(Resources3.StringTable.GetString2(79042), Resources3.StringTable.GetString2(88316));
-                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64960), Resources3.StringTable.GetString2(88466) + files.ElementAt(num3).Name);
+                                    xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64960), Resources3.StringTable.GetString2(88466) + files.ElementAt(fileIndex).Name);
 
                                     documentElement.AppendChild(xmlElement4);
 
@@ -1056,8 +1055,8 @@ namespace Services2
                                     {
                                     }
 
-                                    list.Add(files.ElementAt(num3).FullName);
-                                    xmlElement3.SetAttribute(Resources3.StringTable.GetString2(66502), text3);
+                                    packedFiles.Add(files.ElementAt(fileIndex).FullName);
+                                    xmlElement3.SetAttribute(Resources3.StringTable.GetString2(66502), assignedId);
                                 }
                             }
                         }
@@ -1067,7 +1066,7 @@ namespace Services2
                             zipFile.AddDirectoryByName(Resources3.StringTable.GetString2(88538));
                         }
 
-                        foreach (string currFile in list)
+                        foreach (string currFile in packedFiles)
                         {
                             try
                             {
@@ -1118,39 +1117,39 @@ namespace Services2
                     {
                         if (xmlNode2.NodeType == System.Xml.XmlNodeType.Element && ((System.Xml.XmlElement)xmlNode2).HasAttribute(Resources3.StringTable.GetString2(74678)) && ((System.Xml.XmlElement)xmlNode2).HasAttribute(Resources3.StringTable.GetString2(38350)))
                         {
-                            string text = path + Resources3.StringTable.GetString2(64546) + ((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(38350));
+                            string mediaPath = path + Resources3.StringTable.GetString2(64546) + ((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(38350));
 
-                            int num = System.Convert.ToInt32(((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(74678)));
+                            int shapeIndex = System.Convert.ToInt32(((System.Xml.XmlElement)xmlNode2).GetAttribute(Resources3.StringTable.GetString2(74678)));
 
-                            if (System.IO.File.Exists(text) && pptShapes.Count > num && num >= 0)
+                            if (System.IO.File.Exists(mediaPath) && pptShapes.Count > shapeIndex && shapeIndex >= 0)
                             {
-                                Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(pptShapes[num]);
+                                Microsoft.Office.Interop.PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(pptShapes[shapeIndex]);
                                 Microsoft.Office.Interop.PowerPoint.Shape shape = null;
 
                                 if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0 && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion > 2)
                                 {
-                                    shape = slide.Shapes.AddMediaObject2(text, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, pptShapes[num].Left, pptShapes[num].Top, pptShapes[num].Width, pptShapes[num].Height);
+                                    shape = slide.Shapes.AddMediaObject2(mediaPath, Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue, pptShapes[shapeIndex].Left, pptShapes[shapeIndex].Top, pptShapes[shapeIndex].Width, pptShapes[shapeIndex].Height);
                                 }
 
                                 if (shape == null)
                                 {
-                                    string text2 = PowerPointTools2.PowerPointHelpers.GetInstance().GetCommonDataPath() + Resources3.StringTable.GetString2(59712);
-                                    SyvoMex.PathHelper.DirectoryCreate(text2);
-                                    text2 = SlideAnimation.SlideAnimator.CombinePath(text2, System.IO.Path.GetFileName(text));
+                                    string copyPath = PowerPointTools2.PowerPointHelpers.GetInstance().GetCommonDataPath() + Resources3.StringTable.GetString2(59712);
+                                    SyvoMex.PathHelper.DirectoryCreate(copyPath);
+                                    copyPath = SlideAnimation.SlideAnimator.CombinePath(copyPath, System.IO.Path.GetFileName(mediaPath));
 
                                     try
                                     {
-                                        System.IO.File.Copy(text, text2, true);
+                                        System.IO.File.Copy(mediaPath, copyPath, true);
                                     }
                                     catch
                                     {
                                     }
-                                    shape = slide.Shapes.AddMediaObject(text2, pptShapes[num].Left, pptShapes[num].Top, pptShapes[num].Width, pptShapes[num].Height);
+                                    shape = slide.Shapes.AddMediaObject(copyPath, pptShapes[shapeIndex].Left, pptShapes[shapeIndex].Top, pptShapes[shapeIndex].Width, pptShapes[shapeIndex].Height);
                                 }
 
-                                ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo(shape, new System.Drawing.PointF(pptShapes[num].Left + shape.Width / 2f, pptShapes[num].Top + shape.Height / 2f));
+                                ShapeArrangement.ShapeArranger.GetInstance().MoveShapeCenterTo(shape, new System.Drawing.PointF(pptShapes[shapeIndex].Left + shape.Width / 2f, pptShapes[shapeIndex].Top + shape.Height / 2f));
 
-                                dictionary3.Add(pptShapes[num], shape);
+                                dictionary3.Add(pptShapes[shapeIndex], shape);
                             }
                         }
                     }
@@ -1229,14 +1228,14 @@ namespace Services2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            string text = "";
+            string dataFilePath = "";
             XmlDom.EncryptedXmlDocument xmlDocument = new XmlDom.EncryptedXmlDocument();
 
             string path = System.IO.Path.GetTempPath() + System.DateTime.Now.Ticks.ToString();
             SyvoMex.PathHelper.DirectoryCreate(path);
             zipEntry.Extract(path, Ionic.Zip.ExtractExistingFileAction.OverwriteSilently);
-            text = SlideAnimation.SlideAnimator.CombinePath(path, GetInstance().DataShapePath);
-            xmlDocument.Load(text);
+            dataFilePath = SlideAnimation.SlideAnimator.CombinePath(path, GetInstance().DataShapePath);
+            xmlDocument.Load(dataFilePath);
 
             System.Xml.XmlNode xmlNode = xmlDocument.DocumentElement.FirstChild.FirstChild;
             System.Xml.XmlNodeList childNodes = xmlNode.ChildNodes;
@@ -1249,11 +1248,11 @@ namespace Services2
             }
             catch (System.SystemException)
             {
-                if (System.IO.File.Exists(text))
+                if (System.IO.File.Exists(dataFilePath))
                 {
                     try
                     {
-                        System.IO.File.Decrypt(text);
+                        System.IO.File.Decrypt(dataFilePath);
                     }
                     catch
                     {
@@ -1263,11 +1262,11 @@ namespace Services2
                 return SyvoMex.HRESULT.S_FAILED;
             }
 
-            if (System.IO.File.Exists(text))
+            if (System.IO.File.Exists(dataFilePath))
             {
                 try
                 {
-                    System.IO.File.Decrypt(text);
+                    System.IO.File.Decrypt(dataFilePath);
                 }
                 catch
                 {
@@ -1291,15 +1290,15 @@ namespace Services2
 
             string[] files = System.IO.Directory.GetFiles(source);
 
-            foreach (string text in files)
+            foreach (string filePath in files)
             {
-                string fileName = System.IO.Path.GetFileName(text);
+                string fileName = System.IO.Path.GetFileName(filePath);
 
                 string destFileName = System.IO.Path.Combine(target, fileName);
 
                 fileNames.Add(fileName);
 
-                System.IO.File.Copy(text, destFileName, true);
+                System.IO.File.Copy(filePath, destFileName, true);
             }
 
             string[] directories = System.IO.Directory.GetDirectories(source);
@@ -1381,11 +1380,11 @@ namespace Services2
         {
             if (node.NodeType == System.Xml.XmlNodeType.Element && ((System.Xml.XmlElement)node).HasAttribute(attrName))
             {
-                string text = ((System.Xml.XmlElement)node).GetAttribute(attrName);
+                string attributeValue = ((System.Xml.XmlElement)node).GetAttribute(attrName);
 
-                if (uAs.IndexOf(text) == -1)
+                if (uAs.IndexOf(attributeValue) == -1)
                 {
-                    uAs.Add(text);
+                    uAs.Add(attributeValue);
                 }
             }
 
@@ -1483,19 +1482,19 @@ namespace Services2
                     xmlDocument.SelectSingleNode(Resources3.StringTable.GetString2(62950)).AppendChild(xmlNode);
                 }
 
-                System.Collections.Generic.List<string> list3 = new System.Collections.Generic.List<string>();
+                System.Collections.Generic.List<string> referencedIds = new System.Collections.Generic.List<string>();
 
-                ShapeLibrary.CollectAttributeValues(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref list3);
+                ShapeLibrary.CollectAttributeValues(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref referencedIds);
 
-                if (list3.Count > 0)
+                if (referencedIds.Count > 0)
                 {
-                    System.Collections.Generic.List<System.Xml.XmlElement> list4 = new System.Collections.Generic.List<System.Xml.XmlElement>();
+                    System.Collections.Generic.List<System.Xml.XmlElement> referencingElements = new System.Collections.Generic.List<System.Xml.XmlElement>();
 
-                    ShapeLibrary.CollectElementsWithAttribute(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref list4);
+                    ShapeLibrary.CollectElementsWithAttribute(xmlDocument.DocumentElement, Resources3.StringTable.GetString2(66502), ref referencingElements);
 
-                    if (list4.Count > 0)
+                    if (referencingElements.Count > 0)
                     {
-                        foreach (System.Xml.XmlElement xmlElement in list4)
+                        foreach (System.Xml.XmlElement xmlElement in referencingElements)
                         {
                             if (xmlElement.HasAttribute(Resources3.StringTable.GetString2(88628)))
                             {
@@ -1517,11 +1516,11 @@ namespace Services2
 
                     if (documentElement != null)
                     {
-                        foreach (string text3 in list3)
+                        foreach (string referencedId in referencedIds)
                         {
                             foreach (System.Xml.XmlElement xmlElement2 in documentElement.ChildNodes)
                             {
-                                if (xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64952)) && xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64960)) && xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64952)) == text3)
+                                if (xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64952)) && xmlElement2.HasAttribute(Resources3.StringTable.GetString2(64960)) && xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64952)) == referencedId)
                                 {
                                     string fileName = System.IO.Path.GetFileName(xmlElement2.GetAttribute(Resources3.StringTable.GetString2(64960)));
 
@@ -1535,7 +1534,7 @@ namespace Services2
                                         }
 
                                         xmlElement3.SetAttribute(Resources3.StringTable.GetString2(88654), Resources3.StringTable.GetString2(88668));
-                                        xmlElement3.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                        xmlElement3.SetAttribute(Resources3.StringTable.GetString2(64952), referencedId);
                                         xmlElement3.SetAttribute(Resources3.StringTable.GetString2(88046), fileName);
 
                                         xmlNode.AppendChild(xmlElement3);
@@ -1550,7 +1549,7 @@ namespace Services2
                                         }
 
                                         xmlElement4.SetAttribute(Resources3.StringTable.GetString2(88654), Resources3.StringTable.GetString2(88682));
-                                        xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), text3);
+                                        xmlElement4.SetAttribute(Resources3.StringTable.GetString2(64952), referencedId);
                                         xmlElement4.SetAttribute(Resources3.StringTable.GetString2(88046), fileName);
 
                                         xmlNode.AppendChild(xmlElement4);
@@ -1575,18 +1574,18 @@ namespace Services2
                     {
                         if (System.IO.File.Exists(keyValuePair.Value))
                         {
-                            string text4 = text + Resources3.StringTable.GetString2(64546) + System.IO.Path.GetFileName(keyValuePair.Value);
+                            string mediaCopyPath = text + Resources3.StringTable.GetString2(64546) + System.IO.Path.GetFileName(keyValuePair.Value);
 
-                            if (System.IO.File.Exists(text4))
+                            if (System.IO.File.Exists(mediaCopyPath))
                             {
-                                text4 = text + Resources3.StringTable.GetString2(64546) + System.DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(55952) + System.IO.Path.GetFileName(keyValuePair.Value);
+                                mediaCopyPath = text + Resources3.StringTable.GetString2(64546) + System.DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(55952) + System.IO.Path.GetFileName(keyValuePair.Value);
                             }
 
-                            System.IO.File.Copy(keyValuePair.Value, text4, true);
+                            System.IO.File.Copy(keyValuePair.Value, mediaCopyPath, true);
 
                             System.Xml.XmlElement xmlElement5 = xmlDocument.CreateElement(Resources3.StringTable.GetString2(74666));
                             xmlElement5.SetAttribute(Resources3.StringTable.GetString2(74678), keyValuePair.Key.ToString());
-                            xmlElement5.SetAttribute(Resources3.StringTable.GetString2(38350), System.IO.Path.GetFileName(text4));
+                            xmlElement5.SetAttribute(Resources3.StringTable.GetString2(38350), System.IO.Path.GetFileName(mediaCopyPath));
                             xmlNode2.AppendChild(xmlElement5);
 
                             try
@@ -1839,9 +1838,7 @@ namespace Services2
                 zipFile.AddDirectoryByName(text3);
             }
 
-            bool flag = e.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(87796))) : false;
-
-            if (flag)
+            if (e.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(87796))) : false)
             {
                 try
                 {
@@ -1901,9 +1898,7 @@ namespace Services2
                             zipFile.AddFile(text7, text2);
                         }
 
-                        bool flag2 = e.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(79568))) : false;
-
-                        if (flag2)
+                        if (e.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(e.GetAttribute(Resources3.StringTable.GetString2(79568))) : false)
                         {
                             string entryName2 = string.Format(Resources3.StringTable.GetString2(88810), attribute);
                             string text8 = ShapesLibDictionaryPath + string.Format(Resources3.StringTable.GetString2(84552), attribute);
@@ -1941,9 +1936,7 @@ namespace Services2
                 string attribute2 = entry.GetAttribute(Resources3.StringTable.GetString2(38350));
                 string ShapesLibDictionaryPath = ShapeLibrary.GetInstance().ShapesLibDictionaryPath;
 
-                bool flag = entry.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(87796))) : false;
-
-                if (flag)
+                if (entry.HasAttribute(Resources3.StringTable.GetString2(87796)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(87796))) : false)
                 {
                     string path = ShapesLibDictionaryPath + Resources3.StringTable.GetString2(74426) + entry.GetAttribute(Resources3.StringTable.GetString2(35044));
                     string path2 = p_OutPut + Resources3.StringTable.GetString2(88850) + entry.GetAttribute(Resources3.StringTable.GetString2(35044));
@@ -2032,9 +2025,7 @@ namespace Services2
                             }
                         }
 
-                        bool flag2 = entry.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(79568))) : false;
-
-                        if (flag2)
+                        if (entry.HasAttribute(Resources3.StringTable.GetString2(79568)) ? System.Convert.ToBoolean(entry.GetAttribute(Resources3.StringTable.GetString2(79568))) : false)
                         {
                             string sourceDirName2 = p_OutPut + string.Format(Resources3.StringTable.GetString2(88882), attribute);
                             string text2 = ShapesLibDictionaryPath + string.Format(Resources3.StringTable.GetString2(84552), p_ShapeId);
