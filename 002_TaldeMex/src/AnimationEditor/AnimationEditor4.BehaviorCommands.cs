@@ -186,22 +186,22 @@ namespace AnimationEditor
             if (TextFormatB.GetSelectedItems().Count > 1)
             {
                 // 所要時間
-                float num = -1;
+                float duration = -1;
                 foreach (object aObject in TextFormatB.GetSelectedItems())
                 {
                     ItemStripPanel.StripItem stripItem = (ItemStripPanel.StripItem)aObject;
                     if (stripItem != null && stripItem.Tag != null)
                     {
                         AnimationBehavior animationBehavior = (AnimationBehavior)stripItem.Tag;
-                        if (num == -1)
+                        if (duration == -1)
                         {
                             // 初回は値取得
-                            num = animationBehavior.Timing.Duration;
+                            duration = animationBehavior.Timing.Duration;
                         }
                         else
                         {
                             // 値変更
-                            animationBehavior.Timing.Duration = num;
+                            animationBehavior.Timing.Duration = duration;
                         }
                     }
                 }
@@ -222,21 +222,21 @@ namespace AnimationEditor
             {
                 // As in MatchDuration, the first tagged step supplies the delay, and the rest are
                 // set to it.
-                float num = -1;
+                float delay = -1;
                 foreach (object aObject in TextFormatB.GetSelectedItems())
                 {
                     ItemStripPanel.StripItem stripItem = (ItemStripPanel.StripItem)aObject;
                     if (stripItem != null && stripItem.Tag != null)
                     {
                         AnimationBehavior animationBehavior = (AnimationBehavior)stripItem.Tag;
-                        if (num == -1)
+                        if (delay == -1)
                         {
                             // 初回は値取得
-                            num = animationBehavior.Timing.TriggerDelayTime;
+                            delay = animationBehavior.Timing.TriggerDelayTime;
                         }
                         else
                         {
-                            animationBehavior.Timing.TriggerDelayTime = num;
+                            animationBehavior.Timing.TriggerDelayTime = delay;
                         }
                     }
                 }
@@ -255,17 +255,17 @@ namespace AnimationEditor
             {
                 // The first tagged step is left as it is. Its end time (delay plus duration)
                 // becomes the start of the next step.
-                float num = -1;
+                float endTime = -1;
                 foreach (object aObject in TextFormatB.GetSelectedItems())
                 {
                     ItemStripPanel.StripItem stripItem = (ItemStripPanel.StripItem)aObject;
                     if (stripItem != null && stripItem.Tag != null)
                     {
                         AnimationBehavior animationBehavior = (AnimationBehavior)stripItem.Tag;
-                        if (num == -1)
+                        if (endTime == -1)
                         {
                             // 初回は値取得
-                            num = animationBehavior.Timing.TriggerDelayTime + animationBehavior.Timing.Duration;
+                            endTime = animationBehavior.Timing.TriggerDelayTime + animationBehavior.Timing.Duration;
                         }
                         else
                         {
@@ -273,8 +273,8 @@ namespace AnimationEditor
                             // end then moves by this step's duration. For example, if the first
                             // step has delay 1 and duration 2, the second step gets delay 3. If
                             // that step's duration is 0.5, the third step gets delay 3.5.
-                            animationBehavior.Timing.TriggerDelayTime = num;
-                            num += animationBehavior.Timing.Duration;
+                            animationBehavior.Timing.TriggerDelayTime = endTime;
+                            endTime += animationBehavior.Timing.Duration;
                         }
                     }
                 }
@@ -299,39 +299,39 @@ namespace AnimationEditor
                 return null;
             }
             AnimationBehavior animationBehavior = null;
-            int num = 0;
+            int selectIndex = 0;
             if (this.currentBehavior != null)
             {
                 // Behaviours are counted from 1 for Behaviors.Add. If the current behaviour is not
-                // found, num2 ends at Count + 1.
-                int num2 = 1;
+                // found, position ends at Count + 1.
+                int position = 1;
                 foreach (AnimationBehavior animationBehavior2 in effect.Behaviors)
                 {
                     if (animationBehavior2 == this.currentBehavior)
                     {
                         break;
                     }
-                    num2++;
+                    position++;
                 }
                 // Inserts at the current behaviour's 1-based slot. The same number is later used
                 // as a 0-based strip index.
-                animationBehavior = effect.Behaviors.Add(animType, num2);
-                num = num2;
+                animationBehavior = effect.Behaviors.Add(animType, position);
+                selectIndex = position;
             }
             else
             {
                 // -1 appends at the end. The 0-based index of the new step is then Count - 1.
                 animationBehavior = effect.Behaviors.Add(animType, -1);
                 // 効果のNO
-                num = effect.Behaviors.Count - 1;
+                selectIndex = effect.Behaviors.Count - 1;
             }
             LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
             TextFormatB.ResetSelection();
             // The index is checked against the reloaded strip, so an index past the end leaves
             // nothing selected.
-            if (TextFormatB.GetItems().Count > num)
+            if (TextFormatB.GetItems().Count > selectIndex)
             {
-                TextFormatB.SetSelectedIndex(num);
+                TextFormatB.SetSelectedIndex(selectIndex);
             }
             return animationBehavior;
         }
@@ -370,29 +370,29 @@ namespace AnimationEditor
             index = 0;
             if (currentBehavior != null)
             {
-                int num = 0;
+                int behaviorIndex = 0;
                 foreach (AnimationBehavior animationBehavior in currentEffect.Behaviors)
                 {
                     if (animationBehavior == currentBehavior)
                     {
                         break;
                     }
-                    num++;
+                    behaviorIndex++;
                 }
                 // Choosing the type the behaviour already has does nothing, and index stays at 0.
                 if (animType == currentBehavior.Type)
                 {
                     return null;
                 }
-                index = num;
+                index = behaviorIndex;
                 // Only colour, rotation, scale and motion behaviours are converted through
                 // ShapeAnimator before becoming a property behaviour. If the conversion returns
-                // null or clears the flag, the type is left unchanged.
+                // null or clears the converted flag, the type is left unchanged.
                 if ((currentBehavior.Type == MsoAnimType.msoAnimTypeColor || currentBehavior.Type == MsoAnimType.msoAnimTypeRotation || currentBehavior.Type == MsoAnimType.msoAnimTypeScale || currentBehavior.Type == MsoAnimType.msoAnimTypeMotion) && animType == MsoAnimType.msoAnimTypeProperty)
                 {
-                    bool flag = true;
-                    AnimationBehavior animationBehavior2 = ShapeAnimator.ConvertBehavior(currentEffect, currentBehavior, animType, ref flag);
-                    if (animationBehavior2 == null || !flag)
+                    bool converted = true;
+                    AnimationBehavior animationBehavior2 = ShapeAnimator.ConvertBehavior(currentEffect, currentBehavior, animType, ref converted);
+                    if (animationBehavior2 == null || !converted)
                     {
                         return null;
                     }
@@ -456,13 +456,13 @@ namespace AnimationEditor
             // Otherwise only the current effect is affected.
             if (list.Count > 1 && mode == 0)
             {
-                int num = 0;
+                int index = 0;
                 foreach (Microsoft.Office.Interop.PowerPoint.Effect effect in list)
                 {
                     // The index is reset for each effect. After the loop it holds the last
                     // effect's index, and that is the one selected.
-                    num = 0;
-                    AnimationBehavior animationb = AppendBehavior(effect, MsoAnimType.msoAnimTypeProperty, ref num);
+                    index = 0;
+                    AnimationBehavior animationb = AppendBehavior(effect, MsoAnimType.msoAnimTypeProperty, ref index);
                     animationb.PropertyEffect.Property = MsoAnimProperty.msoAnimX;
                     // Two points are appended: the first at time 0 (start) and the second at time
                     // 1 (end of the step). The values are the start and end positions.
@@ -475,9 +475,9 @@ namespace AnimationEditor
                 }
                 LoadBehaviorGallery(MsoAnimType.msoAnimTypeProperty);
                 TextFormatB.ResetSelection();
-                if (TextFormatB.GetItems().Count > num)
+                if (TextFormatB.GetItems().Count > index)
                 {
-                    TextFormatB.SetSelectedIndex(num);
+                    TextFormatB.SetSelectedIndex(index);
                 }
             }
             else
