@@ -16,7 +16,7 @@ namespace AnimationEditor
 	internal partial class AnimationEditor4 : TitleBarForm
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnPropertySelected(object a, EventArgs b)
+		private void OnPropertySelected(object sender, EventArgs e)
 		{
 			// Re-selecting the same index, or a change while the list is disabled, does nothing;
 			// this also keeps the removals below from re-entering the handler's work.
@@ -46,25 +46,25 @@ namespace AnimationEditor
 					{
 						this.PropertyBox.Items.Remove(lastItem);
 					}
-					bool flag = false;
+					bool propertyChanged = false;
 					Microsoft.Office.Interop.PowerPoint.PropertyEffect propertyEffect = this.currentBehavior.PropertyEffect;
 					Microsoft.Office.Interop.PowerPoint.MsoAnimProperty msoAnimProperty = (Microsoft.Office.Interop.PowerPoint.MsoAnimProperty)item.ObjValue;
 					try
 					{
 						// The old and new properties are remembered only when the property really
-						// changes outside a bulk update; flag tells RefreshControls that the
+						// changes outside a bulk update; propertyChanged tells RefreshControls that the
 						// property moved.
 						if (!this.isUpdating && propertyEffect.Property != msoAnimProperty)
 						{
 							this.PropertyPair = new KeyValuePair<Microsoft.Office.Interop.PowerPoint.MsoAnimProperty, Microsoft.Office.Interop.PowerPoint.MsoAnimProperty>(propertyEffect.Property, msoAnimProperty);
 							propertyEffect.Property = msoAnimProperty;
-							flag = true;
+							propertyChanged = true;
 						}
 					}
 					catch
 					{
 						// If reading or comparing the property throws, the assignment is retried
-						// once without recording the pair or setting flag.
+						// once without recording the pair or setting propertyChanged.
 						propertyEffect.Property = msoAnimProperty;
 					}
 					AnimationEditor4.PointValueKind.ActionKind mode = this.FindModeForProperty(msoAnimProperty);
@@ -82,7 +82,7 @@ namespace AnimationEditor
 					if (!this.isUpdating)
 					{
 						this.ApplyPanelMode(this.editorState.Category);
-						this.RefreshControls(flag);
+						this.RefreshControls(propertyChanged);
 						this.UpdateBehaviorCaption(null);
 					}
 				}
@@ -90,7 +90,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnEditModeChanged(object a, EventArgs b)
+		private void OnEditModeChanged(object sender, EventArgs e)
 		{
 			// Each radio change fires for both buttons; LastEditMode (1 for FromToRadio, 0 for PointsRadio) makes the
 			// repeat call return early.
@@ -136,7 +136,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnEffectCheckChanged(object a, EventArgs b)
+		private void OnEffectCheckChanged(object sender, EventArgs e)
 		{
 			this.FromColorPicker.Linked = this.PropertyColorLinkCheck.Checked;
 			this.ToColorPicker.Linked = this.PropertyColorLinkCheck.Checked;
@@ -144,15 +144,15 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ReplaceBehavior(object a, EventArgs b)
+		private void ReplaceBehavior(object sender, EventArgs e)
 		{
 			// Replacing a behaviour: find its one-based position, add a property behaviour at that
 			// same position, copy settings across, delete the old one, then reselect it with a
-			// zero-based index (num - 1).
+			// zero-based index (position - 1).
 			if (!this.isUpdating && this.currentBehavior != null)
 			{
-				int num = 1;
-				// If the current behaviour is not found, num ends at Count + 1, which adds the new
+				int position = 1;
+				// If the current behaviour is not found, position ends at Count + 1, which adds the new
 				// behaviour at the end.
 				foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior in this.currentEffect.Behaviors)
 				{
@@ -160,33 +160,33 @@ namespace AnimationEditor
 					{
 						break;
 					}
-					num++;
+					position++;
 				}
-				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, num);
+				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
 				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
 				this.currentBehavior.Delete();
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
 				this.TextFormatB.ResetSelection();
-				this.TextFormatB.SetSelectedIndex(num - 1);
+				this.TextFormatB.SetSelectedIndex(position - 1);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ReplaceBehaviorWithVisibility(object a, EventArgs b)
+		private void ReplaceBehaviorWithVisibility(object sender, EventArgs e)
 		{
 			if (!this.isUpdating && this.currentBehavior != null)
 			{
-				int num = 1;
+				int position = 1;
 				foreach (Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior in this.currentEffect.Behaviors)
 				{
 					if (animationBehavior == this.currentBehavior)
 					{
 						break;
 					}
-					num++;
+					position++;
 				}
-				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, num);
+				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
 				// The property is set to Visibility before the copy, so a copied property may
 				// still replace it.
 				animationBehavior2.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility;
@@ -195,29 +195,29 @@ namespace AnimationEditor
 				this.currentBehavior = animationBehavior2;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
 				this.TextFormatB.ResetSelection();
-				this.TextFormatB.SetSelectedIndex(num - 1);
+				this.TextFormatB.SetSelectedIndex(position - 1);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnLoopChanged(object a, EventArgs b)
+		private void OnLoopChanged(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnPointsChanged(object a, EventArgs b)
+		private void OnPointsChanged(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ValidateFormula(string A_0)
+		private void ValidateFormula(string formula)
 		{
 			AnimationEditor4.FormulaInput input = new AnimationEditor4.FormulaInput();
-			input.strFormula = A_0;
+			input.strFormula = formula;
 			try
 			{
-				float num = 0f;
-				if (!float.TryParse(input.strFormula, out num))
+				float number = 0f;
+				if (!float.TryParse(input.strFormula, out number))
 				{
 					List<PresetItem> list = (List<PresetItem>)SettingsStore.GetInstance().LoadEntries(SettingsStore.StoreKey.Formulas, true);
 					// A null preset list skips saving entirely instead of starting a new list.
@@ -235,7 +235,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ShowFormulaMenu(object a, EventArgs b)
+		private void ShowFormulaMenu(object sender, EventArgs e)
 		{
 			if (this.ContextHolder == null)
 			{
@@ -251,28 +251,28 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetFormulaText(object a, string b)
+		private void SetFormulaText(object sender, string text)
 		{
 			// An empty pick leaves the text box unchanged.
-			if (b == "")
+			if (text == "")
 			{
 				return;
 			}
 			// The picked text is wrapped so that it always starts with '(' and ends with ')'; text
 			// already bracketed is kept as it is.
-			if (b[0] != '(')
+			if (text[0] != '(')
 			{
-				b = Resources3.StringTable.GetString2(72234) + b;
+				text = Resources3.StringTable.GetString2(72234) + text;
 			}
-			if (b[b.Length - 1] != ')')
+			if (text[text.Length - 1] != ')')
 			{
-				b += Resources3.StringTable.GetString2(59442);
+				text += Resources3.StringTable.GetString2(59442);
 			}
-			this.fromTextBox.Text = b;
+			this.fromTextBox.Text = text;
 			// This test always passes here, since empty input has already returned.
-			if (b != "")
+			if (text != "")
 			{
-				this.ValidateFormula(b);
+				this.ValidateFormula(text);
 			}
 			// The change handler is called directly because it is not relied on to run after the
 			// programmatic Text assignment.
@@ -280,7 +280,7 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ShowSecondMenu(object a, EventArgs b)
+		private void ShowSecondMenu(object sender, EventArgs e)
 		{
 			if (this.ContextHolder == null)
 			{
@@ -296,30 +296,30 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetSecondText(object a, string b)
+		private void SetSecondText(object sender, string text)
 		{
-			if (b == "")
+			if (text == "")
 			{
 				return;
 			}
-			if (b[0] != '(')
+			if (text[0] != '(')
 			{
-				b = Resources3.StringTable.GetString2(72234) + b;
+				text = Resources3.StringTable.GetString2(72234) + text;
 			}
-			if (b[b.Length - 1] != ')')
+			if (text[text.Length - 1] != ')')
 			{
-				b += Resources3.StringTable.GetString2(59442);
+				text += Resources3.StringTable.GetString2(59442);
 			}
-			this.toTextBox.Text = b;
-			if (b != "")
+			this.toTextBox.Text = text;
+			if (text != "")
 			{
-				this.ValidateFormula(b);
+				this.ValidateFormula(text);
 			}
 			this.OnToTextChanged(this.toTextBox, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ShowStartMenu(object a, EventArgs b)
+		private void ShowStartMenu(object sender, EventArgs e)
 		{
 			Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(209324));
 			if (this.ContextHolder == null)
@@ -336,53 +336,53 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void RouteEditorText(object a, string b)
+		private void RouteEditorText(object sender, string text)
 		{
-			if (a == this.PointValueBox)
+			if (sender == this.PointValueBox)
 			{
-				this.SetStartText(a, b);
+				this.SetStartText(sender, text);
 				return;
 			}
-			if (a == this.fromTextBox)
+			if (sender == this.fromTextBox)
 			{
-				this.SetFormulaText(a, b);
+				this.SetFormulaText(sender, text);
 				return;
 			}
-			if (a == this.toTextBox)
+			if (sender == this.toTextBox)
 			{
-				this.SetSecondText(a, b);
+				this.SetSecondText(sender, text);
 				return;
 			}
-			if (a == this.PointFormulaBox)
+			if (sender == this.PointFormulaBox)
 			{
-				this.SetDelayText(a, b);
+				this.SetDelayText(sender, text);
 				return;
 			}
-			if (a == this.SetValueBox)
+			if (sender == this.SetValueBox)
 			{
-				this.SetFormula(a, b);
+				this.SetFormula(sender, text);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetStartText(object a, string b)
+		private void SetStartText(object sender, string text)
 		{
-			if (b != "")
+			if (text != "")
 			{
-				this.ValidateFormula(b);
+				this.ValidateFormula(text);
 			}
 			// An empty start value is replaced by a fixed default string, unlike the delay box,
 			// which keeps an empty value.
-			if (b == "")
+			if (text == "")
 			{
-				b = Resources3.StringTable.GetString2(57762);
+				text = Resources3.StringTable.GetString2(57762);
 			}
-			this.PointValueBox.Text = b;
+			this.PointValueBox.Text = text;
 			this.OnValueChanged(this.PointValueBox, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ShowDelayMenu(object a, EventArgs b)
+		private void ShowDelayMenu(object sender, EventArgs e)
 		{
 			Telemetry.Usage.UsageTracker.GetInstance().Record(Resources3.StringTable.GetString2(72318), Resources3.StringTable.GetString2(169572), Resources3.StringTable.GetString2(63876), Resources3.StringTable.GetString2(209324));
 			if (this.ContextHolder == null)
@@ -400,13 +400,13 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void SetDelayText(object a, string b)
+		private void SetDelayText(object sender, string text)
 		{
-			if (b != "")
+			if (text != "")
 			{
-				this.ValidateFormula(b);
+				this.ValidateFormula(text);
 			}
-			this.PointFormulaBox.Text = b;
+			this.PointFormulaBox.Text = text;
 			this.OnFormulaChanged(this.PointFormulaBox, EventArgs.Empty);
 		}
 
@@ -426,30 +426,30 @@ namespace AnimationEditor
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddPoint(object a, EventArgs b)
+		private void AddPoint(object sender, EventArgs e)
 		{
 			if (this.currentBehavior == null)
 			{
 				return;
 			}
-			// SortPointsByPosition returns a zero-based index, so num is a one-based slot; for
-			// example, a return of 2 gives num 3.
-			int num = this.PointSlider.SortPointsByPosition(true) + 1;
-			float num2 = this.PointSlider.GetSelectedValue();
+			// SortPointsByPosition returns a zero-based index, so slot is one-based; for
+			// example, a return of 2 gives slot 3.
+			int slot = this.PointSlider.SortPointsByPosition(true) + 1;
+			float selectedValue = this.PointSlider.GetSelectedValue();
 			// When the slot already equals the point count and the selected value is at or past 1,
 			// the slot steps back one so the new point lands before the last point.
-			if (this.currentBehavior.PropertyEffect.Points.Count == num && num2 >= 1f)
+			if (this.currentBehavior.PropertyEffect.Points.Count == slot && selectedValue >= 1f)
 			{
-				num--;
+				slot--;
 			}
 			// Under the WPS host the slot steps back one more before the Add call below.
 			if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
 			{
-				num--;
+				slot--;
 			}
-			// Points.Add takes a one-based index, so num + 1 converts the adjusted slot into the
+			// Points.Add takes a one-based index, so slot + 1 converts the adjusted slot into the
 			// insert position.
-			Microsoft.Office.Interop.PowerPoint.AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(num + 1);
+			Microsoft.Office.Interop.PowerPoint.AnimationPoint animationPoint = this.currentBehavior.PropertyEffect.Points.Add(slot + 1);
 			// The list is rebuilt before the value is applied, so the new point is already in the
 			// loaded points when its value is written.
 			this.RefreshPointList();
