@@ -116,9 +116,9 @@ namespace BatchProcessing
             /// background.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetSourceImage(Image a)
+            public void SetSourceImage(Image image)
             {
-                if (a == null)
+                if (image == null)
                 {
                     sourceImage = null;
                 }
@@ -128,7 +128,7 @@ namespace BatchProcessing
                     {
                         sourceImage.Dispose();
                     }
-                    sourceImage = (Image)a.Clone();
+                    sourceImage = (Image)image.Clone();
                 }
                 RenderPanel();
             }
@@ -143,11 +143,11 @@ namespace BatchProcessing
             [MethodImpl(MethodImplOptions.NoInlining)]
             void RenderPanel()
             {
-                Image a = ImageResources2.ImageResource47();
+                Image logo = ImageResources2.ImageResource47();
                 // A zero Width or Height makes the Bitmap constructor throw, so this must not run
                 // before the panel has a size.
                 Bitmap bitmap = new Bitmap(this.Width, this.Height);
-                using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
                     Font font = new Font(Resources3.StringTable.GetString2(65752), 9f);
                     Pen pen = new Pen(Color.White);
@@ -169,25 +169,25 @@ namespace BatchProcessing
                     // Offsets from the midpoint: logo at -60, title at -20, caption at 0, cancel
                     // button at +115. With Height 400 that gives 140, 180, 200 and 315. The
                     // progress bar sits at +50 (see OnSizeChanged).
-                    int num = (int)((double)base.Height * 0.5 - 60.0);
-                    int num2 = (int)((double)base.Height * 0.5 - 20.0);
-                    int num3 = (int)((double)base.Height * 0.5 - 0.0);
-                    int num4 = (int)((double)base.Height * 0.5 + 115.0);
+                    int logoTop = (int)((double)base.Height * 0.5 - 60.0);
+                    int titleTop = (int)((double)base.Height * 0.5 - 20.0);
+                    int captionTop = (int)((double)base.Height * 0.5 - 0.0);
+                    int cancelTop = (int)((double)base.Height * 0.5 + 115.0);
                     // Fits the logo into a strip the full width of the panel and 27 px high, then
                     // moves it down to the logo row.
-                    RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new Size(this.Width, 27), a.Size, false);
-                    rectangleF.Y += (float)(int)num;
-                    graphics.DrawImage(a, rectangleF);
-                    RectangleF layoutRectangle = new RectangleF(0, num2, this.Width, 30);
+                    RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new Size(this.Width, 27), logo.Size, false);
+                    rectangleF.Y += (float)logoTop;
+                    graphics.DrawImage(logo, rectangleF);
+                    RectangleF layoutRectangle = new RectangleF(0, titleTop, this.Width, 30);
                     graphics.DrawString(Resources3.StringTable.GetString2(175102), font, pen.Brush, layoutRectangle, sf);
                     RectangleF layoutRectangle1 = new RectangleF(0f,
-                        (float)num3,
+                        (float)captionTop,
                           (float)this.Width,
                         30f);
                     graphics.DrawString(caption, font, pen.Brush, layoutRectangle1, sf);
                     // The button is 102x27 and centred. Its bounds are kept for hit-testing in
                     // OnMouseClick, so clicks only match the most recent render.
-                    cancelBounds = new Rectangle((this.Width - 102) / 2, num4, 102, 27);
+                    cancelBounds = new Rectangle((this.Width - 102) / 2, cancelTop, 102, 27);
                     graphics.FillRectangle(Brushes.White, cancelBounds);
                     graphics.DrawString(Resources3.StringTable.GetString2(152070), font, Brushes.Black, cancelBounds, sf);
                 }
@@ -195,7 +195,7 @@ namespace BatchProcessing
                     // The old background is disposed only after the new one is assigned, so the
                     // panel never paints a disposed image.
                     Image backgroundImage = this.BackgroundImage;
-                    this.BackgroundImage = (Image)bitmap;
+                    this.BackgroundImage = bitmap;
                     if (backgroundImage != null)
                     {
                         backgroundImage.Dispose();
@@ -203,36 +203,36 @@ namespace BatchProcessing
                 }
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetCaption(string a)
+            public void SetCaption(string text)
             {
                 // Skips the redraw when the text has not changed, because each render allocates a
                 // full-size bitmap.
-                if (caption != a)
+                if (caption != text)
                 {
-                    caption = a;
+                    caption = text;
                     RenderPanel();
                 }
             }
-            protected override void OnMouseClick(MouseEventArgs a)
+            protected override void OnMouseClick(MouseEventArgs e)
             {
-                base.OnMouseClick(a);
+                base.OnMouseClick(e);
                 // Only left clicks inside the drawn cancel button raise the handlers. The bounds
                 // stay empty until the first render.
-                if (a.Button == MouseButtons.Left && cancelBounds.Contains(a.Location) && clickHandlers != null)
+                if (e.Button == MouseButtons.Left && cancelBounds.Contains(e.Location) && clickHandlers != null)
                 {
                     clickHandlers(this, EventArgs.Empty);
                 }
 
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void AddClickHandler(EventHandler a)
+            public void AddClickHandler(EventHandler handler)
             {
-                clickHandlers = (EventHandler)Delegate.Combine(clickHandlers, a);
+                clickHandlers = (EventHandler)Delegate.Combine(clickHandlers, handler);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void RemoveClickHandler(EventHandler a)
+            public void RemoveClickHandler(EventHandler handler)
             {
-                clickHandlers = (EventHandler)Delegate.Remove(clickHandlers, a);
+                clickHandlers = (EventHandler)Delegate.Remove(clickHandlers, handler);
             }
 
             /// <summary>
@@ -240,11 +240,11 @@ namespace BatchProcessing
             /// horizontally. The background is not redrawn here.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected override void OnSizeChanged(EventArgs a)
+            protected override void OnSizeChanged(EventArgs e)
             {
-                base.OnSizeChanged(a);
-                int num2 = (int)((double)Height * 0.5 + 50.0);
-                progressBar.Top = num2;
+                base.OnSizeChanged(e);
+                int progressTop = (int)((double)Height * 0.5 + 50.0);
+                progressBar.Top = progressTop;
                 progressBar.Left = (Width - progressBar.Width) / 2;
             }
             delegate void ProgressSetter(int percent);
@@ -254,16 +254,16 @@ namespace BatchProcessing
             /// Invoke, then sets the value.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal void SetProgress(int a)
+            internal void SetProgress(int percent)
             {
                 if (InvokeRequired)
                 {
                     ProgressSetter progressSetter = new ProgressSetter(SetProgress);
-                    Invoke(progressSetter, new object[] { a });
+                    Invoke(progressSetter, new object[] { percent });
                 }
                 else
                 {
-                    progressBar.Value = a;
+                    progressBar.Value = percent;
                 }
             }
         }
