@@ -76,12 +76,12 @@ namespace AnimationImport
 			{
 				if (xmlElement3.HasAttribute("amount"))
 				{
-					float num = Convert.ToSingle(xmlElement3.GetAttribute("amount"));
+					float amount = Convert.ToSingle(xmlElement3.GetAttribute("amount"));
 					// Each value is written only when it differs from the current one, so
 					// unchanged parameters are never set.
-					if (num != effectParameters.Amount)
+					if (amount != effectParameters.Amount)
 					{
-						effectParameters.Amount = num;
+						effectParameters.Amount = amount;
 					}
 				}
 				if (xmlElement3.HasAttribute("dir") && effectParameters.Direction.ToString() != xmlElement3.GetAttribute("dir"))
@@ -94,10 +94,10 @@ namespace AnimationImport
 				}
 				if (xmlElement3.HasAttribute("growSize"))
 				{
-					float num2 = Convert.ToSingle(xmlElement3.GetAttribute("growSize"));
-					if (num2 != effectParameters.Size)
+					float growSize = Convert.ToSingle(xmlElement3.GetAttribute("growSize"));
+					if (growSize != effectParameters.Size)
 					{
-						effectParameters.Size = num2;
+						effectParameters.Size = growSize;
 					}
 				}
 				if (xmlElement3.HasAttribute("growRelative") && effectParameters.Relative.ToString() != xmlElement3.GetAttribute("growRelative"))
@@ -116,16 +116,16 @@ namespace AnimationImport
 				{
 					// The attribute text is converted only when the lum attribute is present. The
 					// rgb step below behaves the same way.
-					float num3 = xmlElement4.HasAttribute("lum") ? Convert.ToSingle(xmlElement4.GetAttribute("lum")) : 0f;
-					if (xmlElement4.HasAttribute("lum") && num3 != effectParameters.Color2.Brightness)
+					float brightness = xmlElement4.HasAttribute("lum") ? Convert.ToSingle(xmlElement4.GetAttribute("lum")) : 0f;
+					if (xmlElement4.HasAttribute("lum") && brightness != effectParameters.Color2.Brightness)
 					{
-						effectParameters.Color2.Brightness = num3;
+						effectParameters.Color2.Brightness = brightness;
 					}
 				}
-				int num4 = xmlElement4.HasAttribute("rgb") ? Convert.ToInt32(xmlElement4.GetAttribute("rgb")) : 0;
-				if (xmlElement4.HasAttribute("rgb") && num4 != effectParameters.Color2.RGB)
+				int rgb = xmlElement4.HasAttribute("rgb") ? Convert.ToInt32(xmlElement4.GetAttribute("rgb")) : 0;
+				if (xmlElement4.HasAttribute("rgb") && rgb != effectParameters.Color2.RGB)
 				{
-					effectParameters.Color2.RGB = num4;
+					effectParameters.Color2.RGB = rgb;
 				}
 			}
 			if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
@@ -250,61 +250,61 @@ namespace AnimationImport
 			GetInstance().ApplyTimingAttributes(timing, node);
 			Application.DoEvents();
 			PowerPoint.AnimationBehaviors behaviors = effect.Behaviors;
-			bool flag = false;
+			bool timingFlag = false;
 			try
 			{
 				// A missing or unparsable timingFlag counts as false, and behaviors are then taken
 				// from animEffectBehaviors.
-				flag = (effectNode.HasAttribute("timingFlag") && Convert.ToBoolean(effectNode.GetAttribute("timingFlag")));
+				timingFlag = (effectNode.HasAttribute("timingFlag") && Convert.ToBoolean(effectNode.GetAttribute("timingFlag")));
 			}
 			catch
 			{
 			}
-			if (!flag)
+			if (!timingFlag)
 			{
 				XmlElement node2 = effectNode.SelectSingleNode("animEffectBehaviors") as XmlElement;
 				GetInstance().ApplyAnimationSequence(behaviors, node2);
 			}
-			Dictionary<AnimationProperty, object> dictionary = new Dictionary<AnimationProperty, object>();
+			Dictionary<AnimationProperty, object> properties = new Dictionary<AnimationProperty, object>();
 			XmlElement xmlElement8 = (XmlElement)effectNode.SelectSingleNode("progress");
 			if (xmlElement8 != null)
 			{
 				if (xmlElement8.HasAttribute("charSep"))
 				{
-					float num5 = Convert.ToSingle(xmlElement8.GetAttribute("charSep"));
+					float charSep = Convert.ToSingle(xmlElement8.GetAttribute("charSep"));
 					// A charSep of 10 is not recorded. Other values are kept only when the shape
 					// animates text by a unit that was converted above, and the same animBg rule
 					// applies.
-					if (num5 != 10f && shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
+					if (charSep != 10f && shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
 					{
 						PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect2 = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), xmlElement.GetAttribute("animBg"));
 						if (msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph && msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
 						{
-							dictionary.Add(AnimationProperty.AnimCharSepDur, num5);
+							properties.Add(AnimationProperty.AnimCharSepDur, charSep);
 						}
 					}
 				}
 				if (xmlElement8.HasAttribute("repeat"))
 				{
 					object value = Convert.ToInt32(xmlElement8.GetAttribute("repeat"));
-					dictionary.Add(AnimationProperty.AnimRepeatCount, value);
+					properties.Add(AnimationProperty.AnimRepeatCount, value);
 				}
 			}
 			// A repeat under effectArgs/progress is used only when the top-level progress node did
 			// not already supply one.
 			XmlElement xmlElement9 = (XmlElement)effectNode.SelectSingleNode("effectArgs/progress");
-			if (xmlElement9 != null && xmlElement9.HasAttribute("repeat") && !dictionary.ContainsKey(AnimationProperty.AnimRepeatCount))
+			if (xmlElement9 != null && xmlElement9.HasAttribute("repeat") && !properties.ContainsKey(AnimationProperty.AnimRepeatCount))
 			{
-				dictionary.Add(AnimationProperty.AnimRepeatCount, Convert.ToInt32(xmlElement9.GetAttribute("repeat")));
+				properties.Add(AnimationProperty.AnimRepeatCount, Convert.ToInt32(xmlElement9.GetAttribute("repeat")));
 			}
-			if (dictionary.Count > 0)
+			if (properties.Count > 0)
 			{
 				// The collected properties are applied only when the host is not AppType 0 with
 				// appVersion 2 or lower. On those older hosts, character spacing and repeat count
 				// are dropped.
 				if (((int)AnimationStore.CurrentAnimation.AppType == 0 && (int)AnimationStore.CurrentAnimation.appVersion > 2) || (int)AnimationStore.CurrentAnimation.AppType != 0)
 				{
-					AnimationCopier.GetInstance().CopyEffectWithShapes(shape, effect, dictionary, ref shapes, new SyvoMex.UpdateShapeCollects(UpdateShapeList));
+					AnimationCopier.GetInstance().CopyEffectWithShapes(shape, effect, properties, ref shapes, new SyvoMex.UpdateShapeCollects(UpdateShapeList));
 				}
 			}
 			GetInstance().ApplyBounceAttributes(timing, node);
