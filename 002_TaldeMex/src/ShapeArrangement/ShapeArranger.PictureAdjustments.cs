@@ -41,7 +41,7 @@ namespace ShapeArrangement
                 Region region = new Region();
                 RectangleF rect = new RectangleF();
                 ArrayList paths = (ArrayList)outlines[i];
-                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
+                Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool> overlapsByShape = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, bool>();
                 for (int j = 0; j < paths.Count; j++)
                 {
                     GraphicsPath path = new GraphicsPath();
@@ -49,7 +49,7 @@ namespace ShapeArrangement
                     BitmapTracer.PathSegment[] segments = (BitmapTracer.PathSegment[])paths[j];
                     // A scale of 1 means traced pixel coordinates are used directly as slide
                     // points.
-                    float num2 = 1f;
+                    float scale = 1f;
                     for (int k = 0; k < segments.Length; k++)
                     {
                         // The builder is started lazily at the first segment's start point. Later
@@ -57,24 +57,24 @@ namespace ShapeArrangement
                         // the previous one ended.
                         if (builder == null)
                         {
-                            builder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, ((float)segments[k].StartPoint.X) * num2, ((float)segments[k].StartPoint.Y) * num2);
+                            builder = slide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, ((float)segments[k].StartPoint.X) * scale, ((float)segments[k].StartPoint.Y) * scale);
                         }
                         if (segments[k].Kind == BitmapTracer.PathNodeKind.BEZIER)
                         {
-                            path.AddBezier(((float)segments[k].StartPoint.X) * num2, ((float)segments[k].StartPoint.Y) * num2, ((float)segments[k].ControlPoint1.X) * num2, ((float)segments[k].ControlPoint1.Y) * num2, ((float)segments[k].ControlPoint2.X) * num2, ((float)segments[k].ControlPoint2.Y) * num2, ((float)segments[k].EndPoint.X) * num2, ((float)segments[k].EndPoint.Y) * num2);
+                            path.AddBezier(((float)segments[k].StartPoint.X) * scale, ((float)segments[k].StartPoint.Y) * scale, ((float)segments[k].ControlPoint1.X) * scale, ((float)segments[k].ControlPoint1.Y) * scale, ((float)segments[k].ControlPoint2.X) * scale, ((float)segments[k].ControlPoint2.Y) * scale, ((float)segments[k].EndPoint.X) * scale, ((float)segments[k].EndPoint.Y) * scale);
                             // A curve node takes both control points and the end point. The start
                             // point is already the builder's current position.
-                            builder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, ((float)segments[k].ControlPoint1.X) * num2, ((float)segments[k].ControlPoint1.Y) * num2, ((float)segments[k].ControlPoint2.X) * num2, ((float)segments[k].ControlPoint2.Y) * num2, ((float)segments[k].EndPoint.X) * num2, ((float)segments[k].EndPoint.Y) * num2);
+                            builder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, ((float)segments[k].ControlPoint1.X) * scale, ((float)segments[k].ControlPoint1.Y) * scale, ((float)segments[k].ControlPoint2.X) * scale, ((float)segments[k].ControlPoint2.Y) * scale, ((float)segments[k].EndPoint.X) * scale, ((float)segments[k].EndPoint.Y) * scale);
                         }
                         else
                         {
-                            path.AddLine(((float)segments[k].StartPoint.X) * num2, ((float)segments[k].StartPoint.Y) * num2, ((float)segments[k].EndPoint.X) * num2, ((float)segments[k].EndPoint.Y) * num2);
+                            path.AddLine(((float)segments[k].StartPoint.X) * scale, ((float)segments[k].StartPoint.Y) * scale, ((float)segments[k].EndPoint.X) * scale, ((float)segments[k].EndPoint.Y) * scale);
                             // A line node needs only its end point, so the remaining coordinates
                             // are passed as zero.
-                            builder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, ((float)segments[k].EndPoint.X) * num2, ((float)segments[k].EndPoint.Y) * num2, 0f, 0f, 0f, 0f);
+                            builder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, ((float)segments[k].EndPoint.X) * scale, ((float)segments[k].EndPoint.Y) * scale, 0f, 0f, 0f, 0f);
                         }
                     }
-                    bool flag = false;
+                    bool overlaps = false;
                     // The first path of a figure sets the reference region and its bounds. Every
                     // later path is tested against that first path only, not against the union of
                     // earlier paths.
@@ -103,7 +103,7 @@ namespace ShapeArrangement
                             {
                                 if (bitmap.GetPixel(m, n).A != 0)
                                 {
-                                    flag = true;
+                                    overlaps = true;
                                     break;
                                 }
                             }
@@ -111,13 +111,13 @@ namespace ShapeArrangement
                     }
                     // The overlap flag is stored next to each shape. Within this method it does
                     // not change how the shape is styled.
-                    dictionary.Add(builder.ConvertToShape(), flag);
+                    overlapsByShape.Add(builder.ConvertToShape(), overlaps);
                 }
                 // A figure with several paths gets its fill hidden, so inner outlines stay
                 // visible. A single-path figure keeps its fill and only gains the outline.
-                if (dictionary.Count > 1)
+                if (overlapsByShape.Count > 1)
                 {
-                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair2 in dictionary)
+                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair2 in overlapsByShape)
                     {
                         pair2.Key.Fill.Visible = Microsoft.Office.Core.MsoTriState.msoFalse;
                         pair2.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
@@ -133,28 +133,28 @@ namespace ShapeArrangement
                             pair2.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.OrangeRed);
                         }
                     }
-                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair3 in dictionary)
+                    foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair3 in overlapsByShape)
                     {
                         list.Add(pair3.Key);
                     }
                 }
-                else if (dictionary.Count == 1)
+                else if (overlapsByShape.Count == 1)
                 {
                     if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                     {
-                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair6 = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
+                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair6 = overlapsByShape.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                         pair6.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair7 = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
+                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair7 = overlapsByShape.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                         pair7.Key.Line.BackColor.RGB = ColorMatcher.ToBgrHex(Color.OrangeRed);
                     }
                     else
                     {
-                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair8 = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
+                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair8 = overlapsByShape.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                         pair8.Key.Line.Visible = Microsoft.Office.Core.MsoTriState.msoTrue;
-                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair9 = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
+                        KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair9 = overlapsByShape.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                         pair9.Key.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(Color.OrangeRed);
                     }
-                    KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair = dictionary.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
+                    KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool> pair = overlapsByShape.ElementAt<KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, bool>>(0);
                     list.Add(pair.Key);
                 }
             }
@@ -168,7 +168,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetPictureTransparency(Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange, float transparency, bool scaleAlpha = true)
         {
-            Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string>();
+            Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string> pictureFiles = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
             {
                 // Non-picture shapes are skipped. If no picture could be written to a file, only
@@ -178,14 +178,14 @@ namespace ShapeArrangement
                     string str = PowerPointHelper2.CopyShapeToFile(shape);
                     if (File.Exists(str))
                     {
-                        dictionary.Add(shape, str);
+                        pictureFiles.Add(shape, str);
                     }
                 }
             }
-            if (dictionary.Count > 0)
+            if (pictureFiles.Count > 0)
             {
                 List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> pair in dictionary)
+                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> pair in pictureFiles)
                 {
                     Bitmap source = (Bitmap)Image.FromFile(pair.Value);
                     // The percent maps to an alpha step of 0..255, e.g. 50 gives (int)127.5 = 127
@@ -230,7 +230,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AdjustPictureBrightness(Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange, bool brighten = true)
         {
-            Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string> dictionary = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string>();
+            Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string> pictureFiles = new Dictionary<Microsoft.Office.Interop.PowerPoint.Shape, string>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
             {
                 if (IsPictureShape(shape))
@@ -238,14 +238,14 @@ namespace ShapeArrangement
                     string str = PowerPointHelper2.CopyShapeToFile(shape);
                     if (File.Exists(str))
                     {
-                        dictionary.Add(shape, str);
+                        pictureFiles.Add(shape, str);
                     }
                 }
             }
-            if (dictionary.Count > 0)
+            if (pictureFiles.Count > 0)
             {
                 List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> pair in dictionary)
+                foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> pair in pictureFiles)
                 {
                     Bitmap source = (Bitmap)Image.FromFile(pair.Value);
                     Bitmap image = ImageEffects.ShiftColorChannel(source, brighten ? 36 : -36);
@@ -284,7 +284,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HRESULT ExportShapePreview(Microsoft.Office.Interop.PowerPoint.Shape shape, ref string packagePath, ref string imagePath, bool useRandomName = true)
         {
-            int num = 0;
+            int attempt = 0;
             string tempPath = Path.GetTempPath();
             string fileName = Guid.NewGuid().ToString(StringTable.GetString2(64534));
             if (!useRandomName)
@@ -305,16 +305,16 @@ namespace ShapeArrangement
             imagePath = tempPath + fileName + StringTable.GetString2(64608);
             // Both exports are tried up to three times. An exception in one attempt is swallowed
             // and the next attempt starts.
-            while (num++ < 3)
+            while (attempt++ < 3)
             {
                 // The shape is renamed before each attempt, so a retry sees the same name.
                 TagShapeName(shape, -1, StringTable.GetString2(60354));
                 PowerPointHelper2.SaveShapeAsPackage(shape, packagePath);
                 try
                 {
-                    float num2 = shape.Width;
-                    float num3 = shape.Height;
-                    bool flag = false;
+                    float originalWidth = shape.Width;
+                    float originalHeight = shape.Height;
+                    bool resized = false;
                     Microsoft.Office.Core.MsoTriState lockAspectRatio = shape.LockAspectRatio;
                     // A shape smaller than 200 points on either side is scaled up, so its longer
                     // side becomes 200 while the aspect ratio is kept. For example, 100 x 50 has
@@ -323,28 +323,28 @@ namespace ShapeArrangement
                     {
                         try
                         {
-                            flag = true;
-                            float num6 = shape.Width / shape.Height;
+                            resized = true;
+                            float aspectRatio = shape.Width / shape.Height;
                             if (shape.Width > shape.Height)
                             {
                                 shape.Width = 200f;
-                                shape.Height = 200f / num6;
+                                shape.Height = 200f / aspectRatio;
                             }
                             else
                             {
                                 shape.Height = 200f;
-                                shape.Width = num6 * 200f;
+                                shape.Width = aspectRatio * 200f;
                             }
                         }
                         catch (Exception)
                         {
                             // If resizing fails, the flag is cleared so the restore step is
                             // skipped.
-                            flag = false;
+                            resized = false;
                         }
                     }
                     ExportSettings.GetInstance().ExportShapeFramed(shape, imagePath, 200, 200, 50);
-                    if (flag)
+                    if (resized)
                     {
                         try
                         {
@@ -352,8 +352,8 @@ namespace ShapeArrangement
                             // and height are then set back, so the export leaves the shape as it
                             // was.
                             shape.LockAspectRatio = lockAspectRatio;
-                            shape.Width = num2;
-                            shape.Height = num3;
+                            shape.Width = originalWidth;
+                            shape.Height = originalHeight;
                         }
                         catch
                         {
