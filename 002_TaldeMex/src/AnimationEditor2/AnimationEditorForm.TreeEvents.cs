@@ -25,11 +25,11 @@ namespace AnimationEditor2
 				FlashAnimationSlide flashAnimationSlide;
 				float advanceTime;
 				FlashAnimationShape flashAnimationShape;
-				int num;
-				int num2;
-				int num3;
-				int num4;
-				int num5;
+				int textIndex;
+				int wordStart;
+				int wordCount;
+				int pictureIndex;
+				int repeatMaxTimes;
 				if (selectedNode.Tag is FlashAnimationStyle)
 				{
 					flashAnimationStyle = selectedNode.Tag as FlashAnimationStyle;
@@ -67,12 +67,12 @@ namespace AnimationEditor2
 					if (flashAnimationShape.IsTextShape)
 					{
 						// A failed TryParse leaves 0, so blank or invalid fields store index 0.
-						int.TryParse(textIndexBox.Text, out num);
-						int.TryParse(wordStartBox.Text, out num2);
-						int.TryParse(wordNumBox.Text, out num3);
-						flashAnimationShape.TextObj.Index = num;
-						flashAnimationShape.TextObj.WordStart = num2;
-						flashAnimationShape.TextObj.WordNum = num3;
+						int.TryParse(textIndexBox.Text, out textIndex);
+						int.TryParse(wordStartBox.Text, out wordStart);
+						int.TryParse(wordNumBox.Text, out wordCount);
+						flashAnimationShape.TextObj.Index = textIndex;
+						flashAnimationShape.TextObj.WordStart = wordStart;
+						flashAnimationShape.TextObj.WordNum = wordCount;
 						flashAnimationShape.TextObj.AutoSize = autoSizeCheck.Checked;
 						flashAnimationShape.TextObj.FixedSize = fixedSizeCheck.Checked;
 						flashAnimationShape.TextObj.WordReverse = autoStartCheckBox.Checked;
@@ -88,12 +88,12 @@ namespace AnimationEditor2
 					}
 					if (flashAnimationShape.IsPictureShape)
 					{
-						int.TryParse(pictureIndexBox.Text, out num4);
-						int.TryParse(repeatMaxTimesBox.Text, out num5);
-						flashAnimationShape.PictureObj.Index = num4;
+						int.TryParse(pictureIndexBox.Text, out pictureIndex);
+						int.TryParse(repeatMaxTimesBox.Text, out repeatMaxTimes);
+						flashAnimationShape.PictureObj.Index = pictureIndex;
 						flashAnimationShape.PictureObj.IsRepeat = isRepeatCheck.Checked;
 						flashAnimationShape.PictureObj.RandomPic = randomPicCheck.Checked;
-						flashAnimationShape.PictureObj.RepeatMaxTimes = num5;
+						flashAnimationShape.PictureObj.RepeatMaxTimes = repeatMaxTimes;
 						flashAnimationShape.PictureObj.RepeatMove = (FlashAnimationMoveMode)((AnimationModels.ValueItem)repeatMoveChoice.SelectedItem).ObjValue;
 						flashAnimationShape.PictureObj.Effect = (FlashAnimationPictureEffect)((AnimationModels.ValueItem)effectChoice.SelectedItem).ObjValue;
 						flashAnimationShape.PictureObj.GroupID = groupIdBox.Text;
@@ -129,7 +129,7 @@ namespace AnimationEditor2
 			if (node != null && animationSource != null)
 			{
 				FlashAnimationSlide flashAnimationSlide = null;
-				bool flag = false;
+				bool thumbnailShown = false;
 				if (node.Tag is FlashAnimationStyle)
 				{
 					if (node.Nodes.Count > 0 && node.Nodes[0].Tag is FlashAnimationSlide)
@@ -161,12 +161,12 @@ namespace AnimationEditor2
 					SizeF slideSize = animationSource.SlideSize;
 					RectangleF rectangleF = ShapeArrangement.ShapeArranger.GetInstance().ComputeFitRectangle(previewBox.Size, slideSize, false);
 					// Scale factors from slide units to preview pixels. For example, a 960-wide
-					// slide fitted into a 480-wide rectangle gives num = 2, so a shape at Left 100
+					// slide fitted into a 480-wide rectangle gives scaleX = 2, so a shape at Left 100
 					// lands at 50 plus the fit rectangle's X offset.
-					float num = animationSource.SlideSize.Width / rectangleF.Width;
-					float num2 = animationSource.SlideSize.Height / rectangleF.Height;
+					float scaleX = animationSource.SlideSize.Width / rectangleF.Width;
+					float scaleY = animationSource.SlideSize.Height / rectangleF.Height;
 					RectangleF rectangleF2 = flashAnimationShape.Bound;
-					RectangleF rectangleF3 = new RectangleF(rectangleF2.Left / num, flashAnimationShape.Bound.Top / num2, flashAnimationShape.Bound.Width / num, flashAnimationShape.Bound.Height / num2);
+					RectangleF rectangleF3 = new RectangleF(rectangleF2.Left / scaleX, flashAnimationShape.Bound.Top / scaleY, flashAnimationShape.Bound.Width / scaleX, flashAnimationShape.Bound.Height / scaleY);
 					rectangleF3.X += rectangleF.X;
 					rectangleF3.Y += rectangleF.Y;
 					// Clamps width and height to at least 1 so shapes of zero width or height
@@ -183,39 +183,39 @@ namespace AnimationEditor2
 					// The selection rectangle is only used for text shapes with word split on. An
 					// empty WordSplitRect falls back to the whole shape's outline, and every other
 					// shape gets no selection rectangle.
-					SelectionRect = ((flashAnimationShape.IsTextShape && flashAnimationShape.TextObj != null && flashAnimationShape.TextObj.WordSplit) ? ((flashAnimationShape.TextObj.WordSplitRect == Rectangle.Empty) ? rectangleF3 : new RectangleF((float)flashAnimationShape.TextObj.WordSplitRect.Left / num, (float)flashAnimationShape.TextObj.WordSplitRect.Top / num2, (float)flashAnimationShape.TextObj.WordSplitRect.Width / num, (float)flashAnimationShape.TextObj.WordSplitRect.Height / num2)) : Rectangle.Empty);
+					SelectionRect = ((flashAnimationShape.IsTextShape && flashAnimationShape.TextObj != null && flashAnimationShape.TextObj.WordSplit) ? ((flashAnimationShape.TextObj.WordSplitRect == Rectangle.Empty) ? rectangleF3 : new RectangleF((float)flashAnimationShape.TextObj.WordSplitRect.Left / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Top / scaleY, (float)flashAnimationShape.TextObj.WordSplitRect.Width / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Height / scaleY)) : Rectangle.Empty);
 					RotationAngle = flashAnimationShape.Rotation;
 					SizeF sizeF = PowerPointTools2.PowerPointHelpers.GetSlideSize();
 					// Only a picture that covers the slide, within 5 units on each side, gets its
 					// own thumbnail. Any other shape keeps the slide thumbnail as the preview.
 					if (flashAnimationShape.IsPictureShape && flashAnimationShape.Shape.Width - (sizeF.Width - 5f) > 0f && flashAnimationShape.Shape.Height - (sizeF.Height - 5f) > 0f)
 					{
-						string text = PowerPointClipboard.PowerPointHelper2.GetTempWorkFolder() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(58226);
+						string thumbnailPath = PowerPointClipboard.PowerPointHelper2.GetTempWorkFolder() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(58226);
 						// The export to a temporary file runs once per shape. After that the
 						// cached Thumbnail is reused.
-						if (flashAnimationShape.Thumbnail == null && PowerPointClipboard.PowerPointHelper2.ExportShape(flashAnimationShape.Shape, text, true, 0, 0) == HRESULT.S_OK && File.Exists(text))
+						if (flashAnimationShape.Thumbnail == null && PowerPointClipboard.PowerPointHelper2.ExportShape(flashAnimationShape.Shape, thumbnailPath, true, 0, 0) == HRESULT.S_OK && File.Exists(thumbnailPath))
 						{
 							// Image.FromFile keeps the file locked while the image is alive.
 							// Copying into a new Bitmap and disposing the original lets the
 							// temporary file be deleted.
-							using (Image image = Image.FromFile(text))
+							using (Image image = Image.FromFile(thumbnailPath))
 							{
 								flashAnimationShape.Thumbnail = new Bitmap(image);
 							}
-							File.Delete(text);
-							flag = true;
+							File.Delete(thumbnailPath);
+							thumbnailShown = true;
 							previewBox.Image = flashAnimationShape.Thumbnail;
 						}
 						else if (flashAnimationShape.Thumbnail != null)
 						{
-							flag = true;
+							thumbnailShown = true;
 							previewBox.Image = flashAnimationShape.Thumbnail;
 						}
 					}
 				}
-				// flag is set only when a shape thumbnail was shown, so the slide thumbnail is
+				// thumbnailShown is set only when a shape thumbnail was shown, so the slide thumbnail is
 				// used otherwise.
-				if (flashAnimationSlide != null && !flag)
+				if (flashAnimationSlide != null && !thumbnailShown)
 				{
 					previewBox.Image = flashAnimationSlide.Thumbnail;
 				}
@@ -445,10 +445,10 @@ namespace AnimationEditor2
 				// The selected slide and every slide after it move, in order, into a new group
 				// inserted right after the old one. For example, splitting at the third of five
 				// slides leaves two slides behind and moves three.
-				int num = selectedNode.Index;
-				while (treeNode3.Nodes.Count > num)
+				int splitIndex = selectedNode.Index;
+				while (treeNode3.Nodes.Count > splitIndex)
 				{
-					TreeNode treeNode5 = treeNode3.Nodes[num];
+					TreeNode treeNode5 = treeNode3.Nodes[splitIndex];
 					FlashAnimationSlide flashAnimationSlide3 = treeNode5.Tag as FlashAnimationSlide;
 					if (flashAnimationStyle4.Slides.Contains(flashAnimationSlide3))
 					{
@@ -494,10 +494,10 @@ namespace AnimationEditor2
 			else if (e.ClickedItem == assignTextIndexesMenuItem && (selectedNode.Tag is FlashAnimationSlide || selectedNode.Tag is FlashAnimationStyle))
 			{
 				SaveSelectedNodeData();
-				List<FlashAnimationSlide> list2 = new List<FlashAnimationSlide>();
+				List<FlashAnimationSlide> slides = new List<FlashAnimationSlide>();
 				if (selectedNode.Tag is FlashAnimationSlide)
 				{
-					list2.Add((FlashAnimationSlide)selectedNode.Tag);
+					slides.Add((FlashAnimationSlide)selectedNode.Tag);
 				}
 				else if (selectedNode.Tag is FlashAnimationStyle)
 				{
@@ -505,23 +505,23 @@ namespace AnimationEditor2
 					{
 						if (treeNode7.Tag is FlashAnimationSlide)
 						{
-							list2.Add((FlashAnimationSlide)treeNode7.Tag);
+							slides.Add((FlashAnimationSlide)treeNode7.Tag);
 						}
 					}
 				}
-				PresentationFlashExport.FlashExporter.AssignTextIndexes(list2);
+				PresentationFlashExport.FlashExporter.AssignTextIndexes(slides);
 				SaveSelectedNodeData();
 				ShowNodeDetails(selectedNode, false);
 			}
 			else if ((e.ClickedItem == sequentialPictureIndexMenuItem || e.ClickedItem == samePictureIndexMenuItem || e.ClickedItem == exportMenuItem) && (selectedNode.Tag is FlashAnimationSlide || selectedNode.Tag is FlashAnimationStyle))
 			{
-				bool flag = e.ClickedItem == samePictureIndexMenuItem;
-				bool flag2 = e.ClickedItem == exportMenuItem;
+				bool sameIndex = e.ClickedItem == samePictureIndexMenuItem;
+				bool setGroup = e.ClickedItem == exportMenuItem;
 				SaveSelectedNodeData();
-				List<FlashAnimationSlide> list3 = new List<FlashAnimationSlide>();
+				List<FlashAnimationSlide> slides = new List<FlashAnimationSlide>();
 				if (selectedNode.Tag is FlashAnimationSlide)
 				{
-					list3.Add((FlashAnimationSlide)selectedNode.Tag);
+					slides.Add((FlashAnimationSlide)selectedNode.Tag);
 				}
 				else if (selectedNode.Tag is FlashAnimationStyle)
 				{
@@ -529,39 +529,39 @@ namespace AnimationEditor2
 					{
 						if (treeNode8.Tag is FlashAnimationSlide)
 						{
-							list3.Add((FlashAnimationSlide)treeNode8.Tag);
+							slides.Add((FlashAnimationSlide)treeNode8.Tag);
 						}
 					}
 				}
 				// One GroupID is generated per command and shared by the picture shapes on every
 				// slide in the list.
-				string text = Guid.NewGuid().ToString();
-				foreach (FlashAnimationSlide flashAnimationSlide4 in list3)
+				string groupId = Guid.NewGuid().ToString();
+				foreach (FlashAnimationSlide flashAnimationSlide4 in slides)
 				{
-					List<FlashAnimationShape> list4 = new List<FlashAnimationShape>();
+					List<FlashAnimationShape> pictureShapes = new List<FlashAnimationShape>();
 					foreach (FlashAnimationShape item in flashAnimationSlide4.GetShapes())
 					{
 						if (item.IsPictureShape)
 						{
-							list4.Add(item);
+							pictureShapes.Add(item);
 						}
 					}
 					// A slide with a single picture shape is left untouched. With more, the
 					// same-index command gives each one index 0, the sequential command gives 0,
 					// 1, 2 in shape order, and the export command sets the group instead.
-					if (list4.Count > 1)
+					if (pictureShapes.Count > 1)
 					{
-						int count = list4.Count;
+						int count = pictureShapes.Count;
 						for (int i = 0; i < count; i++)
 						{
-							FlashAnimationShape flashAnimationShape2 = list4[i];
-							if (flag2)
+							FlashAnimationShape flashAnimationShape2 = pictureShapes[i];
+							if (setGroup)
 							{
-								flashAnimationShape2.PictureObj.GroupID = text;
+								flashAnimationShape2.PictureObj.GroupID = groupId;
 							}
 							else
 							{
-								flashAnimationShape2.PictureObj.Index = (flag ? 0 : i);
+								flashAnimationShape2.PictureObj.Index = (sameIndex ? 0 : i);
 							}
 						}
 					}
