@@ -230,8 +230,8 @@ namespace ShapeArrangement
                                     freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
                                     freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
-                                Shape item2 = freeformBuilder2.ConvertToShape();
-                                pieces.Add(item2);
+                                Shape piece = freeformBuilder2.ConvertToShape();
+                                pieces.Add(piece);
                             }
                             break;
                     }
@@ -298,10 +298,10 @@ namespace ShapeArrangement
                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.SecondCorner.X, current.SecondCorner.Y, 0f, 0f, 0f, 0f);
                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.ThirdCorner.X, current.ThirdCorner.Y, 0f, 0f, 0f, 0f);
                     freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y, 0f, 0f, 0f, 0f);
-                    Shape shape2 = freeformBuilder.ConvertToShape();
+                    Shape freeform = freeformBuilder.ConvertToShape();
                     // A node back at A is appended after conversion, so the outline ends on its
                     // start point.
-                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y, 0f, 0f, 0f, 0f);
+                    freeform.Nodes.Insert(freeform.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, current.FirstCorner.X, current.FirstCorner.Y, 0f, 0f, 0f, 0f);
                 }
             }
         }
@@ -313,37 +313,37 @@ namespace ShapeArrangement
         /// </summary>
         public void BuildCombinedFreeforms(Shape shape, float minDistance, ref int segmentCount, ref int nodeCount)
         {
-            List<List<PathSection>> list = new List<List<PathSection>>();
-            this.ApproximateShapeSegments(shape, ref list, 0, 0);
+            List<List<PathSection>> subpaths = new List<List<PathSection>>();
+            this.ApproximateShapeSegments(shape, ref subpaths, 0, 0);
             PowerPointHelpers.StartUndoEntry();
-            List<Shape> list2 = new List<Shape>();
-            foreach (List<PathSection> current in list)
+            List<Shape> freeforms = new List<Shape>();
+            foreach (List<PathSection> subpath in subpaths)
             {
-                List<PathSection> list3 = new List<PathSection>();
-                List<PointF> list4 = null;
-                foreach (PathSection current2 in current)
+                List<PathSection> sections = new List<PathSection>();
+                List<PointF> runPoints = null;
+                foreach (PathSection section in subpath)
                 {
-                    switch (current2.Kind)
+                    switch (section.Kind)
                     {
                         case PathSection.SectionKind.Section_Line:
-                            using (List<PointF>.Enumerator enumerator3 = current2.Points.GetEnumerator())
+                            using (List<PointF>.Enumerator enumerator3 = section.Points.GetEnumerator())
                             {
                                 while (enumerator3.MoveNext())
                                 {
                                     PointF current3 = enumerator3.Current;
-                                    if (list4 == null)
+                                    if (runPoints == null)
                                     {
-                                        list4 = new List<PointF>();
-                                        list4.Add(current3);
+                                        runPoints = new List<PointF>();
+                                        runPoints.Add(current3);
                                     }
                                     else
                                     {
                                         // Exact duplicates anywhere in the current run are
                                         // skipped. Consecutive line segments share end points, so
                                         // without this check each joint would be added twice.
-                                        if (list4.FindIndex((PointF p) => p.Y == current3.Y && p.X == current3.X) == -1)
+                                        if (runPoints.FindIndex((PointF p) => p.Y == current3.Y && p.X == current3.X) == -1)
                                         {
-                                            list4.Add(current3);
+                                            runPoints.Add(current3);
                                         }
                                     }
                                 }
@@ -352,70 +352,70 @@ namespace ShapeArrangement
                         case PathSection.SectionKind.Section_Curve:
                             // A curve ends the current polyline run. That run is flushed first, so
                             // path order is kept.
-                            if (list4 != null && list4.Count > 0)
+                            if (runPoints != null && runPoints.Count > 0)
                             {
-                                list3.Add(new PathSection(PathSection.SectionKind.Section_Poly, list4));
+                                sections.Add(new PathSection(PathSection.SectionKind.Section_Poly, runPoints));
                             }
-                            list4 = null;
-                            list3.Add(current2);
+                            runPoints = null;
+                            sections.Add(section);
                             break;
                     }
                 }
-                if (list4 != null && list4.Count > 0)
+                if (runPoints != null && runPoints.Count > 0)
                 {
-                    list3.Add(new PathSection(PathSection.SectionKind.Section_Poly, list4));
+                    sections.Add(new PathSection(PathSection.SectionKind.Section_Poly, runPoints));
                 }
                 // A subpath counts as closed when its last point exactly equals its first. An
                 // empty subpath or empty section list would throw here.
-                bool isClosed = current[current.Count - 1].Points[current[current.Count - 1].Points.Count - 1] == current[0].Points[0];
+                bool isClosed = subpath[subpath.Count - 1].Points[subpath[subpath.Count - 1].Points.Count - 1] == subpath[0].Points[0];
                 if (isClosed)
                 {
-                    list3.Add(new PathSection(PathSection.SectionKind.Section_Line, new List<PointF>
+                    sections.Add(new PathSection(PathSection.SectionKind.Section_Line, new List<PointF>
 					{
-						current[current.Count - 1].Points[current[current.Count - 1].Points.Count - 1],
-						current[0].Points[0]
+						subpath[subpath.Count - 1].Points[subpath[subpath.Count - 1].Points.Count - 1],
+						subpath[0].Points[0]
 					}));
                 }
-                int num = 0;
+                int addedNodes = 0;
                 // The freeform starts at the first point of the first rebuilt section. For that
                 // reason the polyline loops below begin at index 1.
-                FreeformBuilder freeformBuilder = PowerPointHelpers.GetOwningSlide(shape).Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, list3[0].Points[0].X, list3[0].Points[0].Y);
-                foreach (PathSection current3 in list3)
+                FreeformBuilder freeformBuilder = PowerPointHelpers.GetOwningSlide(shape).Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sections[0].Points[0].X, sections[0].Points[0].Y);
+                foreach (PathSection current3 in sections)
                 {
                     if (current3.Kind == PathSection.SectionKind.Section_Curve)
                     {
                         freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current3.Points[1].X, current3.Points[1].Y, current3.Points[2].X, current3.Points[2].Y, current3.Points[3].X, current3.Points[3].Y);
                         // Each curve is counted as 2 toward nodeCount.
-                        num += 2;
+                        addedNodes += 2;
                     }
                     else if (current3.Kind == PathSection.SectionKind.Section_Poly)
                     {
-                        List<PointF> list5 = current3.Points;
+                        List<PointF> points = current3.Points;
                         // Thinning is done in place on the section's own point list.
-                        GeometryHelper.RemoveNearbyPoints(ref list5, minDistance);
-                        for (int i = 1; i < list5.Count; i++)
+                        GeometryHelper.RemoveNearbyPoints(ref points, minDistance);
+                        for (int i = 1; i < points.Count; i++)
                         {
-                            freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, list5[i].X, list5[i].Y, 0f, 0f, 0f, 0f);
+                            freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, points[i].X, points[i].Y, 0f, 0f, 0f, 0f);
                         }
-                        num += list5.Count;
+                        addedNodes += points.Count;
                     }
                 }
-                Shape shape2 = freeformBuilder.ConvertToShape();
+                Shape freeform = freeformBuilder.ConvertToShape();
                 if (isClosed)
                 {
                     // Closed subpaths get an explicit node back at the start after conversion.
-                    shape2.Nodes.Insert(shape2.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current[0].Points[0].X, current[0].Points[0].Y, 0f, 0f, 0f, 0f);
+                    freeform.Nodes.Insert(freeform.Nodes.Count, Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, subpath[0].Points[0].X, subpath[0].Points[0].Y, 0f, 0f, 0f, 0f);
                 }
-                list2.Add(shape2);
-                nodeCount += num;
+                freeforms.Add(freeform);
+                nodeCount += addedNodes;
             }
             // Combine only runs for two or more subpaths. A single one stays a plain freeform.
-            if (list2.Count > 1)
+            if (freeforms.Count > 1)
             {
-                list2[0].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-                for (int j = 1; j < list2.Count; j++)
+                freeforms[0].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+                for (int j = 1; j < freeforms.Count; j++)
                 {
-                    list2[j].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
+                    freeforms[j].Select(Microsoft.Office.Core.MsoTriState.msoFalse);
                 }
                 GetInstance().RunCommand(MergeMode.ShapesCombine);
             }
