@@ -27,8 +27,8 @@ namespace ShapeArrangement {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AlignShapes(ShapeRange shapeRange, AlignCommand eAlignType)
         {
-            float num;
-            float num2;
+            float offsetY;
+            float offsetX;
             switch (eAlignType)
             {
                 case AlignCommand.Left:
@@ -75,10 +75,10 @@ namespace ShapeArrangement {
                             // slide's. For example, with slide height 540, bounds Top 100 and
                             // Height 200, the midpoint is 200, so every shape moves down 270 - 200
                             // = 70.
-                            num = slideSize.Height / 2f - (rectangleF.Top + rectangleF.Height / 2f);
+                            offsetY = slideSize.Height / 2f - (rectangleF.Top + rectangleF.Height / 2f);
                             foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
                             {
-                                shape.Top += num;
+                                shape.Top += offsetY;
                             }
                         }
 
@@ -87,12 +87,12 @@ namespace ShapeArrangement {
                             return;
                         }
 
-                        num2 = slideSize.Width / 2f - (rectangleF.Left + rectangleF.Width / 2f);
+                        offsetX = slideSize.Width / 2f - (rectangleF.Left + rectangleF.Width / 2f);
                         // Each shape moves by the same offset, so the shapes keep their spacing
                         // and relative layout.
                         foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in shapeRange)
                         {
-                            shape2.Left += num2;
+                            shape2.Left += offsetX;
                         }
 
                         return;
@@ -305,19 +305,19 @@ namespace ShapeArrangement {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void ApplyColorToShape(Microsoft.Office.Interop.PowerPoint.Shape obj, Color color)
+        public void ApplyColorToShape(Microsoft.Office.Interop.PowerPoint.Shape shape, Color color)
         {
             // For a group, each member is recoloured first. The group's own fill, line and text
             // are then also attempted below.
-            if (obj.Type == MsoShapeType.msoGroup)
+            if (shape.Type == MsoShapeType.msoGroup)
             {
-                for (int i = 1; i <= obj.GroupItems.Count; i++)
+                for (int i = 1; i <= shape.GroupItems.Count; i++)
                 {
-                    Microsoft.Office.Interop.PowerPoint.Shape subobj = obj.GroupItems[i];
+                    Microsoft.Office.Interop.PowerPoint.Shape subobj = shape.GroupItems[i];
                     // Only visible fills and lines are recoloured, so invisible parts stay
                     // invisible. Fill.Solid replaces any gradient or pattern so the single colour
                     // takes effect.
-                    if (obj.GroupItems[i].Fill.Visible == MsoTriState.msoTrue)
+                    if (shape.GroupItems[i].Fill.Visible == MsoTriState.msoTrue)
                     {
                         subobj.Fill.Solid();
                         subobj.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
@@ -337,20 +337,20 @@ namespace ShapeArrangement {
 
             try
             {
-                if (obj.Fill.Visible == MsoTriState.msoTrue)
+                if (shape.Fill.Visible == MsoTriState.msoTrue)
                 {
-                    obj.Fill.Solid();
-                    obj.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
+                    shape.Fill.Solid();
+                    shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
                 }
 
-                if (obj.Line.Visible == MsoTriState.msoTrue)
+                if (shape.Line.Visible == MsoTriState.msoTrue)
                 {
-                    obj.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
+                    shape.Line.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
                 }
 
-                if (obj.HasTextFrame == MsoTriState.msoTrue && obj.TextFrame2.HasText == MsoTriState.msoTrue)
+                if (shape.HasTextFrame == MsoTriState.msoTrue && shape.TextFrame2.HasText == MsoTriState.msoTrue)
                 {
-                    obj.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
+                    shape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(color);
                 }
             }
             catch
@@ -368,13 +368,13 @@ namespace ShapeArrangement {
             Random random = new Random(new RNGCryptoServiceProvider().GetHashCode());
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapeRange)
             {
-                int num = 0;
+                int copyIndex = 0;
                 // The list starts with the original, so the sequence animation covers the original
                 // followed by its copies.
                 List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape> { item };
                 // The counter runs from 1 up to CopyNum inside the loop, and is used as the copy's
                 // index in the rotation, hue and transparency steps.
-                while (num++ < settings.CopyNum)
+                while (copyIndex++ < settings.CopyNum)
                 {
                     try
                     {
@@ -382,11 +382,11 @@ namespace ShapeArrangement {
                         CenterOnShape(shape, item);
                         if (settings.CopyAfterRotate > 0)
                         {
-                            // Mode 1 gives a random angle. Mode 2 gives num * 360 / CopyNum,
+                            // Mode 1 gives a random angle. Mode 2 gives copyIndex * 360 / CopyNum,
                             // stepping forward. Any other positive value steps backward, giving
                             // 360 minus that amount. For example, with CopyNum 4, mode 2 gives 90,
                             // 180, 270 and 360.
-                            shape.Rotation = ((settings.CopyAfterRotate == 1) ? ((float)(random.NextDouble() * 360.0)) : ((settings.CopyAfterRotate != 2) ? ((float)(360.0 - (double)num * (360.0 / (double)settings.CopyNum))) : ((float)((float)num * (360f / settings.CopyNum)))));
+                            shape.Rotation = ((settings.CopyAfterRotate == 1) ? ((float)(random.NextDouble() * 360.0)) : ((settings.CopyAfterRotate != 2) ? ((float)(360.0 - (double)copyIndex * (360.0 / (double)settings.CopyNum))) : ((float)((float)copyIndex * (360f / settings.CopyNum)))));
                         }
 
                         if (settings.CopyAfterColor > 0)
@@ -397,26 +397,26 @@ namespace ShapeArrangement {
                             }
                             else if (settings.CopyAfterColor == 2 && item.Fill.Visible == MsoTriState.msoTrue && item.Fill.Type == MsoFillType.msoFillSolid)
                             {
-                                ColorMatcher.HslColor obj = new ColorMatcher.HslColor(ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(item.Fill.ForeColor)));
-                                // Each copy's hue moves by num * CopyAfterValue percent of 360.
+                                ColorMatcher.HslColor hslColor = new ColorMatcher.HslColor(ColorMatcher.FromBgrHex(PowerPointHelpers.ResolveColorRgb(item.Fill.ForeColor)));
+                                // Each copy's hue moves by copyIndex * CopyAfterValue percent of 360.
                                 // For example, with a value of 10, copy 2 shifts by 72 degrees.
-                                obj.SetHue(obj.GetHue() + (double)((float)num * (settings.CopyAfterValue / 100f * 360f)));
+                                hslColor.SetHue(hslColor.GetHue() + (double)((float)copyIndex * (settings.CopyAfterValue / 100f * 360f)));
                                 // A hue above 360 is folded back by reflection rather than
                                 // wrapped. For example, 400 becomes 320. A shift beyond 720 would
                                 // still leave an out-of-range value.
-                                if (obj.GetHue() > 360.0)
+                                if (hslColor.GetHue() > 360.0)
                                 {
-                                    obj.SetHue(720.0 - obj.GetHue());
+                                    hslColor.SetHue(720.0 - hslColor.GetHue());
                                 }
 
-                                shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(obj.Color);
+                                shape.Fill.ForeColor.RGB = ColorMatcher.ToBgrHex(hslColor.Color);
                             }
                             else if (settings.CopyAfterColor == 3 && ((item.Fill.Visible == MsoTriState.msoTrue && item.Fill.Type == MsoFillType.msoFillSolid) || item.Fill.Type == MsoFillType.msoFillPicture || item.Fill.Type == MsoFillType.msoFillTextured))
                             {
-                                // Transparency falls as num grows. For example, with a value of
+                                // Transparency falls as copyIndex grows. For example, with a value of
                                 // 20, copies 1 to 3 get 0.8, 0.6 and 0.4. Once the product exceeds
                                 // 100, the result goes negative.
-                                shape.Fill.Transparency = 1f - settings.CopyAfterValue / 100f * (float)num;
+                                shape.Fill.Transparency = 1f - settings.CopyAfterValue / 100f * (float)copyIndex;
                             }
                         }
 
@@ -475,15 +475,15 @@ namespace ShapeArrangement {
                             // PasteShapeCopy call in between may change the clipboard, so this
                             // order must be kept.
                             PowerPointHelper2.CopyShape(shapeObj);
-                            bool flag = false;
-                            Microsoft.Office.Interop.PowerPoint.Shape shape3 = null;
+                            bool hasEffects = false;
+                            Microsoft.Office.Interop.PowerPoint.Shape animationCopy = null;
                             if (PowerPointHelpers.HasAnyEffect(shapeObj))
                             {
-                                flag = true;
+                                hasEffects = true;
                                 // When the shape has effects, a hidden copy keeps its animation.
                                 // The animation is moved onto the pasted picture, and the copy is
                                 // then deleted.
-                                shape3 = PowerPointHelper2.PasteShapeCopy(shapeObj, true, true, true);
+                                animationCopy = PowerPointHelper2.PasteShapeCopy(shapeObj, true, true, true);
                             }
 
                             // Pasting as an enhanced metafile turns the shape into a picture. The
@@ -500,8 +500,8 @@ namespace ShapeArrangement {
                                 // The newest shape is taken as the last item in the slide's shape
                                 // collection, which assumes the paste landed at the top of the
                                 // z-order.
-                                Microsoft.Office.Interop.PowerPoint.Shape shape5 = parent.Shapes[parent.Shapes.Count];
-                                CenterOnShape(shape5, shapeObj);
+                                Microsoft.Office.Interop.PowerPoint.Shape pastedShape = parent.Shapes[parent.Shapes.Count];
+                                CenterOnShape(pastedShape, shapeObj);
                                 if (!blMethod1)
                                 {
                                     ShapeRange shapeRange2 = parent.Shapes[parent.Shapes.Count].Ungroup();
@@ -518,10 +518,10 @@ namespace ShapeArrangement {
                                             parent.Shapes[j].Select(MsoTriState.msoFalse);
                                         }
 
-                                        if (flag && shape3 != null)
+                                        if (hasEffects && animationCopy != null)
                                         {
-                                            ShapeAnimator.CopyAnimationToShapes(shape3, PowerPointHelpers.GetSelectedShapeRange());
-                                            shape3.Delete();
+                                            ShapeAnimator.CopyAnimationToShapes(animationCopy, PowerPointHelpers.GetSelectedShapeRange());
+                                            animationCopy.Delete();
                                         }
                                     }
                                 }
@@ -537,10 +537,10 @@ namespace ShapeArrangement {
                                     catch
                                     {
                                     }
-                                    if (flag && shape3 != null)
+                                    if (hasEffects && animationCopy != null)
                                     {
-                                        ShapeAnimator.CopyAnimationToShapes(shape3, PowerPointHelpers.GetSelectedShapeRange());
-                                        shape3.Delete();
+                                        ShapeAnimator.CopyAnimationToShapes(animationCopy, PowerPointHelpers.GetSelectedShapeRange());
+                                        animationCopy.Delete();
                                     }
                                 }
                             }
