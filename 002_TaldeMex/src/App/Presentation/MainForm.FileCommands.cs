@@ -40,10 +40,10 @@ namespace App.Presentation
                 SlideAnimator.ShapeEntry shape = (SlideAnimator.ShapeEntry)sourceControl.Tag;
                 if (shape != null)
                 {
-                    List<SlideAnimator.ShapeEntry> list2 = new List<SlideAnimator.ShapeEntry>();
-                    list2.Add(shape);
+                    List<SlideAnimator.ShapeEntry> singleEntryList = new List<SlideAnimator.ShapeEntry>();
+                    singleEntryList.Add(shape);
 
-                    list = list2;
+                    list = singleEntryList;
                 }
             }
 
