@@ -535,8 +535,8 @@ namespace PptColorRecolor
 			}
 			try
 			{
-				List<Microsoft.Office.Core.TextRange2> list2 = ShapeArranger.GetInstance().GetRunsOfShape(cell.Shape);
-				foreach (Microsoft.Office.Core.TextRange2 run in list2)
+				List<Microsoft.Office.Core.TextRange2> runs = ShapeArranger.GetInstance().GetRunsOfShape(cell.Shape);
+				foreach (Microsoft.Office.Core.TextRange2 run in runs)
 				{
 					if (run.Font.Fill.Visible != MsoTriState.msoTrue)
 					{
