@@ -151,15 +151,15 @@ namespace PowerPointTools2
 		{
 			// This is a lock-free subscribe. It retries the CompareExchange until no other thread
 			// has swapped the delegate in between.
-			EventHandler eventHandler = statusChanged;
-			EventHandler eventHandler2;
+			EventHandler current = statusChanged;
+			EventHandler expected;
 			do
 			{
-				eventHandler2 = eventHandler;
-				EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
-				eventHandler = Interlocked.CompareExchange(ref statusChanged, value2, eventHandler2);
+				expected = current;
+				EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+				current = Interlocked.CompareExchange(ref statusChanged, updated, expected);
 			}
-			while (eventHandler != eventHandler2);
+			while (current != expected);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -167,15 +167,15 @@ namespace PowerPointTools2
 		{
 			// Same retry loop as AddStatusChanged, using Delegate.Remove. Removing an absent
 			// handler leaves the list unchanged.
-			EventHandler eventHandler = statusChanged;
-			EventHandler eventHandler2;
+			EventHandler current = statusChanged;
+			EventHandler expected;
 			do
 			{
-				eventHandler2 = eventHandler;
-				EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
-				eventHandler = Interlocked.CompareExchange(ref statusChanged, value2, eventHandler2);
+				expected = current;
+				EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+				current = Interlocked.CompareExchange(ref statusChanged, updated, expected);
 			}
-			while (eventHandler != eventHandler2);
+			while (current != expected);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
