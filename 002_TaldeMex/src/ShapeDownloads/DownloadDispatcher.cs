@@ -65,16 +65,16 @@ namespace ShapeDownloads
 				}
 				else if (info.Type == StringTable.GetString2(72424) || info.Type == StringTable.GetString2(63876) || info.Type == StringTable.GetString2(72318))
 				{
-					List<string> list = null;
-					List<string> list2 = new List<string>();
+					List<string> localFiles = null;
+					List<string> resourceIds = new List<string>();
 					if (info.bList)
 					{
 						Ionic.Zip.ZipFile zipFile = new Ionic.Zip.ZipFile(info.StrLocalFile);
 						// The folder name comes from the current tick count, so each call extracts
 						// into its own fresh directory.
-						string text = Path.GetTempPath() + DateTime.Now.Ticks.ToString();
-						PathHelper.DirectoryCreate(text);
-						DirectoryInfo directoryInfo = new DirectoryInfo(text);
+						string extractDir = Path.GetTempPath() + DateTime.Now.Ticks.ToString();
+						PathHelper.DirectoryCreate(extractDir);
+						DirectoryInfo directoryInfo = new DirectoryInfo(extractDir);
 						if (directoryInfo.Exists)
 						{
 							// The trailing separator stops a sibling folder whose name only starts
@@ -96,7 +96,7 @@ namespace ShapeDownloads
 						// Only files directly in the temp folder are collected. Anything extracted
 						// into subfolders is not passed on.
 						FileInfo[] files = directoryInfo.GetFiles();
-						list = (from fileInfo in files
+						localFiles = (from fileInfo in files
 										select fileInfo.FullName).ToList<string>();
 						zipFile.Dispose();
 						if (!string.IsNullOrEmpty(info.ResourceIds))
@@ -104,48 +104,48 @@ namespace ShapeDownloads
 							// The ids are taken in the order given and are not matched to the
 							// extracted files by name. Their pairing with list relies on the
 							// service's ordering.
-							string[] array = info.ResourceIds.Split(new char[]
+							string[] ids = info.ResourceIds.Split(new char[]
 							{
 								','
 							});
-							if (array.Length > 0)
+							if (ids.Length > 0)
 							{
-								foreach (string item in array)
+								foreach (string item in ids)
 								{
-									list2.Add(item);
+									resourceIds.Add(item);
 								}
 							}
 						}
 					}
 					else
 					{
-						list = new List<string>
+						localFiles = new List<string>
 						{
 							info.StrLocalFile
 						};
-						list2.Add(info.ResourceId.ToString());
+						resourceIds.Add(info.ResourceId.ToString());
 					}
 					// A download mark starting with either export prefix sends the files to the
 					// export form instead of the slides, and counts as success without calling the
 					// animator.
 					if (!string.IsNullOrEmpty(info.DownloadMark) && (info.DownloadMark.IndexOf(ExportForm.CaptionText) == 0 || info.DownloadMark.IndexOf(ExportForm.ExitKeyPrefix) == 0))
 					{
-						ExportForm.ProcessDroppedFiles(info.DownloadMark, list, true);
+						ExportForm.ProcessDroppedFiles(info.DownloadMark, localFiles, true);
 						result = HRESULT.S_OK;
 					}
 					else
 					{
-						// The fill-mode flag is set by Shift without Ctrl. It is also set for the
+						// fillMode is set by Shift without Ctrl. It is also set for the
 						// third multi-file type with its specific mark when slides, but no shapes,
 						// are selected and those slides already hold filled shapes.
-						bool flag = (PowerPointHelpers.IsShiftPressed() && !PowerPointHelpers.IsControlPressed()) || (info.Type == StringTable.GetString2(72318) && info.DownloadMark == StringTable.GetString2(72430) && list.Count > 0 && !PowerPointHelpers.HasSelectedShapes(null) && PowerPointHelpers.HasSelectedSlides(null) && ShapeArranger.GetInstance().HasFilledShapesIn(PowerPointHelpers.GetSelectedSlides()));
-						bool flag2 = false;
+						bool fillMode = (PowerPointHelpers.IsShiftPressed() && !PowerPointHelpers.IsControlPressed()) || (info.Type == StringTable.GetString2(72318) && info.DownloadMark == StringTable.GetString2(72430) && localFiles.Count > 0 && !PowerPointHelpers.HasSelectedShapes(null) && PowerPointHelpers.HasSelectedSlides(null) && ShapeArranger.GetInstance().HasFilledShapesIn(PowerPointHelpers.GetSelectedSlides()));
+						bool appliedToTaggedShapes = false;
 						// When shapes carrying the matching tag are selected, the files are
-						// applied to those shapes only. flag2 then skips the general apply below.
+						// applied to those shapes only. appliedToTaggedShapes then skips the general apply below.
 						if (info.Type == StringTable.GetString2(72424) && PowerPointHelpers.HasSelectedShapes(null) && info.DownloadMark == StringTable.GetString2(72446))
 						{
 							ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
-							List<Shape> list3 = (from shape in shapeRange.Cast<Shape>()
+							List<Shape> taggedShapes = (from shape in shapeRange.Cast<Shape>()
 												 select new
 												 {
 													 sp = shape,
@@ -153,21 +153,21 @@ namespace ShapeDownloads
 												 } into entry
 												 where !string.IsNullOrEmpty(entry.type) && entry.type == StringTable.GetString2(72424)
 												 select entry.sp).ToList<Shape>();
-							if (list3.Count > 0)
+							if (taggedShapes.Count > 0)
 							{
-								flag2 = true;
+								appliedToTaggedShapes = true;
 								// This branch only runs for the 72424 type, so the ternary always
 								// yields 1 here.
-								result = SlideAnimator.GetInstance().InsertFiles(list, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, false, false, info.backGround, info.bSingleBorder, info.tag, false, list2, false, true, false, false, list3, false);
+								result = SlideAnimator.GetInstance().InsertFiles(localFiles, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, false, false, info.backGround, info.bSingleBorder, info.tag, false, resourceIds, false, true, false, false, taggedShapes, false);
 							}
 						}
-						if (!flag2)
+						if (!appliedToTaggedShapes)
 						{
 							bool flag3 = info.Type == StringTable.GetString2(72318);
 							// Ctrl without Shift, or having no shape selected, makes the files go
 							// in as new content rather than replacing the selection. Alt turns off
 							// the argument that is normally on.
-							result = SlideAnimator.GetInstance().ApplyFromFiles(list, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, insertNew, (PowerPointHelpers.IsControlPressed() && !PowerPointHelpers.IsShiftPressed()) || !PowerPointHelpers.HasSelectedShapes(null), info.backGround, info.bSingleBorder, info.tag, false, list2, info.Type == StringTable.GetString2(72318), !PowerPointHelpers.IsAltPressed(), flag, flag3, PowerPointHelpers.IsShiftPressed());
+							result = SlideAnimator.GetInstance().ApplyFromFiles(localFiles, (!(info.Type == StringTable.GetString2(72424))) ? 3 : 1, insertNew, (PowerPointHelpers.IsControlPressed() && !PowerPointHelpers.IsShiftPressed()) || !PowerPointHelpers.HasSelectedShapes(null), info.backGround, info.bSingleBorder, info.tag, false, resourceIds, info.Type == StringTable.GetString2(72318), !PowerPointHelpers.IsAltPressed(), fillMode, flag3, PowerPointHelpers.IsShiftPressed());
 						}
 					}
 					if (info.Type == StringTable.GetString2(72424))
@@ -197,42 +197,42 @@ namespace ShapeDownloads
 				else if (info.Type == StringTable.GetString2(72612))
 				{
 					List<DownloadFile> pg = info.FileList;
-					List<string> list4 = Enumerable.Select<DownloadFile, string>(pg, (DownloadFile file) => file.StrLocalFile).ToList<string>();
-					Dictionary<float, List<float>> dictionary = new Dictionary<float, List<float>>();
+					List<string> imageFiles = Enumerable.Select<DownloadFile, string>(pg, (DownloadFile file) => file.StrLocalFile).ToList<string>();
+					Dictionary<float, List<float>> stopsByPosition = new Dictionary<float, List<float>>();
 					int initialTime = 0;
 					ArrayList arrayList = JsonConvert.DeserializeObject<ArrayList>(info.Tags.ToString());
 					if (arrayList != null && arrayList.Count > 0)
 					{
-						foreach (object obj in arrayList)
+						foreach (object tag in arrayList)
 						{
-							Dictionary<string, object> dictionary2 = JsonConvert.DeserializeObject<Dictionary<string, object>>(obj.ToString());
-							if (dictionary2 != null && dictionary2.ContainsKey(StringTable.GetString2(72620)) && dictionary2.ContainsKey(StringTable.GetString2(72640)) && dictionary2.ContainsKey(StringTable.GetString2(69896)))
+							Dictionary<string, object> tagFields = JsonConvert.DeserializeObject<Dictionary<string, object>>(tag.ToString());
+							if (tagFields != null && tagFields.ContainsKey(StringTable.GetString2(72620)) && tagFields.ContainsKey(StringTable.GetString2(72640)) && tagFields.ContainsKey(StringTable.GetString2(69896)))
 							{
 								try
 								{
 									// Position and second value are sent as percentages and
 									// divided by 100, so 35 becomes 0.35. A bad entry throws and
 									// is skipped by the empty catch.
-									float num = float.Parse(dictionary2[StringTable.GetString2(72620)].ToString()) / 100f;
-									float item2 = float.Parse(dictionary2[StringTable.GetString2(72640)].ToString()) / 100f;
-									Color color = ColorTranslator.FromHtml(dictionary2[StringTable.GetString2(69896)].ToString());
+									float position = float.Parse(tagFields[StringTable.GetString2(72620)].ToString()) / 100f;
+									float item2 = float.Parse(tagFields[StringTable.GetString2(72640)].ToString()) / 100f;
+									Color color = ColorTranslator.FromHtml(tagFields[StringTable.GetString2(69896)].ToString());
 									float item = ColorMatcher.ToBgrHex(color);
 									// If two entries share the same position, only the first
 									// colour and value are kept.
-									if (!dictionary.ContainsKey(num))
+									if (!stopsByPosition.ContainsKey(position))
 									{
-										Dictionary<float, List<float>> dictionary3 = dictionary;
-										float key = num;
-										List<float> list5 = new List<float>();
-										list5.Add(item);
-										list5.Add(item2);
-										dictionary3.Add(key, list5);
+										Dictionary<float, List<float>> dictionary3 = stopsByPosition;
+										float key = position;
+										List<float> values = new List<float>();
+										values.Add(item);
+										values.Add(item2);
+										dictionary3.Add(key, values);
 									}
-									if (dictionary2.ContainsKey(StringTable.GetString2(72654)))
+									if (tagFields.ContainsKey(StringTable.GetString2(72654)))
 									{
 										// The initial time is overwritten by every entry that has
 										// it, so the last valid one wins.
-										initialTime = int.Parse(dictionary2[StringTable.GetString2(72654)].ToString());
+										initialTime = int.Parse(tagFields[StringTable.GetString2(72654)].ToString());
 									}
 								}
 								catch
@@ -243,26 +243,26 @@ namespace ShapeDownloads
 					}
 					// When all entries collapse to a single position key, the single-stop flag is
 					// passed as true.
-					result = SlideAnimator.GetInstance().CreateImageSlides(list4, dictionary, dictionary.Keys.Count == 1, initialTime, info.Type.ToString(), info.ResourceId.ToString());
+					result = SlideAnimator.GetInstance().CreateImageSlides(imageFiles, stopsByPosition, stopsByPosition.Keys.Count == 1, initialTime, info.Type.ToString(), info.ResourceId.ToString());
 					UsageTracker.GetInstance().Record(StringTable.GetString2(72470), StringTable.GetString2(72668), StringTable.GetString2(72488), StringTable.GetString2(72678));
 					UpdateService2.GetInstance().SendUsageReportAsync(info.ResourceId.ToString(), info.Type);
 				}
 				else if (info.Type == StringTable.GetString2(72488))
 				{
 					bool flag4 = false;
-					Dictionary<string, object> dictionary4 = JsonConvert.DeserializeObject<Dictionary<string, object>>(info.Tags.ToString());
+					Dictionary<string, object> tags = JsonConvert.DeserializeObject<Dictionary<string, object>>(info.Tags.ToString());
 					// The flag is read only when the JSON value is already a bool. A string "true"
 					// leaves it false.
-					if (dictionary4 != null && dictionary4.ContainsKey(StringTable.GetString2(72696)) && dictionary4[StringTable.GetString2(72696)] is bool)
+					if (tags != null && tags.ContainsKey(StringTable.GetString2(72696)) && tags[StringTable.GetString2(72696)] is bool)
 					{
-						flag4 = bool.Parse(dictionary4[StringTable.GetString2(72696)].ToString());
+						flag4 = bool.Parse(tags[StringTable.GetString2(72696)].ToString());
 					}
 					// The single page code is 1 when the flag is set and 2 otherwise.
-					List<int> list6 = new List<int>
+					List<int> slideIndexes = new List<int>
 					{
 						flag4 ? 1 : 2
 					};
-					result = SlideAnimator.GetInstance().ProcessSlides(info.StrLocalFile, list6, false, flag4, info.Type.ToString(), info.ResourceId.ToString());
+					result = SlideAnimator.GetInstance().ProcessSlides(info.StrLocalFile, slideIndexes, false, flag4, info.Type.ToString(), info.ResourceId.ToString());
 					UsageTracker.GetInstance().Record(StringTable.GetString2(72470), StringTable.GetString2(72712), StringTable.GetString2(72488), StringTable.GetString2(72722));
 				}
 				else if (info.Type == StringTable.GetString2(72738))
