@@ -102,16 +102,16 @@ namespace App.Launcher
             mainTabs.ShowItems = false;
             mainTabs.SelectedTab = homeTab;
 
-            UpdateService.UpdateManager steamws = UpdateService.UpdateManager.GetInstance();
-            UpdateService.UpdateManager.UpdateManifest capter = steamws.GetManifest();
+            UpdateService.UpdateManager updateManager = UpdateService.UpdateManager.GetInstance();
+            UpdateService.UpdateManager.UpdateManifest installedManifest = updateManager.GetManifest();
             string tips = "";
             // A non-empty version suffix gets a prefix from the string table; an empty suffix
             // leaves tips empty, so the note is left out of the installed-version text.
-            if (capter.displayName != "") {
-                tips = Resources3.StringTable.GetString2(107254) + capter.displayName;
+            if (installedManifest.displayName != "") {
+                tips = Resources3.StringTable.GetString2(107254) + installedManifest.displayName;
             }
             // The format string takes the version as {0} and the optional note as {1}.
-            installStatus.Text = string.Format(Resources3.StringTable.GetString2(426836), capter.versionString, tips);
+            installStatus.Text = string.Format(Resources3.StringTable.GetString2(426836), installedManifest.versionString, tips);
 
             SetButtonPanelColor(Color.FromArgb(251, 251, 252));
             // Set before the sections are filled, so the toggle starts on whatever the lists below
