@@ -24,31 +24,30 @@ namespace Animation.Playlist
 		private void BrowseImageFile(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423630), StringTable.GetString2(60540), StringTable.GetString2(423640));
-			string[] array = PowerPointHelpers.ShowOpenFileDialog(StringTable.GetString2(423672), false, StringTable.GetString2(423694));
-			if (array != null && array.Length > 0)
+			string[] files = PowerPointHelpers.ShowOpenFileDialog(StringTable.GetString2(423672), false, StringTable.GetString2(423694));
+			if (files != null && files.Length > 0)
 			{
 				// Any failure to read or resize the image is swallowed, so the previous
 				// CurrentImagePath stays in effect and the re-export check below uses it.
 				try
 				{
-					string text = array[0];
-					FileInfo fileInfo = new FileInfo(text);
-					System.Drawing.Image image = System.Drawing.Image.FromFile(text);
+					string imagePath = files[0];
+					FileInfo fileInfo = new FileInfo(imagePath);
+					System.Drawing.Image image = System.Drawing.Image.FromFile(imagePath);
 					System.Drawing.SizeF slideSize = PowerPointHelpers.GetSlideSize();
 					// Resizes when the file exceeds 1 MiB (1048576 bytes) or either pixel
 					// dimension exceeds the slide size, comparing image pixels directly against
 					// the slide size values.
-					bool flag = fileInfo.Length > 1048576L || image.Size.Width > slideSize.Width || image.Size.Height > slideSize.Height;
-					if (flag)
+					if (fileInfo.Length > 1048576L || image.Size.Width > slideSize.Width || image.Size.Height > slideSize.Height)
 					{
 						// The resized copy replaces the chosen path and is registered in
 						// TempFiles, so the file the user picked is never modified.
-						text = SaveResizedImage(image, slideSize, false);
-						TempFiles.Add(text);
+						imagePath = SaveResizedImage(image, slideSize, false);
+						TempFiles.Add(imagePath);
 					}
 					image.Dispose();
 					CurrentImageType = 0;
-					CurrentImagePath = text;
+					CurrentImagePath = imagePath;
 					ImageSourceKind = 0;
 					ShowImageFromFile(CurrentImagePath);
 					imageSize = PreviewBox.Image.Size;
@@ -84,8 +83,8 @@ namespace Animation.Playlist
 			System.Drawing.SizeF pptSlideSize = PowerPointHelpers.GetSlideSize();
 			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
-				Microsoft.Office.Interop.PowerPoint.ShapeRange data = PowerPointHelpers.GetSelectedShapeRange();
-				PowerPointHelper2.ExportShapeRange(data, pathName, true);
+				Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
+				PowerPointHelper2.ExportShapeRange(shapeRange, pathName, true);
 			}
 			else
 			{
@@ -95,8 +94,7 @@ namespace Animation.Playlist
 					int slideBackgroundColor = ShapeArranger.GetInstance().GetSlideBackgroundColor(slide);
 					// A white background (16777215 is 0xFFFFFF) or -1 gets a plain light gray
 					// image instead of an export of the slide.
-					bool flag = slideBackgroundColor == 16777215 || slideBackgroundColor == -1;
-					if (flag)
+					if (slideBackgroundColor == 16777215 || slideBackgroundColor == -1)
 					{
 						// Slide points are converted to pixels at 96 DPI from 72 points per inch,
 						// so a 960 x 540 point slide becomes a 1280 x 720 bitmap.
@@ -116,8 +114,7 @@ namespace Animation.Playlist
 			}
 			// With neither shapes nor slides selected nothing is written, so this check falls
 			// through to the warning message.
-			bool flag2 = File.Exists(pathName);
-			if (flag2)
+			if (File.Exists(pathName))
 			{
 				CurrentImageType = 0;
 				CurrentImagePath = pathName;
@@ -128,8 +125,7 @@ namespace Animation.Playlist
 				ShowImageFromFile(CurrentImagePath);
 				imageSize = PreviewBox.Image.Size;
 				TempFiles.Add(pathName);
-				bool flag3 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && File.Exists(CurrentImagePath);
-				if (flag3)
+				if (((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && File.Exists(CurrentImagePath))
 				{
 					OnExportClicked(sender, e);
 				}
@@ -147,20 +143,19 @@ namespace Animation.Playlist
 			// Control is read before the modal dialog opens and decides whether FillWordList
 			// replaces or appends; the separate read after the dialog is passed to CountWords
 			// instead.
-			bool flag = PowerPointHelpers.IsControlPressed();
+			bool controlPressed = PowerPointHelpers.IsControlPressed();
 			TextEditDialog dialog = new TextEditDialog();
 			DialogResult dr = dialog.ShowModalWithHook(null);
-			bool flag2 = dr != DialogResult.OK;
-			if (!flag2)
+			bool canceled = dr != DialogResult.OK;
+			if (!canceled)
 			{
-				Dictionary<string, int> data = WordCloudHelper.CountWords(dialog.EnteredText, dialog.OptionChecked, PowerPointHelpers.IsControlPressed());
+				Dictionary<string, int> wordCounts = WordCloudHelper.CountWords(dialog.EnteredText, dialog.OptionChecked, PowerPointHelpers.IsControlPressed());
 				// An empty word count leaves the current list untouched and triggers no export.
-				bool flag3 = data.Count <= 0;
-				if (!flag3)
+				bool noWords = wordCounts.Count <= 0;
+				if (!noWords)
 				{
-					FillWordList(data, !flag);
-					bool flag4 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
-					if (flag4)
+					FillWordList(wordCounts, !controlPressed);
+					if (((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath))))
 					{
 						OnExportClicked(sender, e);
 					}
@@ -172,13 +167,11 @@ namespace Animation.Playlist
 		private void AddSelectedText(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423912), StringTable.GetString2(60540), StringTable.GetString2(423922));
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
 				CountTextOccurrences(shapeRange);
-				bool flag2 = ((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath)));
-				if (flag2)
+				if (((ViewMode == 0 && wordItems.Count > 0) || (ViewMode == 1 && pictureItems.Count > 0)) && ((CurrentImageType == 0 && File.Exists(CurrentImagePath)) || (CurrentImageType == 1 && !string.IsNullOrEmpty(CurrentImagePath))))
 				{
 					OnExportClicked(sender, e);
 				}
@@ -191,28 +184,24 @@ namespace Animation.Playlist
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(423954), StringTable.GetString2(60540), StringTable.GetString2(423964));
 			// Removes every selected row and falls back to the current cell's row when nothing is
 			// selected; the grid's placeholder new row can never be removed.
-			bool flag = WordGrid.SelectedRows != null && WordGrid.SelectedRows.Count > 0;
-			if (flag)
+			if (WordGrid.SelectedRows != null && WordGrid.SelectedRows.Count > 0)
 			{
 				DataGridViewSelectedRowCollection selectedRows = WordGrid.SelectedRows;
-				foreach (DataGridViewRow data in selectedRows)
+				foreach (DataGridViewRow selectedRow in selectedRows)
 				{
-					bool flag2 = !data.IsNewRow;
-					if (flag2)
+					if (!selectedRow.IsNewRow)
 					{
-						WordGrid.Rows.Remove(data);
+						WordGrid.Rows.Remove(selectedRow);
 					}
 				}
 				TrackUsage(2);
 			}
 			else
 			{
-				bool flag3 = WordGrid.CurrentCell != null;
-				if (flag3)
+				if (WordGrid.CurrentCell != null)
 				{
 					DataGridViewRow row = WordGrid.Rows[WordGrid.CurrentCell.RowIndex];
-					bool flag4 = !row.IsNewRow;
-					if (flag4)
+					if (!row.IsNewRow)
 					{
 						WordGrid.Rows.Remove(row);
 						TrackUsage(2);
@@ -229,18 +218,16 @@ namespace Animation.Playlist
 			// so the click then does nothing.
 			try
 			{
-				bool flag = WordGrid.NewRowIndex >= 0 && WordGrid.AllowUserToAddRows;
-				if (flag)
+				if (WordGrid.NewRowIndex >= 0 && WordGrid.AllowUserToAddRows)
 				{
-					int data = wordItems.Count;
+					int wordCount = wordItems.Count;
 					// The limit MaxWords is raised by one while the placeholder new row is the
 					// last selected row, so editing can start on it when the count is exactly at
 					// the limit.
-					int data2 = MaxWords + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
+					int wordLimit = MaxWords + ((WordGrid.SelectedRows.Count > 0 && WordGrid.SelectedRows[WordGrid.SelectedRows.Count - 1].IsNewRow) ? 1 : 0);
 					// Editing begins on the new row only while wordItems holds fewer items than
 					// that limit.
-					bool flag2 = data < data2;
-					if (flag2)
+					if (wordCount < wordLimit)
 					{
 						WordGrid.CurrentCell = WordGrid[NameColumn.Index, WordGrid.NewRowIndex];
 						WordGrid.Rows[WordGrid.NewRowIndex].Selected = true;
@@ -257,15 +244,14 @@ namespace Animation.Playlist
 		private void AddSelectedObjects(object sender, EventArgs e)
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424030), StringTable.GetString2(60540), StringTable.GetString2(424040));
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointHelpers.GetSelectedShapeRange();
-				foreach (Microsoft.Office.Interop.PowerPoint.Shape data in shapeRange)
+				foreach (Microsoft.Office.Interop.PowerPoint.Shape shape in shapeRange)
 				{
 					// Each shape in the selection is passed to ReplaceShapeWithImage in turn, with
 					// null as the second argument.
-					ReplaceShapeWithImage(data, null);
+					ReplaceShapeWithImage(shape, null);
 				}
 			}
 		}
@@ -283,16 +269,14 @@ namespace Animation.Playlist
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424114), StringTable.GetString2(60540), StringTable.GetString2(424124));
 			// Unlike the entrance grid, this handler has no current-cell fallback and records
 			// usage even when the selection is empty.
-			bool flag = PictureGrid.SelectedRows != null;
-			if (flag)
+			if (PictureGrid.SelectedRows != null)
 			{
 				DataGridViewSelectedRowCollection selectedRows = PictureGrid.SelectedRows;
-				foreach (DataGridViewRow data in selectedRows)
+				foreach (DataGridViewRow selectedRow in selectedRows)
 				{
-					bool flag2 = !data.IsNewRow;
-					if (flag2)
+					if (!selectedRow.IsNewRow)
 					{
-						PictureGrid.Rows.Remove(data);
+						PictureGrid.Rows.Remove(selectedRow);
 					}
 				}
 				TrackUsage(2);
@@ -312,13 +296,11 @@ namespace Animation.Playlist
 		{
 			UsageTracker.GetInstance().Record(StringTable.GetString2(242180), StringTable.GetString2(424194), StringTable.GetString2(60540), StringTable.GetString2(424204));
 			List<System.Drawing.Color> preSetColor = PaletteSelector.GetColors();
-			bool flag = preSetColor.Count > 0;
-			if (flag)
+			if (preSetColor.Count > 0)
 			{
 				// With Control held, the picked colours are added as new swatches; otherwise they
 				// replace the selected swatches.
-				bool flag2 = PowerPointHelpers.IsControlPressed();
-				if (flag2)
+				if (PowerPointHelpers.IsControlPressed())
 				{
 					SwatchPanel.AddColors(preSetColor);
 				}
