@@ -96,20 +96,20 @@ namespace SmartLayoutExport
 		private static Type[] GetSerializationTypes()
         {
             // Extra types for the serializer: the source and its shape type.
-            Type[] array = new Type[2];
-			array[0] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutSource);
-			array[1] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutShape);
-            return array;
+            Type[] types = new Type[2];
+			types[0] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutSource);
+			types[1] = typeof(TaldeMex.PersonalSmartLayout.SmartLayoutShape);
+            return types;
         }
 
 		internal static void ClearTempFiles()
         {
             string path = CreateTempDirectory();
-            foreach (string path2 in Directory.GetFiles(path, Resources3.StringTable.GetString2(147670)))
+            foreach (string file in Directory.GetFiles(path, Resources3.StringTable.GetString2(147670)))
             {
                 try
                 {
-                    File.Delete(path2);
+                    File.Delete(file);
                 }
                 catch
                 {
@@ -130,19 +130,19 @@ namespace SmartLayoutExport
                         presentation = ((presentation == null) ? PowerPointTools2.PowerPointHelpers.GetActivePresentation() : presentation);
                         try
                         {
-                            string text = CreateTempDirectory() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(147690);
-                            int num = options.GetSlideIndex() + 1;
+                            string pptxPath = CreateTempDirectory() + Guid.NewGuid().ToString() + Resources3.StringTable.GetString2(147690);
+                            int insertPosition = options.GetSlideIndex() + 1;
                             // The insert position is clamped to one past the last slide, so an
                             // export index beyond the deck appends at the end instead of failing.
-                            if (num > presentation.Slides.Count + 1)
+                            if (insertPosition > presentation.Slides.Count + 1)
                             {
-                                num = presentation.Slides.Count + 1;
+                                insertPosition = presentation.Slides.Count + 1;
                             }
-                            if (source.SavePptxFile(text))
+                            if (source.SavePptxFile(pptxPath))
                             {
-                                // ImportSlide takes the zero-based position, while num is
+                                // ImportSlide takes the zero-based position, while insertPosition is
                                 // one-based for the paste path below.
-                                newSlide = FormatCopying.SlideTools3.ImportSlide(text, presentation, num - 1, source.GetKeepRatioShapes());
+                                newSlide = FormatCopying.SlideTools3.ImportSlide(pptxPath, presentation, insertPosition - 1, source.GetKeepRatioShapes());
                                 System.Windows.Forms.Application.DoEvents();
                                 // DoEvents lets the import settle before temp files are cleared;
                                 // ClearTempFiles deletes only files matching its pattern and
@@ -159,7 +159,7 @@ namespace SmartLayoutExport
                                     // still runs, so up to five pastes can be made.
                                     for (int i = 0; i < 5; i++)
                                     {
-                                        SlideRange slideRange = PowerPointClipboard.PowerPointHelper2.PasteSlidesFromStream(presentation, stream, num);
+                                        SlideRange slideRange = PowerPointClipboard.PowerPointHelper2.PasteSlidesFromStream(presentation, stream, insertPosition);
                                         if (slideRange != null && slideRange.Count > 0)
                                         {
                                             newSlide = slideRange[1];
@@ -190,11 +190,11 @@ namespace SmartLayoutExport
                         }
                         // True when the export carries no text or picture blocks at all; both
                         // apply steps receive this flag.
-                        bool a2 = options.GetTexts().Count == 0 && options.GetPictures().Count == 0;
-                        Microsoft.Office.Interop.PowerPoint.Shape f;
-                        Dictionary<int, Shape> dictionary = new Dictionary<int, Shape>();
-                        Dictionary<int, List<SmartLayoutShape>> dictionary2 = new Dictionary<int, List<SmartLayoutShape>>();
-                        Dictionary<int, List<SmartLayoutShape>> dictionary3 = new Dictionary<int, List<SmartLayoutShape>>();
+                        bool noBlocks = options.GetTexts().Count == 0 && options.GetPictures().Count == 0;
+                        Microsoft.Office.Interop.PowerPoint.Shape matchedShape;
+                        Dictionary<int, Shape> shapesById = new Dictionary<int, Shape>();
+                        Dictionary<int, List<SmartLayoutShape>> textShapesByIndex = new Dictionary<int, List<SmartLayoutShape>>();
+                        Dictionary<int, List<SmartLayoutShape>> pictureShapesByIndex = new Dictionary<int, List<SmartLayoutShape>>();
                         // Visible shapes are indexed by Id, and visible children of groups are
                         // added flat as well. Hidden shapes never enter the map, so design shapes
                         // pointing at them are skipped below.
@@ -203,17 +203,17 @@ namespace SmartLayoutExport
                             Shape shape = (Shape)obj;
                             if (shape.Visible == MsoTriState.msoTrue)
                             {
-                                if (!dictionary.ContainsKey((int)shape.Id))
+                                if (!shapesById.ContainsKey((int)shape.Id))
                                 {
-                                    dictionary.Add((int)shape.Id, shape);
+                                    shapesById.Add((int)shape.Id, shape);
                                 }
                                 if (shape.Type == MsoShapeType.msoGroup)
                                 {
                                     foreach (Shape shape2 in shape.GroupItems)
                                     {
-                                        if (shape2.Visible == MsoTriState.msoTrue && !dictionary.ContainsKey((int)shape2.Id))
+                                        if (shape2.Visible == MsoTriState.msoTrue && !shapesById.ContainsKey((int)shape2.Id))
                                         {
-                                            dictionary.Add((int)shape2.Id, shape2);
+                                            shapesById.Add((int)shape2.Id, shape2);
                                         }
                                     }
                                 }
@@ -221,41 +221,41 @@ namespace SmartLayoutExport
                         }
                         foreach (SmartLayoutShape smartLayoutShape in source.SmartShapes)
                         {
-                            f = null;
-                            if (dictionary.ContainsKey((int)smartLayoutShape.ShapeID))
+                            matchedShape = null;
+                            if (shapesById.ContainsKey((int)smartLayoutShape.ShapeID))
                             {
-                                f = dictionary[(int)smartLayoutShape.ShapeID];
+                                matchedShape = shapesById[(int)smartLayoutShape.ShapeID];
                             }
-                            if (f != null)
+                            if (matchedShape != null)
                             {
                                 // A group's children are matched to design children by position,
                                 // which holds only when the counts agree. Otherwise the group is
                                 // treated as one shape and only its own text or picture role
                                 // counts.
-                                if (f.Type == MsoShapeType.msoGroup && f.GroupItems.Count == smartLayoutShape.ChildList.Count)
+                                if (matchedShape.Type == MsoShapeType.msoGroup && matchedShape.GroupItems.Count == smartLayoutShape.ChildList.Count)
                                 {
                                     for (int j = 0; j < smartLayoutShape.ChildList.Count; j++)
                                     {
                                         // GroupItems is one-based, hence j + 1.
-                                        Shape shape3 = (Shape)f.GroupItems[j + 1];
+                                        Shape shape3 = (Shape)matchedShape.GroupItems[j + 1];
                                         SmartLayoutShape smartLayoutShape2 = smartLayoutShape.ChildList[j];
                                         if (smartLayoutShape2.IsTextShape)
                                         {
                                             // Several design shapes may share one block index, so
                                             // each index collects a list, kept in design order.
-                                            if (!dictionary2.ContainsKey(smartLayoutShape2.TextObj.Index))
+                                            if (!textShapesByIndex.ContainsKey(smartLayoutShape2.TextObj.Index))
                                             {
-                                                dictionary2.Add(smartLayoutShape2.TextObj.Index, new List<SmartLayoutShape>());
+                                                textShapesByIndex.Add(smartLayoutShape2.TextObj.Index, new List<SmartLayoutShape>());
                                             }
-                                            dictionary2[smartLayoutShape2.TextObj.Index].Add(smartLayoutShape2);
+                                            textShapesByIndex[smartLayoutShape2.TextObj.Index].Add(smartLayoutShape2);
                                         }
                                         if (smartLayoutShape2.IsPictureShape)
                                         {
-                                            if (!dictionary3.ContainsKey(smartLayoutShape2.PictureObj.Index))
+                                            if (!pictureShapesByIndex.ContainsKey(smartLayoutShape2.PictureObj.Index))
                                             {
-                                                dictionary3.Add(smartLayoutShape2.PictureObj.Index, new List<SmartLayoutShape>());
+                                                pictureShapesByIndex.Add(smartLayoutShape2.PictureObj.Index, new List<SmartLayoutShape>());
                                             }
-                                            dictionary3[smartLayoutShape2.PictureObj.Index].Add(smartLayoutShape2);
+                                            pictureShapesByIndex[smartLayoutShape2.PictureObj.Index].Add(smartLayoutShape2);
                                         }
                                     }
                                 }
@@ -263,84 +263,84 @@ namespace SmartLayoutExport
                                 {
                                     if (smartLayoutShape.IsTextShape)
                                     {
-                                        if (!dictionary2.ContainsKey(smartLayoutShape.TextObj.Index))
+                                        if (!textShapesByIndex.ContainsKey(smartLayoutShape.TextObj.Index))
                                         {
-                                            dictionary2.Add(smartLayoutShape.TextObj.Index, new List<SmartLayoutShape>());
+                                            textShapesByIndex.Add(smartLayoutShape.TextObj.Index, new List<SmartLayoutShape>());
                                         }
-                                        dictionary2[smartLayoutShape.TextObj.Index].Add(smartLayoutShape);
+                                        textShapesByIndex[smartLayoutShape.TextObj.Index].Add(smartLayoutShape);
                                     }
                                     if (smartLayoutShape.IsPictureShape)
                                     {
-                                        if (!dictionary3.ContainsKey(smartLayoutShape.PictureObj.Index))
+                                        if (!pictureShapesByIndex.ContainsKey(smartLayoutShape.PictureObj.Index))
                                         {
-                                            dictionary3.Add(smartLayoutShape.PictureObj.Index, new List<SmartLayoutShape>());
+                                            pictureShapesByIndex.Add(smartLayoutShape.PictureObj.Index, new List<SmartLayoutShape>());
                                         }
-                                        dictionary3[smartLayoutShape.PictureObj.Index].Add(smartLayoutShape);
+                                        pictureShapesByIndex[smartLayoutShape.PictureObj.Index].Add(smartLayoutShape);
                                     }
                                 }
                             }
                         }
-                        foreach (Shape shape4 in dictionary.Values)
+                        foreach (Shape shape4 in shapesById.Values)
                         {
                             ShapeInspection.ShapeInspector.PrepareShape(shape4);
                         }
-                        string text2 = "";
-                        string text3 = "";
+                        string pictureFileName = "";
+                        string sampledPicturePath = "";
                         // The slide is passed only when the design fills a replaced picture
-                        // background, letting the picture step work on the slide background. text3
+                        // background, letting the picture step work on the slide background. sampledPicturePath
                         // receives a picture path that the solid fill below may sample for its
                         // auto colour.
-                        ApplyPictureLayout(options.GetPictures(), dictionary3, ((source.FillMode == SmartLayoutFillMode.FillPicture && source.FillBackReplaced) ? newSlide : null), ref text3, out text2, ref dictionary, a2);
+                        ApplyPictureLayout(options.GetPictures(), pictureShapesByIndex, ((source.FillMode == SmartLayoutFillMode.FillPicture && source.FillBackReplaced) ? newSlide : null), ref sampledPicturePath, out pictureFileName, ref shapesById, noBlocks);
                         // Only the file name of the placed picture is kept; it goes into the slide
                         // tag.
-                        text2 = ((string.IsNullOrEmpty(text2) ? "" : new FileInfo(text2).Name));
+                        pictureFileName = ((string.IsNullOrEmpty(pictureFileName) ? "" : new FileInfo(pictureFileName).Name));
                         if (source.FillMode == SmartLayoutFillMode.FillSolid)
                         {
                             newSlide.FollowMasterBackground = MsoTriState.msoFalse;
                             newSlide.Background.Fill.Solid();
-                            int num2 = source.FillSlideBgrColor;
+                            int backgroundColor = source.FillSlideBgrColor;
                             // The auto colour is used only when the sampled picture file still
                             // exists; otherwise the stored fill colour stays.
-                            if (source.FillAutoColor && File.Exists(text3))
+                            if (source.FillAutoColor && File.Exists(sampledPicturePath))
                             {
-                                Color color = ColorParsing.ColorParser.GetDominantColor(text3);
-                                num2 = Conversion.ColorMatcher.ToBgrHex(color);
+                                Color color = ColorParsing.ColorParser.GetDominantColor(sampledPicturePath);
+                                backgroundColor = Conversion.ColorMatcher.ToBgrHex(color);
                             }
                             // ForeColor.RGB expects BGR order, matching both the stored colour and
                             // ToBgrHex.
-                            newSlide.Background.Fill.ForeColor.RGB = num2;
+                            newSlide.Background.Fill.ForeColor.RGB = backgroundColor;
                         }
                         else if (source.FillMode == SmartLayoutFillMode.FillPicture && source.FillBackReplaced && !string.IsNullOrEmpty(source.FillPictureBase64))
                         {
                             newSlide.FollowMasterBackground = MsoTriState.msoFalse;
-                            string text4 = CreateTempDirectory() + Guid.NewGuid().ToString(Resources3.StringTable.GetString2(64534)) + Resources3.StringTable.GetString2(71862);
+                            string backgroundPicturePath = CreateTempDirectory() + Guid.NewGuid().ToString(Resources3.StringTable.GetString2(64534)) + Resources3.StringTable.GetString2(71862);
                             try
                             {
                                 Image image = TaldeMex.PersonalSmartLayout.SmartLayoutSource.Base64ToImage(source.FillPictureBase64);
-                                image.Save(text4);
+                                image.Save(backgroundPicturePath);
                                 image.Dispose();
-                                newSlide.Background.Fill.UserPicture(text4);
+                                newSlide.Background.Fill.UserPicture(backgroundPicturePath);
                                 // The dominant colour is computed here but the result is
                                 // discarded.
-                                Conversion.ColorMatcher.ToBgrHex(ColorParsing.ColorParser.GetDominantColor(text4));
+                                Conversion.ColorMatcher.ToBgrHex(ColorParsing.ColorParser.GetDominantColor(backgroundPicturePath));
                             }
                             catch
                             {
                             }
                             // The temporary background picture is removed whether or not filling
                             // succeeded; its failure is swallowed and rendering continues.
-                            if (File.Exists(text4))
+                            if (File.Exists(backgroundPicturePath))
                             {
-                                File.Delete(text4);
+                                File.Delete(backgroundPicturePath);
                             }
                         }
                         Bitmap bitmap = null;
-                        string text5 = "";
+                        string previewPath = "";
                         try
                         {
                             // The preview file name uses the current tick count rather than a
                             // Guid, so two calls in the same tick would share a path.
-                            text5 = CreateTempDirectory() + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(147640);
+                            previewPath = CreateTempDirectory() + DateTime.Now.Ticks.ToString() + Resources3.StringTable.GetString2(147640);
                             foreach (object obj2 in newSlide.Shapes)
                             {
                                 ShapeMatcher matcher = new ShapeMatcher();
@@ -357,7 +357,7 @@ namespace SmartLayoutExport
                             }
                             try
                             {
-                                ((_Slide)newSlide).Export(text5, Resources3.StringTable.GetString2(71832), 480, 270);
+                                ((_Slide)newSlide).Export(previewPath, Resources3.StringTable.GetString2(71832), 480, 270);
                             }
                             catch
                             {
@@ -374,24 +374,24 @@ namespace SmartLayoutExport
                                     PowerPointTools2.PowerPointHelpers.DeleteShapeTag(shape6, Resources3.StringTable.GetString2(60426));
                                 }
                             }
-                            if (File.Exists(text5))
+                            if (File.Exists(previewPath))
                             {
                                 // The bitmap holds a lock on the preview file, so the file is
                                 // deleted only after the bitmap is disposed following
                                 // ApplyTextBlocks.
-                                bitmap = new Bitmap(text5);
+                                bitmap = new Bitmap(previewPath);
                             }
                         }
                         catch
                         {
                         }
-                        ApplyTextBlocks(options.GetTexts(), dictionary2, ref dictionary, bitmap, a2);
-                        if (bitmap != null && File.Exists(text5))
+                        ApplyTextBlocks(options.GetTexts(), textShapesByIndex, ref shapesById, bitmap, noBlocks);
+                        if (bitmap != null && File.Exists(previewPath))
                         {
                             bitmap.Dispose();
-                            File.Delete(text5);
+                            File.Delete(previewPath);
                         }
-                        foreach (Shape shape7 in dictionary.Values)
+                        foreach (Shape shape7 in shapesById.Values)
                         {
                             ShapeArrangement.ShapeArranger.TagShapeName(shape7, 50, Resources3.StringTable.GetString2(60354));
                             // Shapes that no earlier step classified are marked as ornament, so
@@ -403,13 +403,13 @@ namespace SmartLayoutExport
                         }
                         if (newSlide != null)
                         {
-                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(newSlide, new BackgroundModels.BackgroundInfo(source, text2));
+                            ShapeInspection.ShapeInspector.SetSlideLayoutTag(newSlide, new BackgroundModels.BackgroundInfo(source, pictureFileName));
                             // The service id wins; the local Id is the fallback, and nothing is
                             // written when both are empty.
-                            string text6 = string.IsNullOrEmpty(source.ServiceID) ? source.Id : source.ServiceID;
-                            if (!string.IsNullOrEmpty(text6))
+                            string layoutId = string.IsNullOrEmpty(source.ServiceID) ? source.Id : source.ServiceID;
+                            if (!string.IsNullOrEmpty(layoutId))
                             {
-                                ShapeInspection.ShapeInspector.SetSlideLayoutID(newSlide, text6);
+                                ShapeInspection.ShapeInspector.SetSlideLayoutID(newSlide, layoutId);
                             }
                         }
                     }
