@@ -154,8 +154,7 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void RaiseChanged()
 		{
-			bool flag = this.changed != null;
-			if (flag)
+			if (this.changed != null)
 			{
 				this.changed(this, EventArgs.Empty);
 			}
@@ -181,44 +180,39 @@ namespace LibraryUi
 		public static Size GetDefaultItemSize(LayoutMode mode)
 		{
 			SizeF sizeF = GeometryHelper.GetDpiScale();
-			bool flag = mode == LayoutMode.Normal;
+			bool isNormal = mode == LayoutMode.Normal;
 			Size result;
-			if (flag)
+			if (isNormal)
 			{
 				result = new Size(Convert.ToInt32(95f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(60f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 			}
 			else
 			{
-				bool flag2 = mode == LayoutMode.Small;
-				if (flag2)
+				if (mode == LayoutMode.Small)
 				{
 					result = new Size(Convert.ToInt32(70f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(45f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 				}
 				else
 				{
-					bool flag3 = mode == LayoutMode.List;
-					if (flag3)
+					if (mode == LayoutMode.List)
 					{
 						result = new Size(Convert.ToInt32(100f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(45f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 					}
 					else
 					{
-						bool flag4 = mode == LayoutMode.LargeList;
-						if (flag4)
+						if (mode == LayoutMode.LargeList)
 						{
 							result = new Size(Convert.ToInt32(100f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(25f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 						}
 						else
 						{
-							bool flag5 = mode == LayoutMode.SmallList;
-							if (flag5)
+							if (mode == LayoutMode.SmallList)
 							{
 								result = new Size(Convert.ToInt32(100f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(25f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 							}
 							else
 							{
-								bool flag6 = mode == LayoutMode.Small2List;
-								if (flag6)
+								if (mode == LayoutMode.Small2List)
 								{
 									result = new Size(Convert.ToInt32(100f * ((sizeF.Width <= 0f) ? 1f : sizeF.Width)), Convert.ToInt32(25f * ((sizeF.Height <= 0f) ? 1f : sizeF.Height)));
 								}
@@ -243,8 +237,7 @@ namespace LibraryUi
 		protected void HandleClosingCheck(object sender, NavigateErrorEventArgs e)
 		{
 			BrowserControl browser = sender as BrowserControl;
-			bool flag = e.GetStatusCode() == -2146697211 && browser != null;
-			if (flag)
+			if (e.GetStatusCode() == -2146697211 && browser != null)
 			{
 				browser.LoadEmbeddedPage();
 			}
@@ -283,8 +276,8 @@ namespace LibraryUi
 		protected virtual void OnBaseShapeItemDbClick(object sender, MouseEventArgs e)
 		{
 			ShapeItem shapeItem = sender as ShapeItem;
-			bool flag = shapeItem == null;
-			if (!flag)
+			bool noItem = shapeItem == null;
+			if (!noItem)
 			{
 				shapeItem.DoDbClick();
 			}
@@ -303,8 +296,7 @@ namespace LibraryUi
 		protected void SubscribePanelEvents()
 		{
 			List<SpacedStackPanel> allPanels = this.GetAllPanels();
-			bool flag = allPanels != null && allPanels.Count > 0;
-			if (flag)
+			if (allPanels != null && allPanels.Count > 0)
 			{
 				foreach (SpacedStackPanel panel in allPanels)
 				{
@@ -341,9 +333,9 @@ namespace LibraryUi
 		protected virtual List<CollapsiblePanel> GetLibGroupItems(SyvoMex.LibType libType)
 		{
 			SpacedStackPanel libPanel = this.GetLibPanel(libType);
-			bool flag = libPanel == null;
+			bool noLibPanel = libPanel == null;
 			List<CollapsiblePanel> result;
-			if (flag)
+			if (noLibPanel)
 			{
 				result = null;
 			}
@@ -353,8 +345,7 @@ namespace LibraryUi
 				foreach (Control control in libPanel.Controls)
 				{
 					CollapsiblePanel groupItem = (CollapsiblePanel)control;
-					bool flag2 = groupItem != null;
-					if (flag2)
+					if (groupItem != null)
 					{
 						list.Add(groupItem);
 					}
@@ -385,8 +376,7 @@ namespace LibraryUi
 			try
 			{
 				SyvoMex.LibType libType = this.CurrentLibType();
-				bool flag = libType == SyvoMex.LibType.Lib_AnimLib || libType == SyvoMex.LibType.Lib_AnimSetLib || libType == SyvoMex.LibType.Lib_TextAnimLib || libType == SyvoMex.LibType.Lib_PathLib;
-				if (flag)
+				if (libType == SyvoMex.LibType.Lib_AnimLib || libType == SyvoMex.LibType.Lib_AnimSetLib || libType == SyvoMex.LibType.Lib_TextAnimLib || libType == SyvoMex.LibType.Lib_PathLib)
 				{
 					Microsoft.Office.Interop.PowerPoint.Application application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 					PowerPointHelper.ExcutemCmd(application, StringTable.GetString2(113050));
@@ -456,9 +446,9 @@ namespace LibraryUi
 		protected List<CollapsiblePanel> GetActivePanelItems()
 		{
 			SpacedStackPanel activePanel = this.GetActivePanel();
-			bool flag = activePanel == null;
+			bool noActivePanel = activePanel == null;
 			List<CollapsiblePanel> result;
-			if (flag)
+			if (noActivePanel)
 			{
 				result = null;
 			}
@@ -468,8 +458,7 @@ namespace LibraryUi
 				foreach (Control control in activePanel.Controls)
 				{
 					CollapsiblePanel groupItem = (CollapsiblePanel)control;
-					bool flag2 = groupItem != null;
-					if (flag2)
+					if (groupItem != null)
 					{
 						list.Add(groupItem);
 					}
@@ -495,9 +484,9 @@ namespace LibraryUi
 		protected virtual CollapsiblePanel GetDefaultItem()
 		{
 			SpacedStackPanel activePanel = this.GetActivePanel();
-			bool flag = activePanel != null;
+			bool hasActivePanel = activePanel != null;
 			CollapsiblePanel result;
-			if (flag)
+			if (hasActivePanel)
 			{
 				result = this.FindDefaultItem(activePanel);
 			}
@@ -516,9 +505,9 @@ namespace LibraryUi
 		protected virtual CollapsiblePanel GetGroupItem(string groupName)
 		{
 			SpacedStackPanel activePanel = this.GetActivePanel();
-			bool flag = activePanel == null;
+			bool noActivePanel = activePanel == null;
 			CollapsiblePanel result;
-			if (flag)
+			if (noActivePanel)
 			{
 				result = null;
 			}
@@ -527,8 +516,7 @@ namespace LibraryUi
 				CollapsiblePanel groupItem = null;
 				foreach (Control control in activePanel.Controls)
 				{
-					bool flag2 = (string)control.Tag == groupName;
-					if (flag2)
+					if ((string)control.Tag == groupName)
 					{
 						groupItem = (CollapsiblePanel)control;
 						break;
@@ -546,13 +534,12 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RemoveGroupItemFromPanel(SpacedStackPanel panel, CollapsiblePanel groupItem)
 		{
-			bool flag = panel == null;
-			if (!flag)
+			bool noPanel = panel == null;
+			if (!noPanel)
 			{
 				foreach (Control control in panel.Controls)
 				{
-					bool flag2 = control == groupItem;
-					if (flag2)
+					if (control == groupItem)
 					{
 						panel.Controls.Remove(groupItem);
 						break;
@@ -564,13 +551,12 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RemoveTaggedControl(SpacedStackPanel panel, string groupName)
 		{
-			bool flag = panel == null;
-			if (!flag)
+			bool noPanel = panel == null;
+			if (!noPanel)
 			{
 				foreach (Control control in panel.Controls)
 				{
-					bool flag2 = (string)control.Tag == groupName;
-					if (flag2)
+					if ((string)control.Tag == groupName)
 					{
 						panel.Controls.Remove(control);
 						break;
@@ -589,8 +575,7 @@ namespace LibraryUi
 			foreach (Control control in panel.Controls)
 			{
 				CollapsiblePanel groupItem = (CollapsiblePanel)control;
-				bool flag = groupItem != null && groupItem.ExpandState == ExpandState.Collapsed;
-				if (flag)
+				if (groupItem != null && groupItem.ExpandState == ExpandState.Collapsed)
 				{
 					return groupItem;
 				}
@@ -614,13 +599,11 @@ namespace LibraryUi
 		{
 			CollapsiblePanel groupItem = this.GetGroupItem(groupName);
 			List<ShapeItem> list = groupItem.GetItems();
-			bool flag = list != null;
-			if (flag)
+			if (list != null)
 			{
 				foreach (ShapeItem shapeItem in list)
 				{
-					bool flag2 = this.shapeItems.IndexOf(shapeItem) != -1;
-					if (flag2)
+					if (this.shapeItems.IndexOf(shapeItem) != -1)
 					{
 						this.shapeItems.Remove(shapeItem);
 						PageEntry item = (PageEntry)shapeItem.Tag2;
@@ -651,14 +634,12 @@ namespace LibraryUi
 		{
 			CollapsiblePanel groupItem = this.GetGroupItem(groupName);
 			List<ShapeItem> list = groupItem.GetItems();
-			bool flag = list != null;
-			if (flag)
+			if (list != null)
 			{
 				foreach (ShapeItem shapeItem in list)
 				{
 					PageEntry entry = (PageEntry)shapeItem.Tag2;
-					bool flag2 = entry.Id == id;
-					if (flag2)
+					if (entry.Id == id)
 					{
 						groupItem.RemoveItem(shapeItem);
 						this.shapeItems.Remove(shapeItem);
@@ -704,71 +685,61 @@ namespace LibraryUi
 		public static AnimationStoreBase GetLibManager(SyvoMex.LibType libType)
 		{
 			AnimationStoreBase result = null;
-			bool flag = libType == SyvoMex.LibType.Lib_ShapeLib;
-			if (flag)
+			if (libType == SyvoMex.LibType.Lib_ShapeLib)
 			{
 				result = ShapeLibrary.GetInstance();
 			}
 			else
 			{
-				bool flag2 = libType == SyvoMex.LibType.Lib_ShapeColorLib;
-				if (flag2)
+				if (libType == SyvoMex.LibType.Lib_ShapeColorLib)
 				{
 					result = SwatchArchive.GetInstance();
 				}
 				else
 				{
-					bool flag3 = libType == SyvoMex.LibType.Lib_ShapeStyleLib;
-					if (flag3)
+					if (libType == SyvoMex.LibType.Lib_ShapeStyleLib)
 					{
 						result = ShapeXmlExporter.GetInstance();
 					}
 					else
 					{
-						bool flag4 = libType == SyvoMex.LibType.Lib_PathLib;
-						if (flag4)
+						if (libType == SyvoMex.LibType.Lib_PathLib)
 						{
 							result = AnimationConfig.GetInstance();
 						}
 						else
 						{
-							bool flag5 = libType == SyvoMex.LibType.Lib_AnimLib;
-							if (flag5)
+							if (libType == SyvoMex.LibType.Lib_AnimLib)
 							{
 								result = AnimationXmlStore.Instance();
 							}
 							else
 							{
-								bool flag6 = libType == SyvoMex.LibType.Lib_GroupAnimLib;
-								if (flag6)
+								if (libType == SyvoMex.LibType.Lib_GroupAnimLib)
 								{
 									result = XmlAnimationStore.GetInstance();
 								}
 								else
 								{
-									bool flag7 = libType == SyvoMex.LibType.Lib_TextAnimLib;
-									if (flag7)
+									if (libType == SyvoMex.LibType.Lib_TextAnimLib)
 									{
 										result = EffectPresetStore.GetInstance();
 									}
 									else
 									{
-										bool flag8 = libType == SyvoMex.LibType.Lib_AnimSetLib;
-										if (flag8)
+										if (libType == SyvoMex.LibType.Lib_AnimSetLib)
 										{
 											result = ComponentInstaller.GetInstance();
 										}
 										else
 										{
-											bool flag9 = libType == SyvoMex.LibType.Lib_DocLib;
-											if (flag9)
+											if (libType == SyvoMex.LibType.Lib_DocLib)
 											{
 												result = CacheSettings.GetInstance();
 											}
 											else
 											{
-												bool flag10 = libType == SyvoMex.LibType.Lib_LinkLib;
-												if (flag10)
+												if (libType == SyvoMex.LibType.Lib_LinkLib)
 												{
 													result = ResourceCatalog.GetInstance();
 												}
@@ -788,18 +759,16 @@ namespace LibraryUi
 		protected void OnAddLibItemClick(object sender, EventArgs e)
 		{
 			SyvoMex.LibType libType = this.CurrentLibType();
-			bool flag = libType == SyvoMex.LibType.Lib_Unkown;
-			if (!flag)
+			bool unknownType = libType == SyvoMex.LibType.Lib_Unkown;
+			if (!unknownType)
 			{
 				LibraryEditor.EntryEditDialog dialog = new LibraryEditor.EntryEditDialog("", true, libType);
 				DialogResult dialogResult = dialog.ShowModalWithHook(null);
-				bool flag2 = dialogResult == DialogResult.OK;
-				if (flag2)
+				if (dialogResult == DialogResult.OK)
 				{
 					this.ReloadLibData();
 					SpacedStackPanel activePanel = this.GetActivePanel();
-					bool flag3 = activePanel != null;
-					if (flag3)
+					if (activePanel != null)
 					{
 						activePanel.Refresh();
 					}
@@ -814,15 +783,13 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnManageGroupClick(object sender, EventArgs e)
 		{
-			bool flag = this.selectedGroupItem != null;
-			if (flag)
+			if (this.selectedGroupItem != null)
 			{
 				SyvoMex.LibType libType = this.CurrentLibType();
 				string item = this.selectedGroupItem.Tag.ToString();
 				LibraryPickerDialog dialog = new LibraryPickerDialog(item, libType);
 				DialogResult dialogResult = dialog.ShowModalWithHook(null);
-				bool flag2 = dialogResult == DialogResult.Yes;
-				if (flag2)
+				if (dialogResult == DialogResult.Yes)
 				{
 					RecordItem record = dialog.BackInfo;
 					this.RemoveLibItem(item);
@@ -830,15 +797,13 @@ namespace LibraryUi
 				}
 				else
 				{
-					bool flag3 = dialogResult == DialogResult.OK;
-					if (flag3)
+					if (dialogResult == DialogResult.OK)
 					{
 						this.RemoveGroupItems(item);
 					}
 					else
 					{
-						bool flag4 = dialogResult == DialogResult.Ignore;
-						if (flag4)
+						if (dialogResult == DialogResult.Ignore)
 						{
 							this.RemoveLibItem(item);
 						}
@@ -853,15 +818,13 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnEditLibItemClick(object sender, EventArgs e)
 		{
-			bool flag = this.selectedGroupItem != null;
-			if (flag)
+			if (this.selectedGroupItem != null)
 			{
 				SyvoMex.LibType libType = this.CurrentLibType();
 				string item = this.selectedGroupItem.Tag.ToString();
 				LibraryEditor.EntryEditDialog dialog = new LibraryEditor.EntryEditDialog(item, false, libType);
 				DialogResult dialogResult = dialog.ShowModalWithHook(null);
-				bool flag2 = dialogResult == DialogResult.OK;
-				if (flag2)
+				if (dialogResult == DialogResult.OK)
 				{
 					CollapsiblePanel groupItem = this.GetGroupItem(dialog.Result.Key);
 					groupItem.TitleText = dialog.Result.Value;
@@ -876,8 +839,7 @@ namespace LibraryUi
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
 			foreach (CollapsiblePanel groupItem in list)
 			{
-				bool flag = groupItem.ExpandState == ExpandState.Expanded;
-				if (flag)
+				if (groupItem.ExpandState == ExpandState.Expanded)
 				{
 					groupItem.SetExpandState(ExpandState.Collapsed);
 					break;
@@ -891,8 +853,7 @@ namespace LibraryUi
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
 			foreach (CollapsiblePanel groupItem in list)
 			{
-				bool flag = groupItem.ExpandState == ExpandState.Collapsed;
-				if (flag)
+				if (groupItem.ExpandState == ExpandState.Collapsed)
 				{
 					groupItem.SetExpandState(ExpandState.Expanded);
 					break;
@@ -907,17 +868,14 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnRemoveItemClick(object sender, EventArgs e)
 		{
-			bool flag = this.selectedItem != null;
-			if (flag)
+			if (this.selectedItem != null)
 			{
 				PageEntry entry = this.selectedItem.Tag2 as PageEntry;
-				bool flag2 = entry != null;
-				if (flag2)
+				if (entry != null)
 				{
 					SyvoMex.LibType libType = this.CurrentLibType();
 					AnimationStoreBase manager = GetLibManager(libType);
-					bool flag3 = manager != null;
-					if (flag3)
+					if (manager != null)
 					{
 						manager.RemoveShapeById(entry.Id);
 					}
@@ -933,34 +891,29 @@ namespace LibraryUi
 		protected void OnEditItemClick(object sender, EventArgs e)
 		{
 			PageEntry entry = this.selectedItem.Tag2 as PageEntry;
-			bool flag = entry != null;
-			if (flag)
+			if (entry != null)
 			{
 				SyvoMex.LibType libType = this.CurrentLibType();
 				EntryEditor.EntryEditDialog dialog = new EntryEditor.EntryEditDialog(entry, libType);
 				DialogResult dialogResult = dialog.ShowModalWithHook(null);
-				bool flag2 = dialogResult == DialogResult.OK;
-				if (flag2)
+				if (dialogResult == DialogResult.OK)
 				{
 					FileDescriptor changes = dialog.changes;
 					// A new group name takes priority. The item is removed and the target group
 					// reloaded. Otherwise only a new caption is applied in place.
-					bool flag3 = changes.Name != null && changes.Name != "";
-					if (flag3)
+					if (changes.Name != null && changes.Name != "")
 					{
 						this.RemoveItemByName(entry.Category, entry.Id);
 						this.ReloadLibAndRefresh(changes.Name);
 					}
 					else
 					{
-						bool flag4 = changes.FilePath != null && changes.FilePath != "";
-						if (flag4)
+						if (changes.FilePath != null && changes.FilePath != "")
 						{
 							ShapeItem shapeItem = this.selectedItem;
 							shapeItem.Text = changes.FilePath;
 							CollapsiblePanel groupItem = this.GetGroupItem(libType, entry.Category);
-							bool flag5 = groupItem != null;
-							if (flag5)
+							if (groupItem != null)
 							{
 								groupItem.RefreshCanvas();
 							}
@@ -973,19 +926,16 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnRenameItemClick(object sender, EventArgs e)
 		{
-			bool flag = this.selectedItem != null;
-			if (flag)
+			if (this.selectedItem != null)
 			{
 				PageEntry entry = this.selectedItem.Tag2 as PageEntry;
-				bool flag2 = entry != null;
-				if (flag2)
+				if (entry != null)
 				{
 					SyvoMex.LibType libType = this.CurrentLibType();
 					RenameDialog dialog = new RenameDialog(entry.Id, entry.Category, libType);
 					DialogResult dialogResult = dialog.ShowModalWithHook(null);
 					FileDescriptor descriptor = dialog.Result;
-					bool flag3 = dialogResult == DialogResult.OK;
-					if (flag3)
+					if (dialogResult == DialogResult.OK)
 					{
 						this.RemoveItemByName(descriptor.Name, entry.Id);
 						this.ReloadLibAndRefresh(descriptor.FilePath);
@@ -995,8 +945,7 @@ namespace LibraryUi
 						// A cancelled rename restores the caption from the entry title, in case
 						// the dialog edited the item directly.
 						ShapeItem shapeItem = this.selectedItem;
-						bool flag4 = shapeItem.Text != entry.Title;
-						if (flag4)
+						if (shapeItem.Text != entry.Title)
 						{
 							shapeItem.Text = entry.Title;
 						}
@@ -1009,8 +958,7 @@ namespace LibraryUi
 		public virtual void SetAllItemSize(Size size)
 		{
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool flag = list != null && list.Count > 0;
-			if (flag)
+			if (list != null && list.Count > 0)
 			{
 				foreach (CollapsiblePanel groupItem in list)
 				{
@@ -1023,8 +971,7 @@ namespace LibraryUi
 		public virtual void SetLibItemSize(SyvoMex.LibType libType, Size size)
 		{
 			List<CollapsiblePanel> list = this.GetLibGroupItems(libType);
-			bool flag = list != null && list.Count > 0;
-			if (flag)
+			if (list != null && list.Count > 0)
 			{
 				foreach (CollapsiblePanel groupItem in list)
 				{
@@ -1040,9 +987,9 @@ namespace LibraryUi
 		public virtual LayoutMode GetActiveItemStyle()
 		{
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool flag = list != null && list.Count > 0;
+			bool hasItems = list != null && list.Count > 0;
 			LayoutMode result;
-			if (flag)
+			if (hasItems)
 			{
 				result = list[0].GetItemAlignment();
 			}
@@ -1057,8 +1004,7 @@ namespace LibraryUi
 		public virtual void SetAllItemStyle(LayoutMode mode)
 		{
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool flag = list != null && list.Count > 0;
-			if (flag)
+			if (list != null && list.Count > 0)
 			{
 				foreach (CollapsiblePanel groupItem in list)
 				{
@@ -1071,8 +1017,7 @@ namespace LibraryUi
 		public virtual void SetActiveItemFormat(ScrollMode mode)
 		{
 			CollapsiblePanel activePanelItem = this.GetDefaultItem();
-			bool flag = activePanelItem != null;
-			if (flag)
+			if (activePanelItem != null)
 			{
 				activePanelItem.SetFilterMode(mode);
 			}
@@ -1082,8 +1027,7 @@ namespace LibraryUi
 		public virtual void SetActiveItemBorder(AnchorMode mode)
 		{
 			CollapsiblePanel activePanelItem = this.GetDefaultItem();
-			bool flag = activePanelItem != null;
-			if (flag)
+			if (activePanelItem != null)
 			{
 				activePanelItem.SetSortOrder(mode);
 			}
@@ -1093,15 +1037,14 @@ namespace LibraryUi
 		public virtual int SearchItems(string text)
 		{
 			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool flag = list != null && list.Count > 0;
+			bool hasItems = list != null && list.Count > 0;
 			int result;
-			if (flag)
+			if (hasItems)
 			{
 				// Repeating the previous search text steps to the next match (find-next) instead
 				// of rebuilding the result set. A new or changed text falls to the else branch,
 				// which rescans every group.
-				bool flag2 = this.lastSearchText == text && this.searchResults.Count > 0;
-				if (flag2)
+				if (this.lastSearchText == text && this.searchResults.Count > 0)
 				{
 					bool isSet = false;
 					bool moved = false;
@@ -1124,8 +1067,7 @@ namespace LibraryUi
 								moved = true;
 								break;
 							}
-							bool flag3 = group.Value[j].IsActive;
-							if (flag3)
+							if (group.Value[j].IsActive)
 							{
 								isSet = true;
 								// The group that held the active cell is cleared before moving on.
@@ -1136,8 +1078,7 @@ namespace LibraryUi
 								// search wraps around to the first cell of the first group. For
 								// example, with 2 groups of 3 cells, the active cell at i=1, j=2
 								// wraps to group 0, cell 0.
-								bool flag4 = i == this.searchResults.Count - 1 && j == group.Value.Count - 1;
-								if (flag4)
+								if (i == this.searchResults.Count - 1 && j == group.Value.Count - 1)
 								{
 									SpacedStackPanel panel2 = (SpacedStackPanel)this.searchResults.ElementAt(0).Key.Parent;
 									panel2.SelectItem(this.searchResults.ElementAt(0).Key);
@@ -1150,8 +1091,7 @@ namespace LibraryUi
 					// If no cell is active, find-next restarts at the first match. Every cached
 					// group is unchecked first so only one cell stays checked. Selecting an item
 					// by hand can clear the active state and land here.
-					bool flag5 = !isSet;
-					if (flag5)
+					if (!isSet)
 					{
 						foreach (KeyValuePair<CollapsiblePanel, List<GridCell>> keyValuePair in this.searchResults)
 						{
@@ -1171,28 +1111,26 @@ namespace LibraryUi
 					// A fresh search discards the previous results. Only groups with at least one
 					// hit are cached, so ElementAt(0) below always has a non-empty Value list.
 					this.searchResults.Clear();
-					int num = 0;
+					int matchCount = 0;
 					foreach (CollapsiblePanel groupItem in list)
 					{
-						List<GridCell> list2 = groupItem.FindItems(text);
-						bool flag6 = list2.Count > 0;
-						if (flag6)
+						List<GridCell> matches = groupItem.FindItems(text);
+						if (matches.Count > 0)
 						{
-							this.searchResults.Add(groupItem, list2);
+							this.searchResults.Add(groupItem, matches);
 						}
 						// The total counts every hit across all groups, including those in the
 						// first group that gets checked. For example, hits of 2, 0 and 3 return 5.
-						num += list2.Count;
+						matchCount += matches.Count;
 					}
-					bool flag7 = this.searchResults.Count > 0;
-					if (flag7)
+					if (this.searchResults.Count > 0)
 					{
 						SpacedStackPanel panel4 = (SpacedStackPanel)this.searchResults.ElementAt(0).Key.Parent;
 						panel4.SelectItem(this.searchResults.ElementAt(0).Key);
 						this.searchResults.ElementAt(0).Key.SetItemChecked((ShapeItem)this.searchResults.ElementAt(0).Value[0], true);
 					}
 					this.lastSearchText = text;
-					result = num;
+					result = matchCount;
 				}
 			}
 			else
@@ -1214,8 +1152,7 @@ namespace LibraryUi
 		public virtual void OpenShapeLibDialog()
 		{
 			SyvoMex.LibType libType = this.CurrentLibType();
-			bool flag = libType == SyvoMex.LibType.Lib_ShapeLib;
-			if (flag)
+			if (libType == SyvoMex.LibType.Lib_ShapeLib)
 			{
 				AnimationLibraryForm form = new AnimationLibraryForm(null, libType);
 				form.ShowModalWithHook(null);
@@ -1230,12 +1167,10 @@ namespace LibraryUi
 		public virtual void ConfirmShapeLibReset()
 		{
 			SyvoMex.LibType libType = this.CurrentLibType();
-			bool flag = libType == SyvoMex.LibType.Lib_ShapeLib;
-			if (flag)
+			if (libType == SyvoMex.LibType.Lib_ShapeLib)
 			{
 				LibraryPickerForm form = new LibraryPickerForm(libType);
-				bool flag2 = form.ShowModalWithHook(null) == DialogResult.Yes;
-				if (flag2)
+				if (form.ShowModalWithHook(null) == DialogResult.Yes)
 				{
 					this.ReloadLibData();
 				}
@@ -1262,8 +1197,7 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void SendCommand(BrowserControl browser, string command, object[] args = null)
 		{
-			bool flag = browser != null;
-			if (flag)
+			if (browser != null)
 			{
 				browser.InvokeScript(command, args);
 			}
