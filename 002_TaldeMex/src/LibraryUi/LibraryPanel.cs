@@ -341,16 +341,16 @@ namespace LibraryUi
 			}
 			else
 			{
-				List<CollapsiblePanel> list = new List<CollapsiblePanel>();
+				List<CollapsiblePanel> groupItems = new List<CollapsiblePanel>();
 				foreach (Control control in libPanel.Controls)
 				{
 					CollapsiblePanel groupItem = (CollapsiblePanel)control;
 					if (groupItem != null)
 					{
-						list.Add(groupItem);
+						groupItems.Add(groupItem);
 					}
 				}
-				result = list;
+				result = groupItems;
 			}
 			return result;
 		}
@@ -454,16 +454,16 @@ namespace LibraryUi
 			}
 			else
 			{
-				List<CollapsiblePanel> list = new List<CollapsiblePanel>();
+				List<CollapsiblePanel> groupItems = new List<CollapsiblePanel>();
 				foreach (Control control in activePanel.Controls)
 				{
 					CollapsiblePanel groupItem = (CollapsiblePanel)control;
 					if (groupItem != null)
 					{
-						list.Add(groupItem);
+						groupItems.Add(groupItem);
 					}
 				}
-				result = list;
+				result = groupItems;
 			}
 			return result;
 		}
@@ -598,10 +598,10 @@ namespace LibraryUi
 		protected void RemoveGroupItems(string groupName)
 		{
 			CollapsiblePanel groupItem = this.GetGroupItem(groupName);
-			List<ShapeItem> list = groupItem.GetItems();
-			if (list != null)
+			List<ShapeItem> items = groupItem.GetItems();
+			if (items != null)
 			{
-				foreach (ShapeItem shapeItem in list)
+				foreach (ShapeItem shapeItem in items)
 				{
 					if (this.shapeItems.IndexOf(shapeItem) != -1)
 					{
@@ -633,10 +633,10 @@ namespace LibraryUi
 		protected void RemoveItemByName(string groupName, string id)
 		{
 			CollapsiblePanel groupItem = this.GetGroupItem(groupName);
-			List<ShapeItem> list = groupItem.GetItems();
-			if (list != null)
+			List<ShapeItem> items = groupItem.GetItems();
+			if (items != null)
 			{
-				foreach (ShapeItem shapeItem in list)
+				foreach (ShapeItem shapeItem in items)
 				{
 					PageEntry entry = (PageEntry)shapeItem.Tag2;
 					if (entry.Id == id)
@@ -836,8 +836,8 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnDeselectItemClick(object sender, EventArgs e)
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			foreach (CollapsiblePanel groupItem in list)
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			foreach (CollapsiblePanel groupItem in groupItems)
 			{
 				if (groupItem.ExpandState == ExpandState.Expanded)
 				{
@@ -850,8 +850,8 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void OnSelectFirstItemClick(object sender, EventArgs e)
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			foreach (CollapsiblePanel groupItem in list)
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			foreach (CollapsiblePanel groupItem in groupItems)
 			{
 				if (groupItem.ExpandState == ExpandState.Collapsed)
 				{
@@ -957,10 +957,10 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SetAllItemSize(Size size)
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			if (list != null && list.Count > 0)
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			if (groupItems != null && groupItems.Count > 0)
 			{
-				foreach (CollapsiblePanel groupItem in list)
+				foreach (CollapsiblePanel groupItem in groupItems)
 				{
 					groupItem.ContentSize = size;
 				}
@@ -970,10 +970,10 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SetLibItemSize(SyvoMex.LibType libType, Size size)
 		{
-			List<CollapsiblePanel> list = this.GetLibGroupItems(libType);
-			if (list != null && list.Count > 0)
+			List<CollapsiblePanel> groupItems = this.GetLibGroupItems(libType);
+			if (groupItems != null && groupItems.Count > 0)
 			{
-				foreach (CollapsiblePanel groupItem in list)
+				foreach (CollapsiblePanel groupItem in groupItems)
 				{
 					groupItem.ContentSize = size;
 				}
@@ -986,12 +986,12 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual LayoutMode GetActiveItemStyle()
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool hasItems = list != null && list.Count > 0;
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			bool hasItems = groupItems != null && groupItems.Count > 0;
 			LayoutMode result;
 			if (hasItems)
 			{
-				result = list[0].GetItemAlignment();
+				result = groupItems[0].GetItemAlignment();
 			}
 			else
 			{
@@ -1003,10 +1003,10 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void SetAllItemStyle(LayoutMode mode)
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			if (list != null && list.Count > 0)
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			if (groupItems != null && groupItems.Count > 0)
 			{
-				foreach (CollapsiblePanel groupItem in list)
+				foreach (CollapsiblePanel groupItem in groupItems)
 				{
 					groupItem.SetItemAlignment(mode);
 				}
@@ -1036,8 +1036,8 @@ namespace LibraryUi
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual int SearchItems(string text)
 		{
-			List<CollapsiblePanel> list = this.GetActivePanelItems();
-			bool hasItems = list != null && list.Count > 0;
+			List<CollapsiblePanel> groupItems = this.GetActivePanelItems();
+			bool hasItems = groupItems != null && groupItems.Count > 0;
 			int result;
 			if (hasItems)
 			{
@@ -1112,7 +1112,7 @@ namespace LibraryUi
 					// hit are cached, so ElementAt(0) below always has a non-empty Value list.
 					this.searchResults.Clear();
 					int matchCount = 0;
-					foreach (CollapsiblePanel groupItem in list)
+					foreach (CollapsiblePanel groupItem in groupItems)
 					{
 						List<GridCell> matches = groupItem.FindItems(text);
 						if (matches.Count > 0)
