@@ -117,15 +117,15 @@ namespace LibraryUi
 		[SpecialName]
 		public void AddChanged(EventHandler handler)
 		{
-			EventHandler eventHandler = this.changed;
-			EventHandler eventHandler2;
+			EventHandler current = this.changed;
+			EventHandler expected;
 			do
 			{
-				eventHandler2 = eventHandler;
-				EventHandler eventHandler3 = (EventHandler)Delegate.Combine(eventHandler2, handler);
-				eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.changed, eventHandler3, eventHandler2);
+				expected = current;
+				EventHandler updated = (EventHandler)Delegate.Combine(expected, handler);
+				current = Interlocked.CompareExchange<EventHandler>(ref this.changed, updated, expected);
 			}
-			while (eventHandler != eventHandler2);
+			while (current != expected);
 		}
 
 		/// <summary>
@@ -136,15 +136,15 @@ namespace LibraryUi
 		[SpecialName]
 		public void RemoveChanged(EventHandler handler)
 		{
-			EventHandler eventHandler = this.changed;
-			EventHandler eventHandler2;
+			EventHandler current = this.changed;
+			EventHandler expected;
 			do
 			{
-				eventHandler2 = eventHandler;
-				EventHandler eventHandler3 = (EventHandler)Delegate.Remove(eventHandler2, handler);
-				eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.changed, eventHandler3, eventHandler2);
+				expected = current;
+				EventHandler updated = (EventHandler)Delegate.Remove(expected, handler);
+				current = Interlocked.CompareExchange<EventHandler>(ref this.changed, updated, expected);
 			}
-			while (eventHandler != eventHandler2);
+			while (current != expected);
 		}
 
 		/// <summary>
