@@ -25,10 +25,10 @@ namespace AnimationImport
 		{
 			PowerPoint.Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
 			PowerPoint.MsoAnimateByLevel msoAnimateByLevel = PowerPoint.MsoAnimateByLevel.msoAnimateChartAllAtOnce;
-			XmlElement xmlElement = effectNode.SelectSingleNode("effectArgs") as XmlElement;
-			if (xmlElement.HasAttribute("animBldLvl"))
+			XmlElement effectArgs = effectNode.SelectSingleNode("effectArgs") as XmlElement;
+			if (effectArgs.HasAttribute("animBldLvl"))
 			{
-				msoAnimateByLevel = (PowerPoint.MsoAnimateByLevel)Enum.Parse(typeof(PowerPoint.MsoAnimateByLevel), xmlElement.GetAttribute("animBldLvl"));
+				msoAnimateByLevel = (PowerPoint.MsoAnimateByLevel)Enum.Parse(typeof(PowerPoint.MsoAnimateByLevel), effectArgs.GetAttribute("animBldLvl"));
 			}
 			PowerPoint.MsoAnimEffect effectId = (PowerPoint.MsoAnimEffect)Enum.Parse(typeof(PowerPoint.MsoAnimEffect), effectNode.GetAttribute("effectID"));
 			PowerPoint.Effect effect = null;
@@ -68,15 +68,15 @@ namespace AnimationImport
 			{
 				effect.Paragraph = Convert.ToInt32(effectNode.GetAttribute("trigRng"));
 			}
-			XmlElement xmlElement3 = effectNode.SelectSingleNode("effectArgs/attrvalues") as XmlElement;
+			XmlElement attrValues = effectNode.SelectSingleNode("effectArgs/attrvalues") as XmlElement;
 			PowerPoint.EffectParameters effectParameters = effect.EffectParameters;
 			// A single catch covers all five parameters, so the first failing parse or setter
 			// skips every parameter after it, with no error raised.
 			try
 			{
-				if (xmlElement3.HasAttribute("amount"))
+				if (attrValues.HasAttribute("amount"))
 				{
-					float amount = Convert.ToSingle(xmlElement3.GetAttribute("amount"));
+					float amount = Convert.ToSingle(attrValues.GetAttribute("amount"));
 					// Each value is written only when it differs from the current one, so
 					// unchanged parameters are never set.
 					if (amount != effectParameters.Amount)
@@ -84,53 +84,53 @@ namespace AnimationImport
 						effectParameters.Amount = amount;
 					}
 				}
-				if (xmlElement3.HasAttribute("dir") && effectParameters.Direction.ToString() != xmlElement3.GetAttribute("dir"))
+				if (attrValues.HasAttribute("dir") && effectParameters.Direction.ToString() != attrValues.GetAttribute("dir"))
 				{
-					effectParameters.Direction = (PowerPoint.MsoAnimDirection)Enum.Parse(typeof(PowerPoint.MsoAnimDirection), xmlElement3.GetAttribute("dir"));
+					effectParameters.Direction = (PowerPoint.MsoAnimDirection)Enum.Parse(typeof(PowerPoint.MsoAnimDirection), attrValues.GetAttribute("dir"));
 				}
-				if (xmlElement3.HasAttribute("fontName") && effectParameters.FontName != xmlElement3.GetAttribute("fontName"))
+				if (attrValues.HasAttribute("fontName") && effectParameters.FontName != attrValues.GetAttribute("fontName"))
 				{
-					effectParameters.FontName = xmlElement3.GetAttribute("fontName");
+					effectParameters.FontName = attrValues.GetAttribute("fontName");
 				}
-				if (xmlElement3.HasAttribute("growSize"))
+				if (attrValues.HasAttribute("growSize"))
 				{
-					float growSize = Convert.ToSingle(xmlElement3.GetAttribute("growSize"));
+					float growSize = Convert.ToSingle(attrValues.GetAttribute("growSize"));
 					if (growSize != effectParameters.Size)
 					{
 						effectParameters.Size = growSize;
 					}
 				}
-				if (xmlElement3.HasAttribute("growRelative") && effectParameters.Relative.ToString() != xmlElement3.GetAttribute("growRelative"))
+				if (attrValues.HasAttribute("growRelative") && effectParameters.Relative.ToString() != attrValues.GetAttribute("growRelative"))
 				{
-					effectParameters.Relative = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement3.GetAttribute("growRelative"));
+					effectParameters.Relative = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), attrValues.GetAttribute("growRelative"));
 				}
 			}
 			catch (SystemException)
 			{
 			}
 			Application.DoEvents();
-			XmlElement xmlElement4 = xmlElement3.SelectSingleNode("clr/hslClr") as XmlElement;
-			if (xmlElement4 != null)
+			XmlElement attrColor = attrValues.SelectSingleNode("clr/hslClr") as XmlElement;
+			if (attrColor != null)
 			{
 				if (FeatureGate.GetInstance().IsFeatureAvailable(FeatureGate.OfficeFeature.ColorBrightness))
 				{
 					// The attribute text is converted only when the lum attribute is present. The
 					// rgb step below behaves the same way.
-					float brightness = xmlElement4.HasAttribute("lum") ? Convert.ToSingle(xmlElement4.GetAttribute("lum")) : 0f;
-					if (xmlElement4.HasAttribute("lum") && brightness != effectParameters.Color2.Brightness)
+					float brightness = attrColor.HasAttribute("lum") ? Convert.ToSingle(attrColor.GetAttribute("lum")) : 0f;
+					if (attrColor.HasAttribute("lum") && brightness != effectParameters.Color2.Brightness)
 					{
 						effectParameters.Color2.Brightness = brightness;
 					}
 				}
-				int rgb = xmlElement4.HasAttribute("rgb") ? Convert.ToInt32(xmlElement4.GetAttribute("rgb")) : 0;
-				if (xmlElement4.HasAttribute("rgb") && rgb != effectParameters.Color2.RGB)
+				int rgb = attrColor.HasAttribute("rgb") ? Convert.ToInt32(attrColor.GetAttribute("rgb")) : 0;
+				if (attrColor.HasAttribute("rgb") && rgb != effectParameters.Color2.RGB)
 				{
 					effectParameters.Color2.RGB = rgb;
 				}
 			}
-			if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
+			if (shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && effectArgs.HasAttribute("animBg"))
 			{
-				PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), xmlElement.GetAttribute("animBg"));
+				PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), effectArgs.GetAttribute("animBg"));
 				// By-paragraph and mixed units are not converted; only the other text units go
 				// through ConvertToTextUnitEffect.
 				if (msoAnimTextUnitEffect != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph && msoAnimTextUnitEffect != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
@@ -141,23 +141,23 @@ namespace AnimationImport
 					effect = sequence.ConvertToTextUnitEffect(effect, msoAnimTextUnitEffect);
 				}
 			}
-			if (xmlElement.HasAttribute("previewBg") && xmlElement.GetAttribute("previewBg") == "1" && effectNode.HasAttribute("bgColor"))
+			if (effectArgs.HasAttribute("previewBg") && effectArgs.GetAttribute("previewBg") == "1" && effectNode.HasAttribute("bgColor"))
 			{
 				effect = sequence.ConvertToAnimateBackground(effect, Microsoft.Office.Core.MsoTriState.msoFalse);
 			}
 			// An afterEffect of "4" skips the conversion before any parsing. None and Mixed are
 			// also left unconverted.
-			if (xmlElement.HasAttribute("afterEffect") && xmlElement.GetAttribute("afterEffect") != "4")
+			if (effectArgs.HasAttribute("afterEffect") && effectArgs.GetAttribute("afterEffect") != "4")
 			{
-				PowerPoint.MsoAnimAfterEffect msoAnimAfterEffect = (PowerPoint.MsoAnimAfterEffect)Enum.Parse(typeof(PowerPoint.MsoAnimAfterEffect), xmlElement.GetAttribute("afterEffect"));
+				PowerPoint.MsoAnimAfterEffect msoAnimAfterEffect = (PowerPoint.MsoAnimAfterEffect)Enum.Parse(typeof(PowerPoint.MsoAnimAfterEffect), effectArgs.GetAttribute("afterEffect"));
 				if (msoAnimAfterEffect == PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim)
 				{
-					XmlElement xmlElement5 = xmlElement.SelectSingleNode("clr/hslClr") as XmlElement;
+					XmlElement dimColorNode = effectArgs.SelectSingleNode("clr/hslClr") as XmlElement;
 					// A dim after-effect is applied only when clr/hslClr carries a type attribute,
 					// whose integer becomes the dim color. Without it the dim is dropped.
-					if (xmlElement5 != null && xmlElement5.HasAttribute("type"))
+					if (dimColorNode != null && dimColorNode.HasAttribute("type"))
 					{
-						int color = Convert.ToInt32(xmlElement5.GetAttribute("type"));
+						int color = Convert.ToInt32(dimColorNode.GetAttribute("type"));
 						effect = sequence.ConvertToAfterEffect(effect, PowerPoint.MsoAnimAfterEffect.msoAnimAfterEffectDim, color);
 					}
 				}
@@ -167,19 +167,19 @@ namespace AnimationImport
 				}
 			}
 			_ = effect.EffectInformation;
-			XmlElement xmlElement6 = xmlElement.SelectSingleNode("animPr") as XmlElement;
+			XmlElement animProperties = effectArgs.SelectSingleNode("animPr") as XmlElement;
 			Application.DoEvents();
-			XmlElement xmlElement7 = xmlElement.SelectSingleNode("mediaArgs") as XmlElement;
-			if (xmlElement7 != null && shape.Type == Microsoft.Office.Core.MsoShapeType.msoMedia)
+			XmlElement mediaArgs = effectArgs.SelectSingleNode("mediaArgs") as XmlElement;
+			if (mediaArgs != null && shape.Type == Microsoft.Office.Core.MsoShapeType.msoMedia)
 			{
 				// Each media setting has its own try, so one that fails or is rejected does not
 				// stop the next. The ActionVerb step always runs, while the others also require
 				// applyMediaSettings.
 				try
 				{
-					if (xmlElement7.HasAttribute("actVerb"))
+					if (mediaArgs.HasAttribute("actVerb"))
 					{
-						shape.AnimationSettings.PlaySettings.ActionVerb = xmlElement7.GetAttribute("actVerb");
+						shape.AnimationSettings.PlaySettings.ActionVerb = mediaArgs.GetAttribute("actVerb");
 					}
 				}
 				catch (SystemException)
@@ -188,9 +188,9 @@ namespace AnimationImport
 				Application.DoEvents();
 				try
 				{
-					if (xmlElement7.HasAttribute("hidden") && applyMediaSettings)
+					if (mediaArgs.HasAttribute("hidden") && applyMediaSettings)
 					{
-						shape.AnimationSettings.PlaySettings.HideWhileNotPlaying = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("hidden"));
+						shape.AnimationSettings.PlaySettings.HideWhileNotPlaying = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), mediaArgs.GetAttribute("hidden"));
 					}
 				}
 				catch (SystemException)
@@ -199,9 +199,9 @@ namespace AnimationImport
 				Application.DoEvents();
 				try
 				{
-					if (xmlElement7.HasAttribute("loop") && applyMediaSettings)
+					if (mediaArgs.HasAttribute("loop") && applyMediaSettings)
 					{
-						shape.AnimationSettings.PlaySettings.LoopUntilStopped = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("loop"));
+						shape.AnimationSettings.PlaySettings.LoopUntilStopped = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), mediaArgs.GetAttribute("loop"));
 					}
 				}
 				catch (SystemException)
@@ -211,9 +211,9 @@ namespace AnimationImport
 				Application.DoEvents();
 				try
 				{
-					if (xmlElement7.HasAttribute("playAnim") && applyMediaSettings)
+					if (mediaArgs.HasAttribute("playAnim") && applyMediaSettings)
 					{
-						shape.AnimationSettings.PlaySettings.PlayOnEntry = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("playAnim"));
+						shape.AnimationSettings.PlaySettings.PlayOnEntry = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), mediaArgs.GetAttribute("playAnim"));
 					}
 				}
 				catch (SystemException)
@@ -222,9 +222,9 @@ namespace AnimationImport
 				Application.DoEvents();
 				try
 				{
-					if (xmlElement7.HasAttribute("rewind") && applyMediaSettings)
+					if (mediaArgs.HasAttribute("rewind") && applyMediaSettings)
 					{
-						shape.AnimationSettings.PlaySettings.RewindMovie = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), xmlElement7.GetAttribute("rewind"));
+						shape.AnimationSettings.PlaySettings.RewindMovie = (Microsoft.Office.Core.MsoTriState)Enum.Parse(typeof(Microsoft.Office.Core.MsoTriState), mediaArgs.GetAttribute("rewind"));
 					}
 				}
 				catch (SystemException)
@@ -233,9 +233,9 @@ namespace AnimationImport
 				Application.DoEvents();
 				try
 				{
-					if (xmlElement7.HasAttribute("numSld") && applyMediaSettings)
+					if (mediaArgs.HasAttribute("numSld") && applyMediaSettings)
 					{
-						shape.AnimationSettings.PlaySettings.StopAfterSlides = Convert.ToInt32(xmlElement7.GetAttribute("numSld"));
+						shape.AnimationSettings.PlaySettings.StopAfterSlides = Convert.ToInt32(mediaArgs.GetAttribute("numSld"));
 					}
 				}
 				catch (SystemException)
@@ -246,8 +246,8 @@ namespace AnimationImport
 			// attributes from the same cond node are applied last, after behaviors and the copy
 			// step.
 			PowerPoint.Timing timing = effect.Timing;
-			XmlElement node = effectNode.SelectSingleNode("animation/parallel/cTn/stCondLst/cond") as XmlElement;
-			GetInstance().ApplyTimingAttributes(timing, node);
+			XmlElement condNode = effectNode.SelectSingleNode("animation/parallel/cTn/stCondLst/cond") as XmlElement;
+			GetInstance().ApplyTimingAttributes(timing, condNode);
 			Application.DoEvents();
 			PowerPoint.AnimationBehaviors behaviors = effect.Behaviors;
 			bool timingFlag = false;
@@ -262,40 +262,40 @@ namespace AnimationImport
 			}
 			if (!timingFlag)
 			{
-				XmlElement node2 = effectNode.SelectSingleNode("animEffectBehaviors") as XmlElement;
-				GetInstance().ApplyAnimationSequence(behaviors, node2);
+				XmlElement behaviorsNode = effectNode.SelectSingleNode("animEffectBehaviors") as XmlElement;
+				GetInstance().ApplyAnimationSequence(behaviors, behaviorsNode);
 			}
 			Dictionary<AnimationProperty, object> properties = new Dictionary<AnimationProperty, object>();
-			XmlElement xmlElement8 = (XmlElement)effectNode.SelectSingleNode("progress");
-			if (xmlElement8 != null)
+			XmlElement progress = (XmlElement)effectNode.SelectSingleNode("progress");
+			if (progress != null)
 			{
-				if (xmlElement8.HasAttribute("charSep"))
+				if (progress.HasAttribute("charSep"))
 				{
-					float charSep = Convert.ToSingle(xmlElement8.GetAttribute("charSep"));
+					float charSep = Convert.ToSingle(progress.GetAttribute("charSep"));
 					// A charSep of 10 is not recorded. Other values are kept only when the shape
 					// animates text by a unit that was converted above, and the same animBg rule
 					// applies.
-					if (charSep != 10f && shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && xmlElement.HasAttribute("animBg"))
+					if (charSep != 10f && shape.HasTextFrame == Microsoft.Office.Core.MsoTriState.msoTrue && effectArgs.HasAttribute("animBg"))
 					{
-						PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect2 = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), xmlElement.GetAttribute("animBg"));
+						PowerPoint.MsoAnimTextUnitEffect msoAnimTextUnitEffect2 = (PowerPoint.MsoAnimTextUnitEffect)Enum.Parse(typeof(PowerPoint.MsoAnimTextUnitEffect), effectArgs.GetAttribute("animBg"));
 						if (msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectByParagraph && msoAnimTextUnitEffect2 != PowerPoint.MsoAnimTextUnitEffect.msoAnimTextUnitEffectMixed)
 						{
 							properties.Add(AnimationProperty.AnimCharSepDur, charSep);
 						}
 					}
 				}
-				if (xmlElement8.HasAttribute("repeat"))
+				if (progress.HasAttribute("repeat"))
 				{
-					object value = Convert.ToInt32(xmlElement8.GetAttribute("repeat"));
+					object value = Convert.ToInt32(progress.GetAttribute("repeat"));
 					properties.Add(AnimationProperty.AnimRepeatCount, value);
 				}
 			}
 			// A repeat under effectArgs/progress is used only when the top-level progress node did
 			// not already supply one.
-			XmlElement xmlElement9 = (XmlElement)effectNode.SelectSingleNode("effectArgs/progress");
-			if (xmlElement9 != null && xmlElement9.HasAttribute("repeat") && !properties.ContainsKey(AnimationProperty.AnimRepeatCount))
+			XmlElement argsProgress = (XmlElement)effectNode.SelectSingleNode("effectArgs/progress");
+			if (argsProgress != null && argsProgress.HasAttribute("repeat") && !properties.ContainsKey(AnimationProperty.AnimRepeatCount))
 			{
-				properties.Add(AnimationProperty.AnimRepeatCount, Convert.ToInt32(xmlElement9.GetAttribute("repeat")));
+				properties.Add(AnimationProperty.AnimRepeatCount, Convert.ToInt32(argsProgress.GetAttribute("repeat")));
 			}
 			if (properties.Count > 0)
 			{
@@ -307,7 +307,7 @@ namespace AnimationImport
 					AnimationCopier.GetInstance().CopyEffectWithShapes(shape, effect, properties, ref shapes, new SyvoMex.UpdateShapeCollects(UpdateShapeList));
 				}
 			}
-			GetInstance().ApplyBounceAttributes(timing, node);
+			GetInstance().ApplyBounceAttributes(timing, condNode);
 		}
 	}
 }
