@@ -159,31 +159,31 @@ namespace AnimationEditor2
 					}
 					FlashAnimationShape flashAnimationShape = node.Tag as FlashAnimationShape;
 					SizeF slideSize = animationSource.SlideSize;
-					RectangleF rectangleF = ShapeArrangement.ShapeArranger.GetInstance().ComputeFitRectangle(previewBox.Size, slideSize, false);
+					RectangleF fitRect = ShapeArrangement.ShapeArranger.GetInstance().ComputeFitRectangle(previewBox.Size, slideSize, false);
 					// Scale factors from slide units to preview pixels. For example, a 960-wide
 					// slide fitted into a 480-wide rectangle gives scaleX = 2, so a shape at Left 100
 					// lands at 50 plus the fit rectangle's X offset.
-					float scaleX = animationSource.SlideSize.Width / rectangleF.Width;
-					float scaleY = animationSource.SlideSize.Height / rectangleF.Height;
-					RectangleF rectangleF2 = flashAnimationShape.Bound;
-					RectangleF rectangleF3 = new RectangleF(rectangleF2.Left / scaleX, flashAnimationShape.Bound.Top / scaleY, flashAnimationShape.Bound.Width / scaleX, flashAnimationShape.Bound.Height / scaleY);
-					rectangleF3.X += rectangleF.X;
-					rectangleF3.Y += rectangleF.Y;
+					float scaleX = animationSource.SlideSize.Width / fitRect.Width;
+					float scaleY = animationSource.SlideSize.Height / fitRect.Height;
+					RectangleF shapeBounds = flashAnimationShape.Bound;
+					RectangleF outline = new RectangleF(shapeBounds.Left / scaleX, flashAnimationShape.Bound.Top / scaleY, flashAnimationShape.Bound.Width / scaleX, flashAnimationShape.Bound.Height / scaleY);
+					outline.X += fitRect.X;
+					outline.Y += fitRect.Y;
 					// Clamps width and height to at least 1 so shapes of zero width or height
 					// still get a visible outline.
-					if (rectangleF3.Width < 1f)
+					if (outline.Width < 1f)
 					{
-						rectangleF3.Width = 1f;
+						outline.Width = 1f;
 					}
-					if (rectangleF3.Height < 1f)
+					if (outline.Height < 1f)
 					{
-						rectangleF3.Height = 1f;
+						outline.Height = 1f;
 					}
-					RotatedBounds = rectangleF3;
+					RotatedBounds = outline;
 					// The selection rectangle is only used for text shapes with word split on. An
 					// empty WordSplitRect falls back to the whole shape's outline, and every other
 					// shape gets no selection rectangle.
-					SelectionRect = ((flashAnimationShape.IsTextShape && flashAnimationShape.TextObj != null && flashAnimationShape.TextObj.WordSplit) ? ((flashAnimationShape.TextObj.WordSplitRect == Rectangle.Empty) ? rectangleF3 : new RectangleF((float)flashAnimationShape.TextObj.WordSplitRect.Left / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Top / scaleY, (float)flashAnimationShape.TextObj.WordSplitRect.Width / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Height / scaleY)) : Rectangle.Empty);
+					SelectionRect = ((flashAnimationShape.IsTextShape && flashAnimationShape.TextObj != null && flashAnimationShape.TextObj.WordSplit) ? ((flashAnimationShape.TextObj.WordSplitRect == Rectangle.Empty) ? outline : new RectangleF((float)flashAnimationShape.TextObj.WordSplitRect.Left / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Top / scaleY, (float)flashAnimationShape.TextObj.WordSplitRect.Width / scaleX, (float)flashAnimationShape.TextObj.WordSplitRect.Height / scaleY)) : Rectangle.Empty);
 					RotationAngle = flashAnimationShape.Rotation;
 					SizeF sizeF = PowerPointTools2.PowerPointHelpers.GetSlideSize();
 					// Only a picture that covers the slide, within 5 units on each side, gets its
