@@ -305,9 +305,9 @@ namespace AnimationEditor
                 // Behaviours are counted from 1 for Behaviors.Add. If the current behaviour is not
                 // found, position ends at Count + 1.
                 int position = 1;
-                foreach (AnimationBehavior animationBehavior2 in effect.Behaviors)
+                foreach (AnimationBehavior behavior in effect.Behaviors)
                 {
-                    if (animationBehavior2 == this.currentBehavior)
+                    if (behavior == this.currentBehavior)
                     {
                         break;
                     }
@@ -391,8 +391,8 @@ namespace AnimationEditor
                 if ((currentBehavior.Type == MsoAnimType.msoAnimTypeColor || currentBehavior.Type == MsoAnimType.msoAnimTypeRotation || currentBehavior.Type == MsoAnimType.msoAnimTypeScale || currentBehavior.Type == MsoAnimType.msoAnimTypeMotion) && animType == MsoAnimType.msoAnimTypeProperty)
                 {
                     bool converted = true;
-                    AnimationBehavior animationBehavior2 = ShapeAnimator.ConvertBehavior(currentEffect, currentBehavior, animType, ref converted);
-                    if (animationBehavior2 == null || !converted)
+                    AnimationBehavior convertedBehavior = ShapeAnimator.ConvertBehavior(currentEffect, currentBehavior, animType, ref converted);
+                    if (convertedBehavior == null || !converted)
                     {
                         return null;
                     }

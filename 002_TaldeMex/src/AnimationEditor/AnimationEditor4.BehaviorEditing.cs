@@ -162,10 +162,10 @@ namespace AnimationEditor
 					}
 					position++;
 				}
-				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
-				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				Microsoft.Office.Interop.PowerPoint.AnimationBehavior newBehavior = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
+				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(newBehavior, this.currentBehavior);
 				this.currentBehavior.Delete();
-				this.currentBehavior = animationBehavior2;
+				this.currentBehavior = newBehavior;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
 				this.TextFormatB.ResetSelection();
 				this.TextFormatB.SetSelectedIndex(position - 1);
@@ -186,13 +186,13 @@ namespace AnimationEditor
 					}
 					position++;
 				}
-				Microsoft.Office.Interop.PowerPoint.AnimationBehavior animationBehavior2 = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
+				Microsoft.Office.Interop.PowerPoint.AnimationBehavior newBehavior = this.currentEffect.Behaviors.Add(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeProperty, position);
 				// The property is set to Visibility before the copy, so a copied property may
 				// still replace it.
-				animationBehavior2.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility;
-				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(animationBehavior2, this.currentBehavior);
+				newBehavior.PropertyEffect.Property = Microsoft.Office.Interop.PowerPoint.MsoAnimProperty.msoAnimVisibility;
+				BehaviorCopying.BehaviorCopier.GetInstance().CopyBehavior(newBehavior, this.currentBehavior);
 				this.currentBehavior.Delete();
-				this.currentBehavior = animationBehavior2;
+				this.currentBehavior = newBehavior;
 				this.LoadBehaviorGallery(Microsoft.Office.Interop.PowerPoint.MsoAnimType.msoAnimTypeMixed);
 				this.TextFormatB.ResetSelection();
 				this.TextFormatB.SetSelectedIndex(position - 1);
@@ -244,8 +244,8 @@ namespace AnimationEditor
 			}
 			this.ContextHolder.ShowPrompt(this.fromTextBox, false, this.fromTextBox.Text);
 			Point point = this.FromToPanel.PointToScreen(this.fromTextBox.Location);
-			Point point2 = new Point(point.X + this.fromTextBox.Width, point.Y);
-			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
+			Point rightEdge = new Point(point.X + this.fromTextBox.Width, point.Y);
+			point = PowerPointHelpers.GetPopupLocation(point, rightEdge, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.fromTextBox.Height);
 			this.ContextHolder.Show();
 		}
@@ -289,8 +289,8 @@ namespace AnimationEditor
 			}
 			this.ContextHolder.ShowPrompt(this.toTextBox, false, this.toTextBox.Text);
 			Point point = this.FromToPanel.PointToScreen(this.toTextBox.Location);
-			Point point2 = new Point(point.X + this.toTextBox.Width, point.Y);
-			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
+			Point rightEdge = new Point(point.X + this.toTextBox.Width, point.Y);
+			point = PowerPointHelpers.GetPopupLocation(point, rightEdge, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.toTextBox.Height);
 			this.ContextHolder.Show();
 		}
@@ -329,8 +329,8 @@ namespace AnimationEditor
 			}
 			this.ContextHolder.ShowPrompt(this.PointValueBox, false, this.PointValueBox.Text);
 			Point point = this.PointsPanel.PointToScreen(this.PointValueBox.Location);
-			Point point2 = new Point(point.X + this.PointValueBox.Width, point.Y);
-			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
+			Point rightEdge = new Point(point.X + this.PointValueBox.Width, point.Y);
+			point = PowerPointHelpers.GetPopupLocation(point, rightEdge, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointValueBox.Height);
 			this.ContextHolder.Show();
 		}
@@ -393,8 +393,8 @@ namespace AnimationEditor
 			// Only the delay box opens the picker with the second argument set to true.
 			this.ContextHolder.ShowPrompt(this.PointFormulaBox, true, this.PointFormulaBox.Text);
 			Point point = this.PointsPanel.PointToScreen(this.PointFormulaBox.Location);
-			Point point2 = new Point(point.X + this.PointFormulaBox.Width, point.Y);
-			point = PowerPointHelpers.GetPopupLocation(point, point2, this.ContextHolder.Width, this.ContextHolder.Height);
+			Point rightEdge = new Point(point.X + this.PointFormulaBox.Width, point.Y);
+			point = PowerPointHelpers.GetPopupLocation(point, rightEdge, this.ContextHolder.Width, this.ContextHolder.Height);
 			this.ContextHolder.Location = new Point(point.X, point.Y + this.PointFormulaBox.Height);
 			this.ContextHolder.Show();
 		}
