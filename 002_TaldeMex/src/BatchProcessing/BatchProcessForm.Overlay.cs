@@ -157,10 +157,10 @@ namespace BatchProcessing
                     if (sourceImage != null)
                     {
                         graphics.DrawImage(sourceImage, new Point(0, 0));
-                        Pen pen2 = new Pen(Color.FromArgb(150, 0, 0, 0));
+                        Pen dimPen = new Pen(Color.FromArgb(150, 0, 0, 0));
                         // Alpha 150 of 255 darkens the snapshot by about 59% so the white text
                         // stays readable.
-                        graphics.FillRectangle(pen2.Brush, new Rectangle(0, 0, base.Width, base.Height));
+                        graphics.FillRectangle(dimPen.Brush, new Rectangle(0, 0, base.Width, base.Height));
                     }
                     else
                     {
@@ -178,13 +178,13 @@ namespace BatchProcessing
                     RectangleF rectangleF = ShapeArranger.GetInstance().ComputeFitRectangle(new Size(this.Width, 27), logo.Size, false);
                     rectangleF.Y += (float)logoTop;
                     graphics.DrawImage(logo, rectangleF);
-                    RectangleF layoutRectangle = new RectangleF(0, titleTop, this.Width, 30);
-                    graphics.DrawString(Resources3.StringTable.GetString2(175102), font, pen.Brush, layoutRectangle, sf);
-                    RectangleF layoutRectangle1 = new RectangleF(0f,
+                    RectangleF titleRectangle = new RectangleF(0, titleTop, this.Width, 30);
+                    graphics.DrawString(Resources3.StringTable.GetString2(175102), font, pen.Brush, titleRectangle, sf);
+                    RectangleF captionRectangle = new RectangleF(0f,
                         (float)captionTop,
                           (float)this.Width,
                         30f);
-                    graphics.DrawString(caption, font, pen.Brush, layoutRectangle1, sf);
+                    graphics.DrawString(caption, font, pen.Brush, captionRectangle, sf);
                     // The button is 102x27 and centred. Its bounds are kept for hit-testing in
                     // OnMouseClick, so clicks only match the most recent render.
                     cancelBounds = new Rectangle((this.Width - 102) / 2, cancelTop, 102, 27);
