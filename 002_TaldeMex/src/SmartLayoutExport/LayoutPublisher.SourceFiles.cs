@@ -209,11 +209,11 @@ namespace SmartLayoutExport
                                 }
                                 if (shape.Type == MsoShapeType.msoGroup)
                                 {
-                                    foreach (Shape shape2 in shape.GroupItems)
+                                    foreach (Shape member in shape.GroupItems)
                                     {
-                                        if (shape2.Visible == MsoTriState.msoTrue && !shapesById.ContainsKey((int)shape2.Id))
+                                        if (member.Visible == MsoTriState.msoTrue && !shapesById.ContainsKey((int)member.Id))
                                         {
-                                            shapesById.Add((int)shape2.Id, shape2);
+                                            shapesById.Add((int)member.Id, member);
                                         }
                                     }
                                 }
@@ -237,25 +237,25 @@ namespace SmartLayoutExport
                                     for (int j = 0; j < smartLayoutShape.ChildList.Count; j++)
                                     {
                                         // GroupItems is one-based, hence j + 1.
-                                        Shape shape3 = (Shape)matchedShape.GroupItems[j + 1];
-                                        SmartLayoutShape smartLayoutShape2 = smartLayoutShape.ChildList[j];
-                                        if (smartLayoutShape2.IsTextShape)
+                                        Shape childShape = (Shape)matchedShape.GroupItems[j + 1];
+                                        SmartLayoutShape childDesign = smartLayoutShape.ChildList[j];
+                                        if (childDesign.IsTextShape)
                                         {
                                             // Several design shapes may share one block index, so
                                             // each index collects a list, kept in design order.
-                                            if (!textShapesByIndex.ContainsKey(smartLayoutShape2.TextObj.Index))
+                                            if (!textShapesByIndex.ContainsKey(childDesign.TextObj.Index))
                                             {
-                                                textShapesByIndex.Add(smartLayoutShape2.TextObj.Index, new List<SmartLayoutShape>());
+                                                textShapesByIndex.Add(childDesign.TextObj.Index, new List<SmartLayoutShape>());
                                             }
-                                            textShapesByIndex[smartLayoutShape2.TextObj.Index].Add(smartLayoutShape2);
+                                            textShapesByIndex[childDesign.TextObj.Index].Add(childDesign);
                                         }
-                                        if (smartLayoutShape2.IsPictureShape)
+                                        if (childDesign.IsPictureShape)
                                         {
-                                            if (!pictureShapesByIndex.ContainsKey(smartLayoutShape2.PictureObj.Index))
+                                            if (!pictureShapesByIndex.ContainsKey(childDesign.PictureObj.Index))
                                             {
-                                                pictureShapesByIndex.Add(smartLayoutShape2.PictureObj.Index, new List<SmartLayoutShape>());
+                                                pictureShapesByIndex.Add(childDesign.PictureObj.Index, new List<SmartLayoutShape>());
                                             }
-                                            pictureShapesByIndex[smartLayoutShape2.PictureObj.Index].Add(smartLayoutShape2);
+                                            pictureShapesByIndex[childDesign.PictureObj.Index].Add(childDesign);
                                         }
                                     }
                                 }
@@ -280,9 +280,9 @@ namespace SmartLayoutExport
                                 }
                             }
                         }
-                        foreach (Shape shape4 in shapesById.Values)
+                        foreach (Shape preparedShape in shapesById.Values)
                         {
-                            ShapeInspection.ShapeInspector.PrepareShape(shape4);
+                            ShapeInspection.ShapeInspector.PrepareShape(preparedShape);
                         }
                         string pictureFileName = "";
                         string sampledPicturePath = "";
@@ -364,14 +364,14 @@ namespace SmartLayoutExport
                             }
                             foreach (object obj3 in newSlide.Shapes)
                             {
-                                Shape shape6 = (Shape)obj3;
+                                Shape slideShape = (Shape)obj3;
                                 // Restoring by tag rather than by re-matching reverts only shapes
                                 // this call hid, leaving shapes that were already hidden
                                 // untouched.
-                                if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(shape6, Resources3.StringTable.GetString2(60426)))
+                                if (PowerPointTools2.PowerPointHelpers.ShapeHasTag(slideShape, Resources3.StringTable.GetString2(60426)))
                                 {
-                                    shape6.Visible = MsoTriState.msoTrue;
-                                    PowerPointTools2.PowerPointHelpers.DeleteShapeTag(shape6, Resources3.StringTable.GetString2(60426));
+                                    slideShape.Visible = MsoTriState.msoTrue;
+                                    PowerPointTools2.PowerPointHelpers.DeleteShapeTag(slideShape, Resources3.StringTable.GetString2(60426));
                                 }
                             }
                             if (File.Exists(previewPath))
@@ -391,14 +391,14 @@ namespace SmartLayoutExport
                             bitmap.Dispose();
                             File.Delete(previewPath);
                         }
-                        foreach (Shape shape7 in shapesById.Values)
+                        foreach (Shape mappedShape in shapesById.Values)
                         {
-                            ShapeArrangement.ShapeArranger.TagShapeName(shape7, 50, Resources3.StringTable.GetString2(60354));
+                            ShapeArrangement.ShapeArranger.TagShapeName(mappedShape, 50, Resources3.StringTable.GetString2(60354));
                             // Shapes that no earlier step classified are marked as ornament, so
                             // every surviving shape carries a type.
-                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(shape7) && (int)ShapeInspection.ShapeInspector.GetShapeEquipType(shape7) == 0)
+                            if (PowerPointTools2.PowerPointHelpers.IsShapeAccessible(mappedShape) && (int)ShapeInspection.ShapeInspector.GetShapeEquipType(mappedShape) == 0)
                             {
-                                ShapeInspection.ShapeInspector.SetShapeEquipType(shape7, ShapeInspection.PictureFlags.Ornament);
+                                ShapeInspection.ShapeInspector.SetShapeEquipType(mappedShape, ShapeInspection.PictureFlags.Ornament);
                             }
                         }
                         if (newSlide != null)
