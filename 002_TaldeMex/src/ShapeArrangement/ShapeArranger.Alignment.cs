@@ -504,13 +504,13 @@ namespace ShapeArrangement {
                                 CenterOnShape(pastedShape, shapeObj);
                                 if (!blMethod1)
                                 {
-                                    ShapeRange shapeRange2 = parent.Shapes[parent.Shapes.Count].Ungroup();
-                                    if (shapeRange2.Count > 1)
+                                    ShapeRange ungrouped = parent.Shapes[parent.Shapes.Count].Ungroup();
+                                    if (ungrouped.Count > 1)
                                     {
                                         // This index is counted back from the end, so that the
                                         // loop can select each ungrouped piece together with the
                                         // shapes after it.
-                                        int index = parent.Shapes.Count - shapeRange2.Count - 1;
+                                        int index = parent.Shapes.Count - ungrouped.Count - 1;
                                         shapeObj.Delete();
                                         parent.Shapes[index].Select();
                                         for (int j = index; j <= parent.Shapes.Count; j++)

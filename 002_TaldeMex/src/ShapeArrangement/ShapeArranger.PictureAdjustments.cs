@@ -86,17 +86,17 @@ namespace ShapeArrangement
                     else
                     {
                         region.GetRegionData();
-                        Region region2 = region.Clone();
-                        region2.GetRegionData();
-                        region2.Intersect(path);
-                        region2.GetRegionData();
+                        Region intersection = region.Clone();
+                        intersection.GetRegionData();
+                        intersection.Intersect(path);
+                        intersection.GetRegionData();
                         // The intersection is drawn into a bitmap sized to the first path's
                         // bounds, rounded up by one pixel. For example, bounds of 10.4 x 7.9 give
                         // an 11 x 8 bitmap. Any pixel that is not fully transparent means the path
                         // overlaps the first one.
                         Bitmap bitmap = new Bitmap((int)(rect.Width + 1f), (int)(rect.Height + 1f));
                         Graphics graphics = Graphics.FromImage(bitmap);
-                        graphics.FillRegion(new SolidBrush(Color.Black), region2);
+                        graphics.FillRegion(new SolidBrush(Color.Black), intersection);
                         for (int m = 0; m < bitmap.Width; m++)
                         {
                             for (int n = 0; n < bitmap.Height; n++)
