@@ -394,69 +394,69 @@ namespace AnimationEditor2
 			TreeNode selectedNode = animationTree.SelectedNode;
 			if (e.ClickedItem == mergeWithPreviousMenuItem && selectedNode.Tag is FlashAnimationStyle && selectedNode.Index > 0)
 			{
-				TreeNode treeNode = animationTree.Nodes[selectedNode.Index - 1];
-				FlashAnimationStyle flashAnimationStyle = treeNode.Tag as FlashAnimationStyle;
-				FlashAnimationStyle flashAnimationStyle2 = selectedNode.Tag as FlashAnimationStyle;
-				if (flashAnimationStyle2 != null && flashAnimationStyle != null)
+				TreeNode previousNode = animationTree.Nodes[selectedNode.Index - 1];
+				FlashAnimationStyle previousStyle = previousNode.Tag as FlashAnimationStyle;
+				FlashAnimationStyle mergedStyle = selectedNode.Tag as FlashAnimationStyle;
+				if (mergedStyle != null && previousStyle != null)
 				{
 					// Each child is removed before being added, because a TreeNode can belong to
 					// only one parent. The loop always takes index 0 until the group is empty.
 					while (selectedNode.Nodes.Count > 0)
 					{
-						TreeNode treeNode2 = selectedNode.Nodes[0];
-						treeNode2.Remove();
-						treeNode.Nodes.Add(treeNode2);
+						TreeNode childNode = selectedNode.Nodes[0];
+						childNode.Remove();
+						previousNode.Nodes.Add(childNode);
 					}
-					flashAnimationStyle.Slides.AddRange(flashAnimationStyle2.Slides);
+					previousStyle.Slides.AddRange(mergedStyle.Slides);
 					// The merged-into group is selected before the emptied node is removed, so the
 					// selection does not fall on a node that is leaving the tree.
-					animationTree.SelectedNode = treeNode;
+					animationTree.SelectedNode = previousNode;
 					selectedNode.Remove();
 
 					// The style list is kept in step with the tree, so a merged group is not
 					// exported again.
-					if (animationSource.GetStyles().Contains(flashAnimationStyle2))
+					if (animationSource.GetStyles().Contains(mergedStyle))
 					{
-						animationSource.GetStyles().Remove(flashAnimationStyle2);
+						animationSource.GetStyles().Remove(mergedStyle);
 					}
 				}
 			}
 			else if (e.ClickedItem == refreshStyleMenuItem && selectedNode.Tag is FlashAnimationStyle)
 			{
 				SaveSelectedNodeData();
-				FlashAnimationStyle flashAnimationStyle3 = selectedNode.Tag as FlashAnimationStyle;
-				PresentationFlashExport.FlashExporter.RefreshStyle(flashAnimationStyle3);
+				FlashAnimationStyle style = selectedNode.Tag as FlashAnimationStyle;
+				PresentationFlashExport.FlashExporter.RefreshStyle(style);
 				ShowNodeDetails(selectedNode, false);
 				RefreshNodeText(selectedNode);
 			}
 			else if (e.ClickedItem == splitStyleMenuItem && selectedNode.Tag is FlashAnimationSlide && selectedNode.Index > 0)
 			{
-				TreeNode treeNode3 = selectedNode.Parent;
-				FlashAnimationSlide flashAnimationSlide2 = selectedNode.Tag as FlashAnimationSlide;
-				FlashAnimationStyle flashAnimationStyle4 = treeNode3.Tag as FlashAnimationStyle;
-				FlashAnimationStyle flashAnimationStyle5 = new FlashAnimationStyle();
-				flashAnimationStyle5.Id = Guid.NewGuid().ToString();
-				flashAnimationStyle5.Name = flashAnimationSlide2.Name;
-				TreeNode treeNode4 = new TreeNode();
-				treeNode4.Text = flashAnimationStyle5.Name;
-				treeNode4.Tag = flashAnimationStyle5;
-				animationTree.Nodes.Insert(treeNode3.Index + 1, treeNode4);
-				animationSource.GetStyles().Insert(animationSource.GetStyles().IndexOf(flashAnimationStyle4) + 1, flashAnimationStyle5);
+				TreeNode parentNode = selectedNode.Parent;
+				FlashAnimationSlide selectedSlide = selectedNode.Tag as FlashAnimationSlide;
+				FlashAnimationStyle oldStyle = parentNode.Tag as FlashAnimationStyle;
+				FlashAnimationStyle newStyle = new FlashAnimationStyle();
+				newStyle.Id = Guid.NewGuid().ToString();
+				newStyle.Name = selectedSlide.Name;
+				TreeNode newNode = new TreeNode();
+				newNode.Text = newStyle.Name;
+				newNode.Tag = newStyle;
+				animationTree.Nodes.Insert(parentNode.Index + 1, newNode);
+				animationSource.GetStyles().Insert(animationSource.GetStyles().IndexOf(oldStyle) + 1, newStyle);
 				// The selected slide and every slide after it move, in order, into a new group
 				// inserted right after the old one. For example, splitting at the third of five
 				// slides leaves two slides behind and moves three.
 				int splitIndex = selectedNode.Index;
-				while (treeNode3.Nodes.Count > splitIndex)
+				while (parentNode.Nodes.Count > splitIndex)
 				{
-					TreeNode treeNode5 = treeNode3.Nodes[splitIndex];
-					FlashAnimationSlide flashAnimationSlide3 = treeNode5.Tag as FlashAnimationSlide;
-					if (flashAnimationStyle4.Slides.Contains(flashAnimationSlide3))
+					TreeNode movedNode = parentNode.Nodes[splitIndex];
+					FlashAnimationSlide movedSlide = movedNode.Tag as FlashAnimationSlide;
+					if (oldStyle.Slides.Contains(movedSlide))
 					{
-						flashAnimationStyle4.Slides.Remove(flashAnimationSlide3);
+						oldStyle.Slides.Remove(movedSlide);
 					}
-					flashAnimationStyle5.Slides.Add(flashAnimationSlide3);
-					treeNode5.Remove();
-					treeNode4.Nodes.Add(treeNode5);
+					newStyle.Slides.Add(movedSlide);
+					movedNode.Remove();
+					newNode.Nodes.Add(movedNode);
 				}
 				animationTree.SelectedNode = selectedNode;
 			}
