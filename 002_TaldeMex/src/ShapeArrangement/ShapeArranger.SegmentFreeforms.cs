@@ -127,15 +127,15 @@ namespace ShapeArrangement
                         case PathSection.SectionKind.Section_Curve:
                             if (section.Points.Count >= 4)
                             {
-                                Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
-                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
+                                Slide owningSlide = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder curveBuilder = owningSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
+                                curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
                                 if (bAddCenter)
                                 {
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, center.X, center.Y, 0f, 0f, 0f, 0f);
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, center.X, center.Y, 0f, 0f, 0f, 0f);
+                                    curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
-                                Shape curveShape = freeformBuilder2.ConvertToShape();
+                                Shape curveShape = curveBuilder.ConvertToShape();
                                 curveShape.Apply();
                                 if (!bAddCenter)
                                 {
@@ -220,17 +220,17 @@ namespace ShapeArrangement
                         case PathSection.SectionKind.Section_Curve:
                             if (section.Points.Count >= 4)
                             {
-                                Slide slide2 = PowerPointHelpers.GetOwningSlide(shape);
-                                FreeformBuilder freeformBuilder2 = slide2.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
+                                Slide owningSlide = PowerPointHelpers.GetOwningSlide(shape);
+                                FreeformBuilder curveBuilder = owningSlide.Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y);
                                 // Corner editing keeps the given control points as they are, so
                                 // each piece keeps the shape of its source curve.
-                                freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
+                                curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, section.Points[1].X, section.Points[1].Y, section.Points[2].X, section.Points[2].Y, section.Points[3].X, section.Points[3].Y);
                                 if (bAddCenter)
                                 {
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
-                                    freeformBuilder2.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
+                                    curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sExple.X, sExple.Y, 0f, 0f, 0f, 0f);
+                                    curveBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentLine, Microsoft.Office.Core.MsoEditingType.msoEditingAuto, section.Points[0].X, section.Points[0].Y, 0f, 0f, 0f, 0f);
                                 }
-                                Shape piece = freeformBuilder2.ConvertToShape();
+                                Shape piece = curveBuilder.ConvertToShape();
                                 pieces.Add(piece);
                             }
                             break;
@@ -326,24 +326,24 @@ namespace ShapeArrangement
                     switch (section.Kind)
                     {
                         case PathSection.SectionKind.Section_Line:
-                            using (List<PointF>.Enumerator enumerator3 = section.Points.GetEnumerator())
+                            using (List<PointF>.Enumerator pointEnumerator = section.Points.GetEnumerator())
                             {
-                                while (enumerator3.MoveNext())
+                                while (pointEnumerator.MoveNext())
                                 {
-                                    PointF current3 = enumerator3.Current;
+                                    PointF point = pointEnumerator.Current;
                                     if (runPoints == null)
                                     {
                                         runPoints = new List<PointF>();
-                                        runPoints.Add(current3);
+                                        runPoints.Add(point);
                                     }
                                     else
                                     {
                                         // Exact duplicates anywhere in the current run are
                                         // skipped. Consecutive line segments share end points, so
                                         // without this check each joint would be added twice.
-                                        if (runPoints.FindIndex((PointF p) => p.Y == current3.Y && p.X == current3.X) == -1)
+                                        if (runPoints.FindIndex((PointF p) => p.Y == point.Y && p.X == point.X) == -1)
                                         {
-                                            runPoints.Add(current3);
+                                            runPoints.Add(point);
                                         }
                                     }
                                 }
@@ -380,17 +380,17 @@ namespace ShapeArrangement
                 // The freeform starts at the first point of the first rebuilt section. For that
                 // reason the polyline loops below begin at index 1.
                 FreeformBuilder freeformBuilder = PowerPointHelpers.GetOwningSlide(shape).Shapes.BuildFreeform(Microsoft.Office.Core.MsoEditingType.msoEditingAuto, sections[0].Points[0].X, sections[0].Points[0].Y);
-                foreach (PathSection current3 in sections)
+                foreach (PathSection rebuilt in sections)
                 {
-                    if (current3.Kind == PathSection.SectionKind.Section_Curve)
+                    if (rebuilt.Kind == PathSection.SectionKind.Section_Curve)
                     {
-                        freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, current3.Points[1].X, current3.Points[1].Y, current3.Points[2].X, current3.Points[2].Y, current3.Points[3].X, current3.Points[3].Y);
+                        freeformBuilder.AddNodes(Microsoft.Office.Core.MsoSegmentType.msoSegmentCurve, Microsoft.Office.Core.MsoEditingType.msoEditingCorner, rebuilt.Points[1].X, rebuilt.Points[1].Y, rebuilt.Points[2].X, rebuilt.Points[2].Y, rebuilt.Points[3].X, rebuilt.Points[3].Y);
                         // Each curve is counted as 2 toward nodeCount.
                         addedNodes += 2;
                     }
-                    else if (current3.Kind == PathSection.SectionKind.Section_Poly)
+                    else if (rebuilt.Kind == PathSection.SectionKind.Section_Poly)
                     {
-                        List<PointF> points = current3.Points;
+                        List<PointF> points = rebuilt.Points;
                         // Thinning is done in place on the section's own point list.
                         GeometryHelper.RemoveNearbyPoints(ref points, minDistance);
                         for (int i = 1; i < points.Count; i++)
