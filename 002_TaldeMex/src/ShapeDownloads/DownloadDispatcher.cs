@@ -110,9 +110,9 @@ namespace ShapeDownloads
 							});
 							if (ids.Length > 0)
 							{
-								foreach (string item in ids)
+								foreach (string id in ids)
 								{
-									resourceIds.Add(item);
+									resourceIds.Add(id);
 								}
 							}
 						}
@@ -214,9 +214,9 @@ namespace ShapeDownloads
 									// divided by 100, so 35 becomes 0.35. A bad entry throws and
 									// is skipped by the empty catch.
 									float position = float.Parse(tagFields[StringTable.GetString2(72620)].ToString()) / 100f;
-									float item2 = float.Parse(tagFields[StringTable.GetString2(72640)].ToString()) / 100f;
+									float secondValue = float.Parse(tagFields[StringTable.GetString2(72640)].ToString()) / 100f;
 									Color color = ColorTranslator.FromHtml(tagFields[StringTable.GetString2(69896)].ToString());
-									float item = ColorMatcher.ToBgrHex(color);
+									float bgrColor = ColorMatcher.ToBgrHex(color);
 									// If two entries share the same position, only the first
 									// colour and value are kept.
 									if (!stopsByPosition.ContainsKey(position))
@@ -224,8 +224,8 @@ namespace ShapeDownloads
 										Dictionary<float, List<float>> dictionary3 = stopsByPosition;
 										float key = position;
 										List<float> values = new List<float>();
-										values.Add(item);
-										values.Add(item2);
+										values.Add(bgrColor);
+										values.Add(secondValue);
 										dictionary3.Add(key, values);
 									}
 									if (tagFields.ContainsKey(StringTable.GetString2(72654)))
