@@ -5,53 +5,53 @@ namespace Easing
 	internal class EasingCurves
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static float EvaluateTrapezoidalEase(float a, float b, float c)
+		public static float EvaluateTrapezoidalEase(float progress, float accelerate, float decelerate)
 		{
-			float num;
-			float num2;
-			if (c > 0f && b > 0f)
+			float accelerationRate;
+			float decelerationRate;
+			if (decelerate > 0f && accelerate > 0f)
 			{
 				// Acceleration rate chosen so the trapezoid's area is 1 and the curve ends at 1.
-				// For example, b=c=0.25 gives peak speed 1/0.75≈1.333, rate≈5.333, and 0.1667 at
-				// a=0.25.
-				num = (float)(1.0 / ((1.0 - 0.5 * (b + c)) * b));
-				num2 = (float)(1.0 / ((1.0 - 0.5 * (b + c)) * c));
-				float num3 = (float)(0.5 * num * b * b);
-				float num4 = num * b;
-				if (a <= b)
+				// For example, accelerate=decelerate=0.25 gives peak speed 1/0.75≈1.333, rate≈5.333, and 0.1667 at
+				// progress=0.25.
+				accelerationRate = (float)(1.0 / ((1.0 - 0.5 * (accelerate + decelerate)) * accelerate));
+				decelerationRate = (float)(1.0 / ((1.0 - 0.5 * (accelerate + decelerate)) * decelerate));
+				float cruiseStart = (float)(0.5 * accelerationRate * accelerate * accelerate);
+				float peakSpeed = accelerationRate * accelerate;
+				if (progress <= accelerate)
 				{
-					return (float)(0.5 * num * a * a);
+					return (float)(0.5 * accelerationRate * progress * progress);
 				}
-				// Cruise at constant peak speed num4.
-				if (b < a && a <= 1f - c)
+				// Cruise at constant peakSpeed.
+				if (accelerate < progress && progress <= 1f - decelerate)
 				{
-					return num3 + num4 * (a - b);
+					return cruiseStart + peakSpeed * (progress - accelerate);
 				}
-				return (float)(1.0 - 0.5 * num2 * (1f - a) * (1f - a));
+				return (float)(1.0 - 0.5 * decelerationRate * (1f - progress) * (1f - progress));
 			}
-			if (b > 0f)
+			if (accelerate > 0f)
 			{
-				num = (float)(1.0 / ((1.0 - 0.5 * b) * b));
-				float num5 = (float)(0.5 * num * b * b);
-				float num6 = num * b;
-				if (a <= b)
+				accelerationRate = (float)(1.0 / ((1.0 - 0.5 * accelerate) * accelerate));
+				float cruiseStart = (float)(0.5 * accelerationRate * accelerate * accelerate);
+				float peakSpeed = accelerationRate * accelerate;
+				if (progress <= accelerate)
 				{
-					return (float)(0.5 * num * a * a);
+					return (float)(0.5 * accelerationRate * progress * progress);
 				}
-				return num5 + num6 * (a - b);
+				return cruiseStart + peakSpeed * (progress - accelerate);
 			}
-			if (c > 0f)
+			if (decelerate > 0f)
 			{
-				num2 = (float)(1.0 / ((1.0 - 0.5 * c) * c));
-				float num7 = num2 * c;
-				if (a <= 1f - c)
+				decelerationRate = (float)(1.0 / ((1.0 - 0.5 * decelerate) * decelerate));
+				float peakSpeed = decelerationRate * decelerate;
+				if (progress <= 1f - decelerate)
 				{
-					return num7 * a;
+					return peakSpeed * progress;
 				}
-				return (float)(1.0 - 0.5 * num2 * (1f - a) * (1f - a));
+				return (float)(1.0 - 0.5 * decelerationRate * (1f - progress) * (1f - progress));
 			}
 			// With no easing phases, progress is linear.
-			return a;
+			return progress;
 		}
 	}
 }
