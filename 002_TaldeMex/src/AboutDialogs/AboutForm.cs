@@ -62,18 +62,18 @@ namespace AboutDialogs
                     label.Text = label.Text + "  " + manifest.versionSuffix;
                 }
                 versionInfoLabel.Text += string.Format("  {0}", manifest.displayName);
-                string text = "";
+                string versionSuffixText = "";
                 if (manifest.versionSuffix != "")
                 {
-                    text = "  " + manifest.versionSuffix;
+                    versionSuffixText = "  " + manifest.versionSuffix;
                 }
                 // For example, versionString "4.7.0" with suffix "beta" gives "4.7.0  beta"; with
                 // an empty suffix it is just "4.7.0".
-                string text2 = manifest.versionString + text;
-                string text3 = PowerPointHelpers.GetInstance().GetUserName();
+                string versionText = manifest.versionString + versionSuffixText;
+                string userName = PowerPointHelpers.GetInstance().GetUserName();
                 // "(最新)" is added only when the user name is non-empty and differs from the
                 // composed version string.
-                if (text3 != "" && text3 != text2)
+                if (userName != "" && userName != versionText)
                 {
                     versionInfoLabel.Text += "  (最新)";
                 }
@@ -167,28 +167,28 @@ namespace AboutDialogs
         {
             // Any exception from the path lookups or from starting Explorer is swallowed, so
             // clicking the icon never raises an error to the user.
-            string text = "";
+            string folderPath = "";
             try
             {
                 if (PowerPointHelpers.IsControlPressed())
                 {
-                    text = PowerPointHelpers.GetInstance().GetLocalDataPath();
+                    folderPath = PowerPointHelpers.GetInstance().GetLocalDataPath();
                 }
                 else if (PowerPointHelpers.IsShiftPressed())
                 {
-                    text = PowerPointHelpers.GetInstance().GetCommonDataPath();
+                    folderPath = PowerPointHelpers.GetInstance().GetCommonDataPath();
                 }
                 // With no modifier key held, or when the chosen folder is missing, this falls back
                 // to the config folder. Ctrl is tested first, so it wins when both Ctrl and Shift
                 // are held.
-                if (text == "" || !Directory.Exists(text))
+                if (folderPath == "" || !Directory.Exists(folderPath))
                 {
-                    text = PowerPointHelpers.GetInstance().GetConfigPath();
+                    folderPath = PowerPointHelpers.GetInstance().GetConfigPath();
                 }
                 // The fallback folder is checked too, so if it is missing nothing opens.
-                if (Directory.Exists(text))
+                if (Directory.Exists(folderPath))
                 {
-                    Process.Start(text);
+                    Process.Start(folderPath);
                 }
             }
             catch
