@@ -143,16 +143,16 @@ namespace AnimationDemo {
                 // becomes 50. A result outside a control's Minimum or Maximum throws.
                 musicScaleSlider.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                 anchorListSelector.Value = Convert.ToInt32(Convert.ToSingle(entry.SfxScale) * 100f);
-                int num7 = entry.Difficulty;
-                centerRadioButton.Checked = (num7 == 0);
-                optionOneRadio.Checked = (num7 == 1);
-                fitRadioButton.Checked = (num7 == 2);
+                int difficulty = entry.Difficulty;
+                centerRadioButton.Checked = (difficulty == 0);
+                optionOneRadio.Checked = (difficulty == 1);
+                fitRadioButton.Checked = (difficulty == 2);
             } else if (entry.Brightness == 1) {
-                int num9 = entry.Difficulty;
-                absoluteRadio.Checked = (num9 == 0);
+                int difficulty = entry.Difficulty;
+                absoluteRadio.Checked = (difficulty == 0);
                 // Any Difficulty other than zero selects the override mode, so only zero means
                 // absolute.
-                loopRadioButton.Checked = (num9 != 0);
+                loopRadioButton.Checked = (difficulty != 0);
                 if (absoluteRadio.Checked) {
                     absoluteValueUpDown.Value = Convert.ToInt32(Convert.ToSingle(entry.MusicScale) * 100f);
                 } else {
