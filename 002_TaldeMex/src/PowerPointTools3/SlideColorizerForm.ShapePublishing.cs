@@ -19,7 +19,7 @@ namespace PowerPointTools3
 	internal partial class SlideColorizerForm : TitleBarForm
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnRunButtonClick(object a, EventArgs b)
+		private void OnRunButtonClick(object sender, EventArgs e)
 		{
 			// Read before the loop because the same box is overwritten with progress text below;
 			// reading it later would turn a progress message into the title.
@@ -209,7 +209,7 @@ namespace PowerPointTools3
 						this.ShadowAngleTextBox.Text = string.Format(StringTable.GetString2(364760), shapeIndex, shapesToPublish.Count);
 						Dictionary<Color, int> dominantColors = new Dictionary<Color, int>();
 						// Passed to GetDominantColors together with 24.
-						int num17 = 40;
+						int maxColors = 40;
 						// Each attempt that throws is swallowed, so a failing image leaves the
 						// dictionary empty. Later code then runs with no colours, no tags and the
 						// many-hues description.
@@ -223,7 +223,7 @@ namespace PowerPointTools3
 								Bitmap bitmap = (Bitmap)Image.FromFile(imagePath);
 								// The clone goes to the parser, so disposing the original does not
 								// touch the bitmap being analysed.
-								dominantColors = ColorParsing.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), num17, 24);
+								dominantColors = ColorParsing.ColorParser.GetDominantColors((Bitmap)bitmap.Clone(), maxColors, 24);
 								bitmap.Dispose();
 							}
 							catch
