@@ -282,36 +282,36 @@ namespace SlideOverlay
                         offsetX *= 2;
                         offsetY -= 4;
                     }
-                    Rectangle rect = PowerPointTools2.PowerPointHelpers.GetApplicationWindowBounds();
-                    Rectangle rect2 = PowerPointTools2.PowerPointHelpers.GetAllScreensBounds();
-                    int num2 = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelX(pShape.Left);
-                    int num3 = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelY(pShape.Top);
-                    int num4 = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelX((pShape.Left + pShape.Width));
-                    int num5 = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelY((pShape.Top + pShape.Height));
-                    if ((((num2 >= rect.Right) || (num3 >= rect.Bottom)) || (num4 <= rect2.Left)) || (num5 <= 0))
+                    Rectangle windowBounds = PowerPointTools2.PowerPointHelpers.GetApplicationWindowBounds();
+                    Rectangle screenBounds = PowerPointTools2.PowerPointHelpers.GetAllScreensBounds();
+                    int shapeLeft = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelX(pShape.Left);
+                    int shapeTop = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelY(pShape.Top);
+                    int shapeRight = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelX((pShape.Left + pShape.Width));
+                    int shapeBottom = PowerPointTools2.PowerPointHelpers.ConvertPointsToPixelY((pShape.Top + pShape.Height));
+                    if ((((shapeLeft >= windowBounds.Right) || (shapeTop >= windowBounds.Bottom)) || (shapeRight <= screenBounds.Left)) || (shapeBottom <= 0))
                     {
                         return false;
                     }
-                    int X = num4 + offsetX;
-                    int Y = num3 + offsetY;
-                    if ((num4 + control.Width) + offsetX > rect.Right)
+                    int X = shapeRight + offsetX;
+                    int Y = shapeTop + offsetY;
+                    if ((shapeRight + control.Width) + offsetX > windowBounds.Right)
                     {
-                        if ((num4 + control.Width) <= rect.Right)
+                        if ((shapeRight + control.Width) <= windowBounds.Right)
                         {
-                            X = rect.Right - control.Width;
+                            X = windowBounds.Right - control.Width;
                         }
                         else
                         {
-                            X = num2 - control.Width - offsetX;
+                            X = shapeLeft - control.Width - offsetX;
                         }
                     }
                     else
                     {
-                        X = num4 + offsetX;
+                        X = shapeRight + offsetX;
                     }
-                    if ((num3 + control.Height) > rect.Bottom)
+                    if ((shapeTop + control.Height) > windowBounds.Bottom)
                     {
-                        Y = rect.Bottom - control.Height;
+                        Y = windowBounds.Bottom - control.Height;
                     }
                     control.Location = new Point(X, Y);
                     return true;
