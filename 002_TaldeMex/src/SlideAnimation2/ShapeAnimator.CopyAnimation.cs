@@ -14,95 +14,95 @@ using AnimationImport;
     internal partial class ShapeAnimator
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static SyvoMex.HRESULT CopyAnimation(Shape shape, Shape shape2, Shape shape3 = null)
+        public static SyvoMex.HRESULT CopyAnimation(Shape sourceShape, Shape targetShape, Shape fallbackTriggerShape = null)
         {
-            if (!PowerPointTools2.PowerPointHelpers.HasAnyEffect(shape))
+            if (!PowerPointTools2.PowerPointHelpers.HasAnyEffect(sourceShape))
             {
                 return SyvoMex.HRESULT.S_FAILED;
             }
             try
             {
-                Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape);
-                bool flag = PowerPointTools2.PowerPointHelpers.HasInteractiveEffect(shape);
+                Slide sourceSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(sourceShape);
+                bool hasInteractiveEffect = PowerPointTools2.PowerPointHelpers.HasInteractiveEffect(sourceShape);
                 Dictionary<Effect, bool> dictionary = new Dictionary<Effect, bool>();
-                foreach (Effect effect in PowerPointTools2.PowerPointHelpers.GetAllEffects(shape))
+                foreach (Effect effect in PowerPointTools2.PowerPointHelpers.GetAllEffects(sourceShape))
                 {
                     // Records for each source effect whether it sits in the main sequence (true)
                     // or in an interactive one (false). This is captured before anything on the
                     // slides changes, so later branches decide on the original layout.
-                    dictionary.Add(effect, (Sequence)effect.Parent == slide.TimeLine.MainSequence);
+                    dictionary.Add(effect, (Sequence)effect.Parent == sourceSlide.TimeLine.MainSequence);
                 }
                 // Fast path for app type 0 at version 3 or later with no interactive effects: the
-                // host copies every effect. It returns before shape2's own effects are deleted
+                // host copies every effect. It returns before targetShape's own effects are deleted
                 // below.
-                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0 && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
+                if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0 && (int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !hasInteractiveEffect)
                 {
-                    shape.PickupAnimation();
-                    shape2.ApplyAnimation();
+                    sourceShape.PickupAnimation();
+                    targetShape.ApplyAnimation();
                     return SyvoMex.HRESULT.S_OK;
                 }
-                // shape2's existing effects are removed so the copies replace them rather than add
+                // targetShape's existing effects are removed so the copies replace them rather than add
                 // to them.
-                foreach (Effect effect2 in PowerPointTools2.PowerPointHelpers.GetAllEffects(shape2))
+                foreach (Effect existingEffect in PowerPointTools2.PowerPointHelpers.GetAllEffects(targetShape))
                 {
-                    effect2.Delete();
+                    existingEffect.Delete();
                 }
                 if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == 0)
                 {
-                    if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !flag)
+                    if ((int)App.Animation.Shared.AnimationStore.CurrentAnimation.appVersion >= 3 && !hasInteractiveEffect)
                     {
-                        shape.PickupAnimation();
-                        shape2.ApplyAnimation();
+                        sourceShape.PickupAnimation();
+                        targetShape.ApplyAnimation();
                     }
                     else
                     {
-                        Slide slide2 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape2);
-                        bool flag2 = slide2 == slide;
+                        Slide targetSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(targetShape);
+                        bool sameSlide = targetSlide == sourceSlide;
                         for (int i = 0; i < dictionary.Count; i++)
                         {
                             // Each effect is copied in its own try, so one failing effect is
                             // skipped and the rest still get copied.
                             try
                             {
-                                Effect effect3 = null;
-                                Sequence sequence = slide2.TimeLine.MainSequence;
+                                Effect effectCopy = null;
+                                Sequence sequence = targetSlide.TimeLine.MainSequence;
                                 KeyValuePair<Effect, bool> keyValuePair = dictionary.ElementAt(i);
                                 if (!keyValuePair.Value)
                                 {
                                     // Every interactive effect gets a fresh interactive sequence,
                                     // so each copied trigger stays separate and is not merged with
                                     // others.
-                                    sequence = slide2.TimeLine.InteractiveSequences.Add(-1);
+                                    sequence = targetSlide.TimeLine.InteractiveSequences.Add(-1);
                                 }
-                                effect3 = sequence.Clone(dictionary.ElementAt(i).Key, -1);
-                                effect3.Shape = shape2;
+                                effectCopy = sequence.Clone(dictionary.ElementAt(i).Key, -1);
+                                effectCopy.Shape = targetShape;
                                 // When the source effect animates its background, the effect
-                                // returned here replaces effect3, and the trigger is then set on
+                                // returned here replaces effectCopy, and the trigger is then set on
                                 // that returned effect.
                                 if (dictionary.ElementAt(i).Key.EffectInformation.AnimateBackground == Microsoft.Office.Core.MsoTriState.msoTrue)
                                 {
-                                    effect3 = sequence.ConvertToAnimateBackground(effect3, Microsoft.Office.Core.MsoTriState.msoTrue);
+                                    effectCopy = sequence.ConvertToAnimateBackground(effectCopy, Microsoft.Office.Core.MsoTriState.msoTrue);
                                 }
                                 keyValuePair = dictionary.ElementAt(i);
                                 if (!keyValuePair.Value)
                                 {
                                     keyValuePair = dictionary.ElementAt(i);
                                     // Trigger remapping: a trigger that was the source shape
-                                    // itself moves to shape2. On the same slide the original
-                                    // trigger shape is kept. On another slide it becomes shape3 if
-                                    // shape3 is on the target slide, otherwise shape2, so the
+                                    // itself moves to targetShape. On the same slide the original
+                                    // trigger shape is kept. On another slide it becomes fallbackTriggerShape if
+                                    // fallbackTriggerShape is on the target slide, otherwise targetShape, so the
                                     // trigger never points to a shape on a different slide.
-                                    if (keyValuePair.Key.Timing.TriggerShape == shape)
+                                    if (keyValuePair.Key.Timing.TriggerShape == sourceShape)
                                     {
-                                        effect3.Timing.TriggerShape = shape2;
+                                        effectCopy.Timing.TriggerShape = targetShape;
                                     }
-                                    else if (flag2)
+                                    else if (sameSlide)
                                     {
-                                        effect3.Timing.TriggerShape = dictionary.ElementAt(i).Key.Timing.TriggerShape;
+                                        effectCopy.Timing.TriggerShape = dictionary.ElementAt(i).Key.Timing.TriggerShape;
                                     }
                                     else
                                     {
-                                        effect3.Timing.TriggerShape = ((shape3 != null) && (PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape3) == slide2)) ? shape3 : shape2;
+                                        effectCopy.Timing.TriggerShape = ((fallbackTriggerShape != null) && (PowerPointTools2.PowerPointHelpers.GetOwningSlide(fallbackTriggerShape) == targetSlide)) ? fallbackTriggerShape : targetShape;
                                     }
                                 }
                             }
@@ -115,8 +115,8 @@ using AnimationImport;
                 }
                 if (App.Animation.Shared.AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
-                    Slide slide3 = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shape2);
-                    bool flag3 = slide3 == slide;
+                    Slide targetSlide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(targetShape);
+                    bool sameSlide = targetSlide == sourceSlide;
                     // WPS path: main-sequence effects go to the target's main sequence, and each
                     // interactive effect gets its own new interactive sequence.
                     foreach (KeyValuePair<Effect, bool> keyValuePair2 in dictionary)
@@ -124,24 +124,24 @@ using AnimationImport;
                         Effect key = keyValuePair2.Key;
                         if (keyValuePair2.Value)
                         {
-                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(slide3.TimeLine.MainSequence, key, shape2, -1, false);
+                            AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(targetSlide.TimeLine.MainSequence, key, targetShape, -1, false);
                             continue;
                         }
-                        Sequence sequence2 = slide3.TimeLine.InteractiveSequences.Add(-1);
-                        Effect effect4 = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(sequence2, key, shape2, -1, true);
-                        if (key.Timing.TriggerShape == shape)
+                        Sequence triggerSequence = targetSlide.TimeLine.InteractiveSequences.Add(-1);
+                        Effect effectCopy = AnimationTools.AnimationEffectManager.GetInstance().AddEffectCopy(triggerSequence, key, targetShape, -1, true);
+                        if (key.Timing.TriggerShape == sourceShape)
                         {
-                            effect4.Timing.TriggerShape = shape2;
+                            effectCopy.Timing.TriggerShape = targetShape;
                         }
-                        else if (flag3)
+                        else if (sameSlide)
                         {
-                            effect4.Timing.TriggerShape = key.Timing.TriggerShape;
+                            effectCopy.Timing.TriggerShape = key.Timing.TriggerShape;
                         }
                         else
                         {
-                            // On another slide the WPS path always triggers on shape2; shape3 is
+                            // On another slide the WPS path always triggers on targetShape; fallbackTriggerShape is
                             // not used here.
-                            effect4.Timing.TriggerShape = shape2;
+                            effectCopy.Timing.TriggerShape = targetShape;
                         }
                     }
                 }
