@@ -160,25 +160,25 @@ namespace PptSmartLayout
         }
 
         /// <summary>
-        /// Sets or adds the flag for a feature. Only enabling with c left true re-reads the current
+        /// Sets or adds the flag for a feature. Only enabling with refresh left true re-reads the current
         /// selection. Disabling never refreshes, so trackers built earlier remain until the next
         /// refresh.
         /// </summary>
-        public void SetEventState(EventSysType a, bool b, bool c = true)
+        public void SetEventState(EventSysType eventType, bool enabled, bool refresh = true)
         {
             lock (this.syncRoot)
             {
-                if (!this.eventStates.ContainsKey(a))
+                if (!this.eventStates.ContainsKey(eventType))
                 {
-                    this.eventStates.Add(a, b);
+                    this.eventStates.Add(eventType, enabled);
                 }
                 else
                 {
-                    this.eventStates[a] = b;
+                    this.eventStates[eventType] = enabled;
                 }
-                if (b)
+                if (enabled)
                 {
-                    if (c)
+                    if (refresh)
                     {
                         this.RefreshTrackedShapes(PowerPointHelpers.GetCurrentSelection());
                     }
@@ -189,12 +189,12 @@ namespace PptSmartLayout
         /// <summary>
         /// A feature that was never set counts as disabled.
         /// </summary>
-        public bool IsEventEnabled(EventSysType a)
+        public bool IsEventEnabled(EventSysType eventType)
         {
             bool enabled;
             lock (this.syncRoot)
             {
-                enabled = this.eventStates.ContainsKey(a) && this.eventStates[a];
+                enabled = this.eventStates.ContainsKey(eventType) && this.eventStates[eventType];
             }
             return enabled;
         }
@@ -202,12 +202,12 @@ namespace PptSmartLayout
         /// <summary>
         /// An empty range yields true, because All over no items is true.
         /// </summary>
-        private bool AllShapesSupportLayout(ShapeRange a)
+        private bool AllShapesSupportLayout(ShapeRange shapes)
         {
-            return a.Cast<Shape>().All<Shape>(IsLayoutShape);
+            return shapes.Cast<Shape>().All<Shape>(IsLayoutShape);
         }
 
-        private void RefreshTrackedShapes(Selection a)
+        private void RefreshTrackedShapes(Selection selection)
         {
             lock (this.syncRoot)
             {
@@ -219,9 +219,9 @@ namespace PptSmartLayout
                     this.sizeTrackers.Clear();
                     // Only view mode 0 is handled. Size tracking is also skipped for presentations
                     // marked Final.
-                    if ((PowerPointHelpers.GetCurrentViewMode() == 0) && (a != null))
+                    if ((PowerPointHelpers.GetCurrentViewMode() == 0) && (selection != null))
                     {
-                        if ((a.Type == PpSelectionType.ppSelectionShapes) || (a.Type == PpSelectionType.ppSelectionText))
+                        if ((selection.Type == PpSelectionType.ppSelectionShapes) || (selection.Type == PpSelectionType.ppSelectionText))
                         {
                             if (this.eventStates.ContainsKey(EventSysType.Event_SmartSize) && this.eventStates[EventSysType.Event_SmartSize])
                             {
@@ -233,7 +233,7 @@ namespace PptSmartLayout
                                         // When the selection is inside a group, the child range
                                         // holds the shapes actually selected, so those are tracked
                                         // instead of the whole group.
-                                        ShapeRange range = a.HasChildShapeRange ? a.ChildShapeRange : a.ShapeRange;
+                                        ShapeRange range = selection.HasChildShapeRange ? selection.ChildShapeRange : selection.ShapeRange;
                                         if (range != null)
                                         {
                                             try
