@@ -138,25 +138,25 @@ namespace ShapeArrangement
                 {
                     UpdateShapeChecksum(shape);
                     string str = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
-                    bool flag = false;
+                    bool nameChanged = false;
                     // A name that already contains the prefix followed by "]" or "-" is left
                     // unprefixed. With prefix "PA", "Rect" becomes "PARect", while "PA-Rect" stays
                     // unchanged.
                     if (!str.Contains(prefix + "]") && !str.Contains(prefix + "-"))
                     {
                         str = string.Format(prefix + "{0}", str);
-                        flag = true;
+                        nameChanged = true;
                     }
                     // Every occurrence of "SyvoMex" is removed from the name, whether or
                     // not the prefix was added.
                     if (str.Contains("SyvoMex"))
                     {
                         str = str.Replace("SyvoMex", "");
-                        flag = true;
+                        nameChanged = true;
                     }
                     // Name is written only when one of the two rewrites changed the text, so an
                     // already tagged shape is not renamed.
-                    if (flag)
+                    if (nameChanged)
                     {
                         shape.Name = str;
                     }
@@ -251,7 +251,7 @@ namespace ShapeArrangement
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal List<string> ExtractEmbeddedFiles(List<Shape> shapes, string folder)
         {
-            List<string> list = new List<string>();
+            List<string> extractedFiles = new List<string>();
             if (shapes.Count > 0)
             {
                 // Every shape is assumed to be on the slide that owns the first shape. The whole
@@ -259,12 +259,12 @@ namespace ShapeArrangement
                 Slide slide = PowerPointTools2.PowerPointHelpers.GetOwningSlide(shapes[0]);
                 if (slide != null)
                 {
-                    List<string> range = new List<string>();
+                    List<string> shapeIds = new List<string>();
                     foreach (Shape shape in shapes)
                     {
                         // Shape ids are kept as strings to match the RelID attribute of each
                         // ClientAnchor in the package.
-                        range.Add(shape.Id.ToString());
+                        shapeIds.Add(shape.Id.ToString());
                     }
                     // The clipboard is cleared before the copy so that older data cannot be read
                     // as this slide. It is cleared again at the end, so the user's clipboard
@@ -276,10 +276,10 @@ namespace ShapeArrangement
                     string format = "Art1 Format";
                     // The slide package is read from this clipboard format as a zip stream.
                     MemoryStream dataStream = oData.GetData(format) as MemoryStream;
-                    ZipFile file = ZipFile.Read((Stream)dataStream);
+                    ZipFile file = ZipFile.Read(dataStream);
                     if (file == null)
                     {
-                        return list;
+                        return extractedFiles;
                     }
                     string fileName = "_rels/.rels";
                     string str4 = "content/document.xml";
@@ -289,38 +289,38 @@ namespace ShapeArrangement
                     // clipboard and streams are left as they are.
                     if ((entry == null) || entry.IsDirectory || (entry2 == null) || entry2.IsDirectory)
                     {
-                        return list;
+                        return extractedFiles;
                     }
                     Dictionary<string, string> dictionary = new Dictionary<string, string>();
                     MemoryStream stream2 = new MemoryStream();
-                    entry2.Extract((Stream)stream2);
+                    entry2.Extract(stream2);
                     stream2.Seek(0L, SeekOrigin.Begin);
                     XmlDocument document = new XmlDocument();
                     // With no resolver, the XML loads do not fetch external entities or DTDs.
                     document.XmlResolver = null;
-                    document.Load((Stream)stream2);
+                    document.Load(stream2);
                     if (document != null)
                     {
                         XmlElement documentElement = document.DocumentElement;
                         foreach (XmlElement element2 in documentElement.ChildNodes)
                         {
-                            string attribute = element2.GetAttribute("Id");
-                            string str6 = element2.GetAttribute("Target");
+                            string relationshipId = element2.GetAttribute("Id");
+                            string target = element2.GetAttribute("Target");
                             // This maps relationship Id to Target. The first occurrence of a
                             // duplicate Id wins, and elements without an Id are skipped.
-                            if (!string.IsNullOrEmpty(attribute) && !dictionary.ContainsKey(attribute))
+                            if (!string.IsNullOrEmpty(relationshipId) && !dictionary.ContainsKey(relationshipId))
                             {
-                                dictionary.Add(attribute, str6);
+                                dictionary.Add(relationshipId, target);
                             }
                         }
                     }
-                    List<string> list2 = new List<string>();
+                    List<string> mediaTargets = new List<string>();
                     MemoryStream stream3 = new MemoryStream();
-                    entry.Extract((Stream)stream3);
+                    entry.Extract(stream3);
                     stream3.Seek(0L, SeekOrigin.Begin);
                     XmlDocument document2 = new XmlDocument();
                     document2.XmlResolver = null;
-                    document2.Load((Stream)stream3);
+                    document2.Load(stream3);
                     if (document2 != null)
                     {
                         XmlElement element3 = document2.DocumentElement;
@@ -336,33 +336,33 @@ namespace ShapeArrangement
                                 }
                                 // Only anchors whose RelID matches a chosen shape id have their
                                 // r:embed references collected.
-                                if (!string.IsNullOrEmpty(innerText) && range.Contains(innerText))
+                                if (!string.IsNullOrEmpty(innerText) && shapeIds.Contains(innerText))
                                 {
                                     int startIndex = 0;
                                     string innerXml = node2.InnerXml;
                                     while (true)
                                     {
-                                        string str9 = "r:embed";
-                                        int index = innerXml.IndexOf(str9, startIndex);
+                                        string embedAttribute = "r:embed";
+                                        int index = innerXml.IndexOf(embedAttribute, startIndex);
                                         if (index < 0)
                                         {
                                             break;
                                         }
-                                        int num4 = innerXml.IndexOf("\"", (index + str9.Length) + 2);
-                                        if (num4 < 0)
+                                        int quoteIndex = innerXml.IndexOf("\"", (index + embedAttribute.Length) + 2);
+                                        if (quoteIndex < 0)
                                         {
                                             break;
                                         }
-                                        string key = innerXml.Substring((index + str9.Length) + 2, ((num4 - index) - str9.Length) - 2);
+                                        string key = innerXml.Substring((index + embedAttribute.Length) + 2, ((quoteIndex - index) - embedAttribute.Length) - 2);
                                         // Each target is added once, even when several shapes
                                         // embed the same media.
-                                        if (dictionary.ContainsKey(key) && !list2.Contains(dictionary[key]))
+                                        if (dictionary.ContainsKey(key) && !mediaTargets.Contains(dictionary[key]))
                                         {
-                                            list2.Add(dictionary[key]);
+                                            mediaTargets.Add(dictionary[key]);
                                         }
                                         // The search resumes at the closing quote found, so each
                                         // r:embed occurrence is visited once and the loop ends.
-                                        startIndex = num4;
+                                        startIndex = quoteIndex;
                                     }
                                 }
                             }
@@ -374,29 +374,29 @@ namespace ShapeArrangement
                     // end with one. The files are named "form", the yyyyMMddHHmmss time and "-",
                     // followed by the media file name.
                     folder = folder + @"form" + DateTime.Now.ToString("yyyyMMddHHmmss") + "-";
-                    foreach (string str10 in list2)
+                    foreach (string mediaTarget in mediaTargets)
                     {
-                        if (!string.IsNullOrEmpty(str10))
+                        if (!string.IsNullOrEmpty(mediaTarget))
                         {
-                            string[] strArray2 = str10.Split(new char[] { '/' });
+                            string[] strArray2 = mediaTarget.Split(new char[] { '/' });
                             // Only the last segment of the target path is used, and it is looked
                             // up under "/ppt/" in the package.
-                            string str11 = "/ppt/" + strArray2[strArray2.Length - 1];
-                            ZipEntry entry3 = file[str11];
+                            string mediaEntryName = "/ppt/" + strArray2[strArray2.Length - 1];
+                            ZipEntry entry3 = file[mediaEntryName];
                             if ((entry3 != null) && !entry3.IsDirectory)
                             {
-                                string item = folder + strArray2[strArray2.Length - 1];
+                                string filePath = folder + strArray2[strArray2.Length - 1];
                                 // CreateNew throws if the file already exists. Nothing in this
                                 // method catches that, so the exception reaches the caller and the
                                 // remaining files are skipped.
-                                using (FileStream stream4 = new FileStream(item, FileMode.CreateNew))
+                                using (FileStream stream4 = new FileStream(filePath, FileMode.CreateNew))
                                 {
                                     stream4.Seek(0L, SeekOrigin.Begin);
-                                    entry3.Extract((Stream)stream4);
+                                    entry3.Extract(stream4);
                                     stream4.Close();
                                     // Only files that were actually written are returned. Targets
                                     // with no matching entry are dropped silently.
-                                    list.Add(item);
+                                    extractedFiles.Add(filePath);
                                 }
                             }
                         }
@@ -406,7 +406,7 @@ namespace ShapeArrangement
                     PowerPointHelper2.ClearClipboard();
                 }
             }
-            return list;
+            return extractedFiles;
         }
     }
 }
