@@ -416,26 +416,26 @@ namespace SlideAnimation
 		{
 			// The rectangle path starts at the shape's own origin and traces top-left, top-right,
 			// bottom-right and bottom-left. Flips are not applied; only rotation is.
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = shape.Width;
-			float num4 = shape.Height;
+			float left = 0f;
+			float top = 0f;
+			float width = shape.Width;
+			float height = shape.Height;
 			if (relativeToSlide)
 			{
 				SizeF sizeF = PowerPointHelpers.GetSlideSize();
-				num3 /= sizeF.Width;
-				num4 /= sizeF.Height;
+				width /= sizeF.Width;
+				height /= sizeF.Height;
 			}
 			path = string.Format(StringTable.GetString2(75368), new object[]
 			{
-				num,
-				num2,
-				num3,
-				num2,
-				num3,
-				num4,
-				num,
-				num4
+				left,
+				top,
+				width,
+				top,
+				width,
+				height,
+				left,
+				height
 			});
 			if (path != "" && shape.Rotation != 0f)
 			{
@@ -524,13 +524,13 @@ namespace SlideAnimation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string CombinePath(string directory, string fileName)
 		{
-			string text = directory;
+			string directoryPath = directory;
 			// An empty directory string throws here, because its last character is indexed.
-			if (text[text.Length - 1] != Path.DirectorySeparatorChar)
+			if (directoryPath[directoryPath.Length - 1] != Path.DirectorySeparatorChar)
 			{
-				text += Path.DirectorySeparatorChar;
+				directoryPath += Path.DirectorySeparatorChar;
 			}
-			return text + fileName;
+			return directoryPath + fileName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -542,10 +542,10 @@ namespace SlideAnimation
 			}
 			MemoryStream memoryStream = new System.IO.MemoryStream();
 			image.Save(memoryStream, ImageFormat.Png);
-			byte[] array = memoryStream.ToArray();
+			byte[] pngBytes = memoryStream.ToArray();
 			memoryStream.Close();
 			memoryStream.Dispose();
-			return Convert.ToBase64String(array);
+			return Convert.ToBase64String(pngBytes);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
