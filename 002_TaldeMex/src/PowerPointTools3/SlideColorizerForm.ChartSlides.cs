@@ -203,51 +203,51 @@ namespace PowerPointTools3
 			// headers are shown.
 			if (series.Count == 0)
 			{
-				ChartSeries obj = new ChartSeries
+				ChartSeries firstSeries = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201356)
 				};
-				List<float> list4 = new List<float>();
-				list4.Add(10f);
-				list4.Add(13f);
-				list4.Add(24f);
-				list4.Add(69f);
-				list4.Add(99f);
-				list4.Add(36f);
-				list4.Add(78f);
-				list4.Add(43f);
-				obj.Widths = list4;
-				series.Add(obj);
-				ChartSeries obj2 = new ChartSeries
+				List<float> firstWidths = new List<float>();
+				firstWidths.Add(10f);
+				firstWidths.Add(13f);
+				firstWidths.Add(24f);
+				firstWidths.Add(69f);
+				firstWidths.Add(99f);
+				firstWidths.Add(36f);
+				firstWidths.Add(78f);
+				firstWidths.Add(43f);
+				firstSeries.Widths = firstWidths;
+				series.Add(firstSeries);
+				ChartSeries secondSeries = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201366)
 				};
-				List<float> list6 = new List<float>();
-				list6.Add(6f);
-				list6.Add(10f);
-				list6.Add(23f);
-				list6.Add(59f);
-				list6.Add(69f);
-				list6.Add(66f);
-				list6.Add(88f);
-				list6.Add(93f);
-				obj2.Widths = list6;
-				series.Add(obj2);
-				ChartSeries obj3 = new ChartSeries
+				List<float> secondWidths = new List<float>();
+				secondWidths.Add(6f);
+				secondWidths.Add(10f);
+				secondWidths.Add(23f);
+				secondWidths.Add(59f);
+				secondWidths.Add(69f);
+				secondWidths.Add(66f);
+				secondWidths.Add(88f);
+				secondWidths.Add(93f);
+				secondSeries.Widths = secondWidths;
+				series.Add(secondSeries);
+				ChartSeries thirdSeries = new ChartSeries
 				{
 					Name = Resources3.StringTable.GetString2(201376)
 				};
-				List<float> list8 = new List<float>();
-				list8.Add(12f);
-				list8.Add(11f);
-				list8.Add(23f);
-				list8.Add(79f);
-				list8.Add(99f);
-				list8.Add(45f);
-				list8.Add(66f);
-				list8.Add(27f);
-				obj3.Widths = list8;
-				series.Add(obj3);
+				List<float> thirdWidths = new List<float>();
+				thirdWidths.Add(12f);
+				thirdWidths.Add(11f);
+				thirdWidths.Add(23f);
+				thirdWidths.Add(79f);
+				thirdWidths.Add(99f);
+				thirdWidths.Add(45f);
+				thirdWidths.Add(66f);
+				thirdWidths.Add(27f);
+				thirdSeries.Widths = thirdWidths;
+				series.Add(thirdSeries);
 				headers.Clear();
 			}
 			SizeF sizeF = PowerPointHelpers.GetSlideSize();
@@ -401,10 +401,10 @@ namespace PowerPointTools3
 			// second as the int argument. Any other input does nothing.
 			if (!string.IsNullOrEmpty(ShadowAngleTextBox.Text) && PowerPointHelpers.HasSelectedShapes(null))
 			{
-				string[] array = ShadowAngleTextBox.Text.Split(',');
+				string[] parts = ShadowAngleTextBox.Text.Split(',');
 				int sourceIndex = 0;
 				float cornerRadius = 0f;
-				if (array.Length > 1 && float.TryParse(array[0], out cornerRadius) && int.TryParse(array[1], out sourceIndex))
+				if (parts.Length > 1 && float.TryParse(parts[0], out cornerRadius) && int.TryParse(parts[1], out sourceIndex))
 				{
 					ShapeAnimator.GetInstance().FillRandomNumbers(PowerPointHelpers.GetSelectedShapeRange()[1], true, true, sourceIndex, cornerRadius);
 				}
