@@ -148,7 +148,7 @@ namespace SlideArchiveTools
 			{
 				callBack(0);
 			}
-			string text;
+			string backupPath;
 			try
 			{
 				// The current index is copied to a tick-stamped file before it is changed. Any
@@ -157,8 +157,8 @@ namespace SlideArchiveTools
 				// directory path. AddFileEntry inserts separators at this point instead.
 				if (File.Exists(FilePath))
 				{
-					text = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
-					File.Copy(FilePath, text, true);
+					backupPath = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
+					File.Copy(FilePath, backupPath, true);
 				}
 			}
 			catch
@@ -180,10 +180,10 @@ namespace SlideArchiveTools
 					// 80 is spread evenly across the decks, starting at 10. With 4 decks each step
 					// is 20, giving progress values of 10, 30, 50 and 70. An empty list divides by
 					// zero, which in float gives Infinity, not an exception.
-					float num = 80f / (float)pptpaths.Count;
-					foreach (string text2 in pptpaths)
+					float progressStep = 80f / (float)pptpaths.Count;
+					foreach (string pptPath in pptpaths)
 					{
-						if (text2 != null)
+						if (pptPath != null)
 						{
 							XmlElement xmlElement = xmlDocument.CreateElement(SpareText);
 							// Ids are tick counts. Entries added in quick succession can get equal
@@ -198,25 +198,25 @@ namespace SlideArchiveTools
 								// IndexOf returns the first match, so a path listed twice reports
 								// the progress and thumbnail of its first position. The fixed 60
 								// and 80 calls below make progress jump backwards between decks.
-								callBack(10 + (int)(num * (float)pptpaths.IndexOf(text2)));
+								callBack(10 + (int)(progressStep * (float)pptpaths.IndexOf(pptPath)));
 							}
 							// A GUID name keeps copied decks from overwriting each other even when
 							// source names clash.
-							string text3 = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
-							File.Copy(text2, text3, true);
+							string copiedPath = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
+							File.Copy(pptPath, copiedPath, true);
 							if (callBack != null)
 							{
 								callBack(60);
 							}
-							xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text3));
+							xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(copiedPath));
 							// The copied file's size in bytes is stored in the Comment attribute.
-							xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(text3).Length.ToString());
+							xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(copiedPath).Length.ToString());
 							// pngpaths is matched to pptpaths by position and must be at least as
 							// long. A shorter list throws, and the catch below drops every deck
 							// from that point on. Decks already appended stay in the index and are
 							// saved.
-							File.Copy(pngpaths[pptpaths.IndexOf(text2)], SlideAnimator.CombinePath(dir_localResources, Path.GetFileName(pngpaths[pptpaths.IndexOf(text2)])), true);
-							xmlElement.SetAttribute(StringTable.GetString2(35044), Path.GetFileName(pngpaths[pptpaths.IndexOf(text2)]));
+							File.Copy(pngpaths[pptpaths.IndexOf(pptPath)], SlideAnimator.CombinePath(dir_localResources, Path.GetFileName(pngpaths[pptpaths.IndexOf(pptPath)])), true);
+							xmlElement.SetAttribute(StringTable.GetString2(35044), Path.GetFileName(pngpaths[pptpaths.IndexOf(pptPath)]));
 							if (callBack != null)
 							{
 								callBack(80);
@@ -269,13 +269,13 @@ namespace SlideArchiveTools
 			{
 				return HRESULT.S_FAILED;
 			}
-			string text;
+			string backupPath;
 			try
 			{
 				if (File.Exists(FilePath))
 				{
-					text = Path.GetDirectoryName(FilePath) + StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(FilePath) + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
-					File.Copy(FilePath, text, true);
+					backupPath = Path.GetDirectoryName(FilePath) + StringTable.GetString2(64546) + Path.GetFileNameWithoutExtension(FilePath) + StringTable.GetString2(55952) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
+					File.Copy(FilePath, backupPath, true);
 				}
 			}
 			catch
@@ -304,14 +304,14 @@ namespace SlideArchiveTools
 						{
 							callBack(20);
 						}
-						string text2 = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
-						File.Copy(pptpath, text2, true);
+						string copiedPath = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
+						File.Copy(pptpath, copiedPath, true);
 						if (callBack != null)
 						{
 							callBack(60);
 						}
-						xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text2));
-						xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(text2).Length.ToString());
+						xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(copiedPath));
+						xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(copiedPath).Length.ToString());
 						File.Copy(pngpath, SlideAnimator.CombinePath(dir_localResources, Path.GetFileName(pngpath)), true);
 						xmlElement.SetAttribute(StringTable.GetString2(35044), Path.GetFileName(pngpath));
 						if (callBack != null)
@@ -356,13 +356,13 @@ namespace SlideArchiveTools
 			{
 				callBack(0);
 			}
-			string text;
+			string backupPath;
 			try
 			{
 				if (File.Exists(FilePath))
 				{
-					text = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
-					File.Copy(FilePath, text, true);
+					backupPath = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
+					File.Copy(FilePath, backupPath, true);
 				}
 			}
 			catch
@@ -373,7 +373,7 @@ namespace SlideArchiveTools
 			if (xmlDocument != null)
 			{
 				XmlNode xmlNode = xmlDocument.SelectSingleNode(ShapesXPath);
-				int num = 0;
+				int slidesDone = 0;
 				foreach (Slide slide in pptslides)
 				{
 					// The try is inside the loop, so one failing slide is skipped and the
@@ -382,14 +382,14 @@ namespace SlideArchiveTools
 					{
 						if (callBack != null)
 						{
-							// num is incremented after it is read, so progress starts at 0 and the
+							// slidesDone is incremented after it is read, so progress starts at 0 and the
 							// last slide reports (n-1)/n*100. For 4 slides that is 0, 25, 50 and
 							// 75 before the final 100.
-							callBack((int)((float)num++ / (float)pptslides.Count * 100f));
+							callBack((int)((float)slidesDone++ / (float)pptslides.Count * 100f));
 						}
 						XmlElement xmlElement = xmlDocument.CreateElement(SpareText);
-						string text2 = "";
-						SlideEntry slideEntry = SlideExporter.CreateSlideRecord(slide, out text2);
+						string message = "";
+						SlideEntry slideEntry = SlideExporter.CreateSlideRecord(slide, out message);
 						if (slideEntry != null)
 						{
 							string attributeNowStr = DateTime.Now.Ticks.ToString();
@@ -397,7 +397,7 @@ namespace SlideArchiveTools
 							xmlElement.SetAttribute(StringTable.GetString2(73210), application);
 							xmlElement.SetAttribute(StringTable.GetString2(73248), desc);
 							xmlElement.SetAttribute(StringTable.GetString2(134798), StringTable.GetString2(200708));
-							string text3 = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
+							string archivePath = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
 							ZipFile zipFile = new ZipFile();
 							try
 							{
@@ -408,7 +408,7 @@ namespace SlideArchiveTools
 								{
 									zipFile.AddFile(slideEntry.GetNotes() + slideEntry.GetSpeed(), StringTable.GetString2(64552));
 								}
-								zipFile.Save(text3);
+								zipFile.Save(archivePath);
 							}
 							finally
 							{
@@ -417,8 +417,8 @@ namespace SlideArchiveTools
 									((IDisposable)zipFile).Dispose();
 								}
 							}
-							xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text3));
-							xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(text3).Length.ToString());
+							xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(archivePath));
+							xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(archivePath).Length.ToString());
 							// This copy has no overwrite flag. If the target file already exists
 							// it throws, and the element is not appended. The zip written just
 							// before is still left in the resource folder.
@@ -451,13 +451,13 @@ namespace SlideArchiveTools
 
 		public HRESULT AddSlideArchive(Slide pptslide, string desc, string application = "pocket", ProgressCallback callBack = null)
 		{
-			string text;
+			string backupPath;
 			try
 			{
 				if (File.Exists(FilePath))
 				{
-					text = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
-					File.Copy(FilePath, text, true);
+					backupPath = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
+					File.Copy(FilePath, backupPath, true);
 				}
 			}
 			catch
@@ -471,8 +471,8 @@ namespace SlideArchiveTools
 				try
 				{
 					XmlElement xmlElement = xmlDocument.CreateElement(SpareText);
-					string text2 = "";
-					SlideEntry slideEntry = SlideExporter.CreateSlideRecord(pptslide, out text2);
+					string message = "";
+					SlideEntry slideEntry = SlideExporter.CreateSlideRecord(pptslide, out message);
 					if (slideEntry != null)
 					{
 						string attributeNowStr = DateTime.Now.Ticks.ToString();
@@ -480,7 +480,7 @@ namespace SlideArchiveTools
 						xmlElement.SetAttribute(StringTable.GetString2(73210), application);
 						xmlElement.SetAttribute(StringTable.GetString2(73248), desc);
 						xmlElement.SetAttribute(StringTable.GetString2(134798), StringTable.GetString2(200708));
-						string text3 = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
+						string archivePath = SlideAnimator.CombinePath(dir_localResources, Guid.NewGuid().ToString() + StringTable.GetString2(199088));
 						ZipFile zipFile = new ZipFile();
 						try
 						{
@@ -489,7 +489,7 @@ namespace SlideArchiveTools
 							{
 								zipFile.AddFile(slideEntry.GetNotes() + slideEntry.GetSpeed(), StringTable.GetString2(64552));
 							}
-							zipFile.Save(text3);
+							zipFile.Save(archivePath);
 						}
 						finally
 						{
@@ -498,8 +498,8 @@ namespace SlideArchiveTools
 								((IDisposable)zipFile).Dispose();
 							}
 						}
-						xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(text3));
-						xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(text3).Length.ToString());
+						xmlElement.SetAttribute(StringTable.GetString2(38350), Path.GetFileName(archivePath));
+						xmlElement.SetAttribute(StringTable.GetString2(71492), new FileInfo(archivePath).Length.ToString());
 						File.Copy(slideEntry.GetNotes() + slideEntry.GetMotionPath(), SlideAnimator.CombinePath(dir_localResources, slideEntry.GetMotionPath()));
 						xmlElement.SetAttribute(StringTable.GetString2(35044), slideEntry.GetMotionPath());
 						xmlNode.AppendChild(xmlElement);
@@ -528,13 +528,13 @@ namespace SlideArchiveTools
 		/// </summary>
 		public HRESULT AddEntry(PageEntry entry)
 		{
-			string text;
+			string backupPath;
 			try
 			{
 				if (File.Exists(FilePath))
 				{
-					text = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
-					File.Copy(FilePath, text, true);
+					backupPath = Path.GetDirectoryName(FilePath) + Path.GetFileNameWithoutExtension(FilePath) + DateTime.Now.Ticks.ToString() + Path.GetExtension(FilePath);
+					File.Copy(FilePath, backupPath, true);
 				}
 			}
 			catch
@@ -570,20 +570,20 @@ namespace SlideArchiveTools
 		/// </summary>
 		protected override void AddShapeToArchive(XmlElement element, ZipFile zipFile)
 		{
-			string text = StringTable.GetString2(200734);
-			if (!zipFile.ContainsEntry(text))
+			string entryFolder = StringTable.GetString2(200734);
+			if (!zipFile.ContainsEntry(entryFolder))
 			{
-				zipFile.AddDirectoryByName(text);
+				zipFile.AddDirectoryByName(entryFolder);
 			}
-			string text2 = SlideAnimator.CombinePath(dir_localResources, element.HasAttribute(StringTable.GetString2(38350)) ? element.GetAttribute(StringTable.GetString2(38350)) : "");
-			if (File.Exists(text2))
+			string resourcePath = SlideAnimator.CombinePath(dir_localResources, element.HasAttribute(StringTable.GetString2(38350)) ? element.GetAttribute(StringTable.GetString2(38350)) : "");
+			if (File.Exists(resourcePath))
 			{
-				zipFile.AddFile(text2, text);
+				zipFile.AddFile(resourcePath, entryFolder);
 			}
-			string text3 = SlideAnimator.CombinePath(dir_localResources, element.HasAttribute(StringTable.GetString2(35044)) ? element.GetAttribute(StringTable.GetString2(35044)) : "");
-			if (File.Exists(text3))
+			string thumbnailPath = SlideAnimator.CombinePath(dir_localResources, element.HasAttribute(StringTable.GetString2(35044)) ? element.GetAttribute(StringTable.GetString2(35044)) : "");
+			if (File.Exists(thumbnailPath))
 			{
-				zipFile.AddFile(text3, text);
+				zipFile.AddFile(thumbnailPath, entryFolder);
 			}
 		}
 
@@ -658,10 +658,10 @@ namespace SlideArchiveTools
 			PageEntry entry = GetShapeById(uid, false);
 			if (entry != null)
 			{
-				string text = SlideAnimator.CombinePath(dir_localResources, entry.Subtitle);
-				if (File.Exists(text))
+				string entryPath = SlideAnimator.CombinePath(dir_localResources, entry.Subtitle);
+				if (File.Exists(entryPath))
 				{
-					return text;
+					return entryPath;
 				}
 			}
 			return "";
