@@ -17,24 +17,24 @@ namespace ShapeArrangement
     internal partial class ShapeArranger
     {
         /// <summary>
-        /// Copies the shapes in list along each stored path, then rotates, resizes, recolors and
+        /// Copies the shapes in selectedShapes along each stored path, then rotates, resizes, recolors and
         /// places the copies. Bits of generationModeFlags choose the steps: 1 rebuilds the copies,
         /// 2 rotates, 16 resizes, 4 changes transparency or color, and 8 moves the copies onto the
         /// transformed rings.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Arrange(List<Shape> list, int generationModeFlags)
+        public void Arrange(List<Shape> selectedShapes, int generationModeFlags)
         {
             // The stored selection is recorded again when there is no state, when the count
-            // differs, or when any shape in list is not in the stored set. The same shapes in a
+            // differs, or when any shape in selectedShapes is not in the stored set. The same shapes in a
             // different order count as unchanged.
             bool selectionChanged = this.state == null;
             if (!selectionChanged)
             {
-                bool sameCount = this.state.Shapes.Count == list.Count;
+                bool sameCount = this.state.Shapes.Count == selectedShapes.Count;
                 if (sameCount)
                 {
-                    foreach (Microsoft.Office.Interop.PowerPoint.Shape element in list)
+                    foreach (Microsoft.Office.Interop.PowerPoint.Shape element in selectedShapes)
                     {
                         bool notRecorded = GetInstance().IndexOfShapeInList(this.state.Shapes, element, false) == -1;
                         if (notRecorded)
@@ -53,12 +53,12 @@ namespace ShapeArrangement
             {
                 // RecordShapeSelection is called only when the selection has changed. An unchanged
                 // selection keeps its stored paths and groups between calls.
-                this.RecordShapeSelection(list, !this.LayoutOptions.UseStoredPaths);
+                this.RecordShapeSelection(selectedShapes, !this.LayoutOptions.UseStoredPaths);
             }
             // With fewer than two shapes there is nothing left to serve as a reference once a
-            // shape is copied, so UseStoredPaths is forced on. In that mode every shape in list is
+            // shape is copied, so UseStoredPaths is forced on. In that mode every shape in selectedShapes is
             // copied.
-            if (!this.LayoutOptions.UseStoredPaths && list.Count < 2)
+            if (!this.LayoutOptions.UseStoredPaths && selectedShapes.Count < 2)
             {
                 this.LayoutOptions.UseStoredPaths = true;
             }
@@ -70,11 +70,11 @@ namespace ShapeArrangement
             // from the tags of other runs.
             string itemId = DateTime.Now.Ticks.ToString();
             bool hasBoardShape = !this.LayoutOptions.UseStoredPaths;
-            // In reference mode, the last shape in list is the reference. Its Id goes into the
+            // In reference mode, the last shape in selectedShapes is the reference. Its Id goes into the
             // tags, and its bounds replace the area.
             if (hasBoardShape)
             {
-                Shape shape = list[list.Count - 1];
+                Shape shape = selectedShapes[selectedShapes.Count - 1];
                 itemId = shape.Id.ToString();
                 area = new RectangleF(shape.Left, shape.Top, shape.Width, shape.Height);
             }
@@ -83,10 +83,10 @@ namespace ShapeArrangement
             PowerPointHelpers.StartUndoEntry();
             List<Shape> sourceShapes = new List<Shape>();
             // In reference mode the last shape is excluded, so it is never copied.
-            int sourceCount = this.LayoutOptions.UseStoredPaths ? list.Count : (list.Count - 1);
+            int sourceCount = this.LayoutOptions.UseStoredPaths ? selectedShapes.Count : (selectedShapes.Count - 1);
             for (int i = 0; i < sourceCount; i++)
             {
-                sourceShapes.Add(list[i]);
+                sourceShapes.Add(selectedShapes[i]);
             }
             bool rebuildCopies = (generationModeFlags & 1) != 0;
             if (rebuildCopies)
@@ -112,8 +112,7 @@ namespace ShapeArrangement
                     for (int i2 = 0; i2 < this.LayoutOptions.LineWidth; i2++)
                     {
                         List<PointF> points = null;
-                        bool flag6 = this.LayoutOptions.UseSmoothCorners || this.LayoutOptions.ShowBorder;
-                        if (flag6)
+                        if (this.LayoutOptions.UseSmoothCorners || this.LayoutOptions.ShowBorder)
                         {
                             points = new List<PointF>();
                             List<MotionPathEditor.MeasuredSegment> beziers = new List<MotionPathEditor.MeasuredSegment>();
@@ -139,8 +138,7 @@ namespace ShapeArrangement
                             bool showBorder = this.LayoutOptions.ShowBorder;
                             if (showBorder)
                             {
-                                bool flag9 = this.LayoutOptions.ZoomFactor > 0;
-                                if (flag9)
+                                if (this.LayoutOptions.ZoomFactor > 0)
                                 {
                                     // With a border, the path is split into i2*MaxRows+ZoomFactor
                                     // pieces in total. When ZoomFactor is 0 or less, it stays at
@@ -159,8 +157,7 @@ namespace ShapeArrangement
                         }
                         else
                         {
-                            bool flag10 = i2 == 0;
-                            if (flag10)
+                            if (i2 == 0)
                             {
                                 // The innerst ring reuses the stored point list itself, not a
                                 // copy.
@@ -168,12 +165,10 @@ namespace ShapeArrangement
                             }
                             else
                             {
-                                bool flag11 = this.LayoutOptions.ZoomFactor > 1 || (this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0);
-                                if (flag11)
+                                if (this.LayoutOptions.ZoomFactor > 1 || (this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0))
                                 {
                                     points = new List<PointF>();
-                                    bool flag12 = this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0;
-                                    if (flag12)
+                                    if (this.LayoutOptions.UseDashedLines && this.LayoutOptions.MaxRows > 0)
                                     {
                                         // Each section is subdivided with one point fewer than the
                                         // ring's split count. For example, i2=1, MaxRows=2 and
@@ -182,8 +177,7 @@ namespace ShapeArrangement
                                     }
                                     else
                                     {
-                                        bool flag13 = this.LayoutOptions.ZoomFactor > 1;
-                                        if (flag13)
+                                        if (this.LayoutOptions.ZoomFactor > 1)
                                         {
                                             this.SampleSectionPoints(curve, this.LayoutOptions.ZoomFactor - 1, this.LayoutOptions.ZoomFactor - 1, ref points);
                                         }
@@ -254,8 +248,7 @@ namespace ShapeArrangement
                 // the range -180 to 180. It is then mapped into a base rotation. For example, 0
                 // becomes 270 and 135 becomes 45.
                 double rotate = Math.Atan2((double)(path2[0].Y - center.Y), (double)(path2[0].X - center.X)) * 180.0 / 3.1415926535897931;
-                bool flag16 = rotate >= -180.0 && rotate <= 90.0;
-                if (flag16)
+                if (rotate >= -180.0 && rotate <= 90.0)
                 {
                     rotate += 270.0;
                 }
@@ -277,9 +270,9 @@ namespace ShapeArrangement
                     for (int i5 = 0; i5 < this.LayoutOptions.LineWidth; i5++)
                     {
                         List<PointF> points2 = new List<PointF>();
-                        foreach (ArrangeState.PlacedShape obj in objs2[i5])
+                        foreach (ArrangeState.PlacedShape placedShape in objs2[i5])
                         {
-                            points2.Add(obj.AnchorPoint);
+                            points2.Add(placedShape.AnchorPoint);
                         }
                         // The shadow deviation grows with the ring index and is added to the width
                         // and the height after scaling.
@@ -300,8 +293,7 @@ namespace ShapeArrangement
                                 bool rotateCopies = (generationModeFlags & 2) != 0 && this.LayoutOptions.AllowResize;
                                 if (rotateCopies)
                                 {
-                                    bool flag19 = this.LayoutOptions.MinColumns == 1;
-                                    if (flag19)
+                                    if (this.LayoutOptions.MinColumns == 1)
                                     {
                                         // Mode 1 spreads the copies evenly around the circle. Mode
                                         // 2 does the same in the opposite direction. Both add to
@@ -310,15 +302,13 @@ namespace ShapeArrangement
                                     }
                                     else
                                     {
-                                        bool flag20 = this.LayoutOptions.MinColumns == 2;
-                                        if (flag20)
+                                        if (this.LayoutOptions.MinColumns == 2)
                                         {
                                             copy.Rotation += (float)(360.0 / (double)points2.Count * (double)(points2.Count - i6) + rotate);
                                         }
                                         else
                                         {
-                                            bool flag21 = this.LayoutOptions.MinColumns == 3;
-                                            if (flag21)
+                                            if (this.LayoutOptions.MinColumns == 3)
                                             {
                                                 copy.Rotation += (float)(rand.NextDouble() * 360.0);
                                             }
@@ -329,22 +319,19 @@ namespace ShapeArrangement
                                                 // the previous step. With only one point, the index
                                                 // -1 throws, and the catch below skips that copy.
                                                 copy.Rotation = (float)((i6 != points2.Count - 1) ? GeometryHelper.GetAngleDegrees(points2[i6], points2[i6 + 1]) : GeometryHelper.GetAngleDegrees(points2[i6 - 1], points2[i6]));
-                                                bool flag22 = this.LayoutOptions.MinColumns == 4;
-                                                if (flag22)
+                                                if (this.LayoutOptions.MinColumns == 4)
                                                 {
                                                     // Mode 4 turns wide shapes so they stand across the
                                                     // path. The other modes turn tall shapes so they lie
                                                     // along it.
-                                                    bool flag23 = copy.Width > copy.Height;
-                                                    if (flag23)
+                                                    if (copy.Width > copy.Height)
                                                     {
                                                         copy.Rotation += 90f;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    bool flag24 = copy.Width < copy.Height;
-                                                    if (flag24)
+                                                    if (copy.Width < copy.Height)
                                                     {
                                                         copy.Rotation += 90f;
                                                     }
@@ -360,15 +347,13 @@ namespace ShapeArrangement
                                     bool showGrid = this.LayoutOptions.ShowGrid;
                                     if (showGrid)
                                     {
-                                        bool flag26 = this.LayoutOptions.MinRows == 1;
-                                        if (flag26)
+                                        if (this.LayoutOptions.MinRows == 1)
                                         {
                                             scale = (float)((double)min + (double)(max - min) * rand.NextDouble());
                                         }
                                         else
                                         {
-                                            bool flag27 = this.LayoutOptions.MinRows == 2;
-                                            if (flag27)
+                                            if (this.LayoutOptions.MinRows == 2)
                                             {
                                                 // Scale grows linearly from min toward max, but
                                                 // never quite reaches max. For example, with 4
@@ -398,12 +383,10 @@ namespace ShapeArrangement
                                         bool fillVisible = this.HasVisibleLineOrFill(copy, false);
                                         if (fillVisible)
                                         {
-                                            bool flag30 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
-                                            if (flag30)
+                                            if (this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes)
                                             {
                                                 float incTransparency = 0f;
-                                                bool flag31 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
-                                                if (flag31)
+                                                if (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1)
                                                 {
                                                     // The transparency increase grows with the position
                                                     // along the ring. MinWidth is read as a percentage
@@ -411,13 +394,11 @@ namespace ShapeArrangement
                                                     // on.
                                                     incTransparency += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag32 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
-                                                if (flag32)
+                                                if (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0)
                                                 {
                                                     incTransparency += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
-                                                bool flag33 = incTransparency < 0f;
-                                                if (flag33)
+                                                if (incTransparency < 0f)
                                                 {
                                                     // A negative total wraps into the range 0 to 1. For
                                                     // example, -0.25 becomes 0.75.
@@ -460,22 +441,18 @@ namespace ShapeArrangement
                                         bool lineVisible = this.HasVisibleLineOrFill(copy, true);
                                         if (lineVisible)
                                         {
-                                            bool flag36 = this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes;
-                                            if (flag36)
+                                            if (this.LayoutOptions.ShowLabels || this.LayoutOptions.ShowHiddenShapes)
                                             {
                                                 float incTransparency2 = 0f;
-                                                bool flag37 = this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1;
-                                                if (flag37)
+                                                if (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows == 1)
                                                 {
                                                     incTransparency2 += (float)((double)i6 * (this.LayoutOptions.MinWidth / 100.0));
                                                 }
-                                                bool flag38 = this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0;
-                                                if (flag38)
+                                                if (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns == 0)
                                                 {
                                                     incTransparency2 += (float)((double)i5 * (this.LayoutOptions.PaddingLeft / 100.0));
                                                 }
-                                                bool flag39 = incTransparency2 < 0f;
-                                                if (flag39)
+                                                if (incTransparency2 < 0f)
                                                 {
                                                     incTransparency2 = 1f + incTransparency2;
                                                 }
@@ -516,8 +493,7 @@ namespace ShapeArrangement
                         }
                         // The first ring with no padding keeps its shape and is only moved so its
                         // bounds are centered on the area.
-                        bool flag41 = i5 == 0 && this.LayoutOptions.PaddingTop == 0f;
-                        if (flag41)
+                        if (i5 == 0 && this.LayoutOptions.PaddingTop == 0f)
                         {
                             GraphicsPath path3 = this.BuildPolylinePath(points2);
                             RectangleF bounds = path3.GetBounds();
@@ -544,8 +520,7 @@ namespace ShapeArrangement
                                     // distance, so the ring keeps its spacing and is not
                                     // magnified.
                                     GeometryHelper.ExtendPoint(center, ref left, expand);
-                                    bool flag42 = scale2 != 0f;
-                                    if (flag42)
+                                    if (scale2 != 0f)
                                     {
                                         tmp.Add(GeometryHelper.RotatePoint(center, left, scale2));
                                     }
@@ -588,8 +563,7 @@ namespace ShapeArrangement
                             List<ArrangeState.PlacedShape> nObjs = objs2[i7];
                             for (int i8 = 0; i8 < nPath.Count; i8++)
                             {
-                                bool flag44 = nObjs.Count > i8;
-                                if (flag44)
+                                if (nObjs.Count > i8)
                                 {
                                     Microsoft.Office.Interop.PowerPoint.Shape movedCopy = nObjs[i8].SecondShape;
                                     // The copy is centered on the point using its size after
@@ -620,10 +594,10 @@ namespace ShapeArrangement
             {
                 try
                 {
-                    list[list.Count - 1].Select(MsoTriState.msoFalse);
+                    selectedShapes[selectedShapes.Count - 1].Select(MsoTriState.msoFalse);
                     // The reference shape's current size is saved as MaxCellSize, so later runs
                     // can center on that size when there is no reference.
-                    this.LayoutOptions.MaxCellSize = new SizeF(list[list.Count - 1].Width, list[list.Count - 1].Height);
+                    this.LayoutOptions.MaxCellSize = new SizeF(selectedShapes[selectedShapes.Count - 1].Width, selectedShapes[selectedShapes.Count - 1].Height);
                 }
                 catch (Exception)
                 {
