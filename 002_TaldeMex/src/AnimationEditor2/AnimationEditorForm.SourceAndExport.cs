@@ -87,20 +87,20 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
     {
         texts = new System.Collections.Generic.List<string>();
         paths = new System.Collections.Generic.List<string>();
-        var array = this.durationBox.Text.Split(new char[] { '\n' });
-        foreach (var item in array)
+        var lines = this.durationBox.Text.Split(new char[] { '\n' });
+        foreach (var item in lines)
         {
             // Quotes and all spaces are removed before anything else. Because of that, the later
             // split on spaces produces at most one token per line.
-            var text = item.Trim().Replace("\"", "").Replace(" ", "");
+            var cleanLine = item.Trim().Replace("\"", "").Replace(" ", "");
             // Blank lines are skipped, so empty input gives empty lists rather than empty entries.
-            if (!string.IsNullOrEmpty(text))
+            if (!string.IsNullOrEmpty(cleanLine))
             {
                 var ans = new string[] { "（", "）", "，", " ", "\"", "#", "(", "‘" };
                 // Uppercase ASCII letters A to Z are stripped, then the listed punctuation. For
                 // example, the line ` "Ab C#d" ` becomes "AbC#d", then "b#d", then "bd", giving
                 // one entry "bd".
-                var ss = System.Text.RegularExpressions.Regex.Replace(text, @"[A-Z]", "");
+                var ss = System.Text.RegularExpressions.Regex.Replace(cleanLine, @"[A-Z]", "");
                 foreach (var item1 in ans)
                 {
                     ss = ss.Replace(item1, "");
@@ -109,8 +109,8 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                 {
                     ss = ss.Replace("  ", "");
                 }
-                var array2 = ss.Split(new char[] { ' ' });
-                foreach (var item1 in array2)
+                var tokens = ss.Split(new char[] { ' ' });
+                foreach (var item1 in tokens)
                 {
                     if (!string.IsNullOrEmpty(item1))
                     {
@@ -121,13 +121,13 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         }
         // Each non-empty line of pathsBox becomes one path with quotes and spaces removed. This
         // means paths that contain spaces are changed.
-        array = this.pathsBox.Text.Split(new char[] { '\n' });
-        foreach (var item in array)
+        lines = this.pathsBox.Text.Split(new char[] { '\n' });
+        foreach (var item in lines)
         {
-            var text = item.Trim().Replace("\"", "").Replace(" ", "");
-            if (!string.IsNullOrEmpty(text))
+            var cleanLine = item.Trim().Replace("\"", "").Replace(" ", "");
+            if (!string.IsNullOrEmpty(cleanLine))
             {
-                paths.Add(text);
+                paths.Add(cleanLine);
             }
         }
     }
@@ -227,11 +227,11 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
     {
         // Runs before the style name is assigned, so the style sees the shape's updated state.
         shapeObj.RefreshFromShape();
-        TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle obj = null;
+        TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle style = null;
         var n = this.animationTree.SelectedNode;
         // Finds the nearest style above the selected node. The loop ends when one is found or the
         // root is passed.
-        while (obj == null)
+        while (style == null)
         {
             if (n == null)
             {
@@ -239,20 +239,20 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
             }
             if (n.Tag is TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle)
             {
-                obj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
+                style = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
             }
             else
             {
                 n = n.Parent;
             }
         }
-        if (obj != null)
+        if (style != null)
         {
             // The style name is reassigned after a shape edit and copied to the style's tree node.
-            PresentationFlashExport.FlashExporter.AssignStyleName(obj);
+            PresentationFlashExport.FlashExporter.AssignStyleName(style);
             if (n != null)
             {
-                n.Text = obj.Name;
+                n.Text = style.Name;
             }
         }
         if (this.animationTree.SelectedNode != null)
@@ -298,9 +298,9 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
         {
             return;
         }
-        TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle obj = null;
+        TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle style = null;
         var n = this.animationTree.SelectedNode;
-        while (obj == null)
+        while (style == null)
         {
             if (n == null)
             {
@@ -308,30 +308,30 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
             }
             if (n.Tag is TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle)
             {
-                obj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
+                style = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
             }
             else
             {
                 n = n.Parent;
             }
         }
-        if (obj == null)
+        if (style == null)
         {
             return;
         }
         // A new source holding only the selected style shares the presentation and slide size, so
         // applying it builds output for that one style.
-        var obj1 = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSource();
-        obj1.SetApplyOrder(this.animationSource.GetApplyOrder());
-        obj1.Presentation = this.animationSource.Presentation;
-        obj1.SlideSize = this.animationSource.SlideSize;
-        obj1.GetStyles().Add(obj);
+        var styleSource = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSource();
+        styleSource.SetApplyOrder(this.animationSource.GetApplyOrder());
+        styleSource.Presentation = this.animationSource.Presentation;
+        styleSource.SlideSize = this.animationSource.SlideSize;
+        styleSource.GetStyles().Add(style);
         List<string> texts; List<string> paths;
         this.ParseInputs(out texts, out paths);
         this.progressFormat = "Receiveing {0}...";
         this.busyIndicator.Visible = true;
         var p1 = PowerPointTools2.PowerPointHelpers.AddNewPresentation(true);
-        PresentationFlashExport.FlashExporter.ApplyMediaToPresentation(p1, obj1, texts, paths, this.ReportProgress, "", "");
+        PresentationFlashExport.FlashExporter.ApplyMediaToPresentation(p1, styleSource, texts, paths, this.ReportProgress, "", "");
         this.busyIndicator.Visible = false;
     }
     /// <summary>
@@ -474,13 +474,13 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     {
                         this.detailTabs.TabPages.Add(this.styleTab);
                     }
-                    var obj =  n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
-                    this.styleNameBox.Text = obj.Name;
-                    this.styleTextQtyBox.Text = obj.TextQty.ToString();
-                    this.stylePictureQtyBox.Text = obj.PictureQty.ToString();
+                    var style =  n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyle;
+                    this.styleNameBox.Text = style.Name;
+                    this.styleTextQtyBox.Text = style.TextQty.ToString();
+                    this.stylePictureQtyBox.Text = style.PictureQty.ToString();
                     foreach (var item in this.styleTypeChoice.Items)
                     {
-                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyleType)((AnimationModels.ValueItem)item).ObjValue == obj.Type)
+                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationStyleType)((AnimationModels.ValueItem)item).ObjValue == style.Type)
                         {
                             this.styleTypeChoice.SelectedItem = item;
                             break;
@@ -495,86 +495,86 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     {
                         this.detailTabs.TabPages.Add(this.slideTab);
                     }
-                    var obj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSlide;
+                    var slideObj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSlide;
                     foreach (var item in this.slideTypeChoice.Items)
                     {
-                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSlideType)((AnimationModels.ValueItem)item).ObjValue == obj.SlideType)
+                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationSlideType)((AnimationModels.ValueItem)item).ObjValue == slideObj.SlideType)
                         {
                             this.slideTypeChoice.SelectedItem = item;
                             break;
                         }
                     }
-                    this.slideNameBox.Text = obj.Slide.Name;
-                    this.slideNameBox.Tag = obj.Slide;
-                    this.advanceOnTimeCheck.Checked = obj.Slide.SlideShowTransition.AdvanceOnTime == Microsoft.Office.Core.MsoTriState.msoTrue;
-                    this.advanceTimeBox.Text = obj.Slide.SlideShowTransition.AdvanceTime.ToString();
+                    this.slideNameBox.Text = slideObj.Slide.Name;
+                    this.slideNameBox.Tag = slideObj.Slide;
+                    this.advanceOnTimeCheck.Checked = slideObj.Slide.SlideShowTransition.AdvanceOnTime == Microsoft.Office.Core.MsoTriState.msoTrue;
+                    this.advanceTimeBox.Text = slideObj.Slide.SlideShowTransition.AdvanceTime.ToString();
                 }
                 else if (n.Tag is TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape)
                 {
                     this.currentNode = node;
-                    var obj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape;
+                    var shapeObj = n.Tag as TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape;
                     if (resetTabs)
                     {
                         this.detailTabs.TabPages.Add(this.shapeTab);
-                        if (obj.IsTextShape)
+                        if (shapeObj.IsTextShape)
                         {
                             this.detailTabs.TabPages.Add(this.textTab);
                         }
-                        if (obj.IsPictureShape)
+                        if (shapeObj.IsPictureShape)
                         {
                             this.detailTabs.TabPages.Add(this.pictureTab);
                         }
                     }
-                    this.textShapeCheck.Checked = obj.IsTextShape;
-                    this.pictureShapeCheck.Checked = obj.IsPictureShape;
+                    this.textShapeCheck.Checked = shapeObj.IsTextShape;
+                    this.pictureShapeCheck.Checked = shapeObj.IsPictureShape;
                     // The background music option can be used only for sound shapes. A checked
                     // value is kept only while the option is enabled.
-                    this.backMusicCheck.Enabled = ShapeArrangement.ShapeArranger.GetInstance().IsSoundShape(((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape)obj).Shape);
-                    this.backMusicCheck.Checked = ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationShape)obj).IsBackMusic && this.backMusicCheck.Enabled;
+                    this.backMusicCheck.Enabled = ShapeArrangement.ShapeArranger.GetInstance().IsSoundShape(shapeObj.Shape);
+                    this.backMusicCheck.Checked = shapeObj.IsBackMusic && this.backMusicCheck.Enabled;
                     // Missing text or picture settings are created on the shape itself, so a shape
                     // flagged as text or picture always carries a settings object after it is
                     // shown.
-                    if (obj.IsTextShape && obj.TextObj == null)
+                    if (shapeObj.IsTextShape && shapeObj.TextObj == null)
                     {
-                        obj.TextObj = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationText();
+                        shapeObj.TextObj = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationText();
                     }
-                    if (obj.IsPictureShape && obj.PictureObj == null)
+                    if (shapeObj.IsPictureShape && shapeObj.PictureObj == null)
                     {
-                        obj.PictureObj = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPicture();
+                        shapeObj.PictureObj = new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPicture();
                     }
                     // Shapes without text or picture settings get throwaway defaults. This lets
                     // the fields below be filled the same way and never writes those defaults back
                     // to the shape.
-                    var obj1 = obj.IsTextShape ? obj.TextObj : new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationText();
-                    var obj2 = obj.IsPictureShape ? obj.PictureObj : new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPicture();
-                    this.textIndexBox.Text = obj1.Index.ToString();
-                    this.wordStartBox.Text = obj1.WordStart.ToString();
-                    this.wordNumBox.Text = obj1.WordNum.ToString();
-                    this.autoSizeCheck.Checked = obj1.AutoSize;
-                    this.fixedSizeCheck.Checked = obj1.FixedSize;
-                    this.autoStartCheckBox.Checked = obj1.WordReverse;
-                    this.wordSplitCheck.Checked = obj1.WordSplit;
-                    this.dividedEquallyCheck.Checked = obj1.IsDividedEqually;
+                    var textObj = shapeObj.IsTextShape ? shapeObj.TextObj : new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationText();
+                    var pictureObj = shapeObj.IsPictureShape ? shapeObj.PictureObj : new TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPicture();
+                    this.textIndexBox.Text = textObj.Index.ToString();
+                    this.wordStartBox.Text = textObj.WordStart.ToString();
+                    this.wordNumBox.Text = textObj.WordNum.ToString();
+                    this.autoSizeCheck.Checked = textObj.AutoSize;
+                    this.fixedSizeCheck.Checked = textObj.FixedSize;
+                    this.autoStartCheckBox.Checked = textObj.WordReverse;
+                    this.wordSplitCheck.Checked = textObj.WordSplit;
+                    this.dividedEquallyCheck.Checked = textObj.IsDividedEqually;
                     // Text is read from TextFrame2 only for text shapes, because other shapes may
                     // have no usable text frame.
                     this.shapeTextBox.Tag = null;
-                    this.shapeTextBox.Text = obj.IsTextShape ? obj.Shape.TextFrame2.TextRange.Text : "";
+                    this.shapeTextBox.Text = shapeObj.IsTextShape ? shapeObj.Shape.TextFrame2.TextRange.Text : "";
                     // The tag ties shapeTextBox to the shown shape. ShapeTextChanged and
                     // ReplaceImageClick act on the shape stored here.
-                    this.shapeTextBox.Tag = obj;
-                    this.pictureIndexBox.Text = obj2.Index.ToString();
-                    this.isRepeatCheck.Checked = obj2.IsRepeat;
-                    this.randomPicCheck.Checked = obj2.RandomPic;
-                    this.repeatMaxTimesBox.Text = obj2.RepeatMaxTimes.ToString();
-                    this.groupIdBox.Text = obj2.GroupID;
-                    this.clearButton.Tag = obj;
+                    this.shapeTextBox.Tag = shapeObj;
+                    this.pictureIndexBox.Text = pictureObj.Index.ToString();
+                    this.isRepeatCheck.Checked = pictureObj.IsRepeat;
+                    this.randomPicCheck.Checked = pictureObj.RandomPic;
+                    this.repeatMaxTimesBox.Text = pictureObj.RepeatMaxTimes.ToString();
+                    this.groupIdBox.Text = pictureObj.GroupID;
+                    this.clearButton.Tag = shapeObj;
                     // Text settings take priority. A shape that is both text and picture opens on
                     // the text tab.
-                    if (obj.IsTextShape)
+                    if (shapeObj.IsTextShape)
                     {
                         this.detailTabs.SelectTab(this.textTab);
                     }
-                    else if (obj.IsPictureShape)
+                    else if (shapeObj.IsPictureShape)
                     {
                         this.detailTabs.SelectTab(this.pictureTab);
                     }
@@ -582,7 +582,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     // previous selection is left unchanged.
                     foreach (var item in this.moveModeCombo.Items)
                     {
-                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationMoveMode)((AnimationModels.ValueItem)item).ObjValue == obj1.WordMoveMode)
+                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationMoveMode)((AnimationModels.ValueItem)item).ObjValue == textObj.WordMoveMode)
                         {
                             this.moveModeCombo.SelectedItem = item;
                             break;
@@ -590,7 +590,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     }
                     foreach (var item in this.repeatMoveChoice.Items)
                     {
-                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationMoveMode)((AnimationModels.ValueItem)item).ObjValue == obj2.RepeatMove)
+                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationMoveMode)((AnimationModels.ValueItem)item).ObjValue == pictureObj.RepeatMove)
                         {
                             this.repeatMoveChoice.SelectedItem = item;
                             break;
@@ -598,7 +598,7 @@ internal partial class AnimationEditorForm : App.Common.TitleBarForm
                     }
                     foreach (var item in this.effectChoice.Items)
                     {
-                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPictureEffect)((AnimationModels.ValueItem)item).ObjValue == obj2.Effect)
+                        if ((TaldeMex.PocketUIDlgs.PocketFlash.FlashAnimationPictureEffect)((AnimationModels.ValueItem)item).ObjValue == pictureObj.Effect)
                         {
                             this.effectChoice.SelectedItem = item;
                             break;
