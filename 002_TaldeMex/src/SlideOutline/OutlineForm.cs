@@ -214,7 +214,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleSelection(Selection a)
+		private void HandleSelection(Selection selection)
 		{
 		}
 
@@ -224,7 +224,7 @@ namespace SlideOutline
 		/// gets a caption that is unique unless a match was found.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string FindCaptionForText(string a)
+		private string FindCaptionForText(string text)
 		{
 			if (nodes.Count == 0)
 			{
@@ -234,7 +234,7 @@ namespace SlideOutline
 			Dictionary<string, OutlineNode> dictionary = BuildTextIndex();
 			foreach (KeyValuePair<string, OutlineNode> item in dictionary)
 			{
-				if (item.Value.matchKey == a)
+				if (item.Value.matchKey == text)
 				{
 					return item.Value.caption;
 				}
@@ -247,16 +247,16 @@ namespace SlideOutline
 		/// builds the index once for all nodes instead of once per node.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string FindCaption(Dictionary<string, OutlineNode> a, string b)
+		private string FindCaption(Dictionary<string, OutlineNode> textIndex, string text)
 		{
-			if (nodes.Count == 0 || a == null || a.Count == 0)
+			if (nodes.Count == 0 || textIndex == null || textIndex.Count == 0)
 			{
 				Guid guid = Guid.NewGuid();
 				return guid.ToString("B");
 			}
-			foreach (KeyValuePair<string, OutlineNode> item in a)
+			foreach (KeyValuePair<string, OutlineNode> item in textIndex)
 			{
-				if (item.Value.matchKey == b)
+				if (item.Value.matchKey == text)
 				{
 					return item.Value.caption;
 				}
@@ -383,7 +383,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdSel_Click(object a, EventArgs b)
+		private void cmdSel_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -488,7 +488,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdBgLayoutChange_Click(object a, EventArgs b)
+		private void cmdBgLayoutChange_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -499,25 +499,25 @@ namespace SlideOutline
 				nodes.Clear();
 				tv.AllowDrop = true;
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-				List<Shape> list = new List<Shape>();
+				List<Shape> slideShapes = new List<Shape>();
 				foreach (Shape shape in slide.Shapes)
 				{
-					list.Add(shape);
+					slideShapes.Add(shape);
 				}
-				list.Reverse();
-				foreach (Shape shape2 in list)
+				slideShapes.Reverse();
+				foreach (Shape shape2 in slideShapes)
 				{
 					TreeNode treeNode = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
 					treeNode.Tag = shape2;
 					if (shape2.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
 					{
-						List<Shape> list2 = new List<Shape>();
+						List<Shape> groupItems = new List<Shape>();
 						foreach (Shape item in shape2.GroupItems)
 						{
-							list2.Add(item);
+							groupItems.Add(item);
 						}
-						list2.Reverse();
-						foreach (Shape item2 in list2)
+						groupItems.Reverse();
+						foreach (Shape item2 in groupItems)
 						{
 							TreeNode treeNode2 = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
 							treeNode2.Tag = item2;
@@ -540,7 +540,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontLast_Click(object a, EventArgs b)
+		private void cmdFontLast_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -550,7 +550,7 @@ namespace SlideOutline
 		/// sampled text colour.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdSameFontSize_Click(object a, EventArgs b)
+		private void cmdSameFontSize_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -586,12 +586,12 @@ namespace SlideOutline
 				if (val4 == null)
 				{
 					val4 = val2.Master.CustomLayouts.Add(val2.Master.CustomLayouts.Count);
-					List<Shape> list = new List<Shape>();
+					List<Shape> layoutShapes = new List<Shape>();
 					foreach (Shape item in val4.Shapes)
 					{
-						list.Add(item);
+						layoutShapes.Add(item);
 					}
-					foreach (Shape val7 in list)
+					foreach (Shape val7 in layoutShapes)
 					{
 						val7.Delete();
 					}
@@ -637,7 +637,7 @@ namespace SlideOutline
 		/// as its background. The first text shape then takes the old background colour.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontSmall_Click(object a, EventArgs b)
+		private void cmdFontSmall_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -709,7 +709,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdClearText_Click(object a, EventArgs b)
+		private void cmdClearText_Click(object sender, EventArgs e)
 		{
 			if (string.IsNullOrEmpty(txtText.Text))
 			{
@@ -721,12 +721,12 @@ namespace SlideOutline
 			// turn.
 			if (!PowerPointHelpers.IsControlPressed())
 			{
-				string text = txtText.Text;
+				string inputText = txtText.Text;
 				// Two string-table sequences are normalised to one replacement before splitting on
 				// '|'.
-				text = text.Replace(StringTable.GetString2(56770), StringTable.GetString2(60816));
-				text = text.Replace(StringTable.GetString2(58632), StringTable.GetString2(60816));
-				string[] parts = text.Split('|');
+				inputText = inputText.Replace(StringTable.GetString2(56770), StringTable.GetString2(60816));
+				inputText = inputText.Replace(StringTable.GetString2(58632), StringTable.GetString2(60816));
+				string[] parts = inputText.Split('|');
 				Presentation presentation = PowerPointHelpers.GetActivePresentation();
 				SizeF slideSize = PowerPointHelpers.GetSlideSize();
 				foreach (string part in parts)
@@ -788,32 +788,32 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChangeAnimation_Click(object a, EventArgs b)
+		private void cmdChangeAnimation_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdReplaceText_Click(object a, EventArgs b)
+		private void cmdReplaceText_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontBig_Click(object a, EventArgs b)
+		private void cmdFontBig_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain0_Click(object a, EventArgs b)
+		private void cmdChain0_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain2_Click(object a, EventArgs b)
+		private void cmdChain2_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain1_Click(object a, EventArgs b)
+		private void cmdChain1_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -824,23 +824,23 @@ namespace SlideOutline
 		/// source is still deleted.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeDock8By12_Click(object a, EventArgs b)
+		private void pbOfficeDock8By12_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-				string text = "";
+				string shapeText = "";
 				foreach (Shape shape in slide.Shapes)
 				{
 					if (ShapeArranger.GetInstance().HasEditableText(shape))
 					{
-						text = shape.TextFrame2.TextRange.Text;
+						shapeText = shape.TextFrame2.TextRange.Text;
 						break;
 					}
 				}
 				List<Slide> copies = new List<Slide>();
 				Slide last = slide;
-				for (int i = 0; i < text.Length; i++)
+				for (int i = 0; i < shapeText.Length; i++)
 				{
 					// Each copy is duplicated from the previous copy, so the copies stay in
 					// character order after the source.
@@ -866,7 +866,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeDock9By16_Click(object a, EventArgs b)
+		private void pbOfficeDock9By16_Click(object sender, EventArgs e)
 		{
 			// txtText.Tag is set only when a Text node is selected in tv_AfterSelect. Until then
 			// it is null and the click does nothing.
@@ -878,24 +878,24 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cboFontName_SelectionChangeCommitted(object a, EventArgs b)
+		private void cboFontName_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void btnEditPpt_Click(object a, EventArgs b)
+		private void btnEditPpt_Click(object sender, EventArgs e)
 		{
 			SyvoMex.PowerPointHelper.ExcutemCmd("");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_AfterSelect(object a, TreeViewEventArgs b)
+		private void tv_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			// Any COM or file error while showing the selection is swallowed, so the panel can be
 			// left partly updated.
 			try
 			{
-				OutlineNode outlineNode = b.Node.Tag as OutlineNode;
+				OutlineNode outlineNode = e.Node.Tag as OutlineNode;
 				if (outlineNode != null)
 				{
 					chkAdvanceOnTime.Checked = (outlineNode.slide.SlideShowTransition.AdvanceOnTime == Microsoft.Office.Core.MsoTriState.msoTrue);
@@ -936,87 +936,87 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_DrawNode(object a, DrawTreeNodeEventArgs b)
+		private void tv_DrawNode(object sender, DrawTreeNodeEventArgs e)
 		{
 			// Nodes that have no height or lie outside the visible area are not drawn.
-			if (b.Bounds.Height != 0 && b.Bounds.Y + b.Bounds.Height > 0 && b.Bounds.Y <= tv.Height)
+			if (e.Bounds.Height != 0 && e.Bounds.Y + e.Bounds.Height > 0 && e.Bounds.Y <= tv.Height)
 			{
-				Rectangle rect = new Rectangle(b.Bounds.X, b.Bounds.Y, tv.ClientRectangle.Width - b.Bounds.X - 5, b.Bounds.Height);
-				if (b.Node.IsSelected)
+				Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y, tv.ClientRectangle.Width - e.Bounds.X - 5, e.Bounds.Height);
+				if (e.Node.IsSelected)
 				{
 					SolidBrush brush = new SolidBrush(Color.FromArgb(255, 243, 241));
 					Pen pen = new Pen(Color.FromArgb(246, 177, 167));
 					Rectangle rect2 = new Rectangle(rect.X, rect.Y, rect.Width, rect.Height - 1);
-					b.Graphics.FillRectangle(brush, rect2);
-					b.Graphics.DrawRectangle(pen, rect2);
+					e.Graphics.FillRectangle(brush, rect2);
+					e.Graphics.DrawRectangle(pen, rect2);
 				}
 				else
 				{
 					SolidBrush brush2 = new SolidBrush(Color.FromArgb(255, 255, 255));
-					b.Graphics.FillRectangle(brush2, rect);
+					e.Graphics.FillRectangle(brush2, rect);
 				}
-				OutlineNode outlineNode = b.Node.Tag as OutlineNode;
+				OutlineNode outlineNode = e.Node.Tag as OutlineNode;
 				if (outlineNode != null)
 				{
 					// A square badge as high as the row shows the node kind: pink for Group,
 					// yellow for Text, blue for Link.
 					Rectangle rectangle = new Rectangle(rect.X + 1, rect.Y + 1, rect.Height - 3, rect.Height - 3);
 					Rectangle rectangle2 = new Rectangle(rect.X + 1, rect.Y + 2, rect.Height - 2, rect.Height - 2);
-					string text = StringTable.GetString2(143230);
+					string badgeText = StringTable.GetString2(143230);
 					Color color = Color.White;
 					if (outlineNode.kind == OutlineNode.NodeKind.Group)
 					{
-						text = StringTable.GetString2(190750);
+						badgeText = StringTable.GetString2(190750);
 						color = Color.LightPink;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Text)
 					{
-						text = StringTable.GetString2(143242);
+						badgeText = StringTable.GetString2(143242);
 						color = Color.LightYellow;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Link)
 					{
-						text = StringTable.GetString2(143248);
+						badgeText = StringTable.GetString2(143248);
 						color = Color.LightBlue;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Slide)
 					{
-						text = StringTable.GetString2(190756);
+						badgeText = StringTable.GetString2(190756);
 					}
 					StringFormat val = new StringFormat();
 					val.LineAlignment = StringAlignment.Center;
 					val.Alignment = StringAlignment.Center;
-					b.Graphics.FillRectangle(new SolidBrush(color), rectangle);
-					b.Graphics.DrawRectangle(Pens.Black, rectangle);
-					b.Graphics.DrawString(text, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, val);
+					e.Graphics.FillRectangle(new SolidBrush(color), rectangle);
+					e.Graphics.DrawRectangle(Pens.Black, rectangle);
+					e.Graphics.DrawString(badgeText, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, val);
 					Rectangle rect3 = new Rectangle(rectangle.Right + 2, rect.Y, rect.Width - rectangle.Width, rect.Height);
 					StringFormat val2 = new StringFormat();
 					val2.LineAlignment = StringAlignment.Center;
-					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, val2);
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, val2);
 				}
 				else
 				{
 					StringFormat val3 = new StringFormat();
 					val3.LineAlignment = StringAlignment.Center;
-					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, val3);
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, val3);
 				}
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_MouseDown(object a, MouseEventArgs b)
+		private void tv_MouseDown(object sender, MouseEventArgs e)
 		{
-			TreeNode nodeAt = tv.GetNodeAt(b.X, b.Y);
+			TreeNode nodeAt = tv.GetNodeAt(e.X, e.Y);
 			// A click selects a node only to the right of its left edge, so clicks on the expander
 			// or indent area do not change the selection.
-			if (nodeAt != null && nodeAt.Bounds.Left < b.X)
+			if (nodeAt != null && nodeAt.Bounds.Left < e.X)
 			{
 				tv.SelectedNode = nodeAt;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeClassic4By3_Click(object a, EventArgs b)
+		private void pbOfficeClassic4By3_Click(object sender, EventArgs e)
 		{
 			if (treeCollapsed)
 			{
@@ -1030,12 +1030,12 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void button1_Click(object a, EventArgs b)
+		private void button1_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkAddText_CheckStateChanged(object a, EventArgs b)
+		private void chkAddText_CheckStateChanged(object sender, EventArgs e)
 		{
 			// When the "show tagged text" box is checked, toggling turns the node into Shape.
 			// Otherwise the kind is re-derived from the shape: editable text gives Text, the other
@@ -1060,24 +1060,24 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddNodeToTree(OutlineNode a, TreeNodeCollection b)
+		private void AddNodeToTree(OutlineNode node, TreeNodeCollection treeNodes)
 		{
 			// Shape nodes, and their children, are left out of the tree unless
 			// chkJustChangeTextShowBackText is checked.
-			if (a.kind != OutlineNode.NodeKind.Shape || chkJustChangeTextShowBackText.Checked)
+			if (node.kind != OutlineNode.NodeKind.Shape || chkJustChangeTextShowBackText.Checked)
 			{
 				TreeNode treeNode = new TreeNode();
-				treeNode.Text = a.displayText;
-				a.treeNode = treeNode;
-				treeNode.Tag = a;
-				if (a.children.Count > 0)
+				treeNode.Text = node.displayText;
+				node.treeNode = treeNode;
+				treeNode.Tag = node;
+				if (node.children.Count > 0)
 				{
-					foreach (OutlineNode child in a.children)
+					foreach (OutlineNode child in node.children)
 					{
 						AddNodeToTree(child, treeNode.Nodes);
 					}
 				}
-				b.Add(treeNode);
+				treeNodes.Add(treeNode);
 			}
 		}
 
@@ -1086,7 +1086,7 @@ namespace SlideOutline
 		/// changed through chkAddText take effect here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkJustChangeTextShowBackText_CheckStateChanged(object a, EventArgs b)
+		private void chkJustChangeTextShowBackText_CheckStateChanged(object sender, EventArgs e)
 		{
 			tv.BeginUpdate();
 			tv.Nodes.Clear();
@@ -1111,7 +1111,7 @@ namespace SlideOutline
 		/// grouping.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void txtReplace_TextChanged(object a, EventArgs b)
+		private void txtReplace_TextChanged(object sender, EventArgs e)
 		{
 			OutlineNode outlineNode = (OutlineNode)txtReplace.Tag;
 			if (outlineNode != null)
@@ -1125,7 +1125,7 @@ namespace SlideOutline
 		/// BuildTextIndex.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void txtSingleWordSep_TextChanged(object a, EventArgs b)
+		private void txtSingleWordSep_TextChanged(object sender, EventArgs e)
 		{
 			OutlineNode outlineNode = (OutlineNode)txtSingleWordSep.Tag;
 			if (outlineNode != null)
@@ -1135,7 +1135,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdInsert_Click(object a, EventArgs b)
+		private void cmdInsert_Click(object sender, EventArgs e)
 		{
 			label9.Visible = true;
 			System.Windows.Forms.Application.DoEvents();
@@ -1153,28 +1153,28 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void UpdateCaption(Dictionary<string, OutlineNode> a, OutlineNode b)
+		private void UpdateCaption(Dictionary<string, OutlineNode> textIndex, OutlineNode node)
 		{
 			// Only Text nodes are re-captioned. UpdateCaption recurses into children, so it also
 			// reaches the nodes below the slide nodes built by cmdSel_Click.
-			if (b.kind == OutlineNode.NodeKind.Text)
+			if (node.kind == OutlineNode.NodeKind.Text)
 			{
-				b.caption = FindCaption(a, b.shape.TextFrame2.TextRange.Text);
+				node.caption = FindCaption(textIndex, node.shape.TextFrame2.TextRange.Text);
 			}
-			foreach (OutlineNode child in b.children)
+			foreach (OutlineNode child in node.children)
 			{
-				UpdateCaption(a, child);
+				UpdateCaption(textIndex, child);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Dispose(bool a)
+		protected override void Dispose(bool disposing)
 		{
-			if (a && components != null)
+			if (disposing && components != null)
 			{
 				components.Dispose();
 			}
-			base.Dispose(a);
+			base.Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
