@@ -135,14 +135,14 @@ namespace ShapeFillEditor
 	public static GradientEditorForm ForShapes(List<Shape> shapes)
 	{
 	    Shape baseShape = null;
-	    List<Shape> list = new List<Shape>();
+	    List<Shape> eligibleShapes = new List<Shape>();
 	    foreach (var shape in shapes)
 	    {
 	        if (shape.Fill.Type == MsoFillType.msoFillGradient || shape.Fill.Type == MsoFillType.msoFillSolid)
 	        {
 	            if (baseShape == null)
 	                baseShape = shape;
-	            list.Add(shape);
+	            eligibleShapes.Add(shape);
 	        }
 	    }
 
@@ -151,9 +151,9 @@ namespace ShapeFillEditor
 
 	    // Repeat calls with the same first eligible shape return the existing editor, even if the
 	    // other shapes in the selection differ.
-	    if (list.Count > 0 && baseShape != null && !openEditors.Keys.Contains(baseShape))
+	    if (eligibleShapes.Count > 0 && baseShape != null && !openEditors.Keys.Contains(baseShape))
 	    {
-	        GradientEditorForm tagAnimationFormat = new GradientEditorForm(list);
+	        GradientEditorForm tagAnimationFormat = new GradientEditorForm(eligibleShapes);
 	        openEditors.Add(baseShape, tagAnimationFormat);
 	    }
 	    return openEditors[baseShape];
@@ -313,40 +313,40 @@ namespace ShapeFillEditor
         /// </summary>
         private void UpdateImageBounds()
         {
-            float num = previewScale;
-            float num2 = ((shapeSize.Width != 0f) ? shapeSize.Width : 1f) * num;
-            float num3 = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * num;
-            float num4 = num2;
-            float num5 = num3;
-            float num6 = 4f;
+            float scale = previewScale;
+            float scaledWidth = ((shapeSize.Width != 0f) ? shapeSize.Width : 1f) * scale;
+            float scaledHeight = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * scale;
+            float fitWidth = scaledWidth;
+            float fitHeight = scaledHeight;
+            float margin = 4f;
             // Scaling happens only when the shape is at least as large as the canvas in one
             // direction. Smaller shapes are drawn at previewScale.
-            if (canvasSize.Width <= num2 || canvasSize.Height <= num3)
+            if (canvasSize.Width <= scaledWidth || canvasSize.Height <= scaledHeight)
             {
-                if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > num3)
+                if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > scaledHeight)
                 {
-                    num4 = canvasSize.Width - num6 * 2f;
-                    num *= canvasSize.Width / num2;
-                    num5 = num4 / (num2 / num3);
+                    fitWidth = canvasSize.Width - margin * 2f;
+                    scale *= canvasSize.Width / scaledWidth;
+                    fitHeight = fitWidth / (scaledWidth / scaledHeight);
                 }
                 else
                 {
-                    num5 = canvasSize.Height - num6 * 2f;
-                    num *= canvasSize.Height / num3;
-                    num4 = num5 * (num2 / num3);
+                    fitHeight = canvasSize.Height - margin * 2f;
+                    scale *= canvasSize.Height / scaledHeight;
+                    fitWidth = fitHeight * (scaledWidth / scaledHeight);
                 }
             }
-            previewScale = num;
-            float num7 = (canvasSize.Width - num4) / 2f;
-            float num8 = (canvasSize.Height - num5) / 2f;
+            previewScale = scale;
+            float left = (canvasSize.Width - fitWidth) / 2f;
+            float top = (canvasSize.Height - fitHeight) / 2f;
             // previewBounds is shifted down by the margin, while imageBounds is not. The handles
             // follow imageBounds.
-            RectangleF rectangleF = new RectangleF(num7, num8 + num6, num4 - num6, num5 - num6);
+            RectangleF rectangleF = new RectangleF(left, top + margin, fitWidth - margin, fitHeight - margin);
             // Handles are only recomputed when the bounds actually change.
             if (previewBounds != rectangleF)
             {
                 previewBounds = rectangleF;
-                imageBounds = new RectangleF(num7, num8, num4 - num6, num5 - num6);
+                imageBounds = new RectangleF(left, top, fitWidth - margin, fitHeight - margin);
                 // The order runs clockwise from the top-left corner. HitTest casts the list index
                 // straight to HandleTarget, so this order must match that enum.
                 HandlePoints[0] = new PointF(imageBounds.X, imageBounds.Y);
@@ -379,7 +379,7 @@ namespace ShapeFillEditor
             if (showHandlesCheckBox.Checked ||this.previewMode == PreviewMode.Distance
                 || this.handleTarget == HandleTarget.Inside)
             {
-                int num = GeometryHelper.ScaleIntToDpi(6);
+                int handleSize = GeometryHelper.ScaleIntToDpi(6);
                 Pen pen = new Pen(Color.FromArgb(164, 164, 164))
                 {
                     DashStyle = System.Drawing.Drawing2D.DashStyle.Dash
@@ -390,24 +390,24 @@ namespace ShapeFillEditor
                 graphics.DrawLine(pen, HandlePoints[6], HandlePoints[4]);
                 SolidBrush solidBrush = new SolidBrush(Color.White);
                 Pen pen2 = new Pen(Color.FromArgb(66, 66, 66), 1f);
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[0].X - num / 2, HandlePoints[0].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[1].X - num / 2, HandlePoints[1].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[2].X - num / 2, HandlePoints[2].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[3].X - num / 2, HandlePoints[3].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[4].X - num / 2, HandlePoints[4].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[5].X - num / 2, HandlePoints[5].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[6].X - num / 2, HandlePoints[6].Y - num / 2), new Size(num, num)));
-                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[7].X - num / 2, HandlePoints[7].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[0].X - num / 2, (int)HandlePoints[0].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[1].X - num / 2, (int)HandlePoints[1].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[2].X - num / 2, (int)HandlePoints[2].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[3].X - num / 2, (int)HandlePoints[3].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[4].X - num / 2, (int)HandlePoints[4].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[5].X - num / 2, (int)HandlePoints[5].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[6].X - num / 2, (int)HandlePoints[6].Y - num / 2), new Size(num, num)));
-                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[7].X - num / 2, (int)HandlePoints[7].Y - num / 2), new Size(num, num)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[0].X - handleSize / 2, HandlePoints[0].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[1].X - handleSize / 2, HandlePoints[1].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[2].X - handleSize / 2, HandlePoints[2].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[3].X - handleSize / 2, HandlePoints[3].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[4].X - handleSize / 2, HandlePoints[4].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[5].X - handleSize / 2, HandlePoints[5].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[6].X - handleSize / 2, HandlePoints[6].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.FillRectangle(solidBrush, new RectangleF(new PointF(HandlePoints[7].X - handleSize / 2, HandlePoints[7].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[0].X - handleSize / 2, (int)HandlePoints[0].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[1].X - handleSize / 2, (int)HandlePoints[1].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[2].X - handleSize / 2, (int)HandlePoints[2].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[3].X - handleSize / 2, (int)HandlePoints[3].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[4].X - handleSize / 2, (int)HandlePoints[4].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[5].X - handleSize / 2, (int)HandlePoints[5].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[6].X - handleSize / 2, (int)HandlePoints[6].Y - handleSize / 2), new Size(handleSize, handleSize)));
+                graphics.DrawRectangle(pen2, new Rectangle(new Point((int)HandlePoints[7].X - handleSize / 2, (int)HandlePoints[7].Y - handleSize / 2), new Size(handleSize, handleSize)));
             }
-            int num2 = GeometryHelper.ScaleIntToDpi(10);
+            int crossGap = GeometryHelper.ScaleIntToDpi(10);
             PointF pointF = new PointF(markerPosition.X - markerSize / 2, markerPosition.Y - markerSize / 2);
             Pen pen3 = new Pen(Color.Black, 2f);
             Pen pen4 = new Pen(Color.Red);
@@ -432,22 +432,22 @@ namespace ShapeFillEditor
                 // The angle from the canvas centre to the marker is shifted by 180, kept to two
                 // decimals and wrapped into [0, 360). For example, a raw angle of 200 becomes 380
                 // × 100 = 38000, then 38000 % 36000 = 2000, giving 20.00.
-                float num3 = (int)(((double)GeometryHelper
+                float angle = (int)(((double)GeometryHelper
                     .GetAngleDegrees(
                         new PointF(canvasSize.Width / 2f, canvasSize.Height / 2f), markerPosition
                     ) + 180.0) * 100.0) % 36000 / 100f;
-                currentValue.X = num3;
+                currentValue.X = angle;
             }
             xNumeric.Text = currentValue.X.ToString();
             yNumeric.Text = currentValue.Y.ToString();
             graphics.DrawEllipse(pen3, new RectangleF(pointF, new Size(markerSize, markerSize)));
-            PointF pointF2 = new PointF(markerPosition.X, markerPosition.Y - num2);
+            PointF pointF2 = new PointF(markerPosition.X, markerPosition.Y - crossGap);
             PointF pointF3 = new PointF(pointF2.X, pointF2.Y - crossLength);
-            PointF pointF4 = new PointF(markerPosition.X, markerPosition.Y + num2);
+            PointF pointF4 = new PointF(markerPosition.X, markerPosition.Y + crossGap);
             PointF pointF5 = new PointF(pointF4.X, pointF4.Y + crossLength);
-            PointF pointF6 = new PointF(markerPosition.X - num2, markerPosition.Y);
+            PointF pointF6 = new PointF(markerPosition.X - crossGap, markerPosition.Y);
             PointF pointF7 = new PointF(pointF6.X - crossLength, pointF6.Y);
-            PointF pointF8 = new PointF(markerPosition.X + num2, markerPosition.Y);
+            PointF pointF8 = new PointF(markerPosition.X + crossGap, markerPosition.Y);
             PointF pointF9 = new PointF(pointF8.X + crossLength, pointF8.Y);
             graphics.DrawLine(pen4, pointF2, pointF3);
             graphics.DrawLine(pen4, pointF4, pointF5);
@@ -477,8 +477,8 @@ namespace ShapeFillEditor
                                 {
                                     // Each saved stop holds the position as the key, plus a list
                                     // of the RGB value and the transparency.
-                                    var list = new List<float> { GradientStop.Color.RGB, GradientStop.Transparency };
-                                    var item = new KeyValuePair<float, List<float>>(GradientStop.Position, list);
+                                    var stopValues = new List<float> { GradientStop.Color.RGB, GradientStop.Transparency };
+                                    var item = new KeyValuePair<float, List<float>>(GradientStop.Position, stopValues);
                                     keyValuePairList.Add(item);
                                 }
 
@@ -600,14 +600,14 @@ namespace ShapeFillEditor
                                     for (int i = 0; i < keyValuePairList.Count; i++)
                                     {
                                         float key = keyValuePairList[i].Key;
-                                        float num4 = keyValuePairList[i].Value[1];
+                                        float transparency = keyValuePairList[i].Value[1];
                                         if (i < targetShape.Fill.GradientStops.Count)
                                         {
                                             // GradientStops is 1-based, so saved entry i goes to
                                             // stop i + 1.
                                             targetShape.Fill.GradientStops[i + 1].Position = key;
                                             targetShape.Fill.GradientStops[i + 1].Color.RGB = (int)keyValuePairList[i].Value[0];
-                                            targetShape.Fill.GradientStops[i + 1].Transparency = num4;
+                                            targetShape.Fill.GradientStops[i + 1].Transparency = transparency;
                                             if (ApplyToAllShapes() && otherShapes.Count > 0)
                                             {
                                                 foreach (var shape in otherShapes)
@@ -616,7 +616,7 @@ namespace ShapeFillEditor
                                                     {
                                                         shape.Fill.GradientStops[i + 1].Position = key;
                                                         shape.Fill.GradientStops[i + 1].Color.RGB = (int)keyValuePairList[i].Value[0];
-                                                        shape.Fill.GradientStops[i + 1].Transparency = num4;
+                                                        shape.Fill.GradientStops[i + 1].Transparency = transparency;
                                                     }
                                                     catch { }
                                                 }
@@ -626,14 +626,14 @@ namespace ShapeFillEditor
                                         {
                                             // Saved stops beyond the shape's current count are
                                             // inserted rather than overwritten.
-                                            targetShape.Fill.GradientStops.Insert((int)keyValuePairList[i].Value[0], key, num4, -1);
+                                            targetShape.Fill.GradientStops.Insert((int)keyValuePairList[i].Value[0], key, transparency, -1);
                                             if (ApplyToAllShapes() && otherShapes.Count > 0)
                                             {
                                                 foreach (var shape in otherShapes)
                                                 {
                                                     try
                                                     {
-                                                        shape.Fill.GradientStops.Insert((int)keyValuePairList[i].Value[0], key, num4, -1);
+                                                        shape.Fill.GradientStops.Insert((int)keyValuePairList[i].Value[0], key, transparency, -1);
                                                     }
                                                     catch { }
                                                 }
@@ -647,16 +647,16 @@ namespace ShapeFillEditor
                             #region 纯色
                             if (targetShape.Fill.Type == MsoFillType.msoFillSolid)
                             {
-                                List<float> list = savedSolidFill;
+                                List<float> solidFill = savedSolidFill;
                                 // A saved solid fill always holds two values: the RGB value first,
                                 // then the transparency.
                                 if (savedSolidFill.Count > 0)
                                 {
-                                    float num4 = list[0];
-                                    float num5 = list[1];
+                                    float rgb = solidFill[0];
+                                    float transparency = solidFill[1];
 
-                                    targetShape.Fill.ForeColor.RGB = (int)num4;
-                                    targetShape.Fill.Transparency = num5;
+                                    targetShape.Fill.ForeColor.RGB = (int)rgb;
+                                    targetShape.Fill.Transparency = transparency;
 
 
                                     if (ApplyToAllShapes() && otherShapes.Count > 0)
@@ -666,8 +666,8 @@ namespace ShapeFillEditor
                                             try
                                             {
 
-                                                shape.Fill.ForeColor.RGB = (int)num4;
-                                                shape.Fill.Transparency = num5;
+                                                shape.Fill.ForeColor.RGB = (int)rgb;
+                                                shape.Fill.Transparency = transparency;
                                             }
                                             catch { }
                                         }
@@ -736,37 +736,37 @@ namespace ShapeFillEditor
                             // For the solid type, the horizontal marker position becomes the
                             // transparency. It is the fraction across imageBounds, clamped to 0–1.
                             // For example, a marker halfway across gives 0.5.
-                            float num3 = (float)Math.Abs((appliedValue.X - imageBounds.Left) / imageBounds.Size.Width);
-                            if (num3 < 0f)
+                            float transparency = (float)Math.Abs((appliedValue.X - imageBounds.Left) / imageBounds.Size.Width);
+                            if (transparency < 0f)
                             {
-                                num3 = 0f;
+                                transparency = 0f;
                             }
-                            else if (num3 > 1f)
+                            else if (transparency > 1f)
                             {
-                                num3 = 1f;
+                                transparency = 1f;
                             }
                             // The vertical marker position becomes a 24-bit colour value,
                             // proportional to the height and clamped to 0–16777215. For example, a
                             // marker halfway down gives 8388607.
-                            int num4 = (int)((markerPosition.Y - imageBounds.Top) / imageBounds.Height * 16777215);
-                            if (num4 > 16777215)
+                            int rgb = (int)((markerPosition.Y - imageBounds.Top) / imageBounds.Height * 16777215);
+                            if (rgb > 16777215)
                             {
-                                num4 = 16777215;
+                                rgb = 16777215;
                             }
-                            else if (num4 < 0)
+                            else if (rgb < 0)
                             {
-                                num4 = 0;
+                                rgb = 0;
                             }
-                            targetShape.Fill.Transparency = num3;
-                            targetShape.Fill.ForeColor.RGB = num4;
+                            targetShape.Fill.Transparency = transparency;
+                            targetShape.Fill.ForeColor.RGB = rgb;
                             if (ApplyToAllShapes() && otherShapes.Count > 0)
                             {
                                 foreach (var shape in otherShapes)
                                 {
                                     try
                                     {
-                                        shape.Fill.Transparency = num3;
-                                        shape.Fill.ForeColor.RGB = num4;
+                                        shape.Fill.Transparency = transparency;
+                                        shape.Fill.ForeColor.RGB = rgb;
                                     }
                                     catch { }
                                 }
@@ -865,9 +865,9 @@ namespace ShapeFillEditor
             if (e.Anchors != null)
             {
                 float position = e.Anchors.Position / 100f;
-                int num = ColorMatcher.ToBgrHex(e.Anchors.Color);
+                int rgb = ColorMatcher.ToBgrHex(e.Anchors.Color);
                 float transparency = e.Anchors.Transparency / 100f;
-                targetShape.Fill.GradientStops.Insert(num, position, transparency);
+                targetShape.Fill.GradientStops.Insert(rgb, position, transparency);
                 GradientStop value = targetShape.Fill.GradientStops[targetShape.Fill.GradientStops.Count];
                 if (ApplyToAllShapes() && otherShapes.Count > 0)
                 {
@@ -875,7 +875,7 @@ namespace ShapeFillEditor
                     {
                         try
                         {
-                            shape.Fill.GradientStops.Insert(num, position, transparency);
+                            shape.Fill.GradientStops.Insert(rgb, position, transparency);
                         }catch { }
                     }
                 }
@@ -1085,8 +1085,8 @@ namespace ShapeFillEditor
                 }
                 // The marker's vertical position is derived from the resolved colour value, using
                 // the inverse of the mapping in RedrawPreview.
-                int num = PowerPointHelpers.ResolveColorRgb(targetShape.Fill.ForeColor);
-                markerPosition.Y = num / 1.6777215E+07f * imageBounds.Height + imageBounds.Top;
+                int rgb = PowerPointHelpers.ResolveColorRgb(targetShape.Fill.ForeColor);
+                markerPosition.Y = rgb / 1.6777215E+07f * imageBounds.Height + imageBounds.Top;
                 currentValue = markerPosition;
                 RefreshPreviewAsync();
             }
@@ -1134,19 +1134,19 @@ namespace ShapeFillEditor
             }
             else
             {
-                float num = ((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) * previewScale;
-                float num2 = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * previewScale;
+                float scaledWidth = ((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) * previewScale;
+                float scaledHeight = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * previewScale;
                 // previewScale is shrunk again when the shape is larger than the preview box. This
                 // is the same test as in UpdateImageBounds.
-                if (previewBox.Width <= num || previewBox.Height <= num2)
+                if (previewBox.Width <= scaledWidth || previewBox.Height <= scaledHeight)
                 {
-                    if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > num2)
+                    if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > scaledHeight)
                     {
-                        previewScale *= previewBox.Width / num;
+                        previewScale *= previewBox.Width / scaledWidth;
                     }
                     else
                     {
-                        previewScale *= previewBox.Height / num2;
+                        previewScale *= previewBox.Height / scaledHeight;
                     }
                 }
                 currentValue.X = System.Convert.ToSingle(xNumeric.Text);
@@ -1174,17 +1174,17 @@ namespace ShapeFillEditor
             }
             else
             {
-                float num = ((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) * previewScale;
-                float num2 = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * previewScale;
-                if (previewBox.Width <= num || previewBox.Height <= num2)
+                float scaledWidth = ((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) * previewScale;
+                float scaledHeight = ((!GeometryHelper.FloatApproxEqual(shapeSize.Height, 0f, 1E-05f)) ? shapeSize.Height : 1f) * previewScale;
+                if (previewBox.Width <= scaledWidth || previewBox.Height <= scaledHeight)
                 {
-                    if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > num2)
+                    if (((!GeometryHelper.FloatApproxEqual(shapeSize.Width, 0f, 1E-05f)) ? shapeSize.Width : 1f) > scaledHeight)
                     {
-                        previewScale *= previewBox.Width / num;
+                        previewScale *= previewBox.Width / scaledWidth;
                     }
                     else
                     {
-                        previewScale *= previewBox.Height / num2;
+                        previewScale *= previewBox.Height / scaledHeight;
                     }
                 }
                 currentValue.Y = System.Convert.ToSingle(yNumeric.Text);
@@ -1223,7 +1223,7 @@ namespace ShapeFillEditor
 
         private void PreviewBox_MouseMove(object sender, MouseEventArgs e)
         {
-            int num = GeometryHelper.ScaleIntToDpi(10);
+            int markerPadding = GeometryHelper.ScaleIntToDpi(10);
              if (showHandlesCheckBox.Checked || this.previewMode == PreviewMode.Distance)
             {
                 if (!isDragging)
@@ -1235,7 +1235,7 @@ namespace ShapeFillEditor
                         var pointF = new PointF(markerPosition.X - markerSize / 2,
                             markerPosition.Y - markerSize / 2);
                         var rectangleF =
-                            new RectangleF(pointF, new SizeF((float)(markerSize + num), (float)(markerSize + num)));
+                            new RectangleF(pointF, new SizeF((float)(markerSize + markerPadding), (float)(markerSize + markerPadding)));
                         Cursor = rectangleF.Contains(e.Location) ? Cursors.Hand : Cursors.Arrow;
                     }
                 }
@@ -1245,7 +1245,7 @@ namespace ShapeFillEditor
                 var pointF = new PointF(markerPosition.X - markerSize / 2, markerPosition.Y - markerSize / 2);
                 var rectangleF = new RectangleF(
                     pointF,
-                    new SizeF((float)(markerSize + num), (float)(markerSize + num)));
+                    new SizeF((float)(markerSize + markerPadding), (float)(markerSize + markerPadding)));
                 Cursor = rectangleF.Contains(e.Location) ? Cursors.Hand : Cursors.Arrow;
             }
         }
@@ -1406,20 +1406,20 @@ namespace ShapeFillEditor
         /// </summary>
         private int LoadGradientPosition(bool force = false)
         {
-            int num = -1;
+            int gradientType = -1;
             RectangleF rectangleF = RectangleF.Empty;
             RectangleF rectangleF2 = RectangleF.Empty;
             if (initialized)
             {
                 rectangleF.X = ((gradientTypeComboBox.SelectedIndex == 0) ? 0 : 50000);
                 rectangleF.Y = ((gradientTypeComboBox.SelectedIndex == 0) ? 1 : 50000);
-                num = gradientTypeComboBox.SelectedIndex;
+                gradientType = gradientTypeComboBox.SelectedIndex;
             }
             else
             {
-                num = ShapeArranger.GetInstance().ReadGradientFromClipboard(targetShape, ref rectangleF, ref rectangleF2);
+                gradientType = ShapeArranger.GetInstance().ReadGradientFromClipboard(targetShape, ref rectangleF, ref rectangleF2);
             }
-            if (gradientTypeComboBox.SelectedIndex == 0 || num == 0)
+            if (gradientTypeComboBox.SelectedIndex == 0 || gradientType == 0)
             {
                 // X is taken as sixty-thousandths of a degree and Y is multiplied by 100. For
                 // example, an X of 5400000 gives 90 degrees.
@@ -1430,13 +1430,13 @@ namespace ShapeFillEditor
             }
             else
             {
-                if (gradientTypeComboBox.SelectedIndex == 4 || num == 4)
+                if (gradientTypeComboBox.SelectedIndex == 4 || gradientType == 4)
                 {
                     // For the solid type, the marker is placed from the fill's transparency and
                     // colour, the inverse of the mapping in RedrawPreview.
-                    int num2 = PowerPointHelpers.ResolveColorRgb(targetShape.Fill.ForeColor);
+                    int rgb = PowerPointHelpers.ResolveColorRgb(targetShape.Fill.ForeColor);
                     markerPosition.X = targetShape.Fill.Transparency * imageBounds.Size.Width + imageBounds.Left;
-                    markerPosition.Y = num2 / 1.6777215E+07f * imageBounds.Height + imageBounds.Top;
+                    markerPosition.Y = rgb / 1.6777215E+07f * imageBounds.Height + imageBounds.Top;
                     currentValue = markerPosition;
                 }
                 else
@@ -1450,7 +1450,7 @@ namespace ShapeFillEditor
                     markerPosition.Y = previewScale * currentValue.Y + previewBox.Height / 2f;
                 }
             }
-            return num;
+            return gradientType;
         }
 
         /// <summary>
@@ -1510,36 +1510,36 @@ namespace ShapeFillEditor
                 return;
             if (gradientTypeComboBox.SelectedIndex != 4 && targetShape.Fill.Type == MsoFillType.msoFillGradient)
             {
-                int num = targetShape.Fill.GradientStops.Count;
-                List<List<float>> list = new List<List<float>>();
-                List<GradientStop> list2 = new List<GradientStop>();
+                int stopIndex = targetShape.Fill.GradientStops.Count;
+                List<List<float>> newStops = new List<List<float>>();
+                List<GradientStop> sortedStops = new List<GradientStop>();
                 foreach (GradientStop item in targetShape.Fill.GradientStops)
                 {
-                    list2.Add(item);
+                    sortedStops.Add(item);
                 }
-                list2 = list2.OrderBy((GradientStop stop) => stop.Position).ToList();
-                while (num > 1)
+                sortedStops = sortedStops.OrderBy((GradientStop stop) => stop.Position).ToList();
+                while (stopIndex > 1)
                 {
-                    list.Add(new List<float>
+                    newStops.Add(new List<float>
                     {
-                        (list2[num - 1].Position + list2[num - 2].Position) / 2f + 0.01f,
-                        PowerPointHelpers.ResolveCoreColorRgb(list2[num - 1].Color),
-                        list2[num - 1].Transparency
+                        (sortedStops[stopIndex - 1].Position + sortedStops[stopIndex - 2].Position) / 2f + 0.01f,
+                        PowerPointHelpers.ResolveCoreColorRgb(sortedStops[stopIndex - 1].Color),
+                        sortedStops[stopIndex - 1].Transparency
                     });
-                    list.Add(new List<float>
+                    newStops.Add(new List<float>
                     {
-                        (list2[num - 1].Position + list2[num - 2].Position) / 2f,
-                        PowerPointHelpers.ResolveCoreColorRgb(list2[num - 2].Color),
-                        list2[num - 2].Transparency
+                        (sortedStops[stopIndex - 1].Position + sortedStops[stopIndex - 2].Position) / 2f,
+                        PowerPointHelpers.ResolveCoreColorRgb(sortedStops[stopIndex - 2].Color),
+                        sortedStops[stopIndex - 2].Transparency
                     });
-                    num--;
+                    stopIndex--;
                 }
-                if (list.Count > 0)
+                if (newStops.Count > 0)
                 {
-                    for (int i = 0; i < list.Count; i++)
+                    for (int i = 0; i < newStops.Count; i++)
                     {
-                        targetShape.Fill.GradientStops.Insert((int)list.ElementAt(i)[1],
-                            list.ElementAt(i)[0], list.ElementAt(i)[2]);
+                        targetShape.Fill.GradientStops.Insert((int)newStops.ElementAt(i)[1],
+                            newStops.ElementAt(i)[0], newStops.ElementAt(i)[2]);
                     }
                     LoadFill(targetShape);
                     RefreshPreviewAsync();
