@@ -44,8 +44,7 @@ namespace PptImageSpotlight
 	{
 		private string GetTempFolder()
 		{
-			bool flag = string.IsNullOrEmpty(this.tempFolder);
-			if (flag)
+			if (string.IsNullOrEmpty(this.tempFolder))
 			{
 				this.tempFolder = PowerPointHelpers.GetInstance().GetCommonDataPath();
 				this.tempFolder += StringTable.GetString2(81208);
@@ -56,8 +55,7 @@ namespace PptImageSpotlight
 
 		public static SpotlightForm GetInstance()
 		{
-			bool flag = SpotlightForm.instance == null;
-			if (flag)
+			if (SpotlightForm.instance == null)
 			{
 				SpotlightForm.instance = new SpotlightForm();
 			}
@@ -79,8 +77,7 @@ namespace PptImageSpotlight
 			this.showMarkerCheckBox.CheckedChanged += new EventHandler(this.OnShowMarkerCheckedChanged);
 			try
 			{
-				bool flag = FileDownloader.IsInternetConnected();
-				if (flag)
+				if (FileDownloader.IsInternetConnected())
 				{
 					this.browser.NavigateTo(SettingsLoader.GetDefaultText());
 				}
@@ -104,32 +101,29 @@ namespace PptImageSpotlight
 			this.SetMarkerVisible(this.showMarkerCheckBox.Visible);
 		}
 
-		private void OnShowMarkerCheckedChanged(object a, EventArgs b)
+		private void OnShowMarkerCheckedChanged(object sender, EventArgs e)
 		{
 			this.SetMarkerVisible(this.showMarkerCheckBox.Checked);
 		}
 
 		public void LoadSelectedShape()
 		{
-			bool flag = PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (PowerPointHelpers.HasSelectedShapes(null))
 			{
 				this.selectedShape = PowerPointHelpers.CollectSelectedShapes().First<Shape>();
 			}
-			bool flag2 = this.selectedShape == null;
-			if (!flag2)
+			bool noShapeSelected = this.selectedShape == null;
+			if (!noShapeSelected)
 			{
 				this.hasText = ShapeArranger.GetInstance().HasEditableText(this.selectedShape);
 				// If the shape already carries an original from an earlier apply, that original is
 				// used as the source. Only then can Restore run.
 				this.hasEmbeddedBitmap = SlideAnimator.GetInstance().TrySaveEmbeddedBitmap(this.selectedShape, out this.sourceImagePath);
 				this.restoreButton.Enabled = this.hasEmbeddedBitmap;
-				bool flag3 = !this.hasEmbeddedBitmap;
-				if (flag3)
+				if (!this.hasEmbeddedBitmap)
 				{
 					this.sourceImagePath = (ShapeArranger.GetInstance().IsPictureShape(this.selectedShape) ? PowerPointHelper2.CopyShapeToFile(this.selectedShape) : PowerPointHelper2.ExportShapeToTempFile(this.selectedShape, true, 0, 0, ""));
-					bool flag4 = File.Exists(this.sourceImagePath);
-					if (flag4)
+					if (File.Exists(this.sourceImagePath))
 					{
 						SizeF slideSizeFormat = PowerPointHelpers.GetSlideSize();
 						// Large exports are scaled to at most twice the slide size, which bounds
@@ -167,9 +161,9 @@ namespace PptImageSpotlight
 			}
 		}
 
-		protected override void buttonExit_Click(object a, EventArgs b)
+		protected override void buttonExit_Click(object sender, EventArgs e)
 		{
-			base.buttonExit_Click(a, b);
+			base.buttonExit_Click(sender, e);
 			try
 			{
 				// Deleting the temp folder and clearing its path makes GetTempFolder recreate it
@@ -186,19 +180,18 @@ namespace PptImageSpotlight
 			}
 		}
 
-		private bool HasFillTag(Shape a)
+		private bool HasFillTag(Shape shape)
 		{
-			return PowerPointHelpers.ShapeHasTag(a, StringTable.GetString2(64348));
+			return PowerPointHelpers.ShapeHasTag(shape, StringTable.GetString2(64348));
 		}
 
-		private void OnEffectTypeChanged(object a, EventArgs b)
+		private void OnEffectTypeChanged(object sender, EventArgs e)
 		{
 			this.isRendered = false;
 			// Index 0 is the plain blur, which has no focus circle, so the marker toggle is hidden
 			// for it.
 			this.showMarkerCheckBox.Visible = (this.effectComboBox.SelectedIndex > 0);
-			bool flag = !this.showMarkerCheckBox.Visible;
-			if (flag)
+			if (!this.showMarkerCheckBox.Visible)
 			{
 				this.SetMarkerVisible(false);
 			}
@@ -208,53 +201,47 @@ namespace PptImageSpotlight
 			}
 		}
 
-		private void OnDegreeTextChanged(object a, EventArgs b)
+		private void OnDegreeTextChanged(object sender, EventArgs e)
 		{
 			this.isRendered = false;
 		}
 
-		private void OnApplyClick(object a, EventArgs b)
+		private void OnApplyClick(object sender, EventArgs e)
 		{
-			bool flag = this.selectedShape != null;
-			if (flag)
+			if (this.selectedShape != null)
 			{
-				bool flag2 = PowerPointHelpers.IsControlPressed();
+				bool pasteCopy = PowerPointHelpers.IsControlPressed();
 				// Holding Ctrl skips the copy and modifies the selected shape in place. Otherwise
 				// a pasted copy is modified and the original is kept.
-				flag2 = !flag2;
+				pasteCopy = !pasteCopy;
 				// A changed strength or effect invalidates a cached render even if no change event
 				// was seen.
-				bool flag3 = this.lastDegreeText != this.degreeUpDown.Text || this.lastEffectType != this.effectComboBox.SelectedIndex;
-				if (flag3)
+				if (this.lastDegreeText != this.degreeUpDown.Text || this.lastEffectType != this.effectComboBox.SelectedIndex)
 				{
 					this.isRendered = false;
 				}
 				else if (this.isRendered)
 				{
 					Point point;
-					int num;
-					this.GetImageCenterAndRadius(out point, out num);
-					bool flag10 = !point.Equals(this.lastCenter) || num != this.lastRadius;
-					if (flag10)
+					int radius;
+					this.GetImageCenterAndRadius(out point, out radius);
+					if (!point.Equals(this.lastCenter) || radius != this.lastRadius)
 					{
 						this.isRendered = false;
 					}
 				}
-				bool flag4 = !this.isRendered;
-				if (flag4)
+				if (!this.isRendered)
 				{
 					// Without a current render, apply is deferred to OnApplyRendered, which calls
 					// ApplyRenderedImage on the UI thread.
-					this.pasteCopyOnApply = flag2;
+					this.pasteCopyOnApply = pasteCopy;
 					this.StartRender(new AsyncCallback(this.OnApplyRendered));
 				}
 				else
 				{
-					bool flag5 = File.Exists(this.resultImagePath);
-					if (flag5)
+					if (File.Exists(this.resultImagePath))
 					{
-						bool flag6 = flag2;
-						if (flag6)
+						if (pasteCopy)
 						{
 							this.selectedShape = PowerPointHelper2.PasteShapeCopy(this.selectedShape, true, true, true);
 						}
@@ -262,23 +249,21 @@ namespace PptImageSpotlight
 						// Grouped shapes carrying the fill tag get the picture as fill in their
 						// picture- or texture-filled members. All other shapes have the picture
 						// replaced.
-						bool flag7 = this.HasFillTag(this.selectedShape) && this.selectedShape.Type == MsoShapeType.msoGroup;
-						if (flag7)
+						if (this.HasFillTag(this.selectedShape) && this.selectedShape.Type == MsoShapeType.msoGroup)
 						{
 							PowerPointHelpers.StartUndoEntry();
-							List<Shape> list = new List<Shape>();
-							bool flag8 = this.selectedShape.Type == MsoShapeType.msoGroup;
-							if (flag8)
+							List<Shape> targetShapes = new List<Shape>();
+							if (this.selectedShape.Type == MsoShapeType.msoGroup)
 							{
 								IEnumerable<Shape> source = this.selectedShape.GroupItems.Cast<Shape>();
 								Func<Shape, bool> func = (Shape ishape) => ishape.Fill.Type == MsoFillType.msoFillPicture || ishape.Fill.Type == MsoFillType.msoFillTextured;
-								list = source.Where(func).ToList<Shape>();
+								targetShapes = source.Where(func).ToList<Shape>();
 							}
 							else
 							{
-								list.Add(this.selectedShape);
+								targetShapes.Add(this.selectedShape);
 							}
-							ShapeArranger.GetInstance().FillShapesWithPicture(list, this.resultImagePath, this.selectedShape, this.selectedShape, true, false);
+							ShapeArranger.GetInstance().FillShapesWithPicture(targetShapes, this.resultImagePath, this.selectedShape, this.selectedShape, true, false);
 						}
 						else
 						{
@@ -289,8 +274,7 @@ namespace PptImageSpotlight
 						// custom XML, and the shape is tagged. Later loads then find the embedded
 						// bitmap and blur from the original rather than from an already blurred
 						// image.
-						bool flag9 = !this.hasEmbeddedBitmap;
-						if (flag9)
+						if (!this.hasEmbeddedBitmap)
 						{
 							CustomXMLPart customerData = this.selectedShape.CustomerData.Add();
 							XElement content = new XElement(StringTable.GetString2(81192), ImageEffects.ImageToBase64Png(this.sourceBitmap));
@@ -303,29 +287,25 @@ namespace PptImageSpotlight
 			}
 		}
 
-		private void OnPreviewClick(object a, EventArgs b)
+		private void OnPreviewClick(object sender, EventArgs e)
 		{
-			bool flag = this.lastDegreeText != this.degreeUpDown.Text || this.lastEffectType != this.effectComboBox.SelectedIndex;
-			if (flag)
+			if (this.lastDegreeText != this.degreeUpDown.Text || this.lastEffectType != this.effectComboBox.SelectedIndex)
 			{
 				this.isRendered = false;
 			}
-			bool flag2 = this.isRendered;
-			if (flag2)
+			if (this.isRendered)
 			{
 				Point point;
-				int num;
-				this.GetImageCenterAndRadius(out point, out num);
+				int radius;
+				this.GetImageCenterAndRadius(out point, out radius);
 				// Moving or resizing the focus circle only invalidates a render that is otherwise
 				// current.
-				bool flag3 = !point.Equals(this.lastCenter) || num != this.lastRadius;
-				if (flag3)
+				if (!point.Equals(this.lastCenter) || radius != this.lastRadius)
 				{
 					this.isRendered = false;
 				}
 			}
-			bool flag4 = !this.isRendered;
-			if (flag4)
+			if (!this.isRendered)
 			{
 				this.StartRender(new AsyncCallback(this.OnPreviewRendered));
 			}
@@ -343,8 +323,7 @@ namespace PptImageSpotlight
 			bool invokeRequired = base.InvokeRequired;
 			if (invokeRequired)
 			{
-				bool flag = value == null;
-				if (flag)
+				if (value == null)
 				{
 					value = new MethodInvoker(context.Display);
 				}
@@ -354,8 +333,7 @@ namespace PptImageSpotlight
 			{
 				// No result file means the render produced nothing, and the overlay is shown in
 				// place of the image.
-				bool flag2 = File.Exists(this.resultImagePath);
-				if (flag2)
+				if (File.Exists(this.resultImagePath))
 				{
 					this.previewPictureBox.Image = context.bitmap;
 				}
@@ -367,22 +345,22 @@ namespace PptImageSpotlight
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void GetImageCenterAndRadius(out Point point, out int r)
+		private void GetImageCenterAndRadius(out Point point, out int radius)
 		{
-			Color[,] array = this.pixelColors;
-			float num = (float)array.GetLength(0) / (float)this.previewPictureBox.Width;
-			float num2 = (float)array.GetLength(1) / (float)this.previewPictureBox.Height;
+			Color[,] pixels = this.pixelColors;
+			float scaleX = (float)pixels.GetLength(0) / (float)this.previewPictureBox.Width;
+			float scaleY = (float)pixels.GetLength(1) / (float)this.previewPictureBox.Height;
 			// The larger ratio is the one Zoom mode fits by, so it converts box pixels to image
 			// pixels.
-			float num3 = Math.Max(num, num2);
+			float scale = Math.Max(scaleX, scaleY);
 			// Maps the preview-space marker into source-pixel space. The zoomed image is centred,
 			// so the letterbox margin is subtracted. Example: a 1132x387 image in a 566x387 box
 			// gives scale 2, and centre (283,193) maps to (566,193), because the vertical margin
 			// (774-387)/2 is removed.
-			int x = (int)((float)this.markerCenter.X * num3 - ((float)this.previewPictureBox.Width * num3 - (float)array.GetLength(0)) / 2f);
-			int y = (int)((float)this.markerCenter.Y * num3 - ((float)this.previewPictureBox.Height * num3 - (float)array.GetLength(1)) / 2f);
+			int x = (int)((float)this.markerCenter.X * scale - ((float)this.previewPictureBox.Width * scale - (float)pixels.GetLength(0)) / 2f);
+			int y = (int)((float)this.markerCenter.Y * scale - ((float)this.previewPictureBox.Height * scale - (float)pixels.GetLength(1)) / 2f);
 			point = new Point(x, y);
-			r = (int)((float)this.markerRadius * num3);
+			radius = (int)((float)this.markerRadius * scale);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -390,8 +368,7 @@ namespace PptImageSpotlight
 		{
 			try
 			{
-				bool flag = this.sourceBitmap != null;
-				if (flag)
+				if (this.sourceBitmap != null)
 				{
 					RenderContext context = new RenderContext();
 					context.owner = this;
@@ -409,8 +386,7 @@ namespace PptImageSpotlight
 					this.lastDegreeText = this.degreeUpDown.Text;
 					// The radial and directional effects get at least 10, even when the strength
 					// is set to 0.
-					bool flag2 = context.deree < 10;
-					if (flag2)
+					if (context.deree < 10)
 					{
 						context.deree = 10;
 					}
@@ -442,8 +418,7 @@ namespace PptImageSpotlight
 			{
 				((MethodInvoker)((AsyncResult)result).AsyncDelegate).EndInvoke(result);
 				this.isRendered = true;
-				bool flag = value == null;
-				if (flag)
+				if (value == null)
 				{
 					value = new MethodInvoker(this.EnableButtons);
 				}
@@ -463,8 +438,7 @@ namespace PptImageSpotlight
 			{
 				((MethodInvoker)((AsyncResult)result).AsyncDelegate).EndInvoke(result);
 				this.isRendered = true;
-				bool flag = value == null;
-				if (flag)
+				if (value == null)
 				{
 					value = new MethodInvoker(this.ApplyRenderedImage);
 				}
@@ -500,8 +474,7 @@ namespace PptImageSpotlight
 		{
 			// Called from script in the embedded page, so it checks the selection and any render
 			// in progress before changing settings.
-			bool flag = !PowerPointHelpers.HasSelectedShapes(null);
-			if (flag)
+			if (!PowerPointHelpers.HasSelectedShapes(null))
 			{
 				MessageDisplay.Show2(StringTable.GetString2(123932), null, StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, StringTable.GetString2(55914), StringTable.GetString2(55922), -1, false, StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Warning, "", false);
 			}
@@ -517,16 +490,14 @@ namespace PptImageSpotlight
 					// The type argument is 1-based while the combo index is 0-based. The cx and cy
 					// arguments are fractions of the preview size.
 					this.effectComboBox.SelectedIndex = type - 1;
-					bool flag2 = this.degreeUpDown.Text != level.ToString();
-					if (flag2)
+					if (this.degreeUpDown.Text != level.ToString())
 					{
 						this.isRendered = false;
 						this.degreeUpDown.Text = level.ToString();
 					}
 					int x = (int)(cx * (double)this.previewPictureBox.Width);
 					int y = (int)(cy * (double)this.previewPictureBox.Height);
-					bool flag3 = this.markerCenter.X != x || this.markerCenter.Y != y;
-					if (flag3)
+					if (this.markerCenter.X != x || this.markerCenter.Y != y)
 					{
 						this.markerCenter = new Point(x, y);
 						this.previewPictureBox.Invalidate();
@@ -538,7 +509,7 @@ namespace PptImageSpotlight
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnRestoreClick(object a, EventArgs b)
+		private void OnRestoreClick(object sender, EventArgs e)
 		{
 			bool embedded = this.hasEmbeddedBitmap;
 			if (embedded)
@@ -555,17 +526,17 @@ namespace PptImageSpotlight
 			this.restoreButton.Enabled = false;
 		}
 
-		private void OnDegreeValueChanged(object a, EventArgs b)
+		private void OnDegreeValueChanged(object sender, EventArgs e)
 		{
 			this.isRendered = false;
 		}
 
-		private void OnSettingChanged(object a, EventArgs b)
+		private void OnSettingChanged(object sender, EventArgs e)
 		{
 			this.isRendered = false;
 		}
 
-		private void OnVisibleChanged(object a, EventArgs b)
+		private void OnVisibleChanged(object sender, EventArgs e)
 		{
 			bool visible = base.Visible;
 			if (visible)
@@ -574,87 +545,77 @@ namespace PptImageSpotlight
 			}
 		}
 
-		private void SetMarkerVisible(bool b)
+		private void SetMarkerVisible(bool visible)
 		{
-			bool flag = this.markerVisible != b;
-			if (flag)
+			if (this.markerVisible != visible)
 			{
-				this.markerVisible = b;
+				this.markerVisible = visible;
 				this.previewPictureBox.Invalidate();
 			}
 		}
 
-		private void OnPreviewMouseDown(object a, MouseEventArgs b)
+		private void OnPreviewMouseDown(object sender, MouseEventArgs e)
 		{
-			bool flag = b.Button == MouseButtons.Left && this.markerVisible;
-			if (flag)
+			if (e.Button == MouseButtons.Left && this.markerVisible)
 			{
 				this.isDragging = true;
-				this.markerCenter = new Point(b.X, b.Y);
-				Control control = a as Control;
-				bool flag2 = control != null;
-				if (flag2)
+				this.markerCenter = new Point(e.X, e.Y);
+				Control control = sender as Control;
+				if (control != null)
 				{
 					control.Invalidate();
 				}
 			}
 		}
 
-		private void OnPreviewMouseUp(object a, MouseEventArgs b)
+		private void OnPreviewMouseUp(object sender, MouseEventArgs e)
 		{
-			bool flag = this.isDragging && this.markerVisible;
-			if (flag)
+			if (this.isDragging && this.markerVisible)
 			{
 				this.isDragging = false;
-				Point empty = new Point(b.X, b.Y);
+				Point empty = new Point(e.X, e.Y);
 				// The radius is the distance from the pressed point to the release point, so
 				// dragging draws the circle outward from its centre.
 				this.markerRadius = (int)Math.Sqrt((double)((this.markerCenter.X - empty.X) * (this.markerCenter.X - empty.X) + (this.markerCenter.Y - empty.Y) * (this.markerCenter.Y - empty.Y)));
-				Control control = a as Control;
-				bool flag2 = control != null;
-				if (flag2)
+				Control control = sender as Control;
+				if (control != null)
 				{
 					control.Invalidate();
 				}
 			}
 		}
 
-		private void OnPreviewMouseMove(object a, MouseEventArgs b)
+		private void OnPreviewMouseMove(object sender, MouseEventArgs e)
 		{
-			bool flag = this.isDragging && this.markerVisible;
-			if (flag)
+			if (this.isDragging && this.markerVisible)
 			{
-				Point empty = new Point(b.X, b.Y);
+				Point empty = new Point(e.X, e.Y);
 				this.markerRadius = (int)Math.Sqrt((double)((this.markerCenter.X - empty.X) * (this.markerCenter.X - empty.X) + (this.markerCenter.Y - empty.Y) * (this.markerCenter.Y - empty.Y)));
-				Control control = a as Control;
-				bool flag2 = control != null;
-				if (flag2)
+				Control control = sender as Control;
+				if (control != null)
 				{
 					control.Invalidate();
 				}
 			}
 		}
 
-		private void OnPreviewPaint(object a, PaintEventArgs b)
+		private void OnPreviewPaint(object sender, PaintEventArgs e)
 		{
-			bool flag = this.markerVisible;
-			if (flag)
+			if (this.markerVisible)
 			{
-				b.Graphics.DrawLine(Pens.Green, this.markerCenter.X - 5, this.markerCenter.Y, this.markerCenter.X + 5, this.markerCenter.Y);
-				b.Graphics.DrawLine(Pens.Green, this.markerCenter.X, this.markerCenter.Y - 5, this.markerCenter.X, this.markerCenter.Y + 5);
-				bool flag2 = this.markerRadius > 0;
-				if (flag2)
+				e.Graphics.DrawLine(Pens.Green, this.markerCenter.X - 5, this.markerCenter.Y, this.markerCenter.X + 5, this.markerCenter.Y);
+				e.Graphics.DrawLine(Pens.Green, this.markerCenter.X, this.markerCenter.Y - 5, this.markerCenter.X, this.markerCenter.Y + 5);
+				if (this.markerRadius > 0)
 				{
 					Rectangle rectangle = new Rectangle(this.markerCenter.X - this.markerRadius, this.markerCenter.Y - this.markerRadius, this.markerRadius * 2, this.markerRadius * 2);
-					b.Graphics.DrawEllipse(Pens.Red, rectangle);
+					e.Graphics.DrawEllipse(Pens.Red, rectangle);
 				}
 			}
 		}
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -942,38 +903,33 @@ namespace PptImageSpotlight
 			this.previewButton.Enabled = true;
 			this.restoreButton.Enabled = true;
 			PowerPointHelpers.StartUndoEntry();
-			bool flag = File.Exists(this.resultImagePath);
-			if (flag)
+			if (File.Exists(this.resultImagePath))
 			{
-				bool flag5 = this.pasteCopyOnApply;
-				if (flag5)
+				if (this.pasteCopyOnApply)
 				{
 					this.selectedShape = PowerPointHelper2.PasteShapeCopy(this.selectedShape, true, true, true);
 				}
-				bool flag2 = this.HasFillTag(this.selectedShape) && this.selectedShape.Type == MsoShapeType.msoGroup;
-				if (flag2)
+				if (this.HasFillTag(this.selectedShape) && this.selectedShape.Type == MsoShapeType.msoGroup)
 				{
-					List<Shape> list = new List<Shape>();
-					bool flag3 = this.selectedShape.Type == MsoShapeType.msoGroup;
-					if (flag3)
+					List<Shape> targetShapes = new List<Shape>();
+					if (this.selectedShape.Type == MsoShapeType.msoGroup)
 					{
 						IEnumerable<Shape> source = this.selectedShape.GroupItems.Cast<Shape>();
 						Func<Shape, bool> func = (Shape ishape) => ishape.Fill.Type == MsoFillType.msoFillPicture || ishape.Fill.Type == MsoFillType.msoFillTextured;
-						list = source.Where(func).ToList<Shape>();
+						targetShapes = source.Where(func).ToList<Shape>();
 					}
 					else
 					{
-						list.Add(this.selectedShape);
+						targetShapes.Add(this.selectedShape);
 					}
-					ShapeArranger.GetInstance().FillShapesWithPicture(list, this.resultImagePath, this.selectedShape, this.selectedShape, true, false);
+					ShapeArranger.GetInstance().FillShapesWithPicture(targetShapes, this.resultImagePath, this.selectedShape, this.selectedShape, true, false);
 				}
 				else
 				{
 					this.selectedShape = SlideAnimator.GetInstance().FillShapeWithPicture(this.selectedShape, false, null, this.resultImagePath, false, false);
 				}
 				this.selectedShape.Select(MsoTriState.msoTrue);
-				bool flag4 = !this.hasEmbeddedBitmap;
-				if (flag4)
+				if (!this.hasEmbeddedBitmap)
 				{
 					CustomXMLPart customerData = this.selectedShape.CustomerData.Add();
 					XElement content = new XElement(StringTable.GetString2(81192), ImageEffects.ImageToBase64Png(this.sourceBitmap));
@@ -1072,8 +1028,7 @@ namespace PptImageSpotlight
 
 			public void Display()
 			{
-				bool flag = File.Exists(this.owner.resultImagePath);
-				if (flag)
+				if (File.Exists(this.owner.resultImagePath))
 				{
 					this.owner.previewPictureBox.Image = this.bitmap;
 				}
@@ -1093,8 +1048,7 @@ namespace PptImageSpotlight
 			/// </summary>
 			public void Run()
 			{
-				bool flag3 = this.type == 0;
-				if (flag3)
+				if (this.type == 0)
 				{
 					UsageTracker.GetInstance().Record(StringTable.GetString2(63724), StringTable.GetString2(332544), StringTable.GetString2(60540), StringTable.GetString2(462020));
 					// The plain blur covers the whole clone. It ignores the focus circle, which
@@ -1115,8 +1069,7 @@ namespace PptImageSpotlight
 					}
 					// The blur amount is capped at 255. With a strength of at most 100 neither
 					// formula reaches the cap, so it only matters for larger inputs.
-					bool flag4 = val > 255;
-					if (flag4)
+					if (val > 255)
 					{
 						val = 255;
 					}
@@ -1126,8 +1079,7 @@ namespace PptImageSpotlight
 				}
 				else
 				{
-					bool flag5 = this.type == 1;
-					if (flag5)
+					if (this.type == 1)
 					{
 						UsageTracker.GetInstance().Record(StringTable.GetString2(63724), StringTable.GetString2(462056), StringTable.GetString2(60540), StringTable.GetString2(462066));
 						// The final argument is the only difference between the type 1 and type 2
@@ -1138,8 +1090,7 @@ namespace PptImageSpotlight
 					}
 					else
 					{
-						bool flag6 = this.type == 2;
-						if (flag6)
+						if (this.type == 2)
 						{
 							UsageTracker.GetInstance().Record(StringTable.GetString2(63724), StringTable.GetString2(462102), StringTable.GetString2(60540), StringTable.GetString2(462112));
 							Bitmap bitmap2 = ImageEffects.ApplyRadialBlurParallel(this.owner.pixelColors, this.pointCenter, this.radius, this.deree, true);
@@ -1148,8 +1099,7 @@ namespace PptImageSpotlight
 						}
 						else
 						{
-							bool flag7 = this.type == 3 || this.type == 4;
-							if (flag7)
+							if (this.type == 3 || this.type == 4)
 							{
 								UsageTracker.GetInstance().Record(StringTable.GetString2(63724), StringTable.GetString2(462102), StringTable.GetString2(60540), StringTable.GetString2(462148));
 								// Direction code comes from which half of the image the focus
@@ -1158,9 +1108,9 @@ namespace PptImageSpotlight
 								int filterDirect = (this.type == 3) ? ((this.pointCenter.X < this.cloneBitmap.Width / 2) ? 1 : 3) : ((this.pointCenter.Y < this.cloneBitmap.Height / 2) ? 2 : 4);
 								// Strength maps linearly onto 0–200, so a strength of 50 gives 100
 								// and the floor of 10 gives 20.
-								Bitmap b = ImageEffects.ApplyDirectionalBlur(this.cloneBitmap, (int)((float)this.deree / 100f * 200f), filterDirect);
-								b.Save(this.owner.resultImagePath);
-								this.owner.ShowResult(b);
+								Bitmap blurredBitmap = ImageEffects.ApplyDirectionalBlur(this.cloneBitmap, (int)((float)this.deree / 100f * 200f), filterDirect);
+								blurredBitmap.Save(this.owner.resultImagePath);
+								this.owner.ShowResult(blurredBitmap);
 							}
 						}
 					}
