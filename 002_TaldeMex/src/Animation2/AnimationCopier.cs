@@ -118,7 +118,7 @@ namespace Animation2
                 this.workingSlide =  this.workingPresentation.Slides.Add(1, PpSlideLayout.ppLayoutBlank);
                 // CustomLayout.Index is 1-based while the list is 0-based, hence the -1. Every
                 // other layout is deleted, so copied slide packages carry just this one.
-                int num = workingSlide.CustomLayout.Index - 1;
+                int keptLayoutIndex = workingSlide.CustomLayout.Index - 1;
                 List<CustomLayout> customLayouts = new List<CustomLayout>();
                 // Layouts are first copied into a list, because deleting from the COM collection
                 // while enumerating it would shift the positions.
@@ -129,7 +129,7 @@ namespace Animation2
 
                 for (int i = 0; i < customLayouts.Count; i++)
                 {
-                    if (i != num)
+                    if (i != keptLayoutIndex)
                     {
                         customLayouts[i].Delete();
                     }
@@ -277,13 +277,13 @@ namespace Animation2
             // from IndexOf means the effect does not belong to this shape.
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = list.IndexOf(effect);
-            if (num != -1)
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int effectPosition = effects.IndexOf(effect);
+            if (effectPosition != -1)
             {
                // Only an effect found on the shape is edited. An effect from elsewhere returns
                // S_FAILED without touching the helper.
-               return this.CopyShapeAnimation(property, shape, value, num);
+               return this.CopyShapeAnimation(property, shape, value, effectPosition);
             }
 
             return SyvoMex.HRESULT.S_FAILED;
@@ -309,12 +309,12 @@ namespace Animation2
             // a duplicate-key error.
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
 
-            int num = 0;
-            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in list)
+            int position = 0;
+            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in effects)
             {
-                this.effectIndices.Add(num++, item.Index);
+                this.effectIndices.Add(position++, item.Index);
             }
 
             try
@@ -462,16 +462,16 @@ namespace Animation2
         {
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = list.IndexOf(effect);
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int effectPosition = effects.IndexOf(effect);
 
-            if (num != -1)
+            if (effectPosition != -1)
             {
                 List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
                 // A throwaway list is passed because this entry point has no caller-owned shapes
                 // to update.
-                return this.CopyAnimationCore(shape, properties, ref shapes, num, null);
+                return this.CopyAnimationCore(shape, properties, ref shapes, effectPosition, null);
             }
             
             return SyvoMex.HRESULT.S_FAILED;
@@ -483,14 +483,14 @@ namespace Animation2
         {
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = list.IndexOf(effect);
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int effectPosition = effects.IndexOf(effect);
 
-            if (num != -1)
+            if (effectPosition != -1)
             {
                 // collectedShapes is passed by reference, so the updateShapes callback can replace
                 // entries after originals are swapped for new shapes.
-                return this.CopyAnimationCore(shape, properties, ref collectedShapes, num, updateShapes);
+                return this.CopyAnimationCore(shape, properties, ref collectedShapes, effectPosition, updateShapes);
             }
 
             return SyvoMex.HRESULT.S_FAILED;
@@ -520,16 +520,16 @@ namespace Animation2
 
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = 0;
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int position = 0;
 
             List<Microsoft.Office.Interop.PowerPoint.Shape> shapesN = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             shapesN.Add(shape);
 
             List<Microsoft.Office.Interop.PowerPoint.Shape> shapes = shapesN;
-            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in list)
+            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in effects)
             {
-                effectIndices.Add(num++, item.Index);
+                effectIndices.Add(position++, item.Index);
 
                 // A shape-click trigger on another shape is collected, so that the trigger travels
                 // with the animated shape when real shapes are copied. The same trigger shape can
@@ -839,11 +839,11 @@ namespace Animation2
 
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = 0;
-            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in list)
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int position = 0;
+            foreach (Microsoft.Office.Interop.PowerPoint.Effect item in effects)
             {
-                effectIndices.Add(num++, item.Index);
+                effectIndices.Add(position++, item.Index);
             }
 
             try
@@ -915,13 +915,13 @@ namespace Animation2
 
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = list.IndexOf(effect);
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int effectPosition = effects.IndexOf(effect);
      
-            if (num != -1)
+            if (effectPosition != -1)
             {
                 // Only the selected effect is registered, as position 0. The read below still
-                // addresses it by its position num in the shape's list.
+                // addresses it by its position effectPosition in the shape's list.
                 effectIndices.Add(0, effect.Index);
             }
 
@@ -997,9 +997,9 @@ namespace Animation2
 
                 TimingXml.TimingXmlEditor slideData = new TimingXml.TimingXmlEditor(slideXmlStream);
 
-                // A -1 num, from an effect not found on the shape, is passed through to the editor
+                // A -1 effectPosition, from an effect not found on the shape, is passed through to the editor
                 // as is.
-                return slideData.GetEffectProperty(customAnimationInfo, property, num);
+                return slideData.GetEffectProperty(customAnimationInfo, property, effectPosition);
             }
             catch
             {
@@ -1022,16 +1022,16 @@ namespace Animation2
 
             this.effectIndices.Clear();
 
-            List<Microsoft.Office.Interop.PowerPoint.Effect> list = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
-            int num = list.IndexOf(effect);
+            List<Microsoft.Office.Interop.PowerPoint.Effect> effects = PowerPointTools2.PowerPointHelpers.GetAllEffects(shape);
+            int effectPosition = effects.IndexOf(effect);
 
-            if (num != -1)
+            if (effectPosition != -1)
             {
                 effectIndices.Add(0, effect.Index);
             }
-            else if (num == -1 && list.Count > 0)
+            else if (effectPosition == -1 && effects.Count > 0)
             {
-                num = 0;
+                effectPosition = 0;
             }
             else
             {
@@ -1112,7 +1112,7 @@ namespace Animation2
 
                 TimingXml.TimingXmlEditor slideData = new TimingXml.TimingXmlEditor(slideXmlStream);
 
-                return slideData.GetEffectProperties(customAnimationInfo, properties, num);
+                return slideData.GetEffectProperties(customAnimationInfo, properties, effectPosition);
             }
             finally
             {
@@ -1174,24 +1174,24 @@ namespace Animation2
             // The result of this call is not used here.
             PowerPointTools2.PowerPointHelpers.GetShapeIndices(shapes, false);
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> mediaShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapes)
             {
                 if (item.Type == Microsoft.Office.Core.MsoShapeType.msoMedia)
                 {
-                    list.Add(item);
+                    mediaShapes.Add(item);
                 }
             }
 
             // No media shapes means no work. Returns success with mediaFiles unchanged.
-            if (list.Count == 0)
+            if (mediaShapes.Count == 0)
             {
                 return SyvoMex.HRESULT.S_OK;
             }
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list2 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape item in list)
+            List<Microsoft.Office.Interop.PowerPoint.Shape> embeddedMedia = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape item in mediaShapes)
             {
                 // Linked-only media keep their source path. Embedded-only media must be pulled out
                 // of a copied slide package. Media that are both linked and embedded, or neither,
@@ -1202,13 +1202,13 @@ namespace Animation2
                 }
                 else if (!item.MediaFormat.IsLinked && item.MediaFormat.IsEmbedded)
                 {
-                    list2.Add(item);
+                    embeddedMedia.Add(item);
                 }
             }
 
-            if (list2.Count > 0)
+            if (embeddedMedia.Count > 0)
             {
-                Microsoft.Office.Interop.PowerPoint.ShapeRange range = PowerPointTools2.PowerPointHelpers.ToShapeRange(list2);
+                Microsoft.Office.Interop.PowerPoint.ShapeRange range = PowerPointTools2.PowerPointHelpers.ToShapeRange(embeddedMedia);
 
                 Microsoft.Office.Interop.PowerPoint.Application Application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 
@@ -1281,14 +1281,14 @@ namespace Animation2
 
                     // Pairs XML nodes with embedded shapes by position. The loop stops at the
                     // shorter list, so extra nodes or shapes are ignored.
-                    for (int i = 0; i < mediaList.Count && i < list2.Count; i++)
+                    for (int i = 0; i < mediaList.Count && i < embeddedMedia.Count; i++)
                     {
                         PresentationXml.AnimationDocument.AnimationNode item = mediaList[i];
                         // Nodes with trigger type 0 are skipped. The target of every other node is
                         // kept as a relationship id to resolve against the relationships part.
                         if (item.TriggerType != 0)
                         {
-                            mediaFiles.Add(list2[i], item.TriggerTarget);
+                            mediaFiles.Add(embeddedMedia[i], item.TriggerTarget);
 
                             if (!dictionary.ContainsKey(item.TriggerTarget))
                             {
@@ -1422,7 +1422,7 @@ namespace Animation2
                     // earlier, are carried over as they are.
                     foreach (KeyValuePair<Microsoft.Office.Interop.PowerPoint.Shape, string> entry in mediaFiles)
                     {
-                        if (!list2.Contains(entry.Key))
+                        if (!embeddedMedia.Contains(entry.Key))
                         {
                             dictionary4.Add(entry.Key, entry.Value);
                         }
@@ -1593,25 +1593,25 @@ namespace Animation2
                 slide.Shapes.Range(System.Reflection.Missing.Value).Delete();
             }
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> pastedShapes = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapes)
             {
                 item.Copy();
 
                 // Pasted copies are placed at each source's position. Without that, they would
                 // appear at PowerPoint's default paste offset.
-                list.Add(targetSlide.Shapes.Paste()[1]);
+                pastedShapes.Add(targetSlide.Shapes.Paste()[1]);
 
-                list[list.Count - 1].Left = item.Left;
-                list[list.Count - 1].Top = item.Top;
+                pastedShapes[pastedShapes.Count - 1].Left = item.Left;
+                pastedShapes[pastedShapes.Count - 1].Top = item.Top;
             }
 
             // The first shape replaces the selection and the others are added to it. The resulting
             // selection is then grouped.
-            list[0].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
-            for(int i= 1;i < list.Count;i++)
+            pastedShapes[0].Select(Microsoft.Office.Core.MsoTriState.msoTrue);
+            for(int i= 1;i < pastedShapes.Count;i++)
             {
-                Microsoft.Office.Interop.PowerPoint.Shape shape = list[i];
+                Microsoft.Office.Interop.PowerPoint.Shape shape = pastedShapes[i];
                 shape.Select(Microsoft.Office.Core.MsoTriState.msoFalse);
             }
             
@@ -1631,18 +1631,18 @@ namespace Animation2
             shape2.Left = shape1.Left;
             shape2.Top = shape1.Top;
 
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list1 = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> helperCopies = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
 
             Dictionary<int, int> dictionary = new Dictionary<int, int>();
             try
             {
-                int num = 1;
+                int effectOrder = 1;
                 Microsoft.Office.Interop.PowerPoint.Shape shape3 = null;
 
                 foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapes)
                 {
-                    bool flag = PowerPointTools2.PowerPointHelpers.SlideHasAnyEffectForShape(targetSlide, item);
-                    if (flag)
+                    bool hasEffects = PowerPointTools2.PowerPointHelpers.SlideHasAnyEffectForShape(targetSlide, item);
+                    if (hasEffects)
                     {
                         foreach (Microsoft.Office.Interop.PowerPoint.Effect item1 in targetSlide.TimeLine.MainSequence)
                         {
@@ -1652,7 +1652,7 @@ namespace Animation2
                                 // counter. Shapes are handled in list order, so the counter
                                 // matches the order in which their effects are re-added at the end
                                 // of the sequence.
-                                dictionary.Add(item1.Index, num++);
+                                dictionary.Add(item1.Index, effectOrder++);
                             }
                         }
 
@@ -1673,12 +1673,12 @@ namespace Animation2
                     // The effects are copied from the original onto the copy pasted on the helper
                     // slide. The group tree read later can then retarget those effects to the
                     // group's children.
-                    if (flag && shape3 != null)
+                    if (hasEffects && shape3 != null)
                     {
                         SlideAnimation2.ShapeAnimator.CopyShapeAnimation(shape3, item2, false, false);
                     }
 
-                    list1.Add(item2);
+                    helperCopies.Add(item2);
                     item2.Left = item.Left;
                     item2.Top = item.Top;
                 }
@@ -1700,14 +1700,14 @@ namespace Animation2
 
             Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
             
-            for (int i = 0; i < list1.Count; i++)
+            for (int i = 0; i < helperCopies.Count; i++)
             {
                 // Keys are ids of the loose copies on the helper slide, and values are the ids of
                 // the children at the same position inside the grouped copy. Both lists follow the
                 // order of the shapes argument, so the i-th loose copy pairs with the i-th group
                 // child.
-                dictionary1.Add(list1[i].Id.ToString(), this.FindChildIdAt(groupTree, 0, i).ToString());
-                customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(list1[i].Id, -1, false));
+                dictionary1.Add(helperCopies[i].Id.ToString(), this.FindChildIdAt(groupTree, 0, i).ToString());
+                customAnimationInfo.Add(new AnimationXmlReading.AnimationReader.FrameSpan(helperCopies[i].Id, -1, false));
             }
 
             // Without any effect on the helper slide there is nothing to retarget. Stopping here
@@ -1831,25 +1831,25 @@ namespace Animation2
                         {
                             // Pasted shapes bring their effects in at the end of the main
                             // sequence. So the last dictionary.Count effects are the new ones.
-                            // Example: 10 effects with 3 recorded gives num 7, and MainSequence
+                            // Example: 10 effects with 3 recorded gives oldEffectCount 7, and MainSequence
                             // items 8, 9 and 10 are picked, since the collection is 1-based.
-                            int num = targetSlide.TimeLine.MainSequence.Count - dictionary.Count;
+                            int oldEffectCount = targetSlide.TimeLine.MainSequence.Count - dictionary.Count;
 
                             // Moves effects in ascending order of their old index. Each MoveTo
                             // then lands on a slot whose earlier neighbours are already in place,
                             // and the original order comes back.
                             IOrderedEnumerable<KeyValuePair<int, int>> orderedEnumerable = from his in dictionary orderby his.Key ascending select his;
-                            List<Microsoft.Office.Interop.PowerPoint.Effect> list2 = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
+                            List<Microsoft.Office.Interop.PowerPoint.Effect> copiedEffects = new List<Microsoft.Office.Interop.PowerPoint.Effect>();
                             for (int i = 0; i < dictionary.Count; i++)
                             {
-                                list2.Add(targetSlide.TimeLine.MainSequence[num + i + 1]);
+                                copiedEffects.Add(targetSlide.TimeLine.MainSequence[oldEffectCount + i + 1]);
                             }
 
                             foreach (KeyValuePair<int, int> item in orderedEnumerable)
                             {
                                 // The value is the 1-based counter given when the effect was
-                                // recorded, hence the -1 to index list2.
-                                Microsoft.Office.Interop.PowerPoint.Effect effect = list2[item.Value - 1];
+                                // recorded, hence the -1 to index copiedEffects.
+                                Microsoft.Office.Interop.PowerPoint.Effect effect = copiedEffects[item.Value - 1];
                                 effect.MoveTo(item.Key);
                             }
                         }
@@ -1886,10 +1886,10 @@ namespace Animation2
             {
                 for (int i = 1; i <= source.GroupItems.Count; i++)
                 {
-                    string str = this.FindMatchingShapeId(source.GroupItems[i], copy.GroupItems[i], target);
-                    if (str != "")
+                    string matchedId = this.FindMatchingShapeId(source.GroupItems[i], copy.GroupItems[i], target);
+                    if (matchedId != "")
                     {
-                        return str.ToString();
+                        return matchedId.ToString();
                     }
                 }
             }
@@ -1935,8 +1935,8 @@ namespace Animation2
             // Walks the original and the pasted copy side by side to find the copy's id for the
             // child. Returns an empty string when the child is not inside the group, and the
             // method then fails before touching the clipboard.
-            string str = this.FindMatchingShapeId(groupShape, shape1, childShape);
-            if (str == "")
+            string childCopyId = this.FindMatchingShapeId(groupShape, shape1, childShape);
+            if (childCopyId == "")
             {
                 return SyvoMex.HRESULT.S_FAILED;
             }
@@ -1985,7 +1985,7 @@ namespace Animation2
 
                 // Moves the child's node out of the group container in the slide XML. Any other
                 // result leaves the package unchanged, and the method falls through to S_FAILED.
-                if (slideData.MoveNodeToContainer(str) == SyvoMex.HRESULT.S_OK)
+                if (slideData.MoveNodeToContainer(childCopyId) == SyvoMex.HRESULT.S_OK)
                 {
                     System.IO.MemoryStream slideXmlStream1 = new System.IO.MemoryStream();
                     slideData.SaveToStream(ref slideXmlStream1);
@@ -2219,11 +2219,11 @@ namespace Animation2
             {
                 // GetChildrenOf returns null when no node has that position, and null.Count then
                 // throws. Callers should pass a depth that exists.
-                List<AnimationCopier.ShapeNode> list = s.GetChildrenOf(position);
+                List<AnimationCopier.ShapeNode> children = s.GetChildrenOf(position);
 
-                if (childIndex < list.Count && childIndex >= 0)
+                if (childIndex < children.Count && childIndex >= 0)
                 {
-                    return list[childIndex].ShapeId;
+                    return children[childIndex].ShapeId;
                 }
             }
 
@@ -2239,11 +2239,11 @@ namespace Animation2
         {
             if (root != null)
             {
-                List<AnimationCopier.ShapeNode> list = root.GetChildrenOf(position);
+                List<AnimationCopier.ShapeNode> children = root.GetChildrenOf(position);
 
-                if (childIndex < list.Count && childIndex >= 0)
+                if (childIndex < children.Count && childIndex >= 0)
                 {
-                    return list[childIndex].ShapeId;
+                    return children[childIndex].ShapeId;
                 }
             }
 
@@ -2263,8 +2263,8 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private float GetTotalDuration(List<Microsoft.Office.Interop.PowerPoint.Effect> effects)
         {
-            float num = effects[0].Timing.TriggerDelayTime + effects[0].Timing.Duration;
-            float num2 = 0f;
+            float totalDuration = effects[0].Timing.TriggerDelayTime + effects[0].Timing.Duration;
+            float stepStart = 0f;
 
             foreach (Microsoft.Office.Interop.PowerPoint.Effect item in effects)
             {
@@ -2274,21 +2274,21 @@ namespace Animation2
                 {
                     if (item.Timing.TriggerType == Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerWithPrevious)
                     {
-                        if (num < num2 + item.Timing.Duration + item.Timing.TriggerDelayTime)
+                        if (totalDuration < stepStart + item.Timing.Duration + item.Timing.TriggerDelayTime)
                         {
-                            num = num2 + item.Timing.Duration + item.Timing.TriggerDelayTime;
+                            totalDuration = stepStart + item.Timing.Duration + item.Timing.TriggerDelayTime;
                         }
                     }
                     else if (item.Timing.TriggerType == Microsoft.Office.Interop.PowerPoint.MsoAnimTriggerType.msoAnimTriggerOnPageClick)
                     {
                         // Records where this click step starts. Later with-previous effects
                         // measure their end from this point, not from zero.
-                        num2 = num;
-                        num += item.Timing.Duration + item.Timing.TriggerDelayTime;
+                        stepStart = totalDuration;
+                        totalDuration += item.Timing.Duration + item.Timing.TriggerDelayTime;
                     }
                 }
             }
-            return num;
+            return totalDuration;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2576,9 +2576,9 @@ namespace Animation2
             // Converts points to EMUs at 12700 EMUs per point. Example: a left edge of 10 points
             // becomes 127000.
             int left = (int)(rectangleF.X * 12700f);
-            int num = (int)(rectangleF.Y * 12700f);
-            int num1 = (int)(rectangleF.Width * 12700f);
-            int num2 = (int)(rectangleF.Height * 12700f);
+            int top = (int)(rectangleF.Y * 12700f);
+            int width = (int)(rectangleF.Width * 12700f);
+            int height = (int)(rectangleF.Height * 12700f);
             XmlDocument xmlDocument = AnimationCopier.GetShapesXml(slide, shapes);
             if (xmlDocument != null)
             {
@@ -2657,11 +2657,11 @@ namespace Animation2
                                                 XmlElement xmlElement3 = (XmlElement)xmlElement2.SelectSingleNode(Resources3.StringTable.GetString2(75146), item);
                                                 // Sizes the new shape to the combined bounds of all
                                                 // inputs, in EMUs.
-                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75160), num1.ToString());
-                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75168), num2.ToString());
+                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75160), width.ToString());
+                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75168), height.ToString());
                                                 xmlElement3 = (XmlElement)xmlElement2.SelectSingleNode(Resources3.StringTable.GetString2(443974), item);
                                                 xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75286), left.ToString());
-                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75292), num.ToString());
+                                                xmlElement3.SetAttribute(Resources3.StringTable.GetString2(75292), top.ToString());
                                             }
                                             XmlElement xmlElement4 = (XmlElement)childNode1.SelectSingleNode(Resources3.StringTable.GetString2(75122), item);
                                             if (xmlElement2 != null)
@@ -2683,8 +2683,8 @@ namespace Animation2
                                                     if (xmlElement6 != null)
                                                     {
                                                         xmlElement6.RemoveAll();
-                                                        xmlElement6.SetAttribute(Resources3.StringTable.GetString2(75198), num1.ToString());
-                                                        xmlElement6.SetAttribute(Resources3.StringTable.GetString2(53528), num2.ToString());
+                                                        xmlElement6.SetAttribute(Resources3.StringTable.GetString2(75198), width.ToString());
+                                                        xmlElement6.SetAttribute(Resources3.StringTable.GetString2(53528), height.ToString());
                                                         foreach (KeyValuePair<XmlNode, Rectangle> xmlNode1 in xmlNodes)
                                                         {
                                                             Rectangle value = xmlNode1.Value;
@@ -2695,7 +2695,7 @@ namespace Animation2
                                                             // 254000 inside bounds starting at 127000 gets
                                                             // 127000 added to every x.
                                                             int x = value.X - left;
-                                                            int y = xmlNode1.Value.Y - num;
+                                                            int y = xmlNode1.Value.Y - top;
                                                             foreach (XmlNode childNode2 in xmlNode1.Key.ChildNodes)
                                                             {
                                                                 XmlNode xmlNodes1 = xmlDocument1.ImportNode(childNode2, true);
@@ -2764,7 +2764,7 @@ namespace Animation2
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static XmlDocument GetShapesXml(Microsoft.Office.Interop.PowerPoint.Slide slide, List<Microsoft.Office.Interop.PowerPoint.Shape> shapes)
         {
-            List<Microsoft.Office.Interop.PowerPoint.Shape> list = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
+            List<Microsoft.Office.Interop.PowerPoint.Shape> freeforms = new List<Microsoft.Office.Interop.PowerPoint.Shape>();
             foreach (Microsoft.Office.Interop.PowerPoint.Shape item in shapes)
             {
                 // Each input is converted to a freeform first, so that the clipboard XML holds
@@ -2773,13 +2773,13 @@ namespace Animation2
                 Microsoft.Office.Interop.PowerPoint.Shape shape = ShapeArrangement.ShapeArranger.GetInstance().ConvertToFreeform(item, true);
                 if (shape != null)
                 {
-                    list.Add(shape);
+                    freeforms.Add(shape);
                 }
             }
             PowerPointClipboard.PowerPointHelper2.ClearClipboard();
-            Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, list);
+            Microsoft.Office.Interop.PowerPoint.ShapeRange shapeRange = PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, freeforms);
             PowerPointClipboard.PowerPointHelper2.CopyShapeRange(shapeRange);
-            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in list)
+            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in freeforms)
             {
                 shape2.Delete();
             }
@@ -2966,10 +2966,10 @@ namespace Animation2
                     {
                         foreach (AnimationCopier.ShapeNode item in this.Children)
                         {
-                            int num = item.FindPosition(shapeId);
-                            if (num != -1)
+                            int foundPosition = item.FindPosition(shapeId);
+                            if (foundPosition != -1)
                             {
-                                return num;
+                                return foundPosition;
                             }
                         }
                     }
@@ -2994,10 +2994,10 @@ namespace Animation2
                     {
                         foreach (AnimationCopier.ShapeNode item in this.Children)
                         {
-                            List<AnimationCopier.ShapeNode> list = item.GetChildrenOf(position);
-                            if (list != null)
+                            List<AnimationCopier.ShapeNode> foundChildren = item.GetChildrenOf(position);
+                            if (foundChildren != null)
                             {
-                                return list;
+                                return foundChildren;
                             }
                         }
                     }
