@@ -414,8 +414,7 @@ namespace ShapeArrangement
                                                         groupItem.Fill.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Fill.Transparency + incTransparency));
                                                         // The color shift applies only in the modes where
                                                         // the transparency step does not apply.
-                                                        bool new67 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
-                                                        if (new67)
+                                                        if ((this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0))
                                                         {
                                                             this.AdjustColorByOffsets(groupItem.Fill.ForeColor, i5, i6);
                                                         }
@@ -424,8 +423,7 @@ namespace ShapeArrangement
                                                 else
                                                 {
                                                     copy.Fill.Transparency = Math.Max(0f, Math.Min(1f, copy.Fill.Transparency + incTransparency));
-                                                    bool new68 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
-                                                    if (new68)
+                                                    if ((this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0))
                                                     {
                                                         this.AdjustColorByOffsets(copy.Fill.ForeColor, i5, i6);
                                                     }
@@ -462,8 +460,7 @@ namespace ShapeArrangement
                                                     foreach (Microsoft.Office.Interop.PowerPoint.Shape groupItem in copy.GroupItems)
                                                     {
                                                         groupItem.Line.Transparency = Math.Max(0f, Math.Min(1f, groupItem.Line.Transparency + incTransparency2));
-                                                        bool new69 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
-                                                        if (new69)
+                                                        if ((this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0))
                                                         {
                                                             this.AdjustColorByOffsets(groupItem.Line.ForeColor, i5, i6);
                                                         }
@@ -472,8 +469,7 @@ namespace ShapeArrangement
                                                 else
                                                 {
                                                     copy.Line.Transparency = Math.Max(0f, Math.Min(1f, copy.Line.Transparency + incTransparency2));
-                                                    bool new70 = (this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0);
-                                                    if (new70)
+                                                    if ((this.LayoutOptions.ShowLabels && this.LayoutOptions.SpacingRows != 1) || (this.LayoutOptions.ShowHiddenShapes && this.LayoutOptions.MaxColumns != 0))
                                                     {
                                                         this.AdjustColorByOffsets(copy.Line.ForeColor, i5, i6);
                                                     }
