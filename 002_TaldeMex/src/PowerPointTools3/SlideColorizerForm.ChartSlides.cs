@@ -52,10 +52,10 @@ namespace PowerPointTools3
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
 				animationPoint.Value = Resources3.StringTable.GetString2(57762);
-				float val = rowCenters[rank];
+				float targetCenter = rowCenters[rank];
 				// Y offsets are fractions of slide height. Example: target center 200, bar center
 				// 140 and slide height 540 give (200-140)/540 ≈ 0.111.
-				string val2 = Resources3.StringTable.GetString2(57234) + ((val - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString();
+				string yOffsetValue = Resources3.StringTable.GetString2(57234) + ((targetCenter - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString();
 				animationBehavior = effect.Behaviors.Add(MsoAnimType.msoAnimTypeProperty);
 				animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimY;
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
@@ -63,7 +63,7 @@ namespace PowerPointTools3
 				animationPoint.Value = Resources3.StringTable.GetString2(56404);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
-				animationPoint.Value = val2;
+				animationPoint.Value = yOffsetValue;
 				// The path effect brings its own motion behavior at index 1. Removing it leaves
 				// only the property behaviors added above, and the empty catch tolerates a
 				// sequence without it.
@@ -84,7 +84,7 @@ namespace PowerPointTools3
 				animationPoint.Value = Resources3.StringTable.GetString2(56404);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
-				animationPoint.Value = val2;
+				animationPoint.Value = yOffsetValue;
 				try
 				{
 					effect2.Behaviors[1].Delete();
@@ -117,7 +117,7 @@ namespace PowerPointTools3
 				animationPoint.Value = Resources3.StringTable.GetString2(57234) + ((rowCenters[key.ShapeCount] - (key.TitleShape.Top + key.TitleShape.Height / 2f)) / slideSize.Height).ToString(System.Globalization.CultureInfo.InvariantCulture);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
-				animationPoint.Value = val2;
+				animationPoint.Value = yOffsetValue;
 				effect3 = slide.TimeLine.MainSequence.AddEffect(shape, MsoAnimEffect.msoAnimEffectFade, MsoAnimateByLevel.msoAnimateLevelNone, MsoAnimTriggerType.msoAnimTriggerOnPageClick);
 				effect3.Timing.TriggerType = MsoAnimTriggerType.msoAnimTriggerWithPrevious;
 				effect3.Exit = MsoTriState.msoTrue;
@@ -138,7 +138,7 @@ namespace PowerPointTools3
 				animationPoint.Value = Resources3.StringTable.GetString2(56404);
 				animationPoint = animationBehavior.PropertyEffect.Points.Add();
 				animationPoint.Time = 1f;
-				animationPoint.Value = val2;
+				animationPoint.Value = yOffsetValue;
 				// This must come after every use of the old rank in this pass.
 				key.ShapeCount = rank;
 				rank++;
