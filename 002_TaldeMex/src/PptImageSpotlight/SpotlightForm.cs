@@ -1054,26 +1054,26 @@ namespace PptImageSpotlight
 					// The plain blur covers the whole clone. It ignores the focus circle, which
 					// only the radial and directional effects use.
 					Rectangle rect = new Rectangle(Point.Empty, this.owner.sourceBitmap.Size);
-					int val;
+					int blurAmount;
 					bool hasText = this.owner.hasText;
 					if (hasText)
 					{
 						// With editable text the blur grows linearly: a strength of 60 gives 20.
-						val = int.Parse(this.owner.degreeUpDown.Text) / 3;
+						blurAmount = int.Parse(this.owner.degreeUpDown.Text) / 3;
 					}
 					else
 					{
 						// Without editable text the blur grows with the square of the strength: 65
 						// gives (65/6.5)^2 = 100, and 100 gives about 236.
-						val = (int)Math.Pow((double)int.Parse(this.owner.degreeUpDown.Text) / 6.5, 2.0);
+						blurAmount = (int)Math.Pow((double)int.Parse(this.owner.degreeUpDown.Text) / 6.5, 2.0);
 					}
 					// The blur amount is capped at 255. With a strength of at most 100 neither
 					// formula reaches the cap, so it only matters for larger inputs.
-					if (val > 255)
+					if (blurAmount > 255)
 					{
-						val = 255;
+						blurAmount = 255;
 					}
-					ImageEffects.ApplyBlurEffect(ref this.cloneBitmap, ref rect, (float)val, false);
+					ImageEffects.ApplyBlurEffect(ref this.cloneBitmap, ref rect, (float)blurAmount, false);
 					this.cloneBitmap.Save(this.owner.resultImagePath);
 					this.owner.ShowResult(this.cloneBitmap);
 				}
