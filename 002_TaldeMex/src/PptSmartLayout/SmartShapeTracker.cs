@@ -311,7 +311,7 @@ namespace PptSmartLayout
                                 {
                                     Type paneType = typeof(PersonalSmartLayoutLib);
                                     bool paneOpened = false;
-                                    // The pane is created only if missing. flag2 records that it
+                                    // The pane is created only if missing. paneOpened records that it
                                     // was opened during this refresh, which forces the cache
                                     // submit and the suggestion display below.
                                     if (AnimationStore.CurrentAnimation.GetActivePane(paneType) == null)
