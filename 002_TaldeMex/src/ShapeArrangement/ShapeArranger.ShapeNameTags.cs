@@ -137,28 +137,28 @@ namespace ShapeArrangement
                 if (shape != null)
                 {
                     UpdateShapeChecksum(shape);
-                    string str = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
+                    string shapeName = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
                     bool nameChanged = false;
                     // A name that already contains the prefix followed by "]" or "-" is left
                     // unprefixed. With prefix "PA", "Rect" becomes "PARect", while "PA-Rect" stays
                     // unchanged.
-                    if (!str.Contains(prefix + "]") && !str.Contains(prefix + "-"))
+                    if (!shapeName.Contains(prefix + "]") && !shapeName.Contains(prefix + "-"))
                     {
-                        str = string.Format(prefix + "{0}", str);
+                        shapeName = string.Format(prefix + "{0}", shapeName);
                         nameChanged = true;
                     }
                     // Every occurrence of "SyvoMex" is removed from the name, whether or
                     // not the prefix was added.
-                    if (str.Contains("SyvoMex"))
+                    if (shapeName.Contains("SyvoMex"))
                     {
-                        str = str.Replace("SyvoMex", "");
+                        shapeName = shapeName.Replace("SyvoMex", "");
                         nameChanged = true;
                     }
                     // Name is written only when one of the two rewrites changed the text, so an
                     // already tagged shape is not renamed.
                     if (nameChanged)
                     {
-                        shape.Name = str;
+                        shape.Name = shapeName;
                     }
                     // Recursion into groups depends on maxGroupSize. A negative value tags every
                     // nested group, and zero tags none. A positive value only recurses into groups
@@ -190,14 +190,14 @@ namespace ShapeArrangement
                     // Only the text after the last "]" is kept. With prefix "A", "x]Oval" becomes
                     // "[A-Oval", and a name without "]" is kept whole.
                     int index = oldValue.LastIndexOf("]");
-                    string str2 = string.Format("[{0}-", prefix);
+                    string prefixTag = string.Format("[{0}-", prefix);
                     // A name without "*" is always rewritten. A name with "*" is rewritten only
                     // when it lacks "[prefix-".
                     if (!oldValue.Contains("*"))
                     {
                         shape.Name = string.Format("[{0}-{1}", prefix, (index == -1) ? oldValue : oldValue.Substring(index + 1));
                     }
-                    else if (!oldValue.Contains(str2))
+                    else if (!oldValue.Contains(prefixTag))
                     {
                         shape.Name = string.Format("[{0}-{1}", prefix, (index == -1) ? oldValue : oldValue.Substring(index + 1));
                     }
@@ -216,17 +216,17 @@ namespace ShapeArrangement
                 if (shape != null)
                 {
                     UpdateShapeChecksum(shape);
-                    string str = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
+                    string shapeName = ShapeNameTranslation.Translator.GetInstance().TranslateText("###", shape.Name);
                     // Without force, "[tag-" is appended only if the tag is missing: "Oval" with
                     // tag "T" becomes "Oval[T-". The else branch is reached only when force is set
                     // and the tag is absent. It puts the tag first, giving "T[Oval-".
-                    if (!force && !str.Contains(string.Format("{0}", tag)))
+                    if (!force && !shapeName.Contains(string.Format("{0}", tag)))
                     {
-                        shape.Name = string.Format("{0}[{1}-", str, tag);
+                        shape.Name = string.Format("{0}[{1}-", shapeName, tag);
                     }
-                    else if (!str.Contains(tag))
+                    else if (!shapeName.Contains(tag))
                     {
-                        shape.Name = string.Format("{0}[{1}-", tag, str);
+                        shape.Name = string.Format("{0}[{1}-", tag, shapeName);
                     }
                 }
             }
@@ -282,9 +282,9 @@ namespace ShapeArrangement
                         return extractedFiles;
                     }
                     string fileName = "_rels/.rels";
-                    string str4 = "content/document.xml";
+                    string documentPartName = "content/document.xml";
                     ZipEntry entry = file[fileName];
-                    ZipEntry entry2 = file[str4];
+                    ZipEntry entry2 = file[documentPartName];
                     // Both parts must exist as files. Otherwise an empty list is returned, and the
                     // clipboard and streams are left as they are.
                     if ((entry == null) || entry.IsDirectory || (entry2 == null) || entry2.IsDirectory)
