@@ -554,79 +554,79 @@ namespace SlideOutline
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
-				Slide val2 = PowerPointHelpers.GetSelectedSlides()[1];
-				CustomLayout val3 = val2.CustomLayout;
-				CustomLayout val4 = null;
+				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
+				CustomLayout ownLayout = slide.CustomLayout;
+				CustomLayout otherLayout = null;
 				// Picks the first layout on the master that differs from the slide's own layout.
 				// When there is none, a new layout is created below.
-				foreach (CustomLayout layout in val2.Master.CustomLayouts)
+				foreach (CustomLayout layout in slide.Master.CustomLayouts)
 				{
-					if ((object)val3 != (object)layout)
+					if ((object)ownLayout != (object)layout)
 					{
-						val4 = layout;
+						otherLayout = layout;
 						break;
 					}
 				}
-				int val5 = (val3.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val3.Background.Fill.ForeColor);
+				int ownBackground = (ownLayout.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(ownLayout.Background.Fill.ForeColor);
 				int textColor = -1;
 				// The colour is taken from the last shape with editable text, because the loop
 				// does not break. If no such shape exists, textColor stays at -1 and the method returns
 				// without changes.
-				foreach (Shape val6 in val2.Shapes)
+				foreach (Shape shape in slide.Shapes)
 				{
-					if (ShapeArranger.GetInstance().HasEditableText(val6))
+					if (ShapeArranger.GetInstance().HasEditableText(shape))
 					{
-						textColor = PowerPointHelpers.ResolveCoreColorRgb(val6.TextFrame2.TextRange.Font.Fill.ForeColor);
+						textColor = PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.Font.Fill.ForeColor);
 					}
 				}
 				if (textColor == -1)
 				{
 					return;
 				}
-				if (val4 == null)
+				if (otherLayout == null)
 				{
-					val4 = val2.Master.CustomLayouts.Add(val2.Master.CustomLayouts.Count);
+					otherLayout = slide.Master.CustomLayouts.Add(slide.Master.CustomLayouts.Count);
 					List<Shape> layoutShapes = new List<Shape>();
-					foreach (Shape item in val4.Shapes)
+					foreach (Shape item in otherLayout.Shapes)
 					{
 						layoutShapes.Add(item);
 					}
-					foreach (Shape val7 in layoutShapes)
+					foreach (Shape layoutShape in layoutShapes)
 					{
-						val7.Delete();
+						layoutShape.Delete();
 					}
-					val4.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
+					otherLayout.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
 					// The new layout's background is set to the sampled text colour.
-					val4.Background.Fill.Solid();
-					val4.Background.Fill.ForeColor.RGB = textColor;
+					otherLayout.Background.Fill.Solid();
+					otherLayout.Background.Fill.ForeColor.RGB = textColor;
 				}
-				int val8 = (val4.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val4.Background.Fill.ForeColor);
+				int otherBackground = (otherLayout.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(otherLayout.Background.Fill.ForeColor);
 				int altTextColor = 0;
 				// Only when the alternative layout's background equals the text colour does the
 				// copy's text take the original background colour. Otherwise altTextColor stays at 0.
-				if (val8 == textColor)
+				if (otherBackground == textColor)
 				{
-					altTextColor = val5;
+					altTextColor = ownBackground;
 				}
 				int copiesLeft = 2;
-				// copiesLeft runs 1 and then 0, so the first duplicate uses val4 and altTextColor and the second
-				// uses val3 and textColor. Each duplicate is made from the previous one, so the copies
+				// copiesLeft runs 1 and then 0, so the first duplicate uses otherLayout and altTextColor and the second
+				// uses ownLayout and textColor. Each duplicate is made from the previous one, so the copies
 				// come out in order after the source.
 				while (copiesLeft-- > 0)
 				{
-					Slide val9 = val2.Duplicate()[1];
-					val9.CustomLayout = ((copiesLeft == 1) ? val4 : val3);
-					foreach (Shape val10 in val9.Shapes)
+					Slide copy = slide.Duplicate()[1];
+					copy.CustomLayout = ((copiesLeft == 1) ? otherLayout : ownLayout);
+					foreach (Shape copyShape in copy.Shapes)
 					{
-						if (ShapeArranger.GetInstance().HasEditableText(val10))
+						if (ShapeArranger.GetInstance().HasEditableText(copyShape))
 						{
-							val10.TextFrame2.TextRange.Font.Fill.Solid();
-							val10.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((copiesLeft == 1) ? altTextColor : textColor);
+							copyShape.TextFrame2.TextRange.Font.Fill.Solid();
+							copyShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((copiesLeft == 1) ? altTextColor : textColor);
 							// Only the first shape with editable text on each copy is recoloured.
 							break;
 						}
 					}
-					val2 = val9;
+					slide = copy;
 				}
 			}
 		}
@@ -983,22 +983,22 @@ namespace SlideOutline
 					{
 						badgeText = StringTable.GetString2(190756);
 					}
-					StringFormat val = new StringFormat();
-					val.LineAlignment = StringAlignment.Center;
-					val.Alignment = StringAlignment.Center;
+					StringFormat badgeFormat = new StringFormat();
+					badgeFormat.LineAlignment = StringAlignment.Center;
+					badgeFormat.Alignment = StringAlignment.Center;
 					e.Graphics.FillRectangle(new SolidBrush(color), rectangle);
 					e.Graphics.DrawRectangle(Pens.Black, rectangle);
-					e.Graphics.DrawString(badgeText, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, val);
+					e.Graphics.DrawString(badgeText, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, badgeFormat);
 					Rectangle rect3 = new Rectangle(rectangle.Right + 2, rect.Y, rect.Width - rectangle.Width, rect.Height);
-					StringFormat val2 = new StringFormat();
-					val2.LineAlignment = StringAlignment.Center;
-					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, val2);
+					StringFormat textFormat = new StringFormat();
+					textFormat.LineAlignment = StringAlignment.Center;
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, textFormat);
 				}
 				else
 				{
-					StringFormat val3 = new StringFormat();
-					val3.LineAlignment = StringAlignment.Center;
-					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, val3);
+					StringFormat textFormat = new StringFormat();
+					textFormat.LineAlignment = StringAlignment.Center;
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, textFormat);
 				}
 			}
 		}
