@@ -214,7 +214,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void HandleSelection(Selection a)
+		private void HandleSelection(Selection selection)
 		{
 		}
 
@@ -224,7 +224,7 @@ namespace SlideOutline
 		/// gets a caption that is unique unless a match was found.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string FindCaptionForText(string a)
+		private string FindCaptionForText(string text)
 		{
 			if (nodes.Count == 0)
 			{
@@ -234,7 +234,7 @@ namespace SlideOutline
 			Dictionary<string, OutlineNode> dictionary = BuildTextIndex();
 			foreach (KeyValuePair<string, OutlineNode> item in dictionary)
 			{
-				if (item.Value.matchKey == a)
+				if (item.Value.matchKey == text)
 				{
 					return item.Value.caption;
 				}
@@ -247,16 +247,16 @@ namespace SlideOutline
 		/// builds the index once for all nodes instead of once per node.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private string FindCaption(Dictionary<string, OutlineNode> a, string b)
+		private string FindCaption(Dictionary<string, OutlineNode> textIndex, string text)
 		{
-			if (nodes.Count == 0 || a == null || a.Count == 0)
+			if (nodes.Count == 0 || textIndex == null || textIndex.Count == 0)
 			{
 				Guid guid = Guid.NewGuid();
 				return guid.ToString("B");
 			}
-			foreach (KeyValuePair<string, OutlineNode> item in a)
+			foreach (KeyValuePair<string, OutlineNode> item in textIndex)
 			{
-				if (item.Value.matchKey == b)
+				if (item.Value.matchKey == text)
 				{
 					return item.Value.caption;
 				}
@@ -383,7 +383,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdSel_Click(object a, EventArgs b)
+		private void cmdSel_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -488,7 +488,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdBgLayoutChange_Click(object a, EventArgs b)
+		private void cmdBgLayoutChange_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -499,25 +499,25 @@ namespace SlideOutline
 				nodes.Clear();
 				tv.AllowDrop = true;
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-				List<Shape> list = new List<Shape>();
+				List<Shape> slideShapes = new List<Shape>();
 				foreach (Shape shape in slide.Shapes)
 				{
-					list.Add(shape);
+					slideShapes.Add(shape);
 				}
-				list.Reverse();
-				foreach (Shape shape2 in list)
+				slideShapes.Reverse();
+				foreach (Shape shape2 in slideShapes)
 				{
 					TreeNode treeNode = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), shape2.Name));
 					treeNode.Tag = shape2;
 					if (shape2.Type == Microsoft.Office.Core.MsoShapeType.msoGroup)
 					{
-						List<Shape> list2 = new List<Shape>();
+						List<Shape> groupItems = new List<Shape>();
 						foreach (Shape item in shape2.GroupItems)
 						{
-							list2.Add(item);
+							groupItems.Add(item);
 						}
-						list2.Reverse();
-						foreach (Shape item2 in list2)
+						groupItems.Reverse();
+						foreach (Shape item2 in groupItems)
 						{
 							TreeNode treeNode2 = new TreeNode(ShapeNameTranslation.Translator.GetInstance().TranslateText(StringTable.GetString2(64452), item2.Name));
 							treeNode2.Tag = item2;
@@ -540,7 +540,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontLast_Click(object a, EventArgs b)
+		private void cmdFontLast_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -550,83 +550,83 @@ namespace SlideOutline
 		/// sampled text colour.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdSameFontSize_Click(object a, EventArgs b)
+		private void cmdSameFontSize_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
-				Slide val2 = PowerPointHelpers.GetSelectedSlides()[1];
-				CustomLayout val3 = val2.CustomLayout;
-				CustomLayout val4 = null;
+				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
+				CustomLayout ownLayout = slide.CustomLayout;
+				CustomLayout otherLayout = null;
 				// Picks the first layout on the master that differs from the slide's own layout.
 				// When there is none, a new layout is created below.
-				foreach (CustomLayout layout in val2.Master.CustomLayouts)
+				foreach (CustomLayout layout in slide.Master.CustomLayouts)
 				{
-					if ((object)val3 != (object)layout)
+					if ((object)ownLayout != (object)layout)
 					{
-						val4 = layout;
+						otherLayout = layout;
 						break;
 					}
 				}
-				int val5 = (val3.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val3.Background.Fill.ForeColor);
+				int ownBackground = (ownLayout.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(ownLayout.Background.Fill.ForeColor);
 				int textColor = -1;
 				// The colour is taken from the last shape with editable text, because the loop
 				// does not break. If no such shape exists, textColor stays at -1 and the method returns
 				// without changes.
-				foreach (Shape val6 in val2.Shapes)
+				foreach (Shape shape in slide.Shapes)
 				{
-					if (ShapeArranger.GetInstance().HasEditableText(val6))
+					if (ShapeArranger.GetInstance().HasEditableText(shape))
 					{
-						textColor = PowerPointHelpers.ResolveCoreColorRgb(val6.TextFrame2.TextRange.Font.Fill.ForeColor);
+						textColor = PowerPointHelpers.ResolveCoreColorRgb(shape.TextFrame2.TextRange.Font.Fill.ForeColor);
 					}
 				}
 				if (textColor == -1)
 				{
 					return;
 				}
-				if (val4 == null)
+				if (otherLayout == null)
 				{
-					val4 = val2.Master.CustomLayouts.Add(val2.Master.CustomLayouts.Count);
-					List<Shape> list = new List<Shape>();
-					foreach (Shape item in val4.Shapes)
+					otherLayout = slide.Master.CustomLayouts.Add(slide.Master.CustomLayouts.Count);
+					List<Shape> layoutShapes = new List<Shape>();
+					foreach (Shape item in otherLayout.Shapes)
 					{
-						list.Add(item);
+						layoutShapes.Add(item);
 					}
-					foreach (Shape val7 in list)
+					foreach (Shape layoutShape in layoutShapes)
 					{
-						val7.Delete();
+						layoutShape.Delete();
 					}
-					val4.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
+					otherLayout.FollowMasterBackground = Microsoft.Office.Core.MsoTriState.msoFalse;
 					// The new layout's background is set to the sampled text colour.
-					val4.Background.Fill.Solid();
-					val4.Background.Fill.ForeColor.RGB = textColor;
+					otherLayout.Background.Fill.Solid();
+					otherLayout.Background.Fill.ForeColor.RGB = textColor;
 				}
-				int val8 = (val4.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(val2.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(val4.Background.Fill.ForeColor);
+				int otherBackground = (otherLayout.FollowMasterBackground == Microsoft.Office.Core.MsoTriState.msoTrue) ? PowerPointHelpers.ResolveColorRgb(slide.Master.Background.Fill.ForeColor) : PowerPointHelpers.ResolveColorRgb(otherLayout.Background.Fill.ForeColor);
 				int altTextColor = 0;
 				// Only when the alternative layout's background equals the text colour does the
 				// copy's text take the original background colour. Otherwise altTextColor stays at 0.
-				if (val8 == textColor)
+				if (otherBackground == textColor)
 				{
-					altTextColor = val5;
+					altTextColor = ownBackground;
 				}
 				int copiesLeft = 2;
-				// copiesLeft runs 1 and then 0, so the first duplicate uses val4 and altTextColor and the second
-				// uses val3 and textColor. Each duplicate is made from the previous one, so the copies
+				// copiesLeft runs 1 and then 0, so the first duplicate uses otherLayout and altTextColor and the second
+				// uses ownLayout and textColor. Each duplicate is made from the previous one, so the copies
 				// come out in order after the source.
 				while (copiesLeft-- > 0)
 				{
-					Slide val9 = val2.Duplicate()[1];
-					val9.CustomLayout = ((copiesLeft == 1) ? val4 : val3);
-					foreach (Shape val10 in val9.Shapes)
+					Slide copy = slide.Duplicate()[1];
+					copy.CustomLayout = ((copiesLeft == 1) ? otherLayout : ownLayout);
+					foreach (Shape copyShape in copy.Shapes)
 					{
-						if (ShapeArranger.GetInstance().HasEditableText(val10))
+						if (ShapeArranger.GetInstance().HasEditableText(copyShape))
 						{
-							val10.TextFrame2.TextRange.Font.Fill.Solid();
-							val10.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((copiesLeft == 1) ? altTextColor : textColor);
+							copyShape.TextFrame2.TextRange.Font.Fill.Solid();
+							copyShape.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = ((copiesLeft == 1) ? altTextColor : textColor);
 							// Only the first shape with editable text on each copy is recoloured.
 							break;
 						}
 					}
-					val2 = val9;
+					slide = copy;
 				}
 			}
 		}
@@ -637,7 +637,7 @@ namespace SlideOutline
 		/// as its background. The first text shape then takes the old background colour.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontSmall_Click(object a, EventArgs b)
+		private void cmdFontSmall_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
@@ -709,7 +709,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdClearText_Click(object a, EventArgs b)
+		private void cmdClearText_Click(object sender, EventArgs e)
 		{
 			if (string.IsNullOrEmpty(txtText.Text))
 			{
@@ -721,12 +721,12 @@ namespace SlideOutline
 			// turn.
 			if (!PowerPointHelpers.IsControlPressed())
 			{
-				string text = txtText.Text;
+				string inputText = txtText.Text;
 				// Two string-table sequences are normalised to one replacement before splitting on
 				// '|'.
-				text = text.Replace(StringTable.GetString2(56770), StringTable.GetString2(60816));
-				text = text.Replace(StringTable.GetString2(58632), StringTable.GetString2(60816));
-				string[] parts = text.Split('|');
+				inputText = inputText.Replace(StringTable.GetString2(56770), StringTable.GetString2(60816));
+				inputText = inputText.Replace(StringTable.GetString2(58632), StringTable.GetString2(60816));
+				string[] parts = inputText.Split('|');
 				Presentation presentation = PowerPointHelpers.GetActivePresentation();
 				SizeF slideSize = PowerPointHelpers.GetSlideSize();
 				foreach (string part in parts)
@@ -788,32 +788,32 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChangeAnimation_Click(object a, EventArgs b)
+		private void cmdChangeAnimation_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdReplaceText_Click(object a, EventArgs b)
+		private void cmdReplaceText_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdFontBig_Click(object a, EventArgs b)
+		private void cmdFontBig_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain0_Click(object a, EventArgs b)
+		private void cmdChain0_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain2_Click(object a, EventArgs b)
+		private void cmdChain2_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdChain1_Click(object a, EventArgs b)
+		private void cmdChain1_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -824,23 +824,23 @@ namespace SlideOutline
 		/// source is still deleted.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeDock8By12_Click(object a, EventArgs b)
+		private void pbOfficeDock8By12_Click(object sender, EventArgs e)
 		{
 			if (PowerPointHelpers.HasSelectedSlides(null))
 			{
 				Slide slide = PowerPointHelpers.GetSelectedSlides()[1];
-				string text = "";
+				string shapeText = "";
 				foreach (Shape shape in slide.Shapes)
 				{
 					if (ShapeArranger.GetInstance().HasEditableText(shape))
 					{
-						text = shape.TextFrame2.TextRange.Text;
+						shapeText = shape.TextFrame2.TextRange.Text;
 						break;
 					}
 				}
 				List<Slide> copies = new List<Slide>();
 				Slide last = slide;
-				for (int i = 0; i < text.Length; i++)
+				for (int i = 0; i < shapeText.Length; i++)
 				{
 					// Each copy is duplicated from the previous copy, so the copies stay in
 					// character order after the source.
@@ -866,7 +866,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeDock9By16_Click(object a, EventArgs b)
+		private void pbOfficeDock9By16_Click(object sender, EventArgs e)
 		{
 			// txtText.Tag is set only when a Text node is selected in tv_AfterSelect. Until then
 			// it is null and the click does nothing.
@@ -878,24 +878,24 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cboFontName_SelectionChangeCommitted(object a, EventArgs b)
+		private void cboFontName_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void btnEditPpt_Click(object a, EventArgs b)
+		private void btnEditPpt_Click(object sender, EventArgs e)
 		{
 			SyvoMex.PowerPointHelper.ExcutemCmd("");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_AfterSelect(object a, TreeViewEventArgs b)
+		private void tv_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			// Any COM or file error while showing the selection is swallowed, so the panel can be
 			// left partly updated.
 			try
 			{
-				OutlineNode outlineNode = b.Node.Tag as OutlineNode;
+				OutlineNode outlineNode = e.Node.Tag as OutlineNode;
 				if (outlineNode != null)
 				{
 					chkAdvanceOnTime.Checked = (outlineNode.slide.SlideShowTransition.AdvanceOnTime == Microsoft.Office.Core.MsoTriState.msoTrue);
@@ -936,87 +936,87 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_DrawNode(object a, DrawTreeNodeEventArgs b)
+		private void tv_DrawNode(object sender, DrawTreeNodeEventArgs e)
 		{
 			// Nodes that have no height or lie outside the visible area are not drawn.
-			if (b.Bounds.Height != 0 && b.Bounds.Y + b.Bounds.Height > 0 && b.Bounds.Y <= tv.Height)
+			if (e.Bounds.Height != 0 && e.Bounds.Y + e.Bounds.Height > 0 && e.Bounds.Y <= tv.Height)
 			{
-				Rectangle rect = new Rectangle(b.Bounds.X, b.Bounds.Y, tv.ClientRectangle.Width - b.Bounds.X - 5, b.Bounds.Height);
-				if (b.Node.IsSelected)
+				Rectangle rect = new Rectangle(e.Bounds.X, e.Bounds.Y, tv.ClientRectangle.Width - e.Bounds.X - 5, e.Bounds.Height);
+				if (e.Node.IsSelected)
 				{
 					SolidBrush brush = new SolidBrush(Color.FromArgb(255, 243, 241));
 					Pen pen = new Pen(Color.FromArgb(246, 177, 167));
 					Rectangle rect2 = new Rectangle(rect.X, rect.Y, rect.Width, rect.Height - 1);
-					b.Graphics.FillRectangle(brush, rect2);
-					b.Graphics.DrawRectangle(pen, rect2);
+					e.Graphics.FillRectangle(brush, rect2);
+					e.Graphics.DrawRectangle(pen, rect2);
 				}
 				else
 				{
 					SolidBrush brush2 = new SolidBrush(Color.FromArgb(255, 255, 255));
-					b.Graphics.FillRectangle(brush2, rect);
+					e.Graphics.FillRectangle(brush2, rect);
 				}
-				OutlineNode outlineNode = b.Node.Tag as OutlineNode;
+				OutlineNode outlineNode = e.Node.Tag as OutlineNode;
 				if (outlineNode != null)
 				{
 					// A square badge as high as the row shows the node kind: pink for Group,
 					// yellow for Text, blue for Link.
 					Rectangle rectangle = new Rectangle(rect.X + 1, rect.Y + 1, rect.Height - 3, rect.Height - 3);
 					Rectangle rectangle2 = new Rectangle(rect.X + 1, rect.Y + 2, rect.Height - 2, rect.Height - 2);
-					string text = StringTable.GetString2(143230);
+					string badgeText = StringTable.GetString2(143230);
 					Color color = Color.White;
 					if (outlineNode.kind == OutlineNode.NodeKind.Group)
 					{
-						text = StringTable.GetString2(190750);
+						badgeText = StringTable.GetString2(190750);
 						color = Color.LightPink;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Text)
 					{
-						text = StringTable.GetString2(143242);
+						badgeText = StringTable.GetString2(143242);
 						color = Color.LightYellow;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Link)
 					{
-						text = StringTable.GetString2(143248);
+						badgeText = StringTable.GetString2(143248);
 						color = Color.LightBlue;
 					}
 					else if (outlineNode.kind == OutlineNode.NodeKind.Slide)
 					{
-						text = StringTable.GetString2(190756);
+						badgeText = StringTable.GetString2(190756);
 					}
-					StringFormat val = new StringFormat();
-					val.LineAlignment = StringAlignment.Center;
-					val.Alignment = StringAlignment.Center;
-					b.Graphics.FillRectangle(new SolidBrush(color), rectangle);
-					b.Graphics.DrawRectangle(Pens.Black, rectangle);
-					b.Graphics.DrawString(text, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, val);
+					StringFormat badgeFormat = new StringFormat();
+					badgeFormat.LineAlignment = StringAlignment.Center;
+					badgeFormat.Alignment = StringAlignment.Center;
+					e.Graphics.FillRectangle(new SolidBrush(color), rectangle);
+					e.Graphics.DrawRectangle(Pens.Black, rectangle);
+					e.Graphics.DrawString(badgeText, new System.Drawing.Font(tv.Font.FontFamily, tv.Font.Size - 1f), new SolidBrush(tv.ForeColor), rectangle2, badgeFormat);
 					Rectangle rect3 = new Rectangle(rectangle.Right + 2, rect.Y, rect.Width - rectangle.Width, rect.Height);
-					StringFormat val2 = new StringFormat();
-					val2.LineAlignment = StringAlignment.Center;
-					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, val2);
+					StringFormat textFormat = new StringFormat();
+					textFormat.LineAlignment = StringAlignment.Center;
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect3, textFormat);
 				}
 				else
 				{
-					StringFormat val3 = new StringFormat();
-					val3.LineAlignment = StringAlignment.Center;
-					b.Graphics.DrawString(b.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, val3);
+					StringFormat textFormat = new StringFormat();
+					textFormat.LineAlignment = StringAlignment.Center;
+					e.Graphics.DrawString(e.Node.Text, tv.Font, new SolidBrush(tv.ForeColor), rect, textFormat);
 				}
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void tv_MouseDown(object a, MouseEventArgs b)
+		private void tv_MouseDown(object sender, MouseEventArgs e)
 		{
-			TreeNode nodeAt = tv.GetNodeAt(b.X, b.Y);
+			TreeNode nodeAt = tv.GetNodeAt(e.X, e.Y);
 			// A click selects a node only to the right of its left edge, so clicks on the expander
 			// or indent area do not change the selection.
-			if (nodeAt != null && nodeAt.Bounds.Left < b.X)
+			if (nodeAt != null && nodeAt.Bounds.Left < e.X)
 			{
 				tv.SelectedNode = nodeAt;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void pbOfficeClassic4By3_Click(object a, EventArgs b)
+		private void pbOfficeClassic4By3_Click(object sender, EventArgs e)
 		{
 			if (treeCollapsed)
 			{
@@ -1030,12 +1030,12 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void button1_Click(object a, EventArgs b)
+		private void button1_Click(object sender, EventArgs e)
 		{
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkAddText_CheckStateChanged(object a, EventArgs b)
+		private void chkAddText_CheckStateChanged(object sender, EventArgs e)
 		{
 			// When the "show tagged text" box is checked, toggling turns the node into Shape.
 			// Otherwise the kind is re-derived from the shape: editable text gives Text, the other
@@ -1060,24 +1060,24 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void AddNodeToTree(OutlineNode a, TreeNodeCollection b)
+		private void AddNodeToTree(OutlineNode node, TreeNodeCollection treeNodes)
 		{
 			// Shape nodes, and their children, are left out of the tree unless
 			// chkJustChangeTextShowBackText is checked.
-			if (a.kind != OutlineNode.NodeKind.Shape || chkJustChangeTextShowBackText.Checked)
+			if (node.kind != OutlineNode.NodeKind.Shape || chkJustChangeTextShowBackText.Checked)
 			{
 				TreeNode treeNode = new TreeNode();
-				treeNode.Text = a.displayText;
-				a.treeNode = treeNode;
-				treeNode.Tag = a;
-				if (a.children.Count > 0)
+				treeNode.Text = node.displayText;
+				node.treeNode = treeNode;
+				treeNode.Tag = node;
+				if (node.children.Count > 0)
 				{
-					foreach (OutlineNode child in a.children)
+					foreach (OutlineNode child in node.children)
 					{
 						AddNodeToTree(child, treeNode.Nodes);
 					}
 				}
-				b.Add(treeNode);
+				treeNodes.Add(treeNode);
 			}
 		}
 
@@ -1086,7 +1086,7 @@ namespace SlideOutline
 		/// changed through chkAddText take effect here.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void chkJustChangeTextShowBackText_CheckStateChanged(object a, EventArgs b)
+		private void chkJustChangeTextShowBackText_CheckStateChanged(object sender, EventArgs e)
 		{
 			tv.BeginUpdate();
 			tv.Nodes.Clear();
@@ -1111,7 +1111,7 @@ namespace SlideOutline
 		/// grouping.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void txtReplace_TextChanged(object a, EventArgs b)
+		private void txtReplace_TextChanged(object sender, EventArgs e)
 		{
 			OutlineNode outlineNode = (OutlineNode)txtReplace.Tag;
 			if (outlineNode != null)
@@ -1125,7 +1125,7 @@ namespace SlideOutline
 		/// BuildTextIndex.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void txtSingleWordSep_TextChanged(object a, EventArgs b)
+		private void txtSingleWordSep_TextChanged(object sender, EventArgs e)
 		{
 			OutlineNode outlineNode = (OutlineNode)txtSingleWordSep.Tag;
 			if (outlineNode != null)
@@ -1135,7 +1135,7 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void cmdInsert_Click(object a, EventArgs b)
+		private void cmdInsert_Click(object sender, EventArgs e)
 		{
 			label9.Visible = true;
 			System.Windows.Forms.Application.DoEvents();
@@ -1153,28 +1153,28 @@ namespace SlideOutline
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void UpdateCaption(Dictionary<string, OutlineNode> a, OutlineNode b)
+		private void UpdateCaption(Dictionary<string, OutlineNode> textIndex, OutlineNode node)
 		{
 			// Only Text nodes are re-captioned. UpdateCaption recurses into children, so it also
 			// reaches the nodes below the slide nodes built by cmdSel_Click.
-			if (b.kind == OutlineNode.NodeKind.Text)
+			if (node.kind == OutlineNode.NodeKind.Text)
 			{
-				b.caption = FindCaption(a, b.shape.TextFrame2.TextRange.Text);
+				node.caption = FindCaption(textIndex, node.shape.TextFrame2.TextRange.Text);
 			}
-			foreach (OutlineNode child in b.children)
+			foreach (OutlineNode child in node.children)
 			{
-				UpdateCaption(a, child);
+				UpdateCaption(textIndex, child);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void Dispose(bool a)
+		protected override void Dispose(bool disposing)
 		{
-			if (a && components != null)
+			if (disposing && components != null)
 			{
 				components.Dispose();
 			}
-			base.Dispose(a);
+			base.Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
