@@ -989,7 +989,7 @@ namespace PocketSplitButton
 		/// The argument is not read. Closing always disables the panel, clears HadDroped and hides
 		/// the drop-down.
 		/// </summary>
-		public void CloseDropdown(bool a)
+		public void CloseDropdown(bool accept)
 		{
 			this.controlPanel.Enabled = false;
 			this.HadDroped = false;
