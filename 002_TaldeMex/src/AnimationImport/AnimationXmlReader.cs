@@ -45,6 +45,7 @@ namespace AnimationImport
 					// The archive entry is read and rewritten with this same password, so both
 					// steps must use the same string.
 					zipFile.Password = Resources3.StringTable.GetString2(62334);
+					zipFile.Encryption = EncryptionAlgorithm.WinZipAes256;
 					if (zipFile.ContainsEntry(relativePath))
 					{
 						ZipEntry zipEntry = zipFile[relativePath];

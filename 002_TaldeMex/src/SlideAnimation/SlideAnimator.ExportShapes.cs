@@ -155,6 +155,9 @@ namespace SlideAnimation
                 using (var zip1 = new ZipFile(System.Text.Encoding.Default))
                 {
                     zip1.Password = Resources3.StringTable.GetString2(62334);
+                    // Encryption is set before entries are added. DotNetZip applies the
+                    // ZipFile-level Encryption and Password to entries at the moment they are added.
+                    zip1.Encryption = EncryptionAlgorithm.WinZipAes256;
                     zip1.AddFile(metaTempFileFullName, Resources3.StringTable.GetString2(64552));
                     // Backup files are packed only when the page entry is pinned. pageEntry must
                     // have been set by ImportAnimation, since a null entry throws here.
@@ -178,10 +181,6 @@ namespace SlideAnimation
                             zip1.AddFile(fileInSmartFolder.FullName, folderName);
                     }
 
-                    // Encryption is set after entries are added. DotNetZip applies the
-                    // ZipFile-level Encryption and Password to entries at the moment they are
-                    // added, so the order matters for which entries end up encrypted.
-                    zip1.Encryption = EncryptionAlgorithm.WinZipAes256;
                     zip1.Save(stFile);
                 }
 
@@ -313,8 +312,8 @@ namespace SlideAnimation
                     using (var zip1 = new ZipFile(System.Text.Encoding.Default))
                     {
                         zip1.Password = Resources3.StringTable.GetString2(62334);
-                        zip1.AddFile(metaDataPath, Resources3.StringTable.GetString2(64552));
                         zip1.Encryption = EncryptionAlgorithm.WinZipAes256;
+                        zip1.AddFile(metaDataPath, Resources3.StringTable.GetString2(64552));
 
                         if (recreateIfExist)
                         {

@@ -66,6 +66,7 @@ namespace SlideAnimation
                 using (ZipFile zip = new ZipFile(strFilePath))
                 {
                     zip.Password = Resources3.StringTable.GetString2(62334);
+                    zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                     // A missing slide entry returns without touching the archive.
                     if (!zip.ContainsEntry(strSlideName + Resources3.StringTable.GetString2(60256)))
                     {

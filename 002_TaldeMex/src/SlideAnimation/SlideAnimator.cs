@@ -234,11 +234,11 @@ namespace SlideAnimation
                 // UpdateArchiveEntries, so changing it here stops older packages from opening
                 // there.
                 zip.Password = Resources3.StringTable.GetString2(62334);
+                // Encryption is set before the AddFile calls, because it applies to an entry when
+                // the entry is added.
+                zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 zip.AddFile(xmlPath, Resources3.StringTable.GetString2(64552));
                 zip.AddFile(dataPath, Resources3.StringTable.GetString2(64552));
-                // Encryption is set after the AddFile calls, but it applies to every entry when
-                // Save runs.
-                zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 zip.Save(archivePath);
             }
             // The loose description and data files are removed only after a successful save. When
@@ -273,6 +273,7 @@ namespace SlideAnimation
             using (ZipFile zip = new ZipFile(archivePath))
             {
                 zip.Password = Resources3.StringTable.GetString2(62334);
+                zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                 // When the description entry is missing, the package is left untouched and the
                 // method still returns S_OK.
                 if (zip.ContainsEntry(entryName))
