@@ -140,6 +140,30 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void PublishingAPictureThatDoesNotLoadFailsInsteadOfThrowing()
+        {
+            // The Slide Tool Box's publish step (AnimationPublisher.PublishAnimation) handed a file that is no picture.
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
+            string work = System.IO.Path.GetTempPath() + "eXobXXjiMlOf9KlVYMl\\";
+            bool hadWork = System.IO.Directory.Exists(work);
+            System.IO.Directory.CreateDirectory(dir);
+            try
+            {
+                var request = new Animation.Publishing.AnimationPublisher.AnimationRequest();
+                request.SetFilePath(System.IO.Path.Combine(dir, "picture.png"));
+                System.IO.File.WriteAllText(request.GetFilePath(), "not a picture");
+
+                Assert.False(Animation.Publishing.AnimationPublisher.PublishAnimation(request));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+                if (!hadWork && System.IO.Directory.Exists(work))
+                    System.IO.Directory.Delete(work, true);
+            }
+        }
+
         // The modal windows that came up during a job: each is noted and closed, as a user would.
         static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
 

@@ -479,7 +479,7 @@ namespace Animation.Publishing
                 catch
                 {
                 }
-                if (!File.Exists(imagePath))
+                if (result && !File.Exists(imagePath))
                 {
                     File.Copy(resizedPath, imagePath);
                 }
