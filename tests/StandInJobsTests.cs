@@ -85,6 +85,42 @@ namespace Tests
             Assert.Null(Record.Exception(() => ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(paths)));
         }
 
+        [Fact]
+        public void AnEarlierCopyLeavesTheHelperOfALaterOneOpen()
+        {
+            // The copier's helper presentation, as the export of animated shapes uses it (ExtractEmbeddedMedia), then a later copy on it.
+            Microsoft.Office.Interop.PowerPoint.Application app = PowerPointApplication.Start();
+            Slide slide = app.Presentations.Add(MsoTriState.msoTrue).Slides.Add(1, PpSlideLayout.ppLayoutBlank);
+            Shape shape = slide.Shapes.AddShape(MsoAutoShapeType.msoShapeRectangle, 100, 100, 200, 100);
+            var addIn = new SyvoMex.TaldeMex();
+            Array custom = new object[0];
+            addIn.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            var copier = Animation2.AnimationCopier.GetInstance();
+            try
+            {
+                ExtractMedia(copier, shape);
+                // The later copy opens a helper of its own (PowerPoint's closed one can't be read), and the collector runs meanwhile.
+                copier.SetIsOpening(false);
+                copier.GetType().GetMethod("EnsureWorkingPresentation", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(copier, null);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+
+                Assert.Contains(copier.GetType().GetField("workingPresentation", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(copier), app.Presentations.Cast<object>());
+            }
+            finally
+            {
+                copier.CloseWorkingPresentation();
+                addIn.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void ExtractMedia(Animation2.AnimationCopier copier, Shape shape)
+        {
+            var media = new System.Collections.Generic.Dictionary<Shape, string>();
+            copier.ExtractEmbeddedMedia(new System.Collections.Generic.List<Shape> { shape }, ref media);
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

@@ -294,7 +294,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             // Stored in a field and checked before any helper slide work. A shape without effects
             // never touches the clipboard.
@@ -506,7 +506,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             if (this.workingPresentation == null || this.workingSlide == null)
             {
@@ -825,7 +825,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             if (this.workingPresentation == null || this.workingSlide == null)
             {
@@ -911,7 +911,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             this.effectIndices.Clear();
 
@@ -1015,8 +1015,8 @@ namespace Animation2
         public object PasteRepeatingAnimation(List<AnimationProperty> properties, Microsoft.Office.Interop.PowerPoint.Shape shape, Microsoft.Office.Interop.PowerPoint.Effect effect)
         {
             // The guard is created before the helper is ensured, and it only acts when it is
-            // finalized. The order here has no effect on the call itself.
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            // disposed at the method's end. The order here has no effect on the call itself.
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             this.EnsureWorkingPresentation();
 
@@ -1169,7 +1169,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             // The result of this call is not used here.
             PowerPointTools2.PowerPointHelpers.GetShapeIndices(shapes, false);
@@ -1466,7 +1466,7 @@ namespace Animation2
         {
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             pathData = "";
 
@@ -1583,7 +1583,7 @@ namespace Animation2
             // The helper is ensured first, because workingPresentation is used directly below.
             this.EnsureWorkingPresentation();
 
-            AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+            using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
             Microsoft.Office.Interop.PowerPoint.Application Application = App.Animation.Shared.AnimationStore.CurrentAnimation.Application;
 
@@ -2445,7 +2445,7 @@ namespace Animation2
             {
                 this.EnsureWorkingPresentation();
 
-                AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+                using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
                 if (this.workingSlide.Shapes.Count > 0)
                 {
@@ -2517,7 +2517,7 @@ namespace Animation2
             {
                 this.EnsureWorkingPresentation();
 
-                AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
+                using AnimationCopier.PresentationGuard guard = new AnimationCopier.PresentationGuard(this);
 
                 if (this.workingSlide.Shapes.Count > 0)
                 {
@@ -2857,11 +2857,10 @@ namespace Animation2
         }
 
         /// <summary>
-        /// Closes the owner's helper when the guard is finalized. Finalization timing is up to the
-        /// garbage collector, so the close can happen long after the method that made the guard has
-        /// returned.
+        /// Closes the owner's helper when the guard is disposed, at the end of the method that made
+        /// it (a using declaration), never later from the finalizer thread.
         /// </summary>
-        public class PresentationGuard
+        public class PresentationGuard : System.IDisposable
         {
             private AnimationCopier owner;
 
@@ -2872,7 +2871,7 @@ namespace Animation2
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            ~PresentationGuard()
+            public void Dispose()
             {
                 try
                 {
