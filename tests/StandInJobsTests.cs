@@ -121,6 +121,24 @@ namespace Tests
             copier.ExtractEmbeddedMedia(new System.Collections.Generic.List<Shape> { shape }, ref media);
         }
 
+        [Fact]
+        public void AnEmptySettingsFileCanBeWrittenAfterItsEncryptionCheck()
+        {
+            // The encrypted XML stores ask DesCrypto.IsEncryptedFile before loading a file, and save to it afterwards.
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
+            string file = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(dir).FullName, "settings.xml");
+            System.IO.File.WriteAllText(file, "");
+            try
+            {
+                Assert.False(FileCryptography.DesCrypto.IsEncryptedFile(file));
+                System.IO.File.WriteAllText(file, "<settings />");
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

@@ -105,6 +105,7 @@ internal class DesCrypto
 				fileStream.Close();
 				return Encoding.Default.GetString(buffer) == trailer;
 			}
+			fileStream.Close();
 			return false;
 		}
 		catch
