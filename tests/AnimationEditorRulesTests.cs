@@ -309,6 +309,46 @@ namespace Tests
             Assert.Equal(durations, steps.Select(s => s.Timing.Duration).ToArray());
         }
 
+        // PowerPoint cannot read the property of some property behaviours; such a step is listed under its type and the label
+        // for an unknown property, also when the list is reloaded after the menu adds a step.
+        [Fact]
+        public void PropertyBehaviourWhosePropertyCannotBeReadIsListedUnderItsType()
+        {
+            // The names translator reads its dictionary from the file that this setting names.
+            string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            string dictionary = System.IO.Path.Combine(folder, "names.xml");
+            System.IO.File.WriteAllText(dictionary, "<d/>");
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey("s111520").SetValue("s111618", dictionary);
+            FieldInfo translator = typeof(ShapeNameTranslation.Translator).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            object shared = translator.GetValue(null);
+            translator.SetValue(null, null);
+            try
+            {
+                AnimationBehavior unreadable = Behavior(MsoAnimType.msoAnimTypeProperty);
+                typeof(BehaviorModel).GetProperty("PropertyEffect").SetValue(OfficeObject.ModelOf<BehaviorModel>(unreadable), OfficeObject.Create<PropertyEffect>(new UnreadableProperty()));
+                Pick(0);
+
+                AddBehavior("PropertyBehaviorMenuItem");
+
+                ShapeNameTranslation.Translator names = ShapeNameTranslation.Translator.GetInstance();
+                Assert.Equal(names.LookupTranslation(Resources3.StringTable.GetString2(208922), "msoAnimTypeProperty") + names.LookupTranslation(Resources3.StringTable.GetString2(207530), Resources3.StringTable.GetString2(208942)),
+                    Control<ItemStripPanel>("TextFormatB").GetItems().Single(r => r.Tag == unreadable).Text);
+            }
+            finally
+            {
+                translator.SetValue(null, shared);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        class UnreadableProperty : OfficeObject
+        {
+            public MsoAnimProperty Property
+            {
+                get { throw new System.Runtime.InteropServices.COMException(); }
+            }
+        }
+
         [Fact]
         public void CopiedBehavioursArePastedIntoAnotherShapesEffect()
         {

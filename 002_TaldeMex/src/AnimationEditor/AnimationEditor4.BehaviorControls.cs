@@ -170,10 +170,7 @@ namespace AnimationEditor
                             {
                                 // 有一些效果BehaviorPropertyCollection输出不了PropertyEffect.Property，
                                 // 官方文档也没有记录这个情况。这里采取的是尝试性语句+这种情况下的应试手段。
-                                if (currentBehavior.PropertyEffect.Property == (MsoAnimProperty)1098)
-                                    t += "width 2";
-                                else
-                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true);
+                                t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true);
                             }
                             break;
                         case MsoAnimType.msoAnimTypeFilter:

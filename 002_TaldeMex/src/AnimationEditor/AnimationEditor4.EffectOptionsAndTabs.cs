@@ -272,14 +272,8 @@ namespace AnimationEditor
                                     }
                                 } catch
                                 {
-                                    if (b.PropertyEffect.Property == DegreeProperty)
-                                    {
-                                        extra += StringTable.GetString2(131350);
-                                    } else
-                                    {
-                                        extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
-                                            StringTable.GetString2(207530), StringTable.GetString2(208942), true);
-                                    }
+                                    extra += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(
+                                        StringTable.GetString2(207530), StringTable.GetString2(208942), true);
                                 }
                                 
                                 img = ImageResources2.PropertyBehavior();
