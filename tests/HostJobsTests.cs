@@ -177,6 +177,39 @@ namespace Tests
             pane.Hide();
         }
 
+        // The arrange window (ShapeArranger.ShowArrangeForm) loads its search tab's suggestions in the background; the links
+        // that show them are set on the window's own thread.
+        [Fact]
+        public void SearchTabSetsItsSuggestionLinksOnTheWindowsThread()
+        {
+            var form = new App.Presentation.MainForm();
+            try
+            {
+                form.Show();
+                int thread = 0;
+                Field<LinkLabel>(form, "suggestionLinkFirst").TextChanged += (sender, e) => thread = System.Threading.Thread.CurrentThread.ManagedThreadId;
+
+                // With nothing selected the panel reads the selection again and turns to its search tab, as on activation.
+                typeof(App.Presentation.MainForm).GetMethod("RefreshView", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 0, false });
+
+                for (int i = 0; i < 100 && thread == 0; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, thread);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
         void Run(string callback)
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });

@@ -182,7 +182,8 @@ namespace App.Presentation
             {
                 this.suggestionsLoaded = true;
             }
-            this.LayoutSuggestionLinks();
+            // This runs on a pool thread (LoadSuggestionsAsync); the links are laid out on the form's thread.
+            this.Invoke(new MethodInvoker(this.LayoutSuggestionLinks));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
