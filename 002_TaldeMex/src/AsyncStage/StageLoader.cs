@@ -354,6 +354,8 @@ namespace AsyncStage
         List<LoadRequest> _queue;
         bool _isLoading;
         Thread _loadThread;
+        /// <summary>The native id of the load thread, which TerminateThread needs; 0 until the thread has started.</summary>
+        int _loadThreadId;
         LoadRequestHandler _beforeLoad;
         LoadRequestHandler _afterLoad;
         LoadRequestHandler _loadFinished;
@@ -373,7 +375,11 @@ namespace AsyncStage
         string _statusText;
 
         [DllImport("kernel32.dll", EntryPoint = "TerminateThread", CharSet = CharSet.Auto)]
-        private static extern int TerminateThread(int thandle);
+        private static extern int TerminateThread(IntPtr thandle, uint exitCode);
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr OpenThread(int access, bool inheritHandle, int threadId);
+        [DllImport("kernel32.dll")]
+        private static extern bool CloseHandle(IntPtr handle);
 
         /// <summary>
         /// Both constructors use the same defaults as the designer attributes: overlay shown, 200 x
@@ -669,6 +675,7 @@ namespace AsyncStage
         /// </summary>
         private void ProcessQueue()
         {
+            this._loadThreadId = AppDomain.GetCurrentThreadId();
             while (true)
             {
                 LoadRequest loaderObject;
@@ -849,7 +856,12 @@ namespace AsyncStage
                     if (isAbortThread)
                         _loadThread.Abort();
                     else
-                        StageLoader.TerminateThread(_loadThread.ManagedThreadId);
+                    {
+                        // 1 is THREAD_TERMINATE, the access TerminateThread needs on the handle.
+                        IntPtr handle = StageLoader.OpenThread(1, false, _loadThreadId);
+                        StageLoader.TerminateThread(handle, 0);
+                        StageLoader.CloseHandle(handle);
+                    }
                 }
                 catch
                 { }
@@ -880,6 +892,7 @@ namespace AsyncStage
                     // The flag is set before Start, so a second EnqueueLoad arriving right away queues
                     // its job instead of starting another thread.
                     this._isLoading = true;
+                    this._loadThreadId = 0;
                     this._loadThread = new Thread(new ThreadStart(ProcessQueue));//开启线程加载
                     this._loadThread.Start();
                 }
