@@ -85,6 +85,25 @@ namespace Tests
             Assert.Null(Record.Exception(() => ShapeArrangement.ShapeArranger.GetInstance().LoadPaths(paths)));
         }
 
+        [Fact]
+        public void GalleryDrawsTheDropDownArrowOnActiveStateTilesAndNotOnFriendTiles()
+        {
+            // An active tile whose content is 100 x 30: the state layout puts its arrow square at the right end and
+            // notes it in TextBounds; the friend layout (icon and caption) has no arrow.
+            Func<Enums2.LayoutMode, System.Drawing.Rectangle> arrowOf = mode =>
+            {
+                var item = new DiagramShapes.ShapeItem { Bounds = new System.Drawing.Rectangle(0, 0, 104, 34), IsActive = true };
+                item.SetContent("tile", "Tile", new App.Themes.ColorTheme2(), new System.Drawing.Bitmap(16, 16));
+                using (var bitmap = new System.Drawing.Bitmap(120, 40))
+                using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+                    item.DrawItem(graphics, mode);
+                return item.TextBounds;
+            };
+
+            Assert.Equal(new System.Drawing.Rectangle(72, 2, 30, 30), arrowOf(Enums2.LayoutMode.ButtonState));
+            Assert.Equal(System.Drawing.Rectangle.Empty, arrowOf(Enums2.LayoutMode.Friend));
+        }
+
         static void RunJob(Microsoft.Office.Interop.PowerPoint.Application app, string callback)
         {
             var addIn = new SyvoMex.TaldeMex();

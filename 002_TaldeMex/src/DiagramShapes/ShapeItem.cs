@@ -299,10 +299,10 @@ namespace DiagramShapes
                     break;
                 case Enums2.LayoutMode.ButtonState:
                 case Enums2.LayoutMode.PopGroupButton:
-                    DrawFriendButton(g);
+                    DrawButtonState(g);
                     break;
                 case Enums2.LayoutMode.Friend:
-                    DrawButtonState(g);
+                    DrawFriendButton(g);
                     break;
             }
         }
