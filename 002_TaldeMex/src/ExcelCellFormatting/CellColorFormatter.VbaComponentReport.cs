@@ -37,9 +37,9 @@ namespace ExcelCellFormatting
 				{
 					string typeName = component.Type.ToString();
 					vbext_ComponentType componentType = component.Type;
-					// Only class, form and standard modules have their code scanned and grouped by
-					// type. Document modules go into a separate list, and every other kind is
-					// skipped.
+					// Class, form, standard and document modules have their code scanned and grouped
+					// by type. Document modules are also kept in a separate list, and every other
+					// kind is skipped.
 					if (componentType != vbext_ComponentType.vbext_ct_ClassModule && componentType != vbext_ComponentType.vbext_ct_MSForm && componentType != vbext_ComponentType.vbext_ct_StdModule)
 					{
 						if (componentType == vbext_ComponentType.vbext_ct_Document)
@@ -47,7 +47,8 @@ namespace ExcelCellFormatting
 							_ = component.Name;
 							documentComponents.Add(component);
 						}
-						continue;
+						else
+							continue;
 					}
 					int countOfLines = component.CodeModule.CountOfLines;
 					totalLines += countOfLines;
