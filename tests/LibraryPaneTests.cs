@@ -128,5 +128,12 @@ namespace Tests
             Assert.Single(messages);
             Assert.Equal(0, PageStore.ResourceCatalog.GetInstance().GetShapeCount());
         }
+
+        [Fact]
+        public void ThePickerOfTheShapeLibraryListsItsGroups()
+        {
+            using (var picker = new LibraryDialogs.LibraryPickerForm())
+                Assert.Equal(Services2.ShapeLibrary.GetInstance().GetGroupCount(), Field<ComboBox>(picker, "subShapeComboBox").Items.Count);
+        }
     }
 }

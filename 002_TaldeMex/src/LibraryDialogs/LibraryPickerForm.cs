@@ -20,12 +20,9 @@ namespace LibraryDialogs
             InitializeComponent();
 
             libType = type;
-            if (type != LibType.Lib_ShapeLib)
-            {
-                // For shape libraries store stays null here, yet LoadGroups reads it right after,
-                // so the shape path depends on store being available by that point.
-                store = LibraryUi.LibraryPanel.GetLibManager(type);
-            }
+            // Every library type, the shape library included, has its store, which LoadGroups
+            // reads right after.
+            store = LibraryUi.LibraryPanel.GetLibManager(type);
 
             LoadGroups();
         }
