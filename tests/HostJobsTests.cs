@@ -61,6 +61,47 @@ namespace Tests
             }
         }
 
+        // A word cloud over an opaque mask of the given size in pixels (two by two pixels a cell), and a word's board.
+        static Spiral.WordCloud2 Cloud(int width, int height)
+        {
+            var mask = new System.Drawing.Bitmap(width, height);
+            using (var graphics = System.Drawing.Graphics.FromImage(mask))
+                graphics.Clear(System.Drawing.Color.Black);
+            return new Spiral.WordCloud2(20, 10, System.Drawing.SystemFonts.DefaultFont, new List<Labels2.Label2> { new Labels2.Label2 { Text = "word" } }, null, new List<System.Drawing.Color> { System.Drawing.Color.Red }, mask, 0);
+        }
+
+        static Boards.Board WordBoard(int width, int height)
+        {
+            List<Cells.Cell2> cells;
+            int columns, rows;
+            Helpers.Geometry.CreateBoard(width, height, out cells, out columns, out rows);
+            return new Boards.Board { Columns = columns, Rows = rows, Cells = cells };
+        }
+
+        [Fact]
+        public void WordCloudPlacesTheSecondWordBesideTheFirst()
+        {
+            Spiral.WordCloud2 cloud = Cloud(40, 20);
+            Boards.Board board = WordBoard(8, 4);
+            var first = new Placements.Placement();
+            var second = new Placements.Placement();
+
+            Assert.True(cloud.TryFit(0, board, first, new List<int> { 0 }));
+            Assert.True(cloud.TryFit(0, board, second, new List<int> { 0 }));
+
+            // The word is 8 pixels wide and 4 high.
+            Assert.True(Math.Abs(second.OffsetX - first.OffsetX) >= 8 || Math.Abs(second.OffsetY - first.OffsetY) >= 4);
+        }
+
+        [Fact]
+        public void WordCloudPlacesAWordUprightWhenTurnedItLeavesTheGrid()
+        {
+            var placement = new Placements.Placement();
+
+            Assert.True(Cloud(40, 8).TryFit(0, WordBoard(16, 2), placement, new List<int> { 90, 0 }));
+            Assert.Equal(0, placement.Rotation);
+        }
+
         [Fact]
         public void SelectingAShapeShowsTheFloatBoxWhoseFlipDropDownFlipsIt()
         {

@@ -367,11 +367,9 @@ namespace Spiral
                 // the shape leaves the grid.
                 int rotation = rotations[rotationIndex++];
 
-                // The first ray at angle 0 checks the board as built, without rotating it first.
-                if (i != 0)
-                {
-                    Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
-                }
+                // Turning the board also sets its cells' base positions around the grid centre,
+                // which the board as built leaves all at 0, so every ray turns it first.
+                Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
 
                 // A unit step along the ray at angle i degrees; x and y advance by these and are
                 // rounded up.
@@ -404,10 +402,7 @@ namespace Spiral
                             if (rotationIndex < rotations.Count)
                             {
                                 rotation = rotations[rotationIndex++];
-                                if (rotation != 0)
-                                {
-                                    Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
-                                }
+                                Helpers.Geometry.RotateCells(board, rotation, centerX, centerY);
                                 stepX = trigonCos;
                                 stepY = trigonSin;
                                 // Resetting preX and preY to 0 lets the walk restart along the
