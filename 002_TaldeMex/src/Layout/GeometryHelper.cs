@@ -34,8 +34,8 @@ namespace Layout
         {
             // Measures the visible extent of a shape by rendering it rather than from its box. A
             // copy is pasted onto a blank slide in a separate session, filled solid black and
-            // exported as an image, then scanned for black pixels. The result is in pixels of the
-            // exported image, not in slide points.
+            // exported as an image, then scanned for black pixels. The pixel edges are turned into
+            // slide points times scaleX and scaleY, the units of GetShapeCorners.
             var bounds = System.Drawing.RectangleF.Empty;
             using (var session = new PowerPointSession())
             {
@@ -60,6 +60,8 @@ namespace Layout
                 var top = 0;
                 var right = 0;
                 var bottom = 0;
+                var factorX = scaleX;
+                var factorY = scaleY;
                 if (File.Exists(imagePath))
                 {
                     using (var bitmap = new System.Drawing.Bitmap(imagePath))
@@ -67,6 +69,8 @@ namespace Layout
                         var pixels = ImageEffects.GetPixelColorMatrix(bitmap);
                         var width = pixels.GetLength(0);
                         var height = pixels.GetLength(1);
+                        factorX = presentation.PageSetup.SlideWidth / width * scaleX;
+                        factorY = presentation.PageSetup.SlideHeight / height * scaleY;
                         var found = false;
                         // Four separate scans, one from each side, stop at the first black pixel
                         // found. If nothing is black, or the export file is missing, all four
@@ -128,7 +132,7 @@ namespace Layout
                     // the bitmap is open.
                     File.Delete(imagePath);
                 }
-                bounds = System.Drawing.RectangleF.FromLTRB(left, top, right, bottom);
+                bounds = System.Drawing.RectangleF.FromLTRB(left * factorX, top * factorY, right * factorX, bottom * factorY);
             }
             return bounds;
         }
