@@ -364,17 +364,19 @@ namespace GradientPresetStorage
 
                     xmlElement.SetAttribute("Thumbnail", photoName);
 
-                    string ColorlStr = "";
+                    string ColorlStr = "COLORS,";
 
                     for (int i = 0; i < colorlist.Count; i++)
                     {
-                        // Colours are stored as BGR hex values, separated by "↓" with none after
-                        // the last.
-                        ColorlStr += string.Format("通道{0}{1}", ColorMatcher.ToBgrHex(colorlist[i]), (i != colorlist.Count - 1 ? "↓" : ""));
+                        // Colours are stored as BGR integers in the "COLORS" section that
+                        // OnShapeLoaded reads, separated by "," with none after the last.
+                        ColorlStr += string.Format("{0}{1}", ColorMatcher.ToBgrHex(colorlist[i]), (i != colorlist.Count - 1 ? "," : ""));
 
                     }
 
-                    xmlElement.SetAttribute("ColorDesc", ColorlStr);
+                    // A preset of the user's own colours is of the custom kind.
+                    xmlElement.SetAttribute("ColorStatement", ArtKind.Custom.ToString());
+                    xmlElement.SetAttribute("ColorDescription", ColorlStr);
 
 
                     xmlNode.AppendChild(xmlElement);
