@@ -177,6 +177,24 @@ namespace Tests
             pane.Hide();
         }
 
+        [Fact]
+        public void SplitButtonArrowShowsItsHoverImageOnHoverAndItsPressedImageOnPress()
+        {
+            using (var split = new PocketSplitButton.SplitButton2())
+            {
+                var hover = new System.Drawing.Bitmap(1, 1);
+                var pressed = new System.Drawing.Bitmap(1, 1);
+                split.DropDownButtonHoverImage = hover;
+                split.DropDownButtonPressedImage = pressed;
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseHover", flags).Invoke(split.DropDownButton, new object[] { EventArgs.Empty });
+                Assert.Same(hover, split.DropDownButton.BackgroundImage);
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", flags).Invoke(split.DropDownButton, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.Same(pressed, split.DropDownButton.BackgroundImage);
+            }
+        }
+
         void Run(string callback)
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { new Control(callback) });

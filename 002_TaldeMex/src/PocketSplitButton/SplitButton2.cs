@@ -824,7 +824,7 @@ namespace PocketSplitButton
 			set
 			{
 				this.dropDownButtonPressedImage = value;
-				this.DropDownButton.HoverImage = value;
+				this.DropDownButton.PressedImage = value;
 			}
 		}
 
@@ -839,7 +839,7 @@ namespace PocketSplitButton
 			set
 			{
 				this.dropDownButtonHoverImage = value;
-				this.DropDownButton.PressedImage = value;
+				this.DropDownButton.HoverImage = value;
 			}
 		}
 
