@@ -323,6 +323,10 @@ namespace OptionsDialogs
         void UpdateShapeCounts()
         {
             SmartLayoutSource value = BuildLayoutSource();
+            if (value == null)
+            {
+                return;
+            }
             valueUpDown.Text = value.TextNum.ToString();
             secondaryToggle.Text = value.PictureNum.ToString();
         }
@@ -443,10 +447,10 @@ namespace OptionsDialogs
             UsageTracker.GetInstance().Record(StringTable.GetString2(143254), StringTable.GetString2(143510), StringTable.GetString2(60540), StringTable.GetString2(143520));
 
             SmartLayoutSource obj = BuildLayoutSource();
-            valueUpDown.Text = obj.TextNum.ToString();
-            secondaryToggle.Text = obj.PictureNum.ToString();
             if (obj != null && textTypeCombo.SelectedItem != null)
             {
+                valueUpDown.Text = obj.TextNum.ToString();
+                secondaryToggle.Text = obj.PictureNum.ToString();
                 if (!skipValidationCheck.Checked)
                 {
                     SmartLayoutExport.LayoutPublisher.ValidateLayout(ref obj);
