@@ -201,6 +201,22 @@ namespace Tests
         }
 
         [Fact]
+        public void LayoutEditorRecountsNothingBeforeALayoutIsRead()
+        {
+            // The editor is made once a session and the clean-up disposes it: this test opens a new one and leaves none.
+            FieldInfo instance = typeof(GroupManagement.DocumentPanel).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            instance.SetValue(null, null);
+            GroupManagement.DocumentPanel form = Open<GroupManagement.DocumentPanel>("OnDocumentPanel");
+            instance.SetValue(null, null);
+            string count = Field<Control>(form, "nameField").Text;
+
+            Field<CheckBox>(form, "autoFitCheckBox").Checked ^= true;
+            Click(form, "resetButton");
+
+            Assert.Equal(count, Field<Control>(form, "nameField").Text);
+        }
+
+        [Fact]
         public void BusyWindowOpens()
         {
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);

@@ -413,6 +413,10 @@ namespace GroupManagement
         private void RefreshCounts()
         {
             SmartLayoutSource layout = this.BuildLayoutSource();
+            if (layout == null)
+            {
+                return;
+            }
 
             this.nameField.Text = layout.TextNum.ToString();
             this.descriptionField.Text = layout.PictureNum.ToString();
