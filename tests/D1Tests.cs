@@ -40,6 +40,23 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void ReplacingAShapeInATaggedGroupKeepsTheGroupTags()
+        {
+            Run(addIn =>
+            {
+                Shapes shapes = addIn.Application.ActivePresentation.Slides[1].Shapes;
+                shapes.AddShape(MsoAutoShapeType.msoShapeOval, 350, 120, 120, 120);
+                Shape group = shapes.Range(new[] { 1, 2 }).Group();
+                group.Tags.Add("KIND", "card");
+                Shape replacement = shapes.AddShape(MsoAutoShapeType.msoShapeOval, 0, 0, 50, 50);
+
+                Shape newGroup = ShapeArrangement.ShapeArranger.GetInstance().ReplaceShape(group.GroupItems[1], replacement);
+
+                Assert.Equal("card", newGroup.Tags["KIND"]);
+            });
+        }
+
         static void Run(Action<SyvoMex.TaldeMex> job)
         {
             var app = PowerPointApplication.Start();

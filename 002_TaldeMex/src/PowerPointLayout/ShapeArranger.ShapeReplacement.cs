@@ -413,8 +413,6 @@ namespace PowerPointLayout
                 // now holds target after the move above.
                 var memberIds = global::Formatting.AppState.GetShapeIndices(regrouped, false);
                 var newGroup = targetSlide.Shapes.Range(memberIds.ToArray()).Group();
-                // Group tags are restored only when the group had animations, because that is the
-                // only branch that re-applies them.
                 if (effectHolder != null)
                 {
                     // Animations go from the temporary holder to the new group, the holder is
@@ -425,12 +423,14 @@ namespace PowerPointLayout
                     groupEffects = global::Formatting.AppState.GetAllEffects(newGroup);
                     groupEffects = groupEffects.OrderBy(item => item.Index).ToList();
                     Tblkn7EImrfFLwFE0Ty.EffectCopier.GetInstance().MoveEffectsToPositions(groupEffects, groupEffectIndices);
-                    if (groupTags.Count > 0)
+                }
+
+                // Group tags are restored whether or not the group had animations.
+                if (groupTags.Count > 0)
+                {
+                    foreach (var keyValuePair in groupTags)
                     {
-                        foreach (var keyValuePair in groupTags)
-                        {
-                            global::Formatting.AppState.SetTag(newGroup, keyValuePair.Key, keyValuePair.Value);
-                        }
+                        global::Formatting.AppState.SetTag(newGroup, keyValuePair.Key, keyValuePair.Value);
                     }
                 }
 

@@ -354,12 +354,11 @@ namespace ShapeArrangement {
                             newEffects,
                             ShapeArranger.effectDurationKey));
                     SlideAnimation2.ShapeAnimator.GetInstance().MoveEffectsToPositions(groupEffects, effectPositions);
-                    // Group tags are only restored on this branch, so they are reapplied only when
-                    // the group had animations.
-                    if (groupTags.Count > 0) {
-                        foreach (System.Collections.Generic.KeyValuePair<string, string> tag in groupTags) {
-                            PowerPointTools2.PowerPointHelpers.SetShapeTag(newGroup, tag.Key, tag.Value);
-                        }
+                }
+                // Group tags are restored whether or not the group had animations.
+                if (groupTags.Count > 0) {
+                    foreach (System.Collections.Generic.KeyValuePair<string, string> tag in groupTags) {
+                        PowerPointTools2.PowerPointHelpers.SetShapeTag(newGroup, tag.Key, tag.Value);
                     }
                 }
                 // Restores the group's stacking position only when it was recorded under the
