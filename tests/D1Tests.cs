@@ -57,6 +57,18 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void CloudSettingsReadBackAPicturePathWithACommaInIt()
+        {
+            var config = new WordCloudRequests.OverlayConfig { Title = "D:\\a,b.png" };
+            var read = new WordCloudRequests.OverlayConfig();
+            read.ParseConfigString(config.ToConfigString());
+            Assert.Equal(config.Title, read.Title);
+            var settings = new PresentationSettings.ShapeSettings();
+            settings.Deserialize("True,D:\\a&#44;b.png,,200,10,10,0.9,1,0,100,100,200,1,0,360,30,,");
+            Assert.Equal(config.Title, settings.Title);
+        }
+
         static void Run(Action<SyvoMex.TaldeMex> job)
         {
             var app = PowerPointApplication.Start();

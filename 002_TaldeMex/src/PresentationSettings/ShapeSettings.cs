@@ -166,15 +166,16 @@ namespace PresentationSettings
 		}
 
 		/// <summary>
-		/// Tags, Names and Indexes are not written, so a round trip loses them.
+		/// Tags, Names and Indexes are not written, so a round trip loses them. Commas in the title
+		/// and label are written as &amp;#44; so that they do not split the fields.
 		/// </summary>
 		internal string Serialize()
 		{
 			string result = string.Format(Resources3.StringTable.GetString2(416028), new object[]
 			{
 				this.Visible,
-				this.Title,
-				this.Label,
+				this.Title?.Replace(",", "&#44;"),
+				this.Label?.Replace(",", "&#44;"),
 				this.Width,
 				this.Margin,
 				this.Padding,
@@ -209,8 +210,8 @@ namespace PresentationSettings
 					// A field that fails to parse is set to its type's default (false or 0), not
 					// left at its previous value.
 					bool.TryParse(parts[0], out this.Visible);
-					this.Title = parts[1];
-					this.Label = parts[2];
+					this.Title = parts[1].Replace("&#44;", ",");
+					this.Label = parts[2].Replace("&#44;", ",");
 					int.TryParse(parts[3], out this.Width);
 					int.TryParse(parts[4], out this.Margin);
 					int.TryParse(parts[5], out this.Padding);

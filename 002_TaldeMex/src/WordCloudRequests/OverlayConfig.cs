@@ -186,15 +186,15 @@ namespace WordCloudRequests
 
 		/// <summary>
 		/// The settings as 16 comma-separated fields. The words are not written; SerializeWeights
-		/// keeps them.
+		/// keeps them. Commas in the title and subtitle are written as &amp;#44;.
 		/// </summary>
 		public string ToConfigString()
 		{
 			return string.Join(",", new string[]
 			{
 				this.Enabled.ToString(),
-				this.Title,
-				this.Subtitle,
+				this.Title?.Replace(",", "&#44;"),
+				this.Subtitle?.Replace(",", "&#44;"),
 				this.RepeatCount.ToString(),
 				this.Opacity.ToString(),
 				this.Spacing.ToString(),
@@ -227,8 +227,8 @@ namespace WordCloudRequests
 				return;
 			}
 			bool.TryParse(parts[0], out this.Enabled);
-			this.Title = parts[1];
-			this.Subtitle = parts[2];
+			this.Title = parts[1].Replace("&#44;", ",");
+			this.Subtitle = parts[2].Replace("&#44;", ",");
 			int.TryParse(parts[3], out this.RepeatCount);
 			float.TryParse(parts[4], out this.Opacity);
 			int.TryParse(parts[5], out this.Spacing);
