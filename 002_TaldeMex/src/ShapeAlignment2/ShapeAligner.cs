@@ -211,7 +211,7 @@ namespace ShapeAlignment2
                         childInfo.ShapeName = child.Name;
                         childInfo.FillColor = ((child.Fill.Visible == MsoTriState.msoTrue && child.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(child.Fill.ForeColor) : -1);
                         childInfo.LineColor = ((child.Line.Visible == MsoTriState.msoTrue) ? PowerPointTools2.PowerPointHelpers.ResolveColorRgb(child.Line.ForeColor) : -1);
-                        childInfo.FontColor = ((child.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(child.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
+                        childInfo.FontColor = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.TextRange.Font.Fill.Type == MsoFillType.msoFillSolid) ? PowerPointTools2.PowerPointHelpers.ResolveCoreColorRgb(child.TextFrame2.TextRange.Font.Fill.ForeColor) : -1);
                         childInfo.FontNameAscii = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Font.NameAscii : "");
                         childInfo.FontNameFarEast = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Font.NameFarEast : "");
                         childInfo.Text = ((child.HasTextFrame == MsoTriState.msoTrue && child.TextFrame2.HasText == MsoTriState.msoTrue) ? child.TextFrame2.TextRange.Text : "");
