@@ -69,6 +69,26 @@ namespace Tests
             Assert.Equal(config.Title, settings.Title);
         }
 
+        [Fact]
+        public void WidthLockButtonClearsTheWidthLimitBesideAHeightLimit()
+        {
+            Run(addIn =>
+            {
+                Shape shape = addIn.Application.ActivePresentation.Slides[1].Shapes[1];
+                shape.Select();
+                var limits = new ShapeSizing.ShapeDimensions(shape);
+                limits.SetFixedWidth();
+                limits.SetFixedHeight();
+                shape.Tags.Add(Resources3.StringTable.GetString2(255712), Resources3.StringTable.GetString2(57888));
+                var dropDown = new ShapeAlignment3.ShapeAlignDropDown();
+                dropDown.OnBeforeDropDown();
+
+                dropDown.GetType().GetMethod("emToggleBtnStyle1CheckedChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dropDown, new[] { Field<object>(dropDown, "emToggleBtnStyle1"), EventArgs.Empty });
+
+                Assert.Equal(new[] { false, true }, new[] { limits.HasFixedWidth(), limits.HasFixedHeight() });
+            });
+        }
+
         static void Run(Action<SyvoMex.TaldeMex> job)
         {
             var app = PowerPointApplication.Start();

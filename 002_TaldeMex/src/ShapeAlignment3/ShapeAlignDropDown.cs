@@ -107,14 +107,10 @@ namespace ShapeAlignment3
                         }
                         else
                         {
-                            // Clearing width is skipped while any height limit remains, so the
-                            // shape stays locked as long as either dimension keeps a limit.
-                            if (!subshaveex.HasFixedHeight() && !subshaveex.HasMaxHeight() && !subshaveex.HasMinHeight())
-                            {
-                                subshaveex.SetMinWidth(0);
-                                subshaveex.SetMaxWidth(0);
-                                subshaveex.SetFixedWidth(0);
-                            }
+                            // All three width limits are cleared together, whichever one was set.
+                            subshaveex.SetMinWidth(0);
+                            subshaveex.SetMaxWidth(0);
+                            subshaveex.SetFixedWidth(0);
                         }
                     }
 
