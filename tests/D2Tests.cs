@@ -117,6 +117,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SlideColorsSetButtonsWriteEachFieldToItsOwnTag()
+        {
+            using (Host host = new Host())
+            {
+                host.AddIn.OnSlideColors(null);
+                SlideTagging.SlideColorForm form = SlideTagging.SlideColorForm.GetInstance();
+                Field<Control>(form, "thirdTextBox").Text = "5";
+                Field<Control>(form, "secondTextBox").Text = "2";
+                foreach (string button in new[] { "button9", "button8", "contentCheckBox" })
+                    Press(form, button);
+                form.Hide();
+                // The number shape's limit, limit step and animate flag, as SlideAnimator reads them back.
+                Assert.Equal(new[] { "5", "2", "True" }, new[] { "s69550", "s69566", "s76772" }.Select(t => PowerPointTools2.PowerPointHelpers.GetShapeTagValue(host.Slide.Shapes[1], t)));
+            }
+        }
+
+        [Fact]
         public void ExcelMergeJoinsTheSelectedValuesIntoOneMergedCell()
         {
             Microsoft.Office.Interop.Excel.Worksheet sheet = RunOnExcel(addIn => addIn.OnExcelMergeSelectedCells(null), null);

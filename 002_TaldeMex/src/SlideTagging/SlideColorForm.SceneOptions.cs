@@ -254,9 +254,7 @@ namespace SlideTagging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplySecondText(object a, EventArgs b)
 		{
-            // Writes the same tag name as ApplyThirdText, so the second and third text fields
-            // overwrite each other's value.
-            this.SetTagValue(true, StringTable.GetString2(69550), this.secondTextBox.Text, false);
+            this.SetTagValue(true, StringTable.GetString2(69566), this.secondTextBox.Text, false);
             this.RefreshTags(false);
 		}
 
@@ -271,8 +269,7 @@ namespace SlideTagging
 		private void ApplyFourFlag(object a, EventArgs b)
 		{
             // Stored as the bool's ToString value ("True" or "False"), not the checked or
-            // unchecked strings the other option handlers use. ApplyFiveFlag writes the same tag
-            // name.
+            // unchecked strings the other option handlers use. ApplyFiveFlag does the same.
             this.SetTagValue(true, StringTable.GetString2(69586), this.optionSixCheckBox.Checked.ToString(), false);
             this.RefreshTags(false);
 		}
@@ -280,7 +277,7 @@ namespace SlideTagging
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ApplyFiveFlag(object a, EventArgs b)
 		{
-            this.SetTagValue(true, StringTable.GetString2(69586), this.contentCheckBox.Checked.ToString(), false);
+            this.SetTagValue(true, StringTable.GetString2(76772), this.contentCheckBox.Checked.ToString(), false);
             this.RefreshTags(false);
 		}
 
