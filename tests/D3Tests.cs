@@ -222,6 +222,17 @@ namespace Tests
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
         }
 
+        [Fact]
+        public void TransitionSettingsReadBackTheSavedOverrideChoice()
+        {
+            // A new instance reads the settings as the next start of the add-in does.
+            var settings = (SlideTransitions2.TransitionSettings)Activator.CreateInstance(typeof(SlideTransitions2.TransitionSettings), true);
+            settings.IsNeedOverTrans = !settings.IsNeedOverTrans;
+            settings.SaveSettingsToRegistry();
+
+            Assert.Equal(settings.IsNeedOverTrans, ((SlideTransitions2.TransitionSettings)Activator.CreateInstance(typeof(SlideTransitions2.TransitionSettings), true)).IsNeedOverTrans);
+        }
+
         T Open<T>(string callback) where T : Form
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });

@@ -326,7 +326,7 @@ namespace SlideTransitions2
 			}
 			else
 			{
-				registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(96032), StringTable.GetString2(101678), IsNeedOverTrans.ToString(), Microsoft.Win32.RegistryValueKind.String);
+				registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101678), IsNeedOverTrans.ToString(), Microsoft.Win32.RegistryValueKind.String);
 			}
 			if (registry.ValueExists(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101712)))
 			{
@@ -391,7 +391,7 @@ namespace SlideTransitions2
 			}
 			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101612), TransApplyType.ToString(), Microsoft.Win32.RegistryValueKind.String);
 			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101644), GetApplyScope().ToString(), Microsoft.Win32.RegistryValueKind.String);
-			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(96032), StringTable.GetString2(101678), IsNeedOverTrans.ToString(), Microsoft.Win32.RegistryValueKind.String);
+			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101678), IsNeedOverTrans.ToString(), Microsoft.Win32.RegistryValueKind.String);
 			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101712), transitionData.EntryEffect.ToString(), Microsoft.Win32.RegistryValueKind.String);
 			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101752), transitionData.AdvanceOnClick.ToString(), Microsoft.Win32.RegistryValueKind.String);
 			registry.WriteValue(Microsoft.Win32.Registry.CurrentUser, StringTable.GetString2(101474), StringTable.GetString2(101798), transitionData.AdvanceOnTime.ToString(), Microsoft.Win32.RegistryValueKind.String);
