@@ -233,6 +233,16 @@ namespace Tests
             Assert.Equal(settings.IsNeedOverTrans, ((SlideTransitions2.TransitionSettings)Activator.CreateInstance(typeof(SlideTransitions2.TransitionSettings), true)).IsNeedOverTrans);
         }
 
+        [Fact]
+        public void ScrollSliderReachesItsMaximumAtTheBottom()
+        {
+            var slider = new SliderControls.SkinnedSlider { Size = new System.Drawing.Size(15, 150) };
+
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 150, 0) });
+
+            Assert.Equal(slider.Maximum, slider.Value);
+        }
+
         T Open<T>(string callback) where T : Form
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });

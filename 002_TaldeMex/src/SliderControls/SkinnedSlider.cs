@@ -218,8 +218,8 @@ namespace SliderControls
                 // The track length excludes the thumb, because the thumb top can only travel
                 // Height - ThumbSize pixels.
                 int trackLength = this.Height - this.ThumbSize;
-                float valuePerPixel = (float)this.LargeChange / (float)trackLength;
-                this.ThumbOffset = Math.Max(0, Math.Min(trackLength, (int)((float)this.CurrentValue / valuePerPixel)));
+                float valuePerPixel = (float)(this.Maximum - this.Minimum) / (float)trackLength;
+                this.ThumbOffset = Math.Max(0, Math.Min(trackLength, (int)((float)(this.CurrentValue - this.Minimum) / valuePerPixel)));
                 this.Invalidate();
                 // Setting Value raises Scroll but not the value-changed handlers.
                 if (this.scrollHandler != null)
@@ -399,7 +399,7 @@ namespace SliderControls
         private void MoveThumb(int y)
         {
             int trackLength = this.Height - this.ThumbSize;
-            float valuePerPixel = (float)this.LargeChange / (float)trackLength;
+            float valuePerPixel = (float)(this.Maximum - this.Minimum) / (float)trackLength;
             // y is clamped to the track, 0 to Height - ThumbSize, before it becomes the thumb
             // offset.
             if (y > trackLength)
@@ -414,9 +414,9 @@ namespace SliderControls
             // length.
             if (this.isMouseDown && trackLength > 0)
             {
-                // The value is y scaled by LargeChange over the track length. With track 120 and
-                // LargeChange 2, y 60 gives 1.
-                this.CurrentValue = (int)(valuePerPixel * (float)y);
+                // The value is Minimum plus y scaled by the range over the track length. With track
+                // 120, Minimum 0 and Maximum 100, y 60 gives 50.
+                this.CurrentValue = this.Minimum + (int)(valuePerPixel * (float)y);
                 this.ThumbOffset = y;
                 // DoEvents processes pending messages mid-drag. Handlers can therefore re-enter
                 // this control before Invalidate runs.
