@@ -243,6 +243,33 @@ namespace Tests
             Assert.Equal(slider.Maximum, slider.Value);
         }
 
+        [Fact]
+        public void WordBatchNumberingMakesTheCopyFolder()
+        {
+            // The stand-in's path separator is the token s64546.
+            string parent = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N")), folder = parent + "/ds64546book";
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(folder + "/a.docx", "");
+            var word = new SyvoMex.TaldeMex();
+            word.OnConnection(WordApplication.Start(), ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            try
+            {
+                var form = Open<WordNumbering.BatchNumberingForm>("OnWordBatchNumbering");
+                Field<Control>(form, "folderTextBox").Text = folder;
+                Field<CheckBox>(form, "saveCopyCheckBox").Checked = true;
+
+                Click(form, "batchButton");
+
+                Assert.Equal(2, System.IO.Directory.GetDirectories(parent).Length);
+            }
+            finally
+            {
+                word.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+                App.Animation.Shared.AnimationStore.CurrentAnimation = addIn;
+                System.IO.Directory.Delete(parent, true);
+            }
+        }
+
         T Open<T>(string callback) where T : Form
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });

@@ -204,6 +204,8 @@ namespace WordNumbering
             {
                 var directory = new System.IO.DirectoryInfo(sourceFolder);
                 var entries = directory.GetFileSystemInfos();
+                // The top copy folder is new on every run and SaveAs needs it; an existing folder is kept.
+                System.IO.Directory.CreateDirectory(targetFolder);
                 // Only the outermost call gets -1; nested calls receive the total from the caller.
                 if (total == -1)
                 {
