@@ -270,6 +270,17 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void SpotlightButtonsComeBackWhenTheStrengthIsNoNumber()
+        {
+            // The stand-in's number format leaves the strength box with a text that is no number.
+            var form = Open<PptImageSpotlight.SpotlightForm>("OnImageSpotlight");
+
+            Click(form, "previewButton");
+
+            Assert.True(Field<Control>(form, "previewButton").Enabled);
+        }
+
         T Open<T>(string callback) where T : Form
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });

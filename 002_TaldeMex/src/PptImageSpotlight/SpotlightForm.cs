@@ -379,10 +379,9 @@ namespace PptImageSpotlight
 					context.cloneBitmap = (Bitmap)this.sourceBitmap.Clone();
 					context.type = this.effectComboBox.SelectedIndex;
 					this.lastEffectType = context.type;
-					// degreeScale is 100 as set, so this yields the entered value. int.Parse
-					// throws on non-integer text, and the catch below then leaves the buttons
-					// disabled.
-					context.deree = this.degreeScale * int.Parse(this.degreeUpDown.Text) / 100;
+					// degreeScale is 100 as set, so this yields the entered value. The box shows
+					// its unit after the number, so the unit is taken off before parsing.
+					context.deree = this.degreeScale * int.Parse(this.degreeUpDown.Text.Replace(this.degreeUpDown.UnitSuffix, "")) / 100;
 					this.lastDegreeText = this.degreeUpDown.Text;
 					// The radial and directional effects get at least 10, even when the strength
 					// is set to 0.
@@ -407,6 +406,10 @@ namespace PptImageSpotlight
 			}
 			catch (Exception)
 			{
+				// Nothing was started, so the buttons and the flag set above are put back.
+				this.isRendering = false;
+				this.applyButton.Enabled = true;
+				this.previewButton.Enabled = true;
 			}
 		}
 
@@ -1059,13 +1062,13 @@ namespace PptImageSpotlight
 					if (hasText)
 					{
 						// With editable text the blur grows linearly: a strength of 60 gives 20.
-						blurAmount = int.Parse(this.owner.degreeUpDown.Text) / 3;
+						blurAmount = int.Parse(this.owner.degreeUpDown.Text.Replace(this.owner.degreeUpDown.UnitSuffix, "")) / 3;
 					}
 					else
 					{
 						// Without editable text the blur grows with the square of the strength: 65
 						// gives (65/6.5)^2 = 100, and 100 gives about 236.
-						blurAmount = (int)Math.Pow((double)int.Parse(this.owner.degreeUpDown.Text) / 6.5, 2.0);
+						blurAmount = (int)Math.Pow((double)int.Parse(this.owner.degreeUpDown.Text.Replace(this.owner.degreeUpDown.UnitSuffix, "")) / 6.5, 2.0);
 					}
 					// The blur amount is capped at 255. With a strength of at most 100 neither
 					// formula reaches the cap, so it only matters for larger inputs.
