@@ -18,6 +18,7 @@ namespace Tests
         readonly Shape rectangle, oval;
         readonly Timer closer = new Timer { Interval = 200 };
         Array custom = new object[0];
+        int messages;
 
         public D3Tests()
         {
@@ -33,7 +34,10 @@ namespace Tests
             closer.Tick += (sender, e) =>
             {
                 foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().Where(f => f.Visible).ToList())
+                {
                     box.Close();
+                    messages++;
+                }
             };
             closer.Start();
         }
@@ -279,6 +283,17 @@ namespace Tests
             Click(form, "previewButton");
 
             Assert.True(Field<Control>(form, "previewButton").Enabled);
+        }
+
+        [Fact]
+        public void SlideClipperTellsTheUserWhenTheSplitFails()
+        {
+            var form = Open<SlideClipper.SlideClipperForm>("OnSlideClipper");
+            Field<Control>(form, "lineWidthBox").Text = "";
+
+            Click(form, "splitButton");
+
+            Assert.Equal(1, messages);
         }
 
         T Open<T>(string callback) where T : Form
