@@ -18,6 +18,7 @@ namespace Tests
         readonly Shape rectangle, oval;
         readonly Timer closer = new Timer { Interval = 200 };
         Array custom = new object[0];
+        int messages;
 
         public D3Tests()
         {
@@ -33,7 +34,10 @@ namespace Tests
             closer.Tick += (sender, e) =>
             {
                 foreach (Form box in System.Windows.Forms.Application.OpenForms.OfType<Dialogs3.MessageDisplay>().Where(f => f.Visible).ToList())
+                {
                     box.Close();
+                    messages++;
+                }
             };
             closer.Start();
         }
@@ -220,6 +224,76 @@ namespace Tests
         public void BusyWindowOpens()
         {
             Assert.True(Open<GifPreview.GifPreviewForm>("OnGifPreview").Visible);
+        }
+
+        [Fact]
+        public void TransitionSettingsReadBackTheSavedOverrideChoice()
+        {
+            // A new instance reads the settings as the next start of the add-in does.
+            var settings = (SlideTransitions2.TransitionSettings)Activator.CreateInstance(typeof(SlideTransitions2.TransitionSettings), true);
+            settings.IsNeedOverTrans = !settings.IsNeedOverTrans;
+            settings.SaveSettingsToRegistry();
+
+            Assert.Equal(settings.IsNeedOverTrans, ((SlideTransitions2.TransitionSettings)Activator.CreateInstance(typeof(SlideTransitions2.TransitionSettings), true)).IsNeedOverTrans);
+        }
+
+        [Fact]
+        public void ScrollSliderReachesItsMaximumAtTheBottom()
+        {
+            var slider = new SliderControls.SkinnedSlider { Size = new System.Drawing.Size(15, 150) };
+
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 150, 0) });
+
+            Assert.Equal(slider.Maximum, slider.Value);
+        }
+
+        [Fact]
+        public void WordBatchNumberingMakesTheCopyFolder()
+        {
+            // The stand-in's path separator is the token s64546.
+            string parent = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N")), folder = parent + "/ds64546book";
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(folder + "/a.docx", "");
+            var word = new SyvoMex.TaldeMex();
+            word.OnConnection(WordApplication.Start(), ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            try
+            {
+                var form = Open<WordNumbering.BatchNumberingForm>("OnWordBatchNumbering");
+                Field<Control>(form, "folderTextBox").Text = folder;
+                Field<CheckBox>(form, "saveCopyCheckBox").Checked = true;
+
+                Click(form, "batchButton");
+
+                Assert.Equal(2, System.IO.Directory.GetDirectories(parent).Length);
+            }
+            finally
+            {
+                word.OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+                App.Animation.Shared.AnimationStore.CurrentAnimation = addIn;
+                System.IO.Directory.Delete(parent, true);
+            }
+        }
+
+        [Fact]
+        public void SpotlightButtonsComeBackWhenTheStrengthIsNoNumber()
+        {
+            // The stand-in's number format leaves the strength box with a text that is no number.
+            var form = Open<PptImageSpotlight.SpotlightForm>("OnImageSpotlight");
+
+            Click(form, "previewButton");
+
+            Assert.True(Field<Control>(form, "previewButton").Enabled);
+        }
+
+        [Fact]
+        public void SlideClipperTellsTheUserWhenTheSplitFails()
+        {
+            var form = Open<SlideClipper.SlideClipperForm>("OnSlideClipper");
+            Field<Control>(form, "lineWidthBox").Text = "";
+
+            Click(form, "splitButton");
+
+            Assert.Equal(1, messages);
         }
 
         T Open<T>(string callback) where T : Form
