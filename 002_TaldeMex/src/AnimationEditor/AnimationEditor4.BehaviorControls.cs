@@ -145,15 +145,14 @@ namespace AnimationEditor
                 if ((AnimationBehavior)entry.Tag == effect)
                 {
                     string s, t;
-                    // The caption text is always built from currentBehavior, even when a different
-                    // behaviour was passed in. The passed behaviour only decides which entry
-                    // receives the text.
-                    s = ShapeNameTranslation.Translator.GetInstance().LookupTranslation("动效类型: ", currentBehavior.Type.ToString(), true);
+                    // The caption text is built from the passed behaviour, or from currentBehavior
+                    // when none was passed, the same one that decides which entry receives it.
+                    s = ShapeNameTranslation.Translator.GetInstance().LookupTranslation("动效类型: ", effect.Type.ToString(), true);
                     t = "";
-                    switch (currentBehavior.Type)
+                    switch (effect.Type)
                     {
                         case MsoAnimType.msoAnimTypeMotion:
-                            try { t += currentBehavior.MotionEffect.Path; }
+                            try { t += effect.MotionEffect.Path; }
                             catch { }
                             break;
                         case MsoAnimType.msoAnimTypeProperty:
@@ -161,10 +160,10 @@ namespace AnimationEditor
                             {
                                 // Property values such as 1098 may not map to a named enum member,
                                 // so this value gets a fixed label instead of its enum name.
-                                if (currentBehavior.PropertyEffect.Property == (MsoAnimProperty)1098)
+                                if (effect.PropertyEffect.Property == (MsoAnimProperty)1098)
                                     t += "width 2";
                                 else
-                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", currentBehavior.PropertyEffect.Property.ToString(), true);
+                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", effect.PropertyEffect.Property.ToString(), true);
                             }
                             catch 
                             {
@@ -174,17 +173,17 @@ namespace AnimationEditor
                             }
                             break;
                         case MsoAnimType.msoAnimTypeFilter:
-                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(", type: ", currentBehavior.FilterEffect.Type.ToString(), true); }
+                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(", type: ", effect.FilterEffect.Type.ToString(), true); }
                             catch { }
                             // For these filter types the subtype is not read and a fixed "None" is
                             // shown instead. The other filter types read Subtype inside a try
                             // block.
-                            if (currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve ||
-                                currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade ||
-                                currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeImage ||
-                                currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypePixelate ||
-                                currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeWedge ||
-                                currentBehavior.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeStretch)
+                            if (effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeDissolve ||
+                                effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeFade ||
+                                effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeImage ||
+                                effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypePixelate ||
+                                effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeWedge ||
+                                effect.FilterEffect.Type == MsoAnimFilterEffectType.msoAnimFilterEffectTypeStretch)
                             {
                                 t += ", subtype: None";
                             }
@@ -196,13 +195,13 @@ namespace AnimationEditor
                                     // reading Subtype throws, the caption ends with the bare
                                     // label.
                                     t += ", subtype: ";
-                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation("subtype: ", currentBehavior.FilterEffect.Subtype.ToString(), true);
+                                    t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation("subtype: ", effect.FilterEffect.Subtype.ToString(), true);
                                 }
                                 catch { }
                             }
                             break;
                         case MsoAnimType.msoAnimTypeSet:
-                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", currentBehavior.SetEffect.Property.ToString(), true); }
+                            try { t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", effect.SetEffect.Property.ToString(), true); }
                             catch {
                                 t += ShapeNameTranslation.Translator.GetInstance().LookupTranslation(" ", " ", true);
                             }
