@@ -164,6 +164,30 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ExportingGroupsTicksEveryRowAndTheBoxUnticksThem()
+        {
+            // A group of the shape library, held in memory only (here it has no file to read).
+            var library = Services2.ShapeLibrary.GetInstance();
+            library.GetGroupCount();
+            library.SectionLoaded[Office.ShapeXml.Base.AnimationStoreBase.StoreSection.Shapes] = true;
+            library.Groups.Add(new RecordModels.RecordItem { Key = "g", Value = "g" });
+            try
+            {
+                using (var form = new App.AnimationLibraryUi.AnimationLibraryForm())
+                {
+                    var rows = Field<Galleries.AnimationGallery>(form, "pictureGrid1").Items;
+                    Assert.Contains(rows.CheckedItems, row => (string)row.Tag == "g");
+                    Field<CheckBox>(form, "chbAll").Checked = false;
+                    Assert.Empty(rows.CheckedItems);
+                }
+            }
+            finally
+            {
+                library.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.All);
+            }
+        }
+
         // The modal windows that came up during a job: each is noted and closed, as a user would.
         static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
 

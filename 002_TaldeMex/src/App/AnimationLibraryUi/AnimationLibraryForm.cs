@@ -58,7 +58,7 @@ namespace App.AnimationLibraryUi
             this.pictureGrid1.RefreshItems();
 
             // Setting this fires cbAll_CheckedChanged before any rows exist, so it has no effect
-            // on them; new rows start with their default check state.
+            // on them; each new row takes the box's state as it is added.
             this.chbAll.Checked = true;
 
 
@@ -73,6 +73,7 @@ namespace App.AnimationLibraryUi
                 item.Text = shape.Value;
                 item.Tag = shape.Key;
                 item.SubItems[0].Highlighted = true;
+                item.Checked = this.chbAll.Checked;
 
                 item.SubItems.Add(index != -1 ? StringTable.GetString2(246426) + index.ToString() : StringTable.GetString2(246412));
                 this.pictureGrid1.Items.AddItem(item);
@@ -126,7 +127,7 @@ namespace App.AnimationLibraryUi
         private void cbAll_CheckedChanged(object sender, EventArgs e)
         {
             // Applies the select-all state to every row, overriding any ticks set by hand.
-            foreach (System.Windows.Forms.ListViewItem item in this.pictureGrid1.Items)
+            foreach (TagListItem item in this.pictureGrid1.Items)
             {
                 item.Checked = this.chbAll.Checked;
             }
