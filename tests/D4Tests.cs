@@ -188,6 +188,38 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void PickingColoursFillsTheSwatchesFromTheBackgroundScan()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            using (var image = new System.Drawing.Bitmap(1000, 1000))
+            {
+                System.Drawing.Graphics.FromImage(image).Clear(System.Drawing.Color.Red);
+                image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            try
+            {
+                using (var form = new App.ColorPicking.ColorPickerDialog(file))
+                {
+                    // The dialog turns the check off; on, a control touched off its own thread throws.
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    form.Show();
+                    for (int i = 0; i < 300 && !Field<bool>(form, "colorsLoaded"); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Assert.NotEmpty(Field<ThumbnailGrid.ThumbnailGridPanel>(form, "pnlCustomColor").GetItems());
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = check;
+                System.IO.File.Delete(file);
+            }
+        }
+
         // The modal windows that came up during a job: each is noted and closed, as a user would.
         static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
 

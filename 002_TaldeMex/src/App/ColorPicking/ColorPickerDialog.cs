@@ -165,8 +165,13 @@ namespace App.ColorPicking
                 }
               }
             }
-            picMain.Image = sourceImage;
-            picMain.SizeMode = PictureBoxSizeMode.Zoom;
+            // The controls belong to the dialog's thread, so they are changed there; on that
+            // thread (the OK button's call) Invoke runs at once.
+            Invoke((MethodInvoker)delegate
+            {
+              picMain.Image = sourceImage;
+              picMain.SizeMode = PictureBoxSizeMode.Zoom;
+            });
           }
           if (!colorsLoaded)
           {
@@ -184,14 +189,17 @@ namespace App.ColorPicking
                 detectedColors.Add(Color.FromArgb(entry.R, entry.G, entry.B));
               }
             }
-            pnlCustomColor.ClearItems();
-            foreach (Color color in detectedColors)
+            Invoke((MethodInvoker)delegate
             {
-              pnlCustomColor.AddItem(new EllipseItemRenderer
+              pnlCustomColor.ClearItems();
+              foreach (Color color in detectedColors)
               {
-              Color = color
-              });
-            }
+                pnlCustomColor.AddItem(new EllipseItemRenderer
+                {
+                Color = color
+                });
+              }
+            });
             colorsLoaded = true;
           }
         }
