@@ -164,6 +164,62 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ExportingGroupsTicksEveryRowAndTheBoxUnticksThem()
+        {
+            // A group of the shape library, held in memory only (here it has no file to read).
+            var library = Services2.ShapeLibrary.GetInstance();
+            library.GetGroupCount();
+            library.SectionLoaded[Office.ShapeXml.Base.AnimationStoreBase.StoreSection.Shapes] = true;
+            library.Groups.Add(new RecordModels.RecordItem { Key = "g", Value = "g" });
+            try
+            {
+                using (var form = new App.AnimationLibraryUi.AnimationLibraryForm())
+                {
+                    var rows = Field<Galleries.AnimationGallery>(form, "pictureGrid1").Items;
+                    Assert.Contains(rows.CheckedItems, row => (string)row.Tag == "g");
+                    Field<CheckBox>(form, "chbAll").Checked = false;
+                    Assert.Empty(rows.CheckedItems);
+                }
+            }
+            finally
+            {
+                library.InvalidateSection(Office.ShapeXml.Base.AnimationStoreBase.StoreSection.All);
+            }
+        }
+
+        [Fact]
+        public void PickingColoursFillsTheSwatchesFromTheBackgroundScan()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            using (var image = new System.Drawing.Bitmap(1000, 1000))
+            {
+                System.Drawing.Graphics.FromImage(image).Clear(System.Drawing.Color.Red);
+                image.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            bool check = Control.CheckForIllegalCrossThreadCalls;
+            try
+            {
+                using (var form = new App.ColorPicking.ColorPickerDialog(file))
+                {
+                    // The dialog turns the check off; on, a control touched off its own thread throws.
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    form.Show();
+                    for (int i = 0; i < 300 && !Field<bool>(form, "colorsLoaded"); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Assert.NotEmpty(Field<ThumbnailGrid.ThumbnailGridPanel>(form, "pnlCustomColor").GetItems());
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = check;
+                System.IO.File.Delete(file);
+            }
+        }
+
         // The modal windows that came up during a job: each is noted and closed, as a user would.
         static readonly System.Collections.Generic.List<string> Messages = new System.Collections.Generic.List<string>();
 
