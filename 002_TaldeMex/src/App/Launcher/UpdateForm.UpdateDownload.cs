@@ -272,15 +272,18 @@ namespace App.Launcher
 				UpdateService.UpdateManager.UpdateManifest serverManifest = null;
 				if ( !global::Downloads.FileDownloader.IsInternetConnected() )
 				{
-					this.busyPanel.Visible = true;
-					this.bodyPanel.Visible = false;
-					this.backButton.Text = Resources3.StringTable.GetString2( 0x68D84 );
-					this.actionButton.Text = Resources3.StringTable.GetString2( 0x68DA4 );
-					this.actionButton.Tag = Resources3.StringTable.GetString2( 0x68DB0 );
-					this.actionButton.Visible = true;
-					this.backButton.Image = App.Images.ImageResources2.ImageResource52();
-					this.messageLabel.Visible = false;
-					this.mainTabs.SelectTabByIndex( 1 );
+					this.Invoke( new MethodInvoker( delegate
+					{
+						this.busyPanel.Visible = true;
+						this.bodyPanel.Visible = false;
+						this.backButton.Text = Resources3.StringTable.GetString2( 0x68D84 );
+						this.actionButton.Text = Resources3.StringTable.GetString2( 0x68DA4 );
+						this.actionButton.Tag = Resources3.StringTable.GetString2( 0x68DB0 );
+						this.actionButton.Visible = true;
+						this.backButton.Image = App.Images.ImageResources2.ImageResource52();
+						this.messageLabel.Visible = false;
+						this.mainTabs.SelectTabByIndex( 1 );
+					} ) );
 					return;
 				}
 				UpdateService.UpdateManager updater = UpdateService.UpdateManager.GetInstance();
@@ -314,42 +317,45 @@ namespace App.Launcher
 				this.hasPendingUpdate = ( result != -3 );
 				if ( this.hasPendingUpdate ) this.pendingState = result;
 				int status = result;
-				switch ( status )
+				this.Invoke( new MethodInvoker( delegate
 				{
-				case 0:
-					string suffix = "";
-					if ( manifest.displayName != "" )
+					switch ( status )
 					{
-						suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + manifest.displayName;
-					}
-					if ( result == 0 )
-					{
-						string currentVersion = this.manifest.versionString + suffix;
-						string userName = PowerPointTools2.PowerPointHelpers.GetInstance().GetUserName();
-						if ( userName != "" && userName != currentVersion )
+					case 0:
+						string suffix = "";
+						if ( manifest.displayName != "" )
 						{
-							checkStatus.Checked = true;
-							checkStatus.Tag = Resources3.StringTable.GetString2( 0x68BC0 );
-							break;
+							suffix = Resources3.StringTable.GetString2( 0x1A2F6 ) + manifest.displayName;
 						}
+						if ( result == 0 )
+						{
+							string currentVersion = this.manifest.versionString + suffix;
+							string userName = PowerPointTools2.PowerPointHelpers.GetInstance().GetUserName();
+							if ( userName != "" && userName != currentVersion )
+							{
+								checkStatus.Checked = true;
+								checkStatus.Tag = Resources3.StringTable.GetString2( 0x68BC0 );
+								break;
+							}
+						}
+						this.checkStatus.Checked = false;
+						this.installStatus.Checked = true;
+						this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68C40 );
+						break;
+					case 1:
+						this.checkStatus.Checked = false;
+						this.installStatus.Checked = true;
+						this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68CC4 );
+						break;
+					case -1:
+					case -2:
+						this.checkStatus.Checked = true;
+						this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68D06 );
+						break;
+					case -3:
+						break;
 					}
-					this.checkStatus.Checked = false;
-					this.installStatus.Checked = true;
-					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68C40 );
-					break;
-				case 1:
-					this.checkStatus.Checked = false;
-					this.installStatus.Checked = true;
-					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68CC4 );
-					break;
-				case -1:
-				case -2:
-					this.checkStatus.Checked = true;
-					this.checkStatus.Tag = Resources3.StringTable.GetString2( 0x68D06 );
-					break;
-				case -3:
-					break;
-				}
+				} ) );
 			}
 			catch ( SystemException )
 			{
