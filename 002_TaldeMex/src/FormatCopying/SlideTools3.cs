@@ -1020,9 +1020,9 @@ namespace FormatCopying
             for (int i = 1; i <= fileDialog.SelectedItems.Count; i++)
             {
                 string fileName = fileDialog.SelectedItems.Item(i);
-                // In WPS, merging into another file closes the current presentation and inserts it
-                // from disk. An unsaved presentation with no extension is first saved to a
-                // temporary file, which is deleted afterward.
+                // In WPS, merging into another file closes the current presentation, inserts it
+                // from disk and opens it again for the next file. An unsaved presentation with no
+                // extension is first saved to a temporary file, reopened untitled and deleted.
                 if (AnimationStore.CurrentAnimation.AppType == SyvoMex.TaldeMex.ApplicationType.APP_WPS)
                 {
                     if (!importIntoCurrent)
@@ -1056,6 +1056,7 @@ namespace FormatCopying
                         current.Close();
                         targetPresentation.Slides.InsertFromFile(fileName, targetPresentation.Slides.Count + 1, 1, -1);
                         targetPresentation.Save();
+                        current = AnimationStore.CurrentAnimation.Application.Presentations.Open(fileName, Microsoft.Office.Core.MsoTriState.msoFalse, isTempFile ? Microsoft.Office.Core.MsoTriState.msoTrue : Microsoft.Office.Core.MsoTriState.msoFalse, Microsoft.Office.Core.MsoTriState.msoTrue);
                         if (isTempFile)
                         {
                             try
