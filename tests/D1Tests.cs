@@ -83,7 +83,16 @@ namespace Tests
                 var dropDown = new ShapeAlignment3.ShapeAlignDropDown();
                 dropDown.OnBeforeDropDown();
 
-                dropDown.GetType().GetMethod("emToggleBtnStyle1CheckedChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dropDown, new[] { Field<object>(dropDown, "emToggleBtnStyle1"), EventArgs.Empty });
+                try
+                {
+                    dropDown.GetType().GetMethod("emToggleBtnStyle1CheckedChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dropDown, new[] { Field<object>(dropDown, "emToggleBtnStyle1"), EventArgs.Empty });
+                }
+                finally
+                {
+                    // The button restarts the selection tracker, which polls (and pumps messages on its own thread)
+                    // until the session ends; the test's session ends here, so that no other test runs beside it.
+                    typeof(PptSmartLayout.SmartShapeTracker).GetField("isRunning", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PptSmartLayout.SmartShapeTracker.GetInstance(), false);
+                }
 
                 Assert.Equal(new[] { false, true }, new[] { limits.HasFixedWidth(), limits.HasFixedHeight() });
             });
