@@ -96,12 +96,13 @@ namespace GroupManagement
                                     // A new group is only considered when no group is selected or
                                     // the new-group box is visible and filled; an empty name falls
                                     // back to the default group name. When a group with that name
-                                    // already exists, grpId is left as it was, which may be empty.
+                                    // already exists, its id is used.
                                     if (string.IsNullOrEmpty(grpId) || (newGroupNameBox.Visible && !string.IsNullOrEmpty(newGroupName)))
                                     {
                                         newGroupName = (string.IsNullOrEmpty(newGroupName) ? "智能版式" : newGroupName);
                                         List<RecordItem> existingGroups = PresentationArchive.GetInstance().GetGroups();
-                                        if (existingGroups.FindIndex((RecordItem x) => x.Value == newGroupName) == -1)
+                                        int existingIndex = existingGroups.FindIndex((RecordItem x) => x.Value == newGroupName);
+                                        if (existingIndex == -1)
                                         {
                                             string newGroupId = PresentationArchive.GetInstance().AddGroup(newGroupName, false);
                                             if (!string.IsNullOrEmpty(newGroupId))
@@ -111,6 +112,10 @@ namespace GroupManagement
                                                 grpId = newGroupId;
                                                 groupCreated = true;
                                             }
+                                        }
+                                        else
+                                        {
+                                            grpId = existingGroups[existingIndex].Key;
                                         }
                                     }
                                     statusLabel.Text = "准备上传文件...";
