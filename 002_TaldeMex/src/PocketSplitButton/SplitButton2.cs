@@ -310,6 +310,15 @@ namespace PocketSplitButton
 					Array.Copy(this.items, index + 1, this.items, index, this.count - index);
 				}
 				this.items[this.count] = null;
+				// Left empty, the height is 0 as after Clear: Add counts the padding for a first item.
+				if (this.count > 0)
+				{
+					this.RecalculateSize();
+				}
+				else
+				{
+					this.height = 0;
+				}
 				this.owner.ControlPanel.SuspendLayout();
 				this.owner.LayoutChildren();
 				this.owner.ControlPanel.ResumeLayout();
