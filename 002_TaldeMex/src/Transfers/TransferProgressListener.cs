@@ -134,15 +134,19 @@ namespace Transfers
                 // 0.5, truncated to 50. With size -1 the result is negative and never raises the
                 // percent.
                 int newPercent = (int)(((double)bytesTransferred / (double)size) * 100.0 + 0.5);
-                // Percent only moves upward; a chunk that does not raise it leaves the text empty.
+                // Percent only moves upward; a chunk that does not raise it keeps the shown text.
                 if (newPercent > this.percent)
                 {
                     this.percent = newPercent;
                     text = Resources3.StringTable.GetString2(121654) + percent + Resources3.StringTable.GetString2(121688);
                 }
+                else
+                {
+                    text = this.statusText;
+                }
             }
             // Every event, including unknown codes and non-advancing chunks, still raises
-            // StatusChanged, with empty text where nothing was set.
+            // StatusChanged, with empty text for an unknown code.
             this.statusText = text;
             this.OnStatusChanged();
         }
