@@ -772,8 +772,8 @@ namespace Animation.Publishing
             string installerArgs = UpdateManager.GetInstance().GetInstallerArgs();
             string endpoint = PowerPointHelpers.GetInstance().GetEndpoint();
             string timestamp = RequestHelper.UnixTimestampString(DateTime.Now);
-            string signSource = "appId={0}";
-            string query = "appId={0}";
+            string signSource = string.Format("appId={0}", installerArgs);
+            string query = string.Format("appId={0}", installerArgs);
             string version = UpdateManager.GetInstance().CurrentVersion;
             if (!string.IsNullOrEmpty(version))
             {
