@@ -362,7 +362,7 @@ namespace ShapeAlignment2
             }
             Dictionary<Shape, ShapeAligner.ShapeInfo> shapeTemplates = new Dictionary<Shape, ShapeAligner.ShapeInfo>();
             // Templates are paired by comparing their stored name text with each shape's text.
-            // Each template takes the first shape that matches.
+            // Each template takes the first shape that matches and is not paired yet.
             if (matchByName)
             {
                 Dictionary<Shape, bool> candidateShapes = new Dictionary<Shape, bool>();
@@ -374,8 +374,9 @@ namespace ShapeAlignment2
                 {
                     foreach (KeyValuePair<Shape, bool> candidate in candidateShapes)
                     {
-                        if (namedTemplate.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(candidate.Key))
+                        if (!candidate.Value && namedTemplate.ShapeName == ShapeNameTranslation.Translator.GetInstance().GetShapeText(candidate.Key))
                         {
+                            candidateShapes[candidate.Key] = true;
                             shapeTemplates.Add(candidate.Key, namedTemplate);
                             break;
                         }
@@ -1245,34 +1246,35 @@ namespace ShapeAlignment2
                                 for (int itemIndex = 1; itemIndex <= targetShape.GroupItems.Count && itemIndex <= template.Children2.Count; itemIndex++)
                                 {
                                     Shape groupItem = targetShape.GroupItems[itemIndex];
-                                    groupItem.Name = template.Children2[itemIndex - 1].ShapeName;
+                                    ShapeAligner.ShapeInfo childTemplate = template.Children2[itemIndex - 1];
+                                    groupItem.Name = childTemplate.ShapeName;
                                     if (groupItem.HasTextFrame == MsoTriState.msoTrue && groupItem.TextFrame2.HasText == MsoTriState.msoTrue)
                                     {
-                                        if (!string.IsNullOrEmpty(template.FontNameAscii))
+                                        if (!string.IsNullOrEmpty(childTemplate.FontNameAscii))
                                         {
-                                            groupItem.TextFrame2.TextRange.Font.NameAscii = template.FontNameAscii;
+                                            groupItem.TextFrame2.TextRange.Font.NameAscii = childTemplate.FontNameAscii;
                                         }
-                                        if (!string.IsNullOrEmpty(template.FontNameFarEast))
+                                        if (!string.IsNullOrEmpty(childTemplate.FontNameFarEast))
                                         {
-                                            groupItem.TextFrame2.TextRange.Font.Name = template.FontNameFarEast;
-                                            groupItem.TextFrame2.TextRange.Font.NameFarEast = template.FontNameFarEast;
+                                            groupItem.TextFrame2.TextRange.Font.Name = childTemplate.FontNameFarEast;
+                                            groupItem.TextFrame2.TextRange.Font.NameFarEast = childTemplate.FontNameFarEast;
                                         }
-                                        if (template.FontColor != -1)
+                                        if (childTemplate.FontColor != -1)
                                         {
                                             groupItem.TextFrame2.TextRange.Font.Fill.Solid();
-                                            groupItem.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = template.FontColor;
+                                            groupItem.TextFrame2.TextRange.Font.Fill.ForeColor.RGB = childTemplate.FontColor;
                                         }
                                     }
                                     // The visibility checks read the group's own fill and line,
                                     // not each child's.
-                                    if (template.FillColor != -1 && targetShape.Fill.Visible == MsoTriState.msoTrue)
+                                    if (childTemplate.FillColor != -1 && targetShape.Fill.Visible == MsoTriState.msoTrue)
                                     {
                                         groupItem.Fill.Solid();
-                                        groupItem.Fill.ForeColor.RGB = template.FillColor;
+                                        groupItem.Fill.ForeColor.RGB = childTemplate.FillColor;
                                     }
-                                    if (template.LineColor != -1 && targetShape.Line.Visible == MsoTriState.msoTrue)
+                                    if (childTemplate.LineColor != -1 && targetShape.Line.Visible == MsoTriState.msoTrue)
                                     {
-                                        groupItem.Line.ForeColor.RGB = template.LineColor;
+                                        groupItem.Line.ForeColor.RGB = childTemplate.LineColor;
                                     }
                                 }
                             }
