@@ -91,7 +91,7 @@ namespace ShapeArrangement
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void ReplaceWithMetafile(Slide sldA, Shape cshpA)
+        public void ReplaceWithMetafile(Slide sldA, ref Shape cshpA)
         {
             if (!PowerPointHelpers.HasSelectedShapes(null))
             {
@@ -162,6 +162,7 @@ namespace ShapeArrangement
                         // The original is deleted before Apply. A failure in either is swallowed,
                         // and the animation copy below still runs.
                         cshpA.Delete();
+                        cshpA = pastedShape;
                         pastedShape.Apply();
                     }
                     catch { }
@@ -197,7 +198,7 @@ namespace ShapeArrangement
                             // metafile replacement does not start the fallback as well.
                             bShapeTypeErr = false;
                             PowerPointClipboard.PowerPointHelper2.CopyShape(shpA);
-                            ReplaceWithMetafile(sldCurrent, shpA);
+                            ReplaceWithMetafile(sldCurrent, ref shpA);
                         }
                     }
                     catch (System.SystemException)
