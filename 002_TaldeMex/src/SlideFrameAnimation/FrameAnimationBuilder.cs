@@ -141,9 +141,9 @@ namespace SlideFrameAnimation
 						}
 						else
 						{
-							// The kept frame takes the removed frame's duration rather than adding
-							// to it.
-							this.frames[i].OffsetY = next.OffsetY;
+							// The kept frame takes in the removed frame's duration, which keeps
+							// later start times unchanged.
+							this.frames[i].OffsetY += next.OffsetY;
 							this.frames[i].EndTime = this.frames[i].OffsetX + this.frames[i].OffsetY;
 							this.frames.RemoveAt(i + 1);
 						}
@@ -445,7 +445,7 @@ namespace SlideFrameAnimation
 						}
 						else
 						{
-							this.frames[i].OffsetY = next.OffsetY;
+							this.frames[i].OffsetY += next.OffsetY;
 							this.frames[i].EndTime = this.frames[i].OffsetX + this.frames[i].OffsetY;
 							this.frames.RemoveAt(i + 1);
 						}
