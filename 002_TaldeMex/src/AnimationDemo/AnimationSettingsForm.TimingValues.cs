@@ -336,13 +336,14 @@ namespace AnimationDemo
 						bool percentMode = forwardRadioButton.Checked;
 						if (percentMode)
 						{
+							startValue /= 100f;
 							step /= 100f;
 						}
 						foreach (Effect effect in effects)
 						{
 							// Each effect takes start plus step times its position, for example
-							// start 0.5 with step 0.2 gives 0.5, 0.7, 0.9. In percent mode only
-							// the step is divided by 100.
+							// start 0.5 with step 0.2 gives 0.5, 0.7, 0.9. In percent mode both
+							// are divided by 100 first.
 							float value = startValue + step * (float)(position++);
 							float duration = effect.Timing.Duration;
 							bool scaleMode = forwardRadioButton.Checked;
