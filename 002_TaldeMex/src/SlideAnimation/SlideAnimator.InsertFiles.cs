@@ -347,6 +347,7 @@ namespace SlideAnimation
                                 catch
                                 {
                                 }
+                                insertedShapes = targetShapes;
                             }
                             else
                             {
