@@ -845,7 +845,7 @@ namespace SlideShapeImport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Shape CreatePolyShape(Slide slide, XElement element, List<ShapeDefinition> definitions, List<StyleRule> styles, bool stroked = true)
         {
-            if (element.Name.LocalName.ToLower() != "SVGSymbol" && element.Name.LocalName.ToLower() != "polyline")
+            if (element.Name.LocalName.ToLower() != "svgsymbol" && element.Name.LocalName.ToLower() != "polyline")
             {
                 return null;
             }
@@ -883,7 +883,7 @@ namespace SlideShapeImport
                     lastX, lastY, 0, 0, 0, 0);
             }
             Shape shape = builder.ConvertToShape();
-            if (element.Name.LocalName.ToLower() == "SVGSymbol" && Math.Abs(firstX - lastX) > 0.5 && Math.Abs(firstY - lastY) > 0.5)
+            if (element.Name.LocalName.ToLower() == "svgsymbol" && Math.Abs(firstX - lastX) > 0.5 && Math.Abs(firstY - lastY) > 0.5)
             {
                 shape.Nodes.Insert(shape.Nodes.Count, MsoSegmentType.msoSegmentLine,
                     MsoEditingType.msoEditingCorner, firstX, firstY, 0, 0, 0, 0);
@@ -918,16 +918,16 @@ namespace SlideShapeImport
             List<Shape> parts = new List<Shape>();
             string data = element.Attribute("d").Value;
             data = data.Replace("m", "M");
-            data = data.Replace("M", "M -1*").Replace("m", "m -1*");
-            data = data.Replace("L", "L -1*").Replace("l", "l -1*");
-            data = data.Replace("H", "H -1*").Replace("h", "h -1*");
-            data = data.Replace("V", "V -1*").Replace("v", "v -1*");
-            data = data.Replace("C", "C -1*").Replace("c", "c -1*");
-            data = data.Replace("S", "S -1*").Replace("s", "s -1*");
-            data = data.Replace("Q", "Q -1*").Replace("q", "q -1*");
-            data = data.Replace("T", "T -1*").Replace("t", "t -1*");
-            data = data.Replace("A", "A -1*").Replace("a", "a -1*");
-            data = data.Replace("Z", "Z").Replace("z", "Z");
+            data = data.Replace("M", " M ").Replace("m", " m ");
+            data = data.Replace("L", " L ").Replace("l", " l ");
+            data = data.Replace("H", " H ").Replace("h", " h ");
+            data = data.Replace("V", " V ").Replace("v", " v ");
+            data = data.Replace("C", " C ").Replace("c", " c ");
+            data = data.Replace("S", " S ").Replace("s", " s ");
+            data = data.Replace("Q", " Q ").Replace("q", " q ");
+            data = data.Replace("T", " T ").Replace("t", " t ");
+            data = data.Replace("A", " A ").Replace("a", " a ");
+            data = data.Replace("Z", " Z ").Replace("z", " Z ");
             string[] tokens = data.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
             List<List<string>> subpaths = new List<List<string>>();
             List<string> current = new List<string>();
@@ -954,7 +954,7 @@ namespace SlideShapeImport
                             }
                             else
                             {
-                                current.Add("-1*" + pieces[i]);
+                                current.Add("." + pieces[i]);
                             }
                         }
                     }
