@@ -165,12 +165,16 @@ namespace ExcelCellFormatting
 			List<string> segments = new List<string>();
 			int searchFrom = position;
 			// Each segment starts at the first start marker found after the end of the previous
-			// segment. If no start marker is found, start is -1 and Substring throws.
+			// segment. An end marker with no start marker before it gives no segment.
 			while ((position = input.IndexOf(endMarker, position)) != -1)
 			{
 				int start = input.IndexOf(startMarker, searchFrom);
 				position += endMarker.Length;
 				searchFrom = position;
+				if (start == -1 || start >= position)
+				{
+					continue;
+				}
 				string segment = input.Substring(start, position - start);
 				segments.Add(segment);
 			}
