@@ -569,7 +569,7 @@ namespace ExpressionEngine
                                 tSecond = tOperands.Pop();
 
                                 if (Token.IsNumeric(tFirst.Value) && Token.IsNumeric(tSecond.Value))
-                                    tOperands.Push(new Token(ValueKind.Numeric_Real, Math.Pow(double.Parse(tFirst.Value.ToString()), double.Parse(tSecond.Value.ToString()))));
+                                    tOperands.Push(new Token(ValueKind.Numeric_Real, Math.Pow(double.Parse(tSecond.Value.ToString()), double.Parse(tFirst.Value.ToString()))));
                                 else
                                     throw new Exception(StringTable.GetString2(407496));
                             }
