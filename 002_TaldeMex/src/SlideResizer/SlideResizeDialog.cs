@@ -369,7 +369,7 @@ namespace SlideResizer
                     this.listPaper.Items.Add(new ValueItem(new SizeEntry(720, 540), "12.19\" x 9.14\"", null));
                     this.listPaper.Items.Add(new ValueItem(new SizeEntry(960, 540), "16.93\" x 9.52\"", null));
                     this.listPaper.Items.Add(new ValueItem(new SizeEntry(720, 450), "12.19\" x 7.52\"", null));
-                    this.listPaper.Items.Add(new ValueItem(new SizeEntry(576, 72), "10\" x 13\"", null));
+                    this.listPaper.Items.Add(new ValueItem(new SizeEntry(576, 720), "10\" x 13\"", null));
                 }
                 foreach (object o in this.listPaper.Items)
                 {
