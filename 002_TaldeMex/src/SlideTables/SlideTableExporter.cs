@@ -332,8 +332,10 @@ namespace SlideTables
             if (asTable)
             {
                 Microsoft.Office.Interop.PowerPoint.Shape shape = targetSlide.Shapes.AddTable(layout.Rows, layout.Columns);
-                // Sections are written third, first, second; where two sections share a cell, the
-                // later write wins.
+                // Sections are stacked third, first, second: each starts on the row below the last
+                // row of the one before it.
+                int firstOffset = layout.ThirdSectionCells().Select(c => c.Row + 1).DefaultIfEmpty(0).Max();
+                int secondOffset = firstOffset + layout.FirstSectionCells().Select(c => c.Row + 1).DefaultIfEmpty(0).Max();
                 foreach (TableCells.CellInfo item in layout.ThirdSectionCells())
                 {
                     // Table cells are one-based, so zero-based coordinates are shifted by one.
@@ -342,12 +344,12 @@ namespace SlideTables
                 }
                 foreach (TableCells.CellInfo item2 in layout.FirstSectionCells())
                 {
-                    Microsoft.Office.Interop.PowerPoint.Cell cell2 = shape.Table.Cell(item2.Row + 1, item2.Column + 1);
+                    Microsoft.Office.Interop.PowerPoint.Cell cell2 = shape.Table.Cell(firstOffset + item2.Row + 1, item2.Column + 1);
                     cell2.Shape.TextFrame.TextRange.Text = item2.Text;
                 }
                 foreach (TableCells.CellInfo item3 in layout.SecondSectionCells())
                 {
-                    Microsoft.Office.Interop.PowerPoint.Cell cell3 = shape.Table.Cell(item3.Row + 1, item3.Column + 1);
+                    Microsoft.Office.Interop.PowerPoint.Cell cell3 = shape.Table.Cell(secondOffset + item3.Row + 1, item3.Column + 1);
                     cell3.Shape.TextFrame.TextRange.Text = item3.Text;
                 }
                 return true;
