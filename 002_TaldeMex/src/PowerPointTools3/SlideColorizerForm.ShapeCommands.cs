@@ -147,13 +147,14 @@ namespace PowerPointTools3
             string[] strArr = strSize.Split(',');
             Size size = Size.Empty, sizeScale = Size.Empty;
             // The box takes "w,h" for the fitted size, optionally followed by ",sw,sh" for a
-            // pre-scale size. With fewer than two values both sizes stay Size.Empty.
-            // Convert.ToInt32 throws on a non-numeric entry.
-            if (strArr.Length > 1)
+            // pre-scale size. With fewer than two values, or values that are not whole numbers,
+            // the size stays Size.Empty.
+            int w, h, sw, sh;
+            if (strArr.Length > 1 && int.TryParse(strArr[0], out w) && int.TryParse(strArr[1], out h))
             {
-                size = new Size(Convert.ToInt32(strArr[0]), Convert.ToInt32(strArr[1]));
-                if (strArr.Length > 3)
-                    sizeScale = new Size(Convert.ToInt32(strArr[2]), Convert.ToInt32(strArr[3]));
+                size = new Size(w, h);
+                if (strArr.Length > 3 && int.TryParse(strArr[2], out sw) && int.TryParse(strArr[3], out sh))
+                    sizeScale = new Size(sw, sh);
             }
 
             List<Shape> shapes = new List<Shape>();
