@@ -59,6 +59,34 @@ namespace Tests
             Assert.Equal(1, messages);
         }
 
+        [Fact]
+        public void WordBatchNumberingStopsWhenTheFolderPickIsCancelled()
+        {
+            string missing = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N")), empty = missing + "e";
+            System.IO.Directory.CreateDirectory(empty);
+            try
+            {
+                var form = Open<WordNumbering.BatchNumberingForm>("OnWordBatchNumbering");
+                Control folder = Field<Control>(form, "folderTextBox");
+                folder.Text = missing;
+                // Ends a loop of warnings: after a few, the box is given an (empty) folder that exists.
+                closer.Tick += (sender, e) =>
+                {
+                    if (messages >= 6 && folder.Text == missing)
+                        folder.Text = empty;
+                };
+
+                Click(form, "batchButton");
+
+                // The warning and the cancelled folder pick, once each.
+                Assert.Equal(2, messages);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(empty, true);
+            }
+        }
+
         T Open<T>(string callback) where T : Form
         {
             addIn.GetType().GetMethod(callback).Invoke(addIn, new object[] { null });

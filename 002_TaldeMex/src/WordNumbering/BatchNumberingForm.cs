@@ -294,10 +294,11 @@ namespace WordNumbering
             else
             {
                 MessageDisplay.Show2(Resources3.StringTable.GetString2(187908), null, Resources3.StringTable.GetString2(55902), MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, MessageDisplay.MessageIcon.Information, "", false);
-                // After the warning the user picks a folder and the click is retried; this repeats
-                // until an existing folder is chosen.
+                // After the warning the user picks a folder and the click is retried with it;
+                // cancelling the folder dialog ends the click.
                 BrowseButton_Click(null, EventArgs.Empty);
-                BatchButton_Click(null, EventArgs.Empty);
+                if (Directory.Exists(folderTextBox.Text))
+                    BatchButton_Click(null, EventArgs.Empty);
             }
         }
 
