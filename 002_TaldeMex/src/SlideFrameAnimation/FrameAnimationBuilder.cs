@@ -492,7 +492,7 @@ namespace SlideFrameAnimation
 										// Each step has just two key points, at 0 and 1, taken
 										// from the previous and current frame.
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.Snapshot.IsVisible ? 1 : 0);
+										point.Value = (snapshots[k].Source.Snapshot.IsVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_POSX:
@@ -545,6 +545,15 @@ namespace SlideFrameAnimation
 										point.Value = value;
 									}
 									continue;
+								case SyvoMex.FrameInfoPropType.Prop_VISIBLEFILL:
+									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeFillOn;
+									for (int k = j - 1; k <= j; k++)
+									{
+										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
+										point.Time = ((k == j) ? 1f : 0f);
+										point.Value = (snapshots[k].Source.Snapshot.FillVisible ? 1 : 0);
+									}
+									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FILLCOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimShapeFillColor;
 									for (int k = j - 1; k <= j; k++)
@@ -561,7 +570,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.Snapshot.LineVisible ? 1 : 0);
+										point.Value = (snapshots[k].Source.Snapshot.LineVisible ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_LINECOLOR:
@@ -580,7 +589,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = 1f - snapshots[j].Source.Snapshot.FillTransparency;
+										point.Value = 1f - snapshots[k].Source.Snapshot.FillTransparency;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTNAME:
@@ -589,14 +598,14 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = snapshots[j].Source.Snapshot.FontName;
+										point.Value = snapshots[k].Source.Snapshot.FontName;
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTCOLOR:
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontColor;
 									for (int k = j - 1; k <= j; k++)
 									{
-										int value = snapshots[j].Source.Snapshot.FontColor;
+										int value = snapshots[k].Source.Snapshot.FontColor;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -606,7 +615,7 @@ namespace SlideFrameAnimation
 									animationBehavior.PropertyEffect.Property = MsoAnimProperty.msoAnimTextFontSize;
 									for (int k = j - 1; k <= j; k++)
 									{
-										float value = snapshots[j].Source.Snapshot.FontSize / snapshots[0].Source.Snapshot.FontSize;
+										float value = snapshots[k].Source.Snapshot.FontSize / snapshots[0].Source.Snapshot.FontSize;
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
 										point.Value = value;
@@ -618,7 +627,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.Snapshot.FontBold ? 1 : 0);
+										point.Value = (snapshots[k].Source.Snapshot.FontBold ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTITA:
@@ -627,7 +636,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.Snapshot.FontItalic ? 1 : 0);
+										point.Value = (snapshots[k].Source.Snapshot.FontItalic ? 1 : 0);
 									}
 									continue;
 								case SyvoMex.FrameInfoPropType.Prop_FONTUNDERLINE:
@@ -636,7 +645,7 @@ namespace SlideFrameAnimation
 									{
 										AnimationPoint point = animationBehavior.PropertyEffect.Points.Add(-1);
 										point.Time = ((k == j) ? 1f : 0f);
-										point.Value = (snapshots[j].Source.Snapshot.FontUnderline ? 1 : 0);
+										point.Value = (snapshots[k].Source.Snapshot.FontUnderline ? 1 : 0);
 									}
 									break;
 								default:

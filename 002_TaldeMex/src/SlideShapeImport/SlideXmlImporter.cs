@@ -917,7 +917,6 @@ namespace SlideShapeImport
             Shape result = null;
             List<Shape> parts = new List<Shape>();
             string data = element.Attribute("d").Value;
-            data = data.Replace("m", "M");
             data = data.Replace("M", " M ").Replace("m", " m ");
             data = data.Replace("L", " L ").Replace("l", " l ");
             data = data.Replace("H", " H ").Replace("h", " h ");
@@ -1001,11 +1000,11 @@ namespace SlideShapeImport
                         float x = (float)Convert.ToDouble(subpath[i + 1]);
                         float y = (float)Convert.ToDouble(subpath[i + 2]);
                         // The first move of the path is always absolute. A later relative move is
-                        // offset from the previous subpath's start point.
+                        // offset from the current point, which Z has set back to its subpath's start.
                         if (!isFirst && command == "m")
                         {
-                            x += startX;
-                            y += startY;
+                            x += currentX;
+                            y += currentY;
                         }
                         // A move ends the freeform being built. That freeform is converted, styled
                         // and kept as a part before a new builder starts at the move point.
@@ -1291,6 +1290,8 @@ namespace SlideShapeImport
                         if (command.ToUpper() == "Z")
                         {
                             implicitCommand = false;
+                            currentX = startX;
+                            currentY = startY;
                             if (builder == null)
                             {
                                 break;
@@ -1348,9 +1349,10 @@ namespace SlideShapeImport
                 if (group == null)
                 {
                     group = PowerPointTools2.PowerPointHelpers.ToSlideShapeRange(slide, parts).Group();
+                    parts.Clear();
                 }
-                // Once a group exists, the separate parts are deleted from last to first and the
-                // group is styled again as a whole.
+                // Once a group exists, the separate parts the built shape replaces are deleted from
+                // last to first (a plain group holds them) and the group is styled again as a whole.
                 if (group != null)
                 {
                     for (int i = parts.Count - 1; i >= 0; i--)
