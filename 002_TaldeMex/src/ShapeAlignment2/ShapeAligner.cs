@@ -311,8 +311,8 @@ namespace ShapeAlignment2
                 requestStream.Close();
                 HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as HttpWebResponse;
                 Stream responseStream = httpWebResponse.GetResponseStream();
-                // The response body is decoded as UTF-16 ("Unicode").
-                StreamReader streamReader = new StreamReader(responseStream, Encoding.GetEncoding("Unicode"));
+                // The response body is JSON in UTF-8, the charset the request is sent in.
+                StreamReader streamReader = new StreamReader(responseStream, Encoding.UTF8);
                 string response = streamReader.ReadToEnd();
                 JObject jObject = JObject.Parse(response);
                 JEnumerable<JToken> jEnumerable = jObject[Resources3.StringTable.GetString2(106862)].Children();
@@ -889,13 +889,13 @@ namespace ShapeAlignment2
                                             if (templateSlide.Master.Background.Fill.Type == MsoFillType.msoFillSolid)
                                             {
                                                 targetSlide.Master.Background.Fill.Solid();
-                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
+                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Master.Background.Fill.ForeColor);
                                             }
-                                            else if (templateSlide.Background.Fill.Type == MsoFillType.msoFillPatterned)
+                                            else if (templateSlide.Master.Background.Fill.Type == MsoFillType.msoFillPatterned)
                                             {
-                                                targetSlide.Master.Background.Fill.Patterned(templateSlide.Background.Fill.Pattern);
-                                                targetSlide.Master.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.BackColor);
-                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Background.Fill.ForeColor);
+                                                targetSlide.Master.Background.Fill.Patterned(templateSlide.Master.Background.Fill.Pattern);
+                                                targetSlide.Master.Background.Fill.BackColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Master.Background.Fill.BackColor);
+                                                targetSlide.Master.Background.Fill.ForeColor.RGB = PowerPointTools2.PowerPointHelpers.ResolveColorRgb(templateSlide.Master.Background.Fill.ForeColor);
                                             }
                                             // Master shapes are paired by index, up to the shorter
                                             // of the two collections. Only font names and a solid
@@ -1121,9 +1121,10 @@ namespace ShapeAlignment2
                     }
                     try
                     {
-                        // When either centre flag is set, the top-left flags are not looked at.
-                        // The two modes never mix, even if both kinds of bit are stored.
-                        if ((this.PositionOption & ShapeAligner.PositionMode.Position_CenterX) != 0 || (this.PositionOption & ShapeAligner.PositionMode.Position_CenterY) != 0)
+                        // Position is applied only when Scope holds Ruler_Postion. When either
+                        // centre flag is set, the top-left flags are not looked at. The two modes
+                        // never mix, even if both kinds of bit are stored.
+                        if ((this.Scope & ShapeAligner.RulerTarget.Ruler_Postion) != 0 && ((this.PositionOption & ShapeAligner.PositionMode.Position_CenterX) != 0 || (this.PositionOption & ShapeAligner.PositionMode.Position_CenterY) != 0))
                         {
                             if ((this.PositionOption & ShapeAligner.PositionMode.Position_CenterX) != 0)
                             {
@@ -1152,7 +1153,7 @@ namespace ShapeAlignment2
                                 }
                             }
                         }
-                        else if ((this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftX) != 0 || (this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftY) != 0)
+                        else if ((this.Scope & ShapeAligner.RulerTarget.Ruler_Postion) != 0 && ((this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftX) != 0 || (this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftY) != 0))
                         {
                             if ((this.PositionOption & ShapeAligner.PositionMode.Position_TopLeftX) != 0)
                             {

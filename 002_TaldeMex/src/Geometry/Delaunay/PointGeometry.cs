@@ -599,11 +599,12 @@ namespace Geometry.Delaunay
             /// </summary>
             public bool ContainsPoint(PointF p)
             {
-                // A point on the circle counts as inside.
+                // A point on the circle counts as outside, so four points on one circle do not
+                // block each other's triangles.
                 double dx = p.X - O.X;
                 double dy = p.Y - O.Y;
                 double dis = Math.Sqrt(dx * dx + dy * dy);
-                return dis <= r;
+                return dis < r;
             }
 
             /// <summary>
