@@ -169,7 +169,7 @@ namespace PowerPointAnimation2
             // A number that ends the text is never followed by a non-digit, so it is flushed here
             // with the text length as its end index.
             if (bs != "") { lstNumberPos.Add(new KeyValuePair<string, int>(bs, No)); bs = ""; }
-            bool bShapeDeleted = false;
+            bool bShapeDeleted = false; int textStart = 0;
             foreach (var number in lstNumberPos)
             {
                 // Converts the digit run to an int. A run larger than int.MaxValue is skipped.
@@ -180,16 +180,16 @@ namespace PowerPointAnimation2
                 // numStart is the zero-based index of the first digit, and numEnd is one past the
                 // last. For "ab12c" these are 2 and 4.
                 int numStart = (int)(number.Value - number.Key.Length); int numEnd = number.Value;
-                // The surrounding text is split into separate text boxes only when the shape holds
-                // exactly one number. With several numbers, only the counters are added, and the
-                // original shape is still deleted later.
-                if (lstNumberPos.Count == 1)
+                // The surrounding text is split into separate text boxes: the text between the
+                // previous number (or the start) and this one, and after the last number the rest,
+                // so none of it is lost when the original shape is deleted later.
+                if (numStart > textStart || numEnd < szText.Length)
                 {
-                    if (numStart > 0)
+                    if (numStart > textStart)
                     {
-                        // Characters is one-based, so this range starts at 1 and covers the
-                        // text that comes before the digits.
-                        var numAfter = trOld.Characters(1, numStart);
+                        // Characters is one-based, so this range starts just after the previous
+                        // number and covers the text that comes before the digits.
+                        var numAfter = trOld.Characters(textStart + 1, numStart - textStart);
                         var newShape = pptSlide.Shapes.AddTextbox(MsoTextOrientation.msoTextOrientationHorizontal, numAfter.BoundLeft, numAfter.BoundTop, numAfter.BoundWidth, numAfter.BoundHeight);
                         newShape.TextFrame2.TextRange.Text = numAfter.Text; newShape.TextFrame2.TextRange.LanguageID = numAfter.LanguageID;
                         // Widens the new box in 5-point steps until its text fits on one line. It
@@ -199,7 +199,7 @@ namespace PowerPointAnimation2
                         // the split-off text keeps its look.
                         numAfter.Select(); Shp1.PickUp(); newShape.Apply();
                     }
-                    if (numEnd < szText.Length)
+                    if (numEnd < szText.Length && number.Equals(lstNumberPos[lstNumberPos.Count - 1]))
                     {
                         // The start index and length are derived from the number's end index. This
                         // is meant to cover the text that follows the number.
@@ -210,6 +210,7 @@ namespace PowerPointAnimation2
                         numAfter.Select(); Shp1.PickUp(); newShape.Apply();
                     }
                 }
+                textStart = numEnd;
                 // Builds every frame of the counter from 0 to num, or from num down to 0 for any
                 // other mode, joined by a separator from the string table. The frame count is num
                 // + 1, so large numbers produce very long text.

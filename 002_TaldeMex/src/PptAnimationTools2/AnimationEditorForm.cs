@@ -697,8 +697,9 @@ namespace PptAnimationTools2
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageDisplay.Show2(ex.Message, this, "", MessageDisplay.MessageButtons.OK, true, true, "确定", "", -1, false, "确定", false, MessageDisplay.MessageIcon.Error, "", false);
             }
             // Runs after the try block so the dialog closes on every path, including early returns
             // inside it.

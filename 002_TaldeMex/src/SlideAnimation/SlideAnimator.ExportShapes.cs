@@ -329,9 +329,9 @@ namespace SlideAnimation
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Dialogs3.MessageDisplay.Show2(ex.Message, null, Resources3.StringTable.GetString2(55902), Dialogs3.MessageDisplay.MessageButtons.OK, true, true, Resources3.StringTable.GetString2(55914), Resources3.StringTable.GetString2(55922), -1, false, Resources3.StringTable.GetString2(55914), false, Dialogs3.MessageDisplay.MessageIcon.Error, "", false);
             }
         }
 

@@ -149,8 +149,8 @@ namespace SlideAnimation
 														// about 0.104.
 														KeyValuePair<float, float> keyValuePair = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement2.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
 														points.Add(keyValuePair);
-														path = path + keyValuePair.Key.ToString() + StringTable.GetString2(55938);
-														path = path + keyValuePair.Value.ToString() + StringTable.GetString2(55938);
+														path = path + keyValuePair.Key.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
+														path = path + keyValuePair.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
 														path = path + StringTable.GetString2(69124);
 													}
 												}
@@ -184,8 +184,8 @@ namespace SlideAnimation
 													float divisorY = relativeToSlide ? sizeF2.Height : 1f;
 													KeyValuePair<float, float> keyValuePair2 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement3.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
 													points.Add(keyValuePair2);
-													path = path + keyValuePair2.Key.ToString() + StringTable.GetString2(55938);
-													path = path + keyValuePair2.Value.ToString() + StringTable.GetString2(55938);
+													path = path + keyValuePair2.Key.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
+													path = path + keyValuePair2.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
 													command = StringTable.GetString2(69124);
 													// Both markers are reset after a close so that a
 													// later segment never compares against a point from
@@ -212,8 +212,8 @@ namespace SlideAnimation
 												float divisorY = relativeToSlide ? sizeF3.Height : 1f;
 												KeyValuePair<float, float> keyValuePair3 = new KeyValuePair<float, float>(Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75286))) * scaleX / 12700f / divisorX, Convert.ToSingle(xmlElement4.GetAttribute(StringTable.GetString2(75292))) * scaleY / 12700f / divisorY);
 												points.Add(keyValuePair3);
-												path = path + keyValuePair3.Key.ToString() + StringTable.GetString2(55938);
-												path = path + keyValuePair3.Value.ToString() + StringTable.GetString2(55938);
+												path = path + keyValuePair3.Key.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
+												path = path + keyValuePair3.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + StringTable.GetString2(55938);
 												// This keeps the last point written, which the
 												// closing element compares against the segment
 												// start.
@@ -426,7 +426,7 @@ namespace SlideAnimation
 				width /= sizeF.Width;
 				height /= sizeF.Height;
 			}
-			path = string.Format(StringTable.GetString2(75368), new object[]
+			path = string.Format(System.Globalization.CultureInfo.InvariantCulture, StringTable.GetString2(75368), new object[]
 			{
 				left,
 				top,

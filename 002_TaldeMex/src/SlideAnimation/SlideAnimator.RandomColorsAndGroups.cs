@@ -200,10 +200,9 @@ namespace SlideAnimation
             }
             catch
             {
-
+                return HRESULT.S_FAILED;
             }
-            // S_OK is returned whether or not a rebuild happened, and also after a caught
-            // exception.
+            // S_OK is returned whether or not a rebuild happened.
             return HRESULT.S_OK;
         }
     }

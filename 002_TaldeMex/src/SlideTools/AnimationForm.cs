@@ -182,10 +182,10 @@ namespace SlideTools
                             // items than the source, the source index cycles back to 1.
                             Microsoft.Office.Interop.PowerPoint.Shape shape2 = item.SourceShape.GroupItems[(j - 1) % item.SourceShape.GroupItems.Count + 1];
                             Microsoft.Office.Interop.PowerPoint.Shape shape3 = shape.GroupItems[j % (shape.GroupItems.Count + 1)];
-                            // PickUp is called for each pair, before any size or position is
-                            // changed. The shown loop itself never calls Apply here, so only the
-                            // size and position bits take effect for group sources.
+                            // Each pair's formatting is picked up and applied before any size
+                            // or position is changed, so Apply does not undo them.
                             shape2.PickUp();
+                            shape3.Apply();
                             if ((modifierFlags & 2) != 0)
                             {
                                 shape3.Width = shape2.Width;
@@ -204,6 +204,7 @@ namespace SlideTools
                         // the source group's item count, the index cycles back to 1.
                         Microsoft.Office.Interop.PowerPoint.Shape shape4 = item.SourceShape.GroupItems[i % item.SourceShape.GroupItems.Count + 1];
                         shape4.PickUp();
+                        shape.Apply();
                         if ((modifierFlags & 2) != 0)
                         {
                             shape.Width = shape4.Width;
