@@ -462,8 +462,7 @@ namespace AnimationLibraryUi
         public override void ReloadLibData(SyvoMex.LibType a)
         {
             // The cached item and state sections are cleared before reloading, so the load reads
-            // fresh data rather than the cache. Lib_GroupAnimLib is cleared but has no reload
-            // branch here.
+            // fresh data rather than the cache.
             AnimationStoreBase data = GetLibManager(a);
             data.InvalidateSection(AnimationStoreBase.StoreSection.Shapes);
             data.InvalidateSection(AnimationStoreBase.StoreSection.Groups);
@@ -474,6 +473,10 @@ namespace AnimationLibraryUi
             else if (a == SyvoMex.LibType.Lib_AnimLib)
             {
                 LoadLibraryItems();
+            }
+            else if (a == SyvoMex.LibType.Lib_GroupAnimLib)
+            {
+                LoadAnimationShapes();
             }
             else if (a == SyvoMex.LibType.Lib_TextAnimLib)
             {
@@ -505,6 +508,10 @@ namespace AnimationLibraryUi
             else if (libtype == SyvoMex.LibType.Lib_AnimLib)
             {
                 LoadLibraryItems();
+            }
+            else if (libtype == SyvoMex.LibType.Lib_GroupAnimLib)
+            {
+                LoadAnimationShapes();
             }
             else if (libtype == SyvoMex.LibType.Lib_TextAnimLib)
             {

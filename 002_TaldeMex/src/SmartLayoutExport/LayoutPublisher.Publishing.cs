@@ -419,11 +419,11 @@ namespace SmartLayoutExport
                 if((bool)SaveLayoutFile(pssItem.Value, path, Resources3.StringTable.GetString2(143486)))
                 {
                     string oHash = Hashing.FileHashHelper.ComputeFileHash(path);
-                    // Both hashing and FileInfo.Length need the "_" copy to exist; a missing copy
-                    // throws, and nothing in this loop catches it.
+                    // A missing "_" copy hashes as "" and has length -1, so the layout counts as
+                    // changed.
                     string revHash = Hashing.FileHashHelper.ComputeFileHash(revpath);
                     long oLength = new FileInfo(path).Length;
-                    long revLength = new FileInfo(revpath).Length;
+                    long revLength = File.Exists(revpath) ? new FileInfo(revpath).Length : -1;
 
                     // A layout is re-uploaded only when its freshly saved file differs from the
                     // stored copy in hash or length; the upload result is not checked.
@@ -518,32 +518,42 @@ namespace SmartLayoutExport
 
                     System.IO.Stream stream = response30.GetResponseStream();
                         
-                    if (stream != null)
+                    try
                     {
-                        StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
-
-                        string redata = reader.ReadToEnd();
-
-                        Dictionary<string, object> resp = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(redata);
-
-                        int returncode = 0;
-                        string returnInfo = resp["returnInfo"].ToString();
-                        // Success needs returnCode 200; other codes fail with the server's
-                        // returnInfo.
-                        if (int.TryParse(resp["returnCode"].ToString(), out returncode) && returncode == 200)
+                        if (stream != null)
                         {
-                            result = true;
-                        }
-                        else
-                        {
-                            result = new BaseResult(false, returnInfo, returncode);
+                            StreamReader reader = new StreamReader(stream, Encoding.GetEncoding("utf-8"));
+
+                            string redata = reader.ReadToEnd();
+
+                            Dictionary<string, object> resp = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(redata);
+
+                            int returncode = 0;
+                            string returnInfo = resp["returnInfo"].ToString();
+                            // Success needs returnCode 200; other codes fail with the server's
+                            // returnInfo, and a reply that cannot be read fails too.
+                            if (int.TryParse(resp["returnCode"].ToString(), out returncode) && returncode == 200)
+                            {
+                                result = true;
+                            }
+                            else
+                            {
+                                result = new BaseResult(false, returnInfo, returncode);
+                            }
                         }
                     }
-                    ((IDisposable)response30).Dispose();
-
-                    if (stream != null)
+                    catch (Exception ex)
                     {
-                        stream.Close();
+                        result = new BaseResult(false, ex.Message, ex);
+                    }
+                    finally
+                    {
+                        ((IDisposable)response30).Dispose();
+
+                        if (stream != null)
+                        {
+                            stream.Close();
+                        }
                     }
                 }
             }
