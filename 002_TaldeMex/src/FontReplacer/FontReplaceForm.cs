@@ -420,9 +420,16 @@ namespace FontReplacer
                     }
                     else
                     {
-                        // With no shape selected, only a message is shown and oneShapeRanges stays
-                        // empty.
+                        // With no shape selected, a message is shown and the shapes of the
+                        // current slide are searched instead.
                         MessageDisplay.Show2("正在检索本页文字……", this, "不选择对象：搜索本页文字", MessageDisplay.MessageButtons.OK, true, true, "确定", "取消", -1, false, "确定", false, MessageDisplay.MessageIcon.Info, "", false);
+                        if (PowerPointHelpers.GetSelectedSlides() != null)
+                        {
+                            foreach (Microsoft.Office.Interop.PowerPoint.Shape shape2 in PowerPointHelpers.GetSelectedSlides()[1].Shapes)
+                            {
+                                FontCheckerForm.GetInstance().CollectShapeTextRanges(shape2, ref oneShapeRanges, false);
+                            }
+                        }
 
                     }
                 }

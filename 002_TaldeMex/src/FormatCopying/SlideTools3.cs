@@ -1078,6 +1078,7 @@ namespace FormatCopying
                 }
                 else
                 {
+                    bool wasOpen = PowerPointHelpers.FindPresentationByPath(fileName) != null;
                     Microsoft.Office.Interop.PowerPoint.Presentation other = FindOrOpenPresentation(fileName);
                     if (!importIntoCurrent)
                     {
@@ -1099,10 +1100,14 @@ namespace FormatCopying
                     else
                     {
                         // When importing, every slide of the other file is inserted after the
-                        // slide at position Count - 1.
+                        // slide at position Count - 1. A file the user already had open stays
+                        // open, with its edits; only one opened here is closed again.
                         current.Slides.InsertFromFile(fileName, current.Slides.Count, 1, other.Slides.Count);
-                        PowerPointHelpers.RecordWindowHandle(other);
-                        other.Close();
+                        if (!wasOpen)
+                        {
+                            PowerPointHelpers.RecordWindowHandle(other);
+                            other.Close();
+                        }
                     }
                 }
             }

@@ -170,17 +170,17 @@ namespace Office.TextStyling
 						{
 							if (radioTransparencyGradient.Checked)
 							{
-								// Both the min and max bounds here come from the right and bottom
-								// edges (X+Width, Y+Height) of selectedBounds. The list must hold
-								// at least one entry.
+								// The min bounds come from the left and top edges, the max bounds
+								// from the right and bottom edges (X+Width, Y+Height) of
+								// selectedBounds. The list must hold at least one entry.
 								float minX = selectedBounds[0].X, minY = selectedBounds[0].Y;
 								float maxX = minX, maxY = minY;
 								foreach (var item in selectedBounds)
 								{
 									var refX = item.X + item.Width; var refY = item.Y + item.Height;
-									if (refX < minX) minX = refX;
+									if (item.X < minX) minX = item.X;
 									if (refX > maxX) maxX = refX;
-                                    if (refY < minY) minY = refY;
+                                    if (item.Y < minY) minY = item.Y;
                                     if (refY > maxY) maxY = refY;
                                 }
 								foreach (Shape item in selection)
